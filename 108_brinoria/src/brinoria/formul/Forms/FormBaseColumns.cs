@@ -388,6 +388,7 @@ namespace brinoria.formul.Forms
             this.ewTreeViewColums.BeforeCheck += new System.Windows.Forms.TreeViewCancelEventHandler(this.ewTreeViewColums_BeforeCheck);
             this.ewTreeViewColums.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.ewTreeViewColums_AfterCheck);
             this.ewTreeViewColums.BeforeExpand += new System.Windows.Forms.TreeViewCancelEventHandler(this.ewTreeViewColums_BeforeExpand);
+            this.ewTreeViewColums.BeforeSelect += new System.Windows.Forms.TreeViewCancelEventHandler(this.ewTreeViewColums_BeforeSelect);
             this.ewTreeViewColums.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.ewTreeViewColums_NodeMouseClick);
             // 
             // ewPropertyGrid
