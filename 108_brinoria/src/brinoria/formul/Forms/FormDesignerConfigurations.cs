@@ -209,7 +209,7 @@ namespace brinoria.formul.Forms
 
         private bool _ValidaNombre(string tcNombre)
         {
-            return !_oList.ContainsKey(tcNombre);
+            return !_oList.ContainsKey(tcNombre.Trim());
         }
 
         private void btBuscarBorrar_Click(object sender, EventArgs e)
