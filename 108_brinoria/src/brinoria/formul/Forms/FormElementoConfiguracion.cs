@@ -563,6 +563,10 @@ namespace brinoria.formul.Forms
             [DefaultDllImportSearchPaths(DllImportSearchPath.System32)]
             internal static extern IntPtr GetDCEx(IntPtr hWnd, IntPtr hRgn, int flags);
 
+            [DllImport("User32.dll")]
+            [DefaultDllImportSearchPaths(DllImportSearchPath.System32)]
+            internal static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
+
             protected override void OnPaint(PaintEventArgs e)
             {
                 base.OnPaint(e);
@@ -573,7 +577,10 @@ namespace brinoria.formul.Forms
 
                 // The device context comes from GetDCEx with flags 0x403 instead of e.Graphics, so
                 // the drawing is not limited to the paint clip rectangle.
-                using (var g = Graphics.FromHdc(GetDCEx(hdc, clipRegion, 0x403)))
+                IntPtr hdcWindow = GetDCEx(hdc, clipRegion, 0x403);
+                try
+                {
+                using (var g = Graphics.FromHdc(hdcWindow))
                 {
                     // Width - 1 and Height - 1 keep the right and bottom edges of the border
                     // inside the window.
@@ -583,6 +590,11 @@ namespace brinoria.formul.Forms
                         //paint the rectangle
                         g.DrawRectangle(dp, r);
                     }
+                }
+                }
+                finally
+                {
+                    ReleaseDC(hdc, hdcWindow);
                 }
             }
         }

@@ -1742,6 +1742,10 @@ namespace brinoria.listados.Forms
             [DllImport("User32.dll", EntryPoint = "GetDCEx")]
             [DefaultDllImportSearchPaths(DllImportSearchPath.System32)]
             internal static extern IntPtr GetDCEx(IntPtr hWnd, IntPtr hRgn, int flags);
+
+            [DllImport("User32.dll")]
+            [DefaultDllImportSearchPaths(DllImportSearchPath.System32)]
+            internal static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
             public ewpanelDescripcionDesktop()
             {
 
@@ -1752,13 +1756,21 @@ namespace brinoria.listados.Forms
                 IntPtr hdc = this.Handle;
                 IntPtr hRgn = IntPtr.Zero;
 
-                using (var g = Graphics.FromHdc(GetDCEx(hdc, hRgn, DCX_WINDOW | DCX_CACHE | DCX_LOCKWINDOWUPDATE)))
+                IntPtr hdcWindow = GetDCEx(hdc, hRgn, DCX_WINDOW | DCX_CACHE | DCX_LOCKWINDOWUPDATE);
+                try
+                {
+                using (var g = Graphics.FromHdc(hdcWindow))
                 {
                     Rectangle borderRectangle = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
                     using (Pen borderStyle = new Pen(Color.FromArgb((int)255, (int)160, (int)160, (int)160), 1))
                     {
                         g.DrawRectangle(borderStyle, borderRectangle);
                     }
+                }
+                }
+                finally
+                {
+                    ReleaseDC(hdc, hdcWindow);
                 }
             }
         }
