@@ -744,9 +744,8 @@ public class FormListado : FormFiltro, IProgresoObserver<ProgresoProceso>
             }
         }
 
-        // Panels are built even when there is no report object, unless in edit mode. In that case
-        // _RefreshScreen on a null report throws unless the form is customizable.
-        if (_Listado != null || !_Editando)
+        // Panels are built only when there is a report object.
+        if (_Listado != null)
         {
             Form_Construir_Paneles();
             if (!_Personalizado)
@@ -1164,7 +1163,7 @@ public class FormListado : FormFiltro, IProgresoObserver<ProgresoProceso>
         {
             foreach (Form form in Application.OpenForms)
             {
-                if (form is FormListado && ((FormListado)form)._Pantalla == _Pantalla)
+                if (form != this && form is FormListado && ((FormListado)form)._Pantalla == _Pantalla)
                 {
                     form.BringToFront();
                     if (!form.Visible)
@@ -1329,12 +1328,15 @@ public class FormListado : FormFiltro, IProgresoObserver<ProgresoProceso>
     public virtual void _ExecuteRunWorker(object sender, DoWorkEventArgs e)
     {
         _lActivo = true;
-        if (!Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sage50")))
+        Invoke((MethodInvoker)delegate
         {
-            btDocAceptar1.Image = Resources.offline_process;
-        }
+            if (!Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_sage50")))
+            {
+                btDocAceptar1.Image = Resources.offline_process;
+            }
 
-        _ShowResult();
+            _ShowResult();
+        });
     }
 
     public virtual void _RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -1400,8 +1402,8 @@ public class FormListado : FormFiltro, IProgresoObserver<ProgresoProceso>
             }
 
             btDocCancelar1.Enabled = false;
-            // DoWork runs on a worker thread but calls _ShowResult, which reads and changes
-            // controls.
+            // DoWork runs on a worker thread and hands _ShowResult to the UI thread, because it
+            // reads and changes controls.
             _oBackgroundWorker = new BackgroundWorker();
             _oBackgroundWorker.WorkerSupportsCancellation = false;
             _oBackgroundWorker.WorkerReportsProgress = false;
@@ -2453,9 +2455,8 @@ public class FormListado : FormFiltro, IProgresoObserver<ProgresoProceso>
                                 text13 = "El valor establecido para el spinner \"" + num17 + "\" es inferior al valor mínimo permitido \"" + ewnumericupdown.Minimum + "\"";
                             }
 
-                            // An out-of-range default is still assigned after its message is
-                            // built. The numeric control may reject it before the message is
-                            // shown.
+                            // An out-of-range default is still assigned: ewnumericupdown.Value
+                            // clamps it to the nearest limit, and the message below reports it.
                             ewnumericupdown.Value = num17;
                         }
                         else
@@ -3910,6 +3911,7 @@ public class FormListado : FormFiltro, IProgresoObserver<ProgresoProceso>
 
     protected override void OnFormClosed(FormClosedEventArgs e)
     {
+        base.OnFormClosed(e);
         // Filters and options are released and the report is dropped, so the dialog cannot run
         // again after it closes.
         limpiarDatosComponentes();
