@@ -428,8 +428,8 @@ namespace brinoria.formul.Forms
                 // only when something was actually removed above.
                 foreach (TreeNode loItem in toNode.Parent.Nodes)
                 {
-                    loDef = (ColumnDefinition)loItem.Tag;
-                    lbVisible &= loDef._PermiteNavegacion;
+                    ColumnDefinition loItemDef = (ColumnDefinition)loItem.Tag;
+                    lbVisible &= loItemDef._PermiteNavegacion;
                 }
 
                 if (!lbVisible)
