@@ -124,5 +124,56 @@ namespace Tests.Brinoria
 
             Assert.Contains(_lstSql, s => s.Contains("WHERE ca.LISTADOS = 1 AND ca.NOMBRE <> '' AND ((ta.TABLA = 'CLIENTES' AND ta.BASEDATOS = 'GESTION' AND ca.CAMPO = 'CODIGO') OR (ta.TABLA = 'ARTICULO' AND ta.BASEDATOS = 'GESTION' AND ca.CAMPO = 'CODIGO'))"));
         }
+
+        // In the mass printing of sales invoices the user ticks "Crea factura electrónica" on a row
+        // of the results. The grid shows a copy of the listing's results that sorting reorders
+        // (gridViewList: DefaultView.ToTable), and the tick is copied into the original results,
+        // which the printing signs, on the same invoice: the row with the same _ids50.
+        [Fact]
+        public void LaFacturaElectronicaMarcada_LlegaAlaMismaFacturaConLaRejillaOrdenada()
+        {
+            var loOriginal = new System.Data.DataTable();
+            loOriginal.Columns.Add("_ids50", typeof(int));
+            loOriginal.Columns.Add("FACTURA", typeof(string));
+            loOriginal.Columns.Add("FRAESI", typeof(bool));
+            loOriginal.Rows.Add(0, "A-1", false);
+            loOriginal.Rows.Add(1, "A-2", false);
+            var loListado = new brinoria.listados.Listados.ImpresionMasivaVenta { _ResultadoOriginal = loOriginal };
+            loOriginal.DefaultView.Sort = "FACTURA DESC";
+            loListado._Resultados = loOriginal.DefaultView.ToTable();
+
+            object loUsuario = brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario");
+            brinoria.usuario.Usuario loSesion = brinoria.usuario.Usuario._This;
+            VentanaPrograma.Resultado loResultado;
+            try
+            {
+                sage._50.main_s50.RegisterTypesDependencyInjector();
+                brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", "SAGESYSTEM");
+                brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario("SAGESYSTEM");
+                loResultado = VentanaPrograma.Abrir(() =>
+                {
+                    using (var loForm = new brinoria.formul.Forms.FormListadoResultados { _Listado = loListado })
+                    {
+                        var loGrid = (brinoria.objetos.gridViewList)VentanaPrograma.Campo(loForm, "gridViewList1");
+                        loGrid.AutoGenerateColumns = true;
+                        loGrid.DataSource = loListado._Resultados;
+                        // The first grid row is A-2.
+                        loGrid["FRAESI", 0].Value = true;
+                        typeof(brinoria.formul.Forms.FormListadoResultados).GetMethod("GridViewList1_CellValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(loForm, new object[] { loGrid, new System.Windows.Forms.DataGridViewCellEventArgs(loGrid.Columns["FRAESI"].Index, 0) });
+                        return null;
+                    }
+                });
+            }
+            finally
+            {
+                brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", loUsuario);
+                brinoria.usuario.Usuario._This = loSesion;
+            }
+
+            Assert.Empty(loResultado.Errores);
+            Assert.True((bool)loOriginal.Select("FACTURA = 'A-2'")[0]["FRAESI"]);
+            Assert.False((bool)loOriginal.Select("FACTURA = 'A-1'")[0]["FRAESI"]);
+        }
     }
 }

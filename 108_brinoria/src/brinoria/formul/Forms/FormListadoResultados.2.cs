@@ -693,7 +693,17 @@ namespace brinoria.formul.Forms
 				gridViewList loGv = (gridViewList)sender;
 				// The edited value is copied into the original result so later refreshes or
 				// filters keep the user's change.
-				_Listado._ResultadoOriginal.Rows[loEditColumn._RowIndex][loEditColumn._CampoColumna] = loGv.Rows[loEditColumn._RowIndex].Cells[loEditColumn._ColumnIndex].Value;
+				DataRow loFila = loGv.Rows[loEditColumn._RowIndex].DataBoundItem is DataRowView ? ((DataRowView)loGv.Rows[loEditColumn._RowIndex].DataBoundItem).Row : null;
+				if (loFila != null && loFila.Table != _Listado._ResultadoOriginal && loFila.Table.Columns.Contains("_ids50") && _Listado._ResultadoOriginal.Columns.Contains("_ids50"))
+				{
+					DataRow loVista = loFila;
+					loFila = _Listado._ResultadoOriginal.Rows.Cast<DataRow>().FirstOrDefault(r => Equals(r["_ids50"], loVista["_ids50"]));
+				}
+				if (loFila == null || loFila.Table != _Listado._ResultadoOriginal)
+				{
+					loFila = _Listado._ResultadoOriginal.Rows[loEditColumn._RowIndex];
+				}
+				loFila[loEditColumn._CampoColumna] = loGv.Rows[loEditColumn._RowIndex].Cells[loEditColumn._ColumnIndex].Value;
 			}
 		}
 

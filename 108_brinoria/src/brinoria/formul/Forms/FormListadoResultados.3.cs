@@ -115,9 +115,11 @@ namespace brinoria.formul.Forms
                     if (ValorCambiado(_dicValIniCells[lcKey], tcValorActual))
                     {
                         gvResultados["CheckSelec", lnRow].Value = true;
-                        // The row is marked both in the grid and in _ResultadoOriginal by the same
-                        // index, which assumes grid row order matches that table.
-                        _Listado._ResultadoOriginal.Rows[lnRow]["CheckSelec"] = true;
+                        // The row is marked both in the grid and in _ResultadoOriginal. The grid shows
+                        // a copy that sorting reorders, so the original row is found by "_ids50", and
+                        // by the same index only when _ResultadoOriginal lacks that column.
+                        DataRow loFilaOriginal = _Listado._ResultadoOriginal.Columns.Contains("_ids50") ? _Listado._ResultadoOriginal.Rows.Cast<DataRow>().FirstOrDefault(r => Equals(r["_ids50"], loRow["_ids50"])) : null;
+                        (loFilaOriginal ?? _Listado._ResultadoOriginal.Rows[lnRow])["CheckSelec"] = true;
                     }
                 }
             }
