@@ -147,7 +147,7 @@ namespace brinoria.formul.Forms
                         oMenu.Items.Clear();
                         String lcValorOriginal = Convert.ToString(_dicValIniCells[lcKey]).Trim();
                         DataColumn loDataColumn = ((DataTable)loGrid.DataSource).Columns[loColumnaConfigurada.Name];//NEWBUG-2282
-                        if (loDataColumn.ExtendedProperties != null && loDataColumn.ExtendedProperties.ContainsKey("_oMascara"))
+                        if (loDataColumn.ExtendedProperties != null && loDataColumn.ExtendedProperties.ContainsKey("_oMascara") && !String.IsNullOrEmpty(lcValorOriginal))
                         {
                             Int32 lnNumDeci = ((ewMascara)loDataColumn.ExtendedProperties["_oMascara"])._Num_Decimales;
                             // With a mask the original value is shown with its number of decimals,
@@ -192,7 +192,7 @@ namespace brinoria.formul.Forms
                 }
             }
 
-            if (!lShowCheckSelec)
+            if (!lShowCheckSelec && toGridCell.DataGridView.Columns.Contains("CheckSelec"))
             { 
                 toGridCell.DataGridView["CheckSelec", toGridCell.RowIndex].Value = false;
             }
@@ -579,8 +579,8 @@ namespace brinoria.formul.Forms
             int lnCol = gridViewList1.CurrentCell.ColumnIndex;
             int lnFila = gridViewList1.CurrentCell.RowIndex;
             // Sorting reuses the header click handler with a synthetic mouse event on the current
-            // cell; e must be a MouseEventArgs for the cast to work.
-            DataGridViewCellMouseEventArgs eArgs = new DataGridViewCellMouseEventArgs(lnCol, lnFila, 0, 0, (MouseEventArgs)e);
+            // cell; when e is not a MouseEventArgs a left click is assumed.
+            DataGridViewCellMouseEventArgs eArgs = new DataGridViewCellMouseEventArgs(lnCol, lnFila, 0, 0, e as MouseEventArgs ?? new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             gridViewList1.gridViewList1_ColumnHeaderMouseClick(sender, eArgs);
 
             _SavePresentacion(false, false);
