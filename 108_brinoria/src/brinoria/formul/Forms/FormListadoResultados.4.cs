@@ -34,6 +34,8 @@ namespace brinoria.formul.Forms
         {
             // Any key re-syncs the main grid to the current search row, so arrow navigation in the
             // search results follows the data.
+            // It is attached to KeyUp (_SuscripcionEventosGridBusqueda), so the grid has already
+            // moved the current cell.
             if (ewgBuscarResultados.CurrentCell != null) ewgBuscarResultadosIndex(ewgBuscarResultados.CurrentCell.RowIndex);
         }
 
@@ -545,7 +547,7 @@ namespace brinoria.formul.Forms
             // restored only if the new list still contains that definition.
             if (ewCombo.SelectedIndex > 0) loCol = (ColumnDefinition)ewCombo.SelectedItem;
 
-            var loBindingList = new BindingList<ColumnDefinition>(toList);
+            var loBindingList = new BindingList<ColumnDefinition>(toList.ToList());
             ewCombo.DataSource = loBindingList;
             ewCombo.DisplayMember = nameof(ColumnDefinition._Titulo);
             ewCombo.AdjustDropDownWidth();
