@@ -83,8 +83,8 @@ namespace brinoria.formul.Forms
 
             if (_DefinicionValores != null)
             {
-                using (var column = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn())
                 {
+                    var column = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn();
                     column.Name = "_Key";
                     column.HeaderText = "Valor";
                     column.DataPropertyName = "_KeyDescription";
@@ -95,8 +95,8 @@ namespace brinoria.formul.Forms
                     ewGridValores.Columns.Add(column);
                 }
 
-                using (var column = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn())
                 {
+                    var column = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn();
                     column.Name = "_Value";
                     column.HeaderText = "Descripción";
                     column.DataPropertyName = "_Value";
@@ -110,8 +110,8 @@ namespace brinoria.formul.Forms
 
                 // This column has no DataPropertyName: CellFormatting paints its background and
                 // CellClick edits it.
-                using (var column = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn())
                 {
+                    var column = new brinoria.objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn();
                     column.Name = "_Color";
                     column.HeaderText = "Color";                                        
                     column.ValueType = typeof(Color);
