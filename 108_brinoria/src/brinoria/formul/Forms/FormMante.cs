@@ -820,17 +820,16 @@ namespace brinoria.formul.Forms
         }
         if (string.IsNullOrWhiteSpace(_oewMante._Browser_Titulo))
         {
-          if (string.IsNullOrWhiteSpace(_oewMante._TituloMenu))
+          if (string.IsNullOrWhiteSpace(_oewMante._TituloMenu) || string.IsNullOrWhiteSpace(_oewMante._TituloCabecera))
           {
             _btBrowser._Titulo = _oewMante._TituloMantenimiento;
           }
           else
           {
             var lcTitulo = _oewMante._TituloCabecera;
-            // The header title is lowercased only in its first character and prefixed, so
-            // "Clientes" becomes "Listado de clientes". This branch is taken when _TituloMenu is
-            // not blank, but it reads _TituloCabecera, and Substring needs at least one character
-            // in it.
+            // The header title (plural, "Vendedores" where the menu title is "Vendedor") is
+            // lowercased only in its first character and prefixed, so "Clientes" becomes
+            // "Listado de clientes". A blank header title takes the maintenance title above.
             lcTitulo = "Listado de " + lcTitulo.Substring(0, 1).ToLower() + lcTitulo.Substring(1);
             _btBrowser._Titulo = lcTitulo;
           }
@@ -3278,7 +3277,7 @@ namespace brinoria.formul.Forms
         _loEnUso._Desbloquear(true, "");
       }
       // When the record is locked elsewhere, nothing is written and the form is refreshed. llOk
-      // stays true, so the form still returns to showing the record.
+      // becomes false, so the form stays in its current state.
       if (!_EnUso)
       {
         llOk = _ewMante._Save();
@@ -3286,6 +3285,7 @@ namespace brinoria.formul.Forms
       else
       {
         _Refresh();
+        llOk = false;
       }
       if (llOk)
       {
@@ -4912,7 +4912,8 @@ namespace brinoria.formul.Forms
         {
           tcTextTabPage = toTabpageBtnPAgina.Text.Trim();
           tcNameTabPage = toTabpageBtnPAgina.Name.Trim();
-          // Pages with blank text get no button and do not use up a position.
+          // Pages with blank text get no button but keep their position, so each button matches
+          // its page index.
           if (!string.IsNullOrEmpty(tcTextTabPage))
           {
             // agrego para cada nombre de página que no sea vacía un botón a la botonera
@@ -4925,8 +4926,13 @@ namespace brinoria.formul.Forms
               botonPaginas.Checked = true;
               botonPaginas.TabStop = false;
             }
-            indiceLayout++;
           }
+          else
+          {
+            ewtablelayoutpanelPaginas.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 0F));
+            ewtablelayoutpanelPaginas.ColumnCount++;
+          }
+          indiceLayout++;
         }
       }
     }
