@@ -374,6 +374,10 @@ namespace brinoria.formul.Forms {
         /// </summary>
         protected virtual void _ExecuteActionPrint(Boolean tbPreview) {
             IDocPrint toDocPrint = this._DoConfigurar();
+            if (toDocPrint == null) {
+                this.DialogResult = DialogResult.None;
+                return;
+            }
             toDocPrint._Vista_Preliminar = tbPreview;
 
             String cIdioma = string.Empty; ;
