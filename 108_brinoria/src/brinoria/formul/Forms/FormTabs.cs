@@ -164,7 +164,7 @@ namespace brinoria.formul.Forms
             toewTabControl._PropiedadesDeEstilos._ColorFondoClaro = Color.Gainsboro;
             
             // Creates NativeWindow
-            toNativeTabControl = new NativeTabControl();
+            toNativeTabControl = NativeTabControl = new NativeTabControl();
             toNativeTabControl.AssignHandle(toewTabControl.Handle);
         }
 
@@ -193,7 +193,6 @@ namespace brinoria.formul.Forms
         /// </summary>
         private void OnFormClosed(object sender, FormClosedEventArgs e)
         {
-            base.OnFormClosed(e);
             ((sender as FormBase).Tag as TabPage).Dispose();
             (sender as FormBase).Dispose();
             _SaveEscritorio();
@@ -415,7 +414,14 @@ namespace brinoria.formul.Forms
                 Rectangle closeButton = new Rectangle(r.Right - 22, r.Top + 8, 18, 32);
                 if (closeButton.Contains(e.Location))
                 {
-                    OnFormClosed(tabForms.TabPages[i].Tag, null);
+                    if (tabForms.TabPages[i].Tag is FormBase)
+                        OnFormClosed(tabForms.TabPages[i].Tag, null);
+                    else
+                    {
+                        tabForms.TabPages[i].Dispose();
+                        _SaveEscritorio();
+                        ToogleDefaultImage();
+                    }
                     return;
                 }
             }
