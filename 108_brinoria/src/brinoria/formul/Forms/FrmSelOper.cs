@@ -123,8 +123,6 @@ namespace brinoria.formul.Forms
             //Nos aseguramos que al arrancar el campo Codigo del txtOperario esté vacío
             txtOperario._Codigo = "";
             txtClave.MaxLength = 12;
-            //Definimos el estilo del formulario
-            _Definir_Estilo_Visual();
             if (string.IsNullOrWhiteSpace(_Operario))
             {
                 _Operario = EW_GLOBAL._GetVariable("wc_OperarioTPV").ToString();
@@ -139,6 +137,8 @@ namespace brinoria.formul.Forms
             {
                 _TipoFormulario = _TiposFormulario.Normal;
             }
+            //Definimos el estilo del formulario
+            _Definir_Estilo_Visual();
             //En el primer refresh es cuando se rellenan los datos
             //hacemos que al entrar los datos se muestren desde el inicio del grid
             //y no desde el último
@@ -223,7 +223,7 @@ namespace brinoria.formul.Forms
         private void txtClave_KeyPress(object sender, KeyPressEventArgs e)
         {
             //No dejamos pulsar letras en la caja de la clave
-            e.Handled = e.KeyChar > (char)31 && e.KeyChar < (char)48 || e.KeyChar > (char)57 ? true : false;
+            e.Handled = (e.KeyChar > (char)31 && e.KeyChar < (char)48 || e.KeyChar > (char)57) && e.KeyChar != '@' && e.KeyChar != '#' ? true : false;
         }
 
         /// <summary>
@@ -309,7 +309,7 @@ namespace brinoria.formul.Forms
                     //Obtenemos del operario, la clave en la tabla
                     string lcClaveOperario = DB.SQLValor("OPERARIO", "CODIGO", lcCodigoOperario, "CLAVE", "COMUNES").ToString().Trim();
                     //Formato que debería venir de una pistola lectora de cartera
-                    string lcEntradaTest = "@" + lcCodigoOperario + "#" + lcClaveOperario + "\\r";
+                    string lcEntradaTest = "@" + lcCodigoOperario + "#" + lcClaveOperario;
                     //La entrada en el control de la clave contiene la secuencia requerida
                     if (txtClave.Text.Trim() == lcEntradaTest)
                     {
