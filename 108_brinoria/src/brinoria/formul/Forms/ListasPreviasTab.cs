@@ -557,7 +557,7 @@ namespace brinoria.formul.Forms
         public override Size MinimumSize { get => base.MinimumSize; 
             set 
             {
-                new Size(Math.Max(640, value.Width), Math.Max(480, value.Height));
+                base.MinimumSize = new Size(Math.Max(640, value.Width), Math.Max(480, value.Height));
             } }
     }
 
