@@ -264,7 +264,7 @@ namespace brinoria.formul.Forms
 					// With the checkbox hidden, the link row moves up to the checkbox row so no
 					// blank gap is left. Explicit positions greater than zero then override the
 					// default position on each axis.
-					if (!ewchkGuardar.Visible)
+					if (!(toPantalla != null && !string.IsNullOrWhiteSpace(toPantalla._Pantalla) && !string.IsNullOrWhiteSpace(toPantalla._Guid)))
 					{
 						lblUrlTextoInicial.Top = ewchkGuardar.Top;
 						lblUrlEnlace.Top = ewchkGuardar.Top;
@@ -357,7 +357,7 @@ namespace brinoria.formul.Forms
 		private void QuitarBotones()
 		{
 			List<Button> controles = new List<Button>();
-			foreach (Control c in Controls)
+			foreach (Control c in flowBotones.Controls)
 			{
 				if (c is Button)
 				{
@@ -366,7 +366,7 @@ namespace brinoria.formul.Forms
 			}
 			foreach (Button b in controles)
 			{
-				Controls.Remove(b);
+				flowBotones.Controls.Remove(b);
 			}
 		}
 		private void AgregarBotones(MessageBoxButtons toBoto, MessageBoxDefaultButton toBotonDefecto)
@@ -576,13 +576,13 @@ namespace brinoria.formul.Forms
 			switch (toBotonDefecto)
 			{
 				case MessageBoxDefaultButton.Button1:
-					ActiveControl = bot2;
-					break;
-				case MessageBoxDefaultButton.Button2:
 					ActiveControl = bot1;
 					break;
-				default:
+				case MessageBoxDefaultButton.Button2:
 					ActiveControl = bot2;
+					break;
+				default:
+					ActiveControl = bot1;
 					break;
 			}
 		}
