@@ -476,7 +476,7 @@ namespace brinoria.formul.Forms
                 if (_MostrarColumnaSeleccion && !string.IsNullOrWhiteSpace(_CampoSeleccion))
                 {
                     // A non-checkbox column named _CampoSeleccion is swapped for a bound checkbox
-                    // column at index 0; the old column is renamed first so both can exist until
+                    // column at the same index; the old column is renamed first so both can exist until
                     // it is removed.
                     if (dataGridViewDades.Columns.Contains(_CampoSeleccion) && !(dataGridViewDades.Columns[_CampoSeleccion] is ewDataGridViewCheckBoxColumn))
                     {
@@ -501,7 +501,7 @@ namespace brinoria.formul.Forms
                             loSelectionColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                             loSelectionColumn.DataPropertyName = _CampoSeleccion;
 
-                            dataGridViewDades.Columns.Insert(0, loSelectionColumn);
+                            dataGridViewDades.Columns.Insert(dataGridViewDades.Columns[lsSelColumnName].Index, loSelectionColumn);
                         }
 
                         dataGridViewDades.Columns.Remove(lsSelColumnName);
@@ -895,9 +895,10 @@ namespace brinoria.formul.Forms
                 {
                     if (_ValorSeleccionarTodosDefecto)
                     {
-                        // Setting Checked in code does not raise the Click handler, so the rows
-                        // are not ticked by this line.
+                        // Setting Checked in code does not raise the Click handler, so the handler
+                        // is called directly to tick the rows.
                         chkSelTodos.Checked = _ValorSeleccionarTodosDefecto;
+                        chkSelTodos_Click(chkSelTodos, EventArgs.Empty);
                     }
                 }
 
@@ -1035,9 +1036,9 @@ namespace brinoria.formul.Forms
                 // The hidden "ToSort" clones keep their text values and are skipped.
                 if (!(dataGridViewDades.Columns[i].Tag is string && System.Convert.ToString(dataGridViewDades.Columns[i].Tag) == "ToSortColButton"))
                 {
-                    // Unbound columns, such as the image columns put in place during load, are
-                    // skipped here.
-                    if (!string.IsNullOrWhiteSpace(dataGridViewDades.Columns[i].DataPropertyName))
+                    // Only columns that line up with _DataTable are checked, including the unbound
+                    // image columns put in place during load.
+                    if (i < _DataTable.Columns.Count)
                     {
                         if (_DataTable.Columns[i].ExtendedProperties.Contains("Boton")
                             && _DataTable.Columns[i].ExtendedProperties.Contains("Imagen")
@@ -1047,11 +1048,12 @@ namespace brinoria.formul.Forms
 
                             for (int y = 0; y <= dataGridViewDades.Rows.Count - 1; y++)
                             {
-                                // This branch still reads _DataTable by position, which matches
-                                // only while the grid order equals the table order.
-                                if (_DataTable.Rows[y][i] != null && _DataTable.Rows[y][i] is Bitmap)
+                                // The value is read from the DataRow bound to grid row y, which
+                                // stays right after sorting.
+                                DataRow loRowDatos = ((DataRowView)dataGridViewDades.Rows[y].DataBoundItem).Row;
+                                if (loRowDatos[i] != null && loRowDatos[i] is Bitmap)
                                 {
-                                    ((DataGridViewImageCell)dataGridViewDades.Rows[y].Cells[i]).Value = (Image)_DataTable.Rows[y][i];
+                                    ((DataGridViewImageCell)dataGridViewDades.Rows[y].Cells[i]).Value = (Image)loRowDatos[i];
                                 }
                                 else
                                 {
@@ -1064,17 +1066,8 @@ namespace brinoria.formul.Forms
                             && dataGridViewDades.Columns[i] != null
                            )
                         {
-                            DataColumn loColumnclone = _DataTable.Columns[i];
-                            DataGridViewImageColumn loColumn = new DataGridViewImageColumn
-                            {
-                                Name = loColumnclone.ColumnName,
-                                ValueType = typeof(ewbutton)
-                            };
-
-                            dataGridViewDades.Columns.RemoveAt(i);
-                            dataGridViewDades.Columns.Insert(i, loColumn);
-
-
+                            // The column is already the image column put in place during load,
+                            // so only its icons are filled in again.
                             for (int y = 0; y <= dataGridViewDades.Rows.Count - 1; y++)
                             {
                                 // After sorting, row y no longer lines up with _DataTable.Rows[y],
@@ -1112,8 +1105,11 @@ namespace brinoria.formul.Forms
                 _Aceptar();
                 // Return sets DialogResult and hides the form directly, so the Accept button's
                 // extra process is skipped on this path.
-                DialogResult = DialogResult.OK;
-                this.Hide();
+                if (_Validado)
+                {
+                    DialogResult = DialogResult.OK;
+                    this.Hide();
+                }
             }
         }
 
@@ -1133,9 +1129,9 @@ namespace brinoria.formul.Forms
             if (_DataTable != null && _FilasMinimasSeleccionadas > 0 && _DataTable.Columns.Contains(_CampoSeleccion))
             {
                 _Validado = true;
-                // Counts rows whose selection field converts to true; a DBNull in that field makes
-                // Convert.ToBoolean throw, so every row must hold a boolean there.
-                int nDSelect = _DataTable.AsEnumerable().Where(ldRows => Convert.ToBoolean(ldRows[_CampoSeleccion])).Count();
+                // Counts rows whose selection field converts to true; a DBNull in that field
+                // counts as not selected.
+                int nDSelect = _DataTable.AsEnumerable().Where(ldRows => !ldRows.IsNull(_CampoSeleccion) && Convert.ToBoolean(ldRows[_CampoSeleccion])).Count();
                 if (nDSelect < _FilasMinimasSeleccionadas)
                 {
                     this._MessageBox(string.Format(_MensajeValidacion, _FilasMinimasSeleccionadas), MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, System.Windows.Forms.DialogResult.OK);
