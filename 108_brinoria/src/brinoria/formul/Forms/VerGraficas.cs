@@ -23,6 +23,7 @@ namespace brinoria.formul.Forms
             : base(tnHwndZallavia, tcFileXML)
         {
             tlnHwndZallavia = tnHwndZallavia;
+            Load += new EventHandler(VerGraficas_Load);
 
             // Under a debugger the window becomes a normal sizable, taskbar window with button1
             // and button2 shown.
