@@ -21,7 +21,7 @@ namespace brinoria.formul.Forms {
             e.DrawBackground();
             e.DrawFocusRectangle();
             // Rows with an empty "tipo" get only background and focus rectangle, no text.
-            if (!string.IsNullOrWhiteSpace((((System.Data.DataRowView)Items[e.Index])["tipo"]).ToString())) {
+            if (e.Index >= 0 && !string.IsNullOrWhiteSpace((((System.Data.DataRowView)Items[e.Index])["tipo"]).ToString())) {
                 System.Drawing.Image img = null;
 
                 // "tipo" must hold an integer string, or Convert.ToInt32 throws during painting.
