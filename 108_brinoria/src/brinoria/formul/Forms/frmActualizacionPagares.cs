@@ -291,6 +291,7 @@ namespace brinoria.formul.Forms
                 // left selected.
                 decimal ldImporteSeleccionados = Convert.ToDecimal(_Proceso._Pagares.Compute("Sum(importe)", "sel=true"));
                 txtTotalPagaresSeleccionados.Text = ldImporteSeleccionados.ToString(this._oMascaraMonedaEmpresa._Mascara_Net);
+                DialogResult = DialogResult.None;
                 return false;
             }
             return true;
