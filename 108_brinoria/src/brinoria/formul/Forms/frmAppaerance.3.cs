@@ -422,7 +422,10 @@ namespace brinoria.formul.Forms
                         {
                             // Only the colour for the selected property name is restored, and the
                             // loop stops at the first row whose description matches.
-                            loCnt._RestablecerColoresPredeterminados(pgewFormBase.SelectedGridItem.PropertyDescriptor.Name);
+                            if (pgewFormBase.SelectedGridItem.PropertyDescriptor != null)
+                            {
+                                loCnt._RestablecerColoresPredeterminados(pgewFormBase.SelectedGridItem.PropertyDescriptor.Name);
+                            }
                             pgewFormBase.Refresh();
                             break;
                         }
@@ -464,9 +467,12 @@ namespace brinoria.formul.Forms
                      System.Reflection.BindingFlags.Instance, null, loGrid, null);
             foreach (GridItem loItem in loGridItemCollection)
             {
-                // Every entry is reset, including category rows. The code assumes each entry has a
-                // PropertyDescriptor.
-                loItem.PropertyDescriptor.ResetValue(toPropertyGrid.SelectedObject);
+                // Every entry that has a PropertyDescriptor is reset; category rows have none and
+                // are skipped.
+                if (loItem.PropertyDescriptor != null)
+                {
+                    loItem.PropertyDescriptor.ResetValue(toPropertyGrid.SelectedObject);
+                }
             }
             toPropertyGrid.Refresh();
         }
