@@ -666,7 +666,7 @@ namespace brinoria.formul.Forms
                     // Esborrem el registre de la taula d'estils
                     DB.SQLExec("Delete From " + DB.SQLDatabase("COMUNES", "ESTILOS") + " Where ID = " + DB.SQLString(liID, 0, ' ', false));
                     // Esborrem el fitxer predeterminat
-                    if (Convert.ToBoolean(loDR_Estils[0]["Predet"]))
+                    if (loDR_Estils[0]["Predet"] != System.DBNull.Value && Convert.ToBoolean(loDR_Estils[0]["Predet"]))
                     {
                         string lcXMLFile = FUNCIONESESTILOS._Get_Estil_File(".predet");
                         if (System.IO.File.Exists(lcXMLFile))
