@@ -238,8 +238,9 @@ namespace brinoria.formul.Forms
         /// <summary>Constructor; si no existe el directorio de configuración, lo crea.</summary>
         public frmAppaerance()
         {
-            // The loaded profile code is cleared before the configuration file name is built from
-            // it below.
+            // The loaded profile code is kept before it is cleared, and the configuration file
+            // name is built from the kept value below.
+            string lcCodiPerfil = brinoria.global.EW_GLOBAL._CodiPerfilCarregat;
             brinoria.global.EW_GLOBAL._CodiPerfilCarregat = "";
 
             InitializeComponent();
@@ -253,7 +254,7 @@ namespace brinoria.formul.Forms
             
             // The file name is "brinoria.tpv" plus the profile code plus ".xml", placed inside the
             // Config folder.
-            _cFitxer = _cFitxer + "brinoria.tpv" + brinoria.global.EW_GLOBAL._CodiPerfilCarregat + ".xml";
+            _cFitxer = _cFitxer + "brinoria.tpv" + lcCodiPerfil + ".xml";
  
             _bEsNou = true;
 
