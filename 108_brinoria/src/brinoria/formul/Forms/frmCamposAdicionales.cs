@@ -38,6 +38,7 @@ namespace brinoria.formul.Forms
 
         private string _cModulo = Convert.ToString(EW_GLOBAL._GetVariable("wc_modulo", ""));
         private bool _bLoading;
+        private bool _bRestaurandoTipo;
         private CamposAdicionales.ValoresDefecto _oValoresDefecto;
         #endregion
 
@@ -132,6 +133,8 @@ namespace brinoria.formul.Forms
         #region "Eventos cmbTipo"
         private void cmbTipo_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (_bRestaurandoTipo)
+                return;
             DialogResult _Resultado = DialogResult.Yes;
             // The warning only appears when the record already has values and the new type differs
             // from the stored one. A repeated selection of the same type, or an empty list,
@@ -163,9 +166,17 @@ namespace brinoria.formul.Forms
             }
             else
             {
-                // Restoring the stored type raises this handler again. The selection then equals
-                // _Tipo, so no prompt is shown and the values are kept.
-                cmbTipo.SelectedValue = ((CamposAdicionales)_ewMante)._Tipo;
+                // Restoring the stored type raises this handler again. That call is skipped while
+                // the flag is set, so no prompt is shown and the values are kept.
+                _bRestaurandoTipo = true;
+                try
+                {
+                    cmbTipo.SelectedValue = ((CamposAdicionales)_ewMante)._Tipo;
+                }
+                finally
+                {
+                    _bRestaurandoTipo = false;
+                }
             }
         }
         #endregion
