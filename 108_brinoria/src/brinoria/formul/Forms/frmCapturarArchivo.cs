@@ -80,7 +80,7 @@ namespace brinoria.formul.Forms
             }
 
             if (isValid) {
-                if (Path.GetExtension(openFileDialog1.FileName).ToUpper() == ".CSV" || Path.GetExtension(openFileDialog1.FileName).ToUpper() == ".TXT") {
+                if (Path.GetExtension(ewtxtruta.Text).ToUpper() != ".CSV" && Path.GetExtension(ewtxtruta.Text).ToUpper() != ".TXT") {
                     _MessageBox("No ha seleccionado un fichero '*.txt' o '*.csv'.", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.None);
                     isValid = false;
                 }
