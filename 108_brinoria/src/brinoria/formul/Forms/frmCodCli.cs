@@ -121,7 +121,7 @@ namespace brinoria.formul.Forms
                         return;
                     }
                     
-                    txtCliente.Text = strCodigo;
+                    txtCliente.Text = newCodCliente;
                 }
             }
         }
