@@ -864,7 +864,15 @@ namespace brinoria.formul.Forms
                 int newpoint = tcSQL.IndexOf("SELECT");
                 if (newpoint >= 0)
                 {
-                    tcSQL = "SELECT TOP 100 " + tcSQL.Substring(newpoint + 6);
+                    string lcResto = tcSQL.Substring(newpoint + 6);
+                    string lcDistinct = "";
+                    if (lcResto.TrimStart().StartsWith("DISTINCT", StringComparison.OrdinalIgnoreCase))
+                    {
+                        int lnDistinct = lcResto.IndexOf("DISTINCT", StringComparison.OrdinalIgnoreCase) + 8;
+                        lcDistinct = lcResto.Substring(0, lnDistinct);
+                        lcResto = lcResto.Substring(lnDistinct);
+                    }
+                    tcSQL = tcSQL.Substring(0, newpoint) + "SELECT" + lcDistinct + " TOP 100 " + lcResto;
                 }
             }
             return tcSQL;
