@@ -185,8 +185,11 @@ namespace brinoria.formul.Forms
                     {
                         // Single quotes in the CIF are doubled so the value stays one string
                         // literal in the RowFilter expression. For example, O'B becomes 'O''B'.
-                        dt.DefaultView.RowFilter = "cif = '" + tcCif.Replace("'", "''") + "'";
-                        dt = dt.DefaultView.ToTable();
+                        dt.DefaultView.RowFilter = "ISNULL(cif, '') = '" + tcCif.Replace("'", "''") + "'";
+                        DataTable dtFiltrado = dt.DefaultView.ToTable();
+                        // If no row matches the CIF, the rows found by name are kept.
+                        if (dtFiltrado.Rows.Count > 0)
+                            dt = dtFiltrado;
 
                         _Contado._Nombre = dt.Rows[0]["nombre"].ToString();
                         _Contado._Direccion = dt.Rows[0]["direccion"].ToString();
