@@ -521,7 +521,7 @@ namespace brinoria.formul.Forms
                         {
                             Divisa loDivisa = new Divisa(lcMoneda);
                             loDivisa._Load();
-                            _oDivisas.Add(lcMoneda, new Divisa(lcMoneda));
+                            _oDivisas.Add(lcMoneda, loDivisa);
                         }
 
                         Divisa loDivisaTemp = _oDivisas[lcMoneda];
