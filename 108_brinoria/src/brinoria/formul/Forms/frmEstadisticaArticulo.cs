@@ -382,7 +382,7 @@ namespace brinoria.formul.Forms
             }
 
             j = 0;
-            if(llPeso && tTablaPesoCompras.Columns.Contains(txtEjerEstadistica._Codigo))
+            if(!llhera && llPeso && tTablaPesoCompras.Columns.Contains(txtEjerEstadistica._Codigo))
             {
                 foreach (DataRow row in tTablaPesoCompras.Rows)
                 {
@@ -746,9 +746,12 @@ namespace brinoria.formul.Forms
                 ewtablelayoutpanel2.RowCount = 1;
                 ewtablelayoutpanel2.RowStyles[0].SizeType = SizeType.Percent;
                 ewtablelayoutpanel2.RowStyles[0].Height = 100;
-                ewgridDatos.Columns["compras_unidades"].Visible = false;
-                ewgridDatos.Columns["compras_importe"].Visible = false;
-                if (llPeso)
+                if (!llhera)
+                {
+                    ewgridDatos.Columns["compras_unidades"].Visible = false;
+                    ewgridDatos.Columns["compras_importe"].Visible = false;
+                }
+                if (!llhera && llPeso)
                 {
                     ewgridDatos.Columns["compras_peso"].Visible = false;
                 }
