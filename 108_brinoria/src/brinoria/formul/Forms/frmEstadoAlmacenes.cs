@@ -102,10 +102,9 @@ namespace brinoria.formul.Forms
 
 
 
-            // Each row's STOCK is rounded to a whole number by Convert.ToInt32 before summing,
-            // using banker's rounding: 2.5 becomes 2 and 3.5 becomes 4, so rows of 2.5 and 3.5
-            // total 6. An empty table gives a total of 0.
-            decimal stockTotal = tEstadoAlmacenes.AsEnumerable().Select(r => Convert.ToInt32(r.Field<decimal>("STOCK"))).Sum();
+            // Each row's STOCK is summed as a decimal, keeping fractional quantities, so rows of
+            // 2.5 and 3.5 total 6.0. An empty table gives a total of 0.
+            decimal stockTotal = tEstadoAlmacenes.AsEnumerable().Select(r => r.Field<decimal>("STOCK")).Sum();
 
             txtTotal.Text = stockTotal.ToString();
             txtStockMaximo.Text = ldStockMaximo.ToString();
