@@ -1032,9 +1032,11 @@ namespace brinoria.formul.Forms
                         // any lookup.
                         if (!this._Etiqueta_Envio._Lineas[e.RowIndex]._Crear_desde_Documento(lcSerie, lcNro, this._Etiqueta_Envio._EsUnDeposito == true))
                         {
-                            // When the lookup fails, only the document number goes back to its
-                            // value from begin-edit. The series keeps what was typed.
-                            this._Etiqueta_Envio._Lineas[e.RowIndex]._Documento = this._cDocumentoOldVal;
+                            // When the lookup fails after the document number was edited, only the
+                            // number goes back to its value from begin-edit. The series keeps what
+                            // was typed.
+                            if (e.ColumnIndex == ewgridDetalle._Grid.Columns[Convert.ToString(NomCols._Documento)].Index)
+                                this._Etiqueta_Envio._Lineas[e.RowIndex]._Documento = this._cDocumentoOldVal;
                         }
                     }
                 }
