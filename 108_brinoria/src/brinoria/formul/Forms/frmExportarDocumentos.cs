@@ -805,6 +805,11 @@ namespace brinoria.formul.Forms
         private bool _Gestionar_Nuevo_Contacto_Compras(string lcEmail)
         {
             bool lCorrecto = true;
+            // Without a supplier there is nowhere to store a new contact.
+            if (_oProveedor == null)
+            {
+                return lCorrecto;
+            }
             // A new contact is only offered when the address is neither an existing contact nor
             // the supplier's main EMAIL.
             if(_oProveedor._TRelContacTelefs._GetItem("_Email", lcEmail, false) == null && lcEmail != _oProveedor._Campo("EMAIL").ToString().Trim())
@@ -836,6 +841,11 @@ namespace brinoria.formul.Forms
         private bool _Gestionar_Nuevo_Contacto_Ventas(string lcEmail)
         {
             bool lCorrecto = true;
+            // Without a customer there is nowhere to store a new contact.
+            if (_oCliente == null)
+            {
+                return lCorrecto;
+            }
             // The lookup searches the e-mail-filtered contact list loaded in Inicializar.
             cliente.Cliente.ContacTelefs.ContacTelef loContactFacturacion = _oCliente._TRelContacTelefs._GetItem("_Email", lcEmail, false);
             string lcEmailFactura = string.Empty;
