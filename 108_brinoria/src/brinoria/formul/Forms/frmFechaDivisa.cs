@@ -31,7 +31,7 @@ namespace brinoria.formul.Forms
             divisaDocumentos1._Documento = _oPrevision;
             // Show the exchange-rate panel only when the matching purchase or sales currency
             // option is on and the document's currency differs from the company currency.
-            ewpaneldivisa.Visible = (_Tipo == Tipo.Pago ? _lDivisaCompras : _lDivisaVentas) && _oPrevision._Divisa != _cMonedaEmpresa;
+            ewpaneldivisa.Visible = _lVerDivisa = (_Tipo == Tipo.Pago ? _lDivisaCompras : _lDivisaVentas) && _oPrevision._Divisa != _cMonedaEmpresa;
          }
       }
       public decimal _Cambio { get { return divisaDocumentos1._Cambio; } }
@@ -44,6 +44,7 @@ namespace brinoria.formul.Forms
       private bool _lDivisaCompras = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_divisacompra"));
       private bool _lDivisaVentas = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_divisaventa"));
       private string _cMonedaEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_moneda"));
+      private bool _lVerDivisa = false;
       // Fin variables privadas
 
       public frmFechaDivisa()
@@ -62,13 +63,13 @@ namespace brinoria.formul.Forms
 
          if (_Tipo == Tipo.Pago)
          {
-            ewpaneldivisa.Visible = _lDivisaCompras;
+            ewpaneldivisa.Visible = _lVerDivisa = _lDivisaCompras;
             divisaDocumentos1._ReadOnlyoCmbDivisa = true;
             ewPanelBanco.Visible = false;
          }
          else
          {
-            ewpaneldivisa.Visible = _lDivisaVentas;
+            ewpaneldivisa.Visible = _lVerDivisa = _lDivisaVentas;
             divisaDocumentos1._ReadOnlyoCmbDivisa = true;
             ewPanelBanco.Visible = true;
             if (!DesignMode)
@@ -154,7 +155,7 @@ namespace brinoria.formul.Forms
          base.OnLoad(e);
          // The flow layout skips the hidden currency panel, so shrink the form by its height to
          // avoid blank space.
-         if (!ewpaneldivisa.Visible)
+         if (!_lVerDivisa)
          {
             Height -= ewpaneldivisa.Height;
          }
