@@ -1294,7 +1294,7 @@ namespace brinoria.formul.Forms
         private void _oProcessBar__Delegar_OnCompleteWork()
         {
             // The results are read back from the listing after _Execute. A null result is reported
-            // as an error, yet the chart is still repainted.
+            // as an error and the chart is not repainted.
             _Resultados = ((Listados)_Listado)._Resultados;
 
             if (_Resultados != null)
@@ -1309,8 +1309,11 @@ namespace brinoria.formul.Forms
             {
                 _ShowError("Se ha producido un error recuperando los resultados del Listado.");
             }
-            // The chart repaints even after an error, with whatever _Resultados now holds.
-            _Form_PintarGrafico();
+            // The chart repaints only when there are results to show.
+            if (_Resultados != null)
+            {
+                _Form_PintarGrafico();
+            }
             //Cambiamos la imagen para que indique que finalizado el proceso.
             _oImprimirExportar._RefreshImage = brinoria.images.Properties.Resources.refresh;
         }
