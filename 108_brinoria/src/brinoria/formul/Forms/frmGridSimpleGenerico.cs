@@ -652,16 +652,17 @@ namespace brinoria.formul.Forms
             {
                 if (dataGridViewDades._Grid.Columns[i].Tag is string && Convert.ToString(dataGridViewDades._Grid.Columns[i].Tag) == "ToSortColButton") continue;
                 // A column counts as a button column only if it has both "Boton" and "Imagen". The
-                // grid row index z is used as the index into _DataTable.Rows. If a cell holds its
+                // value is read from the DataRow bound to grid row z. If a cell holds its
                 // own Bitmap, that Bitmap is shown; otherwise the column's shared "Imagen" is
                 // shown.
                 if (_DataTable.Columns[i].ExtendedProperties.Contains("Boton") && _DataTable.Columns[i].ExtendedProperties.Contains("Imagen") && dataGridViewDades._Grid.Columns[i] != null)
                 {
                     for (int z = 0; z <= dataGridViewDades._Grid.Rows.Count - 1; z++)
                     {
-                        if (_DataTable.Rows[z][i] != null && _DataTable.Rows[z][i] is Bitmap)
+                        DataRow loRowDatos = ((DataRowView)dataGridViewDades._Grid.Rows[z].DataBoundItem).Row;
+                        if (loRowDatos[i] != null && loRowDatos[i] is Bitmap)
                         {
-                            ((DataGridViewImageCell)dataGridViewDades._Grid.Rows[z].Cells[i]).Value = (System.Drawing.Image)_DataTable.Rows[z][i];
+                            ((DataGridViewImageCell)dataGridViewDades._Grid.Rows[z].Cells[i]).Value = (System.Drawing.Image)loRowDatos[i];
                         }
                         else
                         {
@@ -773,7 +774,7 @@ namespace brinoria.formul.Forms
         /// <returns>True si todo es correcto, False en caso contrario</returns>
         private Boolean DataGridViewDades__BeforePrint(ref DataTable toDt, brinoria.reports.Report.ReportAction toAction)
         {
-            DataTable loDt = new DataTable();
+            DataTable loDt = toDt;
             List<DataColumn> loNoVisibles = new List<DataColumn>();
             if (toDt != null)
             {
