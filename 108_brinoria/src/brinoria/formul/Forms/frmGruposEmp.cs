@@ -811,9 +811,9 @@ namespace brinoria.formul.Forms
                 return false;
             }
 
-            // If the shared calendar control is missing or _Accept fails, nothing is saved and the
+            // If the shared calendar control exists and _Accept fails, nothing is saved and the
             // method returns false.
-            if (this.ControlCalendarioCompartido != null && this.ControlCalendarioCompartido._Accept())
+            if (this.ControlCalendarioCompartido == null || this.ControlCalendarioCompartido._Accept())
             {
                 this._Operacion_visible = false;
                 this._Progreso_visible = false;
@@ -1500,7 +1500,6 @@ namespace brinoria.formul.Forms
             foreach (DataGridViewRow gridViewRow in (IEnumerable)this.grdPygBal.Rows)
             {
                 this.grdPygBal.Rows[gridViewRow.Index].Visible = true;
-                currencyManager.ResumeBinding();
             }
             // Rows are matched on the trimmed codigo. Any company without Dashboard ticked in the
             // contacts grid is hidden here.
@@ -1513,11 +1512,11 @@ namespace brinoria.formul.Forms
                         if (Convert.ToString(gridViewRow2.Cells["codigo"].Value).Trim() == Convert.ToString(gridViewRow1.Cells["codigo"].Value).Trim())
                         {
                             this.grdPygBal.Rows[gridViewRow2.Index].Visible = false;
-                            currencyManager.ResumeBinding();
                         }
                     }
                 }
             }
+            currencyManager.ResumeBinding();
             grdPygBal.Invalidate();
         }
 
