@@ -354,8 +354,8 @@ namespace brinoria.formul.Forms
             if (ewgridViewListDatos.Columns.Contains("Beneficio venta"))
                 ewgridViewListDatos.Columns["Beneficio venta"].HeaderText = "Beneficio venta";
             
-            // Profit-on-sale stays visible only when the user has the special option "0015". Note
-            // that isCapaEW is the negation of that check.
+            // Special option "0015" hides profit-on-sale from the user, so isCapaEW is true only
+            // when the user lacks that option.
             bool isCapaEW = !Usuario._This._Opcesp("0015");
             if (!isCapaEW)
             {
@@ -381,8 +381,8 @@ namespace brinoria.formul.Forms
             if (!isCapaEW)
             {
                 //Si no existe la capa, lo dejamos oculto
-                if (tablaImp.Columns.Contains("Beneficio %"))
-                    tablaImp.Columns.Remove("Beneficio %");
+                if (tablaImp.Columns.Contains("Beneficio venta"))
+                    tablaImp.Columns.Remove("Beneficio venta");
             }
 
             // Every column except the first and any "bold" column is renamed to a positional name,
