@@ -35,15 +35,15 @@ namespace brinoria.formul.Forms
 
 
             // Binding names the Empresa properties by string, so a renamed property fails only at
-            // run time. The controls read and write the shared company object directly, so edits
-            // reach it before Accept.
-            Mensaje_Albaran_1.DataBindings.Add("Text", _Empresa, "_Mensaje_Albaran_1");
-            Mensaje_Albaran_2.DataBindings.Add("Text", _Empresa, "_Mensaje_Albaran_2");
-            Mensaje_Factura_1.DataBindings.Add("Text", _Empresa, "_Mensaje_Factura_1");
-            Mensaje_Factura_2.DataBindings.Add("Text", _Empresa, "_Mensaje_Factura_2");
+            // run time. The controls read the shared company object, and edits are written to it
+            // only on Accept.
+            Mensaje_Albaran_1.DataBindings.Add("Text", _Empresa, "_Mensaje_Albaran_1", false, DataSourceUpdateMode.Never);
+            Mensaje_Albaran_2.DataBindings.Add("Text", _Empresa, "_Mensaje_Albaran_2", false, DataSourceUpdateMode.Never);
+            Mensaje_Factura_1.DataBindings.Add("Text", _Empresa, "_Mensaje_Factura_1", false, DataSourceUpdateMode.Never);
+            Mensaje_Factura_2.DataBindings.Add("Text", _Empresa, "_Mensaje_Factura_2", false, DataSourceUpdateMode.Never);
 
-            Mensaje_FactElec_Asunto.DataBindings.Add("Text", _Empresa, "_Mensaje_FactElec_Asunto");
-            Mensaje_FactElec_Cuerpo.DataBindings.Add("Text", _Empresa, "_Mensaje_FactElec_Cuerpo");
+            Mensaje_FactElec_Asunto.DataBindings.Add("Text", _Empresa, "_Mensaje_FactElec_Asunto", false, DataSourceUpdateMode.Never);
+            Mensaje_FactElec_Cuerpo.DataBindings.Add("Text", _Empresa, "_Mensaje_FactElec_Cuerpo", false, DataSourceUpdateMode.Never);
         }
 
         protected override void OnShown(EventArgs e)
@@ -57,6 +57,9 @@ namespace brinoria.formul.Forms
 
         private void btDocAceptar1_Click(object sender, EventArgs e)
         {
+            foreach (Control lControl in new Control[] { Mensaje_Albaran_1, Mensaje_Albaran_2, Mensaje_Factura_1, Mensaje_Factura_2, Mensaje_FactElec_Asunto, Mensaje_FactElec_Cuerpo })
+                foreach (Binding lBinding in lControl.DataBindings)
+                    lBinding.WriteValue();
             _Empresa._Save();
         }
     }
