@@ -598,8 +598,8 @@ namespace brinoria.formul.Forms
         {
             // lcCodigo is kept outside the loop and is not used after it.
             string lcCodigo = "";
-            // lbRetorno ends up holding the result of the last save only. An earlier failure is
-            // overwritten by a later success, but _Error_Message keeps the earlier message.
+            // lbRetorno stays false once any save fails. _Error_Message keeps the message of the
+            // last failed save.
             bool lbRetorno = true;
             _Error_Message = "";
             try
@@ -629,9 +629,11 @@ namespace brinoria.formul.Forms
                     // flag is forced to false, whatever the row holds.
                     loConjuntoCambios._ActualizarTarifasRelacionadas = (loConjuntoCambios._Programacion == 1) ? lbActuTarifasRela : false;
 
-                    lbRetorno = loConjuntoCambios._Save();
-                    if (!lbRetorno)
+                    if (!loConjuntoCambios._Save())
+                    {
+                        lbRetorno = false;
                         _Error_Message = loConjuntoCambios._Error_Message;
+                    }
                 }
             }
             catch (Exception ex)
