@@ -275,19 +275,20 @@ namespace brinoria.formul.Forms
             else
             {
                 // Start and end times set through _FechaInicio/_FechaFin before the form is shown
-                // are kept. Otherwise both are set to the current time rounded up, with _nDuracion
-                // minutes between them.
+                // are kept. Otherwise the start is set to the current time rounded up, and the end
+                // to _nDuracion minutes after the start.
                 if (!_lFechaIniManual)
                 {
                     _oHoraInicio.Value = _RedondearFecha(DateTime.Now);
                 }
                 if (!_lFechaFinManual)
                 {
-                    _oHoraFin.Value = _RedondearFecha(DateTime.Now).AddMinutes(_nDuracion);
+                    _oFechaFin.Value = _oFechaIni.Value;
+                    _oHoraFin.Value = _FechaHoraInicio.AddMinutes(_nDuracion);
                 }
-                // The last valid end date starts at today at 00:00 and not at the picker's value.
+                // The last valid end date starts at the picker's value.
                 // A first invalid change rolls back to that date.
-                _dtFechaFinOldValue = DateTime.Today;
+                _dtFechaFinOldValue = _oFechaFin.Value;
                 // End-date validation is switched on only after the start and end times have been
                 // set. Before that point, a temporary state with the end earlier than the start
                 // would show a warning.
@@ -610,8 +611,13 @@ namespace brinoria.formul.Forms
                             _oCalendarEntry._EndDate = this._FechaHoraFin;
                         }
 
-                        // SelectedValue is not checked for null. With no calendars loaded, this
-                        // line throws before _New is called.
+                        // With no calendar selected, the dialog stays open and nothing is saved.
+                        if (ewcomboboxCalendario.SelectedValue == null)
+                        {
+                            _MessageBox("Seleccione un calendario", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.None);
+                            this.DialogResult = DialogResult.None;
+                            return;
+                        }
                         _oCalendarEntry._CalendarId = ewcomboboxCalendario.SelectedValue.ToString().Trim();
 
                         _oCalendarEntry._New();
