@@ -167,17 +167,20 @@ namespace brinoria.formul.Forms
             RichTextBox richTextBoxControl = getActiveRichTextBoxControl();
             if (richTextBoxControl != null)
             {
-                this.toolStripComboBoxFuente.SelectedItem = richTextBoxControl.SelectionFont.Name;
+                if (richTextBoxControl.SelectionFont != null)
+                {
+                    this.toolStripComboBoxFuente.SelectedItem = richTextBoxControl.SelectionFont.Name;
 
-                // Convert.ToInt16 rounds the point size to a whole number for the size box, for
-                // example 11.25 shows as "11".
-                this.toolStripComboBoxTamaño.Text = Convert.ToInt16(richTextBoxControl.SelectionFont.Size).ToString();
+                    // Convert.ToInt16 rounds the point size to a whole number for the size box, for
+                    // example 11.25 shows as "11".
+                    this.toolStripComboBoxTamaño.Text = Convert.ToInt16(richTextBoxControl.SelectionFont.Size).ToString();
 
-                this.toolStripButtonNegrita.Checked = richTextBoxControl.SelectionFont.Bold;
+                    this.toolStripButtonNegrita.Checked = richTextBoxControl.SelectionFont.Bold;
 
-                this.toolStripButtonCursiva.Checked = richTextBoxControl.SelectionFont.Italic;
+                    this.toolStripButtonCursiva.Checked = richTextBoxControl.SelectionFont.Italic;
 
-                this.toolStripButtonSubrayado.Checked = richTextBoxControl.SelectionFont.Underline;
+                    this.toolStripButtonSubrayado.Checked = richTextBoxControl.SelectionFont.Underline;
+                }
 
                 // The ASCII button reflects the format recorded for this page, not the one last
                 // used on another page.
