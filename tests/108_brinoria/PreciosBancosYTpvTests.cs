@@ -387,5 +387,31 @@ namespace Tests.Brinoria
             }
             Assert.Equal(8887, loDatafono._PayTefServPuerto);
         }
+
+        // The offers screen holds lines 1, 2 and 4 (line 3 was deleted). OFERTAS is keyed by LINEA
+        // and ARTICULO, so a new line numbered by the count (4) would be saved over offer 4 of its
+        // article.
+        [Fact]
+        public void OfertaNueva_TomaLaLineaSiguienteALaMayor()
+        {
+            var loLineas = new List<int>();
+            EnPantalla(() =>
+            {
+                EW_GLOBAL._Moneda = new brinoria.ewbase.Divisa();
+                // The screen writes and reads back its dates as the program's Spanish culture does.
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-ES");
+                using (var loPantalla = new brinoria.formul.Forms.frmOfertas())
+                {
+                    // Its load binds the offers of the period (none are read here); three are then shown.
+                    loPantalla.Show();
+                    foreach (int lnLinea in new[] { 1, 2, 4 })
+                        loPantalla._Ofertas._Ofertas.Add(new brinoria.articulo.Clases.ArticulosOfertas.Ofertas { _Linea = lnLinea });
+                    // The grid's add-row event, as when the user adds a line below the last one.
+                    Llamar(loPantalla, "mantegrid1__DataSource_Row_New_Event", -1);
+                    loLineas.AddRange(loPantalla._Ofertas._Ofertas.Select(o => o._Linea));
+                }
+            });
+            Assert.Equal(new[] { 1, 2, 4, 5 }, loLineas);
+        }
     }
 }

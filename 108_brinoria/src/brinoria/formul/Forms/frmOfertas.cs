@@ -227,9 +227,14 @@ namespace brinoria.formul.Forms
             ((BindingSource) this.mantegrid1._Grid.DataSource).AddNew();
             // The new offer is given a reference to its parent collection before use.
             _Ofertas._Ofertas[this._Ofertas._Ofertas.Count - 1]._Load(_Ofertas);
-            // The line number is the new count, so with three offers already present the new line
-            // gets 4.
-            _Ofertas._Ofertas[this._Ofertas._Ofertas.Count - 1]._Linea = _Ofertas._Ofertas.Count;
+            // The line number is one past the highest line already in use, so with lines 1, 2 and
+            // 4 present the new line gets 5.
+            int _MaxLinea = 0;
+            foreach (brinoria.articulo.Clases.ArticulosOfertas.Ofertas _Of in _Ofertas._Ofertas)
+            {
+                if (Convert.ToInt32(_Of._Linea) > _MaxLinea) _MaxLinea = Convert.ToInt32(_Of._Linea);
+            }
+            _Ofertas._Ofertas[this._Ofertas._Ofertas.Count - 1]._Linea = _MaxLinea + 1;
             this.mantegrid1.Refresh();
         }
 
@@ -290,6 +295,7 @@ namespace brinoria.formul.Forms
             // Reloads offers from storage for the range set above, replacing any unsaved rows,
             // edits and pending deletions shown in the grid.
             _Ofertas._Load();
+            _FilasBorradas.Clear();
 
             // A new BindingSource is made on each refresh; the add-row handler casts the grid's
             // DataSource to BindingSource, so it must stay one.
@@ -649,8 +655,9 @@ namespace brinoria.formul.Forms
                         _Oferta._Delete();
                     }
                 }
-                foreach(DataGridViewRow _Fila in mantegrid1._Grid.Rows)
+                for (int _i = mantegrid1._Grid.Rows.Count - 1; _i >= 0; _i--)
                 {
+                    DataGridViewRow _Fila = mantegrid1._Grid.Rows[_i];
                     // Rows whose first column is blank have no article and are dropped before
                     // saving; the first column is always the article column.
                     if (string.IsNullOrWhiteSpace(_Fila.Cells[0].Value.ToString()))
