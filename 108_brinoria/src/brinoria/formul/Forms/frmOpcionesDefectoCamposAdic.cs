@@ -220,6 +220,11 @@ namespace brinoria.formul.Forms
 
                 // This runs after every binding, so rows whose field is not shown in filters stay
                 // hidden whenever the DataSource changes.
+                if (!loFiltro._MostrarEnFiltros && toRow == this.ewgridCamposAdicionales.CurrentRow)
+                {
+                    this.ewgridCamposAdicionales.CurrentCell = null;
+                }
+
                 toRow.Visible = loFiltro._MostrarEnFiltros;
             }
         }
