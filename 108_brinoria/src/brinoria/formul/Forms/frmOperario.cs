@@ -101,6 +101,11 @@ namespace brinoria.formul.Forms
                                           , _oPermiso._Nombre.ToUpper()
                                           , _oOperario._GetValorOpcion(_oPermiso._Codigo) });
 
+            _oPermiso._Codigo = "14"; // Modificar unidades
+            _dtDatos.Rows.Add(new object[]{ _oPermiso._Codigo
+                                          , _oPermiso._Nombre.ToUpper()
+                                          , _oOperario._GetValorOpcion(_oPermiso._Codigo) });
+
 
 
             // The column setup runs only on the first bind. Later binds just replace the table.
