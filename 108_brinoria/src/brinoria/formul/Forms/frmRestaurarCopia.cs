@@ -801,7 +801,10 @@ namespace brinoria.formul.Forms
                     if (!string.IsNullOrWhiteSpace(lcGrupo))
                     {
                         // Lo creo siempre. Si ya existe internamente lo que hago es cambiar el nombre del grupo por defecto del fichero
-                        this.CrearComprobarGrupo(lcGrupo, this._oCopiaSeguridad._NombreGrupo);
+                        if (!this.CrearComprobarGrupo(lcGrupo, this._oCopiaSeguridad._NombreGrupo))
+                        {
+                            return false;
+                        }
                     }
                     else
                     {
