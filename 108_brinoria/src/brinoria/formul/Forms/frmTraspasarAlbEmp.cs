@@ -554,21 +554,22 @@ namespace brinoria.formul.Forms
                                 }
                                 else
                                 {
-                                    if (Convert.ToDecimal(loRow.Cells[NomColsLinea._Peso.ToString()].Value) != 0)
+                                    if (Convert.ToDecimal(loRow.Cells[NomColsLinea._Peso.ToString()].Value) != 0
+                                        && Convert.ToDecimal(loRow.Cells[NomColsLinea._Unidades.ToString()].Value) != 0)
                                     {
                                         // The weight follows the units proportionally. Example:
                                         // moving 4 of 10 units on a line weighing 25 sets 10 as
-                                        // the weight to move. The non-zero weight check guards
-                                        // only the multiplier; the divisor is the line's unit
+                                        // the weight to move. The non-zero checks guard the
+                                        // multiplier and the divisor, the line's unit
                                         // count.
                                         loRow.Cells[NomColsLinea._Traspasar_Peso.ToString()].Value = Convert.ToDecimal(lcValueNew)
                                                                                                      * Convert.ToDecimal(loRow.Cells[NomColsLinea._Peso.ToString()].Value)
                                                                                                      / Convert.ToDecimal(loRow.Cells[NomColsLinea._Unidades.ToString()].Value);
                                     }
 
-                                    // These reads use the selected row, not e.RowIndex. MouseDown
+                                    // The pickers below read the selected row, not e.RowIndex. MouseDown
                                     // and CellEnter keep the two the same while the user edits.
-                                    if (this._trabajamosConSeries && _Albaran._Lineas[this.ewgridResultados.SelectedRows[0].Index].__Contiene_Series())
+                                    if (this._trabajamosConSeries && _Albaran._Lineas[e.RowIndex].__Contiene_Series())
                                     {
                                         // On a partial transfer the serial numbers must be picked
                                         // by hand. The list starts empty and the picker opens. On
@@ -592,7 +593,7 @@ namespace brinoria.formul.Forms
                                         }
                                     }
 
-                                    if (this._trabajamosConLotes && _Albaran._Lineas[this.ewgridResultados.SelectedRows[0].Index].__Contiene_Lotes())
+                                    if (this._trabajamosConLotes && _Albaran._Lineas[e.RowIndex].__Contiene_Lotes())
                                     {
                                         // A partial transfer records the line's lots with the
                                         // typed units and then opens the picker. A full transfer
@@ -833,7 +834,7 @@ namespace brinoria.formul.Forms
 
                 // Example: the parent line weighs 20 and the row holds 5, so the ratio is 0.25 and
                 // a component weighing 8 receives 2.
-                lnRatio = Convert.ToDecimal(this.GetPeso(toRow)) / lnPeso;
+                lnRatio = Convert.ToDecimal(this.GetPesoTraspaso(toRow)) / lnPeso;
             }
             else
             {
@@ -1663,10 +1664,10 @@ namespace brinoria.formul.Forms
 
             using (var frmTraspasoSeries = new frmTraspasoSeries(_Albaran._Lineas[tnLinea], tnUnidades))
             {
-                if (tnUnidades > 0)
+                if (tnUnidades > 0 && this._Series.ContainsKey(tnLinea))
                 {
-                    // With units above zero, _Series must already hold this line, put there by an
-                    // earlier assignment, so that the previous choice is shown.
+                    // With units above zero, an earlier assignment in _Series for this line is
+                    // shown as the previous choice.
                     frmTraspasoSeries._SeriesSeleccionadas = this._Series[tnLinea];
                 }
 
@@ -1731,9 +1732,10 @@ namespace brinoria.formul.Forms
 
             using (frmTraspasoLotes frmTraspasoLotes = new frmTraspasoLotes(_Albaran._Lineas[tnLinea], tnUnidades))
             {
-                if (tnUnidades > 0)
+                if (tnUnidades > 0 && this._Lotes.ContainsKey(tnLinea))
                 {
-                    // With units above zero, _Lotes must already hold this line.
+                    // With units above zero, an earlier assignment in _Lotes for this line is
+                    // shown as the previous choice.
                     frmTraspasoLotes._LotesSeleccionadas = this._Lotes[tnLinea];
                 }
 
