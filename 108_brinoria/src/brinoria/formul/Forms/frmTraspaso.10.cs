@@ -643,9 +643,9 @@ namespace brinoria.formul.Forms
 			}
 			_nIndexColMaximoUnidades = ewgridDetalle.Columns[NomColsLinea._TraspasoMaximoUnidades.ToString()].Index;
 			_nIndexColRestoUnidades = ewgridDetalle.Columns[NomColsLinea._RestoUnidades.ToString()].Index;
-			// Reads the first row's colour as the default; this assumes the document has at least
-			// one line, since an empty grid has no row 0.
-			_oColorPerDefecte = ewgridDetalle.Rows[0].DefaultCellStyle.BackColor;
+			// Reads the first row's colour as the default; an empty grid has no row 0, so it
+			// falls back to an empty colour.
+			_oColorPerDefecte = (ewgridDetalle.Rows.Count > 0 ? ewgridDetalle.Rows[0].DefaultCellStyle.BackColor : Color.Empty);
 			brinoria.txtbox.UserControls.ewtxtcodlabel._Tipos_Visuales tipos_Visuales;
 			bool flag;
 			// Touch mode doubles the row height and makes the lookup controls hybrid; flag and
