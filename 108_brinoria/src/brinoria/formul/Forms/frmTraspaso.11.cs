@@ -125,8 +125,8 @@ namespace brinoria.formul.Forms
                 }
                // The line amount is refreshed first, and the quantity is then read back from the
                // grid, so the stock check below uses the value held in the grid.
-               _ActualizarImporteLinea(ewgridDetalle.CurrentCell.RowIndex);
-                tnCantidad = Convert.ToDecimal(ewgridDetalle[this._nIndexColUnidadesTraspaso, ewgridDetalle.CurrentCell.RowIndex].Value);
+               _ActualizarImporteLinea(tnIndexFila);
+                tnCantidad = Convert.ToDecimal(ewgridDetalle[this._nIndexColUnidadesTraspaso, tnIndexFila].Value);
 
                 /// 20130423 se pone la condición que la cantidad del traspaso no puede ser negativa para no controlar el stock, así
                 /// en las devoluciones no dará stock insuficiente.
