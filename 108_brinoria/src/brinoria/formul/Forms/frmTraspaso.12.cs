@@ -387,9 +387,9 @@ namespace brinoria.formul.Forms {
                 if (lnPteStockUnidades == 0) return 0;
 
                 decimal lnNumeroCajas = Decimal.Truncate(lnPteStockUnidades / Convert.ToDecimal(ewgridDetalle[_nIndexColRatioCajas, tIndexFila].Value));
-                // If stock covers less than one box, the uncapped pending boxes are kept. The
-                // caller then falls back to units.
-                if (lnNumeroCajas != 0) lnTraspasoMax = lnNumeroCajas;
+                // If stock covers less than one box, the result is 0. The caller then falls back
+                // to units.
+                lnTraspasoMax = lnNumeroCajas;
             }
 
             return lnTraspasoMax;
