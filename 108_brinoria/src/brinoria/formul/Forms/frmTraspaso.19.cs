@@ -103,12 +103,12 @@ namespace brinoria.formul.Forms
                                 decimal decRatioPeso = Convert.ToDecimal(ewgridDetalle[_nIndexColRatioPeso, i].Value);
                                 // Computed weight excess from units times the weight ratio; used
                                 // only when no transfer weight was typed.
-                                decimal decPesoTraspasoC = Math.Abs(decValorUnidades * decRatioPeso) - Math.Abs(decMaximo * decRatioPeso) * decNeutro;
+                                decimal decPesoTraspasoC = (Math.Abs(decValorLinea * decRatioPeso) - Math.Abs(decMaximo * decRatioPeso)) * decNeutro;
                                 // A typed transfer weight takes precedence over the weight derived
                                 // from the ratio.
                                 if (!decPesoTraspaso.Equals(0))
                                 {
-                                    decValorPeso = Math.Abs(decPesoTraspaso) - Math.Abs(decMaximo * decRatioPeso) * decNeutro;
+                                    decValorPeso = (Math.Abs(decPesoTraspaso) - Math.Abs(decMaximo * decRatioPeso)) * decNeutro;
                                 }
                                 else
                                 {
@@ -151,11 +151,11 @@ namespace brinoria.formul.Forms
                                 decimal decRatioPeso = Convert.ToDecimal(ewgridDetalle[_nIndexColRatioPeso, i].Value);
                                 // Weight derived through both ratios: boxes to units, then units
                                 // to weight.
-                                decimal decPesoTraspasoC = Math.Abs(decValorLinea * decRatioCajas * decRatioPeso) - Math.Abs(decMaximo * decRatioCajas * decRatioPeso) * decNeutro;
+                                decimal decPesoTraspasoC = (Math.Abs(decValorLinea * decRatioCajas * decRatioPeso) - Math.Abs(decMaximo * decRatioCajas * decRatioPeso)) * decNeutro;
 
                                 if (!decPesoTraspaso.Equals(0))
                                 {
-                                    decValorPeso = Math.Abs(decPesoTraspaso) - Math.Abs(decMaximo * decRatioCajas * decRatioPeso) * decNeutro;
+                                    decValorPeso = (Math.Abs(decPesoTraspaso) - Math.Abs(decMaximo * decRatioCajas * decRatioPeso)) * decNeutro;
                                 }
                                 else
                                 {
