@@ -56,6 +56,7 @@ public partial class frmTraspaso : FormDialog, IProgresoObserver<ProgresoProceso
                             lcMotivo += (lTieneMandatos ? "tiene mandatos asignados" : "");
                             this._MessageBox(@"El cliente " + lcMotivo + "." + Environment.NewLine + Environment.NewLine +
                             @"El albarán de venta se creará con la divisa asignada al cliente.", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                            ConfigurarGridSegunDivisaCliente(true);
                         }
                     }
                 }
