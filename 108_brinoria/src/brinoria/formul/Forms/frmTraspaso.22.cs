@@ -112,7 +112,7 @@ namespace brinoria.formul.Forms
                     //ERP-463 Si no se encuentra el artículo en el documento y hemos configurado la opción "Excedir Pendientes" en la licencia sage pickings
                     // el artículo se introduce en la primera fila
                     if (!asignado)
-                        if (ExcederPendientes)
+                        if (ExcederPendientes && nIndexEncontrado != -1)
                         {
                             asignado = true;
                             canExced = false;
