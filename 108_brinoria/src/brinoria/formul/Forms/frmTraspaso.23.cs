@@ -105,7 +105,7 @@ namespace brinoria.formul.Forms
                     btMantes objBtn = new btMantes { _NombreMante = "ARTICULO" };
                     // The item code is passed only when the cell is not blank. Otherwise the
                     // maintenance form opens with no item selected.
-                    if (!String.IsNullOrWhiteSpace(this.ewgridDetalle.CurrentCell.Value.ToString()))
+                    if (!String.IsNullOrWhiteSpace(Convert.ToString(this.ewgridDetalle.CurrentCell.Value)))
                         objBtn._Codigo = this.ewgridDetalle.CurrentCell.Value.ToString();
                     objBtn.PerformClick();
                 }
