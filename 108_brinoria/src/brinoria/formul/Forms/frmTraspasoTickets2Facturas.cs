@@ -79,9 +79,9 @@ namespace brinoria.formul.Forms
                 }
                 else
                 {
-                    // For an empty table only the field is cleared. The grid stays bound to the
-                    // previous BindingSource.
-                    _oResultados = null;
+                    // For an empty table the rows of the current table are cleared. The grid stays
+                    // bound to the previous BindingSource.
+                    _oResultados?.Rows.Clear();
                 }
             }
             get { return _oResultados; }
@@ -514,11 +514,11 @@ namespace brinoria.formul.Forms
             if (ewcbSelectAll.Checked)
             {
                 lockObject = new object();
-                // The index i from Parallel.ForEach addresses both _Resultados.Rows and
+                // The loop index i addresses both _Resultados.Rows and
                 // ewgridResultados.Rows, so both must keep the same order. The whole body runs
                 // under the lock, which means rows are checked one at a time and llPaso is only
                 // written under the lock.
-                Parallel.ForEach(_Resultados.Rows.OfType<DataRow>(), (ldr, loopState, i) =>
+                for (int i = 0; i < _Resultados.Rows.Count; i++)
                 {
                     try
                     {
@@ -544,7 +544,7 @@ namespace brinoria.formul.Forms
                     {
                         DB.Registrar_Error(err);
                     }
-                });
+                }
                 
                 // If no row could be selected, unchecking the box runs this handler again, which
                 // clears every row and resets the caption.
@@ -602,8 +602,8 @@ namespace brinoria.formul.Forms
                     {
                         // The handler may replace the table. Assigning it back goes through the
                         // setter, which rebinds the grid without rebuilding the columns because a
-                        // table already exists. If the returned table is empty, the field becomes
-                        // null.
+                        // table already exists. If the returned table is empty, the rows of the
+                        // current table are cleared.
                         DataTable ldtaux = _Resultados;
                         _ProcesoTraspaso(ref llPaso, ref ldtaux, _GenerarFactura.Checked, _FechaFacturacion.Value,ref llPresentarMsg);
                         _Resultados = ldtaux;
@@ -754,6 +754,10 @@ namespace brinoria.formul.Forms
             {                
                 // F4 uses the first selected row, so at least one row must be selected. Tickets
                 // that already have a delivery note cannot have their customer changed.
+                if (ewgridResultados.SelectedRows.Count == 0)
+                {
+                    return true;
+                }
                 if (string.IsNullOrWhiteSpace(ewgridResultados.SelectedRows[0].Cells["ALBARAN"].Value.ToString().Trim()))
                 {
                     ewbtBuscarCliente.Focus();   
@@ -821,7 +825,15 @@ namespace brinoria.formul.Forms
             if (_ProcesoOrigen != null)
             {
                 // Reloads the tickets from the source process. The grid setup is not repeated.
+                bool llRefrescar = _Resultados != null;
                 _Resultados = _ProcesoOrigen._DataTable();
+                if (llRefrescar && _Resultados != null && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_divisaventa"))
+                    && _Resultados.AsEnumerable().Any(loRow => Convert.ToString(loRow["DIVISA"]).Trim() != EW_GLOBAL._Empresa._Moneda))
+                {
+                    ewgridResultados.Columns["SIMBOLO"].Visible = true;
+                    ewgridResultados.Columns["TOTALDIV"].Visible = true;
+                    _TrataDatosDivisa();
+                }
             }
         }
     }
