@@ -268,7 +268,7 @@ namespace brinoria.formul.Forms
                     // Ratio of the part not transferred; with 10 origin units and 4 transferred it
                     // is 0.6, so a detail line of 5 units becomes 5 - 3 = 2. This branch is only
                     // reached when the origin units differ from the transferred ones.
-                    decimal lnRatioUnidades = (lnUnidadesOrigen - tnUnidades) / lnUnidadesOrigen;
+                    decimal lnRatioUnidades = lnUnidadesOrigen != 0 ? (lnUnidadesOrigen - tnUnidades) / lnUnidadesOrigen : 0;
 
                     list.ForEach(lineaDetalle =>
                     {
