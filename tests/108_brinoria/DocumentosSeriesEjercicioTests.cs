@@ -528,5 +528,46 @@ namespace Tests.Brinoria
 
             Assert.Equal(new DateTime(2024, 6, 1), ldFecha);
         }
+
+        // 23. A line of an article with sizes and colours that holds units and a colour but no
+        // size of the article, opening its sizes and colours dialog as the line does
+        // (DocsvenLin._Show_Unidades_Tallas_Colores passes the line's size, colour and units): the
+        // dialog opens with editing at the first size of the first colour.
+        [Fact]
+        public void TallasYColoresDeUnaLineaConColorSinTalla_LaPantallaSeAbre()
+        {
+            Global("wl_colorgrupem", false);
+            Global("wl_torbetro", false);
+            Global("wl_cajas", false);
+            Respuesta("SELECT a.talla as codigo, t.nombre FROM [COMU0001].dbo.ART_TALL a INNER JOIN [COMU0001].dbo.TALLAS t ON t.codigo=a.talla WHERE a.articulo = 'CAMISA' ORDER BY t.orden ", "codigo,nombre", "S", "Pequeña")
+                .Rows.Add("M", "Mediana");
+            Respuesta("SELECT a.color as codigo, c.nombre, c.rgb FROM [COMU0001].dbo.ART_COLO a INNER JOIN [COMU0001].dbo.COLORES c ON c.codigo=a.color WHERE a.articulo = 'CAMISA' ORDER BY c.nombre ", "codigo,nombre,rgb", "AZUL", "Azul", "16711680")
+                .Rows.Add("ROJO", "Rojo", "255");
+            var loArticulo = new brinoria.articulo.Articulo("CAMISA");
+            loArticulo._Campo("NOMBRE", "Camisa");
+            string lcCelda = null;
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                using (var loForm = new brinoria.formul.Forms.frmUnidadesTallasColores(loArticulo, out bool llMostrar))
+                {
+                    loForm._Talla = "";
+                    loForm._Color = "ROJO";
+                    loForm._Unidades = 3m;
+                    // Show loads it (its grid is built in OnLoad).
+                    loForm.Show();
+                    var loGrid = (DataGridView)VentanaPrograma.Campo(loForm, "gridTyC");
+                    lcCelda = loGrid.CurrentCell?.OwningColumn.Name + "," + loGrid.CurrentCell?.RowIndex;
+                    // Closed by the program as a forced close (a user close warns that a size and a colour are needed).
+                    loForm.EsUnCierreForzado = true;
+                    loForm.Close();
+                }
+                return null;
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+            Escribir();
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal("uni2,0", lcCelda);
+        }
     }
 }

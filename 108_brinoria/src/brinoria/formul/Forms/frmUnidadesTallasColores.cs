@@ -517,11 +517,11 @@ namespace brinoria.formul.Forms
                 }
 
                 // A preset quantity is put in the cell for the given size and color, along with
-                // its row and column totals. Boxes win over units when both are set. If neither
-                // index matched, editing starts at the first size of the first color.
+                // its row and column totals. Boxes win over units when both are set. If no size
+                // matched, editing starts at the first size of the first color.
                 if (_Unidades != 0 || _Cajas != 0)
                 {
-                    if (lnTalla != 0 || lnColor != 0)
+                    if (lnTalla != 0)
                     {
                         decimal lnAnadir = _Cajas != 0 ? _Cajas : _Unidades;
                         // El orden es importante para que no se deshabilite la caja de texto de las unidades
