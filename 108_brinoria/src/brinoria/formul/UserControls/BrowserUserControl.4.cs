@@ -330,9 +330,9 @@ namespace brinoria.formul.UserControls
                     ewcomboboxSelFiltro.SelectedItem = "(todas las columnas)";
                 else
                 {
-                    // The return here leaves isLoading true when an earlier selection is restored;
-                    // isLoading is reset to false only on the default-item branch.
+                    // When an earlier selection is restored, isLoading is reset before returning.
                     ewcomboboxSelFiltro.SelectedItem = _Anterior_ewcomboboxSelFiltro_SelectedItem;
+                    isLoading = false;
                     return;
                 }
                 isLoading = false;
@@ -972,9 +972,9 @@ namespace brinoria.formul.UserControls
                         {
                             _dgRow.Cells["selected"].Value = state;
                         }
-                        // The event gets the requested state even for rows whose check was
-                        // refused, and the subscriber's answer is then written to the cell.
-                        this.DispararEventSelectedCellValueChanged(state, cellindex, _dgRow.Index);
+                        // The event gets the cell's resulting state, so refused rows keep their
+                        // value, and the subscriber's answer is then written to the cell.
+                        this.DispararEventSelectedCellValueChanged(Convert.ToBoolean(_dgRow.Cells[cellindex].Value), cellindex, _dgRow.Index);
                         Actualizar_Seleccion_Multiple(((DataRowView)_dgRow.DataBoundItem).Row);
                     }
                 }
