@@ -552,9 +552,9 @@ namespace brinoria.formul.UserControls
         {
             // The query text is read first only to test that the code exists; _Reset below clears
             // it, so it is fetched again after.
-            browserdata._ConsultaPersonalizada = consultasBrowsers._GetConsultaByCodigo(codigoConsulta, true);
+            string consultaLeida = consultasBrowsers._GetConsultaByCodigo(codigoConsulta, true);
 
-            if (!String.IsNullOrWhiteSpace(browserdata._ConsultaPersonalizada))
+            if (!String.IsNullOrWhiteSpace(consultaLeida))
             {
                 // A query with no key fields is not applied at all, leaving browserdata as it was.
                 if (String.IsNullOrWhiteSpace(consultasBrowsers._Claves) == false)
@@ -602,6 +602,7 @@ namespace brinoria.formul.UserControls
             else
             {
                 // When no query text is found the key falls back to CODIGO.
+                browserdata._ConsultaPersonalizada = consultaLeida;
                 browserdata._Clave = "CODIGO";
             }
         }
