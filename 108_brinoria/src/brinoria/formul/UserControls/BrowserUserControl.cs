@@ -43,8 +43,8 @@ namespace brinoria.formul.UserControls
 		private event SelectedCellValueChangedEventHandler selectedcellvaluechanged;
 		public event SelectedCellValueChangedEventHandler _SelectedCellValueChanged
 		{
-            // The first handler is wrapped in a new delegate of this type, so the lock below
-            // always has a non-null object to lock on once a subscriber exists.
+            // The first handler is stored as it is, so the lock below always has a non-null
+            // object to lock on once a subscriber exists.
             add
             {
 				// Combining delegates produces a new delegate instance, so the lock object changes
@@ -58,9 +58,8 @@ namespace brinoria.formul.UserControls
 				}
 				else
 				{
-					// Wrapping value.Invoke throws NullReferenceException when the first handler
-					// added is null.
-					selectedcellvaluechanged = new SelectedCellValueChangedEventHandler(value.Invoke);
+					// A null first handler leaves the field null.
+					selectedcellvaluechanged = value;
 				}
 			}
             // Removing a handler that was never added leaves the field unchanged; removing the
