@@ -773,7 +773,9 @@ namespace brinoria.formul.UserControls
           break;
 
         case "Decimal":
+        case "Int":
         case "Int16":
+        case "Int32":
         case "Int64":
         case "Single":
         case "Double":
@@ -911,9 +913,12 @@ namespace brinoria.formul.UserControls
         case "Int32":
         case "Int64":
         case "Decimal":
+        case "Single":
+        case "Double":
           ewcomboboxCondicion.SelectedValue = FrameFilterNumberComparations.Igual;
           break;
 
+        case "Date":
         case "DateTime":
           ewcomboboxCondicion.SelectedValue = FrameFilterDateComparations.Igual;
           ewdate1.Value = DateTime.Today.Date;
@@ -1349,8 +1354,8 @@ namespace brinoria.formul.UserControls
     }
 
     /// <summary>
-    /// In-memory version of the text filter. It compares the escaped value, so input that contains
-    /// %, *, [ or ' is compared with its escape brackets or doubled quotes in place.
+    /// In-memory version of the text filter. It compares the typed value as it is, without the
+    /// LIKE escaping used for SQL.
     /// </summary>
     private bool WhereString(string tcValorCelda, bool tbCaseSensitive, ref bool tlHayCondicionFiltro)
     {
@@ -1361,7 +1366,6 @@ namespace brinoria.formul.UserControls
       tlHayCondicionFiltro = !string.IsNullOrWhiteSpace(lcValor) || lnCondicion == FrameFilterTextComparations.Vacios;
       if (!string.IsNullOrWhiteSpace(lcValor) || lnCondicion == FrameFilterTextComparations.Vacios)
       {
-        lcValor = this._TrataCaracteresEspeciales(lcValor);
         switch (lnCondicion)
         {
           case FrameFilterTextComparations.Igual:
@@ -2442,7 +2446,7 @@ namespace brinoria.formul.UserControls
     {
       this._FiltroPermanente = !this._FiltroPermanente;
 
-      if (this._FiltroPermanente && ((BrowserUserControl)_BrowserUI)._ewcomboboxSelFiltro_filterfield().ToUpper() == this.Name.ToUpper())
+      if (this._FiltroPermanente && _BrowserUI != null && ((BrowserUserControl)_BrowserUI)._ewcomboboxSelFiltro_filterfield().ToUpper() == this.Name.ToUpper())
       {
         ((BrowserUserControl)_BrowserUI).ewtextboxGenericSearch.Text = "";
         ((BrowserUserControl)_BrowserUI)._ewcomboboxSelFiltro_SelectedItem("(todas las columnas)");
@@ -2699,6 +2703,7 @@ namespace brinoria.formul.UserControls
           tlCumpleCondicionFiltro = this.WhereNumeric(toValor, ref tlHayCondicionFiltro);
           break;
 
+        case "Date":
         case "DateTime":
           tlCumpleCondicionFiltro = this.WhereDate(toValor, ref tlHayCondicionFiltro);
           break;
@@ -2766,8 +2771,11 @@ namespace brinoria.formul.UserControls
         case "Int16":
         case "Int32":
         case "Int64":
+        case "Single":
+        case "Double":
           lcSQL = WhereNumeric(tbCaseSensitive, llPersonalitzada);
           break;
+        case "Date":
         case "DateTime":
           lcSQL = WhereDate(tbCaseSensitive, llPersonalitzada);
           break;
@@ -2925,6 +2933,8 @@ namespace brinoria.formul.UserControls
         case "Int16":
         case "Int32":
         case "Int64":
+        case "Single":
+        case "Double":
 
           if (valor.Count > 0)
           {
@@ -3054,6 +3064,8 @@ namespace brinoria.formul.UserControls
         case "Int16":
         case "Int32":
         case "Int64":
+        case "Single":
+        case "Double":
           lcValor = ewtextboxNumero.Text;
           break;
         case "DateTime":
@@ -3103,6 +3115,8 @@ namespace brinoria.formul.UserControls
           loValue = ewtextboxString.Text;
           break;
         case "Decimal":
+        case "Single":
+        case "Double":
           if (!string.IsNullOrWhiteSpace(ewtextboxNumero.Text))
           {
             loValue = Convert.ToDecimal(ewtextboxNumero.Text);
@@ -3256,6 +3270,8 @@ namespace brinoria.formul.UserControls
         case "Int16":
         case "Int32":
         case "Int64":
+        case "Single":
+        case "Double":
           lnValorActualCursor = ewtextboxNumero.SelectionStart;
 
           if (char.IsDigit(teKeyChar) || teKeyChar == '-')
@@ -3339,7 +3355,7 @@ namespace brinoria.formul.UserControls
     /// </summary>
     public void _GrabarValoresValoresPorDefectoGuardados()
     {
-      if (IsCargandoValores) { return; }
+      if (IsCargandoValores || _BrowserUI == null) { return; }
       if (_IndBrowser < 0)
       {
         ((BrowserUserControl)_BrowserUI).GuardarEstadoColumnas();
