@@ -304,8 +304,18 @@ namespace brinoria.formul.UserControls
             }
             // Opening mirrors hideImportarPanel: the splitter leaves the expanded width at the
             // right, and a plain panel grows leftwards by the same difference so its right edge
-            // stays fixed. A table layout parent is not widened here.
-            if (this.Parent.GetType() == typeof(SplitterPanel))
+            // stays fixed. A table layout parent widens its collapsed Absolute columns back.
+            if (this.Parent.GetType() == typeof(ewtablelayoutpanel))
+            {
+                foreach (ColumnStyle oColumnStyle in ((ewtablelayoutpanel)Parent).ColumnStyles)
+                {
+                    if (oColumnStyle.SizeType == SizeType.Absolute && oColumnStyle.Width == _PanelPlegadoWidth)
+                    {
+                        oColumnStyle.Width = _PanelDesplegadoWidth;
+                    }
+                }
+            }
+            else if (this.Parent.GetType() == typeof(SplitterPanel))
             {
                 ((ewsplitcontainer)Parent.Parent).SplitterDistance = ((ewsplitcontainer)Parent.Parent).Width - _PanelDesplegadoWidth;
             }
