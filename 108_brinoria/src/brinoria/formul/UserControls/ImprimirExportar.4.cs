@@ -155,10 +155,13 @@ namespace brinoria.formul.UserControls
                                 // Exportación personalizable de excel, si no está informado en cada formul, hace la exportación por defecto
                                 if (ExportacionPersonalizadaXLSX(ref lcFileFinal))
                                 {
-                                    // The custom export may change the path it writes to, so the
-                                    // text box takes the returned path and the link built below
-                                    // points at the real file.
-                                    ewtbFileToSave.Text = lcFileFinal;
+                                    // The custom export may change the path it writes to, so for a
+                                    // local path the text box takes the returned path and the link
+                                    // built below points at the real file.
+                                    if (!ltFileSage)
+                                    {
+                                        ewtbFileToSave.Text = lcFileFinal;
+                                    }
                                     tlReportError = true;
                                 }
                                 else
@@ -206,7 +209,10 @@ namespace brinoria.formul.UserControls
                                 // Exportación personalizable de csv, si no está informado en cada formul, hace la exportación por defecto
                                 if (ExportacionPersonalizadaCSV(ref lcFileFinal))
                                 {
-                                    ewtbFileToSave.Text = lcFileFinal;
+                                    if (!ltFileSage)
+                                    {
+                                        ewtbFileToSave.Text = lcFileFinal;
+                                    }
                                     tlReportError = true;
                                 }
                                 else
