@@ -357,7 +357,7 @@ namespace brinoria.formul.UserControls
 
         private bool _oDatosVisible;
 
-        [Bindable(false), Category("Varios"), Browsable(true), DefaultValueAttribute(true), Localizable(false), Description("Boton de datos visible")]
+        [Bindable(false), Category("Varios"), Browsable(true), DefaultValueAttribute(false), Localizable(false), Description("Boton de datos visible")]
         public bool _FilterDatosVisible
         {
             get
