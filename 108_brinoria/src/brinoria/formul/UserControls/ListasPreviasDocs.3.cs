@@ -718,9 +718,9 @@ namespace brinoria.formul.UserControls
             ewcontextmenustrip _ContextMenu = new ewcontextmenustrip();
             MantesLoadMenu();//Genera las opciones del menú
 
-            // The menu opens only over a real row. Clicks on headers or empty space (row -1) are
-            // ignored.
-            if (tnRowIndex >= 0)
+            // The menu opens only over a real cell. Clicks on headers or empty space (row or
+            // column -1) are ignored.
+            if (tnRowIndex >= 0 && tnColIndex >= 0)
             {
                 DataGridViewCell cell = _Browser._Grid[tnColIndex, tnRowIndex];
 
