@@ -20,7 +20,8 @@ namespace brinoria.formul.UserControls
         {
             string AsignarIdDevolver = "";
             int NumeroDigitos = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_factcompra));
-            this.RecuperarCodigo(ref AsignarIdDevolver, "");
+            if (!this.RecuperarCodigo(ref AsignarIdDevolver, "") || AsignarIdDevolver.Trim().Length < NumeroDigitos)
+                return;
 
             //Assigno el número i el proveedor
             string Numero = AsignarIdDevolver.ToString().Trim().Substring(0, NumeroDigitos);
