@@ -522,7 +522,7 @@ namespace brinoria.formul.UserControls
         {
             ewcontextmenustrip strip = new ewcontextmenustrip();
 
-            if (tnRowIndex >= 0)
+            if (tnRowIndex >= 0 && tnColIndex >= 0)
             {
                 //Seleccionamos la línea en caso de que no hubiera ninguna seleccionada.
                 DataGridViewCell TheCell = this.browserUserControl1._Grid[tnColIndex, tnRowIndex];
