@@ -287,9 +287,9 @@ namespace brinoria.formul.UserControls
                 }
                 else if (lnIndex == -1)
                 {
-                    // An index of -1 means a new record, so it is found again by name. FindString
+                    // An index of -1 means a new record, so it is found again by name. FindStringExact
                     // returns -1 when there is no match, which leaves nothing selected.
-                    ewlistboxBuscar.SelectedIndex = ewlistboxBuscar.FindString(lcNombre);
+                    ewlistboxBuscar.SelectedIndex = ewlistboxBuscar.FindStringExact(lcNombre);
                 }
                 else if (ewlistboxBuscar.Items.Count >= 0)
                 {
