@@ -145,7 +145,7 @@ namespace brinoria.formul.UserControls
             }
 
             //Primero comprobamos si tiene alguna configuración.
-            if (string.IsNullOrWhiteSpace(lcTituloTarea) == true || string.IsNullOrWhiteSpace(_Configuracion) == false)
+            if (string.IsNullOrWhiteSpace(_Configuracion) == false)
             {
                 //**Ahora comprobamos que la cofniguración por periodicidad tiene todos los datos necesarios.
                 switch (_TipoPeriodicidad)
