@@ -114,5 +114,25 @@ namespace Tests.Brinoria
             Assert.True(loContadores._New());
             Assert.Empty(loContadores._Items);
         }
+
+        // The VAT types screen's general page, for a company that keeps no pending-accrual
+        // accounts (wc_pendedsop, wc_pendevrep, wc_recsopcdev, wc_recrepcdev blank), is built:
+        // its browsers fall back to the supported and charged account prefixes.
+        [Fact]
+        public void LaPaginaDeTiposDeIva_SeConstruyeSinCuentasPendientesDeDevengo()
+        {
+            string[] laCuentas = { "wc_pendedsop", "wc_pendevrep", "wc_recsopcdev", "wc_recrepcdev" };
+            foreach (string lcCuenta in laCuentas)
+                brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob(lcCuenta, "");
+            try
+            {
+                Assert.Equal("", Pantallas.Construir(() => new brinoria.formul.UserControls.TipoIvaPaginaGeneral()));
+            }
+            finally
+            {
+                foreach (string lcCuenta in laCuentas)
+                    brinoria.@global.Diccionarios.DiccionarioFactory.GetDiccionarioGlobal().Remove(lcCuenta);
+            }
+        }
     }
 }

@@ -57,16 +57,16 @@ namespace brinoria.formul.UserControls
         /// blank value falls back to the matching supported or charged prefix.
         /// </summary>
         private readonly string _cIvaPendSop3 =
-            Convert.ToString(_GetVariable("wc_pendedsop", "")).Substring(0, 3);
+            string.Concat(Convert.ToString(_GetVariable("wc_pendedsop", "")).Take(3));
 
         private readonly string _cIvaPendRep3 =
-            Convert.ToString(_GetVariable("wc_pendevrep", "")).Substring(0, 3);
+            string.Concat(Convert.ToString(_GetVariable("wc_pendevrep", "")).Take(3));
 
         private readonly string _cIvaRecPendSop3 =
-            Convert.ToString(_GetVariable("wc_recsopcdev", "")).Substring(0, 3);
+            string.Concat(Convert.ToString(_GetVariable("wc_recsopcdev", "")).Take(3));
 
         private readonly string _cIvaRecPendRep3 =
-            Convert.ToString(_GetVariable("wc_recrepcdev", "")).Substring(0, 3);
+            string.Concat(Convert.ToString(_GetVariable("wc_recrepcdev", "")).Take(3));
 
         /// <summary>
         /// Cache of the official tax classes. RefrescarLabel loads it on first use and reloads it
