@@ -29,6 +29,8 @@ namespace brinoria.formul.UserControls
         {
             set
             {
+                if (!ReferenceEquals((object)_oDocumento, (object)value))
+                    _lPrimeraVez = true;
                 _oDocumento = value;
 
                 // The setter checks the stored field, so a null document stores null but leaves
@@ -62,6 +64,7 @@ namespace brinoria.formul.UserControls
 
         Dictionary<string, object> dicValoresEntrada = new Dictionary<string, object>();
         bool _lPrimeraVez = true;
+        bool _lPanelesAjustados = false;
 
         /// <summary>
         /// Constructor de la clase. Inicializa los componentes de la clase.
@@ -139,11 +142,14 @@ namespace brinoria.formul.UserControls
                 // Non-sales documents hide the two upper panels, so the extra-fields title and
                 // list move up by their combined height and the list grows by the same amount.
                 // With the designer sizes, 30 + 163 = 193, so the list top goes from 233 to 40 and
-                // its height from 386 to 579. Each call shifts again, so this runs once per
-                // document assignment.
-                ewPanelTituloCamposAdicionales.Top = ewPanelTituloCamposAdicionales.Top - ewPanelTituloInfoAdicional.Height - ewpanelCamposVarios.Height;
-                ewCamposAdicionales.Top = ewCamposAdicionales.Top - ewPanelTituloInfoAdicional.Height - ewpanelCamposVarios.Height;
-                ewCamposAdicionales.Height = ewCamposAdicionales.Height + ewPanelTituloInfoAdicional.Height + ewpanelCamposVarios.Height;
+                // its height from 386 to 579. The shift is applied only once per control lifetime.
+                if (!_lPanelesAjustados)
+                {
+                    ewPanelTituloCamposAdicionales.Top = ewPanelTituloCamposAdicionales.Top - ewPanelTituloInfoAdicional.Height - ewpanelCamposVarios.Height;
+                    ewCamposAdicionales.Top = ewCamposAdicionales.Top - ewPanelTituloInfoAdicional.Height - ewpanelCamposVarios.Height;
+                    ewCamposAdicionales.Height = ewCamposAdicionales.Height + ewPanelTituloInfoAdicional.Height + ewpanelCamposVarios.Height;
+                    _lPanelesAjustados = true;
+                }
             }
 
             if (_Documento._TipoDocumentoGeneral == eTipoDocumentoGeneral.Ventas)
@@ -171,42 +177,52 @@ namespace brinoria.formul.UserControls
             // Modificación temporal para los documentos de venta
             if (_Documento._TipoDocumentoGeneral == eTipoDocumentoGeneral.Ventas)
             {
-                // Bindings are added only on the first assignment. Later assignments only reread
-                // the value, so they keep reading the source objects bound the first time rather
-                // than the new document's header.
+                // Bindings are rebuilt when the document's header or info object changes;
+                // otherwise the value is only reread.
+                if (txtRuta.DataBindings["_Codigo"] != null && txtRuta.DataBindings["_Codigo"].DataSource != (object)_Documento._Cabecera)
+                    txtRuta.DataBindings.Clear();
                 if (txtRuta.DataBindings["_Codigo"] == null)
                     txtRuta.DataBindings.Add("_Codigo", _Documento._Cabecera, "_Ruta", true);
                 else
                     txtRuta.DataBindings[0].ReadValue();
 
+                if (txtPeso.DataBindings["Value"] != null && txtPeso.DataBindings["Value"].DataSource != (object)_Documento._Cabecera)
+                    txtPeso.DataBindings.Clear();
                 if (txtPeso.DataBindings["Value"] == null)
                     txtPeso.DataBindings.Add("Value", _Documento._Cabecera, "_Peso", true);
                 else
                     txtPeso.DataBindings[0].ReadValue();
                 
+                if (txtLitros.DataBindings["Value"] != null && txtLitros.DataBindings["Value"].DataSource != (object)_oDocumento._Cabecera)
+                    txtLitros.DataBindings.Clear();
                 if (txtLitros.DataBindings["Value"] == null)
                     txtLitros.DataBindings.Add("Value", _oDocumento._Cabecera, "_Litros", true);
                 else
                     txtLitros.DataBindings[0].ReadValue();
 
+                if (txtTexto1.DataBindings["Text"] != null && txtTexto1.DataBindings["Text"].DataSource != (object)_oDocumento._InfoAdicional)
+                    txtTexto1.DataBindings.Clear();
                 if (txtTexto1.DataBindings["Text"] == null)
                     txtTexto1.DataBindings.Add("Text", _oDocumento._InfoAdicional, "_Texto1", true);
                 else
                     txtTexto1.DataBindings[0].ReadValue();
 
+                if (txtTexto2.DataBindings["Text"] != null && txtTexto2.DataBindings["Text"].DataSource != (object)_oDocumento._InfoAdicional)
+                    txtTexto2.DataBindings.Clear();
                 if (txtTexto2.DataBindings["Text"] == null)
                     txtTexto2.DataBindings.Add("Text", _oDocumento._InfoAdicional, "_Texto2", true);
                 else
                     txtTexto2.DataBindings[0].ReadValue();
 
+                if (txtTexto3.DataBindings["Text"] != null && txtTexto3.DataBindings["Text"].DataSource != (object)_oDocumento._InfoAdicional)
+                    txtTexto3.DataBindings.Clear();
                 if (txtTexto3.DataBindings["Text"] == null)
                     txtTexto3.DataBindings.Add("Text", _oDocumento._InfoAdicional, "_Texto3", true);
                 else
                     txtTexto3.DataBindings[0].ReadValue();
 
-                // Entry values are captured once per control lifetime. Assigning another document
-                // later does not refresh them, so a restore writes back the first document's
-                // values.
+                // Entry values are captured on the first binding of each assigned document, so a
+                // restore writes back that document's values.
                 if (_lPrimeraVez)
                 {
                     dicValoresEntrada.Clear();
