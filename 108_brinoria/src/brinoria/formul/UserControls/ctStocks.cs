@@ -419,6 +419,10 @@ namespace brinoria.formul.UserControls {
                 return;
             }
 
+            if (this._oLinea == null) {
+                return;
+            }
+
             // Si en el combo, se ha seleccionado TODOS, dejamos en blanco el campo Almacén para que busque en todos
             if (this.txtAlmacen1._Codigo == "ST") {
                 this._oStockArt._Almacen = "";
@@ -427,7 +431,7 @@ namespace brinoria.formul.UserControls {
             }
 
             // Si el artículo usa series, calculamos por modelos o por series
-            if (this._oLinea._oArticulo._UsaSeries) {
+            if ((this._oLinea._oArticulo != null) && this._oLinea._oArticulo._UsaSeries) {
                 if (!String.IsNullOrWhiteSpace(this._oLinea._oArticulo._Modelo)) {
                     // Calculamos los modelos pendientes de asignar según el stock total del artículo
                     this._oStockArt._TipoCalculo = Stock.TipoCalculo.Modelos;
@@ -456,7 +460,7 @@ namespace brinoria.formul.UserControls {
             }
 
             // Comprobamos si el artículo está informado como ancho variable
-            if (this._lPeso && this._oLinea._oArticulo._Con_Peso) {
+            if (this._lPeso && (this._oLinea._oArticulo != null) && this._oLinea._oArticulo._Con_Peso) {
                 ExecuteGetStockPesoAsync();
             }
 
@@ -686,7 +690,7 @@ namespace brinoria.formul.UserControls {
             }
 
             // Comprobamos si el artículo está informado como ancho variable
-            if (this._lPeso && this._oLinea._oArticulo._Con_Peso) {
+            if (this._lPeso && (this._oLinea._oArticulo != null) && this._oLinea._oArticulo._Con_Peso) {
                 this._oStockArt._TipoCalculo = Stock.TipoCalculo.Peso;
                 this._oStockArt._GetStock();
                 this.txtStockPeso.Text = this._oStockArt._Total_Existencias.ToString(this._cMascaraUnitats); 
