@@ -134,6 +134,11 @@ namespace brinoria.formul
             set
             {
                 this._lCambiarMoneda = value;
+                this._FiltrarMoneda = value;
+                if (this._oDivisa != null)
+                {
+                    this._Divisa = this._oDivisa;
+                }
             }
         }
         #endregion
