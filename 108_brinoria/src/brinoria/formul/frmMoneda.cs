@@ -478,6 +478,20 @@ namespace brinoria.formul
             base.OnClosing(e);
             _Divisa._TRelCotizaciones._Grid = null;
         }
+
+        /// <summary>
+        /// Desengancha los eventos de cotizaciones al cerrarse el formulario.
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (!DesignMode && _Divisa != null)
+            {
+                _Divisa._TRelCotizaciones._Error_Validar_Cotizacion -= _TRelCotizaciones__Error_Validar_Cotizacion;
+                _Divisa._TRelCotizaciones._Saved -= _TRelCotizaciones__Saved;
+            }
+            base.OnFormClosed(e);
+        }
         #endregion
 
         #region Eventos MANTE
