@@ -46,7 +46,7 @@ namespace Forms{
 					// Drops every line not belonging to the current customer, so the transfer
 					// dialog sees that customer's lines only.
 					foreach(ewDocCompraLinALBARAN lcLinea in loDocumentoAlbaran._Lineas.Where(c => string.IsNullOrWhiteSpace(c._CodigoCliente)
-																						     || c._CodigoCliente == lcCliente
+																						     || c._CodigoCliente != lcCliente
 																							 || c._CodigoCliente == EW_GLOBAL._GetVariable("wc_cliente")).ToList())
 					{
 						loDocumentoAlbaran._Lineas.Remove(lcLinea);
