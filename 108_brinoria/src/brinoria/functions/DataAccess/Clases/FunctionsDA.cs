@@ -63,20 +63,22 @@ namespace brinoria.functions.DataAccess.Clases
                                     DB.SQLString(tcTipo) + ")"))
             {
                 long nValor;
+                long nSuma;
                 DataTable dtValor = new DataTable();
 
                 // Casts CODIGO to int so that, for example, code 10 sorts above 9. String ordering
                 // would put 9 first.
                 if (DB.SQLExec(String.Format("SELECT CODIGO FROM {0} WHERE EMPRESA = {1} ORDER BY cast(CODIGO as int) desc ", DB.SQLDatabase("COMUNES", "C_EMAIL"), DB.SQLString(tcEmpresa).ToString()), ref dtValor))
                 {
-                    if (dtValor != null && dtValor.Rows.Count > 0 && Int64.TryParse(dtValor.Rows[0][0].ToString(), out nValor))
+                    if (dtValor != null && dtValor.Rows.Count > 0 && Int64.TryParse(dtValor.Rows[0][0].ToString(), out nValor) &&
+                        Int64.TryParse(cSuma, out nSuma) && nValor >= nSuma)
                     {
                         // Moves the company counter up to the highest code in use, then retries
                         // the whole log so that SumaNumero gives the next free code.
                         DB.SQLExec(String.Format("UPDATE {0} SET C_EMAIL = {1} WHERE CODIGO = {2} ", DB.SQLDatabase("GESTION", "EMPRESA"), DB.SQLString(nValor).ToString(), DB.SQLString(tcEmpresa)));
 
-                        // Each retry runs only if the insert failed and the counter could be
-                        // resynced. There is no retry limit beyond that.
+                        // Each retry runs only if the insert failed and the counter was behind
+                        // the codes in use. There is no retry limit beyond that.
                         GuardarLogEnvioEmail(tcUsuario, tcEmailOrigen, tcEmailDestino, tcMensaje, tcEmpresa, tcCliente, tcProveedor, tcResumen, toFicherosAdjuntos, tcTipo);
                         return;
                     }
