@@ -45,7 +45,7 @@ namespace brinoria.functions
             DayOfWeek eFirstDayOfWeek = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
 
             // Restem dies a la data de referencia fins que el primer dia de la setmana coincideixi.
-            DateTime dDiffDays = referenceDate;
+            DateTime dDiffDays = referenceDate.Date;
             // Steps back at most 6 days to the culture's first day of the week.
             while (dDiffDays.DayOfWeek != eFirstDayOfWeek)
             {
@@ -55,9 +55,9 @@ namespace brinoria.functions
             // L'últim dia de la setmana és sis dies després del primer.
             DateTime dDiffDays2 = dDiffDays.AddDays(6);
 
-            // The end is at midnight of the sixth day, with the time part kept from referenceDate,
-            // so a checkDate later on that last day can fall outside.
-            return (checkDate >= dDiffDays && checkDate <= dDiffDays2);
+            // The bounds are at midnight and checkDate is compared by its date only, so any time
+            // on the last day still falls inside.
+            return (checkDate.Date >= dDiffDays && checkDate.Date <= dDiffDays2);
         }
 
         public static bool IsOcurrenceDayOf(this DateTime CurDate, int Occurrence, DayOfWeek Day)
@@ -70,7 +70,7 @@ namespace brinoria.functions
             if (NewDate < firstOfMonth)
                 Occurrence += 1;
 
-            if (NewDate.AddDays(7 * (Occurrence - 1)).Equals(CurDate))
+            if (NewDate.AddDays(7 * (Occurrence - 1)).Equals(CurDate.Date))
                 return true;
             else
                 return false;
