@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using brinoria.db;
 using brinoria.@global;
+using brinoria.functions;
 using brinoria.objetos.Widgets;
 using Tests.Brinoria;
 using Xunit;
@@ -323,6 +324,24 @@ namespace Tests.BrinoriaFunctions
             typeof(brinoria.listados.Procesos.FacturacionTickets).GetMethod("Validacion_Fecha_Facturacion", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loTickets, null);
 
             Assert.Contains(_lstSql, s => s.Contains("[2024AB].dbo.LLIS_PER") && s.Contains("liquidado = 1"));
+        }
+
+        [Fact]
+        public void EjercicioPartido_ElTrimestreDeSusUltimosMesesSeCuentaDesdeSuInicio()
+        {
+            Global("wd_periodoini", new DateTime(2024, 4, 1));
+            Global("wd_periodofin", new DateTime(2025, 3, 31));
+            Global("wc_any", "2024");
+            Global("wl_Parti", true);
+            // A desktop label takes the quarter of its day (EtiquetaBase._CalcularIntervaloFechas).
+            new DateTime(2025, 2, 10).__Calcular_Intervalo_Fechas(brinoria.functions.eTipoPeriodicidad.trimestre, out DateTime ldIni, out DateTime ldFin);
+            Assert.Equal(new DateTime(2025, 1, 1), ldIni);
+            Assert.Equal(new DateTime(2025, 3, 31), ldFin);
+
+            // A year from November: its first quarter ends in January.
+            Global("wd_periodoini", new DateTime(2024, 11, 1));
+            new DateTime(2024, 12, 10).__Calcular_Intervalo_Fechas(brinoria.functions.eTipoPeriodicidad.trimestre, out ldIni, out ldFin);
+            Assert.Equal(new DateTime(2025, 1, 31), ldFin);
         }
     }
 }

@@ -299,9 +299,9 @@ namespace brinoria.functions
                 DB._oAliasDB.TryGetValue(lcModulo.Trim().ToUpper(), out cBd);
                 // The alias is stored in a "[db].dbo." form. The brackets and suffix are stripped
                 // so SQLExisteTabla gets a bare database name.
-                cBd = cBd.Replace("[", "").Replace("].dbo.", "");//Si BD contenía los simbolos no encontraba la SQLExisteTabla
+                cBd = (cBd ?? "").Replace("[", "").Replace("].dbo.", "");//Si BD contenía los simbolos no encontraba la SQLExisteTabla
 
-                if (DB.SQLExisteTabla("objetos", cBd) && DB.SQLExec("Select final From " + DB.SQLDatabase(lcModulo, "objetos") + " Where " + lcSqlMantes + "clase = " + DB.SQLString(lcNombreFormularioAbrir), ref loTable) && loTable.Rows.Count > 0)
+                if (!string.IsNullOrWhiteSpace(cBd) && DB.SQLExisteTabla("objetos", cBd) && DB.SQLExec("Select final From " + DB.SQLDatabase(lcModulo, "objetos") + " Where " + lcSqlMantes + "clase = " + DB.SQLString(lcNombreFormularioAbrir), ref loTable) && loTable.Rows.Count > 0)
                 {
                     lnFormAbrir = Convert.ToInt16(loTable.Rows[0]["final"]);
                     lbFinalExistente = true;
@@ -499,36 +499,38 @@ namespace brinoria.functions
                     if (toFecha.Month >= loPeriodoIni.Month && toFecha.Month < (loPeriodoIni.Month + 3))
                     {
                         tdFechaIni = new DateTime(lnAño, loPeriodoIni.Month, 1);
-                        tdFechaFin = new DateTime(lnAño, loPeriodoIni.Month + 2, cal.GetDaysInMonth(lnAño, loPeriodoIni.Month + 2));
+                        tdFechaFin = tdFechaIni.AddMonths(3).AddDays(-1);
                     }
                     else if (toFecha.Month >= loPeriodoIni.Month + 3 && toFecha.Month < (loPeriodoIni.Month + 6))
                     {
                         tdFechaIni = new DateTime(lnAño, loPeriodoIni.Month + 3, 1);
-                        tdFechaFin = new DateTime(lnAño, loPeriodoIni.Month + 5, cal.GetDaysInMonth(lnAño, loPeriodoIni.Month + 5));
+                        tdFechaFin = tdFechaIni.AddMonths(3).AddDays(-1);
                     }
                     else if (toFecha.Month >= loPeriodoIni.Month + 6 && toFecha.Month < (loPeriodoIni.Month + 9))
                     {
                         tdFechaIni = new DateTime(lnAño, loPeriodoIni.Month + 6, 1);
-                        tdFechaFin = new DateTime(lnAño, loPeriodoIni.Month + 8, cal.GetDaysInMonth(lnAño, loPeriodoIni.Month + 8));
+                        tdFechaFin = tdFechaIni.AddMonths(3).AddDays(-1);
                     }
                     else
                     {
-                        tdFechaIni = new DateTime(lnAño, loPeriodoIni.Month + 9, 1);
-                        // If periodoini's month plus 11 goes past 12, the DateTime constructor
-                        // throws, because this case has no catch.
-                        tdFechaFin = new DateTime(lnAño, loPeriodoIni.Month + 11, cal.GetDaysInMonth(lnAño, loPeriodoIni.Month + 11));
+                        // Months are counted from the start month, wrapping at the year end, so
+                        // the quarter may begin in the previous year or end in the next one.
+                        int lnDespTri = (toFecha.Month - loPeriodoIni.Month + 12) % 12;
+                        tdFechaIni = new DateTime(lnAño, toFecha.Month, 1).AddMonths(-(lnDespTri % 3));
+                        tdFechaFin = tdFechaIni.AddMonths(3).AddDays(-1);
                     }
                     break;
                 case eTipoPeriodicidad.semestre:
                     if (toFecha.Month >= loPeriodoIni.Month && toFecha.Month < (loPeriodoIni.Month + 6))
                     {
                         tdFechaIni = new DateTime(lnAño, loPeriodoIni.Month, 1);
-                        tdFechaFin = new DateTime(lnAño, loPeriodoIni.Month + 5, cal.GetDaysInMonth(lnAño, loPeriodoIni.Month + 5));
+                        tdFechaFin = tdFechaIni.AddMonths(6).AddDays(-1);
                     }
                     else
                     {
-                        tdFechaIni = new DateTime(lnAño, loPeriodoIni.Month + 6, 1);
-                        tdFechaFin = new DateTime(lnAño, loPeriodoIni.Month + 11, cal.GetDaysInMonth(lnAño, loPeriodoIni.Month + 11));
+                        int lnDespSem = (toFecha.Month - loPeriodoIni.Month + 12) % 12;
+                        tdFechaIni = new DateTime(lnAño, toFecha.Month, 1).AddMonths(-(lnDespSem % 6));
+                        tdFechaFin = tdFechaIni.AddMonths(6).AddDays(-1);
                     }
                     break;
                 case eTipoPeriodicidad.año:
