@@ -296,9 +296,9 @@ namespace brinoria.functions
 
 
                         //A ser posible borrar estas variables si ya se almacenaron con éxito los valores reales tanto para la nueva organizationId y la nueva signing key
-                        if (ok | tlVariable2Ok)
+                        if (ok && tlVariable2Ok)
                         {
-                            // The temporaries are removed only after at least one real value was
+                            // The temporaries are removed only after both real values were
                             // stored, so a failure before this point leaves them available for
                             // another attempt.
                             bool tlVariableTmpNewOrgAuthServiceOk = EW_GLOBAL._DeleteDbVariable("wc_sbftmpneworgauthservice", conexionDataBase);
