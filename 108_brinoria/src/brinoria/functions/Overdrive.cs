@@ -181,6 +181,7 @@ namespace brinoria.functions
 
         protected void AfterCallMethod(string curDir)
         {
+            AppDomain.CurrentDomain.AssemblyResolve -= new ResolveEventHandler(CurrentDomain_AssemblyResolve);
             Environment.CurrentDirectory = curDir;
         }
 
@@ -413,9 +414,10 @@ namespace brinoria.functions
         {
             WriteDebugLine("Entrando en CheckActiveDataSyncs_Internal");
             bool bExisteSyncActiva = false;
+            string curDir = Environment.CurrentDirectory;
             try
             {
-                BeforeCallMethod(out dynamic instance, out string curDir);
+                BeforeCallMethod(out dynamic instance, out curDir);
                 string syncStatus = instance.CheckDataSyncStatus(null);
                 WriteDebugLine("Llamada a Overdrive. Resultado: " + Environment.NewLine + syncStatus);
                 string[] syncStatusSplit = syncStatus.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
@@ -432,11 +434,14 @@ namespace brinoria.functions
                         break;
                     }
                 }
-                AfterCallMethod(curDir);
             }
             catch (Exception error)
             {
                 DB.Registrar_Error(error);
+            }
+            finally
+            {
+                AfterCallMethod(curDir);
             }
             WriteDebugLine("Saliendo de CheckActiveDataSyncs_Internal. Result: " + bExisteSyncActiva.ToString());
             return bExisteSyncActiva;
@@ -601,15 +606,19 @@ namespace brinoria.functions
         public string ForceDataSync(string tcDataSetId)
         {
             string res = string.Empty;
+            string curDir = Environment.CurrentDirectory;
             try
             {
-                BeforeCallMethod(out dynamic instance, out string curDir);
+                BeforeCallMethod(out dynamic instance, out curDir);
                 res = instance.ForceDataSync(tcDataSetId);
-                AfterCallMethod(curDir);
             }
             catch (Exception error)
             {
                 DB.Registrar_Error(error);
+            }
+            finally
+            {
+                AfterCallMethod(curDir);
             }
             return res;
         }
@@ -617,15 +626,19 @@ namespace brinoria.functions
         private string ForceCloudBackupSync(string tcDataSetId, List<string> toBackupList)
         {
             string res = string.Empty;
+            string curDir = Environment.CurrentDirectory;
             try
             {
-                BeforeCallMethod(out dynamic instance, out string curDir);
+                BeforeCallMethod(out dynamic instance, out curDir);
                 res = instance.ForceCloudBackupSync(tcDataSetId, toBackupList);
-                AfterCallMethod(curDir);
             }
             catch (Exception error)
             {
                 DB.Registrar_Error(error);
+            }
+            finally
+            {
+                AfterCallMethod(curDir);
             }
             return res;
         }
@@ -739,6 +752,10 @@ namespace brinoria.functions
             if (DB._SQLExisteBBDD(_cComunes))
             {
                 DataTable laDatos = new DataTable();
+                if (!dtStartingTime.HasValue)
+                {
+                    dtStartingTime = DateTime.Now;
+                }
                 TimeSpan interval = TimeSpan.FromSeconds(tdSegundos);
                 string lcDefaultOverdrivePath = EW_GLOBAL._GetVariable("wc_pathinicio").ToString().Trim();
 
