@@ -138,7 +138,7 @@ namespace brinoria.functions
 
                     if (Directory.Exists(lcFolderDestino))
                     {
-                        File.Copy(lcFicheroTemp, lcFicheroDestino);
+                        File.Copy(lcFicheroTemp, lcFicheroDestino, true);
                         tlRetorno = true;
                     }
                     else
