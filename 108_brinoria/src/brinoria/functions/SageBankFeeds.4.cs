@@ -70,14 +70,13 @@ namespace brinoria.functions
                             // The value saved is the encrypted auth-service id held in the
                             // dictionary entry, not authServiceIdComp read from the mapping, which
                             // is only used in the log line.
-                            lbProcesoOk = EW_GLOBAL._SaveDbVariable("wc_sbfcompany", entryInDic.CompanyIdAuthServiceEncrip, "C", strBdComunes);
-                            if (!lbProcesoOk)
+                            if (!EW_GLOBAL._SaveDbVariable("wc_sbfcompany", entryInDic.CompanyIdAuthServiceEncrip, "C", strBdComunes))
                             {
+                                lbProcesoOk = false;
                                 messageError = "No se pudo actualizar la variable 'wc_sbfcompany' con el nuevo companyId en Auth Service en la base de datos de comunes " + strBdComunes + ".";
                                 _Loguear(messageError);
-                                // A failed save does not stop the loop. lbProcesoOk is overwritten
-                                // by each later save, so the result reflects only the last common
-                                // database written, while messageError keeps the last failure.
+                                // A failed save does not stop the loop. lbProcesoOk stays false
+                                // once any save fails, while messageError keeps the last failure.
                                 continue;
                             }
                             //Si llegamos a este punto es que el valor cifrado de la companyAuthService ya ha sido almacenado en la variable 'wc_sbfcompany' de la base de datos de comunes correspondiente.
