@@ -152,11 +152,11 @@ namespace brinoria.functions
             }
 
             //Verificamos la versión sage.bankingcloud.common.dll
-            FileVersionInfo oVersionSageBcCommon = System.Diagnostics.FileVersionInfo.GetVersionInfo(targetDir + "sage.bankingcloud.common.dll");
+            FileVersionInfo oVersionSageBcCommon = System.IO.File.Exists(targetDir + "sage.bankingcloud.common.dll") ? System.Diagnostics.FileVersionInfo.GetVersionInfo(targetDir + "sage.bankingcloud.common.dll") : null;
             // The comparison is an exact string match, so any other version, newer ones included,
             // brings up the message. A file without a version resource gives a null FileVersion
             // and also fails the match.
-            if (oVersionSageBcCommon.FileVersion != "4.0.0.16")
+            if (oVersionSageBcCommon != null && oVersionSageBcCommon.FileVersion != "4.0.0.16")
             {
                 FUNCTIONS._MessageBox("La librería " + targetDir + "sage.bankingcloud.common.dll " + "no corresponde con la versión requerida (4.0.0.16) ya que actualmente se encuentra la (" + oVersionSageBcCommon.FileVersion + "). "
                     + Environment.NewLine + Environment.NewLine
@@ -164,8 +164,8 @@ namespace brinoria.functions
             }
 
             //Verificamos la versión sage.bankingcloud.client.dll
-            oVersionSageBcCommon = System.Diagnostics.FileVersionInfo.GetVersionInfo(targetDir + "sage.bankingcloud.client.dll");
-            if (oVersionSageBcCommon.FileVersion != "1.0.11.0")
+            oVersionSageBcCommon = System.IO.File.Exists(targetDir + "sage.bankingcloud.client.dll") ? System.Diagnostics.FileVersionInfo.GetVersionInfo(targetDir + "sage.bankingcloud.client.dll") : null;
+            if (oVersionSageBcCommon != null && oVersionSageBcCommon.FileVersion != "1.0.11.0")
             {
                 FUNCTIONS._MessageBox("La librería " + targetDir + "sage.bankingcloud.client.dll " + "no corresponde con la versión requerida (1.0.11.0) ya que actualmente se encuentra la (" + oVersionSageBcCommon.FileVersion + "). "
                     + Environment.NewLine + Environment.NewLine
