@@ -308,7 +308,7 @@ namespace brinoria.functions
             if (tnDias < -1)
             {
                 DB.SQLExec("DELETE FROM " + DB.SQLDatabase("COMUNES", "NOTIFICA") +
-                    " WHERE CAST(fecha AS DATE) <= " + DB.SQLString(DateTime.Now.AddDays(tnDias).ToString()) +
+                    " WHERE CAST(fecha AS DATE) <= " + DB.SQLString(DateTime.Now.AddDays(tnDias).Date) +
                     " AND (usuario = '' OR usuario = " + DB.SQLString(Usuario._This._Codigo) + ") " +
                     " AND PERMANENTE = 0 ", out int nRA);
 
@@ -385,8 +385,8 @@ namespace brinoria.functions
 
         /// <summary>
         /// Always records the read first. When mostrarnotificacion is false, the notice is marked
-        /// visto only if every terminal in TERMINAL appears in TERMNOTIF. That check covers any
-        /// notice, not just this id. When it is true, visto is set right away and presentar is
+        /// visto only if every terminal in TERMINAL appears in TERMNOTIF. That check covers only
+        /// the reads of this id. When it is true, visto is set right away and presentar is
         /// cleared.
         /// </summary>
         public void GuardarLecturaNotificacion(int id, string terminal, bool mostrarnotificacion = false)
@@ -404,7 +404,8 @@ namespace brinoria.functions
                          @"
                     Where codigo Not in
                         (Select terminal 
-                        From " + DB.SQLDatabase("COMUNES", "TERMNOTIF") + ")"
+                        From " + DB.SQLDatabase("COMUNES", "TERMNOTIF") +
+                        " Where idnotifica = " + DB.SQLString(id) + ")"
                          , ref laTabla) && laTabla != null && laTabla.Rows.Count == 0;
             }
             // If the TERMINAL query fails, lbAllVisto stays false and the notice is not marked.
