@@ -27,11 +27,9 @@ namespace brinoria.global
         /// </summary>
         public TValue Get(TKey key)
         {
-            if (!_cache.ContainsKey(key)) return default(TValue);
-
-            // The indexer can throw if another thread removes the key between ContainsKey and this
-            // read.
-            var cachedItem = _cache[key];
+            // The lookup and the read happen in one step, so a key removed by another thread gives a
+            // miss.
+            if (!_cache.TryGetValue(key, out var cachedItem)) return default(TValue);
 
             // Expiry is checked only on read. An entry stored with a 10-minute span and read 10
             // minutes or more later is removed at that point.
