@@ -40,10 +40,10 @@ namespace brinoria.global.Diccionarios
                         if (!_oDiccionario.ContainsKey(lsOpcion))
                             _oDiccionario.Add(lsOpcion, lsValor);
                     }
-                    // Marked loaded only when rows came back; with no rows later reads call
-                    // LoadData again.
-                    _dataLoaded = true;
                 }
+                // Marked loaded once the query has run, even with no rows, so later reads do not
+                // call LoadData again.
+                _dataLoaded = true;
                 objTabla = null;
 
                 EW_GLOBAL._EsEjercicioAutomatico();
@@ -65,7 +65,7 @@ namespace brinoria.global.Diccionarios
                 if (!string.IsNullOrWhiteSpace(lsLongitudcodigocuentanic) && !string.IsNullOrWhiteSpace(lsPrefijo))
                     SetValue("longclipro", (Convert.ToInt32((lsLongitudcodigocuentanic)) - lsPrefijo.Length).ToString());
 
-                if (oleLongClipro != null && Internal_ContainsKey("longclipro"))
+                if (oleLongClipro != null && !string.IsNullOrWhiteSpace(oleLongClipro.ToString()) && Internal_ContainsKey("longclipro"))
                 {
                     Int32 _leLongitudmaxima = Convert.ToInt32(oleLongClipro);
                     Int32 _leLongitudNIC = Convert.ToInt32(Internal_GetValue("longclipro"));
