@@ -140,7 +140,7 @@ namespace brinoria.global
             else
             {
                 //sino estaba definida la clave, i indicamos que volem crearla amb valor por defecto, la creem
-                if (tbAgregarSiNoExiste) _GuardarConfig(tcSeccio, tcClave, tcValorDef);
+                if (tbAgregarSiNoExiste) _GuardarConfig(tcSeccio, tcClave, tcValorDef, tcFitxerConfig);
             }
 
             return lcRetorna;
