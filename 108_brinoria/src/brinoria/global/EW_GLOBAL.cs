@@ -39,7 +39,7 @@ namespace brinoria.@global
                 EW_GLOBAL._lCargados_Diccionarios = value;
                 // The value is mirrored into the global dictionary so lookups by name see the same
                 // value as the field.
-                EW_GLOBAL._diccionarioGlobal.SetValue("_Cargados_Diccionarios", value);
+                EW_GLOBAL.ValorEnClave_VarGlob("_Cargados_Diccionarios", value);
             }
         }
 
@@ -1387,7 +1387,7 @@ namespace brinoria.@global
                 {
                     value = true;
                 }
-                else
+                else if (array.Count() > 0)
                 {
                     // Otherwise the year counts as automatic when another year shares the default
                     // row's connection.
