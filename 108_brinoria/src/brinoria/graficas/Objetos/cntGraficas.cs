@@ -204,7 +204,7 @@ namespace brinoria.graficas.Objetos
                     toChart.Series[tccolumnName].ChartType = SeriesChartType.Doughnut;
                     toChart.Series[tccolumnName]["PieLabelStyle"] = "Outside";
                     toChart.Series[tccolumnName]["DoughnutRadius"] = "30";
-                    toChart.Series[tccolumnName].Points[4]["Exploded"] = "true";
+                    if (toChart.Series[tccolumnName].Points.Count > 4) toChart.Series[tccolumnName].Points[4]["Exploded"] = "true";
                     toChart.Series[tccolumnName]["PieDrawingStyle"] = "SoftEdge";
                     break;
                 default:
