@@ -58,17 +58,22 @@ namespace brinoria.graficas.Objetos
             this.dataGridEjercicios.RowTemplate = new DataGridViewRow();
 
             this.Column1.Frozen = true;
+            this.Column1.DataPropertyName = "Sel";
             this.Column1.HeaderText = "Selección";
             this.Column1.Name = "Column1";
             this.Column1.ReadOnly = true;
             this.Column1.Width = 30;
             // Column2
+            this.Column2.DataPropertyName = "Periodo";
             this.Column2.HeaderText = "Ejercicio";
             this.Column2.Name = "Column2";
             this.Column2.ReadOnly = true;
             this.Column2.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             this.Column2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             this.Column2.Width = 120;
+            this.Controls.Add(this.dataGridEjercicios);
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridEjercicios)).EndInit();
+            this.ResumeLayout(false);
         }
         /// <summary>
         /// Builds an empty table with the same column names and types as the query result, so
