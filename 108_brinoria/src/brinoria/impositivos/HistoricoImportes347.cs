@@ -635,6 +635,10 @@ namespace brinoria.impositivos
             {
                 result += where + "<= " + DB.SQLString(_Filtros[hastakey].ToString());
             }
+            else if (_Filtros.ContainsKey(desdeKey) && !_Filtros.ContainsKey(hastakey))
+            {
+                result += where + ">= " + DB.SQLString(_Filtros[desdeKey].ToString());
+            }
             return result;
         }
 
