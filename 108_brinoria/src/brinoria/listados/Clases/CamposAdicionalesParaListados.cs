@@ -129,7 +129,9 @@ namespace brinoria.listados.Clases
 						// cleared. Otherwise the listing would come back unfiltered, as if no
 						// extra-field filter had been chosen.
 						if (lisValores.Count() > 0) {
-							dtDatosListado = FiltraPorDatosAdicionales(lisValores, dtDatosListado);
+							if (_filtrosCamposaAdicionales.Where(f => f.Seleccionado).Count() > 0) {
+								dtDatosListado = FiltraPorDatosAdicionales(lisValores, dtDatosListado);
+							}
 							dtDatosListado = IncorporarDatosAdicionales(lisValores, dtDatosListado);
 						} else {
 							//si no me han cogido ningún registro y hay filtros por campos adicionales...
@@ -435,12 +437,12 @@ namespace brinoria.listados.Clases
 		protected virtual string ObtenerWhereFiltradoPorCamposAdicionales(string tcTableTmp, string alias)
 		{
 			string lcCondicion = string.Empty;
-			// A field filters only when it is selected and both Desde and Hasta are non-blank.
-			// Selected fields with a half-open range add no condition here.
+			// A field filters only when it is selected and it is logical or Hasta is non-blank.
+			// Selected non-logical fields with only Desde or no range add no condition here.
 			var campos = GetFiltros().Where((loCampo) =>
 											loCampo.Seleccionado
-											&& !string.IsNullOrEmpty(loCampo.Desde?.Trim())
-											&& !string.IsNullOrEmpty(loCampo.Hasta?.Trim())
+											&& (loCampo.EsDeTipoLogico()
+											|| !string.IsNullOrEmpty(loCampo.Hasta?.Trim()))
 											).ToList();
 			foreach (FiltroCampoAdicional campo in campos)
 			{
