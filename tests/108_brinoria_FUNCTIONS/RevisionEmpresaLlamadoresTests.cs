@@ -343,5 +343,31 @@ namespace Tests.BrinoriaFunctions
 
             Assert.Equal(new object[] { true, "5252525252510" }, new[] { llValido, laParametros[1] });
         }
+
+        // Creating a company group (frmGruposEmp opens this dialog in creation mode) with a split
+        // fiscal year from 1 April to 15 March of the next year: refused as not twelve months, so
+        // the group is not given that end date.
+        [Fact]
+        public void CrearGrupoConEjercicioPartidoQueNoAcabaAFinDeMes_NoSeAcepta()
+        {
+            VentanaPrograma.Resultado loResultado = Abrir(() => EnPantalla(() =>
+            {
+                using (var loForm = new brinoria.formul.Forms.frmBorrarCrearGrupoEmp(brinoria.formul.Forms.frmBorrarCrearGrupoEmp.OperativaPantalla.CrearGrupo))
+                {
+                    ((Control)VentanaPrograma.Campo(loForm, "ewtxtNombreEmpresa")).Text = "Empresa nueva";
+                    ((Control)VentanaPrograma.Campo(loForm, "ewtxtCifEmpresa")).Text = "B12345678";
+                    ((RadioButton)VentanaPrograma.Campo(loForm, "ewradiobuttonEjerPartido")).Checked = true;
+                    ((DateTimePicker)VentanaPrograma.Campo(loForm, "ewdatetimeFIniEjerParti")).Value = new DateTime(2025, 4, 1);
+                    ((DateTimePicker)VentanaPrograma.Campo(loForm, "ewdatetimeFFinEjerParti")).Value = new DateTime(2026, 3, 15);
+                    Llamar(loForm, "btDocAceptar1_Click", null, EventArgs.Empty);
+                    return loForm._CfgCrearGrupo_FFinal;
+                }
+            }));
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal(new DateTime(DateTime.Now.Year, 12, 31), loResultado.Estado);
+            // The refusal shows in a box titled as the dialog.
+            Assert.Contains(loResultado.Mensajes, m => m.StartsWith("Crear grupo de empresa:"));
+        }
     }
 }

@@ -206,9 +206,9 @@ namespace brinoria.empresa
 					ok = false;
 				};
 
-			// el ejercicio debe tener 12 meses
+			// el ejercicio debe tener 12 meses: the end is the day before the start one year on
 			if (ok)
-				if (periodoIni.AddMonths(11).Month != periodoFin.Month || periodoIni.AddMonths(11).Year != periodoFin.Year)
+				if (periodoIni.Date.AddYears(1).AddDays(-1) != periodoFin.Date)
 				{
 					_Error_Message = "El periodo debe tener 12 meses";
 					if (_FormMante != null)

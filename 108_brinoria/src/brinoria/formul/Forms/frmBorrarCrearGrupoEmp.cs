@@ -214,10 +214,9 @@ namespace brinoria.formul.Forms
 
             if (string.IsNullOrWhiteSpace(psError))
             {
-                // The end month and year are compared, so a range like 1 April to 31 March of the
-                // next year passes; start day 1 is already enforced above, but the end day is never
-                // checked here.
-                if (dtFIni.AddMonths(11).Month != dtFFin.Month || dtFIni.AddMonths(11).Year != dtFFin.Year)
+                // The end must be the day before the same date one year after the start, so with
+                // start day 1 a range like 1 April to 31 March of the next year passes.
+                if (dtFIni.Date.AddYears(1).AddDays(-1) != dtFFin.Date)
                     psError = "El periodo debe tener 12 meses.";
             }
 
