@@ -54,7 +54,7 @@ namespace brinoria.listados.Clases
 
             string lcSQL;
             lcSQL = $"SELECT TOP 1 {_DefinicionEntidad._Campo} FROM {DB.SQLDatabase(_DefinicionEntidad._DB, _DefinicionEntidad._Tabla)} " +
-                $"WHERE FECHA_BAJ is null AND {lcEMailBloqueado} {lcEmpresa} ORDER BY NEWID() ";
+                $"WHERE FECHA_BAJ is null AND ({lcEMailBloqueado}) {lcEmpresa} ORDER BY NEWID() ";
 
             if (DB.SQLExec(lcSQL, ref loTb_Datos) && (loTb_Datos.Rows.Count > 0))
             {
