@@ -142,9 +142,8 @@ namespace brinoria.listados.Clases
         {
             if (this.UsarComillas)
             {
-                // Embedded quote characters are not doubled, so a value containing " changes the
-                // quoting of its field.
-                texto = COMILLAS + texto + COMILLAS;
+                // Embedded quote characters are doubled so the field keeps its quoting.
+                texto = COMILLAS + texto?.Replace(COMILLAS, COMILLAS + COMILLAS) + COMILLAS;
             }
 
             return texto;
