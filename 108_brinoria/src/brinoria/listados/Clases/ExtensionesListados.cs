@@ -539,7 +539,10 @@ namespace brinoria.listados.Clases
             // Totals are kept only when fields to total are given.
             bool lbCamposTotalizarAlterados = tcCampoTotaliza == null || tcCampoTotaliza.Count == 0 ? false : true;
 
-            RevisarColumnasTotalizadas(tdtDatos, tcCampoTotaliza);
+            if (lbCamposTotalizarAlterados)
+            {
+                RevisarColumnasTotalizadas(tdtDatos, tcCampoTotaliza);
+            }
 
             if (!tbListaCampos)
             {
@@ -741,7 +744,10 @@ namespace brinoria.listados.Clases
             string lcCampoAbucle = "codtitulo";
             bool lbCamposTotalizarAlterados = config.CamposTotalizar == null || config.CamposTotalizar.Count == 0 ? false : true;
 
-            RevisarColumnasTotalizadas(datos, config.CamposTotalizar);
+            if (lbCamposTotalizarAlterados)
+            {
+                RevisarColumnasTotalizadas(datos, config.CamposTotalizar);
+            }
 
             DataRow loFilaTotalizada;
             if (config.SepararColumnasTitulo)
@@ -1238,7 +1244,7 @@ namespace brinoria.listados.Clases
             {
                 if (Convert.ToBoolean(tdtDatos.Rows[i]["field_deleted"]))
                 {
-                    tdtDatos.Rows[i].Delete();
+                    tdtDatos.Rows.RemoveAt(i);
                 }
             }
             tdtDatos.Columns.Remove("field_deleted");
@@ -1378,9 +1384,9 @@ namespace brinoria.listados.Clases
                     if (tlFacturas)
                     {
                         // Only rows whose "siiestado" is 0 or 3 get a value; other states keep
-                        // "sii_dias" as DBNull. A null "siiestado" makes Convert.ToInt16 return 0,
-                        // so such a row is treated as state 0.
-                        lnTipo = Convert.ToInt16(row["siiestado"]);
+                        // "sii_dias" as DBNull. A null "siiestado" is read as 0, so such a row is
+                        // treated as state 0.
+                        lnTipo = row["siiestado"] == DBNull.Value ? 0 : Convert.ToInt16(row["siiestado"]);
                         if (lnTipo == 0 || lnTipo == 3)
                         {
                             lnDias = (ldtFecVenc - DateTime.Now.Date).Days;
