@@ -4,6 +4,7 @@ namespace brinoria.listados.Clases
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Data;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
     using System.Runtime.Serialization.Json;
@@ -155,17 +156,17 @@ namespace brinoria.listados.Clases
             }
 
             /// <summary>
-            /// Parses with the current culture first. If that fails, the dot is replaced by a comma
-            /// and the text is converted again, which throws if it is still not numeric.
+            /// Parses with the invariant culture, reading a comma as the decimal dot. If that fails,
+            /// the text is converted again, which throws if it is still not numeric.
             /// </summary>
             private decimal _ToDecimal(string tcDecimal)
             {
-                tcDecimal = tcDecimal.Trim();
+                tcDecimal = tcDecimal.Trim().Replace(",", ".");
 
                 decimal lnSalida;
-                if (decimal.TryParse(tcDecimal, out lnSalida) == false)
+                if (decimal.TryParse(tcDecimal, NumberStyles.Float, CultureInfo.InvariantCulture, out lnSalida) == false)
                 {
-                    return Convert.ToDecimal(tcDecimal.Replace(".", ","));
+                    return Convert.ToDecimal(tcDecimal, CultureInfo.InvariantCulture);
                 }
 
                 return lnSalida;
