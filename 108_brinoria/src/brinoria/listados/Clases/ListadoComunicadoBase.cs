@@ -101,7 +101,7 @@ namespace brinoria.listados.Clases
 
             string lcSQL;
             lcSQL = $"SELECT TOP 1 {_DefinicionEntidad._Campo} FROM {DB.SQLDatabase(_DefinicionEntidad._DB, _DefinicionEntidad._Tabla)} " +
-                $"WHERE {lcEMailBloqueado} {lcEmpresa} ORDER BY NEWID() ";
+                $"WHERE ({lcEMailBloqueado}) {lcEmpresa} ORDER BY NEWID() ";
 
             if (SQLExec(lcSQL, ref loTb_Datos) && (loTb_Datos.Rows.Count > 0))
             {
