@@ -57,9 +57,8 @@ namespace brinoria.listados.Clases
             this.Nodes.Clear();
 
             string lcModulo = "";
-            // The test is case-sensitive on the mixed-case text "Menu50", while the setter stores
-            // the module in upper case. A value assigned through the setter never matches it.
-            if (this._Modulo.Length >= 6 && this._Modulo.IndexOf("Menu50") != -1)
+            // The setter stores the module in upper case, so the text is searched in upper case.
+            if (this._Modulo.Length >= 6 && this._Modulo.IndexOf("MENU50") != -1)
                 lcModulo = "TODOS";
             else
                 lcModulo = this._Modulo;
