@@ -462,8 +462,8 @@ namespace brinoria.listados.Clases
             // tables are given their own copies here. Without this, filtering or re-executing the
             // clone would change the original's results and filters.
             _New._PropiedadesListado.ItemArray = (this._PropiedadesListado.ItemArray.Clone()) as object[];
-            _New._ResultadoOriginal = this._ResultadoOriginal.Copy();
-            _New._Resultados = this._Resultados.Copy();
+            _New._ResultadoOriginal = this._ResultadoOriginal != null ? this._ResultadoOriginal.Copy() : null;
+            _New._Resultados = this._Resultados != null ? this._Resultados.Copy() : null;
             _New._NavigableColumns = new List<string>(this._NavigableColumns);
             _New._NavigateButtons = new Dictionary<string, string>(this._NavigateButtons);
             _New._NavigateButtonsGoogleMaps = new Dictionary<string, string>(this._NavigateButtonsGoogleMaps);
