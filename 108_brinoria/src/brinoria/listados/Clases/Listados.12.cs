@@ -94,9 +94,8 @@ namespace brinoria.listados.Clases
             private void _EjecutaExpression(DataTable toDtOriginal, DataTable toDtData, string lctbAnalizarLetra, string tcTipo, string tcColorCumple, string tcColorNoCumple, int lnIndexColumnaAplicar)
             {
                 DataRow[] laRows;
-                // The .* pattern is greedy, so "[A] > [B]" yields a single match running from the
-                // first '[' to the last ']'.
-                MatchCollection loMatches = Regex.Matches(lctbAnalizarLetra, "\\[(?<NAME>.*)\\]");
+                // The .*? pattern is lazy, so "[A] > [B]" yields one match per bracketed title.
+                MatchCollection loMatches = Regex.Matches(lctbAnalizarLetra, "\\[(?<NAME>.*?)\\]");
                 if (loMatches.Count > 0)
                 {
                     foreach (Match loMatch in loMatches)
@@ -104,9 +103,8 @@ namespace brinoria.listados.Clases
                         var lcColumn = this._oListado._Columns.Where(loCol => loCol._Titulo.Trim() == loMatch.Groups["NAME"].Value).Select(loCol => loCol._Codigo).FirstOrDefault();
                         if (!string.IsNullOrEmpty(lcColumn))
                         {
-                            // The title is used as a regex pattern and every occurrence is
-                            // replaced, including text outside the brackets.
-                            lctbAnalizarLetra = Regex.Replace(lctbAnalizarLetra, loMatch.Groups["NAME"].Value, lcColumn);
+                            // Only the bracketed title is replaced, as literal text.
+                            lctbAnalizarLetra = lctbAnalizarLetra.Replace(loMatch.Value, "[" + lcColumn + "]");
                         }
                     }
                 }
@@ -116,9 +114,9 @@ namespace brinoria.listados.Clases
                 {
                     string _ColumnaAplicar = _ObtenerNombreColumnaByPos(lnIndexColumnaAplicar);
                     laRows = toDtOriginal.Select(lcExpression);
-                    // If no row satisfies the condition, nothing is written, so rows are not given
-                    // the "does not satisfy" colour either.
-                    if (laRows.Count() > 0)
+                    // If no row satisfies the condition, every row is given the "does not satisfy"
+                    // colour.
+                    if (laRows != null)
                     {
                         List<int> _Index = new List<int>();
                         string _ForeColorCumple = FUNCTIONS.Color_To_Rgb(FUNCTIONS.Name_To_Color(tcColorCumple));
