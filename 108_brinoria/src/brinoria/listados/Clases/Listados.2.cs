@@ -10,6 +10,7 @@ using brinoria.interficies;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Web;
 using System.Linq;
 using System.Windows.Forms;
@@ -308,11 +309,11 @@ namespace brinoria.listados.Clases
                     {
                         //Si los códigos postales tienen lon y lat informadas con esos datos creamos los registros para el mapa
                         decimal lnOut;
-                        // Tries the current culture first; if that fails, swaps '.' for ',' and
-                        // converts again, for cultures whose decimal separator is a comma. A value
-                        // that fails both throws.
-                        var longi = decimal.TryParse(row["longi"].ToString().Trim(), out lnOut) ? lnOut : Convert.ToDecimal(row["longi"].ToString().Trim().Replace(".", ","));
-                        var lati = decimal.TryParse(row["lati"].ToString().Trim(), out lnOut) ? lnOut : Convert.ToDecimal(row["lati"].ToString().Trim().Replace(".", ","));
+                        // Tries a '.' decimal separator first, without thousands separators; if that
+                        // fails, swaps '.' for ',' and converts with the current culture, for cultures
+                        // whose decimal separator is a comma. A value that fails both throws.
+                        var longi = decimal.TryParse(row["longi"].ToString().Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out lnOut) ? lnOut : Convert.ToDecimal(row["longi"].ToString().Trim().Replace(".", ","));
+                        var lati = decimal.TryParse(row["lati"].ToString().Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out lnOut) ? lnOut : Convert.ToDecimal(row["lati"].ToString().Trim().Replace(".", ","));
 
                         GoogleMaps.Point loPoint = new GoogleMaps.Point(pcCCPTemp, Convert.ToString(row["poblacion"]),
                                                                         Convert.ToDecimal(row["total"]),
