@@ -123,7 +123,7 @@ namespace brinoria.listados.Clases
             DataTable ldtResultados = new DataTable();
             bool tlRetVal = false;
 
-            // A negative id means "new": the next id is the highest id of this type plus one.
+            // A negative id means "new": the next id is the highest id in the table plus one.
             if (tnId < 0)
                 tnId = this._GetNextIdListUserC(toTipoConfiguracion);
 
@@ -242,14 +242,14 @@ namespace brinoria.listados.Clases
         }
 
         /// <summary>
-        /// Next id for one type is MAX(id) of that type plus one. An empty table gives 1 through
+        /// Next id is MAX(id) over the whole table, whatever the type, plus one. An empty table gives 1 through
         /// COALESCE. If the query returns no rows, the listing's own "id" property is used instead.
         /// </summary>
         protected int _GetNextIdListUserC(Listados.TiposConfiguraciones toTipoConfiguracion)
         {
             int lnRetVal = Convert.ToInt32(this._PropiedadesListado["id"]);
             DataTable ldtResultados = new DataTable();
-            string lcSQLString = "select COALESCE(MAX(id), 0) + 1 as nextId from " + DB.SQLDatabase("COMUNES", "list_userc") + " where tipo=" + DB.SQLString((int)toTipoConfiguracion);
+            string lcSQLString = "select COALESCE(MAX(id), 0) + 1 as nextId from " + DB.SQLDatabase("COMUNES", "list_userc");
 
 
             DB.SQLExec(lcSQLString, ref ldtResultados);
@@ -778,7 +778,7 @@ namespace brinoria.listados.Clases
             toFiltros.TryGetValue(teFiltro.ToString() + "Lista", out loValor);
             if (loValor != null)
             {
-                List<string> tlLista = (List<string>)loValor;
+                List<string> tlLista = loValor is string ? Convert.ToString(loValor).Split(',').ToList<string>() : (List<string>)loValor;
                 if (tlLista.Count > 0)
                 {
                     lcSQLString = lcConCampos + tcCampo + " IN (";

@@ -330,13 +330,12 @@ namespace brinoria.listados.Clases
                 lcCampoAlias = tcAlias + ".";
             }
 
-            // Unlike the date version, the list must be a List<string> here, because a
-            // comma-joined string fails the cast. Items are inserted into the IN clause verbatim,
-            // without SQLString formatting.
+            // As in the date version, a list may arrive as a comma-joined string. Items are
+            // inserted into the IN clause verbatim, without SQLString formatting.
             toFiltros.TryGetValue(teFiltro + "Lista", out loValor);
             if (loValor != null)
             {
-                List<String> llLista = (List<String>)loValor;
+                List<String> llLista = loValor is string ? new List<string>(loValor.ToString().Split(',')) : (List<String>)loValor;
                 if (llLista.Count > 0)
                 {
                     lcFiltro = lcCampoAlias + tcCampo + " IN (";
