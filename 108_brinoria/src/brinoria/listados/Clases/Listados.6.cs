@@ -960,11 +960,11 @@ namespace brinoria.listados.Clases
             // Si los diccionarios de "controles" están vacíos, le damos los valores,
             // con los parámetros de entrada, que suelen ser los controles de la pantalla
             // que devuelve el gestor
-            if (this.diccionarioControlesFiltros.Count <= 0)
+            if (this.diccionarioControlesFiltros.Count <= 0 && toControlsFiltros != null)
             {
                 this.diccionarioControlesFiltros = toControlsFiltros;
             }
-            if (this.diccionarioControlesOpciones.Count <= 0)
+            if (this.diccionarioControlesOpciones.Count <= 0 && toControlsOpciones != null)
             {
                 this.diccionarioControlesOpciones = toControlsOpciones;
             }
