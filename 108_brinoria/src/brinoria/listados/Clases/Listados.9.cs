@@ -435,8 +435,11 @@ namespace brinoria.listados.Clases
                 }
 
                 // The rebuilt table holds the detail rows followed by their bold total rows, in
-                // the original order; detail rows after the last bold row are never copied into
-                // it.
+                // the original order; detail rows after the last bold row are copied at the end.
+                foreach (DataRow loRow2 in ltDetalles.Rows)
+                {
+                    ltNewDetalles.ImportRow(loRow2);
+                }
                 toCombined = ltNewDetalles;
             }
             else
@@ -462,9 +465,9 @@ namespace brinoria.listados.Clases
                 {
                     loTotalRow[lcItem] = loTotales[lcItem];
                 }
-                // This assignment needs a "bold" column, which this branch only reaches when the
-                // table lacks one.
-                loTotalRow["bold"] = true;
+                // The row is only marked bold when the table has a "bold" column.
+                if (toCombined.Columns.Contains("bold"))
+                    loTotalRow["bold"] = true;
                 toCombined.Rows.Add(loTotalRow);
             }
         }
