@@ -256,8 +256,8 @@ namespace brinoria.listados.Clases
 
         public List<String> _GetReportColumns()
         {
-            List<String> returned = this._ReportColumns;
-            if (this._AddedColumns.Count() > 0)
+            List<String> returned = new List<String>(this._ReportColumns);
+            if (this._AddedColumns.Count() > 0 && returned.Count > 0)
             {
                 foreach (ColumnDefinition columnDefinition in this._AddedColumns)
                 {
@@ -430,15 +430,17 @@ namespace brinoria.listados.Clases
             tcOpciones = FUNCTIONS._SerializeDictionary2XML(_Opciones);
 
             //Filtros
+            Dictionary<String, object> ldicFiltros = this._Filtros;
             if (this.EnWidget)
             {
+                ldicFiltros = new Dictionary<String, object>(this._Filtros);
                 foreach (String fecha in this._GetTodosFechas())
                 {
-                    this._Filtros.Add(fecha + "Todos", true);
+                    ldicFiltros[fecha + "Todos"] = true;
                 }
             }
 
-            tcFiltros = _SerializeDictionary2XML(_Filtros);
+            tcFiltros = _SerializeDictionary2XML(ldicFiltros);
 
             //Si viene alguna de las dos generamos la cadena, en caso contrario, viene bacía y devolvemos false
             if (!String.IsNullOrWhiteSpace(tcFiltros) || !String.IsNullOrWhiteSpace(tcOpciones))
