@@ -57,6 +57,7 @@ namespace brinoria.listados.Clases
         /// </summary>
         public ListadosBusquedaPrevisiones()
         {
+            nImporteFin = Convert.ToDecimal(loMascaraImport._Rango_Max);
         }
 
         /// <summary>
@@ -75,8 +76,9 @@ namespace brinoria.listados.Clases
             string tcCliProIni = "", string tcCliProFin = "", contabilidad.eEstadoPrevisiones teEstado = contabilidad.eEstadoPrevisiones.Pendientes, string tcTipoPrv = "C")
         {
             // This older form sets only due dates, currency, banks, accounts, state and type.
-            // Issue dates, invoices and amounts keep their field defaults, so the amount range is
-            // 0 to 0.
+            // Issue dates and invoices keep their field defaults; the amount range spans 0 to the
+            // mask maximum.
+            nImporteFin = Convert.ToDecimal(loMascaraImport._Rango_Max);
             dVencimIni = tdFechaIni;
             dVencimFin = tdFechaFin;
             cDivisa = tcDivisa;
