@@ -212,7 +212,7 @@ namespace brinoria.listados.Clases
                 // Every row, totals included, gets the header value copied from the chosen column.
                 foreach (System.Data.DataRow row in result.Rows)
                 {
-                    row["multiejercicio"] = row[columnaAgrupacion];
+                    row["multiejercicio"] = result.Columns.Contains(columnaAgrupacion) ? row[columnaAgrupacion] : DBNull.Value;
                 }
             }
 
