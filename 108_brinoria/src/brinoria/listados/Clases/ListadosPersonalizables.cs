@@ -974,6 +974,14 @@ namespace brinoria.listados.Clases
                     }
                 }
 
+                foreach (KeyValuePair<string, object> item in this._AddOpciones)
+                {
+                    if (!lodDictionaryOrdenado.ContainsKey(item.Key))
+                    {
+                        lodDictionaryOrdenado.Add(item.Key, item.Value);
+                    }
+                }
+
                 this._AddOpciones = lodDictionaryOrdenado;
                 this._AddOpcionesOrden.Clear();
             }           
@@ -1162,9 +1170,9 @@ namespace brinoria.listados.Clases
 
             _codi_Filtro = "<curxmlform><objecte_base>filtro_fechas</objecte_base><nom_objecte>filtro_fechas1</nom_objecte><top>70</top><left>21</left><height>48</height>" +
                 "<width>483</width>" +
-                "<caption>" + (!string.IsNullOrWhiteSpace(tcCaption) ? tcCaption : "Fechas") + "</caption>" +
+                "<caption>" + (!string.IsNullOrWhiteSpace(tcCaption) ? System.Security.SecurityElement.Escape(tcCaption) : "Fechas") + "</caption>" +
                 "<nombre_filtro>filtro_fechas</nombre_filtro><desde>fechas1Desde</desde><hasta>fechas1Hasta</hasta>" +
-                "<vdesde>" + tcDesde + "</vdesde><vhasta>" + tcHasta + "</vhasta>" +
+                "<vdesde>" + System.Security.SecurityElement.Escape(tcDesde) + "</vdesde><vhasta>" + System.Security.SecurityElement.Escape(tcHasta) + "</vhasta>" +
                 "<intervalo>" + tlIntervalo.ToString().ToLower() + "</intervalo><filtro_visible>true</filtro_visible><empresa/><mascara_n/></curxmlform>" + Environment.NewLine;
             
             return _codi_Filtro;
@@ -1176,10 +1184,10 @@ namespace brinoria.listados.Clases
 
             _codi_Filtro = "<curxmlform><objecte_base>filtro_intervalo</objecte_base>" +
                 "<nom_objecte>" + tcNombre + "</nom_objecte><top>72</top><left>18</left>" +
-                "<height>48</height><width>564</width><caption>" + tcCaption + "</caption>" +
+                "<height>48</height><width>564</width><caption>" + System.Security.SecurityElement.Escape(tcCaption) + "</caption>" +
                 "<nombre_filtro>" + tcNombre + "</nombre_filtro>" +
                 "<desde>" + tcNombre + "Desde</desde><hasta>" + tcNombre + "Hasta</hasta>" +
-                "<vdesde>" + tcDesde + "</vdesde><vhasta>" + tcHasta + "</vhasta>" +
+                "<vdesde>" + System.Security.SecurityElement.Escape(tcDesde) + "</vdesde><vhasta>" + System.Security.SecurityElement.Escape(tcHasta) + "</vhasta>" +
                 "<intervalo>" + tlIntervalo.ToString().ToLower() + "</intervalo><filtro_visible>true</filtro_visible><empresa/><mascara_n/></curxmlform>" + Environment.NewLine;
             
             return _codi_Filtro;
@@ -2098,7 +2106,7 @@ namespace brinoria.listados.Clases
                     }
                     break;
                 case "ewdate":
-                    _AddOpcion("fecha", _lcCaption, DateTime.Now, _lnTop);                    
+                    _AddOpcion("fecha", _lcCaption, string.IsNullOrWhiteSpace(_lcValue) ? (object)DateTime.Now : _lcValue, _lnTop);                    
                     break;
                 case "opgopciones":
                     int Z = Convert.ToInt32(_lcLabel);
@@ -2676,6 +2684,7 @@ namespace brinoria.listados.Clases
 
                                 _AddOpciones.Clear();
                                 _AddOpcionesPropiedades.Clear();
+                                _AddOpcionesOrden.Clear();
 
                                 //SI CARGAMOS OK EL XML CREAMOS EL INFORME
                                 if (_LoadXML(_dicListado["form"].ToString().Trim()))
@@ -2758,6 +2767,8 @@ namespace brinoria.listados.Clases
                                 switch (_Ficheroimportar.Extension)
                                 {
                                     case ".dll":
+                                        lcDestinoDLL = lcDestinoVersionLibrerias;
+                                        lcOrigenDLL = lcOrigenVersionLibrerias;
                                         for (int i = 0; i < 2; i++)
                                         {
                                             File.Copy(lcFile, Path.Combine(lcDestinoDLL, _Ficheroimportar.Name), true);
