@@ -301,7 +301,7 @@ namespace brinoria.listados
                         }
 
                     }
-                    this._cAgrupacion = _cColumnaDetalle + "DATEPART(m, " + tcAliasDatos + this._cOpcFechas + ") * 100 + DATEPART ( d , " + tcAliasDatos + this._cOpcFechas + ") as " + this._cTituloAgrupacion;
+                    this._cAgrupacion = ObtenerColumnasDetalleAdicional() + "DATEPART(m, " + tcAliasDatos + this._cOpcFechas + ") * 100 + DATEPART ( d , " + tcAliasDatos + this._cOpcFechas + ") as " + this._cTituloAgrupacion;
                     break;
 
 
@@ -498,7 +498,7 @@ namespace brinoria.listados
                     {
                         // Equal from/to values give exactly that year without querying the year
                         // table.
-                        if (filtroEjecicios._Desde == filtroEjecicios._Hasta)
+                        if (!string.IsNullOrWhiteSpace(filtroEjecicios._Desde) && filtroEjecicios._Desde == filtroEjecicios._Hasta)
                         {
                             this._Ejercicios = new string[] { filtroEjecicios._Desde };
                         }
@@ -1001,7 +1001,7 @@ namespace brinoria.listados
                         {
                             // Bounds outside a year's period are clamped to that period's own
                             // start or end, except when only one year is chosen.
-                            if (loPeriodoItem.PerteneceAlPeriodo(ldDesde.Value) || lbUnicoEjercicio)
+                            if (loPeriodoItem == null || loPeriodoItem.PerteneceAlPeriodo(ldDesde.Value) || lbUnicoEjercicio)
                             {
                                 strFiltrado += lcAlias + tcCampo + " >= " + DB.SQLString(ldDesde);
                             }
@@ -1017,7 +1017,7 @@ namespace brinoria.listados
                             {
                                 strFiltrado += " AND ";
                             }
-                            if (loPeriodoItem.PerteneceAlPeriodo(ldHasta.Value) || lbUnicoEjercicio)
+                            if (loPeriodoItem == null || loPeriodoItem.PerteneceAlPeriodo(ldHasta.Value) || lbUnicoEjercicio)
                             {
                                 strFiltrado += lcAlias + tcCampo + " <= " + DB.SQLString(ldHasta);
                             }
