@@ -216,6 +216,7 @@ namespace brinoria.listados.Listados
                         " ON i.empresa = a.empresa " +
                         " AND i.asi = a.asi ";
             sql += " WHERE " + EW_GLOBAL._Consolida("i.Empresa");
+            sql += _Filtro_String(_Filtros, Clases.Listados._Tipo_Filtro_String.Letra, "", "LEFT(i.factura,2)");
             sql += _Filtro_Fecha(_Filtros, Clases.Listados._Tipo_Filtro_Fecha.Fecha, "i", "fecha");
             // ls_facSer is written against numfra, so the column name is swapped for each source
             // table.
