@@ -263,9 +263,11 @@ namespace brinoria.listados.Listados
         {
             if (tcKeyNavigate == "Albaven")
             {
-                // Navigation uses the current company from wc_empresa rather than any company
-                // column in the row, and needs both that company and a document number.
-                string tnempresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
+                // Navigation uses the row's company, falling back to the current company from
+                // wc_empresa, and needs both that company and a document number.
+                string tnempresa = trRowList.Table.Columns.Contains("empresa") ? Convert.ToString(trRowList["empresa"]) : string.Empty;
+                if (string.IsNullOrWhiteSpace(tnempresa))
+                    tnempresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
                 string tcDocumento = Convert.ToString(trRowList["documento"]);
                 string tcserie = Convert.ToString(trRowList["serie"]);
 
