@@ -490,6 +490,7 @@ namespace brinoria.listados.Listados
                 nombre_articulo = g.Max(y => y.Field<string>("nombre_articulo")),
                 talla = g.Max(y => y.Field<string>("talla")),
                 color = g.Max(y => y.Field<string>("color")),
+                codagrup = g.Max(y => y.Field<string>("codagrup")),
                 cajas = g.Max(y => y.Field<decimal>("cajas")),
                 uniagrup = g.Max(y => y.Field<decimal>("uniagrup")),
                 unidades = g.Max(y => y.Field<decimal>("unidades")),
@@ -564,6 +565,7 @@ namespace brinoria.listados.Listados
                          divisa_importe = dades.Field<decimal>("divisa_importe"),
                          divisa = dades.Field<string>("divisa"),
                          factura = dades.Field<string>("factura"),
+                         codagrup = dades.Field<string>("codagrup"),
                          artlote = dades.Field<bool>("artlote"),
                          artserie = series == null ? dades.Field<bool>("artserie") : series.Field<bool>("artserie"),
                      }).__CopyToDataTable();
@@ -623,6 +625,7 @@ namespace brinoria.listados.Listados
                          divisa_importe = dades.Field<decimal>("divisa_importe"),
                          divisa = dades.Field<string>("divisa"),
                          factura = dades.Field<string>("factura"),
+                         codagrup = dades.Field<string>("codagrup"),
                          artlote = lotes == null ? dades.Field<bool>("artlote") : lotes.Field<bool>("artlote"),
                          artserie = dades.Field<bool>("artserie")
                      }).__CopyToDataTable();
@@ -845,7 +848,7 @@ namespace brinoria.listados.Listados
                     this._dicDefEntidades.Add("documento", new DefEntidad() { _DB = "GESTION", _Tabla = "C_ALBVEN", _Campo = "NUMERO", _Relacion = "serie", _Empresa = true });
                     this._dicDefEntidades.Add("cliente", new DefEntidad() { _DB = "GESTION", _Tabla = "CLIENTES", _Campo = "CODIGO", _Relacion = "", _Empresa = false });
 
-                    llResult.AddRange(new List<string> { "articulo", "nombre_articulo", "talla", "color", "codagrup", "cajas", "uniagrup", "unidades", "numserie", "numlote", "peso", "divisa", "precio", "divisa_precio", "dto1", "dto2", "importe", "divisa_importe", "factura" });
+                    llResult.AddRange(new List<string> { "articulo", "nombre_articulo", "talla", "color", "codagrup", "cajas", "uniagrup", "unidades", "peso", "divisa", "precio", "divisa_precio", "dto1", "dto2", "importe", "divisa_importe", "factura" });
 
                     if (tlDesglosarSeries)
                     {
