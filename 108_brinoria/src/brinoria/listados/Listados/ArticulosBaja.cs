@@ -33,7 +33,7 @@ namespace brinoria.listados.Listados
             System.String lcSortExpression = System.String.Empty;
             // The three zero columns are placeholders so the rows have somewhere to hold years,
             // months and days, which the loop below fills in. If either date is null, DATEDIFF
-            // gives null and converting it to Int32 fails.
+            // gives null and the row keeps its zeros.
             brinoria.db.DB.SQLExec("SELECT "
                 + "a.codigo AS articulo,"
                 + "a.nombre,"
@@ -55,6 +55,9 @@ namespace brinoria.listados.Listados
             // brand or item filters are added to it with AND.
             foreach (System.Data.DataRow dr in ldtbResult.Rows)
             {
+                if (dr["diferencia"] == System.DBNull.Value)
+                    continue;
+
                 // Whole 365-day years come off first and whole 30-day months after, with no
                 // calendar or leap-year correction. The test is strict, so exactly 365 days is not
                 // a year: it ends as 0 years, 12 months and 5 days. Example: 800 days gives 2
