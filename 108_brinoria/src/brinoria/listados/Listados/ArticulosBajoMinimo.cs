@@ -530,9 +530,9 @@ namespace brinoria.listados.Listados
 			DataTable ltDt = new DataTable();
 			string lcsql = string.Empty;
 			var llStockPendienteRecibir = this._Opcion_Logico("lIncluirstockpendie1");
-			lcsql = " SELECT d.articulo, d.talla, d.color ";
+			lcsql = " SELECT d.articulo ";
 			if (_lStAlm) {
-				lcsql += ", c.almacen";
+				lcsql += ", d.talla, d.color, c.almacen";
 			}
 			lcsql += ", MAX(a.nombre) as nombre, MAX(a.minimo) as minimo , MAX(a.maximo) as maximo, ";
 			lcsql += " MAX(c.entrega) as recep, SUM(d.unidades-d.servidas) AS PenRec ";
@@ -552,9 +552,9 @@ namespace brinoria.listados.Listados
 			// right columns. That keeps the later joins working, and every article then gets 0 to
 			// receive.
 			lcsql += (!llStockPendienteRecibir ? " AND 1 = 2 " : ""); // no lanzar esta consulta si no se quiere ver el stock a recibir
-			lcsql += " GROUP BY d.articulo, d.talla, d.color ";
+			lcsql += " GROUP BY d.articulo ";
 			if (_lStAlm) {
-				lcsql += ", c.almacen";
+				lcsql += ", d.talla, d.color, c.almacen";
 			}
 
 			DB.SQLExec(lcsql, ref ltDt);
@@ -571,9 +571,9 @@ namespace brinoria.listados.Listados
 			DataTable ltDt = new DataTable();
 			string lcsql = string.Empty;
 			var llStockPendienteServir = this._Opcion_Logico("lIncluirstockpendie");
-			lcsql = " SELECT d.articulo, d.talla, d.color ";
+			lcsql = " SELECT d.articulo ";
 			if (_lStAlm) {
-				lcsql += ", c.almacen";
+				lcsql += ", d.talla, d.color, c.almacen";
 			}
 			lcsql += ", MAX(a.nombre) as nombre, MAX(a.minimo) as minimo, MAX(a.maximo) as maximo, ";
 			lcsql += " MAX(c.entrega) as entreg, ";
@@ -593,9 +593,9 @@ namespace brinoria.listados.Listados
 			// Lines whose tipo_iva is two blanks are left out of the pending-to-deliver total.
 			lcsql += " AND d.tipo_iva <> SPACE(2) ";
 			lcsql += (!llStockPendienteServir ? " AND 1 = 2 " : ""); // no lanzar esta consulta si no se quiere ver el stock a servir
-			lcsql += " GROUP BY d.articulo, d.talla, d.color ";
+			lcsql += " GROUP BY d.articulo ";
 			if (_lStAlm) {
-				lcsql += ", c.almacen";
+				lcsql += ", d.talla, d.color, c.almacen";
 			}
 
 			DB.SQLExec(lcsql, ref ltDt);
