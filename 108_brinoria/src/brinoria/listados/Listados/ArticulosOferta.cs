@@ -168,10 +168,9 @@ namespace brinoria.listados.Listados
                             ldFechaHasta = Convert.ToDateTime(ldFecha.ToString());
                     }
                 }
-                else if (_Filtros.Count > 0)
+                else if (_Filtros.ContainsKey("FechaUnico"))
                 {
-                    // This branch assumes "FechaUnico" is present whenever any filter exists. If
-                    // it is absent, the indexer throws.
+                    // A single date given in "FechaUnico" becomes both limits.
                     ldFechaDesde = Convert.ToDateTime(_Filtros["FechaUnico"].ToString());
                     ldFechaHasta = Convert.ToDateTime(_Filtros["FechaUnico"].ToString());
                 }
@@ -181,13 +180,10 @@ namespace brinoria.listados.Listados
             {
                 if (!ldFechaDesde.HasValue || !ldFechaHasta.HasValue)
                 {
-                    // With exact dates, a missing limit is rejected only when there are no filters
-                    // at all. Otherwise the query compares against a null value.
-                    if (_Filtros.Count == 0)
-                    {
-                        _Error_Message = "Obligatorio definir las fechas con la opción de fechas exactas.";
-                        return false;
-                    }
+                    // With exact dates, a missing limit is always rejected, since the query
+                    // compares against both limits.
+                    _Error_Message = "Obligatorio definir las fechas con la opción de fechas exactas.";
+                    return false;
                 }
             }
 
@@ -274,11 +270,19 @@ namespace brinoria.listados.Listados
                 // This matches offers that overlap the range: the offer starts inside it, ends
                 // inside it, or spans it completely. For example, with the range 10 to 20, an
                 // offer from 5 to 25 matches through the third clause. When only one limit is
-                // known, no date condition is added.
+                // known, the offer must reach that limit.
                 sqlAcotacionFecha = @" AND (
 			((o.fecha_in >= " + DB.SQLString(ldFechaDesde) + " AND o.fecha_in <= " + DB.SQLString(ldFechaHasta) + @") 
 			 OR (o.fecha_fin >= " + DB.SQLString(ldFechaDesde) + " AND o.fecha_fin <= " + DB.SQLString(ldFechaHasta) + @"))
 			 OR (o.fecha_in <= " + DB.SQLString(ldFechaDesde) + " AND o.fecha_fin >= " + DB.SQLString(ldFechaHasta) + @") )";
+            }
+            else if (ldFechaDesde.HasValue)
+            {
+                sqlAcotacionFecha = " AND o.fecha_fin >= " + DB.SQLString(ldFechaDesde);
+            }
+            else if (ldFechaHasta.HasValue)
+            {
+                sqlAcotacionFecha = " AND o.fecha_in <= " + DB.SQLString(ldFechaHasta);
             }
             return sqlAcotacionFecha;
         }
