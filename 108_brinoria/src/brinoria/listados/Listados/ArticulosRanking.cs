@@ -215,8 +215,8 @@ namespace brinoria.listados.Listados
 
 			System.Data.DataView ldtResultadosdv = new DataView(ldtResultados);
 			
-			// Sorting happens before years are merged, so the merged rows and the per-year
-			// breakdown follow this ranking order. Family comes first only when grouping by family
+			// Sorting happens before years are merged and sets the order of the year rows within
+			// each article. Family comes first only when grouping by family
 			// without a year breakdown.
 			if (!llDesglosadoporejerc)
 				if (llAgrupar)
@@ -262,7 +262,7 @@ namespace brinoria.listados.Listados
 						 nombreFam = alinea.Max(x => x.Field<string>("nombreFam")),
 						 codagrup = alinea.Max(x => x.Field<string>("codagrup")),
 						 cajas = alinea.Sum(x => x.Field<decimal>("cajas")),
-						 uniagrup = alinea.Sum(x => x.Field<decimal>("uniagrup")),
+						 uniagrup = alinea.Max(x => x.Field<decimal>("uniagrup")),
 						 peso = alinea.Sum(x => x.Field<decimal>("peso")),
 						 unidades = alinea.Sum(x => x.Field<decimal>("unidades")),
 						 importe = alinea.Sum(x => x.Field<decimal>("importe")),
@@ -274,6 +274,14 @@ namespace brinoria.listados.Listados
 					 };
 				 }).__CopyToDataTable();
 			#endregion
+
+			// Orders the merged rows by their combined totals.
+			if (ldtResultados.Rows.Count > 0)
+			{
+				DataView ldvAgrupado = new DataView(ldtResultados);
+				ldvAgrupado.Sort = (!llDesglosadoporejerc && llAgrupar ? "familia ASC, " : "") + lcOrderBy + ", articulo ASC";
+				ldtResultados = ldvAgrupado.ToTable();
+			}
 
 			// Rebuilds the breakdown in merged ranking order. All year rows of each article are
 			// kept next to each other, in the order the article holds in the ranking.
@@ -337,6 +345,8 @@ namespace brinoria.listados.Listados
 					// amount.
 					string lcNombreCol = _Opcion_Entero("nUnidadesImporteBe", 0) == 0 ? "unidades" : "importe";
 					string lcNombreColDivisa = _Opcion_Entero("nUnidadesImporteBe", 0) == 0 ? "unidades" : "importe_divisa";
+					bool llSoloDivisa = _DivisaConfig._DivisaEspecifica && !_DivisaConfig._DivisaTodas
+						&& (_DivisaConfig._DivisaCodigo != Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_moneda")).Trim());
 
 					foreach (DataRow ldrMeses in ldtValoraciones.Rows)     // Recorre todos los rows
 					{
@@ -365,14 +375,17 @@ namespace brinoria.listados.Listados
 						}
 
 
+						if (!llSoloDivisa)
+						{
 						ldtResultados.Select(lcWhereArticulos).ToList()
 						.ForEach(art =>
 						{
 							art[lcNombreMes] = Convert.ToDecimal(art[lcNombreMes]) + Convert.ToDecimal(ldrMeses[lcNombreCol]);       // Suma las valorizaciones en cada fila correspondiente
 						});
+						}
 
-						// For a specific foreign currency, the currency amount of the month is
-						// also added to the same month cell.
+						// For a specific foreign currency, the month cell takes the currency
+						// amount of the month instead.
 						if (_DivisaConfig._DivisaEspecifica && !_DivisaConfig._DivisaTodas
 							&& _DivisaConfig._DivisaEspecifica
 							&& (_DivisaConfig._DivisaCodigo != Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_moneda")).Trim()))
@@ -650,14 +663,13 @@ namespace brinoria.listados.Listados
 						{
 							mesIni = Convert.ToDateTime(brinoria.global.EW_GLOBAL._GetVariable("wd_periodoini")).Month; // Mes de inicio de ejercicio
 						}
-						// Months are read in the rotated fiscal order used for the month columns.
-						// The dictionary entries must be in the same order for each value to reach
-						// the right column.
+						// Months are read in the calendar order in which the dictionary entries
+						// were added, so each value goes to the column of its own month.
 						for (int i = 0; i < 12; i++)
 						{
 							index++;
 							kp = totales.ElementAt(index);
-							drNew[meses[(mesIni + i - 1) % 12]] = kp.Value;
+							drNew[meses[i]] = kp.Value;
 						}
 					}
 
