@@ -281,10 +281,10 @@ namespace brinoria.listados.Listados
             // When weight handling is on, cost is weight times unit cost, and falls back to units
             // when the weight is 0. For example, weight 2.5 and cost 4 give 10, while weight 0
             // with 3 units gives 12. With weight handling off, cost always uses units.
-            cQuery2 += _lPeso ? "SUM(CASE d.peso WHEN 0 THEN d.Unidades*d.Coste ELSE d.peso*d.Coste END) As Coste, " : "SUM(d.Unidades*d.Coste) As Coste, ";
+            cQuery2 += _lPeso ? "SUM(CASE Coalesce(d.peso,0) WHEN 0 THEN d.Unidades*d.Coste ELSE d.peso*d.Coste END) As Coste, " : "SUM(d.Unidades*d.Coste) As Coste, ";
             // Profit always uses the weight rule, whatever the weight setting. A null Importe
             // counts as 0.
-            cQuery2 += " SUM(Coalesce(d.Importe,0.0) - CASE d.peso WHEN 0 THEN (d.Unidades*d.Coste) ELSE (d.peso*d.Coste) END) As Benenficio ";
+            cQuery2 += " SUM(Coalesce(d.Importe,0.0) - CASE Coalesce(d.peso,0) WHEN 0 THEN (d.Unidades*d.Coste) ELSE (d.peso*d.Coste) END) As Benenficio ";
             cQuery2 += " FROM (" + DB.SQLDatabase("GESTION", "C_Albven") + " c "
                                  + " INNER JOIN " + DB.SQLDatabase("GESTION", "D_AlbVen") + " d ON c.Empresa =  d.Empresa AND c.Numero = d.Numero AND c.Letra = d.Letra) "
                                  + " INNER JOIN " + DB.SQLDatabase("GESTION", "CLIENTES") + " cl ON c.cliente = cl.codigo "
