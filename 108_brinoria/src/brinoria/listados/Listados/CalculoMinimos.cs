@@ -28,6 +28,7 @@ namespace brinoria.listados.Listados
         private string lcEjer = Convert.ToString(Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodoini")).Year);
         private bool llTodosArticulos = false;
         private bool lbPeriodoAnterior = false;
+        private bool lbPeriodoPartido = false;
 
         public override brinoria.formul.Forms.FormListadoResultados _FormListadoResultados
         {
@@ -155,15 +156,18 @@ namespace brinoria.listados.Listados
                 // from that year's database via SQLExecEjer rather than from GESTION.
                 DB.SQLExecEjer(_ConstruirQuery(false), ref ldtDatosMinimos, lcEjer);
 
-                // After the previous-year read, lcEjer and the date filter are reset so the next
-                // query covers the current period from ldFechaIni to ldFechaFin.
+                // After the previous-year read, lcEjer is reset; when the range was split, the date
+                // filter is reset so the next query covers the current period from ldFechaIni to ldFechaFin.
                 lcEjer = Convert.ToString(ldFechaIni.Year);
-                lcFiltroFecha = string.Empty;
-                lcFiltroFecha += " AND (c.fecha >= " + DB.SQLString(ldFechaIni) + " AND c.fecha <= " + DB.SQLString(ldFechaFin) + ")";
+                if (lbPeriodoPartido)
+                {
+                    lcFiltroFecha = string.Empty;
+                    lcFiltroFecha += " AND (c.fecha >= " + DB.SQLString(ldFechaIni) + " AND c.fecha <= " + DB.SQLString(ldFechaFin) + ")";
 
-                // Tells CalcularValoresCampos to measure the day span up to ldFechaFin, so both
-                // years are counted in the divisor.
-                lbPeriodoAnterior = true;
+                    // Tells CalcularValoresCampos to measure the day span up to ldFechaFin, so both
+                    // years are counted in the divisor.
+                    lbPeriodoAnterior = true;
+                }
             }
             // Current-year sales; when a previous year was read, the two results are merged below
             // and grouped again by item.
@@ -310,9 +314,8 @@ namespace brinoria.listados.Listados
                     if (loForm != null)
                     {
 
-                        // Rows in _ResultadoOriginal are matched to grid rows by position, so the
-                        // grid order has to match the original table; sorting the grid would save
-                        // values to the wrong item.
+                        // Rows in _ResultadoOriginal are matched to grid rows by item code, so the
+                        // grid order does not need to match the original table.
                         for (int i = 0; i < _ResultadoOriginal.Rows.Count; i++)
                         {
                             DataRow loRow = _ResultadoOriginal.Rows[i];
@@ -320,7 +323,9 @@ namespace brinoria.listados.Listados
                             {
                                 // The edited value is read from the grid cell, not from the table,
                                 // so the user's changes to minimo2 are saved.
-                                decimal ldMinimo = Convert.ToDecimal(loForm.Rows[i].Cells["minimo2"].Value);
+                                DataGridViewRow loGridRow = loForm.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Convert.ToString(r.Cells["articulo"].Value) == Convert.ToString(loRow["articulo"]));
+                                if (loGridRow == null) continue;
+                                decimal ldMinimo = Convert.ToDecimal(loGridRow.Cells["minimo2"].Value);
                                 string lcUpdate = " UPDATE " + DB.SQLDatabase("GESTION", "ARTICULO")
                                     + " SET minimo=" + DB.SQLString(ldMinimo) + " WHERE codigo = " + DB.SQLString(loRow["articulo"]);
                                 // One UPDATE per selected item, with no transaction, so a failure
@@ -403,7 +408,7 @@ namespace brinoria.listados.Listados
                     {
                         DataRow loDtRowArt = ldtMinimos.NewRow();
                         loDtRowArt["articulo"] = lcArticulo;
-                        loDtRowArt["definicion"] = loRowArt["nombre"];
+                        loDtRowArt["nombre"] = loRowArt["nombre"];
                         loDtRowArt["minimo"] = loRowArt["minimo"];
                         loDtRowArt["minimo2"] = 0;
                         loDtRowArt["Cost_Ult1"] = loRowArt["Cost_Ult1"];
@@ -421,7 +426,7 @@ namespace brinoria.listados.Listados
             {
                 foreach (DataRow lDTRow in lrDTRow)
                 {
-                    lDTRow["unidades"] = null;
+                    lDTRow["unidades"] = DBNull.Value;
                 }
             }
         }
@@ -466,7 +471,7 @@ namespace brinoria.listados.Listados
                 // The new minimum is the daily sales rate times the days of cover. For example 300
                 // units over a 30-day span with 15 days of cover gives 15 * 300 / 30 = 150. lnDia
                 // is whole days between the dates, so equal From and To dates give zero here.
-                loRow["Minimo2"] = Convert.ToDecimal(Convert.ToInt32(lcDiasStock) * Convert.ToDecimal(loRow["unidades"]) / lnDia);
+                loRow["Minimo2"] = lnDia != 0 && loRow["unidades"] != DBNull.Value ? Convert.ToDecimal(Convert.ToInt32(lcDiasStock) * Convert.ToDecimal(loRow["unidades"]) / lnDia) : 0m;
                 if (ldtStock != null && ldtStock.Rows.Count > 0)
                 {
                     // When the stock table has a row for the item, its pmstock replaces PmCom1;
@@ -482,12 +487,15 @@ namespace brinoria.listados.Listados
 
         private void ComprobacionFechas()
         {
+            ldFechaFin = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodofin"));
+            lbPeriodoPartido = false;
             ldFechaDesde = _Filtro_Fecha("FechaDesde");
             ldFechaHasta = _Filtro_Fecha("FechaHasta");
 
             //Para que busque en el periodo anterior exigimos una fecha pero solo si esta dentro del periodo de ese ejercicio
             if (ldFechaDesde != null)
             {
+                if (ldFechaHasta == null) ldFechaHasta = ldFechaFin;
                 // Dates are compared through their short-date text, so only the day counts and the
                 // time of day is dropped.
                 if (Convert.ToDateTime(Convert.ToDateTime(ldFechaDesde).ToShortDateString()) < Convert.ToDateTime(ldFechaIni.ToShortDateString()))
@@ -502,6 +510,7 @@ namespace brinoria.listados.Listados
                     {
                         if (ldFechaHasta != null) ldFechaFin = Convert.ToDateTime(ldFechaHasta);
                         ldFechaHasta = Convert.ToDateTime(ldFechaIni.AddDays(-1));
+                        lbPeriodoPartido = true;
                     }
                 }
 
