@@ -34,9 +34,9 @@ namespace brinoria.listados.Listados {
 
             nRVA = _Opcion_Entero("nRutaVendedorAgenc", 0);
             switch (nRVA) {
-                case 0: lsCamposAgrupacion = " c.RUTA, COALESCE(r.nombre, 'SIN RUTA') AS nombre_ruta, "; lsJoin = " LEFT JOIN " + DB.SQLDatabase("rutas") + " AS r ON c.ruta = r.codigo "; lsSQLAgrupacion = " ORDER BY c.ruta "; break;
-                case 1: lsCamposAgrupacion = " c.vendedor, COALESCE(v.nombre, 'SIN VENDEDOR') AS nombre_vendedor, "; lsJoin = " LEFT JOIN " + DB.SQLDatabase("vendedor") + " AS v ON c.vendedor = v.codigo "; lsSQLAgrupacion = " ORDER BY c.vendedor "; break;
-                case 2: lsCamposAgrupacion = " c.agencia, COALESCE(g.nombre, 'SIN AGENCIA') AS nombre_agencia, "; lsJoin = " LEFT JOIN " + DB.SQLDatabase("agencia") + " AS g ON c.agencia = g.codigo "; lsSQLAgrupacion = " ORDER BY c.agencia "; break;
+                case 0: lsCamposAgrupacion = " c.RUTA, COALESCE(r.nombre, 'SIN RUTA') AS nombre_ruta, "; lsJoin = " LEFT JOIN " + DB.SQLDatabase("rutas") + " AS r ON c.ruta = r.codigo "; lsSQLAgrupacion = " ORDER BY c.ruta, c.codigo "; break;
+                case 1: lsCamposAgrupacion = " c.vendedor, COALESCE(v.nombre, 'SIN VENDEDOR') AS nombre_vendedor, "; lsJoin = " LEFT JOIN " + DB.SQLDatabase("vendedor") + " AS v ON c.vendedor = v.codigo "; lsSQLAgrupacion = " ORDER BY c.vendedor, c.codigo "; break;
+                case 2: lsCamposAgrupacion = " c.agencia, COALESCE(g.nombre, 'SIN AGENCIA') AS nombre_agencia, "; lsJoin = " LEFT JOIN " + DB.SQLDatabase("agencia") + " AS g ON c.agencia = g.codigo "; lsSQLAgrupacion = " ORDER BY c.agencia, c.codigo "; break;
                 case 3: lsCamposAgrupacion = " COALESCE(ac.actividad,'') as actividad, COALESCE(a.nombre,'SIN ACTIVIDAD') as nombre_actividad, ";
                     // A real activity filter is applied directly in the INNER JOIN's ON clause, so
                     // only matching activities become groups. With no filter, or with the
@@ -44,11 +44,11 @@ namespace brinoria.listados.Listados {
                     if (!string.IsNullOrEmpty(lsFiltroActividad) && lsFiltroActividad.Trim() != "And ac.actividad = ''") {
                         lsJoin = " INNER JOIN " + DB.SQLDatabase("acti_cli") + " ac ON C.CODIGO = ac.cliente "
                                     + " INNER JOIN " + DB.SQLDatabase("activi") + " AS a ON A.CODIGO = ac.actividad " + lsFiltroActividad;
-                        lsSQLAgrupacion = " ORDER BY ac.actividad ";
+                        lsSQLAgrupacion = " ORDER BY ac.actividad, c.codigo ";
                     } else {
                         lsJoin = " LEFT JOIN " + DB.SQLDatabase("acti_cli") + " ac ON C.CODIGO = ac.cliente "
                                     + " LEFT JOIN " + DB.SQLDatabase("activi") + " AS a ON A.CODIGO = ac.actividad ";
-                        lsSQLAgrupacion = " ORDER BY ac.actividad ";
+                        lsSQLAgrupacion = " ORDER BY ac.actividad, c.codigo ";
                     }
 
                     break;
@@ -101,7 +101,7 @@ namespace brinoria.listados.Listados {
 
             lsSQLDatosBancarios += lsSQLFiltros;
             lsSQLDatosBancarios += lsFiltroFechaAux;
-            // The order is by the grouping column only, and __Agrupar receives the rows in that
+            // The order is by the grouping column and then the client, and __Agrupar receives the rows in that
             // order.
             lsSQLDatosBancarios += lsSQLAgrupacion;
             DB.SQLExec(lsSQLDatosBancarios, ref ldtDataTable);
