@@ -351,11 +351,10 @@ namespace brinoria.listados.Listados
 					foreach (DataRow ldrMeses in ldtValoraciones.Rows)     // Recorre todos los rows
 					{
 						DateTime fechaMes;
-						// The year is fixed because only the month name is used. That name comes
-						// from the current culture and must equal a column name created above, or
-						// the cell assignment fails.
+						// The year is fixed because only the month is used. The name is taken from
+						// meses, so it matches the column names created above in any culture.
 						fechaMes = new DateTime(2015, Convert.ToInt16(ldrMeses["mes"]), 1);
-						lcNombreMes = fechaMes.ToString("MMMM", System.Globalization.CultureInfo.CurrentCulture);
+						lcNombreMes = meses[fechaMes.Month - 1];
 
 						// With a year breakdown over several years, the match also includes the
 						// year, so each month value lands only on its own year's row.

@@ -390,6 +390,12 @@ namespace brinoria.listados.Listados {
 						DataColumn ldcImporte = new DataColumn(lsMeses[(mesInicioPar + indice - 1) % 12], typeof(decimal));
 						ldcImporte.DefaultValue = 0.0m;
 						ldtResultados.Columns.Add(ldcImporte);
+						if (_DivisaConfig._DivisaEspecifica && !_DivisaConfig._DivisaTodas && _DivisaConfig._DivisaEspecifica && _DivisaConfig._DivisaCodigo != Convert.ToString(global.EW_GLOBAL._GetVariable("wc_moneda")).Trim())
+						{
+							DataColumn ldcImporteDivisa = new DataColumn(lsMeses[(mesInicioPar + indice - 1) % 12] + "_divisa", typeof(decimal));
+							ldcImporteDivisa.DefaultValue = 0.0m;
+							ldtResultados.Columns.Add(ldcImporteDivisa);
+						}
 					}
 
                     string lcWhereCond = String.Empty;
@@ -400,11 +406,10 @@ namespace brinoria.listados.Listados {
 
 					foreach (DataRow ldrMeses in ldtMeses.Rows) {
 
-						// A fixed year is used only to build a month name. The name comes from the
-						// current culture, so it matches the Spanish column names only when that
-						// culture names months in lowercase Spanish.
+						// A fixed year is used only to build a date. The month name is taken from
+						// lsMeses, so it matches the Spanish column names in any culture.
 						DateTime lFecha = new DateTime(2015, Convert.ToInt16(ldrMeses["mes"]), 1);
-						lcNombreMes = lFecha.ToString("MMMM", System.Globalization.CultureInfo.CurrentCulture);
+						lcNombreMes = lsMeses[lFecha.Month - 1];
 
 						// With more than one fiscal year in per-year mode, the month amount goes
 						// only to the row for that customer and year. Otherwise it goes to every
@@ -427,12 +432,11 @@ namespace brinoria.listados.Listados {
 						// one per year or per currency.
 						ldtResultados.Select(lcWhereCond).ToList().ForEach(cli => cli.SetField(lcNombreMes, Convert.ToDecimal(cli[lcNombreMes]) + Convert.ToDecimal(ldrMeses[lcNombreCol])));
 
-						// With a specific foreign currency, the currency figure is added on top of
-						// the same month column that already received the company-currency figure
-						// above.
+						// With a specific foreign currency, the currency figure is added to the
+						// matching _divisa month column.
 						if (_DivisaConfig._DivisaEspecifica && !_DivisaConfig._DivisaTodas && _DivisaConfig._DivisaEspecifica && _DivisaConfig._DivisaCodigo != Convert.ToString(global.EW_GLOBAL._GetVariable("wc_moneda")).Trim())
 						{
-							ldtResultados.Select(lcWhereCond).ToList().ForEach(cli => cli.SetField(lcNombreMes, Convert.ToDecimal(cli[lcNombreMes]) + Convert.ToDecimal(ldrMeses[lcNombreColDivisa])));
+							ldtResultados.Select(lcWhereCond).ToList().ForEach(cli => cli.SetField(lcNombreMes + "_divisa", Convert.ToDecimal(cli[lcNombreMes + "_divisa"]) + Convert.ToDecimal(ldrMeses[lcNombreColDivisa])));
 						}
 					}
 
@@ -704,9 +708,9 @@ namespace brinoria.listados.Listados {
 						{
 							i++;
 							valor = totales.ElementAt(i).Value;
-							// Month values are assigned in fiscal-period order, the same order
+							// Month values are assigned in calendar order, the same order
 							// they were added to totales.
-							duplicado[lsMeses[(mesInicioPar + indice - 1) % 12]] = valor;
+							duplicado[lsMeses[indice]] = valor;
 						}
 					}
 
