@@ -519,18 +519,28 @@ namespace brinoria.listados.Listados
                 {
                     // The last row is the Total row that __Totalizar just added. Summing monthly
                     // percentages gives no real margin, so its margin is rebuilt from the total
-                    // sales and total profit. This needs both the "Importe venta" and "beneficio"
-                    // columns to exist after transposition.
+                    // sales and total profit, for the plain labels and for each year's labels.
                     DataRow dr = ldtTransposicion.AsEnumerable().Last();
-                    if (dr["Importe venta"] != DBNull.Value && dr["beneficio"] != DBNull.Value)
+                    foreach (string lcSufijo in new[] { string.Empty }.Concat(_Ejercicios.Select(loEle => loEle.TrimEnd())))
                     {
-                        var dcVentas = Convert.ToDecimal(dr["Importe venta"]);
-                        var dcBeneficio = Convert.ToDecimal(dr["beneficio"]);
-                        dr["Beneficio venta"] = FUNCTIONS._TPCBeneficioVenta(dcVentas, dcBeneficio);
-                    }
-                    else
-                    {
-                        dr["Beneficio venta"] = 0.0m;
+                        string lcVentas = "Importe venta" + lcSufijo;
+                        string lcMargen = "Beneficio venta" + lcSufijo;
+                        string lcBeneficio = ldtTransposicion.Columns.Contains("Beneficio " + lcSufijo) ? "Beneficio " + lcSufijo : "Beneficio" + lcSufijo;
+                        if (!ldtTransposicion.Columns.Contains(lcVentas) || !ldtTransposicion.Columns.Contains(lcBeneficio) || !ldtTransposicion.Columns.Contains(lcMargen))
+                        {
+                            continue;
+                        }
+
+                        if (dr[lcVentas] != DBNull.Value && dr[lcBeneficio] != DBNull.Value)
+                        {
+                            var dcVentas = Convert.ToDecimal(dr[lcVentas]);
+                            var dcBeneficio = Convert.ToDecimal(dr[lcBeneficio]);
+                            dr[lcMargen] = FUNCTIONS._TPCBeneficioVenta(dcVentas, dcBeneficio);
+                        }
+                        else
+                        {
+                            dr[lcMargen] = 0.0m;
+                        }
                     }
                 }
 
