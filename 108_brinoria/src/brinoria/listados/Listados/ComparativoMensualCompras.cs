@@ -110,6 +110,7 @@ namespace brinoria.listados.Listados
             if (_Ejercicios == null || _Ejercicios.Length == 0)
             {
                 _Ejercicios = new string[] { DB.Ejercicio_EW };
+                FiltrosParaEjercicios = _FiltroFechaPorEjercicio(_Filtros, "Fecha", "C", "fecha", _Ejercicios, _Operador_Condicional.And);
             }
 
             // Must run before the SELECT is built, since it fills _cAgrupacion, _cColumnasPivot

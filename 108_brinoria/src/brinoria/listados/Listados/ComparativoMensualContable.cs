@@ -150,7 +150,6 @@ namespace brinoria.listados.Listados
             _Eje_X_Graficos         = _cTituloListado;
 
             Recuperar_Opciones();
-            Recuperar_Filtros();
             string ssql             = string.Empty;
             // With no years chosen, only the current fiscal year of the database is used.
             if (_Ejercicios == null || _Ejercicios.Length == 0)
@@ -164,6 +163,7 @@ namespace brinoria.listados.Listados
                 // is, so after this line the array is still in ascending order.
                 _Ejercicios.Reverse();
             }
+            Recuperar_Filtros();
             
             CalcularParametrosAgrupacion("ASIENTO.");
             ssql = "SELECT " + _cAgrupacion + ", " + _cOpcSumaDe + " as SumaDe ";
