@@ -519,6 +519,7 @@ namespace brinoria.listados.Listados
                                      nombre_proveedor = g.Max(y => y.Field<string>("nombre_proveedor")),
                                      articulo = g.Max(y => y.Field<string>("articulo")),
                                      definicion = g.Max(y => y.Field<string>("definicion")),
+                                     nombre_articulo = g.Max(y => y.Field<string>("nombre_articulo")),
                                      talla = g.Max(y => y.Field<string>("talla")),
                                      color = g.Max(y => y.Field<string>("color")),
                                      cajas = g.Max(y => y.Field<decimal>("cajas")),
