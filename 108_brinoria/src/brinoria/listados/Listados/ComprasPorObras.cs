@@ -170,8 +170,8 @@ namespace brinoria.listados.Listados
                                                   _cNombreArticulo = loGroup.Max(f => f.Field<string>("nombre")),
                                                   _cFecha = loGroup.Max(f => f.Field<DateTime>("fecha")).ToString(EW_GLOBAL._CustomFormatDate),
                                                   _nTotalUnidades = loGroup.Sum(f => f.Field<decimal>("unidades")),
-                                                  _nPrecioArticulo = loGroup.Sum(f => f.Field<decimal>("precio")),
-                                                  _nPrecioDivisaArticulo = loGroup.Sum(f => f.Field<decimal>("divisa_precio")),
+                                                  _nPrecioArticulo = loGroup.Average(f => f.Field<decimal>("precio")),
+                                                  _nPrecioDivisaArticulo = loGroup.Average(f => f.Field<decimal>("divisa_precio")),
                                                   _nTotalArticulo = loGroup.Sum(f => f.Field<decimal>("importe")),
                                                   _nTotalDivisaArticulo = loGroup.Sum(f => f.Field<decimal>("divisa_importe")),
                                               };
