@@ -1313,9 +1313,11 @@ namespace brinoria.listados.Listados
             Trace.Listeners.Add(myTextListener);
 
             sw_Total.Start();
-            // The connection lock taken here is released only after the loops finish; an exception
-            // inside the loops leaves it held, because no finally block releases it.
+            // The connection lock taken here is released in the finally block below, both after
+            // the loops finish and when an exception leaves them.
             Usuario._This._LockConnect("CondicionesPrecios");
+            try
+            {
 
             foreach (DataRow ldtRowCli in this.clientes.Rows)
             {
@@ -1539,8 +1541,11 @@ namespace brinoria.listados.Listados
             // Limpiar recursos
             ldtTarifa.Dispose();
             ldtTarifasCli.Dispose();
-
-            Usuario._This._UnLockConnect();
+            }
+            finally
+            {
+                Usuario._This._UnLockConnect();
+            }
 
             sw_Total.Stop();
             Trace.WriteLineIf(Debugger.IsAttached, $"-------------> Tiempo total proceso => {sw_Total.Elapsed} <-------------", "Detalles");
