@@ -137,7 +137,7 @@ namespace brinoria.listados.Listados
                            ON lt.periodo = " + _cPeriodo + @" AND d.empresa = lt.empresa AND d.numero = lt.numero AND d.linea = lt.linia
                            WHERE " + EW_GLOBAL._Consolida("c.Empresa", false, false, "");
                 // añadimos los filtros que nos han pasado.
-                lcSql += _cFiltro.Replace("fecha", "f_acabado");
+                lcSql += _cFiltro.Replace("c.fecha", lcFechaSQL);
                 lcSql += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Almacen, "d", "almacen", _Operador_Condicional.And, false); //Lo añadimos siempre
 
                 // Transferred documents are excluded the same way as in the main query, so both
@@ -181,7 +181,7 @@ namespace brinoria.listados.Listados
                            ON d.empresa = v.empresa AND d.numero = v.albaran AND d.linea = v.linea
                            WHERE " + EW_GLOBAL._Consolida("c.Empresa", false, false, "");
                 // añadimos los filtros que nos han pasado.
-                lcSql += _cFiltro.Replace("fecha", "f_acabado");
+                lcSql += _cFiltro.Replace("c.fecha", lcFechaSQL);
                 lcSql += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Almacen, "d", "almacen", _Operador_Condicional.And, false); //Lo añadimos siempre
 
                 if (_datosDeMultiplesEjercicios)
