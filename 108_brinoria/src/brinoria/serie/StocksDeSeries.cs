@@ -456,9 +456,9 @@ namespace brinoria.serie
         }
 
         /// <summary>
-        /// Transformation outputs. Like production entries, article data comes from the c_trans
-        /// header and serials are matched only by document number. A negative salida counts +1, any
-        /// other salida -1.
+        /// Transformation outputs. Article data comes from the c_trans lines, and serials are
+        /// matched by document number and article, as TRANSSER has no line. A negative salida
+        /// counts +1, any other salida -1.
         /// </summary>
         private DataTable _StockSerie_Transser(string tcWhere)
         {
@@ -467,8 +467,8 @@ namespace brinoria.serie
 
             lcQuery = " SELECT d.articulo, d.talla, d.color, s.serie, c.almacen, c.fecha, (CASE WHEN d.salida<0 THEN 1.00 ELSE -1.00 END) AS unidades " +
                                 " FROM " + DB.SQLDatabase("GESTION", "c_trans") + " c " +
-                                " INNER JOIN " + DB.SQLDatabase("GESTION", "c_trans") + " d ON c.empresa = d.empresa AND c.numero = d.numero " +
-                                " INNER JOIN " + DB.SQLDatabase("GESTION", "transser") + " s ON d.empresa = s.empresa AND d.numero = s.albaran " +
+                                " INNER JOIN " + DB.SQLDatabase("GESTION", "c_trans") + " d ON c.empresa = d.empresa AND c.numero = d.numero AND c.linia = d.linia " +
+                                " INNER JOIN " + DB.SQLDatabase("GESTION", "transser") + " s ON d.empresa = s.empresa AND d.numero = s.albaran AND d.articulo = s.articulo " +
                                 " INNER JOIN " + DB.SQLDatabase("GESTION", "ARTICULO") + " a ON d.articulo = a.codigo AND a.stock = 0 " +
                                 " WHERE " + _EmpStock("c.Empresa") + tcWhere +
                                 " ORDER BY c.almacen, d.articulo, d.talla, d.color, s.serie ";
@@ -1228,7 +1228,7 @@ namespace brinoria.serie
 
         /// <summary>
         /// Transformation outputs for a fiscal year. Article data comes from the header joined to
-        /// itself, and serials are matched by document number only.
+        /// itself line by line, and serials are matched by document number and article.
         /// </summary>
         public DataTable _InventaSeries_Transser(string tcWhere, string tcEjercicio, bool tlNegativo = true)
         {
@@ -1253,8 +1253,8 @@ namespace brinoria.serie
 
             lcQuery = " SELECT c.almacen, d.articulo, d.talla, d.color, s.serie " + lcNegativo +
                                 " FROM " + DB.SQLDatabase("", "C_TRANS") + " c  " +
-                                " INNER JOIN " + DB.SQLDatabase("", "C_TRANS") + " d ON c.empresa = d.empresa AND c.numero = d.numero " +
-                                " INNER JOIN " + DB.SQLDatabase("", "TRANSSER") + " s ON d.empresa = s.empresa AND d.numero = s.albaran " +
+                                " INNER JOIN " + DB.SQLDatabase("", "C_TRANS") + " d ON c.empresa = d.empresa AND c.numero = d.numero AND c.linia = d.linia " +
+                                " INNER JOIN " + DB.SQLDatabase("", "TRANSSER") + " s ON d.empresa = s.empresa AND d.numero = s.albaran AND d.articulo = s.articulo " +
                                 " INNER JOIN " + DB.SQLDatabase("", "ARTICULO") + " a ON d.articulo = a.codigo AND a.stock = 0 " +
                                 " WHERE " + _EmpStock("c.Empresa") + tcWhere;
 

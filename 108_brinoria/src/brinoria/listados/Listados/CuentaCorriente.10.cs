@@ -214,6 +214,7 @@ namespace brinoria.listados.Listados
                             join lotes in tdtLotes.AsEnumerable()
                              on new
                              {
+                                 ejercicio = dades.Field<string>("EJERCICIO"),
                                  empresa = dades.Field<string>("empresa"),
                                  numero = dades.Field<string>("numero"),
                                  letra = dades.Field<string>("letra"),
@@ -221,6 +222,7 @@ namespace brinoria.listados.Listados
                              }
                              equals new
                              {
+                                 ejercicio = lotes.Field<string>("EJERCICIO"),
                                  empresa = lotes.Field<string>("empresa"),
                                  numero = lotes.Field<string>("numero"),
                                  letra = lotes.Field<string>("letra"),
@@ -289,6 +291,7 @@ namespace brinoria.listados.Listados
                             join series in tdtSeries.AsEnumerable()
                              on new
                              {
+                                 ejercicio = dades.Field<string>("EJERCICIO"),
                                  empresa = dades.Field<string>("empresa"),
                                  numero = dades.Field<string>("numero"),
                                  letra = dades.Field<string>("letra"),
@@ -296,6 +299,7 @@ namespace brinoria.listados.Listados
                              }
                              equals new
                              {
+                                 ejercicio = series.Field<string>("EJERCICIO"),
                                  empresa = series.Field<string>("empresa"),
                                  numero = series.Field<string>("numero"),
                                  letra = series.Field<string>("letra"),

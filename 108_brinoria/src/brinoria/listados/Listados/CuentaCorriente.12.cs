@@ -15,10 +15,10 @@ namespace brinoria.listados.Listados
         #region Albatros
 
         /// <summary>
-        /// Left-joins the report lines with their batch quantities on empresa, numero and linia. A
-        /// line with no batch row keeps its own lote_* values. A line matching several batch rows
-        /// comes out once per batch row, each copy carrying the line's full salidas, importe and
-        /// other non-batch amounts.
+        /// Left-joins the report lines with their batch quantities on fiscal year, empresa, numero
+        /// and linia. A line with no batch row keeps its own lote_* values. A line matching several
+        /// batch rows comes out once per batch row, each copy carrying the line's full salidas,
+        /// importe and other non-batch amounts.
         /// </summary>
         private DataTable consultarAlbatrasSalidasLotes(DataTable tdtResultado, DataTable tdtLotes)
         {
@@ -27,11 +27,13 @@ namespace brinoria.listados.Listados
             DataTable resultado = (from dades in tdtResultado.AsEnumerable()
                 join lotes in tdtLotes.AsEnumerable() on new
                 {
+                    ejercicio = dades.Field<string>("EJERCICIO"),
                     empresa = dades.Field<string>("empresa"),
                     numero = dades.Field<string>("numero"),
                     linia = dades.Field<int>("linia")
                 } equals new
                 {
+                    ejercicio = lotes.Field<string>("EJERCICIO"),
                     empresa = lotes.Field<string>("empresa"),
                     numero = lotes.Field<string>("numero"),
                     linia = lotes.Field<int>("linia")
@@ -100,11 +102,13 @@ namespace brinoria.listados.Listados
             DataTable resultado = (from dades in tdtResultado.AsEnumerable()
                 join series in tdtSeries.AsEnumerable() on new
                 {
+                    ejercicio = dades.Field<string>("EJERCICIO"),
                     empresa = dades.Field<string>("empresa"),
                     numero = dades.Field<string>("numero"),
                     linia = dades.Field<int>("linia")
                 } equals new
                 {
+                    ejercicio = series.Field<string>("EJERCICIO"),
                     empresa = series.Field<string>("empresa"),
                     numero = series.Field<string>("numero"),
                     linia = series.Field<int>("linia")

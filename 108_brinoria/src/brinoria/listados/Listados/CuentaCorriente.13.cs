@@ -208,18 +208,18 @@ namespace brinoria.listados.Listados
 
         /// <summary>
         /// Replaces the lot columns of each result row with the totals from tdtLotes, matched on
-        /// empresa, numero and linia. Both tables must already have lote_salidas, lote_entradas,
-        /// lote_salidas_peso and lote_entradas_peso, and these must not be DBNull, or
-        /// Field&lt;decimal&gt; throws.
+        /// fiscal year, empresa, numero and linia. Both tables must already have lote_salidas,
+        /// lote_entradas, lote_salidas_peso and lote_entradas_peso, and these must not be DBNull,
+        /// or Field&lt;decimal&gt; throws.
         /// </summary>
         private DataTable consultarProduccionDetalleLotes(DataTable tdtResultado, DataTable tdtLotes)
         {
-            // This is a left join, so rows with no lot match keep their own lot values. Because
-            // the lot query groups by the same three keys, each row matches at most one lot row
-            // and the row count stays the same.
+            // This is a left join, so rows with no lot match keep their own lot values. Because the
+            // lot query groups by the same keys in each fiscal year, each row matches at most one
+            // lot row and the row count stays the same.
             DataTable ldtConsultar = (from dades in tdtResultado.AsEnumerable()
-                                      join lotes in tdtLotes.AsEnumerable() on new { empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), linia = dades.Field<int>("linia") }
-                                      equals new { empresa = lotes.Field<string>("empresa"), numero = lotes.Field<string>("numero"), linia = lotes.Field<int>("linia") }
+                                      join lotes in tdtLotes.AsEnumerable() on new { ejercicio = dades.Field<string>("EJERCICIO"), empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), linia = dades.Field<int>("linia") }
+                                      equals new { ejercicio = lotes.Field<string>("EJERCICIO"), empresa = lotes.Field<string>("empresa"), numero = lotes.Field<string>("numero"), linia = lotes.Field<int>("linia") }
                                       into leftJoin
                                       from lotes in leftJoin.DefaultIfEmpty()
                                       select new
@@ -276,8 +276,8 @@ namespace brinoria.listados.Listados
         private DataTable consultarProduccionDetalleSeries(DataTable tdtResultado, DataTable tdtSeries)
         {
             DataTable ldtConsultar = (from dades in tdtResultado.AsEnumerable()
-                                      join series in tdtSeries.AsEnumerable() on new { empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), linia = dades.Field<int>("linia") }
-                                      equals new { empresa = series.Field<string>("empresa"), numero = series.Field<string>("numero"), linia = series.Field<int>("linia") }
+                                      join series in tdtSeries.AsEnumerable() on new { ejercicio = dades.Field<string>("EJERCICIO"), empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), linia = dades.Field<int>("linia") }
+                                      equals new { ejercicio = series.Field<string>("EJERCICIO"), empresa = series.Field<string>("empresa"), numero = series.Field<string>("numero"), linia = series.Field<int>("linia") }
                                       into leftJoin
                                       from series in leftJoin.DefaultIfEmpty()
                                       select new

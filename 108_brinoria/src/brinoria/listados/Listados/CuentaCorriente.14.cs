@@ -180,9 +180,9 @@ namespace brinoria.listados.Listados
 
                 DataTable tdtSeries = new DataTable();
 
-                // TRANSSER is matched on empresa and albaran = numero only, without the line.
-                // Every serial of a document therefore joins to each serial-controlled line of
-                // that document before the rows are grouped by line.
+                // TRANSSER has no line column; it is matched on empresa, albaran = numero and
+                // the article, so each serial-controlled line only sums the serials of its own
+                // article before the rows are grouped by line.
                 lcSQL = @" SELECT d.empresa, d.numero, d.linia, "
                     + " SUM(" + fld_cSeriesSalidasUnidad + ") as serieart_salidas, SUM(" + fld_cSeriesSaldosUnidad + ") as serieart_entradas "
                     + " FROM " + "(" + DB.SQLDatabase("", "C_TRANS") + " c "
@@ -191,7 +191,7 @@ namespace brinoria.listados.Listados
                     + " INNER JOIN " + DB.SQLDatabase("", "ARTICULO") + " a "
                     + " ON d.articulo = a.codigo AND a.stock = 0 AND a.venserie = 1 " + ")"
                     + " INNER JOIN " + DB.SQLDatabase("", "TRANSSER") + " v "
-                    + " ON d.empresa = v.empresa AND d.numero = v.albaran "
+                    + " ON d.empresa = v.empresa AND d.numero = v.albaran AND d.articulo = v.articulo "
                     + " WHERE " + brinoria.@global.EW_GLOBAL._Consolida("c.Empresa") + _cFiltro + _Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "c", "almacen") + " GROUP BY d.empresa, d.numero, d.linia ";
 
                 DB.SQLExecEjer(lcSQL, ref tdtSeries, _Ejercicios);
@@ -215,14 +215,14 @@ namespace brinoria.listados.Listados
         /// </summary>
         private DataTable consultarTransformacionCabeceraLotes(DataTable tdtResultado, DataTable tdtLotes)
         {
-            // Left join on empresa, numero and linia. Every result row is kept. Lines with no lot
+            // Left join on fiscal year, empresa, numero and linia. Every result row is kept. Lines with no lot
             // row keep their own lot values, and lines with a lot row take the lot totals in their
             // place. If one key matched several lot rows, the line would be repeated once per
             // match.
             DataTable ltdtLotes = tdtResultado.AsEnumerable()
                 .GroupJoin(tdtLotes.AsEnumerable(),
-                dades => new { empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), linia = dades.Field<int>("linia") },
-                lotes => new { empresa = lotes.Field<string>("empresa"), numero = lotes.Field<string>("numero"), linia = lotes.Field<int>("linia") },
+                dades => new { ejercicio = dades.Field<string>("EJERCICIO"), empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), linia = dades.Field<int>("linia") },
+                lotes => new { ejercicio = lotes.Field<string>("EJERCICIO"), empresa = lotes.Field<string>("empresa"), numero = lotes.Field<string>("numero"), linia = lotes.Field<int>("linia") },
                 (dades, leftJoin) => new { dades, leftJoin })
                 .SelectMany(a => a.leftJoin.DefaultIfEmpty(),
                 (a, lotes) => new
@@ -283,8 +283,8 @@ namespace brinoria.listados.Listados
             // merged.
             DataTable ltdtSeries = tdtResultado.AsEnumerable()
                 .GroupJoin(tdtSeries.AsEnumerable(),
-                dades => new { empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), linia = dades.Field<int>("linia") },
-                series => new { empresa = series.Field<string>("empresa"), numero = series.Field<string>("numero"), linia = series.Field<int>("linia") },
+                dades => new { ejercicio = dades.Field<string>("EJERCICIO"), empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), linia = dades.Field<int>("linia") },
+                series => new { ejercicio = series.Field<string>("EJERCICIO"), empresa = series.Field<string>("empresa"), numero = series.Field<string>("numero"), linia = series.Field<int>("linia") },
                 (dades, leftJoin) => new { dades, leftJoin })
                 .SelectMany(a => a.leftJoin.DefaultIfEmpty(),
                 (a, series) => new

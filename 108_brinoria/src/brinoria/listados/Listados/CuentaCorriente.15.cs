@@ -217,17 +217,18 @@ namespace brinoria.listados.Listados {
         }
 
         /// <summary>
-        /// Left-joins the lot totals onto the result rows by empresa, numero, letra and linia.
-        /// Every row of tdtResultado is kept. Rows with no matching lot row keep their own lote_*
-        /// values. The input table must already have every column read here, including lote_* and
-        /// serieart_*. Because Field&lt;decimal&gt; and Field&lt;int&gt; are strongly typed, a
-        /// DBNull or a differently typed column throws.
+        /// Left-joins the lot totals onto the result rows by fiscal year, empresa, numero, letra
+        /// and linia. Every row of tdtResultado is kept. Rows with no matching lot row keep their
+        /// own lote_* values. The input table must already have every column read here, including
+        /// lote_* and serieart_*. Because Field&lt;decimal&gt; and Field&lt;int&gt; are strongly
+        /// typed, a DBNull or a differently typed column throws.
         /// </summary>
         private DataTable consultarDepovenLotes(DataTable tdtResultado, DataTable tdtLotes) {
             // Realizamos el join
             DataTable resultadoLotes = (from dades in tdtResultado.AsEnumerable()
                                           join lotes in tdtLotes.AsEnumerable()
-                                          on new { empresa = dades.Field<string>("empresa"), 
+                                          on new { ejercicio = dades.Field<string>("EJERCICIO"),
+                                                  empresa = dades.Field<string>("empresa"), 
                                                   numero = dades.Field<string>("numero"), 
                                                   letra = dades.Field<string>("letra"),
                                                   linia = dades.Field<int>("linia") }
@@ -238,6 +239,7 @@ namespace brinoria.listados.Listados {
                                                   // types as the ones built from dades, or the
                                                   // anonymous types will not compare equal and no row
                                                   // will match.
+                                                  ejercicio = lotes.Field<string>("EJERCICIO"),
                                                   empresa = lotes.Field<string>("empresa"),
                                                   numero = lotes.Field<string>("numero"),
                                                   letra = lotes.Field<string>("letra"),

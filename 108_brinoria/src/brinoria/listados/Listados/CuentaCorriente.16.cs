@@ -18,8 +18,8 @@ namespace brinoria.listados.Listados
             DataTable tDT = tdtResultado.AsEnumerable()
                 .GroupJoin(
                     tdtSeries.AsEnumerable(),
-                    dades => new { empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), letra = dades.Field<string>("letra"), linia = dades.Field<int>("linia") },
-                    series => new { empresa = series.Field<string>("empresa"), numero = series.Field<string>("numero"), letra = series.Field<string>("letra"), linia = series.Field<int>("linia") },
+                    dades => new { ejercicio = dades.Field<string>("EJERCICIO"), empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), letra = dades.Field<string>("letra"), linia = dades.Field<int>("linia") },
+                    series => new { ejercicio = series.Field<string>("EJERCICIO"), empresa = series.Field<string>("empresa"), numero = series.Field<string>("numero"), letra = series.Field<string>("letra"), linia = series.Field<int>("linia") },
                     (dades, leftJoin) => new { dades, leftJoin }
                 )
                 .SelectMany(a => a.leftJoin.DefaultIfEmpty(),

@@ -268,8 +268,8 @@ namespace brinoria.listados.Listados
         }
 
         /// <summary>
-        /// Left-joins batch totals onto the base rows by company, number, supplier account and
-        /// line. Base rows with no batch match keep their own lote values.
+        /// Left-joins batch totals onto the base rows by fiscal year, company, number, supplier
+        /// account and line. Base rows with no batch match keep their own lote values.
         /// </summary>
         private DataTable consultarAlbacomLotes(DataTable tdtResultado, DataTable tdtLotes)
         {
@@ -279,6 +279,7 @@ namespace brinoria.listados.Listados
                               {
                                   // The join key types must match the column types exactly; linia
                                   // is read as int on both sides.
+                                  p0 = dades.Field<string>("EJERCICIO"),
                                   p1 = dades.Field<string>("empresa"),
                                   p2 = dades.Field<string>("numero"),
                                   p3 = dades.Field<string>("cuenta"),
@@ -286,6 +287,7 @@ namespace brinoria.listados.Listados
                               }
                               equals new
                               {
+                                  p0 = lotes.Field<string>("EJERCICIO"),
                                   p1 = lotes.Field<string>("empresa"),
                                   p2 = lotes.Field<string>("numero"),
                                   p3 = lotes.Field<string>("cuenta"),

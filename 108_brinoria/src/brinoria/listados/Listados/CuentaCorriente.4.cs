@@ -12,17 +12,19 @@ public partial class CuentaCorriente : Clases.Listados
 {
 	private DataTable consultarAlbacomSeries(DataTable tdtResultado, DataTable tdtSeries)
 	{
-		// Left join on empresa, numero, cuenta and linia. A document row with no series match
-		// keeps its own serieart values. A row with several matches would be repeated once per
-		// match, so the series table should hold one row per key.
+		// Left join on fiscal year, empresa, numero, cuenta and linia. A document row with no
+		// series match keeps its own serieart values. A row with several matches would be repeated
+		// once per match, so the series table should hold one row per key.
 		DataTable dtCombinado = tdtResultado.AsEnumerable().GroupJoin(tdtSeries.AsEnumerable(), (DataRow dades) => new
 			{
+				ejercicio = dades.Field<string>("EJERCICIO"),
 				empresa = dades.Field<string>("empresa"),
 				numero = dades.Field<string>("numero"),
 				cuenta = dades.Field<string>("cuenta"),
 				linia = dades.Field<int>("linia")
 			}, (DataRow series) => new
 			{
+				ejercicio = series.Field<string>("EJERCICIO"),
 				empresa = series.Field<string>("empresa"),
 				numero = series.Field<string>("numero"),
 				cuenta = series.Field<string>("cuenta"),
@@ -196,16 +198,18 @@ public partial class CuentaCorriente : Clases.Listados
 
 	private DataTable consultarAlbareguLotes(DataTable tdtResultado, DataTable tdtLotes)
 	{
-		// Left join on empresa, numero and linia. Unlike the series merge, cuenta is not part of
-		// the key. Unmatched rows keep their own lote values. The lots query groups by these same
-		// three columns, so each row matches at most once.
+		// Left join on fiscal year, empresa, numero and linia. Unlike the series merge, cuenta is
+		// not part of the key. Unmatched rows keep their own lote values. The lots query groups by
+		// these same three columns in each fiscal year, so each row matches at most once.
 		DataTable dtCombinado = tdtResultado.AsEnumerable().GroupJoin(tdtLotes.AsEnumerable(), (DataRow dades) => new
 			{
+				ejercicio = dades.Field<string>("EJERCICIO"),
 				empresa = dades.Field<string>("empresa"),
 				numero = dades.Field<string>("numero"),
 				linia = dades.Field<int>("linia")
 			}, (DataRow lotes) => new
 			{
+				ejercicio = lotes.Field<string>("EJERCICIO"),
 				empresa = lotes.Field<string>("empresa"),
 				numero = lotes.Field<string>("numero"),
 				linia = lotes.Field<int>("linia")

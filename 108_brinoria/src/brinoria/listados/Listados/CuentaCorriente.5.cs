@@ -11,13 +11,13 @@ namespace brinoria.listados.Listados
     {
         private DataTable consultarAlbareguSeries(DataTable tdtResultado, DataTable tdtSeries)
         {
-            // Left join on empresa, numero and linia: every row of tdtResultado is kept exactly
-            // once per matching series row, and rows with no series row keep their own
+            // Left join on fiscal year, empresa, numero and linia: every row of tdtResultado is
+            // kept exactly once per matching series row, and rows with no series row keep their own
             // serieart_salidas and serieart_entradas. The tables must have one row per line for
             // this to hold, which the per-line GROUP BY in the series query gives.
             DataTable dtResultado = (from dades in tdtResultado.AsEnumerable()
                                      join series in tdtSeries.AsEnumerable()
-                                     on new { Empresa = dades.Field<string>("empresa"), Numero = dades.Field<string>("numero"), Linea = dades.Field<int>("linia") } equals new { Empresa = series.Field<string>("empresa"), Numero = series.Field<string>("numero"), Linea = series.Field<int>("linia") }
+                                     on new { Ejercicio = dades.Field<string>("EJERCICIO"), Empresa = dades.Field<string>("empresa"), Numero = dades.Field<string>("numero"), Linea = dades.Field<int>("linia") } equals new { Ejercicio = series.Field<string>("EJERCICIO"), Empresa = series.Field<string>("empresa"), Numero = series.Field<string>("numero"), Linea = series.Field<int>("linia") }
                                      into leftJoin
                                      from series in leftJoin.DefaultIfEmpty()
                                      select new
@@ -241,16 +241,16 @@ namespace brinoria.listados.Listados
         }
 
         /// <summary>
-        /// Left join on empresa, numero and linia that replaces the four lot columns of matching
-        /// rows and leaves every other column as it was. Rows without lot data keep the values they
-        /// came with. The preconditions on columns, nulls and non-empty input are the same as in
-        /// consultarAlbareguSeries.
+        /// Left join on fiscal year, empresa, numero and linia that replaces the four lot columns
+        /// of matching rows and leaves every other column as it was. Rows without lot data keep the
+        /// values they came with. The preconditions on columns, nulls and non-empty input are the
+        /// same as in consultarAlbareguSeries.
         /// </summary>
         private DataTable consultarAlbatrasEntradasLotes(DataTable tdtResultado, DataTable tdtLotes)
         {
             DataTable dtResultado = (from dades in tdtResultado.AsEnumerable()
                                      join lotes in tdtLotes.AsEnumerable()
-                                     on new { Empresa = dades.Field<string>("empresa"), Numero = dades.Field<string>("numero"), Linea = dades.Field<int>("linia") } equals new { Empresa = lotes.Field<string>("empresa"), Numero = lotes.Field<string>("numero"), Linea = lotes.Field<int>("linia") }
+                                     on new { Ejercicio = dades.Field<string>("EJERCICIO"), Empresa = dades.Field<string>("empresa"), Numero = dades.Field<string>("numero"), Linea = dades.Field<int>("linia") } equals new { Ejercicio = lotes.Field<string>("EJERCICIO"), Empresa = lotes.Field<string>("empresa"), Numero = lotes.Field<string>("numero"), Linea = lotes.Field<int>("linia") }
                                      into leftJoin
                                      from lotes in leftJoin.DefaultIfEmpty()
                                      select new

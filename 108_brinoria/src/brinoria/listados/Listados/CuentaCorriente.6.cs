@@ -17,16 +17,16 @@ namespace brinoria.listados.Listados
             System.Data.DataTable tdtResultado,
             System.Data.DataTable tdtSeries)
         {
-            // Left join on company, document number and line, so every delivery row survives. Rows
-            // with a match take their serial quantities from tdtSeries, and the rest keep the
-            // values they already carry. Repeated keys in tdtSeries would duplicate the matching
-            // rows.
+            // Left join on fiscal year, company, document number and line, so every delivery row
+            // survives. Rows with a match take their serial quantities from tdtSeries, and the rest
+            // keep the values they already carry. Repeated keys in tdtSeries would duplicate the
+            // matching rows.
             var tdtResult = (from dades in tdtResultado.AsEnumerable()
                              join series in tdtSeries.AsEnumerable()
                              on
-                             new { empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), linia = dades.Field<int>("linia") }
+                             new { ejercicio = dades.Field<string>("EJERCICIO"), empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), linia = dades.Field<int>("linia") }
                              equals
-                             new { empresa = series.Field<string>("empresa"), numero = series.Field<string>("numero"), linia = series.Field<int>("linia") }
+                             new { ejercicio = series.Field<string>("EJERCICIO"), empresa = series.Field<string>("empresa"), numero = series.Field<string>("numero"), linia = series.Field<int>("linia") }
                              into leftJoin
                              from series in leftJoin.DefaultIfEmpty()
                              select new
@@ -228,15 +228,15 @@ namespace brinoria.listados.Listados
             System.Data.DataTable tdtResultado,
             System.Data.DataTable tdtLotes)
         {
-            // Left join on company and number only. Header rows are one per order because of their
-            // GROUP BY, so each one meets at most one lot row unless tdtLotes repeats a key.
-            // Unmatched headers keep their own lot values.
+            // Left join on fiscal year, company and number only. Header rows are one per order
+            // because of their GROUP BY, so each one meets at most one lot row unless tdtLotes
+            // repeats a key. Unmatched headers keep their own lot values.
             var tdtResult = (from dades in tdtResultado.AsEnumerable()
                              join lotes in tdtLotes.AsEnumerable()
                              on
-                             new { empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero") }
+                             new { ejercicio = dades.Field<string>("EJERCICIO"), empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero") }
                              equals
-                             new { empresa = lotes.Field<string>("empresa"), numero = lotes.Field<string>("numero") }
+                             new { ejercicio = lotes.Field<string>("EJERCICIO"), empresa = lotes.Field<string>("empresa"), numero = lotes.Field<string>("numero") }
                              into leftJoin
                              from lotes in leftJoin.DefaultIfEmpty()
                              select new

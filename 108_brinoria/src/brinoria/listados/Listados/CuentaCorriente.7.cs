@@ -13,13 +13,13 @@ namespace brinoria.listados.Listados
     {
         private DataTable consultarProduccionCabezeraSeries(DataTable tdtResultado, DataTable tdtSeries)
         {
-            // Left join on empresa and numero only, not on linia: one series row matching a
-            // document overwrites the series quantities of every result line of that document, and
-            // if the series table holds several rows per document the result line is repeated once
-            // per match.
+            // Left join on fiscal year, empresa and numero only, not on linia: one series row
+            // matching a document overwrites the series quantities of every result line of that
+            // document, and if the series table holds several rows per document the result line is
+            // repeated once per match.
             var loQuery =  from dades in tdtResultado.AsEnumerable()
-					  join series in tdtSeries.AsEnumerable() on new { empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero") }
-					  equals new { empresa = series.Field<string>("empresa"), numero = series.Field<string>("numero") }
+					  join series in tdtSeries.AsEnumerable() on new { ejercicio = dades.Field<string>("EJERCICIO"), empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero") }
+					  equals new { ejercicio = series.Field<string>("EJERCICIO"), empresa = series.Field<string>("empresa"), numero = series.Field<string>("numero") }
 					  into leftJoin
 					  from series in leftJoin.DefaultIfEmpty()
 					  select new
@@ -266,11 +266,11 @@ namespace brinoria.listados.Listados
 
 		private DataTable consultarTransformacionDetalleLotes(DataTable tdtResultado, DataTable tdtLotes)
 		{
-			// Left join on empresa, numero and linia, so lot quantities replace those of the exact
-			// production line; lines without lots keep their own lot values.
+			// Left join on fiscal year, empresa, numero and linia, so lot quantities replace those of
+			// the exact production line; lines without lots keep their own lot values.
 			var loQuery = from dades in tdtResultado.AsEnumerable()
-						  join lotes in tdtLotes.AsEnumerable() on new { empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), linia = dades.Field<int>("linia") }
-						  equals new { empresa = lotes.Field<string>("empresa"), numero = lotes.Field<string>("numero"), linia = lotes.Field<int>("linia") }
+						  join lotes in tdtLotes.AsEnumerable() on new { ejercicio = dades.Field<string>("EJERCICIO"), empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), linia = dades.Field<int>("linia") }
+						  equals new { ejercicio = lotes.Field<string>("EJERCICIO"), empresa = lotes.Field<string>("empresa"), numero = lotes.Field<string>("numero"), linia = lotes.Field<int>("linia") }
 						  into leftJoin
 						  from lotes in leftJoin.DefaultIfEmpty()
 						  select new

@@ -17,8 +17,8 @@ namespace brinoria.listados.Listados
             // both tables with the stated type, or Field<T> throws.
             System.Data.DataTable tdtResultDataTable = tdtResultado.AsEnumerable()
                                                                 .GroupJoin(tdtSeries.AsEnumerable(),
-                                                                dades => new { empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), linia = dades.Field<int>("linia") },
-                                                                series => new { empresa = series.Field<string>("empresa"), numero = series.Field<string>("numero"), linia = series.Field<int>("linia") },
+                                                                dades => new { ejercicio = dades.Field<string>("EJERCICIO"), empresa = dades.Field<string>("empresa"), numero = dades.Field<string>("numero"), linia = dades.Field<int>("linia") },
+                                                                series => new { ejercicio = series.Field<string>("EJERCICIO"), empresa = series.Field<string>("empresa"), numero = series.Field<string>("numero"), linia = series.Field<int>("linia") },
                                                                 (dades, leftJoin) => new { dades = dades, leftJoin = leftJoin })
                                                             .SelectMany(a => a.leftJoin.DefaultIfEmpty(), (a, series) => new
                                                             {

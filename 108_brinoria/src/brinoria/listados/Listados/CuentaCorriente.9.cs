@@ -13,9 +13,9 @@ namespace brinoria.listados.Listados
         #region Metodos
 
         /// <summary>
-        /// Left-joins batch quantities onto movement lines by company, number, account and line.
-        /// Each line is kept once per matching batch row, so it appears exactly once only when the
-        /// key is unique in tdtLotes.
+        /// Left-joins batch quantities onto movement lines by fiscal year, company, number, account
+        /// and line. Each line is kept once per matching batch row, so it appears exactly once only
+        /// when the key is unique in tdtLotes.
         /// </summary>
         private DataTable consultarDepocomLotes(DataTable tdtResultado, DataTable tdtLotes)
         {
@@ -25,10 +25,11 @@ namespace brinoria.listados.Listados
                                     join lotes in tdtLotes.AsEnumerable()
                                        on new
                                          {
-                                             // All four key parts must match in both value and
+                                             // All five key parts must match in both value and
                                              // type. A linia stored as another numeric type in
                                              // either table makes Field<int> throw instead of
                                              // failing to match.
+                                             ejercicio = dades.Field<string>("EJERCICIO"),
                                              empresa = dades.Field<string>("empresa"),
                                              numero = dades.Field<string>("numero"),
                                              cuenta = dades.Field<string>("cuenta"),
@@ -38,6 +39,7 @@ namespace brinoria.listados.Listados
                                              // The batch table must carry the same key column
                                              // names as the result table. This side is read only
                                              // when a batch row exists.
+                                             ejercicio = lotes.Field<string>("EJERCICIO"),
                                              empresa = lotes.Field<string>("empresa"),
                                              numero = lotes.Field<string>("numero"),
                                              cuenta = lotes.Field<string>("cuenta"),
@@ -107,6 +109,7 @@ namespace brinoria.listados.Listados
                                    join series in tdtSeries.AsEnumerable()
                                        on new
                                        {
+                                           ejercicio = dades.Field<string>("EJERCICIO"),
                                            empresa = dades.Field<string>("empresa"),
                                            numero = dades.Field<string>("numero"),
                                            cuenta = dades.Field<string>("cuenta"),
@@ -116,6 +119,7 @@ namespace brinoria.listados.Listados
                                            // The serial table must carry empresa, numero, cuenta
                                            // and an int linia. It needs only the two serieart
                                            // columns besides the key.
+                                           ejercicio = series.Field<string>("EJERCICIO"),
                                            empresa = series.Field<string>("empresa"),
                                            numero = series.Field<string>("numero"),
                                            cuenta = series.Field<string>("cuenta"),
