@@ -116,7 +116,7 @@ namespace brinoria.listados.Listados
                 string lcSaUnidsSerieArt = "Case WHEN(v.BAJA = 1) THEN 1.000000 ELSE 0000000000.000000 END";
                 DataTable tdtSeries = new DataTable();
 
-                lcSQL = " SELECT d.empresa, d.documento, d.linia,  ";
+                lcSQL = " SELECT d.empresa, d.documento, d.almacen, d.fecha, d.linia,  ";
                 lcSQL += " SUM(" + lcSaUnidsSerieArt + ") as serieart_salidas, SUM(" + lcUnidsSerieArt + ") as serieart_entradas  ";
                 lcSQL += " FROM (" + DB.SQLDatabase("", "REGULARI") + " c  INNER JOIN " + DB.SQLDatabase("", "REGULARI") + " d  ON c.empresa = d.empresa AND c.documento = d.documento ";
                 lcSQL += " AND c.almacen = d.almacen AND c.fecha = d.fecha AND c.linia = d.linia ";
@@ -143,14 +143,15 @@ namespace brinoria.listados.Listados
 
         private DataTable consultarRegulariLotes(DataTable tdtResultado, DataTable tdtLotes)
         {
-            // Left join on company, document, warehouse, date and line, matching the GROUP BY of
-            // the lot query. A result row with no lot totals keeps its own lote_* values. Those
-            // columns must already exist in tdtResultado, presumably from _cCamposAgregados, or
-            // Field<decimal> throws.
+            // Left join on fiscal year, company, document, warehouse, date and line, matching the
+            // GROUP BY of the lot query. A result row with no lot totals keeps its own lote_*
+            // values. Those columns must already exist in tdtResultado, presumably from
+            // _cCamposAgregados, or Field<decimal> throws.
             DataTable dt = tdtResultado.AsEnumerable().
                 GroupJoin(tdtLotes.AsEnumerable(),
                     dades => new
                     {
+                        ejercicio = dades.Field<string>("EJERCICIO"),
                         empresa = dades.Field<string>("empresa"),
                         documento = dades.Field<string>("documento"),
                         almacen = dades.Field<string>("almacen"),
@@ -159,6 +160,7 @@ namespace brinoria.listados.Listados
                     },
                     lotes => new
                     {
+                        ejercicio = lotes.Field<string>("EJERCICIO"),
                         empresa = lotes.Field<string>("empresa"),
                         documento = lotes.Field<string>("documento"),
                         almacen = lotes.Field<string>("almacen"),
@@ -216,21 +218,27 @@ namespace brinoria.listados.Listados
 
         private DataTable consultarRegulariSeries(DataTable tdtResultado, DataTable tdtSeries)
         {
-            // The series join key is only company, document and line. The series query groups by
-            // warehouse and date too, so one result row can match several series rows. SelectMany
-            // then emits one output row per match.
+            // The series join key is fiscal year, company, document, warehouse, date and line,
+            // matching the GROUP BY of the series query, so one result row matches at most one
+            // series row.
             DataTable dt = tdtResultado.AsEnumerable().
                 GroupJoin(tdtSeries.AsEnumerable(),
                     dades => new
                     {
+                        ejercicio = dades.Field<string>("EJERCICIO"),
                         empresa = dades.Field<string>("empresa"),
                         documento = dades.Field<string>("documento"),
+                        almacen = dades.Field<string>("almacen"),
+                        fecha = dades.Field<DateTime>("fecha"),
                         linia = dades.Field<int>("linia")
                     },
                     series => new
                     {
+                        ejercicio = series.Field<string>("EJERCICIO"),
                         empresa = series.Field<string>("empresa"),
                         documento = series.Field<string>("documento"),
+                        almacen = series.Field<string>("almacen"),
+                        fecha = series.Field<DateTime>("fecha"),
                         linia = series.Field<int>("linia")
 
                     },
