@@ -93,7 +93,7 @@ namespace brinoria.listados.Listados
                    + " c.articulo as articulo, MAX(a.nombre) as nombre_articulo, "
                    + " SPACE(" + _nLenTalla + ") as talla, SPACE(" + _nLenColor + ") as color, "
                    + " SUM(" + lcSqlIf + ") as salidas, SUM(" + _cCeros + ") as entradas, "
-                   + " MAX(c.coste) as precio, MAX(c.coste * c.unidades) as importe, "
+                   + " MAX(c.coste) as precio, SUM(c.coste * c.unidades) as importe, "
                    + " SUM(" + _cCeros + ") as salidas_cajas, SUM(" + _cCeros + ") as entradas_cajas, "
                    + " SUM(" + _cCeros + ") as salidas_peso, SUM(" + _cCeros + ") as entradas_peso, "
                    + " MAX(" + _cCeros + ") as lote_salidas, MAX(" + _cCeros + ") as lote_entradas, "
@@ -157,7 +157,7 @@ namespace brinoria.listados.Listados
                 {
                     var ejercicio = Convert.ToString(row["EJERCICIO"]);
                     var fecha = Convert.ToDateTime(row["fecha"]);
-                    if (!Periodos.Instancia.GetPeriodo(ejercicio).PerteneceAlPeriodo(fecha))
+                    if (Periodos.Instancia.GetPeriodo(ejercicio)?.PerteneceAlPeriodo(fecha) == false)
                     {
                         datarowToRemove.Add(row);
                     }
