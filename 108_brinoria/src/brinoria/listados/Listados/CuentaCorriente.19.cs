@@ -32,8 +32,7 @@ namespace brinoria.listados.Listados
             decimal stock = 0;
             decimal stockcajas = 0;
             decimal stockpeso = 0;
-            // The lot balances are never reset when a new group starts, so they carry over from
-            // one article into the next.
+            // The lot balances are reset when a new group starts, like the other balances.
             decimal stockLotes = 0;
             decimal stockLotesPeso = 0;
             decimal stockSeries = 0;
@@ -129,11 +128,12 @@ namespace brinoria.listados.Listados
                     drRow1["artlote"] = false;
                     _dtDades.Rows.Add(drRow1);
                     
-                    // Unit, box, weight and serial balances restart at zero for each group; the
-                    // lot balances do not.
+                    // Unit, box, weight, lot and serial balances restart at zero for each group.
                     stock = 0;
                     stockcajas = 0;
                     stockpeso = 0;
+                    stockLotes = 0;
+                    stockLotesPeso = 0;
                     stockSeries = 0;
 
                     codigo = _dtDades.Rows[i].Field<string>("articulo") +
