@@ -149,7 +149,7 @@ namespace brinoria.listados.Listados
                        " SUM(CASE v.BAJA WHEN 1 THEN CAST(1 as decimal) ELSE CAST(0 as decimal) END) as serieart_salidas, " + System.Environment.NewLine +
                        " SUM(CASE v.BAJA WHEN 0 THEN CAST(1 as decimal) ELSE CAST(0 as decimal) END) as serieart_entradas " + System.Environment.NewLine +
                        " FROM (" + brinoria.db.DB.SQLDatabase("", "STOCKINI") + " c " + System.Environment.NewLine +
-                             " INNER JOIN " + brinoria.db.DB.SQLDatabase("", "STOCKINI") + " d ON c.almacen = d.almacen AND c.almacen = d.almacen " + System.Environment.NewLine +
+                             " INNER JOIN " + brinoria.db.DB.SQLDatabase("", "STOCKINI") + " d ON c.empresa = d.empresa AND c.almacen = d.almacen AND c.fecha = d.fecha AND c.linia = d.linia " + System.Environment.NewLine +
                              " INNER JOIN " + brinoria.db.DB.SQLDatabase("", "ARTICULO") + " a ON c.articulo = a.codigo AND a.stock = 0 AND a.venserie = 1) " + System.Environment.NewLine +
                              " INNER JOIN " + brinoria.db.DB.SQLDatabase("", "INICIALSER") + " v ON c.almacen = v.almacen AND c.articulo = v.articulo " + System.Environment.NewLine +
                        "WHERE " + brinoria.@global.EW_GLOBAL._Consolida("c.Empresa");
@@ -194,6 +194,7 @@ namespace brinoria.listados.Listados
                 GroupJoin(System.Data.DataTableExtensions.AsEnumerable(tdtLotes),
                             dades => new
                             {
+                                ejercicio = dades.Field<string>("EJERCICIO"),
                                 empresa = dades.Field<string>("empresa"),
                                 documento = dades.Field<string>("documento"),
                                 almacen = dades.Field<string>("almacen"),
@@ -202,6 +203,7 @@ namespace brinoria.listados.Listados
                             },
                             lotes => new
                             {
+                                ejercicio = lotes.Field<string>("EJERCICIO"),
                                 empresa = lotes.Field<string>("empresa"),
                                 documento = lotes.Field<string>("documento"),
                                 almacen = lotes.Field<string>("almacen"),
@@ -271,14 +273,20 @@ namespace brinoria.listados.Listados
                GroupJoin(System.Data.DataTableExtensions.AsEnumerable(tdtSeries),
                             dades => new
                             {
+                                ejercicio = dades.Field<string>("EJERCICIO"),
                                 empresa = dades.Field<string>("empresa"),
                                 documento = dades.Field<string>("documento"),
+                                almacen = dades.Field<string>("almacen"),
+                                fecha = dades.Field<System.DateTime>("fecha"),
                                 linia = dades.Field<int>("linia")
                             },
                             series => new
                             {
+                                ejercicio = series.Field<string>("EJERCICIO"),
                                 empresa = series.Field<string>("empresa"),
                                 documento = series.Field<string>("documento"),
+                                almacen = series.Field<string>("almacen"),
+                                fecha = series.Field<System.DateTime>("fecha"),
                                 linia = series.Field<int>("linia")
                             },
                             (dades, leftJoin) => new { dades, leftJoin }).
