@@ -12,13 +12,14 @@ namespace brinoria.listados.Listados
 
         private DataTable consultarAlbavenAgrupar(DataTable tdtAgrupar)
         {
-            // Merges the delivery-note rows into one row per item, size, colour, exercise, date,
-            // letter and number. EJERCICIO is in the key, so the same document number in two
+            // Merges the delivery-note rows into one row per company, item, size, colour, exercise,
+            // date, letter and number. EJERCICIO is in the key, so the same document number in two
             // exercises never merges. Field<DateTime> and Field<decimal> throw on DBNull, so every
             // key and summed column must come back non-null.
             return tdtAgrupar.AsEnumerable()
                         .GroupBy(item => new
                         {
+                            empresa = item.Field<string>("empresa"),
                             articulo = item.Field<string>("articulo"),
                             talla = item.Field<string>("talla"),
                             color = item.Field<string>("color"),
@@ -136,6 +137,7 @@ namespace brinoria.listados.Listados
             return tdtAgrupar.AsEnumerable()
                         .GroupBy(item => new
                         {
+                            empresa = item.Field<string>("empresa"),
                             articulo = item.Field<string>("articulo"),
                             talla = item.Field<string>("talla"),
                             color = item.Field<string>("color"),

@@ -165,9 +165,9 @@ namespace brinoria.listados.Listados
 
 
         /// <summary>
-        /// Groups merged lines per item, size, colour, year, date and document number, summing
-        /// quantities and amounts. Empresa and documento are not in the key, so rows sharing
-        /// numero, date and item but differing in them fall into one group.
+        /// Groups merged lines per company, item, size, colour, year, date and document number,
+        /// summing quantities and amounts. documento is not in the key, so rows sharing numero,
+        /// date and item but differing in it fall into one group.
         /// </summary>
         private DataTable consultarAlbatrasSalidasAgrupar(DataTable tdtAgrupar)
         {
@@ -176,6 +176,7 @@ namespace brinoria.listados.Listados
             return (from item in tdtAgrupar.AsEnumerable()
                 group item by new
                 {
+                    empresa = item.Field<string>("empresa"),
                     articulo = item.Field<string>("articulo"),
                     talla = item.Field<string>("talla"),
                     color = item.Field<string>("color"),

@@ -10,14 +10,15 @@ namespace brinoria.listados.Listados
     {
         private DataTable consultarProduccionDetalleAgrupar(DataTable tdtAgrupar)
         {
-            // Groups by product, warehouse, size, colour, fiscal year, date and document number,
-            // so lines from different fiscal years or different warehouses never merge.
+            // Groups by company, product, warehouse, size, colour, fiscal year, date and document
+            // number, so lines from different companies, fiscal years or warehouses never merge.
             // Quantities, boxes, weights, lot and serial totals and amounts are summed;
             // descriptive text columns take the group's Max, which only gives a meaningful value
             // when every row in the group carries the same text.
             return tdtAgrupar.AsEnumerable()
             .GroupBy(item => new
             {
+                empresa = item.Field<string>("empresa"),
                 articulo = item.Field<string>("articulo"),
                 almacen = item.Field<string>("almacen"),
                 talla = item.Field<string>("talla"),

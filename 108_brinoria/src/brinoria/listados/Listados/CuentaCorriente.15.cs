@@ -16,11 +16,11 @@ namespace brinoria.listados.Listados {
         /// <returns>Datatable del resultado de transformaciones cabecera agrupado</returns>
         private DataTable consultarTransformacionCabeceraAgrupar(DataTable tdtAgrupar) {
 
-            // Builds one row per exercise, document number, date, article, size and colour,
-            // merging the input and output lines of the same document. Text columns outside the
-            // key take Max, so within a group a non-blank value wins over a blank one. Quantities,
-            // boxes, weights, lot and serial columns are summed.
-            return tdtAgrupar.AsEnumerable().GroupBy(item => new { articulo = item.Field<string>("articulo"), talla = item.Field<string>("talla"), color = item.Field<string>("color"), ejercicio = item.Field<string>("EJERCICIO"), fecha = item.Field<DateTime>("fecha"), numero = item.Field<string>("numero") }).Select(g => new {
+            // Builds one row per company, exercise, document number, date, article, size and
+            // colour, merging the input and output lines of the same document. Text columns outside
+            // the key take Max, so within a group a non-blank value wins over a blank one.
+            // Quantities, boxes, weights, lot and serial columns are summed.
+            return tdtAgrupar.AsEnumerable().GroupBy(item => new { empresa = item.Field<string>("empresa"), articulo = item.Field<string>("articulo"), talla = item.Field<string>("talla"), color = item.Field<string>("color"), ejercicio = item.Field<string>("EJERCICIO"), fecha = item.Field<DateTime>("fecha"), numero = item.Field<string>("numero") }).Select(g => new {
                                                                                                    g.Key.ejercicio,
                                                                                                    documento = g.Max(x => x.Field<string>("documento")),
                                                                                                    orden = g.Max(x => x.Field<string>("orden")),

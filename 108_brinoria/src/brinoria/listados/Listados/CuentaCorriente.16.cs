@@ -73,12 +73,12 @@ namespace brinoria.listados.Listados
         {
 
             #region Acumulación del albarán
-            // Lines of one document are grouped per item, size, colour, exercise, date, letra and
-            // numero. Empresa and linia are not in the key, so every line of the same note for the
+            // Lines of one document are grouped per company, item, size, colour, exercise, date,
+            // letra and numero. linia is not in the key, so every line of the same note for the
             // same item, size and colour collapses into one row. Text columns outside the key take
             // the greatest string value in the group.
             return tdtAgrupar.AsEnumerable()
-                    .GroupBy(item => new { articulo = item.Field<string>("articulo"), talla = item.Field<string>("talla"), color = item.Field<string>("color"), ejercicio = item.Field<string>("EJERCICIO"), fecha = item.Field<DateTime>("fecha"), letra = item.Field<string>("letra"), numero = item.Field<string>("numero") })
+                    .GroupBy(item => new { empresa = item.Field<string>("empresa"), articulo = item.Field<string>("articulo"), talla = item.Field<string>("talla"), color = item.Field<string>("color"), ejercicio = item.Field<string>("EJERCICIO"), fecha = item.Field<DateTime>("fecha"), letra = item.Field<string>("letra"), numero = item.Field<string>("numero") })
                     .Select(g => new
                     {
                         EJERCICIO = g.Key.ejercicio,
@@ -199,7 +199,7 @@ namespace brinoria.listados.Listados
             // the largest value in each group rather than the total. No precio or importe columns
             // are produced here.
             return tdtAgrupar.AsEnumerable()
-                    .GroupBy(item => new { articulo = item.Field<string>("articulo"), talla = item.Field<string>("talla"), color = item.Field<string>("color"), ejercicio = item.Field<string>("EJERCICIO"), fecha = item.Field<DateTime>("fecha"), letra = item.Field<string>("letra"), numero = item.Field<string>("numero") })
+                    .GroupBy(item => new { empresa = item.Field<string>("empresa"), articulo = item.Field<string>("articulo"), talla = item.Field<string>("talla"), color = item.Field<string>("color"), ejercicio = item.Field<string>("EJERCICIO"), fecha = item.Field<DateTime>("fecha"), letra = item.Field<string>("letra"), numero = item.Field<string>("numero") })
                     .Select(g => new
                     {
                         EJERCICIO = g.Key.ejercicio,

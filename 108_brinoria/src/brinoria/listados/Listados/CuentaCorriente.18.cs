@@ -14,12 +14,13 @@ namespace brinoria.listados.Listados
         private DataTable consultarRegulariAgrupar(DataTable tdtAgrupar)
 
         {
-            // Rows that share item, size, colour, fiscal year, date, document and warehouse are
-            // merged into one. Text columns outside the key take the largest value in the group,
-            // and quantity columns are summed.
+            // Rows that share company, item, size, colour, fiscal year, date, document and
+            // warehouse are merged into one. Text columns outside the key take the largest value in
+            // the group, and quantity columns are summed.
             return tdtAgrupar.AsEnumerable()
                         .GroupBy(item => new
                         {
+                            empresa = item.Field<string>("empresa"),
                             articulo = item.Field<string>("articulo"),
                             talla = item.Field<string>("talla"),
                             color = item.Field<string>("color"),
@@ -217,9 +218,9 @@ namespace brinoria.listados.Listados
         }
 
         /// <summary>
-        /// Both UNION branches are merged per assembly number, together with item, size, colour,
-        /// fiscal year and date. Warehouse and document are not part of the key, so they take the
-        /// largest value in the group.
+        /// Both UNION branches are merged per assembly number, together with company, item, size,
+        /// colour, fiscal year and date. Warehouse and document are not part of the key, so they
+        /// take the largest value in the group.
         /// </summary>
         private DataTable consultarMontajesAgrupar(DataTable tdtAgrupar)
 
@@ -227,6 +228,7 @@ namespace brinoria.listados.Listados
             return tdtAgrupar.AsEnumerable()
                         .GroupBy(item => new
                         {
+                            empresa = item.Field<string>("empresa"),
                             articulo = item.Field<string>("articulo"),
                             talla = item.Field<string>("talla"),
                             color = item.Field<string>("color"),

@@ -16,12 +16,13 @@ namespace brinoria.listados.Listados
 
         private DataTable consultarInicialAgrupar(DataTable tdtAgrupar)
         {
-            // Rows that share item, size, colour, year, date, document and warehouse collapse into
-            // one, so several lines of the same delivery note become one movement; fields outside
-            // the key take their maximum.
+            // Rows that share company, item, size, colour, year, date, document and warehouse
+            // collapse into one, so several lines of the same delivery note become one movement;
+            // fields outside the key take their maximum.
             return tdtAgrupar.AsEnumerable()
                 .GroupBy(item => new
                 {
+                    empresa = item.Field<string>("empresa"),
                     articulo = item.Field<string>("articulo"),
                     talla = item.Field<string>("talla"),
                     color = item.Field<string>("color"),

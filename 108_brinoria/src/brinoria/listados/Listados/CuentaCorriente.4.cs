@@ -79,8 +79,8 @@ public partial class CuentaCorriente : Clases.Listados
 	}
 
 	/// <summary>
-	/// Collapses lines into one row per article, size, colour, year, date, account and number;
-	/// linia is dropped, so this must run after every per-line merge.
+	/// Collapses lines into one row per company, article, size, colour, year, date, account and
+	/// number; linia is dropped, so this must run after every per-line merge.
 	/// </summary>
 	private DataTable consultarAlbacomAgrupar(DataTable tdtAgrupar)
 	{
@@ -92,6 +92,7 @@ public partial class CuentaCorriente : Clases.Listados
 		return (from item in tdtAgrupar.AsEnumerable()
 			group item by new
 			{
+				empresa = item.Field<string>("empresa"),
 				articulo = item.Field<string>("articulo"),
 				talla = item.Field<string>("talla"),
 				color = item.Field<string>("color"),

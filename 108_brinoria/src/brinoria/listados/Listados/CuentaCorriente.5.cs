@@ -69,16 +69,16 @@ namespace brinoria.listados.Listados
         }
 
         /// <summary>
-        /// Collapses rows that share item, size, colour, year, date and document number. empresa
-        /// and linia are not in the key, so several lines of one note for the same item become one
-        /// row, and linia is absent from the result. Any join by line therefore has to run before
-        /// this.
+        /// Collapses rows that share company, item, size, colour, year, date and document number.
+        /// linia is not in the key, so several lines of one note for the same item become one row,
+        /// and linia is absent from the result. Any join by line therefore has to run before this.
         /// </summary>
         private DataTable consultarAlbareguAgrupar(DataTable tdtAgrupar)
         {
             return (from item in tdtAgrupar.AsEnumerable()
                     group item by new
                     {
+                        empresa = item.Field<string>("empresa"),
                         articulo = item.Field<string>("articulo"),
                         talla = item.Field<string>("talla"),
                         color = item.Field<string>("color"),

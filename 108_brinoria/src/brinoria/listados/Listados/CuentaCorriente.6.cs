@@ -77,19 +77,19 @@ namespace brinoria.listados.Listados
         }
 
         /// <summary>
-        /// Collapses delivery entry rows per item, size, colour, year, date and document into a
-        /// single row each.
+        /// Collapses delivery entry rows per company, item, size, colour, year, date and document
+        /// into a single row each.
         /// </summary>
         private System.Data.DataTable consultarAlbatrasEntradasAgrupar(
             System.Data.DataTable tdtAgrupar)
         {
-            // The grouping key is item, size, colour, fiscal year, date and document number;
-            // empresa and linia are not part of it. All lines of one document for the same item,
-            // size and colour collapse into one row. Quantities, amounts, lot and serial figures
-            // are added up. Every other text column takes its Max, so if the merged rows differ,
-            // the alphabetically greatest value is shown.
+            // The grouping key is company, item, size, colour, fiscal year, date and document
+            // number; linia is not part of it. All lines of one document for the same item, size
+            // and colour collapse into one row. Quantities, amounts, lot and serial figures are
+            // added up. Every other text column takes its Max, so if the merged rows differ, the
+            // alphabetically greatest value is shown.
             var tdtResult = (from item in tdtAgrupar.AsEnumerable()
-                             group item by new { articulo = item.Field<string>("articulo"), talla = item.Field<string>("talla"), color = item.Field<string>("color"), ejercicio = item.Field<string>("EJERCICIO"), fecha = item.Field<DateTime>("fecha"), numero = item.Field<string>("numero") } into g
+                             group item by new { empresa = item.Field<string>("empresa"), articulo = item.Field<string>("articulo"), talla = item.Field<string>("talla"), color = item.Field<string>("color"), ejercicio = item.Field<string>("EJERCICIO"), fecha = item.Field<DateTime>("fecha"), numero = item.Field<string>("numero") } into g
                              select new
                              {
                                  EJERCICIO =  g.Key.ejercicio ,

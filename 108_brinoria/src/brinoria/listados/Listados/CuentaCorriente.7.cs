@@ -70,7 +70,7 @@ namespace brinoria.listados.Listados
         }
 
 		/// <summary>
-		/// Collapses rows into one per article, size, colour, fiscal year, date and document
+		/// Collapses rows into one per company, article, size, colour, fiscal year, date and document
 		/// number. Quantities and amounts are summed; descriptive text fields take the maximum
 		/// value in the group, so differing values within a group collapse to the largest string.
 		/// </summary>
@@ -79,9 +79,10 @@ namespace brinoria.listados.Listados
 			var loQuery =
 						from item in tdtAgrupar.AsEnumerable()
 						group item by new {
-							// Empresa is not part of the key, so rows from different companies
-							// with the same document number, article, date and fiscal year fall
-							// into one group.
+							// Empresa is part of the key, so rows from different companies
+							// with the same document number, article, date and fiscal year stay
+							// in separate groups.
+							empresa = item.Field<string>("empresa"),
 							articulo = item.Field<string>("articulo"),
 							talla = item.Field<string>("talla"),
 							color = item.Field<string>("color"),
@@ -97,7 +98,7 @@ namespace brinoria.listados.Listados
 							orden = g.Max(x => x.Field<string>("orden")),
 							tipo = g.Max(x => x.Field<string>("tipo")),
 							tipo_documento = g.Max(x => x.Field<string>("tipo_documento")),
-							empresa = g.Max(x => x.Field<string>("empresa")),
+							empresa = g.Key.empresa,
 							numero = g.Key.numero,
 							letra = g.Max(x => x.Field<string>("letra")),
 							nombre_cuenta = g.Max(x => x.Field<string>("nombre_cuenta")),

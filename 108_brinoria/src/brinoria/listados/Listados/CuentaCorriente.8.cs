@@ -69,12 +69,13 @@ namespace brinoria.listados.Listados
 
         private System.Data.DataTable consultarTransformacionDetalleAgrupar(System.Data.DataTable tdtAgrupar)
         {
-            // Collapses detail rows that share article, warehouse, size, colour, fiscal year, date
-            // and document number. Quantities and amounts are summed, descriptive text columns
-            // take the Max value, and the grouping keys are passed through unchanged.
+            // Collapses detail rows that share company, article, warehouse, size, colour, fiscal
+            // year, date and document number. Quantities and amounts are summed, descriptive text
+            // columns take the Max value, and the grouping keys are passed through unchanged.
             return tdtAgrupar.AsEnumerable()
                     .GroupBy(item => new
                     {
+                        empresa = item.Field<string>("empresa"),
                         articulo = item.Field<string>("articulo"),
                         almacen = item.Field<string>("almacen"),
                         talla = item.Field<string>("talla"),

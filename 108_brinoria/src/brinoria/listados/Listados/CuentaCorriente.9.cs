@@ -178,16 +178,15 @@ namespace brinoria.listados.Listados
         }
 
         /// <summary>
-        /// Collapses lines into one row per item, size, colour, year, date, account and number.
-        /// empresa is not part of the key, so lines from different companies with the same number,
-        /// account and date fall into one group.
+        /// Collapses lines into one row per company, item, size, colour, year, date, account and
+        /// number.
         /// </summary>
         private DataTable consultarDepocomAgrupar(DataTable tdtAgrupar)
         {
             // Every grouping field is read with a non-nullable or string Field<T>. A null string
             // is a valid key value and groups with other nulls.
             return (from item in tdtAgrupar.AsEnumerable()
-                    group item by new { articulo = item.Field<string>("articulo"), talla = item.Field<string>("talla"), color = item.Field<string>("color"), ejercicio = item.Field<string>("EJERCICIO"), fecha = item.Field<DateTime>("fecha"), cuenta = item.Field<string>("cuenta"), numero = item.Field<string>("numero") }
+                    group item by new { empresa = item.Field<string>("empresa"), articulo = item.Field<string>("articulo"), talla = item.Field<string>("talla"), color = item.Field<string>("color"), ejercicio = item.Field<string>("EJERCICIO"), fecha = item.Field<DateTime>("fecha"), cuenta = item.Field<string>("cuenta"), numero = item.Field<string>("numero") }
                                 into g
                     select new
                     {
