@@ -595,22 +595,24 @@ namespace brinoria.listados.Listados
         private DataTable _Albaranes_Cuotas()
         {
             DataTable ldtDatatable = new DataTable();
-            // There is one row per client, fee and line. MAX is applied to each column on its own,
-            // so the serie, documento and fecha are not guaranteed to come from the same delivery
-            // note. The client filter uses the same range as the main query, so the join does not
-            // load notes for clients outside that range.
-            string lcSQL = @"SELECT cu.cliente,cu.cuota,cu.linea,MAX(cu.albaran) as documento,MAX(cu.letra) as serie,MAX(cu.fecha) as fecha, MAX(YEAR(cu.fecha)) as ejercicio " +
+            // There is one row per client, fee and line, taken from its latest delivery note, so
+            // the serie, documento and fecha come from the same delivery note. The client filter
+            // uses the same range as the main query, so the join does not load notes for clients
+            // outside that range.
+            string lcSQL = @"SELECT x.cliente,x.cuota,x.linea,x.documento,x.serie,x.fecha,x.ejercicio FROM (" +
+                           "SELECT cu.cliente,cu.cuota,cu.linea,cu.albaran as documento,cu.letra as serie,cu.fecha as fecha, YEAR(cu.fecha) as ejercicio, " +
+                           "ROW_NUMBER() OVER (PARTITION BY cu.cliente,cu.cuota,cu.linea ORDER BY cu.fecha DESC, cu.letra DESC, cu.albaran DESC) as rn " +
                            " FROM " + brinoria.db.DB.SQLDatabase("GESTION", "cuo_alb") + " cu " +
                            " LEFT JOIN " + brinoria.db.DB.SQLDatabase("GESTION", "c_albven") + " c ON c.empresa = cu.empresa AND c.numero = cu.albaran AND c.letra = cu.letra " +
                            " WHERE " + EW.EW_GLOBAL._Consolida("cu.Empresa")+ _Filtro_String(_Filtros, _Tipo_Filtro_String.Cliente, "cu", "cliente")+
-                           " GROUP BY cu.cliente,cu.cuota,cu.linea ";
+                           ") x WHERE x.rn = 1 ";
             brinoria.db.DB.SQLExec(lcSQL, ref ldtDatatable);
 
             // Returning early avoids running __CopyToDataTable on an empty sequence. The empty
             // table it returns still has the columns from the query.
             if (ldtDatatable.Rows.Count ==0)return ldtDatatable;
 
-            // This regrouping repeats the GROUP BY already done in SQL. For each key the result
+            // This regrouping repeats the per-key selection already done in SQL. For each key the result
             // has the same values as the SQL rows.
             var ldtAlbaranes = ldtDatatable.AsEnumerable()
                 .GroupBy(item => new
