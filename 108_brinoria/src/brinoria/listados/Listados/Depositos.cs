@@ -345,7 +345,7 @@ namespace brinoria.listados.Listados
                 // With nArticuloClienteco at 0 the titles describe item grouping, otherwise
                 // customer grouping.
                 if (lnArtCliente == 0) {
-                    tldTranslate = this._dicTranslateAgrupado;
+                    tldTranslate = new Dictionary<string, string>(this._dicTranslateAgrupado);
                 } else
                 {
                     tldTranslate = new Dictionary<String, String> { { "titulo", "Ejercicio" },
@@ -539,8 +539,8 @@ namespace brinoria.listados.Listados
                 "d.articulo, d.definicion, " + DB.SQLNvl("d.definicion", "'" + new string(' ', 50) + "'") + " as nombre_articulo, " +
                 DB.SQLNvl("cli.codpost", DB.SQLString(new string(' ', 10))) + " as codpos, " +
                 DB.SQLNvl("cli.poblacion", DB.SQLString(new string(' ', 50))) + " as poblacion, " +
-                "d.talla, d.color, d.tipo_iva, d.cajas, d.unidades, d.peso, d.servidas, d.cajaserv, d.preciodiv AS divisa_precio, " +
-                "d.dto1, d.dto2, d.importediv AS divisa_importe, " +
+                "d.talla, d.color, d.tipo_iva, d.cajas, d.unidades, d.peso, d.servidas, d.cajaserv, " +
+                "d.dto1, d.dto2, " +
                 "" + DB.SQLIif("d.unidades!=0 and d.peso!=0", "(d.unidades-d.servidas)*(d.Peso/d.Unidades)", "000000000000.0000") + " as pesopendi, " +
                 "(d.cajas - d.cajaserv) as cajaspendi, " +
                 "(d.unidades - d.servidas) as unidpendi, " +

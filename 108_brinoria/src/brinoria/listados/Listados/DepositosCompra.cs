@@ -197,7 +197,7 @@ namespace brinoria.listados.Listados
 			{
 				"SELECT c.empresa as empresa, c.numero as documento, c.fecha as fecha, c.traspasado as traspasado, c.empresa, cli.codigo as proveedor, cli.nombre as nombre_proveedor, c.operario, d.linia, d.articulo, d.definicion, ",
 				DB.SQLNvl("d.definicion", "'" + new string(' ', 50) + "'"),
-				" as nombre_articulo, d.talla, d.color, d.tipo_iva, d.cajas, d.unidades, d.peso, d.servidas, d.cajaserv, d.preciodiv AS divisa_precio, d.dto1, d.dto2, d.dto4 as dto3, dto5 as dto4, dto6 as dto5, dto7 as dto6, d.importediv AS divisa_importe, ",
+				" as nombre_articulo, d.talla, d.color, d.tipo_iva, d.cajas, d.unidades, d.peso, d.servidas, d.cajaserv, d.dto1, d.dto2, d.dto4 as dto3, dto5 as dto4, dto6 as dto5, dto7 as dto6, ",
 				DB.SQLIif("d.unidades!=0 and d.peso!=0", "(d.unidades-d.servidas)*(d.Peso/d.Unidades)", "000000000000.0000"),
 				" as pesopendi, (d.cajas - d.cajaserv) as cajaspendi, (d.unidades - d.servidas) as unidpendi, ",
 				text2,
