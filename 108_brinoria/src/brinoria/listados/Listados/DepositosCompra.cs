@@ -426,11 +426,13 @@ namespace brinoria.listados.Listados
 						if (!string.IsNullOrWhiteSpace(text2))
 						{
 							int num = Convert.ToInt32(dataRow["linia"]);
+							string text3 = Convert.ToString(dataRow["empresa"]);
 							// This query is lazy. It is evaluated again when Any runs and again
 							// when the dictionary entry is iterated below. It only matches source
 							// rows that carry a series or a lot number.
 							EnumerableRowCollection<DataRow> enumerableRowCollection = from dr in ldtResult.AsEnumerable()
 								where 
+								dr.Field<string>("empresa") == text3 &&
 								dr.Field<string>("documento") == text2 &&
 								dr.Field<int>("linia") == num &&
 								(!string.IsNullOrWhiteSpace(dr.Field<string>("numserie")) || !string.IsNullOrWhiteSpace(dr.Field<string>("numlote")))
