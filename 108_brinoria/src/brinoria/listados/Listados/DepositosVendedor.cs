@@ -127,7 +127,7 @@ namespace brinoria.listados.Listados
                       " LEFT JOIN " + DB.SQLDatabase("gestion", "vendedor") + " ven ON ven.codigo=c.vendedor" +
                       " LEFT JOIN " + DB.SQLDatabase("gestion", "clientes") + " cli ON cli.codigo=c.cliente" +
                       " LEFT JOIN " + DB.SQLDatabase("gestion", "articulo") + " art ON art.codigo=d.articulo" +
-                      " LEFT JOIN (" + lcSQL_tmp + ") tmp ON tmp.codigo=c.vendedor AND tmp.codigo1=c.cliente AND tmp.codigo2=d.articulo AND tmp.Divisa=c.divisa" +
+                      " LEFT JOIN (" + lcSQL_tmp + ") tmp ON tmp.codigo=c.vendedor AND tmp.codigo1=c.cliente AND tmp.codigo2=d.articulo AND tmp.talla=d.talla AND tmp.color=d.color AND tmp.Divisa=c.divisa" +
                       " WHERE " + EW_GLOBAL._Consolida("c.empresa", false, false, "") +
                       _Filtro_Fecha(this._Filtros, _Tipo_Filtro_Fecha.Fecha, "c", "fecha", _Operador_Condicional.And) +
                       _Filtro_String(this._Filtros, _Tipo_Filtro_String.Cliente, "c", "cliente", _Operador_Condicional.And, false) +
@@ -198,7 +198,7 @@ namespace brinoria.listados.Listados
                        " LEFT JOIN " + DB.SQLDatabase("gestion", "articulo") + " art ON art.codigo=d.articulo" +
                        " LEFT JOIN " + DB.SQLDatabase("gestion", "contado") + " con ON con.numero=c.numero and con.tipo ='4'" +
                        " LEFT JOIN " + DB.SQLDatabase("comunes", "provincias") + " provincias ON provincias.codigo=cli.provincia" +
-                       " LEFT JOIN (" + lcSQL_tmp + ") tmp ON tmp.codigo=c.vendedor AND tmp.codigo1=c.cliente AND tmp.codigo2=d.articulo AND tmp.Divisa=c.divisa" +
+                       " LEFT JOIN (" + lcSQL_tmp + ") tmp ON tmp.codigo=c.vendedor AND tmp.codigo1=c.cliente AND tmp.codigo2=d.articulo AND tmp.talla=d.talla AND tmp.color=d.color AND tmp.Divisa=c.divisa" +
                        " WHERE " + EW_GLOBAL._Consolida("c.empresa", false, false, "") +
                        _Filtro_Fecha(this._Filtros, _Tipo_Filtro_Fecha.Fecha, "c", "fecha", _Operador_Condicional.And) +
                        _Filtro_String(this._Filtros, _Tipo_Filtro_String.Cliente, "c", "cliente", _Operador_Condicional.And, false) +
@@ -280,7 +280,7 @@ namespace brinoria.listados.Listados
                        " INNER JOIN " + DB.SQLDatabase("gestion", "C_ALBDEP") + " c ON d.EMPRESA=c.EMPRESA and d.numero=c.numero and d.LETRA=c.LETRA" +
                        " LEFT JOIN " + DB.SQLDatabase("gestion", "vendedor") + " ven ON ven.codigo=c.vendedor" +
                        " LEFT JOIN " + DB.SQLDatabase("gestion", "articulo") + " art ON art.codigo=d.articulo" +
-                       " LEFT JOIN (" + lcSQL_tmp + ") tmp ON tmp.codigo=c.vendedor AND tmp.codigo1=d.articulo AND tmp.Divisa=c.divisa" +
+                       " LEFT JOIN (" + lcSQL_tmp + ") tmp ON tmp.codigo=c.vendedor AND tmp.codigo1=d.articulo AND tmp.talla=d.talla AND tmp.color=d.color AND tmp.Divisa=c.divisa" +
                        " WHERE " + EW_GLOBAL._Consolida("c.empresa", false, false, "") +
                        _Filtro_Fecha(this._Filtros, _Tipo_Filtro_Fecha.Fecha, "c", "fecha", _Operador_Condicional.And) +
                        _Filtro_String(this._Filtros, _Tipo_Filtro_String.Cliente, "c", "cliente", _Operador_Condicional.And, false) +
