@@ -434,9 +434,12 @@ namespace brinoria.listados.Listados
             {
                 if (booIncluirUnidadesenNegativo)
                 {
-                    // Select is called only when rows exist. CopyToDataTable throws when no row
-                    // matches, so an option that filters out every row makes this step fail.
-                    dt = dt.Select(sqlSeleccion).CopyToDataTable();
+                    // Select is called only when rows exist. When no row matches, an empty table
+                    // with the same columns is returned, without a total row.
+                    var drSeleccion = dt.Select(sqlSeleccion);
+                    if (drSeleccion.Length == 0)
+                        return dt.Clone();
+                    dt = drSeleccion.CopyToDataTable();
                     // The DataView sort uses result column names without table aliases, such as
                     // "articulo" instead of "da.articulo", because it runs on the returned table.
                     dt = new DataView(dt) { Sort = sqlOrdenVista }.ToTable();
