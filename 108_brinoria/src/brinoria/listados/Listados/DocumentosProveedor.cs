@@ -161,10 +161,10 @@ namespace brinoria.listados.Listados
 						llReportColumns.Remove("divisa_importepte");
 					}
 
-					// numserie and numlote are already in the list above, so these add a second
-					// entry.
-					if (llDesglosarSeries) llReportColumns.Add("numserie");
-					if (llDesglosarLotes) llReportColumns.Add("numlote");
+					// numserie and numlote are already in the list above; they are kept only when
+					// their breakdown option is enabled.
+					if (!llDesglosarSeries) llReportColumns.Remove("numserie");
+					if (!llDesglosarLotes) llReportColumns.Remove("numlote");
 
 					return llReportColumns;
 				}
