@@ -394,11 +394,13 @@ namespace brinoria.listados.Listados
 			object loAux;
 			bool llFiltroComentarios = false;
 
-			// Unlike _MostrarComentarios, lMostrarnotas is not checked here, so with only that
-			// option notes are included but no document is dropped.
 			if (_Opciones != null)
 			{
 				_Opciones.TryGetValue("IncluirNotas", out loAux);
+				llFiltroComentarios = llFiltroComentarios || (loAux != null && Convert.ToBoolean(loAux));
+				loAux = null;
+
+				_Opciones.TryGetValue("lMostrarnotas", out loAux);
 				llFiltroComentarios = llFiltroComentarios || (loAux != null && Convert.ToBoolean(loAux));
 				loAux = null;
 			}

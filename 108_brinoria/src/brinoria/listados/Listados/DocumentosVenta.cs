@@ -450,6 +450,10 @@ namespace brinoria.listados.Listados
                 _Opciones.TryGetValue("IncluirNotas", out lvFiltrosOpciones);
                 llMostrarNotas = llMostrarNotas || (lvFiltrosOpciones != null && Convert.ToBoolean(lvFiltrosOpciones));
                 lvFiltrosOpciones = null;
+
+                _Opciones.TryGetValue("lMostrarnotas", out lvFiltrosOpciones);
+                llMostrarNotas = llMostrarNotas || (lvFiltrosOpciones != null && Convert.ToBoolean(lvFiltrosOpciones));
+                lvFiltrosOpciones = null;
             }
 
             if (_Filtros != null)
