@@ -171,7 +171,7 @@ namespace brinoria.listados.Listados
                 // the account are listed.
                 lcSql01 += " And (cli.clifinal != '' or c.clifinal != '') ";
             }
-            lcSql01 += " GROUP BY c.empresa, c.letra, c.numero ";
+            lcSql01 += " GROUP BY c.empresa, c.letra, c.numero, cli.albafra, cli.fraped ";
             string lcCampoGrupo = lnOrdenGeneracion == 1 ? ""
                                     : "fecha,";
             // Rows are sorted by currency first. They are then sorted by date unless ordering
