@@ -46,7 +46,7 @@ namespace brinoria.listados.Listados
             if (nTotalComboImporte == 0)
                 select += nSpinner + " as porcentajeincremento, Round( cuo.importe * (1 + " + porcentaje + "), " + nSpinner1 + " ) as importeconincremento ";
             else
-                select += nSpinner + " * 100 / cuo.importe as porcentajeincremento, Round( cuo.importe + " + nSpinner + ", " + nSpinner1 + " ) as importeconincremento ";
+                select += nSpinner + " * 100 / nullif(cuo.importe, 0) as porcentajeincremento, Round( cuo.importe + " + nSpinner + ", " + nSpinner1 + " ) as importeconincremento ";
 
             // Sel starts as true so every row comes out selected.
             select += ", cuo.importediv, cuo.fecha_ini, cuo.fecha_fin, cuo.copias, cuo.mandato, cuo.csb19, cuo.linea, cli.idioma, cli.pais as divisa, cli.bloq_cli" +
