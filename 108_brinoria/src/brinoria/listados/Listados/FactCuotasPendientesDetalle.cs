@@ -196,7 +196,8 @@ namespace brinoria.listados.Listados
                 // The first branch is the start-year piece. Its lower bound is the later of the
                 // range start month and the fee start month, and its upper bound is the earlier of
                 // the fee end month and the piece end month.
-                tcFiltroMes = " and ((" + DB.SQLIif("year(coalesce(cuo.fecha_ini," + DB.SQLString(tdFechaDesde, 0, ' ', false) +
+                tcFiltroMes = " and (((cuo.fecha_ini is null or cuo.fecha_ini <= " + DB.SQLString(ltdFechaHasta, 0, ' ', false) +
+                              ") and " + DB.SQLIif("year(coalesce(cuo.fecha_ini," + DB.SQLString(tdFechaDesde, 0, ' ', false) +
                               ")) < year(" + DB.SQLString(tdFechaDesde, 0, ' ', false) + ")", "month(" +
                               DB.SQLString(tdFechaDesde, 0, ' ', false) + ")", DB.SQLIif("month(coalesce(cuo.fecha_ini," +
                               DB.SQLString(tdFechaDesde, 0, ' ', false) + "))>month(" + DB.SQLString(tdFechaDesde, 0, ' ', false) + ")",
