@@ -603,14 +603,14 @@ namespace brinoria.listados.Listados
                     // years.
                     ltbIva = ltbResultados.AsEnumerable()
                                         .GroupBy(item => new { EJERCICIO = item.Field<string>("EJERCICIO"), tipo_iva = item.Field<string>("tipo_iva") })
-                                        .Select(g => new { titulo = g.Key.EJERCICIO, codigo = g.Key.EJERCICIO, tipo_iva = g.Key.tipo_iva, descripcion = g.Max(y => y.Field<string>("nombre_tipoiva")), importebase = g.Sum(y => y.Field<decimal>("importebase")), divisa_importebase = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importebase")), ivatpc = g.Max(y => y.Field<decimal>("ivatpc")), importeiva = g.Sum(y => y.Field<decimal>("importeiva")), divisa_importeiva = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importeiva")), recargotpc = g.Max(y => y.Field<decimal>("recargotpc")), importerecargo = g.Sum(y => y.Field<decimal>("importerecargo")), divisa_importerecargo = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importerecargo")), retenciontpc = g.Max(y => y.Field<decimal>("retenciontpc")), importeretencion = g.Sum(y => y.Field<decimal>("importeretencion")), divisa_importeretencion = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importeretencion")) })
+                                        .Select(g => new { titulo = g.Key.EJERCICIO, codigo = g.Key.EJERCICIO, tipo_iva = g.Key.tipo_iva, nombre = g.Max(y => y.Field<string>("nombre_tipoiva")), importebase = g.Sum(y => y.Field<decimal>("importebase")), divisa_importebase = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importebase")), ivatpc = g.Max(y => y.Field<decimal>("ivatpc")), importeiva = g.Sum(y => y.Field<decimal>("importeiva")), divisa_importeiva = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importeiva")), recargotpc = g.Max(y => y.Field<decimal>("recargotpc")), importerecargo = g.Sum(y => y.Field<decimal>("importerecargo")), divisa_importerecargo = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importerecargo")), retenciontpc = g.Max(y => y.Field<decimal>("retenciontpc")), importeretencion = g.Sum(y => y.Field<decimal>("importeretencion")), divisa_importeretencion = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importeretencion")) })
                                         .OrderBy(c => c.titulo).ThenBy(d => d.codigo).__CopyToDataTable();
                 }
                 else
                 {
                     ltbIva = ltbResultados.AsEnumerable()
                                         .GroupBy(item => new { tipo_iva = item.Field<string>("tipo_iva") })
-                                        .Select(g => new { codigo = g.Key.tipo_iva, descripcion = g.Max(y => y.Field<string>("nombre_tipoiva")), importebase = g.Sum(y => y.Field<decimal>("importebase")), divisa_importebase = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importebase")), ivatpc = g.Max(y => y.Field<decimal>("ivatpc")), importeiva = g.Sum(y => y.Field<decimal>("importeiva")), divisa_importeiva = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importeiva")), recargotpc = g.Max(y => y.Field<decimal>("recargotpc")), importerecargo = g.Sum(y => y.Field<decimal>("importerecargo")), divisa_importerecargo = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importerecargo")), retenciontpc = g.Max(y => y.Field<decimal>("retenciontpc")), importeretencion = g.Sum(y => y.Field<decimal>("importeretencion")), divisa_importeretencion = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importeretencion")) })
+                                        .Select(g => new { codigo = g.Key.tipo_iva, nombre = g.Max(y => y.Field<string>("nombre_tipoiva")), importebase = g.Sum(y => y.Field<decimal>("importebase")), divisa_importebase = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importebase")), ivatpc = g.Max(y => y.Field<decimal>("ivatpc")), importeiva = g.Sum(y => y.Field<decimal>("importeiva")), divisa_importeiva = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importeiva")), recargotpc = g.Max(y => y.Field<decimal>("recargotpc")), importerecargo = g.Sum(y => y.Field<decimal>("importerecargo")), divisa_importerecargo = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importerecargo")), retenciontpc = g.Max(y => y.Field<decimal>("retenciontpc")), importeretencion = g.Sum(y => y.Field<decimal>("importeretencion")), divisa_importeretencion = this._DivisaConfig._DivisaTodas ? 0 : g.Sum(y => y.Field<decimal>("divisa_importeretencion")) })
                                         .OrderBy(c => c.codigo).__CopyToDataTable();
                 }
 
@@ -1320,7 +1320,7 @@ namespace brinoria.listados.Listados
                                 newRowArticulo["codigo"] = lcCliente;
                                 newRowArticulo["fecha"] = lcFecha;
                                 newRowArticulo["articulo"] = item["articulo"];
-                                newRowArticulo["nombre"] = item["nombre"];
+                                newRowArticulo["nombre"] = item["definicion"];
                                 if (_lBeneficio)
                                 {
                                     newRowArticulo["importebeneficio"] = item["total_benv"];
@@ -1406,7 +1406,7 @@ namespace brinoria.listados.Listados
                         newRowArticulo["codigo"] = lcCliente;
                         newRowArticulo["fecha"] = lcFecha;
                         newRowArticulo["articulo"] = item["articulo"];
-                        newRowArticulo["nombre"] = item["nombre"];
+                        newRowArticulo["nombre"] = item["definicion"];
                         if (_lBeneficio)
                         {
                             newRowArticulo["importebeneficio"] = item["total_benv"];
