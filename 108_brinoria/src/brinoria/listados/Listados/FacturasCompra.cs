@@ -460,7 +460,7 @@ namespace brinoria.listados.Listados
                        + "   and p.periodo = " + (!TrabajaConEjercicioPartido ? "'@EJERCICIO' " : DB.SQLString(this._cAny))
                        + " GROUP BY p.empresa, p.factura) AS p "
                        + " LEFT JOIN " + DB.SQLDatabase("", "Retreper") + " ret ON ret.Empresa=iva.Empresa AND ret.CUENTA=iva.CUENTA AND ret.NumFra=iva.NumFra "
-                       + " WHERE " + EW_GLOBAL._Consolida("iva.Empresa")
+                       + " WHERE " + EW_GLOBAL._Consolida("iva.Empresa") + (string.IsNullOrEmpty(this._getFiltroRECC("p")) ? "" : " AND p.factura IS NOT NULL ")
                        + lcWhere;
             lcSelect += this._DivisaConfig.ObtenerFiltroDivisa("divisa", "iva");
             lcSelect += " GROUP BY iva.EMPRESA, iva.cuenta, iva.NUMFRA, iva.TIPO_IVA, iva.comunitari, iva.divisa ";
