@@ -297,8 +297,7 @@ namespace brinoria.listados.Listados
                     if (rl_rowlist["pedido"] != DBNull.Value && rl_rowlist["pedido"].ToString().Trim() != String.Empty)
                     {
                         // Single quotes are doubled so that an order key holding a quote does not
-                        // break the Select expression. Only the first matching delivery row is
-                        // added.
+                        // break the Select expression. All matching delivery rows are added.
                         DataRow[] LocalEntrega = ldtEntregas.Select("pedido = '" + rl_rowlist["pedido"].ToString().Replace("'", "''") + "'");
 
                         if (LocalEntrega.Length > 0)
@@ -308,11 +307,11 @@ namespace brinoria.listados.Listados
                             // Otherwise the company-currency amount is used.
                             if (_DivisaConfig._DivisaCodigo != Convert.ToString(EW_GLOBAL._GetVariable("wc_moneda")).Trim() || _DivisaConfig._DivisaTodas)
                             {
-                                rl_rowlist["entrega"] = Convert.ToDecimal(rl_rowlist["entrega"]) + Convert.ToDecimal(LocalEntrega[0]["importediv"]);
+                                rl_rowlist["entrega"] = Convert.ToDecimal(rl_rowlist["entrega"]) + LocalEntrega.Sum(r => Convert.ToDecimal(r["importediv"]));
                             }
                             else
                             {
-                                rl_rowlist["entrega"] = Convert.ToDecimal(rl_rowlist["entrega"]) + Convert.ToDecimal(LocalEntrega[0]["importe"]);
+                                rl_rowlist["entrega"] = Convert.ToDecimal(rl_rowlist["entrega"]) + LocalEntrega.Sum(r => Convert.ToDecimal(r["importe"]));
                             }
                         }
                     }
@@ -350,8 +349,8 @@ namespace brinoria.listados.Listados
                         importe = a.Field<decimal>("importe"),
                         divisa_importe = a.Field<decimal>("divisa_importe"),
                         entrega = item == null ? 0.0M : item.Field<decimal>("entrega"),
-                        fact = string.IsNullOrWhiteSpace(a.Field<string>("factura")) ? a.Field<decimal>("importeiva") - (item == null ? 0.0M : item.Field<decimal>("entrega")) : 0.0M,
-                        divisa_fact = string.IsNullOrWhiteSpace(a.Field<string>("factura")) ? a.Field<decimal>("divisa_importeiva") - (item == null ? 0.0M : item.Field<decimal>("entrega")) : 0.0M
+                        credito = string.IsNullOrWhiteSpace(a.Field<string>("factura")) ? a.Field<decimal>("importeiva") - (item == null ? 0.0M : item.Field<decimal>("entrega")) : 0.0M,
+                        divisa_credito = string.IsNullOrWhiteSpace(a.Field<string>("factura")) ? a.Field<decimal>("divisa_importeiva") - (item == null ? 0.0M : item.Field<decimal>("entrega")) : 0.0M
                     }).__CopyToDataTable();
         }
 
