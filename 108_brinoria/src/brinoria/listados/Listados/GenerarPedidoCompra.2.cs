@@ -376,7 +376,7 @@ namespace brinoria.listados.Listados
         public override void _EditColumnsCellEnter(object sender, ref EditColumnEventArgs editColum)
         {
             // Guarda el valor del proveedor
-            if (editColum._CampoColumna == "proveedor" || editColum._CampoColumna == "moneda" || editColum._CampoColumna == "peso")
+            if (editColum._CampoColumna == "proveedor" || editColum._CampoColumna == "moneda")
             {
                 if (editColum._OriginalValue != null && !String.IsNullOrWhiteSpace(Convert.ToString(editColum._OriginalValue)))
                     _cValorActualProveedor = Convert.ToString(editColum._OriginalValue);

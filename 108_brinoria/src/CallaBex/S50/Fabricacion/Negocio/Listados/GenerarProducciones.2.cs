@@ -342,7 +342,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
         /// </summary>
         public override void _EditColumnsCellEnter(object sender, ref EditColumnEventArgs editColum)
         {
-            if (editColum._CampoColumna == "proveedor" || editColum._CampoColumna == "moneda" ||  editColum._CampoColumna == "peso")
+            if (editColum._CampoColumna == "proveedor" || editColum._CampoColumna == "moneda")
             {
                 if (editColum._OriginalValue != null && !string.IsNullOrWhiteSpace(Convert.ToString(editColum._OriginalValue)))
                 {
