@@ -234,7 +234,7 @@ namespace brinoria.listados.Listados
         {
             string query = " SELECT articulo, SUM(unidades) as unidades_dev " +
              " FROM " + DB.SQLDatabase("COMUNES", "COSTEDEV") +
-                " WHERE tipo = " + DB.SQLString(false) + " AND f_recep is null OR f_recep = '' GROUP BY articulo";
+                " WHERE tipo = " + DB.SQLString(false) + " AND (f_recep is null OR f_recep = '') GROUP BY articulo";
 
             return query;
         }

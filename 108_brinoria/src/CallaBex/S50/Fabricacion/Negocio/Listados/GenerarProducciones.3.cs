@@ -135,7 +135,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
             return
             " SELECT articulo, SUM(unidades) as unidades_dev " +
             " FROM " + DB.SQLDatabase("COMUNES", "COSTEDEV") +
-            " WHERE tipo = " + DB.SQLString(false) + " AND f_recep is null OR f_recep = '' GROUP BY articulo";
+            " WHERE tipo = " + DB.SQLString(false) + " AND (f_recep is null OR f_recep = '') GROUP BY articulo";
         }
 
         protected string _WhereFiltros()
