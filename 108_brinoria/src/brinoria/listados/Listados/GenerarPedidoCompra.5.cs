@@ -299,7 +299,7 @@ namespace brinoria.listados.Listados
                     subfamilia = a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.c.Field<string>("subfamilia"),
                     totalmodelo = (itemModelo == null ? 0.0m : itemModelo.Field<int>("total")),
                     unicaja = (a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.c == null ? 0.0m : a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.c.Field<decimal>("unicaja")),
-                    peso = (a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.c != null && !string.IsNullOrEmpty(a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.c.Field<string>("peso").ToString().Trim()) &&
+                    peso = (a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.c != null && !string.IsNullOrEmpty(a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.c.Field<string>("peso")?.Trim()) &&
                         Decimal.TryParse(a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.c.Field<string>("peso").Replace(".", ","), out decimal resultado) ? resultado : decimal.Zero),
                     almacen = a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.a.c.Field<string>("almacen")
                     #endregion

@@ -65,7 +65,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                             unicaja = a == null ? 0 : a.Field<decimal>("unicaja"),
                             peso = a == null ? 0 :
                             (
-                                 !string.IsNullOrEmpty(a.Field<string>("peso").ToString().Trim()) &&
+                                 !string.IsNullOrEmpty(a.Field<string>("peso")?.Trim()) &&
                                  decimal.TryParse(a.Field<string>("peso").Replace(".", ","), out decimal ct) ? ct : 0
                             ),
                             almacen = a == null ? "" : a.Field<string>("almacen")

@@ -116,7 +116,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                              stocktotal = itemModelo == null ? 0.0M : (decimal)itemModelo.Field<int>("total"),
 
                              unicaja = c == null ? 0.0M : c.Field<decimal>("unicaja"),
-                             peso = c == null || string.IsNullOrEmpty(c.Field<string>("peso").ToString().Trim()) ? 0M : decimal.TryParse(c.Field<string>("peso").Replace(".", ","), out decimal _dWeight) ? _dWeight : 0M,
+                             peso = c == null || string.IsNullOrEmpty(c.Field<string>("peso")?.Trim()) ? 0M : decimal.TryParse(c.Field<string>("peso").Replace(".", ","), out decimal _dWeight) ? _dWeight : 0M,
 
                              almacen = c.Field<string>("almacen")
                          }).__CopyToDataTable();
