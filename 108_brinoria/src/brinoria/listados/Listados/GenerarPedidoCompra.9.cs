@@ -55,7 +55,7 @@ namespace brinoria.listados.Listados
                     if (!String.IsNullOrEmpty(cValorCampoOriginal) && String.IsNullOrEmpty(cValorActualCelda))
                     {
                         dgv.Rows[editColum._RowIndex].Cells[dgv.Columns[cColumna].Index].Value = cValorCampoOriginal;
-                        _ResultadoOriginal.Rows[editColum._RowIndex][cColumna + "_modifensesion"] = false;
+                        trDRV_Original[cColumna + "_modifensesion"] = false;
                         if (System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(cColumna).Trim() == "Moneda")
                         {
                             FUNCTIONS._MessageBox("Divisa no válido", _FormListadoResultados.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -83,10 +83,17 @@ namespace brinoria.listados.Listados
 
                     if (cColumna == "peso")
                     {
-                        // Peso is typed as text but stored as a decimal; non-numeric text makes
-                        // Convert.ToDecimal throw here.
-                        dgv.Rows[editColum._RowIndex].Cells[nIndexColumna].Value = System.Convert.ToDecimal(cValorActualCelda);
-                        ldValorActualCelda = System.Convert.ToDecimal(cValorActualCelda);
+                        // Peso is typed as text but stored as a decimal; empty or non-numeric text
+                        // puts the stored value back.
+                        Decimal ldPeso;
+                        if (!Decimal.TryParse(cValorActualCelda, NumberStyles.Number, CultureInfo.CurrentCulture, out ldPeso))
+                        {
+                            dgv.Rows[editColum._RowIndex].Cells[nIndexColumna].Value = trDRV_Original[cColumna];
+                            FUNCTIONS._MessageBox("Peso no válido", _FormListadoResultados.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            return;
+                        }
+                        dgv.Rows[editColum._RowIndex].Cells[nIndexColumna].Value = ldPeso;
+                        ldValorActualCelda = ldPeso;
                     }
                     else
                     {
@@ -230,40 +237,40 @@ namespace brinoria.listados.Listados
 
             if (tlPintarCelda)
             {
+                DataRow loRowOriginal = DataRowOriginal(tnIds50);
                 string cCampo = tcColumna;
                 if (cCampo == "proveedor" || cCampo == "moneda")
                 {
-                    // tnIds50 is used both as the grid row index and as the _ResultadoOriginal row
-                    // index, so these writes assume that grid order and _ids50 follow row
-                    // position.
-                    toGrid.Rows[tnIds50].Cells[toGrid.Columns[tcColumna].Index].Value = cValorActualCelda;
-                    _ResultadoOriginal.Rows[tnIds50][tcColumna] = cValorActualCelda;
+                    // The grid row is addressed by its grid index and the _ResultadoOriginal row
+                    // is looked up by its _ids50.
+                    toGrid.Rows[tnRowIndexGrid].Cells[toGrid.Columns[tcColumna].Index].Value = cValorActualCelda;
+                    loRowOriginal[tcColumna] = cValorActualCelda;
                     // The _modifensesion flag is what EvalCeldaPersModificar reads to paint the
                     // cell as edited.
-                    _ResultadoOriginal.Rows[tnIds50][tcColumna + "_modifensesion"] = true;
+                    loRowOriginal[tcColumna + "_modifensesion"] = true;
 
                 }
                 else
                 {
-                    toGrid.Rows[tnIds50].Cells[toGrid.Columns[tcColumna].Index].Value = ldValorActualCelda;
-                    _ResultadoOriginal.Rows[tnIds50][tcColumna] = ldValorActualCelda;
-                    _ResultadoOriginal.Rows[tnIds50][tcColumna + "_modifensesion"] = true;
+                    toGrid.Rows[tnRowIndexGrid].Cells[toGrid.Columns[tcColumna].Index].Value = ldValorActualCelda;
+                    loRowOriginal[tcColumna] = ldValorActualCelda;
+                    loRowOriginal[tcColumna + "_modifensesion"] = true;
 
                     if (tcColumna == "unicaja")
                     {
                         //si las cajas son completas, cargamos nosotros las piezas y ignoramos la cantidad cargada.
 
-                        Articulo loArticulo = new Articulo(_ResultadoOriginal.Rows[tnIds50]["codigo"].ToString(), "", "");
+                        Articulo loArticulo = new Articulo(loRowOriginal["codigo"].ToString(), "", "");
                         // Pieces = units per box times boxes, e.g. 12 per box and 3 boxes give 36.
                         var lldPiezas = loArticulo._Unicaja * ldValorActualCelda;
-                        var ldCantidadCelda = Convert.ToDecimal(_ResultadoOriginal.Rows[tnIds50]["pedido"]);
+                        var ldCantidadCelda = Convert.ToDecimal(loRowOriginal["pedido"]);
                         // The quantity is replaced when box editing is off, or when the current
                         // quantity is a whole number of boxes (for example 24 with 12 per box). A
                         // zero units-per-box value never passes the second test.
                         if (!_lModificarCajas || (loArticulo._Unicaja != 0 && ldCantidadCelda % loArticulo._Unicaja == 0))
                         {
-                            toGrid.Rows[tnIds50].Cells[toGrid.Columns["pedido"].Index].Value = lldPiezas;
-                            _ResultadoOriginal.Rows[tnIds50]["pedido"] = lldPiezas;
+                            toGrid.Rows[tnRowIndexGrid].Cells[toGrid.Columns["pedido"].Index].Value = lldPiezas;
+                            loRowOriginal["pedido"] = lldPiezas;
                         }
                     }
                 }

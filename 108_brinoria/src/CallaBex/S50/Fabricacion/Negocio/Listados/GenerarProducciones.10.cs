@@ -42,10 +42,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                     {
                         int lnColumna = loGrid.Columns[lcCampo].Index;
                         loGrid.Rows[editColum._RowIndex].Cells[lnColumna].Value = lcValorAnterior;
-                        // This indexes _ResultadoOriginal by grid row index, while other updates
-                        // use the _ids50 row id; both match only while the grid shows rows in
-                        // their original order.
-                        _ResultadoOriginal.Rows[editColum._RowIndex][lcCampo + "_modifensesion"] = false;
+                        loRowOriginal[lcCampo + "_modifensesion"] = false;
 
                         if (System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(lcCampo).Trim() == "Moneda")
                         {
@@ -70,8 +67,15 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
 
                     if (lcCampo == "peso")
                     {
-                        loGrid.Rows[editColum._RowIndex].Cells[lnColumna].Value = Convert.ToDecimal(lcValorActual);
-                        lnValorActual = Convert.ToDecimal(lcValorActual);
+                        // An empty or non-numeric weight puts the stored value back.
+                        if (!decimal.TryParse(lcValorActual, out decimal lnPeso))
+                        {
+                            loGrid.Rows[editColum._RowIndex].Cells[lnColumna].Value = loRowOriginal[lcCampo];
+                            FUNCTIONS._MessageBox("Peso no válido", _FormListadoResultados.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, (brinoria.formul.FormBase)null);
+                            return;
+                        }
+                        loGrid.Rows[editColum._RowIndex].Cells[lnColumna].Value = lnPeso;
+                        lnValorActual = lnPeso;
                     }
                     else
                     {
@@ -180,7 +184,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
 
         /// <summary>
         /// Records an edited value and sets its "_modifensesion" flag so EvalCeldaPersModificar
-        /// paints it. tnIds50 is used both as grid row index and as table row index.
+        /// paints it. The grid row is addressed by its grid index and the table row by tnIds50.
         /// </summary>
         private void _ActualizarListado(ewgrid toGrid, int tnIds50, string tcColumna, string cValorActualCelda, decimal ldValorActualCelda, bool tlActivarSel = false, int tnRowIndexGrid = 0, bool tlPintarCelda = false)
         {
@@ -189,13 +193,13 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                 string lcColumna = tcColumna;
                 if (lcColumna == "proveedor" || lcColumna == "moneda")
                 {
-                    toGrid.Rows[tnIds50].Cells[toGrid.Columns[tcColumna].Index].Value = cValorActualCelda;
+                    toGrid.Rows[tnRowIndexGrid].Cells[toGrid.Columns[tcColumna].Index].Value = cValorActualCelda;
                     _ResultadoOriginal.Rows[tnIds50][tcColumna] = cValorActualCelda;
                     _ResultadoOriginal.Rows[tnIds50][tcColumna + "_modifensesion"] = true;
                 }
                 else
                 {
-                    toGrid.Rows[tnIds50].Cells[toGrid.Columns[tcColumna].Index].Value = ldValorActualCelda;
+                    toGrid.Rows[tnRowIndexGrid].Cells[toGrid.Columns[tcColumna].Index].Value = ldValorActualCelda;
                     _ResultadoOriginal.Rows[tnIds50][tcColumna] = ldValorActualCelda;
                     _ResultadoOriginal.Rows[tnIds50][tcColumna + "_modifensesion"] = true;
 
@@ -205,7 +209,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                     {
                         brinoria.articulo.Articulo loArticulo = new brinoria.articulo.Articulo(_ResultadoOriginal.Rows[tnIds50]["codigo"].ToString(), "", "");
                         decimal lnPedido = loArticulo._Unicaja * ldValorActualCelda;
-                        toGrid.Rows[tnIds50].Cells[toGrid.Columns["pedido"].Index].Value = lnPedido;
+                        toGrid.Rows[tnRowIndexGrid].Cells[toGrid.Columns["pedido"].Index].Value = lnPedido;
                         _ResultadoOriginal.Rows[tnIds50]["pedido"] = lnPedido;
                     }
                 }
