@@ -242,15 +242,15 @@ namespace brinoria.listados.Listados
             if (string.IsNullOrEmpty(groupBy))
                 groupBy = string.Format("GROUP BY c.EMPRESA, c.NUMERO, c.PROVEEDOR, c.FECHA, cli.NOMBRE, m.simbolo, m.ABREV, cli.IDIOMA_IMP, cli.EMAIL, isnull(c.IMPRESO  , 0), c.TOTALDOC, c.TOTALDIV {0}", concondicion);
 
-            sqlColumnas = string.Format("{0}, c.{1}, c.EMPRESA, c.PROVEEDOR, cli.NOMBRE, {3}, {4},  cli.IDIOMA_IMP as IDIOMA, cli.EMAIL {2} ",
-                numVariable, fechaColumn, concondicion, Divisa._ObtenerSqlDivisa("m", BD.Campos.DIVISA.ToString()), importeColumn);
-
             sqlFrom = string.Format(" FROM {0} c", DB.SQLDatabase("GESTION", cColumnas));
-            // The inner join with the line table drops documents without lines, and the grouping
-            // merges the duplicates the join makes.
-            sqlFrom += string.Format(" INNER JOIN {0} d ON c.EMPRESA = d.EMPRESA AND d.NUMERO = c.NUMERO AND d.PROVEEDOR = c.PROVEEDOR ", DB.SQLDatabase("GESTION", sqlColumnas));
+            // The inner join with the line table drops documents without lines, and the line keys
+            // are taken once per document so the join makes no duplicates.
+            sqlFrom += string.Format(" INNER JOIN (SELECT DISTINCT EMPRESA, NUMERO, PROVEEDOR FROM {0}) d ON c.EMPRESA = d.EMPRESA AND d.NUMERO = c.NUMERO AND d.PROVEEDOR = c.PROVEEDOR ", DB.SQLDatabase("GESTION", sqlColumnas));
             sqlFrom += string.Format(" INNER JOIN {0} cli ON c.proveedor = cli.codigo", DB.SQLDatabase("GESTION", BD.Tablas.PROVEED.ToString()));
             sqlFrom += string.Format(" INNER JOIN {0} m ON c.divisa = m.codigo ", DB.SQLDatabase("GESTION", BD.Tablas.MONEDA.ToString()));
+
+            sqlColumnas = string.Format("{0}, c.{1}, c.EMPRESA, c.PROVEEDOR, cli.NOMBRE, {3}, {4},  cli.IDIOMA_IMP as IDIOMA, cli.EMAIL {2} ",
+                numVariable, fechaColumn, concondicion, Divisa._ObtenerSqlDivisa("m", BD.Campos.DIVISA.ToString()), importeColumn);
             
 
             sqlWhere = " WHERE " + EW_GLOBAL._Consolida("c.empresa", false, false, "") + " " + _DivisaConfig.ObtenerFiltroDivisa(BD.Campos.DIVISA.ToString(), "c");
