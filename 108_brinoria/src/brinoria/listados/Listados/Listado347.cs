@@ -1139,20 +1139,20 @@ namespace brinoria.listados.Listados
                         }
                     }
 
-                    loDtTmp.Columns["T1"].ExtendedProperties.Add("Mascara", _Mascara_Importe);
-                    loDtTmp.Columns["T2"].ExtendedProperties.Add("Mascara", this._Mascara_Importe);
-                    loDtTmp.Columns["T3"].ExtendedProperties.Add("Mascara", _Mascara_Importe);
-                    loDtTmp.Columns["T4"].ExtendedProperties.Add("Mascara", _Mascara_Importe);
-                    loDtTmp.Columns["importeDEV"].ExtendedProperties.Add("Mascara", _Mascara_Importe);
-                    loDtTmp.Columns["T1ISP"].ExtendedProperties.Add("Mascara", _Mascara_Importe);
-                    loDtTmp.Columns["T2ISP"].ExtendedProperties.Add("Mascara", _Mascara_Importe);
-                    loDtTmp.Columns["T3ISP"].ExtendedProperties.Add("Mascara", _Mascara_Importe);
-                    loDtTmp.Columns["T4ISP"].ExtendedProperties.Add("Mascara", _Mascara_Importe);
-                    loDtTmp.Columns["importeISP"].ExtendedProperties.Add("Mascara", _Mascara_Importe);
-                    loDtTmp.Columns["importeRECC"].ExtendedProperties.Add("Mascara", _Mascara_Importe);
-                    // The masks are added to a fresh clone, so they do not collide with those
-                    // already set on the result table.
-                    loDtTmp.Columns["metalico"].ExtendedProperties.Add("Mascara", _Mascara_Importe);
+                    loDtTmp.Columns["T1"].ExtendedProperties["Mascara"] = _Mascara_Importe;
+                    loDtTmp.Columns["T2"].ExtendedProperties["Mascara"] = this._Mascara_Importe;
+                    loDtTmp.Columns["T3"].ExtendedProperties["Mascara"] = _Mascara_Importe;
+                    loDtTmp.Columns["T4"].ExtendedProperties["Mascara"] = _Mascara_Importe;
+                    loDtTmp.Columns["importeDEV"].ExtendedProperties["Mascara"] = _Mascara_Importe;
+                    loDtTmp.Columns["T1ISP"].ExtendedProperties["Mascara"] = _Mascara_Importe;
+                    loDtTmp.Columns["T2ISP"].ExtendedProperties["Mascara"] = _Mascara_Importe;
+                    loDtTmp.Columns["T3ISP"].ExtendedProperties["Mascara"] = _Mascara_Importe;
+                    loDtTmp.Columns["T4ISP"].ExtendedProperties["Mascara"] = _Mascara_Importe;
+                    loDtTmp.Columns["importeISP"].ExtendedProperties["Mascara"] = _Mascara_Importe;
+                    loDtTmp.Columns["importeRECC"].ExtendedProperties["Mascara"] = _Mascara_Importe;
+                    // The masks are set on the clone by key, so a mask the clone already carries
+                    // from the result table is simply replaced.
+                    loDtTmp.Columns["metalico"].ExtendedProperties["Mascara"] = _Mascara_Importe;
 
                     var lo_Imprimir = new brinoria.botones.Clases.btImprimir();
                     lo_Imprimir._Report = "list_347.report";
