@@ -101,51 +101,51 @@ namespace brinoria.listados.Listados
 
             // bloqueado_lit is the grouping text; para_sumar_registros is always 1 so summing it
             // counts rows, and columna_vacia supplies blank values for the grouping helper. When a
-            // channel is not blocked its date comes back as '' so the date filter and the report
+            // channel is not blocked its date comes back as NULL so the date filter and the report
             // show nothing for it.
             cSql = "Select origen,codigo,nombre,cif,nombre2,tipo_bloq, bloqueadoema, fechabloqueoema, bloqueadocar, fechabloqueocar, " + DB.SQLIif("bloqueadoema = 1 or bloqueadocar = 1", "'Bloqueado'", "'No bloqueado'") + " as bloqueado_lit," + // para agrupar
                     @" 1 as para_sumar_registros, '' as columna_vacia  from ( 
 			    Select 'Clientes' as origen,cli.codigo,cli.nombre,cli.cif,cli.nombre2,'Email-Impresos' as tipo_bloq, cli.nocomuema as bloqueadoema, " +
-                    DB.SQLIif("cli.nocomuema = 1", " cli.fbloqnoema ", " '' ") + @" as fechabloqueoema, cli.nocomucar as bloqueadocar, " +
-                    DB.SQLIif("cli.nocomucar = 1", " cli.fbloqnocar ", " '' ") + @" as fechabloqueocar
+                    DB.SQLIif("cli.nocomuema = 1", " cli.fbloqnoema ", " NULL ") + @" as fechabloqueoema, cli.nocomucar as bloqueadocar, " +
+                    DB.SQLIif("cli.nocomucar = 1", " cli.fbloqnocar ", " NULL ") + @" as fechabloqueocar
 			    From " + DB.SQLDatabase("GESTION", "CLIENTES") + @" cli
 			    Where " + cClientes + @"
 			    union
 			    Select 'Proveedores' as origen,pro.codigo,pro.nombre,pro.cif,pro.nombre2, 'Email-Impresos' as tipo_bloq, pro.nocomuema as bloqueadoema, " +
-                    DB.SQLIif("pro.nocomuema = 1", " pro.fbloqnoema ", " '' ") + @" as fechabloqueoema, pro.nocomucar as bloqueadocar, " +
-                    DB.SQLIif("pro.nocomucar = 1", " pro.fbloqnocar ", " '' ") + @" as fechabloqueocar
+                    DB.SQLIif("pro.nocomuema = 1", " pro.fbloqnoema ", " NULL ") + @" as fechabloqueoema, pro.nocomucar as bloqueadocar, " +
+                    DB.SQLIif("pro.nocomucar = 1", " pro.fbloqnocar ", " NULL ") + @" as fechabloqueocar
 			    From " + DB.SQLDatabase("GESTION", "PROVEED") + @" pro
 			    Where " + cProveedores + @"
 			    union
 			    Select 'Clientes pontenciales' as origen, Convert(varchar(10), prcli.codigo) as codigo,prcli.nombre,prcli.cif,'' as nombre2, 'Email-Impresos' as tipo_bloq, prcli.nocomuema as bloqueadoema, " +
-                    DB.SQLIif("prcli.nocomuema = 1", " prcli.fbloqnoema ", " '' ") + @" as fechabloqueoema, prcli.nocomucar as bloqueadocar, " +
-                    DB.SQLIif("prcli.nocomucar = 1", " prcli.fbloqnocar ", " '' ") + @" as fechabloqueocar
+                    DB.SQLIif("prcli.nocomuema = 1", " prcli.fbloqnoema ", " NULL ") + @" as fechabloqueoema, prcli.nocomucar as bloqueadocar, " +
+                    DB.SQLIif("prcli.nocomucar = 1", " prcli.fbloqnocar ", " NULL ") + @" as fechabloqueocar
 			    From " + DB.SQLDatabase("GESTION", "PRCLIENT") + @" prcli
 			    Where " + cFuturosClientes + @"
 			    union
 			    Select 'Vendedores' as origen,ven.codigo,ven.nombre,ven.dni as cif,ven.empresa as nombre2,'Email-Impresos' as tipo_bloq, ven.nocomuema as bloqueadoema, " +
-                    DB.SQLIif("ven.nocomuema = 1", " ven.fbloqnoema ", " '' ") + @" as fechabloqueoema, ven.nocomucar as bloqueadocar, " +
-                    DB.SQLIif("ven.nocomucar = 1", " ven.fbloqnocar ", " '' ") + @" as fechabloqueocar
+                    DB.SQLIif("ven.nocomuema = 1", " ven.fbloqnoema ", " NULL ") + @" as fechabloqueoema, ven.nocomucar as bloqueadocar, " +
+                    DB.SQLIif("ven.nocomucar = 1", " ven.fbloqnocar ", " NULL ") + @" as fechabloqueocar
 			    From " + DB.SQLDatabase("GESTION", "VENDEDOR") + @"  ven
 			    Where " + cVendedor + @"
 			    union
 			    Select 'Cuentas contables ' as origen,cue.codigo,cue.nombre,cue.cif,'' as nombre2,'Email-Impresos' as tipo_bloq, cli.nocomuema as bloqueadoema, " +
-                    DB.SQLIif("cli.nocomuema = 1", " cli.fbloqnoema ", " '' ") + @" as fechabloqueoema, cli.nocomucar as bloqueadocar, " +
-                    DB.SQLIif("cli.nocomucar = 1", " cli.fbloqnocar ", " '' ") + @" as fechabloqueocar
+                    DB.SQLIif("cli.nocomuema = 1", " cli.fbloqnoema ", " NULL ") + @" as fechabloqueoema, cli.nocomucar as bloqueadocar, " +
+                    DB.SQLIif("cli.nocomucar = 1", " cli.fbloqnocar ", " NULL ") + @" as fechabloqueocar
 			    From " + DB.SQLDatabase("GESTION", "CUENTAS") + @" cue
 			    Inner join " + DB.SQLDatabase("GESTION", "CLIENTES") + @" cli on cue.codigo = cli.codigo
 			    Where " + cCuentas + @"
 			    union
 			    Select 'Cuentas contables ' as origen,cue.codigo,cue.nombre,cue.cif,'' as nombre2,'Email-Impresos' as tipo_bloq, pro.nocomuema as bloqueadoema, " +
-                    DB.SQLIif("pro.nocomuema = 1", " pro.fbloqnoema ", " '' ") + @" as fechabloqueoema, pro.nocomucar as bloqueadocar, " +
-                    DB.SQLIif("pro.nocomucar = 1", " pro.fbloqnocar ", " '' ") + @" as fechabloqueocar
+                    DB.SQLIif("pro.nocomuema = 1", " pro.fbloqnoema ", " NULL ") + @" as fechabloqueoema, pro.nocomucar as bloqueadocar, " +
+                    DB.SQLIif("pro.nocomucar = 1", " pro.fbloqnocar ", " NULL ") + @" as fechabloqueocar
 			    From " + DB.SQLDatabase("GESTION", "CUENTAS") + @" cue
 			    Inner join " + DB.SQLDatabase("GESTION", "PROVEED") + @" pro on cue.codigo = pro.codigo
 			    Where " + cCuentas + @"
 			    union
 			    Select 'Usuarios' as origen,usu.codigo,usu.nombre,'' as cif,'' as nombre2,'Email-Impresos' as tipo_bloq, usu.nocomuema as bloqueadoema, " +
-                    DB.SQLIif("usu.nocomuema = 1", " usu.fbloqnoema ", " '' ") + @" as fechabloqueoema, usu.nocomucar as bloqueadocar, " +
-                    DB.SQLIif("usu.nocomucar = 1", " usu.fbloqnocar ", " '' ") + @" as fechabloqueocar
+                    DB.SQLIif("usu.nocomuema = 1", " usu.fbloqnoema ", " NULL ") + @" as fechabloqueoema, usu.nocomucar as bloqueadocar, " +
+                    DB.SQLIif("usu.nocomucar = 1", " usu.fbloqnocar ", " NULL ") + @" as fechabloqueocar
 			    From " + DB.SQLDatabase("COMUNES", "USUARIOS") + @" usu
 			    Where " + cUsuario + @" 
 		    ) unionBloqueados
