@@ -262,8 +262,8 @@ namespace brinoria.listados.Listados
             ldtDatosAuxi = ldtDatosAuxi.AsEnumerable().AsParallel().Select(c => new
             {
                 importe = c.Field<decimal>("importe"),
-                codpos = c.Field<string>("codpos").Trim() != "" ? c.Field<string>("codpos") : tcCPEmpresa,
-                poblacion = c.Field<string>("poblacion").Trim() != "" ? c.Field<string>("poblacion") : tcPOEmpresa,
+                codpos = (c.Field<string>("codpos") ?? "").Trim() != "" ? c.Field<string>("codpos") : tcCPEmpresa,
+                poblacion = (c.Field<string>("poblacion") ?? "").Trim() != "" ? c.Field<string>("poblacion") : tcPOEmpresa,
             })
             .__CopyToDataTable();
 

@@ -91,14 +91,14 @@ namespace brinoria.listados.Listados
             }
 
             // Customers with no postal code or town fall back to the company's values, so they are
-            // counted at the company location and not dropped. Because of Trim, a null codpos or
-            // poblacion throws here.
+            // counted at the company location and not dropped. A null codpos or poblacion is
+            // treated as blank.
             ldtResultados = ldtResultados.AsEnumerable()
                 //Seleccionamos solo el codigo del cliente, el codpos y la poblacion
                 .AsParallel()
                 .Select(c => new { codigo = c.Field<string>("codigo").Trim()
-                    , codpos = c.Field<string>("codpos").Trim() != "" ? c.Field<string>("codpos") : tcCPEmpresa
-                    , poblacion = c.Field<string>("poblacion").Trim() != "" ? c.Field<string>("poblacion") : tcPOEmpresa })
+                    , codpos = (c.Field<string>("codpos") ?? "").Trim() != "" ? c.Field<string>("codpos") : tcCPEmpresa
+                    , poblacion = (c.Field<string>("poblacion") ?? "").Trim() != "" ? c.Field<string>("poblacion") : tcPOEmpresa })
                 .__CopyToDataTable();            
 
             // Rows whose postal code is still blank, meaning the company has no postal code
