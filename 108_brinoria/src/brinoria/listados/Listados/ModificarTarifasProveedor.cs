@@ -840,9 +840,17 @@ namespace brinoria.listados.Listados
 
         private void RefreshValueGrid(gridViewList toGridViewList, decimal tnNuevoValor, int tnColumnIndexModificar, int tnIds50)
         {
-            // _ids50 is used as a grid row index. Setting the cell value raises the normal
+            // The grid row is found by its _ids50. Setting the cell value raises the normal
             // value-changed handling, which recalculates cost and marks the screen as modified.
-            toGridViewList.Rows[tnIds50].Cells[tnColumnIndexModificar].Value = tnNuevoValor;
+            foreach (DataGridViewRow loGridRow in toGridViewList.Rows)
+            {
+                DataRowView loView = loGridRow.DataBoundItem as DataRowView;
+                if (loView != null && Convert.ToInt32(loView.Row["_ids50"]) == tnIds50)
+                {
+                    loGridRow.Cells[tnColumnIndexModificar].Value = tnNuevoValor;
+                    break;
+                }
+            }
         }
 
         private decimal AplicarActualizacionMasivaReferencias(decimal tnValorCampo, string tcAplicarComo, decimal tnValor)
