@@ -351,7 +351,7 @@ namespace brinoria.listados.Listados
                    .GroupBy(row => new { caja = row.Field<string>("caja"), nomcaja = row.Field<string>("nomcaja"), forma_cob = row.Field<string>("forma_cob"), nomfcobro = row.Field<string>("nomfcobro"), divisa = row.Field<string>("divisa") })
                    .Select(grp => new { caja = grp.Key.caja, nomcaja = grp.Key.nomcaja, forma_cob = grp.Key.forma_cob, nomfcobro = grp.Key.nomfcobro, divisa = grp.Key.divisa, importe = grp.Sum(r => r.Field<decimal>("importe")) }).__CopyToDataTable();
 
-                    ldtFinal = new DataView(ldtFinal) { Sort = "caja, forma_cob ASC, divisa" }.ToTable();
+                    ldtFinal = new DataView(ldtFinal) { Sort = "caja, divisa, forma_cob ASC" }.ToTable();
 
                     ldtFinal = ldtFinal.__Agrupar(new List<string> { "caja", "divisa" }, "nomcaja", new List<string> { "importe" }, true, true, 1);
                     break;
@@ -673,7 +673,7 @@ namespace brinoria.listados.Listados
                     break;
 
                 case "1":
-                    ldtFinal = new DataView(ldtFinal) { Sort = "caja, fechacob ASC, divisa" }.ToTable();
+                    ldtFinal = new DataView(ldtFinal) { Sort = "caja, divisa, fechacob ASC" }.ToTable();
                     ldtFinal = ldtFinal.__Agrupar(new List<string> { "caja", "nombrecaja", "divisa" }, "nombrecaja", new List<string> { "importe" }, true, true, 1);
                     break;
 
