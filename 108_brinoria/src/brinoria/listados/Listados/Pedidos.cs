@@ -583,8 +583,8 @@ namespace brinoria.listados.Listados
                 {
                     foreach (DataRow row in tdtEntre.Rows)
                     {
-                        // Rows are matched by document number and letter only.
-                        DataRow[] dr = tdtPedidos.Select(String.Format("DOCUMENTO = '{0}' AND LETRA = '{1}'", row["documento"], row["letra"]));
+                        // Rows are matched by company, document number and letter.
+                        DataRow[] dr = tdtPedidos.Select(String.Format("DOCUMENTO = '{0}' AND LETRA = '{1}' AND EMPRESA = '{2}'", row["documento"], row["letra"], row["empresa"]));
                         decimal lnTotal = 0;
                         
                         Boolean tlEsta = false;
