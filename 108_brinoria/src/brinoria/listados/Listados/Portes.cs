@@ -37,8 +37,8 @@ namespace brinoria.listados.Listados
         }
 
         /// <summary>
-        /// The company is read when the object is created. Navigation uses this value even if the
-        /// active company changes later.
+        /// The company is read when the object is created. Navigation uses this value when the
+        /// row carries no company of its own.
         /// </summary>
         private string _cEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
         public override DataTable _DataTable()
@@ -202,8 +202,11 @@ namespace brinoria.listados.Listados
                 var lcNumero = Convert.ToString(trRow["documento"]);
                 var lcCodigo = Convert.ToString(trRow["proveedor"]);
                 var lcSerie = string.Empty;
+                var lcEmpresa = trRow.Table.Columns.Contains("empresa") ? Convert.ToString(trRow["empresa"]) : string.Empty;
+                if (string.IsNullOrWhiteSpace(lcEmpresa))
+                    lcEmpresa = this._cEmpresa;
 
-                if (!string.IsNullOrWhiteSpace(this._cEmpresa) && !string.IsNullOrWhiteSpace(lcCodigo))
+                if (!string.IsNullOrWhiteSpace(lcEmpresa) && !string.IsNullOrWhiteSpace(lcCodigo))
                 {
                     // The document number is right-aligned in 10 characters to form the key used
                     // to open the delivery note. Navigation is skipped when the company or
@@ -213,7 +216,7 @@ namespace brinoria.listados.Listados
 
                 if (!string.IsNullOrWhiteSpace(lcSerie))
                 {
-                    _Navegar(Pantalla.AlbaCom, new List<string> { this._cEmpresa, lcSerie, lcCodigo });
+                    _Navegar(Pantalla.AlbaCom, new List<string> { lcEmpresa, lcSerie, lcCodigo });
                 }
 
             }
