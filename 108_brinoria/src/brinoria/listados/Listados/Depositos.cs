@@ -518,6 +518,7 @@ namespace brinoria.listados.Listados
             // it is used in the pending amounts. A stored 2500 becomes 2.5 per unit. The importe
             // columns are not divided, because they are already stored at the real amount.
             lcPrecio = DB.SQLIif("d.TipoPrec=3", lcPrecio + "/1000", lcPrecio);
+            lcPrecioDivisa = DB.SQLIif("d.TipoPrec=3", lcPrecioDivisa + "/1000", lcPrecioDivisa);
             //Importes en divisa
             /*El motivo de esta formulas es que cuando el tipo de prec ==3 el precio es en milesima. Estos es que el precio viene con 4 dígitos mas, 
              * pero el importe solo contiene 2 decimales. Por eso es que todo y que sea gramos (tipodeprec ==3) hay que usar el precio sin los tres

@@ -186,6 +186,7 @@ namespace brinoria.listados.Listados
             // stored 250 becomes a unit price of 0.25. This wraps whichever price column was
             // chosen above, with or without VAT.
             lcprecio = DB.SQLIif("d.TipoPrec=3", lcprecio + "/1000", lcprecio);
+            lcpreciodiv = DB.SQLIif("d.TipoPrec=3", lcpreciodiv + "/1000", lcpreciodiv);
 
             string lcobracab = _lObra ? "c.obra as obra," : "";
 
