@@ -49,9 +49,8 @@ namespace brinoria.listados.Listados
             string lcLetraSerie = System.Convert.ToString(trRow["letra"]);
             if (string.IsNullOrWhiteSpace(lcLetraSerie))
             {
-                // The column check is on titulo1 while titulo is read, so a table holding titulo1
-                // but no titulo column fails here.
-                if (trRow["bold"] != null && System.Convert.ToBoolean(trRow["bold"]) && trRow.Table.Columns.Contains("titulo1") && trRow["titulo"] != null)
+                // The series letter is read from titulo only when that column exists.
+                if (trRow["bold"] != null && System.Convert.ToBoolean(trRow["bold"]) && trRow.Table.Columns.Contains("titulo") && trRow["titulo"] != null)
                 {
                     lcLetraSerie = System.Convert.ToString(trRow["titulo"]);
                 }
