@@ -90,10 +90,15 @@ namespace brinoria.listados.Listados
                 }
                 else
                 {
-                    // Without an exact match, any price row of the same article is used. This lets
+                    // Without an exact match, any price row of the same article is used; in
+                    // price-change mode, only one without size and colour. This lets
                     // a size and colour stock row inherit the price of an article priced without
                     // variants. It takes whichever row sorts first in ldtFinal.
                     lcFiltro = " articulo = '" + lRow["articulo"].ToString().Trim() + "' ";
+                    if (_lSoloArticulosConCambioPrecio)
+                    {
+                        lcFiltro += " and talla = '' and color = '' ";
+                    }
                     ldrFilas = ldtFinal.Select(lcFiltro);
                     if (ldrFilas.Length != 0)
                     {
