@@ -152,7 +152,7 @@ namespace brinoria.listados.Listados
                 if (lnOperarioCajacombo == 0)
                     ldTable = ExtensionesListados.__Agrupar(ldTable, !GetDataTableBase ? new List<string>() { "operario", "nombreoperario" } : new List<string>() { "operario", "nombreoperario", "moneda" }, "", new List<string> { "importe" }, GetDataTableBase, true, 0);
                 else if (lnOperarioCajacombo == 1)
-                    ldTable = ExtensionesListados.__Agrupar(ldTable, !GetDataTableBase ? new List<string>() { "caja", "nombrecaja" } : new List<string>() { "caja", "nombrecaja", "moneda" }, "", new List<string> { "importe" }, !GetDataTableBase, true, 0);
+                    ldTable = ExtensionesListados.__Agrupar(ldTable, !GetDataTableBase ? new List<string>() { "caja", "nombrecaja" } : new List<string>() { "caja", "nombrecaja", "moneda" }, "", new List<string> { "importe" }, true, true, 0);
 
                 // When every currency is listed, the last row of the regrouped table is removed.
                 if (_DivisaConfig._DivisaTodas)
