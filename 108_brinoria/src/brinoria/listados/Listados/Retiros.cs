@@ -495,6 +495,7 @@ namespace brinoria.listados.Listados
 				};
 
 			}	
+			tldTranslate = tldTranslate ?? new Dictionary<string, string>();
 			// The amount caption shows the currency symbol only when a single currency other than
 			// the company's is selected.
 			if(!_DivisaConfig._DivisaTodas && _DivisaConfig._DivisaCodigo != EW_GLOBAL._Empresa._Moneda)
