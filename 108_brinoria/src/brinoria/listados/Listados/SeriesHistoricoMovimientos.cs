@@ -237,11 +237,11 @@ namespace brinoria.listados.Listados
             string lcNumeroAlbaran = Convert.ToString(trRow["NUM"]);
             string lcCodAlma = Convert.ToString(trRow["ALMACEN"]);
             string lcFecha = Convert.ToDateTime(trRow["FECHA"]).ToString(EW_GLOBAL._CustomFormatDate);//9/1/2013 00:00:00
-            // NUM holds a ten-character document number followed by the letter; Substring(10)
-            // throws when NUM is shorter than ten characters, e.g. "0000000123AB" gives number
-            // "0000000123" and letter "AB".
-            string lcLetra = lcNumeroAlbaran.Substring(10).Trim();
-            lcNumeroAlbaran = lcNumeroAlbaran.Substring(0, 10);
+            // NUM holds a ten-character document number followed by the letter; a NUM shorter
+            // than ten characters is kept whole with an empty letter, e.g. "0000000123AB" gives
+            // number "0000000123" and letter "AB".
+            string lcLetra = lcNumeroAlbaran.Length >= 10 ? lcNumeroAlbaran.Substring(10).Trim() : string.Empty;
+            lcNumeroAlbaran = lcNumeroAlbaran.Length >= 10 ? lcNumeroAlbaran.Substring(0, 10) : lcNumeroAlbaran;
             string lcModelo = Convert.ToString(trRow["MODELO"]);
 
             if (lcDoc != null)
@@ -405,6 +405,9 @@ namespace brinoria.listados.Listados
                     case "ABONO":
                     case "SIN ESPECIFICAR":
                     case "ELIMINACION":
+                    case "TECNICOS":
+                    case "PRODUCCION":
+                    case "INVENTARIO":
                         return false;
                     case "SERVICIO":
                         query = GetQuery_BuscarFecha_Servicio();
@@ -473,6 +476,9 @@ namespace brinoria.listados.Listados
                         Numero = num;
                         break;
                     case "MONTAJE":
+                    case "TECNICOS":
+                    case "PRODUCCION":
+                    case "INVENTARIO":
                         Numero = num;
                         break;
                     case "TRASPASO":
