@@ -141,9 +141,8 @@ namespace brinoria.listados.Listados
                 // * 0.95 = 85.5.
                 lcFila3 = String.Format(@"(ISNULL( {0} ,0.000000) * (1-D.DTO1/100)) * (1-D.DTO2/100) * {1}  AS venta, ", lcFiltro, DB.SQLIif("D.Unidades < 0", "-1", "1"));
                 lcFila3 += String.Format(@"(((ISNULL( {0} ,0.000000) * (1-D.DTO1/100)) * (1-D.DTO2/100)) - ISNULL(M.COSTE,0.000000)) * {1} AS beneficio, ", lcFiltro, DB.SQLIif("D.Unidades < 0", "-1", "1"));
-                // The zero guard tests D.PRECIO even when the divisor is built from D.PRECIOIVA. A
-                // 100% DTO1 or DTO2 makes the divisor zero without tripping this guard.
-                lcFila3 += String.Format(@" {0} AS prc_benef ", DB.SQLIif("D.PRECIO is null OR D.PRECIO = 0.000000", "0.000000", String.Format(@" ROUND(((((ISNULL( {0} ,0.000000) * (1-D.DTO1/100)) * (1-D.DTO2/100))- ISNULL(M.COSTE,0.000000)) / ((ISNULL({0} ,0.000000) * (1-D.DTO1/100)) * (1-D.DTO2/100))) * 100,2) * {1} ", lcFiltro, DB.SQLIif("D.Unidades < 0", "-1", "1"))));
+                // The zero guard tests the same discounted amount that is used as the divisor.
+                lcFila3 += String.Format(@" {0} AS prc_benef ", DB.SQLIif(String.Format(@"((ISNULL( {0} ,0.000000) * (1-D.DTO1/100)) * (1-D.DTO2/100)) = 0.000000", lcFiltro), "0.000000", String.Format(@" ROUND(((((ISNULL( {0} ,0.000000) * (1-D.DTO1/100)) * (1-D.DTO2/100))- ISNULL(M.COSTE,0.000000)) / ((ISNULL({0} ,0.000000) * (1-D.DTO1/100)) * (1-D.DTO2/100))) * 100,2) * {1} ", lcFiltro, DB.SQLIif("D.Unidades < 0", "-1", "1"))));
             }
             else
             {
@@ -195,6 +194,7 @@ namespace brinoria.listados.Listados
                 ", CLI.provincia" +
                 ", ISNULL(M.COSTE,0) AS coste" +
                 ", " + lcFila3 +
+                ", C.EMPRESA AS empresa" +
                 " FROM " + DB.SQLDatabase("GESTION", "C_ALBVEN") + " C " +
                 " INNER JOIN " + DB.SQLDatabase("GESTION", "D_ALBVEN") + " D ON C.EMPRESA = D.EMPRESA AND C.NUMERO = D.NUMERO AND C.LETRA = D.LETRA " +
                 " LEFT JOIN " + DB.SQLDatabase("GESTION", "ARTICULO") + " A ON A.CODIGO = D.ARTICULO " +
@@ -217,6 +217,7 @@ namespace brinoria.listados.Listados
                 ", CLI.provincia" +
                 ", ISNULL(M.COSTE,0) AS coste" +
                 ", " + lcFila3 +
+                ", C.EMPRESA AS empresa" +
                 " FROM " + DB.SQLDatabase("GESTION", "C_ALBVEN") + " C " +
                 " INNER JOIN " + DB.SQLDatabase("GESTION", "D_ALBVEN") + " D ON C.EMPRESA = D.EMPRESA AND C.NUMERO = D.NUMERO AND C.LETRA = D.LETRA " +
                 " LEFT JOIN " + DB.SQLDatabase("GESTION", "ARTICULO") + " A ON A.CODIGO = D.ARTICULO " +
@@ -294,9 +295,9 @@ namespace brinoria.listados.Listados
         {
             if (trRow == null) return;
 
-            // The company comes from the current session, not from the row. In a consolidated
-            // listing, rows from another company open with this session's company code.
-            string lcEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
+            // The company comes from the row when it carries one, otherwise from the current
+            // session.
+            string lcEmpresa = trRow.Table.Columns.Contains("empresa") ? Convert.ToString(trRow["empresa"]) : Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
 
             if (tcKeyNavigate == "Albaven")
             {
