@@ -2030,7 +2030,8 @@ namespace brinoria.listados.Listados
 
         /// <summary>
         /// Collapses query rows to the level CalcularDatos iterates over. Limits are summed across
-        /// collapsed warehouse or size/colour rows. Text fields take the Max value of the group.
+        /// collapsed per-warehouse rows; article limits repeated on size/colour rows take the Max.
+        /// Text fields take the Max value of the group.
         /// </summary>
         private void GroupArticulos(ref DataTable _dtArticulos)
         {
@@ -2153,8 +2154,8 @@ namespace brinoria.listados.Listados
                             nombrearticulo = gArt.Max(c => c.Field<string>("NOMBREARTICULO")),
                             venserie = gArt.Max(c => c.Field<bool>("VENSERIE")),
                             modelo = gArt.Max(c => c.Field<string>("MODELO")),
-                            maximo = gArt.Sum(c => c.Field<decimal>("MAXIMO")),
-                            minimo = gArt.Sum(c => c.Field<decimal>("MINIMO")),
+                            maximo = gArt.Max(c => c.Field<decimal>("MAXIMO")),
+                            minimo = gArt.Max(c => c.Field<decimal>("MINIMO")),
                             familia = gArt.Max(c => c.Field<string>("FAMILIA")),
                             nombrefamilia = gArt.Max(c => c.Field<string>("NOMBREFAMILIA")),
                             subfamilia = gArt.Max(c => c.Field<string>("SUBFAMILIA")),
