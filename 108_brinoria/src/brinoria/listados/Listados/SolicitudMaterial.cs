@@ -98,6 +98,7 @@ namespace brinoria.listados.Listados
         public override void _SetDefaultValues(Dictionary<string, object> toControlsFiltros = null, Dictionary<string, object> toControlsOpciones = null)
         {
             base._SetDefaultValues(toControlsFiltros, toControlsOpciones);
+            if (toControlsOpciones == null || !toControlsOpciones.ContainsKey("cmbPendienteenvioEnv")) { return; }
             var cmbPendsEnv = (objetos.ewcombobox)toControlsOpciones["cmbPendienteenvioEnv"];
 
             cmbPendsEnv.Items.Remove("En proceso");
@@ -258,7 +259,7 @@ namespace brinoria.listados.Listados
                         lcParams += " AND (c.estado=0 or c.estado=1) ";
                     }
                     else{
-                        lcParams += " AND c.estado=4 ";
+                        lcParams += " AND (c.estado=0 or c.estado=1) ";
                     }
                 }
 
