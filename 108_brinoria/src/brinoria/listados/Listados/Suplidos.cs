@@ -765,7 +765,7 @@ namespace brinoria.listados.Listados
                     else
                     {
                         wn_TOTDRE = wn_TOTDRE + Convert.ToDecimal(tdtResultado.Rows[wIndice]["importeretencion"]);
-                        wn_TOTDRE_D = wn_TOTDRE_D + Convert.ToDecimal(tdtResultado.Rows[wIndice]["importeretencion"]);
+                        wn_TOTDRE_D = wn_TOTDRE_D + Convert.ToDecimal(tdtResultado.Rows[wIndice]["divisa_importeretencion"]);
 
                         tdtResultado.Rows[wIndice]["total"] = Convert.ToDecimal(tdtResultado.Rows[wIndice]["total"]) + wn_TOTDRE;
                         tdtResultado.Rows[wIndice]["divisa_total"] = Convert.ToDecimal(tdtResultado.Rows[wIndice]["divisa_total"]) + wn_TOTDRE_D;
