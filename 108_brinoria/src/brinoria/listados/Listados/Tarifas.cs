@@ -392,7 +392,7 @@ namespace brinoria.listados.Listados
                 lcSqlSentence += " FROM " + DB.SQLDatabase("GESTION", "ARTICULO") + " a " +
                                  " LEFT JOIN " + DB.SQLDatabase("GESTION", "pvp") + " P on a.codigo = p.articulo ";
                 lcSqlSentence += " LEFT JOIN " + DB.SQLDatabase("GESTION", "familias") + " f on a.familia = f.codigo " +
-                                 " LEFT JOIN " + DB.SQLDatabase("GESTION", "subfam") + " s on a.subfamilia = s.codigo " +
+                                 " LEFT JOIN " + DB.SQLDatabase("GESTION", "subfam") + " s on a.familia = s.familia and a.subfamilia = s.codigo " +
                                  " LEFT JOIN " + DB.SQLDatabase("GESTION", "tarifas") + " t on p.tarifa = t.codigo " +
                                  " WHERE p.TARIFA is not null and (a.lcolor=0 or a.actua_colo=1)";
             }
@@ -401,7 +401,7 @@ namespace brinoria.listados.Listados
                 lcColumnas = "ARTICULO, NOMBRE, FAMILIA, NOMBREFAMILIA, SUBFAMILIA, NOMBRESUBFAMILIA, TALLA, COLOR, " + lcFiltroFormato;
 
                 lcSqlSentence = "SELECT p.articulo, a.nombre, a.familia, f.nombre as nombrefamilia, ";
-                lcSqlSentence += "a.subfamilia, s.nombre as nombresubfamilia, ";
+                lcSqlSentence += "coalesce(a.subfamilia,'_') as subfamilia , coalesce(s.nombre, 'SIN SUBFAMILIA') as nombresubfamilia, ";
                 lcSqlSentence += "p.talla, p.color, ";
                 lcSqlSentence += "p.tarifa, p.pvp ";
                 lcSqlSentence += " FROM " + DB.SQLDatabase("GESTION", "ARTICULO") + " a " +
@@ -409,7 +409,7 @@ namespace brinoria.listados.Listados
                 lcSqlSentence += " LEFT JOIN " + DB.SQLDatabase("GESTION", "familias") + " f on a.familia = f.codigo " +
                                  " LEFT JOIN " + DB.SQLDatabase("GESTION", "subfam") + " s on a.familia = s.familia and a.subfamilia = s.codigo " +
                                  " LEFT JOIN " + DB.SQLDatabase("GESTION", "tarifas") + " t on p.tarifa = t.codigo " +
-                                 " WHERE p.TARIFA is not null and (a.lcolor=1 or a.actua_colo!=1) ";
+                                 " WHERE p.TARIFA is not null and (a.lcolor=1 and a.actua_colo!=1) ";
                                               
             }
 
