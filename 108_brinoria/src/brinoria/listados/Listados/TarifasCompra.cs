@@ -405,7 +405,7 @@ namespace brinoria.listados.Listados
                         // With weight, the per-weight price is turned into a per-unit one: price
                         // 2, weight 30, units 10 gives 2*30/10 = 6, rounded to the decimals of the
                         // sale price mask.
-                        if (Convert.ToDecimal(ldrFilavaloracion[0]["peso"]) > 0)
+                        if (Convert.ToDecimal(ldrFilavaloracion[0]["peso"]) > 0 && Convert.ToDecimal(ldrFilavaloracion[0]["unidades"]) != 0)
                         {
                             Decimal ldcMedioPrecio = Convert.ToDecimal(ldrFilavaloracion[0]["precio"]) * Convert.ToDecimal(ldrFilavaloracion[0]["peso"]) / Convert.ToDecimal(ldrFilavaloracion[0]["unidades"]);
                             ldcMedioPrecio = FUNCTIONS._Round(ldcMedioPrecio, Divisa._Decimals_Mascara(lcMascaraPrecio));
