@@ -200,8 +200,8 @@ namespace brinoria.listados.Listados
 				}));
 			}
 			// Overall valuation: lines are matched to each warehouse's latest date, then grouped
-			// by article, size and colour only. The highest date and the highest cost are taken
-			// separately, so the cost is the maximum among all the matched lines.
+			// by article, size and colour only. The cost comes from the lines on the highest date;
+			// if several share that date, the highest net cost among them is taken.
 			DataTable dataTable4 = ExtensionesListados.__CopyToDataTable((from g in (from a in tipoArticulos.AsEnumerable()
 			join b in dt.AsEnumerable()
 			on new
@@ -235,7 +235,7 @@ namespace brinoria.listados.Listados
 				g.Key.talla,
 				g.Key.color,
 				fecha = g.Max((DataRow x) => x.Field<DateTime>("fecha")),
-				coste = g.Max((DataRow x) => x.Field<decimal>("coste"))
+				coste = g.Where((DataRow x) => x.Field<DateTime>("fecha") == g.Max((DataRow y) => y.Field<DateTime>("fecha"))).Max((DataRow x) => x.Field<decimal>("coste"))
 			}));
 			// Joined without the warehouse, so every warehouse row of the same article, size and
 			// colour gets the same cost. Unmatched rows keep their own cost_ult.
