@@ -208,6 +208,7 @@ namespace brinoria.listados.Listados
                               color = (string)stock["color"],
                               serie = (string)stock["serie"],
                               lote = (string)stock["lote"],
+                              almacen = _lDesglosarporAlmacen ? stock.Field<string>("ALMACEN") : string.Empty,
                           } into stockGroup
                           select new
                           {
