@@ -272,8 +272,8 @@ namespace brinoria.listados.Listados
 					// only.
 					if (drTiket["pedido"] != DBNull.Value && drTiket["pedido"].ToString().Trim() != string.Empty)
 					{
-						// Only the first matching payment row is added, even when several rows
-						// share the order key.
+						// Every matching payment row is added, as several rows can share the
+						// order key.
 						DataRow[] drsRow = rsEntregas.Select(" pedido = '" + drTiket["pedido"]?.ToString() + "'");
 						if (drsRow.Length > 0)
 						{
@@ -282,11 +282,11 @@ namespace brinoria.listados.Listados
 							// Otherwise the amount in company currency is used.
 							if (_DivisaConfig._DivisaCodigo != System.Convert.ToString(MSGlobal._GetVariable("wc_moneda")).Trim() || _DivisaConfig._DivisaTodas)
 							{
-								drTiket["entrega"] = System.Convert.ToDecimal(drTiket["entrega"]) + System.Convert.ToDecimal(drsRow[0]["importediv"]);
+								drTiket["entrega"] = System.Convert.ToDecimal(drTiket["entrega"]) + drsRow.Sum(r => System.Convert.ToDecimal(r["importediv"]));
 							}
 							else
 							{
-								drTiket["entrega"] = System.Convert.ToDecimal(drTiket["entrega"]) + System.Convert.ToDecimal(drsRow[0]["importe"]);
+								drTiket["entrega"] = System.Convert.ToDecimal(drTiket["entrega"]) + drsRow.Sum(r => System.Convert.ToDecimal(r["importe"]));
 							}
 						}
 					}
