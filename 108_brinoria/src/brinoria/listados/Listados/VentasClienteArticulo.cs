@@ -979,7 +979,7 @@ namespace brinoria.listados.Listados
                 case "Articulo":
                     {
                         //Se coge el codigo del articulo del registro
-                        string lcArticulo = Convert.ToString(trRow["articulo"]);
+                        string lcArticulo = Convert.ToString(trRow.Table.Columns.Contains("articulo") ? trRow["articulo"] : trRow["Artículo"]);
 
                         if (!string.IsNullOrWhiteSpace(lcArticulo))
                         {
@@ -1263,10 +1263,10 @@ namespace brinoria.listados.Listados
                                   nombre_cliente = c.Field<string>("nombre_cliente"),
                                   articulo = c.Field<string>("articulo"),
                                   nombre_articulo = c.Field<string>("nombre_articulo"),
-                                  uniregal = c.Field<decimal>("precio") == 0 ? c.Field<decimal>("unidades") : -1,
-                                  cajasreg = itemtarifa != null && c.Field<decimal>("precio") == 0 && itemtarifa.Field<decimal>("unicaja") != 0 ? c.Field<decimal>("unidades") / itemtarifa.Field<decimal>("unicaja") : -1,
-                                  unidades = c.Field<decimal>("precio") != 0 ? c.Field<decimal>("unidades") : -1,
-                                  cajas = itemtarifa != null && c.Field<decimal>("precio") != 0 && itemtarifa.Field<decimal>("unicaja") != 0 ? c.Field<decimal>("unidades") / itemtarifa.Field<decimal>("unicaja") : -1,
+                                  uniregal = c.Field<decimal>("precio") == 0 ? c.Field<decimal>("unidades") : 0,
+                                  cajasreg = itemtarifa != null && c.Field<decimal>("precio") == 0 && itemtarifa.Field<decimal>("unicaja") != 0 ? c.Field<decimal>("unidades") / itemtarifa.Field<decimal>("unicaja") : 0,
+                                  unidades = c.Field<decimal>("precio") != 0 ? c.Field<decimal>("unidades") : 0,
+                                  cajas = itemtarifa != null && c.Field<decimal>("precio") != 0 && itemtarifa.Field<decimal>("unicaja") != 0 ? c.Field<decimal>("unidades") / itemtarifa.Field<decimal>("unicaja") : 0,
                                   dto = (c.Field<decimal>("unidades") * c.Field<decimal>("precio")) - c.Field<decimal>("importesiniva"),
                                   cost_ult1 = itemtarifa != null ? itemtarifa.Field<decimal>("cost_ult1") : -1,
                                   pvp = itemtarifa != null ? itemtarifa.Field<decimal>("pvp") : -1,
@@ -1299,10 +1299,10 @@ namespace brinoria.listados.Listados
                                    nombre_cliente = c.Field<string>("nombre_cliente"),
                                    articulo = c.Field<string>("articulo"),
                                    nombre_articulo = c.Field<string>("nombre_articulo"),
-                                   uniregal = c.Field<decimal>("precio") == 0 ? c.Field<decimal>("unidades") : -1,
-                                   cajasreg = itemtarifa != null && c.Field<decimal>("precio") == 0 && itemtarifa.Field<decimal>("unicaja") != 0 ? c.Field<decimal>("unidades") / itemtarifa.Field<decimal>("unicaja") : -1,
-                                   unidades = c.Field<decimal>("precio") != 0 ? c.Field<decimal>("unidades") : -1,
-                                   cajas = itemtarifa != null && c.Field<decimal>("precio") != 0 && itemtarifa.Field<decimal>("unicaja") != 0 ? c.Field<decimal>("unidades") / itemtarifa.Field<decimal>("unicaja") : -1,
+                                   uniregal = c.Field<decimal>("precio") == 0 ? c.Field<decimal>("unidades") : 0,
+                                   cajasreg = itemtarifa != null && c.Field<decimal>("precio") == 0 && itemtarifa.Field<decimal>("unicaja") != 0 ? c.Field<decimal>("unidades") / itemtarifa.Field<decimal>("unicaja") : 0,
+                                   unidades = c.Field<decimal>("precio") != 0 ? c.Field<decimal>("unidades") : 0,
+                                   cajas = itemtarifa != null && c.Field<decimal>("precio") != 0 && itemtarifa.Field<decimal>("unicaja") != 0 ? c.Field<decimal>("unidades") / itemtarifa.Field<decimal>("unicaja") : 0,
                                    dto = (c.Field<decimal>("unidades") * c.Field<decimal>("precio")) - c.Field<decimal>("importesiniva"),
                                    cost_ult1 = itemtarifa != null ? itemtarifa.Field<decimal>("cost_ult1") : -1,
                                    pvp = itemtarifa != null ? itemtarifa.Field<decimal>("pvp") : -1,
