@@ -662,7 +662,7 @@ namespace brinoria.listados.Listados
                 "  ON p.tipo_iva = tip.codigo " +
                 "  LEFT JOIN " + DB.SQLDatabase("GESTION", "AGENCIA") + " ag " +
                 "  ON p.agencia = ag.codigo " +
-                "  INNER JOIN " + DB.SQLDatabase("GESTION", "VENDEDOR") + " ven " +
+                "  LEFT JOIN " + DB.SQLDatabase("GESTION", "VENDEDOR") + " ven " +
                 "  ON c.vendedor = ven.codigo " +
                 " " + lcTablaIva + "" +
                 " LEFT JOIN " + DB.SQLDatabase("COMUNES", "TALLAS") + " tal " +
