@@ -261,14 +261,16 @@ AND coalesce(tc.ejercicio," + tcAnyoConfiguracionListado + @") = " + tcAnyoConfi
                     // and vice versa. Otherwise the hours must match, or both fall before the
                     // first slot, or both at or after the last slot, so early and late sales fold
                     // into the edge rows. The currency symbol must also match, which splits rows
-                    // per currency when all currencies are shown.
+                    // per currency when all currencies are shown. The office row only takes rows
+                    // flagged as office sales.
                     if ((!string.IsNullOrWhiteSpace(ldrResult["hora"].ToString()) || string.IsNullOrWhiteSpace(ldrTemp["hora"].ToString()))
                         && (string.IsNullOrWhiteSpace(ldrResult["hora"].ToString()) || !string.IsNullOrWhiteSpace(ldrTemp["hora"].ToString()))
                         && ((string.IsNullOrWhiteSpace(ldrResult["hora"].ToString()) && string.IsNullOrWhiteSpace(ldrTemp["hora"].ToString()))
                             || ((Convert.ToInt32(ldrResult["hora"]) == Convert.ToInt32(ldrTemp["hora"])
                             || (Convert.ToInt32(ldrResult["hora"]) < lnMinHoraInicio && Convert.ToInt32(ldrTemp["hora"]) < lnMinHoraInicio)
                             || (Convert.ToInt32(ldrResult["hora"]) >= lnMaxHoraInicio && Convert.ToInt32(ldrTemp["hora"]) >= lnMaxHoraInicio))
-                        && Convert.ToString(ldrResult["divisa"]).Trim() == Convert.ToString(ldrTemp["divisa"]).Trim())))
+                        && Convert.ToString(ldrResult["divisa"]).Trim() == Convert.ToString(ldrTemp["divisa"]).Trim()))
+                        && (ldrResult["horas"].ToString() != " Oficina" || Convert.ToBoolean(ldrTemp["oficina"])))
                     {
                         lbDatosInsertado = false;
 
@@ -304,14 +306,17 @@ AND coalesce(tc.ejercicio," + tcAnyoConfiguracionListado + @") = " + tcAnyoConfi
                                     // The office query reuses the main filter text, so date, till,
                                     // series, operator, client and currency filters apply to it
                                     // too. Only type 0 rows are kept, and they are split by
-                                    // whether the note has an invoice number.
+                                    // currency and by whether the note has an invoice number.
                                     lcQuery += lcWhere + " and Coalesce(tc.tipo_doc,0) = 0 "; // Ventas del ticket 0, que son albaranes
-                                    lcQuery += " GROUP BY " + lcTipoDoc + "," + lcOfi_Fact;
+                                    lcQuery += " GROUP BY " + lcTipoDoc + "," + lcOfi_Fact + ", gc.divisa";
                                     lcQuery += " ORDER BY " + lcTipoDoc + "," + lcOfi_Fact;
                                     DB.SQLExec(lcQuery, ref ldtVentaOficina);
 
                                     foreach (DataRow ldrOficina in ldtVentaOficina.Rows)
                                     {
+                                        if (Convert.ToString(ldrOficina["divisa"]).Trim() != Convert.ToString(ldrResult["divisa"]).Trim())
+                                            continue;
+
                                         if (_Opcion_Logico("lAlbaran", false) && (ldrOficina["factura"].ToString() == "0")) // Albaranes 
                                         {
                                             ldrResult["total_albaranes"] = Convert.ToDecimal(ldrResult["total_albaranes"]) + Convert.ToDecimal(ldrOficina["total"]);
