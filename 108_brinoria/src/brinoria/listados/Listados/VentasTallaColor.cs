@@ -228,7 +228,7 @@ namespace brinoria.listados.Listados
                                 importesiniva = g.Sum(y => y.Field<decimal>("importesiniva")),
                                 coste = g.Sum(y => y.Field<decimal>("coste_linea")),
                                 beneficio = g.Sum(y => y.Field<decimal>("beneficio_linea")),
-                                prcbenef = g.Sum(y => y.Field<decimal>("prcbenef_linea"))
+                                prcbenef = g.Sum(y => y.Field<decimal>("importesiniva")) != Decimal.Zero ? ((g.Sum(y => y.Field<decimal>("importesiniva")) - g.Sum(y => y.Field<decimal>("coste_linea"))) / g.Sum(y => y.Field<decimal>("importesiniva"))) * 100 : g.Sum(y => y.Field<decimal>("prcbenef_linea"))
                             }).OrderBy(f => f.articulo).ThenBy(f => f.nombre_articulo).ThenBy(f => f.talla).ThenBy(f => f.color).ThenBy(f => f.cliente).ThenBy(f => f.nombre_cliente).__CopyToDataTable();
                     // This regroups by article using FieldsGroup as the summed columns, then the
                     // loop below labels the bold rows it produced.
@@ -333,7 +333,7 @@ namespace brinoria.listados.Listados
                                 importesiniva = g.Sum(y => y.Field<decimal>("importesiniva")),
                                 coste = g.Sum(y => y.Field<decimal>("coste_linea")),
                                 beneficio = g.Sum(y => y.Field<decimal>("beneficio_linea")),
-                                prcbenef = g.Sum(y => y.Field<decimal>("prcbenef_linea"))
+                                prcbenef = g.Sum(y => y.Field<decimal>("importesiniva")) != Decimal.Zero ? ((g.Sum(y => y.Field<decimal>("importesiniva")) - g.Sum(y => y.Field<decimal>("coste_linea"))) / g.Sum(y => y.Field<decimal>("importesiniva"))) * 100 : g.Sum(y => y.Field<decimal>("prcbenef_linea"))
                             }).OrderBy(f => f.cliente).ThenBy(f => f.nombre_cliente).ThenBy(f => f.articulo).ThenBy(f => f.nombre_articulo).ThenBy(f => f.talla).ThenBy(f => f.color).__CopyToDataTable();
                     _ldtResult = _ldtResult.__Agrupar("cliente", "nombre_cliente", FieldsGroup, true);
                     foreach (DataRow row in _ldtResult.Rows)
