@@ -518,9 +518,9 @@ namespace brinoria.listados.Listados
                                       }).__CopyToDataTable();
                 if (_dtdepex.Rows.Count == 0)
                 {
-                    return _dtdepex;
+                    // No untransferred deposits: the sales rows are kept as they are.
                 }
-                if (_lAgrupadoporejercicio)
+                else if (_lAgrupadoporejercicio)
                 {
                     _dtdepex.DefaultView.Sort = "EJERCICIO asc, vendedor ASC ";
                 }
@@ -561,7 +561,7 @@ namespace brinoria.listados.Listados
                                     r["unidades"] = Convert.ToDecimal(r["unidades"]) + (Convert.ToDecimal(_dtdepex.Rows[i]["unidades"]) - Convert.ToDecimal(_dtdepex.Rows[i]["unidpendi"]));
                                 }
                                 r["peso"] = Convert.ToDecimal(r["peso"]) + Convert.ToDecimal(_dtdepex.Rows[i]["peso"]);
-                                r["precio"] = Convert.ToDecimal(r["precio"]) + Convert.ToDecimal(_dtdepex.Rows[i]["precio"]);
+                                r["precio"] = Convert.ToDecimal(r["unidades"]) == 0 ? 0 : (Convert.ToDecimal(r["importe"]) + Convert.ToDecimal(_dtdepex.Rows[i]["importe"])) / Convert.ToDecimal(r["unidades"]);
                                 r["importe"] = Convert.ToDecimal(r["importe"]) + Convert.ToDecimal(_dtdepex.Rows[i]["importe"]);
                                 r["comision"] = Convert.ToDecimal(r["comision"]);
                                 r["divisa_importe"] = Convert.ToDecimal(r["divisa_importe"]) + Convert.ToDecimal(_dtdepex.Rows[i]["divisa_importe"]);
@@ -1169,11 +1169,10 @@ namespace brinoria.listados.Listados
                                       }).__CopyToDataTable();
                 if (_dtdepex.Rows.Count == 0)
                 {
-                    return _dtdepex;
+                    // No untransferred deposits: the sales rows are kept as they are.
                 }
-
                 //Establecemos la ordenación de las líneas
-                if (_lAgrupadoporejercicio)
+                else if (_lAgrupadoporejercicio)
                 {
                     _dtdepex.DefaultView.Sort = "EJERCICIO asc, vendedor ASC, cliente ASC, serie ASC, documento ASC ";
                 }
@@ -1413,9 +1412,9 @@ namespace brinoria.listados.Listados
                                       }).__CopyToDataTable();
                 if (_dtdepex.Rows.Count == 0)
                 {
-                    return _dtdepex;
+                    // No untransferred deposits: the sales rows are kept as they are.
                 }
-                if (_lAgrupadoporejercicio)
+                else if (_lAgrupadoporejercicio)
                 {
                     _dtdepex.DefaultView.Sort = "EJERCICIO asc, vendedor ASC, cliente ASC, serie ASC, documento ASC ";
                 }
@@ -1617,9 +1616,9 @@ namespace brinoria.listados.Listados
                                       }).__CopyToDataTable();
                 if (_dtdepex.Rows.Count == 0)
                 {
-                    return _dtdepex;
+                    // No untransferred deposits: the sales rows are kept as they are.
                 }
-                if (_lAgrupadoporejercicio)
+                else if (_lAgrupadoporejercicio)
                 {
                     _dtdepex.DefaultView.Sort = "EJERCICIO asc, vendedor ASC, cliente ASC ";
                 }
@@ -1658,7 +1657,7 @@ namespace brinoria.listados.Listados
                                     r["unidades"] = Convert.ToDecimal(r["unidades"]) + (Convert.ToDecimal(_dtdepex.Rows[i]["unidades"]) - Convert.ToDecimal(_dtdepex.Rows[i]["unidpendi"]));
                                 }
                                 r["peso"] = Convert.ToDecimal(r["peso"]) + Convert.ToDecimal(_dtdepex.Rows[i]["peso"]);
-                                r["precio"] = Convert.ToDecimal(r["precio"]) + Convert.ToDecimal(_dtdepex.Rows[i]["precio"]);
+                                r["precio"] = Convert.ToDecimal(r["unidades"]) == 0 ? 0 : (Convert.ToDecimal(r["importe"]) + Convert.ToDecimal(_dtdepex.Rows[i]["importe"])) / Convert.ToDecimal(r["unidades"]);
                                 r["importe"] = Convert.ToDecimal(r["importe"]) + Convert.ToDecimal(_dtdepex.Rows[i]["importe"]);
                                 r["comision"] = Convert.ToDecimal(r["comision"]);
                                 r["divisa_importe"] = Convert.ToDecimal(r["divisa_importe"]) + Convert.ToDecimal(_dtdepex.Rows[i]["divisa_importe"]);
@@ -1850,11 +1849,10 @@ namespace brinoria.listados.Listados
                                       }).__CopyToDataTable();
                 if (_dtdepex.Rows.Count == 0)
                 {
-                    return _dtdepex;
+                    // No untransferred deposits: the sales rows are kept as they are.
                 }
-
                 //Establecemos la ordenación de las líneas
-                if (_lAgrupadoporejercicio)
+                else if (_lAgrupadoporejercicio)
                 {
                     _dtdepex.DefaultView.Sort = "EJERCICIO asc, vendedor ASC, articulo ASC ";
                 }
@@ -1891,7 +1889,7 @@ namespace brinoria.listados.Listados
                                     r["unidades"] = Convert.ToDecimal(r["unidades"]) + (Convert.ToDecimal(_dtdepex.Rows[i]["unidades"]) - Convert.ToDecimal(_dtdepex.Rows[i]["unidpendi"]));
                                 }
                                 r["peso"] = Convert.ToDecimal(r["peso"]) + Convert.ToDecimal(_dtdepex.Rows[i]["peso"]);
-                                r["precio"] = Convert.ToDecimal(r["precio"]) + Convert.ToDecimal(_dtdepex.Rows[i]["precio"]);
+                                r["precio"] = Convert.ToDecimal(r["unidades"]) == 0 ? 0 : (Convert.ToDecimal(r["importe"]) + Convert.ToDecimal(_dtdepex.Rows[i]["importe"])) / Convert.ToDecimal(r["unidades"]);
                                 r["importe"] = Convert.ToDecimal(r["importe"]) + Convert.ToDecimal(_dtdepex.Rows[i]["importe"]);
                                 r["comision"] = Convert.ToDecimal(r["comision"]);
                                 r["divisa_importe"] = Convert.ToDecimal(r["divisa_importe"]) + Convert.ToDecimal(_dtdepex.Rows[i]["divisa_importe"]);
