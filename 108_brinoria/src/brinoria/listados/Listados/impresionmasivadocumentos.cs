@@ -411,7 +411,7 @@ namespace brinoria.listados.Listados
                 lcCampoClaveDocumento, lcCampoFechaFiltro, lcExtraFields, Divisa._ObtenerSqlDivisa("m", "DIVISA"), lcImportes, lcCampoEmail, lcCampoCliente, lcCampoNombre);
 
             lcFrom = String.Format(" FROM {0} c", DB.SQLDatabase("GESTION", lcTablaCabVenta));
-            lcFrom += String.Format(" INNER JOIN {0} d ON c.EMPRESA = d.EMPRESA AND d.NUMERO = c.NUMERO AND d.LETRA = c.LETRA ", DB.SQLDatabase("GESTION", lcTablaLinVenta));
+            lcFrom += String.Format(" INNER JOIN (SELECT DISTINCT EMPRESA, NUMERO, LETRA FROM {0}) d ON c.EMPRESA = d.EMPRESA AND d.NUMERO = c.NUMERO AND d.LETRA = c.LETRA ", DB.SQLDatabase("GESTION", lcTablaLinVenta));
             lcFrom += String.Format(" INNER JOIN {0} cli ON c.cliente = cli.codigo", DB.SQLDatabase("GESTION", "CLIENTES"));
             lcFrom += String.Format(" INNER JOIN {0} m ON c.divisa = m.codigo ", DB.SQLDatabase("GESTION", "MONEDA"));
 
