@@ -138,8 +138,8 @@ namespace brinoria.listados.Listados
 
 
             // Each case adds its own date filter and status conditions and then closes with GROUP
-            // BY. A value outside 0 to 4 adds neither, and the query then ends at its WHERE
-            // conditions with no GROUP BY.
+            // BY. A value outside 0 to 4 adds no date filter or status conditions, only the GROUP
+            // BY.
             switch (lnAceptado)
             { 
                 case 0: //Presupuestos Aceptados
@@ -172,6 +172,9 @@ namespace brinoria.listados.Listados
                 case 4: //Presupuestos Cancelados
                     qry_cond += _Filtro_Fecha(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_Fecha.Fecha, "c", "fecha");
                     qry_cond += " AND c.cancelado = " + DB.SQLTrue();
+                    qry_cond += " GROUP BY c.empresa, c.letra, c.numero ";
+                    break;
+                default:
                     qry_cond += " GROUP BY c.empresa, c.letra, c.numero ";
                     break;
             }
