@@ -585,9 +585,9 @@ namespace brinoria.listados.Procesos
             string tcGuidCuota = Convert.ToString(toRow["GUID_ID"]);
 
             string numeroAsi = "";
-            if(_dicAsiFactura.ContainsKey(tcFactura))
+            if(_dicAsiFactura.ContainsKey(tcFactura.TrimEnd()))
             {
-                numeroAsi = _dicAsiFactura[tcFactura];
+                numeroAsi = _dicAsiFactura[tcFactura.TrimEnd()];
             }
 
             // Without an accounting entry, only the fee rows are removed; _Load is still called
@@ -647,8 +647,8 @@ namespace brinoria.listados.Procesos
             string lcFacturas = string.Join(", ", tlisFacturas.Select(loEle => DB.SQLString(loEle)));
             if (DB.SQLExec("SELECT MAX(ASI) AS ASI, FACTURA FROM " + DB.SQLDatabase("ASIENTOS") + " WHERE FACTURA IN (" + lcFacturas + ") GROUP BY FACTURA ", ref ldtAsientosFactura) && ldtAsientosFactura.Rows.Count > 0)
             {
-                // Keys are right-trimmed, and the lookup in procesarAsiento uses the untrimmed
-                // FACTURA value, so padded invoice numbers will not match. MAX(ASI) keeps one
+                // Keys are right-trimmed, and the lookup in procesarAsiento right-trims the
+                // FACTURA value too, so padded invoice numbers still match. MAX(ASI) keeps one
                 // entry per invoice.
                 _dicAsiFactura = ldtAsientosFactura.AsEnumerable().ToDictionary(loRow => loRow.Field<string>("FACTURA").TrimEnd(), loRow => loRow.Field<string>("ASI").TrimEnd());
             }
