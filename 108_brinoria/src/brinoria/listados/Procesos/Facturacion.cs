@@ -2267,7 +2267,7 @@ namespace brinoria.listados.Procesos
                     loImpFac._Cabecera._DiferenteFechaOperacion = true;
                     loImpFac._Cabecera._Fecha = _dFechaDoc;
 
-                    if (llProsigo)
+                    if (lnImporteMaximo == 0 || (ldata.Value._TotalFacturar >= lnImporteMinimo && ldata.Value._TotalFacturar <= lnImporteMaximo))
                     {
                         loImpFac.FacturarFechaOperacion(_dFechaDoc);
                     }
