@@ -158,6 +158,8 @@ namespace brinoria.listados.Procesos
                         IAsientos loAsiento = loParamGenFactVenta._AsientoGenerado;
                         if (loAsiento != null)
                         {
+                            lcVendedorFactura = "";
+                            lcFormPagoFactura = "";
                             // The default seller is used when the option to take it from the
                             // client is off or the client has none.
                             if (!_ValorDefecto._VendedorCliente || string.IsNullOrWhiteSpace(cli._Vendedor))
