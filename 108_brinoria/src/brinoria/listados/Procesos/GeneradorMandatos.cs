@@ -217,7 +217,7 @@ namespace brinoria.listados.Procesos {
                 var dtaClientesSinCuotaSecundario=new DataTable();
                 // These are the same columns in the same order as the joined projection. That lets
                 // the Union below line the two tables up by position. importe and importediv are
-                // int literals here, so this table's column types follow from that.
+                // decimal values here, so this table's column types follow from that.
                 dtaClientesSinCuotaSecundario=ExtensionesListados.__CopyToDataTable(dtClientesSinCuotaFinal.AsEnumerable().Select(cl => new {
                     codigo=cl.Field<string>("codigo"),
                     nombre=cl.Field<string>("nombre"),
@@ -239,8 +239,8 @@ namespace brinoria.listados.Procesos {
                     cuota=new string(' ', 2),
                     fecha_ini=(DateTime?)null,
                     fecha_fin=(DateTime?)null,
-                    importe=0,
-                    importediv=0,
+                    importe=decimal.Zero,
+                    importediv=decimal.Zero,
                     csb19=false,
                     nomcuota=new string(' ', 50),
                     Cuota_ImporteUnico=false,
