@@ -42,10 +42,10 @@ namespace brinoria.listados.Procesos
             private string _cEmpresa;
             private int _nNumInicial;
             /// <summary>
-            /// This list is static, so it is shared by every instance rather than held per bank.
-            /// _Reset clears it for all of them.
+            /// This list is held per instance, so each bank keeps its own saved numbers.
+            /// _Reset clears it for this bank.
             /// </summary>
-            private static List<string> _oNumPagares;
+            private List<string> _oNumPagares;
 
             public string _Banco
             {
@@ -448,7 +448,7 @@ namespace brinoria.listados.Procesos
                             Empresa = Convert.ToString(loRow["empresa"]),
                             Banco = Convert.ToString(loRow["banco"]),
                             Proveedor = Convert.ToString(loRow["proveedor"]),
-                            MesVenci = Convert.ToDateTime(loRow["vencim"]).Month,
+                            MesVenci = !loRow.IsNull("vencim") ? new DateTime(Convert.ToDateTime(loRow["vencim"]).Year, Convert.ToDateTime(loRow["vencim"]).Month, 1) : DateTime.MinValue,
                         })
                         .Select(g => new
                         {
