@@ -29,9 +29,8 @@ namespace brinoria.listados.Procesos
             if (String.IsNullOrWhiteSpace(tcEscandal)) { return true; }
 
             // Codes starting with "AMP" have that prefix removed before the suffix is added.
-            // Substring(0, 3) throws for codes shorter than three characters, so the code must
-            // have at least three characters.
-            tcEscandal = tcEscandal.Substring(0, 3) == "AMP" ? tcEscandal.Substring(3).Trim() : tcEscandal.Trim();
+            // Codes shorter than three characters are used as they are.
+            tcEscandal = tcEscandal.StartsWith("AMP", StringComparison.Ordinal) ? tcEscandal.Substring(3).Trim() : tcEscandal.Trim();
             tcEscandal = tcEscandal + "LIN";
 
             // True when no other article on the template carries the derived "LIN" code. Lines of
@@ -56,7 +55,7 @@ namespace brinoria.listados.Procesos
             if (String.IsNullOrWhiteSpace(tcEscandal)) { return true; }
 
             // The "AMP" prefix is replaced by the suffix, so "AMPX" and "X" both give "XAMP".
-            if (tcEscandal.Substring(0, 3) == "AMP")
+            if (tcEscandal.StartsWith("AMP", StringComparison.Ordinal))
             {
                 tcEscandal = tcEscandal.Substring(3).Trim() + "AMP";
             }
@@ -83,7 +82,7 @@ namespace brinoria.listados.Procesos
 
             if (String.IsNullOrWhiteSpace(tcEscandal)) { return true; }
 
-            if (tcEscandal.Substring(0, 3) == "AMP")
+            if (tcEscandal.StartsWith("AMP", StringComparison.Ordinal))
             {
                 tcEscandal = tcEscandal.Substring(3).Trim();
             }
