@@ -105,10 +105,10 @@ namespace brinoria.listados.Procesos
 
                 List<PrevisionCobro> lstPrevisonesRemesa = new List<PrevisionCobro>();
 
-                // Unlike the grouping query, this filter does not check for a null or empty
-                // previsions list, but such items never form a group key of their own, and
-                // AddRange on a null list would throw.
+                // Like the grouping query, this filter skips items with a null previsions list,
+                // since AddRange on a null list would throw; empty lists add nothing.
                 _PltPlanifCliGenerar.Where(x => x._DocumentoOk && x._ContabilizadoOk && x._Remesa && x._Banco == lcBanco
+                                            && x._PrevisionesRemesar != null
                                             && x._FechaCreacionDocumento == ldFechaCreacion
                                             && x._TipoEsquemaRemesa == leTipoEsquemaSEPA)
                                     .ForEach(x => lstPrevisonesRemesa.AddRange(x._PrevisionesRemesar));
