@@ -69,8 +69,9 @@ namespace brinoria.listados.Procesos
 
 				if (!toDocumento._Save())
                 {
-					return bResult;
+					return false;
                 }
+				return bResult;
 			}
 
 			toDocumento._Mensaje_Error = oParamenetrosPlanificacion._Incidencias;
