@@ -311,7 +311,7 @@ namespace brinoria.listados.Procesos
 
                 ((ewcheckbox)toControlsOpciones["chFOperacionigualFDo"]).Checked = true; 
 
-                ((ewcheckbox)toControlsOpciones["chFOperacionigualFDo"]).Enabled = (tipoDocumento.SelectedIndex == 3);
+                ((ewcheckbox)toControlsOpciones["chFOperacionigualFDo"]).Enabled = (tipoDocumento.SelectedIndex == indexAlbaran);
                 ((ewcheckbox)toControlsOpciones["chFOperacionigualFDo"]).CheckedChanged -= (sender, e) => CheckFechaOperacionIgualA(sender, e, toControlsOpciones);
                 ((ewcheckbox)toControlsOpciones["chFOperacionigualFDo"]).CheckedChanged += (sender, e) => CheckFechaOperacionIgualA(sender, e, toControlsOpciones);
             }
