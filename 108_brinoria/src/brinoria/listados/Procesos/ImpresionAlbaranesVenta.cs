@@ -117,9 +117,8 @@ namespace brinoria.listados.Procesos
             foreach (DataRow ldRows in ltDatos.Rows)
             {
                 loAlbaranVentaForm = new brinoria.docventatpv.obveVanTPV();
-                // Once a load fails, later loads are skipped by short-circuit, yet printing
-                // continues.
-                lbImprimir = lbImprimir && loAlbaranVentaForm._Load(Convert.ToString(ldRows["EMPRESA"]),
+                // Every note is loaded, even after an earlier failure, and printing continues.
+                lbImprimir = lbImprimir & loAlbaranVentaForm._Load(Convert.ToString(ldRows["EMPRESA"]),
                                 Convert.ToString(ldRows["NUMERO"]),
                                 Convert.ToString(ldRows["LETRA"]));
 
