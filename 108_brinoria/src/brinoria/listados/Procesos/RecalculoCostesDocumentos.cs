@@ -456,13 +456,13 @@ namespace brinoria.listados.Procesos
                     }
 
 
-                    // Recomputed entries overwrite the stored value, so a later line with the same
-                    // key reuses the most recent figure.
-                    if (_cacheCoste.ContainsKey(myKey))
+                    // Line-specific serial or lot costs are not stored, so a later line with the
+                    // same key gets the plain article cost.
+                    if (!lActualizar && _cacheCoste.ContainsKey(myKey))
                     {
                         _cacheCoste[myKey] = nCosteArticle;
                     }
-                    else
+                    else if (!lActualizar)
                     {
                         _cacheCoste.Add(myKey, nCosteArticle);
                     }
