@@ -163,7 +163,7 @@ namespace brinoria.listados.Procesos
             // Entries with a null nuevaFecha keep their date.
             lcSql +=
                 $"SELECT DATOSCONNUMERO.NewNum, DATOSCONNUMERO.OldNum, DATOSCONNUMERO.tipo, DATOSCONNUMERO.tipo_mov, DATOSCONNUMERO.prioridad, DATOSCONNUMERO.fecha, DATOSCONNUMERO.nuevaFecha INTO #DATOSRENUM FROM ( " + Environment.NewLine +
-                $"SELECT ROW_NUMBER() OVER(ORDER BY(SELECT NULL)) as NewNum, * FROM ( " + Environment.NewLine +
+                $"SELECT ROW_NUMBER() OVER(ORDER BY prioridad, fecha ASC, OldNum ASC) as NewNum, * FROM ( " + Environment.NewLine +
                 //APERTURA
                 $"SELECT numero as OldNum, MAX(tipo) as tipo, MAX(tipo_mov) as tipo_mov, MAX(fecha) as fecha, 1 as prioridad, {DB.SQLString(PeriodoIni)} AS nuevaFecha FROM {DB.SQLDatabase("GESTION", "ASIENTOS")} WHERE EMPRESA = {DB.SQLString(CodigoEmpresa)} AND tipo = 1 AND FECHA >= {DB.SQLString(PeriodoIni)} AND FECHA <= {DB.SQLString(PeriodoFin)} GROUP BY NUMERO UNION ALL " + Environment.NewLine +
                 //REGULARIZACIÓN/CANCELACIÓN
@@ -246,7 +246,7 @@ namespace brinoria.listados.Procesos
                 DataTable ldt = new DataTable();
                 // Lists every backup of this scope except the four newest by name, counting the
                 // copy just made. Only the older ones are returned for deletion.
-                lcSql = $"SELECT TABLE_NAME FROM [ZALLAVIASYS].INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME LIKE {DB.SQLString(lcFichero + "%")} EXCEPT SELECT TOP 4 TABLE_NAME FROM[ZALLAVIASYS].INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME LIKE {DB.SQLString(lcFichero + "%")} ORDER BY TABLE_NAME DESC ";
+                lcSql = $"SELECT TABLE_NAME FROM [ZALLAVIASYS].INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME LIKE {DB.SQLString(lcFichero + "%")} EXCEPT SELECT TABLE_NAME FROM (SELECT TOP 4 TABLE_NAME FROM [ZALLAVIASYS].INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME LIKE {DB.SQLString(lcFichero + "%")} ORDER BY TABLE_NAME DESC) AS ULTIMAS ";
 
                 if (DB.SQLExec(lcSql, ref ldt) && ldt.Rows.Count > 0)
                 {
