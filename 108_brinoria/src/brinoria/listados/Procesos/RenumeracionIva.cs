@@ -96,10 +96,10 @@ namespace brinoria.listados.Procesos
         private bool EjecutarRenumeracion()
         {
             // Runs the whole renumbering. Errors are handled and rolled back inside Execute, so
-            // this method reports success whenever Execute returns.
+            // this method reports success only when Execute committed the changes.
             RenumeradorIvaSoportado loRenumerador = new RenumeradorIvaSoportado(_RenumeracionIvaDA, SeguirOrdenEjercicioAnterior, RenumerarIvaComunitario);
             loRenumerador.Execute();
-            return true;
+            return loRenumerador.Ejecutado;
         }
 
         /// <summary>
@@ -208,6 +208,8 @@ namespace brinoria.listados.Procesos
             private IRenumeracionIvaDA AccesoDatos;
 
             private string _ejercicioDeTrabajo = string.Empty;
+
+            public bool Ejecutado { get; private set; }
             
             private RenumeradorIvaSoportado()
             {
@@ -293,6 +295,7 @@ namespace brinoria.listados.Procesos
                     if (Exito)
                     {
                         AccesoDatos.SQLCommit();
+                        Ejecutado = true;
                     }
                     else
                     {
