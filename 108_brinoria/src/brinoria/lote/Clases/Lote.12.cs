@@ -152,7 +152,7 @@ namespace brinoria.lote.Clases
                             if (sumPesoCalc == _Get_Peso_Linea())
                                 _oLinVenDetLotes._lisCodigos[i]._Unidades =  _Get_Unidades_Linea() - sumUnidCalc;
                             else
-                                _oLinVenDetLotes._lisCodigos[i]._Unidades = Math.Ceiling((_oLinVenDetLotes._lisCodigos[i]._Peso / _Get_Peso_Linea() * _Get_Unidades_Linea()));
+                                _oLinVenDetLotes._lisCodigos[i]._Unidades = Math.Ceiling((sumPesoCalc / _Get_Peso_Linea() * _Get_Unidades_Linea())) - sumUnidCalc;
 
                             sumUnidCalc = sumUnidCalc + _oLinVenDetLotes._lisCodigos[i]._Unidades;
                         }
