@@ -91,7 +91,7 @@ namespace brinoria.lote.Clases
                         oLote._Unidades = oLote._Unidades + Sel;
 
                         SelTotal += Sel;
-                        UniSelTotal += SelTotal;
+                        UniSelTotal = SelTotal;
 
                         // Weight follows the same rule, using stock weight and the line's weight.
                         Peso = oLote._StockPeso - oLote._Peso;
