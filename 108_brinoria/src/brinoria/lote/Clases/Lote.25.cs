@@ -55,7 +55,7 @@ namespace brinoria.lote.Clases
                         // instead of replacing it, so several "R" rows for one day make a single
                         // combined count; _dFechaAnterior is reset after every non-"R" row, so the
                         // grouping only holds for consecutive "R" rows.
-                        if (_dFechaAnterior == Convert.ToDateTime(Reader["fecha"]))
+                        if (_cTipoAnt == "R" && _dFechaAnterior == Convert.ToDateTime(Reader["fecha"]))
                         {
                             _nReg += Convert.ToDecimal(Reader["unient"]) - Convert.ToDecimal(Reader["unisal"]);
                             _nRegPeso += Convert.ToDecimal(Reader["pesoent"]) - Convert.ToDecimal(Reader["pesosal"]);
