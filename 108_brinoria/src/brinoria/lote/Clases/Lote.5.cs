@@ -154,6 +154,11 @@ namespace brinoria.lote.Clases
                     _Preparar_UpdateSilent_Coste(_Coste, ref _oSilent);
                 }
                 _Guardar_Asignacion_Lotes();
+                if (_oSilent.Count() > 0)
+                {
+                    toDocumentoLinea._UpdateSilent(_oSilent);
+                    toDocumentoLinea._Save();
+                }
                 return true;
             }
 
