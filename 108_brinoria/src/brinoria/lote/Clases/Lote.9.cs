@@ -195,8 +195,8 @@ namespace brinoria.lote.Clases
             }
             // Divides only when a total exists: cost must be nonzero with nonzero units (or a
             // price type 2 article with boxes), or weight mode must have summed nonzero weight.
-            // Otherwise the cost is 0. Because of the type 2 branch, lnCantidad can still be 0
-            // when division by units is reached.
+            // Otherwise the cost is 0. Because of the type 2 branch, lnCantidad can still be 0,
+            // and then the boxes are the divisor.
             if ((lnCosteLote != 0 && (lnCantidad != 0 || (loArt._Tipo_PVP == 2 && tnCajas != 0))) || (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_peso")) && lnPeso != 0))
             {
 
@@ -205,8 +205,10 @@ namespace brinoria.lote.Clases
                 // (20 + 120) / 40 = 3.50.
                 if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_peso")) && lnPeso != 0)
                     lnCoste = lnCosteLote / lnPeso;
-                else
+                else if (lnCantidad != 0)
                     lnCoste = lnCosteLote / lnCantidad;
+                else
+                    lnCoste = lnCosteLote / tnCajas;
             }
             else
                 lnCoste = 0;
