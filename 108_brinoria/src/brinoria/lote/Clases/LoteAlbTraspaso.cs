@@ -57,9 +57,9 @@ namespace brinoria.lote.Clases
                 return false;
             }
 
-            // Only the origin warehouse stock is refreshed here; the destination warehouse is not
-            // passed.
+            // Both the origin and the destination warehouse stock are refreshed here.
             _Refrescar_Stocks(_Articulo, _Almacen, _Talla, _Color);
+            _Refrescar_Stocks(_Articulo, _AlmDest, _Talla, _Color);
             return true;
         }
     }
