@@ -27,19 +27,22 @@ namespace brinoria.lote.Clases
                     DB.SQLExec(consultaDepositos, ref taula, 0);
                     if (taula != null && taula.Rows.Count > 0)
                     {
+                        decimal sumaUnidades = 0, sumaPeso = 0;
                         foreach (DataRow dr in taula.Rows)
                         {
                             // Starts with a comma because it is appended after "TFECHA = null" in
-                            // the UPDATE below. The amounts come from the first row of taula.
-                            filtroTraspas = ", UNIDADES = UNIDADES + " + DB.SQLString(taula.Rows[0].Field<decimal>("unidades"));
-                            filtroTraspas += ", PESO = PESO + " + DB.SQLString(taula.Rows[0].Field<decimal>("peso"));
+                            // the UPDATE below. The amounts are the totals over all rows of taula.
+                            sumaUnidades += dr.Field<decimal>("unidades");
+                            sumaPeso += dr.Field<decimal>("peso");
+                            filtroTraspas = ", UNIDADES = UNIDADES + " + DB.SQLString(sumaUnidades);
+                            filtroTraspas += ", PESO = PESO + " + DB.SQLString(sumaPeso);
                             string borrado = " DELETE FROM " + DB.SQLDatabase("LOTES", "LTDEPCO") + "   WHERE PERIODO = " + DB.SQLString(_cPeriodo) + "  AND EMPRESA = " + DB.SQLString(toDocumentoLinea._Empresa) + " " + " AND NUMERO = " + DB.SQLString(toDocumentoLinea._Doc_Num) + " " + " AND LINIA = " + DB.SQLString(toDocumentoLinea._Doc_Lin) + " " + " AND LOTE = " + DB.SQLString(dr["lote"]) + " " + " AND UBICA = " + DB.SQLString(dr["ubica"]) + " " + " AND TALLA = " + DB.SQLString(dr["talla"]) + " " + " AND COLOR = " + DB.SQLString(dr["color"]) + " " + " AND TRASPAS = " + DB.SQLString(0);
                             DB.SQLExec(borrado);
                         }
                     }
                     // Runs for every lot record, even when no deposits matched. The entries are
                     // chosen only by the record's ASI value, with no period or company filter.
-                    // When a deposit was found, filtroTraspas adds its units and weight back.
+                    // When deposits were found, filtroTraspas adds their units and weight back.
                     DB.SQLExec("UPDATE " + DB.SQLDatabase("LOTES", "LTDEPCO") + " SET ASI = '', TRASPAS = 0, TFECHA = null " + filtroTraspas + " WHERE ASI = " + DB.SQLString(row["asi"]) + " ");
                     // Cleared for each lot record, so a record without deposits never adds back
                     // amounts from the previous one.

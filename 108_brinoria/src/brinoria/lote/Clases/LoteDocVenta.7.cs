@@ -64,13 +64,17 @@ namespace brinoria.lote.Clases
                     {
                         if (_TRAAS2.Rows.Count > 0)
                         {
+                            decimal _nUnidades = 0, _nPeso = 0;
                             foreach (DataRow r2 in _TRAAS2.Rows)
                             {
                                 // Built with a leading comma so it can be appended after TFECHA in
                                 // the UPDATE below, e.g. 5 units and 2.5 weight give ", UNIDADES =
-                                // UNIDADES + 5, PESO = PESO + 2.5".
-                                _cWhr = ", UNIDADES = UNIDADES + " + DB.SQLString(_TRAAS2.Rows[0].Field<Decimal>("unidades"));
-                                _cWhr = _cWhr + ", PESO = PESO + " + DB.SQLString(_TRAAS2.Rows[0].Field<Decimal>("peso"));
+                                // UNIDADES + 5, PESO = PESO + 2.5". The amounts are the totals of
+                                // all the rows deleted below.
+                                _nUnidades += r2.Field<Decimal>("unidades");
+                                _nPeso += r2.Field<Decimal>("peso");
+                                _cWhr = ", UNIDADES = UNIDADES + " + DB.SQLString(_nUnidades);
+                                _cWhr = _cWhr + ", PESO = PESO + " + DB.SQLString(_nPeso);
 
                                 // The amounts are read into _cWhr before this delete, since the
                                 // rows are gone afterwards.
