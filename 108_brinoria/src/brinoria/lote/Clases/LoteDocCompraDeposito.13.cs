@@ -51,12 +51,16 @@ namespace brinoria.lote.Clases
 
 					if (tlLialDepT != null && tlLialDepT.Rows.Count > 0)
 					{
+						decimal lUnidades = 0;
+						decimal lPeso = 0;
 						foreach (DataRow oRow in tlLialDepT.Rows)
 						{
 							// The amounts are read before the DELETE below, because the rows they
 							// come from are removed there.
-							lWhereN = ", UNIDADES = UNIDADES + " + DB.SQLString(tlLialDepT.Rows[0].Field<decimal>("unidades"));
-							lWhereN += ", PESO = PESO + " + DB.SQLString(tlLialDepT.Rows[0].Field<decimal>("peso"));
+							lUnidades += oRow.Field<decimal>("unidades");
+							lPeso += oRow.Field<decimal>("peso");
+							lWhereN = ", UNIDADES = UNIDADES + " + DB.SQLString(lUnidades);
+							lWhereN += ", PESO = PESO + " + DB.SQLString(lPeso);
 
 							lQry = " DELETE FROM " + DB.SQLDatabase("LOTES", "LTDEPCO")
 							+ "   WHERE PERIODO = " + DB.SQLString(_cPeriodo)

@@ -54,11 +54,15 @@ namespace brinoria.lote.Clases
                     // empty.
                     if (_deposito != null && _deposito.Rows.Count > 0)
                     {
+                        decimal lnUnidades = 0, lnPeso = 0;
                         foreach (DataRow drDeposito in _deposito.Rows)
                         {
-                            // The amounts are read before the DELETE below removes the record.
-                            strCampos = ", UNIDADES = UNIDADES + " + DB.SQLString(_deposito.Rows[0].Field<Decimal>("unidades"));
-                            strCampos = strCampos + ", PESO = PESO + " + DB.SQLString(_deposito.Rows[0].Field<Decimal>("peso"));
+                            // The amounts are read before the DELETE below removes the record, and
+                            // add up over all the records deleted.
+                            lnUnidades += drDeposito.Field<Decimal>("unidades");
+                            lnPeso += drDeposito.Field<Decimal>("peso");
+                            strCampos = ", UNIDADES = UNIDADES + " + DB.SQLString(lnUnidades);
+                            strCampos = strCampos + ", PESO = PESO + " + DB.SQLString(lnPeso);
 
                             strSQL = " DELETE FROM " + DB.SQLDatabase("LOTES", "LTDEPVE") +
                                      "   WHERE PERIODO = " + DB.SQLString(this._cPeriodo) +
