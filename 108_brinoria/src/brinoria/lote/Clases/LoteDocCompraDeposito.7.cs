@@ -86,8 +86,8 @@ namespace brinoria.lote.Clases
                 if (dtlTemp.Rows.Count > 0)
                 {
                     // Each pass takes the next transfer number and a new ASI value. The UPDATE
-                    // below hits every pending row of the combination at once, so only the first
-                    // pass changes anything there.
+                    // below hits every pending row of the combination at once, so a single
+                    // pass is enough.
                     foreach (DataRow row in dtlTemp.Rows)
                     {
                         _iTRaspas++;
@@ -181,6 +181,7 @@ namespace brinoria.lote.Clases
                             DB.SQLString(_Asignado) + ", " +
                             DB.SQLString(_iTRaspas)+ ((_dOldCreated == DateTime.MinValue) ? "" : ", " + DB.SQLString(_dOldCreated))+
                             ") ");
+                        break;
                     }
                 }
             }

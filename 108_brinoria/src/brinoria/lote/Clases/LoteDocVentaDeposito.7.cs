@@ -95,6 +95,7 @@ namespace brinoria.lote.Clases
                         // which links it to them. CREATED is only written when _dOldCreated holds
                         // a real date, so the original creation date survives a rewrite.
                         DB.SQLExec(strQuery3);
+                        break;
                     }
                 }
                 #endregion SQL
