@@ -53,6 +53,7 @@ namespace brinoria.lote.Clases
             //Borrado de LOTES
             //====================
             string lcArticulo = string.Empty, lcAlmacen = string.Empty, lcTalla = string.Empty, lcColor = string.Empty;
+            bool llLineaLeida = false;
 
             if (laDataTable.Rows.Count > 0)
             {
@@ -63,6 +64,10 @@ namespace brinoria.lote.Clases
                     lcAlmacen = dr["ALMACEN"].ToString().Trim();
                     lcTalla = dr["TALLA"].ToString().Trim();
                     lcColor = dr["COLOR"].ToString().Trim();
+                    if (Convert.ToInt32(dr["LINIA"]) == toLinea._LineaReal)
+                    {
+                        llLineaLeida = true;
+                    }
 
                     if (_oLotesConfig._Coste_Lote)
                     {
@@ -80,8 +85,9 @@ namespace brinoria.lote.Clases
 
                         // The values compared here come from the last row read. When no rows were
                         // found they stay empty, so stock is refreshed unless the line's item,
-                        // warehouse, size and colour are all blank too.
-                        if (lcArticulo != toLinea._Articulo.Trim() || lcAlmacen != toLinea._Almacen.Trim()
+                        // warehouse, size and colour are all blank too. Stock is always refreshed
+                        // when any batch row of the deleted line was read.
+                        if (llLineaLeida || lcArticulo != toLinea._Articulo.Trim() || lcAlmacen != toLinea._Almacen.Trim()
                                 || lcTalla != toLinea._Talla.Trim() || lcColor != toLinea._Color.Trim())
                         {
                             _Refrescar_Stocks(toLinea._Articulo, toLinea._Almacen, toLinea._Talla, toLinea._Color);

@@ -39,6 +39,7 @@ namespace brinoria.lote.Clases
             string lcAlmacen = string.Empty;
             string lcTalla = string.Empty;
             string lcColor = string.Empty;
+            bool llLineaLeida = false;
             // With no movements the four values stay empty, so the comparison below differs from
             // any line with a non-empty article and stocks are refreshed.
             if (dt.Rows.Count > 0)
@@ -49,6 +50,10 @@ namespace brinoria.lote.Clases
                     lcAlmacen = dr["ALMACEN"].ToString().Trim();
                     lcTalla = dr["TALLA"].ToString().Trim();
                     lcColor = dr["COLOR"].ToString().Trim();
+                    if (Convert.ToInt32(dr["LINIA"]) == toLinea._LineaReal)
+                    {
+                        llLineaLeida = true;
+                    }
                     // eliminar el coste
                     if (_oLotesConfig._Coste_Lote && Convert.ToInt32(dr["LINIA"]) == toLinea._LineaReal)
                     {
@@ -60,8 +65,9 @@ namespace brinoria.lote.Clases
             }
 
             // Only the last row read is compared; stocks are refreshed when it does not match the
-            // deleted line's article, warehouse, size or colour.
-            if (lcArticulo != toLinea._Articulo.Trim() || lcAlmacen != toLinea._Almacen.Trim() || lcTalla != toLinea._Talla.Trim() || lcColor != toLinea._Color.Trim())
+            // deleted line's article, warehouse, size or colour, and always when any movement of
+            // the deleted line was read.
+            if (llLineaLeida || lcArticulo != toLinea._Articulo.Trim() || lcAlmacen != toLinea._Almacen.Trim() || lcTalla != toLinea._Talla.Trim() || lcColor != toLinea._Color.Trim())
             {
                 _Refrescar_Stocks(toLinea._Articulo, toLinea._Almacen, toLinea._Talla, toLinea._Color); // refrescamos los stocks
             }
