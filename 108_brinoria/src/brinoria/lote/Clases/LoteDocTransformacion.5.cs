@@ -92,7 +92,7 @@ namespace brinoria.lote.Clases
             // The lot data is read for the current period, company, number and real line, and only
             // rows with a non-empty lot are kept. The caller's column list goes straight after
             // LOTE, so it must start with a comma.
-            DB.SQLExec("SELECT ARTICULO,LOTE" + lcConsulta + " FROM " + DB.SQLDatabase("LOTES", "LTDTRAN") + " WHERE PERIODO = " + DB.SQLString(_cPeriodo, 0, ' ', false) + "  AND EMPRESA   = " + DB.SQLString(_oDocLin._Empresa) + " AND NUMERO    = " + DB.SQLString(_oDocLin._Numero) + " AND LINIA = " + DB.SQLString(_oDocLin._LineaReal) + " AND LOTE!='' ", ref loTabla);
+            DB.SQLExec("SELECT ARTICULO,LOTE" + lcConsulta + " FROM " + DB.SQLDatabase("LOTES", "LTDTRAN") + " WHERE PERIODO = " + DB.SQLString(_cPeriodo, 0, ' ', false) + "  AND EMPRESA   = " + DB.SQLString(_oDocLin._Empresa) + " AND NUMERO    = " + DB.SQLString(_oDocLin._Numero) + " AND LINIA = " + DB.SQLString(Math.Abs(_oDocLin._LineaReal)) + " AND LOTE!='' ", ref loTabla);
             return loTabla;
         }
         #endregion

@@ -24,7 +24,7 @@ namespace brinoria.lote.Clases
 		{
 			// Only rows whose Asi is still empty get the new value, so lots that already have a
 			// cost entry keep their original link.
-			DB.SQLExec(" Update " + DB.SQLDatabase("LOTES", "LTDTRAN") + " Set Asi = " + DB.SQLString(lcAsi) + " WHERE PERIODO = " + DB.SQLString(_cPeriodo) + "  AND EMPRESA = " + DB.SQLString(_oDocLin._Empresa) + " AND NUMERO = " + DB.SQLString(_oDocLin._Numero) + " AND LINIA = " + DB.SQLString(_oDocLin._LineaReal) + " And asi = '' ");
+			DB.SQLExec(" Update " + DB.SQLDatabase("LOTES", "LTDTRAN") + " Set Asi = " + DB.SQLString(lcAsi) + " WHERE PERIODO = " + DB.SQLString(_cPeriodo) + "  AND EMPRESA = " + DB.SQLString(_oDocLin._Empresa) + " AND NUMERO = " + DB.SQLString(_oDocLin._Numero) + " AND LINIA = " + DB.SQLString(Math.Abs(_oDocLin._LineaReal)) + " And asi = '' ");
 		}
 
 		/// <summary>
@@ -89,9 +89,8 @@ namespace brinoria.lote.Clases
 			}
 
 
-			// This delete filters on the raw _LineaReal, while the select above used its absolute
-			// value, so for a negative line the two statements target different rows.
-			if (!DB.SQLExec("Delete From " + DB.SQLDatabase("LOTES", "LTDTRAN") + " Where empresa = " + DB.SQLString(toLinea._Empresa) + " And numero = " + DB.SQLString(toLinea._Numero) + " And linia = " + DB.SQLString(toLinea._LineaReal) + " And periodo = " + DB.SQLString(_cPeriodo)))
+			// The delete filters on the same positive line number as the select above.
+			if (!DB.SQLExec("Delete From " + DB.SQLDatabase("LOTES", "LTDTRAN") + " Where empresa = " + DB.SQLString(toLinea._Empresa) + " And numero = " + DB.SQLString(toLinea._Numero) + " And linia = " + DB.SQLString(lnLinea) + " And periodo = " + DB.SQLString(_cPeriodo)))
 			{
 				return false;
 			}
@@ -111,9 +110,9 @@ namespace brinoria.lote.Clases
 					lcColor = loRow["COLOR"].ToString().Trim();
 					if (_oLotesConfig._Coste_Lote)
 					{
-						// Cost rows are removed only when the stored LINIA equals the raw
-						// _LineaReal, so with a negative line no COSTELOT rows are deleted.
-						if (Convert.ToInt32(loRow["LINIA"]) == toLinea._LineaReal)
+						// Cost rows are removed only when the stored LINIA is the line's own
+						// positive line number.
+						if (Convert.ToInt32(loRow["LINIA"]) == lnLinea)
 						{
 							DB.SQLExec("DELETE " + DB.SQLDatabase("LOTES", "COSTELOT") + " WHERE ASI = " + DB.SQLString(loRow["asi"]) + " ");
 						}
