@@ -842,16 +842,16 @@ namespace brinoria.listados.Forms
             else if (lcProp == nameof(_GeneradorListados.EsMultiejercicio))
             {
                 // Keeps the "Desglosado por ejercicio" checkbox in step with EsMultiejercicio,
-                // after asking the user. The check reads _FormListado, so it needs a preview to
-                // have been built already.
-                if (_GeneradorListados.EsMultiejercicio && !_FormListado._Opciones.ContainsKey("chDesglosadoporejerc"))
+                // after asking the user. The check reads _FormListado's options, so it is skipped
+                // while no preview has been built.
+                if (_GeneradorListados.EsMultiejercicio && _FormListado != null && !_FormListado._Opciones.ContainsKey("chDesglosadoporejerc"))
                 {
                     if (_MessageBox("¿Desea añadir el control \"Desglosado por ejercicio\" al informe?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.No) == DialogResult.Yes)
                     {
                         _GeneradorListados._AddOpcion("checkbox", "Desglosado por ejercicio", false);
                     }
                 }
-                else if (!_GeneradorListados.EsMultiejercicio && _FormListado._Opciones.ContainsKey("chDesglosadoporejerc"))
+                else if (!_GeneradorListados.EsMultiejercicio && _FormListado != null && _FormListado._Opciones.ContainsKey("chDesglosadoporejerc"))
                 {
                     if (_MessageBox("¿Desea borrar el control \"Desglosado por ejercicio\" del informe?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.No) == DialogResult.Yes)
                     {
@@ -1076,7 +1076,7 @@ namespace brinoria.listados.Forms
         }
         /// <summary>
         /// Rebuilds the option dictionaries in the order of listElementos_Opciones, matching each
-        /// entry on the first key of the option's own dictionary. Options that have no matching
+        /// entry on the option's key in _AddOpciones. Options that have no matching
         /// entry are left out.
         /// </summary>
         private void _ReordenarOpciones()
@@ -1091,7 +1091,7 @@ namespace brinoria.listados.Forms
                     foreach (var item2 in _GeneradorListados._AddOpciones)
                     {
 
-                        if (item._Nombre.Trim() == ((Dictionary<string, object>)item2.Value).Keys.First().Trim())
+                        if (item._Clase.Trim() == item2.Key.ToString().Trim())
                         {
                             ldcTemporalOpciones.Add(item2.Key, item2.Value);
                             ldcTemporalOpcionesPropiedades.Add(item2.Key, _GeneradorListados._AddOpcionesPropiedades[item2.Key]);
@@ -1228,8 +1228,8 @@ namespace brinoria.listados.Forms
 
                     // Option names may repeat, so each repeat gets a numeric suffix so that the
                     // list entries can be told apart. With two "Fecha" options already listed as
-                    // "Fecha" and "Fecha 1", a third becomes "Fecha 2". _ReordenarOpciones and
-                    // listBoxOpciones_SelectedIndexChanged match on the bare name, so a suffixed
+                    // "Fecha" and "Fecha 1", a third becomes "Fecha 2".
+                    // listBoxOpciones_SelectedIndexChanged matches on the bare name, so a suffixed
                     // entry never matches there.
                     if (listElementos_Opciones.Where(obj => obj.ToString() == ldcOpcion.Keys.First()).Count() == 0)
                     {
