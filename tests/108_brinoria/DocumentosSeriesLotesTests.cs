@@ -338,5 +338,57 @@ namespace Tests.Brinoria
             // The database is the default year's, which DB.Ejercicio_EW names ([multiples_ejercicios] with none).
             Assert.Contains(".dbo.TIPO_IVA (CODIGO, NOMBRE, CERO, CTA_IV_SOP, CTA_IV_REP) VALUES ('T9', 'EXPORT', 1, '472000099', '477000099');", _lstSql.Where(s => s.StartsWith(" INSERT INTO [") && s.Contains(".TIPO_IVA (")).Select(s => s.Substring(s.IndexOf(".dbo.")).TrimEnd()));
         }
+
+        // 9. A lot's ledger (Lote._Cuenta_Corriente_Lotes, as 078's lot detail listing reads it)
+        // with its opening stock of 10 and an inventory count of 7, both on the period's first
+        // day: the count replaces the balance, so its row takes 3 out and leaves 7.
+        [Fact]
+        public void RecuentoDelPrimerDia_DejaElSaldoEnLoContado()
+        {
+            Global("wd_periodoini", new DateTime(2024, 1, 1));
+            Global("wd_periodofin", new DateTime(2024, 12, 31));
+            // Company 01 keeps its own stock.
+            Global("wl_normal", true);
+            Global("wc_empstock", "01");
+            DataTable Movimiento(string tcTipo, string tcOrden, decimal tnUnidades)
+            {
+                DataTable ldt = Tabla("tipo,orden,numero,proveedor");
+                foreach (string lcColumna in new[] { "unient", "unisal", "pesoent", "pesosal", "total", "totalpeso" })
+                    ldt.Columns.Add(lcColumna, typeof(decimal));
+                ldt.Columns.Add("fecha", typeof(DateTime));
+                ldt.Columns.Add("linia", typeof(int));
+                ldt.Columns.Add("traspas", typeof(int));
+                ldt.Rows.Add(tcTipo, tcOrden, "", "", tnUnidades, 0m, 0m, 0m, 0m, 0m, new DateTime(2024, 1, 1), 1, 0);
+                return ldt;
+            }
+            // What SQL Server answers to the opening stock and inventory count queries, which the
+            // ledger sends from several threads at once.
+            var ldicMovimientos = new Dictionary<string, DataTable> { { ".ltstini lt ", Movimiento("SI", "01", 10m) }, { ".ltregul lt ", Movimiento("R", "13", 7m) } };
+            DB._SQLEXEC_Before_Delegate lResponder = (ref string tcSql, ref bool tlOk) =>
+            {
+                foreach (KeyValuePair<string, DataTable> loMovimiento in ldicMovimientos)
+                {
+                    if (tcSql.IndexOf(loMovimiento.Key, StringComparison.OrdinalIgnoreCase) >= 0)
+                    {
+                        lock (_lstRespuestas) _lstRespuestas.Add(tcSql);
+                        MemoryCache.Default.Set(tcSql, loMovimiento.Value, DateTimeOffset.Now.AddMinutes(1));
+                        tlOk = true;
+                    }
+                }
+            };
+            DB._SQLEXEC_Before += lResponder;
+            DataTable ldtCuenta;
+            try
+            {
+                ldtCuenta = new brinoria.lote.Clases.Lote()._Cuenta_Corriente_Lotes(" AND lt.articulo = 'ART1' AND lt.lote = 'L1'");
+            }
+            finally
+            {
+                DB._SQLEXEC_Before -= lResponder;
+            }
+
+            DataRow ldrRecuento = ldtCuenta.Rows.Cast<DataRow>().Single(r => Convert.ToString(r["tipo"]) == "R");
+            Assert.Equal(new[] { 0m, 3m, 7m }, new[] { "unient", "unisal", "total" }.Select(c => Convert.ToDecimal(ldrRecuento[c])));
+        }
     }
 }
