@@ -559,11 +559,7 @@ namespace Tests.Brinoria
 
             DataTable ldtListado = _DataTableRespondido(loListado, "(ticket.entrega - ticket.cambio)", ldtCobros);
 
-            var laTotales = new List<decimal>();
-            foreach (DataRow loFila in ldtListado.Rows)
-                if (loFila["forma_cob"].ToString().StartsWith("TOTAL"))
-                    laTotales.Add(Convert.ToDecimal(loFila["importe"]));
-            Assert.Equal(new List<decimal> { 150m, 20m }, laTotales);
+            Assert.Equal(new[] { 150m, 20m }, ldtListado.AsEnumerable().Where(r => r["forma_cob"].ToString().StartsWith("TOTAL")).Select(r => Convert.ToDecimal(r["importe"])));
         }
 
         // The quotes listing: a line priced per thousand (TipoPrec 3) takes its currency unit
@@ -602,11 +598,7 @@ namespace Tests.Brinoria
 
             DataTable ldtListado = _DataTableRespondido(loListado, "re.reposicion as importe", ldtReposiciones);
 
-            var laTotales = new List<decimal>();
-            foreach (DataRow loFila in ldtListado.Rows)
-                if (loFila["titulo"].ToString().StartsWith("TOTAL"))
-                    laTotales.Add(Convert.ToDecimal(loFila["importe"]));
-            Assert.Equal(new List<decimal> { 100m, 40m }, laTotales);
+            Assert.Equal(new[] { 100m, 40m }, ldtListado.AsEnumerable().Where(r => r["titulo"].ToString().StartsWith("TOTAL")).Select(r => Convert.ToDecimal(r["importe"])));
         }
 
         // The serials' movement history with a technicians' movement, whose date no document
