@@ -17,7 +17,7 @@ namespace brinoria.lote.Clases
             _Addons_Cargar();
         }
         
-        public LoteDocVenta(string tcLote, IDocumentLinea toDocumentoLin = null)
+        public LoteDocVenta(string tcLote, IDocumentLinea toDocumentoLin = null) : base(tcLote, toDocumentoLin)
         {
             // Set before loading extensions so they see this lot as belonging to an outgoing
             // document.
