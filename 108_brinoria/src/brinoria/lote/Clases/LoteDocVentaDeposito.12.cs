@@ -131,7 +131,7 @@ namespace brinoria.lote.Clases
         public bool _Update(docsven.Docsven.IDocVentaCab toCabecera, IEnumerable<docsven.Docsven.IDocVentaLin> toLineas, docsven.CampsDocVentaCab teCampo, object toValue)
         {
 
-            if (teCampo == CampsDocVentaCab.Serie)
+            if (teCampo == CampsDocVentaCab.Serie && toLineas.Any())
             {
                 string tcNumero = string.Empty;
 
@@ -139,7 +139,7 @@ namespace brinoria.lote.Clases
                 // makes this cast throw.
                 ewCampo tSerie = (ewCampo)toValue;
                 // La tabla de series debe actualizarse en caso de que exista el numero
-                DB.SQLExec("UPDATE " + DB.SQLDatabase("LOTES", "LTDEPVE") + "  SET PERIODO = " + DB.SQLString(_cPeriodo) + ",FECHA = " + DB.SQLString(tSerie._NewVal) +
+                DB.SQLExec("UPDATE " + DB.SQLDatabase("LOTES", "LTDEPVE") + "  SET PERIODO = " + DB.SQLString(_cPeriodo) + ",LETRA = " + DB.SQLString(tSerie._NewVal) +
                            " WHERE PERIODO = " + DB.SQLString(_cPeriodo) + "  AND EMPRESA = " + DB.SQLString(toLineas.FirstOrDefault()._Empresa) +
                            " AND NUMERO = " + DB.SQLString(toLineas.FirstOrDefault()._Numero) + " AND LETRA = " + DB.SQLString(toLineas.FirstOrDefault()._Letra));
 
