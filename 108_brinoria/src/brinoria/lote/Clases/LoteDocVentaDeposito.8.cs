@@ -26,12 +26,12 @@ namespace brinoria.lote.Clases
         }
         protected override decimal _Get_Peso_Linea()
         {
-            // Divides the line weight by the pending units only when some units are served and
-            // some remain, which also avoids dividing by zero. For example, weight 30 with units
-            // 10 and served 4 gives 30 / 6 = 5. Otherwise the whole weight is returned.
-            if (_oDocLin._Servidas != 0 && (_oDocLin._Unidades - _oDocLin._Servidas) != 0)
+            // Prorates the line weight to the pending units only when some units are served and
+            // some remain, and only when the units are not zero. For example, weight 30 with units
+            // 10 and served 4 gives 30 * 6 / 10 = 18. Otherwise the whole weight is returned.
+            if (_oDocLin._Servidas != 0 && (_oDocLin._Unidades - _oDocLin._Servidas) != 0 && _oDocLin._Unidades != 0)
             {
-                return _oDocLin._Peso / (_oDocLin._Unidades - _oDocLin._Servidas);
+                return _oDocLin._Peso * (_oDocLin._Unidades - _oDocLin._Servidas) / _oDocLin._Unidades;
             }
             return _oDocLin._Peso;
         }
