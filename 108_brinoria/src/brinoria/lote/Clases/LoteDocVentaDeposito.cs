@@ -11,7 +11,7 @@ namespace brinoria.lote.Clases
     {
         public LoteDocVentaDeposito() { _lDocEntrada = false; }
 
-        public LoteDocVentaDeposito(string tcLote, IDocumentLinea toDocumentoLin = null)
+        public LoteDocVentaDeposito(string tcLote, IDocumentLinea toDocumentoLin = null) : base(tcLote, toDocumentoLin)
         {
             _lDocEntrada = false;
         }
