@@ -151,10 +151,10 @@ namespace brinoria.lote.Clases
             string lcSt = string.Empty;
 
             // The CREATED column is written only when _OldCreated differs from DateTime.MinValue.
-            // A null _OldCreated also differs from it, so CREATED is still included.
+            // A null _OldCreated is treated the same as DateTime.MinValue, so CREATED is left out.
             lcSt = "INSERT INTO " + DB.SQLDatabase("LOTES", "PESADAS") +
-                   "  (UNIDADES,BRUTO,TARA1,TARA2,PESO,ASI,LINIA,CAJAS" + (this._OldCreated == DateTime.MinValue ? "" : ",CREATED") + ") VALUES (" +
-                   DB.SQLString(this._Unidades, 0) + ", " + DB.SQLString(this._PesoBruto, 0) + ", " + DB.SQLString(this._TaraPalet, 0) + ", " + DB.SQLString(this._TaraUnitario, 0) + ", " + DB.SQLString(this._PesoNeto, 0) + ", " + DB.SQLString(this._Asi, 0)+ ", " + DB.SQLString(this._Linia, 0) + ", " + DB.SQLString(this._Cajas, 0) + " " + (this._OldCreated == DateTime.MinValue ? "" : ", " + DB.SQLString(this._OldCreated, 0)) + ") ";
+                   "  (UNIDADES,BRUTO,TARA1,TARA2,PESO,ASI,LINIA,CAJAS" + ((this._OldCreated ?? DateTime.MinValue) == DateTime.MinValue ? "" : ",CREATED") + ") VALUES (" +
+                   DB.SQLString(this._Unidades, 0) + ", " + DB.SQLString(this._PesoBruto, 0) + ", " + DB.SQLString(this._TaraPalet, 0) + ", " + DB.SQLString(this._TaraUnitario, 0) + ", " + DB.SQLString(this._PesoNeto, 0) + ", " + DB.SQLString(this._Asi, 0)+ ", " + DB.SQLString(this._Linia, 0) + ", " + DB.SQLString(this._Cajas, 0) + " " + ((this._OldCreated ?? DateTime.MinValue) == DateTime.MinValue ? "" : ", " + DB.SQLString(this._OldCreated, 0)) + ") ";
             if (!DB.SQLExec(lcSt)) return false;
 
             return true;
