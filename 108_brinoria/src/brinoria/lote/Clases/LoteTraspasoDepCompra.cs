@@ -136,6 +136,9 @@ namespace brinoria.lote.Clases
                                    DB.SQLString(ltrwLinea["Color"], 0, ' ', false) + ", " + 
                                    DB.SQLString(string.Empty, 0, ' ', false) + ") ");
                     }
+
+                    // The update above already covers every open row of the batch, so one pass is enough.
+                    break;
                 }
             }
 
