@@ -59,25 +59,38 @@ namespace brinoria.lote.Clases
 
 			nUnidadesLote = oTraspaso.AsEnumerable().Sum(lin => lin.Field<decimal>("unidades"));
 			nPesoLote = oTraspaso.AsEnumerable().Sum(lin => lin.Field<decimal>("peso"));
+			decimal nUnidadesResto = (decimal)toLoteTraspaso._Unidades;
+			decimal nPesoResto = (decimal)toLoteTraspaso._Peso;
+			bool lRepartido = false;
 
 
 			if (oTraspaso.Rows.Count > 0)
 			{
 				foreach (DataRow row in oTraspaso.Rows)
 				{
+					if (lRepartido)
+						break;
+					decimal nUnidadesFila = row.Field<decimal>("unidades");
+					decimal nPesoFila = row.Field<decimal>("peso");
+					bool lParcial = nUnidadesFila > nUnidadesResto;
+					decimal nUnidadesTras = lParcial ? nUnidadesResto : nUnidadesFila;
+					decimal nPesoTras = lParcial ? nPesoResto : nPesoFila;
+					nUnidadesResto -= nUnidadesTras;
+					nPesoResto -= nPesoTras;
+					lRepartido = lParcial;
 					TraspasoOrigen += 1;
 					sqlAsi = string.Empty;
 					// This is a fresh ASI generated on every pass. The value from the final pass
 					// is the one passed on to the destination lots below.
 					AsiGen = FUNCTIONS._Random_Asi(20, '0');
 
-					// A partial transfer applies when the pending total exceeds what is being
-					// passed on. The marked row is then cut down to the transferred quantity, and
+					// A partial transfer applies when this row holds more than is still to be
+					// passed on. The marked row is then cut down to that quantity, and
 					// the remainder is re-inserted below as a fresh untransferred row.
-					if (nUnidadesLote > toLoteTraspaso._Unidades)
+					if (lParcial)
 					{
-						sqlAsi = " ,UNIDADES = " + DB.SQLString((decimal)toLoteTraspaso._Unidades) +
-											", PESO = " + DB.SQLString((decimal)toLoteTraspaso._Peso) + " ";
+						sqlAsi = " ,UNIDADES = " + DB.SQLString(nUnidadesTras) +
+											", PESO = " + DB.SQLString(nPesoTras) + " ";
 					}
 
 					// A destination that is itself a deposit line gets no transfer date. Any other
@@ -92,9 +105,8 @@ namespace brinoria.lote.Clases
 					}
 
 
-					// The UPDATE filters on TRASPAS = 0, not on the individual row. With several
-					// pending rows, the first loop pass marks all of them, and later passes find
-					// nothing left to update.
+					// The UPDATE filters on TRASPAS = 0 and on the ASI, units and weight of this
+					// row, so each loop pass marks only its own row.
 					DB.SQLExec(" UPDATE " + DB.SQLDatabase("LOTES", "LTDEPVE") + "  SET TRASPAS = " + DB.SQLString(TraspasoOrigen) +
 										" , ASI = " + DB.SQLString(AsiGen) +
 										sqlAsi +
@@ -107,20 +119,23 @@ namespace brinoria.lote.Clases
 										" AND COLOR     = " + DB.SQLString(toLineaOrigen._Color) +
 										" AND LOTE      = " + DB.SQLString(toLoteTraspaso._Codigo) +
 										" AND UBICA     = " + DB.SQLString(toLoteTraspaso._Ubicacion) +
-										" AND TRASPAS   = " + DB.SQLString(0));
+										" AND TRASPAS   = " + DB.SQLString(0) +
+										" AND ASI       = " + DB.SQLString(row["Asi"]) +
+										" AND UNIDADES  = " + DB.SQLString(nUnidadesFila) +
+										" AND PESO      = " + DB.SQLString(nPesoFila));
 
 
 					// Worked numbers: with 10 pending units and 4 transferred, the marked row
 					// keeps UNIDADES = 4 and the new row gets 10 - 4 = 6. Weight is split the same
 					// way.
-					if (nUnidadesLote > toLoteTraspaso._Unidades)
+					if (lParcial)
 					{
 
 						// Only the in-memory copy is changed here. It supplies the values for the
 						// INSERT, which leaves TRASPAS to its default and writes ASI empty, so the
 						// remainder row is treated as pending again.
-						row["unidades"] = nUnidadesLote - toLoteTraspaso._Unidades;
-						row["peso"] = nPesoLote - toLoteTraspaso._Peso;
+						row["unidades"] = nUnidadesFila - nUnidadesTras;
+						row["peso"] = nPesoFila - nPesoTras;
 
 						DB.SQLExec("INSERT INTO " + DB.SQLDatabase("LOTES", "LTDEPVE") + "  (EMPRESA,LETRA,NUMERO,FECHA,ARTICULO,LINIA,LOTE,UNIDADES,PERIODO,ALMACEN,CADUCIDAD,UBICA,FECHA2,PESO,TALLA,COLOR,ASI) " +
 																									 "VALUES (" + DB.SQLString(row["Empresa"]) + ", " + DB.SQLString(row["Letra"]) + ", " + DB.SQLString(row["Numero"]) + ", " + DB.SQLString(row["Fecha"]) + ", " +
