@@ -107,7 +107,8 @@ namespace brinoria.lote.Clases
                 {
                     oLotesDepositoTraspaso item = new oLotesDepositoTraspaso
                     {
-                        _Codigo = row.Field<string>("lote").TrimEnd()
+                        _Codigo = row.Field<string>("lote").TrimEnd(),
+                        _Ubicacion = Convert.ToString(row["ubica"]).TrimEnd()
                     };
                     // Expiry is read only when the batch configuration tracks it, so the column is
                     // not touched otherwise.

@@ -34,6 +34,7 @@ namespace brinoria.lote.Clases
                 {
                     oLotesDepositoTraspaso oLote = new oLotesDepositoTraspaso();
                     oLote._Codigo = oRow.Field<string>("lote").TrimEnd();
+                    oLote._Ubicacion = Convert.ToString(oRow["ubica"]).TrimEnd();
                     // When the lot configuration has no expiry, the expiry date is left unset
                     // instead of being copied from the order.
                     if (!_oLotesConfig._Sin_Caducidad)

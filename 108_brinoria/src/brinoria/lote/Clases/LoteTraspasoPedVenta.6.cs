@@ -34,6 +34,7 @@ namespace brinoria.lote.Clases
                 {
                     oLotesDepositoTraspaso oLote = new oLotesDepositoTraspaso();
                     oLote._Codigo = loRow.Field<string>("lote").TrimEnd();
+                    oLote._Ubicacion = Convert.ToString(loRow["ubica"]).TrimEnd();
 
                     //Si el deposito NO se controlan las caducidades en el documento.Para los albaranes de venta se copia la que está en la línea de pedido, que se haya copiado del stock MANUALMENTE.
                     if (!_oLotesConfig._Sin_Caducidad)
