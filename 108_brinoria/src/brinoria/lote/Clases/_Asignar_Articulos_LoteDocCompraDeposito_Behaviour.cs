@@ -39,7 +39,7 @@ namespace brinoria.lote.Clases
                 + " AND NUMERO = " + brinoria.db.DB.SQLString(toLinea._Numero)
                 + " AND LINIA = " + brinoria.db.DB.SQLString(toLinea._LineaReal)
                 + " AND LOTE = " + brinoria.db.DB.SQLString(toLote._Lote)
-                + " AND UBICA = " + brinoria.db.DB.SQLString("")
+                + " AND UBICA = " + brinoria.db.DB.SQLString(toLote._Ubicacion)
                 + " AND TALLA = " + brinoria.db.DB.SQLString(toLinea._Talla)
                 + " AND COLOR = " + brinoria.db.DB.SQLString(toLinea._Color), ref _dtLotesVentas);
 
