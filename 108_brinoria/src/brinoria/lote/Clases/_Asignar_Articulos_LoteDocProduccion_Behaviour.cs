@@ -39,7 +39,7 @@ namespace brinoria.lote.Clases
                        " AND NUMERO = " + DB.SQLString(toLinea._Numero) +
                        " AND LINIA = " + DB.SQLString(_LineaReal) +
                        " AND LOTE = " + DB.SQLString(toLote._Lote) +
-                       " AND UBICA = " + DB.SQLString("") +
+                       " AND UBICA = " + DB.SQLString(toLote._Ubicacion) +
                        " AND TALLA = " + DB.SQLString(toLinea._Talla) +
                        " AND COLOR = " + DB.SQLString(toLinea._Color) +
                        "", ref _dt1);
