@@ -36,7 +36,7 @@ namespace brinoria.lote.Clases
                     " AND NUMERO = " + DB.SQLString(toLinea._Numero) +
                     " AND LINIA = " + DB.SQLString(nLineaSinSigno) +
                     " AND LOTE = " + DB.SQLString(toLote._Lote) +
-                    " AND UBICA = " + DB.SQLString("") +
+                    " AND UBICA = " + DB.SQLString(toLote._Ubicacion) +
                     " AND TALLA = " + DB.SQLString(toLinea._Talla) +
                     " AND COLOR = " + DB.SQLString(toLinea._Color)
                     , ref dt);
