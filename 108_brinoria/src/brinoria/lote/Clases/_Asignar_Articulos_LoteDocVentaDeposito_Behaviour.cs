@@ -9,7 +9,7 @@ namespace brinoria.lote.Clases
 {
     /// <summary>
     /// Assigns a lot to a sales deposit line in LTDEPVE, adding a row only when none exists for
-    /// that line, lot, size and colour.
+    /// that line, lot, location, size and colour.
     /// </summary>
     public class _Asignar_Articulos_LoteDocVentaDeposito_Behaviour : IValidadorLote
     {
@@ -23,8 +23,7 @@ namespace brinoria.lote.Clases
         {
             // Verifica si existeix el element
             DataTable dtLotesCandidats = new DataTable();
-            // The existence check fixes UBICA to an empty location, while the insert writes the
-            // lot's own location.
+            // The existence check uses the lot's own location, the same one the insert writes.
             DB.SQLExec(
                 " SELECT 1 FROM " + DB.SQLDatabase("LOTES", "LTDEPVE") + "   WHERE PERIODO = " + DB.SQLString(_cPeriodo) +
                 " AND EMPRESA = " + DB.SQLString(toLinea._Empresa) +
@@ -32,7 +31,7 @@ namespace brinoria.lote.Clases
                 " AND NUMERO = " + DB.SQLString(toLinea._Numero) +
                 " AND LINIA = " + DB.SQLString(toLinea._LineaReal) +
                 " AND LOTE = " + DB.SQLString(toLote._Lote) +
-                " AND UBICA = " + DB.SQLString("") +
+                " AND UBICA = " + DB.SQLString(toLote._Ubicacion) +
                 " AND TALLA = " + DB.SQLString(toLinea._Talla) +
                 " AND COLOR = " + DB.SQLString(toLinea._Color),
                 ref dtLotesCandidats);
