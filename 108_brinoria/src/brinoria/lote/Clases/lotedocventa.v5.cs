@@ -59,7 +59,7 @@ namespace brinoria.lote.Clases
                 // were added.
                 cSQL = " SELECT *" +
                        " FROM " + DB.SQLDatabase("LOTES", "LTALBVE") + "  " +
-                       " WHERE 1 = 1 " + _cSQL_Restricciones_ +
+                       " WHERE 1 = 1 " + _cSQL_Restricciones_ + cPeriodo +
                        " AND TALLA      = " + DB.SQLString(_oDocLin._Talla) + 
                        " AND COLOR      = " + DB.SQLString(_oDocLin._Color) + 
                        " AND LOTE       = " + DB.SQLString(toDetCodigo._Codigo) + 
