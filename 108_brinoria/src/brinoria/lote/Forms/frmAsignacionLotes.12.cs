@@ -139,8 +139,8 @@ namespace brinoria.lote.Forms
 
             if (tlPesadasOk)
             {
-                // The key is cleared before the units are set, and it is restored only for
-                // selected rows, so an unselected row keeps its units but loses weight and key.
+                // The key is cleared before the units are set, and it is restored when the
+                // weighings hold units or weight; otherwise the row loses weight and key.
                 _LinVenDetLotes._lisCodigos[tiIndiceLotes]._Asi = string.Empty;
                 _LinVenDetLotes._lisCodigos[tiIndiceLotes]._Unidades = ldUnidades;
 
@@ -151,8 +151,8 @@ namespace brinoria.lote.Forms
                     ewgridLotes._Grid.CurrentCell = ewgridLotes._Grid.CurrentRow.Cells[NomColsLotes._Unidades.ToString()];
                 }
 
-                // Weight and the weighing key are only kept on selected batch rows.
-                if (_LinVenDetLotes._lisCodigos[tiIndiceLotes]._Sel)
+                // Rows with weighed units or weight are selected and keep weight and weighing key.
+                if (ldUnidades != 0 || ldPeso != 0)
                 {
                     _LinVenDetLotes._lisCodigos[tiIndiceLotes]._Sel = true;
 
