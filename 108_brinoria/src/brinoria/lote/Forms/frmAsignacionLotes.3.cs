@@ -7,6 +7,10 @@ namespace brinoria.lote.Forms
 {
     public partial class frmAsignacionLotes : brinoria.formul.Forms.FormSatelite
     {
+        // Units and weight of the current row at the last header refresh, which the header totals include.
+        private decimal _dUniFilaRefrescada;
+        private decimal _dPesFilaRefrescada;
+
         #region EVENTOS
         /// <summary>
         /// Locks are set per cell on entry because the grid only offers ReadOnly per column: the
@@ -203,10 +207,10 @@ namespace brinoria.lote.Forms
                     // When these units exactly close the line's remaining units, the row takes the
                     // line's remaining weight instead of a computed one, so line totals match.
                     // Example: document weight 50, assigned 42 gives 8.
-                    if (_Obtener_Unidades_Documento() - ewTxtUniAsig.Value == Convert.ToDecimal(ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._Unidades.ToString()].Value))
+                    if (_Obtener_Unidades_Documento() - (ewTxtUniAsig.Value - _dUniFilaRefrescada) == Convert.ToDecimal(ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._Unidades.ToString()].Value))
                     {
                         if (lSelUnidadesIguales) { ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._Peso.ToString()].Value = Convert.ToDecimal(ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._StockPeso.ToString()].Value); }
-                        else { ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._Peso.ToString()].Value = Convert.ToDecimal(_Obtener_Peso_Documento() - ewTxtPesAsig.Value); }
+                        else { ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._Peso.ToString()].Value = Convert.ToDecimal(_Obtener_Peso_Documento() - (ewTxtPesAsig.Value - _dPesFilaRefrescada)); }
                     }
                     else
                     {
@@ -329,8 +333,10 @@ namespace brinoria.lote.Forms
             if (ewgridLotes._Grid.Rows.Count > 0)
             {
                 ewTxtUnidades.Value = Convert.ToDecimal(ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._Stock.ToString()].Value);
+                _dUniFilaRefrescada = Convert.ToDecimal(ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._Unidades.ToString()].Value);
                 if (_lPeso)
                 {
+                    _dPesFilaRefrescada = Convert.ToDecimal(ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._Peso.ToString()].Value);
                     ewTxtPeso.Value = Convert.ToDecimal(ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._StockPeso.ToString()].Value);
                 }
             }
