@@ -25,7 +25,7 @@ namespace brinoria.lote.Forms
                 == ewgridLotes._Grid.CurrentCell.ColumnIndex)
             {
                 ewgridLotes._Grid.Columns[NomColsLotes._Codigo.ToString()].ReadOnly = true;
-                if (_LinVenDetLotes._lisCodigos[ewgridLotes._Grid.CurrentCell.RowIndex]._Nou)
+                if (((Clases.LinVenDetLotes)ewgridLotes._Grid.CurrentRow.DataBoundItem)._Nou)
                 {
                     ewgridLotes._Grid.Columns[NomColsLotes._Codigo.ToString()].ReadOnly = false;
                 }
@@ -37,7 +37,7 @@ namespace brinoria.lote.Forms
                 == ewgridLotes._Grid.CurrentCell.ColumnIndex)
                 {
                     ewgridLotes._Grid.Columns[NomColsLotes._Caducidad.ToString()].ReadOnly = true;
-                    if (_LinVenDetLotes._lisCodigos[ewgridLotes._Grid.CurrentCell.RowIndex]._Nou || _LinVenDetLotes._TratarEntradaStock)
+                    if (((Clases.LinVenDetLotes)ewgridLotes._Grid.CurrentRow.DataBoundItem)._Nou || _LinVenDetLotes._TratarEntradaStock)
                     {
                         ewgridLotes._Grid.Columns[NomColsLotes._Caducidad.ToString()].ReadOnly = false;
                     }
@@ -50,7 +50,7 @@ namespace brinoria.lote.Forms
                 == ewgridLotes._Grid.CurrentCell.ColumnIndex)
                 {
                     ewgridLotes._Grid.Columns[NomColsLotes._Coste.ToString()].ReadOnly = true;
-                    if (_LinVenDetLotes._lisCodigos[ewgridLotes._Grid.CurrentCell.RowIndex]._Nou)
+                    if (((Clases.LinVenDetLotes)ewgridLotes._Grid.CurrentRow.DataBoundItem)._Nou)
                     {
                         ewgridLotes._Grid.Columns[NomColsLotes._Coste.ToString()].ReadOnly = false;
                     }
@@ -63,7 +63,7 @@ namespace brinoria.lote.Forms
                 == ewgridLotes._Grid.CurrentCell.ColumnIndex)
                 {
                     ewgridLotes._Grid.Columns[NomColsLotes._Peso.ToString()].ReadOnly = true;
-                    if (_LinVenDetLotes._lisCodigos[ewgridLotes._Grid.CurrentCell.RowIndex]._Unidades != 0)
+                    if (((Clases.LinVenDetLotes)ewgridLotes._Grid.CurrentRow.DataBoundItem)._Unidades != 0)
                     {
                         ewgridLotes._Grid.Columns[NomColsLotes._Peso.ToString()].ReadOnly = false;
                     }

@@ -129,13 +129,14 @@ namespace brinoria.lote.Forms
         /// <param name="trRowDelete"></param>
         private void ewgridLotes__DataSource_Row_Delete_Event(DataGridViewRow trRowDelete)
         {
-            // Nothing happens on an empty list; below, the grid row index is used directly as the
-            // list index, so rows must stay in the same order as _lisCodigos.
+            // Nothing happens on an empty list; below, the code is taken from the object bound to
+            // the grid row, since the grid shows a sorted copy of _lisCodigos.
             if (_LinVenDetLotes._lisCodigos.Count > 0)
             {
+                LinVenDetLotes loLote = (LinVenDetLotes)trRowDelete.DataBoundItem;
                 // Only rows added in this session (_Nou) can be removed here; codes already stored
                 // must be taken out by setting their units to 0.
-                if (_LinVenDetLotes._lisCodigos[trRowDelete.Index]._Nou == true)
+                if (loLote._Nou == true)
                 {
                     // The default answer is No, so pressing Enter or closing the box keeps the
                     // row.
@@ -146,7 +147,7 @@ namespace brinoria.lote.Forms
                         // The row is removed from the list first and the grid is then rebound to a
                         // fresh copy sorted by _Posicion, because the grid shows a copy and would
                         // not see the change otherwise.
-                        _LinVenDetLotes._lisCodigos.RemoveAt(trRowDelete.Index);
+                        _LinVenDetLotes._lisCodigos.Remove(loLote);
                         ewgridLotes._Grid.DataSource = _LinVenDetLotes._lisCodigos.OrderBy(loEle => loEle._Posicion).ToList<LinVenDetLotes>();
                         ewgridLotes._Grid.Refresh();
                     }
