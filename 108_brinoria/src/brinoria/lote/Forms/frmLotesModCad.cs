@@ -141,6 +141,10 @@ namespace brinoria.lote.Forms
                 {
                     _dOldCaducidadVal = (DateTime?)_GridCaducidad[e.ColumnIndex, e.RowIndex].Value;
                 }
+                else
+                {
+                    _dOldCaducidadVal = null;
+                }
             }
         }
 
@@ -152,7 +156,7 @@ namespace brinoria.lote.Forms
         {
             if (e.ColumnIndex == _GridCaducidad.Columns["Caducidad"].Index && !_lCaducidadValidado)
             {
-                _GridCaducidad[e.ColumnIndex, e.RowIndex].Value = _dOldCaducidadVal;
+                _GridCaducidad[e.ColumnIndex, e.RowIndex].Value = (object)_dOldCaducidadVal ?? DBNull.Value;
             }
         }
 
