@@ -68,7 +68,7 @@ namespace brinoria.lote.UserControls
                 // Saves the line before assignment so the assignment runs against the line's
                 // current values.
                 loLinea._Save();
-                _Asignacion_Lotes(oCampo);
+                _Asignacion_Lotes(oCampo, tlAutomatico);
                 // _NewVal is only filled when the product uses batches, so a null value leaves the
                 // line's units untouched.
                 if ((oCampo._NewVal != null) && (loLinea._Unidades != Convert.ToDecimal(oCampo._NewVal)))
