@@ -626,7 +626,7 @@ namespace brinoria.nortatro
         [Obsolete("Método obsoleto en Marzo de 2021, ahora se debe llamar a _BindForm(string tcNombreForm, IFormBase toForm)", true)]
         public virtual void _BindForm(string tcNombreForm, brinoria.formul.FormBase toForm)
         {
-            _BindForm(tcNombreForm, toForm);
+            _BindForm(tcNombreForm, (IFormBase)toForm);
         }
 
         public virtual void _BindForm(string tcNombreForm, IFormBase toForm)
