@@ -109,7 +109,8 @@ namespace brinoria.nortatro.UserControls
             {
                 // A guide supplies its own size; a plain news item uses a fixed 800 x 600.
                 _Size = new Size(_oNoticiaGuia._Ancho, _oNoticiaGuia._Alto);
-                _nId = _oNoticia._Id;
+                if (_oNoticia != null)
+                    _nId = _oNoticia._Id;
                 _Titulo = _oNoticiaGuia._Nombre;
                 _NumeroPasos = _oNoticiaGuia._Pasos.Count;
             }
@@ -125,7 +126,7 @@ namespace brinoria.nortatro.UserControls
             }
 
             // The button state starts from whether a read date exists.
-            buttonLeida._Leida = _oNoticia._FechaLeida.HasValue;
+            buttonLeida._Leida = _oNoticia?._FechaLeida.HasValue == true;
             _nWalkThroughts = tnWalkThroughts;
         }
         /// <summary>
