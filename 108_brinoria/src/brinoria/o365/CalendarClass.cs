@@ -73,10 +73,9 @@ namespace brinoria.o365
                         }
                         else
                         {
-                            // An empty or null deserialized dictionary rewrites the stored list
-                            // from the current (null) cache instead of fetching, so the property
-                            // can still return null here.
-                            UpdateCalendarList();
+                            // An empty or null deserialized dictionary triggers a live fetch,
+                            // which rebuilds and persists the cache.
+                            _GetCalendars();
                         }
                     }
                     else
@@ -225,9 +224,9 @@ namespace brinoria.o365
             catch (Exception ex)
             {
                 _RaiseException(ex);
+                tlRetorna = false;
             }
-            // Reached only after an exception; tlRetorna is still true unless it was set false
-            // before the failure.
+            // Reached only after an exception; tlRetorna is false here.
             return tlRetorna;
         }
         internal Boolean _RegisterSharedCalendar()
@@ -285,6 +284,7 @@ namespace brinoria.o365
             catch (Exception ex)
             {
                 _RaiseException(ex);
+                tlRetorna = false;
             }
             return tlRetorna;
         }
