@@ -112,8 +112,8 @@ namespace brinoria.o365.Clases
         }
 
         /// <summary>
-        /// Creates the launcher lazily; _Launch disposes it after each use but keeps the field set,
-        /// so a later launch reuses the disposed instance.
+        /// Creates the launcher lazily; _Launch disposes it after each use and clears the field,
+        /// so a later launch creates a new instance.
         /// </summary>
         public IFileDialogLauncher _Dialog
         {
@@ -224,9 +224,8 @@ namespace brinoria.o365.Clases
             try
             {
                 oneDriveFilePath = _TransformPathOneDriveToDrive(oneDriveFilePath);
-                // The local target is cleaned as well, so the saved file name can differ from the
-                // remote name.
-                localFilePath = _CleanStringToUpdate(localFilePath);
+                // The local target is kept as given; only personal-drive remote paths are cleaned
+                // below.
 
                 if (oneDriveFilePath.StartsWith("sh:") && _ValidateConnection(TipoConexion.O365))
                 {
@@ -236,6 +235,7 @@ namespace brinoria.o365.Clases
                 if (oneDriveFilePath.StartsWith("od:") && _ValidateConnection(TipoConexion.OneDrive))
                 {
                     lbResult = true;
+                    oneDriveFilePath = _CleanStringToUpdate(oneDriveFilePath);
                 }
 
                 // The existence check opens its own client and connection, so every download makes
@@ -677,9 +677,10 @@ namespace brinoria.o365.Clases
                     ((FileDialogForm)_Dialog.Form).Dispose();
                 }
 
-                // The launcher is disposed after each launch but the field is not cleared, so the
-                // _Dialog getter will not create a new one.
+                // The launcher is disposed after each launch and the field is cleared, so the
+                // _Dialog getter creates a new one.
                 _oDialog.Dispose();
+                _oDialog = null;
             }
 
             return loResult;
@@ -704,9 +705,8 @@ namespace brinoria.o365.Clases
 
                     if (tcPath.Contains(@"\"))
                     {
-                        // This cuts the untransformed tcPath, so the converted value from the line
-                        // above is overwritten whenever the path contains a backslash.
-                        lcPathTemp = tcPath.Substring(0, tcPath.LastIndexOf(@"\"));
+                        // This cuts the converted value from the line above at its last backslash.
+                        lcPathTemp = lcPathTemp.Substring(0, lcPathTemp.LastIndexOf(@"\"));
 
                         if (!tcPath.EndsWith(@"\"))
                         {
