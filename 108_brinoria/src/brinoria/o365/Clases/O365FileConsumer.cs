@@ -248,6 +248,8 @@ namespace brinoria.o365.Clases
                     lPost = true;
 
                     _Save();
+
+                    _oFolder = null;
                 }
 
             }
@@ -255,13 +257,16 @@ namespace brinoria.o365.Clases
         }
         /// <summary>
         /// The folder client is built once with the credentials present at first call; later token
-        /// changes are not picked up by it.
+        /// changes are picked up only when it is rebuilt after a new login.
         /// </summary>
         bool _hasConnection()
         {
 
             if (_oFolder == null)
             {
+                if (_ServiceResourceIds == null)
+                    return false;
+
                 // Restricts the client to the "SH" drive, matching the "sh:" root probed below.
                 _oFolder = new FolderFileClientManager { AllowedDrives = new string[] { "SH" } };
 
@@ -498,7 +503,7 @@ namespace brinoria.o365.Clases
                         @" SET REFRESHTOKEN = '" + cRefreshToken + "', ONEDRVFOLD = '" + _SqlText(_DefaultPath) + "', CLIENTID = '" + cClientId + @"' ,
                                         RESOURCEIDS = '" + cService + "', ONEDRVUSER = '" + _SqlText(_User) + "', " + 
                                         "CONEXION = " + (lConexion ? DB.SQLTrue() : DB.SQLFalse()) +
-                                        String.Format("WHERE IDCONF = {0} ", lnOffId);
+                                        String.Format(" WHERE IDCONF = {0} ", lnOffId);
                     // The insert does not set IDCONF, so the select above keyed on it may still
                     // miss the new row on the next save.
                     cSqlInsert = "INSERT INTO " + DB.SQLDatabase("OFFLINE", "MULTCONF") + " " +
