@@ -115,6 +115,7 @@ namespace brinoria.o365.Clases
             if (Login(tcMail))
             {
                 lPost = true;
+                _oFolder = null;
                 //si ha hecho login por primera vez hemos obtenido el correo del usuario
                 if (this.RefreshToken != this._RefreshToken)
                 {
