@@ -208,6 +208,7 @@ namespace brinoria.o365
 
             _oAppointment._Subject = _Subject;
             _oAppointment._Description = _Description;
+            _oAppointment._Location = _Location;
             _oAppointment._AllDay = _AllDay;
             _oAppointment._StartDate = _StartDate;
             _oAppointment._EndDate = _EndDate;
