@@ -143,7 +143,7 @@ namespace brinoria.o365.UserControls
             if(result == System.Windows.Forms.DialogResult.Yes)
             {
                 if (!DesignMode)
-                    _GrupoEmpresa._LiberarCuenta();
+                    _GrupoEmpresa?._LiberarCuenta();
 
                 Overdrive oOverdrive = new Overdrive("",false);
                 // The UI, the stored "wl_o365" setting and the application shutdown change only
