@@ -74,9 +74,9 @@ namespace brinoria.o365.UserControls
                     else
                     {
                         // Going through the property rebuilds the consumer once here. The call
-                        // below rebuilds it again without a mode.
+                        // below rebuilds it again with that same mode.
                         _TipoOneDrive = TipoOneDrive.Nodeclarado;
-                        _InitializeFileConsumer(value, _Empresa);
+                        _InitializeFileConsumer(value, _Empresa, _TipoOneDrive);
                     }
                 }
             }
