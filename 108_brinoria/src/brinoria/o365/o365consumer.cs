@@ -209,10 +209,8 @@ namespace brinoria.o365
                 }
                 _ClientId = _O365ManagementUser.ClientId;
                 _RefreshToken = _O365ManagementUser.RefreshToken;
-                // ServiceResourceIds is read through O365Management, which returns the shared
-                // session when the shared calendar or register mode is active, not necessarily
-                // _O365ManagementUser.
-                _ServiceResourceIds = new JavaScriptSerializer().Serialize(O365Management.ServiceResourceIds);
+                // ServiceResourceIds is read from _O365ManagementUser, the session just renewed.
+                _ServiceResourceIds = new JavaScriptSerializer().Serialize(_O365ManagementUser.ServiceResourceIds);
                 Usuario._This._Save();
             }
             return _IsLogged;
@@ -244,8 +242,7 @@ namespace brinoria.o365
         /// <summary>
         /// Silent login for the shared account. The tokens are kept only if no shared e-mail is
         /// registered yet or the signed-in account matches it. Any other account gets an error
-        /// message and is logged out, yet the method still returns true because _IsLogged is left
-        /// set.
+        /// message and is logged out, and the method returns false.
         /// </summary>
         private static bool RenewTokenSage50()
         {
@@ -259,7 +256,7 @@ namespace brinoria.o365
                     _OperatingAs = oAccountInfo.Id;
                 }
                 // Trim on both sides absorbs padding from the stored values before comparing.
-                if (string.IsNullOrWhiteSpace(_SharedEmail) || oAccountInfo.Id.Trim() == _SharedEmail.Trim())
+                if (string.IsNullOrWhiteSpace(_SharedEmail) || (oAccountInfo != null && oAccountInfo.Id.Trim() == _SharedEmail.Trim()))
                 {
                     _SharedRefreshToken = _O365ManagementSage50.RefreshToken;
                     _SharedServiceResourceIds = new JavaScriptSerializer().Serialize(O365ManagementSage50.ServiceResourceIds);
@@ -268,6 +265,7 @@ namespace brinoria.o365
                 {
                     functions.FUNCTIONS._MessageBox("Para esta operación se requiere la cuenta: " + System.Environment.NewLine + _SharedEmail.Trim(), "Error operación o365", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, null);
                     _O365ManagementSage50.Logout();
+                    _IsLogged = false;
                     return _IsLogged;
                 }
             }
