@@ -23,6 +23,10 @@ namespace brinoria.objetos
                 // work completes as cancelled.
                 Thread.ResetAbort();
             }
+            finally
+            {
+                workerThread = null;
+            }
         }
 
         public void Abort()
