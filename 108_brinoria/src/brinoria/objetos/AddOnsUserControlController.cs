@@ -138,8 +138,7 @@ namespace brinoria.objetos
         {
             return _DoAcction(e => e.Save(), (s, r) =>
             {
-                // A null from a missing subscriber becomes false in _DoAcction, which stops the
-                // loop after the first panel.
+                // A null from a missing subscriber lets _DoAcction continue with the next panel.
                 return _OnUserControlSaved?.Invoke(s, r);
             }, toType);
         }
@@ -169,7 +168,7 @@ namespace brinoria.objetos
                 BaseValidationResult loResult = (toAccion(loUserControl) ? new BaseValidationResult(loUserControl) : new BaseValidationResult(false, loUserControl.ErrorMessage, loUserControl));
                 loUserControlsResult.Add(loResult);
                 // Si el evento detiene el proceso o se han producido errores en el UserControl
-                if (!Convert.ToBoolean(toEvent?.Invoke(this, loResult)) || (!loResult.Result && (toType == ActionType.StopOnError || (toType == ActionType.StopOnErrorUserControl && loUserControl.StopOnError))))
+                if (toEvent?.Invoke(this, loResult) == false || (!loResult.Result && (toType == ActionType.StopOnError || (toType == ActionType.StopOnErrorUserControl && loUserControl.StopOnError))))
                 {
                     return loUserControlsResult;
                 }
