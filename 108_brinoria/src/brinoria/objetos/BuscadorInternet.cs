@@ -306,7 +306,7 @@ namespace brinoria.objetos
             // appended to the engine URL.
             String strOpenUrl = tcKeywordString;
 
-            Regex r = new Regex(@"^(http|https|ftp|)\://|[a-zA-Z0-9\-\.]+\.[a-zA-Z](:[a-zA-Z0-9]*)?/?([a-zA-Z0-9\-\._\?\,\'/\\\+&amp;%\$#\=~])*[^\.\,\)\(\s]$", RegexOptions.Compiled | RegexOptions.IgnoreCase);
+            Regex r = new Regex(@"^((http|https|ftp)\://\S+|[a-zA-Z0-9\-\.]+\.[a-zA-Z](:[a-zA-Z0-9]*)?/?([a-zA-Z0-9\-\._\?\,\'/\\\+&amp;%\$#\=~])*[^\.\,\)\(\s])$", RegexOptions.Compiled | RegexOptions.IgnoreCase);
             if (!r.IsMatch(tcKeywordString))
             {
                 // With no engine URL (Personalizado left empty) non-address text is silently
@@ -392,7 +392,7 @@ namespace brinoria.objetos
                 if (lstCtrlDesktopBrowser.Count > 0)
                 {
                     // Cargar la página
-                    if (!tcLoadUrl.StartsWith("http"))
+                    if (!Regex.IsMatch(tcLoadUrl, @"^(https?|ftp)://", RegexOptions.IgnoreCase))
                     {
                         tcLoadUrl = "http://" + tcLoadUrl;
                     }
