@@ -274,7 +274,7 @@ namespace brinoria.objetos
 			}
 			}
 
-		private FlatStyle _oFlatStyle;
+		private FlatStyle _oFlatStyle = FlatStyle.Standard;
 		[Category("Personalizado"),
 		DisplayName("Estilo"),
 		Browsable(true),
@@ -570,14 +570,22 @@ namespace brinoria.objetos
             {
                 // Only flat style replaces white pixels with the background colour. Other styles
                 // show the file unchanged.
+                var loAnterior = Image;
+                Bitmap loBitmap;
+                using (var loFichero = Image.FromFile(tcRuta_Y_FicheroDestino))
+                    loBitmap = new Bitmap(loFichero);
                 if (_FlatStyle != FlatStyle.Flat)
                 {
-                    Image = (Bitmap)Image.FromFile(tcRuta_Y_FicheroDestino);
+                    Image = loBitmap;
                 }
                 else
                 {
-                    Image = (Image)ExtensionesImages.__ChangePixelColor((Bitmap)Image.FromFile(tcRuta_Y_FicheroDestino), Color.White, loColorFondo);
+                    Image = (Image)ExtensionesImages.__ChangePixelColor(loBitmap, Color.White, loColorFondo);
+                    if (!ReferenceEquals(Image, loBitmap))
+                        loBitmap.Dispose();
                 }
+                if (loAnterior != null && !ReferenceEquals(loAnterior, Image))
+                    loAnterior.Dispose();
                 // Returns false for a missing path or an invalid image, and in that case Image is
                 // left unchanged.
                 return true;
