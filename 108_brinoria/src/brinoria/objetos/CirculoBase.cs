@@ -470,14 +470,14 @@ namespace brinoria.objetos {
             DateTime periodoini = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodoini"));
             DateTime periodofin = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodofin"));
             if (DateTime.Today.Year != anyo || fecha < periodoini || fecha > periodofin) {
-                // On 29 February, a target year that is not a leap year makes this constructor
-                // throw ArgumentOutOfRangeException.
-                fecha = new DateTime(anyo, DateTime.Today.Month, DateTime.Today.Day);
+                // On 29 February, a target year that is not a leap year takes the last day of
+                // February instead.
+                fecha = new DateTime(anyo, DateTime.Today.Month, Math.Min(DateTime.Today.Day, DateTime.DaysInMonth(anyo, DateTime.Today.Month)));
                 if (fecha > periodofin) {
-                    fecha = new DateTime(periodoini.Year, DateTime.Today.Month, DateTime.Today.Day);
+                    fecha = new DateTime(periodoini.Year, DateTime.Today.Month, Math.Min(DateTime.Today.Day, DateTime.DaysInMonth(periodoini.Year, DateTime.Today.Month)));
                 }
                 else if (fecha < periodoini) {
-                    fecha = new DateTime(periodofin.Year, DateTime.Today.Month, DateTime.Today.Day);
+                    fecha = new DateTime(periodofin.Year, DateTime.Today.Month, Math.Min(DateTime.Today.Day, DateTime.DaysInMonth(periodofin.Year, DateTime.Today.Month)));
                 }
             }
 
@@ -538,12 +538,12 @@ namespace brinoria.objetos {
                 DateTime periodoini = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodoini"));
                 DateTime periodofin = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodofin"));
                 if (DateTime.Today.Year != anyo || fecha < periodoini || fecha > periodofin) {
-                    fecha = new DateTime(anyo, DateTime.Today.Month, DateTime.Today.Day);
+                    fecha = new DateTime(anyo, DateTime.Today.Month, Math.Min(DateTime.Today.Day, DateTime.DaysInMonth(anyo, DateTime.Today.Month)));
                     if (fecha > periodofin) {
-                        fecha = new DateTime(periodoini.Year, DateTime.Today.Month, DateTime.Today.Day);
+                        fecha = new DateTime(periodoini.Year, DateTime.Today.Month, Math.Min(DateTime.Today.Day, DateTime.DaysInMonth(periodoini.Year, DateTime.Today.Month)));
                     }
                     else if (fecha < periodoini) {
-                        fecha = new DateTime(periodofin.Year, DateTime.Today.Month, DateTime.Today.Day);
+                        fecha = new DateTime(periodofin.Year, DateTime.Today.Month, Math.Min(DateTime.Today.Day, DateTime.DaysInMonth(periodofin.Year, DateTime.Today.Month)));
                     }
                 }
 
