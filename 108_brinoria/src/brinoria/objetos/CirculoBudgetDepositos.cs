@@ -49,7 +49,8 @@ namespace brinoria.objetos
                         $"FROM {brinoria.db.DB.SQLDatabase("GESTION", "C_ALBDEP")} C " +
                         $" INNER JOIN {brinoria.db.DB.SQLDatabase("GESTION", "D_ALBDEP")} D ON C.EMPRESA = D.EMPRESA AND C.NUMERO = D.NUMERO AND C.LETRA = D.LETRA " +
                         $" WHERE {brinoria.global.EW_GLOBAL._Consolida("C.EMPRESA")}" +
-                        $" AND C.FECHA < {brinoria.db.DB.SQLString(tdFechaini)}", ref _dtAnteriores);
+                        $" AND C.FECHA < {brinoria.db.DB.SQLString(tdFechaini)}" +
+                        $" AND C.TRASPASADO = 0 ", ref _dtAnteriores);
                 _valueAnteriores = (_dtAnteriores.Rows.Count > 0) ? Convert.ToDecimal(_dtAnteriores.Rows[0]["TOTAL"]) : 0;
             }
 
