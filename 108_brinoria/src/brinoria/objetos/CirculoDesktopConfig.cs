@@ -104,8 +104,8 @@ namespace brinoria.objetos
             // the user's choice.
             if (!string.IsNullOrWhiteSpace(this._TipoPeriodicidad))
             {
-                ewComboSeleccion.SelectedValue = this._TipoPeriodicidad;
-                _TipoPeriodicidad = string.Empty;
+                ewComboSeleccion.SelectedItem = Enum.Parse(typeof(CirculoBase.eTipoPeriodicidadReucida), this._TipoPeriodicidad);
+                _cTipoPeriodicidad = string.Empty;
             }
 
             // The handler is attached after the initial selection so that binding does not rebuild
@@ -161,7 +161,7 @@ namespace brinoria.objetos
             _oGrid.Columns.Clear();
             _oGrid.AutoGenerateColumns = false;
 
-            using (var colClave = new objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn())
+            var colClave = new objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn();
             {
                 colClave.Name = "Id";
                 colClave.HeaderText = "Id";
@@ -174,7 +174,7 @@ namespace brinoria.objetos
                 colClave.ToolTipText = "Id";
                 _oGrid.Columns.Add(colClave);
             }
-            using (var colNombre = new objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn())
+            var colNombre = new objetos.UserControls.Mantegrid.ewDataGridViewTextBoxColumn();
             {
                 colNombre.Name = "Período";
                 colNombre.HeaderText = "Período";
@@ -186,7 +186,7 @@ namespace brinoria.objetos
 
                 _oGrid.Columns.Add(colNombre);
             }
-            using (var colValor = new objetos.UserControls.Mantegrid.DataGridViewNumericUpDownColumn())
+            var colValor = new objetos.UserControls.Mantegrid.DataGridViewNumericUpDownColumn();
             {
                 colValor.Name = "Objetivo";
                 colValor.HeaderText = "Objetivo";
