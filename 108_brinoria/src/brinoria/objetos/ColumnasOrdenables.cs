@@ -383,17 +383,17 @@ namespace brinoria.objetos
                     {
                         DataGridViewColumn lastColumn = _Grid.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
                         DataGridViewColumn lastDisplayColumn = _Grid.Columns.GetLastColumn(DataGridViewElementStates.Displayed, DataGridViewElementStates.None);
-                        if (lastColumn != lastDisplayColumn && lastColumn.DisplayIndex > _Grid.FirstDisplayedScrollingColumnIndex)
+                        if (lastColumn != lastDisplayColumn && lastColumn.DisplayIndex > DisplayIndexDe(_Grid.FirstDisplayedScrollingColumnIndex))
                         {
-                            int column = _Grid.FirstDisplayedScrollingColumnIndex;
+                            int column = DisplayIndexDe(_Grid.FirstDisplayedScrollingColumnIndex);
                          // Scroll right to the next visible column after the first displayed one.
                          // Hidden columns are skipped so the grid always moves by one real column.
                          while (column < lastColumn.DisplayIndex)
                             {
                                 column++;
-                                 if (_Grid.Columns[column].Visible)
+                                 if (ColumnaPorDisplayIndex(column).Visible)
                                 {
-                                    _Grid.FirstDisplayedScrollingColumnIndex = column;
+                                    _Grid.FirstDisplayedScrollingColumnIndex = ColumnaPorDisplayIndex(column).Index;
                                     break;
                                 }
                             }
@@ -406,7 +406,7 @@ namespace brinoria.objetos
                         if (firstColumn != firstDisplayColumn)
                         {
                             bool flag = false;
-                            int num = _Grid.FirstDisplayedScrollingColumnIndex;
+                            int num = DisplayIndexDe(_Grid.FirstDisplayedScrollingColumnIndex);
                             // Scroll left to the nearest visible column before the first displayed
                             // one. The loop stops at the first visible non-frozen column so the
                             // index never runs past it.
@@ -418,9 +418,9 @@ namespace brinoria.objetos
                                     flag = true;
                                     break;
                                 }
-                                 if (_Grid.Columns[num].Visible)
+                                 if (ColumnaPorDisplayIndex(num).Visible)
                                 {
-                                    _Grid.FirstDisplayedScrollingColumnIndex = num;
+                                    _Grid.FirstDisplayedScrollingColumnIndex = ColumnaPorDisplayIndex(num).Index;
                                     flag = true;
                                 }
                             }
@@ -462,11 +462,14 @@ namespace brinoria.objetos
                              // The outline is drawn inset by 1 to 2 pixels and shrunk by 4 so the
                              // 3-pixel pen stays inside the target column's bounds.
                              Rectangle rectangle = new Rectangle(hitTestInfo.ColumnX + 1, hitTestInfo.RowY + 2, _Grid.Columns[hitTestInfo.ColumnIndex].Width - 4, _Grid.ClientSize.Height - 4);
-                        System.Drawing.Graphics g = _Grid.CreateGraphics();
+                        using (System.Drawing.Graphics g = _Grid.CreateGraphics())
+                        using (System.Drawing.SolidBrush myBrush = new SolidBrush(ColorTranslator.FromHtml("#008200")))
+                        using (System.Drawing.Pen myPen = new Pen(myBrush))
+                        {
                         g.CompositingQuality = CompositingQuality.GammaCorrected;
-                        System.Drawing.Pen myPen = new Pen(new SolidBrush(ColorTranslator.FromHtml("#008200")));
                         myPen.Width = 3;
                         g.DrawRectangle(myPen, rectangle);
+                        }
                         }
                     }
                 }
@@ -496,7 +499,7 @@ namespace brinoria.objetos
                    // The move runs only when DragOver last left the effect as Move.
                    if (e.Effect == DragDropEffects.Move)
                    {
-                       int retval = ((int)e.Data.GetData(typeof(int)));
+                       int retval = e.Data.GetData(typeof(int)) is int ? ((int)e.Data.GetData(typeof(int))) : -1;
                        if (retval != -1 && this.columnIndexOfItemUnderMouseToDrop != -1)
                             ColumnaMover(retval, this.columnIndexOfItemUnderMouseToDrop);
                    }
@@ -525,6 +528,16 @@ namespace brinoria.objetos
                 // is read first.
                 int dpindex = _Grid.Columns[toindex].DisplayIndex; ;
                 _Grid.Columns[movecolumn].DisplayIndex = dpindex;
+            }
+
+            private int DisplayIndexDe(int columnIndex)
+            {
+                return columnIndex < 0 ? columnIndex : _Grid.Columns[columnIndex].DisplayIndex;
+            }
+
+            private DataGridViewColumn ColumnaPorDisplayIndex(int displayIndex)
+            {
+                return _Grid.Columns.Cast<DataGridViewColumn>().First(c => c.DisplayIndex == displayIndex);
             }
 
 
