@@ -19,9 +19,10 @@ namespace brinoria.objetos
         private bool disposed = false;
         /// <summary>
         /// True after an accepted request to show progress. Further show requests are refused until
-        /// a call with zero or negative milliseconds clears it.
+        /// a call with zero or negative milliseconds clears it or the requested time has elapsed.
         /// </summary>
         private bool _lShowProgressBar = false;
+        private DateTime _dHideProgressBar = DateTime.MinValue;
         /// <summary>
         /// Every action except _ProgressDesktop dereferences this without a null check. Those
         /// actions need the constructor that receives the main window, and must not be called after
@@ -142,6 +143,8 @@ namespace brinoria.objetos
             // _ProgressDesktop(5000) while the flag is set returns false without forwarding, while
             // _ProgressDesktop(0) is forwarded and clears the flag.
             bool _lShowProgress = tnMilisegundos > 0;
+            if (_lShowProgressBar && DateTime.UtcNow >= _dHideProgressBar)
+                _lShowProgressBar = false;
             // && binds tighter than ||. The call is refused when a show is requested while one is
             // already flagged, or when there is no main window.
             if (_lShowProgressBar && _lShowProgress || _oFrmPrincipal == null)
@@ -153,6 +156,8 @@ namespace brinoria.objetos
                 // The flag is updated before forwarding and is kept even if the main window
                 // returns false.
                 _lShowProgressBar = _lShowProgress;
+                if (_lShowProgress)
+                    _dHideProgressBar = DateTime.UtcNow.AddMilliseconds(tnMilisegundos);
                 return _oFrmPrincipal._AccionControlador(AccionesControlador.ProgressDesktop, tnMilisegundos);
             }
         }
