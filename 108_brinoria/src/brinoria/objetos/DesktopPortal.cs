@@ -363,10 +363,13 @@ namespace brinoria.objetos
         {
             if(!String.IsNullOrWhiteSpace(tcUrl))
             {
-                // new Uri requires an absolute address and throws UriFormatException for a
-                // relative or malformed string.
-                Uri targetUri = new Uri(tcUrl);
-                _oBrowser.Navigate(targetUri);
+                // Uri.TryCreate requires an absolute address; a relative or malformed string is
+                // not navigated.
+                Uri targetUri;
+                if (Uri.TryCreate(tcUrl, UriKind.Absolute, out targetUri))
+                {
+                    _oBrowser.Navigate(targetUri);
+                }
             }
         }
         #endregion
