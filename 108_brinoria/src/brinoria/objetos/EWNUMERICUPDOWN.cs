@@ -77,10 +77,10 @@ namespace brinoria.objetos {
       public new bool Enabled { get {return !this.ReadOnly;} set {this.ReadOnly = !value;} }
       /// <summary>
       /// The increment is saved only on a false-to-true change. Setting true twice therefore cannot
-      /// overwrite the saved step with 0. Clearing read-only restores the saved step, which
-      /// defaults to 1.
+      /// overwrite the saved step with 0. Clearing read-only restores the saved step only when the
+      /// box was read-only, so a step set meanwhile stays.
       /// </summary>
-      public bool _ReadOnly { get { return base.ReadOnly; } set { if (value) { if (value != base.ReadOnly) { this._nIncrementoCopia = this.Increment; this.Increment = 0; } } else { this.Increment = this._nIncrementoCopia; } base.ReadOnly = value; this._oPropiedadesDeEstilos._AplicarEstilo(null);} }
+      public bool _ReadOnly { get { return base.ReadOnly; } set { if (value) { if (value != base.ReadOnly) { this._nIncrementoCopia = this.Increment; this.Increment = 0; } } else if (base.ReadOnly) { this.Increment = this._nIncrementoCopia; } base.ReadOnly = value; this._oPropiedadesDeEstilos._AplicarEstilo(null);} }
       /// <summary>
       /// Out-of-range values are clamped instead of reaching base.Value, which throws. For example,
       /// with Maximum 100, assigning 150 stores 100.
