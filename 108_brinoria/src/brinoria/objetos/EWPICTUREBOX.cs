@@ -31,11 +31,18 @@ namespace brinoria.objetos {
             }
             if (File.Exists(tcNombreFichero)) {
                try {
-						// The picture is loaded from a temp copy because Image.FromFile keeps its
-						// file locked, and the source should stay free to replace or delete.
+						// The picture is loaded into memory from a temp copy, so no file stays
+						// locked and the source stays free to replace or delete.
 						string temp = Path.GetTempFileName();
-						File.Copy(tcNombreFichero, temp, true);
-						this.Image = Image.FromFile(temp);
+						try {
+							File.Copy(tcNombreFichero, temp, true);
+							Image old = this.Image;
+							this.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(temp)));
+							if (old != null && old == this.loadedImage) old.Dispose();
+							this.loadedImage = this.Image;
+						} finally {
+							File.Delete(temp);
+						}
 						result = true;
 					} catch (Exception ex) {
 						// On failure the current picture stays and the error is logged.
@@ -51,6 +58,7 @@ namespace brinoria.objetos {
          return result;
       }
 
+      Image loadedImage;
       bool disposed;
       protected override void Dispose(bool disposing) {
          // Repeated Dispose calls are ignored. The picture is detached only on explicit disposal.
