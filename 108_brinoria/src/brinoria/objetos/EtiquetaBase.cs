@@ -704,9 +704,8 @@ namespace brinoria.objetos
 		/// <returns>Resultado</returns>
 		public bool _OnRefresh()
 		{
-			// Every refresh recomputes the yearly interval before fetching, whatever _TipoCalculo
-			// was last set to.
-			_CalcularIntervaloFechas(eTipoPeriodicidad.año);
+			// Every refresh recomputes the interval for the current _TipoCalculo before fetching.
+			_CalcularIntervaloFechas(_oTipoCalculo == eTipoCalculo.Mensual ? eTipoPeriodicidad.mes : eTipoPeriodicidad.año);
 			// With background data, the fetch is delegated to the desktop host. Otherwise it runs
 			// on the UI thread and blocks until _Obtener_Resultado returns.
 			if (_lDatosAsincronos) _GetData_Async();
