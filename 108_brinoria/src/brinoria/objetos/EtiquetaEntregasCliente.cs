@@ -52,8 +52,8 @@ namespace brinoria.objetos
             base._Refresh();
 
             // Runs after base._Refresh, so Visible is already current; _Factura is only read when
-            // visible, which implies a document.
-            _cText = Visible && _Factura._EsFacturaAnticipo ? "Factura-Entrega a cuenta" : "Factura-Entrega descontada";
+            // visible and a document is loaded.
+            _cText = Visible && _Factura != null && _Factura._EsFacturaAnticipo ? "Factura-Entrega a cuenta" : "Factura-Entrega descontada";
         }
 
         protected override bool IsVisible()
