@@ -189,6 +189,8 @@ namespace brinoria.objetos
       {
         if (tdictPersonalizado.ContainsKey("tipocobro"))
           this._TipoCobro = tdictPersonalizado["tipocobro"];
+        if (tdictPersonalizado.ContainsKey("dias") && int.TryParse(tdictPersonalizado["dias"], out int lnDias))
+          this._Dias = lnDias;
         // Setting the calculation type recalculates the date interval straight away.
         if (tdictPersonalizado.ContainsKey("tipocalculo"))
           this._TipoCalculo = tdictPersonalizado["tipocalculo"];
@@ -211,6 +213,7 @@ namespace brinoria.objetos
         diccionario["tipocalculo"] = this._TipoCalculo;
       else
         diccionario.Add("tipocalculo", this._TipoCalculo);
+      diccionario.Add("dias", this._Dias.ToString());
       return diccionario;
     }
 

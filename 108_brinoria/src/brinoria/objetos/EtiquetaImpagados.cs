@@ -204,6 +204,9 @@ namespace brinoria.objetos
             var loConfiguracion = base._Saving();
             //Se añaden propiedades particulares
             loConfiguracion.Add("tipoimpago", _TipoImpago);
+            // The base already saved its own "tipocalculo"; this tile's type replaces it.
+            loConfiguracion["tipocalculo"] = _TipoCalculo;
+            loConfiguracion.Add("dias", _Dias.ToString());
             return loConfiguracion;
         }
 
@@ -215,6 +218,14 @@ namespace brinoria.objetos
                 if (tdictPersonalizado.ContainsKey("tipoimpago"))
                 {
                     _TipoImpago = tdictPersonalizado["tipoimpago"];
+                }
+                if (tdictPersonalizado.ContainsKey("dias") && int.TryParse(tdictPersonalizado["dias"], out int lnDias))
+                {
+                    _Dias = lnDias;
+                }
+                if (tdictPersonalizado.ContainsKey("tipocalculo"))
+                {
+                    _TipoCalculo = tdictPersonalizado["tipocalculo"];
                 }
                 return true;
             }
