@@ -65,7 +65,7 @@ namespace brinoria.objetos
             base.OnDrawItem(e);
 
             // With no images, the base drawing of the item is left as it is.
-            if (_ListImages.Count > 0)
+            if (_ListImages.Count > 0 && e.Index >= 0)
             {
                 // The first 16 px are left to the check box drawn by the base, and only the rest
                 // is repainted.
