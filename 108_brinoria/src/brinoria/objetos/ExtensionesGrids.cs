@@ -169,12 +169,14 @@ namespace brinoria.objetos
             foreach (System.Windows.Forms.DataGridViewRow lrw in toResultados.Rows)
             {
                 bool lbBold = false;
+                lnNumFila = lrw.DataBoundItem is DataRowView
+                    ? ((System.Data.DataTable)toResultados.DataSource).Rows.IndexOf(((DataRowView)lrw.DataBoundItem).Row)
+                    : lrw.Index;
 
                 if (ldtDataTableWithColours.Columns.Contains("bold"))
                 {
-                    // Rows are matched by index, so grid row N must correspond to DataTable row N.
-                    // If the grid view is sorted or filtered differently from the table, colours
-                    // and bold end up on the wrong row.
+                    // Each grid row is matched to its bound DataRow's position in the source table,
+                    // which the copies keep, so sorting or filtering the view does not shift rows.
                     if (ldtDataTableWithColours.Rows[lnNumFila]["bold"] == System.DBNull.Value)
                     { lbBold = false; }
                     else
