@@ -580,7 +580,7 @@ namespace brinoria.objetos
             // name. These cases still report true.
             if (EW_GLOBAL._EsEjecutable && toControl != null && !String.IsNullOrWhiteSpace(tcClaseBase))
                 {
-                XmlNode loNode = _Get_Aparence_Config(tcClaseBase, tcNombreEstilo);
+                XmlNode loNode = _Get_Aparence_Config(toControl, tcNombreEstilo, tcClaseBase);
                 if (loNode == null)
                     {
                     tbRetorno = false;
