@@ -424,6 +424,11 @@ namespace brinoria.objetos
         {
             // The change is handled 100 ms later on the UI thread, outside the drop-down's own
             // change event. Every change creates and starts a new timer.
+            if (_timerGrupo != null)
+            {
+                _timerGrupo.Stop();
+                _timerGrupo.Dispose();
+            }
             _timerGrupo = new Timer();
             _timerGrupo.Interval = 100;
             _timerGrupo.Tick += (sender, e) => Cambiar_Grupo();
@@ -433,6 +438,7 @@ namespace brinoria.objetos
         {
             // Stopping first makes each timer fire only once.
             _timerGrupo.Stop();
+            _timerGrupo.Dispose();
             if (this.Disposing || this.IsDisposed)
                 return;
             bool lDesignMode = _oControlador != null && _oControlador._StateEditionDesktop();
@@ -496,9 +502,11 @@ namespace brinoria.objetos
             }
             else //Si se produce una excepción restablecemos el grupo y la empresa anterior porque la actual no se ha podido cargar
             {
-                // On failure only the group is restored; a company written by InicializarEmpresa
-                // is not reverted.
+                // On failure the group is restored and its globals reloaded; a company written by
+                // InicializarEmpresa is not reverted.
                 GuardarConfig(_GrupoAct);
+                if (lExisteConfig)
+                    main_s50._Cargar_Globales();
             }
         }
         void InicializarGrupo()
