@@ -213,9 +213,10 @@ namespace brinoria.objetos
                     this._FormListado._Aspecto_Grafica = this._Aspecto_Grafica;
                     // The currency config is loaded before the currency option box is synced with
                     // its code.
-                    this._FormListado._Listado._DivisaConfig._FromJson(lcDivisaConfig);
+                    if (this._FormListado._Listado != null)
+                        this._FormListado._Listado._DivisaConfig._FromJson(lcDivisaConfig);
 
-                    if (this._FormListado._Opciones.ContainsKey("cmbdivisa"))
+                    if (this._FormListado._Listado != null && this._FormListado._Opciones.ContainsKey("cmbdivisa"))
                     {
                         txtDivisaBase oDivisaBase = (txtDivisaBase)this._FormListado._Opciones["cmbdivisa"];
                         oDivisaBase._Codigo = this._FormListado._Listado._DivisaConfig._DivisaCodigo;
