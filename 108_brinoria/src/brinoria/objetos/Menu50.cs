@@ -2231,17 +2231,16 @@ namespace brinoria.objetos
                     lcSql = "SELECT a.id, a.parent, a.nombre, a.pantalla, a.modulo, a.net, a.condicion, a.expresion, a.checksum ";
                     lcSql += ", b.contador, b.personal ";
                     lcSql += " FROM " + DB.SQLDatabase(lcNombreDb, "menu50") + " as a ";
-                    // Add-on favourites and counters are keyed by the current fiscal year. COMUNES
-                    // rows use an empty ejercicio instead.
+                    // Add-on favourites are keyed by an empty ejercicio, as COMUNES rows are.
                     if ((this._Personalizado || tbForzarPersonalizado) && !_Editando)
                     {
                         lcSql += " INNER JOIN " + DB.SQLDatabase("COMUNES", "USRMENU") + @" as b 
-                                    ON a.id = b.id AND a.modulo = b.modulo AND b.personal = 1 AND b.usuario = " + DB.SQLString(_oUsuario._Codigo) + " AND b.ejercicio = " + DB.SQLString(EW_GLOBAL._GetVariable("wc_any"));
+                                    ON a.id = b.id AND a.modulo = b.modulo AND b.personal = 1 AND b.usuario = " + DB.SQLString(_oUsuario._Codigo) + " AND b.ejercicio = ''";
                     }
                     else
                     {
                         lcSql += " LEFT JOIN " + DB.SQLDatabase("COMUNES", "USRMENU") + @" as b 
-                                    ON a.id = b.id AND a.modulo = b.modulo AND b.usuario = " + DB.SQLString(_oUsuario._Codigo) + " AND b.ejercicio = " + DB.SQLString(EW_GLOBAL._GetVariable("wc_any"));
+                                    ON a.id = b.id AND a.modulo = b.modulo AND b.usuario = " + DB.SQLString(_oUsuario._Codigo) + " AND b.ejercicio = ''";
                     }
 
                     lcSql += " WHERE a.modulo = " + DB.SQLString(_cAddon);
@@ -2819,8 +2818,8 @@ namespace brinoria.objetos
         }
 
         /// <summary>
-        /// The module name passed on is the item text, which may be the add-on menu name rather
-        /// than the module name.
+        /// The name passed to the add-on desktop check is the item text, which may be the add-on
+        /// menu name rather than the module name.
         /// </summary>
         private void MenuVerClickHandler(object sender, EventArgs e)
         {
@@ -2833,7 +2832,8 @@ namespace brinoria.objetos
                     return;
                 }
 
-                _Modulo = loMenu.Text;
+                Dictionary<string, string> ltTag = loMenu.Tag as Dictionary<string, string>;
+                _Modulo = (ltTag != null && ltTag.ContainsKey("nombremenu")) ? ltTag["nombremenu"] : loMenu.Text;
                 ((ControladorDesktop)this._ControladorDesktop)._Save(this, true);
                 this._OnRefresh();
             }
