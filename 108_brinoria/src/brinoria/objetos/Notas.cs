@@ -135,12 +135,16 @@ namespace brinoria.objetos
             // none.
             Size proposedSize = TextRenderer.MeasureText(this.ewtextbox1.Text + Environment.NewLine, this.ewtextbox1.Font, new System.Drawing.Size(this.ewtextbox1.Width, int.MaxValue), TextFormatFlags.WordBreak | TextFormatFlags.TextBoxControl);
 
+            bool lTeniaFoco = ewtextbox1.Focused;
             try
             {
                 ewtextbox1.ScrollBars = proposedSize.Height > this.ewtextbox1.Height ? ScrollBars.Vertical : ScrollBars.None;
                 // Setting ScrollBars can recreate the handle, and a Win32Exception from that or
                 // from Focus is swallowed so that resizing or typing does not fail.
-                ewtextbox1.Focus();
+                if (lTeniaFoco)
+                {
+                    ewtextbox1.Focus();
+                }
             }
             catch (System.ComponentModel.Win32Exception)
             {
