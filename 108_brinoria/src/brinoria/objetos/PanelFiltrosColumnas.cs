@@ -283,13 +283,13 @@ namespace brinoria.objetos
                         else
                         {
                             
-                            if (this.grid.DataSource is BindingSource || this.grid.DataSource.GetType().Name == "BindingList`1"|| this.grid.DataSource.GetType().Name == "List`1" )
+                            if (this.grid.DataSource is BindingSource || this.grid.DataSource?.GetType().Name == "BindingList`1"|| this.grid.DataSource?.GetType().Name == "List`1" )
                             {
-                                // For list-based sources a nullable column type is forced to
-                                // DateTime, so the filter type is taken as a date.
+                                // For list-based sources a nullable column type is replaced by
+                                // its underlying type, so the filter type is taken from it.
                                 if (vlcolumna.ValueType != null && (vlcolumna.ValueType).Name == "Nullable`1")
                                 {
-                                    vlcolumna.ValueType = typeof(DateTime);
+                                    vlcolumna.ValueType = Nullable.GetUnderlyingType(vlcolumna.ValueType);
                                 }
 
                             }
@@ -350,8 +350,8 @@ namespace brinoria.objetos
                         // Automatic sorting on the column is switched off while the menu is open,
                         // so the header click does not sort as well; closing the menu turns it
                         // back on.
-                        if ((vlcolumna.SortMode == DataGridViewColumnSortMode.Automatic && (this.grid.DataSource is DataTable || this.grid.DataSource.GetType().Name == "SortableBindingList`1")) ||
-                                                    (this.grid.DataSource.GetType().Name == "BindingList`1" && this.grid._Evento_SortByColumnInPanelFilter_Programado()))
+                        if ((vlcolumna.SortMode == DataGridViewColumnSortMode.Automatic && (this.grid.DataSource is DataTable || this.grid.DataSource?.GetType().Name == "SortableBindingList`1")) ||
+                                                    (this.grid.DataSource?.GetType().Name == "BindingList`1" && this.grid._Evento_SortByColumnInPanelFilter_Programado()))
                             {
 
                                 mnuordendescendente.Visible = true;
@@ -522,7 +522,10 @@ namespace brinoria.objetos
                                 }
                                 else
                                 {
-                                    System.Diagnostics.Debugger.Launch();
+                                    if (System.Diagnostics.Debugger.IsAttached)
+                                    {
+                                        System.Diagnostics.Debugger.Break();
+                                    }
                                 }
                             }
                         }
@@ -986,7 +989,6 @@ namespace brinoria.objetos
         
         private void FiltrarGrid(string filtrogrid)
         {
-            (this.grid.DataSource as DataTable).AcceptChanges();
             (this.grid.DataSource as DataTable).DefaultView.RowFilter = filtrogrid;
             
             
@@ -1119,7 +1121,7 @@ namespace brinoria.objetos
                 if (primer_registro)
                 {
                     validacionfila =
-                            toFiltro.Key._Where(row.Cells[toFiltro.Key._Campo].Value, true, ref filtroenexpresion);
+                            toFiltro.Key._Where(row.Cells[this.ColumnaDeFiltro(toFiltro.Key)].Value, true, ref filtroenexpresion);
                     if (filtroenexpresion)
                     {
                         filacumplefiltro = validacionfila;
@@ -1140,7 +1142,7 @@ namespace brinoria.objetos
                 else
                 {
                     validacionfilaValoresSeleccionado =
-                            this.evaluarCondicionValorSel(toFiltro.Key._Campo, value, row);
+                            this.evaluarCondicionValorSel(this.ColumnaDeFiltro(toFiltro.Key), value, row);
                     
                     filacumplefiltro = filacumplefiltro || validacionfilaValoresSeleccionado;
                     
@@ -1150,9 +1152,14 @@ namespace brinoria.objetos
             return filacumplefiltro;
         }
 
+        private string ColumnaDeFiltro(FrameFilter filtro)
+        {
+            return string.IsNullOrEmpty(filtro.Name) ? filtro._Campo : filtro.Name;
+        }
+
         /// <summary>
         /// Compares a cell with one entry of the list using the same text the list was built with.
-        /// Dates use only their short date form, so here a time of day is not part of the match.
+        /// Dates at midnight use their short date form and other dates include the time, as in the list.
         /// Numbers use the formatted cell value, falling back to zero in the column's format when
         /// the formatted text is blank.
         /// </summary>
@@ -1172,7 +1179,10 @@ namespace brinoria.objetos
             object oFormattedvalue = row.Cells[tcColumna].FormattedValue;
             if (vltype == typeof(DateTime))
             {
-                vlvalue = ((DateTime)row.Cells[tcColumna].Value).ToShortDateString();
+                DateTime vlfecha = (DateTime)row.Cells[tcColumna].Value;
+                vlvalue = vlfecha.Hour == 0 && vlfecha.Minute == 0 && vlfecha.Second == 0
+                    ? vlfecha.ToShortDateString()
+                    : vlfecha.ToString("dd/MM/yyyy HH:mm:ss");
             }
             else if (vltype == typeof(short) || vltype == typeof(int) || vltype == typeof(long) || vltype == typeof(decimal) || vltype == typeof(float) || vltype == typeof(double))
             {
