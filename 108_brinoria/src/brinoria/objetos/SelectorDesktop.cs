@@ -151,6 +151,9 @@ namespace brinoria.objetos
                     // gets a real id, both the field and the row adopt it.
                     if (this._nIdDesktop==0)
                     {
+                        Control[] oPlaceholder = ewtablelayoutpanelDesktops.Controls.Find("ItemDesktop0", true);
+                        if (oPlaceholder.Length > 0)
+                            oPlaceholder[0].Name = "ItemDesktop" + Convert.ToString(tnId);
                         this._nIdDesktop = tnId;
                         oRDesktop["id"] = tnId;
                     }
