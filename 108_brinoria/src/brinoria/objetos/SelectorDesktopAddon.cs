@@ -300,6 +300,12 @@ namespace brinoria.objetos
 
             ewtablelayoutpanelDesktops.ColumnStyles.Clear();
             ewtablelayoutpanelDesktops.Controls.Clear();
+            _lstItemsSelectorDesktopAddon.Clear();
+            if (_oItemVirtualSelectorDesktop != null)
+            {
+                _oItemVirtualSelectorDesktop = null;
+                _nWidthColumnStyle = _nWidthColumnStyle - 2;
+            }
 
             ewtablelayoutpanelDesktops.ColumnCount = lnNumeroColumnas;
             ewtablelayoutpanelDesktops.AutoScroll = lnNumeroColumnas > 2;
