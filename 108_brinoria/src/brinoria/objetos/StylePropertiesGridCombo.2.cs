@@ -80,14 +80,14 @@ namespace brinoria.objetos
                                             _EstiloDeBoton = _EstilosDeBotones.DegradadoLineal;
                                         }
                                         break;
-                                    // As written, "Normal" stores DegradadoLineal, the same value
-                                    // as the case above, on both the control and this object.
+                                    // "Normal" stores the Normal style on both the control and
+                                    // this object.
                                     case "Normal":
                                         if (oprop != null)
-                                            _oControl._EstiloDeBoton = _EstilosDeBotones.DegradadoLineal;
+                                            _oControl._EstiloDeBoton = _EstilosDeBotones.Normal;
                                         if (prop != null)
                                         {
-                                            _EstiloDeBoton = _EstilosDeBotones.DegradadoLineal;
+                                            _EstiloDeBoton = _EstilosDeBotones.Normal;
                                         }
                                         break;
                                 }
