@@ -80,9 +80,11 @@ namespace brinoria.objetos
                 if (_oControl.ImageList == null)
                 {
                     // Works on a copy, so MakeTransparent never alters the control's own Image.
-                    Bitmap oImagenTransparente = new Bitmap(_oControl.Image);
-                    oImagenTransparente.MakeTransparent(_eColorTransparenteImagen);
-                    g.DrawImage(oImagenTransparente, location.X, location.Y);
+                    using (Bitmap oImagenTransparente = new Bitmap(_oControl.Image))
+                    {
+                        oImagenTransparente.MakeTransparent(_eColorTransparenteImagen);
+                        g.DrawImage(oImagenTransparente, location.X, location.Y);
+                    }
                 }
                 else
                 {
