@@ -76,8 +76,10 @@ namespace brinoria.objetos.UserControls
 
         private void AttachmentElement_DoubleClick(object sender, EventArgs e)
         {
-            // Opens the file with its associated program, and throws if the path is empty or the
-            // file is gone.
+            // Opens the file with its associated program, and does nothing if the path is empty or
+            // the file is gone.
+            if (string.IsNullOrWhiteSpace(_cFileName) || !System.IO.File.Exists(_cFileName))
+                return;
             System.Diagnostics.Process.Start(_cFileName);
         }
 
