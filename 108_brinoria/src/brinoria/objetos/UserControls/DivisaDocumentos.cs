@@ -711,7 +711,7 @@ namespace brinoria.objetos.UserControls {
 			}
 
 			private void btCotiza_Click(object sender, EventArgs e) {
-				var loDivisa = new Divisa(_Documento._Divisa);
+				var loDivisa = new Divisa(_Documento != null ? _Documento._Divisa : this._oCmbDivisa._Codigo);
 				loDivisa._ShowCotizaciones("", (o, args) => reloadValuesAndBinding());
 			}
 
