@@ -294,6 +294,7 @@ namespace brinoria.objetos.UserControls
             _condicion = condicion;
             _distinct = distinct;
             _key = key;
+            elementosDiccionario.Clear();
 
             if (distinct)
                 distinctstring = " Distinct ";
