@@ -261,12 +261,12 @@ namespace brinoria.objetos.UserControls
             if (ldgv.Columns[e.ColumnIndex] == ldgv.Columns["Sel"])
             {
                 var dataRowView = (DataRowView)ldgv.Rows[e.RowIndex].DataBoundItem;
-                if (dataRowView != null)
+                if (dataRowView != null && dataRowView["sel"] is true)
                 {
                     string lcFormato = Convert.ToString(dataRowView["formato"]);
                     // Keeps at most one format selected. When a row is checked, the first other
                     // row still marked "sel" is cleared. That clearing raises this event again for
-                    // that row, but by then no other row is selected, so nothing more happens.
+                    // that row, but that row is now unchecked, so nothing more happens.
                     if(dataRowView.DataView.Table.AsEnumerable().Where(l => l.Field<bool>("sel") == true && l.Field<string>("formato") != lcFormato).ToList() is { } lcListaSel &&
                         lcListaSel is { Count: > 0 })
                     {
