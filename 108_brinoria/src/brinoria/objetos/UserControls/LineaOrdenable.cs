@@ -222,7 +222,7 @@ namespace brinoria.objetos.UserControls
                 // The cast throws if the bound item does not implement ILineaOrdenable; a null
                 // item is tolerated by LineaBajar and LineaSubir.
                 brinoria.interficies.ILineaOrdenable linea = (brinoria.interficies.ILineaOrdenable)_Grid.CurrentRow.DataBoundItem;
-                if (e.Alt)
+                if (e.Alt && EsLineaMovible())
                 {
                     // The index guards stop a move past either end; Shift switches to moving to
                     // the first or last position.
