@@ -135,10 +135,9 @@ namespace brinoria.objetos.UserControls
         /// </summary>
         private void Evento_btBrowserArt_Click_After(bool tlAceptar, brinoria.botones.btBrowser toBrowser)
         {
-            // The browser field is passed by reference, so a _F4_AfterClick handler that assigns a
-            // different object to its btBrowser argument replaces btBrowserCol itself for the rest
-            // of the control's life.
-            Lanzar_Evento_F4AfterClick(tlAceptar, ref this.btBrowserCol);
+            // The browser that raised the event is passed by reference, so a _F4_AfterClick handler
+            // that assigns a different object to its btBrowser argument replaces only this local copy.
+            Lanzar_Evento_F4AfterClick(tlAceptar, ref toBrowser);
         }
         /// <summary>
         /// Define el evento _F4_AfterClick del userControl Mantegrid
@@ -229,6 +228,7 @@ namespace brinoria.objetos.UserControls
                 // earlier assignment.
                 _BrowColumn.Clear();
                 _ManteColumn.Clear();
+                _oBotonesAdicionales.Clear();
                 foreach (KeyValuePair<string, ewCampoTRel> kvp in ((dynamic)this._oManteTRel)._ListDefCampos)
                 {
                     if (kvp.Value._Browser != null)
@@ -251,8 +251,8 @@ namespace brinoria.objetos.UserControls
 
                     if (kvp.Value._BotonesAdicionales != null)
                     {
-                        // This dictionary is not cleared above, unlike the two column maps. Add
-                        // throws ArgumentException if a field name is already present.
+                        // This dictionary is cleared above, like the two column maps, so Add does
+                        // not meet a field name left over from an earlier assignment.
                         this._BotonesAdicionales.Add(kvp.Key, kvp.Value._BotonesAdicionales);
                         this.ewPanelBotonesAdicionales.Visible = this._MostrarBotonesAdicionales;
                     }
