@@ -443,7 +443,7 @@ namespace brinoria.objetos.UserControls
             {
                 // Values are compared as text, so 1 and "1" match. Only the first match is
                 // selected, and the current cell does not move.
-                if (dgvR.Cells[tcColName].Value.ToString() == toValor.ToString())
+                if (dgvR.Cells[tcColName].Value?.ToString() == toValor.ToString())
                 {
                     dgvR.Cells[tcColName].Selected = true;
                     lbTrobat = true;
@@ -490,17 +490,19 @@ namespace brinoria.objetos.UserControls
                 {
                     foreach (DataGridViewCell dgvC in dgvR.Cells)
                     {
-                        if (dgvC.Value.ToString() == toValor.ToString())
+                        if (dgvC.Value?.ToString() == toValor.ToString())
                         {
                             dgvC.Selected = true;
                             lbTrobat = true;
                             break;
                         }
                     }
+                    if (lbTrobat)
+                        break;
                 }
                 else
                 {
-                    if (dgvR.Cells[tnColIndex].Value.ToString() == toValor.ToString())
+                    if (dgvR.Cells[tnColIndex].Value?.ToString() == toValor.ToString())
                     {
                         dgvR.Cells[tnColIndex].Selected = true;
                         lbTrobat = true;
