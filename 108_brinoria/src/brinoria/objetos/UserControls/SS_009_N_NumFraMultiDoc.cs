@@ -238,6 +238,7 @@ namespace brinoria.objetos.UserControls
             this.txtFacturaDocNum.Leave += Evento_txtFacturaDocNum_Leave;
             evaluarUsoSeries();
             configurarControl();
+            _Validador = new ValidadorFraVenta();
             this.cmbFacturaDocSerie._Codigo_Cambiado += Evento_CmbSerie__Codigo_Cambiado;
             this.txtFacturaDocNum.TextChanged += Evento_NumFraTextChanged;
         }
@@ -368,7 +369,7 @@ namespace brinoria.objetos.UserControls
             {
                 // A blank letter is stored as two spaces, the code of the "SIN SERIE" row.
                 cLetra = string.IsNullOrWhiteSpace(this._Letra) ? "  " : this._Letra;
-                cFactura = this._Numero.Trim().PadLeft(8).PadRight(this._nLongitudNumero);
+                cFactura = this._Numero.Trim().PadLeft(8).PadRight(this._nLongitudNumero - 2);
             }
             this._Letra = cLetra;
             this._Numero = cFactura;
