@@ -39,14 +39,14 @@ namespace brinoria.objetos.UserControls
         }
 
         /// <summary>
-        /// Only stores the flag; nothing shown here reads it or changes the Visible state of the
+        /// Stores the flag and applies it to the Visible state of the
         /// extra label.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool _LabelAdicionalVisible
         {
             get { return _lLabelAdicionalVisible; }
-            set { _lLabelAdicionalVisible = value; }
+            set { _lLabelAdicionalVisible = value; ewlabelAdicional.Visible = value; }
         }
         
         public UserLabelResultado()
