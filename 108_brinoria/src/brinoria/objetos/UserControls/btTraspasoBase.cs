@@ -59,14 +59,18 @@ namespace brinoria.objetos.UserControls
         #region Eventos
         public void btTraspaso_Click(Object sender, EventArgs e)
         {
-            bool _lOk = false;
+            bool _lOk = true;
             string _sMensaje = "";
 
             if (_Click_Before != null)
             {
-                // The value a _Click_Before handler sets in tlOk is overwritten by the validation
-                // result below, so a handler cannot cancel the click through it.
+                // A _Click_Before handler can cancel the click by setting tlOk to false.
                 _Click_Before(ref _lOk);
+
+                if (!_lOk)
+                {
+                    return;
+                }
             }
 
             Dictionary<string, object> resultado = _oDocumento._Traspaso_DocDestino_Validaciones_Previas();
