@@ -53,6 +53,9 @@ namespace brinoria.objetos.UserControls
         }
 
         private int _nEdge = 24;
+        private int _nRegionWidth = -1;
+        private int _nRegionHeight = -1;
+        private int _nRegionEdge = -1;
         private float _nPenWidth = 2f;
         private Color _oBorderColor = Color.White;
         /// <summary>
@@ -84,6 +87,11 @@ namespace brinoria.objetos.UserControls
                 //esto cambia el renderizado de la propia region
                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 
+                if (Region != null && Width == _nRegionWidth && Height == _nRegionHeight && _Redondeo == _nRegionEdge)
+                {
+                    return;
+                }
+
                 // Arcs and lines trace the outline clockwise from the top-left corner. Each corner
                 // uses a square of side _Redondeo, so with 24 the corners are 24 px ellipse arcs,
                 // 12 px radius.
@@ -103,8 +111,11 @@ namespace brinoria.objetos.UserControls
                 graph.CloseFigure();
 
                 // Setting Region clips the control itself, not just the drawing, and is reassigned
-                // on every paint.
+                // only when the size or rounding changes.
                 Region = new Region(graph);
+                _nRegionWidth = Width;
+                _nRegionHeight = Height;
+                _nRegionEdge = _Redondeo;
             }
             catch
             {
