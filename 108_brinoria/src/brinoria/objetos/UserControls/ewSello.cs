@@ -35,7 +35,7 @@ namespace brinoria.objetos.UserControls
        
        /// <summary>
        /// Defaults to Imagen (0) because the field is never assigned in the constructor; the Texto
-       /// setters below ignore their values until this is switched to Texto.
+       /// setters below keep their values whatever the type, and only a Texto stamp draws them.
        /// </summary>
        enumTipoSellos _oEnumTipoSello;
 
@@ -209,10 +209,9 @@ namespace brinoria.objetos.UserControls
         {
             set
             {
-                // When the type is not Texto, or the value is null, the assignment is dropped
-                // silently. Set _TipoSello to Texto before any of the Texto properties, or their
-                // values are lost.
-                if ((_oEnumTipoSello == enumTipoSellos.Texto) && (value != null))
+                // When the value is null, the assignment is dropped silently. The value is kept
+                // whatever the stamp type, so it may be set before _TipoSello.
+                if (value != null)
                 {
                     _cTextoSello = value;
                     Repintar_Control();
@@ -235,13 +234,9 @@ namespace brinoria.objetos.UserControls
         {
             set
             {
-                // Same rule as _TextoSello: the value is kept only while the stamp is of type
-                // Texto.
-                if (_oEnumTipoSello == enumTipoSellos.Texto)
-                {
-                    _cTextoColor = value;
-                    Repintar_Control();
-                }
+                // Same rule as _TextoSello: the value is kept whatever the stamp type.
+                _cTextoColor = value;
+                Repintar_Control();
             }
             get
             {
@@ -261,7 +256,7 @@ namespace brinoria.objetos.UserControls
             set
             {
                 // A null font is ignored, so _oFont is never null when it is measured and drawn.
-                if ((_oEnumTipoSello == enumTipoSellos.Texto) && (value != null))
+                if (value != null)
                 {
                     if (value != null)
                     {
@@ -287,11 +282,8 @@ namespace brinoria.objetos.UserControls
         {
             set
             {
-                if (_oEnumTipoSello == enumTipoSellos.Texto)
-                {
-                    _cSelloColorFondo = value;
-                    Repintar_Control();
-                }
+                _cSelloColorFondo = value;
+                Repintar_Control();
             }
             get
             {
@@ -303,18 +295,15 @@ namespace brinoria.objetos.UserControls
         /// Si se ha de mostrar el marco en sellos de tipo Texto.
         /// </summary>
         [Category("Apariencia sellos tipo Texto")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [Browsable(true)]
         [Description("Si se ha de mostrar el marcao en sellos de tipo Texto")]
         public bool _MarcoSelloTextoMostrar
         {
             set
             {
-                if (_oEnumTipoSello == enumTipoSellos.Texto)
-                {
-                    _lMarcoSelloTextoMostrar = value;
-                    Repintar_Control();
-                }
+                _lMarcoSelloTextoMostrar = value;
+                Repintar_Control();
             }
             get
             {
@@ -338,11 +327,8 @@ namespace brinoria.objetos.UserControls
         {
             set
             {
-                if (_oEnumTipoSello == enumTipoSellos.Texto)
-                {
-                    _nMarcoSelloTextoAncho = value;
-                    Repintar_Control();
-                }
+                _nMarcoSelloTextoAncho = value;
+                Repintar_Control();
             }
             get
             {
@@ -365,11 +351,8 @@ namespace brinoria.objetos.UserControls
         {
             set
             {
-                if (_oEnumTipoSello == enumTipoSellos.Texto)
-                {
-                    _cColorMarcoSelloTexto = value;
-                    Repintar_Control();
-                }
+                _cColorMarcoSelloTexto = value;
+                Repintar_Control();
             }
             get
             {
@@ -474,7 +457,7 @@ namespace brinoria.objetos.UserControls
 
 
                             // Volver a mostrar los que se habian ocultado
-                            if (control.GetType().Name == "gridArtDocVenta" || control.GetType().Name == "gridArtDocCompra")
+                            if ((control.GetType().Name == "gridArtDocVenta" || control.GetType().Name == "gridArtDocCompra" || control.GetType().Name == "ewImageManteSelector") && control.Controls.ContainsKey("ewRecuadro1"))
                             {
                                 control.Controls["ewRecuadro1"].Visible = lVisibleEwRecuadro;
                                 control.Controls["ewRecuadro1"].ResumeLayout();
@@ -495,7 +478,7 @@ namespace brinoria.objetos.UserControls
             }
             else
             {
-                g.Clear(this.Parent.BackColor);
+                g.Clear(this.BackColor);
 
                 // Converts the 0–100 opacity to alpha 0–255. For example, 50 gives 127 through
                 // integer division.
@@ -538,6 +521,8 @@ namespace brinoria.objetos.UserControls
                         // The image is stretched to fill the whole client area, whatever its own
                         // size.
                         g.DrawImage(oImagen, this.ClientRectangle, 0, 0, oImagen.Width, oImagen.Height, GraphicsUnit.Pixel, image_attributes);
+                        image_attributes.Dispose();
+                        oImagen.Dispose();
                     }
 
                     break;
