@@ -395,7 +395,9 @@ namespace brinoria.objetos.UserControls
 
         private void Evento_ewPanelColapsable_Resize(object sender, EventArgs e)
         {
-            this.Visible = false;
+            bool bVisible = this.Visible;
+            if (bVisible)
+                this.Visible = false;
 
             int iAlturaBordesPanelColapsable = 0;
 
@@ -404,7 +406,8 @@ namespace brinoria.objetos.UserControls
                 iAlturaBordesPanelColapsable += 2;
             }
             this._oSplitBase.Panel2.AutoScroll = (this.Height + iAlturaBordesPanelColapsable) < this._CalcularMedidaMínimaControl();
-            this.Visible = true;
+            if (bVisible)
+                this.Visible = true;
             this.Lanzar_Evento_Panel_Colapsado();
         }
 
