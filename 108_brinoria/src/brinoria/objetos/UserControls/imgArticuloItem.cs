@@ -21,10 +21,14 @@ namespace brinoria.objetos.UserControls
 
         private bool _lZoom = true;
 
+        private bool _lZoomConfigurado = true;
+
 
         public event _Imgen_Cargada_Handler _Imgen_Cargada;
 
         private bool _lPreviewDocument = false;
+
+        private bool _lPreviewDocumentConfigurado = false;
 
         private bool _lMostrando_Sin_Imagen = false;
 
@@ -114,6 +118,7 @@ namespace brinoria.objetos.UserControls
             this._oWebView._ResponseReceived = tlZoom;
 
             this._lZoom = tlZoom;
+            this._lZoomConfigurado = tlZoom;
             // CtrlMethod_Configurar_Control sets _ContextMenuEnabled back to false, overriding the
             // value assigned just above.
             CtrlMethod_Configurar_Control();
@@ -147,13 +152,14 @@ namespace brinoria.objetos.UserControls
             set
             {
                 this._lZoom = value;
+                this._lZoomConfigurado = value;
             }
         }
 
         [Bindable(false)]
         [Category("Varios EW")]
         [DisplayName("Abrir documento")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [Description("Indica si el control permite la apertura del documento con la aplicación predeterminada")]
         [Localizable(false)]
         [Browsable(true)]
@@ -163,6 +169,7 @@ namespace brinoria.objetos.UserControls
             set
             {
                 this._lPreviewDocument = value;
+                this._lPreviewDocumentConfigurado = value;
             }
         }
 
@@ -447,7 +454,7 @@ namespace brinoria.objetos.UserControls
         /// <summary>
         /// Switches the control into document mode. Zoom is turned off and preview mode on, so a
         /// click opens the file in its default application instead of the zoom window. These flags
-        /// stay set for later loads.
+        /// stay set until a later load of an image or page restores the configured values.
         /// </summary>
         private void CtrlMethod_Cargar_Imagen_Preview_Document()
         {
@@ -497,6 +504,9 @@ namespace brinoria.objetos.UserControls
 
                 _lMostrando_Sin_Imagen = false;
 
+                this._lZoom = this._lZoomConfigurado;
+                this._lPreviewDocument = this._lPreviewDocumentConfigurado;
+
                 this.ValidRutaElemento();
 
                 this.ExecuteNavigateToString(this._cRutaElemento);
@@ -517,7 +527,7 @@ namespace brinoria.objetos.UserControls
         /// </summary>
         private void CtrlMethod_Cargar_Sin_Imagen()
         {
-            this._Zoom = false;
+            this._lZoom = false;
             if (this._lMostrando_Sin_Imagen == true) return;
 
             this._lMostrando_Sin_Imagen = true;
@@ -637,14 +647,16 @@ namespace brinoria.objetos.UserControls
 
             this.CtrlMethod_RestablecerMedidas();
 
-            if (_oWebView.Document != null)
+            if (_oWebView.Document != null && _oWebView.Document.Images.Count > 0)
             {
-                // Assumes the document holds at least one image and reads its Width and Height
-                // attributes. A page with no image, or with non-numeric attributes, throws here.
+                // Reads the Width and Height attributes of the first image. A page with no image
+                // is skipped, and non-numeric attributes are taken as 0.
                 System.Windows.Forms.HtmlElement loImageElement = _oWebView.Document.Images[0];
 
-                System.Int32 lnImageOriginalWidth = System.Convert.ToInt32(loImageElement.GetAttribute("Width"));
-                System.Int32 lnImageOriginalHeight = System.Convert.ToInt32(loImageElement.GetAttribute("Height"));
+                System.Int32 lnImageOriginalWidth;
+                System.Int32 lnImageOriginalHeight;
+                System.Int32.TryParse(loImageElement.GetAttribute("Width"), out lnImageOriginalWidth);
+                System.Int32.TryParse(loImageElement.GetAttribute("Height"), out lnImageOriginalHeight);
 
                 _oWebView.Document.Body.SetAttribute("SCROLL", "NO");
                 _oWebView.Document.Body.SetAttribute("LEFTMARGIN", "0");
