@@ -338,8 +338,10 @@ namespace brinoria.objetos
                 // page is selected.
                 if (this.listasPreviasTab1.tabForms.SelectedTab == null)                
                     tdictPersonalizado.Add("TabPageSelected", "");                
-                else
+                else if (this.listasPreviasTab1.tabForms.SelectedTab.Tag is IBrowser)
                     tdictPersonalizado.Add("TabPageSelected", ((IBrowser)this.listasPreviasTab1.tabForms.SelectedTab.Tag)._ListasPrevias.Pantalla);
+                else
+                    tdictPersonalizado.Add("TabPageSelected", Convert.ToString(this.listasPreviasTab1.tabForms.SelectedTab.Tag).Split(',')[0]);
 
 
             }
