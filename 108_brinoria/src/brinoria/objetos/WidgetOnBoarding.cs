@@ -406,7 +406,7 @@ namespace brinoria.objetos
                 if (_lCollapsed != value)
                 {
                     _lCollapsed = value;
-                    if (_lEditando)
+                    if (_lEditando && _Ancho > 40)
                         _AnchoExpanded = _Ancho;
                     WidgetOnBoarding__Collapse(_lCollapsed);
                 }
