@@ -229,6 +229,7 @@ namespace brinoria.objetos.Widgets
                             else
                                 _Error_Message = _Error;
 
+                            lcPathFinal = _cDocumento;
                             tcValue = _cDocumento;
                         }
                         else
@@ -308,7 +309,7 @@ namespace brinoria.objetos.Widgets
             string lcPathDestino = _GetPathUserGraf();
 
             // Comprobamos si es una imagen válida
-            if (!string.IsNullOrWhiteSpace(tcValue) && !_IsValidImage(tcValue))
+            if (!string.IsNullOrWhiteSpace(tcValue) && tcValue.Trim() != "Imagen por defecto" && !_IsValidImage(tcValue))
             {
                 functions.FUNCTIONS._MessageBox("El fichero seleccionado no es una imagen válida.", "Escritorio", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return "";
@@ -433,6 +434,7 @@ namespace brinoria.objetos.Widgets
                             functions.FUNCTIONS._MessageBox(
                                 "Se ha producido un error al copiar el fichero en la ruta " + lcPathDestino + ".",
                                 "Escritorio", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            lcPath = _cImagen;
                             tcValue = _cImagen;
                         }
                         else
