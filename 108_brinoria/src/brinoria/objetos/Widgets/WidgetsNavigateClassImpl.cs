@@ -78,7 +78,7 @@ namespace brinoria.objetos.Widgets
 
             if (esNavegacionEspecial(tcPantalla))
             {
-                return ejecutarNavegacionEspecial(tcPantalla);
+                return ejecutarNavegacionEspecial(tcPantalla.TrimEnd());
             }  
 
             if (tlFuncionFox)
@@ -130,7 +130,10 @@ namespace brinoria.objetos.Widgets
                     //Solo entra si la pantalla que se navega, es la misma que el tipo navegacion es diferente de indefinido.
                     if (!string.IsNullOrWhiteSpace(_cNavegarPantalla) && _cTipoNavegacion != WidgetsNavigateClass._TiposNavegacion.indefinido && _cNavegarPantalla == tcPantalla)
                     {
-                        return _OpenPantalla();
+                        VieneDeFox = tlEstamosEnFox;
+                        llRetorno = _OpenPantalla();
+                        VieneDeFox = false;
+                        return llRetorno;
                     }
 
                     // Lookup order matters. The first table that knows the code wins: formsnet,
@@ -219,6 +222,7 @@ namespace brinoria.objetos.Widgets
                         _cTipoNavegacion = loTipo.Value;
                         _cNavegarPantalla = tcPantalla;
                         llRetorno = _OpenPantalla();
+                        VieneDeFox = false;
                     }
                 }
             }
