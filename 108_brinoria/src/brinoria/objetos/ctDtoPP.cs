@@ -147,9 +147,10 @@ namespace brinoria.objetos
             else
             {
                 //limpiamos los valores
+                ewNUDDto.DataBindings.Clear();  //quitamos el anterior
+                ewLBLImporte.DataBindings.Clear();  //quitamos el anterior
                 ewNUDDto.Value = 0.0m;
-                // Clearing replaces the values only; any binding from an earlier refresh is left
-                // in place.
+                // Any binding from an earlier refresh is removed before the values are cleared.
                 ewLBLImporte.Text = "";
             }
 
