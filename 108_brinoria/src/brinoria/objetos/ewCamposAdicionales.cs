@@ -370,6 +370,7 @@ namespace brinoria.objetos
 
                             loRow.Cells["_Text"] = loCheckBox;
                             loRow.Cells["_Text"].Value = false;
+                            loCampoAdicional._Valor = Convert.ToString(false);
                         }
                         else
                         {
