@@ -633,12 +633,15 @@ namespace brinoria.objetos
                 else
                 {
                     lnAngle = -90;
+                    lnX = toRect.X;
+                    lnY = toRect.Y + toRect.Height;
                 }
             }
 
             GraphicsState currentState = toGraphics.Save();
             // The transform is reset and rotation applied before the move, so the text turns about
-            // its own origin and is then placed at the tab's right edge.
+            // its own origin and is then placed at the tab's right edge (bottom-left corner for
+            // left tabs).
             toGraphics.ResetTransform();
             toGraphics.RotateTransform(lnAngle);
             toGraphics.TranslateTransform(lnX, lnY, MatrixOrder.Append);
