@@ -209,7 +209,7 @@ namespace brinoria.objetos
 		private void ewBtShowPortes_Click(object sender, EventArgs e)
 		{
 			#region Compruebo que haya portes
-			brinoria.interficies.IPortes oPortes = this.getObjetoPortes();
+			brinoria.interficies.IPortes oPortes = (_Documento != null) ? this.getObjetoPortes() : null;
 			// The button works only when the document has both a company and a number. With no
 			// document, the click does nothing at all, and no message is shown.
 			bool bHayDocumento = ((_Documento != null) && (!string.IsNullOrWhiteSpace(_Documento._Empresa)) && (!string.IsNullOrWhiteSpace(_Documento._Numero)));
@@ -325,7 +325,7 @@ namespace brinoria.objetos
       {
         ewLBLImporte.Text = "";
       }
-      else if(((brinoria.interficies.IPortes)oPortes)._Incluir_EnFactura || string.IsNullOrWhiteSpace(oPortes._Numero))
+      else if(oPortes != null && (((brinoria.interficies.IPortes)oPortes)._Incluir_EnFactura || string.IsNullOrWhiteSpace(oPortes._Numero)))
 			{
 				// Si la divisa del documento no es la de la empresa y se usan divisas en compras o ventas, se muestra el importe en divisa.
 				if ((_Documento._Cabecera._Divisa != codigoMonedaEmpresa) && ((esUnDocumentoDeCompra() && usarDivisaEnCompras) || (esUnDocumentoDeVenta() && usarDivisaEnVentas)))
