@@ -58,7 +58,7 @@ namespace brinoria.objetos {
                     int lenRadio = _RadioRedondeo;
                     // The radius is capped at half the shorter side, so for a 20x60 button with
                     // radius 15 it becomes 10 and the corners never overlap.
-                    if (r.Width < r.Height && r.Width < _RadioRedondeo * 2) { lenRadio = r.Width / 2; }
+                    if (r.Width <= r.Height && r.Width < _RadioRedondeo * 2) { lenRadio = r.Width / 2; }
                     if (r.Height < r.Width && r.Height < _RadioRedondeo * 2) { lenRadio = r.Height / 2; }
 
                     // Forma el destino redondeado del tamaño esperado.
