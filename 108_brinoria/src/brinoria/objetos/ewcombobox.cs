@@ -340,11 +340,12 @@ namespace brinoria.objetos
                         {
                             g.FillPolygon(b, curvePoints);
                         }
-                        SetStyles(true);
-                        _PropiedadesDeEstilos._AplicandoEstilo = false;
 
                     }
                 }
+                // User painting returns to the setting chosen in the constructor.
+                SetStyles(_oPropiedadesDeEstilos._AplicarEstilos);
+                _PropiedadesDeEstilos._AplicandoEstilo = false;
             }
         }
         #endregion
