@@ -72,6 +72,20 @@ namespace brinoria.objetos
             {
                 foreach (object loControl in Controls)
                 {
+                    if (loControl is SplitterPanel)
+                    {
+                        Control loDestino = loControl == this.Panel1 ? loClon.Panel1 : loClon.Panel2;
+                        foreach (object loHijo in ((Control)loControl).Controls)
+                        {
+                            MethodInfo loMetodoHijo = loHijo.GetType().GetMethod("_Clonar");
+                            if (loMetodoHijo == null)
+                            {
+                                throw new Exception("Hi, Developer... no hay método clonar para un control de tipo: " + loHijo.ToString());
+                            }
+                            ((Control)loMetodoHijo.Invoke(loHijo, new object[0])).Parent = loDestino;
+                        }
+                        continue;
+                    }
                     Type loTipo = loControl.GetType();
                     MethodInfo loMetodo = loTipo.GetMethod("_Clonar");
                     Activator.CreateInstance(loTipo);
@@ -184,6 +198,17 @@ namespace brinoria.objetos
         {
             ewtablelayoutpanel loClon = new ewtablelayoutpanel();
 
+            loClon.RowStyles.Clear();
+            foreach (RowStyle loEstiloFila in this.RowStyles)
+            {
+                loClon.RowStyles.Add(new RowStyle(loEstiloFila.SizeType, loEstiloFila.Height));
+            }
+            loClon.ColumnStyles.Clear();
+            foreach (ColumnStyle loEstiloColumna in this.ColumnStyles)
+            {
+                loClon.ColumnStyles.Add(new ColumnStyle(loEstiloColumna.SizeType, loEstiloColumna.Width));
+            }
+
             if (this.HasChildren)
             {
                 foreach (object loControl in Controls)
@@ -193,7 +218,11 @@ namespace brinoria.objetos
                     Activator.CreateInstance(loTipo);
                     if (loMetodo != null)
                     {
-                        ((Control)loMetodo.Invoke(loControl, new object[0])).Parent = loClon;
+                        Control loHijoClon = (Control)loMetodo.Invoke(loControl, new object[0]);
+                        loHijoClon.Parent = loClon;
+                        loClon.SetCellPosition(loHijoClon, this.GetCellPosition((Control)loControl));
+                        loClon.SetColumnSpan(loHijoClon, this.GetColumnSpan((Control)loControl));
+                        loClon.SetRowSpan(loHijoClon, this.GetRowSpan((Control)loControl));
                     }
                     else
                     {
