@@ -1254,7 +1254,7 @@ namespace brinoria.objetos
             // over.
             if (_KeyNoProcessed != null)
             {
-                SendKeys.SendWait(_KeyNoProcessed.ToString());
+                SendKeys.SendWait(GetCharKey(_KeyNoProcessed.Value).ToString());
                 _KeyNoProcessed = null;
             }
 
@@ -1323,7 +1323,7 @@ namespace brinoria.objetos
             }
             else if (this.AllowsFormatEmpty)
             {
-                SetCustomFormat(TypeFormat.DATE);
+                SetCustomFormat(this._TypeFormat);
             }
 
             base.OnValueChanged(eventargs);
