@@ -895,7 +895,7 @@ namespace brinoria.objetos
                 DataGridViewRow loRow = this.Rows[i];
                 if (loRow.Visible)
                 {
-                  ldtReport.Rows[lnFila][lcColname] = loRow.Cells[loCol.Name].Value;
+                  ldtReport.Rows[lnFila][lcColname] = loRow.Cells[loCol.Index].Value ?? DBNull.Value;
                   lnFila++;
                 }
               }
@@ -1009,9 +1009,9 @@ namespace brinoria.objetos
         {
           if ((_nVisbleColums > 0) && (DisplayedColumnCount(false) >= 0))
           {
-            // The maximum is the count of visible columns, while the bar value is used as a column
+            // The maximum is the last column index, since the bar value is used as a column
             // index in Evento_HScrollBarScroll.
-            ewHScrollBar.Maximum = _nVisbleColums;
+            ewHScrollBar.Maximum = Columns.Count - 1;
             ewHScrollBar.Minimum = 0;
             ewHScrollBar.LargeChange = DisplayedColumnCount(true);
             ewHScrollBar.SmallChange = 1;
