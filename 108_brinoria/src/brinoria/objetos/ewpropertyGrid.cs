@@ -27,7 +27,7 @@ namespace brinoria.objetos
             {
                 AddEvents();
                 // Tag holds the current enum value, and the cycling handlers start from it.
-                _Control.Tag = e.NewSelection.Value;
+                if (_Control != null) _Control.Tag = e.NewSelection.Value;
             }
         }
 
