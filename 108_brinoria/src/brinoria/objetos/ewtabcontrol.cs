@@ -145,7 +145,7 @@ namespace brinoria.objetos
 
             // Only the tab picked up by this control's own mouse press is reordered; data dragged
             // from elsewhere is left to the base handler.
-            if (loDraggedTab == predraggedTab && loPointedTab != null)
+            if (loDraggedTab != null && loDraggedTab == predraggedTab && loPointedTab != null)
             {
                 drgevent.Effect = DragDropEffects.Move;
                 // The pages swap while the cursor moves, so the dragged tab follows the pointer
