@@ -337,12 +337,12 @@ namespace brinoria.objetos
                 else
                 {
                     var numericIntro = new Tactil_NumericIntro();
-                    // The numeric keypad works with whole numbers. Existing text must parse as a
-                    // decimal, or Convert.ToDecimal throws.
+                    // The numeric keypad works with whole numbers. Existing text is only passed on
+                    // when it parses as a decimal.
                     numericIntro._Decimals = 0;
-                    if (!string.IsNullOrWhiteSpace(Text))
+                    if (!string.IsNullOrWhiteSpace(Text) && decimal.TryParse(Text, out decimal nNumero))
                     {
-                        numericIntro._Numero = Convert.ToDecimal(Text);
+                        numericIntro._Numero = nNumero;
                     }
                     numericIntro._ShowDialog();
                     if (numericIntro.DialogResult == DialogResult.OK)
@@ -364,19 +364,25 @@ namespace brinoria.objetos
         private void _sendEnter(FormBase frmParent)
         {
             // Multiline boxes get TAB because Enter would insert a new line. Single-line boxes get
-            // Enter after the form's AcceptButton is cleared, so the key moves focus instead of
-            // clicking that button.
+            // Enter while the form's AcceptButton is cleared, so the key moves focus instead of
+            // clicking that button; the button is restored once the key has been processed.
             string keyToSend = "{ENTER}";
+            IButtonControl oAcceptButton = null;
             if (this.Multiline)
             {
                 keyToSend = "{TAB}";
             }
             else if (frmParent.AcceptButton != null)
             {
-                var _ = frmParent.AcceptButton;
+                oAcceptButton = frmParent.AcceptButton;
                 frmParent.AcceptButton = null;
             }
             SendKeys.Send(keyToSend);
+            if (oAcceptButton != null)
+            {
+                SendKeys.Flush();
+                frmParent.AcceptButton = oAcceptButton;
+            }
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
