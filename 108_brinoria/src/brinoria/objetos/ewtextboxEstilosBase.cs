@@ -269,9 +269,6 @@ namespace brinoria.objetos
                     // Set before any colour write so the BackColorChanged and ForeColorChanged
                     // handlers ignore these writes. It is cleared again once both colours are set.
                     this._AplicandoEstilo = true;
-                    // Runs on every pass, so border colours assigned through the _ColorBorder*
-                    // setters are replaced by the defaults the next time the style is applied.
-                    SetBorderColors();
 
                     // A disabled box and a read-only box both get the locked colours.
                     if (!isReadOnly && _Control.Enabled)
