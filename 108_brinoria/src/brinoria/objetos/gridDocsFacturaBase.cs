@@ -282,10 +282,10 @@ namespace brinoria.objetos
 				dgvCol.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 dgvCol.HeaderText = "Importe " + simbolo;
                 dgvCol.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-                // This line has no null guard of its own, unlike the header text above it: with
-                // multi-currency on and a null _oDivisa it throws. It runs only when _lMultidivisa
+                // Like the header text above it, this line falls back to the company amount mask
+                // when _oDivisa is null. It runs only when _lMultidivisa
                 // is true, which already needs _oDocumento not null.
-                dgvCol.DefaultCellStyle.Format = new ewMascara(_oDocumento._Cabecera._oDivisa._Campo("TOTAL"))._Mascara_Net;
+                dgvCol.DefaultCellStyle.Format = (_oDocumento._Cabecera._oDivisa != null) ? new ewMascara(_oDocumento._Cabecera._oDivisa._Campo("TOTAL"))._Mascara_Net : _oMascaraImport._Mascara_Net;
 
                 dtgcell = new ewDataGridViewTextBoxPasteCell();
                 
