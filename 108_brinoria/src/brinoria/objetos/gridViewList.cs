@@ -163,7 +163,7 @@ namespace brinoria.objetos
 
             // The original table gets the same sort so that the check-column writes, which use the
             // grid row index, land on the matching row.
-            _oListado._ResultadoOriginal.DefaultView.Sort = _oListado._Resultados.DefaultView.Sort;
+            _oListado._ResultadoOriginal.DefaultView.Sort = lcNombreColumnaDataTable + " " + toCol.Tag?.ToString();
             _oListado._ResultadoOriginal = _oListado._ResultadoOriginal.DefaultView.ToTable();
 
             AdjustPropertiesGridForReport();
@@ -1065,9 +1065,8 @@ namespace brinoria.objetos
 
         /// <summary>
         /// The header click ticks or unticks every checkbox cell and mirrors the value into
-        /// _ResultadoOriginal at the same row and column index. This relies on both tables being
-        /// row-aligned and on the column being added at ordinal 0, so that the column indexes
-        /// match.
+        /// _ResultadoOriginal at the same row index, in the column of the same name. This relies
+        /// on both tables being row-aligned.
         /// </summary>
         private void ToggleSeleccionChecks(int tnColIndex)
         {
@@ -1090,7 +1089,7 @@ namespace brinoria.objetos
                     if (loDr.Cells[tnColIndex] is DataGridViewCheckBoxCell)
                     {
                         loDr.Cells[tnColIndex].Value = true;
-                        _oListado._ResultadoOriginal.Rows[loDr.Index][tnColIndex] = true;
+                        _oListado._ResultadoOriginal.Rows[loDr.Index][loCol.Name] = true;
                     }
                 }
                 loCol.Tag = "checked";
@@ -1105,7 +1104,7 @@ namespace brinoria.objetos
                         if (loDr.Cells[tnColIndex] is DataGridViewCheckBoxCell)
                         {
                             loDr.Cells[tnColIndex].Value = false;
-                            _oListado._ResultadoOriginal.Rows[loDr.Index][tnColIndex] = false;
+                            _oListado._ResultadoOriginal.Rows[loDr.Index][loCol.Name] = false;
                         }
                     }
                     loCol.Tag = "unchecked";
@@ -1158,13 +1157,17 @@ namespace brinoria.objetos
 
         /// <summary>
         /// Sorts the buffered run and appends it to the output, then empties the buffer so the next
-        /// run starts fresh. With no column name (an unbound column) it returns without flushing,
-        /// and buffered rows are then never copied.
+        /// run starts fresh. With no column name (an unbound column) the run is appended unsorted.
         /// </summary>
         private void orderTableBy(string tcNombreCol, string tcOrderBy, ref DataTable tdtTemp, ref DataTable toTmpFinal)
         {
             if (string.IsNullOrWhiteSpace(tcNombreCol))
             {
+                foreach (DataRow item in tdtTemp.Rows)
+                {
+                    toTmpFinal.Rows.Add(item.ItemArray);
+                }
+                tdtTemp.Rows.Clear();
                 return;
             }
             //Si tengo información en mi datatable temporal ordeno y lo coloco en el destino, de lo contratio sigo
@@ -1392,7 +1395,7 @@ namespace brinoria.objetos
                     {
                         if (loManager._PresentacionActual.ContainsKey(item.Name))
                         {
-                            loManager._PresentacionActual[item.Name]._Posicion = item.DisplayIndex;
+                            loManager._PresentacionActual[item.Name]._Posicion = loPosiciones.ContainsKey(item.Name) ? loPosiciones[item.Name] : item.DisplayIndex;
                             loManager._PresentacionActual[item.Name]._UserWidth = item.Width;
                         }
                     }
