@@ -950,7 +950,8 @@ namespace brinoria.objetos
             }
             // Carries the grid's selected column config into the form, so the output matches what
             // the widget shows.
-            this._FormListado._Listado._SelectedConfig = this._Listado._SelectedConfig;
+            if (this._Listado != null)
+                this._FormListado._Listado._SelectedConfig = this._Listado._SelectedConfig;
             this._FormListado._ShowResult(lcMenuSeleccionado);
         }
         #endregion
