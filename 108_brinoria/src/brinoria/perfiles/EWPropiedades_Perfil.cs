@@ -54,7 +54,7 @@ namespace brinoria.perfiles
             }
             set
             {
-                value = _lcClasificacion;
+                _lcClasificacion = value;
             }
         }
 
