@@ -160,7 +160,7 @@ namespace brinoria.perfiles
         }
 
         /// <summary>
-        /// Reports whether _Tipo_Visual is browsable on the runtime type, and returns true if that
+        /// Reports whether the named property is browsable on the runtime type, and returns true if that
         /// property or its attribute is absent.
         /// </summary>
         public bool _Propiedad_Visible(string tcPropiedad)
@@ -168,7 +168,7 @@ namespace brinoria.perfiles
             System.ComponentModel.PropertyDescriptor loPropertyDescriptor;
             bool lVisible = true;
 
-            loPropertyDescriptor = System.ComponentModel.TypeDescriptor.GetProperties(this.GetType())["_Tipo_Visual"];
+            loPropertyDescriptor = System.ComponentModel.TypeDescriptor.GetProperties(this.GetType())[tcPropiedad];
 
             if ((loPropertyDescriptor != null))
             {
