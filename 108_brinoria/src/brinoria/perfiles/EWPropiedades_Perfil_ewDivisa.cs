@@ -51,12 +51,12 @@ namespace brinoria.perfiles
                 // The checker copy is what the column and row-height setters test, so it must be
                 // set before they run their checks.
                 _Tipo_Visual_Comprobar = _cTipo_Visual;
-                // After choosing the grid style the column count is forced back to 0 with
-                // validation suppressed, undoing the 1 set above.
+                // After choosing the grid style the column count is kept at no less than 1 with
+                // validation suppressed.
                 if (value.ToString() == "Cuadrícula")
                 {
                     _Cargando = true;
-                    _Grid_Columnas = 0;
+                    if (_Grid_Columnas == 0) _Grid_Columnas = 1;
                     _Cargando = cargando;
                 }
             }
