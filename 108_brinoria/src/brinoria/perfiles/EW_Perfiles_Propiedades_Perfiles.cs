@@ -449,7 +449,7 @@ namespace brinoria.perfiles
             {
                 if ((nAncho > _Ancho_maximo) || (nAlto > _Alto_maximo)) // Si es mas grande lo adapto.
                 {
-                    if ((_Ancho_maximo - nAncho) > (_Alto_maximo - nAlto) )
+                    if ((_Ancho_maximo - nAncho) < (_Alto_maximo - nAlto) )
                     {
                         nMedida = Convert.ToInt32(nAncho / _Ancho_maximo);
                     }
@@ -621,7 +621,7 @@ namespace brinoria.perfiles
                                         else
                                         {
                                             //devolvemos esto para que en la base de datos este guardado el nombre de la imagen.
-                                            value = string.Format("{0}.{1}", _BaseObject, cNombre);
+                                            value = Path.GetFileName(cRuta_Destino);
                                             // NO UTILIZAMOS LA RUTA COMPLETA EN EL XML 
                                         }
                                     }
