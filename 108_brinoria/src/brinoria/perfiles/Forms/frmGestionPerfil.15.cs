@@ -488,7 +488,7 @@ namespace brinoria.perfiles.Forms
 			if (tcTipo != "Cargar_Perfil")
 			{
 				if (lcClase == "ewlabel" || lcClase == "ewImagen" || lcClase == "ewtabcontrol" ||
-				lcClase == "ctDocBeneficio " || lcClase == "ewTotalArticulos" || lcClase == "btArticuloIN" ||
+				lcClase == "ctDocBeneficio" || lcClase == "ewTotalArticulos" || lcClase == "btArticuloIN" ||
 				tcTipo == "Nueva_Pagina_TabControl" || lcClase == "ewBotonOpciones" || tcTipo == "InsertarObjetoAddon" ||
 				lcClase == "btCambiar_Perfil" || Es_Clase_Dibujo(lcClase) ||
 				lcClase == "btListados" || lcClase == "btProcesos" || lcClase == "btGraficas" || lcClase == "btMantes")
