@@ -401,8 +401,8 @@ namespace brinoria.perfiles.Forms {
                             newrow["predet"] = filaOrdenada.Field<bool>("predet");
                             newrow["tipodoc"] = filaOrdenada.Field<int>("tipodoc");
                             newrow["resolucion"] = filaOrdenada.Field<string>("resolucion");
-                            newrow["alto"] = filaOrdenada.Field<int>("alto");
-                            newrow["ancho"] = filaOrdenada.Field<int>("ancho");
+                            newrow["alto"] = filaOrdenada["alto"];
+                            newrow["ancho"] = filaOrdenada["ancho"];
                             newrow["escalable"] = filaOrdenada.Field<bool>("escalable");
 
                             // Añadimos el registro que nos interesa.
