@@ -441,6 +441,7 @@ namespace brinoria.perfiles.Forms
                 {
                     this._MessageBox("El Perfil de la pantalla actual no existe.", "Gestión de Perfiles", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     brinoria.objetos.FUNCIONESESTILOS._CargandoPerfil = false;
+                    if (lLockScreen) _LockScreen(false);
                     return false;
                 }
             }
