@@ -600,7 +600,7 @@ namespace brinoria.perfiles.Forms
 
             }
             // Repetimos la condición porque puede que al usar el array me borre mal los controles
-            if (this.Controls.Count > 2 && tcTipo != "Clean") {
+            if (this.Controls.Count > 2 && tcTipo != "Clean" && !tlDefinir_Menu) {
                 Limpiar_Perfil("Clean");
             }
 
