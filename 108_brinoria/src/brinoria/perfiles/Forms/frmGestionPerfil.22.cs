@@ -659,13 +659,16 @@ namespace brinoria.perfiles.Forms
                 {
                     string[] lcArr = toElementos._Fuente.ToString().Split(toSeperator);
 
-                    loNew._FuenteNombre = Str_To_Fuente(lcArr[0], true);
-                    loNew._FuenteNombre2 = Str_To_Fuente(lcArr[1], true);
-                    loNew._FuenteDireccion = Str_To_Fuente(lcArr[2], true);
-                    loNew._FuenteCodigoPostal = Str_To_Fuente(lcArr[3], true);
-                    loNew._FuentePoblacion = Str_To_Fuente(lcArr[4], true);
-                    loNew._FuenteProvincia = Str_To_Fuente(lcArr[5], true);
-                    loNew._FuenteTelefono = Str_To_Fuente(lcArr[6], true);
+                    if (lcArr.Length > 6)
+                    {
+                        loNew._FuenteNombre = Str_To_Fuente(lcArr[0], true);
+                        loNew._FuenteNombre2 = Str_To_Fuente(lcArr[1], true);
+                        loNew._FuenteDireccion = Str_To_Fuente(lcArr[2], true);
+                        loNew._FuenteCodigoPostal = Str_To_Fuente(lcArr[3], true);
+                        loNew._FuentePoblacion = Str_To_Fuente(lcArr[4], true);
+                        loNew._FuenteProvincia = Str_To_Fuente(lcArr[5], true);
+                        loNew._FuenteTelefono = Str_To_Fuente(lcArr[6], true);
+                    }
                 }
 
                 if (!string.IsNullOrWhiteSpace(toElementos._Borde))
@@ -711,7 +714,7 @@ namespace brinoria.perfiles.Forms
                     {
                         lcBackColor1 = Convert.ToString(laControl[0]);
                         lcBackColor2 = Convert.ToString(laControl[1]);
-                        lcBackColor3 = Convert.ToString(laControl[2]);
+                        lcBackColor3 = laControl.Length > 2 ? Convert.ToString(laControl[2]) : string.Empty;
                     }
                 }
 
@@ -738,7 +741,7 @@ namespace brinoria.perfiles.Forms
                     {
                         lcForeColor1 = Convert.ToString(laControl[0]);
                         lcForeColor2 = Convert.ToString(laControl[1]);
-                        lcForeColor3 = Convert.ToString(laControl[2]);
+                        lcForeColor3 = laControl.Length > 2 ? Convert.ToString(laControl[2]) : string.Empty;
                     }
                 } 
                 if (!_lCompras)
@@ -752,14 +755,14 @@ namespace brinoria.perfiles.Forms
                     loNew._ColorFuenteTitulo = Html_To_Color(lcForeColor3);
 
                 // Si fuente sin escalado
-                if (toElementos._ForeColor.Contains("|"))
+                if (toElementos._Fuente.Contains("|"))
                 {
                     string[] laControl = Cadena_A_Array(toElementos._Fuente, Convert.ToChar("|"));
                     if (laControl.Length > 1)
                     {
                         lcFont1 = Convert.ToString(laControl[0]);
                         lcFont2 = Convert.ToString(laControl[1]);
-                        lcFont3 = Convert.ToString(laControl[2]);
+                        lcFont3 = laControl.Length > 2 ? Convert.ToString(laControl[2]) : string.Empty;
                     }
                 }
 
