@@ -30,7 +30,7 @@ namespace brinoria.perfiles.Forms
                 vcCadena_GetType.AppendFormat("{0}.{1},{2}", libraryName, tcNombre_Clase, tcLibreria);
             }
             string cadenaGetType = vcCadena_GetType.ToString();
-            Control voControl_Secundario = CrearObjetoReflection(tcLibreria, cadenaGetType, tcNombre_Clase);
+            Control voControl_Secundario = CrearObjetoReflection(libraryName, cadenaGetType, tcNombre_Clase);
 
             // A failed creation returns null, and callers must check for it.
             if (voControl_Secundario == null)
