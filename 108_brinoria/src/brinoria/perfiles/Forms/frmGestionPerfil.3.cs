@@ -41,8 +41,9 @@ namespace brinoria.perfiles.Forms
         {
             dynamic loGridArtDoc = Devolver_Control_GridArtDoc();
 
-            // With no rows, Count - 1 is -1 and the indexer throws; a null grid also fails here.
-            loGridArtDoc._Grid.CurrentCell = loGridArtDoc._Grid.Rows[loGridArtDoc._Grid.Rows.Count - 1].Cells[loGridArtDoc._ProperaColumnaVisible()];
+            // Focus moves to the last row only when the grid exists and has rows.
+            if (loGridArtDoc != null && loGridArtDoc._Grid.Rows.Count > 0)
+                loGridArtDoc._Grid.CurrentCell = loGridArtDoc._Grid.Rows[loGridArtDoc._Grid.Rows.Count - 1].Cells[loGridArtDoc._ProperaColumnaVisible()];
         }
     }
 }
