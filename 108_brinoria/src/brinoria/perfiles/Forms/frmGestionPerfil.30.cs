@@ -109,7 +109,7 @@ namespace brinoria.perfiles.Forms
                     lcOrder_By = "OrdenZ < 0";
                     lnMover_Elemento = -1;
                 }
-                DataRow[] drOrdenZ = _dtPerfil.Select(lcOrder_By, "OrdenZ");
+                DataRow[] drOrdenZ = _dtPerfil.Select(lcOrder_By, lnMover_Elemento < 0 ? "OrdenZ DESC" : "OrdenZ");
 
                 // The moved control goes one step past every other control on the same side. For
                 // example, if three rows hold 1, 2 and 3, "Traer al frente" gives it 4, and
