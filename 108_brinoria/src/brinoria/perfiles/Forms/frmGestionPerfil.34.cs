@@ -53,6 +53,7 @@ namespace brinoria.perfiles.Forms
             _lCambiar_Perfil = true;
             if (!Buscar_Perfil_Usuario("_Cambiar_Perfil_Click_Control_Usuarios", tnCodigo, tlMostrarListaPerfiles))// Si no estaba el código y ha cancelado la lista no cambiaremos de perfil
             {
+                _lCambiar_Perfil = false;
                 return;
             }
             Posicionar_Pantalla("");            
