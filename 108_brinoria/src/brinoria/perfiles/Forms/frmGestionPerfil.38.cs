@@ -105,9 +105,9 @@ namespace brinoria.perfiles.Forms
 				lbVisible = pd.IsBrowsable;
 				if (tlRestaurar_Propiedades)
 				{
-					// Quotes are doubled so a category containing an apostrophe still forms a
+					// Quotes are doubled so a name containing an apostrophe still forms a
 					// valid Select filter. If several rows match, the first saved value wins.
-					DataRow[] drv = _dtFiltrar_Propiedades.Select("Category = '" + pd.Category.Replace("'", "''") + "'");
+					DataRow[] drv = _dtFiltrar_Propiedades.Select("Category = '" + pd.Name.Replace("'", "''") + "'");
 					if (drv != null && drv.Count() > 0)
 						lbVisible = Convert.ToBoolean(drv[0]["Browsable"]);
 					drv = null;
@@ -127,7 +127,7 @@ namespace brinoria.perfiles.Forms
 						.GetField("browsable", global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.NonPublic);
 					fi.SetValue(att, lbVisible);
 					if (!tlRestaurar_Propiedades)
-						Ver_Propiedades_Filtrar_Categoria(pd.Category, lbanterior);
+						Ver_Propiedades_Filtrar_Categoria(pd.Name, lbanterior);
 				}
 			}
 			//
