@@ -85,7 +85,10 @@ namespace brinoria.perfiles.Forms
                     prop.Attributes[typeof(BrowsableAttribute)] as BrowsableAttribute;
 
                 // A property declared without a BrowsableAttribute is left as it is.
-                if (atributoBrowsable != null)
+                if (atributoBrowsable != null
+                    && !ReferenceEquals(atributoBrowsable, BrowsableAttribute.Yes)
+                    && !ReferenceEquals(atributoBrowsable, BrowsableAttribute.No)
+                    && !ReferenceEquals(atributoBrowsable, BrowsableAttribute.Default))
                 {
                     // Cambiamos el valor de la propiedad 'browsable'
                     atributoBrowsable.GetType().GetField("browsable",
