@@ -143,11 +143,15 @@ namespace brinoria.perfiles.Forms
                 Integracion_Fox_NET("cerrar");
             }
 
-            // The timer only starts when a host window handle exists. It is never stopped or kept
-            // here, and it fires every 600000 ms, which is every ten minutes.
+            // The timer only starts when a host window handle exists. It is kept here and released
+            // when the form closes or loads again, and it fires every 600000 ms, which is every ten minutes.
             if (EW_GLOBAL._nHandleVfp > 0)
             {
+                DetenerTimerReceptor(this, null);
                 Timer TimerReceptor = new Timer();
+                _TimerComprobarReceptor = TimerReceptor;
+                this.FormClosed -= DetenerTimerReceptor;
+                this.FormClosed += DetenerTimerReceptor;
                 TimerReceptor.Interval = 600000;
                 TimerReceptor.Tick += new EventHandler(_ComprobarReceptor);
                 TimerReceptor.Start();
@@ -156,6 +160,17 @@ namespace brinoria.perfiles.Forms
 
             return lReturn;
 
+        }
+
+        private Timer _TimerComprobarReceptor;
+
+        private void DetenerTimerReceptor(object sender, FormClosedEventArgs e)
+        {
+            if (_TimerComprobarReceptor == null) return;
+            _TimerComprobarReceptor.Stop();
+            _TimerComprobarReceptor.Tick -= _ComprobarReceptor;
+            _TimerComprobarReceptor.Dispose();
+            _TimerComprobarReceptor = null;
         }
 
         void _ComprobarReceptor(object sender, EventArgs e)
