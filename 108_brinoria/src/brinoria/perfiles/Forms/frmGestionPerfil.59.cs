@@ -160,7 +160,7 @@ namespace brinoria.perfiles.Forms
 
         private void Controlar_OrdenZ()
         {
-            DataRow[] laRow = _dtPerfil.Select("OrdenZ <> 0", "OrdenZ ASC");
+            DataRow[] laRow = _dtPerfil.Select("OrdenZ <> 0", "OrdenZ ASC").OrderBy(r => Math.Abs(Convert.ToInt32(r["OrdenZ"]))).ToArray();
             string lcNombreObjeto = string.Empty;
             string lcIdi = string.Empty;
             Control loControlAux = null;
@@ -182,7 +182,7 @@ namespace brinoria.perfiles.Forms
                     }
 
                     // A negative OrdenZ sends the control to the back and a positive one brings it
-                    // to the front. Rows are applied in ascending order, so a higher value ends up
+                    // to the front. Rows are applied in ascending order of magnitude, so a higher value ends up
                     // further forward within its group.
                     if (Convert.ToInt16(drRow["OrdenZ"]) < 0)
                     {
