@@ -92,6 +92,8 @@ namespace brinoria.perfiles.Forms
 
                 foreach (System.Data.DataRow item in laControlesPerfil)
                 {
+                    llGestion = this._lGestion;
+
                     // Obtengo la instancia de control en la que me situo en el foreach.
                     dynamic loControl = Devolver_Control_Del_Perfil(System.Convert.ToString(item["nombre_objeto"]));
 
@@ -183,8 +185,7 @@ namespace brinoria.perfiles.Forms
                             if (loControl is brinoria.docsven.UserControls.txtClienteDocVen)
                             {
                                 // The customer box keeps its own font, and clearing llGestion
-                                // stops this and every later row from writing "Fuente" back,
-                                // because the flag is not reset per row.
+                                // stops this row from writing "Fuente" back.
                                 llGestion = false;
                             }
                             else
