@@ -39,9 +39,8 @@ namespace brinoria.perfiles.Forms
 						{
 							this.CargarPerfilEnd(true);
 						}
-						// _Documento is read here before the null check below, so this line needs
-						// it non-null.
-						bool flag2 = this._Documento._TipoDocumento == eTipoDocumento.FacturaCompra || this._Documento._TipoDocumento == eTipoDocumento.AlbaranVenta || this._Documento._TipoDocumento == eTipoDocumento.Ticket || this._Documento._TipoDocumento == eTipoDocumento.FacturaVenta || this._Documento._TipoDocumento == eTipoDocumento.PedidoVenta;
+						// _Documento may be null here when the profile has no document loaded.
+						bool flag2 = this._Documento != null && (this._Documento._TipoDocumento == eTipoDocumento.FacturaCompra || this._Documento._TipoDocumento == eTipoDocumento.AlbaranVenta || this._Documento._TipoDocumento == eTipoDocumento.Ticket || this._Documento._TipoDocumento == eTipoDocumento.FacturaVenta || this._Documento._TipoDocumento == eTipoDocumento.PedidoVenta);
 						if (flag2)
 						{
 							this.Controlar_OrdenZ();
