@@ -225,8 +225,9 @@ namespace brinoria.perfiles.Forms
             if (tcTipo == "factura")
             {
                 // A factura click counts as factura when that button is checked, and also when
-                // neither albaran nor pedido was chosen, which is always the case here because
-                // both flags are still false on this path.
+                // neither albaran nor pedido is checked.
+                lAlbaran = ewRdbAlbaran.Checked;
+                lPedido = ewRdbPedido.Checked;
                 if (ewRdbFactura.Checked || (lPedido == false && lAlbaran == false))
                 {
                     lFactura = true;
