@@ -57,8 +57,8 @@ namespace brinoria.perfiles.Forms
         }
 
         /// <summary>
-        /// The class is read from _dtDefecto by grid row index, which holds because the grid is
-        /// bound to that table and column reordering is off; with no current row it returns an
+        /// The class is read from the data row bound to the grid's current row, so it holds even
+        /// when the grid view is sorted; with no current row it returns an
         /// empty string. tcTipo is not used.
         /// </summary>
         private string Devolver_Nombre_Clase(string tcTipo)
@@ -72,7 +72,7 @@ namespace brinoria.perfiles.Forms
             {
                 int nIndex = oCurrent_Row.Index;
 
-                cClase = Convert.ToString(_dtDefecto.Rows[nIndex]["Clase"]);
+                cClase = Convert.ToString(((DataRowView)oCurrent_Row.DataBoundItem).Row["Clase"]);
             }
 
             return cClase;
