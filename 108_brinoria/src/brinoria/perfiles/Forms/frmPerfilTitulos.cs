@@ -223,7 +223,7 @@ namespace brinoria.perfiles.Forms
                     // Unbinding and rebinding forces the list box to redisplay the edited ToString
                     // text, since a List<T> raises no change notifications.
                     this.listBoxTitulos.DataSource = null;
-                    Reasignar_Datasource();
+                    Reasignar_Datasource(_nIndice);
                 }
             }
 
