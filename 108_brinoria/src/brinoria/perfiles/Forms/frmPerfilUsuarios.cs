@@ -266,7 +266,7 @@ namespace brinoria.perfiles.Forms
                     DataRow dataRow = (dataGridViewCell.OwningRow.DataBoundItem as DataRowView).Row;
                     if (dataRow != null)
                     {
-                        bool llPredeterminado = Convert.ToBoolean(mantegrid._Grid.Rows[e.RowIndex].Cells[1].Value);
+                        bool llPredeterminado = Convert.ToBoolean(mantegrid._Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
                         tcUsuario = Convert.ToString(dataRow["Usuario"]).Trim();
 
                         if (llPredeterminado)
@@ -279,7 +279,7 @@ namespace brinoria.perfiles.Forms
                                 if (FUNCTIONS._MessageBox("¿El usuario tiene otro perfil predeterminado, desea cambiarlo?", "Gestión de perfil",
                                     MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, this) == DialogResult.No)
                                 {
-                                    ((DataGridViewCheckBoxCell)mantegrid._Grid.Rows[e.RowIndex].Cells[1]).Value = false;
+                                    ((DataGridViewCheckBoxCell)mantegrid._Grid.Rows[e.RowIndex].Cells[e.ColumnIndex]).Value = false;
                                     // Redraws the cell so the reverted value shows.
                                     mantegrid._Grid.RefreshEdit();
                                 }
