@@ -171,6 +171,8 @@ public class ewLineaGridPerfiles : UserControl, IObjetoDocumento, IObjetoRefresh
         else
         {
             Size = new Size(775, 28);
+            ResetBackColor();
+            ewtablelayoutpanelDocumento.Visible = true;
         }
     }
 
@@ -250,10 +252,10 @@ public class ewLineaGridPerfiles : UserControl, IObjetoDocumento, IObjetoRefresh
         ewtablelayoutpanelDocumento.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
         ewtablelayoutpanelDocumento.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 89f));
         ewtablelayoutpanelDocumento.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 100f));
-        ewtablelayoutpanelDocumento.Controls.Add(ewlabelCodigo, 0, 0);
-        ewtablelayoutpanelDocumento.Controls.Add(ewlabelNumeroDocumento, 0, 0);
+        ewtablelayoutpanelDocumento.Controls.Add(ewlabelCodigo, 2, 0);
+        ewtablelayoutpanelDocumento.Controls.Add(ewlabelNumeroDocumento, 1, 0);
         ewtablelayoutpanelDocumento.Controls.Add(ewlabelNumero, 0, 0);
-        ewtablelayoutpanelDocumento.Controls.Add(ewlabelCodigoDocumento, 2, 0);
+        ewtablelayoutpanelDocumento.Controls.Add(ewlabelCodigoDocumento, 3, 0);
         ewtablelayoutpanelDocumento.Controls.Add(ewlabelTotal, 4, 0);
         ewtablelayoutpanelDocumento.Controls.Add(ewlabelTotalDocumento, 5, 0);
         ewtablelayoutpanelDocumento.Dock = DockStyle.Fill;
