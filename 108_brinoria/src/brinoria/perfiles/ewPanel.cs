@@ -333,6 +333,7 @@ namespace brinoria.perfiles
                 loBorderLineaContinua = null;
                 loBackBrush.Dispose();
                 loBackBrush = null;
+                loDibujo.Dispose();
             }
             else
             {
