@@ -290,7 +290,7 @@ namespace brinoria.sepa.Forms
         /// <returns></returns>
         private object GetFieldValue(DataSet dataset, string tabla, string campo)
         {
-            Object resultado = "";
+            Object resultado = null;
             if (dataset.Tables.Contains(tabla))
             {
                 try
