@@ -379,8 +379,8 @@ namespace brinoria.sepa.Forms
                     // Only incidents created by the per-line overload have an associated object.
                     // Company-level incidents are skipped by the filter only when they are
                     // Bloqueante, so an Informativa company incident with a null associated object
-                    // would reach this call.
-                    if (incidencia._ObjetoAsociado.Equals(oPrev))
+                    // reaches this check and is skipped here.
+                    if (incidencia._ObjetoAsociado != null && incidencia._ObjetoAsociado.Equals(oPrev))
                     {
                         excluir = incidencia._Excluir;
                         if (excluir)
