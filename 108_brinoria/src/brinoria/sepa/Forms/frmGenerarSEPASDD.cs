@@ -372,7 +372,7 @@ namespace brinoria.sepa.Forms
 			{
 				// Excluding every line would leave an empty remittance, so this is refused and
 				// validation fails.
-				if (list.Count == _oRemesaCobro._Detalle._Items.Count)
+				if (list.Select(i => i._ObjetoAsociado).Distinct().Count() == _oRemesaCobro._Detalle._Items.Count)
 				{
 					_MessageBox("No se pueden excluir todas las previsiones de la remesa.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
 					result = false;
@@ -476,7 +476,7 @@ namespace brinoria.sepa.Forms
 					where i._TipoIncidencia != default(MandatoIncidencia.TipoIncidencia)
 					select i).ToList())
 				{
-					if (item._ObjetoAsociado.Equals(oPrevisione))
+					if (object.Equals(item._ObjetoAsociado, oPrevisione))
 					{
 						flag2 = item._Excluir;
 						if (flag2)
