@@ -535,6 +535,13 @@ namespace brinoria.sepa.Forms
         {
             String lcInforme = "sepaincident";
 
+            if (Incidencias == null)
+            {
+                tlOk = false;
+                this.DialogResult = DialogResult.None;
+                return;
+            }
+
             Object loPrint = ConverToDataTable();
             ((DataTable)loPrint).TableName = lcInforme;
 
