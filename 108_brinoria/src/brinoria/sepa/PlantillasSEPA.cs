@@ -231,6 +231,7 @@ namespace brinoria.sepa
                 if (this._Estado == _EstadosMantenimiento.EntrandoNuevo)
                 {
                     DataTable loTab = new DataTable();
+                    this._LoadLineas();
                     // Standard lines are found by the enum name as codigo. For example, type 5
                     // reads the rows with codigo 'ADEUDOS'. A type with no named member turns into
                     // its digits and matches no rows.
