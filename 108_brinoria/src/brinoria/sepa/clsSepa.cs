@@ -127,7 +127,7 @@ namespace brinoria.sepa
 
         /// <summary>
         /// Maps the mandate type to the local instrument code: 2 gives B2B, 3 gives COR1, and
-        /// anything else gives CORE. llCORE ends up false only for B2B.
+        /// anything else gives CORE. llCORE ends up false only for COR1.
         /// </summary>
         private void Schema_Type(int tnType)
         {
@@ -136,10 +136,11 @@ namespace brinoria.sepa
             {
                 case 2:
                     lcLocalCode = "B2B";
+                    llCORE = true;
                     break;
                 case 3:
                     lcLocalCode = "COR1";
-                    llCORE = true;
+                    llCORE = false;
                     break;
                 default:
                     lcLocalCode = "CORE";
@@ -663,7 +664,7 @@ namespace brinoria.sepa
                 lnRow++;
             }
 
-            return true;
+            return llReturn;
 
         }
 
@@ -686,7 +687,7 @@ namespace brinoria.sepa
             {
                 // The header instrument is set from the first item's mandate type; later items
                 // overwrite it.
-                Schema_Type(System.Convert.ToInt32(ldtForecast.Rows[0]["tipo"]));
+                Schema_Type(ldtForecast.Rows[0]["tipo"] == DBNull.Value ? 0 : System.Convert.ToInt32(ldtForecast.Rows[0]["tipo"]));
 
                 ldrWorkRow = ldtGroupHeader.NewRow();
                 ldrWorkRow["CreationDateTime"] = this.Format_Date(_EW_Presentation_Date, "YYYY-MM-DDThh:mm:ss");
