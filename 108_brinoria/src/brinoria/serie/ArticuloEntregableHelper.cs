@@ -61,7 +61,7 @@ namespace brinoria.serie
         {
             get
             {
-                return new ColumnNameOnTable("ARNUMSER", Tablas.ARTICENT);
+                return new ColumnNameOnTable("ARTNUMSER", Tablas.ARTICENT);
             }
         }
 
