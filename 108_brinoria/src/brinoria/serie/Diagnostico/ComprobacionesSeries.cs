@@ -492,8 +492,8 @@ namespace brinoria.serie.Diagnostico
                     "FROM [multiples_ejercicios].dbo.ARTICULO ARTICULO " + Environment.NewLine +
                     "INNER JOIN [multiples_ejercicios].dbo.REGULARI DATOS on ARTICULO.CODIGO = DATOS.ARTICULO " + Environment.NewLine +
                     "LEFT JOIN [multiples_ejercicios].dbo.REGULARISER DATOSSERIE ON DATOS.EMPRESA = DATOSSERIE.EMPRESA AND DATOS.DOCUMENTO = DATOSSERIE.DOCUMENTO " + Environment.NewLine +
-                    "      AND DATOS.LINIA = DATOSSERIE.LINEA " + Environment.NewLine +
-                    "WHERE ARTICULO.VENSERIE = 1 AND DATOSSERIE.BAJA = 0 " + Environment.NewLine +
+                    "      AND DATOS.LINIA = DATOSSERIE.LINEA AND DATOSSERIE.BAJA = 0 " + Environment.NewLine +
+                    "WHERE ARTICULO.VENSERIE = 1 " + Environment.NewLine +
                     "GROUP BY DATOS.ARTICULO, DATOS.EMPRESA, DATOS.DOCUMENTO, DATOS.LINIA, DATOS.UNIDADES " + Environment.NewLine +
                     "HAVING COUNT(DATOSSERIE.SERIE) != ABS(DATOS.UNIDADES) ";
 
