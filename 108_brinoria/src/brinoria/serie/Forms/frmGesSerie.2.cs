@@ -90,17 +90,17 @@ namespace brinoria.serie.Forms
 
         /// <summary>
         /// Sets both numeric boxes to whole numbers from 1 to the label count and preselects the
-        /// full range. With 5 labels the range is 1 to 5. With no labels the maximum becomes 0,
-        /// below the minimum of 1.
+        /// full range. With 5 labels the range is 1 to 5. With no labels both boxes are limited
+        /// to 0.
         /// </summary>
         private void Preparar_Rango_Etiquetas()
         {
             int nEtiquetas = _LinVenDetSeries._lisCodigos.Count();
             _oewnudInicial.DecimalPlaces = _oewnudFinal.DecimalPlaces = 0;
-            _oewnudInicial.Minimum = _oewnudFinal.Minimum = decimal.One;
+            _oewnudInicial.Minimum = _oewnudFinal.Minimum = Math.Min(decimal.One, nEtiquetas);
             _oewnudInicial.Maximum = _oewnudFinal.Maximum = nEtiquetas;
 
-            _oewnudInicial.Value = decimal.One;
+            _oewnudInicial.Value = _oewnudInicial.Minimum;
             _oewnudFinal.Value = nEtiquetas;
         }
 
