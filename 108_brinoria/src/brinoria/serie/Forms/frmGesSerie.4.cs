@@ -103,7 +103,7 @@ namespace brinoria.serie.Forms
 
                 _oManteGrid._Grid.UserDeletingRow += new DataGridViewRowCancelEventHandler(EventoDeGrid_UserDeletingRow);
 
-                _oManteGrid._Grid.RowCount = _LinVenDetSeries._lisCodigos.Count;
+                _oManteGrid._Grid.RowCount = _LinVenDetSeries._lisCodigos.Count + (_oManteGrid._Grid.AllowUserToAddRows ? 1 : 0);
             }
         }
 
@@ -218,9 +218,9 @@ namespace brinoria.serie.Forms
         void EventoDeGrid_CellValueNeeded(object sender,
             DataGridViewCellValueEventArgs e)
         {
-            // A request for the row index equal to RowCount has no backing entry, so it returns
+            // The placeholder row, at RowCount minus one, has no backing entry, so it returns
             // without a value instead of indexing past the list.
-            if (e.RowIndex == _oManteGrid._Grid.RowCount)
+            if (_oManteGrid._Grid.AllowUserToAddRows && e.RowIndex == _oManteGrid._Grid.RowCount - 1)
                 return;
 
             LinVenDetSeries oLinVenDetSerie;
@@ -354,7 +354,12 @@ namespace brinoria.serie.Forms
             // Only non-empty codes count against the desired units. Blank rows are ignored.
             if (_nUnidadesDeseadas == _LinVenDetSeries._lisCodigos.Count(ele => !string.IsNullOrEmpty(ele._Codigo)))
             {
-                GrabarSeries();
+                if (!GrabarSeries())
+                {
+                    DialogResult = DialogResult.None;
+                    this.FormClosing += Evento_FormClosing;
+                    return;
+                }
             }
             else
             {
@@ -378,7 +383,11 @@ namespace brinoria.serie.Forms
                     if (dResult == System.Windows.Forms.DialogResult.Yes)
                     {
                         RellenarSeries("", string.Empty, string.Empty);
-                        GrabarSeries();
+                        if (!GrabarSeries())
+                        {
+                            DialogResult = DialogResult.None;
+                            this.FormClosing += Evento_FormClosing;
+                        }
                     }
                     else
                     {
@@ -423,7 +432,11 @@ namespace brinoria.serie.Forms
                                 _LinVenDetSeries._Lineas._UpdateSilent(diccionario);
                             }
                         }
-                        GrabarSeries();
+                        if (!GrabarSeries())
+                        {
+                            DialogResult = DialogResult.None;
+                            this.FormClosing += Evento_FormClosing;
+                        }
                     }
                     else
                     {
@@ -474,9 +487,8 @@ namespace brinoria.serie.Forms
                 {
                     if (!string.IsNullOrWhiteSpace(((LinVenDetSeries)loDataRow.DataBoundItem)._Codigo))
                     {
-                        // Trailing spaces are trimmed from the row code before it is compared with
-                        // the duplicate keys.
-                        if (result.Contains(((LinVenDetSeries)loDataRow.DataBoundItem)._Codigo.TrimEnd()))
+                        // The row code is compared with the duplicate keys exactly as stored.
+                        if (result.Contains(((LinVenDetSeries)loDataRow.DataBoundItem)._Codigo))
                         {
                             PintarLineaDeColor(_oManteGrid._Grid.Rows.IndexOf(loDataRow), _ColorDuplicada);
                             if (nPrimerIndex < 0)

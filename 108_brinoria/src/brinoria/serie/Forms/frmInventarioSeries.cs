@@ -829,8 +829,8 @@ namespace brinoria.serie.Forms
                 _oManteGrid._Grid.UserDeletingRow += EventoDeGrid_UserDeletingRow;
 
                 // In virtual mode the grid learns its size from RowCount, so it has to match the
-                // list length when the grid is first filled.
-                _oManteGrid._Grid.RowCount = _LinVenDetSeries._lisCodigos.Count;
+                // list length, plus the placeholder row when adding is allowed.
+                _oManteGrid._Grid.RowCount = _LinVenDetSeries._lisCodigos.Count + (_oManteGrid._Grid.AllowUserToAddRows ? 1 : 0);
             }
         }
 
@@ -989,7 +989,7 @@ namespace brinoria.serie.Forms
 
         private void EventoDeGrid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
-            if (e.RowIndex == _oManteGrid._Grid.RowCount)
+            if (_oManteGrid._Grid.AllowUserToAddRows && e.RowIndex == _oManteGrid._Grid.RowCount - 1)
             {
                 return;
             }

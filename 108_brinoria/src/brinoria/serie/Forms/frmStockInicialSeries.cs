@@ -928,9 +928,9 @@ namespace brinoria.serie.Forms
 				this._oManteGrid._Grid.RowDirtyStateNeeded += this.EventoDeGrid_RowDirtyStateNeeded;
 				this._oManteGrid._Grid.CancelRowEdit += this.EventoDeGrid_CancelRowEdit;
 				this._oManteGrid._Grid.UserDeletingRow += this.EventoDeGrid_UserDeletingRow;
-				// RowCount must equal the list size, or CellValueNeeded would index past the end
-				// of the list.
-				this._oManteGrid._Grid.RowCount = this._LinVenDetSeries._lisCodigos.Count;
+				// RowCount is the list size plus the placeholder row when adding is allowed, so
+				// every entry of the list has a row.
+				this._oManteGrid._Grid.RowCount = this._LinVenDetSeries._lisCodigos.Count + (this._oManteGrid._Grid.AllowUserToAddRows ? 1 : 0);
 			}
 		}
 
@@ -1061,8 +1061,8 @@ namespace brinoria.serie.Forms
 
 		private void EventoDeGrid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
 		{
-			// An index equal to RowCount has no backing item and is skipped.
-			if (e.RowIndex != this._oManteGrid._Grid.RowCount)
+			// The placeholder row, at RowCount minus one, has no backing item and is skipped.
+			if (!this._oManteGrid._Grid.AllowUserToAddRows || e.RowIndex != this._oManteGrid._Grid.RowCount - 1)
 			{
 				LinVenDetSeries linVenDetSeries = null;
 				if (e.RowIndex == this._nFilaEnEdicion)
