@@ -22,9 +22,15 @@ namespace brinoria.serie.Forms
 			brinoria.articulo.Clases.Etiquetas.Etiqueta etiqueta;
 			DataTable dataTable = new DataTable();
 			string text = _otxtTarifa._Codigo;
+			decimal precio = 0m;
 			if (chkEtiquetaValorada.Checked && string.IsNullOrWhiteSpace(text))
 			{
 				_MessageBox("Debe seleccionar una tarifa.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, DialogResult.Cancel);
+				tlOk = false;
+			}
+			else if (chkEtiquetaValorada.Checked && !decimal.TryParse(_otxtPvp.Text, out precio))
+			{
+				_MessageBox("Debe indicar un precio válido.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, DialogResult.Cancel);
 				tlOk = false;
 			}
 			else
@@ -55,8 +61,8 @@ namespace brinoria.serie.Forms
 						dataRow["tipo"] = 3;
 						if (chkEtiquetaValorada.Checked)
 						{
-							// Convert.ToDecimal throws if the price box text is not numeric.
-							dataRow["precio"] = Convert.ToDecimal(_otxtPvp.Text);
+							// The price box text was parsed before the format was taken.
+							dataRow["precio"] = precio;
 						}
 						dataRow["serie"] = value._Codigo;
 						if (chkCodigoBarras.Checked)
