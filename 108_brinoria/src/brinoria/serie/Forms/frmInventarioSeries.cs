@@ -403,6 +403,7 @@ namespace brinoria.serie.Forms
                         {
                             var individualSerieEnEdicion = ObtenerPrimeraLineaVacia();
                             individualSerieEnEdicion._Codigo = lcNumeroDeSerie;
+                            individualSerieEnEdicion._Existe = new Serie(lcNumeroDeSerie)._Disponible("") != null;
                             EstablecerGarantia(individualSerieEnEdicion, lcNumeroDeSerie);
 
                             _oManteGrid.Refresh();
