@@ -82,7 +82,7 @@ namespace brinoria.serie.Forms
         {
             this._LinVenDetSeries = negocioSeries;
             Articulo = this._LinVenDetSeries._Lineas._Articulo.ToString();
-            Almacen = string.IsNullOrWhiteSpace(this._LinVenDetSeries._AlmacenOperaciones) ? this._LinVenDetSeries._AlmacenOperaciones : this._LinVenDetSeries._Lineas._Almacen;
+            Almacen = !string.IsNullOrWhiteSpace(this._LinVenDetSeries._AlmacenOperaciones) ? this._LinVenDetSeries._AlmacenOperaciones : this._LinVenDetSeries._Lineas._Almacen;
             this.EsUnAbonoDeCompra = this.DeterminarSiEsUnAbonoDeCompra(this._LinVenDetSeries);
             // This is worked out once, from the state when the form opens, and later unmarking
             // relies on it. The live check TengoExcesoDeSeries is evaluated again each time.
@@ -178,14 +178,17 @@ namespace brinoria.serie.Forms
 
             // The filter bounds start at the smallest and largest supplier code and purchase date
             // among the loaded rows. Min and Max on an empty row sequence throw
-            // InvalidOperationException, so this step needs at least one candidate row.
-            this.txtProveedorDesde._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Min(r => Convert.ToString(r.Cells["Proveedor"].Value));
-            this.txtProveedorHasta._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Max(r => Convert.ToString(r.Cells["Proveedor"].Value));
+            // InvalidOperationException, so this step runs only when there is a candidate row.
+            if (this.gridCandidatos.Rows.Count > 0)
+            {
+                this.txtProveedorDesde._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Min(r => Convert.ToString(r.Cells["Proveedor"].Value));
+                this.txtProveedorHasta._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Max(r => Convert.ToString(r.Cells["Proveedor"].Value));
 
-            // ToShortDateString uses the current culture. AplicarFiltrosCandidatos parses these
-            // fields with "dd/MM/yyyy", so the two formats must agree.
-            this.txtFechaCompraDesde._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Min(r => Convert.ToDateTime(r.Cells["Fecha"].Value)).ToShortDateString();
-            this.txtFechaCompraHasta._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Max(r => Convert.ToDateTime(r.Cells["Fecha"].Value)).ToShortDateString();
+                // ToShortDateString uses the current culture. AplicarFiltrosCandidatos parses these
+                // fields with "dd/MM/yyyy", so the two formats must agree.
+                this.txtFechaCompraDesde._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Min(r => Convert.ToDateTime(r.Cells["Fecha"].Value)).ToShortDateString();
+                this.txtFechaCompraHasta._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Max(r => Convert.ToDateTime(r.Cells["Fecha"].Value)).ToShortDateString();
+            }
 
             this.txtProveedorDesde._Codigo_Cambiado += new ewtxtcodlabel.Delegar_Codigo_Cambiado(this.TxtProveedorDesde__Codigo_Cambiado);
             this.txtProveedorHasta._Codigo_Cambiado += new ewtxtcodlabel.Delegar_Codigo_Cambiado(this.TxtProveedorHasta__Codigo_Cambiado);
@@ -402,11 +405,14 @@ namespace brinoria.serie.Forms
             // candidate and not just the rows the previous filter left visible.
             this._Datos.DefaultView.RowFilter = "";
 
-            this.txtProveedorDesde._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Min(r => Convert.ToString(r.Cells["Proveedor"].Value));
-            this.txtProveedorHasta._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Max(r => Convert.ToString(r.Cells["Proveedor"].Value));
+            if (this.gridCandidatos.Rows.Count > 0)
+            {
+                this.txtProveedorDesde._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Min(r => Convert.ToString(r.Cells["Proveedor"].Value));
+                this.txtProveedorHasta._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Max(r => Convert.ToString(r.Cells["Proveedor"].Value));
 
-            this.txtFechaCompraDesde._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Min(r => Convert.ToDateTime(r.Cells["Fecha"].Value)).ToShortDateString();
-            this.txtFechaCompraHasta._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Max(r => Convert.ToDateTime(r.Cells["Fecha"].Value)).ToShortDateString();
+                this.txtFechaCompraDesde._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Min(r => Convert.ToDateTime(r.Cells["Fecha"].Value)).ToShortDateString();
+                this.txtFechaCompraHasta._Codigo = this.gridCandidatos.Rows.Cast<DataGridViewRow>().Max(r => Convert.ToDateTime(r.Cells["Fecha"].Value)).ToShortDateString();
+            }
 
             this.gridCandidatos.CellContentClick += new DataGridViewCellEventHandler(this.GridCandidatos_CellContentClick);
             this.gridCandidatos.CellValueChanged += new DataGridViewCellEventHandler(this.GridCandidatos_CellValueChanged);
