@@ -518,6 +518,7 @@ namespace brinoria.serie.Forms
 							{
 								LinVenDetSeries linVenDetSeries = this.ObtenerPrimeraLineaVacia();
 								linVenDetSeries._Codigo = numeroDeSerie;
+								linVenDetSeries._Existe = new Serie(numeroDeSerie, null)._Disponible("").HasValue;
 								this.EstablecerGarantia(linVenDetSeries, numeroDeSerie);
 							}
 							else
@@ -1027,8 +1028,8 @@ namespace brinoria.serie.Forms
 			{
 				linVenDetSeries = this._oLinVenDetSerieEnEdicion;
 			}
-			// A value that is not a string becomes null. The Convert calls then store their
-			// defaults: false, 0, or DateTime.MinValue.
+			// The code is read as a string. The other columns convert the pushed value as it
+			// arrives.
 			string text = e.Value as string;
 			switch (this._oManteGrid._Grid.Columns[e.ColumnIndex].Name)
 			{
@@ -1036,25 +1037,25 @@ namespace brinoria.serie.Forms
 				linVenDetSeries._Codigo = text;
 				break;
 			case "_Posicion":
-				linVenDetSeries._Posicion = Convert.ToInt32(text);
+				linVenDetSeries._Posicion = Convert.ToInt32(e.Value);
 				break;
 			case "_Baja":
-				linVenDetSeries._Baja = Convert.ToBoolean(text);
+				linVenDetSeries._Baja = Convert.ToBoolean(e.Value);
 				break;
 			case "_EstaEnDeposito":
-				linVenDetSeries._EstaEnDeposito = Convert.ToBoolean(text);
+				linVenDetSeries._EstaEnDeposito = Convert.ToBoolean(e.Value);
 				break;
 			case "_Existe":
-				linVenDetSeries._Existe = Convert.ToBoolean(text);
+				linVenDetSeries._Existe = Convert.ToBoolean(e.Value);
 				break;
 			case "_RegistroAlmacenado":
-				linVenDetSeries._RegistroAlmacenado = Convert.ToBoolean(text);
+				linVenDetSeries._RegistroAlmacenado = Convert.ToBoolean(e.Value);
 				break;
 			case "_Garantia":
-				linVenDetSeries._Garantia = Convert.ToDateTime(text);
+				linVenDetSeries._Garantia = Convert.ToDateTime(e.Value);
 				break;
 			case "_CosteParaAltaNueva":
-				linVenDetSeries._CosteParaAltaNueva = Convert.ToDecimal(text);
+				linVenDetSeries._CosteParaAltaNueva = Convert.ToDecimal(e.Value);
 				break;
 			}
 		}
