@@ -72,7 +72,7 @@ namespace brinoria.serie.Forms
                 string lMessage = "No se ha podido completar la operación";
                 // The current-series reason is checked first, so when both conditions fail the
                 // user sees only that message.
-                if (_oSerie._Disponible("") == !_lAbono)
+                if (_oSerie._Disponible("") != null && _oSerie._Disponible("") != !_lAbono)
                 {
                     lMessage = "Se ha operado con la serie actual " + Environment.NewLine + "No se puede realizar el cambio";
                 }
