@@ -271,13 +271,13 @@ namespace brinoria.serie.Forms
             _lisSeriesSeleccionadas = new List<string>();
 
             // The list is rebuilt from the ticked rows on every accept, so earlier selections not
-            // ticked now are dropped. Codes are stored as the cell holds them, without trimming.
+            // ticked now are dropped. Codes are stored with trailing spaces trimmed.
             foreach (DataGridViewRow oReg in _oGrid.Rows)
             {
                 // A cell never set reads as null and counts as not selected.
                 if (((bool?)oReg.Cells["_Seleccion"].Value).GetValueOrDefault())
                 {
-                    _lisSeriesSeleccionadas.Add(Convert.ToString(oReg.Cells["_Codigo"].Value));
+                    _lisSeriesSeleccionadas.Add(Convert.ToString(oReg.Cells["_Codigo"].Value).TrimEnd());
                 }
             }
         }
