@@ -175,6 +175,7 @@ namespace brinoria.serie.Forms
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
+            base.OnLoad(e);
             bool lCorrecto = true;
 
             if (_Linea == null)
@@ -442,6 +443,7 @@ namespace brinoria.serie.Forms
             }
             // Replaces any earlier list with the serials ticked now, in grid order.
             _SeriesSeleccionadas = lRegistrosSeleccionados;
+            _UnidadesSeleccionadas = lRegistrosSeleccionados.Count;
         }
 
         private void btDocCancelar1_Click(object sender, EventArgs e)
