@@ -816,7 +816,10 @@ namespace brinoria.serie.Forms
             var unidadesRegistradas = _LinVenDetSeries._lisCodigos.Count(ele => !string.IsNullOrEmpty(ele._Codigo));
             if (_nUnidadesDeseadas == unidadesRegistradas)
             {
-                _GrabarSeries();
+                if (!_GrabarSeries())
+                {
+                    DialogResult = DialogResult.None;
+                }
             }
             else
             {
@@ -835,7 +838,10 @@ namespace brinoria.serie.Forms
 
                 if (dialogResult == DialogResult.Yes)
                 {
-                    _GrabarSeries();
+                    if (!_GrabarSeries())
+                    {
+                        DialogResult = DialogResult.None;
+                    }
                 }
                 else
                 {

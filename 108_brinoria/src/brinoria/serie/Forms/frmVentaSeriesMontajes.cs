@@ -164,7 +164,10 @@ namespace brinoria.serie.Forms
             // asking.
             if (_nUnidadesDeseadas == (from LinVenDetSeriesMontajes ele in _LinVenDetSeries._lisCodigos where !string.IsNullOrEmpty(ele._Codigo) select ele).Count())
             {
-                _GrabarSeries();
+                if (!_GrabarSeries())
+                {
+                    DialogResult = DialogResult.None;
+                }
             }
             else
             {
@@ -183,7 +186,10 @@ namespace brinoria.serie.Forms
 
                 if (msgboxRetVal == DialogResult.OK)
                 {
-                    _GrabarSeries();
+                    if (!_GrabarSeries())
+                    {
+                        DialogResult = DialogResult.None;
+                    }
                 }
                 else
                 {
