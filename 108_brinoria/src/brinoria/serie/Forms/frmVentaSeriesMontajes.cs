@@ -86,7 +86,7 @@ namespace brinoria.serie.Forms
 
         private void _Grid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (!mantegrid1._Grid.Columns[e.ColumnIndex].HeaderText.Equals("Series"))
+            if (!mantegrid1._Grid.Columns[e.ColumnIndex].HeaderText.Equals("Montaje"))
             {
                 return;
             }
@@ -105,7 +105,7 @@ namespace brinoria.serie.Forms
 
         private void _Grid_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            if (!mantegrid1._Grid.Columns[e.ColumnIndex].HeaderText.Equals("Series"))
+            if (!mantegrid1._Grid.Columns[e.ColumnIndex].HeaderText.Equals("Montaje"))
             {
                 return;
             }
@@ -487,9 +487,9 @@ namespace brinoria.serie.Forms
 		{
 			var lsCondicion = "";
 
-			// Only the first entry of the list is consulted for the allowed documents. The list is
-			// expected to hold at least one element when this runs.
-			LinVenDetSeriesMontajes oMontaje = _LinVenDetSeries._lisCodigos[0];
+			// Only the first entry of the list is consulted for the allowed documents. An empty
+			// list adds no extra condition.
+			LinVenDetSeriesMontajes oMontaje = _LinVenDetSeries._lisCodigos.FirstOrDefault();
 
 			List<string> loListaDocumentosPermitidos = new List<string>();
 			if(oMontaje != null && oMontaje._ObtenerListaPermitidos(ref loListaDocumentosPermitidos))
