@@ -24,6 +24,7 @@ namespace Tests.GardenixFactucert
     /// from their callers. Statements are captured at DB._SQLEXEC_Before; those the test answers go
     /// on to the query cache, the rest are cancelled.
     /// </summary>
+    [Collection("Sesion108")]
     public class EdicionesPrimerCommitFactucertTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
@@ -52,6 +53,51 @@ namespace Tests.Brinoria
                     : loTipo.IsValueType && loTipo != typeof(void) ? Activator.CreateInstance(loTipo) : null;
                 return new ReturnMessage(loValor, null, 0, loLlamada.LogicalCallContext, loLlamada);
             }
+        }
+
+        // The user's Microsoft 365 session, signed in, which keeps the events it is asked to create.
+        private class ConSesion : RealProxy
+        {
+            public readonly List<object> _lstEventos = new List<object>();
+
+            public ConSesion() : base(typeof(IManagement)) { }
+
+            public override IMessage Invoke(IMessage toMensaje)
+            {
+                var loLlamada = (IMethodCallMessage)toMensaje;
+                if (loLlamada.MethodName == "CreateEvent")
+                    _lstEventos.Add(loLlamada.InArgs[0]);
+                Type loTipo = ((MethodInfo)loLlamada.MethodBase).ReturnType;
+                object loValor = loTipo == typeof(string) ? "token" : loTipo.IsValueType && loTipo != typeof(void) ? Activator.CreateInstance(loTipo) : null;
+                return new ReturnMessage(loValor, null, 0, loLlamada.LogicalCallContext, loLlamada);
+            }
+        }
+
+        // A new event with a location (frmNuevoEvento binds its fields to O365CalendarEntry and
+        // creates it with _New): the event sent to the user's calendar carries the location.
+        [Fact]
+        public void EventoNuevoConUbicacion_SeCreaConLaUbicacion()
+        {
+            FieldInfo loCampo = typeof(brinoria.o365.o365consumer).GetField("_O365ManagementUser", BindingFlags.NonPublic | BindingFlags.Static);
+            object loAnterior = loCampo.GetValue(null);
+            var loSesion = new ConSesion();
+            // No SQL Server: the shared calendar's settings are not found.
+            brinoria.db.DB._SQLEXEC_Before_Delegate loSinBD = (ref string tcSql, ref bool tlOk) => tlOk = false;
+            brinoria.db.DB._SQLEXEC_Before += loSinBD;
+            loCampo.SetValue(null, loSesion.GetTransparentProxy());
+            try
+            {
+                var loEntrada = new brinoria.o365.O365CalendarEntry { _CalendarId = "CAL1", _Subject = "Visita", _Location = "Sala 2", _StartDate = new DateTime(2024, 5, 6, 9, 0, 0), _EndDate = new DateTime(2024, 5, 6, 10, 0, 0) };
+                loEntrada._New();
+            }
+            finally
+            {
+                loCampo.SetValue(null, loAnterior);
+                brinoria.db.DB._SQLEXEC_Before -= loSinBD;
+            }
+
+            var loEvento = Assert.IsType<Sage.O365Management.Classes.OData.Event>(Assert.Single(loSesion._lstEventos));
+            Assert.Equal("Sala 2", loEvento.Location.DisplayName);
         }
 
         // Without the Microsoft 365 sign-in (AppLauncher.Login gives the program's message) the

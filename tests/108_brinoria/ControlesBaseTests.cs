@@ -1,7 +1,11 @@
 using System;
+using System.Data;
+using System.Drawing;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using brinoria.@global;
+using brinoria.objetos;
 using Xunit;
 
 namespace Tests.Brinoria
@@ -10,6 +14,7 @@ namespace Tests.Brinoria
     /// The base forms and controls that the add-ons' screens build on read their designer resources
     /// (button images, the preview list's empty lists) from sage.50 as they are created, under Xvfb.
     /// </summary>
+    [Collection("Sesion108")]
     public class ControlesBaseTests
     {
         public ControlesBaseTests()
@@ -57,6 +62,69 @@ namespace Tests.Brinoria
         public void LaRejillaDeMantenimientoSeCrea()
         {
             Assert.Null(Crear(() => new brinoria.objetos.UserControls.Mantegrid()));
+        }
+
+        // The profile designer opens the invoice screen with no document and refreshes its labels.
+        [Fact]
+        public void LaEtiquetaDeEntregasSeRefrescaAlEditarPerfilesSinDocumento()
+        {
+            bool llEdicion = EW_GLOBAL._EdicionPerfiles;
+            EW_GLOBAL._EdicionPerfiles = true;
+            try
+            {
+                Assert.Null(Crear(() =>
+                {
+                    var loEtiqueta = new EtiquetaEntregasCliente();
+                    loEtiqueta._Refresh();
+                    return loEtiqueta;
+                }));
+            }
+            finally
+            {
+                EW_GLOBAL._EdicionPerfiles = llEdicion;
+            }
+        }
+
+        // A numeric box with its own step that is enabled again keeps that step.
+        [Fact]
+        public void ElPasoDeUnaCajaNumericaSeMantieneAlHabilitarla()
+        {
+            decimal lnPaso = 0;
+            Assert.Null(Crear(() =>
+            {
+                var loCaja = new ewnumericupdown { Increment = 5 };
+                loCaja.Enabled = true;
+                lnPaso = loCaja.Increment;
+                return loCaja;
+            }));
+            Assert.Equal(5, lnPaso);
+        }
+
+        // Printing the results screen after sorting it by a column keeps each row's colour on that row.
+        [Fact]
+        public void ElColorDeUnaFilaSeImprimeEnSuFilaConLaRejillaOrdenada()
+        {
+            DataTable ldtInforme = null;
+            Assert.Null(Crear(() =>
+            {
+                var loTabla = new DataTable();
+                loTabla.Columns.Add("codigo");
+                loTabla.Rows.Add("B");
+                loTabla.Rows.Add("A");
+                var loForm = new Form();
+                // The results screen's grid (gridViewList) adds no blank row.
+                var loGrid = new ewgrid { AllowUserToAddRows = false };
+                loForm.Controls.Add(loGrid);
+                loGrid.BindingContext = loForm.BindingContext;
+                loGrid.DataSource = loTabla;
+                loGrid.Sort(loGrid.Columns["codigo"], System.ComponentModel.ListSortDirection.Ascending);
+                loGrid.Rows[0].Cells["codigo"].Style.ForeColor = Color.Red;
+                ldtInforme = loGrid.__GetDataTableForReport(Color.Black, Color.White);
+                loForm.Dispose();
+                return loGrid;
+            }));
+            DataRow loFilaA = ldtInforme.Rows.Cast<DataRow>().Single(r => Convert.ToString(r["codigo"]) == "A");
+            Assert.Equal(brinoria.functions.FUNCTIONS.Color_To_Rgb(Color.Red), loFilaA["codigo_forecolor"]);
         }
     }
 }

@@ -65,8 +65,13 @@ namespace Tests.Brinoria
             EW_GLOBAL._Empresa = _oEmpresa;
             brinoria.usuario.Usuario._This = _oUsuario;
             EW_GLOBAL._lMostrarMensajes = _lMostrarMensajes;
+            // A variable that read as nothing is taken out again: kept as null, it would hide the
+            // default its readers pass (txtFecha's period).
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
-                EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
+                if (loGlobal.Value == null)
+                    brinoria.@global.Diccionarios.DiccionarioFactory.GetDiccionarioGlobal().Remove(loGlobal.Key);
+                else
+                    EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
         }
 
         // toSinValor: what the program reads when the variable is not set.
@@ -568,6 +573,99 @@ namespace Tests.Brinoria
 
             Assert.Empty(loResultado.Errores);
             Assert.Equal("uni2,0", lcCelda);
+        }
+
+        // A stock transfer line of article ART1 for 2 units, its code and units as the line holds them.
+        private static velnetor.StockAlbTraspaso.ArticuloStockAlbTraspaso LineaDeTraspaso()
+        {
+            var loLinea = new velnetor.StockAlbTraspaso.ArticuloStockAlbTraspaso(new velnetor.StockAlbTraspaso()) { _Linea = 1 };
+            foreach (var loValor in new[] { Tuple.Create("_cArticulo", (object)"ART1"), Tuple.Create("_nUnidades", (object)2m) })
+                for (Type loTipo = loLinea.GetType(); loTipo != null; loTipo = loTipo.BaseType)
+                {
+                    FieldInfo loCampo = loTipo.GetField(loValor.Item1, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                    if (loCampo == null)
+                        continue;
+                    ((brinoria.ewbase.ewCampo)loCampo.GetValue(loLinea))._NewVal = loValor.Item2;
+                    break;
+                }
+            return loLinea;
+        }
+
+        // 24. The assemblies dialog of a line that has none yet, opened as the transfer's
+        // assemblies open it (MontajeDocStockTraspaso._Show): the dialog is prepared.
+        [Fact]
+        public void MontajesDeUnaLineaSinMontajes_LaPantallaSePrepara()
+        {
+            var loDetalle = new brinoria.docventatpv.LinVenDet<brinoria.serie.LinVenDetSeriesMontajes> { _Lineas = LineaDeTraspaso() };
+            // The companies the article's stock is read from.
+            Global("wa_consolid", new[] { "01" });
+            Global("wa_empstock", new[] { "01" });
+            // The code widths the company's load sets; the article's stock, read for its picture, takes them.
+            var loAnchos = brinoria.@global.Diccionarios.DiccionarioFactory.GetDiccionarioLenCampos();
+            var ldicAnteriores = new Dictionary<brinoria.@global.Diccionarios.KeyDiccionarioLenCampos, int?>();
+            foreach (var loAncho in new[] { Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo, 15), Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_almacen, 2),
+                                            Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_talla, 3), Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_color, 3) })
+            {
+                ldicAnteriores[loAncho.Item1] = loAnchos.TryGetValue(loAncho.Item1, out int lnAncho) ? lnAncho : (int?)null;
+                loAnchos.SetValue(loAncho.Item1, loAncho.Item2);
+            }
+            VentanaPrograma.Resultado loResultado;
+            try
+            {
+                loResultado = VentanaPrograma.Abrir(() =>
+                {
+                    using (var loForm = new brinoria.serie.Forms.frmVentaSeriesMontajes { _LinVenDetSeries = loDetalle })
+                    {
+                        loForm.Show();
+                        loForm.Close();
+                    }
+                    return null;
+                });
+            }
+            finally
+            {
+                foreach (var loAnterior in ldicAnteriores)
+                {
+                    if (loAnterior.Value.HasValue)
+                        loAnchos.SetValue(loAnterior.Key, loAnterior.Value.Value);
+                    else
+                        loAnchos.Remove(loAnterior.Key);
+                }
+            }
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+            Escribir();
+
+            Assert.Empty(loResultado.Errores);
+        }
+
+        // 25. The multiple selection of serials (frmVentaSeries.BtSeleccionMultiple_Click opens it)
+        // of a line worked in another warehouse (LinVenDet._AlmacenOperaciones), where no serial
+        // is available: the dialog opens, its candidates read from that warehouse.
+        [Fact]
+        public void SeleccionMultipleSinSeriesDisponibles_LaPantallaSeAbreConLasDelAlmacenDeOperaciones()
+        {
+            // The period its purchase date boxes offer.
+            Global("wd_periodoini", new DateTime(2024, 1, 1));
+            Global("wd_periodofin", new DateTime(2024, 12, 31));
+            var loLinea = LineaDeTraspaso();
+            var loDetalle = new brinoria.docventatpv.LinVenDet<brinoria.serie.LinVenDetSeries> { _Lineas = loLinea, _AlmacenOperaciones = "OPS" };
+            loDetalle._lisCodigos.Add((brinoria.serie.LinVenDetSeries)Activator.CreateInstance(typeof(brinoria.serie.LinVenDetSeries), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { loLinea, "", 1 }, null));
+            Respuesta("SELECT cast(0 as bit) AS SELECTED, SERIE, ARTICULO, NOMBRE, COSTE, BAJA, GARANTIA, VENTA, MODELO, FECHA, ALBARAN, PROVEEDOR, ALB_VENTA, FEC_VENTA, DEVOLUCION, TECNICO, EMPRESA FROM [COMU0001].dbo.COMPRAS WHERE BAJA = '' AND ARTICULO = 'ART1' AND ALMACEN = 'OPS'" + Environment.NewLine + Environment.NewLine + " ORDER BY SELECTED DESC, SERIE ASC ",
+                "SELECTED,SERIE,ARTICULO,NOMBRE,COSTE,BAJA,GARANTIA,VENTA,MODELO,FECHA,ALBARAN,PROVEEDOR,ALB_VENTA,FEC_VENTA,DEVOLUCION,TECNICO,EMPRESA");
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                using (var loForm = new brinoria.serie.Forms.frmSeleccionMultipleSeries(loDetalle))
+                {
+                    loForm.Show();
+                    loForm.Close();
+                }
+                return null;
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+            Escribir();
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Contains(_lstSql, s => s.Contains("FROM [COMU0001].dbo.COMPRAS WHERE BAJA = '' AND ARTICULO = 'ART1' AND ALMACEN = 'OPS'"));
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Caching;
 using System.Windows.Forms;
 using brinoria.db;
 using brinoria.@global;
@@ -14,8 +15,9 @@ namespace Tests.Brinoria
 {
     /// <summary>
     /// Lot stock of a company whose stock lives in another, the tax returns' period and the
-    /// accounts deposit's data, followed from the program's callers; statements are captured and
-    /// cancelled at DB._SQLEXEC_Before (no SQL Server here).
+    /// accounts deposit's data, followed from the program's callers; statements are captured at
+    /// DB._SQLEXEC_Before, those given an answer answered from the program's query cache
+    /// (DB._SetTimeCacheTo), the rest cancelled (no SQL Server here).
     /// </summary>
     [Collection("Sesion108")]
     public class LotesModelosYDepositoTests : IDisposable
@@ -24,12 +26,14 @@ namespace Tests.Brinoria
         private readonly string _cDbComunes = DB.DbComunes;
         private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
+        private readonly List<string> _lstRespuestas = new List<string>();
 
         public LotesModelosYDepositoTests()
         {
             DB.DbComunes = "COMU0001";
             DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." }, { "LOTES", "[LOTE2024].dbo." } };
             DB._SQLEXEC_Before += Capturar;
+            DB._SetTimeCacheTo(1);
             Global("wc_any", "2024");
             Global("wc_empresa", "01");
             Global("wo_lotesconfig", new LotesConfig());
@@ -38,6 +42,9 @@ namespace Tests.Brinoria
         public void Dispose()
         {
             DB._SQLEXEC_Before -= Capturar;
+            DB._SetTimeCacheTo(0);
+            _lstRespuestas.ForEach(q => MemoryCache.Default.Remove(q));
+            EW_GLOBAL._ConsolidaEmp.Clear();
             DB.DbComunes = _cDbComunes;
             DB._oAliasDB = _oAliasDB;
             foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
@@ -53,8 +60,91 @@ namespace Tests.Brinoria
 
         private void Capturar(ref string tcSql, ref bool tlOk)
         {
-            _lstSql.Add(tcSql);
-            tlOk = false;
+            lock (_lstSql) _lstSql.Add(tcSql);
+            tlOk = MemoryCache.Default.Contains(tcSql);
+        }
+
+        // What SQL Server would answer to a query of a deposit line's rows of lot L1 (LTDEPCO,
+        // LTDEPVE): one row per {units, weight, TRASPAS}.
+        private void Respuesta(string tcSql, params object[][] taFilas)
+        {
+            var ldt = new DataTable();
+            foreach (string lcColumna in "EMPRESA,PROVEEDOR,LETRA,NUMERO,ARTICULO,LOTE,PERIODO,ALMACEN,UBICA,TALLA,COLOR,ASI".Split(','))
+                ldt.Columns.Add(lcColumna).DefaultValue = "";
+            foreach (string lcColumna in "FECHA,CADUCIDAD,FECHA2".Split(','))
+                ldt.Columns.Add(lcColumna, typeof(DateTime));
+            ldt.Columns.Add("LINIA", typeof(int)).DefaultValue = 0;
+            ldt.Columns.Add("UNIDADES", typeof(decimal));
+            ldt.Columns.Add("PESO", typeof(decimal));
+            ldt.Columns.Add("TRASPAS", typeof(int));
+            foreach (object[] laFila in taFilas)
+            {
+                DataRow loFila = ldt.NewRow();
+                loFila["EMPRESA"] = "01";
+                loFila["LOTE"] = "L1";
+                loFila["UNIDADES"] = laFila[0];
+                loFila["PESO"] = laFila[1];
+                loFila["TRASPAS"] = laFila[2];
+                ldt.Rows.Add(loFila);
+            }
+            _lstRespuestas.Add(tcSql);
+            MemoryCache.Default.Set(tcSql, ldt, DateTimeOffset.Now.AddMinutes(1));
+        }
+
+        // A company that keeps its own stock, as the stock refresh after a lot transfer reads it.
+        private void EmpresaDeStock()
+        {
+            Global("wl_normal", true);
+            Global("wa_consolid", new[] { "01" });
+            Global("wa_empstock", new[] { "01" });
+            EW_GLOBAL._ConsolidaEmp.Clear();
+        }
+
+        // A purchase deposit line holding lot L1 in two open rows (3 and 7 units) passes 4 units
+        // to a delivery note (LoteTraspasoDepCompra, as TraspasoComprasExtendido runs it): the
+        // remaining 6 units go back as one open row.
+        [Fact]
+        public void TraspasoParcialDeDepositoDeCompra_DejaUnSoloResto()
+        {
+            const string lcFiltro = " SELECT * FROM [LOTE2024].dbo.LTDEPCO  WHERE PERIODO = '2024' AND EMPRESA   = '01' AND NUMERO    = '         3' AND LINIA     = 0 AND TALLA     = '' AND COLOR     = '' AND LOTE      = 'L1' AND UBICA     = ''";
+            EmpresaDeStock();
+            Respuesta(lcFiltro, new object[] { 3m, 6m, 0 }, new object[] { 7m, 14m, 0 });
+            Respuesta(lcFiltro + " AND TRASPAS   = 0", new object[] { 3m, 6m, 0 }, new object[] { 7m, 14m, 0 });
+            var loDeposito = new brinoria.docscompra.DocsCompra.ewDocCompraLin(new brinoria.docscompra.ewDocCompraDEPOSITO { _Numero = "3", _Empresa = "01" });
+            var loAlbaran = new brinoria.docscompra.DocsCompra.ewDocCompraLin(new brinoria.docscompra.ewDocCompraALBARAN { _Numero = "7", _Empresa = "01" });
+
+            new brinoria.lote.Clases.LoteTraspasoDepCompra()._Traspasar(loDeposito, loAlbaran, new List<brinoria.lote.Clases.oLotesDepositoTraspaso> { new brinoria.lote.Clases.oLotesDepositoTraspaso { _Codigo = "L1", _Unidades = 4m, _Peso = 8m } });
+
+            Assert.Contains("'L1', 6, ", Assert.Single(_lstSql, s => s.StartsWith("INSERT INTO [LOTE2024].dbo.LTDEPCO")));
+        }
+
+        // The same on a sales deposit line (LoteTraspasoDepVenta, as TraspasoVentasExtendido runs
+        // it) passing 4 units to a delivery note: the first row goes whole, the second is cut to the
+        // 1 unit still due and its 6 units go back as one open row.
+        [Fact]
+        public void TraspasoParcialDeDepositoDeVenta_RepartePorFilasYDejaUnSoloResto()
+        {
+            const string lcFiltro = " FROM [LOTE2024].dbo.LTDEPVE  WHERE PERIODO = '2024' AND EMPRESA   = '01' AND NUMERO    = '5' AND LETRA     = '' AND LINIA     = 0 AND TALLA     = '' AND COLOR     = '' AND LOTE      = 'L1' AND UBICA     = ''";
+            EmpresaDeStock();
+            Respuesta(" SELECT TRASPAS" + lcFiltro, new object[] { 3m, 6m, 0 }, new object[] { 7m, 14m, 0 });
+            Respuesta(" SELECT *" + lcFiltro + " AND TRASPAS   = 0", new object[] { 3m, 6m, 0 }, new object[] { 7m, 14m, 0 });
+            brinoria.empresa.Empresa loEmpresa = EW_GLOBAL._Empresa;
+            // No company loaded: obveVan's constructor reads the company's till settings.
+            EW_GLOBAL._Empresa = null;
+            try
+            {
+                var loDeposito = new brinoria.docsven.obveVanLinDEPOSITO(new brinoria.docsven.obveVanDEPOSITO { _Empresa = "01", _Numero = "5" });
+                var loAlbaran = new brinoria.docventatpv.obveVanLinTPV(new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "9" });
+                new brinoria.lote.Clases.LoteTraspasoDepVenta()._Traspasar(loDeposito, loAlbaran, new List<brinoria.lote.Clases.oLotesDepositoTraspaso> { new brinoria.lote.Clases.oLotesDepositoTraspaso { _Codigo = "L1", _Unidades = 4m, _Peso = 8m } });
+            }
+            finally
+            {
+                EW_GLOBAL._Empresa = loEmpresa;
+            }
+
+            Assert.Contains(_lstSql, s => s.StartsWith(" UPDATE [LOTE2024].dbo.LTDEPVE") && s.Contains(" ,UNIDADES = 1, PESO = 2 "));
+            Assert.DoesNotContain(_lstSql, s => s.Contains("UNIDADES = 4"));
+            Assert.Contains("'L1', 6, ", Assert.Single(_lstSql, s => s.StartsWith("INSERT INTO [LOTE2024].dbo.LTDEPVE")));
         }
 
         [Fact]

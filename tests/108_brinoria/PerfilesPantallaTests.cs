@@ -36,6 +36,8 @@ namespace Tests.Brinoria
         private readonly brinoria.ewbase.Divisa _oMoneda = EW_GLOBAL._Moneda;
         private readonly string _cPerfilCargado = EW_GLOBAL._CodiPerfilCarregat;
         private readonly bool _lMostrarMensajes = EW_GLOBAL._lMostrarMensajes;
+        // Values a test stores in every element of its profile, by column.
+        private readonly Dictionary<string, object> _dicElemento = new Dictionary<string, object>();
 
         // Mono has no WPF: the profile screens read the window's border and caption sizes from its SystemParameters.
         static PerfilesPantallaTests()
@@ -170,6 +172,8 @@ namespace Tests.Brinoria
                 loFila["Y"] = 30 * ldtDet.Rows.Count;
                 loFila["Ancho"] = 300;
                 loFila["Alto"] = 25;
+                foreach (KeyValuePair<string, object> loValor in _dicElemento)
+                    loFila[loValor.Key] = loValor.Value;
                 ldtDet.Rows.Add(loFila);
                 ldtObjetos.Rows.Add(lcNombre, lcNombre, laPartes[0] + "." + laPartes[1], laPartes.Length > 3 ? laPartes[2] : "", "", "", "", "", 0, false);
             }
@@ -266,6 +270,21 @@ namespace Tests.Brinoria
             Assert.Equal(12.5f, lnTamanyo);
         }
 
+        // The supplier box of a purchase document stores two back colours (the control's and the
+        // offer's, which purchases don't show) and is placed all the same.
+        [Fact]
+        public void AlbaranDeCompra_ElProveedorConDosColoresDeFondoSeColoca()
+        {
+            // The program's font, which the box takes its family from.
+            Global("wfnt_fuente", new System.Drawing.Font("Arial", 9f));
+            _dicElemento["BackColor"] = "#FFFFFF|#F0F0F0";
+            Perfil("brinoria.docscompra.UserControls.txtProveedorDocCompra");
+
+            Control loProveedor = Abrir(() => new AlbaranCompra(), f => f.Controls["txtProveedorDocCompra"]);
+
+            Assert.IsType<brinoria.docscompra.UserControls.txtProveedorDocCompra>(loProveedor);
+        }
+
         // 2. The designer's nodes and objects are those of the document's module (1 sales, 2 purchases).
         [Fact]
         public void Disenyador_LeeLosObjetosDelModuloDelDocumento()
@@ -305,6 +324,31 @@ namespace Tests.Brinoria
 
             System.Drawing.Size loPantalla = Screen.AllScreens.Select(s => s.Bounds.Size).OrderByDescending(s => s.Width * s.Height).First();
             Assert.Equal(loPantalla.Width + "x" + loPantalla.Height, lcResolucion);
+        }
+
+        // An image chosen in an image's property sheet is copied to the server's UserGraf folder,
+        // and the profile stores the name of the copied file.
+        [Fact]
+        public void PropiedadesDeImagen_GuardanElNombreDelFicheroCopiado()
+        {
+            string lcServidor = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(lcServidor);
+            try
+            {
+                Global("wc_iniservidor", lcServidor + Path.DirectorySeparatorChar);
+                string lcImagen = Path.Combine(lcServidor, "logo.png");
+                using (var loImagen = new System.Drawing.Bitmap(50, 20))
+                    loImagen.Save(lcImagen, System.Drawing.Imaging.ImageFormat.Png);
+                var loHoja = new brinoria.perfiles.EWPropiedades_Perfil_Imagen();
+
+                loHoja._Imagen = lcImagen;
+
+                Assert.True(File.Exists(Path.Combine(lcServidor, "UserGraf", loHoja._Imagen)), loHoja._Imagen);
+            }
+            finally
+            {
+                Directory.Delete(lcServidor, true);
+            }
         }
 
         // The values a screen keeps for the user as it closes (FormBase's last values) go the first

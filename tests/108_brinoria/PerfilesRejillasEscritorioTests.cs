@@ -914,5 +914,120 @@ namespace Tests.Brinoria
         }
 
         #endregion
+
+        #region Diálogos del perfil (issue 135)
+
+        // "Enviar al fondo" in the control's menu: the control sent last lies behind those sent
+        // before it, and the others keep their order.
+        [Fact]
+        public void Disenyador_ElUltimoEnviadoAlFondoQuedaDetras()
+        {
+            var loResultado = Disenyador("albatpv", f =>
+            {
+                for (int i = 0; i < 3; i++)
+                    Colocar(f, "ewlabel");
+                Control[] laEtiquetas = FilasPerfil(f).Where(r => Convert.ToString(r["Clase"]) == "ewlabel").Select(r => f.Controls[Convert.ToString(r["Nombre_Objeto"])]).ToArray();
+                foreach (Control loEtiqueta in laEtiquetas.Concat(new[] { laEtiquetas[0] }))
+                {
+                    Asignar(f, "_ctrObjeto_Propiedades", loEtiqueta);
+                    Invocar(f, "AsignarOrdenZ", new ToolStripMenuItem("Enviar al fondo"), EventArgs.Empty);
+                }
+                // From the back to the front.
+                return string.Join(" ", laEtiquetas.OrderByDescending(c => f.Controls.GetChildIndex(c)).Select(c => Array.IndexOf(laEtiquetas, c)));
+            }, null, false, "brinoria.objetos.ewlabel");
+
+            Assert.Equal("0 2 1", loResultado.Estado);
+        }
+
+        // Ticking a user's "Predet" in the profile's users reads that box.
+        [Fact]
+        public void UsuariosDelPerfil_SeMarcaElPredeterminado()
+        {
+            DataTable loUsuarios = brinoria.perfiles.PROFILES.dtUsuarios;
+            brinoria.perfiles.PROFILES.dtUsuarios = Tabla("Usuario Nombre_user Cuenta_sage Predet:bool", "ANA", "Ana", "ana@correo.es", false);
+            try
+            {
+                var loResultado = Ejecutar(() =>
+                {
+                    using (var loDialogo = new brinoria.perfiles.Forms.frmPerfilUsuarios())
+                    {
+                        loDialogo.Show();
+                        DataGridView loGrid = ((Mantegrid)Campo(loDialogo, "mantegrid"))._Grid;
+                        loGrid.CurrentCell = loGrid.Rows[0].Cells["Predet"];
+                        loGrid.CurrentCell.Value = true;
+                        return loGrid.CurrentCell.Value;
+                    }
+                });
+
+                Assert.Empty(loResultado.Errores);
+                Assert.Equal(true, loResultado.Estado);
+            }
+            finally
+            {
+                brinoria.perfiles.PROFILES.dtUsuarios = loUsuarios;
+            }
+        }
+
+        // In the dialog that loads a profile, an invoice's profile is switched to a delivery
+        // note's.
+        [Fact]
+        public void CargarPerfil_DeFacturaSePasaAAlbaran()
+        {
+            int lnTipodocPerfil = brinoria.perfiles.PROFILES._Tipodoc_Perfil;
+            brinoria.perfiles.PROFILES._Tipodoc_Perfil = (int)brinoria.perfiles.Devolver_TipoDoc.Factura;
+            try
+            {
+                var loResultado = Ejecutar(() =>
+                {
+                    using (var loDialogo = new brinoria.perfiles.Forms.frmPerfilCargar())
+                    {
+                        loDialogo.Show();
+                        // Its Shown checks the invoice.
+                        Application.DoEvents();
+                        ((RadioButton)Campo(loDialogo, "ewRdbAlbaran")).Checked = true;
+                        return Tuple.Create((int)Campo(loDialogo, "_nTipodoc_Perfil"), ((RadioButton)Campo(loDialogo, "ewRdbFactura")).Checked);
+                    }
+                });
+
+                Assert.Equal(Tuple.Create((int)brinoria.perfiles.Devolver_TipoDoc.Albaran, false), loResultado.Estado);
+            }
+            finally
+            {
+                brinoria.perfiles.PROFILES._Tipodoc_Perfil = lnTipodocPerfil;
+            }
+        }
+
+        // The profile's default values, sorted by a column header: the field chosen offers its
+        // own presets.
+        [Fact]
+        public void ValoresPorDefecto_OrdenadosOfrecenLosDelCampoElegido()
+        {
+            DataTable loDefecto = brinoria.perfiles.PROFILES.dtDefecto;
+            DataTable ldtDefecto = Tabla("Clase PropDoc Clave Nombre Defecto Definicion Incluido:bool", "txtAlmacen", "", "", "Almacén", "", "", false);
+            ldtDefecto.Rows.Add("txtFormaPago", "", "", "Forma de pago", "", "", false);
+            brinoria.perfiles.PROFILES.dtDefecto = ldtDefecto;
+            try
+            {
+                var loResultado = Ejecutar(() =>
+                {
+                    using (var loDialogo = new brinoria.perfiles.Forms.frmPerfilDefecto())
+                    {
+                        loDialogo.Show();
+                        var loGrid = (DataGridView)Campo(loDialogo, "grManteGrid");
+                        loGrid.Sort(loGrid.Columns["Nombre"], System.ComponentModel.ListSortDirection.Descending);
+                        loGrid.CurrentCell = loGrid.Rows[0].Cells["Defecto"];
+                        return string.Join("|", ((ListBox)Campo(loDialogo, "listBoxDefecto")).Items.Cast<object>());
+                    }
+                });
+
+                Assert.Equal("Forma de pago del cliente", loResultado.Estado);
+            }
+            finally
+            {
+                brinoria.perfiles.PROFILES.dtDefecto = loDefecto;
+            }
+        }
+
+        #endregion
     }
 }
