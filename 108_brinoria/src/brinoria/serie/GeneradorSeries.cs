@@ -440,6 +440,7 @@ namespace brinoria.serie
             #region Montar serie
             string cSerie = _oSerie._SumaNumero(_SerieInicial, _SerieFinal, _ListaExclusiones, _Prefijo);
             string cSerieFinal = "";
+            string cNumero = cSerie;
 
             cSerie = _Prefijo + cSerie;
             #endregion
@@ -451,10 +452,9 @@ namespace brinoria.serie
                 cSerieFinal = FUNCTIONS._StrToEan8(cSerie, true);
 
                 _ListaExclusiones.Add(cSerie);
-                // The start is set to the prefixed base, whereas the plain generator uses the bare
-                // number. The next count-up therefore works from a value that already includes the
-                // prefix.
-                _SerieInicial = cSerie; //Se actualiza el inicial para que siga añadiendo el resto de series correctamente.
+                // As in the plain generator, the start is set to the bare number; the prefix is
+                // added again on the next count-up.
+                _SerieInicial = cNumero; //Se actualiza el inicial para que siga añadiendo el resto de series correctamente.
 
                 if (!_ListaExclusiones.Contains(cSerieFinal)) // Para no ofrecer un código de barras que ya esté en las exclusiones
                 {
@@ -478,10 +478,11 @@ namespace brinoria.serie
         private string AddEAN13DigitRecursive()
         {
             #region Montar serie
-            // Unlike the EAN-8 version, the prefix is not passed to the count-up and is added only
-            // afterwards.
-            string cSerie = _oSerie._SumaNumero(_SerieInicial, _SerieFinal, _ListaExclusiones, "");
+            // As in the EAN-8 version, the count-up gets the prefix only to compare with the
+            // exclusions, which hold prefixed codes; the prefix is added afterwards.
+            string cSerie = _oSerie._SumaNumero(_SerieInicial, _SerieFinal, _ListaExclusiones, _Prefijo);
             string cSerieFinal = "";
+            string cNumero = cSerie;
 
             cSerie = _Prefijo + cSerie;
             #endregion
@@ -493,7 +494,7 @@ namespace brinoria.serie
                 cSerieFinal = FUNCTIONS._StrToEan13(cSerie, true);
 
                 _ListaExclusiones.Add(cSerie);
-                _SerieInicial = cSerie; //Se actualiza el inicial para que siga añadiendo el resto de series correctamente.
+                _SerieInicial = cNumero; //Se actualiza el inicial para que siga añadiendo el resto de series correctamente.
 
 
                 // A barcode that is already excluded is skipped and the next number is tried,
