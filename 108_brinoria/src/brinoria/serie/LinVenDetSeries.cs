@@ -402,15 +402,19 @@ namespace brinoria.serie
         #region InterfazIComparable
 
         /// <summary>
-        /// An instance without a code always compares as greater, so blank rows sort after coded
-        /// ones; the other row's code is not checked for null.
+        /// An instance without a code compares as greater than a coded one and equal to another
+        /// blank one, so blank rows sort after coded ones.
         /// </summary>
         int IComparable<LinVenDetSeries>.CompareTo(LinVenDetSeries other)
         {
             // Si la serie no tiene código he de comportarme de forma diferente
             if (string.IsNullOrEmpty(_Codigo))
             {
-                return 1;
+                return string.IsNullOrEmpty(other._Codigo) ? 0 : 1;
+            }
+            if (string.IsNullOrEmpty(other._Codigo))
+            {
+                return -1;
             }
 
             return string.Compare(_Codigo, other._Codigo);
@@ -583,9 +587,9 @@ namespace brinoria.serie
                     }
                     if (_cPosicionLista._Changed())
                     {
-                        // Positions are stored padded left to five characters; the result of the
-                        // insert is overwritten here by the result of the position update.
-                        lbCorrecto = _oInstacia._ActualizarPosicionTabla((string)_cCodigoSerie._NewVal, _cPosicionLista._NewVal.ToString().TrimEnd().PadLeft(5), _oLineaDocumento);
+                        // Positions are stored padded left to five characters; the result combines
+                        // the insert with the position update.
+                        lbCorrecto = lbCorrecto && _oInstacia._ActualizarPosicionTabla((string)_cCodigoSerie._NewVal, _cPosicionLista._NewVal.ToString().TrimEnd().PadLeft(5), _oLineaDocumento);
                     }
                 }
                 else
@@ -706,7 +710,7 @@ namespace brinoria.serie
             // inline VALUES table that the COMPRAS table is joined against.
             foreach (LinVenDetSeries serie in origen)
             {
-                loListaSerie.Add("(" + DB.SQLString(serie._Codigo.TrimEnd(), 0, ' ', false) + ")");
+                loListaSerie.Add("(" + DB.SQLString((serie._Codigo ?? string.Empty).TrimEnd(), 0, ' ', false) + ")");
             }
             if (loListaSerie.Any())
             {
