@@ -53,7 +53,10 @@ namespace brinoria.serie
         {
             if (_Validacion_Codigo != null)
             {
-                this._Validacion_Codigo(sender, new ValidationEventArgs(tcValor, ref tcMensaje, ref tlCancelar));
+                ValidationEventArgs loArgs = new ValidationEventArgs(tcValor, ref tcMensaje, ref tlCancelar);
+                this._Validacion_Codigo(sender, loArgs);
+                tcMensaje = loArgs._Mensaje;
+                tlCancelar = loArgs._Cancel;
             }
         }
         #endregion
