@@ -114,6 +114,7 @@ namespace brinoria.serie
                                   + ", CODEMP = " + DB.SQLString(_oDocLin._Empresa.ToString().Trim()) + ", CLIENTE= "
                                   + DB.SQLString(_oDocLin._Cliente.ToString().Trim()) + ", NOMBRE= "
                                   + DB.SQLString(loDatosCliente._Nombre.ToString().Trim())
+                                  + ", ACCESO= " + DB.SQLString("N") + " "
                                   + "WHERE CODIGO = " + DB.SQLString(_Serie);
                         }
                         else
