@@ -65,7 +65,7 @@ namespace brinoria.serie
             // in the current year with an empty ASI, and those sharing the line's ASI value. Their
             // sum is subtracted from the line's units to get how many records are still missing.
             DB.SQLExec("SELECT COUNT(PRESUVEN) AS TOTAL " + " FROM " + DB.SQLDatabase("COMUNES", "MODELO") + " WHERE CODEMP=" + DB.SQLString(lcEmpresa) + "  AND ASI=''" + " AND PRESUVEN=" + DB.SQLString(toDocumento._Numero) + "  AND LETRA=" + DB.SQLString(toDocumento._Letra) + "  AND LINIA=" + DB.SQLString(toLinea._LineaReal) + " AND YEAR(FEC_PRESUV)=YEAR(" + DB.SQLString(ldFecha) + ") ", ref lcdTabla1, 0);
-            DB.SQLExec("SELECT COUNT(PRESUVEN) AS TOTAL " + " FROM " + DB.SQLDatabase("COMUNES", "MODELO") + " WHERE CODEMP=" + DB.SQLString(lcEmpresa) + "  AND ASI=" + DB.SQLString(lcASI), ref lcdTabla2, 0);
+            DB.SQLExec("SELECT COUNT(PRESUVEN) AS TOTAL " + " FROM " + DB.SQLDatabase("COMUNES", "MODELO") + " WHERE CODEMP=" + DB.SQLString(lcEmpresa) + "  AND ASI=" + DB.SQLString(lcASI) + " AND ASI<>''", ref lcdTabla2, 0);
             decimal lnNumUnd;
             lnNumUnd = 0;
             if (((lcdTabla1) != (null)) && (lcdTabla1.Rows.Count > 0))
@@ -183,12 +183,12 @@ namespace brinoria.serie
                 for (lnTempIndex = 0; (lnTempIndex < lnMonIndex); lnTempIndex = (lnTempIndex + 1))
                 {
                     // The total cost is the sum of cost × units over all collected entries,
-                    // divided by the number of records to create rather than by the line's units.
-                    // Example: a total of 300 with 3 missing records gives 100 per assembly,
+                    // divided by the line's units.
+                    // Example: a total of 300 on a 3-unit line gives 100 per assembly,
                     // rounded to the wc_PrecioVen mask.
                     lnPreUni = lnPreUni + (System.Convert.ToDecimal(laDiccionario[lnTempIndex]["coste"]) * System.Convert.ToDecimal(laDiccionario[lnTempIndex]["unidades"]));
                 }
-                lnPreUni = brinoria.functions.FUNCTIONS.redondeo((lnPreUni / lnNumMon), Convert.ToString(EW_GLOBAL._GetVariable("wc_PrecioVen")));
+                lnPreUni = brinoria.functions.FUNCTIONS.redondeo((lnPreUni / lnCanMon), Convert.ToString(EW_GLOBAL._GetVariable("wc_PrecioVen")));
                 for (lnTempIndex = 0; (lnTempIndex < lnMonIndex); lnTempIndex = (lnTempIndex + 1))
                 {
                     // Quantities are split per assembly by dividing by the line's units. Example:
@@ -265,16 +265,13 @@ namespace brinoria.serie
                         {
                             
                             // Component line numbers restart at 1 for every record. The "linea"
-                            // key is set only once, on the first record, and afterwards carries
-                            // the next number onward.
+                            // key is set from the counter for each entry of every record, and
+                            // afterwards carries the next number onward.
                             int lnLineaCom = 1;
                             for (int lnMonIndex1 = 0; (lnMonIndex1 < lnMonIndex); lnMonIndex1 = (lnMonIndex1 + 1))
                             {
                                 laDiccionario[lnMonIndex1]["modelo"] = lcCode;
-                                if ((laDiccionario[lnMonIndex1].ContainsKey("linea") == false))
-                                {
-                                    laDiccionario[lnMonIndex1]["linea"] = lnLineaCom;
-                                }
+                                laDiccionario[lnMonIndex1]["linea"] = lnLineaCom;
                                 // Levy (canon) components are kept for costing but are never added
                                 // as assembly lines.
                                 if (!Convert.ToBoolean(laDiccionario[lnMonIndex1]["canon"]))
