@@ -61,7 +61,7 @@ namespace brinoria.serie
                     // The line's units are rebuilt from the serials actually entered, ignoring
                     // blank codes, and carry the sign of the line. For example, a line of -5 with
                     // three codes typed becomes -3.
-                    Decimal ldUnidades = decimalNegativo * loSerie._lisCodigos.Count(loSerie => !string.IsNullOrEmpty(loSerie._Codigo));
+                    Decimal ldUnidades = decimalNegativo * loSerie._lisCodigos.Count(loCodigo => !string.IsNullOrEmpty(loCodigo._Codigo));
 
                     // The units are written only when they differ, and through a silent update
                     // with old and new values equal, so changing the count does not fire the units
