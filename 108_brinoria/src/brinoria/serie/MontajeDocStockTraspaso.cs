@@ -42,7 +42,8 @@ namespace brinoria.serie
             // The purchase record is only restored to the source warehouse when this line holds
             // the serial's latest "M" movement. A later movement elsewhere keeps its own
             // warehouse.
-            if (_UltimoMovimiento(_oDocLin, "M"))
+            bool lUltimoMovimiento = _UltimoMovimiento(_oDocLin, "M");
+            if (lUltimoMovimiento)
             {
                 // Undo runs the reverse of _Traspasar_Serie: Alta instead of Baja, cancel history
                 // instead of create, delete TRASPSER instead of insert. All parts go in one
@@ -51,7 +52,10 @@ namespace brinoria.serie
             }
             query += ObtenerQueryHisserie(eOperacionesHisserie.Stock_Cancelar_Traspaso, 0, "", "", false);            
             query += ObtenerQueryTraspser(eOperacionesTraspser.Borrar);
-            query += ObtenerQueryModelos(eOperacionesModelos.Alta);
+            if (lUltimoMovimiento)
+            {
+                query += ObtenerQueryModelos(eOperacionesModelos.Alta);
+            }
             return DB.SQLExec(query);
         }
 
