@@ -69,11 +69,11 @@ namespace brinoria.serie
                 // -2.
                 decimal lnUnidades = lnSigno * loSeries._lisCodigos.Count(loSerie => !string.IsNullOrEmpty(loSerie._Codigo));
                 // The line is rewritten only when the units differ from the serial count. ENTRADA
-                // receives the unsigned count (2 in the example above), not the signed lnUnidades.
+                // receives the signed lnUnidades (-2 in the example above).
                 if (toLinea._Unidades != lnUnidades)
                 {
                     System.Collections.Generic.Dictionary<string,object> loDicData = new System.Collections.Generic.Dictionary<string, object>();
-                    decimal lnCantidad = loSeries._lisCodigos.Count(loSerie => !string.IsNullOrEmpty(loSerie._Codigo));
+                    decimal lnCantidad = lnUnidades;
                     loDicData.Add("ENTRADA",lnCantidad);
 
                     toLinea._UpdateSilent(loDicData);
