@@ -37,6 +37,8 @@ namespace brinoria.serie
 					_sDocumento = "Borrar traspaso del almacén " + sAlmacenOrigen + " al " + sAlmacenDestino;
 					break;
 				case eOperacionesHisserie.Doc_Añadir:
+					sAlmacen = sAlmacenDestino;
+					_sDocumento = "Traspaso del almacén " + sAlmacenOrigen + " al " + sAlmacenDestino;
 					break;
 			}
 
