@@ -14,11 +14,11 @@ namespace brinoria.serie
             // and that call's result is returned.
             string lcQuery = string.Empty;
             lcQuery += " Update " + DB.SQLDatabase("GESTION", "VENSER") + " Set EMPRESA = " + DB.SQLString(toDocVentaLin._Empresa) + 
-                ", ALBARAN = " + DB.SQLString(toDocVentaLin._Numero) +
+                ", ALBARAN = " + DB.SQLString(toDocVentaLin._Numero.PadLeft(10)) +
                 ", LETRA = " + DB.SQLString(toDocVentaLin._Letra) + 
                 ", LINEA = " + DB.SQLString(toDocVentaLin._LineaReal)+
                 " WHERE EMPRESA = " + DB.SQLString(_oDocLin._Empresa) + 
-                " AND ALBARAN = " + DB.SQLString(_oDocLin._Numero)+
+                " AND ALBARAN = " + DB.SQLString(_oDocLin._Numero.PadLeft(10))+
                 " AND LETRA = " + DB.SQLString(_oDocLin._Letra) +
                 " AND LINEA = " + DB.SQLString(_oDocLin._LineaReal) +
                 " AND SERIE = " + DB.SQLString(_Serie) + "; ";
