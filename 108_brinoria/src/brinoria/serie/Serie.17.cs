@@ -22,7 +22,7 @@ public partial class Serie : ewMante, IOperacionesExtendidas, IArticulosExtendid
 			// The old number is trimmed and left-padded to width 10 so it matches the stored
 			// ALBARAN, e.g. "123" becomes seven spaces followed by "123". SERIE is only a filter
 			// and keeps its value. The MODELO test keeps model and ordinary documents apart.
-			tcQuery = "UPDATE " + DB.SQLDatabase("GESTION", "VENSER") + "  SET EMPRESA = " + DB.SQLString(toEmpresa._NewVal.ToString()) + ", ALBARAN = " + DB.SQLString(toNumero._NewVal.ToString()) + ", LETRA = " + DB.SQLString(toLetra._NewVal.ToString()) + " WHERE EMPRESA = " + DB.SQLString(toEmpresa._OldVal.ToString()) + " AND ALBARAN = " + DB.SQLString(toNumero._OldVal.ToString().TrimEnd().PadLeft(10)) + " AND SERIE = " + DB.SQLString(tcSerie) + " AND LETRA = " + DB.SQLString(toLetra._OldVal.ToString()) + " AND MODELO = " + (_Modelo ? DB.SQLTrue() : DB.SQLFalse());
+			tcQuery = "UPDATE " + DB.SQLDatabase("GESTION", "VENSER") + "  SET EMPRESA = " + DB.SQLString(toEmpresa._NewVal.ToString()) + ", ALBARAN = " + DB.SQLString(toNumero._NewVal.ToString().TrimEnd().PadLeft(10)) + ", LETRA = " + DB.SQLString(toLetra._NewVal.ToString()) + " WHERE EMPRESA = " + DB.SQLString(toEmpresa._OldVal.ToString()) + " AND ALBARAN = " + DB.SQLString(toNumero._OldVal.ToString().TrimEnd().PadLeft(10)) + " AND SERIE = " + DB.SQLString(tcSerie) + " AND LETRA = " + DB.SQLString(toLetra._OldVal.ToString()) + " AND MODELO = " + (_Modelo ? DB.SQLTrue() : DB.SQLFalse());
 		}
 		return tcQuery.__ToConcatenableQuery();
 	}
@@ -36,6 +36,6 @@ public partial class Serie : ewMante, IOperacionesExtendidas, IArticulosExtendid
 		// The result is right-aligned text five characters wide. When the line has no serial
 		// records yet, MAX is NULL and COALESCE makes it 1, giving "    1"; a highest NUMERO of 41
 		// gives "   42".
-		return " (SELECT STR(COALESCE(MAX(VENSERNUM.NUMERO) + 1,1),5) AS NUMERO FROM " + DB.SQLDatabase("GESTION", "VENSER") + " VENSERNUM WHERE VENSERNUM.EMPRESA = " + DB.SQLString(_oDocLin._Empresa) + " AND VENSERNUM.ALBARAN  = " + DB.SQLString(_oDocLin._Numero) + " AND VENSERNUM.LETRA   = " + DB.SQLString(_oDocLin._Letra) + " AND VENSERNUM.LINEA   = " + DB.SQLString(_oDocLin._LineaReal) + ") ";
+		return " (SELECT STR(COALESCE(MAX(VENSERNUM.NUMERO) + 1,1),5) AS NUMERO FROM " + DB.SQLDatabase("GESTION", "VENSER") + " VENSERNUM WHERE VENSERNUM.EMPRESA = " + DB.SQLString(_oDocLin._Empresa) + " AND VENSERNUM.ALBARAN  = " + DB.SQLString(_oDocLin._Numero.ToString().TrimEnd().PadLeft(10)) + " AND VENSERNUM.LETRA   = " + DB.SQLString(_oDocLin._Letra) + " AND VENSERNUM.LINEA   = " + DB.SQLString(_oDocLin._LineaReal) + ") ";
 	}
 }
