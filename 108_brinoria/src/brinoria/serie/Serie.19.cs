@@ -16,7 +16,7 @@ namespace brinoria.serie
         {
             // COALESCE yields 1 when the line has no rows yet; otherwise max plus one, e.g. 7
             // gives 8. STR pads to five characters, so "    8".
-            return " (SELECT STR(COALESCE(MAX(COMSERNUM.NUMERO) + 1,1),5) AS NUMERO FROM " + brinoria.db.DB.SQLDatabase("GESTION", "COMSER") + " COMSERNUM WHERE COMSERNUM.EMPRESA = " + brinoria.db.DB.SQLString(this._oDocLin._Empresa) + " AND COMSERNUM.ALBARAN  = " + brinoria.db.DB.SQLString(this._oDocLin._Numero) + " AND COMSERNUM.PROVEEDOR   = " + brinoria.db.DB.SQLString(this._oDocLin._Proveedor) + " AND COMSERNUM.LINEA   = " + brinoria.db.DB.SQLString(this._oDocLin._LineaReal) + ") ";
+            return " (SELECT STR(COALESCE(MAX(COMSERNUM.NUMERO) + 1,1),5) AS NUMERO FROM " + brinoria.db.DB.SQLDatabase("GESTION", "COMSER") + " COMSERNUM WHERE COMSERNUM.EMPRESA = " + brinoria.db.DB.SQLString(this._oDocLin._Empresa) + " AND COMSERNUM.ALBARAN  = " + brinoria.db.DB.SQLString(this._oDocLin._Numero.PadLeft(10)) + " AND COMSERNUM.PROVEEDOR   = " + brinoria.db.DB.SQLString(this._oDocLin._Proveedor) + " AND COMSERNUM.LINEA   = " + brinoria.db.DB.SQLString(this._oDocLin._LineaReal) + ") ";
         }
     }
 }
