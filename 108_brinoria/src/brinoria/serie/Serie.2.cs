@@ -117,10 +117,8 @@ namespace brinoria.serie
             brinoria.ewbase.ewCampo lValores = toValores as ewCampo;
 
             // Convert.ToInt32 rounds fractional units to the nearest even integer, for example 2.5
-            // becomes 2. It throws when the units exceed the Int32 range. Also, toLinea is
-            // dereferenced here, so a null line throws even though the earlier null check allows
-            // it.
-            int lUnidades = System.Convert.ToInt32(toLinea._Unidades);
+            // becomes 2. It throws when the units exceed the Int32 range.
+            int lUnidades = System.Convert.ToInt32(this._oDocLin._Unidades);
 
             DataTable dtSeries = new DataTable();
             // The lookup must use the old supplier, because the purchase-serial rows still carry
@@ -162,7 +160,7 @@ namespace brinoria.serie
                 this._oDocLin = toLinea;
             }
             
-            int lUnidades = System.Convert.ToInt32(toLinea._Unidades);
+            int lUnidades = System.Convert.ToInt32(this._oDocLin._Unidades);
 
             DataTable dtSeries = new DataTable();
             // An empty result, or a failed lookup, yields an empty string, so the public wrapper
@@ -194,7 +192,7 @@ namespace brinoria.serie
                 this._oDocLin = toLinea;
             }
             
-            int lUnidades = System.Convert.ToInt32(toLinea._Unidades);
+            int lUnidades = System.Convert.ToInt32(this._oDocLin._Unidades);
 
             DataTable dtSeries = new DataTable();
             if (this._ConsultarComser(toLinea, ref dtSeries, true) && dtSeries.Rows.Count > 0)
@@ -259,7 +257,7 @@ namespace brinoria.serie
                 this._oDocLin = toLinea;
             }
             
-            int lUnidades = System.Convert.ToInt32(toLinea._Unidades);
+            int lUnidades = System.Convert.ToInt32(this._oDocLin._Unidades);
 
             DataTable dtSeries = new DataTable();
             if (this._ConsultarDepcser(toLinea, ref dtSeries, true) && dtSeries.Rows.Count > 0)
@@ -323,7 +321,7 @@ namespace brinoria.serie
                 this._oDocLin = toLinea;
             }
 
-            int lUnidades = System.Convert.ToInt32(toLinea._Unidades);
+            int lUnidades = System.Convert.ToInt32(this._oDocLin._Unidades);
 
             DataTable dtSeries = new DataTable();
             if (this._ConsultarVenser((IDocumentoLineaExtensiones)toLinea, ref dtSeries, true) && dtSeries.Rows.Count > 0)
@@ -358,7 +356,7 @@ namespace brinoria.serie
                 this._oDocLin = toLinea;
             }
 
-            int lUnidades = System.Convert.ToInt32(toLinea._Unidades);
+            int lUnidades = System.Convert.ToInt32(this._oDocLin._Unidades);
 
             DataTable dtSeries = new DataTable();
             if (this._ConsultarDepser((IDocumentoLineaExtensiones)toLinea, ref dtSeries, true) && dtSeries.Rows.Count > 0)
