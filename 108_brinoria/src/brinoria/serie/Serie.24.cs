@@ -32,7 +32,7 @@ namespace brinoria.serie
             // gives 1; otherwise max plus one, e.g. 7 becomes 8. STR pads it right-aligned to five
             // characters, "    8".
             return "(SELECT STR(COALESCE(MAX(TRASPSERNUM.NUMERO) + 1,1),5) AS NUMERO " + "FROM " + brinoria.db.DB.SQLDatabase("GESTION", "TRASPSER") + " TRASPSERNUM " + "WHERE TRASPSERNUM.EMPRESA = "
-                + brinoria.db.DB.SQLString(_oDocLin._Empresa) + " AND TRASPSERNUM.ALBARAN  = " + brinoria.db.DB.SQLString(_oDocLin._Numero) + " AND TRASPSERNUM.LINEA   = " + brinoria.db.DB.SQLString(_oDocLin._LineaReal) + ") ";
+                + brinoria.db.DB.SQLString(_oDocLin._Empresa.ToString().Trim()) + " AND TRASPSERNUM.ALBARAN  = " + brinoria.db.DB.SQLString(_oDocLin._Numero.ToString().Trim().PadLeft(10)) + " AND TRASPSERNUM.LINEA   = " + brinoria.db.DB.SQLString(_oDocLin._LineaReal) + ") ";
         }
         #endregion
     }
