@@ -23,7 +23,7 @@ namespace brinoria.serie
                                         "FROM " + DB.SQLDatabase("GESTION", "PRODUSER") + " PRODUSERNUM " +
                                         "WHERE " +
                                         "PRODUSERNUM.EMPRESA = " + DB.SQLString(_oDocLin._Empresa) + " " +
-                                        "AND PRODUSERNUM.ALBARAN  = " + DB.SQLString(_oDocLin._Numero) + " " +
+                                        "AND PRODUSERNUM.ALBARAN  = " + DB.SQLString(_oDocLin._Numero.ToString().PadLeft(10)) + " " +
                                         "AND PRODUSERNUM.ARTICULO  = " + DB.SQLString(_oDocLin._Articulo) + " " +
                                         "AND PRODUSERNUM.LINEA   = " + DB.SQLString((int)(_oDocLin._LineaReal < 0 ? _oDocLin._LineaReal * -1 : _oDocLin._LineaReal)) +
                                         ") ";
