@@ -77,14 +77,14 @@ namespace brinoria.serie
         private string ObtenerQuery_PrecioVenta(string codigoArticulo)
         {
             var consulta = string.Empty;
-            string tarifa = DB.SQLString(((global::brinoria.empresa.Empresa)global::brinoria.@global.EW_GLOBAL._Empresa)._TarifaPret);
+            string tarifa = ((global::brinoria.empresa.Empresa)global::brinoria.@global.EW_GLOBAL._Empresa)._TarifaPret;
             codigoArticulo = DB.SQLString(codigoArticulo.TrimEnd());
 
-            // tarifa has already been quoted by SQLString here, so this test runs on the quoted
-            // text rather than on the raw rate.
+            // tarifa is quoted by SQLString only when embedded, so this test runs on the raw
+            // rate.
             if (!string.IsNullOrWhiteSpace(tarifa))
             {
-                consulta = "SELECT COALESCE(PVP,CAST (0 as numeric)) FROM " + DB.SQLDatabase("GESTION", "PVP") + " WHERE ARTICULO = " + codigoArticulo + " AND TARIFA = " + tarifa + " ";
+                consulta = "SELECT COALESCE(PVP,CAST (0 as numeric)) FROM " + DB.SQLDatabase("GESTION", "PVP") + " WHERE ARTICULO = " + codigoArticulo + " AND TARIFA = " + DB.SQLString(tarifa) + " ";
             }
             else
             {
