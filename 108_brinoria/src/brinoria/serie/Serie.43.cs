@@ -166,9 +166,9 @@ namespace brinoria.serie
 				{
 					if (lcDocumentoAnterior == "VENTA")
 					{
-						// ALB_VENTA takes this line's number, lcNumero. FEC_VENTA and FBAJA take
+						// ALB_VENTA takes the previous entry's number, lcNumeroAnterior. FEC_VENTA and FBAJA take
 						// the previous entry's date plus time.
-						tcDefaultQueryOperation = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") + " SET BAJA = 'S', VENTA = 0, ALB_DEPO = '', FEC_DEPO = null, ALB_VENTA = " + DB.SQLString(lcNumero) + ", FEC_VENTA = " + DB.SQLString(lcfechaAnterior) + ", CLIENTE = " + DB.SQLString(lcCuenta) + ", CODEMP = " + DB.SQLString(lcEmpresa) + ", FBAJA = " + DB.SQLString(lcfechaAnterior);
+						tcDefaultQueryOperation = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") + " SET BAJA = 'S', VENTA = 0, ALB_DEPO = '', FEC_DEPO = null, ALB_VENTA = " + DB.SQLString(lcNumeroAnterior) + ", FEC_VENTA = " + DB.SQLString(lcfechaAnterior) + ", CLIENTE = " + DB.SQLString(lcCuenta) + ", CODEMP = " + DB.SQLString(lcEmpresa) + ", FBAJA = " + DB.SQLString(lcfechaAnterior);
 						tcDefaultQueryOperation = tcDefaultQueryOperation + " WHERE SERIE = " + DB.SQLString(this._Codigo) + "; ";
 
 						tcDefaultQueryOperation = tcDefaultQueryOperation.__ToConcatenableQuery() + lcQueryHisserie;
@@ -177,7 +177,7 @@ namespace brinoria.serie
 					} else if (lcDocumentoAnterior == "DEPOSITO")
 					{
 						// Marks the item as out on deposit ('D') and clears the sale fields.
-						tcDefaultQueryOperation = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") + " SET BAJA = 'S', VENTA = 0, ALB_VENTA = '', FEC_VENTA = null, DEPOSITO = 'D', ALB_DEPO = " + DB.SQLString(lcNumero) + ", FEC_DEPO = " + DB.SQLString(lcfechaAnterior) + ", CLIENTE = " + DB.SQLString(lcCuenta) + ", CODEMP = " + DB.SQLString(lcEmpresa) + ", FBAJA = " + DB.SQLString(lcfechaAnterior);
+						tcDefaultQueryOperation = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") + " SET BAJA = 'S', VENTA = 0, ALB_VENTA = '', FEC_VENTA = null, DEPOSITO = 'D', ALB_DEPO = " + DB.SQLString(lcNumeroAnterior) + ", FEC_DEPO = " + DB.SQLString(lcfechaAnterior) + ", CLIENTE = " + DB.SQLString(lcCuenta) + ", CODEMP = " + DB.SQLString(lcEmpresa) + ", FBAJA = " + DB.SQLString(lcfechaAnterior);
 						tcDefaultQueryOperation = tcDefaultQueryOperation + " WHERE SERIE = " + DB.SQLString(this._Codigo) + "; ";
 
 						tcDefaultQueryOperation = tcDefaultQueryOperation.__ToConcatenableQuery() + lcQueryHisserie;
@@ -204,7 +204,7 @@ namespace brinoria.serie
 					{
 						// This case restores the sale fields like VENTA does, but it also sets
 						// EMPRESA to 'INICIAL'.
-						tcDefaultQueryOperation = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") + " SET BAJA = 'S', VENTA = 0, ALB_DEPO = '', FEC_DEPO = null, ALB_VENTA = "+ DB.SQLString(lcNumero) +", FEC_VENTA = " + DB.SQLString(lcfechaAnterior)+ ", CLIENTE = " + DB.SQLString(lcCuenta) +", CODEMP = " + DB.SQLString(lcEmpresa) +", FBAJA = " + DB.SQLString(lcfechaAnterior) +", EMPRESA = 'INICIAL' ";
+						tcDefaultQueryOperation = "UPDATE " + DB.SQLDatabase("COMUNES", "COMPRAS") + " SET BAJA = 'S', VENTA = 0, ALB_DEPO = '', FEC_DEPO = null, ALB_VENTA = "+ DB.SQLString(lcNumeroAnterior) +", FEC_VENTA = " + DB.SQLString(lcfechaAnterior)+ ", CLIENTE = " + DB.SQLString(lcCuenta) +", CODEMP = " + DB.SQLString(lcEmpresa) +", FBAJA = " + DB.SQLString(lcfechaAnterior) +", EMPRESA = 'INICIAL' ";
 						tcDefaultQueryOperation = tcDefaultQueryOperation + " WHERE SERIE = " + DB.SQLString(this._Codigo) + "; ";
 
 						tcDefaultQueryOperation = tcDefaultQueryOperation.__ToConcatenableQuery() + lcQueryHisserie;
