@@ -36,20 +36,18 @@ namespace brinoria.serie
 
 			string lcConsulta = "";
 
-            // Runs in the same batch before the SELECT, so the rows flagged here are already
-            // excluded when the previous movement is read. Up to 20 of the newest unignored rows
-            // for this serial and document number are chosen. The join is on SERIE, NUMERO,
-            // ALMACEN and FECHA, so every row sharing one of those dates is flagged too, not only
-            // the top 20.
-            lcConsulta = "UPDATE A SET A.IGNORAR = CAST(1 as BIT)  FROM "+DB.SQLDatabase("COMUNES", "HISSERIE") + " A INNER JOIN (SELECT TOP(20) SERIE, DOCUMENTO, NUMERO, CUENTA, MOVIMIENTO, OBSERVA, EMPRESA, FECHA, HORA, FECHA + CAST(HORA AS DATETIME) FECHAHORA, COSTE, PRECIO, ALMACEN  FROM "+DB.SQLDatabase("COMUNES", "HISSERIE")+ " WHERE serie = " + brinoria.db.DB.SQLString(this._Codigo) + " AND NUMERO = "+ brinoria.db.DB.SQLString(lcNumero) + " AND IGNORAR = 0 ORDER BY SERIE, FECHAHORA DESC, OBSERVA DESC) B ON A.SERIE = b.SERIE and a.NUMERO = b.NUMERO and a.ALMACEN = b.ALMACEN and a.FECHA = b.FECHA ;";
+            // Flags as ignored up to 20 of the newest unignored rows for this serial and document
+            // number; it is only added to the returned statements when a restore is built. The
+            // join is on SERIE, NUMERO, ALMACEN and FECHA, so every row sharing one of those dates
+            // is flagged too, not only the top 20.
+            string lcQueryIgnorar = "UPDATE A SET A.IGNORAR = CAST(1 as BIT)  FROM "+DB.SQLDatabase("COMUNES", "HISSERIE") + " A INNER JOIN (SELECT TOP(20) SERIE, DOCUMENTO, NUMERO, CUENTA, MOVIMIENTO, OBSERVA, EMPRESA, FECHA, HORA, FECHA + CAST(HORA AS DATETIME) FECHAHORA, COSTE, PRECIO, ALMACEN  FROM "+DB.SQLDatabase("COMUNES", "HISSERIE")+ " WHERE serie = " + brinoria.db.DB.SQLString(this._Codigo) + " AND NUMERO = "+ brinoria.db.DB.SQLString(lcNumero) + " AND IGNORAR = 0 ORDER BY SERIE, FECHAHORA DESC, OBSERVA DESC) B ON A.SERIE = b.SERIE and a.NUMERO = b.NUMERO and a.ALMACEN = b.ALMACEN and a.FECHA = b.FECHA ;";
 
             // Reads the newest remaining 'A' or 'B' entry for the serial under any document
-            // number. That entry is the state to restore. OBSERVA DESC breaks ties between entries
-            // with the same date and time.
-            lcConsulta = lcConsulta + "SELECT * FROM (SELECT TOP(1) SERIE, DOCUMENTO, NUMERO, CUENTA, MOVIMIENTO, OBSERVA, EMPRESA, FECHA + CAST(HORA AS DATETIME) FECHAHORA, COSTE, PRECIO  FROM " + DB.SQLDatabase("COMUNES", "HISSERIE") + "   WHERE serie = " + DB.SQLString(this._Codigo) + " AND (MOVIMIENTO = 'B' OR MOVIMIENTO = 'A') AND IGNORAR = 0  ORDER BY SERIE, FECHAHORA DESC, OBSERVA DESC ) OPERACIONES ";
+            // number, skipping the rows that the UPDATE above would flag. That entry is the state
+            // to restore. OBSERVA DESC breaks ties between entries with the same date and time.
+            lcConsulta = "SELECT * FROM (SELECT TOP(1) SERIE, DOCUMENTO, NUMERO, CUENTA, MOVIMIENTO, OBSERVA, EMPRESA, FECHA + CAST(HORA AS DATETIME) FECHAHORA, COSTE, PRECIO  FROM " + DB.SQLDatabase("COMUNES", "HISSERIE") + " H  WHERE serie = " + DB.SQLString(this._Codigo) + " AND (MOVIMIENTO = 'B' OR MOVIMIENTO = 'A') AND IGNORAR = 0 AND NOT EXISTS (SELECT 1 FROM (SELECT TOP(20) SERIE, NUMERO, ALMACEN, FECHA, FECHA + CAST(HORA AS DATETIME) FECHAHORA, OBSERVA FROM " + DB.SQLDatabase("COMUNES", "HISSERIE") + " WHERE serie = " + brinoria.db.DB.SQLString(this._Codigo) + " AND NUMERO = " + brinoria.db.DB.SQLString(lcNumero) + " AND IGNORAR = 0 ORDER BY SERIE, FECHAHORA DESC, OBSERVA DESC) B WHERE H.SERIE = B.SERIE and H.NUMERO = B.NUMERO and H.ALMACEN = B.ALMACEN and H.FECHA = B.FECHA)  ORDER BY SERIE, FECHAHORA DESC, OBSERVA DESC ) OPERACIONES ";
 
-            // When no row comes back the method returns false, but the ignore UPDATE in this batch
-            // has already been executed.
+            // When no row comes back the method returns false and nothing is flagged.
             if (DB.SQLExec(lcConsulta, ref loTabla) && loTabla.Rows.Count > 0)
 			{
 				// TrimEnd drops the padding of fixed-width columns so the string comparisons below
@@ -121,9 +119,9 @@ namespace brinoria.serie
 
 				var lcObserva = "Cancelar " + lctipoPr + ", restituir " + lcDocumentoAnterior;
 
-				// The new history entry repeats the previous movement letter, takes the current
-				// cost and uses a price of 0.
-				var lcQueryHisserie = QueryInsertarHisserie(lcTipoHistorico, lcMovimientoAnterior, _Coste(), 0, lcObserva).__ToConcatenableQuery();
+				// The ignore flagging and the new history entry, which repeats the previous movement
+				// letter, takes the current cost and uses a price of 0.
+				var lcQueryHisserie = lcQueryIgnorar + QueryInsertarHisserie(lcTipoHistorico, lcMovimientoAnterior, _Coste(), 0, lcObserva).__ToConcatenableQuery();
 
 				// After an 'A' entry the item is treated as back in stock, so the exit, sale and
 				// deposit fields are cleared. After a 'B' entry the exit is rebuilt from the

@@ -31,11 +31,11 @@ public partial class Serie : ewMante, IOperacionesExtendidas, IArticulosExtendid
         var laResul = new DataTable();
         var cQuery = "";
 
-        // First statement of the batch: marks as ignored the newest 20 non-ignored history rows of
-        // this serial for the current line's document number, so the following SELECT no longer
-        // sees the adjustment being cancelled. Rows are matched back by serie, number, warehouse
-        // and date, so every row sharing those four values is flagged too.
-        cQuery = "UPDATE A SET A.IGNORAR = CAST(1 as BIT)  " +
+        // Marks as ignored the newest 20 non-ignored history rows of this serial for the current
+        // line's document number; it is only added to the returned statements when a restore is
+        // built. Rows are matched back by serie, number, warehouse and date, so every row sharing
+        // those four values is flagged too.
+        var cQueryIgnorar = "UPDATE A SET A.IGNORAR = CAST(1 as BIT)  " +
                  "FROM " + DB.SQLDatabase("COMUNES", "HISSERIE") + " A INNER JOIN " +
                  "(SELECT TOP(20) SERIE, DOCUMENTO, NUMERO, CUENTA, MOVIMIENTO, OBSERVA, EMPRESA, FECHA, HORA, FECHA + CAST(HORA AS DATETIME) FECHAHORA, COSTE, PRECIO, ALMACEN  FROM " +
                  DB.SQLDatabase("COMUNES", "HISSERIE") + " WHERE serie = " + DB.SQLString(_Codigo) +
@@ -43,11 +43,17 @@ public partial class Serie : ewMante, IOperacionesExtendidas, IArticulosExtendid
                  "ORDER BY SERIE, FECHAHORA DESC, OBSERVA DESC) B "+
                  "ON A.SERIE = b.SERIE and a.NUMERO = b.NUMERO and a.ALMACEN = b.ALMACEN and a.FECHA = b.FECHA ;";
 
-        // Runs in the same batch after the UPDATE, so the newest 'A' or 'B' movement it returns is
-        // the one before the cancelled adjustment. OBSERVA DESC breaks ties between rows with the
-        // same date and time.
-        cQuery = cQuery + "SELECT * FROM (SELECT TOP(1) SERIE, DOCUMENTO, NUMERO, CUENTA, MOVIMIENTO, OBSERVA, EMPRESA, FECHA + CAST(HORA AS DATETIME) FECHAHORA, COSTE, PRECIO  FROM " +
-                 DB.SQLDatabase("COMUNES", "HISSERIE") + "   WHERE serie = " + DB.SQLString(_Codigo) + " AND (MOVIMIENTO = 'B' OR MOVIMIENTO = 'A') AND IGNORAR = 0  ORDER BY SERIE, FECHAHORA DESC, OBSERVA DESC ) OPERACIONES ";
+        // Skips the same rows that the UPDATE above would flag, so the newest 'A' or 'B' movement
+        // it returns is the one before the cancelled adjustment. OBSERVA DESC breaks ties between
+        // rows with the same date and time.
+        cQuery = "SELECT * FROM (SELECT TOP(1) SERIE, DOCUMENTO, NUMERO, CUENTA, MOVIMIENTO, OBSERVA, EMPRESA, FECHA + CAST(HORA AS DATETIME) FECHAHORA, COSTE, PRECIO  FROM " +
+                 DB.SQLDatabase("COMUNES", "HISSERIE") + " H  WHERE serie = " + DB.SQLString(_Codigo) + " AND (MOVIMIENTO = 'B' OR MOVIMIENTO = 'A') AND IGNORAR = 0 " +
+                 "AND NOT EXISTS (SELECT 1 FROM (SELECT TOP(20) SERIE, NUMERO, ALMACEN, FECHA, FECHA + CAST(HORA AS DATETIME) FECHAHORA, OBSERVA FROM " +
+                 DB.SQLDatabase("COMUNES", "HISSERIE") + " WHERE serie = " + DB.SQLString(_Codigo) +
+                 " AND NUMERO = " + DB.SQLString(ObtenerNumeroDeLaLinea(_oDocLin)) + " AND IGNORAR = 0 " +
+                 "ORDER BY SERIE, FECHAHORA DESC, OBSERVA DESC) B " +
+                 "WHERE H.SERIE = B.SERIE and H.NUMERO = B.NUMERO and H.ALMACEN = B.ALMACEN and H.FECHA = B.FECHA) " +
+                 " ORDER BY SERIE, FECHAHORA DESC, OBSERVA DESC ) OPERACIONES ";
 
         // No earlier movement, or a failed batch, means there is nothing to restore and the method
         // returns false.
@@ -72,9 +78,9 @@ public partial class Serie : ewMante, IOperacionesExtendidas, IArticulosExtendid
                 cObservaD = "INICIAL";
             }
             var cObserva = "Cancelar " + cdocumento + ", restituir " + cDocumento;
-            // This insert of the cancelling history row is appended after every restoring UPDATE
-            // below, so both run in one batch.
-            var sqlInsertGeneral =
+            // The ignore flagging and this insert of the cancelling history row are appended after
+            // every restoring UPDATE below, so all run in one batch.
+            var sqlInsertGeneral = cQueryIgnorar +
                 ExtensionesSerie.__ToConcatenableQuery(QueryInsertarHisserie(cObservaD, cMovimiento, _Coste(), 0, cObserva));
             // An 'A' movement only restores when its document is a purchase, purchase deposit,
             // inventory or opening stock; any other document falls through and returns false.
