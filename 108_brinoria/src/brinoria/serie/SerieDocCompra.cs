@@ -90,13 +90,12 @@ namespace brinoria.serie
                     }
                 }
 
-                // The batch is started on a background task and not awaited, so the method returns
-                // before the cancellations run and a SQL failure does not change the returned
-                // value.
+                // The batch runs synchronously before the method returns, and its outcome becomes
+                // the returned value.
                 Task ldtTaskEliminarEnBloque = new Task(() => {
-                    DB.SQLExec(lcSql.ToString());
+                    tlResult = DB.SQLExec(lcSql.ToString());
                 });
-                ldtTaskEliminarEnBloque.Start();
+                ldtTaskEliminarEnBloque.RunSynchronously();
             }
 
             return tlResult;
