@@ -59,12 +59,12 @@ public class SerieDocProduccion : Serie, brinoria.interficies.IFabricacionExtend
                     if (toLinea._Unidades < 0) lnFactor = -1;
 
                     decimal lnUnidadesSeries = lnFactor * loSeriesLinVenDet._lisCodigos.Count(loSerie => !string.IsNullOrEmpty(loSerie._Codigo));
-                    // When the counts differ, the units are overwritten silently with the unsigned
-                    // count. A -3 line left with two serials becomes 2, not -2.
+                    // When the counts differ, the units are overwritten silently with the signed
+                    // count. A -3 line left with two serials becomes -2.
                     if (toLinea._Unidades != lnUnidadesSeries)
                     {
                         Dictionary<string, object> loDatosActualizar = new Dictionary<string, object>();                        
-                        decimal lnUnidadesReales = loSeriesLinVenDet._lisCodigos.Count(loSerie => !string.IsNullOrEmpty(loSerie._Codigo));
+                        decimal lnUnidadesReales = lnFactor * loSeriesLinVenDet._lisCodigos.Count(loSerie => !string.IsNullOrEmpty(loSerie._Codigo));
                         loDatosActualizar.Add("_privateUnidades", lnUnidadesReales);
                         toLinea._UpdateSilent(loDatosActualizar);
 
