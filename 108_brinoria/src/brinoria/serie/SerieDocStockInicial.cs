@@ -178,7 +178,7 @@ namespace brinoria.serie
                     // With an ArticuloStockINI line, an item that uses serials may appear only
                     // once in the document; any other line already holding that code rejects the
                     // change.
-                    if (loLine._StockINI._Lineas.Count(l => l._Articulo.TrimEnd().Equals((string)toValue)) > 0) {
+                    if (loLine._StockINI._Lineas.Count(l => !ReferenceEquals(l, loLine) && l._Articulo.TrimEnd().Equals((string)toValue)) > 0) {
                         tcMensajeRespuesta = "Este artículo que trabaja con series ya está incluido en el documento. ";
                         return false;
                     }
