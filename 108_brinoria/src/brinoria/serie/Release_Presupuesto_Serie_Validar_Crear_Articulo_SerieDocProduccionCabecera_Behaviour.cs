@@ -179,9 +179,9 @@ namespace brinoria.serie
         {
             if (teCampo == brinoria.interficies.eCampoDocumentLinea.Articulo)
             {
-                // Changing the header article is refused only while positive units are assigned.
-                // With zero or negative units the change is allowed, and so is an identical code.
-                if (String.Compare(toLinea._Articulo, (string)toValue) != 0 && toLinea._Unidades > 0)
+                // Changing the header article is refused while units are assigned, positive or
+                // negative. With zero units the change is allowed, and so is an identical code.
+                if (String.Compare(toLinea._Articulo, (string)toValue) != 0 && toLinea._Unidades != 0)
                 {
                     tcMensajeRespuesta = "No se puede modificar el artículo de la cabecera, porque existen unidades asignadas.";
                     return false;

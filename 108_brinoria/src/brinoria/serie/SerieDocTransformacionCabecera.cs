@@ -84,7 +84,7 @@ namespace brinoria.serie
 
                         // The serial count is written to SALIDA silently so later handlers see the
                         // updated quantity without raising line events.
-                        lcampos.Add("SALIDA", lnSerieCount);
+                        lcampos.Add("SALIDA", lnQuantity * lnSerieCount);
                         toLinea._UpdateSilent(lcampos);
                     }
 
@@ -189,7 +189,7 @@ namespace brinoria.serie
                     // the same article or zero units passes.
                     if (string.Compare(toLinea._Articulo, (string)toValue) != 0)
                     {
-                        if (toLinea._Unidades > decimal.Zero)
+                        if (toLinea._Unidades != decimal.Zero)
                         {
                             tcMensajeRespuesta = "No se puede modificar el artículo de la cabecera, porque existen unidades asignadas.";
                             loResultado = false;
