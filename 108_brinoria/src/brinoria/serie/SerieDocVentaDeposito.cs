@@ -75,14 +75,15 @@ namespace brinoria.serie
                     }
                 }
 
-                // The combined statement runs in a task that nobody waits on. The method returns
-                // before the cancellation is written, and any SQL failure does not reach the
+                // The combined statement runs in a task that is waited on. The method returns
+                // after the cancellation is written, and any SQL failure reaches the
                 // return value.
-                Task lSaveTask = new Task(() =>
+                Task<bool> lSaveTask = new Task<bool>(() =>
                 {
-                    DB.SQLExec(query.ToString());
+                    return DB.SQLExec(query.ToString());
                 });
                 lSaveTask.Start();
+                lsError = lSaveTask.Result;
             }
             return lsError;
         }
