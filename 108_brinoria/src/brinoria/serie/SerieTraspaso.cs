@@ -130,7 +130,7 @@ namespace brinoria.serie
 
                         // A TPV line becomes non-billable when its units differ from the number of
                         // series, unless wl_facturaser allows billing anyway.
-                        if ((toLineaDestino._Unidades != loInfoTraspaso._Series.Count) && !llFacturaSeries)
+                        if ((Math.Abs(toLineaDestino._Unidades) != loInfoTraspaso._Series.Count) && !llFacturaSeries)
                         {
                             ((obveVanLinTPV)toLineaDestino)._LineaFacturable = false;
                         }
