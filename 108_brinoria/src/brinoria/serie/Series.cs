@@ -26,9 +26,25 @@ namespace brinoria.serie
             // Every observer, not only the new one, gets a notice on each subscription.
             _lisObservadores.ForEach(loEle => loEle.OnNext(new ObservationInfo("Observador añadadido correctamente " + DateTime.Now.ToShortTimeString())));
 
-            // The list type does not implement IDisposable, so this returns null; callers leave
-            // with UnSubscribe instead.
-            return _lisObservadores as IDisposable;
+            // Disposing the returned handle removes the observer, the same as UnSubscribe.
+            return new Unsubscriber(this, toObservador);
+        }
+
+        private class Unsubscriber : IDisposable
+        {
+            private readonly TemporalSeries _oSerie;
+            private readonly IObserver<ObservationInfo> _oObservador;
+
+            public Unsubscriber(TemporalSeries toSerie, IObserver<ObservationInfo> toObservador)
+            {
+                _oSerie = toSerie;
+                _oObservador = toObservador;
+            }
+
+            public void Dispose()
+            {
+                _oSerie.UnSubscribe(_oObservador);
+            }
         }
 
         public void UnSubscribe(IObserver<ObservationInfo> toObservador)
