@@ -401,7 +401,7 @@ namespace brinoria.serie.UserControls
                 teTipo == eTipoDocumento.PedidoVenta ||
                 teTipo == eTipoDocumento.Factura ||
                 teTipo == eTipoDocumento.Ticket || teTipo == eTipoDocumento.DepositoVenta || //Ticket o depósito de venta
-                (teTipo == eTipoDocumento.FacturaVenta)
+                (teTipo == eTipoDocumento.AlbaranVenta || teTipo == eTipoDocumento.FacturaVenta)
                 || teTipo == eTipoDocumento.AlbaranCompra || teTipo == eTipoDocumento.DepositoCompra || teTipo == eTipoDocumento.FacturaCompra;
         }
 
