@@ -70,7 +70,7 @@ namespace brinoria.serie.UserControls
 			{
 				_Documento._Mensaje_Error = "No se pueden generar / consultar los montajes puesto que el documento está en uso.";
 			}
-			if (string.IsNullOrWhiteSpace(_Documento._Mensaje_Error))
+			if (string.IsNullOrWhiteSpace(_Documento._Mensaje_Error) && _GridArt._Grid.CurrentRow != null)
 			{
 				dynamic obj = _Documento._Lineas[_GridArt._Grid.CurrentRow.Index];
 				if (!obj._oArticulo._EsMontaje)
