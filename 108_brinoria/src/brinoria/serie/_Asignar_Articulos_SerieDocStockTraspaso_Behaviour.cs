@@ -190,14 +190,14 @@ namespace brinoria.serie
                 }
                 
                 // The serial count takes the sign of the units, so a negative line with three
-                // serials matches -3. When they differ, ENTRADA is written with the unsigned
-                // count. As a result, a negative line always ends up positive after this check.
+                // serials matches -3. When they differ, ENTRADA is written with the signed
+                // count. As a result, a negative line keeps its sign after this check.
                 decimal lnSeriesContadas = lnSign * loDetalles._lisCodigos.Count(loSerie => !string.IsNullOrEmpty(loSerie._Codigo));
                 
                 if (toLinea._Unidades != lnSeriesContadas)
                 {
                     Dictionary<string, object> loDatos = new Dictionary<string, object>();
-                    decimal lnUnidades = loDetalles._lisCodigos.Count(loSerie => !string.IsNullOrEmpty(loSerie._Codigo));
+                    decimal lnUnidades = lnSign * loDetalles._lisCodigos.Count(loSerie => !string.IsNullOrEmpty(loSerie._Codigo));
                     
                     loDatos.Add("ENTRADA", lnUnidades);
                     toLinea._UpdateSilent(loDatos);
