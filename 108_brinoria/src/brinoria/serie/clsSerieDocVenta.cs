@@ -333,11 +333,11 @@ namespace brinoria.serie
 				}
 
 			
-				// The cancel statements for every serial run in a fire-and-forget task, so the
-				// true result only means the serials were read; the outcome of the SQL is never
-				// checked.
-				var loTs = new Task(() => DB.SQLExec(lcSql.ToString()));
+				// The cancel statements for every serial run in a task whose outcome is waited
+				// for, so the true result means the serials were read and the SQL succeeded.
+				var loTs = new Task<bool>(() => DB.SQLExec(lcSql.ToString()));
 				loTs.Start();				
+				lbResultado = loTs.Result;
 				
 			}
 			return lbResultado;
@@ -378,7 +378,7 @@ namespace brinoria.serie
 				// A TPV line being credited with positive units is flipped to negative while the
 				// serial screen is open, so the screen sees a credit, and the original quantity is
 				// restored afterwards.
-				if (((obveVanLinTPV)toLinea)._Abonando && toLinea._Unidades > 0.0m)
+				if (toLinea is obveVanLinTPV loLineaTPV && loLineaTPV._Abonando && toLinea._Unidades > 0.0m)
 				{
 					lbCambiarPadre = true;
 					ldParatemp = toLinea._Unidades;
@@ -607,13 +607,17 @@ namespace brinoria.serie
 				}
 
 				// A successful sale sets the line to exactly one unit with one serial. If the sale
-				// fails, the method still reaches the end and returns true.
+				// fails, the method returns false.
 				if (toSerie._Vender_Serie(toLinea))
 				{
 					Serie._UpdateSilentLinea(toLinea,"_nUnidades", 1m, true);
 					((IDocVentaLin)toLinea)._UsaSeries = true;
 					Serie._UpdateSilentLinea(toLinea, "_nUnidadesConSerie", 1, false);
 					_nUnidades = 1;
+				}
+				else
+				{
+					return false;
 				}
 			}
 			else if (toSerie._Disponible() == false)
