@@ -229,6 +229,7 @@ namespace brinoria.tpv
                 // The in-memory variable is cleared to empty, while the ini file stores "NO". Both
                 // are read as inactive.
                 EW_GLOBAL._SetVariable("wc_cajatpv", "");
+                _cCajaActiva = "";
                 brinoria.functions.Clases.DiccionariosLoader.DiccionariosLoader.CargarVarCajaTpv("");
                 FUNCTIONS._GuardarConfigIni("[CAJATPV]", "NO");
                 _RefreshWidgets();
