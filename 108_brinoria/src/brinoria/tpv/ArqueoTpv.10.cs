@@ -628,9 +628,12 @@ namespace brinoria.tpv
                // The AND binds tighter than the ORs joining registers, so each register's clause
                // keeps its own closing numbers; clearing lcWhere afterwards stops the next
                // register from repeating the list.
-               lcWhereCajas = $"{lcWhereCajas} AND ({lcWhere})";
+               if (!string.IsNullOrEmpty(lcWhere))
+                  lcWhereCajas = $"{lcWhereCajas} AND ({lcWhere})";
                lcWhere = string.Empty;
             }
+            if (_Cajas.Count == 0)
+               lcWhereCajas = string.Join(" OR ", _Numeros.Select(oNumeros => $"{tcPrefix}{tcFieldName} = {DB.SQLString(oNumeros.Value)} "));
             lcWhereCajas = $"({lcWhereCajas})";
             }
          else
