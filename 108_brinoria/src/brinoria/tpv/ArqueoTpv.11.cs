@@ -212,7 +212,7 @@ namespace brinoria.tpv
                     // total with tax and the other field receives the earlier value.
                     if (_llDivisa && !String.IsNullOrWhiteSpace(tcCampoImporte) && tcCampoImporte.ToLower().Trim() == "importediv" && Convert.ToString(ldrrow["divisa"]) != _lcMoneda_Empresa) 
                     { 
-                        laReturn.lnImporteDiv = Convert.ToDecimal(ldrrow[tcCampoImporteDiv]); 
+                        laReturn.lnImporteDiv = Convert.ToDecimal(ldrrow[tcCampoImporte]); 
                         ldrrow[tcCampoImporte] = laReturn.lnTotalConIva; 
                         ldrrow[tcCampoImporteDiv] = laReturn.lnImporteDiv; 
                     } 
