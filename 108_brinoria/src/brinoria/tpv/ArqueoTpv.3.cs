@@ -83,7 +83,7 @@ namespace brinoria.tpv
                                    " where "   + "empresa" + "=" + DB.SQLString(_lcEmpresaActiva)               +
                                    " and "     + "ejercicio" + "=" + DB.SQLString(_lcEjercicioActivo.PadRight(15))   +
                                    " and "     + "numero" + "=" + DB.SQLString(Convert.ToInt32(cNumero)), ref dtArqueo, 0);
-                } while (dtArqueo.Rows.Count != 0);
+                } while (dtArqueo.Rows.Count != 0 && !WaitForm.WaitForm.CancelarPendiente);
 
                 // From here on, _nNumero marks the object as closed. This is why the failure paths
                 // below call _DesArquear.
@@ -411,12 +411,12 @@ namespace brinoria.tpv
 
         /// <summary>
         /// Updates only the remarks of an existing count. When _nNumero is 0 it falls back to
-        /// _Numeros, but only if that does not hold more than one entry. Otherwise it returns false
+        /// _Numeros, but only if that holds exactly one entry. Otherwise it returns false
         /// and writes nothing.
         /// </summary>
         public virtual bool _Save_Observaciones()
         {
-            if (_nNumero == 0 && _Numeros.Count > 1)
+            if (_nNumero == 0 && _Numeros.Count != 1)
             {
                 return false;
             }
