@@ -247,12 +247,10 @@ namespace brinoria.tpv
 								_lRow = rstTikets.NewRow();
 								_lRow["fcobro"] = p5.fcobro;
 								_lRow["moneda"] = p5.moneda;
-								// The first join's columns are stored crossed over, importe into
-								// importediv and importediv into importe. The second join crosses
-								// them again, so rstRepo ends up with each value back under its
-								// own name. Change both places together or neither.
-								_lRow["importediv"] = p5.importe;
-								_lRow["importe"] = p5.importediv;
+								// Each value is stored under its own name, so the second join
+								// adds like columns together.
+								_lRow["importediv"] = p5.importediv;
+								_lRow["importe"] = p5.importe;
 								rstTikets.Rows.Add(_lRow);
 		
 							}
@@ -302,9 +300,9 @@ namespace brinoria.tpv
 								_lRow = rstRepo.NewRow();
 								_lRow["fcobro"] = p5.fcobro;
 								_lRow["moneda"] = p5.moneda;
-								// Crossed back here, so importe and importediv line up again.
-								_lRow["importediv"] = p5.importe;
-								_lRow["importe"] = p5.importediv;
+								// Stored under their own names here too.
+								_lRow["importediv"] = p5.importediv;
+								_lRow["importe"] = p5.importe;
 								rstRepo.Rows.Add(_lRow);
 		
 							}
