@@ -324,7 +324,7 @@ namespace brinoria.tpv
 
             // Only the first row's value is returned.
             if (DB.SQLExec("select " + tcCampo + " as codigo from " + DB.SQLDatabase("tpv", "caj_fcob") +
-                    " where empresa=" + DB.SQLString(tcEmpresa), ref ldtCaja))
+                    " where empresa=" + DB.SQLString(tcEmpresa), ref ldtCaja) && ldtCaja.Rows.Count > 0)
             {
                 lcDatos = Convert.ToString(ldtCaja.Rows[0]["codigo"]);
             }
