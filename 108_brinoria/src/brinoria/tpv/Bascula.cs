@@ -503,6 +503,11 @@ namespace brinoria.tpv
                         // where the weight id begins. E.g. id at 4, desde 2, hasta 8 gives 6 chars
                         // from index 6.
                         lnCantidadCaracteres = lnInitTrama + lnHasta - (lnInitTrama + lnDesde);
+                        if (lnCantidadCaracteres < 0 || lnInitTrama + lnDesde + lnCantidadCaracteres > lcIndata.Length)
+                        {
+                            _Error_Message = "La trama recibida está incompleta";
+                            return false;
+                        }
                         lcPeso = lcIndata.Substring(lnInitTrama + lnDesde, lnCantidadCaracteres);
                     }
                     else
@@ -539,8 +544,9 @@ namespace brinoria.tpv
                         lnDecimales = Convert.ToInt32(_Todas_Variables["cantdecimal"]);
                     }
                     
-                    // E.g. "01250" with 3 decimals becomes "01.250". A value shorter than the
-                    // decimal count makes Substring throw.
+                    // E.g. "01250" with 3 decimals becomes "01.250". A shorter value is first
+                    // padded with leading zeros.
+                    lcPeso = lcPeso.PadLeft(lnDecimales + 1, '0');
                     lcPeso = lcPeso.Substring(0, lcPeso.Length - lnDecimales) + "." + lcPeso.Substring(lcPeso.Length - lnDecimales, lnDecimales);
                 }
                 else
@@ -637,8 +643,8 @@ namespace brinoria.tpv
 
                 if (_SendCarriageReturn)
                 {
-                    // WriteLine appends SerialPort.NewLine, by default a line feed.
-                    serialPort.WriteLine(lcMessage);
+                    // A carriage return is appended to the message.
+                    serialPort.Write(lcMessage + "\r");
                 }
                 else
                 {
