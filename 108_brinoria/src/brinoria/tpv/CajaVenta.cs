@@ -36,7 +36,7 @@ namespace brinoria.tpv
                 {
                     // Like most setters here, an unknown code only sets _Error_Message. The value
                     // is still stored, so the check warns but does not block.
-                    if (!_Existen_Registros("GESTION", new List<string>() { "CUENTA" }, "CODIGO", value)) _Error_Message = String.Format("El  código {0} no existe ", value);
+                    if (!_Existen_Registros("GESTION", new List<string>() { "CUENTAS" }, "CODIGO", value)) _Error_Message = String.Format("El  código {0} no existe ", value);
                     _lisCampos["CUENTA"]._NewVal = value;
                 }
             }
