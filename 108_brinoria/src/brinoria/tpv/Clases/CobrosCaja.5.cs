@@ -34,7 +34,7 @@ namespace brinoria.tpv.Clases
 				}
 				// FIN VALIDACION TICKETS PAYTEF. 
 				// INICIO VALIDACION QUE NO ESTE EXPORTADO POR CONTABILIDAD
-				if (val2 && _Tipo != TipoCobro.CobrosPrevision && ((dynamic)_Documento._Exportar)._Cabecera != null && _Entrega >= _Importe)
+				if (val2 && _Tipo != TipoCobro.CobrosPrevision && _Documento != null && ((dynamic)_Documento._Exportar)._Cabecera != null && _Entrega >= _Importe)
 				{
 					FUNCTIONS._MessageBox("El documento ya ha sido exportado. No se puede anular el cobro del documento");
 					tlTotal = false;
