@@ -169,7 +169,7 @@ namespace brinoria.tpv.Clases
 
                     if (llContab)
                     {
-                        loAsientoCaja._Save();
+                        llOK = loAsientoCaja._Save();
                     }
 
                 }
@@ -430,7 +430,7 @@ namespace brinoria.tpv.Clases
                         if (lnPendienOriginal != item._Pendiente)
                         {
                             lcFacturaAnterior = item._Factura + "/" + Convert.ToString(item._Orden) + "/" + Convert.ToString(lnPendienOriginal) + "/" + Convert.ToString(item._Ejercicio).Substring(2);
-                            lcFacturaAnterior.PadLeft(20);
+                            lcFacturaAnterior = lcFacturaAnterior.PadLeft(20);
                         }
                         item._Actualizar_Asi_Ticket(lcFacturaAnterior);
 
