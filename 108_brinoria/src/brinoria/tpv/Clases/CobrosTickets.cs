@@ -487,7 +487,7 @@ namespace brinoria.tpv.Clases
                                 DB.SQLString(_lcEmpresa) + ", " +
                                 DB.SQLString(loTicket._Ticket.Trim().PadLeft(10)) + "," +
                                 DB.SQLString(loTicket._Letra) + "," +
-                                DB.SQLString(_lcCajaTpv) + "," +
+                                DB.SQLString(_cCaja) + "," +
                                 DB.SQLString(loTicket._Ejercicio) + "," +
                                 DB.SQLString(lcNuevaCuenta) + "," +
                                 DB.SQLString(_cFormaCobroTpv) + "," +
@@ -858,6 +858,7 @@ namespace brinoria.tpv.Clases
                             lnEntrega = _nImporte;
                         }
                         _nEntrega = lnEntrega;
+                        _lL_Ent = Math.Abs(_nEntrega) < Math.Abs(_nImporte);
                         _oCobrosTickets._Cambio = _oCobrosTickets._Cambio - _nEntrega;
 
                     }
