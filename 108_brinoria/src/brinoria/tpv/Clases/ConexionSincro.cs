@@ -36,10 +36,13 @@ namespace brinoria.tpv.Clases
                 DataTable dtbConectorLogSincro = new DataTable();
                 DB.SQLExec($"SELECT * FROM {DB.SQLDatabase("ZALLAVIASYS", "log_sincro")} ", ref dtbConectorLogSincro);
 
-                // The id is the current row count of the log plus one, so an empty log gives
-                // ARQUEO1 and three rows give ARQUEO4. Reading this property also sets _nId, which
+                // The id is one more than the highest id in the log, so an empty log gives
+                // ARQUEO1 and ids 1 to 3 give ARQUEO4. Reading this property also sets _nId, which
                 // _Bloquear then inserts.
-                _nId = dtbConectorLogSincro != null && dtbConectorLogSincro.Rows.Count > 0 ? dtbConectorLogSincro.Rows.Count + 1 : 1;
+                _nId = 1;
+                if (dtbConectorLogSincro != null)
+                    foreach (DataRow oRow in dtbConectorLogSincro.Rows)
+                        _nId = Math.Max(_nId, Convert.ToInt32(oRow["id"]) + 1);
 
                 return $"ARQUEO{_nId}";
             }
