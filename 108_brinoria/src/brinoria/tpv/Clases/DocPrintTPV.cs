@@ -222,7 +222,7 @@ namespace brinoria.tpv.Clases
                     ((ReportEtiquetaPath)loReport._Path)._TipoEtiqueta = "tpv";
                     break;
                 case Report.TipoReport.Impresora:
-                    ((ReportImpresoraPath)loReport._Path)._CodigoImpresora = this._Caja._Impresora_Ticket;
+                    ((ReportImpresoraPath)loReport._Path)._CodigoImpresora = this._oTipo == DocPrintTPV.TipoImpresion.Ticket ? this._Caja._Impresora_Ticket : this._Caja._Impresora_Normal;
                     break;
                 default:
                     ((ReportPath)loReport._Path)._Empresa = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_empresa"));
