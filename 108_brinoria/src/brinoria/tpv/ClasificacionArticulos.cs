@@ -227,6 +227,7 @@ namespace brinoria.tpv
 			// are not touched again. The detail is saved before the header.
 			foreach (ArticulosClasifica lArtVentas in this._Articulos) {
 				if (!string.IsNullOrWhiteSpace (lArtVentas._Articulo) && !this._ArticulosClasif.Contains (lArtVentas._Articulo.Trim ())) {
+					lArtVentas.IsNew = true;
 					if (lArtVentas._Save () == false) {
 						return false;
 					}
