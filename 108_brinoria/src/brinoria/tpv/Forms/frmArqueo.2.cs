@@ -229,10 +229,10 @@ namespace brinoria.tpv.Forms
         void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             // Controls are disabled for the whole load. Line 275 re-enables them.
-            setFormEnabled(false);
+            this.Invoke((MethodInvoker)(() => setFormEnabled(false)));
             if (_Consolidacion)
             {
-                this.ConsolidaTodasCajas();
+                this.Invoke((MethodInvoker)(() => this.ConsolidaTodasCajas()));
             }
             else
             {
@@ -240,12 +240,15 @@ namespace brinoria.tpv.Forms
                 // a live count takes them from the inputs.
                 if (!_ConsultaArqueos)
                 {
-                    ((dynamic)_Arqueo)._Caja = txtCaja._Codigo;
-                    ((dynamic)_Arqueo)._Fecha = txtFecha.Value;
+                    this.Invoke((MethodInvoker)(() =>
+                    {
+                        ((dynamic)_Arqueo)._Caja = txtCaja._Codigo;
+                        ((dynamic)_Arqueo)._Fecha = txtFecha.Value;
+                    }));
                 }
                 
                 if (_TipoArqueo == TiposDeArqueos.Definitivo)
-                    btObservaciones.Enabled = true;
+                    this.Invoke((MethodInvoker)(() => btObservaciones.Enabled = true));
             }
 
             ((dynamic)_Arqueo)._DescargarDatos();
@@ -254,9 +257,12 @@ namespace brinoria.tpv.Forms
             // _DescargarDatos and before _Load.
             if (!_Consolidacion && !_ConsultaArqueos)
             {
-                ((dynamic)_Arqueo)._ImporteRepEnCaja = txtImporteReposicion.Value;
-                ((dynamic)_Arqueo)._ImporteRetirado = this.txtImporteRetirado.Value;
-                ((dynamic)_Arqueo)._ImporteTecleado = this.txtImporteTecleado.Value;
+                this.Invoke((MethodInvoker)(() =>
+                {
+                    ((dynamic)_Arqueo)._ImporteRepEnCaja = txtImporteReposicion.Value;
+                    ((dynamic)_Arqueo)._ImporteRetirado = this.txtImporteRetirado.Value;
+                    ((dynamic)_Arqueo)._ImporteTecleado = this.txtImporteTecleado.Value;
+                }));
             }
             ((dynamic)_Arqueo)._Load();
         }
@@ -300,11 +306,14 @@ namespace brinoria.tpv.Forms
         void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             setFormEnabled(true);
+            if (e.Error != null)
+                _MessageBox(e.Error.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
             // Automatic column generation is turned off before binding, so the designer columns
             // are kept. The DataBindingComplete handler looks those columns up by name.
             gridCierreCaja.AutoGenerateColumns = false;
-            gridCierreCaja.DataSource = ((dynamic)_Arqueo)._MontaArqueo();
-            if (_TipoArqueo == TiposDeArqueos.Definitivo)
+            if (e.Error == null)
+                gridCierreCaja.DataSource = ((dynamic)_Arqueo)._MontaArqueo();
+            if (e.Error == null && _TipoArqueo == TiposDeArqueos.Definitivo)
             {
                 ((dynamic)_Arqueo)._Save();
                 _ArqueosDef.Add(txtCaja._Codigo + "#" + txtFecha.Value.ToString(EW_GLOBAL._CustomFormatDate));
