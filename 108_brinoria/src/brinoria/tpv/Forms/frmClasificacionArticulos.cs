@@ -314,7 +314,7 @@ namespace brinoria.tpv.Forms
                 string lcCodigo = Convert.ToString(ewgridDetalle._Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
                 // A code with no row in GESTION.ARTICULO is blanked and the cell is selected
                 // again, so the user corrects it on the spot.
-                if (!_Clasificacion_Articulos._Existen_Registros("GESTION", new List<string>() { "ARTICULO" }, "CODIGO", lcCodigo))
+                if (!string.IsNullOrWhiteSpace(lcCodigo) && !_Clasificacion_Articulos._Existen_Registros("GESTION", new List<string>() { "ARTICULO" }, "CODIGO", lcCodigo))
                 {
                     FUNCTIONS._MessageBox("El código del artículo no existe");
                     ewgridDetalle._Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "";
