@@ -260,7 +260,8 @@ namespace brinoria.tpv.Forms
             try
             {
                 byte[] lpbDatos = resultado.AsyncState as Byte[];
-                lcTramaRespuesta = Encoding.ASCII.GetString(lpbDatos, 0, lpbDatos.Length);
+                int lnBytesLeidos = _oNetworkStream.EndRead(resultado);
+                lcTramaRespuesta = Encoding.ASCII.GetString(lpbDatos, 0, lnBytesLeidos);
 
                 // A reply made only of blanks is treated as empty and closes the dialog.
                 if (string.IsNullOrWhiteSpace(lcTramaRespuesta))
@@ -439,6 +440,12 @@ namespace brinoria.tpv.Forms
         {
             // Every exit path, approval included, ends with Cancel. Callers tell the outcomes
             // apart through _TransaccionAceptada and _Mensaje_Error.
+            if (InvokeRequired)
+            {
+                try { BeginInvoke(new MethodInvoker(cerrarFormulario)); }
+                catch (InvalidOperationException) { }
+                return;
+            }
             DialogResult = DialogResult.Cancel;
             Close();
         }
