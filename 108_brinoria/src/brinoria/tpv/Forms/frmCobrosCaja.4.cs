@@ -101,7 +101,7 @@ namespace brinoria.tpv.Forms
 
                     if (TxtEntrega.DataBindings["Value"] != null)
                     {
-                        TxtEntrega.DataBindings[0].ReadValue();
+                        TxtEntrega.DataBindings["Value"].WriteValue();
                     }
                     else
                     {
