@@ -35,7 +35,7 @@ namespace brinoria.tpv.Forms
             // tendered on 25.40 gives -5.40.
             TxtCambio.Value = TxtEntrega.Value - TxtImporte.Value;
             // Mostrar datos cobro en Display = >
-            if ((_oCobrosCaja._Tipo == MovCaja.TipoCobro.CobrosCaja || _oCobrosCaja._Tipo == MovCaja.TipoCobro.EntregasAlbaranes) && _oCobrosCaja._Documento._Cabecera._Display)
+            if ((_oCobrosCaja._Tipo == MovCaja.TipoCobro.CobrosCaja || _oCobrosCaja._Tipo == MovCaja.TipoCobro.EntregasAlbaranes) && _oCobrosCaja._Documento != null && _oCobrosCaja._Documento._Cabecera._Display)
             {
                 // A zero tender shows the total owed instead of tender and change.
                 if (TxtEntrega.Value != 0)
@@ -244,7 +244,7 @@ namespace brinoria.tpv.Forms
         private void frmCobrosCaja_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Mostrar datos cobro en Display = >
-            if ((_oCobrosCaja._Tipo == MovCaja.TipoCobro.CobrosCaja || _oCobrosCaja._Tipo == MovCaja.TipoCobro.EntregasAlbaranes) && _oCobrosCaja._Documento._Cabecera._Display)
+            if ((_oCobrosCaja._Tipo == MovCaja.TipoCobro.CobrosCaja || _oCobrosCaja._Tipo == MovCaja.TipoCobro.EntregasAlbaranes) && _oCobrosCaja._Documento != null && _oCobrosCaja._Documento._Cabecera._Display)
             {
                 ((Terminal)EW_GLOBAL._Terminal)._Display._PrintDisplay(_cTextDisplay);
             }

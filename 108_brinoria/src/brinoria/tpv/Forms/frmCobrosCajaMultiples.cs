@@ -675,7 +675,7 @@ namespace brinoria.tpv.Forms {
         private void TxtEntrega_ValueChanged(object sender, EventArgs e) {
             // The customer display shows tendered and change while money is entered, and the total
             // again when the tendered amount returns to zero.
-            if ((_oCobrosCaja._Tipo == MovCaja.TipoCobro.CobrosCaja || _oCobrosCaja._Tipo == MovCaja.TipoCobro.EntregasAlbaranes) && _oCobrosCaja._Documento._Cabecera._Display) { 
+            if ((_oCobrosCaja._Tipo == MovCaja.TipoCobro.CobrosCaja || _oCobrosCaja._Tipo == MovCaja.TipoCobro.EntregasAlbaranes) && _oCobrosCaja._Documento != null && _oCobrosCaja._Documento._Cabecera._Display) { 
                 if (TxtEntrega.Value != 0) {
                     ((Terminal)EW_GLOBAL._Terminal)._Display._Display_Entrega_Cambio(TxtEntrega.Value, TxtCambio.Value);
                 }
