@@ -93,6 +93,7 @@ namespace brinoria.tpv.Forms
         public frmCobrosCaja(brinoria.tpv.Clases.CobrosCaja toCobrosCaja)
         {
             InitializeComponent();
+            _oCobrosCaja = toCobrosCaja;
 
             btMultiples.Image = brinoria.images.Properties.Resources.payment_methods;
             // The payment type picks the screen key and caption; delivery-note and order advances
