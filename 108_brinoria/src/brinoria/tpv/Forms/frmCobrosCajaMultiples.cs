@@ -42,6 +42,7 @@ namespace brinoria.tpv.Forms {
 
         bool _lSoloLectura;
         bool _lProcesado;
+        bool _lCobroGuardado;
         CobrosCaja _oCobrosCaja;
         /// <summary>
         /// True only when the header is a till header flagged as an invoice-type document.
@@ -351,7 +352,7 @@ namespace brinoria.tpv.Forms {
             } else if (!_lProcesado) {
                 _oCobrosCaja._Multiple = true;
 
-                if (!_lSoloLectura) {
+                if (!_lSoloLectura && !_lCobroGuardado) {
                     brinoria.interficies.ICash l_Cash = null;
                     if (Cash._GetICash(out l_Cash)) {
                         if (l_Cash._PersonalizarMultiples(_oCobrosCaja, TxtImporte.Value, TxtEntrega.Value)) {
@@ -391,6 +392,10 @@ namespace brinoria.tpv.Forms {
                         return;
                     }
 
+                    _lCobroGuardado = true;
+                }
+
+                if (!_lSoloLectura) {
                     // Add-on controls save after the payment itself. When any of them returns
                     // false, the form stays open even though the payment has already been saved.
                     if (ewtcCobros.Save(AddOnsUserControlController.ActionType.StopOnError).Where(i => i.Result == false).ToList().Count() > 0) {
@@ -575,8 +580,8 @@ namespace brinoria.tpv.Forms {
                     bool lbFound = false;
                     int lnRow = 0;
                     // Outside the grid, F6 first moves to the tendered cell of the first cash
-                    // line. Rows are counted in list order.
-                    foreach (MovCajaLinea loMovCajaLinea in _CobrosCaja._lisDetalleMov) {
+                    // line. Rows are counted in grid order.
+                    foreach (MovCajaLinea loMovCajaLinea in ewgridFormaCobro.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).OfType<MovCajaLinea>()) {
                         if (loMovCajaLinea._Foma_Cob_Efectivo == true && lbFound == false) {
                             var loDataGridViewCell = ewgridFormaCobro.Rows[lnRow].Cells[NomColsCobrosMultiples._Entrega.ToString()];
                             ewgridFormaCobro.CurrentCell = loDataGridViewCell;
@@ -658,7 +663,7 @@ namespace brinoria.tpv.Forms {
             if (!String.IsNullOrWhiteSpace(FCobroMultipleFoco) && !ewgridFormaCobro.ContainsFocus) {
                 bool lbFound = false;
                 int lnRow = 0;
-                foreach (MovCajaLinea loMovCajaLinea in _CobrosCaja._lisDetalleMov) {
+                foreach (MovCajaLinea loMovCajaLinea in ewgridFormaCobro.Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem).OfType<MovCajaLinea>()) {
                     if (loMovCajaLinea._Forma_Cob == FCobroMultipleFoco && lbFound == false) {
                         var loDataGridViewCell = ewgridFormaCobro.Rows[lnRow].Cells[NomColsCobrosMultiples._Entrega.ToString()];
                         ewgridFormaCobro.Focus();
