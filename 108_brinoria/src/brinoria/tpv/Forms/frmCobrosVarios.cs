@@ -241,6 +241,8 @@ namespace brinoria.tpv.Forms
 
         private void frmCobrosVarios_Shown(object sender, EventArgs e)
         {
+            // This runs before the exported and card checks, which can only disable controls further.
+            _BloquearControles();
             _PrepararFormulario();
             //Comprobar si es un cobro de tarjeta, si lo es deshabilitamos los controles para que no se pueda modificar.
             if (_oCobrosVarios._Admite_Cobro_PayTef() && _oCobrosVarios._Hay_Cobro_Tarjeta_PayTef_Efectuado())
@@ -295,9 +297,6 @@ namespace brinoria.tpv.Forms
                 ewpanelCtaPuente.Visible = true;
                 ewpanelCta.Visible = false;
             }
-            // This runs after the exported and card checks. It sets the Enabled state of some of
-            // the same controls again based on the till state.
-            _BloquearControles();
             //Seleccionamos el importe de entrega por defecto.
             TxtEntrega._SelectOnEntry = true;
             TxtEntrega.Select();
@@ -365,9 +364,10 @@ namespace brinoria.tpv.Forms
                 if (taParams[4] != null)
                 {
                     // The operator code is cut to two characters to match the operator box's
-                    // length of 2. A trimmed value shorter than two characters makes Substring
-                    // throw.
-                    cOperario = taParams[4].ToString().Trim().Substring(0, 2);
+                    // length of 2. A shorter trimmed value is kept as it is.
+                    cOperario = taParams[4].ToString().Trim();
+                    if (cOperario.Length > 2)
+                        cOperario = cOperario.Substring(0, 2);
                 }
             }
 

@@ -244,6 +244,8 @@ namespace brinoria.tpv.Forms
         }
         private void frmPagosVarios_Shown(object sender, EventArgs e)
         {
+            // This runs before the exported check, which can only disable controls further.
+            _BloquearControles();
             // Bindings and control setup run on Shown rather than in the constructor, because
             // _PagosVarios is assigned by the caller after construction and must be set before the
             // form is shown.
@@ -289,7 +291,6 @@ namespace brinoria.tpv.Forms
                 ewpanelCtaPuente.Visible = true;
                 ewpanelCta.Visible = false;
             }
-            _BloquearControles();
             // Focus lands on the amount with its text selected, so typing replaces the current
             // value.
             TxtEntrega._SelectOnEntry = true;
