@@ -390,9 +390,10 @@ namespace brinoria.tpv.Forms
                     }
                     else
                     {
-                        // Resetting DialogResult keeps the dialog open when validation runs as the
-                        // accept button closes it, so no voucher is returned without a choice.
+                        // As for an unavailable voucher, the ticket is cleared, so Accept asks
+                        // for a ticket and no voucher is returned without a choice.
                         DialogResult = System.Windows.Forms.DialogResult.None;
+                        txtTiquet.Text = "";
                         txtTiquet.Focus();
                         return;
                     }
@@ -403,6 +404,7 @@ namespace brinoria.tpv.Forms
                 spOrden.Value = iOrden;
                 _Orden = iOrden;
                 _Ejercicio = sEjercicio;
+                _Letra = oVale._Letra;
             }
             else
             {
@@ -448,6 +450,16 @@ namespace brinoria.tpv.Forms
                 DialogResult = System.Windows.Forms.DialogResult.None;
                 txtTiquet.Focus();
                 return;
+            }
+            if (_Letra != cmbSerie._Codigo)
+            {
+                txtTiquet_Validating(txtTiquet, new CancelEventArgs());
+                if (_Letra != cmbSerie._Codigo)
+                {
+                    DialogResult = System.Windows.Forms.DialogResult.None;
+                    txtTiquet.Focus();
+                    return;
+                }
             }
             _Letra = cmbSerie._Codigo;
             // _Ticket keeps the padded text, so callers receive the same form that was checked.
