@@ -262,7 +262,7 @@ namespace brinoria.tpv.Forms
 			ckFormaCobroTarjeta.Visible = true;
 			// wl_torbetro hides the account, commission and commission-account panels together.
 			ewPanelPercentComision.Visible = (ewPanelComision.Visible = !_torbetro);
-			cmbDivisaVenta.Visible = (ewPanelDivisa.Visible = (_Sage50 && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_divisaventa"))));
+			cmbDivisaVenta.Visible = (ewPanelDivisa.Visible = (!_torbetro && _Sage50 && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_divisaventa"))));
 		}
 
 		private void cmbDivisaVenta__Codigo_Cambiado()
