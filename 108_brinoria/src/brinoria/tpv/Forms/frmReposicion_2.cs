@@ -193,9 +193,9 @@ namespace brinoria.tpv.Forms
                         }
                         else
                         {
-                            // A device refusal shows its message but still lets the line be stored
-                            // with the typed amount.
+                            // A device refusal shows its message and the line is not stored.
                             _MessageBox(_oICash._Error_Message, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                            return false;
                         }
                     }
 
