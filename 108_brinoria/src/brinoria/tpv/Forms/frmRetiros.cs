@@ -187,6 +187,7 @@ namespace brinoria.tpv.Forms
                         else
                         {
                             FUNCTIONS._MessageBox(_oICash._Error_Message, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                            importe = 0;
                         }
                     }
 
@@ -337,7 +338,7 @@ namespace brinoria.tpv.Forms
             {
                 // Only the first two characters are kept, the same length as the operator field's
                 // code.
-                if (taParams[0] != null) sOperarioId = taParams[0].ToString().Trim().Substring(0, 2);
+                if (taParams[0] != null) sOperarioId = new string(taParams[0].ToString().Trim().Take(2).ToArray());
                 if (taParams[1] != null) bModificarAny = Convert.ToBoolean(taParams[1]);
                 if (taParams[2] != null) dtFecha = Convert.ToDateTime(taParams[2]);
             }
