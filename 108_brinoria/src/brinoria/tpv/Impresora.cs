@@ -522,10 +522,10 @@ namespace brinoria.tpv
                 string lNombre = this._oImpresora._Nombre.TrimEnd();
                 if (this._dicEquivalenciasImpresoras.ContainsKey(lNombre))
                 {
-                    // The entry is added before the old key is removed, because _NombreLocal still
-                    // looks up the old name here.
-                    this._dicEquivalenciasImpresoras.Add(tcValor, this._NombreLocal);
+                    // The local name is taken from the old key before that key is removed.
+                    string lLocal = this._dicEquivalenciasImpresoras[lNombre];
                     this._dicEquivalenciasImpresoras.Remove(lNombre);
+                    this._dicEquivalenciasImpresoras[tcValor.TrimEnd()] = lLocal;
                 }
             }
 
@@ -549,6 +549,8 @@ namespace brinoria.tpv
 
             public bool _WriteFile()
             {
+                if (this._lFicheroCargado == false)
+                    this._ReadFile();
                 // Resets the flag so the next read parses the file again after it is written.
                 _lFicheroCargado = false;
                 if (this._Existe_Fichero() == false)
