@@ -124,6 +124,7 @@ namespace brinoria.tpv
                 }
                 else
                 {
+                    _lisDetalleRep.Clear();
                     // With no top-up stored for this arqueo, fall back to the cash count on or
                     // before the date. Sorting by date and then number descending puts the latest
                     // count of the latest day in the first row.
@@ -171,8 +172,8 @@ namespace brinoria.tpv
                 if (loLinea != null)
                 {
                     // When a single line is given, only that line is written, and its own result
-                    // does not change the returned value.
-                    loLinea._Save();
+                    // is the returned value.
+                    bRet = loLinea._Save();
                 }
                 else
                 {
