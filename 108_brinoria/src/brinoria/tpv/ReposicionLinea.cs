@@ -20,6 +20,7 @@ namespace brinoria.tpv
         private string _cMoneda = string.Empty;
         private Divisa _oDivisa;
         private decimal _nCambio = 1;
+        private bool _lCambioAsignado = false;
         private string _cOperario = string.Empty;
         private string _cNombreOperario = string.Empty;
         private string _cAsi = string.Empty;
@@ -45,6 +46,7 @@ namespace brinoria.tpv
                 _cNombreOperario = Convert.ToString(tdrRow["NOMBRE_OPERARIO"]).Trim();
                 _cAsi = Convert.ToString(tdrRow["ASI"]).Trim();
                 _lNova = false;
+                _lCambioAsignado = true;
             }
             else
             {
@@ -121,6 +123,7 @@ namespace brinoria.tpv
                     {
                         _cMoneda = value;
                         _oDivisa = loDivisa;
+                        _lCambioAsignado = false;
                     }
                 }
             }
@@ -162,15 +165,16 @@ namespace brinoria.tpv
         {
             get
             {
-                // Reading _Cambio always replaces the stored or assigned rate with today's latest
-                // quote for the currency, so a value set earlier or loaded from the row does not
-                // survive a read.
-                _nCambio = Divisa._Ultima_Cotizacion(_cMoneda, System.DateTime.Today);
+                // Without an assigned rate, today's latest quote for the currency is taken; a rate
+                // set earlier or loaded from the row is kept until the currency changes.
+                if (!_lCambioAsignado)
+                    _nCambio = Divisa._Ultima_Cotizacion(_cMoneda, System.DateTime.Today);
                 return _nCambio;
             }
             set
             {
                 _nCambio = value;
+                _lCambioAsignado = true;
             }
         }
 
@@ -195,13 +199,13 @@ namespace brinoria.tpv
             // the row is updated and keyed by empresa, caja, fecha, linea and arqueo.
             if (_nLinea < 0)
             {
-                // The next line number is MAX(LINEA)+1 within the same empresa, caja and server
+                // The next line number is MAX(LINEA)+1 within the same empresa, caja and reposición
                 // date; if there are no rows yet, MAX returns NULL and numbering starts at 1. For
                 // example, existing lines 1 and 3 give 4.
                 lcTexto = "SELECT MAX(LINEA) AS LINEA FROM " + DB.SQLDatabase(_Database, _Tabla) +
                         " WHERE EMPRESA = " + DB.SQLString(_oReposicion._Empresa) +
                         " AND CAJA = " + DB.SQLString(_oReposicion._Caja.ToString().Trim()) +
-                        " AND FECHA = " + DB.SQLString(DB.SQLGetDate());
+                        " AND FECHA = " + DB.SQLString(_oReposicion._Fecha.Date);
                 DataTable dt = new DataTable();
                 DB.SQLExec(lcTexto, ref dt);
                 // The cast assumes LINEA comes back as an int column, so a different column type
@@ -397,7 +401,8 @@ namespace brinoria.tpv
                 fila2._Haber = liImporteReposicion;
                 fila2._DebeDiv = 0;
                 fila2._HaberDiv = _Importe;
-                loAsiento._Save();
+                if (!loAsiento._Save())
+                    return false;
                 // The entry code is read from the first saved line and written back to the REPOSI
                 // row so that a later _Delete and re-post can find it.
                 _cAsi = loAsiento._Lineas[0]._Asi.Trim();

@@ -34,6 +34,7 @@ namespace brinoria.tpv
         #region Propiedades privadas
         #region Propiedades Comunes
         private decimal _nCambio = 1;
+        private bool _lCambioAsignado = false;
         private int _nLinea = -1;
 
         private string _cMoneda = string.Empty;
@@ -74,6 +75,7 @@ namespace brinoria.tpv
                 _cAsi = Convert.ToString(tdrRow["ASI"]).Trim();
 
                 _lNova = false;
+                _lCambioAsignado = true;
             }
             else
             {
@@ -94,14 +96,13 @@ namespace brinoria.tpv
         }
 
         /// <summary>
-        /// Every read replaces the stored rate with the latest quote for today's date for the
-        /// current currency, so a value set through the setter or loaded from the row is not what
-        /// later reads return.
+        /// Without an assigned rate, today's latest quote for the currency is taken; a rate set
+        /// through the setter or loaded from the row is kept until the currency changes.
         /// </summary>
         public decimal _Cambio
         {
-            get { return _nCambio = Divisa._Ultima_Cotizacion(_cMoneda, DateTime.Today); }
-            set { _nCambio = value; }
+            get { return _lCambioAsignado ? _nCambio : _nCambio = Divisa._Ultima_Cotizacion(_cMoneda, DateTime.Today); }
+            set { _nCambio = value; _lCambioAsignado = true; }
         }
 
         public string _Operario
@@ -152,6 +153,7 @@ namespace brinoria.tpv
                     {
                         _cMoneda = value;
                         _oDivisa = loDivisa;
+                        _lCambioAsignado = false;
                     }
                 }
             }
