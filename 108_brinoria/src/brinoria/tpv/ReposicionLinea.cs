@@ -229,11 +229,6 @@ namespace brinoria.tpv
                     DB.SQLString(_Operario) + ", " +
                     DB.SQLString(nLinea) + ", " +
                     DB.SQLString(_oReposicion._Arqueo) + ")";
-
-                // _nLinea is set before the SQL runs, so a failed insert still leaves the object
-                // in the update path on the next _Save.
-                _nLinea = nLinea;
-                _lNova = false;
             }
             else
             {
@@ -253,6 +248,13 @@ namespace brinoria.tpv
             // ASI on the row that was just stored.
             if (!DB.SQLExec(lcTexto))
                 return false;
+
+            // The number and the new flag are set only once the insert has succeeded.
+            if (_nLinea < 0)
+            {
+                _nLinea = nLinea;
+                _lNova = false;
+            }
 
             if (!_Asentar())
                 return false;

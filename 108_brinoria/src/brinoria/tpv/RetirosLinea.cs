@@ -272,14 +272,14 @@ namespace brinoria.tpv
 
             int lnLin = 0;
             // A negative line number marks a line not yet stored. The next number is the highest
-            // LINEA for this company and till on the server's current date, plus one. With no rows
+            // LINEA for this company and till on the withdrawal's date, plus one. With no rows
             // MAX returns NULL and numbering starts at 1; with a maximum of 4 the new line gets 5.
             if (_nLinea < 0)
             {
                 lcCommand = "SELECT MAX(LINEA) AS LINEA FROM " + DB.SQLDatabase(_Database, _Tabla)
                     + " WHERE EMPRESA = " + DB.SQLString(_oRetiro._Empresa)
                     + " AND CAJA = " + DB.SQLString(_oRetiro._Caja.ToString().Trim())
-                    + " AND FECHA = " + DB.SQLString(DB.SQLGetDate());
+                    + " AND FECHA = " + DB.SQLString(_oRetiro._Fecha);
                 DataTable ldtTemp = new DataTable();
                 DB.SQLExec(lcCommand, out ldtTemp);
                 if (!ldtTemp.Rows[0].IsNull("LINEA"))
@@ -304,10 +304,6 @@ namespace brinoria.tpv
                             DB.SQLString(_oRetiro._Ejercicio) + ", " +
                             DB.SQLString(_oRetiro._Arqueo) + ")";
 
-                // The number and the new flag are set before the insert runs, so they change even
-                // if the insert then fails.
-                _nLinea = lnLin;
-                _lNova = false;
             }
             else
             {
@@ -328,6 +324,13 @@ namespace brinoria.tpv
             // The accounting entry is posted only after the line row is stored, because _Asentar
             // updates that row by its LINEA.
             if (!DB.SQLExec(lcCommand)) return false;
+
+            // The number and the new flag are set only once the insert has succeeded.
+            if (_nLinea < 0)
+            {
+                _nLinea = lnLin;
+                _lNova = false;
+            }
 
             if (!_Asentar()) return false;
 
@@ -415,10 +418,11 @@ namespace brinoria.tpv
                 // account, both for the same amount, so the entry balances.
                 _LineaAsientoRetiro(loAsi, lcCuentaOrigen, "RETIRO DE LA CAJA " + _oRetiro._Caja.ToString().Trim(), Asientos.DebeHaber.Haber, 0, ldTotalPago, _Importe);
                 _LineaAsientoRetiro(loAsi, lcCuentaDestino, "RETIRO DE LA CAJA " + _oRetiro._Caja.ToString().Trim(), Asientos.DebeHaber.Debe, 1, ldTotalPago, _Importe);
-                loAsi._Save();
+                llReturn = loAsi._Save();
                 // The entry number is read from line 1, which exists once both lines above have
                 // been added.
-                _cAsi = loAsi._Lineas[1]._Asi.ToString().Trim();
+                if (llReturn)
+                    _cAsi = loAsi._Lineas[1]._Asi.ToString().Trim();
 
                 if (llReturn == true)
                 {
