@@ -166,9 +166,9 @@ namespace brinoria.tpv
             if (lbRes = this._Addons_Save(TipoExecute.Before))
             {
                 if (loLinea!=null) {
-                    // When a single line is given, its own save result is not reflected in the
+                    // When a single line is given, its own save result is reflected in the
                     // value returned.
-                    loLinea._Save();
+                    lbRes &= loLinea._Save();
                 } else {
                     foreach (RetirosLinea loRetiroLin in this._lisDetalleRet)
                     {
