@@ -228,9 +228,9 @@ namespace brinoria.tpv.UserControls
                         lcSaltoLinea = Environment.NewLine;
                     }
 
-                // The kitchen printer is required only when its label is visible, which the
-                // constructor ties to the restaurant variable.
-                if ( ewlabelImp_Coci.Visible && (String.IsNullOrWhiteSpace(((ConfTerminal)_ewMante)._Imp_Coci)))
+                // The kitchen printer is required only when the restaurant variable is set, which
+                // the constructor also uses for its label's visibility.
+                if ( Convert.ToBoolean(S50._GetVariable("wl_Restau")) && (String.IsNullOrWhiteSpace(((ConfTerminal)_ewMante)._Imp_Coci)))
                     {
                         lcmensaje = lcmensaje + lcSaltoLinea + "  - Impresora cocina";
 
@@ -279,7 +279,7 @@ namespace brinoria.tpv.UserControls
                         FormMante._SetError_OnControl("_Imptick", "Debe cumplimentar el campo impresora de tickets.");
                     }
 
-                    if (ewlabelImp_Coci.Visible && (String.IsNullOrWhiteSpace(txtImp_Coci._Codigo)))
+                    if (Convert.ToBoolean(S50._GetVariable("wl_Restau")) && (String.IsNullOrWhiteSpace(txtImp_Coci._Codigo)))
                     {
                         BindingContext.UpdateBinding(FormMante.BindingContext, txtImp_Coci.DataBindings["_Codigo"]);
                         // The kitchen field takes focus only when both earlier printers are
