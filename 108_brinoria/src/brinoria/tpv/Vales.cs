@@ -491,7 +491,7 @@ namespace brinoria.tpv
         public bool _Asignar_Vale(string tcTiquet, string tcLetra = "")
         {
             string lcError = string.Empty;
-            bool lOk = true;
+            bool lOk = false;
 
             // Both the ticket and the series must be non-empty. With the default empty series,
             // this method returns false without writing anything.
