@@ -158,11 +158,11 @@ namespace brinoria.tpv
             var ldLetra = _oDocumento != null ? _oDocumento._Letra : "";
             var lcTicket = ldLetra + ldLugar;
 
-            // Drops the ticket being edited unless it belongs to the oldest queried year, then
+            // Drops the ticket being edited only from the active year, then
             // collapses duplicate rows per year, series and number, keeping the latest date and
             // the highest value of each other column.
             var incomproedores = tdTickets.AsEnumerable()
-                                        .Where(tickets => tickets.Field<string>("TICKET").Trim() != lcTicket || tickets.Field<string>("EJERCICIO").Trim() == tcAnyAnt)
+                                        .Where(tickets => tickets.Field<string>("TICKET").Trim() != lcTicket || tickets.Field<string>("EJERCICIO").Trim() != _cEjercicioActivo.Trim())
                                         .GroupBy(tickets => new { ejercicio = tickets.Field<string>("EJERCICIO"), numero = tickets.Field<string>("NUMERO"), serie = tickets.Field<string>("SERIE") })
                                         .Select(atickets => new
                                         {
