@@ -331,7 +331,7 @@ namespace brinoria.txtbox.Clases
         }
 
         [Description("Establece los filtros Desde y Hasta en posiciones fijas independientes del tamaño")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         public virtual bool _AnchoFijoFiltros
         {
             get { return lAnchoFijoFiltros; }
