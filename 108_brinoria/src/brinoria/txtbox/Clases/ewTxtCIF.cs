@@ -69,7 +69,7 @@ namespace brinoria.txtbox.Clases
             // An empty or blank field counts as valid.
             if (string.IsNullOrWhiteSpace(this.Text))
                 return true;
-            FormBase parent = (FormBase)this.FindForm();
+            FormBase parent = this.FindForm() as FormBase;
             if (parent != null)
                 this._frmMessagebox = parent;
             // Punctuation and spaces are stripped before checking, so "B-1234567 8" is read as
