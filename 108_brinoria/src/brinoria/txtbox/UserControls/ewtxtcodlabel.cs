@@ -2454,7 +2454,7 @@ namespace brinoria.txtbox.UserControls
                 if (!string.IsNullOrWhiteSpace(this.btBrowser._Codigo))
                 {
                     // Codes longer than _Len are cut to _Len characters before assignment.
-                    if (this.btBrowser._Codigo.Length > _Len)
+                    if (this._Len > 0 && this.btBrowser._Codigo.Length > _Len)
                     {
                         this._Codigo = this.btBrowser._Codigo.Substring(0, this._Len);
                     }
@@ -3049,7 +3049,7 @@ namespace brinoria.txtbox.UserControls
                 _x_lCodigoExiste = DB.SQLExec(_cConsulta, ref _x_dtDatosUsuario);
                 if (_x_lCodigoExiste && _x_dtDatosUsuario.Rows.Count > 0)
                 {
-                    this._cDescripcionCodigo = _x_dtDatosUsuario.Rows[0][1].ToString();
+                    this._cDescripcionCodigo = _x_dtDatosUsuario.Rows[0][_x_dtDatosUsuario.Columns.Count - 1].ToString();
                     // Several rows with the same code lead either to a menu under the control or,
                     // without user choice, to an automatic pick of the first row. Codes that came
                     // from the browser's composite key skip this.
@@ -3225,7 +3225,7 @@ namespace brinoria.txtbox.UserControls
                     tcTaula = tcTaula.ToLower();
                     Int32 _nPosicionGuionBajo = 0;
                     String _cTaulaSenceGuionBaix = "";
-                    // The part of the name from the first '_' is used, or from '!' when there is
+                    // The part of the name after the first '_' is used, or after '!' when there is
                     // no '_'.
                     _nPosicionGuionBajo = tcTaula.IndexOf('_');
                     if (_nPosicionGuionBajo == -1)
@@ -3235,7 +3235,7 @@ namespace brinoria.txtbox.UserControls
 
                     if (_nPosicionGuionBajo != -1)
                     {
-                        _cTaulaSenceGuionBaix = tcTaula.Substring(_nPosicionGuionBajo);
+                        _cTaulaSenceGuionBaix = tcTaula.Substring(_nPosicionGuionBajo + 1);
                     }
                     else
                     {
