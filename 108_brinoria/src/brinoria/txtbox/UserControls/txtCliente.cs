@@ -38,11 +38,11 @@ namespace brinoria.txtbox.UserControls
                         x._Clonar(this);
                     }
 
-                    // Substring(0, 2) throws when wc_cliente or wc_deudor holds fewer than two
-                    // characters. Single quotes are doubled because the prefixes are spliced into
+                    // The wc_cliente and wc_deudor prefixes are cut to at most two characters;
+                    // shorter ones are used whole. Single quotes are doubled because the prefixes are spliced into
                     // a SQL LIKE literal.
-                    string txPrefijoCliente = (Convert.ToString(EW_GLOBAL._GetVariable("wc_cliente"))).Substring(0, 2).Replace("'", "''");
-                    string txPrefijoDeudor = (Convert.ToString(EW_GLOBAL._GetVariable("wc_deudor"))).Substring(0, 2).Replace("'", "''");
+                    string txPrefijoCliente = PrefijoDosCaracteres(EW_GLOBAL._GetVariable("wc_cliente")).Replace("'", "''");
+                    string txPrefijoDeudor = PrefijoDosCaracteres(EW_GLOBAL._GetVariable("wc_deudor")).Replace("'", "''");
                     string txCondicion = "(CODIGO Like '" + txPrefijoCliente + "%' or CODIGO Like '" +
                                          txPrefijoDeudor + "%'";
 
@@ -73,6 +73,12 @@ namespace brinoria.txtbox.UserControls
             }
 
             _ValidacionCrearCodigo += new DelegarValidacionCrearCodigo(txtCliente__ValidacionCrearCodigo);
+        }
+
+        private static string PrefijoDosCaracteres(object toValor)
+        {
+            string lcValor = Convert.ToString(toValor) ?? string.Empty;
+            return lcValor.Substring(0, Math.Min(2, lcValor.Length));
         }
 
         /// <summary>
