@@ -38,8 +38,8 @@ namespace brinoria.txtbox.UserControls
                     _Browser_Condicion += "congasing = " + DB.SQLString(_cConceptoEOS);
                 }
 
-                // The group filter only reaches the browser when _ConceptoEOS is set afterwards;
-                // changing _TipoConceptosIRPFMostrar alone does not touch _Browser_Condicion.
+                // The group filter is appended here; _TipoConceptosIRPFMostrar also rebuilds
+                // _Browser_Condicion through this setter when it changes.
                 if (!string.IsNullOrWhiteSpace(_cCondicionTipoConceptosIRPF))
                 {
                     if (!string.IsNullOrWhiteSpace(_Browser_Condicion))
@@ -59,8 +59,7 @@ namespace brinoria.txtbox.UserControls
         /// </summary>
         private TipoConceptosIRPFMostrar _lTipoConceptosMostrar = TipoConceptosIRPFMostrar.Todo;
         /// <summary>
-        /// Only stores the group condition; assign _ConceptoEOS after this so the condition is
-        /// applied to the browser.
+        /// Stores the group condition and applies it to the browser together with _ConceptoEOS.
         /// </summary>
         public TipoConceptosIRPFMostrar _TipoConceptosIRPFMostrar
         {
@@ -88,6 +87,8 @@ namespace brinoria.txtbox.UserControls
                         _cCondicionTipoConceptosIRPF = " CONGASING in (SELECT codigo FROM " + DB.SQLDatabase("GESTION", "congasing") + " where tipogrupo = " + DB.SQLString(Convert.ToInt16(contabilidad.TipoGastoIngreso.Bienes)) + ")";
                         break;
                 }
+
+                _ConceptoEOS = _cConceptoEOS;
             }
         }
 
