@@ -45,6 +45,7 @@ namespace brinoria.txtbox.UserControls
         /// </summary>
         protected bool _lRedimensionInterna = false;
         protected bool _lPermitirEdicion = false;
+        private bool _lAsignandoPropiedad = false;
         protected Dictionary<string, object> _dicBanco = new Dictionary<string, object>();
         #endregion
         #region Controles
@@ -106,7 +107,15 @@ namespace brinoria.txtbox.UserControls
                         _dicBanco["tipocta"] = _cTipoCta;
                     }
 
-                    _cCuenta = _GetCuenta();
+                    _lAsignandoPropiedad = true;
+                    try
+                    {
+                        _cCuenta = _GetCuenta();
+                    }
+                    finally
+                    {
+                        _lAsignandoPropiedad = false;
+                    }
                     _Refresh();
                 }
             }
@@ -132,7 +141,15 @@ namespace brinoria.txtbox.UserControls
                         _dicBanco["iban"] = _cIban;
                     }
 
-                    _cCuenta = _GetCuenta();
+                    _lAsignandoPropiedad = true;
+                    try
+                    {
+                        _cCuenta = _GetCuenta();
+                    }
+                    finally
+                    {
+                        _lAsignandoPropiedad = false;
+                    }
                     _Refresh();
                 }
             }
@@ -166,7 +183,15 @@ namespace brinoria.txtbox.UserControls
                         _dicBanco["cuentaiban"] = _cCuentaIban;
                     }
 
-                    _cCuenta = _GetCuenta();
+                    _lAsignandoPropiedad = true;
+                    try
+                    {
+                        _cCuenta = _GetCuenta();
+                    }
+                    finally
+                    {
+                        _lAsignandoPropiedad = false;
+                    }
                     _Refresh();
                 }
             }
@@ -404,24 +429,24 @@ namespace brinoria.txtbox.UserControls
                 }
 
 
-                // Pushes the normalized values back to the bound data source before building the
-                // display text.
-                if (this.DataBindings.Count > 0 && this.DataBindings["_TipoCta"] != null)
+                // Unless called from a bound property setter, pushes the normalized values back to
+                // the bound data source before building the display text.
+                if (!_lAsignandoPropiedad && this.DataBindings.Count > 0 && this.DataBindings["_TipoCta"] != null)
                 {
                     this.DataBindings["_TipoCta"].WriteValue();
                 }
 
-                if (this.DataBindings.Count > 0 && this.DataBindings["_Iban"] != null)
+                if (!_lAsignandoPropiedad && this.DataBindings.Count > 0 && this.DataBindings["_Iban"] != null)
                 {
                     this.DataBindings["_Iban"].WriteValue();
                 }
 
-                if (this.DataBindings.Count > 0 && this.DataBindings["_CuentaIban"] != null)
+                if (!_lAsignandoPropiedad && this.DataBindings.Count > 0 && this.DataBindings["_CuentaIban"] != null)
                 {
                     this.DataBindings["_CuentaIban"].WriteValue();
                 }
 
-                if (this.DataBindings.Count > 0 && this.DataBindings["_Swift"] != null)
+                if (!_lAsignandoPropiedad && this.DataBindings.Count > 0 && this.DataBindings["_Swift"] != null)
                 {
                     this.DataBindings["_Swift"].WriteValue();
                 }
@@ -637,7 +662,6 @@ namespace brinoria.txtbox.UserControls
             if (_oCliente == null)
             {
                 // With no customer, missing keys are filled with blank fixed-width defaults.
-                // _dicBanco must already hold all four keys, or the indexer throws.
                 resetCamposIban();
             }
             else
@@ -711,22 +735,22 @@ namespace brinoria.txtbox.UserControls
 
         private void resetCamposIban()
         {
-            if (_dicBanco["tipocta"] == null)
+            if (!_dicBanco.ContainsKey("tipocta") || _dicBanco["tipocta"] == null)
             {
                 _dicBanco["tipocta"] = "IBAN";
             }
 
-            if (_dicBanco["iban"] == null)
+            if (!_dicBanco.ContainsKey("iban") || _dicBanco["iban"] == null)
             {
                 _dicBanco["iban"] = new string(' ', 4);
             }
 
-            if (_dicBanco["cuentaiban"] == null)
+            if (!_dicBanco.ContainsKey("cuentaiban") || _dicBanco["cuentaiban"] == null)
             {
                 _dicBanco["cuentaiban"] = new string(' ', 50);
             }
 
-            if (_dicBanco["swift"] == null)
+            if (!_dicBanco.ContainsKey("swift") || _dicBanco["swift"] == null)
             {
                 _dicBanco["swift"] = new string(' ', 11);
             }
@@ -801,22 +825,22 @@ namespace brinoria.txtbox.UserControls
             {
                 if (_oProveedor == null)
                 {
-                    if (_dicBanco["tipocta"] == null)
+                    if (!_dicBanco.ContainsKey("tipocta") || _dicBanco["tipocta"] == null)
                     {
                         _dicBanco["tipocta"] = "IBAN";
                     }
 
-                    if (_dicBanco["iban"] == null)
+                    if (!_dicBanco.ContainsKey("iban") || _dicBanco["iban"] == null)
                     {
                         _dicBanco["iban"] = new string(' ', 4);
                     }
 
-                    if (_dicBanco["cuentaiban"] == null)
+                    if (!_dicBanco.ContainsKey("cuentaiban") || _dicBanco["cuentaiban"] == null)
                     {
                         _dicBanco["cuentaiban"] = new string(' ', 50);
                     }
 
-                    if (_dicBanco["swift"] == null)
+                    if (!_dicBanco.ContainsKey("swift") || _dicBanco["swift"] == null)
                     {
                         _dicBanco["swift"] = new string(' ', 11);
                     }
@@ -912,22 +936,22 @@ namespace brinoria.txtbox.UserControls
             {
                 if (_oBanco == null)
                 {
-                    if (_dicBanco["tipocta"] == null)
+                    if (!_dicBanco.ContainsKey("tipocta") || _dicBanco["tipocta"] == null)
                     {
                         _dicBanco["tipocta"] = "IBAN";
                     }
 
-                    if (_dicBanco["iban"] == null)
+                    if (!_dicBanco.ContainsKey("iban") || _dicBanco["iban"] == null)
                     {
                         _dicBanco["iban"] = new string(' ', 4);
                     }
 
-                    if (_dicBanco["cuentaiban"] == null)
+                    if (!_dicBanco.ContainsKey("cuentaiban") || _dicBanco["cuentaiban"] == null)
                     {
                         _dicBanco["cuentaiban"] = new string(' ', 50);
                     }
 
-                    if (_dicBanco["swift"] == null)
+                    if (!_dicBanco.ContainsKey("swift") || _dicBanco["swift"] == null)
                     {
                         _dicBanco["swift"] = new string(' ', 11);
                     }
@@ -1031,22 +1055,22 @@ namespace brinoria.txtbox.UserControls
             {
                 if (_oCuentaContable == null)
                 {
-                    if (_dicBanco["tipocta"] == null)
+                    if (!_dicBanco.ContainsKey("tipocta") || _dicBanco["tipocta"] == null)
                     {
                         _dicBanco["tipocta"] = "IBAN";
                     }
 
-                    if (_dicBanco["iban"] == null)
+                    if (!_dicBanco.ContainsKey("iban") || _dicBanco["iban"] == null)
                     {
                         _dicBanco["iban"] = new string(' ', 4);
                     }
 
-                    if (_dicBanco["cuentaiban"] == null)
+                    if (!_dicBanco.ContainsKey("cuentaiban") || _dicBanco["cuentaiban"] == null)
                     {
                         _dicBanco["cuentaiban"] = new string(' ', 50);
                     }
 
-                    if (_dicBanco["swift"] == null)
+                    if (!_dicBanco.ContainsKey("swift") || _dicBanco["swift"] == null)
                     {
                         _dicBanco["swift"] = new string(' ', 11);
                     }
