@@ -331,19 +331,19 @@ namespace brinoria.txtbox.UserControls
             {
                 ewlabelNombre.Text = _EmpresaActual._Nombre;
 
-                if (!string.IsNullOrWhiteSpace(_EmpresaActual._Nombre2)) ewlabelNombre2.Text = _EmpresaActual._Nombre2.Trim();
-                if (!string.IsNullOrWhiteSpace(_EmpresaActual._Direccion)) ewlabelDireccion.Text = _EmpresaActual._Direccion.Trim();
+                ewlabelNombre2.Text = string.IsNullOrWhiteSpace(_EmpresaActual._Nombre2) ? string.Empty : _EmpresaActual._Nombre2.Trim();
+                ewlabelDireccion.Text = string.IsNullOrWhiteSpace(_EmpresaActual._Direccion) ? string.Empty : _EmpresaActual._Direccion.Trim();
 
-                if (!string.IsNullOrWhiteSpace(_EmpresaActual._Codpos)) ewlabelCodigoPostal.Text = _EmpresaActual._Codpos.Trim();
+                ewlabelCodigoPostal.Text = string.IsNullOrWhiteSpace(_EmpresaActual._Codpos) ? string.Empty : _EmpresaActual._Codpos.Trim();
                 // The separator depends on the postal code label's current text, so this line must
                 // come after the postal code line. Example: "28001" then " - Madrid".
-                if (!string.IsNullOrWhiteSpace(_EmpresaActual._Poblacion)) ewlabelPoblacion.Text = (string.IsNullOrWhiteSpace(ewlabelCodigoPostal.Text) ? " " : " - ") + _EmpresaActual._Poblacion.Trim();
+                ewlabelPoblacion.Text = string.IsNullOrWhiteSpace(_EmpresaActual._Poblacion) ? string.Empty : (string.IsNullOrWhiteSpace(ewlabelCodigoPostal.Text) ? " " : " - ") + _EmpresaActual._Poblacion.Trim();
 
                 // Only trailing spaces are trimmed. "Madrid" becomes "(Madrid)".
-                if (!string.IsNullOrWhiteSpace(_EmpresaActual._Provincia)) ewlabelProvincia.Text = "(" + _EmpresaActual._Provincia.TrimEnd() + ")";
+                ewlabelProvincia.Text = string.IsNullOrWhiteSpace(_EmpresaActual._Provincia) ? string.Empty : "(" + _EmpresaActual._Provincia.TrimEnd() + ")";
                 // The separator depends on the province label's text, so this line must come after
                 // the province line.
-                if (!string.IsNullOrWhiteSpace(_EmpresaActual._Telefono)) ewlabelTelefono.Text = (string.IsNullOrWhiteSpace(ewlabelProvincia.Text) ? " " : " - ") + _EmpresaActual._Telefono.Trim();
+                ewlabelTelefono.Text = string.IsNullOrWhiteSpace(_EmpresaActual._Telefono) ? string.Empty : (string.IsNullOrWhiteSpace(ewlabelProvincia.Text) ? " " : " - ") + _EmpresaActual._Telefono.Trim();
 
                 if (!string.IsNullOrWhiteSpace(_EmpresaActual._Foto))
                 {
