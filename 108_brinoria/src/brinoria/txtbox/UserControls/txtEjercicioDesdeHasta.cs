@@ -221,7 +221,7 @@ namespace brinoria.txtbox.UserControls
                     }
                     else
                     {
-                        letdPeriodoFin = brinoria.ewbase.Periodos.Instancia.GetPeriodo(_oFiltroDesde._Codigo).PeriodoFin;
+                        letdPeriodoFin = brinoria.ewbase.Periodos.Instancia.GetPeriodo(!string.IsNullOrWhiteSpace(_oFiltroDesde._Codigo) ? _oFiltroDesde._Codigo : DateTime.Today.Year.ToString()).PeriodoFin;
                         ldHastaMaximo = letdPeriodoFin;
                     }
                     tcFechasModoControl._Agregar_Periodo(letdPeriodoIni, letdPeriodoFin, true);
@@ -246,7 +246,7 @@ namespace brinoria.txtbox.UserControls
         /// </summary>
         private void Cambiar_FiltroRelacionado_ChkTodos()
         {
-            if (_FiltroRelacionado == null)
+            if (_FiltroRelacionado == null || !llFiltroRelacionado)
                 return;
 
             DateTime ldDesdeMinimo = CultureInfo.CurrentCulture.Calendar.MaxSupportedDateTime;
@@ -259,9 +259,10 @@ namespace brinoria.txtbox.UserControls
             {
                 DateTime ldFechaPeriodoIniDefecto = (DateTime)EW_GLOBAL._GetVariable("wd_periodoini", DateTime.Today);
                 DateTime ldFechaPeriodoFinDefecto = (DateTime)EW_GLOBAL._GetVariable("wd_periodofin", DateTime.Today);
-                // A default bound on 29 February would throw here for a non-leap year.
-                DateTime ldDesde = new DateTime(Convert.ToInt32(dtrEjerc["ano"]), ldFechaPeriodoIniDefecto.Month, ldFechaPeriodoIniDefecto.Day);
-                DateTime ldHasta = new DateTime(Convert.ToInt32(dtrEjerc["ano"]), ldFechaPeriodoFinDefecto.Month, ldFechaPeriodoFinDefecto.Day);
+                // A default bound on 29 February becomes the last day of February in a non-leap year.
+                int lnAno = Convert.ToInt32(dtrEjerc["ano"]);
+                DateTime ldDesde = new DateTime(lnAno, ldFechaPeriodoIniDefecto.Month, Math.Min(ldFechaPeriodoIniDefecto.Day, DateTime.DaysInMonth(lnAno, ldFechaPeriodoIniDefecto.Month)));
+                DateTime ldHasta = new DateTime(lnAno, ldFechaPeriodoFinDefecto.Month, Math.Min(ldFechaPeriodoFinDefecto.Day, DateTime.DaysInMonth(lnAno, ldFechaPeriodoFinDefecto.Month)));
 
                 if (ldDesdeMinimo > ldDesde)
                 {
