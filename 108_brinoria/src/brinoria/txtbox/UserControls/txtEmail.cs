@@ -216,8 +216,8 @@ namespace brinoria.txtbox.UserControls
             catch (System.Exception)
             {
                 // Any failure is reported as a missing mail client. If the host form is not a
-                // FormBase, the cast throws inside this catch.
-                _frmMessagebox = (formul.FormBase)this.FindForm();
+                // FormBase, no message is shown.
+                _frmMessagebox = this.FindForm() as formul.FormBase;
                 if (_frmMessagebox != null) _frmMessagebox._MessageBox("Se ha producido un error al intentar enviar el correo. Revise que tenga un cliente de correo instalado en su terminal.", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
             }
         }
@@ -307,7 +307,7 @@ namespace brinoria.txtbox.UserControls
         {
             if (_lValidarEmail && ewtxtEmail.Text != _cOldValue && !IsValidEmail(ewtxtEmail.Text))
             {
-                _frmMessagebox = (formul.FormBase)this.FindForm();
+                _frmMessagebox = this.FindForm() as formul.FormBase;
                 if (_frmMessagebox != null)
                 {
                     string mensajeEmailsPersonalizado = "";
