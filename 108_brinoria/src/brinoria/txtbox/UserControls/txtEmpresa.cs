@@ -118,7 +118,7 @@ namespace brinoria.txtbox.UserControls
         /// Obtiene o establece si debe cargar empresas consolidadas.
         /// </summary>
         [Category("Varios"),
-        DefaultValue(true),
+        DefaultValue(false),
         Description("Obtiene o establece si debe cargar empresas consolidadas."),
         DisplayName("Incluir empresas consolidadas")]
         public bool _IncluirEmpresasConsolidadas
@@ -443,7 +443,14 @@ namespace brinoria.txtbox.UserControls
             }
 
             // Both the lookup table and the browser share this table. When no group contributes
-            // rows, both are set to null.
+            // rows, both get an empty table.
+            if (loDataTable == null)
+            {
+                loDataTable = new DataTable();
+                loDataTable.Columns.Add("codigo", typeof(string));
+                loDataTable.Columns.Add("nombre", typeof(string));
+                loDataTable.Columns.Add("grupo", typeof(string));
+            }
             _DataTable = loDataTable;
             _Browser_Datatable_Personalizado = loDataTable;
             _PrimeraVez = true;
