@@ -444,18 +444,20 @@ namespace brinoria.txtbox.UserControls
                 _UpdateControlDate(_Codigo);
 
                 // A valid date outside the period widens the period to include it, and the list is
-                // then rebuilt. Convert.ToDateTime uses the current culture, unlike the exact
-                // dd/MM/yyyy parse in _Existe_Codigo.
-                if (Convert.ToDateTime(_Codigo) < _PeridoIni)
+                // then rebuilt. The parse uses the current culture, unlike the exact
+                // dd/MM/yyyy parse in _Existe_Codigo; text it cannot parse leaves the period as is.
+                DateTime ldCodigo;
+                bool llFechaValida = DateTime.TryParse(_Codigo, out ldCodigo);
+                if (llFechaValida && ldCodigo < _PeridoIni)
                 {
                     llPeriodoChanged = true;
-                    _PeridoIni = Convert.ToDateTime(_Codigo);
+                    _PeridoIni = ldCodigo;
                 }
 
-                if (Convert.ToDateTime(_Codigo) > _PeridoFin)
+                if (llFechaValida && ldCodigo > _PeridoFin)
                 {
                     llPeriodoChanged = true;
-                    _PeridoFin = Convert.ToDateTime(_Codigo);
+                    _PeridoFin = ldCodigo;
                 }
             }
 
