@@ -45,9 +45,13 @@ namespace brinoria.txtbox.UserControls
         {
             if (usarUltimaFechaAsiento())
             {
-                // Convert.ToDateTime throws if _Codigo is empty or cannot be parsed under the
-                // current culture.
-                setUltimaFechaAsiento(Convert.ToDateTime(this._Codigo));
+                // _Codigo is parsed with the custom date format; an empty or unparsable value
+                // records nothing.
+                DateTime ldFecha;
+                if (DateTime.TryParseExact(this._Codigo, EW_GLOBAL._CustomFormatDate, System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out ldFecha))
+                {
+                    setUltimaFechaAsiento(ldFecha);
+                }
             }
         }
 
