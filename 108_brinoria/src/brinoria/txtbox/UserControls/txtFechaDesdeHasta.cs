@@ -460,14 +460,28 @@ namespace brinoria.txtbox.UserControls
 			}
 			else
 			{
+				if (_Lista != null && _Lista.Count > 0 && _VariableFiltro == "Ejercicio")
+				{
+					// Each year becomes a range from 1 January up to, but not including, 1 January
+					// of the following year.
+					var lcOr = "";
+					ldFiltro = " (";
+					foreach (var lcAny in _Lista)
+					{
+						var lnAny = Convert.ToInt32(lcAny.Trim());
+						ldFiltro += lcOr + "(" + tcNombreCampo + " >= #01/01/" + lnAny + "# and " + tcNombreCampo + " < #01/01/" + (lnAny + 1) + "#)";
+						lcOr = " or ";
+					}
+					ldFiltro += ") ";
+					return ldFiltro;
+				}
 				if (_Lista != null && _Lista.Count > 0)
 				{
 					ldFiltro = " " + tcNombreCampo + " IN (";
 					var coma = "";
 					foreach (var lcOper in _Lista)
 					{
-						// Each entry is parsed as dd/MM/yyyy. A 4-character year entry does not
-						// match this format, so ParseExact throws.
+						// Each entry is parsed as dd/MM/yyyy. Year lists are handled above.
 						ldFiltro += coma + "#" + _ToDateStringMMddYYYY(lcOper) + "#";
 						coma = ", ";
 					}
