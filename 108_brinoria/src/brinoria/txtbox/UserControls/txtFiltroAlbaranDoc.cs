@@ -750,9 +750,9 @@ namespace brinoria.txtbox.UserControls
                     this.ewchkboxTodos.Anchor = (AnchorStyles.Top | AnchorStyles.Left);
 
                     this.ewlabelDesde.Visible = true;
-                    // This places "Desde" to the right of the checkbox, and both ends follow it in
-                    // one row.
-                    this.ewlabelDesde.Location = new Point(ewchkboxTodos.Location.X + ewchkboxTodos.Width + 5, 24);
+                    // This places "Desde" at the left edge below the checkbox, and both ends follow
+                    // it in one row.
+                    this.ewlabelDesde.Location = new Point(5, 24);
                     this.ewlabelDesde.Anchor = (AnchorStyles.Top | AnchorStyles.Left);
                     this.ewlabelDesde.Dock = DockStyle.None;
 
