@@ -667,9 +667,8 @@ namespace brinoria.txtbox.Clases
             }
             else if (this._cLista != null && this._cLista.Count > 0)
             {
-                // The list is shared by reference, not copied, so later changes to it show in both
-                // filters.
-                toFiltroDestino._Lista = this._cLista;
+                // The target receives a copy of the list, so each filter keeps its own.
+                toFiltroDestino._Lista = new List<string>(this._cLista);
             }
             else
             {

@@ -599,7 +599,7 @@ namespace brinoria.txtbox.UserControls
                 if (item.CanWrite)
                 {
                     string lcNombre = item.Name;
-                    if (lcNombre != nameof(_oFiltroDesde) && lcNombre != nameof(_oFiltroHasta) && lcNombre != nameof(_oFiltroRelacionado) && lcNombre != "btBrowserLista" && lcNombre != "WindowTarget")
+                    if (lcNombre != nameof(_oFiltroDesde) && lcNombre != nameof(_oFiltroHasta) && lcNombre != nameof(_FiltroRelacionado) && lcNombre != "btBrowserLista" && lcNombre != "WindowTarget")
                     {
                         item.SetValue(loClon, item.GetValue(this, null), null);
                     }
@@ -808,10 +808,10 @@ namespace brinoria.txtbox.UserControls
 
                 if (_Lista != null && _Lista.Count > 0)
                 {
-                    // The target receives this filter's own list and its browser dictionary, so
-                    // both filters then share those collections.
-                    toFiltroDestino._Lista = _Lista;
-                    (toFiltroDestino as txtFiltroBase)._SetBrowserList(btBrowserLista._Codigo_List);
+                    // The target receives copies of this filter's list and its browser dictionary,
+                    // so each filter keeps its own collections.
+                    toFiltroDestino._Lista = new List<string>(_Lista);
+                    (toFiltroDestino as txtFiltroBase)._SetBrowserList(new Dictionary<string, object>(btBrowserLista._Codigo_List, btBrowserLista._Codigo_List.Comparer));
                 }
                 else
                 {
