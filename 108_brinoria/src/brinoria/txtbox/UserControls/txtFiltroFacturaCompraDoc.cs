@@ -164,7 +164,7 @@ namespace brinoria.txtbox.UserControls
         {
             if (!string.IsNullOrEmpty(this._oFiltroDesde._Factura) && !string.IsNullOrEmpty(this._oFiltroHasta._Factura))
             {
-                // Unpadded text comparison, so it follows string order rather than numeric order.
+                // _Factura comes left-padded to the field length, so shorter numbers sort first.
                 if (this._oFiltroDesde._Factura.CompareTo(this._oFiltroHasta._Factura) > 0)
                 {
                     // On an inverted range both bounds are cleared, not just one, before the
@@ -207,8 +207,8 @@ namespace brinoria.txtbox.UserControls
 
         /// <summary>
         /// Acts only after load. If "from" is filled and "to" is empty, "to" copies "from", giving
-        /// a one-invoice range. If both are filled, "to" is overwritten with "from" whenever the
-        /// CompareTo result is below 2.
+        /// a one-invoice range. If both are filled, "to" is overwritten with "from" only when
+        /// "from" sorts after "to".
         /// </summary>
         protected override void _ValidarFiltro()
         {
@@ -222,7 +222,7 @@ namespace brinoria.txtbox.UserControls
                 {
                     if (!string.IsNullOrEmpty(this._oFiltroDesde._Factura) && !string.IsNullOrEmpty(this._oFiltroHasta._Factura))
                     {
-                        if (this._oFiltroDesde._Factura.CompareTo(this._oFiltroHasta._Factura) < 2)
+                        if (this._oFiltroDesde._Factura.CompareTo(this._oFiltroHasta._Factura) > 0)
                         {
                             this._oFiltroHasta._Factura = this._oFiltroDesde._Factura;
                         }
