@@ -560,7 +560,7 @@ namespace brinoria.txtbox
                         this.oPanelTitulos.Dock = DockStyle.Top;
                         this.oPanelTitulos.Location = new Point(1, 1);
 
-                        this.ewchkboxTodos.Dock = DockStyle.Left;
+                        this.ewchkboxTodos.Dock = DockStyle.Right;
 
                         this.ewlabelTitulo.Visible = true;
                         this.ewlabelTitulo.Text = "Lista";
@@ -632,7 +632,7 @@ namespace brinoria.txtbox
                         this.ewchkboxTodos.Anchor = (AnchorStyles.Top | AnchorStyles.Left);
 
                         this.ewlabelDesde.Visible = true;
-                        this.ewlabelDesde.Location = new Point(ewchkboxTodos.Location.X + ewchkboxTodos.Width + 5, 24);
+                        this.ewlabelDesde.Location = new Point(8, 24);
                         this.ewlabelDesde.Anchor = (AnchorStyles.Top | AnchorStyles.Left);
                         // Docking is cleared here as well so that the Location values set here
                         // take effect.

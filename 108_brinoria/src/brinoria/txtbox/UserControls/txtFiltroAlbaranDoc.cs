@@ -673,7 +673,7 @@ namespace brinoria.txtbox.UserControls
                     this.oPanelTitulos.Dock = DockStyle.Top;
                     this.oPanelTitulos.Location = new Point(1, 1);
 
-                    this.ewchkboxTodos.Dock = DockStyle.Left;
+                    this.ewchkboxTodos.Dock = DockStyle.Right;
 
                     this.ewlabelTitulo.Visible = true;
                     this.ewlabelTitulo.Text = "Lista";

@@ -563,13 +563,12 @@ namespace brinoria.txtbox.UserControls
                         this.oPanelTitulos.Dock = DockStyle.Top;
                         this.oPanelTitulos.Location = new Point(1, 1);
 
-                        this.ewchkboxTodos.Dock = DockStyle.Left;
+                        this.ewchkboxTodos.Dock = DockStyle.Right;
 
                         this.ewlabelTitulo.Visible = true;
                         this.ewlabelTitulo.Text = "Lista";
                         this.ewlabelTitulo.Width = Convert.ToInt32(TextRenderer.MeasureText(ewlabelTitulo.Text, ewlabelTitulo.Font).Width);
                         // The title is placed left of the checkbox by its own width plus 5.
-                        // Because the checkbox is docked left, this X can be negative.
                         this.ewlabelTitulo.Location = new Point(this.ewchkboxTodos.Location.X - 5 - ewlabelTitulo.Width, this.ewchkboxTodos.Location.Y + 2);
                         this.ewlabelTitulo.Anchor = AnchorStyles.Top | AnchorStyles.Left;
 
@@ -627,7 +626,7 @@ namespace brinoria.txtbox.UserControls
                         this.oPanelControles.Visible = false;
                         this.ewlabelTitulo.Visible = false;
                         // The checkbox is pinned 5 px from the right edge of the 500 px width.
-                        // Desde and Hasta then follow it to the right.
+                        // Desde and Hasta follow from the left edge, below it.
                         this.ewchkboxTodos.Location = new Point(this.Width - this.ewchkboxTodos.Width - 5, 1);
                         this.ewchkboxTodos.CheckAlign = ContentAlignment.MiddleLeft;
                         this.ewchkboxTodos.TextAlign = ContentAlignment.MiddleLeft;
@@ -635,7 +634,7 @@ namespace brinoria.txtbox.UserControls
                         this.ewchkboxTodos.Anchor = AnchorStyles.Top | AnchorStyles.Left;
 
                         this.ewlabelDesde.Visible = true;
-                        this.ewlabelDesde.Location = new Point(this.ewchkboxTodos.Location.X + this.ewchkboxTodos.Width + 5, 24);
+                        this.ewlabelDesde.Location = new Point(8, 24);
                         this.ewlabelDesde.Anchor = AnchorStyles.Top | AnchorStyles.Left;
                         this.ewlabelDesde.Dock = DockStyle.None;
 

@@ -157,7 +157,7 @@ namespace brinoria.txtbox.UserControls
                 {
                     var withBlock1 = _oFiltroHasta;
                     // Ranges that span different letters are never checked here.
-                    if (withBlock1._Letra == withBlock._Letra && !string.IsNullOrEmpty(withBlock._Numero) && !string.IsNullOrEmpty(withBlock1._Numero) && withBlock._Numero.CompareTo(withBlock1._Numero) > 0)
+                    if (withBlock1._Letra == withBlock._Letra && !string.IsNullOrEmpty(withBlock._Numero) && !string.IsNullOrEmpty(withBlock1._Numero) && string.CompareOrdinal(withBlock._Numero.PadLeft(10), withBlock1._Numero.PadLeft(10)) > 0)
                     {
                         withBlock._Numero = withBlock1._Numero = "".PadLeft(10, ' ');
                         ((brinoria.formul.FormBase)FindForm())._MessageBox("El valor inicial de filtro no puede ser mayor que el final.", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -212,7 +212,7 @@ namespace brinoria.txtbox.UserControls
                     _oFiltroHasta._Letra = _oFiltroDesde._Letra;
                     _oFiltroHasta._Numero = _oFiltroDesde._Numero;
                 }
-                else if (!string.IsNullOrEmpty(_oFiltroDesde._Numero) && !string.IsNullOrEmpty(_oFiltroHasta._Numero) && _oFiltroDesde._Numero.CompareTo(_oFiltroHasta._Numero) < 2)
+                else if (!string.IsNullOrEmpty(_oFiltroDesde._Numero) && !string.IsNullOrEmpty(_oFiltroHasta._Numero) && string.CompareOrdinal(_oFiltroDesde._Numero.PadLeft(10), _oFiltroHasta._Numero.PadLeft(10)) > 0)
                 {
                     _oFiltroHasta._Letra = _oFiltroDesde._Letra;
                     _oFiltroHasta._Numero = _oFiltroDesde._Numero;
@@ -559,7 +559,7 @@ namespace brinoria.txtbox.UserControls
                         ewRecuadro1.Controls.Add(oPanelTitulos);
                         oPanelTitulos.Dock = DockStyle.Top;
                         oPanelTitulos.Location = new Point(1, 1);
-                        ewchkboxTodos.Dock = DockStyle.Left;
+                        ewchkboxTodos.Dock = DockStyle.Right;
 
                         ewlabelTitulo.Visible = true;
                         ewlabelTitulo.Text = "Lista";
@@ -638,7 +638,7 @@ namespace brinoria.txtbox.UserControls
                         ewchkboxTodos.Anchor = AnchorStyles.Top | AnchorStyles.Left;
 
                         ewlabelDesde.Visible = true;
-                        ewlabelDesde.Location = new Point(ewchkboxTodos.Location.X + ewchkboxTodos.Width + 5, 24);
+                        ewlabelDesde.Location = new Point(8, 24);
                         ewlabelDesde.Anchor = AnchorStyles.Top | AnchorStyles.Left;
                         ewlabelDesde.Dock = DockStyle.None;
 

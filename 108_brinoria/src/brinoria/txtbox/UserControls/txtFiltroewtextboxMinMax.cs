@@ -589,7 +589,7 @@ namespace brinoria.txtbox.UserControls
                     ewRecuadro1.Controls.Add(oPanelTitulos);
                     oPanelTitulos.Dock = DockStyle.Top;
                     oPanelTitulos.Location = new Point(1, 1);
-                    ewchkboxTodos.Dock = DockStyle.Left;
+                    ewchkboxTodos.Dock = DockStyle.Right;
 
                     ewlabelTitulo.Visible = true;
                     ewlabelTitulo.Text = "Lista";
