@@ -659,8 +659,8 @@ namespace brinoria.txtbox.UserControls
 					this.ewlabelTitulo.Visible = true;
 					this.ewlabelTitulo.Text = "Lista";
 					this.ewlabelTitulo.Width = System.Convert.ToInt32(System.Windows.Forms.TextRenderer.MeasureText(this.ewlabelTitulo.Text, this.ewlabelTitulo.Font).Width);
-					// The title is placed to the left of the check box by its own width plus 5 px.
-					this.ewlabelTitulo.Location = new Point(this.ewchkboxTodos.Location.X - 5 - this.ewlabelTitulo.Width, this.ewchkboxTodos.Location.Y + 2);
+					// The title is placed to the right of the check box, after its width plus 5 px.
+					this.ewlabelTitulo.Location = new Point(this.ewchkboxTodos.Location.X + this.ewchkboxTodos.Width + 5, this.ewchkboxTodos.Location.Y + 2);
 					this.ewlabelTitulo.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
 
 
@@ -719,7 +719,7 @@ namespace brinoria.txtbox.UserControls
 					this.oPanelControles.Visible = false;
 					this.ewlabelTitulo.Visible = false;
 					// In ShortLine the check box sits at the right edge of the 500 px control, and
-					// the labels and boxes are placed from its X.
+					// the labels and boxes are placed from the left edge below it.
 					this.ewchkboxTodos.Location = new Point(this.Width - this.ewchkboxTodos.Width - 5, 1);
 					this.ewchkboxTodos.CheckAlign = ContentAlignment.MiddleLeft;
 					this.ewchkboxTodos.TextAlign = ContentAlignment.MiddleLeft;
@@ -727,7 +727,7 @@ namespace brinoria.txtbox.UserControls
 					this.ewchkboxTodos.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
 
 					this.ewlabelDesde.Visible = true;
-					this.ewlabelDesde.Location = new Point(this.ewchkboxTodos.Location.X + this.ewchkboxTodos.Width + 5, 24);
+					this.ewlabelDesde.Location = new Point(8, 24);
 					this.ewlabelDesde.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left;
 					this.ewlabelDesde.Dock = DockStyle.None;
 

@@ -682,7 +682,7 @@ namespace brinoria.txtbox.UserControls
                     ewlabelTitulo.Visible = true;
                     ewlabelTitulo.Text = "Lista";
                     ewlabelTitulo.Width = Convert.ToInt32(TextRenderer.MeasureText(ewlabelTitulo.Text, ewlabelTitulo.Font).Width);
-                    ewlabelTitulo.Location = new Point(ewchkboxTodos.Location.X - 5 - ewlabelTitulo.Width, ewchkboxTodos.Location.Y + 2);
+                    ewlabelTitulo.Location = new Point(ewchkboxTodos.Location.X + ewchkboxTodos.Width + 5, ewchkboxTodos.Location.Y + 2);
                     ewlabelTitulo.Anchor = (AnchorStyles.Top | AnchorStyles.Left);
 
                     this.Controls.Add(ewRecuadro1);
@@ -752,7 +752,7 @@ namespace brinoria.txtbox.UserControls
                     ewchkboxTodos.Anchor = (AnchorStyles.Top | AnchorStyles.Left);
 
                     ewlabelDesde.Visible = true;
-                    ewlabelDesde.Location = new Point(ewchkboxTodos.Location.X + ewchkboxTodos.Width + 5, 24);
+                    ewlabelDesde.Location = new Point(8, 24);
                     ewlabelDesde.Anchor = (AnchorStyles.Top | AnchorStyles.Left);
                     ewlabelDesde.Dock = DockStyle.None;
 
