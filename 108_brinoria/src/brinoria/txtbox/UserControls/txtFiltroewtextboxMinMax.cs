@@ -654,7 +654,7 @@ namespace brinoria.txtbox.UserControls
 
                     ewlabelTitulo.Visible = false;
 
-                    ewchkboxTodos.Location = new Point(this.Width - ewchkboxTodos.Width - 5, 1);
+                    ewchkboxTodos.Location = new Point(8, 22);
                     ewchkboxTodos.CheckAlign = System.Drawing.ContentAlignment.MiddleLeft;
                     ewchkboxTodos.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
                     ewchkboxTodos.Dock = DockStyle.None;
