@@ -58,11 +58,11 @@ namespace brinoria.txtbox.UserControls
             this.ewRecuadro1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // txtClienteDesdeHasta
+            // txtFormulaDesdeHasta
             // 
-            this._TituloFiltro = "Cliente";
-            this._VariableFiltro = "Cliente";
-            this.Name = "txtClienteDesdeHasta";
+            this._TituloFiltro = "Formula";
+            this._VariableFiltro = "Formula";
+            this.Name = "txtFormulaDesdeHasta";
             this.ewRecuadro1.ResumeLayout(false);
             this.ewRecuadro1.PerformLayout();
             this.ResumeLayout(false);
