@@ -24,14 +24,16 @@ public class txtProveedNIF : ewtxtcodlabel
         Browsable(true)]
         public bool _MostrarCuentasNivel3Proveedor
         {
-            // The setter only stores the value; the constructor reads it before any designer-set
-            // value can apply, so changing it later does not rebuild the account filter.
+            // Switching it on at run time applies the account lookup setup if it is not already in
+            // place.
             get { return MostrarCuentasNivel3Proveedor; }
             set
             {
                 if (MostrarCuentasNivel3Proveedor != value)
                 {
                     MostrarCuentasNivel3Proveedor = value;
+                    if (value && !DesignMode && EW_GLOBAL._EsEjecutable && EW_GLOBAL._Solucion >= 2 && Convert.ToInt32(EW_GLOBAL._GetVariable("wn_AsesorContable", 0)) == 0)
+                        AplicarCuentasContables();
                 }
             }
         }
@@ -48,6 +50,10 @@ public class txtProveedNIF : ewtxtcodlabel
             // Solution below 2, an accounting adviser, or the flag switches the box to account
             // lookup.
             if (EW_GLOBAL._Solucion < 2 ||  Asesor>0 || _MostrarCuentasNivel3Proveedor)
+                AplicarCuentasContables();
+        }
+
+        private void AplicarCuentasContables()
             {
                 // Aquí se complican más las cosas para que coja las propiedades de txtCuenta y no muestre 
                 // los proveedores en las búsquedas de ayuda
@@ -86,8 +92,6 @@ public class txtProveedNIF : ewtxtcodlabel
                 _Browser_Condicion = condicion;
 
             }
-
-        }
         /// <summary>
         /// Opens the supplier record by CIF instead of the default maintenance; tlOk is always set
         /// false so the default action never runs.
