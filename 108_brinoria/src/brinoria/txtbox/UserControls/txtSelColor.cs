@@ -33,7 +33,7 @@ namespace brinoria.txtbox.UserControls
             // This hides Control.Enabled, so a call through a Control reference reaches the
             // inherited property instead. It is the inverse of _lReadOnly.
             get { return !this._lReadOnly; }
-            set { this._lReadOnly = !value; }
+            set { this._lReadOnly = !value; this._Set_ReadOnly(); }
         }
 
         // ---------------------------------------------------------------------------------------------
