@@ -74,7 +74,7 @@ namespace brinoria.txtbox.UserControls
             base._Cargar_Propiedades();
 
             #region Propiedades
-            this._Clave = "Fecha";
+            this._Clave = "Tipo";
             this._DataTable = ldtTipos;
             this._Mostrar_Mante = false;
             this._Tactil = false;
