@@ -171,9 +171,9 @@ namespace brinoria.txtbox.UserControls
 				if (value)
 				{
 					ewtxtFile.Text = _cFileName;
-					// With the full path shown the user may type it, unless _TextoReadOnly forbids
-					// it; the bare name is always read-only.
-					ewtxtFile.ReadOnly = _lTextoReadOnly;
+					// With the full path shown the user may type it, unless _ReadOnly or
+					// _TextoReadOnly forbids it; the bare name is always read-only.
+					ewtxtFile.ReadOnly = _lReadOnly || _lTextoReadOnly;
 				}
 				else
 				{
@@ -499,17 +499,18 @@ namespace brinoria.txtbox.UserControls
 			if (!System.IO.Directory.Exists(_cPathDestino))
 				System.IO.Directory.CreateDirectory(_cPathDestino);
 
+			string lcNombre = string.IsNullOrWhiteSpace(_cSafeFileName) ? System.IO.Path.GetFileName(_cFileName) : _cSafeFileName;
 			bool llCopiar = true;
 			// A rooted path that already points to the destination file is not copied onto itself.
 			// The comparison ignores case and surrounding spaces.
 			if (System.IO.Path.IsPathRooted(_cFileName))
-				llCopiar = string.Compare(System.IO.Path.Combine(_cPathDestino, _cSafeFileName).Trim(), _cFileName.Trim(), true) != 0;
+				llCopiar = string.Compare(System.IO.Path.Combine(_cPathDestino, lcNombre).Trim(), _cFileName.Trim(), true) != 0;
 
 			if (llCopiar && (string.IsNullOrWhiteSpace(_cSafeFileName) || System.IO.Path.GetFullPath(_cSafeFileName) != System.IO.Path.GetFullPath(_cFileName)))
 			{
 				try
 				{
-					System.IO.File.Copy(_cFileName, System.IO.Path.Combine(_cPathDestino, _cSafeFileName), true);
+					System.IO.File.Copy(_cFileName, System.IO.Path.Combine(_cPathDestino, lcNombre), true);
 				}
 				catch (System.Exception loEx)
 				{
