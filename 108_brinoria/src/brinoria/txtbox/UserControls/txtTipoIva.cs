@@ -78,7 +78,7 @@ namespace brinoria.txtbox.UserControls
             // There are 7 base columns, 4 more with recargo de equivalencia and 2 more with
             // prorrata, up to 13 in all.
             this._Browser_Titulos_Campos = "Código, Nombre, % IVA, IVA sopor., IVA reper., Recargo sopor., Recargo reper. " +
-                (!tlRecargoEquivalencia ? string.Empty : ", IVA Sopor. pdte. dev., IVA Reper. pdte. dev., Recargo sopor. pdte. dev., Recargo reper. pdte. dev., ") +
+                (!tlRecargoEquivalencia ? string.Empty : ", IVA Sopor. pdte. dev., IVA Reper. pdte. dev., Recargo sopor. pdte. dev., Recargo reper. pdte. dev. ") +
                 (!tlProrrata ? string.Empty : ", IVA sopor. no deduc., IVA sopor. no deduc. pdte. dev. ");
             this._Browser_Campos = "CODIGO, NOMBRE, IVA, CTA_IV_SOP, CTA_IV_REP, CTA_RE_SOP, CTA_RE_REP " +
                 (!tlRecargoEquivalencia ? string.Empty : ", PENDEDSOP, PENDEVREP, RECSOPCDEV, RECREPCDEV ") +
