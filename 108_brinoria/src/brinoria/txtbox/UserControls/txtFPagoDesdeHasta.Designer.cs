@@ -182,6 +182,7 @@ namespace brinoria.txtbox.UserControls
             this.txtFormaPago1.Name = "txtFormaPago1";
             this.txtFormaPago1.Size = new global::System.Drawing.Size(218, 23);
             this.txtFormaPago1.TabIndex = 5;
+            this.txtFormaPago1.Visible = false;
             // 
             // _TituloFiltro
             // 

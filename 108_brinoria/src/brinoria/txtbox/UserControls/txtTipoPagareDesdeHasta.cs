@@ -171,6 +171,7 @@ namespace brinoria.txtbox.UserControls
             this.txtTipoPagare1.Name = "txtTipoPagare1";
             this.txtTipoPagare1.Size = new System.Drawing.Size(218, 23);
             this.txtTipoPagare1.TabIndex = 5;
+            this.txtTipoPagare1.Visible = false;
             // 
             // txtTipoPagareDesdeHasta
             // 
