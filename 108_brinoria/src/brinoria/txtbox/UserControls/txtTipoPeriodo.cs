@@ -53,7 +53,7 @@ namespace brinoria.txtbox.UserControls
             // que no existe realmente
             _Browser_Datatable_Personalizado = _dtDatosPersonalizados;
             _Browser_Clave = "Codigo";
-            _Browser_Campos = "Codigo, Período";
+            _Browser_Campos = "Codigo, Tipo período";
             _Browser_Titulos_Campos = "Código, Tipo período";
 
             _Browser_Campo_Predet = "Codigo";
