@@ -114,10 +114,10 @@ namespace brinoria.txtbox.UserControls
         {
             if (_lSoloSupervisor)
             {
-                // CopyToDataTable throws when it has no rows to copy, so an empty result is left
-                // as it is.
-                if (loResultados.Rows.Count > 0)
-                    loResultados = loResultados.Select("codigo = 'SUPERVISOR'").CopyToDataTable();
+                // CopyToDataTable throws when it has no rows to copy, so an empty selection gives
+                // an empty table with the same columns.
+                DataRow[] loFilas = loResultados.Select("codigo = 'SUPERVISOR'");
+                loResultados = loFilas.Length > 0 ? loFilas.CopyToDataTable() : loResultados.Clone();
             }
         }
 
