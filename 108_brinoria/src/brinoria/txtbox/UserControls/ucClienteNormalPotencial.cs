@@ -19,6 +19,7 @@ namespace brinoria.txtbox.UserControls
     public class ucClienteNormalPotencial : UserControl
     {
         private Keys? lastPressedKey = null;
+        private bool lbRefrescandoCliente = false;
         private System.ComponentModel.IContainer components;
         private txtFuturoCliente txtFuturoCliente1;
         private txtCliente txtCliente1;
@@ -355,7 +356,7 @@ namespace brinoria.txtbox.UserControls
         private void Refrescar_Informacion_Cliente()
         {
             string lcCodigo = txtCliente1._GetTextBox().Text;
-            if (!string.IsNullOrWhiteSpace(lcCodigo))
+            if (!lbRefrescandoCliente && !string.IsNullOrWhiteSpace(lcCodigo))
             {
                 // The code is padded with _Punto_Por_Ceros before lookup so that typed short forms
                 // match stored codes.
@@ -381,7 +382,9 @@ namespace brinoria.txtbox.UserControls
                         {
                             FUNCTIONS._MessageBox(txtCliente1._Mensaje_No_Existe);
                         }
-                        _ShowCliente("");
+                        lbRefrescandoCliente = true;
+                        try { _ShowCliente(""); }
+                        finally { lbRefrescandoCliente = false; }
                     }
                     loFuturoCliente.Dispose();
                 }
