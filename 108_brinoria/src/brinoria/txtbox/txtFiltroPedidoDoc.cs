@@ -118,11 +118,13 @@ namespace brinoria.txtbox
 
             private void _oFiltroDesde_ValueChanged(object sender, EventArgs e)
             {
+                if (this._lLimpiandoRango) return;
                 this.TractamentCanviDesde();
             }
 
             private void _oFiltroHasta_ValueChanged(object sender, EventArgs e)
             {
+                if (this._lLimpiandoRango) return;
                 this.TractamentCanviHasta();
             }
             private void TractamentCanviDesde()
@@ -155,12 +157,12 @@ namespace brinoria.txtbox
             /// </summary>
             private void _oFiltro_LostFocus(object sender, EventArgs e)
             {
-                // The numbers are compared as text. Equal-length numbers compare numerically, but
-                // "9" sorts after "10".
+                // The numbers are padded to 8 characters before comparing, so "9" sorts before
+                // "10".
                 if (_oFiltroHasta._Letra == _oFiltroDesde._Letra &&
                   !string.IsNullOrEmpty(_oFiltroDesde._Numero) && 
                   !string.IsNullOrEmpty(_oFiltroHasta._Numero) && 
-                  this._oFiltroDesde._Numero.CompareTo(_oFiltroHasta._Numero) > 0 ) 
+                  string.CompareOrdinal(this._oFiltroDesde._Numero.PadLeft(8), _oFiltroHasta._Numero.PadLeft(8)) > 0 ) 
                 {
                     // Both numbers are cleared before the message is shown, so the form never
                     // keeps an inverted range. Clearing raises TextChanged and rebuilds _Desde and
@@ -186,8 +188,10 @@ namespace brinoria.txtbox
                     this._Desde = "";
                     this._Hasta = "";
                     this._lDesde = this._lHasta = false;
+                    this._lLimpiandoRango = true;
                     this._oFiltroHasta._Numero =string.Empty;
                     this._oFiltroDesde._Numero = string.Empty;
+                    this._lLimpiandoRango = false;
                     this._oFiltroDesde.Enabled = true;
                     this._oFiltroHasta.Enabled = true;
                     // The LostFocus checks are attached each time this branch runs, not once in
@@ -216,7 +220,7 @@ namespace brinoria.txtbox
                         // Establece valor por defecto en el HASTA si no se ha puesto
                         this._oFiltroHasta._Letra = this._oFiltroDesde._Letra;
                         this._oFiltroHasta._Numero = this._oFiltroDesde._Numero;
-                    }else if (!String.IsNullOrEmpty(this._oFiltroDesde._Numero) && !string.IsNullOrEmpty(this._oFiltroHasta._Numero) && this._oFiltroDesde._Numero.CompareTo(_oFiltroHasta._Numero) < 2)
+                    }else if (!String.IsNullOrEmpty(this._oFiltroDesde._Numero) && !string.IsNullOrEmpty(this._oFiltroHasta._Numero) && string.CompareOrdinal(this._oFiltroDesde._Numero.PadLeft(8), _oFiltroHasta._Numero.PadLeft(8)) > 0)
                     {
                         this._oFiltroHasta._Letra = this._oFiltroDesde._Letra;
                         this._oFiltroHasta._Numero = this._oFiltroDesde._Numero;
@@ -755,6 +759,7 @@ namespace brinoria.txtbox
             #region Variables
 
             private Color loColorBack;
+            private bool _lLimpiandoRango;
             /// <summary>
             /// Read once when the instance is created. It selects the regular or bold font for the
             /// graphic-mode title.
