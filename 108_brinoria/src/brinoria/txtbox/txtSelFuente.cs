@@ -49,7 +49,11 @@ namespace brinoria.txtbox
         public new bool Enabled
         {
             get { return !(_lReadOnly); }
-            set { _lReadOnly = !(value); }
+            set
+            {
+                _lReadOnly = !(value);
+                _Set_ReadOnly();
+            }
         }
 
         [Bindable(false),
