@@ -1055,11 +1055,20 @@ namespace brinoria.usuario
                 var usuario = new Usuario(_currentInfoNodo.CodigoUsuario);
                 var usuarioBU = new SXPUsuarioBU();
 
-                // Runs the asynchronous online-service deletion on a pool thread and blocks until
-                // it finishes, so its exception surfaces here before any local SQL runs. Blocking
-                // rather than awaiting keeps the UI thread from resuming on itself and deadlocking
-                // on the captured context.
-                Task.Run(() => usuarioBU.DeleteUserFromSXP(usuario.ObtenerCuentaSage(), _currentInfoNodo.CodigoUsuario)).GetAwaiter().GetResult();
+                // Runs the asynchronous online-service deletion on a pool thread and awaits it, so
+                // its exception surfaces here before any local SQL runs.
+                string codigoUsuarioSXP = _currentInfoNodo.CodigoUsuario;
+                try
+                {
+                    await Task.Run(() => usuarioBU.DeleteUserFromSXP(usuario.ObtenerCuentaSage(), codigoUsuarioSXP));
+                }
+                catch (Exception)
+                {
+                    this.InformarAlUsuario?.Invoke(this, "Se ha producido un error al borrar el usuario " + this.ObtenerNombreUsuario(this._currentNodo) + " en todos los grupos", 16);
+                    _currentInfoNodo = null;
+                    _currentNodo = null;
+                    return;
+                }
 
                 // The account and group-access deletes are appended after every per-group delete,
                 // so the whole removal goes to the server in a single batch. When the unified ids
