@@ -119,10 +119,11 @@ namespace brinoria.usuario.Clases
         /// La variable contexto sera el nivel del agrupamiento.</returns>
         public IEnumerable<INodoArbolAccesos> ObtenerNodosNivel1(INodoArbolAccesos parent)
         {
-            // En este caso el primer y único grupo tiene el mismo código que el grupo actual, establecido
+            // En este caso se toma el grupo que tiene el mismo código que el grupo actual, establecido
             // por el programa. Resto de datos no son necesarios porque el resto de nodos para el alta sólo
             // necesitan el código de grupo que es único.
-            GrupoEmpresaItem grupoUnico = _Grupos.FirstOrDefault();
+            string codigoGrupoActual = GrupoEmpresa._CodigoGrupoActual();
+            GrupoEmpresaItem grupoUnico = _Grupos.FirstOrDefault(g => g.Codigo.Equals(codigoGrupoActual)) ?? _Grupos.FirstOrDefault();
             // La empresa también en este caso será la actual que existe siempre. Es decir, no está soportada
             // la configuración del CU sin empresa establecida ya que no es válida para el alta
             string empresaActual = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa", ""));
