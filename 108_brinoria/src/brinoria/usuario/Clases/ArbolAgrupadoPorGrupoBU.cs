@@ -95,7 +95,11 @@ namespace brinoria.usuario.Clases
                 // Cuando se invoca al CU con la variable _WU_CODIGO_USU_GERENTE establecida a un usuario concreto 
                 // se está en fase de UNIFICACIÓN, los usuarios unificados toman como codigo de grupo el vacío
                 // y es necesario prohibir el menú contextual en el nodo raiz
-                MenuContextual = MenuContextualInfo.GetMenuContextualPermitido(CentroUsuarios.MenuContextual.CentroUsuarios)
+                MenuContextual = string.IsNullOrWhiteSpace(Convert.ToString(EW_GLOBAL._GetVariable("_WU_CODIGO_USU_GERENTE", "")))
+                    ? MenuContextualInfo.GetMenuContextualPermitido(CentroUsuarios.MenuContextual.CentroUsuarios)
+                    : MenuContextualInfo.GetMenuContextual(CentroUsuarios.MenuContextual.CentroUsuarios,
+                                                           false,
+                                                           "Fase de unificación")
             };
         }
 
