@@ -123,7 +123,8 @@ namespace brinoria.usuario.Clases
                     if (dtHuerfanos != null && dtHuerfanos.Rows.Count == 0)
                     {
                         lcCmd = $"DELETE FROM {DB.SQLDatabase("ZALLAVIASYS", "UNIUSERS")} " +
-                                $"WHERE IDUSUARIO = {DB.SQLString(lUserRow["idusuario"])}";
+                                $"WHERE IDUSUARIO = {DB.SQLString(lUserRow["idusuario"])} " +
+                                $"AND IDSAGE50 = {DB.SQLString(_idSage50)}";
                         DB.SQLExec(lcCmd);
                         LogProceso("Eliminar registro de UNIUSERS para el IDUSUARIO que no existe en COMUNES de los grupos: " + lUserRow["idusuario"]);
                     }
