@@ -535,20 +535,18 @@ namespace brinoria.usuario.Clases
             LogProceso("Iniciando el proceso de alta de usuario en Sage50");
             bool wlOk = false;
 
-            // The result of the common part is overwritten by the next step. A failure here is
-            // therefore not reported unless the accesogrup step or the permissions step also
-            // fails.
+            // A failure in the common part is kept, and the later steps are then skipped.
             wlOk = this.EjecutarProceso_ParteComun(callback);
 
             // The SUPERVISOR being created (first run) gets full access to every group directly.
             // Any other user copies permissions from UsuarioOrigenPermisos instead.
             if (_PrimeraEjecucion)
             {
-                wlOk = this.EjecutarProceso_CrearRegistrosEnAccesogrup(callback);
+                wlOk = wlOk && this.EjecutarProceso_CrearRegistrosEnAccesogrup(callback);
             }
             else
             {
-                wlOk = this.EjecutarProceso_Permisos(callback);
+                wlOk = wlOk && this.EjecutarProceso_Permisos(callback);
             }
 
             if (wlOk)
