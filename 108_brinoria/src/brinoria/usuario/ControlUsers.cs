@@ -245,6 +245,11 @@ namespace brinoria.usuario
                     return false;
                 }
             }
+            else
+            {
+                _MsgError = "No se ha podido desconectar al usuario.";
+                return false;
+            }
 
             return true;
         }
