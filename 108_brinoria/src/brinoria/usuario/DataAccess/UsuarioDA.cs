@@ -425,7 +425,7 @@ namespace brinoria.usuario.DataAccess
             DataTable ldTable = new DataTable();
 
             // First branch: stored OPCESPUS values, cast to int, with EXISTE = 1. The RIGHT JOIN
-            // to OPCESP ON 1 = 1 is only there so the solution filter can use the "opcesp" alias.
+            // to OPCESP matches each stored value to its option so the solution filter can use the "opcesp" alias.
             // The WHERE conditions on o and u still drop any row without a stored value.
             lcSQL = "SELECT o.USUARIO, o.OPCESP, CAST(o.VALOR as int) as ACCESO,  CAST(o.VALOR as int) as ACCESOINI,  CAST(1 as int) AS EXISTE, " +
                            "COALESCE(u.IDUSUARIO,'') AS IDUSUARIO, COALESCE(  CASE WHEN NULLIF(LTRIM(RTRIM(uni.email)), '') IS NOT NULL" +
@@ -434,7 +434,7 @@ namespace brinoria.usuario.DataAccess
                            " FROM " + DB.SQLDatabaseReal(datosAcceso.BaseDeDatosComunes, "OPCESPUS") + " o " +
                            "INNER JOIN " + DB.SQLDatabaseReal(datosAcceso.BaseDeDatosComunes, "USUARIOS") + " u ON o.USUARIO = u.CODIGO " +
                            "LEFT JOIN " + DB.SQLDatabase("ZALLAVIASYS", "UNIUSERS") + " uni ON u.IDUSUARIO = uni.IDUSUARIO " +
-                           "RIGHT JOIN " + DB.SQLDatabaseReal(datosAcceso.BaseDeDatosComunes, "OPCESP") + " opcesp on 1 = 1 " +
+                           "RIGHT JOIN " + DB.SQLDatabaseReal(datosAcceso.BaseDeDatosComunes, "OPCESP") + " opcesp on o.OPCESP = opcesp.CODIGO " +
                            " WHERE o.USUARIO <> '' AND o.USUARIO <> 'SUPERVISOR' AND u.VISIBLE = " + DB.SQLTrue() +
                            " AND " + this.getFiltroWhereSolucion("opcesp");
 
@@ -518,13 +518,12 @@ namespace brinoria.usuario.DataAccess
                 " FROM " + DB.SQLDatabaseReal(datosAcceso.BaseDeDatosGestion, "PROGRAMS") + " a " +
                 "LEFT JOIN " + DB.SQLDatabaseReal(datosAcceso.BaseDeDatosComunes, "USUARIOS") + " b ON 1 = 1 " +
                 "LEFT JOIN " + DB.SQLDatabase("ZALLAVIASYS", "UNIUSERS") + " uni ON b.IDUSUARIO = uni.IDUSUARIO ";
-            // Users are excluded if they have a MENUS row for the program in any company. The
-            // first branch, however, filters MENUS by company. A user whose menu rows belong only
-            // to other companies therefore appears in neither branch.
+            // Users are excluded if they have a MENUS row for the program in the same company
+            // that the first branch filters by.
             lcSQL += "WHERE b.CODIGO <> '' AND b.CODIGO <> 'SUPERVISOR' AND b.VISIBLE = " + DB.SQLTrue() +
                      "  AND b.CODIGO NOT IN (SELECT USUARIO\r\n" +
                      "                       FROM " + DB.SQLDatabaseReal(datosAcceso.BaseDeDatosGestion, "MENUS") + " c\r\n" +
-                     "                       WHERE UPPER(a.NOMBRE) = UPPER(c.MODULO) ) ";
+                     "                       WHERE UPPER(a.NOMBRE) = UPPER(c.MODULO) AND c.EMPRESA = '" + datosAcceso.CodigoEmpresa + "' ) ";
 
             if (!string.IsNullOrEmpty(menu))
             {
@@ -584,11 +583,11 @@ namespace brinoria.usuario.DataAccess
                 " FROM " + DB.SQLDatabase("GESTION", "MODULOS") + " a " +
                 "LEFT JOIN " + DB.SQLDatabase("COMUNES", "USUARIOS") + " b ON 1 = 1 " +
                 "LEFT JOIN " + DB.SQLDatabase("ZALLAVIASYS", "UNIUSERS") + " uni ON b.IDUSUARIO = uni.IDUSUARIO ";
-            // As in the menus query, the NOT IN subquery on ACCESOS is not filtered by company,
-            // unlike the first branch, which is.
+            // As in the menus query, the NOT IN subquery on ACCESOS is filtered by the same
+            // company as the first branch.
             lcSQL += "WHERE b.CODIGO <> '' AND b.CODIGO <> 'SUPERVISOR' AND b.VISIBLE = " + DB.SQLTrue() +
                      " AND b.CODIGO NOT IN (SELECT  USUARIO FROM " +
-                     DB.SQLDatabase("GESTION", "ACCESOS") + " c WHERE a.NOMBRE = c.MODULO ) ";
+                     DB.SQLDatabase("GESTION", "ACCESOS") + " c WHERE a.NOMBRE = c.MODULO AND c.EMPRESA = '" + EW_GLOBAL._GetVariable("wc_empresa") + "' ) ";
             lcSQL += " AND " + this.getFiltroWhereSolucion("a");
 
             if (!string.IsNullOrEmpty(tcPantalla))
