@@ -87,8 +87,8 @@ namespace brinoria.usuario.Forms
             {
                 ewgrid1.AutoGenerateColumns = false;
                 ewgrid1.AllowUserToAddRows = false;
-                using (var col = new ewDataGridViewTextBoxColumn())
                 {
+                    var col = new ewDataGridViewTextBoxColumn();
                     col.Name = "Codigo";
                     col.HeaderText = "Empresa";
                     col.ValueType = typeof(string);
@@ -100,8 +100,8 @@ namespace brinoria.usuario.Forms
 
                     ewgrid1.Columns.Add(col);
                 }
-                using (var col = new ewDataGridViewTextBoxColumn())
                 {
+                    var col = new ewDataGridViewTextBoxColumn();
                     col.Name = "Nombre";
                     col.HeaderText = "Nombre";
                     col.ValueType = typeof(string);
@@ -113,8 +113,8 @@ namespace brinoria.usuario.Forms
                     col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                     ewgrid1.Columns.Add(col);
                 }
-                using (var col = new ewDataGridViewTextBoxColumn())
                 {
+                    var col = new ewDataGridViewTextBoxColumn();
                     col.Name = "Cif";
                     col.HeaderText = "CIF";
                     col.ValueType = typeof(string);
@@ -125,8 +125,8 @@ namespace brinoria.usuario.Forms
                     col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                     ewgrid1.Columns.Add(col);
                 }
-                using (var col = new ewDataGridViewTextBoxColumn())
                 {
+                    var col = new ewDataGridViewTextBoxColumn();
                     col.Name = "Nombre2";
                     col.HeaderText = "Razón social";
                     col.ValueType = typeof(string);
@@ -137,8 +137,8 @@ namespace brinoria.usuario.Forms
                     col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                     ewgrid1.Columns.Add(col);
                 }
-                using (var col = new ewDataGridViewTextBoxColumn())
                 {
+                    var col = new ewDataGridViewTextBoxColumn();
                     col.Name = "Telefono";
                     col.HeaderText = "Teléfono";
                     col.ValueType = typeof(string);
@@ -149,8 +149,8 @@ namespace brinoria.usuario.Forms
                     col.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                     ewgrid1.Columns.Add(col);
                 }
-                using (var col = new ewDataGridViewTextBoxColumn())
                 {
+                    var col = new ewDataGridViewTextBoxColumn();
                     col.Name = "Email";
                     col.HeaderText = "Email";
                     col.ValueType = typeof(string);
