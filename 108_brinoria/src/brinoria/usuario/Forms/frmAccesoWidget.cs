@@ -239,6 +239,7 @@ namespace brinoria.usuario.Forms
         private void btDocAceptar1_Click(object sender, EventArgs e)
         {
             // Desktop and widget come from the combos, which Shown locked to the values passed in.
+            if (_dtAccesos != null)
             foreach (DataRow drw in _dtAccesos.Rows)
             {
                 Usuario oUser = new Usuario(Convert.ToString(drw["USUARIO"]).Trim());
