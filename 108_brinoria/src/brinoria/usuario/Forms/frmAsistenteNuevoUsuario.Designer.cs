@@ -19,6 +19,8 @@ namespace brinoria.usuario.Forms {
 
         private System.ComponentModel.IContainer components;
 
+        private bool _CerrarAlCargar;
+
         private string _Usuario {
             get {
                 return this._Negocio.Codigo;
@@ -55,7 +57,7 @@ namespace brinoria.usuario.Forms {
 
 		private void ConstructorPrivado() {
             if (!_Negocio.ComprobacionesPrevias(_ShowMessage)) {
-                Close();
+                _CerrarAlCargar = true;
                 return;
             }
 
@@ -69,6 +71,14 @@ namespace brinoria.usuario.Forms {
 			this._Usuario = usuario;
 			ConstructorPrivado();
 		}
+
+        protected override void OnLoad(EventArgs e) {
+            if (_CerrarAlCargar) {
+                BeginInvoke(new System.Windows.Forms.MethodInvoker(Close));
+                return;
+            }
+            base.OnLoad(e);
+        }
 
         protected override void OnShown(EventArgs e) {
             base.OnShown(e);
@@ -318,7 +328,9 @@ namespace brinoria.usuario.Forms {
 
 		protected override void OnFormClosing(System.Windows.Forms.FormClosingEventArgs e) {
 			base.OnFormClosing(e);
-			this.Dispose(!this.IsDisposed);
+			if (!e.Cancel) {
+				this.Dispose(!this.IsDisposed);
+			}
 		}
 
         private void InitializeComponent() {
