@@ -14,6 +14,8 @@ namespace brinoria.usuario.Forms {
 
         private bool _MismoPass;
 
+        private bool _CerrarAlCargar;
+
         private System.ComponentModel.IContainer components;
 
         private UnificacionUsuarios _Negocio { get; set; }
@@ -73,7 +75,7 @@ namespace brinoria.usuario.Forms {
             };
             if (!this._Negocio.ComprobacionesPrevias()) {
 				this._MessageBox(this._Negocio._Error_Message, "Unificación de usuarios de " + Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_nameproducto")), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1);
-				this.Close();
+				this._CerrarAlCargar = true;
 				return;
 			}
 
@@ -257,6 +259,10 @@ namespace brinoria.usuario.Forms {
 		}
 
 		protected internal override bool _Load() {
+			if (this._CerrarAlCargar) {
+				this.BeginInvoke(new System.Windows.Forms.MethodInvoker(this.Close));
+				return false;
+			}
 			bool ok = base._Load();
 			if (this._TipoForm == eTipoAsistenteUnificacion.AltaCuentaSageFromLogin) {
 				DatosUsuarioUnificacion oDatosUsuario;
