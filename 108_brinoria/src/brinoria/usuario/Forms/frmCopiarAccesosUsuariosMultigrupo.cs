@@ -143,10 +143,11 @@ namespace brinoria.usuario.Forms
                 var UsuariosUnificadosDestino = UsuariosUnificados.Except(new List<Clases.UsuarioSeleccionableDTO> { UsuarioOrigen }).ToList();
 
                 // The SUPERVISOR user is looked up by this exact code and is never offered as a
-                // target. If the list has no such user, FirstOrDefault returns null and the next
-                // line throws.
+                // target. If the list has no such user, FirstOrDefault returns null and there is
+                // nothing to untick.
                 var UsuarioSupervisor = UsuariosUnificados.Where(u => u.Usuario.Equals("SUPERVISOR")).FirstOrDefault();
-                UsuarioSupervisor.Seleccionado = false;
+                if (UsuarioSupervisor != null)
+                    UsuarioSupervisor.Seleccionado = false;
 
                 UsuariosUnificadosDestino = UsuariosUnificadosDestino.Except(new List<Clases.UsuarioSeleccionableDTO> { UsuarioSupervisor }).ToList();
 
