@@ -581,6 +581,7 @@ namespace brinoria.usuario.Forms
                 {
                     _cEmpresa = Convert.ToString(ldtDatos.Rows[0]["CODIGO"]);
                     this._Usuario._Cambiar_Empresa(_cEmpresa);
+                    lbRet = true;
                     
 
                 }
