@@ -425,7 +425,16 @@ namespace brinoria.usuario.Forms
                             // are saved.
                             this._Usuario._PreguntaControl = this.ewtbPreguntaControl.Text;
                             this._Usuario._RespuestaControl = this.ewtbRespuestaControl.Text;
-                            this._Usuario._Save();
+                            if (this._Usuario._Save())
+                            {
+                                this.DialogResult = System.Windows.Forms.DialogResult.OK;
+                                this.Close();
+                            }
+                            else
+                            {
+                                FUNCTIONS._MessageBox("Se ha producido un error guardando la pregunta de control.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error, this);
+                                this.DialogResult = System.Windows.Forms.DialogResult.None;
+                            }
                         }
                         break;
 
