@@ -1277,9 +1277,9 @@ namespace brinoria.usuario.Forms
             string lcnombreorigen = "";
             int port = 0;
 
-            // The sender data is filled in only when the e-mail tab is not the selected one. On
-            // that tab, lcEMailDesde stays "" and the check below stops the test.
-            if (tpEmailDirecto != ewtcPaginas.SelectedTab)
+            // The sender data is read from the user instance, whichever tab is selected. If the
+            // address is empty, the check below stops the test.
+            if (_oUsuario != null)
             {
                 //el usuario envia
                 lcnombreorigen = _oUsuario._NombreMail;
