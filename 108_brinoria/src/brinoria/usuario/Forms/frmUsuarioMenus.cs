@@ -79,6 +79,7 @@ namespace brinoria.usuario.Forms
                 // An empty company code marks the dialog as having no data, and _RefrescarGrids
                 // then disables every editing control.
                 _Existe = false;
+                _RefrescarGrids();
             }
 
             MaximizeBox = false;
