@@ -208,11 +208,11 @@ public class GrupoEmpresaSel
         sqlselect = "Select [any] as ejercicio, periodoini, periodofin, '' AS estado, '' AS periodosIVA, '' AS periodosRet, cast(1 as bit) as valido From ["
                     + sql + "].dbo.ejercici Order by [any] desc";
 
-        // If the query fails, llAceptar becomes false but the loop and the column removal still
-        // run on the empty table.
+        // If the query fails, the method returns false at once with the empty table.
         if (!DB.SQLExec(sqlselect, ref ejerciciosDelGrupo))
         {
             llAceptar = false;
+            return llAceptar;
         }
 
         foreach (DataRow row in ejerciciosDelGrupo.Rows)
@@ -226,7 +226,7 @@ public class GrupoEmpresaSel
 
             // A type 3 entry in ASIENTOS marks the year as closed; without one the year is shown
             // as open.
-            if (string.IsNullOrWhiteSpace(Convert.ToString(DB.SQLValor("ASIENTOS", "TIPO", "3", "EMPRESA", row["ejercicio"].ToString()))))
+            if (string.IsNullOrWhiteSpace(Convert.ToString(DB.SQLValor("ASIENTOS", "EMPRESA = " + DB.SQLString(tcEmpresa) + " And TIPO", "3", "EMPRESA", row["ejercicio"].ToString()))))
             {
                 row["estado"] = "Abierto";
             }
