@@ -183,6 +183,7 @@ namespace brinoria.usuario.UserControls
             if (EW_GLOBAL._EsEjecutable)
             {
                 CrearArbol();
+                Arbol_cancelar_suscripcion_eventos();
                 Arbol_suscripcion_eventos();
 
                 _oMenuStripUsuario.OpcionSeleccionada += Ejecutar_Opcion_Menu;
@@ -416,7 +417,8 @@ namespace brinoria.usuario.UserControls
         {
             if (EW_GLOBAL._EsEjecutable)
             {
-                _oNegocio = ObtenerGestorArbolAccesos(Modo);
+                if (!_oModo.Equals(CentroUsuarios.ModoAgrupacion.Indeterminado))
+                    _oNegocio = ObtenerGestorArbolAccesos(Modo);
 
                 // Limpio el árbol de accesos anterior
                 Arbol_limpiar_datos();
