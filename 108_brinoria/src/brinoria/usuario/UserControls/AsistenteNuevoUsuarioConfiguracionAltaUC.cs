@@ -111,7 +111,7 @@ namespace brinoria.usuario.UserControls
         {
             // DatosPersonales
             #region NOMBRE
-            if (this.txtNombre.DataBindings["NombrePersona"] != null)
+            if (this.txtNombre.DataBindings["Text"] != null)
             {
                 // On a repeat _Load the binding already exists. ReadValue pulls the current
                 // business values, because adding the same binding again would make WinForms
@@ -125,7 +125,7 @@ namespace brinoria.usuario.UserControls
             #endregion
 
             #region APELLIDOS
-            if (this.txtApellidos.DataBindings["Apellidos"] != null)
+            if (this.txtApellidos.DataBindings["Text"] != null)
             {
                 this.txtApellidos.DataBindings[0].ReadValue();
             }
@@ -136,7 +136,7 @@ namespace brinoria.usuario.UserControls
             #endregion
 
             #region TELEFONO
-            if (this.txtTelefono.DataBindings["Telefono"] != null)
+            if (this.txtTelefono.DataBindings["Text"] != null)
             {
                 this.txtTelefono.DataBindings[0].ReadValue();
             }
@@ -147,7 +147,7 @@ namespace brinoria.usuario.UserControls
             #endregion
 
             #region FOTOGRAFIA
-            if (this.txtSelFichero.DataBindings["Foto"] != null)
+            if (this.txtSelFichero.DataBindings["_FileName"] != null)
             {
                 // Fotografia tiene asignado el dataBinding.
                 this.txtSelFichero.DataBindings[0].ReadValue();
@@ -160,7 +160,7 @@ namespace brinoria.usuario.UserControls
             #endregion
 
             #region FUNCION
-            if (this.cmbTipoUsuario1.DataBindings["Rol"] != null)
+            if (this.cmbTipoUsuario1.DataBindings["_Rol"] != null)
             {
                 // Rol tiene asignado el dataBinding.
                 this.cmbTipoUsuario1.DataBindings[0].ReadValue();
@@ -174,7 +174,7 @@ namespace brinoria.usuario.UserControls
 
             // Datos Direccion
             #region DIRECCION
-            if (this.txtDireccion.DataBindings["Direccion"] != null)
+            if (this.txtDireccion.DataBindings["Text"] != null)
             {
                 // Direccion tiene asignado el dataBinding.
                 this.txtDireccion.DataBindings[0].ReadValue();
@@ -186,7 +186,7 @@ namespace brinoria.usuario.UserControls
             #endregion
 
             #region CODIGO POSTAL
-            if (this.txtCodPos.DataBindings["CodPostal"] != null)
+            if (this.txtCodPos.DataBindings["_Codigo"] != null)
             {
                 // CodPostal tiene asignado el dataBinding.
                 this.txtCodPos.DataBindings[0].ReadValue();
@@ -199,7 +199,7 @@ namespace brinoria.usuario.UserControls
             #endregion
 
             #region POBLACION
-            if (this.txtPoblacion.DataBindings["Poblacion"] != null)
+            if (this.txtPoblacion.DataBindings["Text"] != null)
             {
                 // Poblacion tiene asignado el dataBinding.
                 this.txtPoblacion.DataBindings[0].ReadValue();
@@ -211,7 +211,7 @@ namespace brinoria.usuario.UserControls
             #endregion
 
             #region PROVINCIA
-            if (this.txtProvincia.DataBindings["Provincia"] != null)
+            if (this.txtProvincia.DataBindings["Text"] != null)
             {
                 // Provincia tiene asignado el dataBinding.
                 this.txtProvincia.DataBindings[0].ReadValue();
@@ -223,7 +223,7 @@ namespace brinoria.usuario.UserControls
             #endregion
 
             #region PAIS
-            if (this.txtPais.DataBindings["Pais"] != null)
+            if (this.txtPais.DataBindings["_Codigo"] != null)
             {
                 // Pais tiene asignado el dataBinding.
                 this.txtPais.DataBindings[0].ReadValue();
