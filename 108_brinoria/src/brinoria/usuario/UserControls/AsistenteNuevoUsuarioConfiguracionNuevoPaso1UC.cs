@@ -338,7 +338,7 @@ namespace brinoria.usuario.UserControls
         public void Binding()
         {
             //  Codigo
-            if (txtCodigo.DataBindings["Codigo"] != null)
+            if (txtCodigo.DataBindings["Text"] != null)
             {
                 this.txtCodigo.DataBindings[0].ReadValue();
             }
@@ -350,7 +350,7 @@ namespace brinoria.usuario.UserControls
             }
 
             //  Nombre
-            if (txtNombre.DataBindings["Nombre"] != null)
+            if (txtNombre.DataBindings["Text"] != null)
             {
                 this.txtNombre.DataBindings[0].ReadValue();
             }
@@ -360,7 +360,7 @@ namespace brinoria.usuario.UserControls
             }
 
             //  Password
-            if (txtPwd.DataBindings["Password"] != null)
+            if (txtPwd.DataBindings["Text"] != null)
             {
                 this.txtPwd.DataBindings[0].ReadValue();
             }
@@ -370,7 +370,7 @@ namespace brinoria.usuario.UserControls
             }
 
             //  Password2
-            if (txtPwd2.DataBindings["Password2"] != null)
+            if (txtPwd2.DataBindings["Text"] != null)
             {
                 this.txtPwd2.DataBindings[0].ReadValue();
             }
@@ -380,7 +380,7 @@ namespace brinoria.usuario.UserControls
             }
 
             //  Pregunta
-            if (txtPregunta.DataBindings["Pregunta"] != null)
+            if (txtPregunta.DataBindings["Text"] != null)
             {
                 this.txtPregunta.DataBindings[0].ReadValue();
             }
@@ -390,7 +390,7 @@ namespace brinoria.usuario.UserControls
             }
 
             //  Respuesta
-            if (txtRespuesta.DataBindings["Respuesta"] != null)
+            if (txtRespuesta.DataBindings["Text"] != null)
             {
                 this.txtRespuesta.DataBindings[0].ReadValue();
             }
@@ -400,7 +400,7 @@ namespace brinoria.usuario.UserControls
             }
 
             //  ValidezDias
-            if (nudNumDias.DataBindings["ValidezDias"] != null)
+            if (nudNumDias.DataBindings["Value"] != null)
             {
                 this.nudNumDias.DataBindings[0].ReadValue();
             }
@@ -411,7 +411,7 @@ namespace brinoria.usuario.UserControls
             }
             
             //Email
-            if (txtEmail.DataBindings["Email"] != null)
+            if (txtEmail.DataBindings["Text"] != null)
             {
                 this.txtEmail.DataBindings[0].ReadValue();
             }
@@ -423,7 +423,7 @@ namespace brinoria.usuario.UserControls
             
 
             //Sin cuenta
-            if (chkEstudiante.DataBindings["SinCuenta"] != null)
+            if (chkEstudiante.DataBindings["Checked"] != null)
             {
                 this.chkEstudiante.DataBindings[0].ReadValue();
             }
