@@ -65,52 +65,52 @@ namespace brinoria.usuario.UserControls
         /// </summary>
         public void Binding()
         {
-            if (txtNombre.DataBindings["NombrePersona"] != null)
+            if (txtNombre.DataBindings["Text"] != null)
                 txtNombre.DataBindings[0].ReadValue();
             else
                 txtNombre.DataBindings.Add("Text", _Negocio, "NombrePersona", true);
 
-            if (txtApellidos.DataBindings["Apellidos"] != null)
+            if (txtApellidos.DataBindings["Text"] != null)
                 txtApellidos.DataBindings[0].ReadValue();
             else
                 txtApellidos.DataBindings.Add("Text", _Negocio, "Apellidos", true);
 
-            if (txtTelefono.DataBindings["Telefono"] != null)
+            if (txtTelefono.DataBindings["Text"] != null)
                 txtTelefono.DataBindings[0].ReadValue();
             else
                 txtTelefono.DataBindings.Add("Text", _Negocio, "Telefono", true);
 
-            if (txtSelFichero.DataBindings["Foto"] != null)
+            if (txtSelFichero.DataBindings["_FileName"] != null)
                 txtSelFichero.DataBindings[0].ReadValue();
             else
                 txtSelFichero.DataBindings.Add("_FileName", _Negocio, "Foto", true);
 
-            if (cmbTipoUsuario1.DataBindings["Rol"] != null)
+            if (cmbTipoUsuario1.DataBindings["_Rol"] != null)
                 cmbTipoUsuario1.DataBindings[0].ReadValue();
             else
                 cmbTipoUsuario1.DataBindings.Add("_Rol", _Negocio, "Rol", true);
 
-            if (txtDireccion.DataBindings["Direccion"] != null)
+            if (txtDireccion.DataBindings["Text"] != null)
                 txtDireccion.DataBindings[0].ReadValue();
             else
                 txtDireccion.DataBindings.Add("Text", _Negocio, "Direccion", true);
 
-            if (txtCodPos.DataBindings["CodPostal"] != null)
+            if (txtCodPos.DataBindings["_Codigo"] != null)
                 txtCodPos.DataBindings[0].ReadValue();
             else
                 txtCodPos.DataBindings.Add("_Codigo", _Negocio, "CodPostal", true);
 
-            if (txtPoblacion.DataBindings["Poblacion"] != null)
+            if (txtPoblacion.DataBindings["Text"] != null)
                 txtPoblacion.DataBindings[0].ReadValue();
             else
                 txtPoblacion.DataBindings.Add("Text", _Negocio, "Poblacion", true);
 
-            if (txtProvincia.DataBindings["Provincia"] != null)
+            if (txtProvincia.DataBindings["Text"] != null)
                 txtProvincia.DataBindings[0].ReadValue();
             else
                 txtProvincia.DataBindings.Add("Text", _Negocio, "Provincia", true);
 
-            if (txtPais.DataBindings["Pais"] != null)
+            if (txtPais.DataBindings["_Codigo"] != null)
                 txtPais.DataBindings[0].ReadValue();
             else
                 txtPais.DataBindings.Add("_Codigo", _Negocio, "Pais", true);
