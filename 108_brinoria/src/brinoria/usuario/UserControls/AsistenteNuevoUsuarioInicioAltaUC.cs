@@ -185,37 +185,37 @@ namespace brinoria.usuario.UserControls
         /// </summary>
         public void Binding()
         {
-            if (this.txtPwd.DataBindings["Password"] != null)
+            if (this.txtPwd.DataBindings["Text"] != null)
                 this.txtPwd.DataBindings[0].ReadValue();
             else
                 this.txtPwd.DataBindings.Add("Text", this._Negocio, "Password", true);
 
-            if (this.txtPwd2.DataBindings["Password2"] != null)
+            if (this.txtPwd2.DataBindings["Text"] != null)
                 this.txtPwd2.DataBindings[0].ReadValue();
             else
                 this.txtPwd2.DataBindings.Add("Text", this._Negocio, "Password2", true);
 
-            if (this.txtPregunta.DataBindings["Pregunta"] != null)
+            if (this.txtPregunta.DataBindings["Text"] != null)
                 this.txtPregunta.DataBindings[0].ReadValue();
             else
                 this.txtPregunta.DataBindings.Add("Text", this._Negocio, "Pregunta", true);
 
-            if (this.txtRespuesta.DataBindings["Respuesta"] != null)
+            if (this.txtRespuesta.DataBindings["Text"] != null)
                 this.txtRespuesta.DataBindings[0].ReadValue();
             else
                 this.txtRespuesta.DataBindings.Add("Text", this._Negocio, "Respuesta", true);
 
-            if (this.txtEmail.DataBindings["Email"] != null)
+            if (this.txtEmail.DataBindings["Text"] != null)
                 this.txtEmail.DataBindings[0].ReadValue();
             else
                 this.txtEmail.DataBindings.Add("Text", this._Negocio, "Email", true);
 
-            if (this.nudNumDias.DataBindings["ValidezDias"] != null)
+            if (this.nudNumDias.DataBindings["Value"] != null)
                 this.nudNumDias.DataBindings[0].ReadValue();
             else
                 this.nudNumDias.DataBindings.Add("Value", this._Negocio, "ValidezDias",true);
             
-            if(this.chkEstudiante.DataBindings["SinCuenta"]!=null)
+            if(this.chkEstudiante.DataBindings["Checked"]!=null)
                 this.chkEstudiante.DataBindings[0].ReadValue();
             else
                 this.chkEstudiante.DataBindings.Add("Checked", this._Negocio, "SinCuenta",true);
