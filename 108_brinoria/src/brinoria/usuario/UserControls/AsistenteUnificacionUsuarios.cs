@@ -197,6 +197,21 @@ namespace brinoria.usuario.UserControls
                 lbError = true;
             }
 
+            if (_negocioUnificacion.UtilizarStrongPassword(ObtenerGrupoSeleccionado()))
+            {
+                if (txtPwd.Text.Contains(_negocioUnificacion._Usuario))
+                {
+                    msgError += "- La constraseña no puede contener el nombre de usuario." + Environment.NewLine;
+                    lbError = true;
+                }
+
+                if ((nudNumDias.Value < Password._Validez_Minima) || (nudNumDias.Value > Password._Validez_Maxima))
+                {
+                    msgError += "- " + string.Format("La validez debe ser un valor comprendido entre {0} y {1}", Password._Validez_Minima, Password._Validez_Maxima) + Environment.NewLine;
+                    lbError = true;
+                }
+            }
+
 
             if ((string.IsNullOrWhiteSpace(txtPregunta.Text)) || (string.IsNullOrWhiteSpace(txtRespuesta.Text)))
             {
