@@ -201,6 +201,7 @@ namespace brinoria.usuario.UserControls
 
             _oArbolDefinicionAccesos.NodoSelecionado += new ArbolAccesosUC.EventoSeleccionDeNodoHandler(Evento_NodoSelecionado);
             _oArbolDefinicionAccesos.MenuContextualNoPermitido += new ArbolAccesosUC.EventoMenuContextualNoPermitidoHandler(Evento_MenuContextualNoPermitido);
+            this.gridAccesosPpal.DenegarEntrada -= this.GridAccesosPpal_DenegarEntrada;
             this.gridAccesosPpal.DenegarEntrada += this.GridAccesosPpal_DenegarEntrada;
 
             _oArbolDefinicionAccesos.OpcionSeleccionada += new ArbolAccesosUC.EventoOpcionSeleccionadaHandler(Evento_EjecutarOpcionMenu);
