@@ -119,6 +119,7 @@ namespace brinoria.usuario.UserControls
 			_oArbolDefinicionAccesos.OpcionSeleccionada += Evento_EjecutarOpcionMenu;
 			_oArbolDefinicionAccesos.NodoSelecionado += Evento_NodoSelecionado;
 			_oArbolDefinicionAccesos.MenuContextualNoPermitido += Evento_MenuContextualNoPermitido;
+			gridAccesosPpal.DenegarEntrada -= GridAccesosPpal_DenegarEntrada;
 			gridAccesosPpal.DenegarEntrada += GridAccesosPpal_DenegarEntrada;
 		}
 
