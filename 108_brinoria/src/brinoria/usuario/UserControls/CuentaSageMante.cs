@@ -312,6 +312,7 @@ namespace brinoria.usuario.UserControls
 						}
 						else
 						{
+							_oUsuario._SinCuenta = false;
 							this.chkEstudiante.Checked = false;
 						}
 						
@@ -319,6 +320,7 @@ namespace brinoria.usuario.UserControls
 					}
 					else
 					{
+						_oUsuario._SinCuenta = false;
 						this.chkEstudiante.Checked = false;
 					}
 				}
