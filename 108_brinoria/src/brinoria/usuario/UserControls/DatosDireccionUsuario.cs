@@ -58,35 +58,35 @@ namespace brinoria.usuario.UserControls
             #region Binding atributo _Direccion
             // On repeat calls the binding already exists, so it is only re-read from
             // _ConfiguracionUsuario; adding it again would throw for a duplicate bound property.
-            if (txtDireccion.DataBindings["_Direccion"] != null)
+            if (txtDireccion.DataBindings["Text"] != null)
                 txtDireccion.DataBindings[0].ReadValue();
             else
                 txtDireccion.DataBindings.Add("Text", _negocioUnificacion._ConfiguracionUsuario, "_Direccion", true);
             #endregion
 
             #region Binding atributo _CodPostal
-            if (txtCodPos.DataBindings["_CodPostal"] != null)
+            if (txtCodPos.DataBindings["_Codigo"] != null)
                 txtCodPos.DataBindings[0].ReadValue();
             else
                 txtCodPos.DataBindings.Add("_Codigo", _negocioUnificacion._ConfiguracionUsuario, "_CodPostal", true);
             #endregion
 
             #region Binding atributo _Poblacion
-            if (txtPoblacion.DataBindings["_Poblacion"] != null)
+            if (txtPoblacion.DataBindings["Text"] != null)
                 txtPoblacion.DataBindings[0].ReadValue();
             else
                 txtPoblacion.DataBindings.Add("Text", _negocioUnificacion._ConfiguracionUsuario, "_Poblacion", true);
             #endregion
 
             #region Binding atributo _Provincia
-            if (txtProvincia.DataBindings["_Provincia"] != null)
+            if (txtProvincia.DataBindings["Text"] != null)
                 txtProvincia.DataBindings[0].ReadValue();
             else
                 txtProvincia.DataBindings.Add("Text", _negocioUnificacion._ConfiguracionUsuario, "_Provincia", true);
             #endregion
 
             #region Binding atributo _Pais
-            if (txtPais.DataBindings["_Pais"] != null)
+            if (txtPais.DataBindings["_Codigo"] != null)
                 txtPais.DataBindings[0].ReadValue();
             else
                 txtPais.DataBindings.Add("_Codigo", _negocioUnificacion._ConfiguracionUsuario, "_Pais", true);
@@ -110,20 +110,20 @@ namespace brinoria.usuario.UserControls
             else // solicitud 5480
             {
                 // With more than one group, only rows marked as main group (pripal) are
-                // candidates. If none or one is marked, Rows[0] of the table is used, so an empty
-                // _Grupos fails here.
+                // candidates. If one is marked it is used; if none, Rows[0] of the table is used,
+                // so an empty _Grupos fails here.
                 DataRow[] drGrupos = _negocioUnificacion._DatosUsuario._Grupos.Select("pripal = true");
                 if(drGrupos.Length > 1)
                 {
                     // Forzamos a seleccionar el de grupo valor más inferior
-                    _negocioUnificacion._DatosUsuario._Grupos.DefaultView.Sort = "codigo ASC";
-                    // Sorting replaces _Grupos with a sorted copy, but drGrupos was selected from
-                    // the earlier table, so drGrupos[0] keeps the order of the earlier selection.
+                    _negocioUnificacion._DatosUsuario._Grupos.DefaultView.Sort = "grupo ASC";
+                    // Sorting replaces _Grupos with a sorted copy; the marked rows are selected
+                    // again from it in group order.
                     _negocioUnificacion._DatosUsuario._Grupos = _negocioUnificacion._DatosUsuario._Grupos.DefaultView.ToTable();
-                    sGrupo = drGrupos[0]["grupo"].ToString();
+                    sGrupo = _negocioUnificacion._DatosUsuario._Grupos.Select("pripal = true", "grupo ASC")[0]["grupo"].ToString();
                 }
                 else
-                    sGrupo = _negocioUnificacion._DatosUsuario._Grupos.Rows[0]["grupo"].ToString();
+                    sGrupo = (drGrupos.Length == 1 ? drGrupos[0] : _negocioUnificacion._DatosUsuario._Grupos.Rows[0])["grupo"].ToString();
             }
 
             // Builds the database name "COMU" + group, with trailing spaces trimmed and "]"

@@ -110,13 +110,13 @@ namespace brinoria.usuario.UserControls
             else
             {
                 DataRow[] lbGrupoPrincipal = _negocioUnificacion._DatosUsuario._Grupos.Select("pripal = true");
-                // With two or more principal groups the table is re-sorted by codigo, but the
-                // chosen row still comes from the selection taken before sorting.
+                // With two or more principal groups the table is re-sorted by group, and the
+                // lowest principal group is taken from the sorted copy.
                 if (lbGrupoPrincipal.Length > 1)
                 {
-                    _negocioUnificacion._DatosUsuario._Grupos.DefaultView.Sort = "codigo ASC";
+                    _negocioUnificacion._DatosUsuario._Grupos.DefaultView.Sort = "grupo ASC";
                     _negocioUnificacion._DatosUsuario._Grupos = _negocioUnificacion._DatosUsuario._Grupos.DefaultView.ToTable();
-                    lcBaseDatos = lbGrupoPrincipal[0]["grupo"].ToString();
+                    lcBaseDatos = _negocioUnificacion._DatosUsuario._Grupos.Select("pripal = true", "grupo ASC")[0]["grupo"].ToString();
                 }
                 else
                 {
