@@ -51,10 +51,10 @@ namespace brinoria.usuario.UserControls
         /// </summary>
         public override void _Binding()
         {
-            // The lookup key is the bound data member, so it must match the property name passed
-            // to Add below; renaming one without the other adds a duplicate binding on the next
-            // call.
-            if(txtNombre.DataBindings["_Nombre"] != null)
+            // The lookup key is the bound control property, so it must match the property name
+            // passed to Add below; renaming one without the other adds a duplicate binding on the
+            // next call.
+            if(txtNombre.DataBindings["Text"] != null)
             {
                 txtNombre.DataBindings[0].ReadValue();
             }
@@ -63,7 +63,7 @@ namespace brinoria.usuario.UserControls
                 txtNombre.DataBindings.Add("Text", _negocioUnificacion._ConfiguracionUsuario, "_Nombre", true);
             }
 
-            if (txtApellidos.DataBindings["_Apellidos"] != null)
+            if (txtApellidos.DataBindings["Text"] != null)
             {
                 txtApellidos.DataBindings[0].ReadValue();
             }
@@ -72,7 +72,7 @@ namespace brinoria.usuario.UserControls
                 txtApellidos.DataBindings.Add("Text", _negocioUnificacion._ConfiguracionUsuario, "_Apellidos", true);
             }
 
-            if (txtTelefono.DataBindings["_Telefono"] != null)
+            if (txtTelefono.DataBindings["Text"] != null)
             {
                 txtTelefono.DataBindings[0].ReadValue();
             }
@@ -81,7 +81,7 @@ namespace brinoria.usuario.UserControls
                 txtTelefono.DataBindings.Add("Text", _negocioUnificacion._ConfiguracionUsuario, "_Telefono", true);
             }
 
-            if (txtSelFichero.DataBindings["_Foto"] != null)
+            if (txtSelFichero.DataBindings["_Text"] != null)
             {
                 txtSelFichero.DataBindings[0].ReadValue();
             }
@@ -120,9 +120,9 @@ namespace brinoria.usuario.UserControls
                 }
                 else
                 {
-                    // A single principal group or none both fall back to the first row in current
-                    // order; an empty group table throws here.
-                    lcBaseDatos = _negocioUnificacion._DatosUsuario._Grupos.Rows[0]["grupo"].ToString();
+                    // A single principal group is used; with none the first row in current order
+                    // is used, and an empty group table throws here.
+                    lcBaseDatos = (lbGrupoPrincipal.Length == 1 ? lbGrupoPrincipal[0] : _negocioUnificacion._DatosUsuario._Grupos.Rows[0])["grupo"].ToString();
                 }
             }
 
