@@ -150,9 +150,8 @@ namespace brinoria.usuario.UserControls
         /// <returns>True si los cambios se guardaron correctamente</returns>
         public bool _Guardar()
         {
-            // Returns true even when GuardarCambios shows an error or finds nothing to save,
-            // because GuardarCambios catches its own exceptions and returns normally; false only
-            // comes from an exception escaping it.
+            // Returns true even when GuardarCambios shows an error or finds nothing to save;
+            // false comes from an exception while saving, which GuardarCambios logs and rethrows.
             try
             {
                 GuardarCambios();
@@ -401,6 +400,7 @@ namespace brinoria.usuario.UserControls
             catch (Exception ex)
             {
                 DB.Registrar_Error(ex);
+                throw;
             }
         }
 
