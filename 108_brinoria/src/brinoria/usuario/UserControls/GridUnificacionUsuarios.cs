@@ -288,7 +288,7 @@ namespace brinoria.usuario.UserControls
                     if (!Convert.ToBoolean(row["activo"]))
                     {
                         lbUserIn = true;
-                        DataRow[] drEmpresa = ldtEmpresa.Select("codigo = " + row["grupo"]);
+                        DataRow[] drEmpresa = ldtEmpresa.Select("codigo = '" + Convert.ToString(row["grupo"]).Replace("'", "''") + "'");
                         if (drEmpresa.Length > 0)
                         {
                             lcMensaje = lcMensaje + "Grupo " + row["grupo"] + " - " + drEmpresa[0]["nombre"] + Environment.NewLine;
