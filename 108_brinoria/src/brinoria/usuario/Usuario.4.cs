@@ -54,6 +54,12 @@ namespace brinoria.usuario
                 listaRestocon = enumerable.ToList();
             }
 
+            if (listaRestocon.Count.Equals(0))
+            {
+                datosGrupos = null;
+                return false;
+            }
+
             var originalTable = listaRestocon.CopyToDataTable();
             // Key columns are removed only from the table that is displayed. The rows behind it
             // keep them for the query built later.
