@@ -261,6 +261,17 @@ namespace brinoria.usuario
 
             GrupoEmpresaUnificado.SetField("SEL", true);
 
+            if (rowsToUpdate.Count == 0)
+            {
+                // No other group to copy to, so only the current group is saved.
+                datosGrupos = new List<brinoria.usuario.interficies.IAccesoMultigrupo>()
+                {
+                    datosAcceso
+                };
+
+                return false;
+            }
+
             //Preparamos la tabla columnas que quedaran visibles
             var dtParaRejilla = rowsToUpdate.CopyToDataTable();
             // USUARIO and CODIGO are hidden from the grid. Rows are matched back later by
