@@ -596,9 +596,9 @@ namespace brinoria.usuario
 		public bool _Denegar_Entrada()
 		{
 			bool llStatus = this._Entrada;
-			// The toggle matches on NOMBRE, while the in-memory flag is flipped whether or not a
+			// The toggle matches on CODIGO, while the in-memory flag is flipped whether or not a
 			// row was updated.
-			DB.SQLExec(string.Format("UPDATE {0} SET ENTRADA = {1} WHERE NOMBRE = {2} AND CODIGO <> 'SUPERVISOR' ", DB.SQLDatabase("COMUNES", "USUARIOS"), (!llStatus ? 1 : 0), DB.SQLString(this._Codigo)));
+			DB.SQLExec(string.Format("UPDATE {0} SET ENTRADA = {1} WHERE CODIGO = {2} AND CODIGO <> 'SUPERVISOR' ", DB.SQLDatabase("COMUNES", "USUARIOS"), (!llStatus ? 1 : 0), DB.SQLString(this._Codigo)));
 			this._Entrada = !llStatus;
 			return !llStatus;
 		}
