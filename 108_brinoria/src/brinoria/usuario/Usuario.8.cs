@@ -498,7 +498,7 @@ namespace brinoria.usuario
             }
 
             string incidenciasPassword = "";
-            if (ExtensionesFUNCTIONS.__IsStrongPassword(tcPassword, ref incidenciasPassword, Password._Longitud_Minima,
+            if (!ExtensionesFUNCTIONS.__IsStrongPassword(tcPassword, ref incidenciasPassword, Password._Longitud_Minima,
                                                            Password._Longitud_Maxima, Password._Requerir_Especiales, true, true, false))
             {
                 auxMensajeError = auxMensajeError + incidenciasPassword;
@@ -654,7 +654,7 @@ namespace brinoria.usuario
 
                 // Revisar condiciones del código
                 bool lbCondicion = true;
-                if (!FUNCTIONS._EvaluarCondicionFinal(sChkSum, lbCondicion))
+                if (!FUNCTIONS._EvaluarCondicionFinal(sConexion, lbCondicion))
                 {
                     drEsp.Delete();
                 }
@@ -714,7 +714,7 @@ namespace brinoria.usuario
 
         public static bool? _EstadoGestionNovicap()
         {
-            using (var oUsuario = brinoria.usuario.Usuario._This)
+            var oUsuario = brinoria.usuario.Usuario._This;
             {
                 if (!oUsuario._IsSuperUser)
                 {
