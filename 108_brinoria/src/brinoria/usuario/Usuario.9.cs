@@ -185,7 +185,7 @@ namespace brinoria.usuario
 			bool tlsystemuser = tlSystemUser;
 			bool tlNetworkService = false;
 			List<string> lstParametrosExtraReales = null;
-			_CrearTareaAutomaticaCustomService(tcTaskName, tcTaskDescription, tcPantalla, null, null, lstDiasSemana, tcHorasMinutos, lstParametrosExtra, tnIntervalo, tbSilentModeOnOk, toUsuario, tlsystemuser, tlNetworkService, lstParametrosExtraReales);
+			_CrearTareaAutomaticaCustomService(tcTaskName, tcTaskDescription, tcPantalla, null, null, lstDiasSemana, tcHorasMinutos, lstParametrosExtra, tnIntervalo, tbSilentModeOnOk, toUsuario, tlNetworkService, tlsystemuser, lstParametrosExtraReales);
 		}
 
 		/// <summary>
@@ -196,7 +196,7 @@ namespace brinoria.usuario
 			bool tlsystemuser = tlSystemUser;
 			bool tlNetworkService = false;
 			List<string> lstParametrosExtraReales = null;
-			_CrearTareaAutomaticaCustomService(tcTaskName, tcTaskDescription, tcPantalla, tlstMonth, tlstDaysMonth, lstDiasSemana, tcHorasMinutos, lstParametrosExtra, tnIntervalo, tbSilentModeOnOk, toUsuario, tlsystemuser, tlNetworkService, lstParametrosExtraReales);
+			_CrearTareaAutomaticaCustomService(tcTaskName, tcTaskDescription, tcPantalla, tlstMonth, tlstDaysMonth, lstDiasSemana, tcHorasMinutos, lstParametrosExtra, tnIntervalo, tbSilentModeOnOk, toUsuario, tlNetworkService, tlsystemuser, lstParametrosExtraReales);
 		}
 
 		/// <summary>
