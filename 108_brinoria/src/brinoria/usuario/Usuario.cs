@@ -684,7 +684,7 @@ namespace brinoria.usuario
             {
                 if (this._lisCampos.ContainsKey("FEC_VALIDA"))
                 {
-                    this._lisCampos["FEC_VALIDA"]._NewVal = null;
+                    this._lisCampos["FEC_VALIDA"]._NewVal = value;
                 }
             }
         }
@@ -692,7 +692,7 @@ namespace brinoria.usuario
         {
             get
             {
-                if (this._lisCampos.ContainsKey("ULT_FECHA") && _lisCampos["ULT_FECHA"]._NewVal != null)
+                if (this._lisCampos.ContainsKey("ULT_FECHA") && _lisCampos["ULT_FECHA"]._NewVal != null && _lisCampos["ULT_FECHA"]._NewVal != DBNull.Value)
                 {
                     return Convert.ToDateTime(this._lisCampos["ULT_FECHA"]._NewVal);
                 }
