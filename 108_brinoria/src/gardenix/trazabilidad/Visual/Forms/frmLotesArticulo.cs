@@ -259,7 +259,7 @@ namespace gardenix.trazabilidad.Visual.Forms
                         // opens on the first batch. The lookup by column name depends on the
                         // report returning "Lote", plus "Color" and "Talla" when colours are on.
                         ewgridDatos.CurrentCell = ewgridDatos.FirstDisplayedCell;
-                        rowIndex = ewgridDatos.CurrentCell.RowIndex;
+                        rowIndex = ewgridDatos.CurrentCell != null ? ewgridDatos.CurrentCell.RowIndex : 0;
                         lote = ewgridDatos["Lote", rowIndex].Value.ToString();
                         if (_lColor)
                         {
