@@ -97,9 +97,10 @@ namespace Sage.ConnectedServicesHub.Control.WinForm
                 IsCompleteInitialize = true;
                 WebBrowserControl.CoreWebView2.Settings.AreDefaultContextMenusEnabled = false;
                 // JavaScript dialogs are not shown by default. They are only raised through
-                // CoreWebView2's ScriptDialogOpening, which this class never subscribes
-                // _ScriptDialogOpening to.
+                // CoreWebView2's ScriptDialogOpening, which this class forwards to
+                // _ScriptDialogOpening.
                 WebBrowserControl.CoreWebView2.Settings.AreDefaultScriptDialogsEnabled = false;
+                WebBrowserControl.CoreWebView2.ScriptDialogOpening += (s, a) => _ScriptDialogOpening?.Invoke(s, a);
                 WebBrowserControl.CoreWebView2.Settings.AreBrowserAcceleratorKeysEnabled = false;
                 WebBrowserControl.NavigationStarting += WebBrowserControl_Navigating;
                 WebBrowserControl.NavigationCompleted += WebBrowserControl_NavigationCompleted;
