@@ -139,7 +139,7 @@ namespace sage._50
           // Older add-on config tables lack MAXLONG and the width and padding columns, so the else
           // branch supplies 0 widths, empty padding and left padding (1) so both queries give the
           // same columns.
-          if (DB.SQLExisteCampo(cAddon, "CONFIG", "MAXLONG"))
+          if (DB.SQLExisteCampo(cClaveCampo, "CONFIG", "MAXLONG"))
           {
             cSql = "SELECT CLAVE, DB, FICHERO, NOMBRE, MINLONG, MAXLONG, DEFECTO, IZQDER FROM " + DB.SQLDatabaseReal(cClaveCampo, "CONFIG")
                   + " WHERE PRINCIPAL=" + DB.SQLTrue()
