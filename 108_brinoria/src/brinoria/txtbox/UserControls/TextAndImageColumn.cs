@@ -97,11 +97,12 @@ namespace brinoria.txtbox.UserControls
     /// </summary>
     public override object Clone()
     {
-        // base.Clone copies style but not these private fields, so the image and its size are
-        // copied by hand.
+        // base.Clone copies style but not these private fields, so the image, its size and its
+        // drawn width are copied by hand.
         TextAndImageCell cell = (TextAndImageCell)base.Clone();
         cell._imageValue = this._imageValue;
         cell._imageSize = this._imageSize;
+        cell._nAnchoImagen = this._nAnchoImagen;
         return cell;
     }
 
