@@ -251,6 +251,7 @@ namespace Tests.GardenixTrazabilidad
     /// lot tables, where it stops, as no SQL Server is here; the statements are captured and cancelled. Some stop
     /// a step later, sorting the empty tables the cancelled queries give back.
     /// </summary>
+    [Collection("Sesion108")]
     public class GardenixTrazabilidadListadosTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();

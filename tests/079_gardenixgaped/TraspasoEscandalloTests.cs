@@ -13,6 +13,7 @@ namespace Tests.GardenixGaped
     /// The order-management add-on on the transfer dialog of a sales order (gaped._BindForm("frmTraspaso")): once shown,
     /// the units to transfer of a kit component's line can't be changed.
     /// </summary>
+    [Collection("Sesion108")]
     public class TraspasoEscandalloTests : IDisposable
     {
         private static readonly string[] _aGlobales = { "wo_lotesconfig", "wc_point", "wc_separator", "wc_any", "wc_empresa", "wc_usuario", "wd_periodoini", "wd_periodofin" };

@@ -164,4 +164,177 @@ namespace Tests.Brinoria
             Assert.Equal("12", Codigo(typeof(txtPeriodoRetencionDesdeHasta), "12"));
         }
     }
+
+    /// <summary>
+    /// The customer box that also takes potential customers, and the order number range filter,
+    /// as their screens use them. Statements are captured at DB._SQLEXEC_Before; those a test
+    /// answers are served from the program's query cache, the rest cancelled (no SQL Server here).
+    /// </summary>
+    [Collection("Sesion108")]
+    public class CajasClienteYRangosTests : IDisposable
+    {
+        private const string CLIENTE = "SELECT TOP 1 * FROM [2024AB].dbo.CLIENTES WHERE CODIGO = '4300099'";
+        private const string POTENCIAL = "SELECT TOP 1 * FROM [2024AB].dbo.PRCLIENT WHERE CODIGO = '4300099'";
+
+        private readonly ITestOutputHelper _oSalida;
+        private readonly List<string> _lstSql = new List<string>();
+        private readonly List<Tuple<Func<string, bool>, DataTable>> _lstRespuestas = new List<Tuple<Func<string, bool>, DataTable>>();
+        private readonly List<string> _lstEnCache = new List<string>();
+        private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
+        private readonly List<KeyDiccionarioLenCampos> _lstLongitudes = new List<KeyDiccionarioLenCampos>();
+        private readonly string _cDbComunes = DB.DbComunes;
+        private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
+
+        public CajasClienteYRangosTests(ITestOutputHelper toSalida)
+        {
+            _oSalida = toSalida;
+            DB.DbComunes = "COMU0001";
+            DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." } };
+            DB._SQLEXEC_Before += Capturar;
+            DB._SetTimeCacheTo(1);
+            Global("wl_designmode", false);
+            Global("wo_lotesconfig", new LotesConfig());
+            var loLongitudes = DiccionarioFactory.GetDiccionarioLenCampos();
+            foreach (KeyDiccionarioLenCampos leCampo in Enum.GetValues(typeof(KeyDiccionarioLenCampos)))
+                if (!loLongitudes.TryGetValue(leCampo, out int lnLongitud))
+                {
+                    loLongitudes.SetValue(leCampo, 8);
+                    _lstLongitudes.Add(leCampo);
+                }
+        }
+
+        public void Dispose()
+        {
+            DB._SQLEXEC_Before -= Capturar;
+            DB._SetTimeCacheTo(0);
+            _lstEnCache.ForEach(s => MemoryCache.Default.Remove(s));
+            DB.DbComunes = _cDbComunes;
+            DB._oAliasDB = _oAliasDB;
+            _lstLongitudes.ForEach(l => DiccionarioFactory.GetDiccionarioLenCampos().Remove(l));
+            foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
+            {
+                if (loGlobal.Value == null)
+                    DiccionarioFactory.GetDiccionarioGlobal().Remove(loGlobal.Key);
+                else
+                    EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
+            }
+        }
+
+        // Sets a global of the session for this test; Dispose puts the value it had back.
+        private void Global(string tcNombre, object toValor)
+        {
+            if (!_dicGlobales.ContainsKey(tcNombre))
+                _dicGlobales[tcNombre] = DiccionarioFactory.GetDiccionarioGlobal().TryGetValue(tcNombre, out object loValor) ? loValor : null;
+            EW_GLOBAL.ValorEnClave_VarGlob(tcNombre, toValor);
+        }
+
+        private void Capturar(ref string tcSql, ref bool tlOk)
+        {
+            string lcSql = tcSql;
+            _lstSql.Add(lcSql);
+            DataTable ldt = _lstRespuestas.Where(r => r.Item1(lcSql)).Select(r => r.Item2).FirstOrDefault();
+            if (ldt != null)
+            {
+                MemoryCache.Default.Set(lcSql, ldt.Copy(), DateTimeOffset.Now.AddMinutes(1));
+                _lstEnCache.Add(lcSql);
+            }
+            tlOk = ldt != null;
+        }
+
+        // The screen shows the customer typed in the box (frmDocumentosPresupuestosPorCliente's
+        // _UpdateCodigoCliente). 4300099 is neither a customer nor a potential customer: the box
+        // looks it up as both, says so once and stays in customer mode, without looking it up as a
+        // customer again. (Were it looked up again, the record is there by then, so the run ends.)
+        [Fact]
+        public void UnCodigoQueNoEsClienteNiPotencial_SeAvisaSinVolverABuscarlo()
+        {
+            var ldtCliente = new DataTable();
+            ldtCliente.Columns.Add("CODIGO");
+            ldtCliente.Rows.Add("4300099");
+            _lstRespuestas.Add(Tuple.Create<Func<string, bool>, DataTable>(s => s == CLIENTE && _lstSql.Contains(POTENCIAL), ldtCliente));
+
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                using (var loVentana = new Form())
+                {
+                    var loCaja = new ucClienteNormalPotencial();
+                    loVentana.Controls.Add(loCaja);
+                    loVentana.Show();
+                    ((ewtxtcodlabel)VentanaPrograma.Campo(loCaja, "txtCliente1"))._GetTextBox().Text = "4300099";
+                    loCaja._ShowCliente("");
+                    return loCaja._EsFuturoCliente;
+                }
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+            _lstSql.ForEach(s => _oSalida.WriteLine("sql: " + s));
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal(false, loResultado.Estado);
+            Assert.Contains(POTENCIAL, _lstSql);
+            Assert.True(_lstSql.LastIndexOf(CLIENTE) < _lstSql.IndexOf(POTENCIAL), "the code was looked up as a customer again after the message");
+        }
+
+        // An order number range (txtNumeroPEDDesdeHasta) of one series: from 1 (the end "to" takes
+        // 1 too), the user types 20 as "to", then corrects "from" to 5. The range 5 to 20 is kept.
+        [Fact]
+        public void UnRangoDePedidos_AlCorregirElInicio_ConservaElFinal()
+        {
+            string[] laRango = ((string)RangoDePedidos(loFiltro =>
+            {
+                loFiltro._oFiltroDesde._Numero = "1";
+                loFiltro._oFiltroHasta._Numero = "20";
+                loFiltro._oFiltroDesde._Numero = "5";
+                return loFiltro._oFiltroDesde._Letra + "|" + loFiltro._Desde + "|" + loFiltro._Hasta;
+            })).Split('|');
+
+            Assert.Equal(laRango[0] + "5".PadLeft(8), laRango[1]);
+            Assert.Equal(laRango[0] + "20".PadLeft(8), laRango[2]);
+        }
+
+        // The same range, 5 to 20; the user then ticks "Todos": the filter takes every order, its
+        // ends are emptied and the box stays ticked.
+        [Fact]
+        public void UnRangoDePedidos_AlMarcarTodos_SeVaciaYQuedaMarcado()
+        {
+            object loEstado = RangoDePedidos(loFiltro =>
+            {
+                loFiltro._oFiltroDesde._Numero = "5";
+                loFiltro._oFiltroHasta._Numero = "20";
+                loFiltro._Todos = true;
+                return loFiltro._Todos + "|" + loFiltro._Desde + "|" + loFiltro._Hasta + "|" + loFiltro._oFiltroDesde._Numero + "|" + loFiltro._oFiltroHasta._Numero;
+            });
+
+            Assert.Equal("True||||", loEstado);
+        }
+
+        // Builds the range on a window, with the series the user works with: "AB", the company's
+        // default letter; toTeclear gives what the test reads of it.
+        private object RangoDePedidos(Func<txtNumeroPEDDesdeHasta, object> toTeclear)
+        {
+            Global("wl_serfact", true);
+            Global("wl_torbetro", false);
+            Global("wc_letratpv", "");
+            Global("wc_letra", "AB");
+            var ldtLetras = new DataTable();
+            ldtLetras.Columns.Add("codigo", typeof(string));
+            ldtLetras.Columns.Add("nombre", typeof(string));
+            ldtLetras.Rows.Add("AB", "AB    SERIE AB");
+            _lstRespuestas.Add(Tuple.Create<Func<string, bool>, DataTable>(s => s.Contains("letras"), ldtLetras));
+
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                using (var loVentana = new Form())
+                {
+                    var loFiltro = new txtNumeroPEDDesdeHasta();
+                    loVentana.Controls.Add(loFiltro);
+                    loVentana.Show();
+                    return toTeclear(loFiltro);
+                }
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+
+            Assert.Empty(loResultado.Errores);
+            return loResultado.Estado;
+        }
+    }
 }

@@ -667,5 +667,115 @@ namespace Tests.Brinoria
             Assert.Empty(loResultado.Errores);
             Assert.Contains(_lstSql, s => s.Contains("FROM [COMU0001].dbo.COMPRAS WHERE BAJA = '' AND ARTICULO = 'ART1' AND ALMACEN = 'OPS'"));
         }
+
+        // 26. An assembly's transfer cancelled after the assembly was transferred again by another
+        // document (the latest movement of its history; MontajeDocStockTraspaso._Cancelar_Traspaso_Serie,
+        // as the transfer line's deletion calls it): the assembly stays in the warehouse of that
+        // later transfer, in MODELO as in COMPRAS.
+        [Fact]
+        public void TraspasoDeMontajeCanceladoTrasOtroTraspaso_ElMontajeSigueEnSuAlmacen()
+        {
+            Respuesta("SELECT SERIE,CAST(FECHA as DATE) as FECHA,HORA,DOCUMENTO,NUMERO,CUENTA,MOVIMIENTO,USUARIO,COSTE,PRECIO,OBSERVA,ORDENADOR,MODELO, VISTA,EMPRESA,UBICA,LOTE,COALESCE(FECHADOC,FECHA) AS FECHADOC  FROM [COMU0001].dbo.HISSERIE WHERE MODELO= 'M1' AND MOVIMIENTO IN ('A','B','M') ",
+                      "serie,fecha,hora,documento,numero,movimiento,observa,empresa,fechadoc", "", "2024-05-10", "2024-05-10 10:00:00", "TRASPASO", "         9  ", "M", "Traspaso serie almacén A2 a A3", "01", "2024-05-10");
+            Respuesta("SELECT TOP 1 COSTE FROM [COMU0001].dbo.MODELO WHERE CODIGO = 'M1'", "COSTE", 0m);
+            var loMontaje = new brinoria.serie.MontajeDocStockTraspaso("M1", LineaDeTraspaso());
+
+            loMontaje._Cancelar_Traspaso_Serie();
+            Escribir();
+
+            Assert.Contains(_lstSql, s => s.Contains("DELETE FROM [2024AB].dbo.TRASPSER"));
+            Assert.DoesNotContain(_lstSql, s => s.Contains("UPDATE [COMU0001].dbo.MODELO"));
+        }
+
+        // 27. The credit of a customer's deposited assembly deleted (MontajeDocVentaDeposito._Delete
+        // of the credit line, as the deposit's assemblies call it): the assembly goes back to the
+        // deposit it left, and so is no longer free.
+        [Fact]
+        public void AbonoDeUnMontajeEnDepositoBorrado_ElMontajeVuelveAlDepositoNoLibre()
+        {
+            // The assembly's history: the deposit it left with, then the credit that brought it back.
+            Respuesta("SELECT SERIE,CAST(FECHA as DATE) as FECHA,HORA,DOCUMENTO,NUMERO,CUENTA,MOVIMIENTO,USUARIO,COSTE,PRECIO,OBSERVA,ORDENADOR,MODELO, VISTA,EMPRESA,UBICA,LOTE,COALESCE(FECHADOC,FECHA) AS FECHADOC  FROM [COMU0001].dbo.HISSERIE WHERE MODELO= 'M1' AND MOVIMIENTO IN ('A','B') ",
+                      "serie,fecha,hora,documento,numero,movimiento,observa,empresa,fechadoc", "", "2024-05-01", "2024-05-01 10:00:00", "DEPOSITO", "         5A ", "B", "", "01", "2024-05-01")
+                .Rows.Add("", "2024-05-10", "2024-05-10 10:00:00", "DEPOSITO", "         6A ", "A", "", "01", "2024-05-10");
+            Respuesta("SELECT TOP 1 COSTE FROM [COMU0001].dbo.MODELO WHERE CODIGO = 'M1'", "COSTE", 0m);
+            var loDeposito = new brinoria.docsven.obveVanDEPOSITO { _Empresa = "01", _Numero = "6", _Letra = "A" };
+            var loLinea = new brinoria.docsven.obveVanLinDEPOSITO(loDeposito);
+
+            new brinoria.serie.MontajeDocVentaDeposito()._Delete("M1", loLinea, true);
+            Escribir();
+
+            string lcLote = _lstSql.Single(s => s.Contains("UPDATE [COMU0001].dbo.MODELO"));
+            string lcModelo = lcLote.Substring(lcLote.IndexOf("UPDATE [COMU0001].dbo.MODELO"));
+            lcModelo = lcModelo.Substring(0, lcModelo.IndexOf("WHERE CODIGO = 'M1'"));
+            Assert.Contains("NUM_DEPO = '         5A'", lcModelo);
+            Assert.Contains("ACCESO= 'N'", lcModelo);
+        }
+
+        // 28. A broken-down component of an assembly, made of a serial-tracked part (2 per unit)
+        // and a plain one (3 per unit), written for two assemblies as _Crear_Montajes writes it
+        // (Montaje._Afegir_Articulos_Montaje with the component's one entry): for each assembly,
+        // each unit of the serial part gets its line and the plain part 3 units, both under the
+        // broken-down article.
+        [Fact]
+        public void ComponenteDesglosadoDeUnMontaje_SusPartesSeEscribenPorUnidad()
+        {
+            DataTable ldtEscandallo = Respuesta("select * from [2024AB].dbo.ESCANDAL where articulo='P' order by linia", "articulo,linia,componente", "P", 1, "C1");
+            ldtEscandallo.Rows.Add("P", 2, "C2");
+            ldtEscandallo.Columns.Add("UNIDADES", typeof(decimal));
+            ldtEscandallo.Columns.Add("VENSERIE", typeof(bool));
+            ldtEscandallo.Rows[0]["UNIDADES"] = 2m;
+            ldtEscandallo.Rows[0]["VENSERIE"] = true;
+            ldtEscandallo.Rows[1]["UNIDADES"] = 3m;
+            ldtEscandallo.Rows[1]["VENSERIE"] = false;
+            Respuesta("SELECT TOP 1 DESGLOSE FROM [2024AB].dbo.ARTICULO WHERE CODIGO = 'C1'", "DESGLOSE", 0);
+            Respuesta("SELECT TOP 1 DESGLOSE FROM [2024AB].dbo.ARTICULO WHERE CODIGO = 'C2'", "DESGLOSE", 0);
+            Respuesta("SELECT TOP 1 DESGLOSE FROM [2024AB].dbo.ARTICULO WHERE CODIGO = 'P'", "DESGLOSE", 1);
+            var ldicComponente = new Dictionary<string, object> { { "modelo", "M1" }, { "linea", 1 }, { "articulo", "P" }, { "definicion", "Placa" }, { "coste", 0m }, { "precio", 0m }, { "unidades", 1m }, { "venserie", false } };
+
+            // The companies and code widths the parts' stock, read as they load, takes.
+            Global("wa_consolid", new[] { "01" });
+            Global("wa_empstock", new[] { "01" });
+            var loAnchos = brinoria.@global.Diccionarios.DiccionarioFactory.GetDiccionarioLenCampos();
+            var ldicAnteriores = new Dictionary<brinoria.@global.Diccionarios.KeyDiccionarioLenCampos, int?>();
+            foreach (var loAncho in new[] { Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo, 15), Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_almacen, 2),
+                                            Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_talla, 3), Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_color, 3) })
+            {
+                ldicAnteriores[loAncho.Item1] = loAnchos.TryGetValue(loAncho.Item1, out int lnAncho) ? lnAncho : (int?)null;
+                loAnchos.SetValue(loAncho.Item1, loAncho.Item2);
+            }
+            try
+            {
+                // Two assemblies, each loading the component's article from its entry, as _Crear_Montajes does.
+                foreach (string lcModelo in new[] { "M1", "M2" })
+                {
+                    ldicComponente["modelo"] = lcModelo;
+                    ldicComponente["linea"] = 1;
+                    var loArticulo = new brinoria.articulo.Articulo { _Codigo = Convert.ToString(ldicComponente["articulo"]) };
+                    loArticulo._Load();
+                    typeof(brinoria.serie.Montaje).GetMethod("_Afegir_Articulos_Montaje", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new brinoria.serie.Montaje(), new object[] { loArticulo, ldicComponente });
+                }
+            }
+            finally
+            {
+                foreach (var loAnterior in ldicAnteriores)
+                {
+                    if (loAnterior.Value.HasValue)
+                        loAnchos.SetValue(loAnterior.Key, loAnterior.Value.Value);
+                    else
+                        loAnchos.Remove(loAnterior.Key);
+                }
+                Escribir();
+            }
+
+            // Each insert's line, code, article, name, cost, type, price and units: the same for both assemblies.
+            var llstLineas = _lstSql.Where(s => s.StartsWith("insert into [COMU0001].dbo.COSTEMOD")).Select(s => s.Substring(s.IndexOf("getdate(), ") + 11)).ToList();
+            var laMontaje = new[]
+            {
+                "1, 'C-P', 'P', 'Placa', 0, 1, 0, 1, '', '', '' )", "1, 'C-C1', 'C1', 'Placa', 0, 0, 0, 1, '', '', '' )",
+                "1, 'C-P', 'P', 'Placa', 0, 1, 0, 1, '', '', '' )", "1, 'C-C1', 'C1', 'Placa', 0, 0, 0, 1, '', '', '' )",
+                "1, 'C-P', 'P', 'Placa', 0, 0, 0, 3, '', '', '' )", "1, 'C-C2', 'C2', 'Placa', 0, 0, 0, 3, '', '', '' )",
+            };
+            Assert.Equal(laMontaje.Concat(laMontaje), llstLineas);
+        }
     }
 }

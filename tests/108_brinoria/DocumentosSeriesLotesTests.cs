@@ -29,6 +29,7 @@ namespace Tests.Brinoria
         private readonly bool _lMostrarMensajes = EW_GLOBAL._lMostrarMensajes;
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
         private readonly Dictionary<KeyDiccionarioLenCampos, int?> _dicAnchos = new Dictionary<KeyDiccionarioLenCampos, int?>();
+        private readonly List<DB._SQLEXEC_Before_Delegate> _lstResponden = new List<DB._SQLEXEC_Before_Delegate>();
 
         public DocumentosSeriesLotesTests()
         {
@@ -53,9 +54,10 @@ namespace Tests.Brinoria
         public void Dispose()
         {
             DB._SQLEXEC_Before -= Capturar;
+            _lstResponden.ForEach(r => DB._SQLEXEC_Before -= r);
             DB._SetTimeCacheTo(0);
             // The answers and the TIPO_IVA columns given here are forgotten.
-            _lstRespuestas.ForEach(q => MemoryCache.Default.Remove(q));
+            lock (_lstRespuestas) _lstRespuestas.ForEach(q => MemoryCache.Default.Remove(q));
             DB._DeleteSchema("GESTION", "TIPO_IVA");
             DB._oAliasDB = _oAliasDB;
             DB.DbComunes = _cDbComunes;
@@ -112,6 +114,23 @@ namespace Tests.Brinoria
         {
             lock (_lstSql) _lstSql.Add(tcSql);
             tlOk = MemoryCache.Default.Contains(tcSql);
+        }
+
+        // What SQL Server would answer to every statement that holds the key, whatever the rest of
+        // its text (the serial operations send their reads from a task, too).
+        private void Responder(string tcClave, DataTable tdtRespuesta)
+        {
+            DB._SQLEXEC_Before_Delegate lResponder = (ref string tcSql, ref bool tlOk) =>
+            {
+                if (tcSql.Contains(tcClave))
+                {
+                    lock (_lstRespuestas) _lstRespuestas.Add(tcSql);
+                    MemoryCache.Default.Set(tcSql, tdtRespuesta, DateTimeOffset.Now.AddMinutes(1));
+                    tlOk = true;
+                }
+            };
+            DB._SQLEXEC_Before += lResponder;
+            _lstResponden.Add(lResponder);
         }
 
         private static void Pulsar(Form toForm, string tcBoton)
@@ -389,6 +408,65 @@ namespace Tests.Brinoria
 
             DataRow ldrRecuento = ldtCuenta.Rows.Cast<DataRow>().Single(r => Convert.ToString(r["tipo"]) == "R");
             Assert.Equal(new[] { 0m, 3m, 7m }, new[] { "unient", "unisal", "total" }.Select(c => Convert.ToDecimal(ldrRecuento[c])));
+        }
+
+        // 10. A delivery note's line with serial S1 deleted (SerieDocVenta._Delete, as the line's
+        // deletion calls it) when S1 was sold before on note 5 A: the serial goes back to that
+        // sale, with its number, customer and company.
+        [Fact]
+        public void VentaCanceladaDeUnaSerieVendidaAntes_VuelveALaVentaAnterior()
+        {
+            var loAlbaran = new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "7", _Letra = "A " };
+            var loLinea = new brinoria.docventatpv.obveVanLinTPV(loAlbaran);
+            Respuesta("SELECT TOP 1 COSTE FROM [COMU0001].dbo.COMPRAS WHERE SERIE = 'S1'", "COSTE", "10");
+            Responder(" FROM [2024AB].dbo.VENSER ", Tabla("serie", "S1"));
+            DataTable ldtAnterior = Tabla("SERIE,DOCUMENTO,NUMERO,CUENTA,MOVIMIENTO,OBSERVA,EMPRESA");
+            ldtAnterior.Columns.Add("FECHAHORA", typeof(DateTime));
+            ldtAnterior.Columns.Add("COSTE", typeof(decimal));
+            ldtAnterior.Columns.Add("PRECIO", typeof(decimal));
+            ldtAnterior.Rows.Add("S1", "VENTA", "         5A ", "430000001", "B", "", "01", new DateTime(2024, 3, 1), 10m, 20m);
+            Responder("SELECT * FROM (SELECT TOP(1) SERIE, DOCUMENTO, NUMERO, CUENTA, MOVIMIENTO, OBSERVA, EMPRESA, FECHA + CAST(HORA AS DATETIME) FECHAHORA", ldtAnterior);
+
+            new brinoria.serie.SerieDocVenta()._Delete(loLinea, false);
+
+            string lcRestitucion;
+            lock (_lstSql) lcRestitucion = _lstSql.Single(s => s.StartsWith("UPDATE [COMU0001].dbo.COMPRAS SET BAJA = 'S', VENTA = 0, ALB_DEPO = '', FEC_DEPO = null, ALB_VENTA = "));
+            Assert.Contains("ALB_VENTA = '         5A', FEC_VENTA = '2024-03-01T00:00:00', CLIENTE = '430000001', CODEMP = '01'", lcRestitucion);
+        }
+
+        // 11. A serial of the opening stock taken off its line (SerieDocStockInicial._Save_ValueToNull,
+        // as the serials screen saves it) when the opening stock is its only movement: nothing
+        // is restored, so none of its history is set aside as ignored.
+        [Fact]
+        public void SerieSinMovimientoAnteriorQuitadaDelStockInicial_NoApartaSuHistorico()
+        {
+            var loLineaInicial = new velnetor.StockINI.ArticuloStockINI(new velnetor.StockINI()) { _Linea = 1 };
+            Respuesta("SELECT TOP 1 COSTE FROM [COMU0001].dbo.COMPRAS WHERE SERIE = 'S1'", "COSTE", "10");
+            Responder("SELECT * FROM (SELECT TOP(1) SERIE, DOCUMENTO, NUMERO, CUENTA, MOVIMIENTO, OBSERVA, EMPRESA, FECHA + CAST(HORA AS DATETIME) FECHAHORA", Tabla("SERIE,DOCUMENTO,NUMERO,CUENTA,MOVIMIENTO,OBSERVA,EMPRESA,FECHAHORA,COSTE,PRECIO"));
+
+            new brinoria.serie.SerieDocStockInicial()._Save_ValueToNull("S1", loLineaInicial);
+
+            lock (_lstSql)
+            {
+                Assert.Contains(_lstSql, s => s.Contains("IF(1 = ( SELECT COUNT(*) FROM [COMU0001].dbo.HISSERIE HISSERIE LEFT JOIN "));
+                Assert.DoesNotContain(_lstSql, s => s.Contains("SET A.IGNORAR = CAST(1 as BIT)"));
+            }
+        }
+
+        // 12. Units typed on a sales order's line of an item with serials (SerieDocVenta._Show, as
+        // the line's units call it): the line's serials are shown (none yet here) and the units
+        // are taken.
+        [Fact]
+        public void UnidadesDeUnaLineaDePedido_SeTomanConSusSeries()
+        {
+            var loPedido = new brinoria.docsven.obveVanPED { _Empresa = "01", _Numero = "1" };
+            var loLinea = new brinoria.docsven.obveVanLinPED(loPedido);
+            string lcMensaje = "";
+
+            var loResultado = VentanaPrograma.Abrir(() => new brinoria.serie.SerieDocVenta()._Show(loLinea, brinoria.docsven.CampsDocVentaLin.Unidades, 2m, null, ref lcMensaje));
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal(true, loResultado.Estado);
         }
     }
 }

@@ -472,5 +472,33 @@ namespace Tests.Brinoria
             Assert.False(llTraspasado);
             Assert.Contains("ambas empresas no trabajan con las mismas opciones", lcMensaje);
         }
+
+        // 14. A till withdrawal (frmRetiros saves its line through Retiros._Save) whose row is not
+        // stored: the save says so, and accepting again inserts the line again, numbered among the
+        // lines of the withdrawal's own day (COB_PAGO is keyed by its date).
+        [Fact]
+        public void RetiroQueNoSeGuarda_SeInsertaDeNuevoEnSuDia()
+        {
+            var ldtMaxima = new DataTable();
+            ldtMaxima.Columns.Add("LINEA", typeof(int));
+            ldtMaxima.Rows.Add(4);
+            _dicRespuestas["SELECT MAX(LINEA) AS LINEA FROM [TPV2024AB].dbo.COB_PAGO"] = ldtMaxima;
+            var laGuardados = new List<bool>();
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                var loRetiro = new brinoria.tpv.Retiros { _Empresa = "01", _Caja = "01", _Fecha = new DateTime(2024, 5, 6) };
+                var loLinea = new brinoria.tpv.RetirosLinea(loRetiro) { _Importe = 20m, _Concepto = "BANCO" };
+                laGuardados.Add(loRetiro._Save(loLinea));
+                laGuardados.Add(loRetiro._Save(loLinea));
+                return null;
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+            _lstSql.ForEach(s => _oSalida.WriteLine("sql: " + s));
+
+            Assert.Equal(new[] { false, false }, laGuardados);
+            Assert.Equal(2, _lstSql.Count(s => s.StartsWith("Insert Into [TPV2024AB].dbo.COB_PAGO")));
+            Assert.DoesNotContain(_lstSql, s => s.StartsWith("UPDATE [TPV2024AB].dbo.COB_PAGO"));
+            Assert.All(_lstSql.Where(s => s.StartsWith("SELECT MAX(LINEA)")), s => Assert.Contains(DB.SQLString(new DateTime(2024, 5, 6)), s));
+        }
     }
 }

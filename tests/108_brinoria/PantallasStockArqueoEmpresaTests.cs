@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Caching;
 using System.Runtime.Serialization;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
@@ -138,6 +140,125 @@ namespace Tests.Brinoria
             Exception loError = EnHiloUI(() => loArqueo._Show_Print());
 
             Assert.Contains("frmReportAction._ShowDialog", loError?.StackTrace);
+        }
+
+        // frmArqueo's "Observaciones" stays enabled after a final count whose close was refused
+        // (parked tickets): the count has no number and no count is picked, so the notes typed
+        // there have no stored count to go to and nothing is written.
+        [Fact]
+        public void ObservacionesDeUnArqueoSinCerrar_NoSeGuardan()
+        {
+            var loArqueo = (brinoria.tpv.ArqueoTpv)FormatterServices.GetUninitializedObject(typeof(brinoria.tpv.ArqueoTpv));
+            loArqueo._Numeros = new Dictionary<string, string>();
+
+            Assert.False(loArqueo._Save_Observaciones());
+        }
+
+        // The scale's frame as the serial port hands it to Bascula (DataReceivedHandler ->
+        // parseReceivedData): one cut short before the end of the weight is a failed reading, not
+        // an exception on the port's thread.
+        [Fact]
+        public void TramaDeBasculaCortadaAntesDelPeso_EsUnaLecturaFallida()
+        {
+            var loBascula = new brinoria.tpv.Bascula();
+            loBascula._Todas_Variables["idp"] = "true";
+            loBascula._Todas_Variables["idpeso"] = "P";
+            loBascula._Todas_Variables["pesoposdesde"] = "1";
+            loBascula._Todas_Variables["pesoposhasta"] = "7";
+            object[] laArgumentos = { "P0012", 0m };
+
+            Assert.False((bool)typeof(brinoria.tpv.Bascula).GetMethod("parseReceivedData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loBascula, laArgumentos));
+        }
+
+        // A scale that sends the weight in grams without leading zeros and has the decimal point
+        // put in at three decimals: 50 g reads as 0.050 kg.
+        [Fact]
+        public void PesoDeBasculaConMenosCifrasQueDecimales_SeLeeConCerosDelante()
+        {
+            var loBascula = new brinoria.tpv.Bascula();
+            loBascula._Todas_Variables["pesoposdesde"] = "0";
+            loBascula._Todas_Variables["pesoposhasta"] = "2";
+            loBascula._Todas_Variables["insptodecimal"] = "true";
+            loBascula._Todas_Variables["cantdecimal"] = "3";
+            object[] laArgumentos = { "50", 0m };
+
+            typeof(brinoria.tpv.Bascula).GetMethod("parseReceivedData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loBascula, laArgumentos);
+
+            Assert.Equal(0.05m, (decimal)laArgumentos[1]);
+        }
+
+        // The till's count (frmArqueo -> ArqueoTpv._Load -> _Obtener_DataTable_Arqueo_Caja) of a
+        // company that keeps its books in euros: 100 USD taken in cash (90 EUR) and 10 USD
+        // withdrawn (9 EUR) leave 90 USD in the drawer, worth 81 EUR.
+        [Fact]
+        public void ArqueoConCobroYRetiradaEnDivisa_SumaCadaImporteConSuMoneda()
+        {
+            var laRespuestas = new Dictionary<string, DataTable>
+            {
+                { "SELECT TOP 1 DECIMALES FROM [2024AB].dbo.moneda WHERE codigo = 'EUR'", Tabla("DECIMALES", 2) },
+                { "select tikets.forma_cob as fcobro, tikets.moneda, Sum(tikets.entrega-tikets.cambio_e) as importediv,  max(ISNULL(fcobros.efectivo, 0)) as efectivo, ISNULL(Sum(Round(CASE WHEN moneda.cme=1 THEN (tikets.entrega-tikets.cambio_e)/tikets.cotizacion ELSE (tikets.entrega-tikets.cambio_e)*tikets.cotizacion END,2)), 0)  as importe from (([tpv].dbo.tikets inner join [2024AB].dbo.moneda on tikets.moneda=moneda.codigo) left join [tpv].dbo.f_cobros fcobros on tikets.forma_cob = fcobros.codigo) where tikets.ejercicio='2024           ' and tikets.empresa='01' and tikets.arqueo=0 and tikets.fecha<='2024-03-01T00:00:00' and tikets.caja='C1' group by tikets.forma_cob,tikets.moneda",
+                  Cobros("02", "USD", 100m, 90m) },
+                { "select ISNULL(f_cobros.codigo, space(2)) as fcobro, reposi.moneda, max(ISNULL(f_cobros.efectivo, 0)) as efectivo, Sum(reposi.reposicion) as importediv, ISNULL(Sum(CASE WHEN moneda.cme=1 THEN reposi.reposicion/reposi.cambio ELSE reposi.reposicion*reposi.cambio END), 0) as importe from (([tpv].dbo.reposi inner join [2024AB].dbo.moneda on reposi.moneda=moneda.codigo) left  join [tpv].dbo.f_cobros  on f_cobros.moneda = reposi.moneda and f_cobros.efectivo=1)  where reposi.ejercicio='2024           ' and reposi.empresa='01' and reposi.arqueo=0 and reposi.fecha<='2024-03-01T00:00:00' and reposi.caja='C1' group by f_cobros.codigo, reposi.moneda",
+                  Cobros() },
+                { "select ISNULL(f_cobros.codigo, space(2)) as fcobro, cob_pago.moneda, max(ISNULL(f_cobros.efectivo, 0)) as efectivo, Sum(cob_pago.importediv)*-1 as importediv, Sum(cob_pago.importe)*-1 as importe from ([tpv].dbo.cob_pago left  join [tpv].dbo.f_cobros  on f_cobros.moneda = cob_pago.moneda and f_cobros.efectivo=1  ) where cob_pago.ejercicio='2024           ' and cob_pago.empresa='01' and cob_pago.operacion='R'  and cob_pago.arqueo=0 and cob_pago.fecha<='2024-03-01T00:00:00' and cob_pago.caja='C1' group by f_cobros.codigo,cob_pago.moneda",
+                  Cobros("02", "USD", -10m, -9m) }
+            };
+            DB._SQLEXEC_Before_Delegate lResponder = (ref string tcSql, ref bool tlOk) => tlOk = laRespuestas.ContainsKey(tcSql);
+            foreach (KeyValuePair<string, DataTable> loRespuesta in laRespuestas)
+                MemoryCache.Default.Set(loRespuesta.Key, loRespuesta.Value, DateTimeOffset.Now.AddMinutes(1));
+            brinoria.empresa.Empresa loEmpresaAnterior = EW_GLOBAL._Empresa;
+            DB._SQLEXEC_Before += lResponder;
+            DB._SetTimeCacheTo(1);
+            try
+            {
+                EW_GLOBAL._Empresa = new brinoria.empresa.Empresa("01");
+                // The count as frmArqueo loads it for till C1 on 1 March (its settings need SQL Server).
+                var loArqueo = (brinoria.tpv.ArqueoTpv)FormatterServices.GetUninitializedObject(typeof(brinoria.tpv.ArqueoTpv));
+                foreach (var loCampo in new (string, object)[] {
+                    ("<_Addons>k__BackingField", new Dictionary<string, object>()), ("_lcMoneda_Empresa", "EUR"), ("_lcEmpresaActiva", "01"),
+                    ("_lcEjercicioActivo", "2024"), ("_lcCajaActiva", "C1"), ("_dFecha", new DateTime(2024, 3, 1)),
+                    ("_dicMonedas", new Dictionary<string, Dictionary<string, object>> { { "USD", new Dictionary<string, object> { { "grantotal", "#,##0.00" } } } }),
+                    ("_dicCotizacion", new Dictionary<string, decimal> { { "USD", 1.1m } }) })
+                    typeof(brinoria.tpv.ArqueoTpv).GetField(loCampo.Item1, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loArqueo, loCampo.Item2);
+                loArqueo._Cajas = new Dictionary<string, string>();
+                loArqueo._Numeros = new Dictionary<string, string>();
+                loArqueo._dtOperCaja_Vales_Efectuados = Tabla("importe", 0m);
+
+                loArqueo._Obtener_DataTable_Arqueo_Caja();
+
+                Assert.Equal(90m, loArqueo._dtArqueo_Caja.Rows.Cast<DataRow>().Single(r => (string)r["moneda"] == "USD")["importediv"]);
+                Assert.Equal(81m, loArqueo._ImporteArqueo);
+            }
+            finally
+            {
+                DB._SQLEXEC_Before -= lResponder;
+                DB._SetTimeCacheTo(0);
+                foreach (string lcSql in laRespuestas.Keys)
+                    MemoryCache.Default.Remove(lcSql);
+                EW_GLOBAL._Empresa = loEmpresaAnterior;
+            }
+        }
+
+        private static DataTable Tabla(string tcColumna, object toValor)
+        {
+            var ldt = new DataTable();
+            ldt.Columns.Add(tcColumna, toValor.GetType());
+            ldt.Rows.Add(toValor);
+            return ldt;
+        }
+
+        // The payment method's totals per currency that the count's queries answer.
+        private static DataTable Cobros(params object[] taFila)
+        {
+            var ldt = new DataTable();
+            ldt.Columns.Add("fcobro");
+            ldt.Columns.Add("moneda");
+            ldt.Columns.Add("efectivo", typeof(int));
+            ldt.Columns.Add("importediv", typeof(decimal));
+            ldt.Columns.Add("importe", typeof(decimal));
+            if (taFila.Length > 0)
+                ldt.Rows.Add(taFila[0], taFila[1], 1, taFila[2], taFila[3]);
+            return ldt;
         }
 
         // "Cobrar" in the plain search mode (the enum's default, which the form starts in) goes to

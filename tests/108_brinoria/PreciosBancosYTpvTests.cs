@@ -42,6 +42,7 @@ namespace Tests.Brinoria
             // The session's user (the program's own one: no row of it is read here).
             Global("wc_usuario", "SAGESYSTEM");
             Global("wd_periodoini", new DateTime(2024, 1, 1));
+            Global("wd_periodofin", new DateTime(2024, 12, 31));
             brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario();
             // No currency of the company is read yet: an entry reads none of its fields.
             Global("wc_moneda", "");
@@ -412,6 +413,31 @@ namespace Tests.Brinoria
                 }
             });
             Assert.Equal(new[] { 1, 2, 4, 5 }, loLineas);
+        }
+
+        // A printer saved from its screen (Impresora._Save writes the till's printer file,
+        // EWPRNSET.INF in the start folder wc_pathinicio, with the file object its load made)
+        // while its local printer was not looked at: the file keeps the mappings it held.
+        [Fact]
+        public void ImpresoraGuardada_ConservaLasEquivalenciasDelFichero()
+        {
+            string lcCarpeta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "prnset_" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(lcCarpeta);
+            string lcFichero = System.IO.Path.Combine(lcCarpeta, "EWPRNSET.INF");
+            System.IO.File.WriteAllText(lcFichero, "[Printers]\r\nTICKET=EPSON TM-T20\r\n");
+            Global("wc_pathinicio", lcCarpeta);
+            string lcTexto;
+            try
+            {
+                var loImpresora = new brinoria.tpv.Impresora();
+                Assert.True(new brinoria.tpv.Impresora.ewPrinterFile(loImpresora)._WriteFile());
+                lcTexto = System.IO.File.ReadAllText(lcFichero);
+            }
+            finally
+            {
+                System.IO.Directory.Delete(lcCarpeta, true);
+            }
+            Assert.Contains("TICKET=EPSON TM-T20", lcTexto);
         }
     }
 }

@@ -370,5 +370,63 @@ namespace Tests.Brinoria
 
             Assert.Equal("", loCodigo);
         }
+
+        // 17. A postal code, whose look-up reads the whole browser key (code, line, town,
+        // province) before its name, shows the town as its name, not the line.
+        [Fact]
+        public void CodigoPostal_MuestraLaPoblacion()
+        {
+            Responder("SELECT CODIGO,LINEA,POBLACION,PROVINCIA, POBLACION FROM", Tabla("CODIGO LINEA POBLACION PROVINCIA POBLACION1", "08201", "1", "Sabadell", "Barcelona", "Sabadell"));
+
+            object loNombre = Ejecutar(() =>
+            {
+                using (var loVentana = new Form())
+                {
+                    var loCaja = new txtCodPos();
+                    loVentana.Controls.Add(loCaja);
+                    loVentana.Show();
+                    loCaja._Mostrar_Mensaje = false;
+                    loCaja._GetTextBox().Text = "08201";
+                    loCaja.ewtextbox_Validated(loCaja._GetTextBox(), EventArgs.Empty);
+                    return loCaja._DescripcionCodigo;
+                }
+            }).Estado;
+
+            Assert.Equal("Sabadell", loNombre);
+        }
+
+        // 18. An invoice range from 9 to 15 of one series stays as given when the filter checks it.
+        [Fact]
+        public void RangoDeFacturas_SeMantiene()
+        {
+            object loHasta = Ejecutar(() =>
+            {
+                using (var loFiltro = new txtNumeroFACDesdeHasta())
+                {
+                    loFiltro._oFiltroDesde._Numero = "9";
+                    loFiltro._oFiltroHasta._Numero = "15";
+                    Asignar(loFiltro, "_lAntes_del_Load", false);
+                    Invocar(loFiltro, "_ValidarFiltro");
+                    return loFiltro._oFiltroHasta._Numero;
+                }
+            }).Estado;
+
+            Assert.Equal("15", loHasta);
+        }
+
+        // 19. The desktop's company panel of a company with no second name, address, postal code,
+        // town, province or phone leaves those lines blank.
+        [Fact]
+        public void DatosEmpresa_SinDatosQuedanEnBlanco()
+        {
+            object loTextos = Ejecutar(() =>
+            {
+                using (var loPanel = new txtDatosEmpresa())
+                    return string.Join("|", new[] { "ewlabelNombre2", "ewlabelDireccion", "ewlabelCodigoPostal", "ewlabelPoblacion", "ewlabelProvincia", "ewlabelTelefono" }
+                        .Select(n => ((Control)Campo(loPanel, n)).Text));
+            }).Estado;
+
+            Assert.Equal("|||||", loTextos);
+        }
     }
 }

@@ -16,6 +16,7 @@ namespace Tests.BrinoriaFunctions
     /// Members of FUNCTIONS followed from their callers: the statements they reach are captured
     /// and cancelled at DB._SQLEXEC_Before (no SQL Server here).
     /// </summary>
+    [Collection("Sesion108")]
     public class FuncionesDesdeSusLlamadasTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();
