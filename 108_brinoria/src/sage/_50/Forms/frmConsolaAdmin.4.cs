@@ -221,13 +221,14 @@ namespace sage._50.Forms
         }
         private void _ExecuteUpdate()
         {
-            string pathUpdate;
+            string pathUpdate = null;
             string currentVersion;
             string strIniServidor;
             string lctmpRaiz;
-            string lcBackup;
+            string lcBackup = null;
             string lcNombre;
             string lcMessageError = "";
+            bool llMovidoBackup = false;
             FileVersionInfo toFileVersionApplication = null;
 
             try
@@ -258,6 +259,7 @@ namespace sage._50.Forms
                         // After this move, pathUpdate no longer exists until the update recreates
                         // it or the backup is moved back.
                         Directory.Move(pathUpdate, lcBackup);
+                        llMovidoBackup = true;
                     }
 
                     _oProcessBar.UpdateGauge(30, "Iniciando actualización");
@@ -326,6 +328,20 @@ namespace sage._50.Forms
             catch (Exception ex)
             {
                 DB.Registrar_Error(ex);
+                // Restaura la carpeta de versión si se había movido al backup.
+                if (llMovidoBackup && Directory.Exists(lcBackup))
+                {
+                    try
+                    {
+                        if (Directory.Exists(pathUpdate))
+                            Directory.Delete(pathUpdate, true);
+                        Directory.Move(lcBackup, pathUpdate);
+                    }
+                    catch (Exception exRestore)
+                    {
+                        DB.Registrar_Error(exRestore);
+                    }
+                }
                 _ShowErrorUpdate("", null, ex);
             }
             finally
