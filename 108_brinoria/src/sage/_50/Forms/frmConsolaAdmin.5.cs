@@ -198,9 +198,9 @@ namespace sage._50.Forms
             string texto = "";
             DataRow tabla = ((DataRowView)this.ewgridActualizacion.CurrentRow.DataBoundItem).Row;
 
-            // Field<string> returns null for DBNull, so a row with no Mensaje throws on Trim. The
+            // Field<string> returns null for DBNull, so a row with no Mensaje shows empty text. The
             // bound source must be a DataTable, because DataBoundItem is cast to DataRowView.
-            texto = tabla.Field<string>("Mensaje").Trim();
+            texto = tabla.Field<string>("Mensaje")?.Trim() ?? "";
             ewtextboxActualizacion.Text = texto;
         }
 
@@ -404,9 +404,9 @@ namespace sage._50.Forms
             string texto = "";
             DataRow tabla = ((DataRowView)this.ewgridUsuarios.CurrentRow.DataBoundItem).Row;
 
-            // Field<string> returns null for DBNull, so a row with no Adicional value throws on
-            // Trim.
-            texto = tabla.Field<string>("adicional").Trim();
+            // Field<string> returns null for DBNull, so a row with no Adicional value shows empty
+            // text.
+            texto = tabla.Field<string>("adicional")?.Trim() ?? "";
             ewtextboxUsuarios.Text = texto;
         }
         #endregion
