@@ -218,6 +218,7 @@ namespace sage._50.Forms
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1,
                     System.Windows.Forms.DialogResult.OK);
                 this.Close();
+                return;
             }
 
             // The config must load before ConfigurarBrowser runs, because the browser reads
@@ -227,6 +228,7 @@ namespace sage._50.Forms
                 _MessageBox(_oConfig._MessageError, MessageBoxButtons.OK, MessageBoxIcon.Exclamation,
                     MessageBoxDefaultButton.Button1, System.Windows.Forms.DialogResult.OK);
                 this.Close();
+                return;
             }
 
             // If no tag can be offered for lookup, the console is closed.
