@@ -107,7 +107,7 @@ namespace sage._50.Forms
               }
               else
               {
-                var lcFullName = Path.Combine(lcNuevoPath, Path.GetFileName(lcPathCopyImage));
+                var lcFullName = value.Trim();
                 var lbCompare = false;
 
                 // Identical images count as the same file, so the user is not asked to overwrite.
