@@ -36,7 +36,7 @@ namespace sage._50.Forms
 			bool reiniciar;
 			// A restart warning appears only when the worker's result reads as true. Any result
 			// that does not parse as a boolean shows nothing.
-			if (bool.TryParse(e.Result.ToString(), out reiniciar) && reiniciar)
+			if (e.Error == null && bool.TryParse(e.Result.ToString(), out reiniciar) && reiniciar)
 			{
 				_CreateWarning(new UserControls.ReiniciarAviso());
 			}
