@@ -819,7 +819,7 @@ namespace sage._50.Forms
                     if (loUserControl != null)
                         llIsMenu50 = loUserControl is Menu50;
                     if (llIsMenu50) return llIsMenu50;
-                    llIsMenu50 = GetWidgetUserControl(toControl).GetType().IsSubclassOf(loMenu50.GetType());
+                    llIsMenu50 = loUserControl != null && loUserControl.GetType().IsSubclassOf(loMenu50.GetType());
                 }
                 else
                 {
