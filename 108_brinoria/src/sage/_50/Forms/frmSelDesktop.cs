@@ -101,6 +101,10 @@ namespace sage._50.Forms
             {
                 { "ADDON",  Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_modulo", "")) },
             };
+            if (_oControladorDesktop == null)
+            {
+                return;
+            }
             _oControladorDesktop._GetIdDesktopAddon(dictValues, ref ln_id, ref lp_DesktopBase);
 
             if (ln_id > 0)
