@@ -195,7 +195,7 @@ namespace sage._50
                              FileName = lcExecutable50Exe,
                              CreateNoWindow = true,
                              WindowStyle = ProcessWindowStyle.Maximized,
-                             Arguments = String.Join(" ", tcArgs),
+                             Arguments = String.Join(" ", tcArgs.Select(QuoteArgument)),
                              WorkingDirectory = loInfoLibreria.Parent.FullName
                         }
                     };
@@ -207,6 +207,23 @@ namespace sage._50
             }
 
             return true;
+        }
+
+        private static string QuoteArgument(string tcArg)
+        {
+            if (tcArg.Length > 0 && tcArg.IndexOfAny(new[] { ' ', '\t', '\n', '\v', '"' }) < 0)
+                return tcArg;
+            var loResult = new System.Text.StringBuilder("\"");
+            int lnBackslashes = 0;
+            foreach (char c in tcArg)
+            {
+                if (c == '\\') { lnBackslashes++; continue; }
+                loResult.Append('\\', c == '"' ? lnBackslashes * 2 + 1 : lnBackslashes);
+                lnBackslashes = 0;
+                loResult.Append(c);
+            }
+            loResult.Append('\\', lnBackslashes * 2).Append('"');
+            return loResult.ToString();
         }
 
         /// <summary>
