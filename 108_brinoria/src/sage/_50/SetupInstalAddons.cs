@@ -393,7 +393,7 @@ namespace sage._50
             {
                 AddonVersMax = "";
             }
-            string product = loNode["ProductName"].InnerText;
+            string product = loNode["ProductName"]?.InnerText;
             return true;
         }
         private bool ComprobarInstalacion()
@@ -1798,7 +1798,10 @@ namespace sage._50
             try
             {
                 X509Certificate cert = X509Certificate.CreateFromSignedFile(tcFileDll);
-                if (cert.Subject.ToUpper().Contains("SAGE"))
+                X509Chain loChain = new X509Chain();
+                // A certificate that expired after signing still vouches for the library it signed.
+                loChain.ChainPolicy.VerificationFlags = X509VerificationFlags.IgnoreNotTimeValid;
+                if (cert.Subject.ToUpper().Contains("SAGE") && loChain.Build(new X509Certificate2(cert)))
                 {
                     llRes = true;
                 }
