@@ -574,6 +574,9 @@ namespace sage._50.UserControls
             // the first call.
             _lPrimerLoad = false;
 
+            if (!tlResize)
+                DisposeTarjetasAddons();
+
             ClearPanelAddons();
 
             // If the query left no table, the method returns here with the grid cleared and the
@@ -625,6 +628,7 @@ namespace sage._50.UserControls
             }
             else
             {
+                lsTarjetas.ForEach(CancelarSuscripcionEventoAndDisposeCtAddon);
                 AddTarjetasAddons();
             }
 
