@@ -145,13 +145,15 @@ namespace Instalador.Clases
                             // UseShellExecute must be false for stderr redirection to be allowed.
                             proc.StartInfo.UseShellExecute = false;
                             proc.StartInfo.RedirectStandardError = true;
-                            // The handler is attached, but BeginErrorReadLine is not called, so it
-                            // receives no lines.
                             proc.ErrorDataReceived += Proc_ErrorDataReceived;
                             proc.StartInfo.Arguments = "/norestart /q";
                         }
 
                         proc.Start();
+                        if (!tbActiveMode)
+                        {
+                            proc.BeginErrorReadLine();
+                        }
                         proc.WaitForExit();
                         // Exit codes are read only after WaitForExit; 0 is a completed install,
                         // 3010 and 1641 mean installed but a restart is pending, and any other

@@ -117,6 +117,10 @@ namespace sage._50
                             _oProcess.StartInfo.Arguments = "/norestart /q";
                         }
                         _oProcess.Start();
+                        if (!tbActiveMode)
+                        {
+                            _oProcess.BeginErrorReadLine();
+                        }
                         // Blocks the calling thread until the installer exits, so the exit code
                         // below is final.
                         _oProcess.WaitForExit();
@@ -181,8 +185,8 @@ namespace sage._50
         void Proc_ErrorDataReceived(object sender, DataReceivedEventArgs e)
         {
             // Each stderr line overwrites the terminal's row with State.Error. This handler is
-            // wired up only in hidden mode.
-            _SetStatus(State.Error, e.Data, false);
+            // wired up only in hidden mode; the null line that ends the stream is not one.
+            if (e.Data != null) _SetStatus(State.Error, e.Data, false);
         }
         //Retorna el estado según la tabla FWork en base a la terminal
         public static State _GetStateByTerminal()
@@ -463,7 +467,7 @@ namespace sage._50
             // Chooses between UPDATE and INSERT depending on whether the terminal already has a
             // row. MODIFIED is set explicitly on update and comes from the column default on
             // insert.
-            DataRow _oRow = GetState();
+            DataRow _oRow = _GetRowByTerminal(_cTerminal);
             // The last message is kept on the instance so callers can show it after a failed
             // install.
             _ErrorMessage = tcMessage;
@@ -480,6 +484,17 @@ namespace sage._50
             // Windows build number, so reports reflect the terminal's latest state.
             _cQuery = string.Format(_cQuery,  DB.SQLDatabase("ZALLAVIASYS", "FWORK"), DB.SQLString(_cTerminal), DB.SQLString(Convert.ToInt32(toState)), DB.SQLString(_ErrorMessage), DB.SQLString(tbManual), DB.SQLString(FUNCTIONS._GetOSVersion()), DB.SQLString(VersionNumber._Sage50Version), DB.SQLString(GetCurrentBuildNumber));
             DB.SQLExec(_cQuery);
+        }
+        //Retorna la DataRow de la tabla FWORK para la terminal indicada
+        private static DataRow _GetRowByTerminal(string tcTerminal)
+        {
+            DataTable _oTable = new DataTable();
+            DB.SQLExec(
+                string.Format("SELECT * FROM {0} WHERE TERMINAL = {1} ",
+                    DB.SQLDatabase("ZALLAVIASYS", "FWORK"),
+                    DB.SQLString(tcTerminal)),
+                ref _oTable);
+            return _oTable == null ? null : _oTable.Rows.Cast<DataRow>().FirstOrDefault();
         }
         //Revisa si el 4.8 está instalado en base al registro
         public static bool CheckFrameWork48()
