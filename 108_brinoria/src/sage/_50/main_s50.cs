@@ -1406,10 +1406,10 @@ namespace sage._50
                 return true;
             }
 
-            bool lbRetorno = true;
+            bool lbRetorno = false;
 
             // All four connection values are required. If any is blank, nothing is attempted,
-            // lbRetorno stays true, and the call reports success.
+            // lbRetorno stays false, and the call reports failure.
             if (!string.IsNullOrWhiteSpace(tcInstancia) && !string.IsNullOrWhiteSpace(tcUser) && !string.IsNullOrWhiteSpace(tcPassword) && !string.IsNullOrWhiteSpace(tcBDComunes))
             {
                 _cComunes = tcBDComunes;
@@ -1455,6 +1455,7 @@ namespace sage._50
                         System.Data.DataTable loAnos = new System.Data.DataTable();
                         if (brinoria.db.DB.SQLExec(lcSql, ref loAnos) && loAnos.Rows.Count > 0)
                         {
+                            lbRetorno = false;
                             foreach (System.Data.DataRow loRow in loAnos.Rows)
                             {
                                 // The year is set and the dictionaries are reloaded before each
