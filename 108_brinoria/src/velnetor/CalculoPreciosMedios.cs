@@ -339,7 +339,7 @@ namespace velnetor
             {
                 foreach (DataRow clientrow in gsumacampsGroup.rows)
                 {
-                    if (Convert.ToDecimal(clientrow["PMSTOCKUNI"]) == 0 && Convert.ToDecimal(clientrow["PMSTOCKNEW"]) != 0)
+                    if (clientrow["PMSTOCKNEW"] != DBNull.Value && Convert.ToDecimal(clientrow["PMSTOCKUNI"]) == 0 && Convert.ToDecimal(clientrow["PMSTOCKNEW"]) != 0)
                     {
                         clientrow["PMSTOCKUNI"] = clientrow["PMSTOCKNEW"];
                     }
@@ -659,7 +659,7 @@ namespace velnetor
                                 _lrCpraImport = clientrow.Field<decimal>("PMCOM") * clientrow.Field<decimal>("REGULARIZA");
                                 // Any shortfall of FINAL against the calculated stock is added to
                                 // the unit total.
-                                lrAux3 = clientrow.Field<decimal>("FINAL") - (lrStock + lrStockCalc);
+                                lrAux3 = clientrow.Field<decimal>("FINAL") - lrStockCalc;
                                 if (lrAux3 > 0)
                                     lrImpt += lrAux3;
                             }
@@ -669,7 +669,7 @@ namespace velnetor
                             _lrCpraStores = clientrow.Field<decimal>("REGULARIZA");
                             _lrCpraImport = clientrow.Field<decimal>("COMPRA");
 
-                            lrAux3 = clientrow.Field<decimal>("FINAL") - (lrStock + lrStockCalc);
+                            lrAux3 = clientrow.Field<decimal>("FINAL") - lrStockCalc;
                             if (lrAux3 > 0)
                                 lrImpt += lrAux3;
 
