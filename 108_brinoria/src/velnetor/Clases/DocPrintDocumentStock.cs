@@ -31,9 +31,12 @@ namespace velnetor.Clases
             // when a document is present.
             loReport = new Report(_GetReportFileName(), lDtReportData);
 
-            loReport._TableName = loReport._ReportTitle = _Documento._ReportTitlePreview;
-            loReport._ReportTitlePreview = _Documento._ReportTitlePreview;
-            loReport._Name = _Documento._Nombre;
+            if (_Documento != null)
+            {
+                loReport._TableName = loReport._ReportTitle = _Documento._ReportTitlePreview;
+                loReport._ReportTitlePreview = _Documento._ReportTitlePreview;
+                loReport._Name = _Documento._Nombre;
+            }
             loReport._FieldNameOnAutosizeForze = "descripcion";//Forzamos que se adapte a este campo cuando el informe se se salga sin estar en autofit
             // Server path, company, user and till come from global session variables, so the
             // report follows whoever is logged in on this till.
@@ -42,8 +45,8 @@ namespace velnetor.Clases
             ((ReportPath) loReport._Path)._Usuario = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario"));
             ((ReportPath) loReport._Path)._Caja = Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_cajatpv"));
 
-            // With no document the report keeps its empty table and gets an empty filter list, but
-            // the title lines above already read from _Documento.
+            // With no document the report keeps its empty table and gets an empty filter list, and
+            // the title lines above are skipped.
             if (_Documento != null)
             {
                 Dictionary<string,object> llFiltrosObtencion = new Dictionary<string,object>();
