@@ -237,21 +237,21 @@ namespace velnetor
                 if (_FindLinea(tnInserLinea) != null)
                 {
                     // Walks from the end toward the start, adding one to each line's number. It
-                    // stops after bumping the first line numbered at or above tnInserLinea met
-                    // from the end, so only the tail is shifted. Example: lines 1,2,3 and insert
-                    // at 2 gives 1,3,4 when the lines are in ascending order.
+                    // stops at the first line numbered below tnInserLinea met from the end, so
+                    // only the tail is shifted. Example: lines 1,2,3 and insert at 2 gives 1,3,4
+                    // when the lines are in ascending order.
                     for (int i = (_DocumentLineas.Count - 1); i >= 0; i += -1)
                     {
                         _TipoDocumentLinea lrLinea = _DocumentLineas[i];
-                        if (lrLinea._Linea >= tnInserLinea)
+                        if (lrLinea._Linea < tnInserLinea)
                         {
-                            lrLinea._Linea += 1;
                             break;
                         }
                         lrLinea._Linea += 1;
                     }
                 }
 
+                lnPos = _DocumentLineas.Count;
                 foreach (_TipoDocumentLinea lrLinea2 in _DocumentLineas)
                 {
                     if (lrLinea2._Linea >= tnInserLinea)
@@ -261,10 +261,9 @@ namespace velnetor
                     }
                 }
 
-                // A position of 0 does not insert. This covers both no line at or above
-                // tnInserLinea and the match being the first line, so the line is then not added
-                // to the list but is still returned.
-                if (lnPos > 0)
+                // With no line at or above tnInserLinea the position is the end of the list, so
+                // the line is appended; otherwise it goes before the first such line.
+                if (lnPos >= 0)
                 {
                     ((IDocumentLinea)toDocLinea)._Linea = tnInserLinea;
                     _DocumentLineas.Insert(lnPos, toDocLinea);

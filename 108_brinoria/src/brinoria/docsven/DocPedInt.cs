@@ -747,18 +747,18 @@ namespace brinoria.docsven
 			{
 				if (this._FindLinea(tnInserLinea) != null)
 				{
-					// Renumbering walks backwards from the end and stops once it shifts the first
-					// line at or past the position; lines are assumed to be in ascending order.
+					// Renumbering walks backwards from the end and stops at the first line below
+					// the position; lines are assumed to be in ascending order.
 					for (int i = this._DocPedIntLineas.Count - 1; i >= 0; i--)
 					{
-						if (this._DocPedIntLineas[i]._Linea >= tnInserLinea)
+						if (this._DocPedIntLineas[i]._Linea < tnInserLinea)
 						{
-							this._DocPedIntLineas[i]._Linea++;
 							break;
 						}
 						this._DocPedIntLineas[i]._Linea++;
 					}
 				}
+				num = this._DocPedIntLineas.Count;
 				foreach (DocPedIntLinea docPedIntLinea in this._DocPedIntLineas)
 				{
 					if (docPedIntLinea._Linea >= tnInserLinea)
@@ -767,9 +767,8 @@ namespace brinoria.docsven
 						break;
 					}
 				}
-				// An insert at list index 0 is dropped, because num also stays 0 when no line
-				// matches.
-				if (num > 0)
+				// With no line at or past the position the line is appended.
+				if (num >= 0)
 				{
 					toDocLinea._Linea = tnInserLinea;
 					this._DocPedIntLineas.Insert(num, toDocLinea);
