@@ -149,9 +149,9 @@ namespace velnetor
                 {
                     // Only rows of type "R" are kept, and rows with a null tipo are dropped first.
                     // If nothing is left the line is skipped and no notification is raised.
-                    // CopyToDataTable throws when no row matches, so this relies on the listing
-                    // always having an "R" row.
-                    ldtNew = ldtNew.AsEnumerable().Where(loEle => !loEle.IsNull("tipo") && loEle.Field<string>("tipo") == "R").CopyToDataTable();
+                    // When no row matches, an empty copy of the table is used.
+                    var loFilasR = ldtNew.AsEnumerable().Where(loEle => !loEle.IsNull("tipo") && loEle.Field<string>("tipo") == "R").ToList();
+                    ldtNew = loFilasR.Count > 0 ? loFilasR.CopyToDataTable() : ldtNew.Clone();
                     if (ldtNew.Rows.Count > 0)
                     {
                         // Stock at the count date is the STOCKINI units plus the cumulative
@@ -176,7 +176,7 @@ namespace velnetor
                         if (_llLotes && loDocStockLinea._UsaLotes) existe = generarStockInicialLotes(updateRow, Condicion, loDocStockLinea);
 
                         // Comprobar si hay series en el artículo
-                        if (_llSeries && loDocStockLinea._UsaSeries) existe = generarStockInicialSeries(updateRow, Condicion, loDocStockLinea, lnStk, ref lcCampos);
+                        if (existe && _llSeries && loDocStockLinea._UsaSeries) existe = generarStockInicialSeries(updateRow, Condicion, loDocStockLinea, lnStk, ref lcCampos);
 
                         // Actualizar el stock en el stock inicial solo si todo ha sido correcto en las series y en los lotes
                         if (existe) DB.SQLExec(" UPDATE " + DB.SQLDatabase("GESTION", "STOCKINI") + lcCampos +
@@ -430,11 +430,10 @@ namespace velnetor
                {
                     // Es un lote nuevo, detectar los movimientos desde la última regularización de lotes
                     ldtStockLotesNeww = obtenerMovimientosLotes(toLin, loLot);
-                    // For a new lot, a result of exactly one row is taken as nothing to adjust.
-                    // With any other count the first row is read, and a net change in units or
-                    // weight stops the whole item before any lot is written. A count of zero would
-                    // throw at Rows[0].
-                    if (ldtStockLotesNeww.Rows.Count != 1)
+                    // For a new lot, a result of one row (the count itself) or none is taken as
+                    // nothing to adjust. With more rows the first row is read, and a net change in
+                    // units or weight stops the whole item before any lot is written.
+                    if (ldtStockLotesNeww.Rows.Count > 1)
                     {
                          ldUnid = ldtStockLotesNeww.Rows[0].Field<decimal>("unient") - ldtStockLotesNeww.Rows[0].Field<decimal>("unisal");
                         if (_llPeso) ldPeso = ldtStockLotesNeww.Rows[0].Field<decimal>("pesoent") - ldtStockLotesNeww.Rows[0].Field<decimal>("pesosal");
@@ -468,11 +467,11 @@ namespace velnetor
                 ldtStockLotesNeww = obtenerMovimientosLotes(toLin, loLot);
                 // New lot total is the stored initial quantity plus entradas minus salidas since
                 // the last lot regularisation. Example: 4 stored, 6 in, 2 out gives 8.
-                ldUnid +=  ldtStockLotesNeww.Rows[0].Field<decimal>("unient") - ldtStockLotesNeww.Rows[0].Field<decimal>("unisal");
+                if (ldtStockLotesNeww.Rows.Count > 0) ldUnid +=  ldtStockLotesNeww.Rows[0].Field<decimal>("unient") - ldtStockLotesNeww.Rows[0].Field<decimal>("unisal");
                 string lcCampos = " SET UNIDADES = " + DB.SQLString(ldUnid);
                 if (_llPeso)
                 {
-                    ldPeso += ldtStockLotesNeww.Rows[0].Field<decimal>("pesoent") - ldtStockLotesNeww.Rows[0].Field<decimal>("pesosal");
+                    if (ldtStockLotesNeww.Rows.Count > 0) ldPeso += ldtStockLotesNeww.Rows[0].Field<decimal>("pesoent") - ldtStockLotesNeww.Rows[0].Field<decimal>("pesosal");
                     lcCampos += ",  PESO = " + DB.SQLString(ldPeso);
                 }
 
