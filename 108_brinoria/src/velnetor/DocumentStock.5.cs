@@ -145,7 +145,7 @@ namespace velnetor
                               " FROM " + DB.SQLDatabase("GESTION", "ARTICULO") + " A " + Environment.NewLine +
                               " LEFT JOIN " + DB.SQLDatabase("COMUNES", "ART_TALL") + " ART_TALL on A.CODIGO = ART_TALL.ARTICULO " + Environment.NewLine +
                               " LEFT JOIN " + DB.SQLDatabase("COMUNES", "ART_COLO") + " ART_COLO on A.CODIGO = ART_COLO.ARTICULO " + Environment.NewLine +
-                              " LEFT JOIN " + DB.SQLDatabase("GESTION", tableName) + " STOCK on A.CODIGO = STOCK.ARTICULO and ART_TALL.TALLA = STOCK.TALLA and ART_COLO.COLOR = STOCK.COLOR" + Environment.NewLine +
+                              " LEFT JOIN " + DB.SQLDatabase("GESTION", tableName) + " STOCK on A.CODIGO = STOCK.ARTICULO and COALESCE(ART_TALL.TALLA,'') = STOCK.TALLA and COALESCE(ART_COLO.COLOR,'') = STOCK.COLOR" + Environment.NewLine +
                               " WHERE A.BAJA = 0 AND A.TIPO = 1 " + Environment.NewLine + filterGrupo
                     , ref lotes);
                 }
