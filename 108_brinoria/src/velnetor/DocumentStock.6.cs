@@ -105,7 +105,7 @@ namespace velnetor {
                         }
                     }
                 }
-                return (llAdd);
+                return (llAdd && llModificar);
             }
         }
     }
