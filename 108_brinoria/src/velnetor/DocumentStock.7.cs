@@ -315,9 +315,9 @@ namespace velnetor
                             peso = peso.Replace(',', '.');
                             nPesoUnidad = decimal.Parse(peso, CultureInfo.InvariantCulture);
                         }
-                        // Weight is per unit times the requested units, not the box-derived units.
+                        // Weight is per unit times the line units, including box-derived units.
                         // Example: 2.5 per unit and 4 units give 10.
-                        _nPeso._NewVal = nPesoUnidad * tnUnidades;
+                        _nPeso._NewVal = nPesoUnidad * _Unidades;
                     }
                 }
             }
