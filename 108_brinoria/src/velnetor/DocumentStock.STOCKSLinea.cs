@@ -362,7 +362,7 @@ namespace velnetor
 
                     if (_UsaSeries)
                     {
-                        decimal uactual = Convert.ToDecimal(_nUnidades._OldVal);
+                        decimal uactual = Convert.ToDecimal(_nUnidades._NewVal);
                         // With series, units cannot go from non-zero to zero or change sign. For
                         // example, 5 to 0 or 5 to -2 is refused, but 0 to 3 is allowed.
                         if ((uactual != 0.0M && value == 0.0M) || (uactual > 0 && value < 0) || (uactual < 0 && value > 0))
