@@ -648,8 +648,7 @@ namespace velnetor
 						select l).ToList())
 					{
 						// After one failure, result stays false and later lines are skipped. The
-						// lots loop and the bulk DELETE below still run, and the SQL result then
-						// overwrites result.
+						// lots loop and the bulk DELETE below are then skipped as well.
 						result = (result && current._Delete());
 						if (!result)
 						{
@@ -691,7 +690,7 @@ namespace velnetor
 				// remain in memory.
 				string arg = "DELETE FROM " + DB.SQLDatabase(this._DataBase, this._Tabla) + " " + this._Where();
 				string empreasDoc = this._Almacen;
-				result = DB.SQLExec(arg);
+				result = result && DB.SQLExec(arg);
 				this._lisObservadores.ForEach(delegate(IProgresoObserver<ProgresoProceso> loEle)
 				{
 					loEle.OnNext(new ProgresoProceso(this, "", 70, ""));
