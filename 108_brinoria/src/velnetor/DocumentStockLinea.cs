@@ -530,7 +530,7 @@ namespace velnetor
 
                             if (!_llTorbetro || loLinea._Validar_Articulo(ref lnUnidades, ref lnPeso2, ref lnUnidades2, ref llEsCodigoBarras2, ref lcNombre2, "", loLinea._Linea))
                             {
-                                if (!_Validar_Stock(lnUnidAnt, Convert.ToDecimal(_nUnidades._NewVal)))
+                                if (!loLinea._Validar_Stock(0.0M, Convert.ToDecimal(ldrTallasColores["unidades"])))
                                 {
                                     loLinea._Unidades = 0;
                                 }

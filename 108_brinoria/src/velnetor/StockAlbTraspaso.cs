@@ -1353,9 +1353,9 @@ namespace velnetor
                                 loLinea._Revisar_Unidades_Asignadas_Tallas_Colores(primero && !tlForzar);
                                 loLinea._Cargar_Valores_Stock();
 
-                                // Extra lines are checked against the first line's start and new
-                                // units, not their own. On failure only their units are zeroed.
-                                if (!_Validar_Stock(lnUniInicio, Convert.ToDecimal(_nUnidades._NewVal), ""))
+                                // Extra lines are checked with their own units, from zero. On
+                                // failure only their units are zeroed.
+                                if (!loLinea._Validar_Stock(0.0M, loLinea._Unidades, ""))
                                 {
                                     loLinea._Unidades = 0.0M;
                                 }

@@ -260,9 +260,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 								llin._nUnidades._OldVal = 0m;
 								llin._nUnidades._NewVal = global::System.Convert.ToDecimal(dr["unidades"]);
 								llin._privateUnidades = global::System.Convert.ToDecimal(dr["unidades"]);
-								// Note: the first line's previous units are used here and not 0. A
-								// stock failure sets the line to zero units but still keeps it.
-								if (llin._Validar_Stock(lnFirstValue, llin._Unidades, string.Empty) == false)
+								// A stock failure sets the line to zero units but still keeps it.
+								if (llin._Validar_Stock(0m, llin._Unidades, string.Empty) == false)
 								{
 									llin._privateUnidades = 0;
 									llin._nUnidades._NewVal = 0;
