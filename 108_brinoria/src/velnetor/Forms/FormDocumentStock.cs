@@ -218,7 +218,7 @@ namespace velnetor.Forms
             {
                 // The article cell is read as text, and an empty string is sent to the maintenance
                 // screen when there is no current row.
-                cCode = mantegridLinies._Grid.CurrentRow.Cells[NombreColumnas.Articulo.ToString()].Value.ToString();
+                cCode = Convert.ToString(mantegridLinies._Grid.CurrentRow.Cells[NombreColumnas.Articulo.ToString()].Value);
             }
             btManteArticulo._Codigo = cCode;
         }
