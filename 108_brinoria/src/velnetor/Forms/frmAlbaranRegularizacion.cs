@@ -163,11 +163,11 @@ namespace velnetor.Forms
                             ((lnOldValue != 1) && (Convert.ToString(((ewgrid)sender).CurrentCell.EditedFormattedValue) == "P.M. Stock")))
                         {
                             // The condition holds for lot articles without specific lot cost, and
-                            // for any article that does not use series. Serial articles, and lot
+                            // for any article that uses neither series nor lots. Serial articles, and lot
                             // articles with specific cost, skip the question; CellValueChanged
                             // forces them back to code 1 instead.
                             if ((((StockAlbRegulari.ArticuloStockAlbRegulari)ldi)._oArticulo._Con_Lotes(ldi._Fecha) && !_lcoste_lote) ||
-                                (!((StockAlbRegulari.ArticuloStockAlbRegulari)ldi)._oArticulo._UsaSeries || ((StockAlbRegulari.ArticuloStockAlbRegulari)ldi)._oArticulo._Con_Lotes(ldi._Fecha)))
+                                (!((StockAlbRegulari.ArticuloStockAlbRegulari)ldi)._oArticulo._UsaSeries && !((StockAlbRegulari.ArticuloStockAlbRegulari)ldi)._oArticulo._Con_Lotes(ldi._Fecha)))
                             {
                                 // The default button is No. If the user accepts, the quantities
                                 // and the cost are set to 0 and validation ends with the new
