@@ -151,7 +151,7 @@ namespace velnetor.Forms
                             )
                         {
                             if ((((StockAlbTraspaso.ArticuloStockAlbTraspaso)loStockArtAlb)._oArticulo._Con_Lotes(loStockArtAlb._Fecha) && _lcoste_lote == false) ||
-                                (!((StockAlbTraspaso.ArticuloStockAlbTraspaso)loStockArtAlb)._oArticulo._UsaSeries || ((StockAlbTraspaso.ArticuloStockAlbTraspaso)loStockArtAlb)._oArticulo._Con_Lotes(loStockArtAlb._Fecha)))
+                                (!((StockAlbTraspaso.ArticuloStockAlbTraspaso)loStockArtAlb)._oArticulo._UsaSeries && !((StockAlbTraspaso.ArticuloStockAlbTraspaso)loStockArtAlb)._oArticulo._Con_Lotes(loStockArtAlb._Fecha)))
                             {
                                 if (FUNCTIONS._MessageBox("Si modifica la valoración del artículo se actualizarán unidades/peso a 0 para un correcto cálculo de precios medios." +
                                                  Environment.NewLine + Environment.NewLine + "¿Desea continuar con la modificación?",
