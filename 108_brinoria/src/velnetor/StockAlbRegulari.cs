@@ -497,9 +497,7 @@ namespace velnetor
                     DataTable ldtDatos = new DataTable();
                     DB.SQLExec(" Select operario From " + DB.SQLDatabase("GESTION", "CODIGOS"), ref ldtDatos);
 
-                    // The check is on columns, not rows. An empty CODIGOS table would make Rows[0]
-                    // throw.
-                    if (ldtDatos.Columns.Count > 0)
+                    if (ldtDatos.Columns.Count > 0 && ldtDatos.Rows.Count > 0)
                     {
                         _Operario = ldtDatos.Rows[0].ItemArray[0].ToString();
                     }

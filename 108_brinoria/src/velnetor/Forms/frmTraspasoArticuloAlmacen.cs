@@ -369,7 +369,7 @@ namespace velnetor.Forms
                             " Select operario From " + DB.SQLDatabase("GESTION", "CODIGOS"),
                             ref dtOperario
                             , 0, false);
-                        if (dtOperario.Columns.Count > 0) oAlbaran._Operario = dtOperario.Rows[0].ItemArray[0].ToString();
+                        if (dtOperario.Columns.Count > 0 && dtOperario.Rows.Count > 0) oAlbaran._Operario = dtOperario.Rows[0].ItemArray[0].ToString();
                         else oAlbaran._Operario = "01";
                     }
                 }
