@@ -579,6 +579,8 @@ namespace  velnetor
         /// each time.
         /// </summary>
         StockArt stockArt;
+        private string almacenStockArt;
+        private DateTime fechaStockArt;
         /// <summary>
         /// Devuelve el stock de un artículo
         /// </summary>
@@ -588,11 +590,14 @@ namespace  velnetor
         /// <param name="color">Color</param>
         public decimal _Obtener_Stock(brinoria.articulo.Articulo articulo, string almacen, string talla, string color)
         {
-            // The date and warehouse are taken only when the object is first built; later calls
-            // update article, size and colour but keep the first call's date and the first call's
-            // almacen argument.
-            if (stockArt == null)
-                stockArt = new StockArt(DateTime.Now.Date, almacen, articulo._Codigo, talla, color);
+            // The object is rebuilt when the warehouse or the current date changes; otherwise later
+            // calls update article, size and colour on the cached object.
+            if (stockArt == null || almacenStockArt != almacen || fechaStockArt != DateTime.Now.Date)
+            {
+                fechaStockArt = DateTime.Now.Date;
+                almacenStockArt = almacen;
+                stockArt = new StockArt(fechaStockArt, almacen, articulo._Codigo, talla, color);
+            }
             else
             {
                 stockArt._Articulo = articulo._Codigo;
