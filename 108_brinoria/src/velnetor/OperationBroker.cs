@@ -74,9 +74,11 @@ namespace velnetor
 			decimal lnTotalProg = _lisOperaciones.Count > 0 ? 99.0m / (decimal)_lisOperaciones.Count : Decimal.Zero;
 			_lisObservadores.ForEach(loEle => loEle.OnStart());
 
-			// The connection stays locked for the whole run and is released only after every block
-			// has finished.
+			// The connection stays locked for the whole run and is released when the run ends,
+			// whether or not it completes.
 			Usuario._This._LockConnect("EJECUTAROPERACIONES");
+			try
+			{
 			if (_lisOperaciones.Count > OPERACIONESBLOQUE)
 			{
 				int lnContadorQueries = 0;
@@ -168,7 +170,11 @@ namespace velnetor
 			}
 			loTimer.Stop();
 			Trace.WriteLineIf(Debugger.IsAttached, "Ejecución finalizada " + loTimer.Elapsed.TotalMilliseconds.ToString());
-			Usuario._This._UnLockConnect();
+			}
+			finally
+			{
+				Usuario._This._UnLockConnect();
+			}
 			_lisObservadores.ForEach(loEle => loEle.OnCompleted());
 		}
 	}
