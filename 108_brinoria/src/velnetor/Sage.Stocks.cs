@@ -35,7 +35,8 @@ namespace velnetor
             // warehouse, item and date.
             sSQL = "Select DATOS.ALMACEN, DATOS.ARTICULO, DATOS.FECHA" + sColor2 + ", Sum(DATOS.PESO) As PESO,  " +
                    "Sum(DATOS.CAJAS) As CAJAS,  " +
-                   "Sum(DATOS.UNIDADES) As UNIDADES " +
+                   "Sum(DATOS.UNIDADES) As UNIDADES, " +
+                   "Sum(DATOS.IMPORTE) As IMPORTE " +
                    " FROM ((" +
                    " Select C.ALMACEN, D.ARTICULO, C.FECHA, Sum(D.PESO) As PESO, Sum(D.CAJAS-D.CAJASERV) As CAJAS,  " +
                    "Sum(D.UNIDADES-D.SERVIDAS) As UNIDADES, Sum(D.IMPORTE) As IMPORTE " + sColor + " From " + DB.SQLDatabase("GESTION", "C_ALBDEP") + " C " +
@@ -70,7 +71,7 @@ namespace velnetor
             {
                 //Albaranes de despiece
                 sSQL += " UNION ALL (Select C.ALMACEN, C.ARTICULO, C.FECHA, " +
-                        "SUM(CAST([master].dbo.val(A.PESO) as decimal) * C.UNIDADES) As PESO, " +
+                        "SUM(CAST([master].dbo.val(A.PESO) as decimal(14,4)) * C.UNIDADES) As PESO, " +
                         "SUM(A.UNICAJA * C.UNIDADES) As CAJAS, " + 
                         "Sum(C.UNIDADES) As UNIDADES, Sum(C.IMPORTE) As IMPORTE " + sColor + " From " + DB.SQLDatabase("GESTION", "STOCK_ES") + " C " +
                         " Inner Join " + DB.SQLDatabase("GESTION", "D_ALBDEP") + " D On C.EMPRESA=D.EMPRESA And C.NUMERO=D.NUMERO And C.LETRA=D.LETRA " + 
@@ -134,7 +135,8 @@ namespace velnetor
 
             sSQL = "Select DATOS.ALMACEN, DATOS.ARTICULO, DATOS.FECHA" + sColor2 + ", Sum(DATOS.PESO) As PESO,  " +
                      "Sum(DATOS.CAJAS) As CAJAS,  " +
-                     "Sum(DATOS.UNIDADES) As UNIDADES " +
+                     "Sum(DATOS.UNIDADES) As UNIDADES, " +
+                     "Sum(DATOS.IMPORTE) As IMPORTE, Sum(DATOS.IMPORTE2) As IMPORTE2 " +
                     " FROM " +
                     " (" +
                     "(Select C.ALMACEN, D.ARTICULO, C.FECHA, Sum(D.PESO) As PESO,  Sum(D.CAJAS-D.CAJASERV) As CAJAS,  " +

@@ -1205,7 +1205,7 @@ namespace velnetor
                 switch (_TipoCalculo)
                 {
                     case TipoCalculo.Peso:
-                        DepVenta += " SUM(CAST([master].dbo.val(A.PESO) as decimal) * C.UNIDADES) As DEPOSITO, ";
+                        DepVenta += " SUM(CAST([master].dbo.val(A.PESO) as decimal(14,4)) * C.UNIDADES) As DEPOSITO, ";
                         break;
                     case TipoCalculo.Cajas:
                         DepVenta += " SUM(A.UNICAJA * C.UNIDADES) As DEPOSITO, ";
