@@ -265,7 +265,7 @@ namespace velnetor
         {
             foreach (KeyValuePair<string, IStockExtension> loAddOn in _Addons)
             {
-                loAddOn.Value._ConsultarEnProduccio(teBeforeAfter, ref dataTableStock);
+                loAddOn.Value._Agrupar_Final(teBeforeAfter, ref dataTableStock);
             }
         }
 
