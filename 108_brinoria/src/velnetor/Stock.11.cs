@@ -170,8 +170,8 @@ namespace velnetor
             string TSQL = string.Empty;
             DataTable DT = new DataTable();
             // StockLotes sums batch units for one article, size and colour. An empty or whitespace
-            // warehouse means the sum covers all warehouses, but the result still takes only the
-            // first grouped row, which holds a single warehouse. It returns 0 when the query fails
+            // warehouse means the sum covers all warehouses, and the result adds up the grouped
+            // rows of every warehouse. It returns 0 when the query fails
             // or finds no rows.
             string lcCondicion = EW_GLOBAL._Consolida("EMPRESA", true, false);
             // Every value put into the SQL goes through DB.SQLString, so text from the fields is
@@ -192,7 +192,7 @@ namespace velnetor
             {
                 // The column is read as UNIDADES though the query aliases it as unidades;
                 // DataTable column lookup by name ignores case here.
-                ltResultado = Convert.ToDecimal(DT.Rows[0]["UNIDADES"]);
+                foreach (DataRow row in DT.Rows) ltResultado += Convert.ToDecimal(row["UNIDADES"]);
             }
             return ltResultado;
         }
@@ -529,6 +529,8 @@ namespace velnetor
                 _Total_PmStock=_Total_PmStock,
                 _Total_Regularizaciones = _Total_Regularizaciones,
                 _Total_Salida_Prod = _Total_Salida_Prod,
+                _Total_Salida_Trans = _Total_Salida_Trans,
+                _Total_Entrada_Trans = _Total_Entrada_Trans,
                 _Total_Salidas = _Total_Salidas,
                 _Total_Salidas_Traspasadas = _Total_Salidas_Traspasadas,
                 _Total_Virtual = _Total_Virtual
