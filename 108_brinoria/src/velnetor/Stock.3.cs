@@ -317,7 +317,16 @@ namespace velnetor
             // A row is removed if either its size or its colour lies outside its range. Select
             // returns an array first, so removing rows while looping over that array does not
             // disturb the enumeration.
-            Filtre = (DataRow[])(_dtDetallStock.Select("TALLA<" + Talla_Min + " Or TALLA>" + Talla_Max + " Or COLOR<" + Color_Min + " Or COLOR>" + Color_Max));
+            string sFiltre = "";
+            if (!string.IsNullOrWhiteSpace(_Talla_Min))
+                sFiltre += " Or TALLA<" + Talla_Min;
+            if (!string.IsNullOrWhiteSpace(_Talla_Max))
+                sFiltre += " Or TALLA>" + Talla_Max;
+            if (!string.IsNullOrWhiteSpace(_Color_Min))
+                sFiltre += " Or COLOR<" + Color_Min;
+            if (!string.IsNullOrWhiteSpace(_Color_Max))
+                sFiltre += " Or COLOR>" + Color_Max;
+            Filtre = (DataRow[])(_dtDetallStock.Select(sFiltre.Substring(4)));
             foreach (DataRow drFiltre in Filtre)
                 _dtDetallStock.Rows.Remove(drFiltre);
 
