@@ -287,7 +287,11 @@ namespace velnetor
             var gsrKey = "ALMACEN+ARTICULO+TALLA+COLOR='" + (e.Key ?? "").Replace("'", "''") + "'";
             // Rows are re-read from the shared table and sorted by date, because the running total
             // depends on the order of movements.
-            DataRow[] toRowalmart = _dtDetallStock.Select(gsrKey, "ALMACEN, ARTICULO, FECHA");
+            DataRow[] toRowalmart;
+            lock (_dtDetallStock)
+            {
+                toRowalmart = _dtDetallStock.Select(gsrKey, "ALMACEN, ARTICULO, FECHA");
+            }
             decimal margen;
             margen = 0;
             foreach (DataRow datos in toRowalmart)
@@ -495,9 +499,9 @@ namespace velnetor
                     _dtStaticStock.Rows.Add(drStock);
                 }
             }
-            // The add-on hook runs again on the summary table, and this call also passes
-            // TipoExecute.Before.
-            _Addons_Agrupar_Final(TipoExecute.Before, ref _dtStaticStock);
+            // The add-on hook runs again on the summary table, and this call passes
+            // TipoExecute.After.
+            _Addons_Agrupar_Final(TipoExecute.After, ref _dtStaticStock);
         }
     }
 }
