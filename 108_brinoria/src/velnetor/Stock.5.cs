@@ -120,11 +120,13 @@ namespace velnetor
             //Tenemos en cuenta los filtros de talla y color del propietario Articulo
             if (_pwl_Color)
             {
-                if (!String.IsNullOrWhiteSpace(_Talla_Min) || !String.IsNullOrWhiteSpace(_Talla_Max) || !String.IsNullOrWhiteSpace(_Color_Min) || !String.IsNullOrWhiteSpace(_Color_Max))
+                if (!String.IsNullOrWhiteSpace(_Talla_Min) || !String.IsNullOrWhiteSpace(_Talla_Max))
                 {
-                    // Unlike sales orders, here both the size range and the colour range are
-                    // applied as soon as any single bound is set.
+                    // Each range is applied only when one of its own bounds is set.
                     wsWhereArticle = " And D.TALLA >= " + DB.SQLString(_Talla_Min) + " And D.TALLA <= " + DB.SQLString(_Talla_Max);
+                }
+                if (!String.IsNullOrWhiteSpace(_Color_Min) || !String.IsNullOrWhiteSpace(_Color_Max))
+                {
                     wsWhereArticle += " And D.COLOR >= " + DB.SQLString(_Color_Min) + " And D.COLOR <= " + DB.SQLString(_Color_Max);
                 }
             }
@@ -258,12 +260,12 @@ namespace velnetor
                                          PMCOMPRAUNI = pventa.Field<Decimal>("PMCOMPRAUNI")
                                      }).__CopyToDataTable();
 
-                    //hacer una copia de la tabla original
-                    DataTable dt1COPY = dt.Copy();
                     // Duplicate keys are summed before the primary key is set, since a primary key
                     // will not accept repeated keys. For example, two rows with totals 3 and 4
                     // become one row with 7.
                     dt = CorreccionDesagrupado(dt);
+                    //hacer una copia de la tabla original
+                    DataTable dt1COPY = dt.Copy();
                     //establecer la clave de búsqueda de la tabla dt
                     dt.CaseSensitive = true;
                     // The key comparison is case-sensitive. After this, Merge updates rows whose
@@ -272,7 +274,7 @@ namespace velnetor
                     dt.PrimaryKey = new DataColumn[4] { dt.Columns["almacen"], dt.Columns["articulo"], dt.Columns["talla"], dt.Columns["color"] };
                     //unificar las dos tablas en una sola mediante el método merge
                     dt.Merge(dt1);
-                    // This merges the copy taken before duplicates were summed, so its rows are
+                    // This merges the copy taken after duplicates were summed, so its rows are
                     // merged into the grouped table by key.
                     dt.Merge(dt1COPY);
                 }
