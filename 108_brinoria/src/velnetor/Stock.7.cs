@@ -103,7 +103,7 @@ namespace velnetor
                                         " From " + DB.SQLDatabase("GESTION", "D_PROD") + " D " +
                                         " Inner Join " + DB.SQLDatabase("GESTION", "C_PROD") + " C On C.EMPRESA=D.EMPRESA And C.NUMERO=D.NUMERO " +
                                         " Inner Join " + DB.SQLDatabase("GESTION", "ARTICULO") + " A On D.ARTICULO=A.CODIGO " +
-                                        " Where " + _PropertiesWhere("C", "D", "A", true, true, "ALMACEN", true, true) + " And " + strAcabado + ".ACABADO = " + DB.SQLString(_pwl_UtilizarPrevistas, 0, ' ') + " And C.ACABADO = " + DB.SQLString(false, 0, ' ') + _lwc_CondicionENP +
+                                        " Where " + _PropertiesWhere("C", "D", "A", true, true, "ALMACEN", true, true) + " And " + strAcabado + ".ACABADO = " + DB.SQLString(_pwl_UtilizarPrevistas && strAcabado == "D", 0, ' ') + " And C.ACABADO = " + DB.SQLString(false, 0, ' ') + _lwc_CondicionENP +
                                         " Group BY D.ALMACEN, D.ARTICULO, D.TALLA, D.COLOR, A.PESO";
                 _Addons_ConsultarEnProduccio(TipoExecute.Before, ref _lwc_Consulta);
                 DB.SQLExec((string)_lwc_Consulta, ref _dtStaticEnProduccio);
@@ -314,7 +314,7 @@ namespace velnetor
 
                         string.Format(" from {0} as pd ", DB.SQLDatabase("COMUNES", "pedint_d")) +
 
-                        string.Format(" left join {0} as pr on pr.empresa = pd.empresa and pr.numero = pd.numero and pr.lineapedin = pd.linea and ( albreg != '' or (albreg > '' and pr.unidades <> pd.unidades ))  ", DB.SQLDatabase("COMUNES", "pedint_reg")) +
+                        string.Format(" outer apply (select SUM(r.unidades) as unidades from {0} as r where r.empresa = pd.empresa and r.numero = pd.numero and r.lineapedin = pd.linea and ( r.albreg != '' or (r.albreg > '' and r.unidades <> pd.unidades ))) as pr  ", DB.SQLDatabase("COMUNES", "pedint_reg")) +
 
                         string.Format(" inner join {0} as pc on pc.empresa = pd.empresa and pc.numero = pd.numero ", DB.SQLDatabase("COMUNES", "pedint_c")) +
 
@@ -339,7 +339,7 @@ namespace velnetor
 
                       string.Format(" from {0} as pd ", DB.SQLDatabase("COMUNES", "pedint_d")) +
 
-                      string.Format(" left join {0} as pr on pr.empresa = pd.empresa and pr.numero = pd.numero and pr.lineapedin = pd.linea  and ( albreg != '' or (albreg > '' and pr.unidades <> pd.unidades )) ", DB.SQLDatabase("COMUNES", "pedint_reg")) +
+                      string.Format(" outer apply (select SUM(r.unidades) as unidades from {0} as r where r.empresa = pd.empresa and r.numero = pd.numero and r.lineapedin = pd.linea  and ( r.albreg != '' or (r.albreg > '' and r.unidades <> pd.unidades ))) as pr ", DB.SQLDatabase("COMUNES", "pedint_reg")) +
 
                       string.Format(" inner join {0} as pc on pc.empresa = pd.empresa and pc.numero = pd.numero ", DB.SQLDatabase("COMUNES", "pedint_c")) +
 
