@@ -39,8 +39,7 @@ namespace velnetor
             switch (_TipoCalculo)
             {
                 // Only the quantity and value of the chosen unit are copied; the other summed
-                // columns are ignored. Recalculo maps only UNIDADES here, so no value column is
-                // filled for units from supplier delivery notes.
+                // columns are ignored. Recalculo maps UNIDADES and its value IMPORTUNI.
                 case TipoCalculo.Peso:
                     dic.Add("PESO", "ALBAREGU");
                     dic.Add("IMPORTPES", "VENTA_ALBAREGU");
@@ -51,6 +50,7 @@ namespace velnetor
                     break;
                 case TipoCalculo.Recalculo:
                     dic.Add("UNIDADES", "ALBAREGU");
+                    dic.Add("IMPORTUNI", "VENTA_ALBAREGU");
                     break;
             }
             // The false flag is passed by every query except inventories, which pass true.
@@ -71,11 +71,10 @@ namespace velnetor
                 campos = ", C.TALLA, C.COLOR ";
             }
 
-            // The PMS* columns are quantity times PMSTOCK, but the PMC* columns sum PMCOM on its
-            // own without multiplying by the quantity. With two rows of PMCOM 3 and 5, PMCPES,
-            // PMCCAJ and PMCUNI are all 8, whatever the weight, boxes or units.
-            DB.SQLExec(" Select C.ALMACEN, C.ARTICULO, C.FECHA,  Sum(C.PESO) As PESO, Sum(C.PESO * C.PMSTOCK) As PMSPES, Sum(C.PMCOM) As PMCPES,  " +
-                       " Sum(C.CAJAS) As CAJAS, Sum(C.CAJAS * C.PMSTOCK) As PMSCAJ, Sum(C.PMCOM) As PMCCAJ,  Sum(C.UNIDADES) As UNIDADES, Sum(C.UNIDADES * C.PMSTOCK) As PMSUNI, Sum(C.PMCOM) As PMCUNI " + campos + " " +
+            // The PMS* columns are quantity times PMSTOCK, and the PMC* columns are quantity
+            // times PMCOM.
+            DB.SQLExec(" Select C.ALMACEN, C.ARTICULO, C.FECHA,  Sum(C.PESO) As PESO, Sum(C.PESO * C.PMSTOCK) As PMSPES, Sum(C.PESO * C.PMCOM) As PMCPES,  " +
+                       " Sum(C.CAJAS) As CAJAS, Sum(C.CAJAS * C.PMSTOCK) As PMSCAJ, Sum(C.CAJAS * C.PMCOM) As PMCCAJ,  Sum(C.UNIDADES) As UNIDADES, Sum(C.UNIDADES * C.PMSTOCK) As PMSUNI, Sum(C.UNIDADES * C.PMCOM) As PMCUNI " + campos + " " +
                        "  From " + DB.SQLDatabase("GESTION", "REGULARI") + " C  " +
                        "  Inner Join " + DB.SQLDatabase("GESTION", "ARTICULO") + " A On C.ARTICULO=A.CODIGO  " +
                        "  Where " + _PropertiesWhere("C", "C", "A", true, true, "ALMACEN", true, true) + (_TipoCalculo == TipoCalculo.Peso ? " And A.PESO != '' " : "") + (_TipoCalculo == TipoCalculo.Cajas ? " And A.UNICAJA != 0 " : "") + " And C.FECHA >= " + DB.SQLString(_pwd_PeriodoIni) + " And  C.FECHA <= " + DB.SQLString(_pwd_PeriodoFin) + " " +
