@@ -65,7 +65,12 @@ namespace velnetor
                 string Talla_Max = DB.SQLString(_Talla_Max, _pwn_Talla);
                 string Color_Min = DB.SQLString(_Color_Min, _pwn_Color);
                 string Color_Max = DB.SQLString(_Color_Max, _pwn_Color);
-                Where_Custom = "WHERE " + PREFIX_FIRST_LEVEL + ".TALLA" + "<" + Talla_Min + " Or " + PREFIX_FIRST_LEVEL + ".TALLA" + ">" + Talla_Max + " Or " + PREFIX_FIRST_LEVEL + ".COLOR" + "<" + Color_Min + " Or " + PREFIX_FIRST_LEVEL + ".COLOR" + ">" + Color_Max;
+                // As in _PropertiesFiltro, size and colour are each filtered only when given.
+                if (!(string.IsNullOrWhiteSpace(_Talla_Min) & string.IsNullOrWhiteSpace(_Talla_Max)))
+                    Where_Custom += " And " + PREFIX_FIRST_LEVEL + ".TALLA" + ">=" + Talla_Min + " And " + PREFIX_FIRST_LEVEL + ".TALLA" + "<=" + Talla_Max;
+                if (!(string.IsNullOrWhiteSpace(_Color_Min) & string.IsNullOrWhiteSpace(_Color_Max)))
+                    Where_Custom += " And " + PREFIX_FIRST_LEVEL + ".COLOR" + ">=" + Color_Min + " And " + PREFIX_FIRST_LEVEL + ".COLOR" + "<=" + Color_Max;
+                Where_Custom = "WHERE" + Where_Custom.Substring(4);
             }
 
             // The delegation warehouse restriction is added to the same final filter.
@@ -455,7 +460,7 @@ namespace velnetor
                 GroupedByCol = ", LEVEL3.lote, LEVEL3.ubica, LEVEL3.caducidad , LEVEL3.INICIAL_PESO, LEVEL3.ENTRADAS_PESO, LEVEL3.SALIDAS_PESO , LEVEL3.DEPCOM_PESO, LEVEL3.DEPOSITO_PESO, LEVEL3.ALBAREGU_PESO, LEVEL3.REGULARIZA_PESO , LEVEL3.TRASP_ENT_PESO, LEVEL3.TRASP_SAL_PESO, LEVEL3.ENTRADA_PROD_PESO, LEVEL3.SALIDA_PROD_PESO , LEVEL3.ENTRADA_TRANS_PESO, LEVEL3.SALIDA_TRANS_PESO, LEVEL3.FINAL_PESO, LEVEL3.FINALANT_PESO ";
             }
 
-            PM_STOCK =
+            PM_STOCK +=
             "select LEVEL3.almacen, LEVEL3.articulo, LEVEL3.talla, LEVEL3.color , LEVEL3.fecha "
             + GroupedByCol + ", LEVEL3.INICIAL,LEVEL3.ENTRADAS,LEVEL3.ENTRADA_TRANS,LEVEL3.ENTRADA_PROD,LEVEL3.TRASP_ENT,LEVEL3.TRASP_SAL, LEVEL3.SALIDAS,LEVEL3.MONTAJES,LEVEL3.SALIDA_TRANS,LEVEL3.SALIDA_PROD,LEVEL3.ALBAREGU,LEVEL3.REGULARIZA,LEVEL3.REGULARIZAUNI, LEVEL3.DEVOLPRO, LEVEL3.FINAL, LEVEL3.COMPRA, LEVEL3.PMCOM, LEVEL3.COST_ULT, LEVEL3.DEPOSITO,LEVEL3.DEPCOM, LEVEL3.VENTA, LEVEL3.PMCOMPRA, LEVEL3.PMCOMPRAUNI, LEVEL3.COSTE, LEVEL3.COM_STOCK, LEVEL3.COM_REGU, LEVEL3.DEV_STOCK, LEVEL3.DEV_COMPRA, LEVEL3.VENSERIE, LEVEL3.VENLOTE, ";
 
