@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 
 namespace velnetor
 {
@@ -286,7 +287,7 @@ namespace velnetor
         /// </summary>
         public TipoValoracion _TipoValoracion;
         /// <summary>
-        /// Separate from the public _TipoValoracion. _Clonar copies neither of them.
+        /// Separate from the public _TipoValoracion. _Clonar copies only the public one.
         /// </summary>
         private TipoValoracion _eTipoValoracion;
 
@@ -362,16 +363,15 @@ namespace velnetor
             // global variable, sets the messages flag, and loads the addons. The initializer below
             // then overwrites the fields it names. Fields it does not name keep the constructor or
             // declaration values, not the values of this instance. These include _Addons,
-            // _IncluirNegativos, _CalcularCostes, _Condicion_Configurada, _TipoValoracion,
             // _SumarSolicitudMaterialPendiente, _pwl_UtilizarPrevistas and _pwc_Any.
             return new Stock()
             {
                 _Almacen_Max = _Almacen_Max,
                 _Almacen_Min = _Almacen_Min,
-                _Almacen_Lista = _Almacen_Lista,
+                _Almacen_Lista = _Almacen_Lista?.ToList(),
                 _Articulo_Max = _Articulo_Max,
                 _Articulo_Min = _Articulo_Min,
-                _Articulo_Lista = _Articulo_Lista,
+                _Articulo_Lista = _Articulo_Lista?.ToList(),
                 _Color_Max = _Color_Max,
                 _Color_Min = _Color_Min,
                 _dtDetallStock = _dtDetallStock.Copy(),
@@ -387,11 +387,11 @@ namespace velnetor
                 _Empresa = _Empresa,
                 _Familia_Max = _Familia_Max,
                 _Familia_Min = _Familia_Min,
-                _Familia_Lista = _Familia_Lista,
+                _Familia_Lista = _Familia_Lista?.ToList(),
                 _Fecha = _Fecha,
                 _Marca_Max = _Marca_Max,
                 _Marca_Min = _Marca_Min,
-                _Marca_Lista = _Marca_Lista,
+                _Marca_Lista = _Marca_Lista?.ToList(),
                 _pwc_Almacen = _pwc_Almacen,
                 _pwc_Emp_Stock = _pwc_Emp_Stock,
                 _pwd_PeriodoFin = _pwd_PeriodoFin,
@@ -413,11 +413,15 @@ namespace velnetor
                 _pwn_Talla = _pwn_Talla,
                 _Subfamilia_Max = _Subfamilia_Max,
                 _Subfamilia_Min = _Subfamilia_Min,
-                _Subfamilia_Lista = _Subfamilia_Lista,
+                _Subfamilia_Lista = _Subfamilia_Lista?.ToList(),
                 _Talla_Max = _Talla_Max,
                 _Talla_Min = _Talla_Min,
                 _tHoraConsulta = _tHoraConsulta,
                 _TipoCalculo = _TipoCalculo,
+                _TipoValoracion = _TipoValoracion,
+                _IncluirNegativos = _IncluirNegativos,
+                _CalcularCostes = _CalcularCostes,
+                _Condicion_Configurada = _Condicion_Configurada,
                 PreusMitjos = PreusMitjos._Clonar(),
                 llTieneModelos = llTieneModelos
             };
