@@ -46,6 +46,11 @@ namespace velnetor
         private bool? Existe = null;
 
         /// <summary>
+        ///     Indica que se están guardando todas las líneas del documento
+        /// </summary>
+        private bool _lGuardandoLineas = false;
+
+        /// <summary>
         ///     Indica si el documento existe en la BBDD, sino lo guarda
         /// </summary>
         internal void GarantizarExistenciaDocumento()
@@ -762,6 +767,9 @@ namespace velnetor
                     // unsaved. This assumes at least one line exists whenever the document is not
                     // empty.
                     int lnUltimaLinia = _DocumentLineas[_DocumentLineas.Count - 1]._Linea;
+                    _lGuardandoLineas = true;
+                    try
+                    {
                    foreach(ArticuloStockAlbRegulari loLinea in _DocumentLineas)
                    {
                         if (lnUltimaLinia == loLinea._Linea)
@@ -775,6 +783,16 @@ namespace velnetor
                                 break;
                         }
                    }
+                    }
+                    finally
+                    {
+                        _lGuardandoLineas = false;
+                    }
+                    if (llResult)
+                    {
+                        _dFecha._Update();
+                        _cAlmacen._Update();
+                    }
                 }
 
                 _Addons_Save(TipoExecute.After);
@@ -1502,8 +1520,11 @@ namespace velnetor
                         // difference.
                         ActualizarStocks();
 
-                        _oStockAlbRe._dFecha._Update();
-                        _oStockAlbRe._cAlmacen._Update();
+                        if (!_oStockAlbRe._lGuardandoLineas)
+                        {
+                            _oStockAlbRe._dFecha._Update();
+                            _oStockAlbRe._cAlmacen._Update();
+                        }
                         base._cArticulo._Update();
                         base._cTalla._Update();
                         base._cColor._Update();

@@ -35,6 +35,12 @@ namespace velnetor
 
         private bool? Existe = null;
 
+        /// <summary>
+        ///     Indica que se están guardando todas las líneas del documento, y si alguna ha movido stock
+        /// </summary>
+        private bool _lGuardandoLineas = false;
+        private bool _lLineasMovieronStock = false;
+
         #endregion
 
         #region Properties
@@ -695,6 +701,10 @@ namespace velnetor
                     // This assumes there is at least one line. Any non-empty document is expected
                     // to have one in _DocumentLineas.
                     Int32 lnLinCount = _DocumentLineas[_DocumentLineas.Count - 1]._Linea;
+                    _lGuardandoLineas = true;
+                    _lLineasMovieronStock = false;
+                    try
+                    {
                     foreach (ArticuloStockAlbTraspaso loEle in _DocumentLineas)
                     {
                         if (lnLinCount == loEle._Linea)
@@ -710,6 +720,19 @@ namespace velnetor
                                 break;
                             }
                         }
+                    }
+                    }
+                    finally
+                    {
+                        _lGuardandoLineas = false;
+                    }
+                    // The header's date and warehouses are committed once every line has moved its
+                    // stock, so each line sees their change.
+                    if (_lLineasMovieronStock)
+                    {
+                        _dFecha._Update();
+                        _cAlmacenOrigen._Update();
+                        _cAlmacenDestino._Update();
                     }
                 }
             }
@@ -1592,9 +1615,16 @@ namespace velnetor
                         // Committing old values after the stock moves makes the next save compute
                         // movements only from this point onward. Doing it before the updates would
                         // lose the deltas.
-                        this._oStockAlbTr._dFecha._Update();
-                        this._oStockAlbTr._cAlmacenOrigen._Update();
-                        this._oStockAlbTr._cAlmacenDestino._Update();
+                        if (this._oStockAlbTr._lGuardandoLineas)
+                        {
+                            this._oStockAlbTr._lLineasMovieronStock = true;
+                        }
+                        else
+                        {
+                            this._oStockAlbTr._dFecha._Update();
+                            this._oStockAlbTr._cAlmacenOrigen._Update();
+                            this._oStockAlbTr._cAlmacenDestino._Update();
+                        }
                         this._cArticulo._Update();
                         this._cTalla._Update();
                         this._cColor._Update();
