@@ -60,9 +60,8 @@ namespace velnetor
                 {
                     if(_oDocumentStock == null)
                     {
-                        // The document is created by reflection with this line as the only
-                        // constructor argument. Activator throws if no such constructor exists.
-                        _oDocumentStock = (DocumentStock<_TipoDocumentLinea>) Activator.CreateInstance(typeof(DocumentStock<_TipoDocumentLinea>), this);
+                        // When no document has been set, a new empty one is created.
+                        _oDocumentStock = new DocumentStock<_TipoDocumentLinea>();
                     }
                     return _oDocumentStock;
                 }

@@ -1027,7 +1027,7 @@ namespace velnetor
                 get
                 {
                     if (_oStockAlbRe == null)
-                        _oStockAlbRe = (StockAlbRegulari)Activator.CreateInstance(typeof(StockAlbRegulari), new object[] { this });
+                        _oStockAlbRe = new StockAlbRegulari();
                     return _oStockAlbRe;
                 }
                 set

@@ -997,7 +997,7 @@ namespace velnetor
                 {
                     if (_oStockAlbTr == null)
                     {
-                        _oStockAlbTr = (StockAlbTraspaso)Activator.CreateInstance(typeof(StockAlbTraspaso), new object[] { this });
+                        _oStockAlbTr = new StockAlbTraspaso();
                     }
                     return _oStockAlbTr;
                 }

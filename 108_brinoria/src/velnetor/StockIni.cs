@@ -252,8 +252,8 @@ namespace velnetor
             bool llOk = true;
             DataTable tdtDatos = new DataTable();
             // Loading needs the company, the warehouse and a date. A date before 1950 is treated
-            // as unset and loading stops. A null date throws here rather than returning false.
-            if (_Empresa == null || _Almacen == null || _Fecha.Value.Year < 1950) return false;
+            // as unset and loading stops. A missing date also stops loading.
+            if (_Empresa == null || _Almacen == null || !_Fecha.HasValue || _Fecha.Value.Year < 1950) return false;
 
 
             if (!_Addons_Load(TipoExecute.Before))
@@ -484,10 +484,8 @@ namespace velnetor
                 {
                     if (_oStockIni == null)
                     {
-                        // When no document has been set, a new one is created by reflection,
-                        // passing this line as the constructor argument. This needs a StockINI
-                        // constructor that accepts a line.
-                        _oStockIni = (StockINI)Activator.CreateInstance(typeof(StockINI), this);
+                        // When no document has been set, a new empty one is created.
+                        _oStockIni = new StockINI();
                     }
                     return _oStockIni;
                 }
@@ -1272,24 +1270,25 @@ namespace velnetor
             #region ICloneable Members
             public object Clone()
             {
-                return new ArticuloStockINI
+                var loClon = new ArticuloStockINI
                 {
-                    _Articulo = this._Articulo,
                     _UsaSeries = this._UsaSeries,
                     _UnidadesConSerie = this._UnidadesConSerie,
                     _UsaLotes = this._UsaLotes,
-                    _Coste = this._Coste,
                     _NombreArticulo = this._NombreArticulo,
-                    _Unidades = this._Unidades,
-                    _Cajas = this._Cajas,
-                    _Peso = this._Peso,
-                    _Talla = this._Talla,
-                    _Color = this._Color,
                     _Linea = this._Linea,
-                    _Escandal = this._Escandal,
-                    _PMStock = this._PMStock,
-                    _PMCompra = this._PMCompra
+                    _Escandal = this._Escandal
                 };
+                loClon._cArticulo._NewVal = this._Articulo;
+                loClon._nUnidades._NewVal = this._Unidades;
+                loClon._nCajas._NewVal = this._Cajas;
+                loClon._nPeso._NewVal = this._Peso;
+                loClon._cTalla._NewVal = this._Talla;
+                loClon._cColor._NewVal = this._Color;
+                loClon._nUltimoCoste._NewVal = this._Coste;
+                loClon._nPMStock._NewVal = this._PMStock;
+                loClon._nPMCompra._NewVal = this._PMCompra;
+                return loClon;
             }
             #endregion
 

@@ -505,7 +505,7 @@ namespace velnetor
                 {
                     if (_oStockInv == null)
                     {
-                        _oStockInv = (StockInventario) Activator.CreateInstance(typeof(StockInventario), this);
+                        _oStockInv = new StockInventario();
                     }
                     return _oStockInv;
                 }
