@@ -128,7 +128,7 @@ namespace velnetor
             // that none is added twice.
             return " AND A.CODIGO NOT IN ( select articulo FROM " + DB.SQLDatabase(_Tabla) +
                    " WHERE empresa = " + DB.SQLString(_Empresa) + " AND almacen = " +
-                   DB.SQLString(_Almacen) + " AND fecha = " + DB.SQLString(_Fecha) + ") ";
+                   DB.SQLString(_Almacen) + " AND fecha = " + DB.SQLString(_Fecha.Value.Date) + ") ";
         }
 
         #region Funciones de Guardado o Borrado

@@ -217,7 +217,7 @@ namespace velnetor
                         " WHERE empresa = " + DB.SQLString(_Empresa) +
                         " AND almacen = " + DB.SQLString(_Almacen) +
                         " AND documento = " + DB.SQLString(_Documento) +
-                        " AND fecha = " + DB.SQLString(_Fecha) + ") ";
+                        " AND fecha = " + DB.SQLString(_Fecha.Value.Date) + ") ";
         }
 
         /// <summary>
