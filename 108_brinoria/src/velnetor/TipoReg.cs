@@ -52,7 +52,7 @@ namespace velnetor
             {
                 // The base delete is never reached while references remain.
                 this._Error_Message = "Este código de Tipo_reg está en uso en otras tablas. No se puede borrar el tipo de regularización.";
-                return wlResultado;
+                return false;
             }
         }
         #endregion
