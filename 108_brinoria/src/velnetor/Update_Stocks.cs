@@ -209,7 +209,7 @@ namespace velnetor
 
                 if (!flag3)
                 {
-                    flag = ActualitzaStocks(tbNewVal: true);
+                    flag = ActualitzaStocks(tbNewVal: true) && flag;
                 }
 
                 // The summary is touched only after the dated rows were written. ActualitzaStocks2
@@ -223,7 +223,7 @@ namespace velnetor
 
                     if (!flag3)
                     {
-                        flag = ActualitzaStocks2();
+                        flag = ActualitzaStocks2() && flag;
                     }
                 }
             }
@@ -1418,11 +1418,15 @@ namespace velnetor
                             }
                         }
                         // A child updater posts the component into its own stock rows. It reuses
-                        // the parent's warehouse, date, coefficient and document type. Item, size,
+                        // the parent's date, coefficient and document type. Warehouse, item, size,
                         // colour, amount and units are fixed values here, so only the side chosen
                         // by tbNewVal matters.
                         Update_Stocks ustocks = new Update_Stocks();
-                        ustocks._Almacen = this._Almacen;
+                        ustocks._Almacen = new ewCampo()
+                        {
+                            _NewVal = (object)tcAlmacen,
+                            _OldVal = (object)tcAlmacen
+                        };
                         ustocks._Articulo = new ewCampo()
                         {
                             _NewVal = (object)articulo1._Codigo,
@@ -1441,7 +1445,7 @@ namespace velnetor
                         ustocks._Importe1 = new ewCampo()
                         {
                             _NewVal = (object)num5,
-                            _OldVal = (object)num5
+                            _OldVal = (object)(num5 * -1M)
                         };
                         ustocks._Importe2 = this._Importe2;
                         ustocks._Letra = this._Letra;
@@ -1482,7 +1486,7 @@ namespace velnetor
                         flag1 = ustocks.ActualitzaStocks(tbNewVal);
                         flag1 = ustocks.ActualitzaStocks2();
                     }
-                    this.Gravar_Escandall(tcCliente, tcAlmacen, articulo1._Codigo, num4, tcOrigen, tbNewVal, false);
+                    this.Gravar_Escandall(tcCliente, tcAlmacen, articulo1._Codigo, num4, tcOrigen, tbNewVal, tbEsborrar);
                 }
             }
             return flag1;
