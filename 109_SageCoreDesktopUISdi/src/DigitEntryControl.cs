@@ -24,7 +24,6 @@ namespace Sage.Core.Desktop.UI.Sdi
         public DigitEntryControl()
         {
             InitializeComponent();
-            textBox1.TextChanged += TextBox1_TextChanged;
         }
         
         public override string Text { get => textBox1.Text; set => textBox1.Text = value; }
@@ -32,11 +31,6 @@ namespace Sage.Core.Desktop.UI.Sdi
         /// Focus sits on the inner box, so the page's shadow and border checks need it from here.
         /// </summary>
         public override bool Focused => textBox1.Focused;
-
-        private void TextBox1_TextChanged(object sender, EventArgs e)
-        {
-            this.OnTextChanged(e);
-        }
 
         #endregion OVERRIDE TextChanged
         
