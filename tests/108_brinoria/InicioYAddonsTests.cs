@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -125,6 +126,51 @@ namespace Tests.Brinoria
             Assert.Contains(_lstSql, s => s.StartsWith("insert into [COMU0001].dbo.variable") && s.Contains("'AVISO_MOTORSQL'"));
             Assert.Contains(_lstSql, s => s.Contains("'" + DateTime.Today.ToString("yyyyMMdd") + "'"));
             Assert.Contains(loResultado.Mensajes, m => m.StartsWith("Requisitos"));
+        }
+
+        // An add-on whose addon.xml has no ProductName (a value the install never uses) is read
+        // and its installation goes on.
+        [Fact]
+        public void UnAddonSinProductName_SeLeeSuFichero()
+        {
+            string lcRuta = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(lcRuta);
+            try
+            {
+                File.WriteAllText(Path.Combine(lcRuta, "addon.xml"), "<Addon><Nombre>ADDON1</Nombre><NombreVisible>Add-on 1</NombreVisible><NombreClase>Addon1.Main</NombreClase><SqlMotor>0</SqlMotor><SqlUsuario>sa</SqlUsuario><Descripcion>Prueba</Descripcion><Libreria>addon1.dll</Libreria></Addon>");
+                var loSetup = new sage._50.SetupInstalAddons();
+                typeof(sage._50.SetupInstalAddons).GetField("RutaAddon", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loSetup, lcRuta);
+
+                Assert.Equal(true, Invocar(loSetup, "CargarFicheroXml"));
+            }
+            finally
+            {
+                Directory.Delete(lcRuta, true);
+            }
+        }
+
+        // Connecting from outside (main_s50.Connect) with no server connects nothing: the call
+        // fails and loads no profile.
+        [Fact]
+        public void UnaConexionSinServidor_NoSeDaPorConectada()
+        {
+            string lcConexion = DB.Conexion;
+            string lcPerfil = EW_GLOBAL._CodiPerfilCarregat;
+            object loSage50 = EW_GLOBAL._GetVariable("wl_sage50");
+            try
+            {
+                DB.Conexion = "";
+                EW_GLOBAL._CodiPerfilCarregat = "";
+
+                Assert.False(sage._50.main_s50.Connect("", "sa", "clave", "COMU0001", "guid", false));
+                Assert.Equal("", EW_GLOBAL._CodiPerfilCarregat);
+            }
+            finally
+            {
+                DB.Conexion = lcConexion;
+                EW_GLOBAL._CodiPerfilCarregat = lcPerfil;
+                EW_GLOBAL.ValorEnClave_VarGlob("wl_sage50", loSage50);
+            }
         }
 
         // The admin console lists the licence's server changes from the services; a change with

@@ -13,6 +13,7 @@ namespace Tests.Brinoria
     /// DB._SQLEXEC_Before (no SQL Server here), for the program's own user; those a test answers
     /// come from the program's query cache.
     /// </summary>
+    [Collection("Sesion108")]
     public class StockTraspasoLineaTests : System.IDisposable
     {
         private readonly Dictionary<string, string> _oAliasAnterior = DB._oAliasDB;
@@ -24,7 +25,7 @@ namespace Tests.Brinoria
 
         public StockTraspasoLineaTests()
         {
-            foreach (var loGlobal in new Dictionary<string, object> { { "wc_empresa", "01" }, { "wc_usuario", "SAGESYSTEM" }, { "wo_lotesconfig", new LotesConfig() } })
+            foreach (var loGlobal in new Dictionary<string, object> { { "wc_empresa", "01" }, { "wc_usuario", "SAGESYSTEM" }, { "wo_lotesconfig", new LotesConfig() }, { "wl_nuevoCalculoStock", false }, { "wl_torbetro", false }, { "wl_series", false } })
             {
                 _dicGlobales[loGlobal.Key] = EW_GLOBAL._GetVariable(loGlobal.Key);
                 EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
@@ -107,6 +108,54 @@ namespace Tests.Brinoria
             Assert.Contains(_aSql, s => s.TrimStart().StartsWith("DELETE", System.StringComparison.OrdinalIgnoreCase) && s.Contains("C_ALBATR"));
             Assert.False(llAbandonado);
             Assert.Equal("01|         7", loAlbaran._Codigo);
+        }
+
+        // A line inserted at an existing number moves that line and the later ones down by one,
+        // also when it goes first.
+        [Fact]
+        public void LineaInsertada_RenumeraLasSiguientesYSeAnadeAunqueVayaPrimero()
+        {
+            var loAlbaran = new velnetor.StockAlbTraspaso();
+            foreach (string lcNombre in new[] { "A", "B", "C" })
+                loAlbaran._AddLinea(new velnetor.StockAlbTraspaso.ArticuloStockAlbTraspaso(loAlbaran) { _NombreArticulo = lcNombre });
+
+            loAlbaran._AddLinea(new velnetor.StockAlbTraspaso.ArticuloStockAlbTraspaso(loAlbaran) { _NombreArticulo = "N" }, 2);
+            loAlbaran._AddLinea(new velnetor.StockAlbTraspaso.ArticuloStockAlbTraspaso(loAlbaran) { _NombreArticulo = "P" }, 1);
+
+            Assert.Equal(new[] { "P1", "A2", "N3", "B4", "C5" }, loAlbaran._DocumentLineas.Select(l => l._NombreArticulo + l._Linea));
+        }
+
+        // Stock costing: a group left uncosted (a row with no date) does not stop the calculation,
+        // and a count's surplus over the calculated stock counts the previous stock once.
+        [Fact]
+        public void PreciosMedios_GrupoSinFechaNoParaYElRecuentoCuentaElStockUnaVez()
+        {
+            var ldtSinFecha = new DataTable();
+            foreach (string lcColumna in new[] { "ALMACEN", "ARTICULO", "TALLA", "COLOR" })
+                ldtSinFecha.Columns.Add(lcColumna);
+            ldtSinFecha.Columns.Add("FECHA", typeof(System.DateTime));
+            ldtSinFecha.Columns.Add("PMSTOCK", typeof(decimal));
+            ldtSinFecha.Columns.Add("PMSTOCKUNI", typeof(decimal));
+            ldtSinFecha.Rows.Add("01", "ART1", "", "", null, 0m, 0m);
+
+            new velnetor.CalculoPreciosMedios().Calcular_PMS(ldtSinFecha, velnetor.Stock.TipoCalculo.Stocks);
+
+            Assert.Equal(0m, ldtSinFecha.Rows[0]["PMSTOCKUNI"]);
+
+            // 10 units bought for 100, then a count of 12: 2 units more than calculated.
+            var ldtStock = new DataTable();
+            foreach (string lcColumna in new[] { "ALMACEN", "ARTICULO", "TALLA", "COLOR" })
+                ldtStock.Columns.Add(lcColumna);
+            ldtStock.Columns.Add("FECHA", typeof(System.DateTime));
+            ldtStock.Columns.Add("STOCKCERO", typeof(bool));
+            foreach (string lcColumna in new[] { "ENTRADAS", "COMPRA", "FINAL", "REGULARIZA", "INICIAL", "ENTRADA_TRANS", "ENTRADA_PROD", "TRASP_ENT", "DEPCOM", "SALIDAS", "TRASP_SAL", "DEPOSITO", "MONTAJES", "SALIDA_TRANS", "ALBAREGU", "SALIDA_PROD", "COM_STOCK", "COM_REGU", "DEV_STOCK", "DEV_COMPRA", "PMCOM", "PMCOMPRA", "PMCOMPRAUNI" })
+                ldtStock.Columns.Add(lcColumna, typeof(decimal)).DefaultValue = 0m;
+            ldtStock.Rows.Add("01", "ART1", "", "", new System.DateTime(2024, 1, 10), false, 10m, 100m, 10m);
+            ldtStock.Rows.Add("01", "ART1", "", "", new System.DateTime(2024, 2, 10), true, 0m, 0m, 12m, 12m);
+
+            new velnetor.CalculoPreciosMedios().Calcular_PMC(ldtStock, velnetor.Stock.TipoCalculo.Stocks);
+
+            Assert.Equal(12m, ldtStock.Rows[0]["PMCOMPRAUNI"]);
         }
     }
 }

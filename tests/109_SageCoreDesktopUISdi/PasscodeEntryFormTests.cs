@@ -25,6 +25,22 @@ namespace Tests.SageCoreDesktopUISdi
         }
     }
 
+    public class DigitEntryControlTests
+    {
+        // The page handles each digit once: the box tells of a change once.
+        [Fact]
+        public void ADigitChangesTheBoxOnce()
+        {
+            using (var box = new DigitEntryControl())
+            {
+                int changes = 0;
+                box.TextChanged += (s, e) => changes++;
+                box.Text = "7";
+                Assert.Equal(1, changes);
+            }
+        }
+    }
+
     public class PasscodeEntryFormTests
     {
         class Provider : IDataProvider
