@@ -579,8 +579,6 @@ namespace  velnetor
         /// each time.
         /// </summary>
         StockArt stockArt;
-        private string almacenStockArt;
-        private DateTime fechaStockArt;
         /// <summary>
         /// Devuelve el stock de un artículo
         /// </summary>
@@ -592,12 +590,8 @@ namespace  velnetor
         {
             // The object is rebuilt when the warehouse or the current date changes; otherwise later
             // calls update article, size and colour on the cached object.
-            if (stockArt == null || almacenStockArt != almacen || fechaStockArt != DateTime.Now.Date)
-            {
-                fechaStockArt = DateTime.Now.Date;
-                almacenStockArt = almacen;
-                stockArt = new StockArt(fechaStockArt, almacen, articulo._Codigo, talla, color);
-            }
+            if (stockArt == null || stockArt._Almacen != almacen || stockArt._Fecha != DateTime.Now.Date)
+                stockArt = new StockArt(DateTime.Now.Date, almacen, articulo._Codigo, talla, color);
             else
             {
                 stockArt._Articulo = articulo._Codigo;

@@ -334,16 +334,16 @@ namespace sage._50
         }
 
         //Retorna la DataRow correspondiente de la tabla FWORK según la terminal
-        public static DataRow GetState()
+        public static DataRow GetState(string tcTerminal = null)
         {
             DataTable _oTable = new DataTable();
             _CheckTable();
-            // Looks up the terminal from the global variable, not from the instance field, so it
-            // always reads the current session's terminal.
+            // Looks up the given terminal, or else the one in the global variable, the current
+            // session's terminal.
             DB.SQLExec(
                 string.Format("SELECT * FROM {0} WHERE TERMINAL = {1} ",
                     DB.SQLDatabase("ZALLAVIASYS", "FWORK"),
-                    DB.SQLString(Convert.ToString(EW_GLOBAL._GetVariable("wc_terminal_server")))),
+                    DB.SQLString(tcTerminal ?? Convert.ToString(EW_GLOBAL._GetVariable("wc_terminal_server")))),
                 ref _oTable);
             // Returns null when the query produced no table or no rows.
             return _oTable == null ? null : _oTable.Rows.Cast<DataRow>().FirstOrDefault();
@@ -467,7 +467,7 @@ namespace sage._50
             // Chooses between UPDATE and INSERT depending on whether the terminal already has a
             // row. MODIFIED is set explicitly on update and comes from the column default on
             // insert.
-            DataRow _oRow = _GetRowByTerminal(_cTerminal);
+            DataRow _oRow = GetState(_cTerminal);
             // The last message is kept on the instance so callers can show it after a failed
             // install.
             _ErrorMessage = tcMessage;
@@ -484,17 +484,6 @@ namespace sage._50
             // Windows build number, so reports reflect the terminal's latest state.
             _cQuery = string.Format(_cQuery,  DB.SQLDatabase("ZALLAVIASYS", "FWORK"), DB.SQLString(_cTerminal), DB.SQLString(Convert.ToInt32(toState)), DB.SQLString(_ErrorMessage), DB.SQLString(tbManual), DB.SQLString(FUNCTIONS._GetOSVersion()), DB.SQLString(VersionNumber._Sage50Version), DB.SQLString(GetCurrentBuildNumber));
             DB.SQLExec(_cQuery);
-        }
-        //Retorna la DataRow de la tabla FWORK para la terminal indicada
-        private static DataRow _GetRowByTerminal(string tcTerminal)
-        {
-            DataTable _oTable = new DataTable();
-            DB.SQLExec(
-                string.Format("SELECT * FROM {0} WHERE TERMINAL = {1} ",
-                    DB.SQLDatabase("ZALLAVIASYS", "FWORK"),
-                    DB.SQLString(tcTerminal)),
-                ref _oTable);
-            return _oTable == null ? null : _oTable.Rows.Cast<DataRow>().FirstOrDefault();
         }
         //Revisa si el 4.8 está instalado en base al registro
         public static bool CheckFrameWork48()
