@@ -12,6 +12,7 @@ namespace Tests.Brinoria
     /// Saving a purchase document's line. No SQL Server here: each statement is captured and
     /// cancelled at DB._SQLEXEC_Before.
     /// </summary>
+    [Collection("Sesion108")]
     public class ComprasLineasTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();

@@ -12,6 +12,7 @@ namespace Tests.Brinoria
     /// Accounting enquiries and the entry line's zoom. No SQL Server here: each statement a job
     /// reaches the database with is captured and cancelled at DB._SQLEXEC_Before.
     /// </summary>
+    [Collection("Sesion108")]
     public class ContabilidadConsultasTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();

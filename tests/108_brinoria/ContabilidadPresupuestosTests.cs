@@ -14,6 +14,7 @@ namespace Tests.Brinoria
     /// Budgets and analytic plans on their screens, built under Xvfb. No SQL Server here: each
     /// statement is captured and cancelled at DB._SQLEXEC_Before, so the records start empty.
     /// </summary>
+    [Collection("Sesion108")]
     public class ContabilidadPresupuestosTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();

@@ -12,6 +12,7 @@ namespace Tests.Brinoria
     /// <summary>
     /// Saving a sales document's line: the statement is captured and cancelled before SQL Server.
     /// </summary>
+    [Collection("Sesion108")]
     public class LineaVentaTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();

@@ -15,6 +15,7 @@ namespace Tests.Brinoria
     /// mantenimientos / en documentos", the globals WL_LISTASPREVM / WL_LISTASPREVD); statements
     /// that would reach SQL Server are cancelled.
     /// </summary>
+    [Collection("Sesion108")]
     public class ListasPreviasTests : IDisposable
     {
         private readonly Usuario _oUsuario = Usuario._This;

@@ -20,6 +20,7 @@ namespace Tests.Brinoria
     /// screen reads the session's user (which the login loads from SQL Server) the screen is built
     /// up to there; statements that would reach SQL Server are cancelled.
     /// </summary>
+    [Collection("Sesion108")]
     public class PantallasStockArqueoEmpresaTests : IDisposable
     {
         private readonly Dictionary<string, string> _oAliasAnterior = DB._oAliasDB;
