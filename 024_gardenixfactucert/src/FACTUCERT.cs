@@ -1264,7 +1264,7 @@ namespace gardenix.factucert
             // For tickets (tipo 1) found in the TPV table, the count becomes 0 when none of them
             // are certified in this company's tickets table.
             if (tnTipoDoc == 1 && retorno > 0 && EW_GLOBAL._ModuloActivo("TPV") &&
-                _GetTicketsCertificadasPorSerie(tcSerie, out tdtDocs, tcEmpresa, tlEjercicioactual, false) == 0)
+                _GetTicketsCertificadasPorSerie(tcSerie, out tdtDocs, tcEmpresa, tlEjercicioactual, true) == 0)
             {
                 retorno = 0;
             }
@@ -1778,10 +1778,9 @@ namespace gardenix.factucert
             {
                 lcCondEmpFCFACTUVEN += (!string.IsNullOrWhiteSpace(lcCondEmpFCFACTUVEN) ? " and "
                                         : "") + $" FCFACTUVEN.TIPO_CERT = {DB.SQLString((int)TipoDocCrearFactura.Borrador)} ";
-                // The separator test here checks lcCondEmpFCFACTUVEN, not lcCondEmpFCTICKETS. The
-                // tickets condition therefore gets " and " whenever the invoice condition is
-                // non-empty.
-                lcCondEmpFCTICKETS += (!string.IsNullOrWhiteSpace(lcCondEmpFCFACTUVEN) ? " and "
+                // The separator test here checks lcCondEmpFCTICKETS, so the tickets condition
+                // gets " and " only when it is already non-empty.
+                lcCondEmpFCTICKETS += (!string.IsNullOrWhiteSpace(lcCondEmpFCTICKETS) ? " and "
                                        : "") + $" FCTICKETS.TIPO_CERT = {DB.SQLString((int)TipoDocCrearFactura.Borrador)} ";
             }
 
