@@ -28,7 +28,7 @@ namespace gardenix.factucert.Negocio.Clases
 		public AutofacturBrowserColumnsExtender()
 		{
             string lcAny = EW_GLOBAL._GetVariable("wc_any").ToString();
-            string lcFechaAlta = FACTUCERT._FactuCertConfig._Fec_Alta.ToShortDateString();
+            string lcFechaAlta = FACTUCERT._FactuCertConfig._Fec_Alta.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture);
 
             if (FACTUCERT._FactuCertConfig._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.VeriFactu))
             {
