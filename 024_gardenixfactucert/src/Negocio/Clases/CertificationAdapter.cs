@@ -637,7 +637,7 @@ namespace gardenix.factucert.Negocio.Clases
                         break;
 
                     case TipoRegistroCertif.NoConexionInternetOServicio:
-                        tipoMasIndicado = TipoRegistroCertif.CertificadoRemitenteIncorrecto;
+                        tipoMasIndicado = TipoRegistroCertif.AnulacionNoEnviadaProblemaConexionInternet;
                         break;
 
                     case TipoRegistroCertif.ServicioNoDisponible:
@@ -1135,9 +1135,9 @@ namespace gardenix.factucert.Negocio.Clases
                 var baseExentaFinal = baseExenta - importeAplicadoAlaBase;
 
                 proporcionBasesExentasAux.Add(baseExentaFinal);
-                // Formatted with the current culture, so unlike TratarImporte the decimal
-                // separator is not forced to a dot.
-                proporcionesBasesExentas.Add(baseExentaFinal.ToString(this._mascaraParaCertificacion));
+                // Formatted with the mask and, as in TratarImporte, the decimal separator is
+                // forced to a dot.
+                proporcionesBasesExentas.Add(baseExentaFinal.ToString(this._mascaraParaCertificacion).Replace(",", "."));
             }
 
             return proporcionesBasesExentas;
