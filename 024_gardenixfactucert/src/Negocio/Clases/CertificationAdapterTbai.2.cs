@@ -1320,7 +1320,7 @@ namespace gardenix.factucert.Negocio.Clases
                             var nsuj = new DetalleNoSujetaCom();
                             var causaNoSujetaPorIVA = (Convert.ToInt16(rowFacturVen["SIICANOSU"]) - 1).ToString().Trim();
 
-                            if (causaNoSujetaPorIVA.Equals("-1") & isNoSujetaServiciosRazonSocial)
+                            if (causaNoSujetaPorIVA.Equals("-1") & isNoSujetaBienesRazonSocial)
                             {
                                 causaNoSujetaPorIVA = "1";
                             }
@@ -1338,8 +1338,8 @@ namespace gardenix.factucert.Negocio.Clases
 
                 foreach (obveVanTPV alb in listaDatosAlbaranes)
                 {
-                    // Each document that contains a reimbursed-expense line adds one "VT"
-                    // non-subject entry, and each entry carries the invoice-wide _TotalSuplidos.
+                    // The first document that contains a reimbursed-expense line adds one "VT"
+                    // non-subject entry, which carries the invoice-wide _TotalSuplidos.
                     if (alb._Lineas.ToList().Where(l => l._Suplido.Equals(true)).ToList().Any())
                     {
                         var nsuplido = new DetalleNoSujetaCom
@@ -1376,6 +1376,7 @@ namespace gardenix.factucert.Negocio.Clases
                                 ticketBaiCom.Factura.TipoDesglose.Item_DesgloseFacturaType.AddNoSujeta(nsuplido);
                             }
                         }
+                        break;
                     }
                 }
 
