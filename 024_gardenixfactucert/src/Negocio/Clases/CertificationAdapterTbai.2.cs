@@ -1414,7 +1414,7 @@ namespace gardenix.factucert.Negocio.Clases
                 // The process is built for the issuer's territory. The issue date is read back
                 // from the "dd-MM-yyyy" text set in the header.
                 CreateTicketBaiProcess(outputFilename, ticketBaiCom.Sujetos.Emisor.Territorio, false, bTratarXsdAlternativa, ref _process,
-                                       Convert.ToDateTime(ticketBaiCom.Factura.CabeceraFactura.FechaExpedicionFactura));
+                                       DateTime.ParseExact(ticketBaiCom.Factura.CabeceraFactura.FechaExpedicionFactura, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture));
 
                 if (_process != null)
                 {

@@ -138,7 +138,7 @@ namespace gardenix.factucert.Negocio.Clases
                 // The date is read back from the formatted dd-MM-yyyy string, so the process gets
                 // the same issue date that goes into the record.
                 CreateTicketBaiProcess(outputFilename, GetTerritorioEnvio(true, ""), false, true, ref _process,
-                    Convert.ToDateTime(_datosAnulacion.IDFactura.CabeceraFactura.FechaExpedicionFactura));
+                    DateTime.ParseExact(_datosAnulacion.IDFactura.CabeceraFactura.FechaExpedicionFactura, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture));
                 // When no process is created, no error message is set here and the method returns
                 // false.
                 if (_process != null)

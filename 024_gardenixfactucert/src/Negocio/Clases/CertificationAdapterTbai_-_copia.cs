@@ -121,9 +121,8 @@ namespace gardenix.factucert.Negocio.Clases
                 this.GenerateTrace("ExportadorFactuCertXML.GenerateTicketBaiDataTicketsInternal: Rellenado el territorio " + ticket.Sujetos.Emisor.Territorio.ToString(), "");
 
                 this.GenerateTrace("ExportadorFactuCertXML.GenerateTicketBaiDataTicketsInternal: Generando la cabecera de la Factura", "");
-                // Dates are written as dd-MM-yyyy. The same text is parsed back with
-                // Convert.ToDateTime when the component is created, so a change to this format
-                // must also parse under the current culture.
+                // Dates are written as dd-MM-yyyy. The same text is parsed back with that format
+                // when the component is created, so a change to this format must change there too.
                 ticket.Factura = new FacturaCom
                 {
                     CabeceraFactura = new CabeceraFacturaTypeCom
@@ -885,7 +884,7 @@ namespace gardenix.factucert.Negocio.Clases
                 this.GenerateTrace("ExportadorFactuCertXML.GenerateTicketBaiDataTicketsInternal: Creando la instancia del process del componente", "");
                 // The component is created without QR generation and without signing. The
                 // territory and the issue date it receives come from the ticket built above.
-                CreateTicketBaiProcess(outputFilename, ticket.Sujetos.Emisor.Territorio, false, false, ref this._process, Convert.ToDateTime(ticket.Factura.CabeceraFactura.FechaExpedicionFactura));
+                CreateTicketBaiProcess(outputFilename, ticket.Sujetos.Emisor.Territorio, false, false, ref this._process, DateTime.ParseExact(ticket.Factura.CabeceraFactura.FechaExpedicionFactura, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture));
 
 
                 if (this._process != null)
