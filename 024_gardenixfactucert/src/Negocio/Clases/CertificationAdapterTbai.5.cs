@@ -539,15 +539,15 @@ namespace gardenix.factucert.Negocio.Clases
         {
             int intTipoEncadenamiento = -1;
             bool locked = false;
+            bool dbLocked = false;
 
             try
             {
                 intTipoEncadenamiento = DataAccess.ObtenerTipoEncadenamiento();
                 // Chaining type 1 runs without the database lock. Any other type must get it or
-                // the send is skipped. The finally block uses the same test, plus -1 for the case
-                // where reading the type threw, so it only releases a lock this branch could have
-                // taken.
-                if (intTipoEncadenamiento != 1 && false == DataAccess.ObtainDBLock())
+                // the send is skipped. The finally block releases the database lock only when
+                // this branch obtained it.
+                if (intTipoEncadenamiento != 1 && false == (dbLocked = DataAccess.ObtainDBLock()))
                 {
                     return;
                 }
@@ -878,9 +878,8 @@ namespace gardenix.factucert.Negocio.Clases
                     Monitor.Exit(__procesoEnEjecucion);
                 }
 
-                // Mirrors the lock condition above. -1 means ObtenerTipoEncadenamiento never
-                // returned, so no lock was requested.
-                if (intTipoEncadenamiento != -1 && intTipoEncadenamiento != 1)
+                // Released only when the database lock was obtained above.
+                if (dbLocked)
                 {
                     DataAccess.ReleaseDBLock();
                 }
