@@ -57,7 +57,7 @@ namespace gardenix.factucert.Negocio.Clases
                     int _numeroEnviosNecesarios = ((_documentosRequeridos.Count() / _tamañoPaquete) + (_documentosRequeridos.Count() % _tamañoPaquete > 0 ? 1 : 0));
                     List<EstadoGeneralEnvio> ResumenEnviosRealizados = new List<EstadoGeneralEnvio>();
 
-                    for (int _nEnvio = 1; _nEnvio <= _numeroEnviosNecesarios; _nEnvio++)
+                    for (int _nEnvio = 1; _nEnvio <= _numeroEnviosNecesarios && AbortRequested != true; _nEnvio++)
                     {
                         // Package n skips the (n-1)*1000 documents already handled. For 2500
                         // documents, package 3 skips 2000 and takes the last 500. ToList fixes the
@@ -207,7 +207,8 @@ namespace gardenix.factucert.Negocio.Clases
 
                             GenerateTrace("Verifactu. ExecuteCustomSend_Internal: Creando la instancia del process del componente", "");
                             CreateVerifactuProcess(_rutaXML_POST, GetTerritorioEnvio(true), true, false, ref _process, fechaLocal, 3);
-                            _process.ShowProgressbar = true;
+                            abortOperation = true;
+                            if (_process != null) _process.ShowProgressbar = true;
                             if (_process != null)
                             {
                                 _process.RegFactuSistemaFacturacionCom = _registrosFacturacionCom;
