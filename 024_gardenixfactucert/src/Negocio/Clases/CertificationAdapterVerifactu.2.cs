@@ -37,6 +37,7 @@ namespace gardenix.factucert.Negocio.Clases
                 { // Deshabilitado el bloqueo.
                     if (!DataAccess.ObtainDBLock(180))
                     {
+                        resultado_DeleteRegister = -1;
                         return;
                     }
                 }
@@ -316,8 +317,8 @@ namespace gardenix.factucert.Negocio.Clases
                 {
                     Monitor.Exit(__procesoEnEjecucion);
                 }
-                // A value of -1 means the chaining type was never read, because the call threw. In
-                // that case no database lock was requested and none is released.
+                // A value of -1 means no database lock is held: the chaining type was never read,
+                // because the call threw, or the lock was not obtained. None is released then.
                 if (resultado_DeleteRegister != -1)
                 {
                     // Chaining type 1 never takes the database lock, so it must not release it

@@ -51,6 +51,7 @@ namespace gardenix.factucert.Negocio.Clases
                     // If this condition changes, the release condition must change with it.
                     if (!DataAccess.ObtainDBLock(180))
                     {
+                        tipoEncadenamiento = -1;
                         return;
                     }
                 }
@@ -113,6 +114,7 @@ namespace gardenix.factucert.Negocio.Clases
                             foreach (var pendiente in enviosAagrupar)
                             {
                                 var listafacturas = new List<string>();
+                                xmlFilenames = new List<string>();
 
                                 // En caso de enviar individualmente
                                 if (EnviosSinAgrupar)
@@ -473,7 +475,7 @@ namespace gardenix.factucert.Negocio.Clases
                     Monitor.Exit(__procesoEnEjecucion);
                 }
 
-                // A value of -1 means the chaining type was never read, so no lock was requested.
+                // A value of -1 means no lock is held: the chaining type was never read, or the lock was not obtained.
                 if ((tipoEncadenamiento != -1) && (tipoEncadenamiento != 1))
                 {
                     DataAccess.ReleaseDBLock();
