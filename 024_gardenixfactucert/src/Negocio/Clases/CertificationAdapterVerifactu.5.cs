@@ -845,6 +845,8 @@ namespace gardenix.factucert.Negocio.Clases
                     {
                     }
                 }
+
+                nifCliente_NORMAL = nifCliente_NORMAL ?? "";
                 #endregion
 
                 #region desglose
