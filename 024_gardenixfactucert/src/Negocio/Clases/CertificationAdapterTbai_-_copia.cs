@@ -906,7 +906,7 @@ namespace gardenix.factucert.Negocio.Clases
                         this.GenerateTrace("ExportadorFactuCertXML.GenerateTicketBaiDataTicketsInternal: Todo correcto, devolviendo datos.", "");
                         // On success the ticket's series and number are recorded in the session
                         // list of records created but not yet sent.
-                        CertificationAdapter.FacturasCreadasEstaSesionSinEnviar.Add(datosTicket._Letra + datosTicket._Numero);
+                        CertificationAdapter.FacturasCreadasEstaSesionSinEnviar.Add(datosTicket._Letra.Trim() + datosTicket._Numero.Trim());
                         return true;
                     }
                     else

@@ -697,7 +697,7 @@ namespace gardenix.factucert.Negocio.Clases
                         GenerateTrace("CertificationAdapterVerifactu.GenerateVerifactuDataInternal: Todo correcto, devolviendo datos.", ""); //TRAZA
 
                         // Recorded as created in this session and still waiting to be sent.
-                        CertificationAdapter.FacturasCreadasEstaSesionSinEnviar.Add(datosTicket._Letra + datosTicket._Numero);
+                        CertificationAdapter.FacturasCreadasEstaSesionSinEnviar.Add(IDFactura_serie);
 
                         GenerateInfoFileLog();
                         return true;
