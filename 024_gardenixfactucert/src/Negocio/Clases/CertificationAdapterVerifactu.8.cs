@@ -276,7 +276,7 @@ namespace gardenix.factucert.Negocio.Clases
                 } else
                 {
                     // IDEmisorFactura stays empty when no ESTVERICERT record was found for the
-                    // last certification; unlike the branch above, that case is not rejected here.
+                    // last certification; as in the branch above, that case is rejected here.
                     var EncadenamientoAdd = new CallaBex.Verifactu.Entities.ComModel.V1_0.EncadenamientoFacturaAnteriorCom
                     {
                         IDEmisorFactura = registroActual != null ? NormalizarCaracteresNif(registroActual.Cif_emp) : "",
@@ -285,6 +285,11 @@ namespace gardenix.factucert.Negocio.Clases
                     DateTime fechaActual = Convert.ToDateTime(huellaUltimaCertificacion.fecha);
                     EncadenamientoAdd.FechaExpedicionFactura = fechaActual.ToString(MASACARA_FECHA);
                     EncadenamientoAdd.Huella = registroActual?.Huella.Trim();
+                    if (string.IsNullOrWhiteSpace(EncadenamientoAdd.IDEmisorFactura))
+                    {
+                        ErrorMessage = "Se ha producido una incidencia en la generación de la huella del registro de certificación. Intente certificarlo nuevamente";
+                        return false;
+                    }
                     RegistroAdd.Encadenamiento.Item_RegistroAnterior = EncadenamientoAdd;
                 }
 
