@@ -40,9 +40,8 @@ namespace gardenix.factucert.Negocio.Clases
                     // .. solo cuando cambian los comunes, la empresa o el sistema vaciamos la memoria.
                     lazy = new Lazy<CertificationControler>(() => { return new CertificationControler(); });
                     comunes = DB.DbComunes;
-                    // The company is stored untrimmed here while the comparison uses TrimEnd, so
-                    // trailing spaces make every call rebuild the instance.
-                    empresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
+                    // The company is stored trimmed here, the same value the comparison uses.
+                    empresa = empresaActual;
                     sistema = FACTUCERT._FactuCertConfig._Sistema;
                 }
                 
