@@ -1713,7 +1713,7 @@ namespace gardenix.factucert.Negocio.Clases
         public void _ValoresPorDefectoS50ActivarAddon(bool tlActualizarOpcsEnTablas = true)
         {
             List<DB.QueryParams> pars = new List<DB.QueryParams>();
-            pars.Add(new DB.QueryParams("@empresa", EW_GLOBAL._Empresa._Codigo, SqlDbType.Char));
+            pars.Add(new DB.QueryParams("@empresa", this._Empresa, SqlDbType.Char));
 
             ///cfgfact / contabilidad: Generar asiento contable
             if (tlActualizarOpcsEnTablas) DB.SQLExecParams("update " + DB.SQLDatabase("gestion", "cfgfact") + " set adi_factve=1 where empresa=@empresa", pars);
@@ -2370,7 +2370,7 @@ namespace gardenix.factucert.Negocio.Clases
                                         // en caso contrario dirá al usuario que el cambio se hará en piloto automatico el dia 1/1/(año de baja + 1)
                                         if (_Fec_Baja_Verifactu != null)
                                         {
-                                            if (Convert.ToDateTime(this._Fec_Envio_Baja_Verifactu).Year > DateTime.Today.Year)
+                                            if (Convert.ToDateTime(this._Fec_Envio_Baja_Verifactu).Year >= DateTime.Today.Year)
                                             {
                                                 if (!FACTUCERT._GetRegistrosCertificados(_Empresa))
                                                 {
@@ -2462,11 +2462,11 @@ namespace gardenix.factucert.Negocio.Clases
 
                                 // AND binds tighter than OR, so this matches draft documents, or
                                 // sales documents whose series and number appear in CUOFRA.
-                                lcWhereDatos = lcWhereDatos + " OR " +
+                                lcWhereDatos = "(" + lcWhereDatos + " OR " +
                                         " TIPO_DOC = " + DB.SQLString((int)FACTUCERT._eTipoDocumento.Venta) + " " +
                                         " AND " +
                                         " SERIE_FACVEN IN(SELECT SERFACT FROM " + DB.SQLDatabase("GESTION", "CUOFRA") + ")" + " AND " +
-                                        " FACTU_FACVEN IN(SELECT NUMFACT FROM " + DB.SQLDatabase("GESTION", "CUOFRA") + ")" + " ";
+                                        " FACTU_FACVEN IN(SELECT NUMFACT FROM " + DB.SQLDatabase("GESTION", "CUOFRA") + ")" + ") ";
 
                                 DataTable loTableDat = new DataTable();
                                 DB.SQLExec("Select * From " + DB.SQLDatabase(this._DataBase, "VCONTEDAT") + " " + " Where " + "EMPRESA = " + DB.SQLString(this._Empresa) + " AND " + lcWhereDatos, ref loTableDat);
@@ -2485,7 +2485,7 @@ namespace gardenix.factucert.Negocio.Clases
                                            "Tendrá que cambiar la fecha de activación de la facturación certificada o eliminar dichos documentos.";
                                     lbValido = false;
                                 }
-                                else
+                                else if (lbValido)
                                 {
                                     // Para cambiar la fecha no puede haber otro usuario entrando
                                     bool lbOtrosUsuariosConectados = FUNCTIONS._UsuariosConectados();
