@@ -115,7 +115,7 @@ namespace gardenix.factucert.Negocio.Clases
         public void SetTimer(Action callback)
         {
             // Timer de tantos milisegundos como se hayan informado en segundosEspera
-            int valorMilisegundos = _segundosEsperaEnvio * MAXREGISTROS;
+            int valorMilisegundos = Math.Max(1, _segundosEsperaEnvio * MAXREGISTROS);
 
             // Al lanzar un nuevo timer, deteremos uno iniciado si lo hay
             FinalizarTimer();
