@@ -638,7 +638,7 @@ namespace gardenix.factucert.Negocio.Clases
                             DB.SQLString(this._cCliente) + ", " +
                             DB.SQLString(this._dFecha_fac) + Environment.NewLine +
                             ", " + Environment.NewLine +
-                            DB.SQLString(_cHusoHora) + ", " +
+                            DB.SQLString(this._HusoHora) + ", " +
                             DB.SQLString(this._cQRVERIFAC) + ", " +
                             DB.SQLString(this._Terminal);
         }
@@ -684,8 +684,8 @@ namespace gardenix.factucert.Negocio.Clases
                             DB.SQLString(this._Territorio) + " , " +
                             DB.SQLString(this._TipoEnvio) + " , " +
                             DB.SQLString(this._Terminal) + ", " +
-                            DB.SQLString(oDatos.Guid_id) + ", " +
-                            DB.SQLString(brinoria.functions.FUNCTIONS.NormalizarCaracteresNif(oDatos.Nif)) + ", " +
+                            DB.SQLString(oDatos != null ? oDatos.Guid_id : "") + ", " +
+                            DB.SQLString(oDatos != null ? brinoria.functions.FUNCTIONS.NormalizarCaracteresNif(oDatos.Nif) : "") + ", " +
                             DB.SQLString(this._FicheroXML) + ", " +
                             DB.SQLString(this._FechaRegistro) + " , " + Environment.NewLine +
                             DB.SQLString(this._HusoHora) + ", " +
@@ -768,11 +768,12 @@ namespace gardenix.factucert.Negocio.Clases
             this._cNSerie = string.Empty;
             _oHuellaDetalle = new HuellaDetalle();
             _oHuellaAntDetalle = new HuellaDetalle();
-            // The cached list is emptied but kept, not set to null, so _RegistrosCertificacion
-            // will not reload it by itself after the reset.
+            // The cached list is emptied and then dropped, so _RegistrosCertificacion
+            // reloads it for the next document on its next read.
             if (lstRegistrosCertificacion != null)
             {
                 lstRegistrosCertificacion.Clear();
+                lstRegistrosCertificacion = null;
             }
             this._lCertificadaTercerosNoEnviada = false;
             this._nBase = 0;
