@@ -33,7 +33,10 @@ namespace gardenix.factucert.Negocio.Clases
                     // A null result from deserialising leaves the current values unchanged.
                     loDatos = loDatos._Deserialize(((dynamic)toDocumento)._DatosAdicionalesFacturaJSON);
                     if (loDatos != null)
+                    {
                         _Clonar(loDatos);
+                        lb_Result = true;
+                    }
                 }
             }
             catch (Exception ex)
