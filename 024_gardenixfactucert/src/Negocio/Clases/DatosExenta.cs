@@ -92,9 +92,8 @@ namespace gardenix.factucert.Negocio.Clases
         protected internal void _DescargarDatos()
         {
             _cExenta = "";
-            // Clears the shared list in place. Since _Clonar shares the list reference, this also
-            // empties the list of any instance cloned from or into this one.
-            _oDesgloseExenciones.Clear();
+            // Clears this instance's list in place.
+            _DesgloseExenciones.Clear();
         }
 
         public DataTable _CausasExencion()
@@ -124,8 +123,8 @@ namespace gardenix.factucert.Negocio.Clases
             if (toDatosExenta == null) return;
 
             _cExenta = toDatosExenta._Exenta;
-            // The list is shared, not copied, so edits through either instance show in both.
-            _oDesgloseExenciones = toDatosExenta._DesgloseExenciones;
+            // The list is copied, so adding, removing or clearing items in one instance does not affect the other.
+            _oDesgloseExenciones = new BindingList<IExencionesSII>(toDatosExenta._DesgloseExenciones.ToList());
         }
 
         public bool _Save()
