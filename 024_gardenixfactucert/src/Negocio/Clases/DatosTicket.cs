@@ -505,7 +505,8 @@ namespace gardenix.factucert.Negocio.Clases
                     lbResultado = brinoria.db.DB.SQLExec("DELETE FROM " + brinoria.db.DB.SQLDatabase(FACTUCERT._NombreAddOn, "ESTVERICER") + Environment.NewLine +
                             " WHERE empresa = " + brinoria.db.DB.SQLString(_Empresa, 0, ' ', false) + Environment.NewLine +
                             " AND ejercicio = " + brinoria.db.DB.SQLString(_Ejercicio, 0, ' ', false) + Environment.NewLine +
-                            " AND numero = " + brinoria.db.DB.SQLString(_Numero, 0, ' ', false));
+                            " AND numero = " + brinoria.db.DB.SQLString(_Numero, 0, ' ', false) + Environment.NewLine +
+                            " AND letra = " + brinoria.db.DB.SQLString(_Letra, 0, ' ', false));
                 }
                 if (lbResultado)
                 {
