@@ -296,10 +296,9 @@ namespace gardenix.factucert.Negocio.Clases
     {
       get
       {
-        if (_lisCampos.ContainsKey("DFECHAREG"))
+        if (_lisCampos.ContainsKey("DFECHAREG") && _lisCampos["DFECHAREG"]._NewVal != null && _lisCampos["DFECHAREG"]._NewVal != DBNull.Value)
         {
-          // There is no null check here. Convert.ToDateTime(null) yields DateTime.MinValue instead
-          // of null, while _FechaEnvio returns null for both null and DBNull.
+          // Like _FechaEnvio, both null and DBNull are returned as null.
           return Convert.ToDateTime(_lisCampos["DFECHAREG"]._NewVal);
         }
 
@@ -320,7 +319,7 @@ namespace gardenix.factucert.Negocio.Clases
     {
       get
       {
-        if (_lisCampos.ContainsKey("HFECHAREG"))
+        if (_lisCampos.ContainsKey("HFECHAREG") && _lisCampos["HFECHAREG"]._NewVal != null && _lisCampos["HFECHAREG"]._NewVal != DBNull.Value)
         {
           return Convert.ToDateTime(_lisCampos["HFECHAREG"]._NewVal);
         }
@@ -1437,7 +1436,8 @@ namespace gardenix.factucert.Negocio.Clases
         // text because it is zero-padded 24-hour "HH:mm:ss".
         _Items = new BindingList<Linia>(_Items.OrderBy(l => l._FechaReg).ThenBy(l => l._HoraReg).ToList());
         // The grid is rebound because the list was replaced with a new sorted instance.
-        _ManteGrid._Grid.DataSource = _Items;
+        if (_ManteGrid != null)
+          _ManteGrid._Grid.DataSource = _Items;
 
         _bIsLoading = false;
       }
