@@ -65,16 +65,16 @@ namespace gardenix.factucert.Negocio.Clases
             private static List<ConfiguracionTerritorio> ObtenerConfiguraciones()
             {
                 // Remote config first. The database backup is used when the remote answer is blank
-                // or yields no entries.
+                // or does not parse into all of its entries.
                 var jsonConfigString = FUNCTIONS._GetConfigFTP(((int)Enums.FTPConfigIndex.FactuCertTerritorioJson).ToString());
 
                 if (!string.IsNullOrWhiteSpace(jsonConfigString))
                 {
                     var configuraciones = DeserializarConfiguraciones(jsonConfigString);
 
-                    if (configuraciones.Any())
+                    if (configuraciones.Any() && configuraciones.Count == JArray.Parse(jsonConfigString).Count)
                     {
-                        // Only a remote answer that parsed into at least one entry overwrites the
+                        // Only a remote answer whose every entry parsed overwrites the
                         // backup, so bad data never replaces good data.
                         UpdateConfigBackup(jsonConfigString);
                         return configuraciones;
