@@ -30,7 +30,7 @@ namespace gardenix.factucert.Negocio.Clases
                 lcEstado = "fcfactuven.estado";
             }
 
-            _Campos = $@"case when max(a.fecha_fac) < CAST('{FACTUCERT._FactuCertConfig._Fec_Alta.ToShortDateString()}' AS date)
+            _Campos = $@"case when max(a.fecha_fac) < CAST('{FACTUCERT._FactuCertConfig._Fec_Alta.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture)}' AS date)
                                 then ''
                             when max(fcfactuven.tipo_cert) = 0 and max(fcfactuven.anulado) = 0 then 'No certificable' 
                                 when max(fcfactuven.tipo_cert) = 1 and max(fcfactuven.anulado) = 0 then 'Borrador' ";
