@@ -436,8 +436,7 @@ namespace gardenix.factucert.Negocio.Clases
                 if (Convert.ToBoolean(ldtConfig.Rows[0][certxem_index]))
                 {
                     // The company table is consulted only when the terminal-level name or issuer
-                    // is blank. If no company row exists, the result stays false with an empty
-                    // message.
+                    // is blank. If no company row exists, the result is true with a message.
                     if(string.IsNullOrWhiteSpace(Convert.ToString(ldtConfig.Rows[0][crtf_nom_index])) ||
                         string.IsNullOrWhiteSpace(Convert.ToString(ldtConfig.Rows[0][crtf_fac_index])))
                     {
@@ -457,6 +456,11 @@ namespace gardenix.factucert.Negocio.Clases
                             {
                                 message = $"Es necesario configurar el certificado del dispositivo para la empresa o un certificado del dispositivo general en el menú: Herramientas / Configuración / Terminal / Add - ons / Facturación certificada. {hacienda}.";
                             }
+                        }
+                        else
+                        {
+                            result = true;
+                            message = $"Es necesario configurar el certificado del dispositivo para la empresa o un certificado del dispositivo general en el menú: Herramientas / Configuración / Terminal / Add - ons / Facturación certificada. {hacienda}.";
                         }
                     }
                 }
@@ -594,8 +598,17 @@ namespace gardenix.factucert.Negocio.Clases
                 _CertificadoValido = true;
                 // The terminal+company row is checked first, and the terminal-only row is read
                 // only when that pair is incomplete.
-                _oReg = DB.SQLREGValor("fc_termemp", "terminal", _cTerminal, _cEmpresa);
-                bool _bLlenos = string.IsNullOrWhiteSpace(_oReg[_cCRTF_NOM].ToString()) || string.IsNullOrWhiteSpace(_oReg[_cCRTF_FAC].ToString());
+                DataTable ldtTermEmp = new DataTable();
+                bool _bLlenos = true;
+                if (DB.SQLExec($@" SELECT {_cCRTF_NOM}, {_cCRTF_FAC}
+                               FROM {DB.SQLDatabase(FACTUCERT._NombreAddOn, "FC_TERMEMP")}
+                               WHERE terminal = {DB.SQLString(_cTerminal)} AND
+                                     empresa = {DB.SQLString(Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")))}", ref ldtTermEmp) &&
+                    ldtTermEmp != null && ldtTermEmp.Rows.Count > 0)
+                {
+                    _bLlenos = string.IsNullOrWhiteSpace(Convert.ToString(ldtTermEmp.Rows[0][_cCRTF_NOM])) || string.IsNullOrWhiteSpace(Convert.ToString(ldtTermEmp.Rows[0][_cCRTF_FAC]));
+                }
+                EW_FUNCTIONS._DisposeDatatable(ldtTermEmp);
                 if (_bLlenos)
                 {
                     _oReg = DB.SQLREGValor("fc_term", "codigo", _cTerminal, _cEmpresa);
