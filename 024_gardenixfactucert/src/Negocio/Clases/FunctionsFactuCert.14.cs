@@ -65,12 +65,11 @@ namespace gardenix.factucert.Negocio.Clases
                         llResultado = false;
                     }
                 }
-                else
+                else if (llTieneErrores || !tlBefore)
                 {
-                    // This branch is reached when there are errors, or when the call comes before
-                    // certification (tlBefore), or when every message has some other type.
-                    // Warnings alone in the before-call are not added to lcMensaje, so the box can
-                    // show empty text and the result is still false.
+                    // This branch is reached when there are errors, or when every message has some
+                    // other type outside the before-call. Warnings alone in the before-call skip
+                    // this branch, so nothing is shown and the result stays true.
                     if (!string.IsNullOrWhiteSpace(lcMensaje))
                     {
                         if (tlBefore)
