@@ -45,7 +45,7 @@ namespace gardenix.factucert.Negocio.Clases
                             ) as noCert
                             LEFT JOIN {DB.SQLDatabase("FACTUCERT", "FCLETRAS")} l on nocert.letra = l.letra 
                             WHERE noCert.empresa = '{empresa?.Replace("'", "''")}' and noCert.FECHA_FAC is not null and 
-                            noCert.FECHA_FAC >= CAST('{fecha.ToShortDateString()}' AS date) {(tlSoloSeriesCertificables?" AND (l.no_cert is null or l.no_cert=0) ":"")}", ref loRegistros);
+                            noCert.FECHA_FAC >= CAST('{fecha.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture)}' AS date) {(tlSoloSeriesCertificables?" AND (l.no_cert is null or l.no_cert=0) ":"")}", ref loRegistros);
 
             return loRegistros;
         }
