@@ -396,14 +396,15 @@ namespace gardenix.factucert.Negocio.Clases {
                         brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_empresa", toParametros._Empresa);
                     }
 
-                    // If this call throws, the restore steps below are skipped. The shared system
-                    // value and the company then stay changed, and the catch does not restore
-                    // them.
-                    llFirmado = CertificationControler.Instance.Methods.GenerarXmlFirmadoEvento(toParametros);
-
-                    FACTUCERT._FactuCertConfig._Sistema = nSistema;
-                    if (!string.IsNullOrWhiteSpace(toParametros._Empresa)) {
-                        brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_empresa", tcEmpresaActual);
+                    // The restore steps below run even if this call throws, so the shared system
+                    // value and the company are always put back.
+                    try {
+                        llFirmado = CertificationControler.Instance.Methods.GenerarXmlFirmadoEvento(toParametros);
+                    } finally {
+                        FACTUCERT._FactuCertConfig._Sistema = nSistema;
+                        if (!string.IsNullOrWhiteSpace(toParametros._Empresa)) {
+                            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_empresa", tcEmpresaActual);
+                        }
                     }
                 }
             } catch (Exception ex) {
