@@ -543,9 +543,9 @@ namespace gardenix.factucert.Negocio.Clases
         [ExcludeFromCodeCoverage]
         public static bool _RevisarSello(Control toControlReferencia, ewSello toSelloCertifEnv, ewSello toSelloCertifNoEnv, ewSello toSelloCertifIncidEnv, ewSello toSelloCertifRechaz, ewSello toSelloCertificado, bool tlCertificada, int tnEstadoCertif, ewSello toSelloRef = null, int tnIncLeft = 0, int? tnSistemaCertif = null)
         {
-            // Passes no with-warnings seal and leaves tlEsTicket false, and the inner call then
-            // requires that seal. Its result is discarded: this overload always returns true.
-            _RevisarSello(toControlReferencia, toSelloCertifEnv, toSelloCertifNoEnv, toSelloCertifIncidEnv, toSelloCertifRechaz, toSelloCertificado, toSelloCertifEnvConAvisos: null,
+            // Passes the sent seal in the with-warnings slot and leaves tlEsTicket false, so state
+            // 4 shows the sent seal. Its result is discarded: this overload always returns true.
+            _RevisarSello(toControlReferencia, toSelloCertifEnv, toSelloCertifNoEnv, toSelloCertifIncidEnv, toSelloCertifRechaz, toSelloCertificado, toSelloCertifEnvConAvisos: toSelloCertifEnv,
                 tlCertificada: tlCertificada,
                 tnEstadoCertif: tnEstadoCertif, toSelloRef: toSelloRef, tnIncLeft: tnIncLeft, tnSistemaCertif: tnSistemaCertif);
 
