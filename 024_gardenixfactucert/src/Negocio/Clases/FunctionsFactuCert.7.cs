@@ -18,7 +18,7 @@ namespace gardenix.factucert.Negocio.Clases
         {
             // The null after toSelloCertificada stands in for the verification stamp. The order of
             // the other stamps must match the fuller version's parameter list.
-            _RevisarSello(toDocumento, toControlReferencia, toSelloCertifEnv, toSelloCertifNoEnv, toSelloCertifIncidEnv, toSelloCertifRechaz, toSelloCertificada, null, toSelloAnuladaEnv, toSelloAnuladaNoEnv, toSelloAnuladaIncidEnv, toSelloAnuladaRechaz, tlCertificada, tnEstadoCertif, toSelloRef, tnIncLeft, null);
+            _RevisarSello(toDocumento, toControlReferencia, toSelloCertifEnv, toSelloCertifNoEnv, toSelloCertifIncidEnv, toSelloCertifRechaz, toSelloCertificada, null, toSelloAnuladaEnv, toSelloAnuladaNoEnv, toSelloAnuladaIncidEnv, toSelloAnuladaRechaz, tlCertificada, tnEstadoCertif, toSelloRef, tnIncLeft, tnSistemaCertif);
 
             // Always returns true, whatever the fuller version returned, so callers cannot learn
             // the outcome from this overload.
