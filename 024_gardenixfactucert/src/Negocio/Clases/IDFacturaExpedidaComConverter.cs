@@ -15,6 +15,8 @@ namespace gardenix.factucert.Negocio.Clases
     {
         public override IIDFacturaExpedidaCom ReadJson(JsonReader reader, Type objectType, IIDFacturaExpedidaCom existingValue, bool hasExistingValue, JsonSerializer serializer)
         {
+            if (reader.TokenType == JsonToken.Null)
+                return null;
             JObject jsonObject = JObject.Load(reader);
             // Populate fills an existing instance, so the concrete class is created first and the
             // JSON copied onto it.
