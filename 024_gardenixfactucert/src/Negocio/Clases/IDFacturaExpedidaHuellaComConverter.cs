@@ -17,6 +17,7 @@ namespace gardenix.factucert.Negocio.Clases
     {
         public override IIDFacturaExpedidaHuellaCom ReadJson(JsonReader reader, Type objectType, IIDFacturaExpedidaHuellaCom existingValue, bool hasExistingValue, JsonSerializer serializer)
         {
+            if (reader.TokenType == JsonToken.Null) return null;
             JObject jsonObject = JObject.Load(reader);
             // Populate only fills an existing object, so the concrete instance must exist first.
             var myValue = new IDFacturaExpedidaHuellaCom();
