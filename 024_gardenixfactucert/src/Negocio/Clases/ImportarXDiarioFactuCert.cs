@@ -246,7 +246,12 @@ namespace gardenix.factucert.Negocio.Clases
                     lcSerie = GetAllSimpleValuesFromXML(lcXmlSinBase64, "SerieFactura").FirstOrDefault();
                     lcNumero = GetAllSimpleValuesFromXML(lcXmlSinBase64, "NumFactura").FirstOrDefault();
                     // If the XML has no SerieFactura or NumFactura element, FirstOrDefault returns
-                    // null and Trim throws.
+                    // null and the file is recorded as an error.
+                    if (lcSerie == null || lcNumero == null)
+                    {
+                        AddResultadoFactura(TipoValidacion.Error, OrigenFactura.SinNumero, TipoFactura.Certificada, 0, "", lcNombreFichero, "La estructura del fichero XML seleccionado no es correcta, compruebe que el fichero se corresponde con un fichero XML de documento certificado.", false, "", "");
+                        continue;
+                    }
                     lcNumeroCompleto = lcSerie.Trim().PadRight(2, ' ') + lcNumero.Trim().PadLeft(8, ' '); //serie con 2 + numero con 8 porque es la clave única que tenemos
                     lcFechaSinFormate = GetAllSimpleValuesFromXML(lcXmlSinBase64, "FechaExpedicionFactura").FirstOrDefault();
                     ldFecha = DateTime.ParseExact(lcFechaSinFormate, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
@@ -304,7 +309,7 @@ namespace gardenix.factucert.Negocio.Clases
             string lcSimplificada;
             string lcImporte;
             string lcRectificada = "";
-            DateTime ldFecha;
+            DateTime? ldFecha;
             string lcNumSerieDisp = "";
             decimal lnBase = 0.00M;
             bool lEsRectificada = false;
@@ -342,12 +347,11 @@ namespace gardenix.factucert.Negocio.Clases
                 //Serie, número y fecha se obtienen de la estructura XML
                 lcSerie = GetAllSimpleValuesFromXML(lcXmlSinBase64, "SerieFactura").FirstOrDefault();
                 lcNumero = GetAllSimpleValuesFromXML(lcXmlSinBase64, "NumFactura").FirstOrDefault();
-                lcNumeroCompleto = lcSerie.Trim().PadRight(2, ' ') + lcNumero.Trim().PadLeft(8, ' '); //serie con 2 + numero con 8 porque es la clave única que tenemos
+                lcNumeroCompleto = (lcSerie ?? "").Trim().PadRight(2, ' ') + (lcNumero ?? "").Trim().PadLeft(8, ' '); //serie con 2 + numero con 8 porque es la clave única que tenemos
                 lcFechaSinFormate = GetAllSimpleValuesFromXML(lcXmlSinBase64, "FechaExpedicionFactura").FirstOrDefault();
-                // The date is parsed before the empty-field check below. A missing
-                // FechaExpedicionFactura therefore throws here instead of producing the structure
-                // error.
-                ldFecha = DateTime.ParseExact(lcFechaSinFormate, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                // The date is parsed only when FechaExpedicionFactura is present, so a missing
+                // element is reported by the structure check below.
+                ldFecha = string.IsNullOrWhiteSpace(lcFechaSinFormate) ? (DateTime?)null : DateTime.ParseExact(lcFechaSinFormate, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                 //Obtener información del fichero XML para almacenar
                 lcHora = GetAllSimpleValuesFromXML(lcXmlSinBase64, "HoraExpedicionFactura").FirstOrDefault();
