@@ -4,6 +4,7 @@ namespace gardenix.factucert.Negocio.Clases
     using brinoria.objetos;
     using System;
     using System.Data;
+    using System.Globalization;
 
     /// <summary>
     ///   Estructura de datos de FACTURAS/TICKETS que han sido modificadas y faltan de ser enviadas a VERI*FACTU
@@ -138,15 +139,15 @@ namespace gardenix.factucert.Negocio.Clases
             Motivo_Rectificacion = Convert.ToString(tdrRegistro["siiorimot"]).Trim();
             Causa_Operacion_No_Sujeta = Convert.ToString(tdrRegistro["siicanosu"]).Trim();
             Causa_Operacion_Exenta = Convert.ToString(tdrRegistro["siiexenta"]).Trim();
-            // Adds every "base" value found in the exemption XML; dots are turned into commas
-            // before conversion, e.g. bases "100.50" and "20.00" give 120.50 under a culture whose
-            // decimal separator is a comma.
+            // Adds every "base" value found in the exemption XML; commas are turned into dots
+            // and the value is read with the invariant culture, e.g. bases "100.50" and "20.00"
+            // give 120.50 whatever the machine culture.
             if (!string.IsNullOrWhiteSpace(Causa_Operacion_Exenta))
             {
                 var vlstBases = brinoria.functions.FUNCTIONS._GetAllSimpleValuesFromXML(Causa_Operacion_Exenta, "base");
                 for (int i=0; i < vlstBases.Count; i++)
                 {
-                    Importe_Operacion_Exenta += Convert.ToDecimal(vlstBases[i].Replace(".",","));
+                    Importe_Operacion_Exenta += Convert.ToDecimal(vlstBases[i].Replace(",","."), CultureInfo.InvariantCulture);
                 }
 
             }
