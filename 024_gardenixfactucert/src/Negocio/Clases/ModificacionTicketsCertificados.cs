@@ -56,6 +56,9 @@ namespace gardenix.factucert.Negocio.Clases
 			// Modificar ticket
 			llResultado = _DatosModifTicket._ActualizarCambiosFacturaTicket(TipoDocumentoCertificar.Ticket,
 				_DatosModifTicket._ModifDocuCertifVerifactuDatosIniciales, _DatosModifTicket._ModifDocuCertifVerifactu);
+			if (!llResultado) {
+				return false;
+			}
 
 			obveVanTPV TPVdocumento = (obveVanTPV)_DatosModifTicket._Documento;
 			ExtensionAlbaranVenta oExtensionAlbaranVenta = (ExtensionAlbaranVenta)((Dictionary<string, object>) TPVdocumento._Addons)[FACTUCERT._NombreAddOn];
