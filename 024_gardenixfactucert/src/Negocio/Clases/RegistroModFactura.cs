@@ -297,9 +297,9 @@ namespace gardenix.factucert.Negocio.Clases
             if (toDatosIniciales.Contado)
             {
                 //Estos datos se encuentran editables en la pantalla de opciones de factura y si no son del TBAI no se pueden modificar.
-                bool llModifNIf = (!String.IsNullOrWhiteSpace(toDatosActuales.NIF_Cliente) && toDatosActuales.NIF_Cliente != toDatosIniciales.NIF_Cliente);
+                bool llModifNIf = toDatosActuales.NIF_Cliente != toDatosIniciales.NIF_Cliente;
                 bool llModifNombre = (!String.IsNullOrWhiteSpace(toDatosActuales.Nombre_Cliente) && toDatosActuales.Nombre_Cliente != toDatosIniciales.Nombre_Cliente);
-                bool llModifPaiscl = (!String.IsNullOrWhiteSpace(toDatosActuales.Pais_Cliente) && toDatosActuales.Pais_Cliente != toDatosIniciales.Pais_Cliente);
+                bool llModifPaiscl = (toDatosActuales.Pais_Cliente != toDatosIniciales.Pais_Cliente);
                 if ((llModifNIf || llModifNombre || llModifPaiscl) && llActualizado)
                     llActualizado = _regModFacturaFactuCertDA.ModifDocuCertifVerifactuUpdateNifNombrePaisContado(toDatosActuales.Documento, llModifNIf, toDatosIniciales.NIF_Cliente, llModifNombre, toDatosIniciales.Nombre_Cliente, llModifPaiscl, toDatosIniciales.Pais_Cliente);
             }
@@ -311,15 +311,15 @@ namespace gardenix.factucert.Negocio.Clases
                 llActualizado = _regModFacturaFactuCertDA.ModifDocuCertifVerifactuUpdateDescripFactura(toDatosActuales.Documento, toDatosIniciales.Descripcion_Factura);
 
             //Los tickets no se pueden modificar más de estas opciones y las que no son del control TBAI.
-            bool llModifAcurdoFact = (!String.IsNullOrWhiteSpace(toDatosActuales.Registro_Acuerdo_Facturacion) && toDatosActuales.Registro_Acuerdo_Facturacion != toDatosIniciales.Registro_Acuerdo_Facturacion);
-            bool llModifAcurdoSisInf = (!String.IsNullOrWhiteSpace(toDatosActuales.Acuerdo_Sistema_Informatico) && toDatosActuales.Acuerdo_Sistema_Informatico != toDatosIniciales.Acuerdo_Sistema_Informatico);
+            bool llModifAcurdoFact = toDatosActuales.Registro_Acuerdo_Facturacion != toDatosIniciales.Registro_Acuerdo_Facturacion;
+            bool llModifAcurdoSisInf = toDatosActuales.Acuerdo_Sistema_Informatico != toDatosIniciales.Acuerdo_Sistema_Informatico;
             if ((llModifAcurdoFact || llModifAcurdoSisInf) && llActualizado)
                 llActualizado = _regModFacturaFactuCertDA.ModifDocuCertifVerifactuUpdateAcuerdos(toDatosActuales.Documento, llModifAcurdoFact, toDatosIniciales.Registro_Acuerdo_Facturacion, llModifAcurdoSisInf, toDatosIniciales.Acuerdo_Sistema_Informatico);
 
-            if (!String.IsNullOrWhiteSpace(toDatosActuales.Motivo_Rectificacion) && toDatosActuales.Motivo_Rectificacion != toDatosIniciales.Motivo_Rectificacion && llActualizado)
+            if (toDatosActuales.Motivo_Rectificacion != toDatosIniciales.Motivo_Rectificacion && llActualizado)
                 llActualizado = _regModFacturaFactuCertDA.ModifDocuCertifVerifactuUpdateMotivoRectificacion(toDatosActuales.Documento, toDatosIniciales.Motivo_Rectificacion);
 
-            if (!String.IsNullOrWhiteSpace(toDatosActuales.Causa_Operacion_No_Sujeta) && toDatosActuales.Causa_Operacion_No_Sujeta != toDatosIniciales.Causa_Operacion_No_Sujeta)
+            if (toDatosActuales.Causa_Operacion_No_Sujeta != toDatosIniciales.Causa_Operacion_No_Sujeta)
                 if (llActualizado)
                     llActualizado = _regModFacturaFactuCertDA.ModifDocuCertifVerifactuUpdateCausaOperacionNoSujeta(toDatosActuales.Documento, toDatosIniciales.Causa_Operacion_No_Sujeta);
 

@@ -391,7 +391,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     toRegistro._EliminarRegistroModoCert((int)TipoDocumentoCertificar.Factura, _Ejercicio, loFactura._Empresa, lcNumero, "", loModoCert._Modificado);
                 if (File.Exists(loParam._RutaFicheroXmlGenerado))
                     File.Delete(loParam._RutaFicheroXmlGenerado);
-                toRegistro._RevertirCambiosFactura(toRegistro._ModifDocuCertifVerifactu, toRegistro._ModifDocuCertifVerifactuDatosIniciales);
+                toRegistro._RevertirCambiosFactura(toRegistro._ModifDocuCertifVerifactuDatosIniciales, toRegistro._ModifDocuCertifVerifactu);
                 if (tlMostrarMensajes)
                     FUNCTIONS._MessageBox("No se ha podido crear el fichero XML de certificación de modificación de factura." + Environment.NewLine + Environment.NewLine +
                         (string.IsNullOrWhiteSpace(lcMensajeError) ? "Error indeterminado." : lcMensajeError),
