@@ -22,9 +22,9 @@ namespace gardenix.factucert.Negocio.Clases
 
             // Dates before the add-on start date (_Fec_Alta) show an empty status. A ticket row is
             // checked before its invoice row.
-            _Campos = $@"case when coalesce(Max(a1.tipo_doc), 0) = 1 and max(a.fecha) < CAST('{FACTUCERT._FactuCertConfig._Fec_Alta.ToShortDateString()}' AS date) then '' 
+            _Campos = $@"case when coalesce(Max(a1.tipo_doc), 0) = 1 and max(a.fecha) < CAST('{FACTUCERT._FactuCertConfig._Fec_Alta.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture)}' AS date) then '' 
                             when
-	                            max(a.fecha_fac) < CAST('{FACTUCERT._FactuCertConfig._Fec_Alta.ToShortDateString()}' AS date)
+	                            max(a.fecha_fac) < CAST('{FACTUCERT._FactuCertConfig._Fec_Alta.ToString("yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture)}' AS date)
                                 then ''
 		                        when max(fctickets.tipo_cert) = 0 and max(fctickets.anulado) = 0 then 'No certificable'
                                  when max(fctickets.tipo_cert) = 1 and max(fctickets.anulado) = 0 then 'Borrador'
