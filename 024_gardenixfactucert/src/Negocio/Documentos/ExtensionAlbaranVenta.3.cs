@@ -42,7 +42,7 @@ namespace gardenix.factucert.Negocio.Documentos
 
                 // The base is currency price times units, with no discount applied. For example, 2
                 // units at 10.50 plus 1 unit at 4.00 give 25.00.
-                lnBase = documento._Lineas.Where(lin => lin._TipoIva == lcTipoIva).Sum(lin => lin._PrecioDivisa * lin._Unidades);
+                lnBase = documento._Lineas.Where(lin => lin._TipoIva == lcTipoIva && !lin._Suplido).Sum(lin => lin._PrecioDivisa * lin._Unidades);
 
                 DataRow tvIva = tvIvas.NewRow();
                 tvIva["codigo"] = lcTipoIva;
