@@ -108,22 +108,22 @@ namespace gardenix.factucert.Negocio.Documentos
                 {
                     loDatosTicket = new DatosTicket();
                     lbOk = loDatosTicket._Load(_Documento._Empresa, _Documento._Numero, _Documento._Letra, _Documento._Cabecera._Ejercicio);
+                }
 
-                    if (lbOk && FACTUCERT._FactuCertConfig != null)
+                if (lbOk && FACTUCERT._FactuCertConfig != null)
+                {
+                    //Si somos Veri*Factu guardamos en la tabla los datos de este sistema en cada certificación del ticket.
+                    if (FACTUCERT._FactuCertConfig._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.VeriFactu) ||
+                        FACTUCERT._FactuCertConfig._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.Requerido))
                     {
-                        //Si somos Veri*Factu guardamos en la tabla los datos de este sistema en cada certificación del ticket.
-                        if (FACTUCERT._FactuCertConfig._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.VeriFactu) ||
-                            FACTUCERT._FactuCertConfig._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.Requerido))
-                        {
-                            loDatosTicket._NumSerieFactura = loXmlParams._NumSerieFactura;
-                            loDatosTicket._FechaOperacion = loXmlParams._FechaOperacion;
-                            loDatosTicket._FechaExpedFactura = loXmlParams._FechaExpedFactura;
-                            loDatosTicket._CuotaTotal = loXmlParams._CuotaTotal;
-                            loDatosTicket._ImporteTotal = loXmlParams._ImporteTotal;
-                            loDatosTicket._TipoFactura = loXmlParams._TipoFactura;
-                            loDatosTicket._Encadena = loXmlParams._Encadena;
-                            loDatosTicket._HuellaEsvericer = loXmlParams._HuellaEsvericer;
-                        }
+                        loDatosTicket._NumSerieFactura = loXmlParams._NumSerieFactura;
+                        loDatosTicket._FechaOperacion = loXmlParams._FechaOperacion;
+                        loDatosTicket._FechaExpedFactura = loXmlParams._FechaExpedFactura;
+                        loDatosTicket._CuotaTotal = loXmlParams._CuotaTotal;
+                        loDatosTicket._ImporteTotal = loXmlParams._ImporteTotal;
+                        loDatosTicket._TipoFactura = loXmlParams._TipoFactura;
+                        loDatosTicket._Encadena = loXmlParams._Encadena;
+                        loDatosTicket._HuellaEsvericer = loXmlParams._HuellaEsvericer;
                     }
                 }
 
@@ -156,8 +156,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     loDatosTicket._HuellaEsvericer = loXmlParams._HuellaEsvericer;
 
                     // Under Veri*Factu the QR goes to _QRVERIFAC and the TicketBAI fields are left
-                    // empty. The registration date reuses _Hora, which on first certification was
-                    // just set to the XML time.
+                    // empty. The registration date is the certification time used in the XML.
                     if (_VeriFactu == true)
                     {
                         loDatosTicket._TBAI = "";
@@ -167,7 +166,7 @@ namespace gardenix.factucert.Negocio.Documentos
                         loDatosTicket._TipoCert = TipoDocCrearFactura.Certificada;
                         loDatosTicket._Estado = 1;
                         loDatosTicket._FicheroXML = Path.GetFileName(loXmlParams._RutaFicheroXmlGenerado);
-                        loDatosTicket._FechaRegistro = Convert.ToDateTime(loDatosTicket._Hora);
+                        loDatosTicket._FechaRegistro = Convert.ToDateTime(loXmlParams._HoraCertificacion);
                         loDatosTicket._NombreClienteFinal = loXmlParams._NombreClienteFinal;
                     }
 
