@@ -1135,6 +1135,7 @@ namespace gardenix.factucert.Negocio.Documentos
                 {
                     loRespuestaFactura = GetRespuestaFactura(_Libro, GetMotivo(), Convert.ToString(drRow["CUENTA"]));
                     loRespuestaFactura._Factura = EsGastoSinFactura() ? GetFacturaGastosSinFactura(drRow) : GetFacturaIngresoSinFactura(drRow);
+                    loRespuestaFactura._IdentificacionFactura = EsGastoSinFactura() ? GetIdentificacionFacturaGastosSinFactura(drRow) : GetIdentificacionFacturaIngresosSinFactura(drRow);
                     oRespuestas.Add(loRespuestaFactura);
                 }
             }
@@ -1237,7 +1238,7 @@ namespace gardenix.factucert.Negocio.Documentos
 
         private T GetDatosBienes<T>(string tcCampo)
         {
-            return GetDatos<T>(_Bienes, tcCampo);
+            return _Bienes == null ? default(T) : GetDatos<T>(_Bienes, tcCampo);
         }
 
         private T GetDatosIvaRECC<T>(string tcCampo)
