@@ -145,7 +145,7 @@ namespace gardenix.factucert.Negocio.Documentos
 				if (this._cError_Message != value)
 				{
 					this._cError_Message = value;
-					if (this._PropagarErrorMessage)
+					if (this._PropagarErrorMessage && this._Documento != null)
 					{
 						this._Documento._Error_Message = value;
 					}
