@@ -77,7 +77,7 @@ namespace gardenix.factucert.Negocio.Documentos
         /// </summary>
         public string _MensajeError => _Mensaje_Error;
 
-        protected bool _Impreso => _Documento?._Cabecera._Impreso;
+        protected bool _Impreso => _Documento?._Cabecera._Impreso == true;
 
         /// <summary>
         /// Ejercicio of the header with its padding trimmed.
