@@ -51,7 +51,7 @@ namespace gardenix.factucert.Negocio.Documentos
         {
             get
             {
-                return _Documento?._Cabecera._Impreso;
+                return _Documento?._Cabecera._Impreso ?? false;
             }
         }
 
