@@ -1173,9 +1173,10 @@ namespace gardenix.factucert.Negocio.Listados
          // and No_certificables selected it becomes " OR fac.tipo_cert IN( 0 ,1)". Drafts and
          // non-certifiable documents have no submission state, so without this they would
          // disappear as soon as a status is picked.
-         string lcSentenciaFiltroConsideraCertificadosImportados = " OR " + tcAlias + ".tipo_cert IN( ";
+         string lcSentenciaFiltroConsideraCertificadosImportados = String.Empty;
          if( this.registrosSeleccionados.Count > 0 )
          {
+            lcSentenciaFiltroConsideraCertificadosImportados = " OR " + tcAlias + ".tipo_cert IN( ";
             bool added = false;
             foreach( TipoRegistro tipoRegistro in this.registrosSeleccionados )
             {
@@ -1290,9 +1291,10 @@ namespace gardenix.factucert.Negocio.Listados
          // OR. For example, Borradores plus Certificados gives " AND ( (fac.tipo_cert = 1 AND
          // fac.anulado = 0)  OR  (fac.tipo_cert = 2 AND fac.anulado = 0 AND fac.ter_no_env = 0)
          // )".
-         string lcCondicion = " AND (";
+         string lcCondicion = String.Empty;
          if( this.registrosSeleccionados.Count > 0 )
          {
+            lcCondicion = " AND (";
             bool added = false;
 
             foreach( TipoRegistro tipoRegistro in this.registrosSeleccionados )
@@ -1427,16 +1429,20 @@ namespace gardenix.factucert.Negocio.Listados
 
                            lcCondicion += " AND " + tcAlias + "." + tcNumeroBorrador + " = " + DB.SQLString( lcValorNumero ) + " AND " + tcAlias + ".letra = " + DB.SQLString( lcValor ) + " ";
                         }
-                        else if( this._Filtros.ContainsKey( lcPrefijo + "Desde" ) && this._Filtros.ContainsKey( lcPrefijo + "Hasta" ) )
+                        else
                         {
-                           string lcValorDesde = this._Filtros[ lcPrefijo + "Desde" ].ToString().Substring( 0, 2 );
-                           string lcValorNumeroDesde = "  " + this._Filtros[ lcPrefijo + "Desde" ].ToString().Substring( 2 );
-                           string lcValorHasta = this._Filtros[ lcPrefijo + "Hasta" ].ToString().Substring( 0, 2 );
-                           string lcValorNumeroHasta = "  " + this._Filtros[ lcPrefijo + "Hasta" ].ToString().Substring( 2 );
-
-                           lcCondicion += " AND " + tcAlias + "." + tcNumeroBorrador + " >= " + DB.SQLString( lcValorNumeroDesde ) + " AND " + tcAlias + ".letra >= " + DB.SQLString( lcValorDesde ) + " ";
-                           lcCondicion += " AND " + tcAlias + "." + tcNumeroBorrador + " <= " + DB.SQLString( lcValorNumeroHasta ) + " AND " + tcAlias + ".letra <= " + DB.SQLString( lcValorHasta ) + " ";
-
+                           if( this._Filtros.ContainsKey( lcPrefijo + "Desde" ) )
+                           {
+                              string lcValorDesde = this._Filtros[ lcPrefijo + "Desde" ].ToString().Substring( 0, 2 );
+                              string lcValorNumeroDesde = "  " + this._Filtros[ lcPrefijo + "Desde" ].ToString().Substring( 2 );
+                              lcCondicion += " AND " + tcAlias + "." + tcNumeroBorrador + " >= " + DB.SQLString( lcValorNumeroDesde ) + " AND " + tcAlias + ".letra >= " + DB.SQLString( lcValorDesde ) + " ";
+                           }
+                           if( this._Filtros.ContainsKey( lcPrefijo + "Hasta" ) )
+                           {
+                              string lcValorHasta = this._Filtros[ lcPrefijo + "Hasta" ].ToString().Substring( 0, 2 );
+                              string lcValorNumeroHasta = "  " + this._Filtros[ lcPrefijo + "Hasta" ].ToString().Substring( 2 );
+                              lcCondicion += " AND " + tcAlias + "." + tcNumeroBorrador + " <= " + DB.SQLString( lcValorNumeroHasta ) + " AND " + tcAlias + ".letra <= " + DB.SQLString( lcValorHasta ) + " ";
+                           }
                         }
                      }
                   }
