@@ -92,7 +92,7 @@ namespace gardenix.factucert.Negocio.Mantes
                     // A document without a header date is checked against today's date.
                     if (FACTUCERT.SeConsideraActivadaFacturacionCertificada(ldFecha ?? DateTime.Today.Date))
                     {
-                        this.CertificarTicket(true);
+                        lContinuar = this.CertificarTicket(true);
                     }
                 }
             }
