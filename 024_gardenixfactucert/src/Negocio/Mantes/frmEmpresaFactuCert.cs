@@ -146,13 +146,13 @@ namespace gardenix.factucert.Negocio.Mantes
                     validate = string.IsNullOrWhiteSpace(column[columnaSerieFact].ToString()) || string.IsNullOrWhiteSpace(column[columnaPrefijoSerieFact].ToString());
                 }
 
-                // Every path leaves continuar true, so this method never returns false and the
-                // do-while runs once.
+                // With certification active or scheduled, a blank series name or prefix sets
+                // continuar to false, so the method returns false.
                 if (ConfigFactuCert._Activar || ConfigFactuCert._ActivarAFuturo)
                 {
                     if (validate)
                     {
-                        continuar = true;
+                        continuar = false;
                     }
                 }
 
@@ -1055,7 +1055,7 @@ namespace gardenix.factucert.Negocio.Mantes
             }
         }
         /// <summary>
-        /// Ticket printing checks are forced on and "do not print ticket" off. The handlers are
+        /// With certification active, ticket printing checks are forced on and "do not print ticket" off. The handlers are
         /// attached to Click, so they run on user clicks.
         /// </summary>
         private void ModificaEmpresaPaginaAddonsTpv(TabPage tabpage)
@@ -1063,21 +1063,21 @@ namespace gardenix.factucert.Negocio.Mantes
             var chImpTicVal = (ewcheckbox)tabpage.__FindControlRecursive("chImpTicVal");
             if (chImpTicVal != null)
             {
-                chImpTicVal.Checked = true;
+                if (ConfigFactuCert._Activar) chImpTicVal.Checked = true;
                 chImpTicVal.Click += EwcheckboxAdiFactVe_CheckedChanged;
             }
 
             var chImpTicEnt = (ewcheckbox)tabpage.__FindControlRecursive("chImpTicEnt");
             if (chImpTicEnt != null)
             {
-                chImpTicEnt.Checked = true;
+                if (ConfigFactuCert._Activar) chImpTicEnt.Checked = true;
                 chImpTicEnt.Click += EwcheckboxAdiFactVe_CheckedChanged;
             }
 
             var chNoImprimirTicketDefecto = (ewcheckbox)tabpage.__FindControlRecursive("chNoImprimirTicketDefecto");
             if (chNoImprimirTicketDefecto != null)
             {
-                chNoImprimirTicketDefecto.Checked = false;
+                if (ConfigFactuCert._Activar) chNoImprimirTicketDefecto.Checked = false;
                 chNoImprimirTicketDefecto.Click += ChNoImprimirTicketDefecto_CheckedChanged;
             }
 
@@ -1252,7 +1252,7 @@ namespace gardenix.factucert.Negocio.Mantes
             var AdiFactVcbx = (ewcheckbox)tabpage.__FindControlRecursive("ewcheckboxAdiFactVe");
             if (AdiFactVcbx != null)
             {
-                AdiFactVcbx.Checked = true;
+                if (ConfigFactuCert._Activar) AdiFactVcbx.Checked = true;
                 AdiFactVcbx.Click += this.EwcheckboxAdiFactVe_CheckedChanged;
 
             }
