@@ -1659,6 +1659,7 @@ $"                        AND ah.periodo = {DB.SQLString(_cAny)}");
             FUNCTIONS._DisposeDatatable(ref _dtDatosfactucer);
             FUNCTIONS._DisposeDatatable(ref _dtDatosBajafactucer);
             FUNCTIONS._DisposeDatatable(ref _dtDatosReferenciasCatastrales);
+            FUNCTIONS._DisposeDatatable(ref _dtDatosReferenciasCatastralesTrimestre);
             FUNCTIONS._DisposeDatatable(ref _dtDatosRetencionesSoportadas);
             FUNCTIONS._DisposeDatatable(ref _dtBajasBienesInversion);
             FUNCTIONS._DisposeDatatable(ref _dtDatosHistorialImportesEnMetalico);
@@ -1860,8 +1861,8 @@ $"                        AND ah.periodo = {DB.SQLString(_cAny)}");
                 //Usuario#Fecha
                 string[] laUsuarioFecha = Convert.ToString(lodt.Rows[0][_cCampoBloqueoBloqueo]).Split('#');
 
-                // A value without '#' does not follow the lock format. The holder is cleared and
-                // the method still returns true.
+                // A value without '#' does not follow the lock format. It is cleared and the lock
+                // is taken again for this user; the result depends on that update.
                 if (laUsuarioFecha.Length > 1)
                 {
                     //Se compara la fecha de bloqueo y la actual
@@ -1880,7 +1881,8 @@ $"                        AND ah.periodo = {DB.SQLString(_cAny)}");
                 }
                 else
                 {
-                    _cUsuarioBloqueo = string.Empty;
+                    liRtn = DesbloquearModelo() && BloquearModelo(lcUsuarioBloqueoNuevo);
+                    _cUsuarioBloqueo = liRtn ? lcUsuarioBloqueoNuevo : string.Empty;
                 }
             }
 
