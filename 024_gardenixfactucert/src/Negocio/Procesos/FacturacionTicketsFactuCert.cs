@@ -25,8 +25,8 @@ namespace gardenix.factucert.Negocio.Procesos
         }
 
         /// <summary>
-        /// Both overrides call OnExecuteStart, not OnProcessStart or OnProcessEnd; only the global
-        /// running flag differs between them.
+        /// OnProcessStart calls OnExecuteStart and OnProcessEnd calls the base OnProcessEnd; each also
+        /// sets the global running flag.
         /// </summary>
         protected override void OnProcessStart()
         {
@@ -36,7 +36,7 @@ namespace gardenix.factucert.Negocio.Procesos
 
         protected override void OnProcessEnd()
         {
-            base.OnExecuteStart();
+            base.OnProcessEnd();
             FACTUCERT._EjecutandoProceso = false;
         }
 
