@@ -274,6 +274,7 @@ namespace gardenix.factucert.Negocio.Procesos
                         //Certificar obliga a que la fecha sea igual a la del sistema
                         if (lcErrorMessage.Count == 0 && this._GetValueDate("ewdate", toOpcionesVisuals, ref ldFechaFra) && this._ValidarFechaCertificacionSistema(ldFechaFra, ref lcErrorMessage) && !this._ValidarFechaCertificacion(ldFechaFra, ref lcErrorMessage))
                         {
+                            _cErrorMessage = _GetErrors(lcErrorMessage);
                             return false;
                         }
                         break;

@@ -47,10 +47,11 @@ namespace gardenix.factucert.Negocio.Procesos
                         string msg = "Para poder certificar la facturas, es necesario marcar el campo: Asignar nueva fecha a las facturas y la fecha ha de ser igual a fecha de sistema.";
                         toMsgErrores.Add(msg);
                     }
-                    // Returns false at once if the date passes the system check but fails
-                    // certification, leaving _cErrorMessage unchanged.
+                    // Returns false at once with the collected messages if the date passes the
+                    // system check but fails certification.
                     if (toMsgErrores.Count == 0 && _GetValueCheck("chAsignarnuevafechaa", toOpcionesVisuals) && _GetValueDate("ewdate", toOpcionesVisuals, ref ldFecha) && _ValidarFechaCertificacionSistema(ldFecha, ref toMsgErrores) && !_ValidarFechaCertificacion(ldFecha, ref toMsgErrores, false, true))
                     {
+                        _cErrorMessage = _GetErrors(toMsgErrores);
                         return false;
                     }
                     //Validacion de fechas de operacion solo se realiza si el objeto realmente existe, en el reporting no existe
