@@ -23,7 +23,7 @@ namespace gardenix.factucert.Negocio.Procesos
         }
         protected override void OnProcessEnd()
         {
-            base.OnExecuteStart();
+            base.OnExecuteEnd();
             FACTUCERT._EjecutandoProceso = false;
         }
 
