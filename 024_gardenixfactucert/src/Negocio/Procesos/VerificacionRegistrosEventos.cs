@@ -92,7 +92,7 @@ namespace gardenix.factucert.Negocio.Procesos
         lcSQL = " SELECT TOP 1 *" +
                 " FROM " + DB.SQLDatabase(FACTUCERT._NombreAddOn, "EVENTOS") +
                 " WHERE 1 = 1" + lcWhrEmpresa + lcFiltroTerm +
-                " AND created < " + DB.SQLString(Convert.ToString(tdtTable.Rows[0]["created"])) + Environment.NewLine +
+                " AND created < " + DB.SQLString(Convert.ToDateTime(tdtTable.Rows[0]["created"]).ToString("yyyy-MM-ddTHH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture)) + Environment.NewLine +
                 " AND guid_id != " + DB.SQLString(Convert.ToString(tdtTable.Rows[0]["guid_id"])) + Environment.NewLine +
                 " ORDER BY created DESC ";
         DB.SQLExec(lcSQL, ref tdtTableEventoAnteriorPrimera);
@@ -101,7 +101,7 @@ namespace gardenix.factucert.Negocio.Procesos
         lcSQL = " SELECT TOP 1 *" +
                 " FROM " + DB.SQLDatabase(FACTUCERT._NombreAddOn, "EVENTOS") +
                 " WHERE 1 = 1" + lcWhrEmpresa + lcFiltroTerm +
-                " AND created > " + DB.SQLString(Convert.ToString(tdtTable.Rows[tdtTable.Rows.Count - 1]["created"])) + Environment.NewLine +
+                " AND created > " + DB.SQLString(Convert.ToDateTime(tdtTable.Rows[tdtTable.Rows.Count - 1]["created"]).ToString("yyyy-MM-ddTHH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture)) + Environment.NewLine +
                 " AND guid_id != " + DB.SQLString(Convert.ToString(tdtTable.Rows[tdtTable.Rows.Count - 1]["guid_id"])) + Environment.NewLine +
                 " ORDER BY created ASC ";
         DB.SQLExec(lcSQL, ref tdtTableEventoAnterior);

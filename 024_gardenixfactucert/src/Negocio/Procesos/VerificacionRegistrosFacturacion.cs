@@ -5,6 +5,7 @@ using System.Xml;
 using System.IO;
 using System.Windows.Forms;
 using System.Threading;
+using System.Globalization;
 using Newtonsoft.Json;
 using CallaBex.Verifactu.Interfaces.Entities.ComModel.V1_0;
 using CallaBex.Verifactu.Tools;
@@ -125,7 +126,7 @@ namespace gardenix.factucert.Negocio.Procesos
 
             lcSQL = lcSQL + lcFiltroTerm;
 
-            lcSQL = lcSQL + " AND created < " + DB.SQLString(Convert.ToString(ldtResult.Rows[0]["created"]));
+            lcSQL = lcSQL + " AND created < " + DB.SQLString(Convert.ToDateTime(ldtResult.Rows[0]["created"]).ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture));
 
             lcSQL = lcSQL + Environment.NewLine;
 
@@ -149,7 +150,7 @@ namespace gardenix.factucert.Negocio.Procesos
 
             lcSQL = lcSQL + lcFiltroTerm;
 
-            lcSQL = lcSQL + " AND created > " + DB.SQLString(Convert.ToString(ldtResult.Rows[ldtResult.Rows.Count - 1]["created"]));
+            lcSQL = lcSQL + " AND created > " + DB.SQLString(Convert.ToDateTime(ldtResult.Rows[ldtResult.Rows.Count - 1]["created"]).ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture));
 
             lcSQL = lcSQL + Environment.NewLine;
 
