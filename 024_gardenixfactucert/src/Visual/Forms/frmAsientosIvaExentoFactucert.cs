@@ -42,9 +42,9 @@ namespace gardenix.factucert.Visual.Forms
             if (!_oFormMiClase._EsCompras() && _FactuCertConfig._Activar && _FactuCertConfig._No_cert)
             {
                 dynamic oEditLetraFac = _oFormMiClase._FindControl("txtNumfactVentaAsiento");
-                // The letter is only replaced when the invoice number control already holds a
+                // The letter is only replaced when the invoice number control does not yet hold a
                 // number.
-                if (oEditLetraFac != null && !string.IsNullOrWhiteSpace(oEditLetraFac._Numero))
+                if (oEditLetraFac != null && string.IsNullOrWhiteSpace(oEditLetraFac._Numero))
                 {
                     oEditLetraFac._Letra = _FactuCertConfig._Letra_Nc;
                     // Both the edit control and the bound line receive the letter so the screen
