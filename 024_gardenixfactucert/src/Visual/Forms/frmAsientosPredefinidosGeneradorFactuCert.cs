@@ -43,7 +43,7 @@ namespace gardenix.factucert.Visual.Forms
         }
         private void ButtonAceptar_OnClickInvalidate(ewbutton toButton, ref bool tlCancel)
         {
-            tlCancel = !_SerieValida();
+            tlCancel = FACTUCERT.SeConsideraActivadaFacturacionCertificada((_oFormMiClase._FindControl("txtFechaFactura") as ewdate)?.Value) && !_SerieValida();
         }
 
         private bool _SerieValida()
