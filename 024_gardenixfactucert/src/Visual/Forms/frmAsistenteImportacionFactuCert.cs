@@ -233,12 +233,12 @@ namespace gardenix.factucert.Visual.Forms {
                 SuscribirEventosConfig(true);
             }
 
-            // The code after this assumes _oMultiPageFicheros was created, which only happens on
-            // the files page for territory 3.
-            if (FACTUCERT._FactuCertConfig._Territorio != 3) return;
-            // Pasamos la configuración del panel de entrada al objeto de importación de certificados.
-            FACTUCERT._FactuCertConfig._ImportarFacturasCertAsistente = _oMultiPageFicheros._DocCertif._ConfigFicherosCerti._ImportarFacturas;
+            // The code after this needs _oMultiPageFicheros, which is only created on the files
+            // page for territory 3.
+            if (FACTUCERT._FactuCertConfig == null || FACTUCERT._FactuCertConfig._Territorio != 3 || _oMultiPageFicheros == null) return;
             if (_oMultiPageFicheros._DocCertif._ConfigFicherosCerti != null) {
+                // Pasamos la configuración del panel de entrada al objeto de importación de certificados.
+                FACTUCERT._FactuCertConfig._ImportarFacturasCertAsistente = _oMultiPageFicheros._DocCertif._ConfigFicherosCerti._ImportarFacturas;
                 // Habilitamos/deshabilitamos la página de validación de documentos certificados
                 int i = _oFormMiClase._ListaPaginas.FindIndex(p => p._NombrePagina == "pgValidarCerti");
                 // Index 0 is treated as not found; PrepararPaginas never inserts the page at 0.
@@ -282,7 +282,7 @@ namespace gardenix.factucert.Visual.Forms {
         }
         void _ControlesValidarCerti(object toControl) {
             bool _bHayCambios = false;
-            if (FACTUCERT._FactuCertConfig._Territorio != 3) return;
+            if (FACTUCERT._FactuCertConfig._Territorio != 3 || _oMultiPageFicheros == null) return;
             // A non-null control means the page is being built for the first time; null means it
             // is being shown again, so changes are detected instead.
             if (toControl != null) _oPageValidCerti = (AsistenteImportacionValidacionFactuCert)toControl;
