@@ -46,8 +46,8 @@ namespace gardenix.factucert.Visual.Forms
                 txtserierectificativa._Browser_Click_Before += Txtseries__Browser_Click_Before;
                 txtserierectificativa._Mante_Click_After += Txtseries__Mante_Click_After;
             }
-            // Runs even when the control was not found; with the add-on active that dereferences a
-            // null field.
+            // Runs even when the control was not found; the refresh then leaves the null field
+            // untouched.
             Txtseries_RefreshSource(true);
         }
 
@@ -69,7 +69,7 @@ namespace gardenix.factucert.Visual.Forms
         {
             if (FACTUCERT._FactuCertConfig != null && FACTUCERT._FactuCertConfig._Activar)
             {
-                if (certifacdas)
+                if (certifacdas && txtserierectificativa != null)
                 {
                     txtserierectificativa._Browser_Datatable_Personalizado = FACTUCERT._GetSeriesRectifCertificadas();
                 }
