@@ -25,10 +25,10 @@ namespace gardenix.factucert.Visual.Forms
         #region Propiedades
 
         /// <summary>
-        /// Holds an Acciones name as text; defaults to Si until a button or the closing handler
+        /// Holds an Acciones name as text; defaults to No until a button or the closing handler
         /// changes it.
         /// </summary>
-        public string _Acciones { get; set; } = Acciones.Si.ToString();
+        public string _Acciones { get; set; } = Acciones.No.ToString();
 
         #endregion
 
