@@ -82,7 +82,7 @@ namespace gardenix.factucert.Visual.Forms
 
                 EntregasCobros();
 
-                if (_oCobrosCaja._Documento._TipoDocumento == eTipoDocumento.Ticket)
+                if (_oCobrosCaja._Documento != null && _oCobrosCaja._Documento._TipoDocumento == eTipoDocumento.Ticket)
                 {
                     // The ticket-modification form gets the data controls but is not hooked for
                     // certification.
