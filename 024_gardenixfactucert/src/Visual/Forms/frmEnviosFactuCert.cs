@@ -58,6 +58,7 @@ namespace gardenix.factucert.Visual.Forms
         private Envios _oEnvios { get { return (Envios)_oDocumento; } }
         private btBrowEnvios _BrowserEnvios = new btBrowEnvios();
         private string lcRutaRaizFicherosXML = "";
+        private Boolean _GrabarNavegacion = true;
 
         public frmEnviosFactuCert()
         {
@@ -205,11 +206,13 @@ namespace gardenix.factucert.Visual.Forms
         {
             _NavegacionClickBefore(teAccion, ref tlOk);
 
-            // Before moving to another record, the current one is saved and then released.
+            // Before moving to another record, the current one is saved, unless the leave checks
+            // asked to discard it, and then released.
             if (tlOk)
             {
                 FUNCTIONS._BloquearFormulario(this, true);
-                _oDocumento._Save();
+                if (_GrabarNavegacion)
+                    _oDocumento._Save();
                 FUNCTIONS._BloquearFormulario(this, false);
                 tlOk = (Boolean)_oDocumento._Abandonar_Documento();
             }
@@ -225,6 +228,7 @@ namespace gardenix.factucert.Visual.Forms
             Boolean tlGrabar = true;
             // Holding Shift skips the leave checks during navigation.
             if (ModifierKeys != Keys.Shift) tlOk = comprobacionesAbandonarDocumento(ref tlGrabar);
+            _GrabarNavegacion = tlGrabar;
             base._NavegacionClickBefore(teAccion, ref tlOk);
         }
 
