@@ -193,9 +193,11 @@ namespace gardenix.factucert.Visual.Forms
                     ldtFecha = Convert.ToDateTime(oDoc._Cabecera._FechaFac).Date;  // fecha factura existente
 
                 // Only the calendar day is compared, on both sides, so the time of day never
-                // matters. The check runs under both certification systems and also when no system
-                // branch matched above.
-                if (ldtFecha != DateTime.Today.Date)
+                // matters. The check runs only for certified self-billed invoices: Veri*Factu system
+                // with a certified supplier.
+                if (FACTUCERT._FactuCertConfig._Sistema == (int)SistemasFacturacionCertificada.VeriFactu &&
+                    oSistCertProveedor == SistemaCertificacionProveedor.CertificadaVeriFactuNoVerifactu &&
+                    ldtFecha != DateTime.Today.Date)
                 {
                     FUNCTIONS._MessageBox("Imposible contabilizar la factura creando una autofactura." + Environment.NewLine + Environment.NewLine +
                         "Según sistema de certificación de la empresa y del proveedor ha de crear una autofactura certificada." + Environment.NewLine + Environment.NewLine +
