@@ -114,6 +114,7 @@ namespace gardenix.factucert.Visual.Forms
             // box, must pass the checks first.
             if (this.DialogResult != DialogResult.Cancel && !this.ComprobacionesAntesSalir())
             {
+                _FechaActivacion = null;
                 e.Cancel = true;
                 return;
             }
