@@ -39,9 +39,10 @@ namespace gardenix.factucert.Visual.Forms
         {
             _oFormMiClase = (brinoria.docsven.Forms.frmFechaFacturaVenta)_oForm;
             AddTabPage();
-            // When the addon is inactive, no controls are looked up and no handlers are attached,
-            // so the dialog behaves as it does without the extension.
-            if (!FACTUCERT._FactuCertConfig._Activar)
+            // When the addon is inactive or no certification data object was created, no controls
+            // are looked up and no handlers are attached, so the dialog behaves as it does without
+            // the extension.
+            if (!FACTUCERT._FactuCertConfig._Activar || _oDatosCertifica == null)
                 return;
 
             _oPanelFechaFra = _FindControl("ewpanelFechaFra") as ewpanel;
