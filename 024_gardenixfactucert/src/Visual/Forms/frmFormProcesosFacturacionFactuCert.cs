@@ -118,7 +118,7 @@ namespace gardenix.factucert.Visual.Forms
 
         private void CancelarSuscripcionEventosListados()
         {
-            if (_oFormListado._Listado == null)
+            if (_oFormListado == null || _oFormListado._Listado == null)
             {
                 return;
             }
