@@ -48,8 +48,11 @@ namespace gardenix.factucert.Visual.Forms
             }
 
             // If the document is neither TPV nor FRA, _datosAdicionales stays null here.
-            _datosAdicionales._ModAutoriz = "";
-            _datosAdicionales._ModAutorif = "";
+            if (_datosAdicionales != null)
+            {
+                _datosAdicionales._ModAutoriz = "";
+                _datosAdicionales._ModAutorif = "";
+            }
 
 
             #endregion
