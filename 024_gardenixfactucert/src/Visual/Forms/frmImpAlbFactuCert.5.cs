@@ -27,7 +27,7 @@ namespace gardenix.factucert.Visual.Forms
         {
             string lcMensajeEjercicio = null;
 
-            if (_btAceptar != null || _ewCkRepetir == null || _chContabilizarFactura == null || _ewTabImpr == null || _dtFechaFactura == null)
+            if (_btAceptar != null && _ewCkRepetir != null && _chContabilizarFactura != null && _ewTabImpr != null && _dtFechaFactura != null)
             {
                 if (_oFechaOperacion != null)
                 {
@@ -80,8 +80,6 @@ namespace gardenix.factucert.Visual.Forms
 
                 if (oDatosFacturaContabilizacionImp != null)
                 {
-                    loDocumento._DatosAdicionalesFactura._Clonar(oDatosFacturaContabilizacionImp._DatosAdicionalesFactura);
-
                     // A cash customer is refused together with the invoice-issued-by-recipient
                     // flag.
                     if (lContabilizarConDescuentos && loDocumento._Cabecera._oCliente._ClienteContado && oDatosFacturaContabilizacionImp._DatosAdicionalesFactura._DatosGenerales._SIITercero)
@@ -115,7 +113,7 @@ namespace gardenix.factucert.Visual.Forms
                     {
                         // The operation date is copied only when the data block exists and a date
                         // has been entered, so an empty field never clears a stored date.
-                        if (loDocumento._DatosAdicionalesFactura != null && loDocumento._DatosAdicionalesFactura._DatosGenerales != null && _oFechaOperacion.Value != null)
+                        if (loDocumento._DatosAdicionalesFactura != null && loDocumento._DatosAdicionalesFactura._DatosGenerales != null && _oFechaOperacion != null && _oFechaOperacion.Value != null)
                         {
                             loDocumento._DatosAdicionalesFactura._DatosGenerales._FechaOperacion = _oFechaOperacion.Value;
                         }
