@@ -113,8 +113,8 @@ namespace gardenix.factucert.Visual.Forms
 
         private bool ValidarCertificacionAlbaranFecha(dynamic loFactura)
         {
-            // With no creation type control there is nothing to check, so the invoice is accepted.
-            if (_txtTipoCrearFactura == null || _txtTipoCrearFactura == null)
+            // With no creation type control or no type chosen there is nothing to check, so the invoice is accepted.
+            if (_txtTipoCrearFactura == null || string.IsNullOrWhiteSpace(_txtTipoCrearFactura._Codigo))
             {
                 return true;
             }
