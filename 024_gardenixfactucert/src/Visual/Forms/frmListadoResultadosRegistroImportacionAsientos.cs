@@ -133,7 +133,7 @@ namespace gardenix.factucert.Visual.Forms
         /// </summary>
         private void CancelarSuscripcionEventosListados()
         {
-            if (_oFormListadoResultados._Listado == null)
+            if (_oFormListadoResultados == null || _oFormListadoResultados._Listado == null)
                 return;
 
             // Botones generales del listado
