@@ -117,6 +117,11 @@ namespace gardenix.factucert.Visual.Forms
         {
             // The report prints the grid's filtered view rather than the whole table bound by
             // obtenerDatos, so what is printed matches what is on screen.
+            if (!(this.ewgridDatos.DataSource is System.Data.DataTable))
+            {
+                tlOk = false;
+                return;
+            }
             this.btImprimir._DataTable = ((System.Data.DataTable)this.ewgridDatos.DataSource).DefaultView.ToTable();
         }
 
@@ -520,10 +525,16 @@ namespace gardenix.factucert.Visual.Forms
 
                         if (!string.IsNullOrWhiteSpace(lcFileName))
                         {
-                            // Each file is copied as soon as its row is read. If File.Copy throws,
-                            // the loop stops, the files already copied stay in the target, and no
-                            // export event is logged.
-                            RealizarCopiarFichero(lcFileName, lcRutaOrigen, loFrm._Ruta);
+                            // Each file is copied as soon as its row is read. A file that cannot
+                            // be read or copied is skipped and not counted.
+                            try
+                            {
+                                RealizarCopiarFichero(lcFileName, lcRutaOrigen, loFrm._Ruta);
+                            }
+                            catch (System.IO.IOException)
+                            {
+                                continue;
+                            }
                             lnNumeroDeEventoExportados++;
                             roUltimaFila = odtv.Row;
                         }
