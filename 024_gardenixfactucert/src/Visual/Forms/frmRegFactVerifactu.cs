@@ -732,9 +732,9 @@ namespace gardenix.factucert.Visual.Forms
                 ewprogressbar1.Invoke((MethodInvoker)delegate {
                     // The percentage is turned into a document count to fit the Maximum set in
                     // ProgressBar (_TotalDocumentos). For example, 40 % of 25 documents gives 40 *
-                    // 25 = 1000, then 1000 / 100 = 10. The product goes through Convert.ToInt16,
-                    // so it must stay within Int16 range.
-                    ewprogressbar1.Value = Convert.ToInt16(tanPorCiento * _TotalDocumentos) / 100;
+                    // 25 = 1000, then 1000 / 100 = 10. The product goes through Convert.ToInt32,
+                    // so it must stay within Int32 range.
+                    ewprogressbar1.Value = Convert.ToInt32(tanPorCiento * _TotalDocumentos) / 100;
                 });
                 ewprogressbar1.Invoke((MethodInvoker)delegate {
                     ewprogressbar1.Refresh();
@@ -786,7 +786,7 @@ namespace gardenix.factucert.Visual.Forms
             // for a refresh.
             if (_MostrarDatosAlEntrar)
             {
-                obtenerDatos();
+                LoadData_Tab(Comprobar_indicePestanaActiva(ewtcRegistros.SelectedTab.Text), obtenerDatos());
             }
             btRefrescar.Image = brinoria.images.Properties.Resources.refresh;
             btRefrescar.ImageAlign = ContentAlignment.MiddleLeft;
