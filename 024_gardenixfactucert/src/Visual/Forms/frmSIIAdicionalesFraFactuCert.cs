@@ -275,6 +275,8 @@ namespace gardenix.factucert.Visual.Forms
         {
             DatosFacturaContabilizacion loUsrCtrcon = (DatosFacturaContabilizacion)((frmSIIAdicionalesFra)_oForm)._FindControl("datosFacturaContabilizacionFrm");
 
+            FindControls();
+
             _chkGeneralTercero.Text = "Factura emitida por destinatario";
             _chkGeneralTercero.Visible = true;
             _chkGeneralTercero.CheckedChanged += _chkGeneralTercero_CheckedChanged;
@@ -470,7 +472,7 @@ namespace gardenix.factucert.Visual.Forms
             // branch below never also saves. Both branches use the key Empresa plus Letra+Numero.
             if (loAsiento != null)
             {
-                loAsiento._Addons["FACTUCERT"]._DatosAdicionales._Save(loFactura._Empresa, loFactura._Letra + loFactura._Numero);
+                loAsiento._Addons["FACTUCERT"]._DatosAdicionales._Save(((frmSIIAdicionalesFra)_oForm)._DatosAdicionales._Empresa, ((Asientos)loAsiento)._Factura);
 
                 return;
             }
