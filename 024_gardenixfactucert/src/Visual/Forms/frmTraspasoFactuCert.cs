@@ -155,7 +155,7 @@ namespace gardenix.factucert.Visual.Forms
             if (_oFormTraspaso._Documento is obveVanPED && _oRadioTicket != null && _oRadioTicket.Checked)
             {
                 obveVanPED documento = (obveVanPED)_oFormTraspaso._Documento;
-                if (FACTUCERT._FactuCertConfig._Activar && FACTUCERT._FactuCertConfig._Sistema == 2 && documento._Entregas.Count > 0 && !FACTUCERT.SerieNoCertificada(documento._Letra))
+                if (FACTUCERT._FactuCertConfig._Activar && FACTUCERT._FactuCertConfig._Sistema == 2 && documento._Entregas.Count > 0 && !FACTUCERT.SerieNoCertificada(_oSerie != null ? _oSerie._Codigo : documento._Letra))
                 {
                     esPedidoConEntregaYFacturacionCert = true;
                 }
