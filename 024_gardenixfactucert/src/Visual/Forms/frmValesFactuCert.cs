@@ -52,6 +52,8 @@ namespace gardenix.factucert.Visual.Forms
 			if (_oForm is frmVales)
 			{
 				dynamic loDoc = _oFormMiClase._Vales._Documento;
+				if (loDoc == null)
+					return;
 				if (loDoc._TipoDocumento == eTipoDocumento.AlbaranVenta)
 				{
 					bool lbReadOnly = false;
