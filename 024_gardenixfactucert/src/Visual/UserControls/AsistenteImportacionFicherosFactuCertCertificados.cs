@@ -223,7 +223,8 @@ namespace gardenix.factucert.Visual.UserControls
 
             if (this.chkFacturas.Checked && string.IsNullOrWhiteSpace(this._cErrorMessage) &&
                 !string.IsNullOrWhiteSpace(this.txtSelDirectorioFacturas._Text) &&
-                Directory.GetFiles(this.txtSelDirectorioFacturas._Text, "*.xml").Count() <= 0)
+                (!Directory.Exists(this.txtSelDirectorioFacturas._Text) ||
+                 Directory.GetFiles(this.txtSelDirectorioFacturas._Text, "*.xml").Count() <= 0))
             {
                 this._cErrorMessage = "No existen ficheros XML en la ruta seleccionada para la importación de facturas";
                 this.txtSelDirectorioFacturas.Focus();
@@ -270,7 +271,8 @@ namespace gardenix.factucert.Visual.UserControls
 
             if (this.chkTickets.Checked && string.IsNullOrWhiteSpace(this._cErrorMessage) &&
                 !string.IsNullOrWhiteSpace(this.txtSelDirectorioTickets._Text) &&
-                Directory.GetFiles(this.txtSelDirectorioTickets._Text, "*.xml").Count() <= 0)
+                (!Directory.Exists(this.txtSelDirectorioTickets._Text) ||
+                 Directory.GetFiles(this.txtSelDirectorioTickets._Text, "*.xml").Count() <= 0))
             {
                 this._cErrorMessage = "No existen ficheros XML en la ruta seleccionada para la importación de tickets";
                 this.txtSelDirectorioTickets.Focus();
