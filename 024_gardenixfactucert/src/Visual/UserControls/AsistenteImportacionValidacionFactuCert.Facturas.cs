@@ -59,6 +59,12 @@ namespace gardenix.factucert.Visual.UserControls
         /// </summary>
         public bool _Save()
         {
+            // While the invoice list is not loaded, the read error (if any) is kept for the caller.
+            if (_oFacturas == null)
+            {
+                return false;
+            }
+
             _cErrorMessage = "";
             bool llRetVal = true;
 
