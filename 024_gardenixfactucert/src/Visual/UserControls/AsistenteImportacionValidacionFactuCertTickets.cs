@@ -60,11 +60,15 @@ namespace gardenix.factucert.Visual.UserControls
        
         /// <summary>
         /// Returns false with a question in _ErrorMessage when any ticket has the Error result; the
-        /// caller decides whether to go on. Requires that the tickets were read first, since
-        /// _oTickets is only filled by ConfigurarGrid.
+        /// caller decides whether to go on. While the tickets are not read (_oTickets is only filled
+        /// by ConfigurarGrid), it returns false and keeps the stored read error.
         /// </summary>
         public Boolean _Save()
         {
+            if (_oTickets == null)
+            {
+                return false;
+            }
             _cErrorMessage = "";
             Boolean llResultado = true;
             // SI EXISTE ALGÚN ERROR DE VALIDACIÓN, AVISA QUE NO SE PODRÁ IMPORTAR
@@ -186,9 +190,8 @@ namespace gardenix.factucert.Visual.UserControls
 
         private void CrearColumnaText(string tcName, string tcHeader, string tcDataProperty, int tnWidth, Boolean tlFill = false, Boolean tlVisible = true, Boolean tlReadOnly = false)
         {
-            // The column is disposed when the using block ends, even though it has just been added
-            // to the grid.
-            using (var colTexto = new ewDataGridViewTextBoxColumn())
+            // The column is owned by the grid once it has been added.
+            var colTexto = new ewDataGridViewTextBoxColumn();
             {
                 colTexto.Name = tcName;
                 colTexto.HeaderText = tcHeader;
