@@ -115,11 +115,8 @@ namespace gardenix.factucert.Visual.UserControls
             this.ewCkBaja.DataBindings.Add("Checked", this._ConfigFactuCertModelo, "_BajaPresentacion");
 
             // Fecha baja
-            if (this._ConfigFactuCertModelo._BajaPresentacion)
-            {
-                this.ewFechaBaja.DataBindings.Clear();
-                this.ewFechaBaja.DataBindings.Add("Value", this._ConfigFactuCertModelo, "_FechaBaja", true);
-            }
+            this.ewFechaBaja.DataBindings.Clear();
+            this.ewFechaBaja.DataBindings.Add("Value", this._ConfigFactuCertModelo, "_FechaBaja", true);
 
             this._RevisarFecha(this.ewFechaBaja, this._ConfigFactuCertModelo._BajaPresentacion, this._ConfigFactuCertModelo._BajaPresentacion);
 
@@ -232,9 +229,9 @@ namespace gardenix.factucert.Visual.UserControls
                 var plazoenvio = (Negocio.Enums.PlazoEnvio)this.ewCmbPlazo.SelectedValue;
 
                 // _ModeloPresentar holds the numeric enum value, hence the Int16 conversion. Form
-                // 140 is only filed quarterly, so an undefined period coming from the model is
-                // forced to Trimestral before the dates are checked.
-                if (this._ConfigFactuCertModelo._ModeloPresentar == Convert.ToInt16(Negocio.Enums.ModeloPresentar.Modelo140) && plazoenvio == Negocio.Enums.PlazoEnvio.SinDefinir)
+                // 140 is only filed quarterly, so any other period is forced to Trimestral before
+                // the dates are checked.
+                if (this._ConfigFactuCertModelo._ModeloPresentar == Convert.ToInt16(Negocio.Enums.ModeloPresentar.Modelo140) && plazoenvio != Negocio.Enums.PlazoEnvio.Trimestral)
                 {
                     this.ewCmbPlazo.SelectedValue = plazoenvio = Negocio.Enums.PlazoEnvio.Trimestral;
                     brinoria.functions.FUNCTIONS._MessageBox("El modelo 140 se debe presentar de forma trimestral.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
@@ -267,7 +264,7 @@ namespace gardenix.factucert.Visual.UserControls
             this._RevisarFecha(this.ewFechaAlta, toPlazoEnvio == Negocio.Enums.PlazoEnvio.SII);
             this._RevisarFecha(this.ewFechaDatos,
                 toPlazoEnvio == Negocio.Enums.PlazoEnvio.SII,
-                toPlazoEnvio == Negocio.Enums.PlazoEnvio.SinDefinir && !this._ConfigFactuCertModelo._BajaPresentacion);
+                toPlazoEnvio == Negocio.Enums.PlazoEnvio.SII && !this._ConfigFactuCertModelo._BajaPresentacion);
 
             // A null data start date is replaced with the current date and time. The model
             // therefore never keeps a null _FechaDatos once the period has been checked.
