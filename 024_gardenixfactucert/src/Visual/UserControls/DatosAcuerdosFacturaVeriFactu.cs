@@ -146,15 +146,19 @@ namespace gardenix.factucert.Visual.UserControls
                 {
                     // An invoice that already has an entry in _Asi, and any Asientos document,
                     // keeps its empty codes: no defaults are written for them.
+                    bool lPredet = true;
                     if (_Documento is obveVanFRA)
                     {
                         if  (!String.IsNullOrWhiteSpace(_Documento._Asi))
-                        { return; }
+                        { lPredet = false; }
                     }
                     else if (_Documento is brinoria.contabilidad.Asientos)
-                    { return; }
-                    this._oDatosAdicionales._ModAutoriz = FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._AcuerdoFacturacionPredet;
-                    this._oDatosAdicionales._ModAutorif = FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._AcuerdoSistemaInformaticoPredet;
+                    { lPredet = false; }
+                    if (lPredet)
+                    {
+                        this._oDatosAdicionales._ModAutoriz = FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._AcuerdoFacturacionPredet;
+                        this._oDatosAdicionales._ModAutorif = FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._AcuerdoSistemaInformaticoPredet;
+                    }
                 }
             }
 
