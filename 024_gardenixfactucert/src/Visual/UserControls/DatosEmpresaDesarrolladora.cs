@@ -87,6 +87,9 @@ namespace gardenix.factucert.Visual.UserControls
 
         private void ConfiguracionInicial()
         {
+            // Without extensionMante, as when the designer builds the control, there is nothing to
+            // bind.
+            if (this.extensionMante == null) return;
             // This dereferences extensionMante._Mante, so extensionMante must already be set when
             // this runs.
             empresaDes = new ManteExtEmpresaDesarrolladora(this.extensionMante._Mante, _ewMante);
