@@ -55,7 +55,10 @@ namespace gardenix.factucert.Visual.UserControls
         public DatosEmpresaDesarrolladoraV()
         {
             InitializeComponent();
-            ConfiguracionInicial();
+            if (extensionMante != null)
+            {
+                ConfiguracionInicial();
+            }
         }
         public DatosEmpresaDesarrolladoraV(_ExtensionMante _extensionMante, ewMante toMante)
         {
