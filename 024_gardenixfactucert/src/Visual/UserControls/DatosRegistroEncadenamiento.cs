@@ -95,6 +95,23 @@ namespace gardenix.factucert.Visual.UserControls
 		{
 			this._oDatos = null;
 
+			_TipoDocAnt = -1;
+			_TipoDocPost = -1;
+			_NumDocAnt = string.Empty;
+			_NumDocPost = string.Empty;
+			_EjerDocAnt = string.Empty;
+			_EjerDocPost = string.Empty;
+			_IdFcAnt = string.Empty;
+			_IdFcPost = string.Empty;
+			txtTipoRegistro.Text = string.Empty;
+			txtFechaRegistro.Text = string.Empty;
+			txtFactura._Letra = string.Empty;
+			txtFactura._Numero = string.Empty;
+			txtTipoRegistroPost.Text = string.Empty;
+			txtFechaRegistroPost.Text = string.Empty;
+			txtFacturaPost._Letra = string.Empty;
+			txtFacturaPost._Numero = string.Empty;
+
             // A TPV invoice keeps its chain data in the invoice-specific additional data. Every
             // other document uses the general additional data.
             if (_Documento._TipoDocumento == eTipoDocumento.FacturaVenta && _oDocumento is obveVanTPV)
