@@ -251,12 +251,11 @@ namespace gardenix.factucert.Visual.UserControls
 
                 foreach (var item in agrupadosPorTipoIva)
                 {
-                    // Select returns an empty array rather than null when no row matches, and
-                    // First() then throws, so every rate in the breakdown must exist in the grid's
-                    // rate table.
+                    // Select returns an empty array rather than null when no row matches; a rate
+                    // missing from the grid's rate table is not compared.
                     DataRow[] filasTipo = dt.Select("codigo = " + DB.SQLString(item.tipoiva));
 
-                    if (filasTipo != null && item.baseimp > System.Convert.ToDecimal(filasTipo.First()["baseiva"]))
+                    if (filasTipo != null && filasTipo.Length > 0 && item.baseimp > System.Convert.ToDecimal(filasTipo.First()["baseiva"]))
                     {
                         this._cErrorMessage += "La suma de bases indicadas para el tipo de " + this._cDefIva + " '" + item.tipoiva + "' supera el importe total de sus bases en el documento." + System.Environment.NewLine;
                     }

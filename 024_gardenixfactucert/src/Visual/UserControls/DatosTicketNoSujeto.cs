@@ -247,7 +247,7 @@ namespace gardenix.factucert.Visual.UserControls
                         // Only the first matching row is compared; the per-type messages are
                         // appended, so several types can be reported in one message, each ending
                         // in a new line.
-                        if (oFilasCoincidentes != null && resumenTipoIva.baseimp > Convert.ToDecimal(oFilasCoincidentes.First()["baseiva"]))
+                        if (oFilasCoincidentes != null && oFilasCoincidentes.Length > 0 && resumenTipoIva.baseimp > Convert.ToDecimal(oFilasCoincidentes.First()["baseiva"]))
                         {
                             _cErrorMessage += "La suma de bases indicadas para el tipo de " + _cDefIva + " '" + resumenTipoIva.tipoiva + "' supera el importe total de sus bases en el documento." + Environment.NewLine;
                         }
