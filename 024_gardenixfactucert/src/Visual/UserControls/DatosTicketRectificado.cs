@@ -336,7 +336,7 @@ namespace gardenix.factucert.Visual.UserControls
                 var oVariosTicketsOrigen = _oDatosTicket._DatosRectificativa._VariasFacturasOrigen;
                 var oFactura = mtgVariasFacturasOriginales._Grid.Rows[e.RowIndex].DataBoundItem as DatosRectificativa.VariosTicketsOrigen.FacturaOrigen;
                 cColumn = mtgVariasFacturasOriginales._Grid.Columns[e.ColumnIndex].Name;
-                if (cColumn == "_EjerRect" || cColumn == "_FactuRect" || cColumn == "_LetraRect")
+                if (cColumn == "_EjerRect" || cColumn == "_TicketRect" || cColumn == "_LetraRect")
                 {
                     // A year of zero is treated as empty and the previous value is put back from
                     // the Tag. The lookup below still runs with the values the row holds now.
