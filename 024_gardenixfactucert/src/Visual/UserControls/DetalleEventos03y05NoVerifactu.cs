@@ -95,21 +95,24 @@ namespace gardenix.factucert.Visual.UserControls
                         return;
                     }
 
+                    if (LanzamientoRegfacCom == null)
+                        return;
+
                     // Only an exact "S" shows "Si"; any other value, including a null flag, shows
                     // "No".
                     ewtxtIntegridadHuellas.Text = (Convert.ToString(LanzamientoRegfacCom.RealizadoProcesoSobreIntegridadHuellasRegFacturacion) == "S" ? "Si" : "No");
                     // Record counts are shown as trimmed text, not parsed as numbers, so for
                     // example " 120 " displays as "120".
-                    ewtxtNumRegIntegridadHuellas.Text = LanzamientoRegfacCom.NumeroDeRegistrosFacturacionProcesadosSobreIntegridadHuellas.Trim();
+                    ewtxtNumRegIntegridadHuellas.Text = LanzamientoRegfacCom.NumeroDeRegistrosFacturacionProcesadosSobreIntegridadHuellas?.Trim() ?? "";
                     
                     ewtxtIntegridadFirmas.Text = (Convert.ToString(LanzamientoRegfacCom.RealizadoProcesoSobreIntegridadFirmasRegFacturacion) == "S" ? "Si" : "No");
-                    ewtxtNumRegIntegridadFirmas.Text = LanzamientoRegfacCom.NumeroDeRegistrosFacturacionProcesadosSobreIntegridadFirmas.Trim();
+                    ewtxtNumRegIntegridadFirmas.Text = LanzamientoRegfacCom.NumeroDeRegistrosFacturacionProcesadosSobreIntegridadFirmas?.Trim() ?? "";
 
                     ewtxtTrazabilidadCadena.Text = (Convert.ToString(LanzamientoRegfacCom.RealizadoProcesoSobreTrazabilidadCadenaRegFacturacion) == "S" ? "Si" : "No");
-                    ewtxtNumRegTrazabilidadCadena.Text = LanzamientoRegfacCom.NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadCadena.Trim();
+                    ewtxtNumRegTrazabilidadCadena.Text = LanzamientoRegfacCom.NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadCadena?.Trim() ?? "";
 
                     ewtxtTrazabilidadFechas.Text = (Convert.ToString(LanzamientoRegfacCom.RealizadoProcesoSobreTrazabilidadFechasRegFacturacion) == "S" ? "Si" : "No");
-                    ewtxtNumRegTrazabilidadFechas.Text = LanzamientoRegfacCom.NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadFechas.Trim();
+                    ewtxtNumRegTrazabilidadFechas.Text = LanzamientoRegfacCom.NumeroDeRegistrosFacturacionProcesadosSobreTrazabilidadFechas?.Trim() ?? "";
 
                     break;
 
@@ -129,17 +132,20 @@ namespace gardenix.factucert.Visual.UserControls
                         return;
                     }
 
+                    if (LanzamientoRegeveCom == null)
+                        return;
+
                     ewtxtIntegridadHuellas.Text = (Convert.ToString(LanzamientoRegeveCom.RealizadoProcesoSobreIntegridadHuellasRegEvento) == "S" ? "Si" : "No");
-                    ewtxtNumRegIntegridadHuellas.Text = LanzamientoRegeveCom.NumeroDeRegistrosEventoProcesadosSobreIntegridadHuellas.Trim();
+                    ewtxtNumRegIntegridadHuellas.Text = LanzamientoRegeveCom.NumeroDeRegistrosEventoProcesadosSobreIntegridadHuellas?.Trim() ?? "";
 
                     ewtxtIntegridadFirmas.Text = (Convert.ToString(LanzamientoRegeveCom.RealizadoProcesoSobreIntegridadFirmasRegEvento) == "S" ? "Si" : "No");
-                    ewtxtNumRegIntegridadFirmas.Text = LanzamientoRegeveCom.NumeroDeRegistrosEventoProcesadosSobreIntegridadFirmas.Trim();
+                    ewtxtNumRegIntegridadFirmas.Text = LanzamientoRegeveCom.NumeroDeRegistrosEventoProcesadosSobreIntegridadFirmas?.Trim() ?? "";
 
                     ewtxtTrazabilidadCadena.Text = (Convert.ToString(LanzamientoRegeveCom.RealizadoProcesoSobreTrazabilidadCadenaRegEvento) == "S" ? "Si" : "No");
-                    ewtxtNumRegTrazabilidadCadena.Text = LanzamientoRegeveCom.NumeroDeRegistrosEventoProcesadosSobreTrazabilidadCadena.Trim();
+                    ewtxtNumRegTrazabilidadCadena.Text = LanzamientoRegeveCom.NumeroDeRegistrosEventoProcesadosSobreTrazabilidadCadena?.Trim() ?? "";
 
                     ewtxtTrazabilidadFechas.Text = (Convert.ToString(LanzamientoRegeveCom.RealizadoProcesoSobreTrazabilidadFechasRegEvento) == "S" ? "Si" : "No");
-                    ewtxtNumRegTrazabilidadFechas.Text = LanzamientoRegeveCom.NumeroDeRegistrosEventoProcesadosSobreTrazabilidadFechas.Trim();
+                    ewtxtNumRegTrazabilidadFechas.Text = LanzamientoRegeveCom.NumeroDeRegistrosEventoProcesadosSobreTrazabilidadFechas?.Trim() ?? "";
 
                     break;
             }
