@@ -371,9 +371,9 @@ namespace gardenix.factucert.Visual.UserControls
         }
       }
 
-      // The stored territory is used when nothing is selected, so the tabs are always built for a
+      // The stored territory is used when no int territory is selected, so the tabs are always built for a
       // valid territory.
-      int lTerritorio = ewcomboboxTerritorio.SelectedValue == null ? _FactuCerConfig._Territorio : (int)ewcomboboxTerritorio.SelectedValue;
+      int lTerritorio = !(ewcomboboxTerritorio.SelectedValue is int) ? _FactuCerConfig._Territorio : (int)ewcomboboxTerritorio.SelectedValue;
       this.InicializarTabs(lTerritorio, null);
       this.IniciarTerritorio();
     }
