@@ -252,8 +252,8 @@ namespace gardenix.factucert.Visual.UserControls
         /// <summary>
         /// Returns true, and also restores the previous system in both the config and the combo,
         /// when the system combo holds a value other than the remembered one during editing. A null
-        /// _valorSistemaAnterior also enters this branch, and .Value then throws
-        /// InvalidOperationException.
+        /// _valorSistemaAnterior means no value is remembered, so nothing is restored and false is
+        /// returned.
         /// </summary>
         private Boolean ComprobarCambioCombo()
         {
@@ -261,7 +261,7 @@ namespace gardenix.factucert.Visual.UserControls
             {
                 if (ewcomboboxSistema.SelectedValue is int lintValorOriginalTicketBAI)
                 {
-                    if (_valorSistemaAnterior == null || _valorSistemaAnterior != lintValorOriginalTicketBAI)
+                    if (_valorSistemaAnterior != null && _valorSistemaAnterior != lintValorOriginalTicketBAI)
                     {
                         _FactuCerConfig._Sistema = _valorSistemaAnterior.Value;
                         ewcomboboxSistema.SelectedValue = _valorSistemaAnterior;
