@@ -1244,7 +1244,7 @@ namespace gardenix.factucert.Visual.UserControls
 			this.ewgridContadores.Location = new Point(6, 6);
 			this.ewgridContadores.Name = "ewgridContadores";
 			this.ewgridContadores.RowHeadersVisible = false;
-			this.ewgridContadores.Size = new Size(0, 0);
+			this.ewgridContadores.Size = new Size(1117, 401);
 			this.ewgridContadores.TabIndex = 0;
 			// 
 			// tabPageModelos
