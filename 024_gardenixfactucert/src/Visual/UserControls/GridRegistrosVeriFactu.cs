@@ -1180,10 +1180,14 @@ namespace gardenix.factucert.Visual.UserControls
                     {
 
                         string nombreFichero = row[ "XmlEnvio" ].ToString();
+                        if( string.IsNullOrWhiteSpace(nombreFichero) || !File.Exists(Path.Combine(lcRutaOrigen, nombreFichero)) )
+                        {
+                            continue;
+                        }
                         EstvericerDTO estvericerDTO = accesoDatos.ObtenerRegistroEstvericert_Guid_id(row[ "ev_guid_id" ].ToString());
 
-                        // The file is copied before its state record is checked. A failing copy
-                        // throws and stops the loop before the event is created.
+                        // The file is copied before its state record is checked. Rows without a
+                        // file name or source file are skipped and not counted.
                         RealizarCopiarFichero(nombreFichero, lcRutaOrigen, frm._Ruta);
 
                         int tipoReg = Convert.ToInt16(estvericerDTO.TipoReg);
