@@ -29,8 +29,7 @@ namespace gardenix.factucert.Visual.UserControls
             _Tabla += $" left join {DB.SQLDatabase("gestion", "moneda")} as m ON a.divisa=m.codigo ";
             
             // The status text depends on the configured certification system; if neither branch
-            // applies, _Campos starts at the document column and the first title no longer matches
-            // a field.
+            // applies, the status column is left blank so every title still matches a field.
             if (FACTUCERT._FactuCertConfig._SistemaCertificacionVeriFactu)
             {
                 _Campos = " case when c.tipo_cert = 0 and c.anulado = 0 then 'No certificable' when c.tipo_cert = 1 and c.anulado = 0 " +
@@ -71,6 +70,10 @@ namespace gardenix.factucert.Visual.UserControls
                 
                 _Campos += "when c.tipo_cert = 2 and c.estado = 5 and c.anulado = 2 then 'Anulada rechazada' " +
                     "when c.tipo_cert = 2 and c.estado = 6 and c.anulado = 2 then 'Anulada incidencia de envío' else '' end as ESTADO, ";
+            }
+            else
+            {
+                _Campos = " '' as ESTADO, ";
             }
 
             _Campos += "a.factura as DOCUMENTO, ";
