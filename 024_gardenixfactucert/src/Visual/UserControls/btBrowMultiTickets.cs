@@ -38,7 +38,8 @@ namespace gardenix.factucert.Visual.UserControls
             {
                 // The key is added before the table reaches the base class, so the Clave setting
                 // from the constructor still finds its column.
-                base._DatatablePersonalizado = _CreateClave(value);
+                _oDataTablePersonalizado = _CreateClave(value);
+                base._DatatablePersonalizado = _oDataTablePersonalizado;
             }
         }
 

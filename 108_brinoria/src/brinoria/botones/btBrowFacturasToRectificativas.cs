@@ -55,7 +55,8 @@ public class btBrowFacturasToRectificativas : btBrowFacturasSII
         }
         set
         {
-            base._DatatablePersonalizado = _CreateClave(value);
+            _oDataTablePersonalizado = _CreateClave(value);
+            base._DatatablePersonalizado = _oDataTablePersonalizado;
         }
     }
 
