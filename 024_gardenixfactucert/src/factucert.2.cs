@@ -229,7 +229,7 @@ namespace gardenix.factucert
             // Outside the company screen the extensions need activation on; while report templates
             // are being edited, future activation is enough too. The company screen always gets
             // the extensions.
-            if (tcKey != "empresa" && !EW_GLOBAL._EdicionReportMantePlantillas ? !FactucertActivo() : !FactucertActivoPresenteOActivoAFuturo())
+            if (tcKey != "empresa" && (!EW_GLOBAL._EdicionReportMantePlantillas ? !FactucertActivo() : !FactucertActivoPresenteOActivoAFuturo()))
             {
                 // When inactive, invoice and delivery note reports get an empty extension instead
                 // of null.
