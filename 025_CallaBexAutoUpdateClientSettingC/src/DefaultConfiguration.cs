@@ -176,6 +176,7 @@ namespace CallaBex.AutoUpdateClient.SettingConfiguration
             this.AtTimeOfDayForDownloadUpdates = DefaultConfiguration.AT_TIME_OF_DAY_FOR_DOWNLOAD_UPDATES;
             this.AtTimeOfDayForInstallUpdates = DefaultConfiguration.AT_TIME_OF_DAY_FOR_INSTALL_UPDATES;
             this.UserWarning = DefaultConfiguration.USER_WARNING;
+            this.PeriodForCheckFeeds = XmlConvert.ToTimeSpan(DefaultConfiguration.DEFAULT_PERIOD_CHECK_FEEDS);
            
             // One invalid value throws into the catch and stops the loop. Settings that come later
             // in the file are then not applied.
@@ -220,9 +221,8 @@ namespace CallaBex.AutoUpdateClient.SettingConfiguration
                             // is left as it was.
                             if ((info != null) && (info.Count == 1))
                             {                              
-                                // There is no constant default for the period, so without this
-                                // setting it stays TimeSpan.Zero. DEFAULT_PERIOD_CHECK_FEEDS is
-                                // used only as the DefaultValue attribute.
+                                // Without this setting the period keeps DEFAULT_PERIOD_CHECK_FEEDS,
+                                // which is also used as the DefaultValue attribute.
                                 PeriodForCheckFeeds = XmlConvert.ToTimeSpan(info[0].InnerText);
                             }
                         }
