@@ -142,6 +142,7 @@ namespace CallaBex.AutoUpdateClient.SettingConfiguration
             this.AtTimeOfDayForDownloadUpdates = DefaultConfigurationWizard.AT_TIME_OF_DAY_FOR_DOWNLOAD_UPDATES;
             this.AtTimeOfDayForInstallUpdates = DefaultConfigurationWizard.AT_TIME_OF_DAY_FOR_INSTALL_UPDATES;
             this.UserWarning = DefaultConfigurationWizard.USER_WARNING;
+            this.PeriodForCheckFeeds = XmlConvert.ToTimeSpan("PT3H");
 
             // The order of settings in the file matters: once a value fails to parse, the catch
             // ends the loop, and later settings keep their defaults while earlier ones stay
@@ -190,9 +191,8 @@ namespace CallaBex.AutoUpdateClient.SettingConfiguration
                             // there is exactly one. Zero or several leave the default in place.
                             if ((info != null) && (info.Count == 1))
                             {
-                                // PeriodForCheckFeeds is never given a constant default before
-                                // this line. Without this setting it stays TimeSpan.Zero, not the
-                                // "PT3H" shown in DefaultValue.
+                                // Without this setting the period keeps its three-hour default,
+                                // the "PT3H" shown in DefaultValue.
                                 PeriodForCheckFeeds = XmlConvert.ToTimeSpan(info[0].InnerText);
                             }
                         }
