@@ -11,6 +11,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_0
     public static class AnulaTicketBaiAutomapper
     {
         private static string _msgError;
+        private static IMapper _mapper;
         public static string MsgError { get { return _msgError; } }
 
         // Mapea la Entidad COM a su correspondiente (puro XSD)
@@ -25,9 +26,9 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_0
                 if (comEntity != null)
                 {
                     InitializeAutomapper();
-                    // Configuration is rebuilt on every call through the static Mapper, so
-                    // concurrent callers share and reset the same global map.
-                    comEntityResponse = Mapper.Map<IAnulaTicketBaiCom_V1_0, AnulaTicketBai>(comEntity);
+                    // Configuration is rebuilt on every call into a mapper of this class, so
+                    // concurrent callers do not reset a shared global map.
+                    comEntityResponse = _mapper.Map<IAnulaTicketBaiCom_V1_0, AnulaTicketBai>(comEntity);
                 }
             }
             catch (Exception ex)
@@ -50,11 +51,8 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_0
 
             try
             {
-                // Reset is required before Initialize because the static Mapper only accepts one
-                // initialization at a time.
-                Mapper.Reset();
-
-                Mapper.Initialize(cfg =>
+                // A configuration of this class, not the static Mapper shared by the other mappers.
+                _mapper = new MapperConfiguration(cfg =>
                 {
                     #region [Mapping IEntidadDesarrolladoraTypeCom_V1_0 -> EntidadDesarrolladoraType]
 
@@ -81,7 +79,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_0
                     // Set inside the configuration lambda, so true only when every map above was
                     // created without throwing.
                     retVal = true;
-                });
+                }).CreateMapper();
             }
             catch (Exception ex)
             {
