@@ -24,6 +24,10 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_2_2
         /// </summary>
         private static string _msgError;
         /// <summary>
+        /// Mapper propio de esta clase, independiente de la configuracion global del Automapper
+        /// </summary>
+        private static IMapper _mapper;
+        /// <summary>
         /// The message is shared static state, overwritten by each call and visible across threads.
         /// </summary>
         public static string MsgError { get { return _msgError; } }
@@ -42,10 +46,9 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_2_2
                 // A null entity returns null and leaves any earlier MsgError in place.
                 if (comEntity != null)
                 {
-                    // The correction map is rebuilt every call because the global configuration
-                    // may hold the annulation maps instead.
+                    // The correction map is rebuilt every call into a mapper owned by this class.
                     InitializeAutomapper();
-                    retVal = AutoMapper.Mapper.Map<ISubsanacionAnulacionTicketBaiCom_V1_0, SubsanacionAnulacionTicketBAI>(comEntity);
+                    retVal = _mapper.Map<ISubsanacionAnulacionTicketBaiCom_V1_0, SubsanacionAnulacionTicketBAI>(comEntity);
                 }
             }
             catch (Exception ex)
@@ -71,13 +74,12 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_2_2
             // Inicializa el object reflection y guarda el mapeo en internal configuration store
             try
             {
-                // Reset must precede Initialize because the static Mapper is shared process-wide
+                // A separate configuration is used because the static Mapper is shared process-wide
                 // with the annulation mappers.
-                Mapper.Reset();
 
                 // The lambda runs immediately, and retVal becomes true only after every map
                 // registers.
-                Mapper.Initialize(cfg =>
+                _mapper = new MapperConfiguration(cfg =>
                 {
                     // EntidadDesarrolladoraType
                     cfg.CreateMap<IEntidadDesarrolladoraTypeCom_V1_0, EntidadDesarrolladoraType>()
@@ -93,7 +95,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_2_2
                     .ForMember(dest => dest.Cabecera, act => act.MapFrom((scr, dest) => Cabecera_Map(scr.Cabecera)));
 
                     retVal = true;
-                });
+                }).CreateMapper();
             }
             catch (Exception ex)
             {
