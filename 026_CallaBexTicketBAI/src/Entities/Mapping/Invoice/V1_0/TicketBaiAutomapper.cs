@@ -25,6 +25,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_0
         /// Holds the error from the most recent initialisation or mapping, prefixed with its code.
         /// </summary>
         private static string _msgError;
+        private static IMapper _mapper;
 
         #endregion Attributes
 
@@ -51,7 +52,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_0
                 if (comEntity != null)
                 {
                     if (InitializeAutomapper())
-                        result = Mapper.Map<ITicketBaiCom_V1_0, TicketBai>(comEntity);
+                        result = _mapper.Map<ITicketBaiCom_V1_0, TicketBai>(comEntity);
                 }
             }
             catch (Exception e)
@@ -81,11 +82,9 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_0
             _msgError = null;
             try
             {
-                // The static Mapper keeps a single global configuration. Resetting it first lets
-                // Initialize run again on every conversion, so the configuration is rebuilt on
-                // each call instead of being created once.
-                Mapper.Reset();
-                Mapper.Initialize(cfg =>
+                // The configuration is rebuilt on each call into a mapper of this class instead of
+                // the static Mapper, whose single global configuration the other mappers share.
+                _mapper = new MapperConfiguration(cfg =>
                 {
                     // Item can hold either an IDOtroCom or another value. The resolver converts
                     // only the IDOtroCom case, and anything else is copied across unchanged.
@@ -161,7 +160,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_0
                     // Initialize runs this lambda before it returns. retVal therefore becomes true
                     // only when every CreateMap call above finished without throwing.
                     retVal = true;
-                });
+                }).CreateMapper();
             }
             catch (Exception e)
             {

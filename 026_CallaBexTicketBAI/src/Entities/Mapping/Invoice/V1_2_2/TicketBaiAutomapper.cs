@@ -20,6 +20,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_2 {
     public static class TicketBaiAutomapper {
 
         private static string _msgError;
+        private static IMapper _mapper;
         public static string MsgError { get { return _msgError; } }
 
         #region AUTOMAPPING
@@ -32,7 +33,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_2 {
 			TicketBai result = null;
 			try {
                 if (comEntity != null && InitializeAutomapper()) {
-					result = Mapper.Map<ITicketBaiCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.TicketBai>(comEntity);
+					result = _mapper.Map<ITicketBaiCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.TicketBai>(comEntity);
 					
 					// AUTOMAPPER NO INICIALIZA LOS ELEMENTOS NILLABLE => MAPEO MANUAL
 					if (result != null && result.Sujetos != null && result.Sujetos.Destinatarios != null && result.Sujetos.Destinatarios.Length == 0) {
@@ -61,11 +62,9 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_2 {
             // describes the latest call.
             _msgError = null;
 			try {
-				// The global static Mapper is reset and built again on every conversion. Any other
-				// map registered elsewhere through the static API is lost here.
-				Mapper.Reset();
-
-				Mapper.Initialize(cfg => {
+				// The maps are built again on every conversion into a mapper of this class, not into
+				// the global static Mapper that the other mappers use.
+				_mapper = new MapperConfiguration(cfg => {
                     // *** AUTOMAPPING ***
                     cfg.CreateMap<ITicketBaiCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2_2.TicketBai>()
 						.MaxDepth(32)
@@ -139,7 +138,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_2 {
                     // This is set only if the whole configuration lambda runs without throwing. A
                     // conversion then goes ahead only when every map below has been registered.
                     retVal = true;
-				});
+				}).CreateMapper();
             } catch (Exception ex) {
                 _msgError = "2001 | Exception: " + ex.Message;
             }

@@ -18,6 +18,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_2
     public static class ZuzenduAltaAutomapper
     {
         private static string _msgError;
+        private static IMapper _mapper;
 
         /// <summary>
         /// Holds the last numbered error: 2001 when configuration fails, 2002 when mapping throws.
@@ -42,7 +43,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_2
                 {
                     if (InitializeAutomapper())
                     {
-                        retVal = Mapper.Map<ISubsanacionModificacionTicketBaiCom_V1_0, SubsanacionModificacionTicketBAI>(comEntity);
+                        retVal = _mapper.Map<ISubsanacionModificacionTicketBaiCom_V1_0, SubsanacionModificacionTicketBAI>(comEntity);
 
                         //Post-Mapping to remove empty tags
                         if (retVal != null)
@@ -113,11 +114,9 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_2
 
             try
             {
-                // Reset is needed because the mapper configuration is static and shared;
-                // Initialize would otherwise stack on maps from a previous call or another mapper
-                // class, and any other code using the static Mapper loses its configuration here.
-                Mapper.Reset();
-                Mapper.Initialize(cfg =>
+                // The configuration goes into a mapper of this class, not into the static Mapper
+                // that the other mapper classes share.
+                _mapper = new MapperConfiguration(cfg =>
                 {
                     #region Mapping EntidadDesarrolladoraTypeCom => EntidadDesarrolladoraType
                     // Each map limits recursion depth to 32; members not listed are mapped by
@@ -168,7 +167,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2_2
                     // This is set inside the configuration lambda, so it only becomes true if
                     // every CreateMap call above ran without throwing.
                     retVal = true;
-                });
+                }).CreateMapper();
             }
             catch (Exception ex)
             {

@@ -9,6 +9,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Osatu.V1_2_2
     public static partial class OsatuTicketBaiAutomapper
     {
         private static string _msgError;
+        private static IMapper _mapper;
         public static string MsgError
         {
             get { return _msgError; }
@@ -27,7 +28,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Osatu.V1_2_2
                     // The bool this returns is not checked. When configuration fails, the 2001
                     // message is set and the Map call below still runs.
                     InitializeAutomapper();
-                    ffVBAI = AutoMapper.Mapper.Map<IOsatuTicketBAICom, OsatuTicketBAI>(comEntity);
+                    ffVBAI = _mapper.Map<IOsatuTicketBAICom, OsatuTicketBAI>(comEntity);
                 }
             }
             catch (Exception ex)
@@ -46,11 +47,9 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Osatu.V1_2_2
             _msgError = null;
             try
             {
-                // Resets the static Mapper before every mapping. The configuration is therefore
-                // process-wide, and concurrent calls can reset it while another call is mapping.
-                AutoMapper.Mapper.Reset();
-
-                AutoMapper.Mapper.Initialize(cfg =>
+                // Builds a mapper of this class before every mapping, so no other call can reset it
+                // while this one is mapping.
+                _mapper = new MapperConfiguration(cfg =>
                 {
                     cfg.CreateMap<IOsatuTicketBAICom, OsatuTicketBAI>().MaxDepth(32);
 
@@ -78,7 +77,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Osatu.V1_2_2
                     ;
 
                     retVal = true;
-                });
+                }).CreateMapper();
             }
             catch (Exception ex)
             {
