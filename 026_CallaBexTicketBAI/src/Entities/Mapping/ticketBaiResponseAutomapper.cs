@@ -15,6 +15,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping
     public static class ticketBaiResponseAutomapper
     {
         private static string _msgError;
+        private static IMapper _mapper;
         public static string MsgError
         {
             get { return _msgError; }
@@ -34,7 +35,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping
                     //Initialize
                     InitializeAutomapper();
 
-                    entidades = Mapper.Map<TicketBaiResponse, TicketBaiResponseCom>(xsdEntity);
+                    entidades = _mapper.Map<TicketBaiResponse, TicketBaiResponseCom>(xsdEntity);
                 }
             }
             catch (Exception ex)
@@ -59,10 +60,9 @@ namespace CallaBex.TicketBAI.Entities.Mapping
             try
             {
                 //refrescar los settings de la configuración.
-                Mapper.Reset();
-                // Mapper is the static AutoMapper instance, so this reset and rebuild replace the
-                // configuration for every caller in the process on each call.
-                Mapper.Initialize(cfg =>
+                // The configuration goes into a mapper of this class, not into the static AutoMapper
+                // instance that the other mappers of the process use.
+                _mapper = new MapperConfiguration(cfg =>
                 {
                     // Indicamos el settings para resolver el tipo de los siguientes atributos Object
                     //Cualquier cambio en entrada se debe cambiar en ticketBaiAutoMapper
@@ -78,7 +78,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping
                     // Set inside the lambda, so it is true only when the whole configuration ran
                     // without throwing.
                     retVal = true;
-                });
+                }).CreateMapper();
             }
             catch (Exception ex)
             {
