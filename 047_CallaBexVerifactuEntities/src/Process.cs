@@ -1012,7 +1012,7 @@ namespace CallaBex.Verifactu.Entities
                                 {
                                     // Construir el nombre del archivo Original
                                     string ext = Path.GetExtension(_outputFileName);
-                                    string fileNameOriginal = Regex.Replace(_outputFileName, ext, "_Original" + ext, RegexOptions.IgnoreCase);
+                                    string fileNameOriginal = Path.Combine(Path.GetDirectoryName(_outputFileName) ?? "", Path.GetFileNameWithoutExtension(_outputFileName) + "_Original" + ext);
                                     if (File.Exists(fileNameOriginal))
                                     {
                                         File.Delete(fileNameOriginal);
@@ -1095,7 +1095,7 @@ namespace CallaBex.Verifactu.Entities
                                             // "_Send" before the extension. For example, "out.xml"
                                             // becomes "out_Send.xml". Send() deletes it
                                             // afterwards.
-                                            this.Config.SendFact.XmlFact = Regex.Replace(_outputFileName, ext, "_Send" + ext, RegexOptions.IgnoreCase);
+                                            this.Config.SendFact.XmlFact = Path.Combine(Path.GetDirectoryName(_outputFileName) ?? "", Path.GetFileNameWithoutExtension(_outputFileName) + "_Send" + ext);
                                             File.Copy(signedFileToProcess, this.Config.SendFact.XmlFact);
                                             haveResult = Send();
                                         }
@@ -1264,7 +1264,7 @@ namespace CallaBex.Verifactu.Entities
                     // Construir el nombre del archivo _Send
                     string fileNameOriginal = this.Config.SendFact.XmlFact;
                     string ext = Path.GetExtension(this.Config.SendFact.XmlFact);
-                    this.Config.SendFact.XmlFact = Regex.Replace(this.Config.SendFact.XmlFact, ext, "_Send" + ext, RegexOptions.IgnoreCase);
+                    this.Config.SendFact.XmlFact = Path.Combine(Path.GetDirectoryName(fileNameOriginal) ?? "", Path.GetFileNameWithoutExtension(fileNameOriginal) + "_Send" + ext);
                     if (UsarBase64)
                     {
                         File.WriteAllText(this.Config.SendFact.XmlFact, Xml.Base64Decode(fileNameOriginal));

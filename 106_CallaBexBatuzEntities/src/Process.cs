@@ -173,9 +173,7 @@ namespace CallaBex.Batuz.Entities
 
                     var original = this.Config.SendFact.XmlFact;
                     var extension = Path.GetExtension(this.Config.SendFact.XmlFact);
-                    // The extension is used as a regex pattern and every case-insensitive match is
-                    // replaced, not only the final one; its dot matches any character.
-                    this.Config.SendFact.XmlFact = Regex.Replace(this.Config.SendFact.XmlFact, extension, @"_Send" + extension, RegexOptions.IgnoreCase);
+                    this.Config.SendFact.XmlFact = Path.Combine(Path.GetDirectoryName(original) ?? "", Path.GetFileNameWithoutExtension(original) + @"_Send" + extension);
                     // Throws if the "_Send" copy already exists, and the catch then turns that
                     // into a 5005 error.
                     File.Copy(original, this.Config.SendFact.XmlFact);
@@ -282,7 +280,7 @@ namespace CallaBex.Batuz.Entities
                 if (ret && !this.Config.EnvioDiferido)
                 {
                     string s = System.IO.Path.GetExtension(_outputFileName);
-                    this.Config.SendFact.XmlFact = Regex.Replace(_outputFileName, s, "_Send" + s, RegexOptions.IgnoreCase);
+                    this.Config.SendFact.XmlFact = Path.Combine(Path.GetDirectoryName(_outputFileName) ?? "", Path.GetFileNameWithoutExtension(_outputFileName) + "_Send" + s);
                     File.Copy(_outputFileName, this.Config.SendFact.XmlFact);
 
                     ret = Send();

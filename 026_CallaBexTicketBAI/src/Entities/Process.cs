@@ -434,7 +434,7 @@ namespace CallaBex.TicketBAI.Entities
                 }
 
                 // A mapper that returns null yields its own message, or 2003 when it gave none.
-                if (_msgError == null)
+                if (string.IsNullOrEmpty(_msgError))
                 {
                     ret = TicketBai != null;
                     if (!ret)
@@ -512,8 +512,9 @@ namespace CallaBex.TicketBAI.Entities
                             if (!_config.DeleteFiles)
                             {
                                 var fileExtension = Path.GetExtension(_outputFileName);
-                                var noExtFileName = Regex.Replace(_outputFileName, fileExtension,
-                                                                  "_Original" + fileExtension, RegexOptions.IgnoreCase);
+                                var noExtFileName = Path.Combine(Path.GetDirectoryName(_outputFileName) ?? "",
+                                                                 Path.GetFileNameWithoutExtension(_outputFileName) +
+                                                                 "_Original" + fileExtension);
                                 if (File.Exists(noExtFileName))
                                 {
                                     File.Delete(noExtFileName);
@@ -580,9 +581,9 @@ namespace CallaBex.TicketBAI.Entities
                                         Config.SendFact.Territorio = _territorio;
                                         var fileExtension = Path.GetExtension(_outputFileName);
 
-                                        Config.SendFact.XmlFact = Regex.Replace(_outputFileName, fileExtension,
-                                                                                "_Send" + fileExtension,
-                                                                                RegexOptions.IgnoreCase);
+                                        Config.SendFact.XmlFact = Path.Combine(Path.GetDirectoryName(_outputFileName) ?? "",
+                                                                               Path.GetFileNameWithoutExtension(_outputFileName) +
+                                                                               "_Send" + fileExtension);
                                         File.Copy(xmlFileToSend, Config.SendFact.XmlFact);
 
                                         ret = Send();
@@ -630,8 +631,9 @@ namespace CallaBex.TicketBAI.Entities
 
                     var xmlFile = Config.SendFact.XmlFact;
                     var fileExtension = Path.GetExtension(Config.SendFact.XmlFact);
-                    Config.SendFact.XmlFact = Regex.Replace(Config.SendFact.XmlFact, fileExtension,
-                                                            "_Send" + fileExtension, RegexOptions.IgnoreCase);
+                    Config.SendFact.XmlFact = Path.Combine(Path.GetDirectoryName(Config.SendFact.XmlFact) ?? "",
+                                                           Path.GetFileNameWithoutExtension(Config.SendFact.XmlFact) +
+                                                           "_Send" + fileExtension);
                     // The original XmlFact value is Base64-decoded and written to the derived
                     // "_Send" path, which then replaces XmlFact.
                     File.WriteAllText(Config.SendFact.XmlFact, Xml.Base64Decode(xmlFile));
