@@ -136,9 +136,8 @@ namespace Sage.visorSEPA
         {
             MsgError = null;
             bool isValide = false;
-            // The executable name is cut from the upper-cased path and "xsd" is appended, e.g.
-            // C:\APP\<exe> becomes C:\APP\xsd.
-            string pathXsd = Assembly.GetExecutingAssembly().Location.ToUpper().Replace("SAGE.SEPA.VISOR.EXE", "") + "xsd";
+            // The "xsd" folder beside the executable, e.g. C:\APP\<exe> gives C:\APP\xsd.
+            string pathXsd = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "xsd");
             string nameSpace = "";
             // Only the older namespaces have a schema here. Any other type returns false at once.
             switch (tp)

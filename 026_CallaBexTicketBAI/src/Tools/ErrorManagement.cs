@@ -149,7 +149,7 @@ namespace CallaBex.TicketBAI.Tools
                                 string Codigo = iResultado.Substring(iResultado.IndexOf("<Codigo>") + 8);
                                 Codigo = Codigo.Substring(0, Codigo.IndexOf("</Codigo>"));
 
-                                var fichReadXML = File.ReadAllText(System.Reflection.Assembly.GetExecutingAssembly().Location.ToUpper().Replace("CALLABEX.TICKETBAI.DLL", "") + "ErrorManagement.xml");
+                                var fichReadXML = File.ReadAllText(Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "ErrorManagement.xml"));
                                 var busquedaData = "";
                                 busquedaData = fichReadXML.Substring(fichReadXML.IndexOf("<Tipo value=\"" + tipo + "\""));
                                 busquedaData = busquedaData.Substring(0, busquedaData.IndexOf("</Tipo>") + 7);
