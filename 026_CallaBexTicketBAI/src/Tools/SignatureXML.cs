@@ -75,7 +75,7 @@ namespace CallaBex.TicketBAI.Tools
                 }
                 else
                 {
-                    hashXmlFact = ValueTag(_filesXml.Replace(".xml", ".xsig")).Substring(0, 100);
+                    hashXmlFact = ValueTag(_filesXml.Replace(".xml", ".xsig").Replace("\r\n", ",").Split(',')[0]).Substring(0, 100);
                 }
 
             }

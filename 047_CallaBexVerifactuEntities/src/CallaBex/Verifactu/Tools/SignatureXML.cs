@@ -103,7 +103,7 @@ namespace CallaBex.Verifactu.Tools
                     oXML_Base64 = null;
                 }
                 else
-                    oXML_Base64 = ValueTag( _filesXml.Replace( ".xml", ".xsig" ) ).TrimEnd();
+                    oXML_Base64 = ValueTag( _filesXml.Replace( ".xml", ".xsig" ).Replace( "\r\n", "," ).Split( ',' )[0] ).TrimEnd();
             }
             else
             {
