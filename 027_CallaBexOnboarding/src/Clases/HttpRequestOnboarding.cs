@@ -243,12 +243,12 @@ namespace CallaBex.Onboarding.Clases
             {
                 // "a=1&b=2" becomes a:1 and b:2, and a repeated key keeps its last value. A
                 // non-blank item with no '=' makes parametros[1] throw IndexOutOfRangeException
-                // out of this method. In "a=1=2" the "=2" part is dropped.
+                // out of this method. In "a=1=2" the value kept is "1=2".
                 foreach (string item in tcParameters.Split('&'))
                 {
                     if (!string.IsNullOrWhiteSpace(item))
                     {
-                        string[] parametros = item.Split('=');
+                        string[] parametros = item.Split(new[] { '=' }, 2);
                         // Values are stored as written; UploadValues URL-encodes them when
                         // sending.
                         nvcParameters[parametros[0]] = parametros[1];
