@@ -42,8 +42,9 @@ namespace CallaBex.Onboarding.Clases
             }
             catch (Exception)
             {
+                throw;
             }
-            // Any read error is swallowed, and the caller gets an answer with _Id and _NPS both 0.
+            // Any read error is passed on to the caller.
             return oRetorno;
         }
 
