@@ -61,7 +61,7 @@ namespace CallaBex.Onboarding.Clases
         }
         public string _Titulo
         {
-            get { return _cTitulo.Trim(); }
+            get { return (_cTitulo ?? string.Empty).Trim(); }
             set { _cTitulo = value; }
         }
         public string _Icono
@@ -257,7 +257,7 @@ namespace CallaBex.Onboarding.Clases
         }
         public string _Version
         {
-            get { return _cVersion.Trim(); }
+            get { return (_cVersion ?? string.Empty).Trim(); }
             // "0" is stored as empty. Any other value, null included, is stored as given.
             set { _cVersion = (value == "0") ? "" : value; }
         }
