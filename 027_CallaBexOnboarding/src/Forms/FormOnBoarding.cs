@@ -420,11 +420,11 @@ namespace CallaBex.Onboarding.Forms
 
             FadeOut();
 
+            MaximunAndMinimunSizePlayVideo();
             Size = new Size(800, 600);
 
             PanelColorResize(restore: false);
             WidthColumnStylesResize(3);
-            MaximunAndMinimunSizePlayVideo();
 
             LocationWebBrowser();
 
@@ -711,6 +711,13 @@ namespace CallaBex.Onboarding.Forms
             if (_lShowWebBrowser)
             {
                 HideWebBrowser(tlClose: true);
+
+                if (WindowState != FormWindowState.Normal)
+                {
+                    WindowState = FormWindowState.Normal;
+                }
+
+                Bounds = _oRectangle;
             }
 
             if (_lSave)

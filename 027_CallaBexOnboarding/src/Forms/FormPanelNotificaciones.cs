@@ -723,6 +723,9 @@ namespace CallaBex.Onboarding.Forms
             if (_lShowWebBrowser)
             {
                 HideWebBrowser(true);
+                if (WindowState != FormWindowState.Normal)
+                    WindowState = FormWindowState.Normal;
+                this.Bounds = _oRectangle;
             }
 
             // Position and size are written only when a drag or resize marked them dirty.
