@@ -150,7 +150,7 @@ namespace CallaBex.Onboarding.Forms
                 if (!string.IsNullOrWhiteSpace(tcCaption))
                     labelCaption.Text = tcCaption;
                 else
-                    labelCaption.Text = $"Panel de Notificaciones de Sage {toOnBoardingController._Aplicacion}";
+                    labelCaption.Text = $"Panel de Notificaciones de Sage {toOnBoardingController?._Aplicacion}";
 
                 ConstructorPrivado();
             }
@@ -353,13 +353,13 @@ namespace CallaBex.Onboarding.Forms
             // Fading out first hides the resize and relayout. FadeIn at the end brings the panel
             // back once the browser is in place.
             FadeOut();
-            Size = new Size(800, 600);
-            PanelColorResize(false);
-            WidthColumnStylesResize(3);
-            // Limits are loosened before LocationWebBrowser runs. Otherwise the 600-wide help
+            // Limits are loosened before the video size is set. Otherwise the 600-wide help
             // maximum would clamp the 800x600 video size and the position check would work on the
             // wrong width.
             MaximunAndMinimunSizePlayVideo();
+            Size = new Size(800, 600);
+            PanelColorResize(false);
+            WidthColumnStylesResize(3);
             LocationWebBrowser();
             _oUserPagesOnBoarding._ShowWebBrowser();
             // Double-click on the header toggles maximize only while a video is shown.
