@@ -104,6 +104,7 @@ namespace CallaBex.Onboarding.UserControls
             else if (this.Text == _cPlaceHolder)
             {
                 this.Text = string.Empty;
+                this.ResetForeColor();
             }
             else if (e.KeyChar == Convert.ToChar(Keys.Back) && (this.Text.Length == 1 || this.Text.Length == this.SelectionLength))
             {
