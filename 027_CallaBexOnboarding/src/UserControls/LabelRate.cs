@@ -149,9 +149,8 @@ namespace CallaBex.Onboarding.UserControls
                 }
                 else
                 {
-                    // Column 1 is set to 0 after this, so later _GetPreferredSize reads no longer
+                    // Column 1 is set to 0, so later _GetPreferredSize reads no longer
                     // add it.
-                    _nPreferredSize -= Convert.ToInt32(tableLayoutPanelQuestion.ColumnStyles[1].Width);
                     tableLayoutPanelQuestion.ColumnStyles[1].Width = 0;
                 }
 
@@ -268,7 +267,7 @@ namespace CallaBex.Onboarding.UserControls
             this.tableLayoutPanelQuestion.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 100F));
             this.tableLayoutPanelQuestion.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 53F));
             this.tableLayoutPanelQuestion.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.tableLayoutPanelQuestion.Controls.Add(this.labelInfoQuestion, 0, 0);
+            this.tableLayoutPanelQuestion.Controls.Add(this.labelInfoQuestion, 1, 0);
             this.tableLayoutPanelQuestion.Controls.Add(this.labelQuestion, 0, 0);
             this.tableLayoutPanelQuestion.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanelQuestion.Location = new System.Drawing.Point(0, 0);
