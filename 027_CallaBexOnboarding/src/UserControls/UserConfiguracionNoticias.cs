@@ -165,6 +165,7 @@ namespace CallaBex.Onboarding.UserControls
         {
             int contador = 0;
             int tnRowCount = 0;
+            totableLayoutPanelCategorias.Controls.OfType<UserConfiguracionCategoria>().ToList().ForEach(this.DisposeUserConfiguracionNoticia);
             foreach (var loNoticiaCategoria in tlstCategorias)
             {
                 UserConfiguracionCategoria loUserConfiguracionCategoria = new UserConfiguracionCategoria(loNoticiaCategoria);
