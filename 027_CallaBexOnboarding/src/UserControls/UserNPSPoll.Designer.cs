@@ -123,8 +123,8 @@ namespace CallaBex.Onboarding.UserControls
 			this.tableLayoutPanelContacto.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 30F));
 			this.tableLayoutPanelContacto.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 70F));
 			this.tableLayoutPanelContacto.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 155F));
-			this.tableLayoutPanelContacto.Controls.Add(this.textBoxTelefonoContacto, 0, 1);
-			this.tableLayoutPanelContacto.Controls.Add(this.textBoxEmailContacto, 0, 1);
+			this.tableLayoutPanelContacto.Controls.Add(this.textBoxTelefonoContacto, 2, 1);
+			this.tableLayoutPanelContacto.Controls.Add(this.textBoxEmailContacto, 1, 1);
 			this.tableLayoutPanelContacto.Controls.Add(this.labelTelefonoContacto, 2, 0);
 			this.tableLayoutPanelContacto.Controls.Add(this.labelEmailContacto, 1, 0);
 			this.tableLayoutPanelContacto.Controls.Add(this.labelPersonaContacto, 0, 0);
