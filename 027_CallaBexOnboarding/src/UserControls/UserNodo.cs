@@ -221,6 +221,7 @@ namespace CallaBex.Onboarding.UserControls
             _oImageVideo = null;
             _oImageForm?.Dispose();
             _oImageForm = null;
+            pictureBoxNodo?.Image?.Dispose();
             if (components != null)
             {
                components.Dispose();
@@ -230,14 +231,6 @@ namespace CallaBex.Onboarding.UserControls
          disposed = true;
       }
 
-      ~UserNodo()
-      {
-         if (_oTooltip != null)
-            _oTooltip.Dispose();
-         if (pictureBoxNodo.Image != null)
-            pictureBoxNodo.Image.Dispose();
-         ClearMenu();
-      }
       #endregion
 
       #region Colores
