@@ -470,8 +470,8 @@ namespace CallaBex.Onboarding.UserControls
             }
             tabControlOnBoarding.SelectedTab = tabPageContenido;
             CambioPagina();
-            // Contenido is built here only if the first full load has not happened yet.
-            if (_lLoadCategoriasYNodos)
+            // Contenido is built here only if it has not been built yet.
+            if (_lLoadCategoriasYNodos || tableLayoutPanelNodosContenido.RowStyles.Count == 0)
             {
                 LoadPageContenido();
             }
