@@ -60,6 +60,7 @@ namespace CallaBex.Onboarding.UserControls
 		public bool _Navigate(CallaBex.Onboarding.Interfaces.INodo toNodo)
 		{
 			this._oNodo = toNodo;
+			this._cUrl = string.Empty;
 			this.Navigate();
 			return true;
 		}
@@ -140,9 +141,9 @@ namespace CallaBex.Onboarding.UserControls
 		}
 		private void DoNavigate(string tcUrl)
 		{
-			// Type 1, or no node, is loaded as a URL; any other node action text is passed as HTML
-			// content.
-			if (this._oNodo == null || this._oNodo._Accion._Tipo == 1)
+			// Type 1, no node, or an explicit URL is loaded as a URL; any other node action text is
+			// passed as HTML content.
+			if (this._oNodo == null || this._oNodo._Accion._Tipo == 1 || !string.IsNullOrWhiteSpace(this._cUrl))
 			{
 				base.Navigate(tcUrl);
 				return;
