@@ -356,6 +356,11 @@ namespace CallaBex.SII.Domain.Entities.Factura
 			set { this._facturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasSpecified = value; }
 		}
 
+		public bool ShouldSerializeHB_FacturacionDispAdicionalTerceayDelMercadoOrganizadoDelGas()
+		{
+			return this._facturacionDispAdicionalTerceraYsextayDelMercadoOrganizadoDelGasSpecified;
+		}
+
 		/// <summary>
 		/// Macrodato and the other enum fields paired with a Specified flag are emitted only when
 		/// that flag is true. An unset enum would otherwise serialize as its first member.
@@ -572,7 +577,20 @@ namespace CallaBex.SII.Domain.Entities.Factura
 
 				return this._itemField;
 			}
-			set { this._itemField = value; }
+			set
+			{
+				this._itemField = value;
+				if (value is Interfaces.Entities.Factura.IIDOtro)
+				{
+					_idotro.Instance = (Interfaces.Entities.Factura.IIDOtro)value;
+					IDOtroInstantiated = true;
+				}
+				else if (value is string)
+				{
+					_nIf = (string)value;
+					NIFInstantiated = true;
+				}
+			}
 		}
 
 		public bool IDOtroInstantiated { get; set; }
