@@ -1136,7 +1136,7 @@ namespace Sage.Core.Email
                                 var tokenEmail = (JValue)JObject.Parse(httpResult.Content)["email"];
                                 // Stops a token from another signed-in account from being used for
                                 // this sender.
-                                if (tokenEmail != null && tokenEmail.Value.ToString().ToUpper() != (this.From).ToUpper())
+                                if (tokenEmail != null && !string.IsNullOrEmpty(this.From) && tokenEmail.Value.ToString().ToUpper() != (this.From).ToUpper())
                                 {
                                     result = false;
                                 }
@@ -1415,6 +1415,10 @@ namespace Sage.Core.Email
             /// </summary>
             private string ReplaceImageSource(Match m)
             {
+                if (Uri.TryCreate(m.Groups["filename"].Value, UriKind.Absolute, out Uri remote) && (remote.Scheme == Uri.UriSchemeHttp || remote.Scheme == Uri.UriSchemeHttps))
+                {
+                    return m.Value;
+                }
                 var filename = GetImagePath(m.Groups["filename"].Value);
                 if (!string.IsNullOrEmpty(filename))
                 {
