@@ -157,7 +157,7 @@ namespace Sage.Core.Email
             EmailValidationResult result = EmailValidationResult.NotTested;
             if (!string.IsNullOrEmpty(email))
             {
-                Regex validateEmailRegex = new Regex(@"^((?:[A-Z0-9_%+-]+\.?)+)@((?:[A-Z0-9-]+\.)+[A-Z]{2,})$", RegexOptions.IgnoreCase);
+                Regex validateEmailRegex = new Regex(@"^([A-Z0-9_%+-]+(?:\.[A-Z0-9_%+-]+)*\.?)@((?:[A-Z0-9-]+\.)+[A-Z]{2,})$", RegexOptions.IgnoreCase);
                 Match emailMatch = validateEmailRegex.Match(email);
 
                 if (emailMatch.Success)
