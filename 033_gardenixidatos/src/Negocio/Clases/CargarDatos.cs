@@ -152,7 +152,7 @@ namespace gardenix.idatos.Negocio.Clases
                 // The field count comes from the first physical line of the original file, so that
                 // line must hold a whole record. Each character of separator acts as a split
                 // character here.
-                iCampos = din.ReadLine().Split(separator.ToCharArray()).Count();
+                iCampos = (din.ReadLine() ?? string.Empty).Split(separator.ToCharArray()).Count();
                 din.Close();
 
                 // The transform file is written for every extension, including Excel ones, and is
@@ -429,7 +429,7 @@ namespace gardenix.idatos.Negocio.Clases
                 string cFilePathTrans2 = (Path.Combine(Path.GetDirectoryName(cFilePath), Path.GetFileNameWithoutExtension(cFilePath))) + "_transform2" + FileExt;
 
                 StreamReader din = new StreamReader(cFilePath, System.Text.Encoding.Default);
-                var iCampos = din.ReadLine().Split(separator.ToCharArray()).Count();
+                var iCampos = (din.ReadLine() ?? string.Empty).Split(separator.ToCharArray()).Count();
                 din.Close();
 
                 ReplaceCRorLF(cFilePath, cFilePathTrans, "\r", " ",iCampos);
@@ -723,7 +723,7 @@ namespace gardenix.idatos.Negocio.Clases
 
                 using (BinaryReader br = new BinaryReader(fs))
                 {
-                    using (FileStream fss = File.OpenWrite(outputFile))
+                    using (FileStream fss = File.Create(outputFile))
                     {
                         using (BinaryWriter brs = new BinaryWriter(fss))
                         {
@@ -914,7 +914,7 @@ namespace gardenix.idatos.Negocio.Clases
                                 {
                                     if (loPlinter_D._IdCampo >= 50021 && loPlinter_D._IdCampo <= 50027) // Ref 8 Artículos
                                     {
-                                        int tnIdTabla = loPlinter_D._IdCampo >= 21 && loPlinter_D._IdCampo <= 25 ? 107 : 53;
+                                        int tnIdTabla = loPlinter_D._IdCampo >= 50021 && loPlinter_D._IdCampo <= 50025 ? 107 : 53;
                                         InfoFields.Add(new stInfoFields(loPlinter_D._IdCampo, 0, ObtenerTipoColumna(tnIdTabla, Convert.ToString(TipoColumna)), ObtenerLongitudColumna(tnIdTabla, Convert.ToString(TipoColumna)), EsAmpliable(tnIdTabla, Convert.ToString(TipoColumna)),
                                         Campo, valdef));
                                     }
