@@ -91,6 +91,10 @@ namespace gardenix.idatos.Negocio.Clases
 
                 columnaNombre = Convert.ToString(dtCargaGuiaImp.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == 810).First()["COLUMNA"]).Trim();
 
+                columnaArtCodBarras = "";
+                idColumnaUnidades = "";
+                nombreColumnaUnidades = "";
+                unidadesValDef = 1;
                 if (dtCargaGuiaImp.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDTABLA"]) == 19).FirstOrDefault() != null)
                 {
                     columnaArtCodBarras = Convert.ToString(dtCargaGuiaImp.Rows.OfType<DataRow>().Where(F => Convert.ToInt32(F["IDTABLA"]) == 19).First()["COLUMNA"]).Trim();
@@ -147,7 +151,8 @@ namespace gardenix.idatos.Negocio.Clases
                             nombreColumnaUnidades = dtCSV.Columns[posicBarras].ColumnName;
                             // The default units come from val_def of field 957; an empty or
                             // missing value converts to 0 through Convert.ToInt32.
-                            unidadesValDef = Convert.ToInt32(dtCargaGuiaImp_D1.AsEnumerable().Where(g => g.Field<int>("IDCAMPO") == 957).Select(g => g.Field<string>("val_def")).FirstOrDefault());
+                            string valDefUnidades = dtCargaGuiaImp_D1.AsEnumerable().Where(g => g.Field<int>("IDCAMPO") == 957).Select(g => g.Field<string>("val_def")).FirstOrDefault();
+                            unidadesValDef = string.IsNullOrEmpty(valDefUnidades) ? 0 : Convert.ToInt32(valDefUnidades);
                         }
                     }
                 }
