@@ -411,8 +411,8 @@ namespace gardenix.idatos.Negocio.Clases
                 {
                     auxTalla = dtAuxTallas.AsEnumerable().Where(g => g.Field<String>("nombre").Trim() == nombreTalla.Trim()).Select(g => g.Field<String>("codigo")).FirstOrDefault();
                 }
-                // Trim throws when the name is found in neither source.
-                lcTalla = auxTalla.Trim();
+                // An empty size is returned when the name is found in neither source.
+                lcTalla = auxTalla == null ? "" : auxTalla.Trim();
             }
             
             return lcTalla;
@@ -432,7 +432,7 @@ namespace gardenix.idatos.Negocio.Clases
                 {
                     auxColor = dtAuxColores.AsEnumerable().Where(g => g.Field<String>("nombre").Trim() == nombreColor.Trim()).Select(g => g.Field<String>("codigo")).FirstOrDefault();
                 }
-                lcColor = auxColor.Trim();
+                lcColor = auxColor == null ? "" : auxColor.Trim();
             }
             
             return lcColor;

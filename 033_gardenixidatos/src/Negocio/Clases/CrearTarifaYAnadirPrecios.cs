@@ -779,10 +779,8 @@ namespace gardenix.idatos.Negocio.Clases
                                         .Select(g => g.Field<string>("codigo")).FirstOrDefault();
                 }
 
-                // A name found in neither table leaves Codigo null and Trim throws; in
-                // valorlcTalla that happens inside the catch or finally block and propagates to
-                // the caller.
-                lcTalla = Codigo.Trim();
+                // A name found in neither table gives an empty size.
+                lcTalla = Codigo == null ? "" : Codigo.Trim();
 
             }
             return lcTalla;
@@ -809,8 +807,8 @@ namespace gardenix.idatos.Negocio.Clases
                                         .Select(g => g.Field<string>("codigo")).FirstOrDefault();
                 }
 
-                // Same rule as for sizes: an unknown colour name makes Trim throw.
-                lcColor = Codigo.Trim();
+                // Same rule as for sizes: an unknown colour name gives an empty colour.
+                lcColor = Codigo == null ? "" : Codigo.Trim();
             }
             return lcColor;
         }
