@@ -313,6 +313,10 @@ namespace gardenix.idatos.Negocio.Clases
                     //Obtener valores
                     //Tarifa
                     lcCodTarifa = valorlcCodTarifa(item.Key);
+                    if (!pvpInformado(row, item.Value))
+                    {
+                        continue;
+                    }
                     //Pvp
                     pvp = valorPvp(row, item.Value);
                     //Talla
@@ -338,9 +342,11 @@ namespace gardenix.idatos.Negocio.Clases
                                     // returns without touching the rest of the price columns.
                                     if (nFilaFichero > 1 && lbArticuloTallaColor && !lbActualizar)
                                     { //Para no actualizar precio en fichero para prestashop multiples lineas del mismo articulo
+                                        var lcColumnaClave = string.IsNullOrEmpty(nombreColumnaCodigo) ? nombreColumnaNombre : nombreColumnaCodigo;
+                                        var lcClave = row.Field<string>(lcColumnaClave).Trim();
                                         var TotalLineasFicheroActual = dtCSV.AsEnumerable()
-                                         .Where(g => g.Field<string>(nombreColumnaCodigo).Trim() == lcCodigo) // ojo con comillas en el valor
-                                         .Select(g => g.Field<string>(nombreColumnaCodigo))
+                                         .Where(g => g.Field<string>(lcColumnaClave).Trim() == lcClave) // ojo con comillas en el valor
+                                         .Select(g => g.Field<string>(lcColumnaClave))
                                          .Count();
                                         if (TotalLineasFicheroActual == 1)
                                         {
@@ -682,13 +688,27 @@ namespace gardenix.idatos.Negocio.Clases
                 int columnaPosition = posicionColumna(valueColumPVP);
 
                 // Parsed with the current culture; a blank or non-numeric cell, or a missing
-                // column, leaves the price at 0 and that 0 is still written.
+                // column, is skipped by pvpInformado before this is read.
                 pvp = Convert.ToDecimal(Convert.ToString(dr[columnaPosition]));
             }
             catch
             {
             }
             return pvp;
+        }
+
+        private bool pvpInformado(DataRow dr, string valueColumPVP)
+        {
+            try
+            {
+                int columnaPosition = posicionColumna(valueColumPVP);
+                decimal valor;
+                return decimal.TryParse(Convert.ToString(dr[columnaPosition]), out valor);
+            }
+            catch
+            {
+                return false;
+            }
         }
 
         private string valorlcTalla(DataRow dr)
