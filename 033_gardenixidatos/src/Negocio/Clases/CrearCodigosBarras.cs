@@ -83,7 +83,7 @@ namespace gardenix.idatos.Negocio.Clases
             DataTable dtCargaGuiaImp_D1 = new DataTable();
             DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D") +
                     " WHERE CODIGO = " + DB.SQLString(codigoGuia), ref dtCargaGuiaImp);
-            if (dtCargaGuiaImp != null || dtCargaGuiaImp.Rows.Count > 0)
+            if (dtCargaGuiaImp != null && dtCargaGuiaImp.Rows.Count > 0)
             {
                 // First() throws if the guide has no row with field id 809 or 810, so both must be
                 // mapped.

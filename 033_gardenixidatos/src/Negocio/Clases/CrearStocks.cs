@@ -134,7 +134,7 @@ namespace gardenix.idatos.Negocio.Clases
 
                 dtPLINTER = new DataTable();
                 DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D") + " WHERE CODIGO = " + DB.SQLString(codigoGuia) + " And idTabla = 68", ref dtPLINTER);
-                if (dtPLINTER != null || dtPLINTER.Rows.Count > 0)
+                if (dtPLINTER != null && dtPLINTER.Rows.Count > 0)
                 {
                     // First() throws when the guide has no row for code field 809 or name field
                     // 810, so both are required. The optional columns below are wrapped in try

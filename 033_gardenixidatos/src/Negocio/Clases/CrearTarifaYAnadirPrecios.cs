@@ -235,7 +235,7 @@ namespace gardenix.idatos.Negocio.Clases
                 }
                 DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D") + " WHERE CODIGO = " + DB.SQLString(codigoGuia) + " And idTabla = 68", ref dtPlinterD);
 
-                if (dtPlinterD != null || dtPlinterD.Rows.Count > 0)
+                if (dtPlinterD != null && dtPlinterD.Rows.Count > 0)
                 {
                     //Obtener columnas para codigo y nombre
                     columnaCodigo = (from F in dtPlinterD.Rows.OfType<DataRow>()

@@ -47,7 +47,7 @@ namespace gardenix.idatos.Negocio.Clases
       var urlCompleta = string.Empty;
       // The code cell is trimmed before comparing, but codigo is not, so codigo must arrive
       // trimmed to match.
-      if (dtCSV.AsEnumerable().Where(g => g.Field<string>(nombreColumnaCodigo).Trim() == lcCodigo).Select(g => g.Field<string>(nombreColumnaCodigo)).Count() > 0)
+      if (!string.IsNullOrEmpty(nombreColumnaCodigo) && dtCSV.AsEnumerable().Where(g => g.Field<string>(nombreColumnaCodigo).Trim() == lcCodigo).Select(g => g.Field<string>(nombreColumnaCodigo)).Count() > 0)
       {
         System.Data.DataTable dtAuxImg = null;
         dtAuxImg = ExtensionesListados.__CopyToDataTable(dtCSV.AsEnumerable().Where(g => g.Field<string>(nombreColumnaCodigo).Trim() == lcCodigo).Select(g => g));
@@ -79,7 +79,7 @@ namespace gardenix.idatos.Negocio.Clases
       System.Data.DataTable tmpGuiaD2 = new System.Data.DataTable();
 
       DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D") + " WHERE CODIGO = " + DB.SQLString((object) codigoGuia), ref tmpGuia);
-      if (tmpGuia != null || tmpGuia.Rows.Count > 0)
+      if (tmpGuia != null && tmpGuia.Rows.Count > 0)
       {
         columnaCodigo = tmpGuia.Rows.OfType<System.Data.DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == 809).First()["COLUMNA"].ToString().Trim();
         columnaNombre = tmpGuia.Rows.OfType<System.Data.DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == 810).First()["COLUMNA"].ToString().Trim();
