@@ -207,6 +207,7 @@ namespace gardenix.idatos.Negocio.Clases
                 if (!string.IsNullOrEmpty(prod._Id_rela)) _cacheId_rela[prod._Id_rela] = lcId_Rela;
 
                 //En caso de que tenga gia el cifrado id_rela, reemplazarlo con el nuevo
+                lcId_rela_d = string.Empty;
                 if (_cacheId_rela.ContainsKey(prod._Id_d)) lcId_rela_d = _cacheId_rela[prod._Id_d];
 
                 lcSql = "INSERT INTO " + DB.SQLDatabase("IDATOS", "PLINTER_D1") +
@@ -243,9 +244,11 @@ namespace gardenix.idatos.Negocio.Clases
             foreach (Plinter_d2_Config prod in lotList)
             {
                 //En caso de que tenga gia el cifrado id_rela, reemplazarlo con el nuevo
+                lcId_rela_d = string.Empty;
                 if (_cacheId_rela.ContainsKey(prod._Id_d)) lcId_rela_d = _cacheId_rela[prod._Id_d];
 
                 //En caso de que tenga gia el cifrado id_rela, reemplazarlo con el nuevo
+                lcId_rela_d1 = string.Empty;
                 if (_cacheId_rela.ContainsKey(prod._Id_d1)) lcId_rela_d1 = _cacheId_rela[prod._Id_d1];
 
                 lcSql = "INSERT INTO " + DB.SQLDatabase("IDATOS", "PLINTER_D2") +
@@ -293,9 +296,8 @@ namespace gardenix.idatos.Negocio.Clases
 
             DB.SQLExec("SELECT CODIGO FROM " + DB.SQLDatabase("IDATOS", "PLINTER_C") + " WHERE LEFT(CODIGO,4) != 'BASE' ORDER BY CODIGO ASC", ref ldtCodes);
 
-            // With only one such code (Count > 1 is false), the code falls back to the padded "1",
-            // the same as with none.
-            if (ldtCodes != null && ldtCodes.Rows.Count > 1)
+            // With no such code, the code falls back to the padded "1".
+            if (ldtCodes != null && ldtCodes.Rows.Count > 0)
             {
                 loCode = Convert.ToString(ldtCodes.Rows[ldtCodes.Rows.Count - 1]["CODIGO"]).Trim();
                 // Tries at most 11 successors and keeps the first one that is not in use. Example:
