@@ -182,6 +182,7 @@ namespace gardenix.idatos.Negocio.Clases
                 // ". For example, 'A', 'B', becomes ( 'A', 'B').
                 reglaRelacion = "( " + reglaRelacion.Substring(0, reglaRelacion.Length - 2) + ")";
             }
+            if (string.IsNullOrEmpty(reglaRelacion)) return valor;
             ldPlid_RULE.Clear();
             DB.SQLExec("SELECT val_def, ID_D FROM " + DB.SQLDatabase(EW.BASEDATOS.IDATOS, EW.TABLAS.IDATOS.PLINTER_D2) + " WHERE " +
                 "CODIGO=" + DB.SQLString(codigo) + " AND " +
@@ -811,11 +812,11 @@ namespace gardenix.idatos.Negocio.Clases
             else if(!string.IsNullOrWhiteSpace(nombreColumna))
             {
                 // Two-character names are read as a digit followed by a letter. For example, "1B"
-                // gives 25*1 + (66-65) + 1 = 27. A non-digit first character throws.
+                // gives 26*1 + (66-65) = 27. A non-digit first character throws.
                 int cols = Convert.ToInt32(nombreColumna.Substring(0,1));
-                int d2 = (System.Text.Encoding.ASCII.GetBytes("Z")[0] - 65) * cols;
+                int d2 = (System.Text.Encoding.ASCII.GetBytes("Z")[0] - 64) * cols;
                 int dx = d2 + (System.Text.Encoding.ASCII.GetBytes(nombreColumna)[1] - 65);
-                pos = dx+1;
+                pos = dx;
             }
             return pos;
         }
