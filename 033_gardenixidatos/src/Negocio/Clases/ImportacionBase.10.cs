@@ -177,8 +177,7 @@ namespace gardenix.idatos.Negocio.Clases
                                 pais = DB.SQLValor("PAISES", "CODIGO", strPaisbd, "ISO2", "COMUNES").ToString();
                             }
                         }
-                        // An unknown country raises an incident, but the agent is still saved
-                        // below with an empty country, because strPaisbd is empty.
+                        // An unknown country raises an incident and the agent is not saved.
                         if (!string.IsNullOrEmpty(pais) && string.IsNullOrEmpty(strPaisbd.Trim()))
                         {
                             int colum = PosColumna(4, 339, false);
@@ -187,6 +186,7 @@ namespace gardenix.idatos.Negocio.Clases
                                                     + EW_GLOBAL._GetVariable("wc_nameproducto") + " antes de realizar la importación. ");
                             RegistrarIncidencia(filaenproceso, incidenc, 2);
                             GestionIncidencias();
+                            continue;
                         }
                     }
 
