@@ -73,10 +73,9 @@ namespace gardenix.idatos.Negocio.Clases
                     if (nTipo == 9) //CON 5 CAMPOS REFERENCIA \ CUENTA \ PLAN \ CAMPO NIVEL 1 \ CAMPO NIVEL 2
                     {
                         // Rows whose plan or any used level is blank after trimming are left out,
-                        // so they are never reported as duplicates. FilaFichero is the string
-                        // maximum of the row numbers, which is ordinal rather than numeric: "9"
-                        // beats "10". The message is the greatest stored message, and a blank one
-                        // is replaced by the default text.
+                        // so they are never reported as duplicates. FilaFichero is the highest
+                        // row number of the group. The message is the greatest stored message, and
+                        // a blank one is replaced by the default text.
                         dtGroupPrueba = ExtensionesListados.__CopyToDataTable(dtCSV
                                 .AsEnumerable()
                                 .Where(row => (row[posPlan1].ToString().Trim() != "" && row[posNivel11].ToString().Trim() != "" && row[posNivel21].ToString().Trim() != ""))
@@ -89,7 +88,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     Plan = g.Key.Plan,
                                     Nivel1 = g.Key.Nivel1,
                                     Nivel2 = g.Key.Nivel2,
-                                    FilaFichero = g.Max(x => x.Field<string>("filafichero")),
+                                    FilaFichero = g.Max(x => x.Field<int>("filafichero")),
                                     mensaje = g.Max(x => string.IsNullOrEmpty(x.Field<string>("mensaje")) ? mensaje : x.Field<string>("mensaje"))
                                 }));
                     }
@@ -106,7 +105,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     Plan = g.Key.Plan,
                                     Nivel1 = g.Key.Nivel1,
                                     Nivel2 = g.Key.Nivel2,
-                                    FilaFichero = g.Max(x => x.Field<string>("filafichero")),
+                                    FilaFichero = g.Max(x => x.Field<int>("filafichero")),
                                     mensaje = g.Max(x => string.IsNullOrEmpty(x.Field<string>("mensaje")) ? mensaje : x.Field<string>("mensaje"))
                                 }));
                     }
@@ -141,7 +140,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     Cuenta = g.Key.Cuenta,
                                     Plan = g.Key.Plan,
                                     Nivel1 = g.Key.Nivel1,
-                                    FilaFichero = g.Max(x => x.Field<string>("filafichero")),
+                                    FilaFichero = g.Max(x => x.Field<int>("filafichero")),
                                     mensaje = g.Max(x => string.IsNullOrEmpty(x.Field<string>("mensaje")) ? mensaje : x.Field<string>("mensaje"))
                                 }));
                     }
@@ -160,24 +159,24 @@ namespace gardenix.idatos.Negocio.Clases
                                     Cuenta = g.Key.Cuenta,
                                     Referencia = g.Key.Referencia,
                                     Plan = g.Key.Plan,
-                                    FilaFichero = g.Max(x => x.Field<string>("filafichero")),
+                                    FilaFichero = g.Max(x => x.Field<int>("filafichero")),
                                     mensaje = g.Max(x => string.IsNullOrEmpty(x.Field<string>("mensaje")) ? mensaje : x.Field<string>("mensaje"))
                                 }));
                     }
                     else //CON 2 CAMPOS CUENTA \ PLAN
                     {
-                        // Unlike the other branches, this key also holds the file row, so two rows
-                        // only group together when their filafichero value is equal too.
+                        // As in the other branches, rows group together when their account and
+                        // plan are equal.
                         dtGroupPrueba = ExtensionesListados.__CopyToDataTable(dtCSV
                                 .AsEnumerable()
                                 .Where(row => (row[posPlan1].ToString().Trim() != ""))
-                                .GroupBy(row => new { Cuenta = row[posCta], Plan = row[posPlan1], FileFila = row["filafichero"] })
+                                .GroupBy(row => new { Cuenta = row[posCta], Plan = row[posPlan1] })
                                 .Where(gr => gr.Count() > 1) //CUENTAS DUPLICADAS                 
                                 .Select(g => new
                                 {
                                     Cuenta = g.Key.Cuenta,
                                     Plan = g.Key.Plan,
-                                    FilaFichero = g.Max(x => x.Field<string>("filafichero")),
+                                    FilaFichero = g.Max(x => x.Field<int>("filafichero")),
                                     mensaje = g.Max(x => string.IsNullOrEmpty(x.Field<string>("mensaje")) ? mensaje : x.Field<string>("mensaje"))
                                 }));   
                     }
@@ -198,8 +197,8 @@ namespace gardenix.idatos.Negocio.Clases
         /// <summary>
         /// Turns a spreadsheet column name into a zero-based index. A single letter gives its
         /// offset from 'A', so "C" gives 2. For two characters, the first must be a digit or
-        /// Convert throws a FormatException, and the second must be a letter: "1B" gives 25*1 + 1 +
-        /// 1 = 27. Empty or blank input gives 0, and null throws on Length.
+        /// Convert throws a FormatException, and the second must be a letter: "1B" gives 26*1 + 1 =
+        /// 27. Empty or blank input gives 0, and null throws on Length.
         /// </summary>
         protected static int posicionColumna(string nombreColumna)
         {
@@ -212,7 +211,7 @@ namespace gardenix.idatos.Negocio.Clases
             else if (!string.IsNullOrWhiteSpace(nombreColumna))
             {
                 int ii = Convert.ToInt32(nombreColumna.Substring(0, 1));
-                intColumnIndex = (Encoding.ASCII.GetBytes("Z")[0] - 65) * ii + (Encoding.ASCII.GetBytes(nombreColumna)[1] - 65) + 1;
+                intColumnIndex = (Encoding.ASCII.GetBytes("Z")[0] - 64) * ii + (Encoding.ASCII.GetBytes(nombreColumna)[1] - 65);
             }
             return intColumnIndex;
         }
