@@ -205,7 +205,7 @@ namespace gardenix.idatos.Negocio.Clases
                   {
                     if (idcampo == "18")
                     {
-                      string codigoCompleto = "430" + new string('0', longitudCuenta - (length + 3)) + row2["codigo"].ToString().Trim();
+                      string codigoCompleto = "430" + new string('0', Math.Max(0, longitudCuenta - (length + 3))) + row2["codigo"].ToString().Trim();
                       row2["CODIGO"] = (object) codigoCompleto;
                     }
                     else
@@ -440,12 +440,15 @@ namespace gardenix.idatos.Negocio.Clases
                 simplente = this.RegistroReferpro(registroD, valorColumnaCSV, panelcero, this.dataRowEnImportacion, articulosProveedorCambiado, articulosPrimerProveedor, ref filaReferPro);
                 if (!simplente || filaReferPro == null)
                   break;
-                // This is added here and then break is used. If the row also has a business row,
-                // it can be added again at the end of the loop.
+                // This is added here and then break is used. The reference is cleared so that
+                // the end of the loop does not add it again.
                 dtReferPro.Rows.Add(filaReferPro);
+                filaReferPro = null;
                 break;
               }
             }
+            else
+              ++contador;
           }
         }
         // A row is added only if at least one field of the business table was processed and no
