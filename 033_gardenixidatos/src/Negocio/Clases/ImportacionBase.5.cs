@@ -269,9 +269,9 @@ namespace gardenix.idatos.Negocio.Clases
                 string codigoTipoImport = rowCSV.ItemArray[posColumnasIdenNeg].ToString().Trim();
                 string nombrecolumnImport = "CODIGO";
 
-                // The column name is only replaced when the table has fewer columns than the
+                // The column name is only replaced when the table has a column at that
                 // position; otherwise "CODIGO" is used.
-                if (dtImportar.Columns.Count < posColumnasIdenNeg)
+                if (dtImportar.Columns.Count > posColumnasIdenNeg)
                     nombrecolumnImport = dtImportar.Columns[posColumnasIdenNeg].ColumnName;
 
                 // Ctas. contables vacias
@@ -310,7 +310,7 @@ namespace gardenix.idatos.Negocio.Clases
 
                     if (!lbExiste)
                     {
-                        nomcolum = dtCSV.Columns[colDt].ColumnName;
+                        nomcolum = dtCSV.Columns[posColumnasIdenNeg].ColumnName;
 
                         // A code that does not exist yet but appears more than once in the CSV is
                         // a duplicate, unless article detail fields are being imported.
