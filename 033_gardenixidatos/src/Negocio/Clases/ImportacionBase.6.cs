@@ -152,10 +152,10 @@ namespace gardenix.idatos.Negocio.Clases
 
 							//*  Obtenemos Nombre de la columna.
 							string nombrecolumnImport = string.Empty;
-							// The name from idColumn is used only when the column count is below
+							// The name from idColumn is used only when the column count is above
 							// idColumn; every other case falls back to the last column of
 							// dtImportar.
-							if(dtImportar.Columns.Count < idColumn) {
+							if(dtImportar.Columns.Count > idColumn) {
 								nombrecolumnImport = dtImportar.Columns[idColumn].ColumnName;
 							} else {
 								nombrecolumnImport = dtImportar.Columns[dtImportar.Columns.Count - 1].ColumnName;
@@ -370,11 +370,11 @@ namespace gardenix.idatos.Negocio.Clases
 											foreach(DataRow filaDetalle in dtDetalle.Rows) {
 												var idcolumn = posicionColumna(filaDetalle["COLUMNA"].ToString().Trim());
 												//*  Controlamos la linea porque falla al haber algún registro vacio , el control de errores debería de controlar el caso en este vector
-												if(duplicadosFilas == 0) {
+												if(campoFor == 0) {
 													// With duplicadosFilas already advanced, the value
 													// is read from the previous CSV row, so the detail
 													// matches the dtImportar row just taken.
-													filaDetalle["VALORPROPUESTO"] = dtCSV.Rows[duplicadosFilas][idcolumn];
+													filaDetalle["VALORPROPUESTO"] = rawCsv[idcolumn];
 												} else {
 													filaDetalle["VALORPROPUESTO"] = dtCSV.Rows[duplicadosFilas - 1][idcolumn];
 												}
