@@ -203,9 +203,9 @@ namespace gardenix.idatos.Negocio.Clases
 				}
 
 				tipoRetencion._Codigo = codRetencion;
-				if (tipoRetencion._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
+				if (tipoRetencion._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo)
 				{
-					if (tipoRetencion._Nombre.ToString().Trim() != "TIPO DE RETENCIÓN IMPORTADA")
+					if (string.IsNullOrWhiteSpace(tipoRetencion._Nombre.ToString()))
 					{
 						tipoRetencion._Nombre = name_tipo_ret;
 					}
@@ -598,6 +598,16 @@ namespace gardenix.idatos.Negocio.Clases
 					}
 					else
 					{
+						if (lcodigo && string.IsNullOrWhiteSpace(valorPropuesto) && !string.IsNullOrEmpty(valorPropuestoNombre) && valorPropuestoNombre.Trim() != this.nombreVal_def.Trim())
+						{
+							var codNombre = data.AsEnumerable().Where(dr => dr.Field<string>(_nombre).Trim().ToUpper() == valorPropuestoNombre.Trim().ToUpper()).Select(dr => dr.Field<string>(_codigo).Trim()).ToList().FirstOrDefault();
+
+							if (!string.IsNullOrEmpty(codNombre))
+							{
+								return codNombre;
+							}
+						}
+
 						nuevoCodigo = this.NewCodigo(baseDatos, tabla, lCodigos, valoresCSV, "");
 						canRegAsig = true;
 					}
