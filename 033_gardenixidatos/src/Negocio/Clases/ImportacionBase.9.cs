@@ -41,6 +41,7 @@ namespace gardenix.idatos.Negocio.Clases
                 foreach (DataRow lin in dtCSV.Rows)
                 {
                     filaenproceso = Convert.ToInt32(lin["filafichero"]);
+                    bPredet = campo == (idTablaNegocio == 107 ? 60002 : 60006) ? false : true;
                     valores.SetDataRow(lin);
                     valoresPadre.SetDataRow(lin);
                     string sCodigo = valoresPadre.getValue("CODIGO", "");
@@ -299,9 +300,9 @@ namespace gardenix.idatos.Negocio.Clases
                 sPaisIBAN = ctaIban.Substring(0, 2);
             }
             // Spanish IBANs must be at least 24 characters long before any validation is
-            // attempted; any other country prefix, including an empty value, goes straight to
-            // ValidarIBAN.
-            if (sPaisIBAN != "ES" || (sPaisIBAN == "ES" && ctaIban.Length >= 24))
+            // attempted; any other country prefix needs at least the 14 characters read by the
+            // fixed-position split below before going to ValidarIBAN.
+            if ((sPaisIBAN != "ES" && ctaIban.Length >= 14) || (sPaisIBAN == "ES" && ctaIban.Length >= 24))
             {
                 bool bModificar = false;
                 bool bPredetAnterior = false;
@@ -316,9 +317,8 @@ namespace gardenix.idatos.Negocio.Clases
                         List<Cliente.DatosBancarios.DatoBancario> lineasDatosBancCliente = z_class._TRelDatosBancarios._Items.ToList();
                         foreach (Cliente.DatosBancarios.DatoBancario lin in lineasDatosBancCliente)
                         {
-                            // ctaIban is at least 14 characters here only when the format check
-                            // above held, so a short non-Spanish value reaching this comparison
-                            // can throw; the match key is the account part that follows the first
+                            // ctaIban is at least 14 characters here because of the format check
+                            // above; the match key is the account part that follows the first
                             // 14 characters.
                             if (lin._CtaCuenta.Trim() == ctaIban.Substring(14).Trim())
                             {
@@ -409,8 +409,8 @@ namespace gardenix.idatos.Negocio.Clases
             }
             else
             {
-                // An empty IBAN reaches this branch only when it is non-empty Spanish and too
-                // short, so this guard keeps empty values from producing an incidence.
+                // Empty values and too short values reach this branch, so this guard keeps
+                // empty values from producing an incidence.
                 if(ctaIban.Length > 0)
                 {
                     string sTipoEnt = "";
@@ -540,9 +540,9 @@ namespace gardenix.idatos.Negocio.Clases
                         List<Cliente.DatosBancarios.DatoBancario> lineasDatosBancCliente = z_class._TRelDatosBancarios._Items.ToList();
                         foreach (Cliente.DatosBancarios.DatoBancario lin2 in lineasDatosBancCliente)
                         {
-                            // Iban.Substring(14) throws for IBANs of 14 characters or fewer, even
-                            // though CrearCuentaIBAN may have rejected them as badly formatted.
-                            if (!string.IsNullOrEmpty(Iban) && lin2._CtaCuenta.Trim() == Iban.Substring(14))
+                            // IBANs shorter than 14 characters are not compared, since they have
+                            // no account part.
+                            if (!string.IsNullOrEmpty(Iban) && Iban.Length >= 14 && lin2._CtaCuenta.Trim() == Iban.Substring(14))
                             {
                                 bModificar = true;
                                 bPredetAnterior = lin2._Orden;
@@ -581,7 +581,7 @@ namespace gardenix.idatos.Negocio.Clases
                         List<Proveedor.DatosBancarios.DatoBancario> lineasDatosBancProveedor = z_class._TRelDatosBancarios._Items.ToList();
                         foreach (Proveedor.DatosBancarios.DatoBancario lin2 in lineasDatosBancProveedor)
                         {
-                            if (!string.IsNullOrEmpty(Iban) && lin2._CtaCuenta.Trim() == Iban.Substring(14))
+                            if (!string.IsNullOrEmpty(Iban) && Iban.Length >= 14 && lin2._CtaCuenta.Trim() == Iban.Substring(14))
                             {
                                 bModificar = true;
                                 bPredetAnterior = lin2._Orden;

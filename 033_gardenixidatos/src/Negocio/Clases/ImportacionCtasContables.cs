@@ -1112,13 +1112,13 @@ namespace gardenix.idatos.Negocio.Clases
                 string IBAN = string.Empty;
                 if (!string.IsNullOrEmpty(codigoCta))
                 {
-                    // The IBAN is only applied when ValidarIBAN accepts it. A rejected IBAN is
-                    // logged and its row is skipped.
+                    // The IBAN is only applied when it holds the 14 characters split below and
+                    // ValidarIBAN accepts it. A rejected IBAN is logged and its row is skipped.
                     IBAN = rmCtaIBAN.getValue(50010, "");
                     if (!string.IsNullOrEmpty(IBAN))
                     {
                         string datosIBAN = string.Empty;
-                        if (ValidarIBAN(IBAN, ref datosIBAN))
+                        if (IBAN.Length >= 14 && ValidarIBAN(IBAN, ref datosIBAN))
                         {
                             _oTipoCuenta = TipoCuentaContable(codigoCta);
                             switch (_oTipoCuenta)
