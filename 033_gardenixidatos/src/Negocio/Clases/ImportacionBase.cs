@@ -198,8 +198,10 @@ namespace gardenix.idatos.Negocio.Clases
             historicoGuia._Filas = dtcsv.Rows.Count;
 
             // Holds the "Idatos_Importacion" connection lock for the whole pass and releases it
-            // after saving the history. An exception thrown in between leaves the lock held.
+            // after saving the history, also when an exception is thrown in between.
             Usuario._This._LockConnect("Idatos_Importacion");
+            try
+            {
 
             // Types 0, 9 and 10 use the optimized row pass, and all other types use the general
             // one.
@@ -225,8 +227,11 @@ namespace gardenix.idatos.Negocio.Clases
             historicoGuia._Save();
 
             incidenc = String.Empty;
-
-            Usuario._This._UnLockConnect();
+            }
+            finally
+            {
+                Usuario._This._UnLockConnect();
+            }
         }
 
         public DataTable get_dtCodigos()
@@ -245,9 +250,8 @@ namespace gardenix.idatos.Negocio.Clases
         }
 
         /// <summary>
-        /// Runs five analytic-plan checks over the rows and logs each hit as an incidence. Only the
-        /// last check's result is returned, so a failure found by an earlier check does not change
-        /// the return value.
+        /// Runs five analytic-plan checks over the rows and logs each hit as an incidence. Returns
+        /// false when any of the checks fails.
         /// </summary>
         public bool ComprobarPlanesAnaliticos(string codigoGuia, int nTipo, DataTable dtCSV)
         {
@@ -279,16 +283,16 @@ namespace gardenix.idatos.Negocio.Clases
             resultado = ComprobarPlanesAnaliticos_Duplicados(codigoGuia, nTipo, out dtDuplicados, out posCta);
             RegistrarMensaje(dtDuplicados, posCta, nTipo, TipoMensaje.Aviso);
 
-            resultado = ComprobarPlanesAnaliticos_NumeroPlanes(codigoGuia, nTipo, out dtDuplicados, out posCta);
+            resultado &= ComprobarPlanesAnaliticos_NumeroPlanes(codigoGuia, nTipo, out dtDuplicados, out posCta);
             RegistrarMensaje(dtDuplicados, posCta, nTipo, TipoMensaje.Error);
 
-            resultado = ComprobarPlanesAnaliticos_Planes_Niveles(codigoGuia, nTipo, out dtDuplicados, out posCta);
+            resultado &= ComprobarPlanesAnaliticos_Planes_Niveles(codigoGuia, nTipo, out dtDuplicados, out posCta);
             RegistrarMensaje(dtDuplicados, posCta, nTipo, TipoMensaje.Aviso);
 
-            resultado = ComprobarPlanesAnaliticos_Asignacion(codigoGuia, nTipo, out dtDuplicados, out posCta);
+            resultado &= ComprobarPlanesAnaliticos_Asignacion(codigoGuia, nTipo, out dtDuplicados, out posCta);
             RegistrarMensaje(dtDuplicados, posCta, nTipo, TipoMensaje.Aviso);
 
-            resultado = ComprobarPlanesAnaliticos_Duplicate2(codigoGuia, nTipo, out dtDuplicados, out posCta);
+            resultado &= ComprobarPlanesAnaliticos_Duplicate2(codigoGuia, nTipo, out dtDuplicados, out posCta);
             RegistrarMensaje(dtDuplicados, posCta, nTipo, TipoMensaje.AvisoEspecial);
 
             foreach (string p in new[] { "filafichero", "mensaje" })
