@@ -460,14 +460,15 @@ namespace gardenix.idatos.Negocio.Clases
                     else
                     {
                         // The first three characters are taken as the parent account. A code
-                        // shorter than three characters throws here.
-                        string codPadre = codigoCliente.Substring(0, 3);
+                        // shorter than three characters is taken whole.
+                        string codPadre = codigoCliente.Length > 3 ? codigoCliente.Substring(0, 3) : codigoCliente;
                         dtClientes.Clear();
                         DB.SQLExec("SELECT " + tcCampo + ", CLIENTE  FROM " + DB.SQLDatabase("gestion", "nivel3") + ""
                             + " WHERE CLIENTE=1 AND CODIGO=" + DB.SQLString(codPadre) + " ORDER BY 1", ref dtClientes);
 
-                        // The flag is never reset, so once one parent is missing from nivel3,
-                        // every later row also takes the "430" branch below.
+                        // The flag is set again for each row, so a parent missing from nivel3
+                        // makes only this row take the "430" branch below.
+                        lbReglaCodigoBarras = true;
                         if (dtClientes.Rows.Count == 0)
                         {
                             lbReglaCodigoBarras = false;
@@ -520,6 +521,7 @@ namespace gardenix.idatos.Negocio.Clases
 
                         }
                         #endregion
+                        if (!listCodigos.Contains(codigoCliente)) listCodigos.Add(codigoCliente);
                     }
 
                 }
@@ -783,14 +785,20 @@ namespace gardenix.idatos.Negocio.Clases
 
                                     if (existe)
                                     {
-                                        DB.SQLExec("UPDATE " + DB.SQLDatabase("env_cli") +
+                                        DB.SQLExecParams("UPDATE " + DB.SQLDatabase("env_cli") +
                                             " SET cliente   = " + DB.SQLString(cliente) +
                                             ", direccion = " + DB.SQLString(tcDireccion) +
                                             ", codpos    = " + DB.SQLString(tcCodPos) +
                                             ", poblacion = " + DB.SQLString(tcPoblacion) +
                                             ", provincia = " + DB.SQLString(tcProvincia) +
                                             ", pais      = " + DB.SQLString(tcPais) +
-                                            ", tipo      = " + DB.SQLString(tipo));
+                                            ", tipo      = " + DB.SQLString(tipo) +
+                                            " WHERE cliente = @cliente AND direccion = @direccion AND codpos = @codpos" +
+                                            " AND poblacion = @poblacion AND provincia = @provincia AND pais = @pais",
+                                            new List<DB.QueryParams> { new DB.QueryParams("@cliente", cliente, SqlDbType.VarChar),
+                                                new DB.QueryParams("@direccion", tcDireccion, SqlDbType.VarChar), new DB.QueryParams("@codpos", tcCodPos, SqlDbType.VarChar),
+                                                new DB.QueryParams("@poblacion", tcPoblacion, SqlDbType.VarChar), new DB.QueryParams("@provincia", tcProvincia, SqlDbType.VarChar),
+                                                new DB.QueryParams("@pais", tcPais, SqlDbType.VarChar) });
                                     }
                                 }
 
@@ -873,7 +881,7 @@ namespace gardenix.idatos.Negocio.Clases
                     DataTable dtTipoPago = new DataTable();
                     DB.SQLExec(@"SELECT * FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D1")
                        + " WHERE codigo = "
-                       + DB.SQLString(codigoGuia) + " AND IDCAMPO = 669 OR IDCAMPO = 451", ref dtTipoPago);
+                       + DB.SQLString(codigoGuia) + " AND (IDCAMPO = 669 OR IDCAMPO = 451)", ref dtTipoPago);
 
                     // Routes and zones are combined only when exactly two PLINTER_D1 rows come
                     // back for fields 669 and 451.
@@ -1310,9 +1318,8 @@ namespace gardenix.idatos.Negocio.Clases
                             //asegurarse de que existe la divisa 
                             result = ValidarRegla("Divisa", 0, null, null, codigoDivisa);
                         }
-                        // An empty result also covers a blank or "000" currency, and such rows are
-                        // dropped here as well.
-                        if (string.IsNullOrEmpty(result))
+                        // An empty result for a currency that was checked drops the row.
+                        if (!string.IsNullOrEmpty(codigoDivisa) && codigoDivisa != "000" && string.IsNullOrEmpty(result))
                         {
                             incidenc = MensajeIncidencia(fi.ToString(), (colCliente + 1).ToString(), codigoCliente,
                     @"No ha sido traspasado porque la divisa informada " + codigoDivisa + @" no se encuentra en "
@@ -1322,7 +1329,7 @@ namespace gardenix.idatos.Negocio.Clases
                     + @" antes de realizar la importación. ");
                             RegistrarIncidencia(fi, incidenc);
                             GestionIncidencias();
-                            WriteCSVOut(dtCSVLines.Rows[fila]["LINE"].ToString());
+                            WriteCSVOut(dtCSVLines.Rows[fi - 1]["LINE"].ToString());
                             if (!lstNoImportados.Contains(codigoCliente)) lstNoImportados.Add(codigoCliente);
                             dr.Delete();
                             ltBorrado = true;
@@ -1387,7 +1394,7 @@ namespace gardenix.idatos.Negocio.Clases
                     if (!lstNoImportados.Contains(codigo)) lstNoImportados.Add(codigo);
                     RegistrarIncidencia(fi, incidenc);
                     GestionIncidencias();
-                    WriteCSVOut(dtCSVLines.Rows[fila]["LINE"].ToString());
+                    WriteCSVOut(dtCSVLines.Rows[fi - 1]["LINE"].ToString());
                 }
                 else if (!ExisteCliente(codigo) && !lbInsertar)
                 {
@@ -1397,7 +1404,7 @@ namespace gardenix.idatos.Negocio.Clases
                     if (!lstNoImportados.Contains(codigo)) lstNoImportados.Add(codigo);
                     RegistrarIncidencia(fi, incidenc);
                     GestionIncidencias();
-                    WriteCSVOut(dtCSVLines.Rows[fila]["LINE"].ToString());
+                    WriteCSVOut(dtCSVLines.Rows[fi - 1]["LINE"].ToString());
                 }
                 else
                 {
@@ -1514,7 +1521,7 @@ namespace gardenix.idatos.Negocio.Clases
 
                                         RegistrarIncidencia(fi, incidenc, 2);
                                         GestionIncidencias();
-                                        WriteCSVOut(dtCSVLines.Rows[fila]["LINE"].ToString());
+                                        WriteCSVOut(dtCSVLines.Rows[fi - 1]["LINE"].ToString());
                                         continue;
                                     }
 
@@ -1713,7 +1720,7 @@ namespace gardenix.idatos.Negocio.Clases
                                 @"El cliente no ha sido traspasado porque su GUID_ID: " + nueva._Guid_Id + @", ya existe.");
                             RegistrarIncidencia(fi, incidenc);
                             GestionIncidencias();
-                            WriteCSVOut(dtCSVLines.Rows[fila]["LINE"].ToString());
+                            WriteCSVOut(dtCSVLines.Rows[fi - 1]["LINE"].ToString());
                             if (!lstNoImportados.Contains(nueva._Codigo)) lstNoImportados.Add(nueva._Codigo);
                             continue;
                         }
@@ -1733,7 +1740,7 @@ namespace gardenix.idatos.Negocio.Clases
                              "El cliente no ha sido traspasado. Error al salvar.");
                             RegistrarIncidencia(fi, incidenc);
                             GestionIncidencias();
-                            WriteCSVOut(dtCSVLines.Rows[fila]["LINE"].ToString());
+                            WriteCSVOut(dtCSVLines.Rows[fi - 1]["LINE"].ToString());
 
                             if (!lstNoImportados.Contains(nueva._Codigo)) lstNoImportados.Add(nueva._Codigo);
                             continue;
