@@ -200,10 +200,10 @@ namespace gardenix.idatos.Negocio.Clases
             {
 
 
-                // Collects the existing account codes whose first three characters equal the given
-                // value.
+                // Collects the existing account codes that begin with the given value; an empty
+                // value collects none.
                 var codigoSel = dtAuxCuentas.Rows.OfType<DataRow>()
-                   .Where(dr => dr.Field<string>("CODIGO").ToString().Trim().Substring(0, 3) == lcValue)
+                   .Where(dr => lcValue.Length > 0 && dr.Field<string>("CODIGO").ToString().Trim().StartsWith(lcValue, StringComparison.Ordinal))
                    .Select(dr => dr.Field<string>("CODIGO"));
 
                 List<string> valoresCodigo = null;
