@@ -629,7 +629,7 @@ namespace gardenix.idatos.Negocio.Clases
                                         }
                                         else
                                         {
-                                            sumaHber += Math.Abs(Convert.ToDecimal(HaberVar));
+                                            sumaHber -= Math.Abs(Convert.ToDecimal(HaberVar));
                                             sumaHber += Math.Abs(Convert.ToDecimal(debeDiv));
                                         }
                                         break;
@@ -1881,6 +1881,7 @@ namespace gardenix.idatos.Negocio.Clases
                         WriteCSVOut(dtCSVLines.Rows[numeroLinea]["LINE"].ToString());
                         continue;
                     }
+                    continue;
                 }
                 if (!string.IsNullOrEmpty(codigoPlan2) && !ComprobarPlanesExistentes(codigoPlan2, codigoCuenta, fichero))
                 {
