@@ -420,8 +420,8 @@ namespace gardenix.idatos.Negocio.Clases
             {
                 DataTable dt_Result = new DataTable();
                 // The first three characters of the supplier account select its level-3 group,
-                // which must be flagged as supplier. Codes shorter than three characters throw.
-                string lceCtaCont = codigoProveedor.Substring(0, 3);
+                // which must be flagged as supplier. Codes shorter than three characters are looked up whole.
+                string lceCtaCont = codigoProveedor.Length >= 3 ? codigoProveedor.Substring(0, 3) : codigoProveedor;
                 DB.SQLExec("SELECT CODIGO, PROVEEDOR  FROM " + DB.SQLDatabase("gestion", "nivel3") + " WHERE PROVEEDOR=1 AND CODIGO=" + DB.SQLString(lceCtaCont) + " ORDER BY 1", ref dt_Result);
                 if (dt_Result.Rows.Count == 0)
                 {
@@ -755,15 +755,14 @@ namespace gardenix.idatos.Negocio.Clases
                     {
                         if (dtCuentaRef != null && dtCuentaRef.Rows.Count > 0)
                         {
-                            codigoReferencia = dtCuentaRef.Rows.OfType<DataRow>().Where(g => g.Field<int>("filaCSV") == fila).Select(g => g.Field<string>("REFERENCIA")).ToList().FirstOrDefault();
-                            // Throws when no generated reference exists for this row, because
-                            // FirstOrDefault returns null.
-                            codigoReferencia = codigoReferencia.PadLeft(10, '0');
+                            string referenciaGenerada = dtCuentaRef.Rows.OfType<DataRow>().Where(g => g.Field<int>("filaCSV") == fila).Select(g => g.Field<string>("REFERENCIA")).ToList().FirstOrDefault();
+                            // Rows without a generated reference keep their own value.
+                            codigoReferencia = (referenciaGenerada ?? codigoReferencia ?? string.Empty).PadLeft(10, '0');
                         }
                     }
-                    // Only the first row loads a partida; later rows reuse that same object
-                    // because rnPartidas is never reset.
-                    if (rnPartidas == null)
+                    // A partida is loaded whenever the row's account or reference differs from
+                    // the one already held.
+                    if (rnPartidas == null || rnPartidas._Cuenta != codigoCuenta || rnPartidas._Referencia != codigoReferencia)
                     {
                         rnPartidas = new AMORTIZA.Mantes.Partidas();
                         rnPartidas._Empresa = _lcEmpresa;
@@ -1203,7 +1202,7 @@ namespace gardenix.idatos.Negocio.Clases
 
             if (string.IsNullOrEmpty(lcValue))
             {
-                this.CrearPartidaInventario(fila);
+                lcValue = this.CrearPartidaInventario(fila);
             }
             if (string.IsNullOrEmpty(lcRef))
             {
@@ -1245,9 +1244,8 @@ namespace gardenix.idatos.Negocio.Clases
             lcReferencia = oImportMan_csv.getValue("REFERENCIA", "");
             string lcVcuenta = oImportMan_csv.getValue("CUENTA", "");
             // Takes the first four characters of the accumulated-depreciation account to look up
-            // the asset account group. Substring throws when the column is empty or shorter than
-            // four characters.
-            string lcAcumulada = oImportMan_csv.getValue("ACUMULADA", "").Substring(0, 4).ToString().Trim();
+            // the asset account group. Shorter values are padded first, so they match no group.
+            string lcAcumulada = oImportMan_csv.getValue("ACUMULADA", "").PadRight(4).Substring(0, 4).ToString().Trim();
             string lcValue = lcVcuenta;
             string lcDescripcion = "Otro inmovilizado material";
 
