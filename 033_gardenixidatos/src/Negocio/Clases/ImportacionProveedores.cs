@@ -155,7 +155,7 @@ namespace gardenix.idatos.Negocio.Clases
                         String cCodigo = Convert.ToString(dr["CODIGO"]).Trim();
                         String cDivisa = Convert.ToString(dr["IDIOMA"]).Trim();
                         int nFilaFichero = Convert.ToInt32(dr["filafichero"]);
-                        string datoreglas = string.Empty;
+                        string datoreglas = "000";
 
                         // Currency validation runs only for a filled currency other than "000".
                         // Any row that leaves datoreglas empty is rejected and removed below.
@@ -168,7 +168,7 @@ namespace gardenix.idatos.Negocio.Clases
                             incidenc = MensajeIncidencia(nFilaFichero.ToString(), "", cCodigo, " No ha sido traspasado porque la divisa informada " + cDivisa + " no se encuentra en " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")) + ".Debe crear las divisas en " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")) + " antes de realizar la importación. ");
                             RegistrarIncidencia(nFilaFichero, incidenc, 3);
                             GestionIncidencias();
-                            WriteCSVOut(dtCSVLines.Rows[fila]["LINE"].ToString());
+                            WriteCSVOut(dtCSVLines.Rows[nFilaFichero - 1]["LINE"].ToString());
 
                             dr.Delete();
                             lbEliminado = true;
@@ -238,7 +238,7 @@ namespace gardenix.idatos.Negocio.Clases
                         if (!lstNoImportados.Contains(cCodigo)) { lstNoImportados.Add(cCodigo); }
                         RegistrarIncidencia(nFilaFichero, incidenc, 3);
                         GestionIncidencias();
-                        WriteCSVOut(dtCSVLines.Rows[fila]["LINE"].ToString());
+                        WriteCSVOut(dtCSVLines.Rows[nFilaFichero - 1]["LINE"].ToString());
 
                         continue;
                     }
@@ -248,7 +248,7 @@ namespace gardenix.idatos.Negocio.Clases
                         if (!lstNoImportados.Contains(cCodigo)) { lstNoImportados.Add(cCodigo); }
                         RegistrarIncidencia(nFilaFichero, incidenc, 3);
                         GestionIncidencias();
-                        WriteCSVOut(dtCSVLines.Rows[fila]["LINE"].ToString());
+                        WriteCSVOut(dtCSVLines.Rows[nFilaFichero - 1]["LINE"].ToString());
 
                         continue;
                     }
@@ -358,7 +358,7 @@ namespace gardenix.idatos.Negocio.Clases
                                             incidenc = MensajeIncidencia(nFilaFichero.ToString(), "", cCodigo, "El código ISO del país " + cPais + " no ha sido traspasado porque no se encuentra en " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")) + ". Debe crearlo en " + Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto")) + " y asignar al proveedor. ");
                                             RegistrarIncidencia(nFilaFichero, incidenc, 3);
                                             GestionIncidencias();
-                                            WriteCSVOut(dtCSVLines.Rows[fila]["LINE"].ToString());
+                                            WriteCSVOut(dtCSVLines.Rows[nFilaFichero - 1]["LINE"].ToString());
                                             // This continue belongs to the column loop. It skips
                                             // only the country, and the supplier is still saved
                                             // without it.
@@ -534,7 +534,7 @@ namespace gardenix.idatos.Negocio.Clases
                                 incidenc = MensajeIncidencia(nFilaFichero.ToString(), (cColumnaCod + 1).ToString(), proveedor._Codigo, "El proveedor no ha sido traspasado porque su GUID_ID: " + proveedor._Guid_Id + ", ya existe.");
                                 RegistrarIncidencia(nFilaFichero, incidenc, 3);
                                 GestionIncidencias();
-                                WriteCSVOut(dtCSVLines.Rows[fila]["LINE"].ToString());
+                                WriteCSVOut(dtCSVLines.Rows[nFilaFichero - 1]["LINE"].ToString());
                                 if (!lstNoImportados.Contains(proveedor._Codigo))
                                 {
                                     lstNoImportados.Add(proveedor._Codigo);
@@ -565,7 +565,7 @@ namespace gardenix.idatos.Negocio.Clases
                                 incidenc = MensajeIncidencia(nFilaFichero.ToString(), (cColumnaCod + 1).ToString(), proveedor._Codigo, "El proveedor no ha sido traspasado. Error al salvar.");
                                 RegistrarIncidencia(nFilaFichero, incidenc, 3);
                                 GestionIncidencias();
-                                WriteCSVOut(dtCSVLines.Rows[fila]["LINE"].ToString());
+                                WriteCSVOut(dtCSVLines.Rows[nFilaFichero - 1]["LINE"].ToString());
                                 if (!lstNoImportados.Contains(proveedor._Codigo))
                                 {
                                     lstNoImportados.Add(proveedor._Codigo);
@@ -802,9 +802,8 @@ namespace gardenix.idatos.Negocio.Clases
                     else
                     {
                         // The first three characters are looked up as a level-3 supplier account.
-                        // lbAplica is set only before the loop, so once a prefix is not found it
-                        // stays false for every later row.
-                        string codter = linea.Substring(0, 3);
+                        // lbAplica is set for each row from the result of this lookup.
+                        string codter = linea.Substring(0, Math.Min(3, linea.Length));
 
                         dtAuxProv.Clear();
                         DB.SQLExec("SELECT CODIGO, PROVEEDOR " +
@@ -812,8 +811,7 @@ namespace gardenix.idatos.Negocio.Clases
                                       " WHERE PROVEEDOR=1" +
                                       " AND CODIGO=" + DB.SQLString(codter) +
                                       " ORDER BY 1", ref dtAuxProv);
-                        if (dtAuxProv.Rows.Count == 0)
-                            lbAplica = false;
+                        lbAplica = dtAuxProv.Rows.Count > 0;
 
                         int fil = linea.Length;
                         if (lbAplica==true)
