@@ -401,11 +401,10 @@ namespace gardenix.idatos.Negocio.Clases
                             if (dtImportar.Columns.Contains("PREDET"))
                             {
                                 // Takes the first row of the group marked as default. If no row is
-                                // marked, proveedor is null, and that still differs from a stored
-                                // default.
+                                // marked, proveedor is null and the stored default is kept.
                                 proveedor = _dt.Rows.OfType<DataRow>().Where(p => Convert.ToString(p["PREDET"]).Trim().ToUpper() == ".T." || Convert.ToString(p["PREDET"]).Trim().ToUpper() == cs._BooleanoTrue.ToUpper()).Select(p => p.Field<string>("PROVEEDOR")).FirstOrDefault();
                                 proveedordt = referencias._ConsultaInicial.Rows.OfType<DataRow>().Where(p => p.Field<bool>("PREDET")).Select(p => p.Field<string>("PROVEEDOR")).FirstOrDefault();
-                                if (proveedor != proveedordt)
+                                if (proveedor != null && proveedor != proveedordt)
                                 {
                                     foreach (Articulo.Referencias.Referencia referencia in referencias._Items)
                                     {
@@ -493,7 +492,7 @@ namespace gardenix.idatos.Negocio.Clases
                                 referencia._Empresa = _cEmpresa;
 
                                 //Calcular Coste
-                                referencia._SubTotalCoste = CalcularCoste(lcArticulo, referencia._Pcompra, referencia._Gastos, lnDtos);
+                                referencia._SubTotalCoste = CalcularCoste(lcArticulo, referencia._Pcompra, referencia._Gastos, new decimal[] { referencia._Dto1, referencia._Dto2, referencia._Dto3, referencia._Dto4, referencia._Dto5, referencia._Dto6 });
 
 
                                 referencia._CosteEuro = referencia._SubTotalCoste;
@@ -577,7 +576,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     referencia2._LinkImport = true;
                                     if (referencia2._Predet)
                                     {
-                                        if (referencia2._Proveedor != lcCod_Prov)
+                                        if (referencia2._Proveedor.ToString().Trim() != lcCod_Prov)
                                         {
                                             referencia2._Predet = false;
                                             referencias._bIsLoading = true;
@@ -594,7 +593,7 @@ namespace gardenix.idatos.Negocio.Clases
                             incidenc = MensajeIncidencia(s1, s2, art._Codigo, "La referencia del artículo " + art._Codigo + " y proveedor " + lcCod_Prov.ToString() + " no ha sido traspasado por ya existir en la aplicación. Error al salvar.");
                             RegistrarIncidencia(nFilaExcel, incidenc, 3);
                             GestionIncidencias();
-                            WriteCSVOut(dtCSVLines.Rows[fila]["LINE"].ToString());
+                            WriteCSVOut(dtCSVLines.Rows[Convert.ToInt32(Dr["filafichero"]) - 1]["LINE"].ToString());
                         }
 
                     }
@@ -604,7 +603,7 @@ namespace gardenix.idatos.Negocio.Clases
                         incidenc = MensajeIncidencia(s1, s2, art._Codigo, "La referencia del artículo " + art._Codigo + " no ha sido traspasado por ya existir en la aplicación. Error al salvar.");
                         RegistrarIncidencia(filaenproceso, incidenc, 3);
                         GestionIncidencias();
-                        WriteCSVOut(dtCSVLines.Rows[fila]["LINE"].ToString());
+                        WriteCSVOut(dtCSVLines.Rows[Convert.ToInt32(row["filafichero"]) - 1]["LINE"].ToString());
                     }
                     //Poner el registro como procesado ya que han salido todas las referencias de este artículo.
                     foreach (DataRow Dr in dtImportar.Select("ARTICULO = '" + lcArticulo.ToString().Replace("'", "''") + "'"))
