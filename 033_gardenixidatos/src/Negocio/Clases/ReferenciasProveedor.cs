@@ -386,7 +386,7 @@ namespace gardenix.idatos.Negocio.Clases
                             cambio = "1";
                         }
                         rowReferpro["cambio"] = Convert.ToDecimal(cambio);
-                        rowReferpro["pcompra"] = Convert.ToDecimal(pcompra);
+                        rowReferpro["pcompra"] = Convert.ToDecimal(string.IsNullOrEmpty(pcompra) ? "0" : pcompra);
                         // Only a null date, meaning the column is unmapped, defaults to now. Any
                         // other text must parse as a date.
                         if (fechacompra == null)
@@ -627,7 +627,7 @@ namespace gardenix.idatos.Negocio.Clases
                 else if (string.IsNullOrEmpty(articulo))
                 {
                     var numColumna = posicionColumna(columnaArticulo) + 1;
-                    ImportacionBase.incidenc = MensajeIncidencia(numFila.ToString(), numColumna.ToString(), articulo.ToString().Trim(),
+                    ImportacionBase.incidenc = MensajeIncidencia(numFila.ToString(), numColumna.ToString(), (articulo ?? "").Trim(),
                 "No se importará el registro porque no se indicó un código de artículo.");
                     RegistrarIncidencia(numFila, ImportacionBase.incidenc, (int)TipoIncidencia.Critico);
                     GestionIncidencias();
@@ -671,7 +671,7 @@ namespace gardenix.idatos.Negocio.Clases
                             // The repeat is rejected only for articles without size/colour
                             // handling. An incidence is logged only when the first occurrence had
                             // none.
-                            if (_dtArticulos == null || _dtArticulos.Rows.Count <= 0)
+                            if (_dtArticulos != null && _dtArticulos.Rows.Count > 1)
                             {
                                 if (!lbArticuloPredeterminado)
                                 {
@@ -696,7 +696,7 @@ namespace gardenix.idatos.Negocio.Clases
 
             // Records the first incidence per article. If an earlier row left a message in
             // ImportacionBase.incidenc, that shared message may be the one stored.
-            if (!lbImportar && !dcIncidenc.ContainsKey(articulo) && !string.IsNullOrEmpty(ImportacionBase.incidenc))
+            if (!lbImportar && articulo != null && !dcIncidenc.ContainsKey(articulo) && !string.IsNullOrEmpty(ImportacionBase.incidenc))
             {
                 dcIncidenc.Add(articulo, ImportacionBase.incidenc);
             }
@@ -715,7 +715,7 @@ namespace gardenix.idatos.Negocio.Clases
             {
                 return true;
             }
-            return g.Field<string>(lcColumna).Trim().ToUpper() != lcCampo.Trim().ToUpper();
+            return g.Field<string>(lcColumna).Trim().ToUpper() == lcCampo.Trim().ToUpper();
         }
 
         /// <summary>
@@ -1115,7 +1115,7 @@ namespace gardenix.idatos.Negocio.Clases
             string currencyCodeDefect = Convert.ToString(EW_GLOBAL._GetVariable("wc_moneda"));
             
             DataTable dtMoneda = new DataTable();
-            DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("GESTION", "MONEDA") + " WHERE UPPER(nombre) = " + DB.SQLString(valor.ToUpper()), ref dtMoneda);
+            DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("GESTION", "MONEDA") + " WHERE UPPER(nombre) = " + DB.SQLString((valor ?? "").ToUpper()), ref dtMoneda);
             if (dtMoneda != null && dtMoneda.Rows.Count > 0)
             {
                 currencyCodeDefect = dtMoneda.Rows[0]["CODIGO"].ToString().Trim();
