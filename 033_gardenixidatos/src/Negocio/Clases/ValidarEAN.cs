@@ -133,7 +133,7 @@ namespace gardenix.idatos.Negocio.Clases
                 }
                 else
                     return null;
-                if (columna != null)
+                if (!string.IsNullOrEmpty(columna))
                 {
                     int posicion = posicionColumna(columna);
                     string valorEnImportacion = dataRowEnImportacion.ItemArray[posicion].ToString();
@@ -202,9 +202,9 @@ namespace gardenix.idatos.Negocio.Clases
                 // a name such as "AA" cannot be converted.
                 int numero = Convert.ToInt32(nombreColumna.Substring(0, 1));
 
-                // Worked example: "1C" gives 25 * 1 + (67 - 65 + 1) = 28. The multiplier is 25
-                // ("Z" - "A"), not 26.
-                posicion = ((Encoding.ASCII.GetBytes("Z")[0] - 65) * numero) + (Encoding.ASCII.GetBytes(nombreColumna)[1] - 65 + 1);
+                // Worked example: "1C" gives 26 * 1 + (67 - 65) = 28. The multiplier is 26
+                // ("Z" - "A" + 1).
+                posicion = ((Encoding.ASCII.GetBytes("Z")[0] - 65 + 1) * numero) + (Encoding.ASCII.GetBytes(nombreColumna)[1] - 65);
             }
             return posicion;
         }

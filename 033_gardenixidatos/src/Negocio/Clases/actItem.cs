@@ -39,7 +39,7 @@ namespace gardenix.idatos.Negocio.Clases
 
         /// <summary>
         /// Spreadsheet-style letters to an index from 0, using ASCII 'A' = 65. "C" gives 2. For
-        /// "1B": 25 * 1 + 1 + 1 = 27. An empty name gives 0.
+        /// "1B": 26 * 1 + 1 = 27. An empty name gives 0.
         /// </summary>
         private int posicionColumna(string nombreColumna)
         {
@@ -52,7 +52,7 @@ namespace gardenix.idatos.Negocio.Clases
             {
                 // The first character must be a digit. Otherwise Convert.ToInt32 throws.
                 int iNum = Convert.ToInt32(nombreColumna.Substring(0, 1));
-                iValor = ((System.Text.Encoding.ASCII.GetBytes("Z")[0] - 65) * iNum) + (System.Text.Encoding.ASCII.GetBytes(nombreColumna)[1] - 65) + 1;
+                iValor = ((System.Text.Encoding.ASCII.GetBytes("Z")[0] - 65 + 1) * iNum) + (System.Text.Encoding.ASCII.GetBytes(nombreColumna)[1] - 65);
             }
             return iValor;
         }
