@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using brinoria.functions;
@@ -58,11 +59,14 @@ namespace gardenix.idatos.Negocio.Clases
             if (valorCSV_col.Contains(","))
                 valorCSV_col = valorCSV_col.Replace(",", ".");
 
-            // The cache is looked up by the normalized value, so "21%" and "21" share one result
-            // even when the rows differ in surcharge or code.
-            if (dyValidar.Keys.Contains(valorCSV_col))
+            // The cache is looked up by the normalized value together with the row's code and
+            // surcharge, so "21%" and "21" share one result only when those also match.
+            string codigoIvaS50 = ObtenerCodigoIvaS50();
+            bool existeRecargo = IncluirRecargo();
+            string clave = valorCSV_col + "|" + codigoIvaS50 + "|" + existeRecargo;
+            if (dyValidar.Keys.Contains(clave))
             {
-                resultado = dyValidar.Where(p => p.Key == valorCSV_col).FirstOrDefault().Value;
+                resultado = dyValidar.Where(p => p.Key == clave).FirstOrDefault().Value;
                 return resultado;
             }
 
@@ -70,10 +74,10 @@ namespace gardenix.idatos.Negocio.Clases
 
             //Verificamos si existe código IVA S50
 
-            if (!string.IsNullOrEmpty(ObtenerCodigoIvaS50()))
+            if (!string.IsNullOrEmpty(codigoIvaS50))
             {
                 resultado = new ValidationResult(result, mensaje);
-                dyValidar.Add(valorCSV_col, resultado);
+                dyValidar.Add(clave, resultado);
 
                 return resultado;
             }
@@ -83,7 +87,6 @@ namespace gardenix.idatos.Negocio.Clases
 
 
 
-            bool existeRecargo = IncluirRecargo();
             // The message is cleared after the code check, so text from the previous row is not
             // carried over.
             mensaje = string.Empty;
@@ -92,7 +95,13 @@ namespace gardenix.idatos.Negocio.Clases
             // reached from here; empty values skip the query and are accepted.
             string numeroIvaCSV = valorCSV_col;
 
-            if (!string.IsNullOrEmpty(valorCSV_col.Trim()))
+            decimal numeroIva = 0;
+            if (!string.IsNullOrEmpty(valorCSV_col.Trim()) && !decimal.TryParse(numeroIvaCSV, NumberStyles.Number, CultureInfo.InvariantCulture, out numeroIva))
+            {
+                result = false;
+                mensaje = "El valor " + numeroIvaCSV + " no es un porcentaje de IVA válido";
+            }
+            else if (!string.IsNullOrEmpty(valorCSV_col.Trim()))
             {
                 DataTable dt = new DataTable();
                 string lcQuery = "SELECT * FROM " + DB.SQLDatabase("GESTION", "TIPO_IVA");
@@ -105,9 +114,9 @@ namespace gardenix.idatos.Negocio.Clases
                 }
                 else
                 {
-                    // Convert.ToDecimal uses the current culture and throws on text that is not a
-                    // number. A zero rate ignores the surcharge flag.
-                    if (Convert.ToDecimal(numeroIvaCSV) == 0)
+                    // The value was parsed above with the invariant culture. A zero rate ignores
+                    // the surcharge flag.
+                    if (numeroIva == 0)
                         lcQuery += " WHERE IVA = 0 AND DEDUCE = 1 AND EXENTO = 0";
                     else
                     {
@@ -147,7 +156,7 @@ namespace gardenix.idatos.Negocio.Clases
             resultado = new ValidationResult(result, mensaje);
             // Add throws if the key is already present. The early return above prevents that for
             // this instance's cache.
-            dyValidar.Add(valorCSV_col, resultado);
+            dyValidar.Add(clave, resultado);
             return resultado;
         }
 
@@ -204,7 +213,7 @@ namespace gardenix.idatos.Negocio.Clases
                 }
                 else
                     return null;
-                if (columna != null)
+                if (!string.IsNullOrEmpty(columna))
                 {
                     int posicion = posicionColumna(columna);
                     string valorEnImportacion = dataRowEnImportacion.ItemArray[posicion].ToString();
@@ -264,10 +273,10 @@ namespace gardenix.idatos.Negocio.Clases
             else if (!string.IsNullOrWhiteSpace(nombreColumna))
             {
 
-                // The leading digit is the multiplier; "1C" resolves to 25 + 3 = 28.
+                // The leading digit is the multiplier; "1C" resolves to 26 + 2 = 28.
                 int numero = Convert.ToInt32(nombreColumna.Substring(0, 1));
 
-                posicion = ((Encoding.ASCII.GetBytes("Z")[0] - 65) * numero) + (Encoding.ASCII.GetBytes(nombreColumna)[1] - 65 + 1);
+                posicion = ((Encoding.ASCII.GetBytes("Z")[0] - 65 + 1) * numero) + (Encoding.ASCII.GetBytes(nombreColumna)[1] - 65);
             }
             return posicion;
         }
