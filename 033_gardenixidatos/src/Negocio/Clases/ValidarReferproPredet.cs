@@ -16,7 +16,7 @@ namespace gardenix.idatos.Negocio.Clases
         #region Init
         /// <summary>
         /// These column letters and names are static, so each constructor call replaces them for
-        /// every instance; a guide without a field keeps the previous guide's value.
+        /// every instance; a guide without a field leaves that field empty.
         /// </summary>
         public static string columnaReferencia = "";
         public static string columnaArticulo = "";
@@ -83,6 +83,8 @@ namespace gardenix.idatos.Negocio.Clases
 
             DataTable dtColumnasDefinidas_Guia = new DataTable();
             DataTable dtInfoFields = new DataTable();
+            columnaReferencia = columnaArticulo = columnaPredeterminado = "";
+            nombreColumnaReferencia = nombreColumnaArticulo = nombreColumnaPredeterminado = "";
             DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D") + " WHERE CODIGO = " + DB.SQLString(codigoGuia), ref dtColumnasDefinidas_Guia);
 
             if (dtColumnasDefinidas_Guia != null || dtColumnasDefinidas_Guia.Rows.Count > 0)
@@ -137,7 +139,7 @@ namespace gardenix.idatos.Negocio.Clases
                 // Two-character names need a leading digit, as in "1C" giving position 28.
                 int numero = Convert.ToInt32(nombreColumna.Substring(0, 1));
 
-                posicion = ((Encoding.ASCII.GetBytes("Z")[0] - 65) * numero) + (Encoding.ASCII.GetBytes(nombreColumna)[1] - 65 + 1);
+                posicion = ((Encoding.ASCII.GetBytes("Z")[0] - 65 + 1) * numero) + (Encoding.ASCII.GetBytes(nombreColumna)[1] - 65);
             }
             return posicion;
         }
