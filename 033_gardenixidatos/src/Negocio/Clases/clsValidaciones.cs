@@ -373,7 +373,7 @@ namespace gardenix.idatos.Negocio.Clases
                                     // PadLeft does not truncate, so a value longer than the field
                                     // keeps its extra characters after the prefix replaces the
                                     // first three.
-                                    valorCSV = _lcCuentaCliente.Substring(0, 3) + valorCSV.PadLeft(InfoFields[columna].lenColumna, '0').Substring(3);
+                                    valorCSV = _lcCuentaCliente.Substring(0, 3) + QuitarCaracteresEspeciales(valorCSV).PadLeft(InfoFields[columna].lenColumna, '0').Substring(3);
                                 }
                                 break;
                             case 1079:
@@ -383,7 +383,7 @@ namespace gardenix.idatos.Negocio.Clases
                                 }
                                 else
                                 {
-                                    valorCSV = _lcCuentaProveed.Substring(0, 3) + valorCSV.PadLeft(InfoFields[columna].lenColumna, '0').Substring(3);
+                                    valorCSV = _lcCuentaProveed.Substring(0, 3) + QuitarCaracteresEspeciales(valorCSV).PadLeft(InfoFields[columna].lenColumna, '0').Substring(3);
                                 }
                                 break;
                             default:
