@@ -462,10 +462,10 @@ namespace gardenix.idatos.Negocio.Clases
                         {
                             var sCampo = "codigo";
                             if (dtValDef.Columns.Contains("valor")) sCampo = "valor";
-                            // A blank default takes the "valor" column of the current row, so the
-                            // first row of the list becomes the default. This reads "valor" even
-                            // when the match below uses "codigo".
-                            if (string.IsNullOrWhiteSpace(this._ValDef)) this._ValDef = Convert.ToString(dtValDef.Rows[j]["valor"]).Trim();
+                            // A blank default takes the sCampo column of the current row, so the
+                            // first row of the list becomes the default. This reads the same
+                            // column that the match below uses.
+                            if (string.IsNullOrWhiteSpace(this._ValDef)) this._ValDef = Convert.ToString(dtValDef.Rows[j][sCampo]).Trim();
                             if (Convert.ToString(dtValDef.Rows[j][sCampo]).Trim() == this._ValDef.Trim())
                             {
                                 this._ValDefNombre = Convert.ToString(dtValDef.Rows[j]["nombre"]).Trim();
