@@ -248,7 +248,7 @@ namespace gardenix.idatos.Negocio.Listados
                     case "fecha":
                         // ExtendedProperties.Add throws if "Mascara" is already present on the
                         // column.
-                        col.ExtendedProperties.Add("Mascara", "dd/MM/yyyy hh:mm:ss");
+                        col.ExtendedProperties.Add("Mascara", "dd/MM/yyyy HH:mm:ss");
                         break;
                 }
             }
