@@ -676,9 +676,9 @@ namespace gardenix.idatos.Negocio.Mantes
                 }
             }
 
-            // The validation message is cleared on every exit, so callers must read _Error_Message
-            // before _Save returns.
-            _Error_Message = string.Empty;
+            // The validation message is cleared when the save succeeds, so callers can read
+            // _Error_Message after a refused save.
+            if (resultado) _Error_Message = string.Empty;
             return resultado;
         }
 
@@ -727,6 +727,7 @@ namespace gardenix.idatos.Negocio.Mantes
                         }
                     }
                 }
+                if (!string.IsNullOrWhiteSpace(lcError)) break;
                 if (!il._Repetir)
                 {
                     // A field can be mapped only once per pair of field and detail field, unless
@@ -781,6 +782,7 @@ namespace gardenix.idatos.Negocio.Mantes
                         }
                     }
                 }
+                if (!string.IsNullOrWhiteSpace(lcError)) break;
 
             }
 
@@ -1227,6 +1229,7 @@ namespace gardenix.idatos.Negocio.Mantes
                         for (int i = 0; i < aCamposJuntar.Length; i++)
                         {
                             lEncontrado = false;
+                            lObligatorio = false;
                             if (aCamposJuntar[i].Contains("!"))
                             {
                                 lnIdJuntar = Convert.ToInt32(aCamposJuntar[i].Trim().Substring(1));
@@ -1296,6 +1299,7 @@ namespace gardenix.idatos.Negocio.Mantes
                         for (int i = 0; i < aCamposJuntar.Length; i++)
                         {
                             lEncontrado = false;
+                            lObligatorio = false;
                             if (aCamposJuntar[i].Contains("!"))
                             {
                                 lnIdJuntar = Convert.ToInt32(aCamposJuntar[i].Substring(1).Trim());
@@ -1398,6 +1402,7 @@ namespace gardenix.idatos.Negocio.Mantes
                         // missing from the line's PLINTER_D2 entries are created empty and linked
                         // to the line's relation ids.
                         aCamposAdicionales = Convert.ToString(ldrCampo["campo_ad"]).Split(',');
+                        lisCamposAnadir.Clear();
                         for (int i = 0; i < aCamposAdicionales.Length; i++)
                         {
                             lEncontrado = false;
