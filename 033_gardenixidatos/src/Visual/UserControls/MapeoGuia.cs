@@ -1221,7 +1221,7 @@ namespace gardenix.idatos.Visual.UserControls
         /// </summary>
         private void _Grid_SelectionChanged(object sender, EventArgs e)
         {
-            if (_PlantillaDatos._Lineas.Count > 0)
+            if (_PlantillaDatos._Lineas.Count > 0 && mtgColumnas._Grid.CurrentCell != null)
             {
                 int lnIndex = Math.Min(mtgColumnas._Grid.CurrentCell.RowIndex, _PlantillaDatos._Lineas.Count - 1);
                 if (_PlantillaDatos._Lineas[lnIndex]._IdCampo_D1 > 0)
@@ -1241,7 +1241,7 @@ namespace gardenix.idatos.Visual.UserControls
 
         private void EwgridAutomaticos_SelectionChanged(object sender, EventArgs e)
         {
-            if (_PlantillaDatos._Lineas.Count > 0)
+            if (_PlantillaDatos._Lineas.Count > 0 && ewgridAutomaticos.CurrentCell != null)
             {
                 int lnIndex = Math.Min(ewgridAutomaticos.CurrentCell.RowIndex, _PlantillaDatos._Lineas.Count - 1);
                 if (_PlantillaDatos._Lineas[lnIndex]._IdCampo_D1 > 0)
@@ -1581,7 +1581,7 @@ namespace gardenix.idatos.Visual.UserControls
                 if (!string.IsNullOrWhiteSpace(oBtnMostrarMantenimientoCajeros._Codigo))
                 {
                     int lnIdCampo = 0;
-                    string nombre = oBtnMostrarMantenimientoCajeros._Codigo;
+                    string nombre = oBtnMostrarMantenimientoCajeros._Codigo.TrimEnd();
                     DataRow[] rows = loCampos.Select("nombre = '" + nombre.Replace("'", "''") + "'");
                     if (rows.Length > 0)
                     {
@@ -1636,7 +1636,7 @@ namespace gardenix.idatos.Visual.UserControls
                 if (!string.IsNullOrWhiteSpace(oBtnMostrarMantenimientoCajeros._Codigo))
                 {
                     string lcValor = string.Empty;
-                    string nombre = oBtnMostrarMantenimientoCajeros._Codigo;
+                    string nombre = oBtnMostrarMantenimientoCajeros._Codigo.TrimEnd();
                     DataRow[] rows = loCampos.Select("nombre = '" + nombre.Replace("'", "''") + "'");
                     if (rows.Length > 0)
                     {
@@ -1693,7 +1693,7 @@ namespace gardenix.idatos.Visual.UserControls
                     _PlantillaDatos._Lineas[e.RowIndex]._IdCampo_D1 = Convert.ToInt32(mtgColumnas._Grid.Rows[e.RowIndex].Cells[ColumnasGuia._IdCampo_D1.ToString()].Value);
                     // Colours the preview column for this line green when a target field is named
                     // and red otherwise.
-                    for (int i = 0; i < ewgridMuestra.Columns.Count; i++)
+                    if (e.RowIndex < ewgridMuestra.Columns.Count)
                     {
                         if (!string.IsNullOrWhiteSpace(_PlantillaDatos._Lineas[e.RowIndex]._NombreCampo))
                         {
