@@ -195,7 +195,7 @@ namespace gardenix.idatos.Visual.UserControls
         /// </summary>
         private void ewcmbTarifa_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (!this._bIsBinding && _Plinter_d2.Count > 0)
+            if (!this._bIsBinding && _Plinter_d2.Count > 0 && ewcmbTarifa.SelectedValue != null)
             {
                 if (lisElementos.ContainsKey(579))
                 {
