@@ -54,9 +54,8 @@ namespace gardenix.idatos.Visual.UserControls
 
         private void txtCuentaContable__Codigo_Cambiado()
         {
-            // Indexes _Plinter_d2[0] without a count check, so this handler throws if the code
-            // changes before any lines are loaded.
-            if (lisElementos.ContainsValue(_Plinter_d2[0]._ValDef))
+            // Indexes _Plinter_d2[0] only when at least one line has been loaded.
+            if (_Plinter_d2.Count > 0 && lisElementos.ContainsValue(_Plinter_d2[0]._ValDef))
             {
                 lisElementos[50028] = txtCuentaContable._Codigo;
             }
