@@ -387,6 +387,34 @@ namespace Tests.CallaBexTicketBAI
             Assert.Equal("005", Assert.Single(process.TicketBaiResponseCom.Salida.ResultadosValidacion).Codigo);
         }
 
+        // An output folder named like the file's extension ("lote.txt") once turned the "_Send"
+        // copy's path into a folder that does not exist, in immediate and in deferred sending.
+        [Fact]
+        public void AnOutputFolderNamedLikeTheExtensionStillSends()
+        {
+            string lote = Path.Combine(_folder, "lote.txt");
+            Directory.CreateDirectory(lote);
+            string inmediato = null;
+            Config config = NewConfig();
+            config.EnvioDiferido = false;
+            config.SendFact = new SendFact { Territorio = "4", Host = Serve(200, Respuesta("00", ""), body => inmediato = body) };
+            var process = new Process { TicketBaiCom_V1_0 = Factura("1", null), Config = config, OutputFileName = Path.Combine(lote, "A-1.txt") };
+
+            Assert.True(process.GenerateCom(), process.MsgError);
+            Assert.Equal("TicketBai", new XmlDocument { InnerXml = inmediato }.DocumentElement.LocalName);
+            Assert.True(File.Exists(Path.Combine(lote, "A-1_Original.txt")));
+
+            string diferido = null;
+            string guardada = Path.Combine(lote, "A-2.txt");
+            File.WriteAllText(guardada, Convert.ToBase64String(Encoding.UTF8.GetBytes(Factura1)));
+            Config diferida = NewConfig();
+            diferida.SendFact = new SendFact { XmlFact = guardada, Territorio = "4", Host = Serve(200, Respuesta("00", ""), body => diferido = body) };
+
+            Assert.True(new Process { Config = diferida }.Send());
+            Assert.Equal(Factura1, diferido);
+            Assert.False(File.Exists(Path.Combine(lote, "A-2_Send.txt")));
+        }
+
         [Fact]
         public void SendReportsAServerThatCannotBeReached()
         {

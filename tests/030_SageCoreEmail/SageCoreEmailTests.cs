@@ -94,6 +94,37 @@ namespace Tests.SageCoreEmail
         }
 
         [Fact]
+        public void ValidateEmail_answers_at_once_for_a_long_word_without_an_at_sign()
+        {
+            var validation = System.Threading.Tasks.Task.Run(() => new MailHelper().ValidateEmail("administraciondelaempresadeprueba"));
+
+            Assert.True(validation.Wait(TimeSpan.FromSeconds(10)));
+            Assert.Equal(EmailValidationResult.NotValid, validation.Result);
+        }
+
+        [Fact]
+        public void Send_keeps_an_image_whose_source_is_a_web_address()
+        {
+            using (var server = new SageCoreEmailSmtpServer())
+            {
+                var client = new MailClient();
+                client.SetupLanguage("pt-PT");
+                client.EmailType = EmailType.SMTP;
+                client.Host = "127.0.0.1";
+                client.Port = server.Port;
+                client.From = "sender@example.com";
+                client.To.Add("one@example.com");
+                client.Subject = "Novidades";
+                client.HtmlBody = "<p>Ola</p><img src=\"http://www.example.com/logo.png\">";
+
+                client.Send();
+                server.Dispose();
+
+                Assert.Contains("www.example.com/logo.png", server.Data);
+            }
+        }
+
+        [Fact]
         public void ComposeEmail_writes_the_message_as_the_REST_JSON()
         {
             var message = new MailMessage("from@example.com", "to@example.com", "Assunto", "Texto");
