@@ -35,8 +35,8 @@ namespace gardenix.idatos.Visual.UserControls
 
         private void ewchkAviso_CheckedChanged(object sender, EventArgs e)
         {
-            // With no lines loaded, _Plinter_d2[0] throws here.
-            if (lisElementos.ContainsValue(_Plinter_d2[0]._ValDef))
+            // With no lines loaded, the stored flag is left as it is.
+            if (_Plinter_d2.Count > 0 && lisElementos.ContainsValue(_Plinter_d2[0]._ValDef))
             {
                 if (ewchkAviso.Checked)
                 {

@@ -35,8 +35,8 @@ namespace gardenix.idatos.Visual.UserControls
         private void txtGarantia_ValueChanged(object sender, EventArgs e)
         {
             // Field 863 is rewritten only when the first line's default already matches a stored
-            // value; _Plinter_d2 must hold at least one line or indexing throws.
-            if (lisElementos.ContainsValue(_Plinter_d2[0]._ValDef))
+            // value; with no lines loaded it is left as it is.
+            if (_Plinter_d2.Count > 0 && lisElementos.ContainsValue(_Plinter_d2[0]._ValDef))
                 lisElementos[863] = Convert.ToString(txtGarantia.Value).Trim();
 
             // Every line for field 863 gets the same default, including duplicates.

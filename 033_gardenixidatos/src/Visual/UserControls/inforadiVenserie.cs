@@ -32,9 +32,9 @@ namespace gardenix.idatos.Visual.UserControls
 
         private void txtGarantia_ValueChanged(object sender, EventArgs e)
         {
-            // The first line's default must match a stored value before field 863 is updated; an
-            // empty _Plinter_d2 throws here.
-            if (lisElementos.ContainsValue(_Plinter_d2[0]._ValDef))
+            // The first line's default must match a stored value before field 863 is updated; with
+            // no lines loaded it is left as it is.
+            if (_Plinter_d2.Count > 0 && lisElementos.ContainsValue(_Plinter_d2[0]._ValDef))
                 lisElementos[863] = Convert.ToString(txtGarantia.Value).Trim();
 
             // All lines for field 863 receive the new default.
