@@ -1,6 +1,7 @@
 using brinoria.objetos;
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -35,8 +36,8 @@ namespace gardenix.idatos.Visual.UserControls
 
         private void ewchkAviso_CheckedChanged(object sender, EventArgs e)
         {
-            // With no lines loaded, _Plinter_d2[0] throws here.
-            if (lisElementos.ContainsValue(_Plinter_d2[0]._ValDef))
+            // With no lines loaded, there is nothing to update.
+            if (_Plinter_d2.Any() && lisElementos.ContainsValue(_Plinter_d2[0]._ValDef))
             {
                 if (ewchkAviso.Checked)
                 {
