@@ -537,11 +537,12 @@ namespace CallaBex.AutoUpdateClient.RemotableObject
                 //Look the plug in physical location
                 var fullPathToPlugIn = GetFullPathToPlugIn(plugInType);
 
-                // Saving only rewrites an existing file; if the file is absent nothing is created.
-                if (!string.IsNullOrEmpty(fullPathToPlugIn) && File.Exists(fullPathToPlugIn))
+                // An existing file is backed up and rewritten; if the file is absent it is created.
+                if (!string.IsNullOrEmpty(fullPathToPlugIn))
                 {
                     // Backup file
-                    File.Copy(fullPathToPlugIn, (fullPathToPlugIn + ".bak"), true);
+                    if (File.Exists(fullPathToPlugIn))
+                        File.Copy(fullPathToPlugIn, (fullPathToPlugIn + ".bak"), true);
 
                     var xmlDoc = new XmlDocument();
 
@@ -585,6 +586,7 @@ namespace CallaBex.AutoUpdateClient.RemotableObject
             catch
             {
                 ret = false;
+                throw;
             }
 
             return ret;
