@@ -762,9 +762,9 @@ namespace CallaBex.AutoUpdateClient.RemotableObject
                             }
                         }
                     }
-                    else
+                    else if (string.IsNullOrEmpty(mask.Trim()))
                     {
-                        foreach (Entity ent in AutoUpdateManager.Instance.Entities)
+                        foreach (Entity ent in AutoUpdateManager.Instance.Entities.ToArray())
                         {
                             if (!ent.ProductId.Equals("Sage.UK.Central.AutoUpdateClient", StringComparison.InvariantCultureIgnoreCase))
                             {
