@@ -42,7 +42,7 @@ namespace CallaBex.RegulatoryReporting.Extensions
             str = SuppressNull(str);
             // Drops every run of characters outside the listed class, so spaces and accented
             // letters disappear.
-            return Regex.Replace(str, @"[^0-9a-zA-Z.@+-_]+", "");
+            return Regex.Replace(str, @"[^0-9a-zA-Z.@+\-_]+", "");
         }
     }
 }
