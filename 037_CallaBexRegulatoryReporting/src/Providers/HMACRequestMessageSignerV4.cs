@@ -68,7 +68,7 @@ namespace CallaBex.RegulatoryReporting.Providers
                 foreach (var param in request.RequestUri.Query.Split('&'))
                 {
                     var components = param.Split('=');
-                    toSign.Append("&" + components[0] + "=" + Uri.EscapeDataString(components[1]));
+                    toSign.Append("&" + components[0] + "=" + Uri.EscapeDataString(components.Length > 1 ? components[1] : string.Empty));
                 }
             }
 
