@@ -341,7 +341,7 @@ namespace CallaBex.RegulatoryReporting
                                 // We are done!
                                 completedInfo = responseContent.JsonDeserialize<TransformTaskCompletedInfo>();
                                 // Returns null when the completed result holds no links.
-                                link = completedInfo.Results.Links.FirstOrDefault(); // We only have one link URL for now.
+                                link = completedInfo?.Results?.Links?.FirstOrDefault(); // We only have one link URL for now.
                                 break;
                             }
 
@@ -357,9 +357,9 @@ namespace CallaBex.RegulatoryReporting
                         throw new TimeoutException("SRRC server is taking too long to process the report.");
                     }
 
-                    // The wait between polls comes from the server's tracking data rather than a
-                    // fixed value, unlike the other polling methods, which wait 2000 ms.
-                    await Task.Delay(info.Tracking.PoolingMillis);
+                    // The wait between polls comes from the server's tracking data when present,
+                    // else the 2000 ms used by the other polling methods.
+                    await Task.Delay(info.Tracking?.PoolingMillis ?? 2000);
                 }
             }
             catch (Exception e)
