@@ -425,15 +425,15 @@ namespace CallaBex.RegulatoryReporting
         }
         /// <summary>
         /// The universal API expects dashed dates, for example 2024-01-31, and the other format
-        /// uses slashes, 2024/01/31. The format string uses "/" as a custom-format separator, so
-        /// the current culture's date separator can replace it.
+        /// uses slashes, 2024/01/31. The "/" is quoted as a literal in the format string, so the
+        /// current culture's date separator does not replace it.
         /// </summary>
         private string DatatimeFormat()
         {
             if (this._universalAPI)
                 return "yyyy-MM-dd";
 
-            return "yyyy/MM/dd";
+            return "yyyy'/'MM'/'dd";
         }
         protected virtual void PopulateTransformDataRequest()
         {

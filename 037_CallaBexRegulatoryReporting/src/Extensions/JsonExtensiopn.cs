@@ -62,7 +62,7 @@ namespace CallaBex.RegulatoryReporting.Extensions
             {
                 return "yyyy-MM-dd";
             }
-            return "yyyy/MM/dd";
+            return "yyyy'/'MM'/'dd";
         }
     }
 }
