@@ -396,7 +396,7 @@ namespace gardenix.offline.DataAccess.Clases
                           "       BEGIN \r\n" +
                           "       UPDATE " + DB.SQLDatabase("OFFLINE", "MULTCONF") + "\r\n" +
                           "       SET CODIGO = " + DB.SQLString(codigo) + ", NOMBRE = " + DB.SQLString($"Configuración {codigo}") +
-                          ", HORA_ENV = '01:00'" + " , HORA_REC = '04:00', TIPO = 0 END";
+                          ", HORA_ENV = '01:00'" + " , HORA_REC = '04:00', TIPO = 0 " + lcWhere + " END";
 
             DB.SQLExec(lcSqlCmd);
         }
@@ -421,7 +421,7 @@ namespace gardenix.offline.DataAccess.Clases
                             $" ( SELECT * FROM {DB.SQLDatabase("OFFLINE", "MULTCONF")} {lcWhere} )\r\n" +
                               "BEGIN \r\n" +
                               "UPDATE " + DB.SQLDatabase("OFFLINE", "MULTCONF") + "\r\n" +
-                              "SET ONEDRVUSER = " + DB.SQLString(lcOneDrvUser) + ", ONEDRVFOLD = " + DB.SQLString(lcOneDrvFold) + ", REFRESHTOKEN = " + DB.SQLString(lcRefreshToken) + ", RESOURCEIDS = " + DB.SQLString(lcResourceIds) + ", CLIENTID = " + DB.SQLString(lcClientId) + ", CONEXION = " + DB.SQLString(loConexion) + " END";
+                              "SET ONEDRVUSER = " + DB.SQLString(lcOneDrvUser) + ", ONEDRVFOLD = " + DB.SQLString(lcOneDrvFold) + ", REFRESHTOKEN = " + DB.SQLString(lcRefreshToken) + ", RESOURCEIDS = " + DB.SQLString(lcResourceIds) + ", CLIENTID = " + DB.SQLString(lcClientId) + ", CONEXION = " + DB.SQLString(loConexion) + " " + lcWhere + " END";
 
             DB.SQLExec(lcSqlCmd);
         }
@@ -696,6 +696,7 @@ namespace gardenix.offline.DataAccess.Clases
                               "    refreshtoken = '',\r\n" +
                               "    resourceids = '', \r\n" +
                               "    tipo = 0 \r\n" +
+                              "    " + lcWhere + " \r\n" +
                               "END";
 
             DB.SQLExec(lcSqlCmd);
