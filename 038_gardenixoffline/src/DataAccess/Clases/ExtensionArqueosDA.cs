@@ -78,7 +78,9 @@ namespace gardenix.offline.DataAccess.Clases
             {
                 foreach (DataRow dr in toDT.Rows)
                 {
-                    guidIdsControl.Add(Convert.ToString(dr["guid_id"]), Convert.ToString(dr["guid_Control"]));
+                    string guidId = Convert.ToString(dr["guid_id"]);
+                    if (string.IsNullOrEmpty(guidId)) continue;
+                    guidIdsControl.Add(guidId, Convert.ToString(dr["guid_Control"]));
                 }
             }
 
@@ -105,7 +107,9 @@ namespace gardenix.offline.DataAccess.Clases
             {
                 foreach (DataRow dr in toDT.Rows)
                 {
-                    guidIdsControl.Add(Convert.ToString(dr["guid_id"]), Convert.ToString(dr["guid_Control"]));
+                    string guidId = Convert.ToString(dr["guid_id"]);
+                    if (string.IsNullOrEmpty(guidId)) continue;
+                    guidIdsControl.Add(guidId, Convert.ToString(dr["guid_Control"]));
                 }
             }
 
