@@ -12,6 +12,11 @@ namespace gardenix.offline.DataAccess.Clases
         {
             bool result = false;
 
+            if (obj == null)
+            {
+                return true;
+            }
+
             switch (obj.GetType().Name.ToLower())
             {
                 case "string":
