@@ -15,7 +15,12 @@ namespace gardenix.offline.DataAccess.Clases
         public bool Delete(TEntity entity)
         {
             Validate(entity);
-            return Delete(entity, GetWhere(entity, true));
+            string where = GetWhere(entity, true);
+            if (string.IsNullOrEmpty(where))
+            {
+                return false;
+            }
+            return Delete(entity, where);
         }
 
         public bool Delete(TEntity entity, string where)
@@ -118,7 +123,7 @@ namespace gardenix.offline.DataAccess.Clases
 
             string where = GetWhere(entity);
 
-            if (Exists(entity, where))
+            if (!string.IsNullOrEmpty(where) && Exists(entity, where))
             {
                 if (!string.IsNullOrEmpty(where))
                 {
