@@ -53,22 +53,25 @@ namespace gardenix.offline.DataAccess {
         }
 
         public bool RenumeracionTablaControl(string empresa, string ejercicio, Dictionary<int, string> asientos) {
+            bool correcto = true;
             foreach (KeyValuePair<int, string> pair in asientos) {
                 // Each number is first stored as the negative of the new number. This keeps a new
                 // value from colliding with an old one that has not been processed yet. Failures
-                // in this loop are not checked.
-                DB.SQLExec("UPDATE " + DB.SQLDatabase("OFFLINE", "CTRL_ASIEN") + @"
-				            SET Numero = (SELECT numero
+                // in this loop are recorded and reflected in the result.
+                if (!DB.SQLExec("UPDATE " + DB.SQLDatabase("OFFLINE", "CTRL_ASIEN") + @"
+				            SET Numero = (SELECT MAX(numero)
 						                    FROM " + DB.SQLDatabase("GESTION", "ASIENTOS") + @"
 							                WHERE empresa = " + DB.SQLString(empresa) + " AND ASI = " + DB.SQLString(pair.Value) + @") * -1
-				            WHERE numero = " + DB.SQLString(pair.Key) + " AND ejercicio = " + DB.SQLString(ejercicio));
+				            WHERE numero = " + DB.SQLString(pair.Key) + " AND ejercicio = " + DB.SQLString(ejercicio) + " AND empresa = " + DB.SQLString(empresa))) {
+                    correcto = false;
+                }
             }
 
             // This step flips every negative number back to positive, for all companies and years.
-            // Only its result is returned.
+            // Its result is combined with the result of the loop above.
             return (DB.SQLExec("UPDATE " + DB.SQLDatabase("OFFLINE", "CTRL_ASIEN") + @"
 				            SET Numero = numero * -1
-				            WHERE numero < 0"));
+				            WHERE numero < 0") && correcto);
         }
     }
 }
