@@ -76,7 +76,8 @@ namespace gardenix.offline.DataAccess
         /// <summary>
         /// The first query selects ctrl_datos 1 on the central site or 2 on a branch (the reverse
         /// of IsSoloLectura), plus 0 on either. It also requires the table to be marked for sending
-        /// (selenviar = 1). Any such row in PRIORIDAD lets the origen check run.
+        /// (selenviar = 1). Any such row in PRIORIDAD for one of the given idtabrel values lets the
+        /// origen check run.
         /// </summary>
         public bool IsControlBorrado(List<string> toIdTabrel, string tcTablaCtrl, Dictionary<string, string> toDiccionarioClaves, bool bEsCentral)
         {
@@ -96,7 +97,7 @@ namespace gardenix.offline.DataAccess
             string sqlOFFLINE = "SELECT a.idtabrel \r\n" +
                        "                    FROM " + DB.SQLDatabase("OFFLINE", "PRIORIDAD") + " a  \r\n" +
                        "                    INNER JOIN " + DB.SQLDatabase("OFFLINE", "TABNETCONF") + " b ON a.idtabrel = b.idtabrel AND b.selenviar = 1\r\n" +
-                       "                    WHERE (a.ctrl_datos = " + (bEsCentral == true ? "1" : "2") + " OR a.ctrl_datos = 0) ";
+                       "                    WHERE a.idtabrel IN (" + lcSQLwhere + ") AND (a.ctrl_datos = " + (bEsCentral == true ? "1" : "2") + " OR a.ctrl_datos = 0) ";
 
             DataTable loCtrlTab = new DataTable();
             DB.SQLExec(sqlOFFLINE, ref loCtrlTab);
