@@ -12,6 +12,7 @@ namespace gardenix.offline.DataAccess.Model
     /// </summary>
     public class OFFLINEEntities : DbContext
     {
+        private readonly bool ownsConnection = true;
 
         /// <summary>
         /// Accepts either a full connection string or a name=... reference to configuration.
@@ -27,6 +28,7 @@ namespace gardenix.offline.DataAccess.Model
         public OFFLINEEntities(System.Data.Common.DbConnection connection, bool contextOwnsConnection = true) 
             : base(connection, contextOwnsConnection)
         {
+            this.ownsConnection = contextOwnsConnection;
         }
 
 
@@ -44,7 +46,8 @@ namespace gardenix.offline.DataAccess.Model
                 base.Dispose(disposing);
 
                 // Cerrar la conexión
-                connection?.Dispose();
+                if (ownsConnection)
+                    connection?.Dispose();
             }
             catch (Exception)
             {
