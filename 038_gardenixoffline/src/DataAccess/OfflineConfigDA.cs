@@ -910,7 +910,7 @@ namespace gardenix.offline.DataAccess
         public void GuardarConfigSMTP(string tcConfig)
         {
             DataTable dt = new DataTable();
-            DB.SQLExec("SELECT smtpconf FROM " + DB.SQLDatabase("OFFLINE", "CFGOFFLINE"), ref dt);
+            DB.SQLExec("SELECT smtpconf FROM " + DB.SQLDatabase("OFFLINE", "CFGOFFLINE") + " WHERE termws = " + DB.SQLString(""), ref dt);
 
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -942,7 +942,7 @@ namespace gardenix.offline.DataAccess
         public void GuardarTipoConexion(string tipoConexion)
         {
             DataTable dt = new DataTable();
-            DB.SQLExec("SELECT tipomail FROM " + DB.SQLDatabase("OFFLINE", "CFGOFFLINE"), ref dt);
+            DB.SQLExec("SELECT tipomail FROM " + DB.SQLDatabase("OFFLINE", "CFGOFFLINE") + " WHERE termws = " + DB.SQLString(""), ref dt);
 
             if (dt != null && dt.Rows.Count > 0)
             {
