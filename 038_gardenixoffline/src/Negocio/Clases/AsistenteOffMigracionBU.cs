@@ -690,7 +690,7 @@ namespace gardenix.offline.Negocio.Clases
 
                     if (multconf == null)
                     {
-                        multconf = new multconf() { IDCONF = configByIdconf.idconf };
+                        multconf = new multconf() { IDCONF = configByIdconf.idconf, NOMBRE = string.Empty };
                         _offlineUnitOfWork.MultconfRepository.Insert(multconf);
                     }
 
@@ -749,7 +749,7 @@ namespace gardenix.offline.Negocio.Clases
                 {
                     var multconf = _offlineUnitOfWork.MultconfRepository.Queryable().Where(m => m.IDCONF.Equals(agrupacionDeTabrelconf.idconf)).FirstOrDefault();
 
-                    if (agrupacionDeTabrelconf.idconf <= 0 || multconf != null)
+                    if (multconf != null)
                     {
                         var cmulconf = multconf.CODIGO.TrimEnd();
 
@@ -1028,6 +1028,7 @@ namespace gardenix.offline.Negocio.Clases
             catch (Exception ex)
             {
                 _baseDA.Registrar_Error(ex);
+                throw;
             }
 
             return resultado;
@@ -1086,6 +1087,7 @@ namespace gardenix.offline.Negocio.Clases
             catch (Exception ex)
             {
                 _baseDA.Registrar_Error(ex);
+                throw;
             }
 
             return resultado;
@@ -1135,6 +1137,7 @@ namespace gardenix.offline.Negocio.Clases
             catch (Exception ex)
             {
                 _baseDA.Registrar_Error(ex);
+                throw;
             }
 
             return true;
