@@ -30,8 +30,8 @@ namespace gardenix.offline.Negocio.Clases
         private readonly IOfflineUnitOfWork _offlineUnitOfWork;
 
         /// <summary>
-        /// Lazily created shared instance. It is built with the parameterless constructor, so the
-        /// data access fields stay unset until something assigns them.
+        /// Lazily created shared instance. It is built with the data access taken from the
+        /// dependency injector.
         /// </summary>
         private static AsistenteOfflineBizRule _instance;
         public static AsistenteOfflineBizRule Instance
@@ -42,7 +42,7 @@ namespace gardenix.offline.Negocio.Clases
                 {
                     // The first read creates the instance. Later reads return the same object, so
                     // wizard state carries over between panels.
-                    _instance = new AsistenteOfflineBizRule();
+                    _instance = new AsistenteOfflineBizRule(DependencyInjector.Instance.Retrieve<IAsistenteOfflineDA>());
                 }
 
                 return _instance;
@@ -373,10 +373,7 @@ namespace gardenix.offline.Negocio.Clases
                 switch (variable)
                 {
                     case "TIPOOFFLINE":
-                    // Both variable names set the offline type. Anything other than CENTRAL,
-                    // including FTP or SKYDRIVE from TIPOCOMUNICACION, means branch. The result
-                    // therefore depends on which of the two rows comes last.
-                    case "TIPOCOMUNICACION":
+                        // Anything other than CENTRAL means branch.
                         string tipo = item["VALOR"].ToString().Trim().ToUpper();
 
                         if (tipo == "CENTRAL")
@@ -388,6 +385,10 @@ namespace gardenix.offline.Negocio.Clases
                             this.TipoOffline = 2;
                         }
 
+                        break;
+
+                    case "TIPOCOMUNICACION":
+                        this.TipoComunicacion = (item["VALOR"].ToString().Trim().ToUpper() == "SKYDRIVE") ? 1 : 2;
                         break;
 
                     case "CODIGOSUCURSAL":
