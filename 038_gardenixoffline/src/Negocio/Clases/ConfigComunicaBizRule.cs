@@ -159,8 +159,9 @@ namespace gardenix.offline.Negocio.Clases
             catch (Exception e1)
             {
                 brinoria.db.DB.Registrar_Error(e1);
+                return false;
             }
-            // Exceptions are logged and then true is returned, so callers cannot tell a failed
+            // Exceptions are logged and then false is returned, so callers can tell a failed
             // save from a successful one.
             return true;
         }
