@@ -66,7 +66,8 @@ namespace gardenix.offline.Negocio.Clases
                                 " WHERE EMPRESA = " + DB.SQLString(r.Field<string>("EMPRESA"), 0, ' ', false) +
                                 " AND ALMACEN = " + DB.SQLString(r.Field<string>("ALMACEN"), 0, ' ', false) +
                                 " AND FECHA = " + DB.SQLString(tdFechaMaxima, 0, ' ', false) +
-                                " AND DOCUMENTO = " + DB.SQLString(sDocumento, 0, ' ', false));
+                                " AND DOCUMENTO = " + DB.SQLString(sDocumento, 0, ' ', false) +
+                                " AND LINIA = " + DB.SQLString(Convert.ToInt32(r["LINIA"]), 0, ' ', false));
                             }
 
                             // Same write-back for the lot lines of the previous group, before
@@ -162,7 +163,8 @@ namespace gardenix.offline.Negocio.Clases
                     " WHERE EMPRESA = " + DB.SQLString(r.Field<string>("EMPRESA"), 0, ' ', false) +
                     " AND ALMACEN = " + DB.SQLString(r.Field<string>("ALMACEN"), 0, ' ', false) +
                     " AND FECHA = " + DB.SQLString(tdFechaMaxima, 0, ' ', false) +
-                    " AND DOCUMENTO = " + DB.SQLString(sDocumento, 0, ' ', false));
+                    " AND DOCUMENTO = " + DB.SQLString(sDocumento, 0, ' ', false) +
+                    " AND LINIA = " + DB.SQLString(Convert.ToInt32(r["LINIA"]), 0, ' ', false));
                 }
 
                 // Writes back the lot lines of the last group; the loop above only writes a group
