@@ -368,7 +368,7 @@ namespace gardenix.offline.Negocio.Clases
                                           $@" INNER JOIN (" +
                                           $@" SELECT b.empresa, b.albaran, b.letra " +
                                           $@" FROM [{_cRaizDataBaseTemporal}{cDBSecun}].dbo.[_Secundaria] b " +
-                                          $@" INNER JOIN [{_cRaizDataBaseTemporal}{cDBSecun}].dbo.[_Principal] a ON A.EMPRESA = B.EMPRESA And A.NUMERO = B.ALBARAN {(registro._Clave == "FACTURAS" ? " AND A.LETRA = B.LETRA " : "")} " +
+                                          $@" INNER JOIN [{_cRaizDataBaseTemporal}{cDBPrive}].dbo.[_Principal] a ON A.EMPRESA = B.EMPRESA And A.NUMERO = B.ALBARAN {(registro._Clave == "FACTURAS" ? " AND A.LETRA = B.LETRA " : "")} " +
                                           $@" ) b " +
                                           $@" ON A.EMPRESA = B.EMPRESA AND A.ALBARAN = B.ALBARAN {(registro._Clave == "FACTURAS" ? " AND A.LETRA = B.LETRA " : "")}";
                             DB.SQLExec(cSql);
