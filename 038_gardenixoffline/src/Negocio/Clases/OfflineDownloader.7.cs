@@ -161,8 +161,8 @@ namespace gardenix.offline.Negocio.Clases
         #region TABLAS INTERNAS
         /// <summary>
         /// Dispatches the secondary table's merge. For ASIENTOS, each linked table with a
-        /// configured field is merged against the entry list in ldtData. Every call trims ldtData
-        /// in place, so later calls see only the columns left by earlier ones.
+        /// configured field is merged against the entry list in ldtData. Each call trims its own
+        /// copy of ldtData, so later calls still see all of its columns.
         /// </summary>
         private static void TratamientoEspecialTablas(OfflineDatosComunicaciones datos, RegistroTabRel registro, DataTable ldtData, ILog_comoffRepository logRepository)
         {
@@ -200,8 +200,8 @@ namespace gardenix.offline.Negocio.Clases
 
                 if (!String.IsNullOrWhiteSpace(registro._Eos))
                 {
-                    // ldtData has already been trimmed by the earlier calls, so fields that were
-                    // removed are no longer available here.
+                    // The earlier calls trimmed only their own copies, so ldtData still holds all
+                    // of its fields here.
                     TratamientoEspecial_ASI(registro, "EOS", registro._Eos, ldtData);
                 }
             }
@@ -441,6 +441,7 @@ namespace gardenix.offline.Negocio.Clases
             }
 
             // elimino las columnas que no interesan   
+            tdtData = tdtData.Copy();
             for (int i = tdtData.Columns.Count - 1; i >= 0; i--)
             {
                 if ((tdtData.Columns[i].ColumnName.ToLower() != "empresa") && (tdtData.Columns[i].ColumnName.ToLower() != tcCampo.ToLower()))
@@ -499,7 +500,7 @@ namespace gardenix.offline.Negocio.Clases
                     " Where Exists ( " +
                         "Select d.*" +
                         " From [" + OfflineUpAndDown._cRaizDataBaseTemporal + "GESTION" + "]" + "." + "dbo" + ".[_ASI] as d " +
-                        " Where c.EMPRESA = d.EMPRESA And c.ASI = d.ASI " +
+                        " Where c.EMPRESA = d.EMPRESA And c." + tcCampo + " = d.ASI " +
                     " ) " +
                     " ) b ON " + lcWhereOrigen;
 
