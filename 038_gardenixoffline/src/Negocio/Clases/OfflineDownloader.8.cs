@@ -1076,6 +1076,7 @@ namespace gardenix.offline.Negocio.Clases
                     {
                         if (tcTaulaLocal == "PRCLIENT")
                         {
+                            tcCampo = "CODIGO";
                             tcTextoResultado += ConstruirTextoDetalleEntero(tdtDatos, tcCampo.ToLower(), "PRCLIENT", "GESTION", tcCampo);
                         }
                         else if (tdtDatos.Columns.Contains("codigo") && tdtDatos.Columns.Contains("nombre"))
