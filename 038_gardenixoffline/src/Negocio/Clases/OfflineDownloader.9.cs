@@ -396,7 +396,7 @@ namespace gardenix.offline.Negocio.Clases {
                 $" From {DB.SQLDatabase("OFFLINE", "LOG_COMOFF")} " +
                 $" WHERE idlog = {DB.SQLString(tdIdLog)}", ref loLog);
 
-            if (loLog != null && loLog.Rows.Count > 0) {
+            if (loLog != null && loLog.Rows.Count > 0 && loLog.Rows[0]["resultado"] != DBNull.Value) {
                 return Convert.ToInt32(loLog.Rows[0]["resultado"]);
             }
 
