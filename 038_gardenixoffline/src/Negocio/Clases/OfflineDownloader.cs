@@ -524,6 +524,8 @@ namespace gardenix.offline.Negocio.Clases
       decimal porcenBarra = dt != null ? Convert.ToDecimal(dt.Rows.Count) : 99.0m;
       porcenBarra = porcenBarra == 0 ? 100 : porcenBarra;
       InicializarBarraProgreso(Convert.ToInt32(porcenBarra));
+      if (dt == null)
+        dt = new DataTable();
 
       // All "_CREATED" files are processed in a first pass, and all "_MODIFIED" files in a second
       // pass. This way every new row exists before any update is applied.
