@@ -1058,8 +1058,8 @@ namespace gardenix.offline.Negocio.Clases
 					}
 				}
 			}
-			// A zero tnValor falls into the else branch. There 0 + 0 <= 0 holds when the minutes
-			// are zero, so "10:00" plus 0 becomes "09:60".
+			// A zero tnValor falls into the else branch, where a result of zero minutes keeps
+			// the current hour.
 			if (tnValor > 0)
 			{
 				if (lnMinutos + tnValor >= 60)
@@ -1082,15 +1082,15 @@ namespace gardenix.offline.Negocio.Clases
 			}
 			else
 			{
-				if (lnMinutos + tnValor <= 0)
+				if (lnMinutos + tnValor < 0)
 				{
 					lnHora--;
 					int lnModulo;
 					// After the decrement the hour can be -1. DivRem by 24 keeps the sign of the
 					// dividend, so a negative remainder is mapped to 23. Example: "00:10" minus 15
 					// gives hour -1, mapped to 23, and minutes 10 - 15 + 60 = 55, so the result is
-					// "23:55". A result of exactly zero minutes also borrows an hour: "10:15"
-					// minus 15 gives "09:60", not "10:00".
+					// "23:55". A result of exactly zero minutes does not borrow an hour: "10:15"
+					// minus 15 gives "10:00".
 					int lnResultado = Math.DivRem(lnHora, 24, out lnModulo);
 					lnHora = lnModulo < 0 ? 23 : lnModulo;
 					lnMinutos = lnMinutos + tnValor + 60;
@@ -1314,9 +1314,9 @@ namespace gardenix.offline.Negocio.Clases
 			{
 				if (useTempDatabase)
 				{
-					// This path uses the folder name from TempFolderName as the database name.
-					// That is a full file path, not the name created by ObtenerDataBaseName.
-					DB.SQLExec("DELETE FROM " + TempFolderName + ".dbo." + tableName);
+					// This path uses the temporary database built from _cRaizDataBaseTemporal
+					// and the original database name.
+					DB.SQLExec("DELETE FROM " + _cRaizDataBaseTemporal + originalDatabaseName + ".dbo." + tableName);
 				}
 				else
 				{
@@ -1326,7 +1326,7 @@ namespace gardenix.offline.Negocio.Clases
 
 			if (useTempDatabase)
 			{
-				InsertarDatosBulkMode(tablaDatos, TempFolderName + ".dbo." + tableName);
+				InsertarDatosBulkMode(tablaDatos, _cRaizDataBaseTemporal + originalDatabaseName + ".dbo." + tableName);
 			}
 			else
 			{
