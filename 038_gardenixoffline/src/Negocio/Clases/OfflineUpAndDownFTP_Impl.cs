@@ -127,6 +127,7 @@ namespace gardenix.offline.Negocio.Clases
        
                 StreamReader reader = new StreamReader(((FtpWebResponse)reqFTP.GetResponse()).GetResponseStream());
                 string line = reader.ReadLine();
+                bool lbEncontrado = false;
                 while (!string.IsNullOrEmpty(line))
                 {
                     if (!line.StartsWith("/"))
@@ -159,11 +160,16 @@ namespace gardenix.offline.Negocio.Clases
                             System.IO.Directory.CreateDirectory(path);
                         }
                         DescargarArchivoFTP(fileName, path, true, deleteSource);
+                        lbEncontrado = true;
                         break;
                     }
                     line = reader.ReadLine();
                 }
                 reader.Close();
+                if (!lbEncontrado)
+                {
+                    return false;
+                }
             }
 
             catch (Exception ex)
