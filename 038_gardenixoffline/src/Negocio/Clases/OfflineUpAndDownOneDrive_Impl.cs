@@ -83,7 +83,7 @@ namespace gardenix.offline.Negocio.Clases
                 lofflineoff.Fichero_Descomprimir(fullLocalFileName, Path.GetDirectoryName(fullLocalFileName), false);
             }
 
-            if (deleteSource)
+            if (deleteSource && lbResult)
             {
                 _oFileDialog365._DeleteFile(oneDriveFileName);               
             }
