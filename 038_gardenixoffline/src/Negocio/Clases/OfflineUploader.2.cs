@@ -221,8 +221,8 @@ namespace gardenix.offline.Negocio.Clases
                     existeC3 = clsOfflineUtils.ExisteTablaOffline("[" + OfflineUpAndDown._cRaizDataBaseTemporal + "GESTION" + "].dbo." + "[" + "_COSTES" + "_C_PARTES" + item + "]");
 
                     // When all three partial tables exist they are merged with UNION ALL, so they
-                    // must have the same column layout and duplicates are kept. Otherwise a single
-                    // existing partial table is copied. If none exists, lcSql stays empty and the
+                    // must have the same column layout and duplicates are kept. Otherwise the
+                    // existing partial tables are merged the same way. If none exists, lcSql stays empty and the
                     // target table is left as it was.
                     if (existeC1 && existeC2 && existeC3)
                     {
@@ -244,12 +244,12 @@ namespace gardenix.offline.Negocio.Clases
                         }
                         if (existeC2)
                         {
-                            lcSql = " SELECT * INTO [" + OfflineUpAndDown._cRaizDataBaseTemporal + "GESTION" + "].dbo." + "[C_PARTES" + item + "]";
+                            lcSql += string.IsNullOrEmpty(lcSql) ? " SELECT * INTO [" + OfflineUpAndDown._cRaizDataBaseTemporal + "GESTION" + "].dbo." + "[C_PARTES" + item + "]" : " UNION ALL SELECT * ";
                             lcSql += " FROM [" + OfflineUpAndDown._cRaizDataBaseTemporal + "GESTION" + "].dbo." + "[" + "_PARTES2" + "_C_PARTES" + item + "] ";
                         }
                         if (existeC3)
                         {
-                            lcSql = " SELECT * INTO [" + OfflineUpAndDown._cRaizDataBaseTemporal + "GESTION" + "].dbo." + "[C_PARTES" + item + "]";
+                            lcSql += string.IsNullOrEmpty(lcSql) ? " SELECT * INTO [" + OfflineUpAndDown._cRaizDataBaseTemporal + "GESTION" + "].dbo." + "[C_PARTES" + item + "]" : " UNION ALL SELECT * ";
                             lcSql += " FROM [" + OfflineUpAndDown._cRaizDataBaseTemporal + "GESTION" + "].dbo." + "[" + "_COSTES" + "_C_PARTES" + item + "] ";
                         }
                     }
@@ -292,12 +292,12 @@ namespace gardenix.offline.Negocio.Clases
                         }
                         if (existeD2)
                         {
-                            lcSql = " SELECT * INTO [" + OfflineUpAndDown._cRaizDataBaseTemporal + "GESTION" + "].dbo." + "[D_PARTES" + item + "]";
+                            lcSql += string.IsNullOrEmpty(lcSql) ? " SELECT * INTO [" + OfflineUpAndDown._cRaizDataBaseTemporal + "GESTION" + "].dbo." + "[D_PARTES" + item + "]" : " UNION ALL SELECT * ";
                             lcSql += " FROM [" + OfflineUpAndDown._cRaizDataBaseTemporal + "GESTION" + "].dbo." + "[" + "_PARTES2" + "_D_PARTES" + item + "] ";
                         }
                         if (existeD3)
                         {
-                            lcSql = " SELECT * INTO [" + OfflineUpAndDown._cRaizDataBaseTemporal + "GESTION" + "].dbo." + "[D_PARTES" + item + "]";
+                            lcSql += string.IsNullOrEmpty(lcSql) ? " SELECT * INTO [" + OfflineUpAndDown._cRaizDataBaseTemporal + "GESTION" + "].dbo." + "[D_PARTES" + item + "]" : " UNION ALL SELECT * ";
                             lcSql += " FROM [" + OfflineUpAndDown._cRaizDataBaseTemporal + "GESTION" + "].dbo." + "[" + "_COSTES" + "_D_PARTES" + item + "] ";
                         }
                     }
