@@ -310,7 +310,17 @@ namespace gardenix.offline.Negocio.Clases
                         CrearDataTable(registro._DBSecundaria, _cRaizDataBaseTemporal);
                     }
                     lcSql = $@" SELECT b.* {"INTO ["}{_cRaizDataBaseTemporal}{registro._DBSecundaria}{"].dbo.["}{registro._TablaSecundaria}{registro._Sufijo}{"]" + tcSql + lcCondicion}";
-                    brinoria.db.DB.SQLExec(lcSql);
+                    if (!brinoria.db.DB.SQLExec(lcSql))
+                    {
+                        Log_comoffDto MyLogDto = logRepository.GetDto(datos);
+
+                        MyLogDto.TipoDato = lcTipoDatos;
+                        MyLogDto.Resultado = 3;
+                        MyLogDto.Detalle = $@"{"No se ha podido ejecutar la instrucción "}{lcSql}{"."}";
+                        logRepository.Insert(MyLogDto);
+
+                        return;
+                    }
                 }
 
                 // These steps run only when rows were found, after the rows are in the temporary
