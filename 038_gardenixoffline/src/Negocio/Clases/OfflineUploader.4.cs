@@ -431,6 +431,10 @@ namespace gardenix.offline.Negocio.Clases
             // _DBPrincipal. A record whose secondary DB is not GESTION skips all of this.
             if (!registro._Sobreescribir && registro._DBSecundaria == "GESTION")
             {
+                // A header is staged only the first time one of its lines is found.
+                HashSet<string> lstPedidos = new HashSet<string>();
+                HashSet<string> lstDepositos = new HashSet<string>();
+                HashSet<string> lstPresupuestos = new HashSet<string>();
                 //---- Pedidos
                 //Cabeceras
                 dtAnuladas = new DataTable();
@@ -452,7 +456,7 @@ namespace gardenix.offline.Negocio.Clases
                            + " AND NUMERO + LETRA = " + DB.SQLString(dr.Field<string>("doc_num"));
                     DB.SQLExec(cQuery, ref dtCabe);
 
-                    if (dtCabe != null && dtCabe.Rows.Count > 0)
+                    if (dtCabe != null && dtCabe.Rows.Count > 0 && lstPedidos.Add(dr.Field<string>("empresa") + "|" + dr.Field<string>("doc_num")))
                     {
                         ComprobarTablaTemporalSQL(registro, "GESTION", "C_PEDIVE", "_ESPECIAL");
                         InsertarDatosBulkMode(dtCabe, "[" + _cRaizDataBaseTemporal + "GESTION].dbo.[C_PEDIVE_ESPECIAL]");
@@ -493,7 +497,7 @@ namespace gardenix.offline.Negocio.Clases
                            + " WHERE EMPRESA = " + DB.SQLString(dr.Field<string>("empresa"))
                            + " AND NUMERO + LETRA = " + DB.SQLString(dr.Field<string>("doc_num"));
                     DB.SQLExec(cQuery, ref dtCabe);
-                    if (dtCabe != null && dtCabe.Rows.Count > 0)
+                    if (dtCabe != null && dtCabe.Rows.Count > 0 && lstDepositos.Add(dr.Field<string>("empresa") + "|" + dr.Field<string>("doc_num")))
                     {
                         ComprobarTablaTemporalSQL(registro, "GESTION", "C_ALBDEP", "_ESPECIAL");
                         InsertarDatosBulkMode(dtCabe, "[" + _cRaizDataBaseTemporal + "GESTION].dbo.[C_ALBDEP_ESPECIAL]");
@@ -534,7 +538,7 @@ namespace gardenix.offline.Negocio.Clases
                            + " WHERE EMPRESA = " + DB.SQLString(dr.Field<string>("empresa"))
                            + " AND NUMERO + LETRA = " + DB.SQLString(dr.Field<string>("doc_num"));
                     DB.SQLExec(cQuery, ref dtCabe);
-                    if (dtCabe != null && dtCabe.Rows.Count > 0)
+                    if (dtCabe != null && dtCabe.Rows.Count > 0 && lstPresupuestos.Add(dr.Field<string>("empresa") + "|" + dr.Field<string>("doc_num")))
                     {
                         ComprobarTablaTemporalSQL(registro, "GESTION", "C_PRESUV", "_ESPECIAL");
                         InsertarDatosBulkMode(dtCabe, "[" + _cRaizDataBaseTemporal + "GESTION].dbo.[C_PRESUV_ESPECIAL]");

@@ -31,6 +31,8 @@ namespace gardenix.offline.Negocio.Clases
                     // 'Comprobar si hay pedidos de venta en el fichero de albaranes de compra, para los relacionamos. 
                     DataTable dtAlbaranes = new DataTable();
                     string lcListCampos = string.Empty;
+                    HashSet<string> lstPedidos = new HashSet<string>();
+                    HashSet<string> lstDepcom = new HashSet<string>();
                     DB.SQLExec($" SELECT DISTINCT empresa, doc_num, doc_lin " +
                                 $" FROM [{_cRaizDataBaseTemporal}GESTION].[dbo].[D_ALBCOM{registro._Sufijo}] WHERE DOC = 1 ", ref dtAlbaranes);
                     foreach (DataRow albaran in dtAlbaranes.Rows)
@@ -38,13 +40,12 @@ namespace gardenix.offline.Negocio.Clases
                         //  COMPROBAR EN LA CABECERA
                         DataTable dtPedico = new DataTable();
                         // Every delivery-note line of the same order runs this query again. The
-                        // header can therefore be inserted into C_PEDICO_ESPECIAL once for each
-                        // line that references it.
+                        // header is inserted into C_PEDICO_ESPECIAL only the first time it is found.
                         DB.SQLExec($" SELECT *  " +
                            $" FROM {DB.SQLDatabase("GESTION", "C_PEDICO")} " +
                            $" WHERE EMPRESA = {DB.SQLString(albaran.Field<string>("empresa"))} " +
                            $" AND NUMERO = {DB.SQLString(albaran.Field<string>("doc_num"))} ", ref dtPedico);
-                        if (dtPedico != null && dtPedico.Rows.Count > 0)
+                        if (dtPedico != null && dtPedico.Rows.Count > 0 && lstPedidos.Add(albaran.Field<string>("empresa") + "|" + albaran.Field<string>("doc_num")))
                         {
                             ComprobarTablaTemporalSQL(registro, "GESTION", "C_PEDICO", "_ESPECIAL");
                             InsertarDatosBulkMode(dtPedico, $"[{_cRaizDataBaseTemporal}GESTION].dbo.[C_PEDICO_ESPECIAL]");
@@ -77,7 +78,7 @@ namespace gardenix.offline.Negocio.Clases
                            $" FROM {DB.SQLDatabase("GESTION", "C_DEPCOM")} " +
                            $" WHERE EMPRESA = {DB.SQLString(albaran.Field<string>("empresa"))} " +
                            $" AND NUMERO = {DB.SQLString(albaran.Field<string>("doc_num"))} ", ref dtDepcom);
-                        if (dtDepcom != null && dtDepcom.Rows.Count > 0)
+                        if (dtDepcom != null && dtDepcom.Rows.Count > 0 && lstDepcom.Add(albaran.Field<string>("empresa") + "|" + albaran.Field<string>("doc_num")))
                         {
                             ComprobarTablaTemporalSQL(registro, "GESTION", "C_DEPCOM", "_ESPECIAL");
                             InsertarDatosBulkMode(dtDepcom, $"[{_cRaizDataBaseTemporal}GESTION].dbo.[C_DEPCOM_ESPECIAL]");
@@ -189,8 +190,7 @@ namespace gardenix.offline.Negocio.Clases
         /// <summary>
         /// Runs only when the secondary temporary table exists. Purchase series rows are copied
         /// whose SERIE equals the column named by registro._Compras. The join reads the secondary
-        /// table from the principal database name, so both names have to resolve to the same
-        /// temporary database.
+        /// table from the secondary temporary database.
         /// </summary>
         private static void TratamientoEspecial_Compras(RegistroTabRel registro, OfflineDatosComunicaciones datos)
         {
@@ -200,7 +200,7 @@ namespace gardenix.offline.Negocio.Clases
                 ComprobarTablaTemporalSQL(registro, "COMUNES", "COMPRAS");
                 DB.SQLExec($" SELECT A.*  " +
                             $" FROM {DB.SQLDatabase("COMUNES", "COMPRAS")} A " +
-                            $" INNER JOIN [{_cRaizDataBaseTemporal}{registro._DBPrincipal}].dbo.[{registro._TablaSecundaria}{registro._Sufijo}] B " +
+                            $" INNER JOIN [{_cRaizDataBaseTemporal}{registro._DBSecundaria}].dbo.[{registro._TablaSecundaria}{registro._Sufijo}] B " +
                             $" ON A.SERIE = B.{registro._Compras}", ref dtSecundaria);
                 if (dtSecundaria != null && dtSecundaria.Rows.Count > 0)
                 {
@@ -451,17 +451,16 @@ namespace gardenix.offline.Negocio.Clases
             DataTable dtIVA = new DataTable();
             string lctabla = registro._TablaSecundaria == "PREVIS" ? "IVASOPOR" : "IVAREPER";
 
-            // The VAT step runs only when the temporary VAT table for this suffix already exists.
-            // It reloads the full real rows for the ASI values already present, so the table can
-            // end up holding the same rows twice.
-            if (clsOfflineUtils.ExisteTablaOffline($"[{_cRaizDataBaseTemporal}GESTION].dbo.[{lctabla}{registro._Sufijo}]"))
+            // The VAT step runs only when the temporary secondary table for this suffix exists.
+            // It loads the real VAT rows for the ASI values of the forecasts being sent.
+            if (clsOfflineUtils.ExisteTablaOffline($"[{_cRaizDataBaseTemporal}{registro._DBSecundaria}].dbo.[{registro._TablaSecundaria}{registro._Sufijo}]"))
             {
                 DB.SQLExec(
                                 $" Select A.*  " +
                                 $" From {DB.SQLDatabase("GESTION", lctabla)} as A" +
                                 $"  Where Exists (" +
                                 $"  Select B.*" +
-                                $"  From [{_cRaizDataBaseTemporal}GESTION].dbo.{lctabla}{registro._Sufijo} as B" +
+                                $"  From [{_cRaizDataBaseTemporal}{registro._DBSecundaria}].dbo.{registro._TablaSecundaria}{registro._Sufijo} as B" +
                                 $"  Where A.EMPRESA=B.EMPRESA And A.ASI = B.ASI" +
                                 $" )", ref dtIVA);
                 if (dtIVA != null && dtIVA.Rows.Count > 0)
