@@ -135,7 +135,7 @@ namespace gardenix.offline.Negocio.Clases
                         case "C_ALBCOM":
                         case "PEDINT_C":
 
-                            ConstruirTextoDetalleEspecial(tdtDatos, "empresa",
+                            lcMensaje += ConstruirTextoDetalleEspecial(tdtDatos, "empresa",
                                 "numero", "", "numero");
                             break;
                         case "STOCKINI":
@@ -146,12 +146,12 @@ namespace gardenix.offline.Negocio.Clases
                         case "C_ALBVEN":
                         case "C_ALBDEP":
 
-                            ConstruirTextoDetalleEspecial(tdtDatos, "empresa",
+                            lcMensaje += ConstruirTextoDetalleEspecial(tdtDatos, "empresa",
                                 "letra", "numero", "numero");
                             break;
                         case "REGULARI":
 
-                            ConstruirTextoDetalleEspecial(tdtDatos, "empresa",
+                            lcMensaje += ConstruirTextoDetalleEspecial(tdtDatos, "empresa",
                                 "documento", "", "documento");
                             break;
                     }
