@@ -112,6 +112,9 @@ namespace gardenix.offline.Negocio.Clases
                                           row.Field<Int32>("linea") + ", " +
                                           DB.SQLString(lnOrigen) + ", " +
                                           DB.SQLString(tnId) + ")";
+                        lcComplementosJoin = " INNER JOIN " + DB.SQLDatabase(_bd, _tabla) + " B ON A.CLIENTE = B.CLIENTE AND A.ARTICULO = B.ARTICULO AND A.FAMILIA = B.FAMILIA " +
+                                        " AND A.SUBFAMILIA = B.SUBFAMILIA AND A.MARCA = B.MARCA AND A.ACTIVIDAD = B.ACTIVIDAD AND A.TARIFA = B.TARIFA " +
+                                        " AND A.CATALOGO = B.CATALOGO AND A.LINEA = B.LINEA ";
                         break;
                     case "ASIENTOS":
                         // Accounting lines are identified by company, entry number and line within
