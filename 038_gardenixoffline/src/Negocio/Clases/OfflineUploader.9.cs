@@ -221,8 +221,9 @@ namespace gardenix.offline.Negocio.Clases
 					{
 						String lcArchivoMd5 = "";
 						// The control value is the server's md5 of the Base64 text of the full
-						// source path, not of the file bytes.
-						String lcFileInBase64 = Convert.ToBase64String(Encoding.UTF8.GetBytes(lcNombreCompleto));
+						// source path, its last write time and its size, so an edited file changes it.
+						FileInfo loFileInfo = new FileInfo(lcNombreCompleto);
+						String lcFileInBase64 = Convert.ToBase64String(Encoding.UTF8.GetBytes(lcNombreCompleto + "|" + loFileInfo.LastWriteTimeUtc.Ticks.ToString() + "|" + loFileInfo.Length.ToString()));
 						try
 						{
 							DataRow[] ldrExistentes = ldtDestino.Select(lcWhere);
