@@ -150,6 +150,9 @@ namespace gardenix.offline.Negocio.Clases
         /// <param name="tdFechaMax">Fecha Final del periodo de envío</param>
         internal static bool Upload_Offline_Files(clsOfflineUtils.ReportProgress progressReporter, DateTime tdFechaConf, DateTime tdFechaMin, DateTime tdFechaMax, string tcSucursal, bool tlImagenes, bool tlAnterior, bool isCentral, int idConf, bool tlInicial = false, Dictionary<int, bool> prioridades = null)
         {
+            // Without the priorities argument the send goes on with none.
+            prioridades = prioridades ?? new Dictionary<int, bool>();
+
             // Detach before attach, as in Upload_Control_Files, to keep exactly one subscription
             // of each handler.
             _Mostrar_Progreso_Async -= OfflineUploader__Mostrar_Progreso_Async;
