@@ -112,10 +112,9 @@ namespace gardenix.offline.Negocio.Clases
                     // and Prioridad stays as loaded.
                     if (configini.ContainsKey(aux)   )
                     {
-                        // Only "Sucursal" maps to 1; "Central" also maps to 0, so Prioridad ends
-                        // up "Ambos" because valores is indexed by prio, still 0.
-                        tabrelnet._prioridad = configini[aux] == "Sucursal" ? 1 : 0;
-                        tabrelnet.Prioridad = valores[prio];
+                        // The default owner text is mapped to its index in valores.
+                        tabrelnet._prioridad = Array.IndexOf(valores, configini[aux]);
+                        tabrelnet.Prioridad = valores[tabrelnet._prioridad];
                     }
                 }
                 else
@@ -315,12 +314,13 @@ namespace gardenix.offline.Negocio.Clases
                     miPrio.CTRL_DATOS = Array.IndexOf(valoresExt, nva);
                     _offlineUnitOfWork.PrioridadRepository.Update(miPrio);
 
-                    // Hidden groups that share the key take the same control owner as the visible
-                    // one.
+                    // Hidden groups that share the key and already have a row take the same
+                    // control owner as the visible one.
                     var relators = dtTabrelnet.Where(t => t.Clave == clave && !t.Visible);
                     foreach (var rela in relators)
                     {
                         miPrio = _offlineUnitOfWork.PrioridadRepository.GetByPk(rela.Id);
+                        if (miPrio == null) continue;
 
                         miPrio.CTRL_DATOS = Array.IndexOf(valoresExt, nva);
                         _offlineUnitOfWork.PrioridadRepository.Update(miPrio);
