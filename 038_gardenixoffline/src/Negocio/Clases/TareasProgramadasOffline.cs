@@ -75,9 +75,8 @@ namespace gardenix.offline.Negocio.Clases
                         BorrarTarea(detalle.Nombre);
                     }
 
-                    // After the first failure, && short-circuits and the remaining tasks are not
-                    // created.
-                    resultado = resultado && CrearTarea(detalle, Configuracion);
+                    // Every task is created even after a failure; the result keeps any failure.
+                    resultado = CrearTarea(detalle, Configuracion) && resultado;
                 }
             }
             else
