@@ -79,6 +79,7 @@ namespace gardenix.offline.Negocio.Documentos
                 }
                 else
                 {
+                    bSoloLectura = false;
                     esRevisarTablaControlOk = false;
                     _ControlBorradosDocumentos = false;
                 }

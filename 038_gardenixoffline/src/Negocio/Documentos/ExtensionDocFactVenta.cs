@@ -93,6 +93,7 @@ namespace gardenix.offline.Negocio.Documentos {
 
             if (llCorrecto)
             {
+                bSoloLectura = false;
                 // idTabrel is set by the control table lookup only when a control row exists;
                 // otherwise it keeps its previous value, which is then used in the document
                 // control check below.
