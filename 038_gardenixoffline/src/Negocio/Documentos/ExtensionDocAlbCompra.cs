@@ -67,6 +67,8 @@ namespace gardenix.offline.Negocio.Documentos
 
                 List<string> listDocTypes = new List<string>() { bFactura ? "76" : "63" };
 
+                bSoloLectura = false;
+
                 if(_offlineConfig.CondicionPrioridadDocumentos(listDocTypes))
                 {
                     bSoloLectura = _offlineConfig.RevisarTablaControl(tablaExtendida, tcEmpresa, tcNumero, "Proveedor", tcProveedor);
@@ -75,6 +77,7 @@ namespace gardenix.offline.Negocio.Documentos
                 // These fields are reset on every load so that state left from a previously loaded
                 // note does not carry over.
                 _ControlBorradosTablaControl = false;
+                _ControlBorrados = false;
 
                 lisGiros = new List<LineaGiro>();
 
@@ -268,9 +271,13 @@ namespace gardenix.offline.Negocio.Documentos
         private DataAccess.IExtensionDocLineaDA _extensionDonAlbCompraLineaDA;
         private readonly string cEjercicio = string.Empty;
         /// <summary>
-        /// Lot or serial codes captured after the last save of this line.
+        /// Lot codes captured after the last save of this line.
         /// </summary>
         private List<string> lisPropiedades = new List<string>();
+        /// <summary>
+        /// Serial codes captured after the last save of this line.
+        /// </summary>
+        private List<string> lisSeries = new List<string>();
 
         private gardenix.offline.Negocio.Clases.OfflineConfig _offlineConfig = DependencyInjector.Instance.Retrieve<gardenix.offline.Negocio.Clases.OfflineConfig>();
 
@@ -376,7 +383,7 @@ namespace gardenix.offline.Negocio.Documentos
             // and a single COMSER record for each removed serial.
             if (_eBeforeAfter == TipoExecute.Before)
             {
-                if (lisPropiedades.Count > 0)
+                if (lisSeries.Count > 0)
                 {
                     tablaSeries = _extensionDonAlbCompraLineaDA.GetSeries(cEjercicio, _LineaDocumento._Empresa, _LineaDocumento._Numero, ((IDocCompraLin)_LineaDocumento)._Proveedor, _LineaDocumento._LineaReal, DataAccess.Documento.AlbaranCompra);
 
@@ -386,7 +393,7 @@ namespace gardenix.offline.Negocio.Documentos
 
                     int orden = _offlineConfig.GetNewOrdenDeleteNet(tabla);
 
-                    foreach (string prop in lisPropiedades)
+                    foreach (string prop in lisSeries)
                     {
                         // Single quotes are doubled so that a serial containing an apostrophe
                         // stays a valid DataTable.Select filter.
@@ -408,13 +415,13 @@ namespace gardenix.offline.Negocio.Documentos
             {
                 // The snapshot is refreshed after the save so that it becomes the baseline for the
                 // next Before phase.
-                lisPropiedades.Clear();
+                lisSeries.Clear();
 
                 tablaSeries = _extensionDonAlbCompraLineaDA.GetSeries(cEjercicio, _LineaDocumento._Empresa, _LineaDocumento._Numero, ((IDocCompraLin)_LineaDocumento)._Proveedor, _LineaDocumento._LineaReal, DataAccess.Documento.AlbaranCompra);
 
                 foreach (DataRow row in tablaSeries.Rows)
                 {
-                    lisPropiedades.Add(row["serie"].ToString());
+                    lisSeries.Add(row["serie"].ToString());
                 }
             }
         }
