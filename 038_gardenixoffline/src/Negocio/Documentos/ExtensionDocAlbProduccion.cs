@@ -19,6 +19,7 @@ namespace gardenix.offline.Negocio.Documentos
 
         //LOTES Y SERIES
         private Dictionary<int, List<string>> DicPropiedades = new Dictionary<int, List<string>>();
+        private Dictionary<int, List<string>> DicPropiedadesSeries = new Dictionary<int, List<string>>();
         private List<string> LisCabeceraSeries = new List<string>();
         private List<string> LisCabeceraLotes = new List<string>();
         protected internal string _DeleteNetID = string.Empty;
@@ -267,8 +268,8 @@ namespace gardenix.offline.Negocio.Documentos
             if (_eBeforeAfter == brinoria.interficies.TipoExecute.Before)
             {
                 List<string> lista = new List<string>();
-                if (DicPropiedades.ContainsKey(toLinia._LineaReal))
-                { lista = DicPropiedades[toLinia._LineaReal]; }
+                if (DicPropiedadesSeries.ContainsKey(toLinia._LineaReal))
+                { lista = DicPropiedadesSeries[toLinia._LineaReal]; }
 
                 if (lista.Count > 0)
                 {
@@ -295,14 +296,14 @@ namespace gardenix.offline.Negocio.Documentos
             }
             else
             {
-                if (DicPropiedades.ContainsKey(toLinia._LineaReal))
-                { DicPropiedades[toLinia._LineaReal].Clear(); }
-                else { DicPropiedades.Add(toLinia._LineaReal, new List<string>()); }
+                if (DicPropiedadesSeries.ContainsKey(toLinia._LineaReal))
+                { DicPropiedadesSeries[toLinia._LineaReal].Clear(); }
+                else { DicPropiedadesSeries.Add(toLinia._LineaReal, new List<string>()); }
 
                 System.Data.DataTable dtLotes = _extensionDocLineaDA.GetSeries("", toLinia._Empresa, toLinia._Numero, "", toLinia._LineaReal, DataAccess.Documento.AlbaranProduccion);
                 foreach (System.Data.DataRow oRowRes in dtLotes.Rows)
                 {
-                    DicPropiedades[toLinia._LineaReal].Add(oRowRes["serie"].ToString());
+                    DicPropiedadesSeries[toLinia._LineaReal].Add(oRowRes["serie"].ToString());
                 }
             }
         }
@@ -407,11 +408,12 @@ namespace gardenix.offline.Negocio.Documentos
                 if (e.BeforeAfter == brinoria.interficies.TipoExecute.After)
                 {
                     // _TipoBorrado is set to 0 only while a single removed line is recorded, then
-                    // set back to 2. That is the value _Delete writes for a whole-note removal, so
+                    // set back to its previous value. _Delete writes 2 for a whole-note removal, so
                     // the records can be told apart.
+                    int tipoPrevio = _TipoBorrado;
                     _TipoBorrado = 0;
                     GestionarLineasBorradas();
-                    _TipoBorrado = 2;
+                    _TipoBorrado = tipoPrevio;
                 }
                 else
                 {
