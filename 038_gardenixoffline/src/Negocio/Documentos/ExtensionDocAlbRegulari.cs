@@ -54,6 +54,8 @@ namespace gardenix.offline.Negocio.Documentos
                 {
                     //ARTÍCULOS "ANULADOS", que solo se pueden hacer ENTRADAS de producto, es decir cargarlos en el almacén no por un documento de traspaso
                     List<string> lsListaReferencias = new List<string> { "66" };
+                    bSoloLectura = false;
+                    _ControlBorrados = false;
 
                     if (_Documento != null && _Documento._DocumentLineas != null && _Documento._DocumentLineas.Count > 0)
                     {
@@ -67,8 +69,7 @@ namespace gardenix.offline.Negocio.Documentos
                             ldicParams.Add("numero", _Documento._Numero);
                             ldicParams.Add("ejercicio", cEjercicio);
 
-                            // bSoloLectura keeps its previous value when this condition is false;
-                            // it is only reassigned here.
+                            // bSoloLectura is reset on every load and only set to true here.
                             bSoloLectura = _offlineConfig.RevisarTablaControl(tablaExtendida, ldicParams);
                         }
                         // Reset on every load so a previous document's state does not trigger

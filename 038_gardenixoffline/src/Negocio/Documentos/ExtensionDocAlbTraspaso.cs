@@ -55,6 +55,8 @@ namespace gardenix.offline.Negocio.Documentos
             {
                 // Both control-table checks are evaluated against this single locale code.
                 var listLocales = new List<string> { "62"};
+                bSoloLectura = false;
+                _ControlBorrados = false;
 
                 if (_Documento != null && _Documento._DocumentLineas != null && _Documento._DocumentLineas.Count > 0)
                 {

@@ -44,6 +44,8 @@ namespace gardenix.offline.Negocio.Documentos
             if (bReturn && _eBeforeAfter == TipoExecute.Before)
             {
                 List<string> LstFormPriori = new List<string> { "223" };
+                bSoloLectura = false;
+                _ControlBorrados = false;
                 if (_Documento != null && _Documento._DocumentLineas != null && _Documento._DocumentLineas.Count > 0)
                 {
                     if (_offlineConfig.CondicionPrioridadDocumentos(LstFormPriori))
