@@ -23,6 +23,7 @@ namespace gardenix.offline.Negocio.Documentos
 
         //Gestionar lotes/series
         Dictionary<int, List<string>> DicPropiedades = new Dictionary<int, List<string>>();
+        Dictionary<int, List<string>> DicPropiedadesSeries = new Dictionary<int, List<string>>();
         List<string> LisCabeceraSeries = new List<string>();
         List<string> LisCabeceraLotes = new List<string>();
 
@@ -252,9 +253,9 @@ namespace gardenix.offline.Negocio.Documentos
             if (_eBeforeAfter == brinoria.interficies.TipoExecute.Before)
             {
                 List<string> lisNuevasSeries = new List<string>();
-                if (DicPropiedades.ContainsKey(toLinia._LineaReal))
+                if (DicPropiedadesSeries.ContainsKey(toLinia._LineaReal))
                 {
-                    lisNuevasSeries = DicPropiedades[toLinia._LineaReal];
+                    lisNuevasSeries = DicPropiedadesSeries[toLinia._LineaReal];
                 }
 
                 if (lisNuevasSeries.Count > 0)
@@ -277,19 +278,19 @@ namespace gardenix.offline.Negocio.Documentos
             }
             else
             {
-                if (DicPropiedades.ContainsKey(toLinia._LineaReal))
+                if (DicPropiedadesSeries.ContainsKey(toLinia._LineaReal))
                 {
-                    DicPropiedades[toLinia._LineaReal].Clear();
+                    DicPropiedadesSeries[toLinia._LineaReal].Clear();
                 }
                 else
                 {
-                    DicPropiedades.Add(toLinia._LineaReal, new List<string>());
+                    DicPropiedadesSeries.Add(toLinia._LineaReal, new List<string>());
                 }
 
                 DataTable dtSeries = _extensionDocLineaDA.GetSeries("", toLinia._Empresa, toLinia._Numero, "", toLinia._LineaReal, DataAccess.Documento.AlbaranTransformacion);
                 foreach (DataRow drSeries in dtSeries.Rows)
                 {
-                    DicPropiedades[toLinia._LineaReal].Add(drSeries["serie"].ToString());
+                    DicPropiedadesSeries[toLinia._LineaReal].Add(drSeries["serie"].ToString());
                 }
             }
         }
@@ -369,17 +370,18 @@ namespace gardenix.offline.Negocio.Documentos
         /// <summary>
         /// The line collection raises this twice per deleted line. Before the delete it takes a
         /// snapshot of the current line numbers. After the delete it logs the lines missing from
-        /// that snapshot. _TipoBorrado is set to 0 only while single lines are logged, then set
-        /// back to 2, which is the value _Delete uses for the whole document.
+        /// that snapshot. _TipoBorrado is set to 0 only while single lines are logged, then
+        /// restored to the value it held before, which is 2 while _Delete removes the whole document.
         /// </summary>
         private void Detalle__onDeleteItem(ref brinoria.ewbase.EventArgDeleteItem e)
         {
             if (!string.IsNullOrEmpty(((CallaBex.S50.Fabricacion.Negocio.Documentos.AlbaranTransformacion)_Mante)._Numero))
                 if (e.BeforeAfter == brinoria.interficies.TipoExecute.After)
                 {
+                    int tipoBorradoPrevio = _TipoBorrado;
                     _TipoBorrado = 0;
                     GestionarLineasBorradas();
-                    _TipoBorrado = 2;
+                    _TipoBorrado = tipoBorradoPrevio;
                 }
                 else
                 {
