@@ -59,10 +59,11 @@ namespace gardenix.offline.Negocio.Documentos
 
         private IDocumentLinea _LineaDocumento;
         /// <summary>
-        /// Lots or serials of the line being deleted. They are read in the before pass, while the
+        /// Lots (lisPropiedades) and serials (lisSeries) of the line being deleted. They are read in the before pass, while the
         /// rows still exist, and written in the after pass.
         /// </summary>
         private List<string> lisPropiedades = new List<string>();
+        private List<string> lisSeries = new List<string>();
 
 
         public ExtensionDocAlbVenta(gardenix.offline.DataAccess.IExtensionDocAlbVentaDA extensionDocAlbVentaDA)
@@ -100,6 +101,7 @@ namespace gardenix.offline.Negocio.Documentos
                 // The snapshots are reset on every successful load. This stops lists from a
                 // previously loaded note from being compared with this one.
                 _ControlBorradosTablaControl = false;
+                this._ControlBorrados = false;
 
                 this.lisEntregas = new List<string>();
                 this.lisGiros = new List<LineaGiro>();
@@ -371,15 +373,15 @@ namespace gardenix.offline.Negocio.Documentos
         {
             if (this._eBeforeAfter == TipoExecute.Before)
             {
-                this.lisPropiedades.Clear();
+                this.lisSeries.Clear();
                 foreach (DataRow dr in this._extensionDocVentaLineaDA.GetSeries(this.cEjercicio, this._LineaDocumento._Empresa, this._LineaDocumento._Numero, this._LineaDocumento._Letra, this._LineaDocumento._LineaReal, gardenix.offline.DataAccess.Documento.AlbaranVenta).Rows)
                 {
-                    this.lisPropiedades.Add(dr["serie"].ToString());
+                    this.lisSeries.Add(dr["serie"].ToString());
                 }
             }
             else
             {
-                if (this.lisPropiedades.Count > 0)
+                if (this.lisSeries.Count > 0)
                 {
                     string txtTabla = "C_ALBVEN";
 
@@ -392,7 +394,7 @@ namespace gardenix.offline.Negocio.Documentos
                         num = OFFLINE._NumeroFactura;
                     }
 
-                    foreach (string serie in this.lisPropiedades)
+                    foreach (string serie in this.lisSeries)
                     {
                         // The serials table names its columns albaran and linea, not numero and
                         // linia.

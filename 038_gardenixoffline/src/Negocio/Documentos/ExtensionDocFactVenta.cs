@@ -110,6 +110,7 @@ namespace gardenix.offline.Negocio.Documentos {
                 // State from a previously loaded invoice is reset so deletions are never tracked
                 // against the wrong document.
                 _ControlBorradosTablaControl = false;
+                _ControlBorrados = false;
 
                 lisGiros = new List<LineaGiro>();
                 lisRefalbcli = new List<int>();
