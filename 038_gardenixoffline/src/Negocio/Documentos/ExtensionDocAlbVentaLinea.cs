@@ -27,6 +27,7 @@ namespace gardenix.offline.Negocio.Documentos
 
         //DEPENDENCIES
         List<string> lisPropiedades = new List<string>();
+        List<string> lisSeries = new List<string>();
         OfflineConfig _offlineConfig = DependencyInjector.Instance.Retrieve<OfflineConfig>();
 
         public ExtensionDocAlbVentaLinea() : base()
@@ -44,8 +45,8 @@ namespace gardenix.offline.Negocio.Documentos
             // leaves no trace for the offline copies.
             if (((ExtensionDocAlbVenta)_Parent)._ControlBorrados)
             {
-                // Batch and serial handling are independent; a line that uses both shares the
-                // single lisPropiedades list between the two passes.
+                // Batch and serial handling are independent; a line that uses both keeps batches
+                // in lisPropiedades and serials in lisSeries.
                 if ((((obveVanLin)(_LineaDocumento as obveVanLinTPV))._UsaLotes))
                 {
                     GestionarLotes();
@@ -130,7 +131,7 @@ namespace gardenix.offline.Negocio.Documentos
             DataTable dtSeries;
             if (this._eBeforeAfter == TipoExecute.Before)
             {
-                if (lisPropiedades.Count > 0)
+                if (lisSeries.Count > 0)
                 {
                     dtSeries = this._extensionDocVentaLineaDA.GetSeries(cEjercicio, this._LineaDocumento._Empresa, this._LineaDocumento._Numero, this._LineaDocumento._Letra, this._LineaDocumento._LineaReal, Documento.AlbaranVenta);
 
@@ -144,7 +145,7 @@ namespace gardenix.offline.Negocio.Documentos
                         cDocumento = OFFLINE._NumeroFactura;
                     }
 
-                    foreach (var item in lisPropiedades)
+                    foreach (var item in lisSeries)
                     {
                         // Same comparison as for batches; serial rows are matched by albaran and
                         // linea, with no period condition.
@@ -161,12 +162,12 @@ namespace gardenix.offline.Negocio.Documentos
             }
             else
             {
-                lisPropiedades.Clear();
+                lisSeries.Clear();
                 dtSeries = this._extensionDocVentaLineaDA.GetSeries(cEjercicio, this._LineaDocumento._Empresa, this._LineaDocumento._Numero, this._LineaDocumento._Letra, this._LineaDocumento._LineaReal, Documento.AlbaranVenta);
 
                 foreach (DataRow row in dtSeries.Rows)
                 {
-                    lisPropiedades.Add(row["serie"].ToString());
+                    lisSeries.Add(row["serie"].ToString());
                 }
             }
         }
