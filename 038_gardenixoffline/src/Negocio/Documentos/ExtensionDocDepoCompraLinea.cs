@@ -30,6 +30,7 @@ namespace gardenix.offline.Negocio.Documentos
 
         //DEPENDENCIES
         List<string> lisPropiedades = new List<string>();
+        List<string> lisSeries = new List<string>();
 
         OfflineConfig _offlineConfig = DependencyInjector.Instance.Retrieve<OfflineConfig>();
 
@@ -128,7 +129,7 @@ namespace gardenix.offline.Negocio.Documentos
             DataTable dtSeries;
             if (this._eBeforeAfter == TipoExecute.Before)
             {
-                if (lisPropiedades.Count > 0)
+                if (lisSeries.Count > 0)
                 {
                     dtSeries = this._extensionDocDepoCompraLinea.GetSeries(cEjercicio, this._LineaDocumento._Empresa, this._LineaDocumento._Numero, "", this._LineaDocumento._LineaReal, Documento.DepositoCompra);
 
@@ -136,7 +137,7 @@ namespace gardenix.offline.Negocio.Documentos
                     int iOrden = _offlineConfig.GetNewOrdenDeleteNet(cTable);
                     string cWhere = string.Empty;
 
-                    foreach (var item in lisPropiedades)
+                    foreach (var item in lisSeries)
                     {
                         // Removed serials get one delete each, matched on albaran and linea; no
                         // period or stock row is involved.
@@ -154,12 +155,12 @@ namespace gardenix.offline.Negocio.Documentos
             }
             else
             {
-                lisPropiedades.Clear();
+                lisSeries.Clear();
                 dtSeries = this._extensionDocDepoCompraLinea.GetSeries(cEjercicio, this._LineaDocumento._Empresa, this._LineaDocumento._Numero, "", this._LineaDocumento._LineaReal, Documento.DepositoCompra);
 
                 foreach (DataRow row in dtSeries.Rows)
                 {
-                    lisPropiedades.Add(row["serie"].ToString());
+                    lisSeries.Add(row["serie"].ToString());
                 }
             }
         }

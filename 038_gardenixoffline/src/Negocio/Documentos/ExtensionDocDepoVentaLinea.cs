@@ -26,11 +26,11 @@ namespace gardenix.offline.Negocio.Documentos
         private readonly string cEjercicio = string.Empty;
 
         /// <summary>
-        /// Holds the lot or serial numbers read before the save, for comparison after it. Lots and
-        /// series share this one list, so if a line used both, the after-save pass would compare
-        /// the combined values against each table.
+        /// Holds the lot numbers read before the save, for comparison after it; serial numbers
+        /// are kept apart in lisSeries.
         /// </summary>
         private List<string> lisPropiedades = new List<string>();
+        private List<string> lisSeries = new List<string>();
         #region COSNTRUCTORES
 
         public ExtensionDocDepoVentaLinea()
@@ -127,7 +127,7 @@ namespace gardenix.offline.Negocio.Documentos
         {
             if(this._eBeforeAfter == TipoExecute.After)
             {
-                if(lisPropiedades.Count > 0)
+                if(lisSeries.Count > 0)
                 {
                     var dados = _extensionDocDepoVentaLineaDA.GetSeries(cEjercicio, _LineaDocumento._Empresa, _LineaDocumento._Numero, _LineaDocumento._Letra, _LineaDocumento._LineaReal, Documento.DepositoVenta);
 
@@ -135,7 +135,7 @@ namespace gardenix.offline.Negocio.Documentos
                     int linea = _offlineConfig.GetNewOrdenDeleteNet(sTablaBorr);
                     string condicion = string.Empty;
 
-                    foreach(string serieInicial in lisPropiedades)
+                    foreach(string serieInicial in lisSeries)
                     {
                         // Quotes are doubled for the same reason as with lots, since the serial
                         // value is placed inside a quoted filter literal.
@@ -152,14 +152,14 @@ namespace gardenix.offline.Negocio.Documentos
             }
             else
             {
-                lisPropiedades.Clear();
+                lisSeries.Clear();
                 DataTable tablaSeries = _extensionDocDepoVentaLineaDA.GetSeries(cEjercicio, _LineaDocumento._Empresa, _LineaDocumento._Numero, _LineaDocumento._Letra, _LineaDocumento._LineaReal, Documento.DepositoVenta);
 
                 // Captures every serial present before the save; duplicates in the table are kept
                 // as separate entries.
                 foreach (DataRow serieAnyadir in tablaSeries.Rows)
                 {
-                    lisPropiedades.Add(serieAnyadir["serie"].ToString());
+                    lisSeries.Add(serieAnyadir["serie"].ToString());
                 }
             }
         }
