@@ -61,10 +61,11 @@ namespace gardenix.offline.Negocio.Documentos
         private brinoria.interficies.IDocumentLinea _LineaDocumento;
         private gardenix.offline.DataAccess.IExtensionDocLineaDA _extensionDocCompraLineaDA;
         /// <summary>
-        /// Lots or series captured in the Before phase of a line delete and consumed in the After
-        /// phase of the same delete; both helpers share this list.
+        /// Lots captured in the Before phase of a line delete and consumed in the After
+        /// phase of the same delete; series are kept apart in lisSeries.
         /// </summary>
         private List<string> lisPropiedades = new List<string>();
+        private List<string> lisSeries = new List<string>();
 
         public ExtensionDocFactCompra(brinoria.interficies.IBaseDA baseDA)
         {
@@ -286,21 +287,21 @@ namespace gardenix.offline.Negocio.Documentos
         {
             if (_eBeforeAfter == brinoria.interficies.TipoExecute.Before)
             {
-                lisPropiedades.Clear();
+                lisSeries.Clear();
                 foreach (System.Data.DataRow rowSerie in _extensionDocCompraLineaDA.GetSeries(cEjercicio, _LineaDocumento._Empresa, _LineaDocumento._Numero, (_LineaDocumento as brinoria.interficies.IDocCompraLin)._Proveedor, _LineaDocumento._LineaReal, gardenix.offline.DataAccess.Documento.AlbaranCompra).Rows)
                 {
-                    lisPropiedades.Add(rowSerie["serie"].ToString());
+                    lisSeries.Add(rowSerie["serie"].ToString());
                 }
             }
             else
             {
-                if (lisPropiedades.Count > 0)
+                if (lisSeries.Count > 0)
                 {
                     string originT = "C_ALBCOM";
                     int intOrd = _offlineConfig.GetNewOrdenDeleteNet(originT);
                     string sqlWhere = string.Empty;
                     //Recorremos la lista
-                    foreach (string serie in lisPropiedades)
+                    foreach (string serie in lisSeries)
                     {
                         sqlWhere = " Where empresa = " + _extensionDocCompraLineaDA.SQLString(_LineaDocumento._Empresa)
                                                    + " and albaran = " + _extensionDocCompraLineaDA.SQLString(_LineaDocumento._Numero, 10, ' ', true)

@@ -44,6 +44,7 @@ namespace gardenix.offline.Negocio.Documentos {
         protected internal string _DeleteNetID = string.Empty;
 
         private List<string> lisPropiedades = new List<string>();
+        private List<string> lisSeries = new List<string>();
 
         #endregion
 
@@ -395,26 +396,24 @@ namespace gardenix.offline.Negocio.Documentos {
         //Idéntico al método GestionarLotes
         private void GestionarSeries() {
 
-            // Same two-pass pattern as lots; lisPropiedades is shared, so a line with both lots
-            // and series relies on lots being queued in its After pass before series clears the
-            // list in the next Before pass.
+            // Same two-pass pattern as lots; series are kept in lisSeries, apart from the lots.
             if (_eBeforeAfter == TipoExecute.Before)
             {
-                lisPropiedades.Clear();
+                lisSeries.Clear();
                 foreach (DataRow dRow in _extensionDocVentaLineaDA.GetSeries(cEjercicio, _LineaDocumento._Empresa, _LineaDocumento._Numero, _LineaDocumento._Letra, _LineaDocumento._LineaReal, Documento.AlbaranVenta).Rows)
                 {
-                    lisPropiedades.Add(dRow["serie"].ToString());
+                    lisSeries.Add(dRow["serie"].ToString());
                 }
             }
             else
             {
-                if (lisPropiedades.Count > 0)
+                if (lisSeries.Count > 0)
                 {
                     string tabla = "C_ALBVEN";
                     int newOrden = _offlineConfig.GetNewOrdenDeleteNet(tabla);
                     string lcCondicionWhere = string.Empty;
 
-                    foreach (string serie in lisPropiedades)
+                    foreach (string serie in lisSeries)
                     {
                         lcCondicionWhere = " Where empresa = " + _extensionDocVentaLineaDA.SQLString(_LineaDocumento._Empresa) +
                                 " and albaran = " + _extensionDocVentaLineaDA.SQLString(_LineaDocumento._Numero, 10, ' ', true) +
