@@ -17,10 +17,16 @@ namespace gardenix.offline.Negocio.Documentos
         private readonly string cEjercicio = string.Empty;
 
         /// <summary>
-        /// Holds the lots or series captured in the After phase of one save and compared against in
+        /// Holds the lots captured in the After phase of one save and compared against in
         /// the Before phase of the next save.
         /// </summary>
         private List<string> lisPropiedades = new List<string>();
+
+        /// <summary>
+        /// Holds the series captured in the After phase of one save and compared against in
+        /// the Before phase of the next save.
+        /// </summary>
+        private List<string> lisSeries = new List<string>();
 
         public ExtensionDocFactCompraLinea()
         {
@@ -117,7 +123,7 @@ namespace gardenix.offline.Negocio.Documentos
             System.Data.DataTable dtSeries;
             if (_eBeforeAfter == brinoria.interficies.TipoExecute.Before)
             {
-                if (lisPropiedades.Count > 0)
+                if (lisSeries.Count > 0)
                 {
                     dtSeries = _extensionDocCompraLinea.GetSeries(cEjercicio, _LineaDocumento._Empresa, _LineaDocumento._Numero, (_LineaDocumento as brinoria.interficies.IDocCompraLin)._Proveedor, _LineaDocumento._LineaReal, gardenix.offline.DataAccess.Documento.AlbaranCompra);
 
@@ -125,7 +131,7 @@ namespace gardenix.offline.Negocio.Documentos
                     int intOrd = _offlineConfig.GetNewOrdenDeleteNet(originT);
                     string sqlWhere = string.Empty;
                     //Recorremos la lista
-                    foreach (string serie in lisPropiedades)
+                    foreach (string serie in lisSeries)
                     {
                         if (dtSeries.Select("SERIE = '" + serie.Replace("'", "''") + "'").Length == 0)
                         {
@@ -142,11 +148,11 @@ namespace gardenix.offline.Negocio.Documentos
             }
             else
             {
-                lisPropiedades.Clear();
+                lisSeries.Clear();
                 dtSeries = _extensionDocCompraLinea.GetSeries(cEjercicio, _LineaDocumento._Empresa, _LineaDocumento._Numero, (_LineaDocumento as brinoria.interficies.IDocCompraLin)._Proveedor, _LineaDocumento._LineaReal, gardenix.offline.DataAccess.Documento.AlbaranCompra);
                 foreach (System.Data.DataRow rowSerie in dtSeries.Rows)
                 {
-                    lisPropiedades.Add(rowSerie["serie"].ToString());
+                    lisSeries.Add(rowSerie["serie"].ToString());
                 }
             }
         }
