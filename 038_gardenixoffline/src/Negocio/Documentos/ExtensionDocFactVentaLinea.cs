@@ -17,6 +17,7 @@ namespace gardenix.offline.Negocio.Documentos
         private IExtensionDocLineaDA _extensionDocVentaLineaDA = null;
         private readonly string cEjercicio = string.Empty;
         private List<string> lisPropiedades = new List<string>();
+        private List<string> lisPropiedadesSeries = new List<string>();
 
         public ExtensionDocFactVentaLinea()
         {
@@ -104,13 +105,13 @@ namespace gardenix.offline.Negocio.Documentos
             DataTable dt;
             if (this._eBeforeAfter == TipoExecute.Before)
             {
-                if (lisPropiedades.Count > 0)
+                if (lisPropiedadesSeries.Count > 0)
                 {
                     dt = _extensionDocVentaLineaDA.GetSeries(cEjercicio, _LineaDocumento._Empresa, _LineaDocumento._Numero, _LineaDocumento._Letra, _LineaDocumento._LineaReal, Documento.AlbaranVenta);
                     string table = "FACTURAS";
                     int orden = _offlineConfig.GetNewOrdenDeleteNet(table);
                     string sql = string.Empty;
-                    foreach (string item in lisPropiedades)
+                    foreach (string item in lisPropiedadesSeries)
                     {
                         if (dt.Select("SERIE = '" + item.Replace("'", "''") + "'").Length == 0)
                         {
@@ -125,11 +126,11 @@ namespace gardenix.offline.Negocio.Documentos
             }
             else
             {
-                lisPropiedades.Clear();
+                lisPropiedadesSeries.Clear();
                 dt = _extensionDocVentaLineaDA.GetSeries(cEjercicio, _LineaDocumento._Empresa, _LineaDocumento._Numero, _LineaDocumento._Letra, _LineaDocumento._LineaReal, Documento.AlbaranVenta);
                 foreach (DataRow rw in dt.Rows)
                 {
-                    lisPropiedades.Add(rw["serie"].ToString());
+                    lisPropiedadesSeries.Add(rw["serie"].ToString());
                 }
             }
         }
