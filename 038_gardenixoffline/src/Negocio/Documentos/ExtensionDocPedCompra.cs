@@ -203,9 +203,8 @@ namespace gardenix.offline.Negocio.Documentos
                     " and numero = " + _extensionDocPedCompra.SQLString(toLineaDocumento._Numero, 10, ' ', true) +
                     " and linia = " + _extensionDocPedCompra.SQLString(toLineaDocumento._Linea);
 
-                // Line deletions use the overload without _DeleteNetID, unlike the header entry
-                // above.
-                _offlineConfig.InsertDeleteNet("C_PEDICO",
+                // Line deletions carry _DeleteNetID, like the header entry above.
+                _offlineConfig.InsertDeleteNet(_DeleteNetID, "C_PEDICO",
                     "GESTION",
                     "D_PEDICO",
                     _TipoBorrado,
