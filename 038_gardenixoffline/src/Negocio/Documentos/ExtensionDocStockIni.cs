@@ -53,6 +53,9 @@ namespace gardenix.offline.Negocio.Documentos
 				{
 					"60"
 				};
+				bSoloLectura = false;
+				_ControlBorrados = false;
+				_ControlBorradosTablaControl = false;
 				if (_Documento != null && (_Documento._DocumentLineas != null && _Documento._DocumentLineas.Count > 0))
 				{
 					if (_offlineConfig.CondicionPrioridadDocumentos(list))

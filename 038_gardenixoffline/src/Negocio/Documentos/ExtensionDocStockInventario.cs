@@ -59,6 +59,9 @@ namespace gardenix.offline.Negocio.Documentos
             if (bl && _eBeforeAfter == TipoExecute.After)
             {
                 List<string> tipoDocCierre = new List<string> {"59"};
+                bSoloLectura = false;
+                _ControlBorrados = false;
+                _ControlBorradosTablaControl = false;
 
                 if (_Documento != null && _Documento._DocumentLineas != null && _Documento._DocumentLineas.Count > 0)
                 {
@@ -116,8 +119,8 @@ namespace gardenix.offline.Negocio.Documentos
         }
 
         /// <summary>
-        /// On a save, the Before phase compares the snapshot with the lots and series stored for
-        /// each line and writes a delete for each one that is gone. The After phase then takes a
+        /// On a save, the After phase compares the snapshot with the lots and series stored for
+        /// each line and writes a delete for each one that is gone. It then takes a
         /// new snapshot for the next save.
         /// </summary>
         public override bool _Save()
@@ -283,8 +286,8 @@ namespace gardenix.offline.Negocio.Documentos
         }
 
         /// <summary>
-        /// What this does depends on the phase. In the Before phase it writes deletes for missing
-        /// lots and series. In the After phase it refreshes the snapshots. A line can use both lots
+        /// What this does depends on the phase. In the After phase it writes deletes for missing
+        /// lots and series and then refreshes the snapshots. A line can use both lots
         /// and series.
         /// </summary>
         private void GestionarLotesSeries()
@@ -305,7 +308,7 @@ namespace gardenix.offline.Negocio.Documentos
         
         private void GestionarLotes(ArticuloStockInventario toLinia)
         {
-            if (_eBeforeAfter == TipoExecute.Before)
+            if (_eBeforeAfter == TipoExecute.After)
             {
                 List<string> lotesOriginalesTemporal = new List<string>();
 
@@ -349,7 +352,7 @@ namespace gardenix.offline.Negocio.Documentos
                     }
                 }
             }
-            else
+            if (_eBeforeAfter == TipoExecute.After)
             {
        
                 LotesIniciales(toLinia);
@@ -358,7 +361,7 @@ namespace gardenix.offline.Negocio.Documentos
         
         private void GestionarSeries(ArticuloStockInventario toLinia)
         {
-            if (_eBeforeAfter == TipoExecute.Before)
+            if (_eBeforeAfter == TipoExecute.After)
             {
                 List<string> seriesOriginalesTemporal = new List<string>();
 
@@ -394,7 +397,7 @@ namespace gardenix.offline.Negocio.Documentos
                     }
                 }
             }
-            else
+            if (_eBeforeAfter == TipoExecute.After)
             {
                 SeriesIniciales(toLinia);
             }
@@ -403,8 +406,8 @@ namespace gardenix.offline.Negocio.Documentos
         private List<string> GetSeriesFinales(ArticuloStockInventario toLinia)
         {
             List<string> lSeriesFinales = new List<string>();
-            // This reads the series as stored now, which in the Before phase of a save is the
-            // state before the new values are written.
+            // This reads the series as stored now, which in the After phase of a save is the
+            // state after the new values are written.
             foreach (DataRow dr in _extensionDocLineaDA.GetSeries(toLinia._Fecha.ToString(), toLinia._Empresa, toLinia._Almacen, toLinia._Documento, toLinia._LineaReal, Documento.StockInventario).Rows)
             {
                 lSeriesFinales.Add(dr["serie"].ToString());
@@ -447,8 +450,8 @@ namespace gardenix.offline.Negocio.Documentos
             }
             else
             {
-                // The key is dropped when the line has no lots, so the Before phase treats it the
-                // same as a line never seen and writes no lot deletes.
+                // The key is dropped when the line has no lots, so the next After phase treats it
+                // the same as a line never seen and writes no lot deletes.
                 lotesOriginales.Remove(toLinia._LineaReal);
             }
         }
