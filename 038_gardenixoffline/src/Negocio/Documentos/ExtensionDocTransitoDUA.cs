@@ -119,11 +119,11 @@ namespace gardenix.offline.Negocio.Documentos
             // Ejecuta el _Delete.
             bool bResultado = base._Delete();
 
-            // The Before pass returns true and records nothing; the header deletion is recorded
-            // only in the After pass.
+            // The Before pass returns the base result and records nothing; the header deletion is
+            // recorded only in the After pass.
             if (_eBeforeAfter == TipoExecute.Before)
             {
-                return true;
+                return bResultado;
             }
 
             if (_ControlBorrados)
