@@ -216,10 +216,9 @@ namespace gardenix.offline.Negocio.Mantes
         }
 
         /// <summary>
-        /// Shares the column name HORA_ENV with _HoraEnvio, so both properties read and write the
-        /// same field; the browser shows the last dates from ULTFECENV and ULTFECREC instead.
+        /// Maps to column ULTFECENV, the last send date that the browser also shows.
         /// </summary>
-        [FieldName("HORA_ENV")]
+        [FieldName("ULTFECENV")]
         public DateTime? _UltimoEnvio
         {
             get
@@ -234,10 +233,9 @@ namespace gardenix.offline.Negocio.Mantes
         }
 
         /// <summary>
-        /// Shares the column name HORA_REC with _HoraRecepcion, so writing either property
-        /// overwrites the other.
+        /// Maps to column ULTFECREC, the last reception date that the browser also shows.
         /// </summary>
-        [FieldName("HORA_REC")]
+        [FieldName("ULTFECREC")]
         public DateTime? _UltimaRecepcion
         {
             get
@@ -444,6 +442,8 @@ namespace gardenix.offline.Negocio.Mantes
                 try
                 {
                     lbRet = base._Delete();
+                    if (!lbRet)
+                        return false;
                     _TareasProgramadas.Delete();
 
                     _offlineUnitOfWork.TabnetconfRepository.Delete(t => t.IDCONF == _IdConf);
@@ -481,6 +481,7 @@ namespace gardenix.offline.Negocio.Mantes
             _HoraRecepcion = "04:00";
 
             IList<SucursalesDto> sucursales = _offlineUnitOfWork.SucursalesRepository.GetSucursales();
+            _Sucursales = new List<SucursalesSelectionDto>();
             foreach (SucursalesDto suc in sucursales)
             {
                 SucursalesSelectionDto sel = new SucursalesSelectionDto
@@ -490,8 +491,7 @@ namespace gardenix.offline.Negocio.Mantes
                     Seleccionada = suc.ACTIVA,
                     Activa = suc.ACTIVA
                 };
-                // _Sucursales must already be created before _New runs; it is never initialised
-                // here.
+                // _Sucursales is rebuilt here from the current branch list.
                 _Sucursales.Add(sel);
             }
             _offlineUnitOfWork.SucurconfRepository.Insert(_Sucursales, _IdConf);
