@@ -171,7 +171,7 @@ namespace gardenix.offline.Negocio.Mantes
                 if(!string.IsNullOrEmpty(oArticulo._Codigo))
                 {
                     #region controlar borrado
-                    if (_eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (lResult && _eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         if (_offlineConfig.RevisarTablaControlManten(tablaExtendida, oArticulo._Codigo, cEjercicio))
                         {
