@@ -180,7 +180,7 @@ namespace gardenix.offline.Negocio.Mantes
                     // In the Before phase the offline delete is queued only if the code has a row
                     // in the control table. The control row is then removed whether or not one was
                     // found.
-                    if (_eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (ret && _eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         if (_offlineConfig.RevisarTablaControlManten(tablaExtendida, ((Cuenta)_Mante)._Codigo, cEjercicio,"",""))
                         {
