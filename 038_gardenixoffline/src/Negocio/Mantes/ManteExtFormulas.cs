@@ -87,11 +87,11 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Save()
         {
             var result = base._Save();
-            // In the Before phase the base result is ignored and the save always goes ahead.
+            // In the Before phase the base result decides whether the save goes ahead.
             // Removed lines are handled only after the save, once the final lines are known.
             if (_eBeforeAfter == TipoExecute.Before)
             {
-                return true;
+                return result;
             }
                         
             // Without an article there is no formula key to build the deletion condition.
