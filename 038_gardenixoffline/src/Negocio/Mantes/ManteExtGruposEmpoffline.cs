@@ -7,6 +7,7 @@ using brinoria.formul.Forms;
 using brinoria.functions;
 using brinoria.interficies;
 using System;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace gardenix.offline.Negocio.Mantes
@@ -127,7 +128,7 @@ namespace gardenix.offline.Negocio.Mantes
             }
             // The pattern matches task names that start with the offline prefix and mention this
             // group code; an empty code still runs, matching "Grupo " followed by anything.
-            FUNCTIONS._BorrarTareasRegex(@"^(?=Sage 50 offline)(?=.*Grupo " + _Mante._Codigo + ")");
+            FUNCTIONS._BorrarTareasRegex(@"^(?=Sage 50 offline)(?=.*Grupo " + (string.IsNullOrEmpty(_Mante._Codigo) ? "" : Regex.Escape(_Mante._Codigo) + @"(?!\w)") + ")");
 
             return bResultado;
         }
