@@ -92,11 +92,11 @@ namespace gardenix.offline.Negocio.Mantes
                             listaPlanificaciones = ((PlantillasVenta)_Mante)._Planificacion.Select(t => new CamposFiltroExtendido() { campo1 = "empresa", valor1 = t._Empresa, campo2 = "plantilla", valor2 = t._Plantilla, campo3 = "linea", valor3 = t._Linea, campo4 = "guid_id", valor4 = t._Guid }).ToList();
                         }
 
+                        listaPersonalizaciones.Clear();
                         if (((PlantillasVenta)_Mante)._Personalizaciones != null)
                         {
-                            // There is no Clear here, and no null check on _Items. If
-                            // _Personalizaciones is null on a later load, the previous load's list
-                            // is kept and compared again on save.
+                            // There is no null check on _Items. If _Personalizaciones is null on
+                            // a later load, the list stays empty and nothing is compared on save.
                             listaPersonalizaciones = ((PlantillasVenta)_Mante)._Personalizaciones._Items.Select(t => new CamposFiltroExtendido() {campo1= "plantilla", valor1=t._Plantilla, campo2= "cliente", valor2=t._Cliente, campo3= "articulo", valor3=t._Articulo, campo4= "talla", valor4=t._Talla, campo5= "color", valor5=t._Color }).ToList();
                         }
                     }
