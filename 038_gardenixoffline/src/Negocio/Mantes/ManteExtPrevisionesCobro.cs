@@ -61,6 +61,7 @@ namespace gardenix.offline.Negocio.Mantes
 
                 // RevisarTablaControl fills idTabrel by reference. It stays 0 when no control row
                 // matches, and the documents-control check below uses that value.
+                bSoloLectura = false;
                 if (this._offlineConfig.RevisarTablaControl(this.tablaExtendida, filtros, ref this.idTabrel))
                 {
                     bSoloLectura = _offlineConfig.CondicionPrioridadDocumentos(new List<string> { this._offlineConfig.SQLString(idTabrel) });

@@ -58,6 +58,7 @@ namespace gardenix.offline.Negocio.Mantes
                     { "emision", ((PrevisionPago)this._Mante)._Fecha_Emision.ToString() }
                 };
 
+                bSoloLectura = false;
                 if (this._offlineConfig.RevisarTablaControl(this.tablaExtendida, filtros, ref this.idTabrel))
                 {
                     bSoloLectura = _offlineConfig.CondicionPrioridadDocumentos(new List<string> { this._offlineConfig.SQLString(idTabrel) });
