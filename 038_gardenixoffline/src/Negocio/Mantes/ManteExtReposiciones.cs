@@ -61,6 +61,10 @@ namespace gardenix.offline.Negocio.Mantes
                     }
                 }
 
+                // A record that gave no condition is skipped: an empty condition would match every
+                // row of the cash count tables and of the control table.
+                if (string.IsNullOrEmpty(querySelectN)) continue;
+
                 // The delete is queued for both cash count tables only when the control table
                 // check returns true for this record.
                 if (_offlineConfig.RevisarTablaControl(tablaExtendida, filtros))

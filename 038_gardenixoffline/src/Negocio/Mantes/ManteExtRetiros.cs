@@ -68,6 +68,9 @@ namespace gardenix.offline.Negocio.Mantes
                         primero = false;
                     }
                 }
+                // A record that gave no condition is skipped: an empty condition would match every
+                // row of the payment and control tables.
+                if (string.IsNullOrEmpty(docKeys)) continue;
                 // Delete notices for the payment data are queued only when the control table
                 // allows it for this record. The control rows are cleared in either case.
                 if (_offlineConfig.RevisarTablaControl(tablaExtendida, registro))
