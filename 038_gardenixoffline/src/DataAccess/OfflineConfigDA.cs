@@ -303,6 +303,7 @@ namespace gardenix.offline.DataAccess
             lcSQL = " SELECT origen FROM " + DB.SQLDatabase("OFFLINE", tcTablaCtrl) + " WHERE origen <> '' ";
             foreach (KeyValuePair<string, dynamic> tcValues in toDiccionarioClaves)
             {
+                if (tcValues.Value == null) continue;
                 if (tcValues.Value.GetType() == typeof(string) || tcValues.Value.GetType() == typeof(DateTime))
                 {
                     lcSQL += " AND " + tcValues.Key + " = " + DB.SQLString((tcValues.Value));

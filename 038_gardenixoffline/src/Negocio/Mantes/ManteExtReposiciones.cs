@@ -42,9 +42,10 @@ namespace gardenix.offline.Negocio.Mantes
 
                 foreach (KeyValuePair<string, dynamic> item in filtros)
                 {
-                    // Only string, DateTime and int values become conditions; other types are
-                    // skipped silently, so a record holding only such values gives an empty
-                    // condition.
+                    // Only string, DateTime and int values become conditions; other types and
+                    // null values are skipped silently, so a record holding only such values gives
+                    // an empty condition.
+                    if (item.Value == null) continue;
                     if (item.Value.GetType() == typeof(string) || item.Value.GetType() == typeof(DateTime))
                     {
                         querySelectN += (esPrimerCampo ? " where " : " and ") + item.Key + " = " + _offlineConfig.SQLString(item.Value);

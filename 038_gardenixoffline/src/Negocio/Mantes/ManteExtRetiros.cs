@@ -34,6 +34,7 @@ namespace gardenix.offline.Negocio.Mantes
                     // Only string, DateTime and int values become filter clauses. Values of other
                     // types, and null values, are not matched here, so such fields are left out of
                     // both the where text and the control-table filter.
+                    if (campos.Value == null) continue;
                     if (campos.Value.GetType() == typeof(string))
                     {
                         // The where text is built from the record's fields in order. For {A="1",
