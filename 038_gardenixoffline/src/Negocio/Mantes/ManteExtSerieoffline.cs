@@ -79,7 +79,7 @@ namespace gardenix.offline.Negocio.Mantes
                 if (!string.IsNullOrEmpty(oLetra._Codigo))
                 {
                     #region controlar borrado
-                    if (_eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
+                    if (lResult && _eBeforeAfter == TipoExecute.Before && _offlineConfig.CondicionControlMantenimiento(idTabrel))
                     {
                         // The empty arguments leave the lookup without a fiscal year, matching how
                         // series are keyed.
