@@ -57,14 +57,13 @@ namespace gardenix.offline.Negocio.Mantes
                 {
                     if (base._eBeforeAfter == TipoExecute.Before)
                     {
-                        // A deletion is queued only if the control table holds this code for the
-                        // current exercise.
-                        if (_offlineConfig.RevisarTablaControlManten(tablaExtendida, oUsuario._Codigo, cEjercicio, "", ""))
+                        // A deletion is queued only if the control table holds this code.
+                        if (_offlineConfig.RevisarTablaControlManten(tablaExtendida, oUsuario._Codigo, "", "", ""))
                         {
                             _offlineConfig.InsertDeleteNet("CONFIGURA", oUsuario._DataBase, oUsuario._Tabla, 1, cEjercicio, " where codigo = " + _manteExtGenericoDA.SQLString(oUsuario._Codigo));
                         }
                         // Always clears the control row afterwards, matched by code.
-                        _offlineConfig.DeleteTablaControlManten(tablaExtendida, oUsuario._Codigo, "codigo", cEjercicio, "", "");
+                        _offlineConfig.DeleteTablaControlManten(tablaExtendida, oUsuario._Codigo, "codigo", "", "", "");
                     }
                     return b;
                 }
