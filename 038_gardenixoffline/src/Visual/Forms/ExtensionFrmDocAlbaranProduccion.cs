@@ -44,9 +44,9 @@ namespace gardenix.offline.Visual.Forms
 
         public void Dispose()
         {
+            if (_oFormDocAlbaranProduccion == null) return;
             //Recomienda MS desregistrarse de todos los eventos en este método:https://learn.microsoft.com/en-us/dotnet/fundamentals/code-analysis/quality-rules/ca2000
             _oFormDocAlbaranProduccion.FormClosed -= _oFormDocAlbaranProduccion_FormClosed;
-            // Dispose assumes the form was set; with any other form type this line throws on null.
             _oFormDocAlbaranProduccion.Shown -= _oFormDocPartesCostes_Shown;
 
             // Detaches the same Click handlers that were attached to each child of the navigation

@@ -44,8 +44,7 @@ namespace gardenix.offline.Visual.Forms
 
         public void Dispose()
         {
-            // Dispose assumes the constructor received a frmAlbaranTransformacion, since the form
-            // field is dereferenced without a null check.
+            if (_oFormDocAlbaranTransformacion == null) return;
             _oFormDocAlbaranTransformacion.FormClosed -= _oFormDocAlbaranTrasformacion_FormClosed;
             _oFormDocAlbaranTransformacion.Shown -= _oFormDocAlbaranTransformacion_Shown;
 

@@ -31,6 +31,7 @@ namespace gardenix.offline.Visual.Forms
 
         public void Dispose()
         {
+            if (_oFormDocCompraAlbaran == null) return;
             _oFormDocCompraAlbaran._GetOpciones -= _oFormDocCompraAlbaran__GetOpciones;
             _oFormDocCompraAlbaran.FormClosed -= _oFormDocCompraAlbaran_FormClosed;
         }

@@ -36,6 +36,7 @@ namespace gardenix.offline.Visual.Forms
 
         public void Dispose()
         {
+            if (_oFormDocCompraDeposito == null) return;
             // Runs before the null check, so it assumes the form had a "btTraspasoCompras" button.
             ewbtTraspasar.OnClickBefore -= EwbtTraspasar_OnClickBefore;
             ewbtTraspasar.OnClickAfter -= EwbtTraspasar_OnClickAfter;

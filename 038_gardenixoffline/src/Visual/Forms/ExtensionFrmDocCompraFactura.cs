@@ -31,6 +31,7 @@ namespace gardenix.offline.Visual.Forms
 
         public void Dispose()
         {
+            if (_oFormDocCompraFactura == null) return;
             if (ewbtContabilizar != null)
             {
                 ewbtContabilizar.OnClickBefore -= new EventHandler(EwbtContabilizar_OnClickBefore);
@@ -40,8 +41,6 @@ namespace gardenix.offline.Visual.Forms
                 // skips the button unhooking.
                 ewbtContabilizar = null;
             }
-            // This assumes the constructor received a frmDocCompraFactura, because
-            // _oFormDocCompraFactura is used here without a null check.
             _oFormDocCompraFactura._GetOpciones -= new FormBase.GetOpciones_Handler(_oFormDocCompraFactura__GetOpciones);
             _oFormDocCompraFactura.FormClosed -= new FormClosedEventHandler(_oFormDocCompraFactura_FormClosed);
         }

@@ -60,7 +60,8 @@ namespace gardenix.offline.Visual.Forms
                 ewbtTraspasar = null;
             }
 
-            this._oFormDocCompraPedido.FormClosed -= new System.Windows.Forms.FormClosedEventHandler(this._oFormAsientos_FormClosed);
+            if (this._oFormDocCompraPedido != null)
+                this._oFormDocCompraPedido.FormClosed -= new System.Windows.Forms.FormClosedEventHandler(this._oFormAsientos_FormClosed);
         }
 
         #endregion

@@ -19,8 +19,8 @@ namespace gardenix.offline.Visual.Forms
 
         public ExtensionFrmDocPartesCostes(IFormBase _toFormBase)
         {
-            // Any other form leaves the field null and subscribes to nothing, so Dispose must only
-            // run for a cost-sheet form.
+            // Any other form leaves the field null and subscribes to nothing, so Dispose then has
+            // nothing to remove.
             if (_toFormBase is frmPartesCostes oForm)
             {
                 _oFormDocPartesCostes = oForm;
@@ -30,6 +30,7 @@ namespace gardenix.offline.Visual.Forms
 
         public void Dispose()
         {
+            if (_oFormDocPartesCostes == null) return;
             _oFormDocPartesCostes.FormClosed -= _oFormDocPartesCoste_FormClosed;
             _oFormDocPartesCostes.Shown -= _oFormDocPartesCostes_Shown; 
         }

@@ -32,11 +32,12 @@ namespace gardenix.offline.Visual.Forms
 
 
         /// <summary>
-        /// Runs on form close. Also unhooks from the form, which requires that the constructor
-        /// received a delivery-note form.
+        /// Runs on form close. Also unhooks from the form; an extension built for any other form
+        /// has nothing to remove.
         /// </summary>
         public void Dispose()
         {
+            if (_oFormDocVentaAlbaran == null) return;
             if (ewbtContabilizar != null)
             {
                 ewbtContabilizar.OnClickBefore -= EwbtContabilizar_OnClickBefore;

@@ -42,6 +42,7 @@ namespace gardenix.offline.Visual.Forms
 
         public void Dispose()
         {
+            if (_oFormDocVentaTpv == null) return;
             // The field starts as a new button and becomes null only when the control search fails
             // or after a dispose, so this removal is skipped in those cases.
             if (ewbtCobrar != null)

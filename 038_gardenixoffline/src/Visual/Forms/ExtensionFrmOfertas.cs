@@ -56,6 +56,7 @@ namespace gardenix.offline.Visual.Forms
     /// </summary>
     public void Dispose()
     {
+      if (_oFormOfertas == null) return;
       _gridOfertas._Row_Delete_Before -= GridOfertas__Row_Delete_Before;
       _gridOfertas._RowChange -= GridOfertas__RowChange;
       _gridOfertas._CellClick -= GridOfertas__CellClick;

@@ -44,6 +44,7 @@ namespace gardenix.offline.Visual.Forms
 
         public void Dispose()
         {
+            if (_oFormRenumeracion == null) return;
             _oFormRenumeracion._Aceptar.OnClickBefore -= _Aceptar_OnClickBefore;
             _oFormRenumeracion._ProcessCompleted -= _oFormRenumeracion_ProcessCompleted;
             _oFormRenumeracion.FormClosed -= _oFormOfertas_FormClosed;

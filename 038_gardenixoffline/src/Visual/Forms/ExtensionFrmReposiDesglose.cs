@@ -36,6 +36,7 @@ namespace gardenix.offline.Visual.Forms
 
         public void Dispose()
         {
+            if (_oFormReposicionDesglose == null) return;
             if (gridReposiciones != null)
             {
                 gridReposiciones._RowPrePaint -= GridReposiciones__RowPrePaint;

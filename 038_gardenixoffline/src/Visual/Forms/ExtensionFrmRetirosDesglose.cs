@@ -39,6 +39,7 @@ namespace gardenix.offline.Visual.Forms
 
         public void Dispose()
         {
+            if (_oFormRetirosDesglose == null) return;
             if (gridDesgloseRetiros != null)
             {
                 gridDesgloseRetiros._RowPrePaint -= GridDesgloseRetiros__RowPrePaint;

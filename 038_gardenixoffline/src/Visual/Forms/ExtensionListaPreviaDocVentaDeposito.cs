@@ -20,8 +20,8 @@ namespace gardenix.offline.Visual.Forms
 
         public ExtensionListaPreviaDocVentaDeposito(IFormBase _toFormBase)
         {
-            // Any other form type leaves the instance without subscriptions, and Dispose would
-            // then fail on the null form field.
+            // Any other form type leaves the instance without subscriptions, and Dispose then has
+            // nothing to remove.
             if (_toFormBase is frmListasPrevias)
             {
                 _oFormListaPrevia = (frmListasPrevias)_toFormBase;
@@ -38,6 +38,7 @@ namespace gardenix.offline.Visual.Forms
         /// </summary>
         public void Dispose()
         {
+            if (_oFormListaPrevia == null) return;
             if (ewbtTraspasar != null)
             {
                 ewbtTraspasar.OnClickInvalidate -= EwbtTraspasar_OnClickInvalidate;

@@ -37,6 +37,7 @@ namespace gardenix.offline.Visual.Forms
 
         public void Dispose()
         {
+            if (_oFormListaPrevia == null) return;
             if (ewbtTraspasar != null)
             {
                 ewbtTraspasar.OnClickInvalidate -= EwbtTraspasar_OnClickInvalidate;

@@ -36,6 +36,7 @@ namespace gardenix.offline.Visual.Forms
 
         public void Dispose()
         {
+            if (_oFormListaPrevia == null) return;
             if (ewbtTraspasar != null)
             {
                 ewbtTraspasar.OnClickInvalidate -= EwbtTraspasar_OnClickInvalidate;
