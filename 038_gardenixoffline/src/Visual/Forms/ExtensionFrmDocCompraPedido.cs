@@ -99,6 +99,7 @@ namespace gardenix.offline.Visual.Forms
                         // The menu entry is matched by its visible text, so a change to that label
                         // stops this check from being attached.
                         case "Modificar marcas del documento":
+                            loToolStripMenuItemBase.OnClickInvalidate -= new ToolStripMenuItemBase.OnClickInvalidate_Handler(LoToolStripMenuItemBase_OnClickInvalidate);
                             loToolStripMenuItemBase.OnClickInvalidate += new ToolStripMenuItemBase.OnClickInvalidate_Handler(LoToolStripMenuItemBase_OnClickInvalidate);
                             break;
                     }

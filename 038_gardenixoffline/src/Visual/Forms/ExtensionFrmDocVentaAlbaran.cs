@@ -74,10 +74,11 @@ namespace gardenix.offline.Visual.Forms
                 // that option lose its handling silently.
                 if (ItemMenu.Text == "Entregas a cuenta")
                 {
-                    // These handlers are added without first removing them, unlike the ones below;
-                    // if options are handed out more than once the before and after handlers can
-                    // run several times per click.
+                    // Remove before add keeps one subscription even when options are handed out
+                    // more than once.
+                    ItemMenu.OnClickBefore -= new EventHandler(ToolStripMenuItemBase_OnClickBefore);
                     ItemMenu.OnClickBefore += new EventHandler(ToolStripMenuItemBase_OnClickBefore);
+                    ItemMenu.OnClickAfter -= new EventHandler(ToolStripMenuItemBase_OnClickAfter);
                     ItemMenu.OnClickAfter += new EventHandler(ToolStripMenuItemBase_OnClickAfter);
                 }
                 if (ItemMenu.Text == "Modificar marcas del documento")
