@@ -58,7 +58,10 @@ namespace gardenix.offline.Visual.Forms
                 ewbtTraspasar = null;
             }
 
-            _oFormDocVentaDeposito.FormClosed -= this._oFormAsientos_FormClosed;
+            if (_oFormDocVentaDeposito != null)
+            {
+                _oFormDocVentaDeposito.FormClosed -= this._oFormAsientos_FormClosed;
+            }
         }
 
         #endregion
