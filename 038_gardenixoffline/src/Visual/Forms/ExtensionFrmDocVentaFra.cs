@@ -45,8 +45,11 @@ namespace gardenix.offline.Visual.Forms
                 ewbtContabilizar.OnClickInvalidate -= EwbtContabilizar_OnClickInvalidate;
                 ewbtContabilizar = null;
             }
-            _oFormDocVentaFactura._GetOpciones -= _oFormDocVentaFactura__GetOpciones;
-            _oFormDocVentaFactura.FormClosed -= _oFormAsientos_FormClosed;
+            if (_oFormDocVentaFactura != null)
+            {
+                _oFormDocVentaFactura._GetOpciones -= _oFormDocVentaFactura__GetOpciones;
+                _oFormDocVentaFactura.FormClosed -= _oFormAsientos_FormClosed;
+            }
         }
         #region Subscripciones
         /// <summary>
