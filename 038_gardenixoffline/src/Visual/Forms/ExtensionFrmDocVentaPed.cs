@@ -53,7 +53,7 @@ namespace gardenix.offline.Visual.Forms
         public void Dispose()
         {
             // The transfer button may be missing. The options and FormClosed subscriptions are
-            // removed in every case.
+            // removed whenever the form was set.
             if (ewbtTraspasar != null)
             {
                 ewbtTraspasar.OnClickBefore -= this.EwbtTraspasar_OnClickBefore;
@@ -61,8 +61,11 @@ namespace gardenix.offline.Visual.Forms
                 ewbtTraspasar = null;
             }
 
-            _oFormDocVentaPedido._GetOpciones -= this._oFormDocVentaPedido__GetOpciones;
-            _oFormDocVentaPedido.FormClosed -= this._oFormAsientos_FormClosed;
+            if (_oFormDocVentaPedido != null)
+            {
+                _oFormDocVentaPedido._GetOpciones -= this._oFormDocVentaPedido__GetOpciones;
+                _oFormDocVentaPedido.FormClosed -= this._oFormAsientos_FormClosed;
+            }
         }
 
         #endregion
@@ -104,7 +107,9 @@ namespace gardenix.offline.Visual.Forms
                 // nothing.
                 if (item.Text == "Entregas a cuenta" || item.Text.Contains("Facturar pedido"))
                 {
+                    item.OnClickBefore -= this.ToolStripMenuItemBase_OnClickBefore;
                     item.OnClickBefore += this.ToolStripMenuItemBase_OnClickBefore;
+                    item.OnClickAfter -= this.ToolStripMenuItemBase_OnClickAfter;
                     item.OnClickAfter += this.ToolStripMenuItemBase_OnClickAfter;
                 }
 

@@ -75,9 +75,8 @@ namespace gardenix.offline.Visual.Forms
 
 
         /// <summary>
-        /// Called each time the options menu is built. Before/After are added without a prior
-        /// removal, so an item passed in again gets them twice. The mark option removes first to
-        /// keep a single handler.
+        /// Called each time the options menu is built. Each handler is removed before it is added,
+        /// so an item passed in again keeps a single handler.
         /// </summary>
         void _oFormDocVentaPresupuesto__GetOpciones(EventArgsOpciones toEnventArgOpciones)
         {
@@ -91,7 +90,9 @@ namespace gardenix.offline.Visual.Forms
                 // without any effect.
                 if (loitem.Text == "Entregas a cuenta" || loitem.Text.Contains("Facturar presupuesto"))
                 {
+                    loitem.OnClickBefore -= ToolStripMenuItemBase_OnClickBefore;
                     loitem.OnClickBefore += ToolStripMenuItemBase_OnClickBefore;
+                    loitem.OnClickAfter -= ToolStripMenuItemBase_OnClickAfter;
                     loitem.OnClickAfter += ToolStripMenuItemBase_OnClickAfter;
                 }
 
