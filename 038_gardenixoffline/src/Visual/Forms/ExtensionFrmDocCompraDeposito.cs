@@ -37,11 +37,11 @@ namespace gardenix.offline.Visual.Forms
         public void Dispose()
         {
             if (_oFormDocCompraDeposito == null) return;
-            // Runs before the null check, so it assumes the form had a "btTraspasoCompras" button.
-            ewbtTraspasar.OnClickBefore -= EwbtTraspasar_OnClickBefore;
-            ewbtTraspasar.OnClickAfter -= EwbtTraspasar_OnClickAfter;
+            // A form without the "btTraspasoCompras" button has no click handlers to remove.
             if (ewbtTraspasar != null)
             {
+                ewbtTraspasar.OnClickBefore -= EwbtTraspasar_OnClickBefore;
+                ewbtTraspasar.OnClickAfter -= EwbtTraspasar_OnClickAfter;
                 ewbtTraspasar = null;
             }
             _oFormDocCompraDeposito.FormClosed -= _oFormAsientos_FormClosed;

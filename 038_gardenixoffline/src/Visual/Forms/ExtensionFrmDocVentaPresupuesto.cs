@@ -44,10 +44,14 @@ namespace gardenix.offline.Visual.Forms
 
         public void Dispose()
         {
-            // These removals run before the null check, so they need the button field to be
-            // non-null, as it is after construction when the control was not found.
-            ewbtTraspasar.OnClickBefore -= EwbtTraspasar_OnClickBefore;
-            ewbtTraspasar.OnClickAfter -= EwbtTraspasar_OnClickAfter;
+            if (_oFormDocVentaPresupuesto == null) return;
+            // These removals run only when the button field is non-null, since the control may
+            // not have been found on the form.
+            if (ewbtTraspasar != null)
+            {
+                ewbtTraspasar.OnClickBefore -= EwbtTraspasar_OnClickBefore;
+                ewbtTraspasar.OnClickAfter -= EwbtTraspasar_OnClickAfter;
+            }
 
             if (ewbtTraspasar != null)
                 ewbtTraspasar = null;

@@ -53,15 +53,15 @@ namespace gardenix.offline.Visual.Forms
         /// </summary>
         public void Dispose()
         {
-            gridFactorPuntos._Row_Delete_Before -= GridFactorPuntos__Row_Delete_Before;
-            gridFactorPuntos._RowChange -= GridFactorPuntos__RowChange;
-            gridFactorPuntos._CellClick -= GridFactorPuntos__CellClick;
             _oFormFactorPuntos._Aceptar.Click -= _Aceptar_Click;
 
             // The grid events are detached first, because the handlers can no longer be removed
-            // once the reference is cleared.
+            // once the reference is cleared. A form without the grid has none to detach.
             if (gridFactorPuntos != null)
             {
+                gridFactorPuntos._Row_Delete_Before -= GridFactorPuntos__Row_Delete_Before;
+                gridFactorPuntos._RowChange -= GridFactorPuntos__RowChange;
+                gridFactorPuntos._CellClick -= GridFactorPuntos__CellClick;
                 gridFactorPuntos = null;
             }
             _oFormFactorPuntos.Shown -= _oFormFactorPuntos_Shown;

@@ -57,12 +57,12 @@ namespace gardenix.offline.Visual.Forms
     public void Dispose()
     {
       if (_oFormOfertas == null) return;
-      _gridOfertas._Row_Delete_Before -= GridOfertas__Row_Delete_Before;
-      _gridOfertas._RowChange -= GridOfertas__RowChange;
-      _gridOfertas._CellClick -= GridOfertas__CellClick;
       _oFormOfertas._Aceptar.Click -= _Aceptar_Click;
       if (_gridOfertas != null)
       {
+        _gridOfertas._Row_Delete_Before -= GridOfertas__Row_Delete_Before;
+        _gridOfertas._RowChange -= GridOfertas__RowChange;
+        _gridOfertas._CellClick -= GridOfertas__CellClick;
         _gridOfertas = null;
       }
       _oFormOfertas.Shown -= _oFormOfertas_Shown;
@@ -71,8 +71,8 @@ namespace gardenix.offline.Visual.Forms
 
     private void SubscripcionEventosInvalidate()
     {
-      // If no control named mantegrid1 exists, the grid events stay unhooked. Dispose then
-      // dereferences a null grid.
+      // If no control named mantegrid1 exists, the grid events stay unhooked, and Dispose then
+      // has none to detach.
       _gridOfertas = (Mantegrid)_oFormOfertas._FindControl("mantegrid1");
       if (_oFormOfertas._Aceptar != null)
       {
