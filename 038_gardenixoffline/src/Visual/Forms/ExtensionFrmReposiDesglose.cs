@@ -117,6 +117,7 @@ namespace gardenix.offline.Visual.Forms
             if (trRowDelete.Index == -1)
             {
                 reposiciones._Delete(listaReposicionesBorradas);
+                listaReposicionesBorradas = new List<Dictionary<string, object>>();
             }            
         }
 
