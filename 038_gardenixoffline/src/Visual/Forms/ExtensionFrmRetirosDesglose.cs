@@ -117,6 +117,7 @@ namespace gardenix.offline.Visual.Forms
         private void GridDesgloseRetiros__Row_Delete_Before(DataGridViewRow tdgvRowDelete, ref bool tlOk)
         {
             TipoArqueo tAplicarValidacion = TipoArqueo.NO_Arqueados;
+            listaRetirosBorrados.Clear();
 
             if (_oFormRetirosDesglose._Retiro._Arqueo > 0)
             {
