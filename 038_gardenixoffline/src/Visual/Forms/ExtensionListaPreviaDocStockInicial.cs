@@ -72,8 +72,10 @@ namespace gardenix.offline.Visual.Forms
             {
                 if (item.Text == "Eliminar")
                 {
-                    // No handler is removed before being added here, so an item passed again
-                    // through this event gets its handlers twice.
+                    // Each handler is removed before being added here, so an item passed again
+                    // through this event keeps a single subscription.
+                    item.OnClickBefore -= ToolStripMenuItemBase_OnClickBefore;
+                    item.OnClickAfter -= ToolStripMenuItemBase_OnClickAfter;
                     item.OnClickBefore += ToolStripMenuItemBase_OnClickBefore;
                     item.OnClickAfter += ToolStripMenuItemBase_OnClickAfter;
                 }
