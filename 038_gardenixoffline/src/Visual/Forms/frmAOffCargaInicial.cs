@@ -69,9 +69,9 @@ namespace gardenix.offline.Visual.Forms
                      "Sucursal, ejecute el asistente de configuración para " + Environment.NewLine +
                      "configurar el grupo y poder realizar envío de datos.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
-                // Close is called from inside construction, and return stops any page from being
-                // added. The same close-and-return pattern is used by every check below.
-                this.Close();
+                // The form closes as soon as it loads, and return stops any page from being added.
+                // The same close-and-return pattern is used by every check below.
+                Load += (sender, e) => Close();
                 return;
             }
             PaginaPasoWizard oDatosPagina;
@@ -101,7 +101,7 @@ namespace gardenix.offline.Visual.Forms
                     "configuración de comunicaciones ejecutando el " + Environment.NewLine +
                     "asistente de configuración.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
-                this.Close();
+                Load += (sender, e) => Close();
                 return;
 
             }
@@ -115,7 +115,7 @@ namespace gardenix.offline.Visual.Forms
                     "envío y recepción, revise permisos para el usuario " + Environment.NewLine +
                     "en mantenimiento de configuración de comunicaciones.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
-                this.Close();
+                Load += (sender, e) => Close();
                 return;
             }
 
@@ -127,7 +127,7 @@ namespace gardenix.offline.Visual.Forms
                     "No se puede ejecutar carga inicial porque no está situado en el ejercicio predeterminado. " + Environment.NewLine +
                     "Cambie de ejercicio para poder ejecutar la carga inicial.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
-                this.Close();
+                Load += (sender, e) => Close();
                 return;
             }
             // The finish button starts the send, so it is labelled "Ejecutar". _BeforeFinalizar

@@ -195,10 +195,10 @@ namespace gardenix.offline.Visual.Forms
             _Negocio = new AsistenteOffMigracionBU();
 
             // SePuedeMigrar reports its own reason through MostrarMensaje; on false the form
-            // closes before any page is added.
+            // closes as soon as it loads and no page is added.
             if (!_Negocio.SePuedeMigrar(MostrarMensaje))
             {
-                Close();
+                Load += (sender, e) => Close();
                 return;
             }
 

@@ -65,10 +65,10 @@ namespace gardenix.offline.Visual.Forms
             offlineUnitOfWork = DependencyInjector.Instance.Retrieve<IOfflineUnitOfWork>();
 
             // The preliminary checks run before the administrator check, and either one closes the
-            // form before any page is defined.
+            // form as soon as it loads, with no page defined.
             if (!negocioOffline.ComprobacionesPrevias(_ShowMessage))
             {
-                Close();
+                Load += (sender, e) => Close();
                 return;
             }
 
@@ -82,7 +82,7 @@ namespace gardenix.offline.Visual.Forms
                 FUNCTIONS._MessageBox($"No se puede ejecutar el asistente de configuración de comunicaciones. {Environment.NewLine}" +
                                         $"Para ejecutarlo debe iniciar {Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto"))} como administrador. Botón derecho sobre el icono, Ejecutar como administrador.",
                                       "Atención", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, (FormBase)null);
-                Close();
+                Load += (sender, e) => Close();
                 return;
             }
 
