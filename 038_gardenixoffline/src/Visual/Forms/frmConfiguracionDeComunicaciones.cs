@@ -183,7 +183,7 @@ namespace gardenix.offline.Visual.Forms
 
             configComunicaRecepcionDatos._Binding(false, false);
             configComunicaRecepcionAddons._Binding(false, true);
-            if (!configComunicaEnvioAddons._Visible)
+            if (!configComunicaRecepcionAddons._Visible)
             {
                 if (TabControlRecepcion.TabPages.Contains(tpRecepcionAddons)) TabControlRecepcion.TabPages.Remove(tpRecepcionAddons);
             }
