@@ -49,7 +49,7 @@ namespace gardenix.offline.Visual.UserControls
         if (_lComprobacionEjecutada)
         {
           if (_configuracionComprobada != null)
-            this._lComprobacionEjecutada = this.ObtenerConfiguracion().Equals((object) this._configuracionComprobada);
+            this._lComprobacionEjecutada = this.ObtenerConfiguracion().Equals(this._configuracionComprobada);
           else
             this._lComprobacionEjecutada = false;
         }
@@ -256,6 +256,7 @@ namespace gardenix.offline.Visual.UserControls
       if (flag)
       {
         this._configuracionComprobada = configuracion;
+        this.ComprobacionEjecutada = true;
         // The connection is added only after a successful check.
         this._negocioOffline.AddConexion_MultConf();
       }
