@@ -211,6 +211,7 @@ namespace gardenix.offline.Visual.UserControls
         {
             EstadoComunicaBizRule.Instance._sourceSeries.Clear();
             EstadoComunicaBizRule.Instance._sourceAlmacenes.Clear();
+            EstadoComunicaBizRule.Instance._sourceCajas.Clear();
             if (this.cboSucursales.SelectedIndex >= 0)
             {
                 this._negocioOffline.CodigoSucursal = Convert.ToString(this.cboSucursales.SelectedValue);
