@@ -73,6 +73,8 @@ public class AsistenteOfflineConfigResumen : AsistenteOfflineBasePage
 		if (_negocioOffline.IsCentral)
 		{
 			lblSerieDocumento.Text = _negocioOffline.Serie_Central + " - " + _negocioOffline.Nombre_SerieDocumento(_negocioOffline.Serie_Central);
+			ewlabel3.Visible = true;
+			lblSerieDocumento.Visible = true;
 			ArticulosporSucursal.Visible = _negocioOffline.ArticuloSucursal;
 			ewlabel4.Visible = false;
 			lblSucursalGrupo.Visible = false;
@@ -98,6 +100,8 @@ public class AsistenteOfflineConfigResumen : AsistenteOfflineBasePage
 			return;
 		}
 		lblSucursalGrupo.Text = _negocioOffline.CodigoSucursal + " - " + _negocioOffline.Nombre_SucursalAsignada(_negocioOffline.CodigoSucursal);
+		ewlabel4.Visible = true;
+		lblSucursalGrupo.Visible = true;
 		// The table rows are auto-sized, so hiding the series labels collapses their row.
 		ewlabel3.Visible = false;
 		lblSerieDocumento.Visible = false;
