@@ -28,6 +28,8 @@ namespace gardenix.offline.Visual.UserControls
         /// </summary>
         private bool init;
 
+        private bool panelesDesplazados;
+
         /// <summary>
         /// The combo is bound through SelectedIndex, not the value. The member order here must
         /// therefore match the order of the EnvioImagenes values held by the business object.
@@ -92,8 +94,8 @@ namespace gardenix.offline.Visual.UserControls
                 init = true;
             }
 
-            // This can move panels up by 30 px. It runs on every call, so in branch mode repeated
-            // calls keep moving them further up.
+            // This can move panels up by 30 px. It runs on every call, but in branch mode the
+            // panels are moved only the first time.
             MostrarDatos_Central_Sucursal();
 
             if (txtConfiguraciones.DataBindings["_Codigo"] != null)
@@ -179,8 +181,12 @@ namespace gardenix.offline.Visual.UserControls
                 ewlblEnvioImagenes.Visible = false;
                 ewcmbEnvioImagenes.Visible = false;
                 this.gridSucursales.Visible = false;
-                ewPanelTituloTipoRecepcion.Top -= 30;
-                ewPanelTituloFechas.Top -= 30;
+                if (!panelesDesplazados)
+                {
+                    ewPanelTituloTipoRecepcion.Top -= 30;
+                    ewPanelTituloFechas.Top -= 30;
+                    panelesDesplazados = true;
+                }
             }
             else
             {
@@ -250,16 +256,16 @@ namespace gardenix.offline.Visual.UserControls
         }
 
         /// <summary>
-        /// The picker value is pushed to the model before the check. If the new start is after the
+        /// The picker value is pushed to the model after the check. If the new start is after the
         /// end, the picker is reset from FechaInicial.
         /// </summary>
         private void ewdateInicial_LostFocus(object sender, EventArgs e)
         {
-            if (ewdateInicial.DataBindings.Count > 0)
-                ewdateInicial.DataBindings[0].WriteValue();
-
             if (ewdateInicial.Value > ewdateFinal.Value)
                 ewdateInicial.Value = _negocioOffline.FechaInicial;
+
+            if (ewdateInicial.DataBindings.Count > 0)
+                ewdateInicial.DataBindings[0].WriteValue();
         }
 
         /// <summary>
@@ -268,11 +274,11 @@ namespace gardenix.offline.Visual.UserControls
         /// </summary>
         private void ewdateFinal_LostFocus(object sender, EventArgs e)
         {
-            if (ewdateFinal.DataBindings.Count > 0)
-                ewdateFinal.DataBindings[0].WriteValue();
-
             if (ewdateFinal.Value < ewdateInicial.Value)
                 ewdateFinal.Value = _negocioOffline.FechaFinal;
+
+            if (ewdateFinal.DataBindings.Count > 0)
+                ewdateFinal.DataBindings[0].WriteValue();
         }
     }
 
