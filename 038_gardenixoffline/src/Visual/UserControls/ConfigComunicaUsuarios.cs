@@ -72,14 +72,16 @@ namespace gardenix.offline.Visual.UserControls
                 return;
 
             this.ewgridDetalle.DataSource = this._negocioUsuario._source;
-            // Setting Checked raises checkBox1_CheckedChanged when the value changes, which
-            // overwrites every row with that value.
+            // checkBox1_CheckedChanged is detached while Checked is set so that the loaded row
+            // selections are kept.
+            this.checkBox1.CheckedChanged -= this.checkBox1_CheckedChanged;
             this.checkBox1.Checked = _negocioUsuario._bSelecc;
+            this.checkBox1.CheckedChanged += this.checkBox1_CheckedChanged;
         }
 
         public void _BloquearControles(bool tlReadOnly)
         {
-            this.ewgridDetalle.ReadOnly = tlReadOnly;
+            this._ReadOnly = tlReadOnly;
         }
 
         #endregion
