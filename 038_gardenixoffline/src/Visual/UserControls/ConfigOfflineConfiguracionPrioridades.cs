@@ -218,7 +218,7 @@ namespace gardenix.offline.Visual.UserControls
             if (ewgrid1.Rows[currentRowIndex].Cells[1].Value != ewgrid1.Rows[currentRowIndex].Cells[1].EditedFormattedValue)
             {
                 // Central maps to 1; anything else, Sucursal included, maps to 2.
-                var prioridad = Convert.ToString(ewgrid1.Rows[currentRowIndex].Cells[1].EditedFormattedValue) == "Central" ? 1 : 2;
+                var prioridad = Convert.ToString(((ComboBox)sender).SelectedItem) == "Central" ? 1 : 2;
                 _negocioOffline.SetCtrlDatos(id, prioridad);
             }
         }
