@@ -229,6 +229,7 @@ namespace gardenix.offline.Visual.UserControls
             }
             else
             {
+                if (gridAlmacenes.CurrentCell == null) return;
                 indice = gridAlmacenes.CurrentCell.RowIndex;
             }
 
@@ -248,6 +249,7 @@ namespace gardenix.offline.Visual.UserControls
             }
             else
             {
+                if (gridSeriesDoc.CurrentCell == null) return;
                 indice = gridSeriesDoc.CurrentCell.RowIndex;
             }
 
@@ -267,6 +269,7 @@ namespace gardenix.offline.Visual.UserControls
             }
             else
             {
+                if (gridCajas.CurrentCell == null) return;
                 indice = gridCajas.CurrentCell.RowIndex;
             }
 
