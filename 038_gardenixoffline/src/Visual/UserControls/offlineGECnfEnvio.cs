@@ -48,8 +48,8 @@ namespace gardenix.offline.Visual.UserControls
         public offlineGECnfEnvio()
         {
             InitializeComponent();
-            // Only this constructor sets up the grid columns, the search keys and the edit
-            // handlers.
+            // This constructor and the run time one set up the grid columns, the search keys and
+            // the edit handlers.
             ConfigurarGrid();
             // Every constructor fetches the settings object, because _BloquearControles, _Binding
             // and _Load all read TIPOOFFLINE from it.
@@ -73,6 +73,7 @@ namespace gardenix.offline.Visual.UserControls
                 this.eventosControles();
                 this._ewMante = toPartida;
                 this._oForm = loForm;
+                ConfigurarGrid();
                 constructorVarios();
             }
         }
