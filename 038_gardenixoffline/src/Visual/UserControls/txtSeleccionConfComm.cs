@@ -32,7 +32,7 @@ namespace gardenix.offline.Visual.UserControls
 
             set
             {
-                ewcombobox.SelectedText = value;
+                ewcombobox.SelectedValue = value;
             }
         }
 
@@ -45,8 +45,9 @@ namespace gardenix.offline.Visual.UserControls
 
             ewcombobox.DisplayMember = "completo";
             ewcombobox.ValueMember = "codigo";
-            // Throws when the table has no rows, because index 0 does not exist.
-            ewcombobox.SelectedIndex = 0;
+            // Selects the first row only when the table has rows, because index 0 may not exist.
+            if (tbResultado.Rows.Count > 0)
+                ewcombobox.SelectedIndex = 0;
         }
 
         private bool ResolveDesignMode(Control control)
