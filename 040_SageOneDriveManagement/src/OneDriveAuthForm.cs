@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Text;
 using System.Linq;
 using System.Net.Http;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Web;
 using Newtonsoft.Json.Linq;
@@ -86,8 +87,20 @@ namespace Sage.OneDriveManagement
         // CoreWebView2 is null until this await completes, so Navigate must come after it.
         await this.webViewNavigator.EnsureCoreWebView2Async();
 
+        var signoutCompleted = new TaskCompletionSource<bool>();
+        EventHandler<CoreWebView2NavigationCompletedEventArgs> signoutHandler = null;
+        signoutHandler = (s, args) =>
+        {
+          if (args.WebErrorStatus == CoreWebView2WebErrorStatus.OperationCanceled)
+            return;
+          this.webViewNavigator.NavigationCompleted -= signoutHandler;
+          signoutCompleted.TrySetResult(true);
+        };
+        this.webViewNavigator.NavigationCompleted += signoutHandler;
+
         this.webViewNavigator.Source = signoutUri;
         this.webViewNavigator.CoreWebView2.Navigate(signoutUri.ToString());
+        await signoutCompleted.Task;
 
         //! Add client_id & scopes
         QueryStringBuilder query = new QueryStringBuilder();
