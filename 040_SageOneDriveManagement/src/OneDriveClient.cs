@@ -190,7 +190,7 @@ namespace Sage.OneDriveManagement
                     if( json[ "error" ].ToString() == "invalid_grant" )
                         throw new ApplicationException( "No tiene acceso a su cuenta de OneDrive personal.Vuelva a introducir credenciales." );
 
-                    throw new InvalidOperationException( json[ "error" ][ "error_description" ].ToString() );
+                    throw new InvalidOperationException( ( json[ "error" ] is JObject && json[ "error" ][ "message" ] != null ) ? json[ "error" ][ "message" ].ToString() : response.Content );
                 }
 
                 // The converters map the ISharedWith and IFrom interfaces to concrete types so
@@ -243,7 +243,10 @@ namespace Sage.OneDriveManagement
 
                         // Si no ha encontrado la carpeta paramos el proceso
                         if( string.IsNullOrWhiteSpace( folderId ) )
+                        {
+                            retId = string.Empty;
                             break;
+                        }
                     }
                 }
                 else
@@ -339,7 +342,7 @@ namespace Sage.OneDriveManagement
                     if( response.StatusCode != HttpStatusCode.Created && response.StatusCode != HttpStatusCode.OK )
                     {
                         var json = JObject.Parse( response.Content );
-                        throw new InvalidOperationException( json[ "error" ][ "error_description" ].ToString() );
+                        throw new InvalidOperationException( ( json[ "error" ] is JObject && json[ "error" ][ "message" ] != null ) ? json[ "error" ][ "message" ].ToString() : response.Content );
                     }
                 }
             }
@@ -741,7 +744,7 @@ namespace Sage.OneDriveManagement
                     else if( json[ "error" ].ToString() == "invalid_grant" )
                         throw new ApplicationException( "No tiene acceso a su cuenta de OneDrive personal. Vuelva a introducir credenciales." );
                     else
-                        throw new InvalidOperationException( json[ "error" ][ "error_description" ].ToString() );
+                        throw new InvalidOperationException( ( json[ "error" ] is JObject && json[ "error" ][ "message" ] != null ) ? json[ "error" ][ "message" ].ToString() : response.Content );
                 }
 
 

@@ -94,7 +94,7 @@ namespace Sage.OneDriveManagement
                     {
                         JObject jsonObject = JObject.Parse(restResponse.Content);
 
-                        throw new InvalidOperationException(jsonObject["error"]["error_description"].ToString());
+                        throw new InvalidOperationException((jsonObject["error"] is JObject && jsonObject["error"]["message"] != null) ? jsonObject["error"]["message"].ToString() : restResponse.Content);
                     }
                     if (iscontent == false)
                     {
@@ -226,7 +226,7 @@ namespace Sage.OneDriveManagement
                 {
                     JObject jsonObject = JObject.Parse(restResponse.Content);
 
-                    throw new InvalidOperationException(jsonObject["error"]["error_description"].ToString());
+                    throw new InvalidOperationException((jsonObject["error"] is JObject && jsonObject["error"]["message"] != null) ? jsonObject["error"]["message"].ToString() : restResponse.Content);
                 }
                 return true;
             }
@@ -263,7 +263,7 @@ namespace Sage.OneDriveManagement
                 if (restResponse.StatusCode != HttpStatusCode.OK && restResponse.StatusCode != HttpStatusCode.NoContent)
                 {
                     JObject jsonObject = JObject.Parse(restResponse.Content);
-                    throw new InvalidOperationException(jsonObject["error"]["error_description"].ToString());
+                    throw new InvalidOperationException((jsonObject["error"] is JObject && jsonObject["error"]["message"] != null) ? jsonObject["error"]["message"].ToString() : restResponse.Content);
                 }
 
                 return true;
