@@ -47,7 +47,7 @@ namespace Sage.OneDriveManagement
 
                     _OneDriveManagement.ClientId = GetStrings(4); //OneDrive clientId
 
-                    if (_Credentials != null)
+                    if (!string.IsNullOrEmpty(_Credentials))
                     {
                         _OneDriveManagement.RefreshToken = _Credentials;
                     }
@@ -273,7 +273,7 @@ namespace Sage.OneDriveManagement
                 if (result.Data.Count() > 0)
                 {
                     //wants a specific folder only
-                    if (result.Data.Where(p => p.Type != null && (p.Type.ToLower() == "folder" || p.Type.ToLower() == "album") && (
+                    if (Folder.Length == 0 || result.Data.Where(p => p.Type != null && (p.Type.ToLower() == "folder" || p.Type.ToLower() == "album") && (
                                                 (p.Name.ToLower() == Folder.ToLower()) || Folder.Length == 0)).Count() > 0)
                     {
 
@@ -334,9 +334,9 @@ namespace Sage.OneDriveManagement
                                         FileDialogStructureOBJ2.Type = i.Type;
                                     }
 
-                                    // The onlyFolders parameter is not consulted, so files are
-                                    // listed too.
-                                    FileDialogStructureObj.FileDialogStructureList.Add(FileDialogStructureOBJ2);
+                                    // Files are left out when onlyFolders is set.
+                                    if (!onlyFolders || FileDialogStructureOBJ2.Type.ToLower() == "folder")
+                                        FileDialogStructureObj.FileDialogStructureList.Add(FileDialogStructureOBJ2);
                                 }
                             }
                         }
