@@ -315,7 +315,11 @@ namespace Sage.OneDriveManagement
                         // propagates.
                         OneDriveClient.RenewToken(this.ClientId, this.RefreshToken);
                         folderId = (string)OneDriveClient.GetFolderId(folder, folderId);
+                        flagExists = true;
                     }
+                    // A missing folder ends the walk; later segments are not looked up in the root.
+                    if (flagExists && string.IsNullOrWhiteSpace(folderId))
+                        break;
                 }
                 // An empty, null or backslash-only path resolves to the root folder's id.
                 if (!flagExists)
