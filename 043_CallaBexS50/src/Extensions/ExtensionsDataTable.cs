@@ -313,13 +313,13 @@ namespace CallaBex.S50.Extensions
             // [column_name] binary(16) NOT NULL (without collation)
             // [column_name] int NULL
 
-            var pattern = @"^\s*(?:\[)?(\w+)(?:\])?\s+(\w+)(?:\(([^)]+)\))?\s*(?:COLLATE\s+(\S+))?\s*(?:CONSTRAINT\s+\S+\s+DEFAULT\s+(NULL|'[^']*'|[^N\s]+(?:\([^)]*\))?|\w+\(\)))?\s*(NOT\s+)?NULL";
+            var pattern = @"^\s*(?:\[)?(\w+)(?:\])?\s+(\w+)(?:\(([^)]+)\))?\s*(?:COLLATE\s+(\S+))?\s*(?:CONSTRAINT\s+\S+\s+DEFAULT\s+(NULL|'[^']*'|[^N\s]+(?:\([^)]*\))?|\w+\(\)))?\s*(?:IDENTITY\s*(?:\([^)]*\))?\s*)?(?:(NOT\s+)?NULL|$)";
             var match = Regex.Match(columnDef, pattern, RegexOptions.IgnoreCase);
 
             if (!match.Success)
             {
                 // Try alternative pattern for columns without constraint names
-                var altPattern = @"^\s*(?:\[)?(\w+)(?:\])?\s+(\w+)(?:\(([^)]+)\))?\s*(?:COLLATE\s+(\S+))?\s*(?:DEFAULT\s+(NULL|'[^']*'|[^N\s]+(?:\([^)]*\))?|\w+\(\)))?\s*(NOT\s+)?NULL";
+                var altPattern = @"^\s*(?:\[)?(\w+)(?:\])?\s+(\w+)(?:\(([^)]+)\))?\s*(?:COLLATE\s+(\S+))?\s*(?:DEFAULT\s+(NULL|'[^']*'|[^N\s]+(?:\([^)]*\))?|\w+\(\)))?\s*(?:IDENTITY\s*(?:\([^)]*\))?\s*)?(?:(NOT\s+)?NULL|$)";
                 match = Regex.Match(columnDef, altPattern, RegexOptions.IgnoreCase);
 
                 if (!match.Success)
@@ -432,18 +432,20 @@ namespace CallaBex.S50.Extensions
                     }
 
                     // Remove outer quotes if present
+                    bool isQuoted = false;
                     if (defaultValue.StartsWith("'") && defaultValue.EndsWith("'") && defaultValue.Length > 2)
                     {
                         defaultValue = defaultValue.Substring(1, defaultValue.Length - 2);
+                        isQuoted = true;
                     }
 
                     // Format for SQL Server INFORMATION_SCHEMA
-                    if (Regex.IsMatch(defaultValue, @"^\w+\(\)$", RegexOptions.IgnoreCase))
+                    if (!isQuoted && Regex.IsMatch(defaultValue, @"^\w+\(\)$", RegexOptions.IgnoreCase))
                     {
                         // Function calls: (getdate()), (newid()), etc.
                         columnInfo.DefaultValue = "(" + defaultValue.ToLower() + ")";
                     }
-                    else if (int.TryParse(defaultValue, out int numeric))
+                    else if (!isQuoted && int.TryParse(defaultValue, out int numeric))
                     {
                         // Numeric values: ((0))
                         columnInfo.DefaultValue = "((" + defaultValue + "))";
@@ -451,7 +453,7 @@ namespace CallaBex.S50.Extensions
                     else
                     {
                         // String values: ('value') - the parentheses are part of the default value format
-                        columnInfo.DefaultValue = "(" + defaultValue + ")";
+                        columnInfo.DefaultValue = "(" + (isQuoted ? "'" + defaultValue + "'" : defaultValue) + ")";
                     }
                 }
             }
