@@ -93,7 +93,7 @@ namespace brinoria.reports {
 				if (File.Exists(Path.Combine(lcPathFolderCustom, ((int)toTipoVerticalHorizontal==(int)Report.TipoVerticalHorizontal.Vertical?ReportTemplate:ReportTemplateHorizontal)))){
 					// Slashes in the file name become spaces so the temp copy stays directly in
 					// the temp folder.
-					lcReport = Path.Combine(Path.GetTempPath(), _ReportFile).Replace("/", " ");
+					lcReport = Path.Combine(Path.GetTempPath(), tcReportFile).Replace("/", " ");
 					try{
 						// An earlier temp copy with the same name is removed first because
 						// File.Copy does not overwrite.

@@ -166,7 +166,7 @@ namespace brinoria.reports
 			{
 				// The copy goes to the temp folder under the target report name, replacing any
 				// earlier copy with that name.
-				lcNuevoReport = Path.Combine(Path.GetTempPath(), _ReportFile);
+				lcNuevoReport = Path.Combine(Path.GetTempPath(), tcReportFile);
 				try
 				{
 					if (File.Exists(lcNuevoReport)) { File.Delete(lcNuevoReport); }

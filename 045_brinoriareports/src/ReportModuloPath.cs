@@ -154,7 +154,7 @@ namespace brinoria.reports
 			{
 				// The new report is built in the temp folder under the requested report name,
 				// overwriting any previous copy.
-				lcNuevoReport = Path.Combine(Path.GetTempPath(), _ReportFile);
+				lcNuevoReport = Path.Combine(Path.GetTempPath(), tcReportFile);
 				try
 				{
 					if (File.Exists(lcNuevoReport)) { File.Delete(lcNuevoReport); }
