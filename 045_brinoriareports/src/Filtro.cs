@@ -252,8 +252,9 @@ namespace brinoria.reports
         public FilterReportBase() { }
 
         /// <summary>
-        /// This never returns 0 or a negative number. Array against array gives 2 when this one is
-        /// shorter, string against array gives 2, and every other pairing gives 1.
+        /// Arrays sort before strings, and longer arrays before shorter ones. Array against array
+        /// gives 2 when this one is shorter, -1 when longer and 0 when equal. String against array
+        /// gives 2, array against string gives -1, and string against string gives 0.
         /// </summary>
         public int CompareTo(FilterReportBase loFiltro)
         {
@@ -265,7 +266,7 @@ namespace brinoria.reports
                 }
                 else
                 {
-                    return 1;
+                    return _Lenght > loFiltro._Lenght ? -1 : 0;
                 }
             }
 
@@ -274,7 +275,7 @@ namespace brinoria.reports
                 return 2;
             }
 
-            return 1;
+            return _TypeValueFilter == TypeValueFilter.Array ? -1 : 0;
         }
 
         /// <summary>
