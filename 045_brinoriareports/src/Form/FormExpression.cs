@@ -240,7 +240,7 @@ namespace brinoria.reports.Form
         {
             NodePath loNode = new NodePath();
             loNode.Name = tcName.ToString().Trim();
-            loNode.Text = tcText.Trim();
+            loNode.Text = (tcText ?? tcName).Trim();
             loNode.ToolTipText = tcText;
             loNode._Mante = tcIdMante;
             loNode._Inicial = true;
