@@ -61,9 +61,11 @@ namespace brinoria.reports
                 else if (Regex.Matches(strValor, ".").Count > 1)
                 {
                     strValor = string.Format("{0}{1}", strValor.Substring(0, strValor.LastIndexOf(".")).Replace(".", ""), strValor.Substring(strValor.LastIndexOf(".")));
-                    // The value recovered here is returned but never added to the running total;
-                    // only a value that parses on the first try is accumulated.
-                    decimal.TryParse(strValor, out lnValor);
+                    // The value recovered here is also added to the running total.
+                    if (decimal.TryParse(strValor, out lnValor))
+                    {
+                        _lnAcumalado += lnValor;
+                    }
                 }
             }
             catch (Exception)
