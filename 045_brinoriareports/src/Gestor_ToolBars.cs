@@ -244,9 +244,12 @@ namespace brinoria.reports {
 				string lcCurrentBar = loDotnetBarManager.Bars[0].Name;
 				
 				if (toReport._DataTrasp != null && loDotnetBarManager.Bars[lcCurrentBar].Items.Contains("Objects")){
-					// The Contains check on item names keeps repeated calls from adding the same
-					// entry twice.
-					if(!loDotnetBarManager.Bars[lcCurrentBar].Items["Objects"].SubItems.Contains("InfoMenuItem") && toReport._DataTrasp._GlobalVar.Rows.Count>0){
+					// An entry left by an earlier call is removed first, so repeated calls neither
+					// add the same entry twice nor keep the earlier report.
+					if(loDotnetBarManager.Bars[lcCurrentBar].Items["Objects"].SubItems.Contains("InfoMenuItem")){
+						loDotnetBarManager.Bars[lcCurrentBar].Items["Objects"].SubItems.Remove(loDotnetBarManager.Bars[lcCurrentBar].Items["Objects"].SubItems["InfoMenuItem"]);
+					}
+					if(toReport._DataTrasp._GlobalVar.Rows.Count>0){
 						loButtonItem = new InfoMenuItem("InfoMenuItem", toReport);
 						loButtonItem.BeginGroup = true;
 						loDotnetBarManager.Bars[lcCurrentBar].Items["Objects"].SubItems.Add(loButtonItem);
@@ -256,7 +259,10 @@ namespace brinoria.reports {
 					if (!toReport._DataTrasp._DataTraspConfig._IsLoad()){
 						toReport._DataTrasp._DataTraspConfig._Load();
 					}
-					if(!loDotnetBarManager.Bars[lcCurrentBar].Items["Objects"].SubItems.Contains("AddFieldMenuItem") && toReport._DataTrasp._DataTraspConfig._Tables.Count > 0){
+					if(loDotnetBarManager.Bars[lcCurrentBar].Items["Objects"].SubItems.Contains("AddFieldMenuItem")){
+						loDotnetBarManager.Bars[lcCurrentBar].Items["Objects"].SubItems.Remove(loDotnetBarManager.Bars[lcCurrentBar].Items["Objects"].SubItems["AddFieldMenuItem"]);
+					}
+					if(toReport._DataTrasp._DataTraspConfig._Tables.Count > 0){
 						loButtonItem = new AddFieldMenuItem("AddFieldMenuItem", toReport);
 						loDotnetBarManager.Bars[lcCurrentBar].Items["Objects"].SubItems.Add(loButtonItem);
 					}

@@ -56,6 +56,7 @@ namespace DevComponents.DotNetBar
         public bool Contains(string name) { return _oItems.Exists(i => i.Name == name); }
         public void Add(BaseItem item) { _oItems.Add(item); }
         public void Insert(int index, BaseItem item) { _oItems.Insert(index, item); }
+        public void Remove(BaseItem item) { _oItems.Remove(item); }
         public IEnumerator GetEnumerator() { return _oItems.GetEnumerator(); }
     }
 
