@@ -144,6 +144,7 @@ namespace brinoria.reports {
 					else {
 						if(toNode._RelationDataField.Count>0){
 							string lcSubInnerJoin=string.Empty;
+							bool llJoinTable=false;
 							foreach(brinoria.reports.Form.NodePath.RelationDataField oRelation in toNode._RelationDataField){
 								if(!string.IsNullOrEmpty(lcSubInnerJoin)){
 									lcSubInnerJoin+=" AND ";
@@ -152,7 +153,8 @@ namespace brinoria.reports {
 									lcSubInnerJoin+=string.Format("{0}", _GetField(lcTable, string.IsNullOrEmpty(oRelation._DataFieldB._Column)?oRelation._DataFieldA._Column:oRelation._DataFieldB._Column));
 								}
 								else{
-									lcSubInnerJoin+=string.Format(" {1}!{2} as i{0} ON {3}.{4} = i{0}.{5} ", i, oRelation._DataFieldA._DataBase, oRelation._DataFieldA._Table, lcTable, oRelation._DataFieldA._Column, oRelation._DataFieldB._Column);				
+									lcSubInnerJoin+=string.Format(llJoinTable ? "{3}.{4} = i{0}.{5} " : " {1}!{2} as i{0} ON {3}.{4} = i{0}.{5} ", i, oRelation._DataFieldA._DataBase, oRelation._DataFieldA._Table, lcTable, oRelation._DataFieldA._Column, oRelation._DataFieldB._Column);
+									llJoinTable=true;
 								}
 							}
 							lcValorSQL = lcValorSQL + " INNER JOIN " + lcSubInnerJoin;
