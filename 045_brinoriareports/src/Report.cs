@@ -490,7 +490,7 @@ namespace brinoria.reports
                                 // Checks extended properties
                                 if (!string.IsNullOrEmpty(mascara))
                                 {
-                                    str = string.Format(str);
+                                    str = string.Format(mascara, dr[loColumn.ColumnName]).TrimEnd();
                                 }
 
                                 Size strtam = TextRenderer.MeasureText(str, fuente);
@@ -719,7 +719,11 @@ namespace brinoria.reports
 
             // The report is serialised before the designer starts so the data provider can read
             // the current data and filters.
-            _ResultSerialize();
+            if (string.IsNullOrEmpty(_ResultSerialize()))
+            {
+                _ShowMessageBox(_Error_Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                return;
+            }
 
             try
             {
@@ -869,13 +873,14 @@ namespace brinoria.reports
             #region Serializar
             String lcFile = "";
             IO.StreamWriter wrFile = null;
+            List<FilterReportBase> oFilters = null;
+            List<FilterReportBase> customfilters = null;
             try
             {
                 List<FilterReportBase> purefilters;
-                List<FilterReportBase> customfilters;
                 // Custom filters are expanded into plain filters for serialisation, then the
                 // original list with the custom ones is restored afterwards.
-                List<FilterReportBase> oFilters = toReport._Filtros.FindAll(loFiltro => loFiltro is FilterReport);
+                oFilters = toReport._Filtros.FindAll(loFiltro => loFiltro is FilterReport);
                 customfilters = toReport._Filtros.FindAll(loFiltro => loFiltro is CustomFilterReport);
                 if (customfilters.Count > 0)
                 {
@@ -913,8 +918,8 @@ namespace brinoria.reports
                     IO.File.Copy(lcFile, IO.Path.Combine(IO.Path.GetTempPath(), "reportfunc.file"), true);
                 }
 
-                // Reached only when serialisation succeeded; an exception leaves the expanded
-                // plain filter list on the report.
+                // Reached only when serialisation succeeded; on an exception the catch below
+                // restores the custom filters.
                 if (customfilters.Count > 0)
                 {
                     oFilters.AddRange(customfilters);
@@ -923,8 +928,14 @@ namespace brinoria.reports
             }
             catch (Exception loEx)
             {
-                // Failures are recorded in _Error_Message and the temp path is still returned.
+                // Failures are recorded in _Error_Message and an empty path is returned.
                 _Error_Message = string.Format("Se ha producido un error al intentar obtener los datos {0}", loEx.Message);
+                lcFile = "";
+                if (customfilters != null && customfilters.Count > 0)
+                {
+                    oFilters.AddRange(customfilters);
+                    toReport._Filtros = oFilters;
+                }
             }
             finally
             {
