@@ -44,10 +44,10 @@ namespace brinoria.reports
                     if (!string.IsNullOrEmpty(tcPrinter))
                     {
                         short lnCopias = tnPrinterCopies;
-                        _Print(tcPrinter: tcPrinter, tcPrinterCopies: lnCopias, tcPrinterFromPage: 0, tcPrinterToPage: 0, llSuppressUserInteraction: llSuppressUserInteraction);
+                        _Print(tcPrinter: tcPrinter, tcPrinterCopies: lnCopias, tcPrinterFromPage: tnPrinterFromPage, tcPrinterToPage: tcPrinterToPage, llSuppressUserInteraction: llSuppressUserInteraction);
                     }
                     else
-                        _Print("", tnPrinterCopies, 0, 0, false);
+                        _Print("", tnPrinterCopies, tnPrinterFromPage, tcPrinterToPage, false);
                     break;
                 case Report.ReportAction.preview:
                     _BasePreview(tcPrinter, tnPrinterCopies);
@@ -179,7 +179,7 @@ namespace brinoria.reports
                     short lnPrinterCopies = tnPrinterCopies;
 
                     //Si trabajamos con copias de duplicados solamente cargamos el número de copias en el informe
-                    if (_UsaEsCopia || _UnDocumentoCopia)
+                    if (_UsaEsCopia || _UnDocumentoCopia || _TrabajaConDobleCara(tcPrinter))
                     {
                         //Por usar duplicados
                         if (tnPrinterCopies > 0)
@@ -356,6 +356,8 @@ namespace brinoria.reports
             {
                 try
                 {
+                    if (loSettings == null)
+                        loSettings = new PrinterSettings();
                     loSettings.PrinterName = tcPrinter;
                     loSettings.Copies = tnPrinterCopies;
                     if (tnPrinterFromPage > 0 || tnPrinterToPage > 0)
