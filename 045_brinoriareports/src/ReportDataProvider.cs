@@ -1134,7 +1134,10 @@ namespace brinoria.reports
                                 using (FileStream loFileStream = new FileStream(loFilterReport._Value, FileMode.Open))
                                 {
                                     //Piller la imagen
-                                    loVariableOri.Image = Image.FromStream(loFileStream);
+                                    using (Image loImagen = Image.FromStream(loFileStream))
+                                    {
+                                        loVariableOri.Image = new Bitmap(loImagen);
+                                    }
                                     loFileStream.Close();
                                 }
                                 loVariableOri.isEmpty = false;
@@ -1479,15 +1482,15 @@ namespace brinoria.reports
         {
             //Si hay [] se lo quitamos
             tcDataObject = Regex.Replace(tcDataObject, "[\\[|\\]]", "");
-            // The table part of this pattern is a character class, so it matches any single
-            // character of the table name, a pipe or a bracket, directly before the dot. With \w*
+            // The table part of this pattern matches the table name, with or without brackets,
+            // directly before the dot. With \w*
             // the field name stops at the first character that is not a word character. A
             // bracketed name with spaces therefore needs the second pattern.
-            Match oMatch = Regex.Match(tcCadena, string.Format(@"[{0}|\[{0}\]]\.(?<nombre>\w*)", tcDataObject));
+            Match oMatch = Regex.Match(tcCadena, string.Format(@"(?:{0}|\[{0}\])\.(?<nombre>\w*)", tcDataObject));
             //Nueva versión 4.20
             if (string.IsNullOrEmpty(oMatch.Groups["nombre"].Value))
             {
-                oMatch = Regex.Match(tcCadena, string.Format(@"[{0}|\[{0}\]]\.\[(?<nombre>.*)\]", tcDataObject));
+                oMatch = Regex.Match(tcCadena, string.Format(@"(?:{0}|\[{0}\])\.\[(?<nombre>.*)\]", tcDataObject));
             }
 
             return Regex.Replace(oMatch.Groups["nombre"].Value, "[\\[|\\]]", "").Trim();
@@ -2943,7 +2946,7 @@ namespace brinoria.reports
                             //Si el fichero que estamos salvando es el de la carpeta de informes del servidor se copia al destino
                             if (_cFileName.ToLower().Contains(Path.Combine(_Report._Path._PathServer, _Report._Path._BaseReportStoredPath).ToLower()))
                             {
-                                File.Copy(_cFileName, lcFicheroDestino);
+                                File.Copy(_cFileName, lcFicheroDestino, true);
                             }
                             else
                             {
@@ -2951,6 +2954,10 @@ namespace brinoria.reports
                                    MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                                 {
                                     //Movemos el temporal al destino
+                                    if (File.Exists(lcFicheroDestino))
+                                    {
+                                        File.Delete(lcFicheroDestino);
+                                    }
                                     File.Move(_cFileName, lcFicheroDestino);//Movemos el temporal
 
                                 }
