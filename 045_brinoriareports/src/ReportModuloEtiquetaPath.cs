@@ -71,9 +71,9 @@ namespace brinoria.reports
 				}
 				if (!Directory.Exists(Path.Combine(_PathServer, lcPath)))
 				{
-					// The root fallback puts etiquetas under personalizados, the reverse order of
+					// The root fallback keeps personalizados under etiquetas, the same order as
 					// the module layouts above.
-					lcPath =  string.Format(@"reports\brinoria.reports\personalizados\etiquetas\", _Modulo);
+					lcPath =  string.Format(@"reports\brinoria.reports\etiquetas\personalizados\", _Modulo);
 				}
 				if (!Directory.Exists(Path.Combine(_PathServer, lcPath)))
 				{
