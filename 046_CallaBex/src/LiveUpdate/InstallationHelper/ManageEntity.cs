@@ -202,9 +202,9 @@ namespace CallaBex.LiveUpdate.InstallationHelper
                             if (!string.IsNullOrEmpty(fileContent))
                             {
                                 // RemoveEmptyEntries means a trailing RECORD_SEPARATOR does not
-                                // create an empty record. Note that it also drops empty fields
-                                // within a record, which shifts the positions of the fields that
-                                // follow.
+                                // create an empty record. Fields within a record are split
+                                // keeping empty entries, so the positions of the fields that
+                                // follow do not shift.
                                 string[] entities = fileContent.Split(new string[] { RECORD_SEPARATOR }, StringSplitOptions.RemoveEmptyEntries);
                                 if (entities != null && entities.Length > 0)
                                 {
@@ -219,7 +219,7 @@ namespace CallaBex.LiveUpdate.InstallationHelper
 
                                     foreach (string entity in entities)
                                     {
-                                        string[] fields = entity.Split(new string[] { FIELD_SEPARATOR }, StringSplitOptions.RemoveEmptyEntries);
+                                        string[] fields = entity.Split(new string[] { FIELD_SEPARATOR }, StringSplitOptions.None);
                                         if(fields == null) continue;
                                         int nfields = fields.Length;
                                         // Records with any other field count are skipped silently.
