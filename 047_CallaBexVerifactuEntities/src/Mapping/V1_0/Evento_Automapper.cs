@@ -21,6 +21,8 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
 
         private static ErrorInfo _oError;
 
+        private static readonly object _oMapperLock = new object();
+
         #endregion
 
         #region Public Properties - - - - - - - - - - -
@@ -51,6 +53,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
             try
             {
                 // COM[IN] entity -> AEAT entity
+                lock (_oMapperLock)
                 if ((comEntity != null) && InitializeAutomapper())
                 {
                     // Only the four interface maps are configured. The nested choice-typed Item
