@@ -11,6 +11,8 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
 {
     public static partial class RegFactuSistemaFacturacion_Automapper
     {
+        private static readonly object _oLock = new object();
+        [ThreadStatic]
         private static ErrorInfo _oError;
         public static ErrorInfo Error
         {
@@ -25,6 +27,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
         public static RegFactuSistemaFacturacion EntitiesAutoMapping(Interfaces.Entities.ComModel.V1_0.IRegFactuSistemaFacturacionCom comEntity)
         {
             RegFactuSistemaFacturacion xsdEntity = null;
+            lock (_oLock)
             try
             {
                 if (comEntity != null && InitializeAutomapper())
@@ -51,6 +54,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
         public static RegistroFacturacionAltaType EntitiesAutoMapping(RegistroFacturacionAltaCom comEntity)
         {
             RegistroFacturacionAltaType xsdEntity = null;
+            lock (_oLock)
             try
             {
                 if (comEntity != null && InitializeAutomapper())
@@ -66,6 +70,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
         public static RegistroFacturacionAnulacionType EntitiesAutoMapping(RegistroFacturacionAnulacionCom comEntity)
         {
             RegistroFacturacionAnulacionType xsdEntity = null;
+            lock (_oLock)
             try
             {
                 if (comEntity != null && InitializeAutomapper())
@@ -82,16 +87,15 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
         {
             bool retVal = false;
             // Clearing the error here means Error only reports a failure from the latest mapping
-            // call; calls share this static field, so concurrent callers can overwrite each
-            // other's error.
+            // call; the field is kept per thread, so each caller sees only its own error.
             _oError = null;
             try
             {
                 //src: (Mapper.Map, Source) || dest: (Mapper.Map, Destination)
                 Mapper.Reset();
                 // The static mapper is reset and rebuilt on every public call, so any
-                // configuration added elsewhere through the static Mapper is lost, and calls
-                // running in parallel share and reset the same global state.
+                // configuration added elsewhere through the static Mapper is lost; the public
+                // overloads run one at a time so parallel calls do not reset it mid-map.
                 Mapper.Initialize(cfg =>
                 {
                     cfg.CreateMap<Interfaces.Entities.ComModel.V1_0.IPersonaFisicaJuridicaCom, Entities.XSDGenerated.V1_0.PersonaFisicaJuridicaType>()
