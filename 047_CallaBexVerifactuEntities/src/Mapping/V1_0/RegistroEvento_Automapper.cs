@@ -15,6 +15,10 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
 
         public static ErrorInfo Error => _oError;
 
+        private static readonly object _oMapperLock = new object();
+
+        private static AutoMapper.IMapper _oMapper;
+
         /// <summary>
         /// Mapea a XSD RegistroEvento
         /// </summary>
@@ -31,7 +35,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                 {
                     // Exceptions thrown by the resolvers below surface here wrapped by AutoMapper,
                     // which is why the catch trims the message instead of using it directly.
-                    retVal = AutoMapper.Mapper.Map<RegistroEventoCom, XSDGenerated.V1_0.EventosSIF.RegistroEvento>(comEntity);
+                    retVal = _oMapper.Map<RegistroEventoCom, XSDGenerated.V1_0.EventosSIF.RegistroEvento>(comEntity);
                 }
             }
             catch (Exception ex)
@@ -55,11 +59,17 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
 
             try
             {
-                // The global static Mapper is reset and rebuilt on every call, so any other map
-                // configured elsewhere on AutoMapper.Mapper is discarded, and concurrent calls can
-                // see a half-initialised configuration.
-                AutoMapper.Mapper.Reset();
-                AutoMapper.Mapper.Initialize(cfg =>
+                // A private mapper instance is built once under a lock and then reused, so the
+                // global AutoMapper.Mapper is left untouched and concurrent calls share a
+                // complete configuration.
+                lock (_oMapperLock)
+                {
+                    if (_oMapper != null)
+                    {
+                        return true;
+                    }
+
+                _oMapper = new AutoMapper.MapperConfiguration(cfg =>
                 {
                     // Each schema type exposes a choice element as an untyped Item; the resolver
                     // converts known model types to their schema counterpart and passes anything
@@ -72,10 +82,11 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
                                 .ForMember(dest => dest.Item, act => act.MapFrom(scr => DatosPropiosEvento_Map(scr.Item)));                    
                     cfg.CreateMap<Interfaces.Entities.ComModel.V1_0.IEncadenamientoCom, XSDGenerated.V1_0.EventosSIF.EncadenamientoType>().MaxDepth(64)
                                 .ForMember(dest => dest.Item, act => act.MapFrom(scr => Encadenamiento_Map(scr.Item)));
-                    // Set inside the configuration lambda, so it only becomes true if Initialize
-                    // runs the lambda to the end without throwing.
+                    // Set inside the configuration lambda, so it only becomes true if the
+                    // configuration runs the lambda to the end without throwing.
                     retVal = true;
-                });
+                }).CreateMapper();
+                }
             }
             catch (Exception ex)
             {
