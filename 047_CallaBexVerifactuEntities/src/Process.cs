@@ -913,6 +913,10 @@ namespace CallaBex.Verifactu.Entities
             // Attachments are merged into the model before serialising, so they end up in the
             // generated XML.
             IncorporarFicheros();
+            if (InfoError != null)
+            {
+                return false;
+            }
 
             // Each run uses a unique temporary file, so concurrent or repeated runs do not
             // overwrite each other's XML.
@@ -973,10 +977,11 @@ namespace CallaBex.Verifactu.Entities
                                 haveResult = SignatureXML(xmlFileRequest, UsarBase64, ref _signatureString, ref inBase64_signature, "Evento");
                                 signedFileToProcess = CallaBex.Verifactu.Tools.SignatureXML.FilesXsig;
                             }
-                            catch
+                            catch (Exception e)
                             {
                                 signedFileToProcess = _xmlFile;
-
+                                haveResult = false;
+                                InfoError = ErrorManagement.ErrorDeFirma("No se ha podido firmar el evento", e);
                             }
                         }
                     }
@@ -1031,10 +1036,24 @@ namespace CallaBex.Verifactu.Entities
                     }
                     else
                     {
-                        // Without Base64, the plain or signed XML is copied to OutputFileName.
-                        // File.Copy throws if that file already exists, and nothing here catches
-                        // it.
-                        File.Copy(signedFileToProcess, _outputFileName);
+                        // Without Base64, the plain or signed XML is copied to OutputFileName
+                        // when one was given, replacing any earlier file.
+                        try
+                        {
+                            if (_outputFileName.Length > 0)
+                            {
+                                if (File.Exists(_outputFileName))
+                                {
+                                    File.Delete(_outputFileName);
+                                }
+                                File.Copy(signedFileToProcess, _outputFileName);
+                            }
+                        }
+                        catch (Exception e)
+                        {
+                            haveResult = false;
+                            InfoError = ErrorManagement.ErrorDeXml("No se ha podido copiar el documento XML", e);
+                        }
                     }
                     if (haveResult)
                     {
@@ -1089,15 +1108,25 @@ namespace CallaBex.Verifactu.Entities
                                         }
                                         else
                                         {
-                                            // Construir el nombre del archivo _Send
-                                            string ext = Path.GetExtension(_outputFileName);
-                                            // The sent copy is named after the output file with
-                                            // "_Send" before the extension. For example, "out.xml"
-                                            // becomes "out_Send.xml". Send() deletes it
-                                            // afterwards.
-                                            this.Config.SendFact.XmlFact = Path.Combine(Path.GetDirectoryName(_outputFileName) ?? "", Path.GetFileNameWithoutExtension(_outputFileName) + "_Send" + ext);
-                                            File.Copy(signedFileToProcess, this.Config.SendFact.XmlFact);
-                                            haveResult = Send();
+                                            try
+                                            {
+                                                // Construir el nombre del archivo _Send
+                                                string ext = Path.GetExtension(_outputFileName);
+                                                // The sent copy is named after the output file with
+                                                // "_Send" before the extension. For example, "out.xml"
+                                                // becomes "out_Send.xml". Send() deletes it
+                                                // afterwards.
+                                                this.Config.SendFact.XmlFact = Path.Combine(Path.GetDirectoryName(_outputFileName) ?? "", Path.GetFileNameWithoutExtension(_outputFileName) + "_Send" + ext);
+                                                File.Copy(signedFileToProcess, this.Config.SendFact.XmlFact);
+                                                haveResult = Send();
+                                            }
+                                            catch (Exception e)
+                                            {
+                                                // Without an output name, or with a sent copy left
+                                                // from an earlier run, the copy fails and is reported.
+                                                haveResult = false;
+                                                InfoError = ErrorManagement.ErrorDeXml("No se ha podido copiar el documento XML", e);
+                                            }
                                         }
                                     }
                                 }
@@ -1131,12 +1160,12 @@ namespace CallaBex.Verifactu.Entities
 
         /// <summary>
         /// Attachments are merged only in Operacion mode, which is a full system record, and only
-        /// when FileListCE has entries. The array set through FilesToAttachInFormatCE is not read
-        /// here.
+        /// when FilesToAttachInFormatCE (the assigned array, or else FileListCE) has entries.
         /// </summary>
         private bool HayQueIncorporarFicheros()
         {
-            if (_modoOperacion.Equals(eModoOperacion.Operacion) && _fileListCE != null && _fileListCE.Count > 0)
+            string[] files = FilesToAttachInFormatCE;
+            if (_modoOperacion.Equals(eModoOperacion.Operacion) && files != null && files.Length > 0)
             {
                 return true;
             }
@@ -1161,7 +1190,7 @@ namespace CallaBex.Verifactu.Entities
                     registroFacturaType.AddRange(((Entities.XSDGenerated.V1_0.RegFactuSistemaFacturacion)this.Verifactu).RegistroFactura);
                 }
 
-                foreach (string itFile in _fileListCE)
+                foreach (string itFile in FilesToAttachInFormatCE)
                 {
                     // convertir el fichero
                     if (File.Exists(itFile))
@@ -1233,8 +1262,8 @@ namespace CallaBex.Verifactu.Entities
                     }
                     else
                     {
-                        // A missing file sets an error but the loop continues. Later steps may
-                        // overwrite this error.
+                        // A missing file sets an error but the loop continues. Generate() then
+                        // stops and reports this error.
                         InfoError = ErrorManagement.ErrorDeXml("Fichero CE no encontrado: " + itFile);
                     }
                 }
