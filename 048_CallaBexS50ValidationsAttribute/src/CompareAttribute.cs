@@ -36,7 +36,7 @@ namespace CallaBex.S50.ValidationsAttribute
         protected override ValidationResult IsValid(object value, ValidationContext validationContext)
         {
 
-            ErrorMessage = ErrorMessageString;
+            var errorMessage = ErrorMessageString;
 
             //obtain data from comparisonProperty
             var comparisonProperty = validationContext.ObjectType.GetProperty(_comparisonProperty);
@@ -103,7 +103,7 @@ namespace CallaBex.S50.ValidationsAttribute
             //check if our property is valid
             if (!isValid)
             {
-                return new ValidationResult(ErrorMessage, new[] { validationContext.MemberName });
+                return new ValidationResult(errorMessage, new[] { validationContext.MemberName });
             }
 
             return ValidationResult.Success;
