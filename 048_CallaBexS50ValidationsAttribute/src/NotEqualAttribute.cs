@@ -19,10 +19,15 @@ namespace CallaBex.S50.ValidationsAttribute
         }
 
         /// <summary>
-        /// A null value throws NullReferenceException here instead of passing.
+        /// A null value passes.
         /// </summary>
         protected override ValidationResult IsValid(object value, ValidationContext validationContext)
         {
+            if (value == null)
+            {
+                return ValidationResult.Success;
+            }
+
             // The forbidden value is converted so Equals compares like types; for other types it
             // stays as given and a boxed 5L never equals an int 5.
             switch (value.GetType().Name)
