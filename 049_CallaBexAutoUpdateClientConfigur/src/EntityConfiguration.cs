@@ -152,10 +152,12 @@ namespace CallaBex.AutoUpdateClient.Configuration
             DateTime.TryParse(lastCheck, out DateTime dt);
             LastCheck = dt;
             
-            // A zero period leaves PeriodForCheckFeeds at its current value instead of storing
+            // A zero period sets PeriodForCheckFeeds to the three-hour default instead of storing
             // zero.
             if (periodCheckFeeds != TimeSpan.Zero)
                 PeriodForCheckFeeds = periodCheckFeeds;
+            else
+                PeriodCheckFeeds = DEFAULT_PERIOD_CHECK_FEEDS;
 
             PeriodCheckFeeds                = XmlConvert.ToString(PeriodForCheckFeeds);
             UpdateModeForCheckUpdates       = updateModeForCheckUpdates;

@@ -182,10 +182,11 @@ namespace CallaBex.AutoUpdateClient.Configuration
             // checked.
             DateTime.TryParse(lastCheck, out dt);
             LastCheck = dt;
-            // A zero period is skipped, which leaves the auto-property at its own default,
-            // TimeSpan.Zero.
+            // A zero period sets the three-hour default instead of storing zero.
             if (periodCheckFeeds != TimeSpan.Zero)
                 PeriodForCheckFeeds = periodCheckFeeds;
+            else
+                PeriodCheckFeeds = DEFAULT_PERIOD_CHECK_FEEDS;
 
             // Round-trips the period through its XML text. For example, 90 minutes becomes
             // "PT1H30M" and parses back to the same value.
