@@ -40,7 +40,7 @@ namespace CallaBex.AutoUpdateClient.Configuration
                         // the catch returns serverKeyFile.
                         int minimo = pathParts1[1].ToLower() == pathParts2[1].ToLower() ? 1 : 2;
                         
-                        string resolvedPath = driveLetter;
+                        string resolvedPath = driveLetter.EndsWith(@"\") ? driveLetter : driveLetter + @"\";
                         for (int i = minimo; i < pathParts1.Length; i++)
                         {
                             resolvedPath += pathParts1[i] + (i != pathParts1.Length - 1 ? @"\" : string.Empty); //Si es el último elemento no le añado la barra con que termina

@@ -48,7 +48,7 @@ namespace CallaBex.AutoUpdateClient.Configuration
                         else
                             initialPos = 2;
 
-                        string pathResult = driver;
+                        string pathResult = driver.EndsWith(@"\") ? driver : driver + @"\";
                         for (int f = initialPos; f < folders.Length; f++)
                         {
                             // Example: driver "Z:\" with folders {"C:", "App", "Keys"} and
