@@ -1019,6 +1019,8 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
             /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
             private void btnAvanzado_Click(object sender, EventArgs e)
             {
+                if (this.entitiesConfigurationList == null)
+                    return;
                 // A clone is passed so edits in the advanced dialog touch the main list only if
                 // the user presses OK.
                 using (var frmAdvancedConfiguration = new FrmAdvancedConfiguration((EntityConfigurationList)this.entitiesConfigurationList.Clone(),
