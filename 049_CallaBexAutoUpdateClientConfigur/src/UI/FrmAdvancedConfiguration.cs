@@ -250,7 +250,8 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
             {
                 try
                 {
-                    int index = lvEntities.SelectedIndices[0];
+                    int viewIndex = lvEntities.SelectedIndices[0];
+                    int index = ListIndexFromViewIndex(viewIndex);
 
                     string productId = this.entitiesConfigurationList[index].ProductId;
                     string friendlyName = this.entitiesConfigurationList[index].GetFriendlyName();
@@ -324,7 +325,7 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
                         ShowEntityConfigurationList();
 
                         // Reselects the row after the rebuild, which cleared the selection.
-                        this.lvEntities.Items[index].Selected = true;
+                        this.lvEntities.Items[viewIndex].Selected = true;
                         this.ActiveControl = this.lvEntities;
                     }
                 }
@@ -349,6 +350,22 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
         private void lvEntities_DoubleClick(object sender, EventArgs e)
         {
             ModifyEntity();
+        }
+
+        private int ListIndexFromViewIndex(int viewIndex)
+        {
+            for (int i = 0; i < this.entitiesConfigurationList.Count; i++)
+            {
+                if (!(this.entitiesConfigurationList[i].ProductId.ToUpper().EndsWith("AUTOUPDATECLIENT")))
+                {
+                    if (viewIndex == 0)
+                    {
+                        return i;
+                    }
+                    viewIndex--;
+                }
+            }
+            return -1;
         }
 
         /// <summary>
