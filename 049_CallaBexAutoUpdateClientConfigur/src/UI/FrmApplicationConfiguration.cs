@@ -462,6 +462,20 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
             finally
             {
                 this.Cursor = mouseCursor;
+
+                if (versionsAvailables != null && versionsAvailables.Count > 0)
+                {
+                    txtVersionAvailable.Text = string.Empty;
+
+                    foreach (string version in versionsAvailables)
+                    {
+                        txtVersionAvailable.Text = txtVersionAvailable.Text + version + Environment.NewLine;
+                    }
+
+                    txtVersionAvailable.Select(0, 0);
+
+                    btnInstall.Enabled = true;
+                }
             }
         }
 
