@@ -100,7 +100,17 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
             {
                 try
                 {
-                    int index = this.lvEntities.SelectedIndices[0];
+                    int lvIndex = this.lvEntities.SelectedIndices[0];
+                    // The list view skips hidden entries, so map its row to the configuration list position.
+                    int index = -1;
+                    for (int i = 0, shown = -1; i < this.mainParentForm.entitiesConfigurationList.Count; i++)
+                    {
+                        if (!this.mainParentForm.entitiesConfigurationList[i].ProductId.ToUpper().EndsWith("AUTOUPDATECLIENT") && (++shown == lvIndex))
+                        {
+                            index = i;
+                            break;
+                        }
+                    }
 
                     //Get parameters for Window to Show:
                     string productId = mainParentForm.entitiesConfigurationList[index].ProductId;
@@ -147,7 +157,7 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
                         //Show all parameters updated in listview
                         this.ShowEntityConfigurationList();
                         //View latest entity modification
-                        this.lvEntities.Items[index].Selected = true;
+                        this.lvEntities.Items[lvIndex].Selected = true;
                         //Focus on listview
                         this.ActiveControl = this.lvEntities;
                     }
