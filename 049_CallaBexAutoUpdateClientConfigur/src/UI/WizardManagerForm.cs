@@ -400,10 +400,10 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
                 for (int i = 0; i < wizardFormClasses.Length; i++)
                     wizardStepForms[i] = null;
 
-                // The extra UpdateButtonStates(0) repeats the state set when LeavingWizardStep
-                // does not redirect. It also resets it when a handler did redirect the first step.
-                SetWizardStep(0);
+                // UpdateButtonStates(0) sets the initial state before the first step is shown, so
+                // the step's ready events raised while it is shown or entered are kept.
                 UpdateButtonStates(0);
+                SetWizardStep(0);
             }
 
             // Runs even in design mode, so HelpManager must be usable at design time.
@@ -449,18 +449,18 @@ namespace CallaBex.AutoUpdateClient.Configuration.UI
             // close box.
             e.Cancel = true;
 
-            // On the last step of a non-cyclic wizard, closing is allowed without confirmation and
-            // still counts as a press of the cancel button. CancelWizard is not raised in this
-            // case.
-            if (currentWizardStepIndex == wizardFormClasses.GetUpperBound(0) && !_cyclicWizard)
+            // On the last step of a non-cyclic wizard, or of a cyclic one with no RestartingWizard
+            // subscriber, closing is allowed without confirmation and still counts as a press of
+            // the cancel button. CancelWizard is not raised in this case.
+            if (currentWizardStepIndex == wizardFormClasses.GetUpperBound(0) && (!_cyclicWizard || RestartingWizard == null))
             {
                 e.Cancel = false;
                 this._cancelButtonPressed = true;
             }
             else
             {
-                // On the last step of a cyclic wizard the condition fails, so the close stays
-                // cancelled. When cancelMessage is null or empty, closing before the last step is
+                // On the last step of a cyclic wizard with a restart subscriber the condition fails,
+                // so the close stays cancelled. When cancelMessage is null or empty, closing before the last step is
                 // always refused.
                 if (currentWizardStepIndex != wizardFormClasses.GetUpperBound(0)
                     && !String.IsNullOrEmpty(this.cancelMessage)
