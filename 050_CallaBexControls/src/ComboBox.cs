@@ -31,6 +31,7 @@ namespace CallaBex.Controls
         if (this._skin == null)
         {
           this.DrawMode = DrawMode.Normal;
+          this.SetStyle(ControlStyles.UserPaint, false);
         }
         else
         {
