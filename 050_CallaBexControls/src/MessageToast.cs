@@ -66,8 +66,14 @@ namespace CallaBex.Controls
         /// <param name="message"></param>
         public void Show(string message)
         {
+            if(InvokeRequired)
+            {
+                // Invoke the show on the UI thread.
+                Invoke(new Action<string>(Show), message);
+                return;
+            }
             // Goes through SetMessage, which marshals to the UI thread. BringToFront and base.Show
-            // below run on the calling thread.
+            // below run on the UI thread.
             this.Message = message;
             // Raises the toast to the top of its parent's z-order before it becomes visible, so
             // sibling controls cannot cover it.
