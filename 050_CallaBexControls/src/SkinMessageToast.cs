@@ -122,7 +122,7 @@ namespace CallaBex.Controls
         Rectangle bounds = messageToast.Bounds;
         // Width and height are reduced by one because DrawRectangle covers one extra pixel on the
         // right and bottom edges.
-        graphics.DrawRectangle(pen, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+        graphics.DrawRectangle(pen, 0, 0, bounds.Width - 1, bounds.Height - 1);
       }
       return true;
     }
