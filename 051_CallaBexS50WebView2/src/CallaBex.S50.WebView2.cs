@@ -184,13 +184,18 @@ namespace CallaBex.S50.WebView2
 
             _lOpenLinkDefaultBrowser = false;
             _Log?.Invoke("Init: NavigateWithPost");
-            await InitializeWebView();
-            var webResourceRequest = base.CoreWebView2.Environment.CreateWebResourceRequest(tcUrl, "POST", toPostData, tcHeaders);
-            base.CoreWebView2.NavigateWithWebResourceRequest(webResourceRequest);
-
-            if (_dictInitializeWebView.ContainsKey(ldHora))
+            try
             {
-                _dictInitializeWebView.Remove(ldHora);
+                await InitializeWebView();
+                var webResourceRequest = base.CoreWebView2.Environment.CreateWebResourceRequest(tcUrl, "POST", toPostData, tcHeaders);
+                base.CoreWebView2.NavigateWithWebResourceRequest(webResourceRequest);
+            }
+            finally
+            {
+                if (_dictInitializeWebView.ContainsKey(ldHora))
+                {
+                    _dictInitializeWebView.Remove(ldHora);
+                }
             }
             _Log?.Invoke("End: NavigateWithPost");
         }
@@ -550,7 +555,7 @@ namespace CallaBex.S50.WebView2
 
             if (_lAutoRefreshDocument) 
             { 
-                await this.ExecuteScriptAsyncDocument(e.IsSuccess);
+                await this.ExecuteScriptAsyncDocument(false, e.IsSuccess);
             }
 
             if (_lNavigateEditor)
@@ -866,7 +871,7 @@ namespace CallaBex.S50.WebView2
 
             _Log?.Invoke("Init: _PutDataEditor");
 
-            await this.CoreWebView2.ExecuteScriptAsync("_putData('" + tcData + "')");
+            await this.CoreWebView2.ExecuteScriptAsync("_putData(" + ToJsString(tcData) + ")");
             await this._GetHtml();
             _Log?.Invoke("End: _PutDataEditor");
         }
@@ -924,7 +929,7 @@ namespace CallaBex.S50.WebView2
                 // Print settings
                 try
                 {
-                    printSettings = CoreWebView2Environment.CreateAsync().GetAwaiter().GetResult().CreatePrintSettings();
+                    printSettings = this.CoreWebView2.Environment.CreatePrintSettings();
 
                     printSettings.ShouldPrintBackgrounds = true;
                     printSettings.ShouldPrintHeaderAndFooter = true;
@@ -957,7 +962,7 @@ namespace CallaBex.S50.WebView2
         private async Task SetHtml(string tcHtml)
         {
             _Log?.Invoke("Init: _SetHtml");
-            await this.CoreWebView2.ExecuteScriptAsync("_setData('" + tcHtml + "')");
+            await this.CoreWebView2.ExecuteScriptAsync("_setData(" + ToJsString(tcHtml) + ")");
             if (_lReadOnlyEditor)
             {
                 _ReadOnlyEditor(true);
