@@ -28,7 +28,7 @@ namespace Sage.O365Auth
                     // reads return the object as it was left and do not retry.
                     _appConfig = JObject.Parse(File.ReadAllText(fileAppConfig, Encoding.UTF8));
                     //If UnencriptedConfig is not defined, or is defined with a value other than 1 or true, the configuration is encrypted
-                    if (_appConfig["UnencriptedConfig"] == null || (_appConfig["UnencriptedConfig"] != null && string.Compare(_appConfig["UnencriptedConfig"].ToString(), "1") != 0 && string.Compare(_appConfig["UnencriptedConfig"].ToString(), "true") != 0))
+                    if (_appConfig["UnencriptedConfig"] == null || (_appConfig["UnencriptedConfig"] != null && string.Compare(_appConfig["UnencriptedConfig"].ToString(), "1") != 0 && string.Compare(_appConfig["UnencriptedConfig"].ToString(), "true", StringComparison.OrdinalIgnoreCase) != 0))
                     {
                         //decrypt the string values of the configuration
                         foreach (var element in _appConfig.Children())
