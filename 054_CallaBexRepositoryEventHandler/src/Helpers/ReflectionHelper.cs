@@ -13,6 +13,17 @@ namespace CallaBex.Repository.EventHandler.Helpers {
         static ReflectionHelper() {
             AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve;
         }
+        private static bool SameBytes(byte[] a, byte[] b) {
+            a = a ?? new byte[0];
+            b = b ?? new byte[0];
+            if (a.Length != b.Length)
+                return false;
+            for (int i = 0; i < a.Length; i++) {
+                if (a[i] != b[i])
+                    return false;
+            }
+            return true;
+        }
         private static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args) {
             // Returning null lets the runtime continue with its normal failure.
             if (args == null || string.IsNullOrEmpty(args.Name))
@@ -39,9 +50,8 @@ namespace CallaBex.Repository.EventHandler.Helpers {
                     Byte[] publicKey = asmName.GetPublicKey();
                     foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies()) {
                         AssemblyName name = asm.GetName();
-                        // Byte arrays compare by reference here, so this test holds only when both
-                        // calls return the same array instance.
-                        if (string.Compare(name.Name, comName, true) == 0 && name.GetPublicKey().Equals(publicKey))
+                        // Public keys are compared byte by byte; a missing key counts as empty.
+                        if (string.Compare(name.Name, comName, true) == 0 && SameBytes(name.GetPublicKey(), publicKey))
                             requestingAssembly = asm;
                     }
                 }
