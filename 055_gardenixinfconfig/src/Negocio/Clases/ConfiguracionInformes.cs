@@ -285,13 +285,13 @@ namespace gardenix.infconfig.Negocio.Clases
         /// </summary>
         public Destinatarios _TRelDestinatarios
         {
-            // Built on first access for the current company with an empty group, linked to the
+            // Built on first access for the current company and group, linked to the
             // main maintenance, then loaded.
             get
             {
                 if (_oDestinatarios == null)
                 {
-                    _oDestinatarios = new Destinatarios(_Empresa);
+                    _oDestinatarios = new Destinatarios(_Empresa, _Grupo);
                     _oDestinatarios._ewMantePrincipal = this._ewMante;
                     _oDestinatarios._Load();
                 }
