@@ -192,7 +192,7 @@ namespace gardenix.infconfig.Negocio.Clases
 
                     // On timeout the registry row and the report state are set to -2 and the
                     // worker is aborted, so the worker's own closing update and company restore do
-                    // not run.
+                    // not run; the original company is restored here instead.
                     loTimer.Elapsed += (s, e) =>
                     {
                         _Errors.Add(" - [ERROR] : El proceso " + loRow["definicion"].ToString().Trim() + " ha superado el tiempo máximo de ejecución");
@@ -215,6 +215,9 @@ namespace gardenix.infconfig.Negocio.Clases
                         workerRegistro.Abort();
                         workerRegistro.Dispose();
 
+                        if (_lcEmpresa.Trim() != loRow["empresa"].ToString().Trim())
+                            Usuario._This._Cambiar_Empresa(_lcEmpresa.Trim());
+
                     };
 
                     loTimer.Start();
@@ -231,6 +234,8 @@ namespace gardenix.infconfig.Negocio.Clases
                     }
 
                     loTimer.Stop();
+                    if (workerThread != null && workerThread.CancellationPending)
+                        break;
                     lnProgress++;
                 }
             }
@@ -278,10 +283,20 @@ namespace gardenix.infconfig.Negocio.Clases
             if (_InsertRegistro(ldHoraIni, loRow["pantalla"].ToString(), loRow["asi"].ToString(), ref lnRegistro))
             {
                 _NumRegistro = lnRegistro;
-                // A cancel before processing leaves the row in state 1 and skips the company
-                // restore at the end.
+                // A cancel before processing closes the row with state -2 and restores the
+                // original company.
                 if (toBackgroundWorker.CancellationPending)
+                {
+                    if (_NumRegistro != -1)
+                    {
+                        _UpdateRegistro(loRow["pantalla"].ToString(), loRow["asi"].ToString(), lnRegistro, -2,
+                        string.Join(Environment.NewLine, _LogProceso));
+                        _NumRegistro = -1;
+                    }
+                    if (lcEmpInfo != lcEmp)
+                        Usuario._This._Cambiar_Empresa(lcEmp);
                     return;
+                }
 
                 //Realizamos la carga del informe y lo lanzamos
                 lnCorrecto = 0;
