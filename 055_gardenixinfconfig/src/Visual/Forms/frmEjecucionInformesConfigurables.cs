@@ -377,7 +377,7 @@ namespace gardenix.infconfig.Visual.Forms
             btSalir1.Enabled = true;
             ewchTodo.Enabled = true;
             ewgridInformes.Enabled = true;
-            btCrearTarea.Visible = true;
+            btCrearTarea.Visible = !Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Azure_Environment"));
             ewPBNotificacion.Visible = false;
             lblNotificacionTexto.Visible = false;
             ActivarPruevas();
@@ -409,10 +409,9 @@ namespace gardenix.infconfig.Visual.Forms
         /// <param name="e"></param>
         private void WorkerThread_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            // Stops applying progress once the bar has reached 10, a cancel is pending or the run
-            // has ended; clearing _keepRunning here also makes the wait loop in OnShown return
-            // early.
-            if (ewPBNotificacion.Value >= 10 || workerThread.CancellationPending || !_keepRunning)
+            // Stops applying progress once a cancel is pending or the run has ended; clearing
+            // _keepRunning here also makes the wait loop in OnShown return early.
+            if (workerThread.CancellationPending || !_keepRunning)
             {
                 _keepRunning = false;
                 return;
@@ -518,10 +517,20 @@ namespace gardenix.infconfig.Visual.Forms
                     // cannot change the grid while DoWork reads it.
                     _DisableAll();
                     ewPBNotificacion.Value = 0;
+                    // Visible or not, every row ticked active gets the "in progress" icon, but only the
+                    // visible rows are processed.
+                    foreach (DataGridViewRow row in ewgridInformes.Rows)
+                    {
+                        if (Convert.ToBoolean(row.Cells["activa"].Value))
+                        {
+                            row.Cells["correcto"].Value = brinoria.images.Properties.Resources.sincro_16x16;
+                        }
+                    }
+                    DataTable paraProc = _GetFilasVisibles();
                     // The bar's maximum is the count of visible rows returned by Select("activa"),
                     // meaning rows whose activa column is true.
-                    ewPBNotificacion.Maximum = _GetFilasVisibles().Select("activa").Count();
-                    workerThread.RunWorkerAsync();
+                    ewPBNotificacion.Maximum = paraProc.Select("activa").Count();
+                    workerThread.RunWorkerAsync(paraProc);
                 }
                 else
                     _MessageBox("No existen informes configurables activos que procesar.", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
@@ -546,18 +555,10 @@ namespace gardenix.infconfig.Visual.Forms
         /// <param name="e"></param>
         private void WorkerThread_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Visible or not, every row ticked active gets the "in progress" icon, but only the
-            // visible rows are processed below.
-            foreach (DataGridViewRow row in ewgridInformes.Rows)
-            {
-                if (Convert.ToBoolean(row.Cells["activa"].Value))
-                {
-                    row.Cells["correcto"].Value = brinoria.images.Properties.Resources.sincro_16x16;
-                }
-            }
             Application.DoEvents();
-            // Only rows left visible by the user, status and text filters are sent for processing.
-            DataTable paraProc = _GetFilasVisibles();
+            // Only rows left visible by the user, status and text filters are sent for processing;
+            // _ExecuteThreads collects them on the UI thread.
+            DataTable paraProc = e.Argument as DataTable;
             if (paraProc.Rows.Count > 0 && paraProc.Select("activa").Count() > 0)
             {
                 try
@@ -585,7 +586,6 @@ namespace gardenix.infconfig.Visual.Forms
             {
                 e.Cancel = true;
                 _keepRunning = false;
-                ewPBNotificacion.Maximum = 1;
                 workerThread.ReportProgress(1, "No existen registros que procesar.");
             }
         }
@@ -704,6 +704,7 @@ namespace gardenix.infconfig.Visual.Forms
                 // Binding is suspended around each row's Visible changes; the grid refuses to hide
                 // the row that holds the current position while the CurrencyManager is bound to
                 // it.
+                DataRow lrFila = (row.DataBoundItem as DataRowView).Row;
                 CurrencyManager cm = (CurrencyManager)BindingContext[ewgridInformes.DataSource];
                 cm.SuspendBinding();
                 ewgridInformes.Rows[row.Index].Visible= true ;
@@ -714,14 +715,14 @@ namespace gardenix.infconfig.Visual.Forms
                 }
                 if (!ewrbTodos.Checked)
                 {
-                    // Active/inactive is read from _ResultadosCopia by grid row index, not from
-                    // the bound row, so it ignores checkboxes the user has ticked since the last
-                    // reload and assumes the copy and the grid keep the same row order.
-                    if (ewrbActivos.Checked && !Convert.ToBoolean(_ResultadosCopia.Rows[row.Index]["activa"]))
+                    // Active/inactive is read from the _ResultadosCopia row at the bound row's table
+                    // position, not from the bound row, so it ignores checkboxes the user has ticked
+                    // since the last reload.
+                    if (ewrbActivos.Checked && !Convert.ToBoolean(_ResultadosCopia.Rows[_Resultados.Rows.IndexOf(lrFila)]["activa"]))
                     {
                         ewgridInformes.Rows[row.Index].Visible= false ;   
                     }
-                    else if (ewrbDesactivados.Checked && Convert.ToBoolean(_ResultadosCopia.Rows[row.Index]["activa"]))
+                    else if (ewrbDesactivados.Checked && Convert.ToBoolean(_ResultadosCopia.Rows[_Resultados.Rows.IndexOf(lrFila)]["activa"]))
                     {
                         ewgridInformes.Rows[row.Index].Visible= false ;
                     }
@@ -731,9 +732,9 @@ namespace gardenix.infconfig.Visual.Forms
                 // "definicion" or "nombre_pantalla", case-insensitively. An empty filter keeps
                 // every row, because IndexOf of an empty string returns 0.
                 if ((string.IsNullOrWhiteSpace(ewtxtFiltro.Text)
-                    || (ewgridInformes.DataSource as DataTable).Rows[row.Index]["pantalla"].ToString().ToLower().IndexOf(ewtxtFiltro.Text.ToLower()) < 0)
-                    && (ewgridInformes.DataSource as DataTable).Rows[row.Index]["definicion"].ToString().ToLower().IndexOf(ewtxtFiltro.Text.ToLower()) < 0
-                    && (ewgridInformes.DataSource as DataTable).Rows[row.Index]["nombre_pantalla"].ToString().ToLower().IndexOf(ewtxtFiltro.Text.ToLower()) < 0)
+                    || lrFila["pantalla"].ToString().ToLower().IndexOf(ewtxtFiltro.Text.ToLower()) < 0)
+                    && lrFila["definicion"].ToString().ToLower().IndexOf(ewtxtFiltro.Text.ToLower()) < 0
+                    && lrFila["nombre_pantalla"].ToString().ToLower().IndexOf(ewtxtFiltro.Text.ToLower()) < 0)
 
                 {
                         ewgridInformes.Rows[row.Index].Visible= false ;   
