@@ -146,6 +146,12 @@ namespace gardenix.infconfig.Visual.UserControls
             {
                 _Negocio = new InformesConfigurables();
                 loTablaInf = _Negocio.GetRegistrosOpcForm(Pantalla);
+                if (loTablaInf == null)
+                {
+                    loTablaInf = new DataTable();
+                    loTablaInf.Columns.Add("Asi");
+                    loTablaInf.Columns.Add("Definicion");
+                }
                 if (loTablaInf != null && loTablaInf.Rows.Count > 0)
                 {
                     int i = 1;
@@ -436,7 +442,7 @@ namespace gardenix.infconfig.Visual.UserControls
                     }
                     if (loFiltro._Todos)
                     {
-                        _Parent._Listado._Filtros.Add(loFiltro._Objeto + "Todos", true);
+                        _Parent._Listado._Filtros[loFiltro._Objeto + "Todos"] = true;
                     }
                     else
                     {
