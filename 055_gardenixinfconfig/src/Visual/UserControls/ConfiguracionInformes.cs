@@ -69,6 +69,9 @@ namespace gardenix.infconfig.Visual.UserControls
 
     public void _Binding()
     {
+      if (_Negocio == null)
+        return;
+
       // Datos del control del email
       if (_oEmailConfig.DataBindings["_Email"] != null)
         _oEmailConfig.DataBindings["_Email"].ReadValue();
