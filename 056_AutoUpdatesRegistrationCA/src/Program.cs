@@ -42,7 +42,14 @@ namespace AutoUpdatesRegistrationCA
                                       EnableRaisingEvents = true
                                   };
 
-                process.Start();
+                try
+                {
+                    process.Start();
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
+                    return 1;
+                }
                 process.WaitForExit();
                 return process.ExitCode;
             }
