@@ -326,12 +326,13 @@ namespace Sage.FileDialog
         {
             IDrive myDrive = null;
 
+            // Reentrancy guard. Application.DoEvents and the toast calls below pump messages,
+            // so a second button click could arrive while this one is still loading.
+            if (!_clickControl) return;
+            _clickControl = false;
+
             try
             {
-                // Reentrancy guard. Application.DoEvents and the toast calls below pump messages,
-                // so a second button click could arrive while this one is still loading.
-                if (!_clickControl) return;
-                _clickControl = false;
 
                 SetCursor(Cursors.WaitCursor);
 
@@ -596,10 +597,8 @@ namespace Sage.FileDialog
                             graph.DrawImage(image, imageBounds);
                         }
 
-                        using (Font textFont = e.Node.NodeFont ?? e.Node.TreeView.Font)
-                        {
-                            TextRenderer.DrawText(graph, e.Node.Text, textFont, textBounds, color, TextFormatFlags.Default);
-                        }
+                        Font textFont = e.Node.NodeFont ?? e.Node.TreeView.Font;
+                        TextRenderer.DrawText(graph, e.Node.Text, textFont, textBounds, color, TextFormatFlags.Default);
                     }
                     else
                     {
@@ -671,10 +670,8 @@ namespace Sage.FileDialog
                             graph.DrawImage(image, imageBounds);
                         }
 
-                        using (Font textFont = item.Font ?? item.ListView.Font)
-                        {
-                            TextRenderer.DrawText(e.Graphics, e.Item.Text, textFont, textBounds, color, TextFormatFlags.Default);
-                        }
+                        Font textFont = item.Font ?? item.ListView.Font;
+                        TextRenderer.DrawText(e.Graphics, e.Item.Text, textFont, textBounds, color, TextFormatFlags.Default);
                     }
                 }
             }
@@ -2278,6 +2275,11 @@ namespace Sage.FileDialog
                 throw new Exception(StaticResources.Save_File_Empty);
             }
 
+            if (DialogType == DialogTypes.SaveDialog)
+            {
+                this.SelectedFiles = new List<string> { TxtPath.Text.Trim() };
+            }
+
             this.Path = TxtAddressBar.Text;
 
             if (DialogType != DialogTypes.FolderDialog)
@@ -2896,7 +2898,8 @@ namespace Sage.FileDialog
                     if (button.Tag is ShellFolder)
                     {
                         if (fileViewSelectedItems[0] is ShellListItem && 
-                            new DriveInfo(System.IO.Path.GetPathRoot(((ShellListItem)fileViewSelectedItems[0]).FullPath)).DriveType == DriveType.Network)
+                            (((ShellListItem)fileViewSelectedItems[0]).FullPath.StartsWith(@"\\") ||
+                            new DriveInfo(System.IO.Path.GetPathRoot(((ShellListItem)fileViewSelectedItems[0]).FullPath)).DriveType == DriveType.Network))
                         {
                             return true;
                         }
