@@ -2833,7 +2833,7 @@ namespace Sage.FileDialog
 
                         if (renameFileForm.Drive == null)
                         {
-                            var oldFileName = fileViewSelectedItems[0].Text;
+                            var oldFileName = fileViewSelectedItems[0] is ShellListItem ? System.IO.Path.GetFileName(((ShellListItem)fileViewSelectedItems[0]).FullPath) : fileViewSelectedItems[0].Text;
 
                             File.Move(System.IO.Path.Combine(renameFileForm.ParentPath, oldFileName), fullPath);
 

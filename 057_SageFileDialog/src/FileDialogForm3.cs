@@ -654,10 +654,8 @@ namespace Sage.FileDialog
                         }
 
                         // Draw node text
-                        using (Font font = e.Node.NodeFont ?? e.Node.TreeView.Font)
-                        {
-                            TextRenderer.DrawText(e.Graphics, e.Node.Text, font, textRectangle, foreColor, TextFormatFlags.Default);
-                        }
+                        Font font = e.Node.NodeFont ?? e.Node.TreeView.Font;
+                        TextRenderer.DrawText(e.Graphics, e.Node.Text, font, textRectangle, foreColor, TextFormatFlags.Default);
                     }
                     else
                     {
@@ -723,10 +721,8 @@ namespace Sage.FileDialog
                     }
 
                     // Draw node text
-                    using (Font font = item.Font ?? item.ListView.Font)
-                    {
-                        TextRenderer.DrawText(e.Graphics, e.Item.Text, font, textRectangle, foreColor, TextFormatFlags.Default);
-                    }
+                    Font font = item.Font ?? item.ListView.Font;
+                    TextRenderer.DrawText(e.Graphics, e.Item.Text, font, textRectangle, foreColor, TextFormatFlags.Default);
                 }
             }
             catch (Exception ex)
@@ -1701,7 +1697,7 @@ namespace Sage.FileDialog
                     // While Computer is the selected button, a desktop path stays under Computer
                     // instead of switching to the Desktop button.
                     var serviceButton = SidemenuPanel.SelectedButton?.Tag;
-                    if (serviceButton != null && (ShellFolder)serviceButton == ShellFolder.Computer)
+                    if (serviceButton is ShellFolder && (ShellFolder)serviceButton == ShellFolder.Computer)
                     {
                         button = ShellFolder.Computer;
                     }
@@ -1723,7 +1719,7 @@ namespace Sage.FileDialog
                     if(AllowLibrary && Libraries.FirstOrDefault(x => path.StartsWith(x, StringComparison.InvariantCultureIgnoreCase)) != null)
                     {
                         var serviceButton = SidemenuPanel.SelectedButton?.Tag;
-                        if (serviceButton != null && (ShellFolder)serviceButton == ShellFolder.Computer)
+                        if (serviceButton is ShellFolder && (ShellFolder)serviceButton == ShellFolder.Computer)
                         {
                             button = ShellFolder.Computer;
                         }
@@ -2533,7 +2529,7 @@ namespace Sage.FileDialog
                 {
                     extension = filter.Filters?[0] ?? filter.Filter;
                     extension = System.IO.Path.GetExtension(extension);
-                    path = path + extension;
+                    path = path + (extension?.Contains("*") == true ? "" : extension);
                 }
             }
 
@@ -3142,7 +3138,7 @@ namespace Sage.FileDialog
 
                         if (form.Drive == null)
                         {
-                            string itemName = items[0].Text;
+                            string itemName = items[0] is ShellListItem ? System.IO.Path.GetFileName(((ShellListItem)items[0]).FullPath) : items[0].Text;
                             File.Move(System.IO.Path.Combine(form.ParentPath, itemName), path);
                             items[0].Text = form.FileName;
                         }
@@ -3663,7 +3659,7 @@ namespace Sage.FileDialog
                         {
                             folders.Add(item.Text);
                         }
-                        else if (item is ShellListItem)
+                        else
                         {
                             string text = item is ShellListItem ? System.IO.Path.GetFileName(((ShellListItem)item).FullPath) : item.Text;
                             files.Add(text);
