@@ -860,7 +860,7 @@ namespace Sage.FileDialog
                 }
                 else
                 {
-                    this.Path = string.Empty;
+                    this._path = string.Empty;
                     Files = null;
                 }
                 return (int)fileDialog.DialogResult;
