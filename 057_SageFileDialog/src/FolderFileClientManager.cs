@@ -751,6 +751,7 @@ namespace Sage.FileDialog
                 if (string.IsNullOrEmpty(destinationFolder))
                 {
                     CallFileSaveDialog(false, out destinationFolder, out destinationZipName);
+                    _destinationZipName = destinationZipName;
                     if (string.IsNullOrEmpty(destinationFolder))
                         throw new MissingFieldException(StaticResources.Missing_DestinationFolder_Field_Literal);
                 }
@@ -833,7 +834,7 @@ namespace Sage.FileDialog
                     /* Destination is remote
                      * Do zipping in a temporal destination folder with a random file name */
                     destinationZipName = GetFileZipName(null, true);
-                    destinationZipNameFile = Path.Combine(originalFolderFile, destinationZipName);
+                    destinationZipNameFile = Path.Combine(Path.GetTempPath(), destinationZipName);
                 }
                 else
                 {
@@ -859,11 +860,12 @@ namespace Sage.FileDialog
                 if (files?.Count == 0 && folders?.Count == 0)
                 {
                     sageZip.AddPath(originalFolderFile, includeSubFolders);
-                    Directory.GetFiles(originalFolderFile)?.Select((file) =>
-                    {
-                        sageZip.AddFile(file);
-                        return (file);
-                    });
+                    if (!includeSubFolders)
+                        Directory.GetFiles(originalFolderFile)?.Select((file) =>
+                        {
+                            sageZip.AddPath(file, false);
+                            return (file);
+                        }).ToList();
                 }
                 else
                 {
@@ -871,7 +873,7 @@ namespace Sage.FileDialog
                     {
                         var combinedPath = Path.Combine(originalFolderFile, file);
                         if (File.Exists(combinedPath))
-                            sageZip.AddFile(combinedPath);
+                            sageZip.AddPath(combinedPath, false);
                     });
 
                     folders?.ForEach((path) =>
@@ -1476,8 +1478,8 @@ namespace Sage.FileDialog
                         // with the same name returns the original path and copies nothing.
                         if (CopyIfDifferent == true && (_FileNameTemp != _FileName) && FileExists(_FileNameTemp))
                         {
-                            CopyFile(_FileNameTemp, _FileName);
-                            File.Delete(_FileNameTemp);
+                            if (CopyFile(_FileNameTemp, _FileName))
+                                File.Delete(_FileNameTemp);
                         }
 
                         return _FileName;
