@@ -97,8 +97,7 @@ namespace WelreVo.NetStandard20
             {
                 while (!cancellationTokenSource.Token.IsCancellationRequested)
                 {
-                    // Each cycle reads at most 10 records, always from offset 0. Anything past the
-                    // first 10 in the window is only picked up if a later window still covers it.
+                    // Each cycle reads the window in pages of 10 records, starting from offset 0.
                     var allData = await _sync.QuerySyncs(_inboundSynchronisationContext.DatasetId, _queryStatement, order: null, offset: 0, limit: 10, fields: null, include: null);
                     if (allData != null && allData.Success)
                     {
@@ -106,7 +105,23 @@ namespace WelreVo.NetStandard20
                         // The monitoring result is discarded, so a failed log call does not stop
                         // the cycle.
                         _ = await _observability.CreateObservability(_inboundSynchronisationContext.DatasetId, logTaskEvent);
-                        _ = await RetrieveSyncCall(allData);
+                        try
+                        {
+                            _ = await RetrieveSyncCall(allData);
+                            var pageOffset = 0;
+                            while (allData?.Value?.Data?.Count() == 10)
+                            {
+                                pageOffset += 10;
+                                allData = await _sync.QuerySyncs(_inboundSynchronisationContext.DatasetId, _queryStatement, order: null, offset: pageOffset, limit: 10, fields: null, include: null);
+                                if (allData == null || !allData.Success) break;
+                                _ = await RetrieveSyncCall(allData);
+                            }
+                        }
+                        catch (SyncException)
+                        {
+                            var retrievalFailedEvent = await ApiRequest.ObservabilityRequest.CreateObservabilityRequest(_inboundSynchronisationContext.DatasetId, null, "sync.task.retrieval.failed", "FromNetworkSyncTaskEvent", "Error", "Sync task retrieval failed");
+                            _ = await _observability.CreateObservability(_inboundSynchronisationContext.DatasetId, retrievalFailedEvent);
+                        }
                         // After a successful cycle the window is moved to one minute before now.
                         // Lines 110 to 113 move it again after the delay, so OnUpdatedTimeStamp
                         // fires twice per successful cycle and once per failed one.
@@ -187,12 +202,11 @@ namespace WelreVo.NetStandard20
                         throw new SyncException("There is an error occurred while retrieving sync data");
                     }
 
-                    // For stateful clients the event fires after every record with the whole list
-                    // so far. Three records produce arrays of 1, 2 and then 3 items, so earlier
-                    // items are delivered again each time.
-                    if (_inboundSynchronisationContext?.Connection?.ClientType == ClientType.Stateful)
-                        OnDataReceived?.Invoke(list.ToArray());
                 }
+
+                // For stateful clients the event fires once with every record retrieved in this call.
+                if (_inboundSynchronisationContext?.Connection?.ClientType == ClientType.Stateful)
+                    OnDataReceived?.Invoke(list.ToArray());
 
                 // Stateful clients have already received the data through OnDataReceived, so the
                 // returned list is empty for them. Only other client types get the mapped items
@@ -255,9 +269,9 @@ namespace WelreVo.NetStandard20
                 List<CreditMemoAppliedErpUpdateSyncModel> allApplications = new List<CreditMemoAppliedErpUpdateSyncModel>();
                 List<InvoiceLineErpUpdateSyncModel> allLines = new List<InvoiceLineErpUpdateSyncModel>();
                 List<AttachmentErpUpdateModel> allAttachments = new List<AttachmentErpUpdateModel>();
-                // A single invoice model is shared by all included items. Lines, applications,
-                // attachments and the company id are written onto whichever invoice was mapped
-                // last, or onto this empty instance if none came before them.
+                List<InvoiceUpdateAttributes> invoiceUpdates = new List<InvoiceUpdateAttributes>();
+                // Lines, applications, attachments and the company id are written onto whichever
+                // invoice was mapped last, or onto this instance, which the first invoice fills.
                 InvoiceErpUpdateSyncModel invoiceErpUpdateSync = new InvoiceErpUpdateSyncModel();
 
                 foreach (var invSyncData in retrieveSyncResponse.Included)
@@ -271,17 +285,20 @@ namespace WelreVo.NetStandard20
                     if (invSync != null && invSync.Attributes?.Action != null && invSync.Attributes?.Action == "Update")
                     {
                         var invUpdateSync = ObjectToClass<InboundUpdateSyncModel>(json);
-                        List<InvoiceUpdateAttributes> invoiceUpdates = new List<InvoiceUpdateAttributes>();
-                        // A new one-item list is assigned for every update, so only the last
-                        // update in the payload stays on the entity.
                         invoiceUpdates.Add(invUpdateSync?.Attributes);
                         entity.InvoiceUpdates = invoiceUpdates;
                     }
                     else if (invSync.Type == "Invoice" && invSync.Attributes != null)
                     {
-                        // MapInvoiceSyncModel fills the instance passed in and returns it. Several
-                        // Invoice items therefore add the same object to the list more than once,
-                        // holding the values of the last one.
+                        // MapInvoiceSyncModel fills the instance passed in and returns it. Each
+                        // Invoice item after the first gets its own instance and collections.
+                        if (invoices.Count > 0)
+                        {
+                            invoiceErpUpdateSync = new InvoiceErpUpdateSyncModel();
+                            allLines.Clear();
+                            allApplications.Clear();
+                            allAttachments.Clear();
+                        }
                         invoiceErpUpdateSync = MapInvoiceSyncModel(invSync, invoiceErpUpdateSync);
                         invoices.Add(invoiceErpUpdateSync);
                         entity.Invoices = invoices;
@@ -292,8 +309,7 @@ namespace WelreVo.NetStandard20
                         var lines = MapInvoiceLines(invoiceLine);
                         allLines.Add(lines);
                         // The array is copied again on every line, so the invoice always holds
-                        // every line seen so far, including lines read before this invoice was
-                        // mapped.
+                        // every line read after the previous invoice.
                         invoiceErpUpdateSync.InvoiceLines = allLines.ToArray();
                     }
                     else if (invSync.Type == "CreditMemoApplication" && invSync.Attributes != null)
@@ -353,6 +369,7 @@ namespace WelreVo.NetStandard20
             }
             else if (retrieveSyncResponse.Data.Relationships.Companies != null)
             {
+                List<CompanyUpdateModel> companyUpdatesList = new List<CompanyUpdateModel>();
                 foreach (var companyUpdateDynamic in retrieveSyncResponse.Included)
                 {
                     // Deserialization of inbound payload
@@ -374,9 +391,6 @@ namespace WelreVo.NetStandard20
                             Action = companyUpdateSync?.Attributes?.Action,
                             Updates = companyUpdatesDynamic
                         };
-                        // A new list is created for each update, so only the last company update
-                        // in the payload stays on the entity.
-                        List<CompanyUpdateModel> companyUpdatesList = new List<CompanyUpdateModel>();
                         companyUpdatesList.Add(companyUpdateModel);
 
                         // Set the outbound model with company updates values
