@@ -29,6 +29,7 @@ namespace WelreVo.NetStandard20
         /// </summary>
         private Dictionary<string, OngoingSync> dcSyncs;
         private bool _isBatchCreated;
+        private int _pollingStarted;
         public SyncClient _sync { get; set; }
         public FileUtilities _fileUtilities { get; set; }
         public ObservabilityClient _observability { get; set; }
@@ -103,7 +104,7 @@ namespace WelreVo.NetStandard20
                     // Only the first open sync is removed; Purge deletes files under the current
                     // tempPath, which belongs to the folder last used for appends.
                     string key = dcSyncs.FirstOrDefault(r => r.Value.IsOpenForData).Key;
-                    dcSyncs.Remove(key);
+                    lock (dcSyncs) { dcSyncs.Remove(key); }
                     Purge(Guid.Parse(key));
                 }
             }
@@ -126,12 +127,12 @@ namespace WelreVo.NetStandard20
                 var createEmptySyncPayload = await SyncRequest.CreateEmptySyncMessage("Full");
                 syncResponse = await _sync.CreateEmptySync(_synchronisationContext.DatasetId, createEmptySyncPayload, null, null);
                 // An unsuccessful response is reported to the error event and observability, but
-                // execution continues to the steps below.
+                // execution continues to the Unauthorized check below.
                 if (syncResponse.Success == false)
                 {                  
                     OnErrorOccured?.Invoke(syncResponse?.ApiError);
                     string error = JsonSerializer.Serialize(syncResponse.ApiError);
-                    observabilityPayload = await ObservabilityRequest.CreateObservabilityRequest(_synchronisationContext.DatasetId, syncResponse.Value.Data.Id, "toNetwork.sync.initiated", "SyncTaskEvent", "Error", error);
+                    observabilityPayload = await ObservabilityRequest.CreateObservabilityRequest(_synchronisationContext.DatasetId, syncResponse.Value?.Data?.Id, "toNetwork.sync.initiated", "SyncTaskEvent", "Error", error);
                     await _observability.CreateObservability(_synchronisationContext.DatasetId, observabilityPayload);
                     syncResponse.Error = new ErrorResult() { Title = "SyncException", Content = "There is an error occurred while creating new sync" };
                     LogUtility.InformationLog("failed to create empty sync API from SNAPI");
@@ -141,7 +142,7 @@ namespace WelreVo.NetStandard20
                 if (syncResponse.Status == System.Net.HttpStatusCode.Unauthorized)
                 {
                     string error = JsonSerializer.Serialize(syncResponse.ApiError);
-                    observabilityPayload = await ObservabilityRequest.CreateObservabilityRequest(_synchronisationContext.DatasetId, syncResponse.Value.Data.Id, "toNetwork.sync.initiated", "SyncTaskEvent", "Error", error);
+                    observabilityPayload = await ObservabilityRequest.CreateObservabilityRequest(_synchronisationContext.DatasetId, syncResponse.Value?.Data?.Id, "toNetwork.sync.initiated", "SyncTaskEvent", "Error", error);
                     await _observability.CreateObservability(_synchronisationContext.DatasetId, observabilityPayload);
                     syncResponse.Error = new ErrorResult() { Title = "Unauthorized", Content = "The network denied calling this endpoint" };
                     LogUtility.InformationLog("failed to create empty sync API from SNAPI");
@@ -149,9 +150,13 @@ namespace WelreVo.NetStandard20
                     LogUtility.InformationLog(error);
                 }
 
+                if (syncResponse.Success == false)
+                {
+                    return syncResponse;
+                }
                 // The sync is tracked by its id string; Dictionary.Add throws on a duplicate id,
                 // which lands in the outer catch.
-                dcSyncs.Add(syncResponse.Value.Data.Id, new OngoingSync { Id = syncResponse.Value.Data.Id, Status = syncResponse.Value.Data.Attributes.Status, ApiResponse = syncResponse });
+                lock (dcSyncs) { dcSyncs.Add(syncResponse.Value.Data.Id, new OngoingSync { Id = syncResponse.Value.Data.Id, Status = syncResponse.Value.Data.Attributes.Status, ApiResponse = syncResponse }); }
                 string message = $"The sync for dataset: {_synchronisationContext.DatasetId} with Id: {syncResponse.Value.Data.Id} was started at {DateTime.UtcNow}";
                 observabilityPayload = await ObservabilityRequest.CreateObservabilityRequest(_synchronisationContext.DatasetId, syncResponse.Value.Data.Id, "toNetwork.sync.initiated", "SyncTaskEvent", "Info", message);
                 await _observability.CreateObservability(_synchronisationContext.DatasetId, observabilityPayload);
@@ -535,6 +540,10 @@ namespace WelreVo.NetStandard20
         /// </param>
         private void StartPolling(int interval)
         {
+            if (Interlocked.CompareExchange(ref _pollingStarted, 1, 0) != 0)
+            {
+                return;
+            }
             // The loop runs on a background task that is not awaited, so Push returns before any
             // status is retrieved.
             Task.Run(async () =>
@@ -543,7 +552,11 @@ namespace WelreVo.NetStandard20
                 {
                     // This query is evaluated again on every round, so a sync becomes eligible
                     // once Push marks it sent and drops out once it is finalised.
-                    var dataAwaitingSync = dcSyncs.Where(c => c.Value.IsDataSent && c.Value.IsFinalised == false);
+                    List<KeyValuePair<string, OngoingSync>> dataAwaitingSync;
+                    lock (dcSyncs)
+                    {
+                        dataAwaitingSync = dcSyncs.Where(c => c.Value.IsDataSent && c.Value.IsFinalised == false).ToList();
+                    }
                     foreach (var data in dataAwaitingSync)
                     {
                         var retrieveSyncResponse = await _sync.RetrieveSync(_synchronisationContext.DatasetId, Guid.Parse(data.Value.Id), "Details", null, null);
@@ -553,9 +566,9 @@ namespace WelreVo.NetStandard20
                             var observabilityPayload = await ObservabilityRequest.CreateObservabilityRequest(_synchronisationContext.DatasetId, data.Value.Id, "sync.task.retrieval.failed", "SyncTaskEvent", "Error", message);
                             await _observability.CreateObservability(_synchronisationContext.DatasetId, observabilityPayload);
                             LogUtility.InformationLog($"{message} for DatasetId {_synchronisationContext.DatasetId.ToString()} and sync id {data.Value.Id}");
-                            // Throwing here ends the whole polling loop for every sync, not just
-                            // this one; no further status changes are raised after it.
-                            throw new SyncException("There is an error occurred while retrieving sync data");
+                            // A failed retrieval skips only this sync for the current round;
+                            // polling continues for every sync.
+                            continue;
                         }
                         if (retrieveSyncResponse.Status == System.Net.HttpStatusCode.Unauthorized)
                         {
@@ -588,7 +601,7 @@ namespace WelreVo.NetStandard20
 
                 }
                 cancellationTokenSource.Token.ThrowIfCancellationRequested();
-            });
+            }).ContinueWith(_ => Interlocked.Exchange(ref _pollingStarted, 0));
         }
 
         /// <summary>
