@@ -135,8 +135,9 @@ namespace CallaBex.Verifactu.Tools
             if (vRes != null)
             {
                 // Deletes the "_validado.xsig" file the validator leaves next to the input, so
-                // repeated checks do not pile up files.
-                if ( File.Exists( filename.Replace( ".xml", "_validado.xsig" ) ) )
+                // repeated checks do not pile up files. A name without ".xml" maps to itself, and
+                // then nothing is deleted, so the signed input is never removed.
+                if ( filename.Replace( ".xml", "_validado.xsig" ) != filename && File.Exists( filename.Replace( ".xml", "_validado.xsig" ) ) )
                 {
                     File.Delete( filename.Replace( ".xml", "_validado.xsig" ) );
                 }
