@@ -240,5 +240,21 @@ namespace Tests.GardenixIdatos
             _lstSql.ForEach(s => _oSalida.WriteLine("SQL: " + s));
             Assert.DoesNotContain(_lstSql, s => s.Contains("TIPO DE RETENCIÓN IMPORTADA"));
         }
+
+        // The stock-warning check box of a field whose guide line has no sub-entries yet is
+        // ticked without the panel failing.
+        [Fact]
+        public void ElAvisoDeStockSinLineasCargadas_SeMarcaSinError()
+        {
+            foreach (gardenix.idatos.Visual.UserControls.inforadiBase loPanel in new gardenix.idatos.Visual.UserControls.inforadiBase[] {
+                new gardenix.idatos.Visual.UserControls.inforadiStockMaximo(), new gardenix.idatos.Visual.UserControls.inforadiStockMinimo() })
+            {
+                using (loPanel)
+                {
+                    ((System.Windows.Forms.CheckBox)loPanel.Controls.Find("ewchkAviso", true)[0]).Checked = true;
+                    Assert.Empty(loPanel._Plinter_d2);
+                }
+            }
+        }
     }
 }

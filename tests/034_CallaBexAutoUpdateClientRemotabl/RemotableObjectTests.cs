@@ -114,5 +114,23 @@ namespace Tests.CallaBexAutoUpdateClientRemotableObject
             Assert.Equal(0, Programs.Run(service.Helper, "-REG_PLUGIN", "-TYPE=CustomGetVersion", "-ASSEMBLYNAME=My.Plugin", "-NAMESPACE=My.Plugin", "-CLASSNAME=CustomGetVersion"));
             Assert.Contains("My.Plugin\\My.Plugin\\CustomGetVersion", File.ReadAllText(Path.Combine(service.Folder, "CustomGetVersion.xml")));
         }
+
+        [Fact]
+        public void RegisterPlugInCreatesTheListOfATypeThatHasNoneYet()
+        {
+            Assert.Equal(0, Programs.Run(service.Helper, "-REG_PLUGIN", "-TYPE=CustomUpdates", "-ASSEMBLYNAME=My.Updates", "-NAMESPACE=My.Updates", "-CLASSNAME=CustomUpdates"));
+            Assert.Contains("My.Updates\\My.Updates\\CustomUpdates", File.ReadAllText(Path.Combine(service.Folder, "CustomUpdates.xml")));
+        }
+
+        [Fact]
+        public void CreateEntitiesWithNoEntityAndAMaskThatMatchesNoneUnregistersNothing()
+        {
+            string key = Path.Combine(service.Root, "k.key");
+            Assert.Equal(0, Programs.Run(service.Helper, "-CREATE_ENTITY", "-PRODUCTID=Kept.Product", "-VERSION=2024.1", "-KEYFILE=" + key));
+
+            service.Remote("CreateEntities").CreateEntities("", "Unknown.Product");
+
+            Assert.Contains(key, service.Remote("GetEntities").GetEntities());
+        }
     }
 }

@@ -24,13 +24,13 @@ namespace Tests.CallaBexRegulatoryReporting
             return new RegulatoryReportingTestGenerator(new RRClient("Tests", "1.0", api));
         }
 
-        private static void AnswerReportRun(RegulatoryReportingServer server)
+        private static void AnswerReportRun(RegulatoryReportingServer server, string tracking = ",\"$tracking\":{\"$pollingMillis\":10}")
         {
             string root = server.Root;
             server.Answer("POST /api/uploads", 200, "{\"$url\":\"" + root + "s3/f1\",\"id\":\"file-1\"}");
             server.Answer("PUT /s3/f1", 200, "");
-            server.Answer("POST /api/$service/transform", 200, "{\"$url\":\"" + root + "progress/1\",\"$tracking\":{\"$pollingMillis\":10}}");
-            server.Answer("GET /progress/1", 202, "{\"$url\":\"" + root + "progress/1\",\"$tracking\":{\"$pollingMillis\":10}}");
+            server.Answer("POST /api/$service/transform", 200, "{\"$url\":\"" + root + "progress/1\"" + tracking + "}");
+            server.Answer("GET /progress/1", 202, "{\"$url\":\"" + root + "progress/1\"" + tracking + "}");
             server.Answer("GET /progress/1", 200, "{\"$title\":\"done\",\"results\":{\"$links\":[{\"$key\":\"POLLING-URL\",\"$url\":\"" + root + "poll/1\"}]}}");
             server.Answer("POST /poll/1", 200, "{\"$links\":[{\"$key\":\"NAVIGATE-TO-URL\",\"$url\":\"" + root + "view/1\"}]}");
         }
@@ -59,7 +59,7 @@ namespace Tests.CallaBexRegulatoryReporting
                 Assert.False(string.IsNullOrEmpty(transform.Headers["X-Signature"]));
                 var request = transform.Body.JsonDeserialize<TransformDataRequest>();
                 Assert.Equal("SII", request.Context.ReportType);
-                Assert.Equal(new DateTime(2024, 1, 1).ToString("yyyy/MM/dd"), request.Context.StartDate);
+                Assert.Equal("2024/01/01", request.Context.StartDate);
                 Assert.Null(request.Context.additionalData);
                 FileEntryInfo file = Assert.Single(request.Context.Files);
                 Assert.Equal("file-1", file.Id);
@@ -91,6 +91,20 @@ namespace Tests.CallaBexRegulatoryReporting
                 Assert.Equal("2024-01-01", request.Context.StartDate);
                 Assert.Equal("2024-03-31", request.Context.EndDate);
                 Assert.Equal("2024-02-01", request.Context.additionalData.documentSelecting.periodStartDate);
+            }
+        }
+
+        [Fact]
+        public async Task AnInProgressReplyWithoutTrackingDataIsPolledAgain()
+        {
+            using (var server = new RegulatoryReportingServer())
+            {
+                AnswerReportRun(server, "");
+                var generator = NewGenerator(server, out _);
+
+                ReportHandler handler = await generator.GenerateReportAsync();
+
+                Assert.Equal(server.Root + "view/1", handler.GetReportUrl());
             }
         }
 

@@ -209,5 +209,70 @@ namespace Tests.GardenixOffline
 
             Assert.Contains(_lstSql, s => s.Contains("variables"));
         }
+
+        // Cancelling the wizard and renaming a configuration change only that configuration's
+        // MULTCONF row, not every configuration's.
+        [Fact]
+        public void LaConfiguracionCancelada_SoloCambiaSuFila()
+        {
+            var loDatos = new gardenix.offline.DataAccess.Clases.AsistenteOfflineDA(null);
+            _lstSql.Clear();
+
+            loDatos.Cancel_MultConf();
+            loDatos.EditComunicaciones_MultConf("03", 3);
+
+            var laSql = _lstSql.Where(s => s.Contains("MULTCONF")).ToList();
+            Assert.Equal(2, laSql.Count);
+            Assert.All(laSql, s => Assert.Contains("WHERE idconf", s.Substring(s.IndexOf("UPDATE", StringComparison.Ordinal))));
+        }
+
+        // Renumbering one company's journal entries leaves another company's control rows with the
+        // same numbers alone.
+        [Fact]
+        public void LaRenumeracionDeAsientos_SoloTocaSuEmpresa()
+        {
+            var loDatos = new gardenix.offline.DataAccess.ExtensionAsientosDA();
+            _lstSql.Clear();
+
+            loDatos.RenumeracionTablaControl("01", "2024", new Dictionary<int, string> { { 5, "A5" } });
+
+            string lcSql = _lstSql.First(s => s.Contains("ejercicio"));
+            string lcUpdate = lcSql.Substring(lcSql.LastIndexOf("WHERE numero", StringComparison.Ordinal));
+            Assert.Contains("empresa = '01'", lcUpdate);
+        }
+
+        /// <summary>The wizard's data access (IAsistenteOfflineDA), serving the saved variables.</summary>
+        private class DatosAsistente : RealProxy
+        {
+            private readonly DataTable _dtVariables;
+            public DatosAsistente(DataTable tdtVariables) : base(typeof(gardenix.offline.DataAccess.Interfaz.IAsistenteOfflineDA)) { _dtVariables = tdtVariables; }
+
+            public override IMessage Invoke(IMessage toMensaje)
+            {
+                var loLlamada = (IMethodCallMessage)toMensaje;
+                object loRetorno = loLlamada.MethodName == "GetVariables" ? _dtVariables
+                    : ((MethodInfo)loLlamada.MethodBase).ReturnType == typeof(DataTable) ? new DataTable() : null;
+                return new ReturnMessage(loRetorno, null, 0, loLlamada.LogicalCallContext, loLlamada);
+            }
+        }
+
+        // A head office's saved wizard settings load back as head office, with the communication
+        // type it saved (Save_Variables writes SKYDRIVE or FTP).
+        [Fact]
+        public void LasVariablesDeUnaCentral_SeCarganComoCentral()
+        {
+            var loVariables = new DataTable();
+            loVariables.Columns.Add("VARIABLE");
+            loVariables.Columns.Add("VALOR");
+            loVariables.Rows.Add("TIPOOFFLINE", "CENTRAL");
+            loVariables.Rows.Add("TIPOCOMUNICACION", "SKYDRIVE");
+            Type ltRegla = _oOffline.GetType("gardenix.offline.Negocio.Clases.AsistenteOfflineBizRule", true);
+            object loRegla = Activator.CreateInstance(ltRegla, new DatosAsistente(loVariables).GetTransparentProxy());
+
+            ltRegla.GetMethod("Cargar_Variables").Invoke(loRegla, new object[] { null });
+
+            Assert.True((bool)ltRegla.GetProperty("IsCentral").GetValue(loRegla));
+            Assert.True((bool)ltRegla.GetProperty("IsOneDrive").GetValue(loRegla));
+        }
     }
 }

@@ -313,10 +313,14 @@ namespace Tests.GardenixOffline
             public bool CondicionPrioridadDocumentos(System.Collections.Generic.List<string> lisTabrels) => throw new NotSupportedException();
             public System.Data.DataTable GetRegistrosTablaControl(string tcTabla, string tcEmpresa, string tcNumero, string tcCampo3, string tcValor3, bool seleccionarIdTabrel = false) => throw new NotSupportedException();
             public System.Data.DataTable GetRegistrosTablaControl(string tcTabla, System.Collections.Generic.Dictionary<string, string> toDiccionarioClaves, bool seleccionarIdTabrel = false) => throw new NotSupportedException();
-            public bool RevisarTablaControl(string tcTablaCtrl, System.Collections.Generic.Dictionary<string, object> toDiccionarioClaves) => throw new NotSupportedException();
+            public bool RevisarTablaControl(string tcTablaCtrl, System.Collections.Generic.Dictionary<string, object> toDiccionarioClaves) => HayFilaDeControl;
             public System.Data.DataTable Find(string tcTablaCtrl, System.Collections.Generic.Dictionary<string, object> toDiccionarioClaves) => throw new NotSupportedException();
             public bool InsertTablaControl(string tcTablaCtrl, System.Collections.Generic.Dictionary<string, object> toDiccionarioDatos) => throw new NotSupportedException();
-            public bool DeleteTablaControlManten(string tabla, System.Collections.Generic.List<gardenix.offline.Negocio.Clases.OfflineConfig.CamposFiltro> listaCamposFiltro) => throw new NotSupportedException();
+            public bool DeleteTablaControlManten(string tabla, System.Collections.Generic.List<gardenix.offline.Negocio.Clases.OfflineConfig.CamposFiltro> listaCamposFiltro)
+            {
+                ControlesQuitados.Add(tabla + "|" + listaCamposFiltro.Count);
+                return true;
+            }
             public bool DeleteTablaControlManten(string tabla, System.Collections.Generic.Dictionary<string, object> toDiccionarioClaves) => throw new NotSupportedException();
             public System.Data.DataTable GetOriginals(string bd, string table, string keys, string cWhere) => throw new NotSupportedException();
             public System.Collections.Generic.List<string> ObtenerAlmacenesSucursal(string tcSucursal) => throw new NotSupportedException();
@@ -386,6 +390,72 @@ namespace Tests.GardenixOffline
             Assert.True(loNuevo._Delete());
             Assert.Null(_oConfiguracion.ClavesRevisadas);
             Assert.Empty(_oConfiguracion.ControlesQuitados);
+        }
+
+        [Fact]
+        public void UnaReposicionOUnRetiroSinCamposDeCondicion_NoBorraTodasLasFilas()
+        {
+            _oConfiguracion.HayFilaDeControl = true;
+            var loRegistro = new System.Collections.Generic.Dictionary<string, object> { ["importe"] = 12.5m };
+
+            Assert.True(new gardenix.offline.Negocio.Mantes.ManteExtReposiciones()._Delete(new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>> { loRegistro }));
+            Assert.True(new gardenix.offline.Negocio.Mantes.ManteExtRetiros()._Delete(new System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>> { loRegistro }));
+
+            Assert.Empty(_oConfiguracion.Borrados);
+            Assert.Empty(_oConfiguracion.ControlesQuitados);
+        }
+
+        /// <summary>The lots and serial numbers stored for a line, answered here instead of by SQL Server.</summary>
+        private class LotesYSeriesDePrueba : brinoria.ewbase.DataAccess.BaseDA, gardenix.offline.DataAccess.IExtensionDocLineaDA
+        {
+            public string[] Lotes = { }, Series = { };
+
+            private static System.Data.DataTable Tabla(string tcColumna, string[] taValores)
+            {
+                var loTabla = new System.Data.DataTable();
+                loTabla.Columns.Add(tcColumna);
+                foreach (string lcValor in taValores) loTabla.Rows.Add(lcValor);
+                return loTabla;
+            }
+
+            public System.Data.DataTable GetLotes(string ejercicio, string empresa, string numero, string codigo, int lineaReal, gardenix.offline.DataAccess.Documento documento) => Tabla("lote", Lotes);
+            public System.Data.DataTable GetSeries(string ejercicio, string empresa, string numero, string codigo, int lineaReal, gardenix.offline.DataAccess.Documento documento) => Tabla("serie", Series);
+            public System.Data.DataTable GetLotesCabecera(string ejercicio, string empresa, string numero, gardenix.offline.DataAccess.Documento documento) => throw new NotSupportedException();
+            public System.Data.DataTable GetSeriesCabecera(string empresa, string numero, gardenix.offline.DataAccess.Documento documento) => throw new NotSupportedException();
+        }
+
+        /// <summary>A delivery note line of an article that uses both lots and serial numbers.</summary>
+        private class LineaConLotesYSeries : brinoria.docventatpv.obveVanLinTPV
+        {
+            public override bool _UsaLotes => true;
+            public override bool _UsaSeries => true;
+        }
+
+        [Fact]
+        public void AlGuardarDosVecesUnaLineaConLotesYSeries_SeEncolaSoloElLoteQuitado()
+        {
+            var loLotesYSeries = new LotesYSeriesDePrueba { Lotes = new[] { "L1" }, Series = new[] { "S1" } };
+            brinoria.global.DependencyInjection.DependencyInjector.Instance.InjectStub<gardenix.offline.DataAccess.IExtensionDocLineaDA>(loLotesYSeries);
+            try
+            {
+                var loAlbaran = new gardenix.offline.Negocio.Documentos.ExtensionDocAlbVenta(null);
+                typeof(gardenix.offline.Negocio.Documentos.ExtensionDocAlbVenta).GetField("_ControlBorrados", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(loAlbaran, true);
+                var loLinea = new gardenix.offline.Negocio.Documentos.ExtensionDocAlbVentaLinea { _Parent = loAlbaran, _LineaDocumento = new LineaConLotesYSeries(), _eBeforeAfter = TipoExecute.After };
+                loLinea._Save();
+
+                // The user takes lot L1 off the line and keeps serial S1; the next save compares.
+                loLotesYSeries.Lotes = new string[0];
+                loLinea._eBeforeAfter = TipoExecute.Before;
+                loLinea._Save();
+
+                var loBorrado = Assert.Single(_oConfiguracion.Borrados);
+                Assert.StartsWith("C_ALBVEN|LOTES!LTALBVE|", loBorrado);
+                Assert.EndsWith("and lote = 'L1'", loBorrado);
+            }
+            finally
+            {
+                brinoria.global.DependencyInjection.DependencyInjector.Instance.Register<gardenix.offline.DataAccess.IExtensionDocLineaDA, gardenix.offline.DataAccess.ExtensionDocLineaDA>();
+            }
         }
     }
 }

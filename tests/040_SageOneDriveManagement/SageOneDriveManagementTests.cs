@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using Sage.DriveManagement.Interfaces;
@@ -136,6 +137,48 @@ namespace Tests.SageOneDriveManagement
                 Assert.Equal("f2", client.GetFolderId(@"\facturas\2024"));
                 Assert.Equal("", client.GetFolderId("Otra"));
                 Assert.Equal("2024", client.GetAllFoldersName("Facturas"));
+            }
+        }
+
+        [Fact]
+        public void GetFolderId_of_a_path_whose_last_folder_is_missing_is_empty()
+        {
+            using (var server = new SageOneDriveApiServer((key, body) =>
+                key == "POST /token" ? Tuple.Create(200, Token)
+                : key == "GET /v1.0/me/drive/items/root/children" ? Tuple.Create(200, "{\"value\":[{\"id\":\"f1\",\"name\":\"Facturas\",\"type\":\"folder\"}]}")
+                : Tuple.Create(200, "{\"value\":[]}")))
+            {
+                Assert.Equal("", SignedInClient(server).GetFolderId(@"Facturas\2023"));
+            }
+        }
+
+        [Fact]
+        public void The_management_finds_a_folder_after_renewing_an_expired_token_and_not_one_under_a_missing_folder()
+        {
+            int listings = 0;
+            using (var server = new SageOneDriveApiServer((key, body) =>
+            {
+                if (key == "POST /token") return Tuple.Create(200, Token);
+                if (key == "GET /v1.0/me/drive/items/root/children")
+                    return Interlocked.Increment(ref listings) == 1
+                        ? Tuple.Create(401, "{\"error\":{\"code\":\"InvalidAuthenticationToken\",\"message\":\"expired\"}}")
+                        : Tuple.Create(200, "{\"value\":[{\"id\":\"f1\",\"name\":\"Facturas\",\"type\":\"folder\"}]}");
+                return Tuple.Create(200, "{\"value\":[]}");
+            }))
+            {
+                var management = new OneDriveManagement { ClientId = "client-1", RefreshToken = "refresh-1" };
+                typeof(OneDriveManagement).GetField("_OneDriveClient", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(management, SignedInClient(server));
+                string tokenUri = OneDriveClient.AccessTokenUri;
+                OneDriveClient.AccessTokenUri = server.Url + "token";
+                try
+                {
+                    Assert.Equal("f1", management.GetFolderId("Facturas"));
+                    Assert.Equal("", management.GetFolderId(@"Otra\Facturas"));
+                }
+                finally
+                {
+                    OneDriveClient.AccessTokenUri = tokenUri;
+                }
             }
         }
 

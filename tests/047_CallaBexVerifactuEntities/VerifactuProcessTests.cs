@@ -181,6 +181,50 @@ namespace Tests.CallaBexVerifactuEntities
             Assert.Equal(evento.HuellaEvento, doc.SelectSingleNode("//sf:HuellaEvento", ns).InnerText);
         }
 
+        [Fact]
+        public void GeneratesARecordWhenNoOutputFileIsGiven()
+        {
+            var alta = Alta(Emisor, "A-1", PrimerRegistroCadenaEnum.S);
+            var process = new Process { ShowProgressbar = false, Config = NewConfig(false), FacturasEmitidasCom = alta };
+
+            Assert.True(process.GenerateCom(), process.InfoError?.Detalle);
+            Assert.Equal(alta.Huella, process.GetStringVerifactu);
+        }
+
+        [Fact]
+        public void ASubmissionWhoseAttachedFileIsMissingFailsAndNamesTheFile()
+        {
+            var envio = new RegFactuSistemaFacturacionCom
+            {
+                Cabecera = new CabeceraCom { ObligadoEmision = new PersonaFisicaJuridicaESCom { NombreRazon = "Empresa Prueba SL", NIF = Emisor } }
+            };
+            var alta = Alta(Emisor, "A-1", PrimerRegistroCadenaEnum.S);
+            alta.Huella = Huella("A-1", "");
+            envio.AddRegistroAlta(alta);
+            Config config = NewConfig(false);
+            config.EnvioDiferido = true;
+            string adjunto = Path.Combine(_folder, "Ticket_A-0.xml");
+            var process = new Process { ShowProgressbar = false, Config = config, RegFactuSistemaFacturacionCom = envio, OutputFileName = Path.Combine(_folder, "envio.xml") };
+            process.FilesToAttachInFormatCE = new[] { adjunto };
+
+            Assert.False(process.GenerateCom());
+
+            Assert.Contains(adjunto, process.InfoError.Detalle);
+            Assert.False(File.Exists(Path.Combine(_folder, "envio.xml")));
+        }
+
+        [Fact]
+        public void ValidatingASignedXsigOutputKeepsTheFile()
+        {
+            string salida = Path.Combine(_folder, "A-1.xsig");
+            Process process = Generated(Alta(Emisor, "A-1", PrimerRegistroCadenaEnum.S), true, salida);
+            Assert.True(File.Exists(salida), process.InfoError?.Detalle);
+
+            process.ValidateSignature(salida);
+
+            Assert.True(File.Exists(salida));
+        }
+
         private const string Respuesta =
             "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" +
             "<env:Envelope xmlns:env=\"http://schemas.xmlsoap.org/soap/envelope/\"><env:Header/><env:Body>" +

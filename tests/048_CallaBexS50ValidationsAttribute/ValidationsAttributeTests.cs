@@ -20,7 +20,19 @@ namespace Tests.CallaBexS50ValidationsAttribute
             public string Email { get; set; }
         }
 
-        static List<string> Errores(Documento d)
+        public static class Mensajes
+        {
+            public static string HastaAntesDeDesde { get { return "hasta < desde"; } }
+        }
+
+        class Periodo
+        {
+            public DateTime Desde { get; set; }
+            [Compare(Compare.OperatorType.GreatherOrEqualThan, nameof(Desde), ErrorMessageResourceType = typeof(Mensajes), ErrorMessageResourceName = nameof(Mensajes.HastaAntesDeDesde))]
+            public DateTime Hasta { get; set; }
+        }
+
+        static List<string> Errores(object d)
         {
             var results = new List<ValidationResult>();
             Validator.TryValidateObject(d, new ValidationContext(d), results, true);
@@ -39,6 +51,17 @@ namespace Tests.CallaBexS50ValidationsAttribute
         {
             var d = new Documento { Serie = 0, Desde = new DateTime(2026, 2, 1), Hasta = new DateTime(2026, 1, 1), Email = "a@b.es;" };
             Assert.Equal(new[] { "sin serie", "hasta < desde", "email" }, Errores(d).ToArray());
+        }
+
+        // The attribute is one instance per property, so the second validation meets what the
+        // first one left behind.
+        [Fact]
+        public void AMessageTakenFromResourcesIsReportedEveryTime()
+        {
+            var p = new Periodo { Desde = new DateTime(2026, 2, 1), Hasta = new DateTime(2026, 1, 1) };
+
+            Assert.Equal(new[] { "hasta < desde" }, Errores(p).ToArray());
+            Assert.Equal(new[] { "hasta < desde" }, Errores(p).ToArray());
         }
     }
 }

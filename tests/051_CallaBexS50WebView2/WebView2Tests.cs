@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
 using CallaBex.S50.WebView2;
@@ -92,6 +93,20 @@ namespace Tests.CallaBexS50WebView2
             Receive(view, "{\"Key\":\"mouseleave\",\"Value\":{}}");
 
             Assert.False(left);
+        }
+
+        [Fact]
+        public void APostThatFailsDoesNotHoldUpTheNextOne()
+        {
+            var view = new S50WebView2();
+
+            // Without the engine the request cannot be built, so each post fails.
+            Task first = view.NavigateWithPost("https://intranet.test/a", new MemoryStream(), "Content-Type: application/json");
+            Task second = view.NavigateWithPost("https://intranet.test/b", new MemoryStream(), "Content-Type: application/json");
+
+            Assert.True(((IAsyncResult)second).AsyncWaitHandle.WaitOne(5000));
+            Assert.True(first.IsFaulted);
+            Assert.True(second.IsFaulted);
         }
 
         [Fact]

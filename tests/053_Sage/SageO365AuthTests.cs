@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using Newtonsoft.Json.Linq;
@@ -133,6 +134,29 @@ namespace Tests.Sage053
             Assert.NotNull(client.GetDiscoveryByCapability(null));
             Assert.True(client.Clear());
             Assert.Null(client.Token);
+        }
+
+        [Fact]
+        public void Config_reads_plain_settings_when_the_flag_is_the_boolean_true()
+        {
+            FieldInfo cache = typeof(Config).GetField("_appConfig", BindingFlags.NonPublic | BindingFlags.Static);
+            object keptConfig = cache.GetValue(null);
+            string keptFile = Config.fileAppConfig;
+            string file = Path.Combine(Path.GetTempPath(), "Sage.O365Auth-" + Guid.NewGuid().ToString("N") + ".json");
+            File.WriteAllText(file, "{\"UnencriptedConfig\": true, \"UrlTokenService\": \"https://login.example/token\"}", Encoding.UTF8);
+            try
+            {
+                Config.fileAppConfig = file;
+                cache.SetValue(null, null);
+
+                Assert.Equal("https://login.example/token", Config.UrlTokenService);
+            }
+            finally
+            {
+                Config.fileAppConfig = keptFile;
+                cache.SetValue(null, keptConfig);
+                File.Delete(file);
+            }
         }
 
         [Fact]

@@ -113,6 +113,15 @@ namespace Tests.CallaBexRepositoryEventHandler
         }
 
         [Fact]
+        public void AnInterfaceAssemblyAskedForWithoutRequesterResolvesToTheLoadedAssembly()
+        {
+            MethodInfo resolve = typeof(ReflectionHelper).GetMethod("CurrentDomain_AssemblyResolve", BindingFlags.NonPublic | BindingFlags.Static);
+            var args = new System.ResolveEventArgs("CallaBex.Repository.EventHandler.Interface, Version=1.0.0.0, Culture=neutral, PublicKeyToken=null");
+
+            Assert.Same(typeof(ReflectionHelper).Assembly, resolve.Invoke(null, new object[] { null, args }));
+        }
+
+        [Fact]
         public void ReadsAStaticPropertyWhenGivenAType()
         {
             Assert.Equal("5.0", ReflectionHelper.GetPropertyValue(typeof(ServiceClass), "Version"));

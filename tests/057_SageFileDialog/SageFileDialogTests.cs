@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Sage.FileDialog;
 using Xunit;
 
@@ -8,6 +10,7 @@ namespace Tests.SageFileDialog
     public class SageFileDialogTests : IDisposable
     {
         private readonly string _dir;
+        private readonly Sage.Zip.CompressionFolderInfo _zipFolderInfo = Sage.Zip.ZipEntry2.CurrentCompressionFolderInfo;
 
         public SageFileDialogTests()
         {
@@ -17,6 +20,7 @@ namespace Tests.SageFileDialog
 
         public void Dispose()
         {
+            Sage.Zip.ZipEntry2.CurrentCompressionFolderInfo = _zipFolderInfo;
             if (Directory.Exists(_dir)) { Directory.Delete(_dir, true); }
         }
 
@@ -30,6 +34,19 @@ namespace Tests.SageFileDialog
             string[] files = new FolderFileClientManager().DirectoryFiles(folder, "*.txt");
 
             Assert.Equal(new[] { "a.txt" }, files);
+        }
+
+        [Fact]
+        public void Zip_WholeFolderWithoutSubfolders_HoldsItsFiles()
+        {
+            string folder = Path.Combine(_dir, "docs");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "a.txt"), "a");
+
+            string zip = new FolderFileClientManager().Zip(folder, new List<string>(), new List<string>(), _dir, "docs.zip", false, false, null);
+
+            using (var archive = new ICSharpCode.SharpZipLib.Zip.ZipFile(zip))
+                Assert.Contains("a.txt", archive.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>().Select(e => e.Name));
         }
 
         [Fact]

@@ -140,6 +140,24 @@ namespace Tests.WelreVoNetStandard20Models
         }
 
         [Fact]
+        public async Task Inbound_sync_with_two_invoices_maps_each_with_its_own_lines()
+        {
+            var context = Context(ClientType.Stateless);
+            string Inv(string id, string erpKey) => "{\"id\":\"" + id + "\",\"type\":\"Invoice\",\"attributes\":{\"erpKey\":\"" + erpKey + "\",\"currencyCode\":\"EUR\",\"totalAmount\":10}," +
+                "\"relationships\":{\"companies\":{\"data\":[{\"id\":\"" + Guid.NewGuid() + "\",\"type\":\"Company\"}]}}}";
+            string Line(string id, string account) => "{\"id\":\"" + Guid.NewGuid() + "\",\"type\":\"InvoiceLine\",\"attributes\":{\"invoiceNetworkId\":\"" + id + "\",\"accountNo\":\"" + account + "\",\"quantity\":1,\"unitPrice\":10,\"totalAmount\":10}}";
+            string first = Guid.NewGuid().ToString(), second = Guid.NewGuid().ToString();
+            NetworkStandIn.PostFromNetwork(context.DatasetId, "Invoices", Inv(first, "INV-1"), Line(first, "700"), Inv(second, "INV-2"), Line(second, "705"));
+
+            var batches = await new InboundSyncFlow(context, PelmeLia.WithCustomEnvironment("http://localhost/")).CheckForUpdates();
+
+            var invoices = Assert.Single(batches).Invoices;
+            Assert.Equal(new[] { "INV-1", "INV-2" }, invoices.Select(i => i.ErpKey).ToArray());
+            Assert.Equal("700", Assert.Single(invoices[0].InvoiceLines).AccountNumber);
+            Assert.Equal("705", Assert.Single(invoices[1].InvoiceLines).AccountNumber);
+        }
+
+        [Fact]
         public async Task Inbound_payment_carries_its_applications_and_is_created()
         {
             var context = Context(ClientType.Stateless);

@@ -82,7 +82,7 @@ namespace Tests.CallaBexRRGenerator
                 var request = await Generate(server, NewGenerator(server, Constants.ES_VAT303, false, false, false));
 
                 Assert.Equal("ES-VAT303", request.Context.ReportType);
-                Assert.Equal(new DateTime(2024, 1, 1).ToString("yyyy/MM/dd"), request.Context.StartDate);
+                Assert.Equal("2024/01/01", request.Context.StartDate);
                 Assert.Equal(new[] { "Business Info", "Optional data", "Transactions" }, request.Context.Files.Select(f => f.Type));
                 Assert.Equal(3, server.Calls.Count(c => c.Path == "PUT /s3/f1"));
             }

@@ -45,5 +45,54 @@ namespace Tests.Brinoria
                 Directory.Delete(lcServidor, true);
             }
         }
+
+        // A dynamic report is created from the base template under the name asked for, not the
+        // report's current file name.
+        [Fact]
+        public void UnInformeDinamicoSeCreaConElNombrePedido()
+        {
+            string lcServidor = Path.Combine(Path.GetTempPath(), "t045d_" + Guid.NewGuid().ToString("N"));
+            string lcBase = Path.Combine(lcServidor, "reports", "brinoria.reports", "base");
+            Directory.CreateDirectory(lcBase);
+            File.WriteAllText(Path.Combine(lcBase, "template.template"), "<report/>");
+            string lcNombre = "t045d_" + Guid.NewGuid().ToString("N") + ".srptpl";
+            string lcPath = null;
+            try
+            {
+                var loReport = new brinoria.reports.Report("Ventas", "informe.srptpl", new DataTable(), brinoria.reports.Report.TipoReport.Dinamico) { _PathServer = lcServidor };
+
+                lcPath = loReport._CreateDinamycReport(lcNombre);
+
+                Assert.EndsWith(lcNombre, lcPath);
+                Assert.Equal("<report/>", File.ReadAllText(lcPath));
+            }
+            finally
+            {
+                if (!string.IsNullOrEmpty(lcPath))
+                    File.Delete(lcPath);
+                Directory.Delete(lcServidor, true);
+            }
+        }
+
+        // A value with thousands dots that the culture cannot read at once is still added to the
+        // running total.
+        [Fact]
+        public void AcumulaSumaTambienLosImportesConPuntosDeMillar()
+        {
+            System.Globalization.CultureInfo loCultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            try
+            {
+                var loFunciones = new brinoria.reports.Funciones();
+                loFunciones.Acumula("10");
+                Assert.Equal(1234.56m, loFunciones.Acumula("1.234.56"));
+
+                Assert.Equal(1244.56m, loFunciones.Acumulado());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = loCultura;
+            }
+        }
     }
 }
