@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
@@ -43,22 +42,6 @@ namespace Tests.GardenixOffline
             }
         }
 
-        private class Registro : gardenix.offline.DataAccess.Repository.ILog_comoffRepository
-        {
-            public readonly List<Log_comoffDto> Entradas = new List<Log_comoffDto>();
-            public void Insert(Log_comoffDto logDto) => Entradas.Add(logDto);
-            public Log_comoffDto GetDto(gardenix.offline.Negocio.Clases.OfflineDatosComunicaciones datos) => new Log_comoffDto();
-            public IEnumerable<gardenix.offline.DataAccess.Model.log_comoff> Get(Expression<Func<gardenix.offline.DataAccess.Model.log_comoff, bool>> filter = null) => throw new NotSupportedException();
-            public IQueryable<gardenix.offline.DataAccess.Model.log_comoff> Find(Expression<Func<gardenix.offline.DataAccess.Model.log_comoff, bool>> predicate) => throw new NotSupportedException();
-            public IQueryable<gardenix.offline.DataAccess.Model.log_comoff> Queryable() => throw new NotSupportedException();
-            public gardenix.offline.DataAccess.Model.log_comoff GetByPk(params object[] keyValues) => throw new NotSupportedException();
-            public void Insert(gardenix.offline.DataAccess.Model.log_comoff entity) => throw new NotSupportedException();
-            public void InsertRange(IEnumerable<gardenix.offline.DataAccess.Model.log_comoff> entities) => throw new NotSupportedException();
-            public void Update(gardenix.offline.DataAccess.Model.log_comoff entity) => throw new NotSupportedException();
-            public void Delete(gardenix.offline.DataAccess.Model.log_comoff entity) => throw new NotSupportedException();
-            public void Delete(Expression<Func<gardenix.offline.DataAccess.Model.log_comoff, bool>> predicate) => throw new NotSupportedException();
-        }
-
         // The migration moves the send hour 15 minutes before the reception hour: a result on the
         // full hour keeps that hour.
         [Fact]
@@ -85,7 +68,7 @@ namespace Tests.GardenixOffline
             loDatos.Columns.Add("letra");
             loDatos.Columns.Add("numero");
             loDatos.Rows.Add("01", "SC", "      12");
-            var loRegistro = new Registro();
+            var loRegistro = new GardenixOfflineSentidoTests.Registro();
 
             _oOffline.GetType("gardenix.offline.Negocio.Clases.OfflineUploader", true)
                 .GetMethod("RegistroDatos", BindingFlags.Static | BindingFlags.NonPublic)

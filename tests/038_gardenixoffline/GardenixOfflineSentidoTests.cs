@@ -143,7 +143,7 @@ namespace Tests.GardenixOffline
         }
 
         /// <summary>The communications log, recording the entries written to it.</summary>
-        private class Registro : gardenix.offline.DataAccess.Repository.ILog_comoffRepository
+        internal class Registro : gardenix.offline.DataAccess.Repository.ILog_comoffRepository
         {
             public readonly List<gardenix.offline.DataAccess.Dto.Log_comoffDto> Entradas = new List<gardenix.offline.DataAccess.Dto.Log_comoffDto>();
             public void Insert(gardenix.offline.DataAccess.Dto.Log_comoffDto logDto) => Entradas.Add(logDto);
