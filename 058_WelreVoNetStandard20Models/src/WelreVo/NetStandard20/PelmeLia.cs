@@ -15,6 +15,7 @@ using System.Net.Http.Headers;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Web;
 using Polly;
@@ -70,6 +71,7 @@ namespace WelreVo.NetStandard20
         private readonly HttpClient _client;
         private readonly HttpClient _uploadFileClient;
         private readonly HttpClient _provisionAccountClient;
+        private readonly SemaphoreSlim _provisionAccountLock = new SemaphoreSlim(1, 1);
         private readonly JsonSerializerOptions _options;
         private string _appName;
         private string _bearerToken;
@@ -114,8 +116,7 @@ namespace WelreVo.NetStandard20
                 InboundSync.OnDataReceived += OnFromNetworkDataReceived;
                 InboundSync.OnErrorOccured += OnFromNetworkErrorOccured;
                 InboundSync.OnUpdatedTimeStamp += OnUpdateTimeStamp;
-                // This handler re-raises OnTokenExpired on itself, so raising the event calls it
-                // recursively without end.
+                // This handler logs the token-expired message.
                 OnTokenExpired += PelmeLia_OnTokenExpired;
             }
             Sync = new SyncClient(this);
@@ -266,9 +267,10 @@ namespace WelreVo.NetStandard20
             // path must be an absolute URI, because new Uri(path) throws on a relative one.
             request.RequestUri = new Uri(path);
             request.Content = fileStream;
-            // HttpClient only allows Timeout to be changed before its first request. This
-            // assignment runs on every upload, so a second upload on this client may throw.
-            _uploadFileClient.Timeout = TimeSpan.FromMinutes(30);
+            // HttpClient only allows Timeout to be changed before its first request, so it is
+            // assigned only while it still differs.
+            if (_uploadFileClient.Timeout != TimeSpan.FromMinutes(30))
+                _uploadFileClient.Timeout = TimeSpan.FromMinutes(30);
             using (var response = await _uploadFileClient.SendAsync(request))
             {
                 // Only 201 Created counts as success. Every other status, including other 2xx
@@ -288,13 +290,22 @@ namespace WelreVo.NetStandard20
             // Default headers are cleared and reset on every call because this client is shared. A
             // token or idempotency key from an earlier call would otherwise leak into this
             // request.
-            _provisionAccountClient.DefaultRequestHeaders.Clear();
-            _provisionAccountClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", rawToken);
-            _provisionAccountClient.DefaultRequestHeaders.Add("X-Idempotency-Key", idempotencyKey);
-            // The payload is serialised with Newtonsoft.Json, but the response is read back with
-            // System.Text.Json and _options, so attribute naming must suit both libraries.
-            var content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(payload), Encoding.UTF8, "application/json");
-            var response = await AccountRequestRetry(_provisionAccountClient, content, _provisionAccountUrl + path);
+            HttpResponseMessage response;
+            await _provisionAccountLock.WaitAsync();
+            try
+            {
+                _provisionAccountClient.DefaultRequestHeaders.Clear();
+                _provisionAccountClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", rawToken);
+                _provisionAccountClient.DefaultRequestHeaders.Add("X-Idempotency-Key", idempotencyKey);
+                // The payload is serialised with Newtonsoft.Json, but the response is read back with
+                // System.Text.Json and _options, so attribute naming must suit both libraries.
+                var content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(payload), Encoding.UTF8, "application/json");
+                response = await AccountRequestRetry(_provisionAccountClient, content, _provisionAccountUrl + path);
+            }
+            finally
+            {
+                _provisionAccountLock.Release();
+            }
             var result = new PelmeLiaResponse<ProvisionAccountResponseModel>()
             {
                 Success = response.IsSuccessStatusCode,
@@ -439,9 +450,7 @@ namespace WelreVo.NetStandard20
                 content.Add(data, "file", Path.GetFileName(filename));
                 request.Content = content;
             }
-            // Retries resend the same HttpRequestMessage instance. HttpClient normally rejects a
-            // request message that has already been sent, so a retry may throw instead of
-            // resending.
+            // Each attempt, including retries, sends a fresh copy of this request message.
             using (var response = await RequestWithRetry(_client, request))
             {
                 var result = new PelmeLiaResponse<T>
@@ -519,6 +528,7 @@ namespace WelreVo.NetStandard20
             // persistent failure costs about 25 seconds before the last response is returned. The
             // maxRetryAttempts, delay and client parameters are not read here; every attempt goes
             // through _client.
+            var contentBytes = request.Content == null ? null : await request.Content.ReadAsByteArrayAsync();
             return await Policy.HandleResult<HttpResponseMessage>(r => ((int)r.StatusCode >= 500 && (int)r.StatusCode <= 504) || r.StatusCode == HttpStatusCode.Unauthorized)
             .WaitAndRetryAsync(5,
                 retryAttempt => TimeSpan.FromSeconds(5), (r, timeSpan, context) =>
@@ -534,7 +544,21 @@ namespace WelreVo.NetStandard20
                         }
                     }                    
                 })
-            .ExecuteAsync(() => _client.SendAsync(request));
+            .ExecuteAsync(() => _client.SendAsync(CloneRequest(request, contentBytes)));
+        }
+
+        private static HttpRequestMessage CloneRequest(HttpRequestMessage request, byte[] contentBytes)
+        {
+            var clone = new HttpRequestMessage(request.Method, request.RequestUri) { Version = request.Version };
+            foreach (var header in request.Headers)
+                clone.Headers.TryAddWithoutValidation(header.Key, header.Value);
+            if (contentBytes != null)
+            {
+                clone.Content = new ByteArrayContent(contentBytes);
+                foreach (var header in request.Content.Headers)
+                    clone.Content.Headers.TryAddWithoutValidation(header.Key, header.Value);
+            }
+            return clone;
         }
 
         /// <summary>
@@ -548,12 +572,13 @@ namespace WelreVo.NetStandard20
             // Polls with exponential backoff while the service answers 202 Accepted. The loop ends
             // only on 201 Created or an exception.
             var backoff = new ExponentialBackoff(15, 500, 4000);
+            var body = await content.ReadAsStringAsync();
 
             while (true)
             {
-                // The same StringContent is posted on every poll, so the content must stay
-                // readable across repeated sends.
-                var response = await client.PostAsync(path, content);
+                // Each poll posts a fresh copy of the content, because HttpClient may dispose the
+                // content it has sent.
+                var response = await client.PostAsync(path, new StringContent(body, Encoding.UTF8, content.Headers.ContentType.MediaType));
                 // Any non-success status throws here, so the else branch below is reached only by
                 // 2xx codes other than 201 and 202.
                 response.EnsureSuccessStatusCode();
@@ -872,9 +897,9 @@ namespace WelreVo.NetStandard20
 
         private void PelmeLia_OnTokenExpired(string message)
         {
-            if (message != null && OnTokenExpired != null)
+            if (message != null)
             {
-                OnTokenExpired(message);
+                LogUtility.InformationLog(message);
             }
         }
 
