@@ -314,6 +314,7 @@ namespace Sage.Trace
 			if (_writer != null)
 			{
 				_writer.Close();
+				_writer = null;
 			}
 		}
 
@@ -346,6 +347,7 @@ namespace Sage.Trace
 							string backupFile = Path.Combine(Path.GetDirectoryName(fs.Name), Path.GetFileNameWithoutExtension(fs.Name) + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "_backup" + Path.GetExtension(fs.Name));
 							File.Copy(fs.Name, backupFile, true);
 							_writer.Close();
+							_writer = null;
 							// The file is emptied and reopened; the new writer no longer uses the
 							// shared-access mode.
 							File.WriteAllText(fs.Name, "");
