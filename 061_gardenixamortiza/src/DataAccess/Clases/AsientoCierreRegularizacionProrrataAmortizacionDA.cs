@@ -213,7 +213,7 @@ namespace gardenix.amortiza.DataAccess.Clases
 
             // Searches the exercise of the period end plus a second entry built from the start
             // date moved back ten years.
-            string[] laEjercicio = new string[2] { Convert.ToString(tdPeriodoFin.Year), Convert.ToString(tdPeriodoIni.AddYears(-10)) };
+            string[] laEjercicio = new string[2] { Convert.ToString(tdPeriodoFin.Year), Convert.ToString(tdPeriodoIni.AddYears(-10).Year) };
             this.SQLExecEjer(sSQLRECCSopor, ref dtRECCSopor, laEjercicio);
 
 
