@@ -182,6 +182,7 @@ namespace gardenix.amortiza.Negocio.Clases
             _nAcumuladoTotal = 0;
             _nAcumuladoMeses = 0;
             _nPeriodoActualImporteAsentado = 0;
+            _nAmortizadoTotal = 0;
             _nFijo = 0;
             _nDiaIni = 0;
             _nDiaFin = 0;
@@ -369,9 +370,10 @@ namespace gardenix.amortiza.Negocio.Clases
 
                     // Remaining-life instalment: what is left plus what was already posted this
                     // year is spread over the instalments still due, then scaled to a year.
-                    // Example: importe 1000, 20% gives 60 total instalments; with 30 posted, 10 of
-                    // them this year holding 200, the result is (1000+200)/(60-30+10)*12 = 360.
-                    _nCuotaAnual = _oMascaraImporte.Redondeo((PartidaInventario._Importe + _nPeriodoActualImporteAsentado) / (_nCuotasTotales - tnCuotasAsentadas + _nPeriodoActualCuotasAsentadas) * 12);
+                    // Example: importe 1000 with 400 amortised, 20% gives 60 total instalments; with
+                    // 30 posted, 10 of them this year holding 200, the result is
+                    // (1000-400+200)/(60-30+10)*12 = 240.
+                    _nCuotaAnual = _oMascaraImporte.Redondeo((PartidaInventario._Importe - _nAmortizadoTotal + _nPeriodoActualImporteAsentado) / (_nCuotasTotales - tnCuotasAsentadas + _nPeriodoActualCuotasAsentadas) * 12);
                 }
                 else
                 {
