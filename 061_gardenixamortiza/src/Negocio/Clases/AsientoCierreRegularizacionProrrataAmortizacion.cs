@@ -366,9 +366,18 @@ namespace gardenix.amortiza.Negocio.Clases
 
 
             bool llGenerar = true;
-            // This checks the whole list of earlier entries, not only those for this account and
-            // reference. So once any earlier entry exists, the question is asked for every group.
-            if (_AsientosGeneradosAnteriormente.Count > 0)
+            // This checks only the earlier entries for this account and reference, so the
+            // question is asked only for groups that already have an entry.
+            List<IAsientos> loAsientosAnteriores = new List<IAsientos>();
+            DataTable ldtAnteriores = _asientoCierreDA.ObtenerAsientosGeneradosAnteriormente(_lcEmpresa, _lcAny, tcCuenta, tcReferencia);
+            if (ldtAnteriores != null)
+            {
+                foreach (DataRow linea in ldtAnteriores.Rows)
+                {
+                    loAsientosAnteriores.Add(new Asientos(Convert.ToString(linea["asi"]), eTipoOrigenAsiento.EntradaAsientos));
+                }
+            }
+            if (loAsientosAnteriores.Count > 0)
             {
                 llGenerar = false;
                 string lcMensaje = "Ya existe el asiento de regularización de bienes de inversión para la partida de amortización con cuenta " + tcCuenta +
@@ -383,7 +392,7 @@ namespace gardenix.amortiza.Negocio.Clases
                     llGenerar = true;
 
                     //Borrado de asientos existentes
-                    foreach (IAsientos i in _AsientosGeneradosAnteriormente)
+                    foreach (IAsientos i in loAsientosAnteriores)
                     {
                         // Only entries that have lines are deleted. A failed delete keeps
                         // generation disabled and records that entry's error message.
@@ -920,7 +929,7 @@ namespace gardenix.amortiza.Negocio.Clases
 
                         }
 
-                        if (tlVerAsiento) { _oAsientosGenerados.First().Navegar._Execute(); }
+                        if (tlVerAsiento && _oAsientosGenerados.Count > 0) { _oAsientosGenerados.First().Navegar._Execute(); }
                         // Entry data is released after the optional navigation to the first entry.
                         _oAsientosGenerados.ForEach(a => a.Asiento._DescargarDatos());
                     }
