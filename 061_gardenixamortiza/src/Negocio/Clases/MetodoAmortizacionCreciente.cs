@@ -241,9 +241,8 @@ namespace gardenix.amortiza.Negocio.Clases
                     }
                 }
             }
-            // _nAcumuladoTotal is counted twice in this sum, so any value it holds on entry is
-            // doubled.
-            _nAcumuladoTotal = _nAcumuladoTotal + _nAcumuladoTotal + _nAcumuladoMeses;
+            // This period's months are added to the running total carried from earlier periods.
+            _nAcumuladoTotal = _nAcumuladoTotal + _nAcumuladoMeses;
             _lisDetalleAmortiza[_nPeriodoIndice]._ImporteAnual = _nAcumuladoMeses;
         }
 
