@@ -333,13 +333,13 @@ namespace gardenix.amortiza.Negocio.Clases
                     {
                         // If the year would go past the cost, December takes just what is left so
                         // the total equals the cost.
-                        if (_nAcumuladoTotal + _nCuotaAnual > PartidaInventario._Importe)
+                        if (System.Math.Abs(_nAcumuladoTotal + _nCuotaAnual) > System.Math.Abs(PartidaInventario._Importe))
                         {
                             SetPropertiesDecimal(_nPeriodoIndice, l, PartidaInventario._Importe - (_nAcumuladoTotal + _nAcumuladoMeses));
                             _nAcumuladoMeses = _nAcumuladoMeses + (PartidaInventario._Importe - (_nAcumuladoTotal + _nAcumuladoMeses));
                         }
 
-                        else if (i == mNumeroProporcional - 1 && _nAcumuladoTotal + _nCuotaAnual > PartidaInventario._Importe - 0.12m)
+                        else if (i == mNumeroProporcional - 1 && System.Math.Abs(_nAcumuladoTotal + _nCuotaAnual) > System.Math.Abs(PartidaInventario._Importe) - 0.12m)
                         {
                             SetPropertiesDecimal(_nPeriodoIndice, l, PartidaInventario._Importe - (_nAcumuladoTotal + _nAcumuladoMeses));
                             _nAcumuladoMeses = _nAcumuladoMeses + (PartidaInventario._Importe - (_nAcumuladoTotal + _nAcumuladoMeses));
@@ -368,7 +368,7 @@ namespace gardenix.amortiza.Negocio.Clases
             _nCuotaAnual = _oMascaraImporte.Redondeo(PartidaInventario._Importe - _nAcumuladoTotal);
             // Whatever cost remains goes into one last period covering the months before the start
             // position.
-            if (_nCuotaAnual > 0)
+            if (_nCuotaAnual != 0)
             {
                 _nPeriodoActual++;
                 _nPeriodoIndice++;
@@ -439,11 +439,11 @@ namespace gardenix.amortiza.Negocio.Clases
                     decimal mlImporteMes = GetPropertiesDecimal(liIndice, lcPosicionMes);
                     if (mlImporteMes == 0 && mlcAcumuladoTabla == 0)
                     {
-                        // The first zero month marks the month before as the end; a later positive
+                        // The first zero month marks the month before as the end; a later nonzero
                         // month moves the end forward.
                         mlcAcumuladoTabla = lcPosicionMes - 1;
                     }
-                    if (mlImporteMes > 0)
+                    if (mlImporteMes != 0)
                     {
                         mlcAcumuladoTabla = lcPosicionMes;
                     }

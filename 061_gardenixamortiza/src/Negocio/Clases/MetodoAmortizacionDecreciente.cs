@@ -361,13 +361,13 @@ namespace gardenix.amortiza.Negocio.Clases
 						// Month 12 closes the year. If this year would pass _Importe, the month
 						// takes the exact remainder. With weight 2, falling within 0.12 of the
 						// total also ends the schedule, so no tiny final year is left behind.
-						if (_nAcumuladoTotal + _nCuotaAnual > PartidaInventario._Importe)
+						if (Math.Abs(_nAcumuladoTotal + _nCuotaAnual) > Math.Abs(PartidaInventario._Importe))
 						{
 							//se ajusta a las cuotas					
 							SetPropertiesDecimal(_nPeriodoIndice, i, PartidaInventario._Importe - (_nAcumuladoTotal + _nAcumuladoMeses));
 							_nAcumuladoMeses = _nAcumuladoMeses + PartidaInventario._Importe - (_nAcumuladoTotal + _nAcumuladoMeses);
 						}
-						else if (nBucle == 2 && _nAcumuladoTotal + _nCuotaAnual > PartidaInventario._Importe - 0.12m )
+						else if (nBucle == 2 && Math.Abs(_nAcumuladoTotal + _nCuotaAnual) > Math.Abs(PartidaInventario._Importe) - 0.12m )
 						{
 							SetPropertiesDecimal(_nPeriodoIndice, i, PartidaInventario._Importe - (_nAcumuladoTotal + _nAcumuladoMeses));
 							_nAcumuladoMeses = _nAcumuladoMeses + PartidaInventario._Importe - (_nAcumuladoTotal + _nAcumuladoMeses);
@@ -412,7 +412,7 @@ namespace gardenix.amortiza.Negocio.Clases
 			// Whatever remains after the weighted years goes into one last period.
 			_nCuotaAnual = _oMascaraImporte.Redondeo(PartidaInventario._Importe - _nAcumuladoTotal);
 
-			if (_nCuotaAnual > 0)
+			if (_nCuotaAnual != 0)
 			{
 				this._nPeriodoActual++;
 				this._nPeriodoIndice++;
@@ -474,7 +474,7 @@ namespace gardenix.amortiza.Negocio.Clases
                 int nPosContadorMesFinAmortizacion = 0;
                 int nPosultimoRegistroAmortizado = this._lisDetalleAmortiza.Count - 1;
                 // The end date comes from the last detail row: its period gives the year, and its
-                // last month with a positive amount gives the month.
+                // last month with a nonzero amount gives the month.
                 int nAuxAnnioFinAmortizacion = Convert.ToInt32(this._lisDetalleAmortiza[nPosultimoRegistroAmortizado]._Periodo);
 
 
@@ -483,11 +483,11 @@ namespace gardenix.amortiza.Negocio.Clases
 
                     decimal importe = GetPropertiesDecimal(nPosultimoRegistroAmortizado, i);
                     // The first zero month fixes the end at the month before it, but any later
-                    // positive month moves the end forward again.
+                    // nonzero month moves the end forward again.
                     if (importe == 0 && nPosContadorMesFinAmortizacion == 0)
                         nPosContadorMesFinAmortizacion = i - 1;
 
-                    if (importe > 0)
+                    if (importe != 0)
                         nPosContadorMesFinAmortizacion = i;
                 }
 

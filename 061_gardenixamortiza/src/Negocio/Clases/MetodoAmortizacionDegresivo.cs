@@ -292,7 +292,7 @@ namespace gardenix.amortiza.Negocio.Clases
                 int nPosContadorMesFinAmortizacion = 0;
                 int nPosultimoRegistroAmortizado = this._lisDetalleAmortiza.Count - 1;
                 // The year comes from the last row's period, and the month from its last month
-                // with a positive amount, mapped back to the calendar.
+                // with a nonzero amount, mapped back to the calendar.
                 int nAuxAnnioFinAmortizacion = Convert.ToInt32(this._lisDetalleAmortiza[nPosultimoRegistroAmortizado]._Periodo);
 
 
@@ -303,7 +303,7 @@ namespace gardenix.amortiza.Negocio.Clases
                     if (importe == 0 && nPosContadorMesFinAmortizacion == 0)
                         nPosContadorMesFinAmortizacion = i - 1;
 
-                    if (importe > 0)
+                    if (importe != 0)
                         nPosContadorMesFinAmortizacion = i;
                 }
 

@@ -416,7 +416,7 @@ namespace gardenix.amortiza.Negocio.Clases
     }
 
     /// <summary>
-    /// Only the accounting table derives the end date, from the last month with a positive amount
+    /// Only the accounting table derives the end date, from the last month with a nonzero amount
     /// in the last row.
     /// </summary>
     protected override void CuotasActualizarFechaFinalAmortizacion()
@@ -438,7 +438,7 @@ namespace gardenix.amortiza.Negocio.Clases
             nMes = i - 1;
           }
 
-          if (curImporte > 0)
+          if (curImporte != 0)
           {
             nMes = i;
           }
