@@ -195,7 +195,7 @@ namespace gardenix.amortiza.Negocio.Listados
                     + " INNER JOIN " + DB.SQLDatabase("AMORTIZA", "TABLA_AM") + " a ON p.empresa = a.empresa AND p.cuenta = a.cuenta AND p.referencia = a.referencia AND a.periodo  = " + DB.SQLString(_cEjercicio)
                     + " LEFT JOIN " + DB.SQLDatabase("AMORTIZA", "PLANAMOR") + " r ON p.empresa = r.empresa AND p.cuenta = r.cuenta "
                     + " WHERE p.empresa = " + DB.SQLString(_cEmpresa)
-                    + " AND p.amortiza = 1 AND p.mensual = 0 AND p.bajainmo = null "
+                    + " AND p.amortiza = 1 AND p.mensual = 0 AND p.bajainmo IS NULL "
                     + " AND a.A_01 = 0 AND a.A_02 = 0 AND a.A_03 = 0 AND a.A_04 = 0 AND a.A_05 = 0 AND a.A_06 = 0 "
                     + " AND a.A_07 = 0 AND a.A_08 = 0 AND a.A_09 = 0 AND a.A_10 = 0 AND a.A_11 = 0 AND a.A_12 = 0 "
                     + " AND a.importe != 0 "
@@ -226,7 +226,7 @@ namespace gardenix.amortiza.Negocio.Listados
                         + " INNER JOIN " + DB.SQLDatabase("AMORTIZA", "TABLA_AM") + " a ON p.empresa = a.empresa AND p.cuenta = a.cuenta AND p.referencia = a.referencia AND a.periodo  = " + DB.SQLString(_cEjercicio)
                         + " LEFT JOIN " + DB.SQLDatabase("AMORTIZA", "PLANAMOR") + " r ON p.empresa = r.empresa AND p.cuenta = r.cuenta "
                         + " WHERE p.empresa = " + DB.SQLString(_cEmpresa)
-                        + " AND p.amortiza = 1 AND p.mensual = 1 AND p.bajainmo = null "
+                        + " AND p.amortiza = 1 AND p.mensual = 1 AND p.bajainmo IS NULL "
                         + " AND a.A_" + Convert.ToString(i).PadLeft(2, '0') + " = 0 "
                         + " AND a.M_" + Convert.ToString(i).PadLeft(2, '0') + " != 0 "
                         + mcConditions;
@@ -445,6 +445,7 @@ namespace gardenix.amortiza.Negocio.Listados
                 string wcGastos = string.Empty;
                 string wcAcumulada = string.Empty;
                 int wnMes = 0;
+                int wnMesPartida = 0;
                 //Por Fila Seleccionada
                 decimal wnBaseImponibleDivisa = default;
                 int nPpasiento = 0;
@@ -459,6 +460,7 @@ namespace gardenix.amortiza.Negocio.Listados
                     wcGastos = Convert.ToString(trRowList[0]["gastos"]);
                     wcAcumulada = Convert.ToString(trRowList[0]["acumulada"]);
                     wnMes = Convert.ToInt32(trRowList[0]["mes"]);
+                    wnMesPartida = Convert.ToInt32(trRowList[0]["mespartida"]);
                 }
 
                 foreach (DataRow lrowDatosIn in trRowList)
@@ -506,7 +508,7 @@ namespace gardenix.amortiza.Negocio.Listados
                                 lcKeyNav = "Amortización Agrupada Cuenta " + wcCuenta;
                                 // Posts the group gathered so far, using the previous keys and the
                                 // running sum, before the keys are reset to the current row.
-                                wrkAsiento = GenerarAsiento(wcCuenta, String.Empty, wnMes, lcKeyNav, wcGastos, wcAcumulada, wnBaseImponibleDivisa);
+                                wrkAsiento = GenerarAsiento(wcCuenta, String.Empty, wnMesPartida, lcKeyNav, wcGastos, wcAcumulada, wnBaseImponibleDivisa);
 
                                 if (wrkAsiento != null && wrkAsiento._Lineas.Count > 0)
                                 {
@@ -526,6 +528,7 @@ namespace gardenix.amortiza.Negocio.Listados
                                 wcGastos = Convert.ToString(lrowDatosIn["gastos"]);
                                 wcAcumulada = Convert.ToString(lrowDatosIn["acumulada"]);
                                 wnMes = Convert.ToInt32(lrowDatosIn["mes"]);
+                                wnMesPartida = Convert.ToInt32(lrowDatosIn["mespartida"]);
                                 // The running sum and the pending detail rows are reset only after
                                 // the previous group was posted, so each item is charged to
                                 // exactly one grouped entry.
@@ -553,7 +556,7 @@ namespace gardenix.amortiza.Negocio.Listados
                 if (_lAgruparPorCuentas && !llSinAsientos && !String.IsNullOrWhiteSpace(wcCuenta) && !String.IsNullOrWhiteSpace(wcGastos) && !String.IsNullOrWhiteSpace(wcAcumulada))
                 {
                     lcKeyNav = "Amortización Agrupada Cuenta " + wcCuenta;
-                    wrkAsiento = GenerarAsiento(wcCuenta, String.Empty, wnMes, lcKeyNav, wcGastos, wcAcumulada, wnBaseImponibleDivisa);
+                    wrkAsiento = GenerarAsiento(wcCuenta, String.Empty, wnMesPartida, lcKeyNav, wcGastos, wcAcumulada, wnBaseImponibleDivisa);
                     if (wrkAsiento != null && wrkAsiento._Lineas.Count > 0)
                     {
                         foreach (DataRow wrow in datosAsientos.Rows)
