@@ -485,7 +485,7 @@ namespace gardenix.amortiza.Negocio.Listados {
 
             lisDefiniciones.Add(new DefinicionCampoExportable("ejercicio", "Ejercicio (Autoliquidación)", new CustomDecimalCSV(4, 0, ",")));
             lisDefiniciones.Add(new DefinicionCampoExportable("periodo", "Periodo (Autoliquidación)", new CustomTextCSV(2)));
-            if (this._eTipoIVAIGIC == TipoIVAIGIC.IVA || this._eTipoIVAIGIC == TipoIVAIGIC.IPSI) {
+            if (this._eTipoIVAIGIC == TipoIVAIGIC.IVA) {
                 lisDefiniciones.Add(new DefinicionCampoExportable("codigoactividad", "Código", new CustomTextCSV(1)));
             }
             lisDefiniciones.Add(new DefinicionCampoExportable("tipoepigrafe", this._TipoActividad, new CustomTextCSV(this._TipoActividadSize)));
@@ -525,7 +525,7 @@ namespace gardenix.amortiza.Negocio.Listados {
 
             lisDefiniciones.Add(new DefinicionCampoExportable("ejercicio", "Ejercicio (Autoliquidación)", new CustomDecimalCSV(4, 0, ",")));
             lisDefiniciones.Add(new DefinicionCampoExportable("periodo", "Periodo (Autoliquidación)", new CustomTextCSV(2)));
-            if (this._eTipoIVAIGIC == TipoIVAIGIC.IVA || this._eTipoIVAIGIC == TipoIVAIGIC.IPSI) {
+            if (this._eTipoIVAIGIC == TipoIVAIGIC.IVA) {
                 lisDefiniciones.Add(new DefinicionCampoExportable("codigoactividad", "Código", new CustomTextCSV(1)));
             }
             lisDefiniciones.Add(new DefinicionCampoExportable("tipoepigrafe", this._TipoActividad, new CustomTextCSV(this._TipoActividadSize)));
@@ -867,6 +867,8 @@ namespace gardenix.amortiza.Negocio.Listados {
                 this._cReferencia = Convert.ToString(row["referencia"]).Trim();
                 this._LineaNueva = this._dtResult.NewRow();
                 this._LineaBase = row;
+                this._dtIvaSopor = new System.Data.DataTable();
+                this._cEjercicioAdquisicion = "";
 
                 this.ObtenerEntidades();
                 this.ObtenerEjercicio();
@@ -1454,7 +1456,7 @@ namespace gardenix.amortiza.Negocio.Listados {
 
             // Reloads _dtIvaSopor for this item only. The NIF and name lookups that follow read
             // this same table, so they must run after this call. If asicompra is blank, this call
-            // is skipped and those lookups see the previous item's table.
+            // is skipped and those lookups see an empty table.
             this.ObtenerIvaSopor(tcFiltro);
 
             dtIvaSopor = this._dtIvaSopor;
@@ -1810,9 +1812,10 @@ namespace gardenix.amortiza.Negocio.Listados {
             }
 
             // With invoice series enabled, the first two characters of facturaven are the series
-            // and the rest is the number. Substring throws if facturaven is shorter than two
-            // characters.
-            cSerieFactura = Convert.ToString(_LineaBase["facturaven"]).Substring(0, 2);
+            // and the rest is the number. A facturaven shorter than two characters is taken whole
+            // as the series.
+            cSerieFactura = Convert.ToString(_LineaBase["facturaven"]);
+            cSerieFactura = cSerieFactura.Length >= 2 ? cSerieFactura.Substring(0, 2) : cSerieFactura;
             _LineaNueva["seriefraventa"] = cSerieFactura;
         }
 
@@ -1828,7 +1831,7 @@ namespace gardenix.amortiza.Negocio.Listados {
                 _LineaNueva["numerofraventa"] = cNumeroFactura;
                 return;
             }
-            cNumeroFactura = cNumeroFactura.Substring(2);
+            cNumeroFactura = cNumeroFactura.Length >= 2 ? cNumeroFactura.Substring(2) : "";
             _LineaNueva["numerofraventa"] = cNumeroFactura;
         }
 
