@@ -240,7 +240,7 @@ namespace gardenix.amortiza.Negocio.Listados
                             " FROM " + DB.SQLDatabase("AMORTIZA", "partinve") + " p " +
                             " LEFT JOIN " + DB.SQLDatabase("AMORTIZA", "pi_secun") + " pi on p.empresa=pi.empresa and p.cuenta=pi.cuenta and p.referencia=pi.referencia " +
                             " WHERE p.empresa=" + DB.SQLString(lcEmpresa) + " " + lcWhere +
-                            " ORDER BY p.Cuenta, 2, p.fecha, pi.plancont , pi.secun, pi.secnivel2";
+                            " ORDER BY p.Cuenta, p.fecha, p.referencia, pi.plancont , pi.secun, pi.secnivel2";
                     #endregion
                 }
                 else
@@ -354,6 +354,8 @@ namespace gardenix.amortiza.Negocio.Listados
                     }
                     lcwhereIgual += " ) ";
                 }
+                else
+                    lcwhereIgual = " AND 1 = 0 ";
             }
 
             // The second stage reuses lcWhereCon as a fresh condition. When a level filter was
@@ -397,11 +399,11 @@ namespace gardenix.amortiza.Negocio.Listados
                         // Pairs already in the built clause are skipped so the level-2 NOT IN list
                         // does not repeat pairs from the level-1 exclusion. The match is a plain
                         // substring test on the accumulated SQL text.
-                        if (!lcwhereIgual.Contains(variable))
+                        if (!(loNivel1 && lcwhereIgual.Contains(DB.SQLString(variable))))
                         {
-                            lcLista += DB.SQLString(variable);
-                            if (i < dtTemporal.Rows.Count - 1)
+                            if (!string.IsNullOrEmpty(lcLista))
                                 lcLista += ", ";
+                            lcLista += DB.SQLString(variable);
                         }
                     }
                     // The NOT IN clause is added only when at least one pair is left, because an
