@@ -179,9 +179,9 @@ namespace gardenix.amortiza.Negocio.Listados
                         break;
                 }
 
-                // In annual mode, a retired item is kept only when it was retired in or before the
+                // In annual mode, a retired item is kept only when it was retired in or after the
                 // fiscal year being reported.
-                lcWhereMes = string.Concat(" (CASE WHEN year(p.bajainmo) <= ", DB.SQLString(_cEjercicio), " THEN cast(1 as bit) ELSE cast(0 as bit) END) ");
+                lcWhereMes = string.Concat(" (CASE WHEN year(p.bajainmo) >= ", DB.SQLString(_cEjercicio), " THEN cast(1 as bit) ELSE cast(0 as bit) END) ");
                 lcSQL = string.Concat(
 " SELECT p.empresa, p.cuenta, p.referencia, MAX(p.porcont) AS porcentaje, MAX(p.importe) AS importe_partida, MAX(CAST(p.concepto AS varchar(max))) AS concepto, MAX(p.bajainmo) AS bajainmo, 0 as mes, ",
 " MAX(t.importe) AS importe, CAST(MAX(CAST(t.A_00 AS bit)*1) AS bit) AS asentado, ",
@@ -232,10 +232,10 @@ lcGroupByAnalitico);
                         }
 
                         // A retired item appears in a monthly selection only when it was retired
-                        // in this fiscal year and in exactly this month. Any other retirement
-                        // excludes it for this month.
-                        lcWhereMes = string.Concat(" (CASE WHEN year(p.bajainmo) = ", DB.SQLString(_cEjercicio),
-                                                                        " AND month(p.bajainmo) = ", DB.SQLString(mes), " THEN cast(1 as bit) ELSE cast(0 as bit) END) ");
+                        // in a later fiscal year, or in this fiscal year in this month or a later
+                        // one. Any other retirement excludes it for this month.
+                        lcWhereMes = string.Concat(" (CASE WHEN year(p.bajainmo) > ", DB.SQLString(_cEjercicio), " OR (year(p.bajainmo) = ", DB.SQLString(_cEjercicio),
+                                                                        " AND month(p.bajainmo) >= ", DB.SQLString(mes), ") THEN cast(1 as bit) ELSE cast(0 as bit) END) ");
 
                         lcSQL = string.Concat(
 lcSQL,
