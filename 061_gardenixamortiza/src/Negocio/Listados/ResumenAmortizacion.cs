@@ -980,7 +980,7 @@ namespace gardenix.amortiza.Negocio.Listados
 							{
 								if (this._nDesplazamientoInicial > 0)
 								{
-									if (Convert.ToInt32(this.cEjercicio) <= Convert.ToDateTime(row["bajainmo"]).Year - 1)
+									if (Convert.ToInt32(this.cEjercicio) >= Convert.ToDateTime(row["bajainmo"]).Year - 1)
 										memory.ImportRow(row);
 								}
 								else
@@ -1694,14 +1694,14 @@ namespace gardenix.amortiza.Negocio.Listados
 							campos[3] = "porcenna1"; campos[4] = "porcenna2"; campos[5] = "";
 						}
 
-						// The loop uses column positions from dtTmp_d to blank columns in newRow,
-						// so it relies on both tables having the same column order.
+						// The loop takes the column names from dtTmp_d and blanks the columns of
+						// newRow with the same name.
 						for (int i = 0; i < (dtTmp_d.Columns.Count); i++)
 						{
 							string columname = dtTmp_d.Columns[i].ColumnName;
-							if (!(Array.Exists(campos, delegate (string element) { return (element == columname); })))
+							if (!(Array.Exists(campos, delegate (string element) { return (element == columname); })) && dtDades.Columns.Contains(columname))
 							{
-								newRow[i] = System.DBNull.Value;
+								newRow[columname] = System.DBNull.Value;
 							}
 						}
 					}
@@ -1727,13 +1727,13 @@ namespace gardenix.amortiza.Negocio.Listados
 							this.nCuentaTotalActFis += Convert.ToDecimal(newRow["totalactfis"]);
 							this.nCuentaPdteActFis += Convert.ToDecimal(newRow["pdteactfis"]);
 							this.nCuentaTotalFis += Convert.ToDecimal(newRow["totalfis"]);
-							// The fiscal pending subtotal adds totalfis and not pdtefis, unlike
-							// the per-analytic and per-account sums below.
-							this.nCuentaPdteFis += Convert.ToDecimal(newRow["totalfis"]);
+							// The fiscal pending subtotal adds pdtefis, like the per-analytic
+							// and per-account sums below.
+							this.nCuentaPdteFis += Convert.ToDecimal(newRow["pdtefis"]);
 							this.nTotalTotalActFis += Convert.ToDecimal(newRow["totalactfis"]);
 							this.nTotalPdteActFis += Convert.ToDecimal(newRow["pdteactfis"]);
 							this.nTotalTotalFis += Convert.ToDecimal(newRow["totalfis"]);
-							this.nTotalPdteFis += Convert.ToDecimal(newRow["totalfis"]);
+							this.nTotalPdteFis += Convert.ToDecimal(newRow["pdtefis"]);
 						}
 						if (this.usarSecundariasFlag && this.lIncluirDetalleAnal)
 						{
