@@ -163,9 +163,8 @@ namespace gardenix.amortiza.Negocio.Mantes
                 else
                 {
                     DataTable dtDatosAmort = _manteExtCContablesamortizaDA.CargarDatosPlanAmor(_Mante._Codigo, lcEmpresa);
-                    // Only a null result clears the fields. An empty table keeps the values loaded
-                    // earlier.
-                    if (dtDatosAmort == null)
+                    // A null result or an empty table clears the fields.
+                    if (dtDatosAmort == null || dtDatosAmort.Rows.Count == 0)
                     {
                         _PORCONT = 0.00M;
                         _PORFISC = 0.00M;
