@@ -141,7 +141,7 @@ namespace gardenix.amortiza.Negocio.Mantes
             }
 
             // Comprobación de que no tiene amortizaciones contabilizadas
-            if (this._Total_Contable != decimal.Zero && this._Pendiente_Contable != decimal.Zero)
+            if (this._Total_Contable != decimal.Zero)
             {
                 if (this._LinkForm)
                 {
