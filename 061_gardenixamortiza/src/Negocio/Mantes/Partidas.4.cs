@@ -387,9 +387,9 @@ namespace gardenix.amortiza.Negocio.Mantes
             }
             // The loop runs backwards so the first month is written last and takes the remainder.
             // Months before primerMes keep their current values.
-            for (int mes = 12; mes >= primerMes; mes--)
+            for (int mes = 12; mes >= Math.Max(primerMes, 1); mes--)
             {
-                if (mes == primerMes)
+                if (mes == primerMes || mes == 1)
                 {
                     SetPropertiesDecimal(tnPeriodo, mes, tnCuotaAnual - acumulado, tablaAmortizacion);
                 }
