@@ -116,7 +116,8 @@ namespace gardenix.amortiza.Negocio.Mantes
                         if (_cSecnivel1 != value)
                         {
                             _cSecnivel1 = value;
-                            loParent._Exportar_Null();
+                            if (loParent != null)
+                                loParent._Exportar_Null();
                         }
                     }
                 }
@@ -161,7 +162,8 @@ namespace gardenix.amortiza.Negocio.Mantes
                         {
                             _nPorcentaje = value;
                             // Marks the parent for export only when the percentage really changes.
-                            loParent._Exportar_Null();
+                            if (loParent != null)
+                                loParent._Exportar_Null();
                         }
                     }
                 }
