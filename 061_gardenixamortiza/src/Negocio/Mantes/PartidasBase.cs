@@ -288,11 +288,12 @@ namespace gardenix.amortiza.Negocio.Mantes
                                         else if (this._Tipo_Amortizacion == (int)Clases.TipoAmortizacion.Anual)
                                         {
                                             // This branch only runs when the condition above
-                                            // fails. Because it needs k > lnMesDividir, the
+                                            // fails. Because that condition already takes
+                                            // k == lnMesDividir inside the period range, the
                                             // lnMesDividir == k branch below can never be reached
                                             // from here.
                                             if (Convert.ToInt32(this._PlanAmortizacionFiscal[i]._Periodo) == this._Fecha_Baja_Amortizacion.Value.Year
-                                                && k > lnMesDividir && this._Fecha_Baja_Amortizacion >= this._ld_periodoini && this._Fecha_Baja_Amortizacion <= this._ld_periodofin)
+                                                && k <= lnMesDividir && this._Fecha_Baja_Amortizacion >= this._ld_periodoini && this._Fecha_Baja_Amortizacion <= this._ld_periodofin)
                                             {
                                                 decimal dif = 0;
                                                 decimal nuevacuota = 0;
