@@ -42,6 +42,11 @@ namespace gardenix.amortiza.Negocio.Mantes
 		            var grupoSinDistribucion = elementosSinDistribucion.GroupBy(info => info._Secundaria)
 		                .Select(group => new { Nivel1 = group.Key, Count = group.Count() }).OrderBy(x => x.Nivel1).ToList();
 
+		            if (grupoSinDistribucion.Count == 0)
+		            {
+		                continue;
+		            }
+
 		            // Calcula el valor base de acuerdo a los items del grupo
 		            decimal valorBase = _oMascaraTPC.Redondeo(100 / (decimal)grupoSinDistribucion.Count());
 		            // Calcula el valor modi si fuera necesario
@@ -65,8 +70,8 @@ namespace gardenix.amortiza.Negocio.Mantes
 
 		                // Each first-level code's share is split again among all of its rows.
 		                // Example: 33.33 over 3 rows gives 11.11 each, and the remainder is 0.
-		                decimal valorBase1 = _oMascaraTPC.Redondeo(valorTemp / (decimal)lineNivel.Count);
-		                decimal valorModi1 = valorTemp - (decimal)lineNivel.Count * valorBase1;
+		                decimal valorBase1 = _oMascaraTPC.Redondeo(valorTemp / (decimal)nivel2Analiticos.Count);
+		                decimal valorModi1 = valorTemp - (decimal)nivel2Analiticos.Count * valorBase1;
 
 		                int s = 1;
 		                foreach (var lineNivel1 in nivel2Analiticos)
