@@ -96,7 +96,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                         if (_cSecnivel2 != value) 
                         {
                             _cSecnivel2 = value;
-                            loParent._Exportar_Null();
+                            loParent?._Exportar_Null();
                         }
                     }
                 }
@@ -146,9 +146,9 @@ namespace gardenix.amortiza.Negocio.Mantes
                         if (value != _cPlancont)
                         {
                             _cPlancont = value;
-                            loParent._Exportar_Null();
+                            loParent?._Exportar_Null();
 
-                            if (!string.IsNullOrWhiteSpace(_cPlancont))
+                            if (!string.IsNullOrWhiteSpace(_cPlancont) && loParent != null)
                             {
                                 loParent._ListDefCampos["_Secundaria"]._Browser._Condicion = " nivel = 1 ";
                                 loParent._ListDefCampos["_Secnivel2"]._Browser._Condicion = " nivel = 2 ";
