@@ -19,13 +19,13 @@ namespace gardenix.amortiza.Negocio.Validations
         protected override ValidationResult IsValid(object value, ValidationContext validationContext)
         {
             // The attribute is meant for Partidas properties only. With any other object, or a
-            // null value, this method throws.
+            // null value passed with any other object, this method throws.
             Partidas loPartida = validationContext.ObjectInstance as Partidas;
 
             string cClaveIdBien = string.Empty;
 
             //Si el value viene vacío y ClaveIdBien es vacío,carga el numerador
-            if (string.IsNullOrEmpty(value.ToString()))
+            if (value == null || string.IsNullOrEmpty(value.ToString()))
             {
                 cClaveIdBien = loPartida._Obtener_ClaveIdBien();
             }
