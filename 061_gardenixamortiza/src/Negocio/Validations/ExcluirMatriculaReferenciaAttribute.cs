@@ -31,8 +31,8 @@ namespace gardenix.amortiza.Negocio.Validations
         protected bool _IsValid(string tcValueMatricula, string tcValueReferencia, ValidationContext validationContext)
         {
             // Trim makes a whitespace-only value count as empty.
-            if (!string.IsNullOrEmpty(Convert.ToString(tcValueMatricula).Trim())
-                && !string.IsNullOrEmpty(Convert.ToString(tcValueReferencia).Trim()))
+            if (!string.IsNullOrEmpty(Convert.ToString(tcValueMatricula)?.Trim())
+                && !string.IsNullOrEmpty(Convert.ToString(tcValueReferencia)?.Trim()))
                 return false;
 
             return true;
