@@ -22,7 +22,7 @@ namespace gardenix.amortiza.Negocio.Validations
             string cReferencia = string.Empty;
 
             //Si el value viene vacío y cuenta viene con valor carga el numerador
-            if (!string.IsNullOrEmpty(value.ToString()))
+            if (!string.IsNullOrEmpty(Convert.ToString(value)))
             {
                 cReferencia = value.ToString().PadLeft(10, '0');
             }
@@ -32,7 +32,7 @@ namespace gardenix.amortiza.Negocio.Validations
             }
 
             // A value already in final form is only checked for presence and is not written back.
-            if (value.Equals(cReferencia))
+            if (object.Equals(value, cReferencia))
             {
                 return base.IsValid(value, validationContext);
             }
