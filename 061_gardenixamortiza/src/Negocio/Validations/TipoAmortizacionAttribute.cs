@@ -1,6 +1,7 @@
 using gardenix.amortiza.Negocio.Mantes;
 using System;
 using System.ComponentModel.DataAnnotations;
+using System.Globalization;
 
 
 namespace gardenix.amortiza.Negocio.Validations
@@ -55,10 +56,10 @@ namespace gardenix.amortiza.Negocio.Validations
                     tipoAmor._oRefreshBindingOnValidating.AddToRefresh("_Anyos", "_Porcentaje");
                     break;
                 case Attribute.Meses:
-                    // Whole years in the typed months are dropped here and only added to the year
-                    // count below. For example, 15 gives a month part of 3.
+                    // Whole years in the typed months are split off here and added to the year
+                    // count. For example, 15 gives a month part of 3.
                     lnMesesParte = Convert.ToDecimal(value) % 12;
-                    lnAnyosParte = tipoAmor._Anyos;
+                    lnAnyosParte = tipoAmor._Anyos + TruncateToInt(Convert.ToDecimal(value) / 12);
                     tipoAmor._oRefreshBindingOnValidating.AddToRefresh("_Meses", "_Anyos");
                     tipoAmor._oRefreshBindingOnValidating.AddToRefresh("_Meses", "_Porcentaje");
                     break;
@@ -150,13 +151,12 @@ namespace gardenix.amortiza.Negocio.Validations
         }
 
         /// <summary>
-        /// Cuts at the first comma of the culture-formatted value and keeps no fraction. This
-        /// matches a comma decimal separator only, and a value formatted without a comma is
-        /// converted whole.
+        /// Cuts at the first comma of the truncated, invariant-formatted value and keeps no
+        /// fraction, whatever the current culture's decimal separator.
         /// </summary>
         private int TruncateToInt(decimal value)
         {
-            string strValue = value.ToString();
+            string strValue = Math.Truncate(value).ToString(CultureInfo.InvariantCulture);
             int lnIdxDot = strValue.IndexOf(",");
             lnIdxDot = lnIdxDot > 0 ? lnIdxDot : strValue.Length;
             return Convert.ToInt32(strValue.Substring(0, lnIdxDot));
