@@ -90,9 +90,8 @@ namespace gardenix.amortiza.Visual.Forms
             {
 
                 // When the first line's account starts with "2", the entry number is taken from
-                // the second line instead; a list with only one such line would then throw an
-                // index error.
-                var lcAsi = loListaAsientosDatos[0]._Cuenta.StartsWith("2")
+                // the second line instead; a list with only one line uses that line.
+                var lcAsi = loListaAsientosDatos[0]._Cuenta.StartsWith("2") && loListaAsientosDatos.Count() > 1
                                                ? loListaAsientosDatos[1]._Asi : loListaAsientosDatos[0]._Asi;
 
                 // An empty key means no inventory item matches, so the lines are left untouched.
@@ -121,7 +120,7 @@ namespace gardenix.amortiza.Visual.Forms
 
             if (loListaAsientosDatos != null && loListaAsientosDatos.Count() > 0)
             {
-                var lcAsi = loListaAsientosDatos[0]._Cuenta.StartsWith("2")
+                var lcAsi = loListaAsientosDatos[0]._Cuenta.StartsWith("2") && loListaAsientosDatos.Count() > 1
                                               ? loListaAsientosDatos[1]._Asi : loListaAsientosDatos[0]._Asi;
 
                 // Only the first line's key is compared; the list here holds only lines with a
