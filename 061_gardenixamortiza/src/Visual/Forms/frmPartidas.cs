@@ -806,8 +806,8 @@ namespace gardenix.amortiza.Visual.Forms
         void _RevisarOpcionesMenu()
         {
 
-            // The item becomes read-only whenever deleting is not allowed, even if editing is.
-            _ewMante._ReadOnly = !_Permitir_borrado_Menu;
+            // The item becomes read-only whenever editing is not allowed.
+            _ewMante._ReadOnly = !_Permitir_edicion_Menu;
 
             btToolStripMantenimientos._Permitir_edicion = _Permitir_edicion_Menu;
             btToolStripMantenimientos._Permitir_borrado = _Permitir_borrado_Menu;
