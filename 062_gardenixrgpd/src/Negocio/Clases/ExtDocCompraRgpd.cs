@@ -63,8 +63,9 @@ namespace gardenix.rgpd.Negocio.Clases
 
         private void AvisoEntidadDocumento(Boolean tlSinDatos = false)
         {
-            if (base._Documento._Cabecera._oProveedor._Addons == null
-                || !base._Documento._Cabecera._oProveedor._Addons.ContainsKey("RGPD"))
+            if (base._Documento._Cabecera._oProveedor != null
+                && (base._Documento._Cabecera._oProveedor._Addons == null
+                || !base._Documento._Cabecera._oProveedor._Addons.ContainsKey("RGPD")))
                 return;
 
             // The warning needs a form, so it is only handled when the document is linked to one.
