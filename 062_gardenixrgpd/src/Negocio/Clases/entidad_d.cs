@@ -884,7 +884,7 @@ namespace gardenix.rgpd.Negocio.Clases
             // The INSERT ... SELECT produces a row only when the COUNT(*) subquery is 0, which
             // makes a second call for the same key insert nothing. The trailing SELECT then
             // returns the stored row either way.
-            if (DB.SQLExec("INSERT INTO " + DB.SQLDatabase("RGP", "entidad_d") +
+            if (DB.SQLExec("INSERT INTO " + DB.SQLDatabase("RGPD", "entidad_d") +
                            " ([CODENT],[BBDD] ,[TABLA],[CAMPO],[NOMBRE],[CODTRATA],[CODCATEG],[PORTABLE],[REGBASE50],[LINEA]) " +
                            "SELECT " + 
                            lsCodEntSql + "," +
@@ -897,11 +897,11 @@ namespace gardenix.rgpd.Negocio.Clases
                            lsPortableSql + "," +
                            lsRegistroDeSistemaSql + "," +
                            " (SELECT COALESCE(MAX(ENTIDADLINEA.LINEA) + 1,1) AS LINEA " +
-                                    "FROM " + DB.SQLDatabase("RGP", "entidad_d") + " ENTIDADLINEA) " +
+                                    "FROM " + DB.SQLDatabase("RGPD", "entidad_d") + " ENTIDADLINEA) " +
                            "WHERE (" +
-                           "Select COUNT(*) AS CONTA FROM " + DB.SQLDatabase("RGP", "entidad_d") + lsClausulaWhere +
+                           "Select COUNT(*) AS CONTA FROM " + DB.SQLDatabase("RGPD", "entidad_d") + lsClausulaWhere +
                            ") = 0 ; " +
-                           "SELECT * FROM " + DB.SQLDatabase("RGP", "entidad_d") + lsClausulaWhere, ref ldtLinea, 0, false)
+                           "SELECT * FROM " + DB.SQLDatabase("RGPD", "entidad_d") + lsClausulaWhere, ref ldtLinea, 0, false)
                 && ldtLinea.Rows.Count > 0)
             {
                 // Only the first returned row is used. The Linia constructor snapshots it, so it
