@@ -217,7 +217,7 @@ public class AutorizacionesTratamiento : RGPDListadoBase
         var sand = this._Filtro_Fecha(
             this._Filtros, "DateTime", "tra", "fauttrat");
 
-        // 0 applies the date filter to the authorisation date. 1 keeps only rows with no
+        // 0 keeps rows with an authorisation date inside the date filter. 1 keeps only rows with no
         // authorisation date. 2 keeps rows with no date plus rows inside the date range.
         var opcion = this._Opcion_Entero("nSiNoTodoscombo", 0);
         string lwhere = "";
@@ -225,7 +225,7 @@ public class AutorizacionesTratamiento : RGPDListadoBase
         switch (opcion)
         {
             case 0:
-                lwhere = sand;
+                lwhere = " And tra.fauttrat is not NULL " + sand;
                 break;
             case 1: // No
                 lwhere = " And tra.fauttrat is NULL ";

@@ -159,7 +159,7 @@ namespace gardenix.rgpd.Negocio
         {
             if (!_Opcion_Logico("lSolicitudesrecibid")) return "";
 
-            // The date range is only applied to rows that have a date: case 0 uses it alone, case
+            // The date range is only applied to rows that have a date: case 0 requires a date, case
             // 2 keeps the undated rows as well.
             string strFiltroFecha = _Filtro_Fecha(_Filtros, "Rango_partido", "tra", "fsolacce");
             
@@ -172,7 +172,7 @@ namespace gardenix.rgpd.Negocio
             switch (isino)
             {
                 case 0: // SI
-                    strValueFilt = strFiltroFecha;
+                    strValueFilt = " And tra.fsolacce is not NULL " + strFiltroFecha;
                     break;
                 case 1: // NO
                     strValueFilt = " And tra.fsolacce is NULL ";
@@ -203,7 +203,7 @@ namespace gardenix.rgpd.Negocio
             switch (isino)
             {
                 case 0: // SI
-                    strValueFilt = strFiltroFecha;
+                    strValueFilt = " And tra.fconacce is not NULL " + strFiltroFecha;
                     break;
                 case 1: // NO
                     strValueFilt = " And tra.fconacce is NULL ";

@@ -219,12 +219,12 @@ namespace gardenix.rgpd.Negocio
             var lnOpcion = _Opcion_Entero("nRecibidaNorecibid");
 
             string lcCondicion = "";
-            // 0 applies the date range only, 1 keeps rows without a request, 2 keeps rows without
-            // a request or with one inside the range.
+            // 0 keeps rows with a request inside the range, 1 keeps rows without a request, 2 keeps
+            // rows without a request or with one inside the range.
             switch (lnOpcion)
             {
                 case (int)0: //manteniendo valores de filtro , es decir si están informadas los dos parametros
-                    lcCondicion = lcCondicionFecha;
+                    lcCondicion = " And tra.fsolsupr is not NULL " + lcCondicionFecha;
                     break;
                 case (int)1: //No recibida
                     lcCondicion = " And tra.fsolsupr is NULL ";
@@ -256,7 +256,7 @@ namespace gardenix.rgpd.Negocio
             switch (lnOpcion)
             {
                 case (int)0: //manteniendo valores de filtro , es decir si están informadas los dos parametros
-                    lcCondicion = lcCondicionFecha;
+                    lcCondicion = " And tra.frecsols is not NULL " + lcCondicionFecha;
                     break;
                 case (int)1: //No emitido
                     lcCondicion = " And tra.frecsols is NULL ";
@@ -287,7 +287,7 @@ namespace gardenix.rgpd.Negocio
             switch (lnOpcion)
             {
                 case (int)0: //manteniendo valores de filtro , es decir si están informadas los dos parametros
-                    lcCondicion = lcCondicionFecha;
+                    lcCondicion = " And tra.fbloqini is not NULL " + lcCondicionFecha;
                     break;
                 case (int)1: //No bloqueado
                     lcCondicion = " And tra.fbloqini is NULL ";
