@@ -451,6 +451,10 @@ namespace gardenix.rgpd.Negocio
         /// </summary>
         void logrid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
+            if (e.ColumnIndex < 0)
+            {
+                return;
+            }
             DataGridViewColumn col = ((DataGridView)sender).Columns[e.ColumnIndex];
             if (col.Name == "publicid_CheckSelec" || col.Name == "cesidat_CheckSelec" || col.Name == "internac_CheckSelec")
             {
@@ -504,7 +508,8 @@ namespace gardenix.rgpd.Negocio
                 //Marcamos el checkbox de la linea
                 ((DataGridViewCheckBoxCell)DataGridResultados.Rows[e.RowIndex].Cells["CheckSelec"]).Value = true;
                 //También marcamos el check del dataTable
-                this._ResultadoOriginal.Rows[e.RowIndex]["CheckSelec"] = true;
+                int idOriginal = Convert.ToInt32(((DataRowView)DataGridResultados.Rows[e.RowIndex].DataBoundItem)["_ids50"]);
+                this._ResultadoOriginal.Rows[idOriginal]["CheckSelec"] = true;
             }
         }
     }
