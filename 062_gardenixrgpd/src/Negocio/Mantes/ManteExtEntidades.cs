@@ -269,9 +269,11 @@ namespace gardenix.rgpd.Negocio.Mantes
             _Clave = "CODIGO";
 
             // The backing fields are set directly here, so the setters' side effects do not run.
-            // Those side effects are loading the tracking configuration and notifying observers.
+            // Those side effects are loading the tracking configuration, which is done explicitly
+            // below, and notifying observers.
             _privateCODENT = tcCodigoEntidad;
             _privateCODIGO = tcCodigoInstancia;
+            InformacionTrazaValidar();
             this._eBeforeAfter = TipoExecute.After;
 
             gardenix.rgpd.Negocio.Mantes.entidad_c o = new Mantes.entidad_c(_privateCODENT);
@@ -474,10 +476,10 @@ namespace gardenix.rgpd.Negocio.Mantes
                 // two tracking rows: its own, and the one moved over from the prospective client.
                 tlOk = DB.SQLExec("Delete From " + DB.SQLDatabase(this._DataBase, this._Tabla) + " WHERE EMPRESA = " + DB.SQLString(this._Empresa) + " AND CODENT = '00000001' AND CODIGO = " + DB.SQLString(tcCliente) + " ");
                 // This moves the prospective client's row (entity 00000002) onto the client
-                // (entity 00000001). Its where clause filters by entity and code only, not by
-                // company. The result of the delete above is overwritten here, so only this
-                // statement decides the return value.
-                tlOk = DB.SQLExec("UPDATE " + DB.SQLDatabase("RGPD", "TRATAENT") + " SET CODENT = '00000001', CODIGO = " + DB.SQLString(tcCliente) + " WHERE CODENT = '00000002' AND CODIGO = " + DB.SQLString(tcFuturoCliente));
+                // (entity 00000001). Its where clause filters by company, entity and code. The
+                // result of the delete above is overwritten here, so only this statement decides
+                // the return value.
+                tlOk = DB.SQLExec("UPDATE " + DB.SQLDatabase("RGPD", "TRATAENT") + " SET CODENT = '00000001', CODIGO = " + DB.SQLString(tcCliente) + " WHERE EMPRESA = " + DB.SQLString(this._Empresa) + " AND CODENT = '00000002' AND CODIGO = " + DB.SQLString(tcFuturoCliente));
             }
             return tlOk;
         }
@@ -788,7 +790,7 @@ namespace gardenix.rgpd.Negocio.Mantes
             {
                 // The tracking row and its change history are deleted only after the base delete
                 // succeeds.
-                tlOk = DB.SQLExec("Delete From " + DB.SQLDatabase(this._DataBase, this._Tabla) + " " + this.GetWhereClause());
+                tlOk = DB.SQLExec("Delete From " + DB.SQLDatabase(this._DataBase, this._Tabla) + " " + this.GetWhereClause() + " AND CODENT = " + DB.SQLString(_CodigoEntidad));
                 this.DeleteTrazaLog();
             }
             return tlOk;
@@ -853,7 +855,7 @@ namespace gardenix.rgpd.Negocio.Mantes
 
         private void NotificarErrorComunicado(IRespuestaComunicado toRespuesta)
         {
-            FUNCTIONS._MessageBox("La solicitud no se ha podido completar, los comunicados indican lo siguiente: " + Environment.NewLine + Environment.NewLine + toRespuesta._MessageError, "Envio de comunicados", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            FUNCTIONS._MessageBox("La solicitud no se ha podido completar, los comunicados indican lo siguiente: " + Environment.NewLine + Environment.NewLine + toRespuesta?._MessageError, "Envio de comunicados", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
         internal bool _GenerarComunicadoEmisionPortabilidadConFicheroExportacion()
@@ -1256,7 +1258,24 @@ namespace gardenix.rgpd.Negocio.Mantes
                 _lisObservadores[_lisObservadores.IndexOf(toObservador)] = toObservador;
             }
 
-            return _lisObservadores as IDisposable;
+            return new Desuscripcion(this, toObservador);
+        }
+
+        private class Desuscripcion : IDisposable
+        {
+            private readonly ManteExtEntidades _oEntidad;
+            private readonly IObserver<AvisoEntidad> _oObservador;
+
+            public Desuscripcion(ManteExtEntidades toEntidad, IObserver<AvisoEntidad> toObservador)
+            {
+                _oEntidad = toEntidad;
+                _oObservador = toObservador;
+            }
+
+            public void Dispose()
+            {
+                _oEntidad.UnSubscribe(_oObservador);
+            }
         }
 
         public void UnSubscribe(IObserver<AvisoEntidad> toObservador)
