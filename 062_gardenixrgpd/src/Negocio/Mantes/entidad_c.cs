@@ -164,7 +164,7 @@ namespace gardenix.rgpd.Negocio.Mantes
             loNuevaEntidad = null;
             DataTable tdtPosibleEntidad = new DataTable();
             if (DB.SQLExec(
-                    "SELECT 0 CODIGO, NOMBRE, FORMULARIO, TXTCODLABEL, PANTALLA " +
+                    "SELECT CODIGO, NOMBRE, FORMULARIO, TXTCODLABEL, PANTALLA " +
                     " FROM " + DB.SQLDatabase("RGPD", "ENTIDAD_C") +
                     " WHERE CODIGO LIKE " + DB.SQLString(tcPrefijoEntidad) + "%' " +
                     " AND (UPPER(PANTALLA) = " + DB.SQLString(toDatosEntidad._Pantalla.ToUpper()) +
