@@ -145,7 +145,7 @@ namespace gardenix.rgpd.Negocio
             if (toComboFiltro == null) {  toComboFiltro = (ewcombobox)diccionarioControlesOpciones[_NombreOpcionFiltroFecha]; }
             // Indexes with no entry, such as -1 when nothing is selected, leave the filter combo
             // as it is.
-            if (_oOpcionesFiltro.Count > lnIndex)
+            if (_oOpcionesFiltro.ContainsKey(lnIndex))
             {
                 toComboFiltro.Items.Clear();
                 foreach (string lcEstado in _oOpcionesFiltro[lnIndex])
