@@ -211,13 +211,17 @@ namespace gardenix.rgpd
       get
       {
         // The dictionary is built lazily on first access. If no document-management add-on is
-        // found, it stays null, this getter returns null, and the folder-id properties above then
-        // throw on ContainsKey.
+        // found, an empty dictionary is kept, so the folder-id properties above return 0.
         if(diccionarioCarpetas == null)
         {
           IRgpdGestdocOperationProvider loGestdoc = getGestdocOperationProvider();
 
           garantizarCarpetasDeTrabajoRgpd(loGestdoc);
+
+          if (diccionarioCarpetas == null)
+          {
+            diccionarioCarpetas = new Dictionary<int, int>();
+          }
         }
 
         return diccionarioCarpetas;
@@ -378,9 +382,9 @@ namespace gardenix.rgpd
           
         }
 
-        // The category read here is compared untrimmed, while lcCategActual was trimmed. If the
-        // stored codes carry padding, the run ends after its first row.
-        while (lnRows < tdtDatos.Rows.Count && Convert.ToString(tdtDatos.Rows[lnRows]["codcateg"]) == lcCategActual)
+        // The category read here is trimmed like lcCategActual, so stored padding does not end
+        // the run.
+        while (lnRows < tdtDatos.Rows.Count && Convert.ToString(tdtDatos.Rows[lnRows]["codcateg"]).Trim() == lcCategActual)
         {
           if (!tlIncluirPlazoConservacion)
           {
