@@ -88,7 +88,7 @@ namespace gardenix.rgpd
             // UNION has the same column type and collation.
             return "SELECT " +
                 DB.SQLString(toCampo._Nombre) + " AS DESCRIPCIONCAMPO, " +
-                "CAST(" + toCampo._Campo + " as nvarchar) COLLATE " + DB._ServerColation() + " AS VALORCAMPO " +
+                "CAST(" + toCampo._Campo + " as nvarchar(max)) COLLATE " + DB._ServerColation() + " AS VALORCAMPO " +
                 " FROM " + DB.SQLDatabase(toCampo._BaseDeDatos, toCampo._Tabla) + " WHERE " + toCampo._CampoInstancia + " = " + DB.SQLString(tcCodigoInstania.TrimEnd());
         }
 
