@@ -44,6 +44,16 @@ namespace gardenix.rgpd.Visual.Forms
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Text = "Mantenimiento de motisupr";
             this._Relleno = '0';
+
+            this.ewtcCodigoNombre.ResumeLayout(false);
+            this.tabPageCodigoNombre.ResumeLayout(false);
+            this.ewtcPaginas.ResumeLayout(false);
+            this.tpGeneral.ResumeLayout(false);
+            this._oToolStripContainer.ResumeLayout(false);
+            this.ewPanelTituloLineaDetalles.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this._oErrorProvider)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         #endregion
