@@ -53,12 +53,12 @@ namespace gardenix.rgpd.Visual.UserControls
         #endregion IObserver<T>
 
         /// <summary>
-        /// unsubscriber is never assigned in this class, so a subclass or caller must set it before
-        /// completion arrives or Dispose throws on null.
+        /// unsubscriber is never assigned in this class, so completion disposes it only when it has
+        /// been set.
         /// </summary>
         public virtual void UnsubscribeValoresDefecto()
         {
-            unsubscriber.Dispose();
+            unsubscriber?.Dispose();
         }
 
         protected override void Dispose(bool disposing)
