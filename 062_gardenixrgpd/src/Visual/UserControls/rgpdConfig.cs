@@ -179,10 +179,13 @@ namespace gardenix.rgpd.Visual.UserControls
                 // The root and each subfolder are picked by _IsRoot and by the _IdRgpd values 20,
                 // 30 and 40. These fill the Solicitudes, Supresion and Derecho boxes in that
                 // order.
-                string strRaiz = oCarpetas._Carpetas.Where(loEle => loEle._IsRoot()).FirstOrDefault()._Nombre;
-                string strSolicitudes = oCarpetas._Carpetas.Where(loEle => loEle._IdRgpd == 20).FirstOrDefault()._Nombre;
-                string strSupresion = oCarpetas._Carpetas.Where(loEle => loEle._IdRgpd == 30).FirstOrDefault()._Nombre;
-                string strDerecho = oCarpetas._Carpetas.Where(loEle => loEle._IdRgpd == 40).FirstOrDefault()._Nombre;
+                string strRaiz = oCarpetas._Carpetas.Where(loEle => loEle._IsRoot()).FirstOrDefault()?._Nombre;
+                string strSolicitudes = oCarpetas._Carpetas.Where(loEle => loEle._IdRgpd == 20).FirstOrDefault()?._Nombre;
+                string strSupresion = oCarpetas._Carpetas.Where(loEle => loEle._IdRgpd == 30).FirstOrDefault()?._Nombre;
+                string strDerecho = oCarpetas._Carpetas.Where(loEle => loEle._IdRgpd == 40).FirstOrDefault()?._Nombre;
+                // If any of these folders is missing, the boxes stay empty and the buttons visible.
+                if (strRaiz == null || strSolicitudes == null || strSupresion == null || strDerecho == null)
+                    return;
                 // Path.Combine joins root and subfolder, for example "RGPD" and "Solicitudes" give
                 // "RGPD\Solicitudes". A rooted subfolder name replaces the root entirely.
                 txtCarpetaSolicitudes.Text = Path.Combine(strRaiz, strSolicitudes);
