@@ -319,7 +319,9 @@ namespace gardenix.rgpd.Visual.UserControls
             Trace.WriteLineIf(Debugger.IsAttached, "Control rgpdTratamientoEntidad => Invocación del método limpriarControlesBloqueTratamiento");
             // Clears the business property and the text box together, so the two do not disagree
             // before the next binding read.
-            _RgpdEntidad._Interesado = this.txtInteresado.Text = string.Empty;
+            this.txtInteresado.Text = string.Empty;
+            if (_RgpdEntidad != null)
+                _RgpdEntidad._Interesado = string.Empty;
         }
         private void establecerReadOnlyControlesSolicitudConsentimiento(bool tlReadOnly)
         {
@@ -515,12 +517,12 @@ namespace gardenix.rgpd.Visual.UserControls
         }
 
         /// <summary>
-        /// Assumes _RgpdEntidad and its _Mante are set. Otherwise this throws
+        /// With no entity this returns false. An entity without _Mante throws
         /// NullReferenceException.
         /// </summary>
         private bool estadeReadOnlyDelMantenimiento()
         {
-            return ((ewMante)_RgpdEntidad._Mante)._ReadOnly;
+            return _RgpdEntidad != null && ((ewMante)_RgpdEntidad._Mante)._ReadOnly;
         }
 
         /// <summary>

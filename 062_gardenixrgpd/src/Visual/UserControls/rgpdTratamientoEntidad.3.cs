@@ -62,7 +62,7 @@ namespace gardenix.rgpd.Visual.UserControls
 
 				// Date fields follow the business value rather than the checkbox, so this must run
 				// after the business object is updated.
-				EstablecerReadOnlyControlesFecha(_RgpdEntidad._TratamientoActivo == false);
+				EstablecerReadOnlyControlesFecha(_RgpdEntidad == null || _RgpdEntidad._TratamientoActivo == false);
 				bloqueoDePaginasCompletas();
 				actualizarImagenesResumenRgpd();
 			}
