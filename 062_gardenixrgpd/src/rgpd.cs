@@ -292,8 +292,8 @@ namespace gardenix.rgpd
 
         public bool _DeclararCampoSensible(IRgpdCampoSensible toCampoSensible, bool tlMarcarComoRegistroDeSistema = true)
         {
-            // Returns true only when the lookup-or-create call returns null.
-            return gardenix.rgpd.Negocio.Clases.entidad_d.BuscarCrearCampoSensible(toCampoSensible, tlMarcarComoRegistroDeSistema) == null;
+            // Returns true only when the lookup-or-create call returns a field.
+            return gardenix.rgpd.Negocio.Clases.entidad_d.BuscarCrearCampoSensible(toCampoSensible, tlMarcarComoRegistroDeSistema) != null;
         }
         #endregion
     }
