@@ -153,7 +153,7 @@ namespace Sage.Core.Encryption
                 throw new System.Exception("A x509 certificate and string for encryption must be provided");
 
             var publicKey = x509.GetRSAPublicKey();
-            byte[] data = Encoding.ASCII.GetBytes(stringToEncrypt);
+            byte[] data = Encoding.UTF8.GetBytes(stringToEncrypt);
             byte[] cipheredData = publicKey.Encrypt(data, RSAEncryptionPadding.Pkcs1);
             return Convert.ToBase64String(cipheredData);
         }
@@ -169,7 +169,7 @@ namespace Sage.Core.Encryption
             var privateKey = x509.GetRSAPrivateKey();
             var data = Convert.FromBase64String(stringTodecrypt);
             byte[] cipheredData = privateKey.Decrypt(data, RSAEncryptionPadding.Pkcs1);
-            ASCIIEncoding enc = new ASCIIEncoding();
+            UTF8Encoding enc = new UTF8Encoding();
             return enc.GetString(cipheredData);
         }
 
