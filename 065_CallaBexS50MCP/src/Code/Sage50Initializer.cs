@@ -54,7 +54,7 @@ namespace CallaBex.S50.MCP.Code
                 FileLogger.Log($"Initializing Sage50 connection - Terminal: {_rutaSage50Term}, Grupo: {_grupo}, Empresa: {_empresa}", "INFO");
 
                 // Get the actual Sage 50 data path (parent of the bin directory)
-                var assemblyDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+                var assemblyDir = Path.GetDirectoryName(string.IsNullOrEmpty(Assembly.GetExecutingAssembly().Location) ? AppContext.BaseDirectory : Assembly.GetExecutingAssembly().Location);
                 // Uses the parent of the folder holding this assembly; if there is no parent, the
                 // assembly folder itself is used.
                 _rutaSage50Term = Directory.GetParent(assemblyDir)?.FullName ?? assemblyDir;
