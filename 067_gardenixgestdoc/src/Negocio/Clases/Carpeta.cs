@@ -557,8 +557,7 @@ namespace gardenix.gestdoc.Negocio.Clases
             int lnId_Parent, lnId;
             string lcNombre;
 
-            // llOk is overwritten on each row, so the result reflects only the last child. The
-            // loop keeps going after a failed child.
+            // llOk stays false once any child fails. The loop keeps going after a failed child.
             foreach (DataRow _fila in ldt.Rows) {
                 llCarpeta = Convert.ToBoolean(_fila["carpeta"]);
                 lnId_Parent = Convert.ToInt32(_fila["id_parent"]);
@@ -567,13 +566,13 @@ namespace gardenix.gestdoc.Negocio.Clases
 
                 if (llCarpeta) {
                     Carpeta loNewCarpeta = new Carpeta(lnId);
-                    llOk = loNewCarpeta._Id > 0;
+                    bool llItemOk = loNewCarpeta._Id > 0;
                     // Passes the progress bar down so nested deletes keep advancing the same bar.
-                    llOk = llOk && loNewCarpeta._Delete(this._oProgressbar); //lnId Seria el Id de borrado carpeta
+                    llOk = llItemOk && loNewCarpeta._Delete(this._oProgressbar) && llOk; //lnId Seria el Id de borrado carpeta
                 } else {
                     IDocumento loNewDocumento = new Documento(lnId);
-                    llOk = loNewDocumento._Id > 0;
-                    llOk = llOk && ((IObjetoGestDoc)loNewDocumento)._Delete();
+                    bool llItemOk = loNewDocumento._Id > 0;
+                    llOk = llItemOk && ((IObjetoGestDoc)loNewDocumento)._Delete() && llOk;
                 }
 
                 _PerformStepProggressbar();    
@@ -682,7 +681,7 @@ namespace gardenix.gestdoc.Negocio.Clases
 
             _lisChildren = new BindingList<IObjetoGestDoc>();
 
-            DataTable ldtChildren = FunctionsGestDoc._Children(eTipoConsultaCarpetasDocumentos.TodosNiveles, this._Id, "");
+            DataTable ldtChildren = FunctionsGestDoc._Children(eTipoConsultaCarpetasDocumentos.Nivel, this._Id, "");
 
             bool llCarpeta = false;
             int lnId;
