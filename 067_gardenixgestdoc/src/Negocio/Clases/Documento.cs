@@ -822,7 +822,7 @@ namespace gardenix.gestdoc.Negocio.Clases
                 // are only added on the first insert.
                 if (llInsert || llNewVersion)
                 {
-                    lbOk = InsertDocumento(llInsert);
+                    lbOk = lbOk && InsertDocumento(llInsert);
                 }
                 else if (loTipo == eTipoActualizacionObjeto.Update)
                 {
@@ -1265,7 +1265,7 @@ namespace gardenix.gestdoc.Negocio.Clases
                 _MensajeError($"No se ha podido mover el documento {lcFilenamePathOriginal}.{Environment.NewLine}{ex.Message}");
             }
 
-            _nCarpeta = tnNewIdParentCarpeta;
+            if (lbOk) _nCarpeta = tnNewIdParentCarpeta;
 
             return lbOk;
         }
@@ -3066,7 +3066,7 @@ namespace gardenix.gestdoc.Negocio.Clases
                 return false;
             }
 
-            MoveDocumento(tnNewIdParentCarpeta);
+            if (!MoveDocumento(tnNewIdParentCarpeta)) return false;
             return _Save();
         }
         #endregion
