@@ -309,7 +309,7 @@ namespace gardenix.gestdoc.Negocio.Clases
             foreach (DataRow ldRow in tdtDocumentos.Rows)
             {
                 loImage = null;
-                if (ldRow["iconSmall"] != null)
+                if (ldRow["iconSmall"] != null && !ldRow.IsNull("iconSmall"))
                     loImage = (Icon)ldRow["iconSmall"];
 
                 ToolStripItem lsBoton = new ToolStripMenuItem();
