@@ -541,8 +541,9 @@ namespace gardenix.gestdoc.Negocio.Clases
             Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(strExtension);
             if (regKey == null) { return string.Empty; }
 
-            // GetValue("") is null when there is no default value, and ToString then throws.
-            string strKey = regKey.GetValue("").ToString();
+            // GetValue("") is null when there is no default value, which gives an empty path.
+            string strKey = Convert.ToString(regKey.GetValue(""));
+            if (string.IsNullOrEmpty(strKey)) { return string.Empty; }
             Microsoft.Win32.RegistryKey regKey2 = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(strKey);
             if (regKey2 == null) { return string.Empty; }
             Microsoft.Win32.RegistryKey regKey3 = regKey2.OpenSubKey("shell");
@@ -551,7 +552,7 @@ namespace gardenix.gestdoc.Negocio.Clases
             if (regKey4 == null) { return string.Empty; }
             Microsoft.Win32.RegistryKey regKey5 = regKey4.OpenSubKey("command");
             if (regKey5 == null) { return string.Empty; }
-            string animatePath = regKey5.GetValue("").ToString();
+            string animatePath = Convert.ToString(regKey5.GetValue(""));
 
             string real;
 
