@@ -377,7 +377,7 @@ namespace gardenix.gestdoc.Negocio.Clases
             // becomes 41, its children move from PARENT 1 to 41, and the former top-level folders
             // (PARENT 0) hang under the new root 1.
             DB.SQLExec("SELECT MAX(ID) as max FROM " + DB.SQLDatabase("GESTDOC", "CARPETAS"), ref dtTemp);
-            if (dtTemp != null && dtTemp.Rows.Count > 0)
+            if (dtTemp != null && dtTemp.Rows.Count > 0 && dtTemp.Rows[0]["max"] != DBNull.Value)
             {
                 tnMaxLinea = Convert.ToInt32(dtTemp.Rows[0]["max"]);
                 tnMaxLinea ++;
