@@ -279,11 +279,12 @@ namespace gardenix.gestdoc.Negocio.Clases
             return lok;
         }
         /// <summary>
-        /// Only VALOR is written, so a code change on an existing line is not persisted by Update.
+        /// PROPIEDAD and VALOR are written, so a code change on an existing line is persisted by Update.
         /// </summary>
         private bool Update()
         {
-            bool lok = DB.SQLExec("UPDATE " + DB.SQLDatabase("GESTDOC", TaulaPropiedad()) + " SET VALOR = " + DB.SQLString(_Valor, 0) + " WHERE " + IdTaulaPropiedad() + " = " + DB.SQLString(_oObjetoGestDoc._Id, 0) + "  AND LINEA = " + DB.SQLString(_Linea, 0));
+            bool lok = DB.SQLExecParams("UPDATE " + DB.SQLDatabase("GESTDOC", TaulaPropiedad()) + " SET PROPIEDAD = @propiedad, VALOR = " + DB.SQLString(_Valor, 0) + " WHERE " + IdTaulaPropiedad() + " = " + DB.SQLString(_oObjetoGestDoc._Id, 0) + "  AND LINEA = " + DB.SQLString(_Linea, 0),
+                new System.Collections.Generic.List<DB.QueryParams> { new DB.QueryParams("@propiedad", _Propiedad, SqlDbType.VarChar) });
             if (!lok)
             {
                 MensajeError("Se ha producido al actualizar la propiedad de código " + _Propiedad + ".");
