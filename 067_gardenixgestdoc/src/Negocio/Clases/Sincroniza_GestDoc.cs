@@ -402,6 +402,7 @@ namespace gardenix.gestdoc.Negocio.Clases
             {
                 DB.Registrar_Error(ex);
             }
+            e.Cancel = ((BackgroundWorker)sender).CancellationPending;
         }
         private void _RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
