@@ -120,16 +120,16 @@ namespace gardenix.gestdoc.Visual.Forms
             //objeto gestdoc
             gardenix.gestdoc.Negocio.Clases.eTipoAcceso eAcceso = (_ObjetoCarpeta as IObjetoGestDoc)._AccesoUsuario(_cUsuarioActivo);
 
-            // The name is locked unless access is Completo, and also for the folder with _Id 1 and
-            // when _BajaSuscripcion is set, whatever the access level.
-            ewtxtNombre.ReadOnly = (eAcceso != eTipoAcceso.Completo || _ObjetoCarpeta._Id == 1 || _oGestDoc._BajaSuscripcion) ? true : false;
+            // The name is locked unless access is Completo, and also for the folder with _Id 1,
+            // when _BajaSuscripcion is set or when the form is read-only, whatever the access level.
+            ewtxtNombre.ReadOnly = (eAcceso != eTipoAcceso.Completo || _ObjetoCarpeta._Id == 1 || _oGestDoc._BajaSuscripcion || _ReadOnly) ? true : false;
 
             // propiedades
-            gridPropiedades._Mantegrid._ReadOnly = (eAcceso != eTipoAcceso.Completo) ? true : false;
+            gridPropiedades._Mantegrid._ReadOnly = (eAcceso != eTipoAcceso.Completo || _ReadOnly) ? true : false;
             // etiquetas
-            gridEtiquetas._Mantegrid._ReadOnly = (eAcceso != eTipoAcceso.Completo) ? true : false;
+            gridEtiquetas._Mantegrid._ReadOnly = (eAcceso != eTipoAcceso.Completo || _ReadOnly) ? true : false;
             // usuarios
-            gridUsuarios._Mantegrid._ReadOnly = (_cUsuarioActivo.Trim() != "SUPERVISOR") ? true : false;
+            gridUsuarios._Mantegrid._ReadOnly = (_cUsuarioActivo.Trim() != "SUPERVISOR" || _ReadOnly) ? true : false;
 
 
             // Creation date and user are always shown for reference only.

@@ -134,8 +134,8 @@ namespace gardenix.gestdoc.Visual.Forms
             bool lDocumentoEdicion = (!string.IsNullOrWhiteSpace(_oObjetoDocumento._UsuarioEdicion));
             eTipoAcceso e = _ObjetoDocumento._AccesoUsuario(_cUsuarioActivo);
             // Editing is locked if someone holds the document for editing, the user's access is
-            // anything other than Completo, or the subscription is cancelled.
-            bool lBloquearControles = lDocumentoEdicion || e != eTipoAcceso.Completo || _oGestDoc._BajaSuscripcion;
+            // anything other than Completo, the subscription is cancelled, or the form is read-only.
+            bool lBloquearControles = lDocumentoEdicion || e != eTipoAcceso.Completo || _oGestDoc._BajaSuscripcion || this._ReadOnly;
 
             this.ewtxtNombre.ReadOnly = lBloquearControles;
             this.ewtxtTitulo.ReadOnly = lBloquearControles;
