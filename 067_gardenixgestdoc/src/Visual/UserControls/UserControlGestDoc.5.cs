@@ -423,7 +423,7 @@ namespace gardenix.gestdoc.Visual.UserControls
                 }
 
                 imLargeImage = imSmallImage;
-                if (lnFolderIndex >= 0)
+                if (lnFolderIndex >= 0 && i == lnFolderIndex)
                 {
                     // Imagen de carpeta, la añadimos a la imagelist de large images
                     if (toTipoListView == TipoListView.Documentos)
