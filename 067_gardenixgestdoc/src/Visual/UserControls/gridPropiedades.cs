@@ -345,7 +345,7 @@ namespace gardenix.gestdoc.Visual.UserControls
 					{
 						comboCell.Items.Add(sTexto);                        
 					}
-					record.Cells["_Valor"].Value = sTexto;
+					record.Cells["_Valor"].Value = string.IsNullOrEmpty(sTexto) ? null : sTexto;
 				}
                 else
                 {
