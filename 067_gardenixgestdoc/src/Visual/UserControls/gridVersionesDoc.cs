@@ -239,6 +239,8 @@ namespace gardenix.gestdoc.Visual.UserControls
             // allowed.
             if (ewtxtVersionObserv.DataBindings.Count > 0)
                 ewtxtVersionObserv.DataBindings.RemoveAt(0);
+            if (oVersionDoc == null)
+                return;
             // Formatting is enabled, so the value is converted through the binding's formatter
             // instead of a plain assignment.
             ewtxtVersionObserv.DataBindings.Add(new Binding("Text", oVersionDoc, "_Observacion", true));
