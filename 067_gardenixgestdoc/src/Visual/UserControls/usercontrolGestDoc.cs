@@ -54,14 +54,14 @@ namespace gardenix.gestdoc.Visual.UserControls
             {
                 _lMostrarPaginaFiltros = value;
                 // Hiding removes the filters tab from the tab collection. Showing it again adds a
-                // new page named tpFiltros only when the original is not already present.
+                // original tpFiltros page only when it is not already present.
                 if (value == false)
                     ewtcGestionDoc.TabPages.Remove(tpFiltros);
                 else
                 {
                     if (!ewtcGestionDoc.TabPages.Contains(tpFiltros))
                     {
-                        this.ewtcGestionDoc.TabPages.Add("tpFiltros", "Filtros");
+                        this.ewtcGestionDoc.TabPages.Add(tpFiltros);
                         this.tpFiltros.Name = "tpFiltros";
                     }
                 }
