@@ -879,7 +879,7 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
             {
                 // When the upload of the name fails, a sibling folder with the same name is looked
                 // up instead. If there is none, the id becomes -1.
-                tnIdCarperta = existeCarpeta(tnIdCarperta, tnParentId, tnNombre);
+                tnIdCarperta = existeCarpeta(tnIdCarperta, (tnParentId > 0 ? tnParentId : 1), tnNombre);
             }
         }
     }
