@@ -67,18 +67,23 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
                         {
                             _SaveLog(mensaje + "de la factura " + tcDocumentoOrigen.Trim() + ".", true);
                         }
-                        // Only the first matching link row is cloned, even when the query returns
-                        // several.
-                        DataRow ldrDataRow = ldtDocsFactura.Rows[0];
-                        // Passing true as the third argument asks for versions to be carried over
-                        // with the clone.
-                        tlOk = ClonarDocumento(ldrDataRow, ref lcError, true);
-                        // The source document is deleted only after a successful clone, so a
-                        // failed move never loses the original.
-                        if (tlOk && tlDeleteOldDocumento)
+                        // Every matching link row is cloned; the loop stops at the first failure.
+                        foreach (DataRow ldrDataRow in ldtDocsFactura.Rows)
                         {
-                            Negocio.Interfices.IObjetoGestDoc leDocumento = new Negocio.Clases.Documento(Convert.ToInt32(ldrDataRow["iddoc"]));
-                            leDocumento._Delete();
+                            // Passing true as the third argument asks for versions to be carried over
+                            // with the clone.
+                            tlOk = ClonarDocumento(ldrDataRow, ref lcError, true);
+                            if (!tlOk)
+                            {
+                                break;
+                            }
+                            // The source document is deleted only after a successful clone, so a
+                            // failed move never loses the original.
+                            if (tlDeleteOldDocumento)
+                            {
+                                Negocio.Interfices.IObjetoGestDoc leDocumento = new Negocio.Clases.Documento(Convert.ToInt32(ldrDataRow["iddoc"]));
+                                leDocumento._Delete();
+                            }
                         }
                         SaveLogClonar(tcDocumentoOrigen, tcNewDocumento, teTipoDocumento, lcError, tlOk);
                     }
