@@ -121,9 +121,8 @@ namespace Sage.Core.Browser
                 if (!String.IsNullOrEmpty(_folder))
                     userDataFolder = _folder;
 
-                // Blocks the UI thread until the environment exists; only the attach step below is
-                // awaited.
-                var env = CoreWebView2Environment.CreateAsync(null, userDataFolder, options).Result;
+                // Awaits the environment and then the attach step, so the UI thread keeps running.
+                var env = await CoreWebView2Environment.CreateAsync(null, userDataFolder, options);
 
                 await browser.EnsureCoreWebView2Async(env);
 
@@ -141,9 +140,16 @@ namespace Sage.Core.Browser
             }
             catch (Exception ex)
             {
-                // This runs inside an async void method, so the exception reaches the
-                // synchronization context rather than the Initialize caller.
-                throw ex;
+                // This runs inside an async void method, so the failure is reported through
+                // InitializationCompletedEvent rather than thrown.
+                _initializing = false;
+                if (!_initialized)
+                {
+                    webViewInitialized?.TrySetResult(false);
+                    BrowserEventArgs eventArgs = new BrowserEventArgs();
+                    eventArgs.Message = ex.ToString();
+                    InitializationCompletedEvent?.Invoke(eventArgs);
+                }
             }
             finally
             {
@@ -247,10 +253,12 @@ namespace Sage.Core.Browser
         {
             var args = new BrowserEventArgs();
             args.Url = e.Uri;
-            // The copied Cancel value is not written back, so a handler setting args.Cancel does
-            // not stop the navigation.
+            // The Cancel value is written back, so a handler setting args.Cancel stops the
+            // navigation.
             args.Cancel = e.Cancel;
             BeforeNavigate?.Invoke(args);
+            if (args.Cancel != e.Cancel)
+                e.Cancel = args.Cancel;
             _isBusy = true;
         }
 
@@ -260,6 +268,9 @@ namespace Sage.Core.Browser
             {
                 if (!this.Visible)
                     this.Visible = true;
+
+                if (!_initializing && browser.CoreWebView2 == null)
+                    throw new Exception(CoreSysProperties.Resources.NOT_INITIALIZED);
 
                 // Errors raised inside the async call do not reach these catch blocks; they only
                 // cover the synchronous part.
@@ -285,12 +296,12 @@ namespace Sage.Core.Browser
 
         private async void NavigateAsyncInternal(string url)
         {
-            // Waits only while initialization is in progress; before Initialize is called
-            // CoreWebView2 is null and Navigate throws inside the async method.
+            // Waits only while initialization is in progress; if it failed CoreWebView2 is null
+            // and the navigation is skipped.
             if (!_initialized && _initializing)
                 await webViewInitialized.Task;
 
-            browser.CoreWebView2.Navigate(url);
+            browser.CoreWebView2?.Navigate(url);
         }
 
         public void SetInnerHtml(string html)
@@ -337,6 +348,9 @@ namespace Sage.Core.Browser
 
         public void RegisterJavascriptObject(string objectName, object javascriptObject)
         {
+            if (!_initializing && browser.CoreWebView2 == null)
+                throw new Exception(CoreSysProperties.Resources.NOT_INITIALIZED);
+
             AddHostObjectToScript(objectName, javascriptObject);
         }
 
@@ -344,7 +358,7 @@ namespace Sage.Core.Browser
         {
             try
             {
-                // Waits also when Initialize was never called, and then the wait task is null.
+                // Waits while initialization is pending; calls before Initialize are rejected earlier.
                 if (!_initialized || _initializing)
                     await webViewInitialized.Task;
 
@@ -362,6 +376,9 @@ namespace Sage.Core.Browser
 
         public void ExecuteScript(string script)
         {
+            if (!_initializing && browser.CoreWebView2 == null)
+                throw new Exception(CoreSysProperties.Resources.NOT_INITIALIZED);
+
             ExecuteScriptAsync(script);
 
         }
@@ -394,6 +411,9 @@ namespace Sage.Core.Browser
 
         public void AddScriptToExecuteOnDocumentCreated(string script)
         {
+            if (!_initializing && browser.CoreWebView2 == null)
+                throw new Exception(CoreSysProperties.Resources.NOT_INITIALIZED);
+
             AddScriptToExecuteOnDocumentCreatedAsync(script);
         }
 
@@ -420,13 +440,13 @@ namespace Sage.Core.Browser
         {
             try
             {
-                // Each cookie is stored with an empty domain, the root path and the secure flag,
-                // whatever the source cookie holds.
+                // Each cookie keeps the domain, path and secure flag of the source cookie; an
+                // empty path becomes the root path.
                 foreach (Cookie cookie in cookies)
                 {
-                    var newCookie = browser.CoreWebView2.CookieManager.CreateCookie(cookie.Name, cookie.Value ?? string.Empty, string.Empty, "/");
+                    var newCookie = browser.CoreWebView2.CookieManager.CreateCookie(cookie.Name, cookie.Value ?? string.Empty, cookie.Domain, string.IsNullOrEmpty(cookie.Path) ? "/" : cookie.Path);
                     newCookie.Expires = cookie.Expires;
-                    newCookie.IsSecure = true;
+                    newCookie.IsSecure = cookie.Secure;
                     browser.CoreWebView2.CookieManager.AddOrUpdateCookie(newCookie);
                 }
             }
