@@ -510,15 +510,15 @@ namespace Sage.AppMirror.Pendo
 
         private bool TryFromIPDGuides(OPEvent evt, out OPGuideEventArgs args)
         {
-            // Returns true even for a dismissed guide, but only a guide that is not dismissed is
-            // flagged as IPD before being queued.
+            // Returns true only for a guide that is not dismissed, which is flagged as IPD before
+            // being queued.
             if (IPDGuides.TryGetValue(evt.Key, out args)
                 && !args.Dismissed)
             {
                 args.IsIPD = true;
             }
 
-            return args != null;
+            return args != null && !args.Dismissed;
         }
 
         private static string LOCAL() { return null; }
