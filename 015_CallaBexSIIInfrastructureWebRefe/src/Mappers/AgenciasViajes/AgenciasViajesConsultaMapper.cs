@@ -52,9 +52,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Araba.Mappers.AgenciasViajes
                     };
 
                     // These flags are recomputed from the data and written back onto the caller's
-                    // query, replacing whatever the caller set. IDOtro is dereferenced here, so it
-                    // must be non-null even when only a NIF is used.
-                    consulta.FiltroConsulta.Contraparte.IDOtroInstantiated = consulta.FiltroConsulta.Contraparte.IDOtro.ID != null;
+                    // query, replacing whatever the caller set. A null IDOtro counts as absent, so
+                    // a NIF alone may be used.
+                    consulta.FiltroConsulta.Contraparte.IDOtroInstantiated = consulta.FiltroConsulta.Contraparte.IDOtro != null && consulta.FiltroConsulta.Contraparte.IDOtro.ID != null;
                     consulta.FiltroConsulta.Contraparte.NIFInstantiated = consulta.FiltroConsulta.Contraparte.NIF != null;
 
                     // Item is a choice: either an IDOtroType or the NIF string. When both are
@@ -90,8 +90,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Araba.Mappers.AgenciasViajes
                     };
 
                     // Same recomputation as for the counterpart. The flags on the caller's paging
-                    // key are overwritten, and IDOtro must be non-null.
-                    consulta.FiltroConsulta.ClavePaginacion.IDOtroInstantiated = consulta.FiltroConsulta.ClavePaginacion.IDOtro.ID != null;
+                    // key are overwritten, and a null IDOtro counts as absent.
+                    consulta.FiltroConsulta.ClavePaginacion.IDOtroInstantiated = consulta.FiltroConsulta.ClavePaginacion.IDOtro != null && consulta.FiltroConsulta.ClavePaginacion.IDOtro.ID != null;
                     consulta.FiltroConsulta.ClavePaginacion.NIFInstantiated = consulta.FiltroConsulta.ClavePaginacion.NIF != null;
 
                     // For the paging key too, IDOtro wins over NIF when both are set.

@@ -55,9 +55,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Agenc
                             NombreRazon = agencia.Contraparte.NombreRazon
                         };
                         // The flags are recomputed from the data rather than trusted: an ID
-                        // decides IDOtro, otherwise a non-null NIF decides NIF. IDOtro is read
-                        // before the check, so it must not be null here.
-                        agencia.Contraparte.IDOtroInstantiated = (agencia.Contraparte.IDOtro.ID != null);
+                        // decides IDOtro, otherwise a non-null NIF decides NIF. A null IDOtro
+                        // counts as having no ID.
+                        agencia.Contraparte.IDOtroInstantiated = (agencia.Contraparte.IDOtro != null && agencia.Contraparte.IDOtro.ID != null);
                         agencia.Contraparte.NIFInstantiated = (agencia.Contraparte.NIF != null);
                         // IDOtro wins over NIF; the web service type holds one identifier in the
                         // single Item slot, so only one of them can be sent.

@@ -77,7 +77,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Araba.Mappers.AgenciasViajes
                                 NombreRazon = agenciaRespuesta.Datos.Contraparte.NombreRazon
                             };
                             // The flags are recomputed from the data; IDOtro wins over NIF.
-                            agenciaRespuesta.Datos.Contraparte.IDOtroInstantiated = agenciaRespuesta.Datos.Contraparte.IDOtro.ID != null;
+                            agenciaRespuesta.Datos.Contraparte.IDOtroInstantiated = agenciaRespuesta.Datos.Contraparte.IDOtro != null && agenciaRespuesta.Datos.Contraparte.IDOtro.ID != null;
                             agenciaRespuesta.Datos.Contraparte.NIFInstantiated = agenciaRespuesta.Datos.Contraparte.NIF != null;
                             if (agenciaRespuesta.Datos.Contraparte.IDOtroInstantiated)
                             {

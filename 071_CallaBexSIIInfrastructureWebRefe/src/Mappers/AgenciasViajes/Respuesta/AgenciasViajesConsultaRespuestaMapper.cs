@@ -78,7 +78,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Agenc
                                 NombreRazon = agenciaRespuesta.Datos.Contraparte.NombreRazon
                             };
                             // The flags are recomputed from the data; IDOtro wins over NIF.
-                            agenciaRespuesta.Datos.Contraparte.IDOtroInstantiated = agenciaRespuesta.Datos.Contraparte.IDOtro.ID != null;
+                            agenciaRespuesta.Datos.Contraparte.IDOtroInstantiated = agenciaRespuesta.Datos.Contraparte.IDOtro != null && agenciaRespuesta.Datos.Contraparte.IDOtro.ID != null;
                             agenciaRespuesta.Datos.Contraparte.NIFInstantiated = agenciaRespuesta.Datos.Contraparte.NIF != null;
                             if (agenciaRespuesta.Datos.Contraparte.IDOtroInstantiated)
                             {
