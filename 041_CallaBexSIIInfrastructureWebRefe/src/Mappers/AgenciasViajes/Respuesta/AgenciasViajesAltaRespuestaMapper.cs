@@ -90,9 +90,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.AgenciasVia
                         };
                         // The Instantiated flags are recomputed from the data here rather than
                         // trusted, so a stale flag cannot pick the wrong counterparty form; IDOtro
-                        // itself is dereferenced, so it must not be null even when only a NIF is
-                        // set.
-                        item.Contraparte.IDOtroInstantiated = null != item.Contraparte.IDOtro.ID;
+                        // is checked for null before its ID is read, so it may be absent when only
+                        // a NIF is set.
+                        item.Contraparte.IDOtroInstantiated = null != item.Contraparte.IDOtro && null != item.Contraparte.IDOtro.ID;
                         item.Contraparte.NIFInstantiated = null != item.Contraparte.NIF;
                         //Asignamos el valor del Item de la Contraparte
                         if (item.Contraparte.IDOtroInstantiated)
