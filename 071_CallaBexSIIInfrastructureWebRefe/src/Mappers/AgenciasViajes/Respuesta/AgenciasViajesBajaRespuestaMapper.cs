@@ -90,10 +90,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Agenc
                         };
 
                         // These two flags are overwritten from the data rather than trusted as
-                        // received, so the mapper mutates the domain object it was given. IDOtro
-                        // is dereferenced here, so it must be non-null even when the counterparty
-                        // carries only a NIF.
-                        ll.Contraparte.IDOtroInstantiated = (ll.Contraparte.IDOtro.ID != null);
+                        // received, so the mapper mutates the domain object it was given. A null
+                        // IDOtro, as when the counterparty carries only a NIF, counts as not
+                        // instantiated.
+                        ll.Contraparte.IDOtroInstantiated = (ll.Contraparte.IDOtro != null && ll.Contraparte.IDOtro.ID != null);
                         ll.Contraparte.NIFInstantiated = (ll.Contraparte.NIF != null);
 
                         // IDOtro wins over NIF when both are set; the generated Item field holds
