@@ -97,10 +97,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Araba.Mappers.BienesInversio
                             
                             // Both flags are recomputed from the data here, overwriting whatever
                             // the caller set, so the element choice below follows the values
-                            // rather than the flags. This dereferences IDOtro unconditionally, so
-                            // IDOtro must be non-null whenever IDEmisorFactura is instantiated,
-                            // even for an issuer identified only by NIF.
-                            bien.IDFactura.IDEmisorFactura.IDOtroInstantiated = bien.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+                            // rather than the flags. A null IDOtro counts as not instantiated, so
+                            // an issuer identified only by NIF needs no IDOtro.
+                            bien.IDFactura.IDEmisorFactura.IDOtroInstantiated = bien.IDFactura.IDEmisorFactura.IDOtro != null && bien.IDFactura.IDEmisorFactura.IDOtro.ID != null;
                             bien.IDFactura.IDEmisorFactura.NIFInstantiated = bien.IDFactura.IDEmisorFactura.NIF != null;
                             // IDOtro is checked first: if both an IDOtro.ID and a NIF are present,
                             // the IDOtro wins and the NIF is dropped, because the service type

@@ -81,10 +81,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.BienesInver
 							item_.IDFactura.IDEmisorFactura.NombreRazon = item.IDFactura.IDEmisorFactura.NombreRazon;
 							// Both flags are recomputed here from the data and overwrite the flags
 							// on the domain model, so the domain object is changed by this
-							// mapping. Reading IDOtro.ID assumes IDOtro itself is never null. If
-							// IDOtro carries no ID, a NIF-only issuer falls through to the NIF
-							// branch.
-							item.IDFactura.IDEmisorFactura.IDOtroInstantiated = item.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+							// mapping. If IDOtro is null or carries no ID, a NIF-only issuer falls
+							// through to the NIF branch.
+							item.IDFactura.IDEmisorFactura.IDOtroInstantiated = item.IDFactura.IDEmisorFactura.IDOtro != null && item.IDFactura.IDEmisorFactura.IDOtro.ID != null;
 							item.IDFactura.IDEmisorFactura.NIFInstantiated = item.IDFactura.IDEmisorFactura.NIF != null;
 							// IDOtro takes priority. When both an IDOtro ID and a NIF are present,
 							// only the IDOtro is sent, because the service type holds a single
