@@ -82,10 +82,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Biene
                                                                          NombreRazon = bien.IDFactura.IDEmisorFactura.NombreRazon
                                                                      };
                             // These two flags are rewritten on the source entity from the current
-                            // values, so this method mutates its input. IDOtro itself is
-                            // dereferenced here, so it must be non-null even when the issuer is
-                            // identified by NIF.
-                            bien.IDFactura.IDEmisorFactura.IDOtroInstantiated = bien.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+                            // values, so this method mutates its input. A missing IDOtro is
+                            // treated as absent, so an issuer identified only by NIF is
+                            // accepted.
+                            bien.IDFactura.IDEmisorFactura.IDOtroInstantiated = bien.IDFactura.IDEmisorFactura.IDOtro != null && bien.IDFactura.IDEmisorFactura.IDOtro.ID != null;
                             bien.IDFactura.IDEmisorFactura.NIFInstantiated = bien.IDFactura.IDEmisorFactura.NIF != null;
                             // IDOtro takes precedence: when both an IDOtro ID and a NIF are
                             // present, only the IDOtro is sent and the NIF is dropped.
