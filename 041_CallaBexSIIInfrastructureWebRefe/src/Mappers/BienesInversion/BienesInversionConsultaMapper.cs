@@ -79,10 +79,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.BienesInver
                                                                                 };
                         // These two assignments overwrite the caller's flags from the data itself:
                         // IDOtro counts as present only when its ID is non-null, and NIF only when
-                        // NIF is non-null. This reads IDOtro.ID without a null check on IDOtro, so
-                        // IDOtro must not be null whenever IDEmisorFactura is instantiated. The
-                        // input object is changed as a side effect of mapping.
-                        consulta.FiltroConsulta.IDFactura.IDEmisorFactura.IDOtroInstantiated = consulta.FiltroConsulta.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+                        // NIF is non-null. A null IDOtro counts as absent. The input object is
+                        // changed as a side effect of mapping.
+                        consulta.FiltroConsulta.IDFactura.IDEmisorFactura.IDOtroInstantiated = consulta.FiltroConsulta.IDFactura.IDEmisorFactura.IDOtro != null && consulta.FiltroConsulta.IDFactura.IDEmisorFactura.IDOtro.ID != null;
                         consulta.FiltroConsulta.IDFactura.IDEmisorFactura.NIFInstantiated = consulta.FiltroConsulta.IDFactura.IDEmisorFactura.NIF != null;
                         // IDOtro is tested before NIF, so when both an IDOtro ID and a NIF are
                         // set, the emitter goes out as IDOtro and the NIF is dropped; Item holds
@@ -148,9 +147,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.BienesInver
                                                                                           NombreRazon = consulta.FiltroConsulta.ClavePaginacion.IDEmisorFactura.NombreRazon
                                                                                       };
                         // Same rule as for IDFactura's emitter: the flags are recomputed from the
-                        // values, IDOtro must be non-null, and IDOtro wins over NIF when both are
-                        // set.
-                        consulta.FiltroConsulta.ClavePaginacion.IDEmisorFactura.IDOtroInstantiated = consulta.FiltroConsulta.ClavePaginacion.IDEmisorFactura.IDOtro.ID != null;
+                        // values, a null IDOtro counts as absent, and IDOtro wins over NIF when
+                        // both are set.
+                        consulta.FiltroConsulta.ClavePaginacion.IDEmisorFactura.IDOtroInstantiated = consulta.FiltroConsulta.ClavePaginacion.IDEmisorFactura.IDOtro != null && consulta.FiltroConsulta.ClavePaginacion.IDEmisorFactura.IDOtro.ID != null;
                         consulta.FiltroConsulta.ClavePaginacion.IDEmisorFactura.NIFInstantiated = consulta.FiltroConsulta.ClavePaginacion.IDEmisorFactura.NIF != null;
                         if (consulta.FiltroConsulta.ClavePaginacion.IDEmisorFactura.IDOtroInstantiated)
                         {
