@@ -114,11 +114,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.BienesInversion.Resp
                         {
                             linea.IDFactura.IDEmisorFactura = new infra.IDFacturaComunitariaTypeIDEmisorFactura { NombreRazon = item.IDFactura.IDEmisorFactura.NombreRazon };
                             // Re-derives both flags from the values instead of trusting the
-                            // incoming ones. IDOtro.ID is read before any null check, so a line
-                            // whose issuer has no IDOtro object at all would throw here; the
-                            // mapping assumes IDOtro is always present even when only a NIF is
-                            // set.
-                            item.IDFactura.IDEmisorFactura.IDOtroInstantiated = (null != item.IDFactura.IDEmisorFactura.IDOtro.ID ? true : false);
+                            // incoming ones. A line whose issuer has no IDOtro object at all
+                            // counts as having no IDOtro, so only a NIF may be set.
+                            item.IDFactura.IDEmisorFactura.IDOtroInstantiated = (null != item.IDFactura.IDEmisorFactura.IDOtro && null != item.IDFactura.IDEmisorFactura.IDOtro.ID ? true : false);
                             item.IDFactura.IDEmisorFactura.NIFInstantiated = (null != item.IDFactura.IDEmisorFactura.NIF ? true : false);
                             // The two identifiers are mutually exclusive in the web-service type:
                             // Item holds either an IDOtroType or a plain NIF string. IDOtro wins
@@ -251,7 +249,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.BienesInversion.Resp
                         linea.IDFactura.IDEmisorFacturaInstantiated = (null != item.IDFactura.IDEmisorFactura ? true : false);
                         if (linea.IDFactura.IDEmisorFacturaInstantiated)
                         {
-                            linea.IDFactura.IDEmisorFactura = new IDEmisorFactura();
+                            linea.IDFactura.IDEmisorFactura = new IDEmisorFactura { NombreRazon = item.IDFactura.IDEmisorFactura.NombreRazon };
                             // The web-service type carries the issuer's identifier as an untyped
                             // Item, so the branch is chosen by its runtime type. An Item that is
                             // neither an IDOtroType nor a string leaves both flags false and the
