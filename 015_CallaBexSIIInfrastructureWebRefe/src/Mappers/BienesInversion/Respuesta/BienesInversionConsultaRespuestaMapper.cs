@@ -99,10 +99,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Araba.Mappers.BienesInversio
                             };
 
                             // These flags are recomputed from the data and written back onto the
-                            // input, so this method changes the domain object it is given. IDOtro
-                            // must be non-null here or this line throws, even when only an NIF is
-                            // present.
-                            registro.IDFactura.IDEmisorFactura.IDOtroInstantiated = registro.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+                            // input, so this method changes the domain object it is given. A null
+                            // IDOtro counts as not present.
+                            registro.IDFactura.IDEmisorFactura.IDOtroInstantiated = registro.IDFactura.IDEmisorFactura.IDOtro != null && registro.IDFactura.IDEmisorFactura.IDOtro.ID != null;
                             registro.IDFactura.IDEmisorFactura.NIFInstantiated = registro.IDFactura.IDEmisorFactura.NIF != null;
 
                             // IDOtro takes priority: if both an IDOtro ID and an NIF are present,
@@ -331,10 +330,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Araba.Mappers.BienesInversio
                     registroDomain.DatosPresentacionInstantiated = registro.DatosPresentacion != null;
                     if (registroDomain.DatosPresentacionInstantiated)
                     {
-                        // The service CSV is not copied into the domain presentation data; only
-                        // the presenter NIF and the timestamp are.
+                        // The service CSV, the presenter NIF and the timestamp are copied into
+                        // the domain presentation data.
                         registroDomain.DatosPresentacion = new CallaBex.SII.Domain.Entities.DatosPresentacion()
                         {
+                            CSV = registro.DatosPresentacion.CSV,
                             NIFPresentador = registro.DatosPresentacion.NIFPresentador,
                             TimestampPresentacion = registro.DatosPresentacion.TimestampPresentacion
                         };
