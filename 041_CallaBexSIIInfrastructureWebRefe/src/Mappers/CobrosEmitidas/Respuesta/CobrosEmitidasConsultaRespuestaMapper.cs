@@ -102,8 +102,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.CobrosEmiti
 
                     if (consulta.DatosPresentacionInstantiated)
                     {
-                        // The per-record CSV is written out here, but the reverse mapping does not
-                        // read it back, so a round trip loses it.
+                        // The per-record CSV is written out here, and the reverse mapping reads
+                        // it back.
                         RespuestaActual.DatosPresentacion = new DatosPresentacion2Type()
                         {
                             CSV = consulta.DatosPresentacion.CSV,
@@ -212,10 +212,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.CobrosEmiti
                     RespuestaActual.DatosPresentacionInstantiated = consulta.DatosPresentacion != null;
                     if (RespuestaActual.DatosPresentacionInstantiated)
                     {
-                        // The domain filing data here has no CSV field, so the per-record CSV from
-                        // the service is dropped.
+                        // The per-record CSV from the service is carried into the domain filing
+                        // data.
                         RespuestaActual.DatosPresentacion = new DatosPresentacion()
                         {
+                            CSV = consulta.DatosPresentacion.CSV,
                             NIFPresentador = consulta.DatosPresentacion.NIFPresentador,
                             TimestampPresentacion = consulta.DatosPresentacion.TimestampPresentacion
                         };
