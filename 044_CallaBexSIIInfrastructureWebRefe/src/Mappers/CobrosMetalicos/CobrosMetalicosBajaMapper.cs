@@ -67,9 +67,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.CobrosMetalicos
             	                };
             	                // The Instantiated flags are recomputed from the values here and
             	                // written back onto the source record, so whatever flags the
-            	                // caller set are overwritten. IDOtro must be non-null, because its
-            	                // ID is read even when only a NIF is present.
-            	                registro.Contraparte.IDOtroInstantiated = (registro.Contraparte.IDOtro.ID != null);
+            	                // caller set are overwritten. A null IDOtro counts as absent, so
+            	                // only a NIF may be present.
+            	                registro.Contraparte.IDOtroInstantiated = (registro.Contraparte.IDOtro != null && registro.Contraparte.IDOtro.ID != null);
             	                registro.Contraparte.NIFInstantiated = (registro.Contraparte.NIF != null);
             	                // The counterparty identifier is a choice: a foreign ID takes
             	                // precedence over a NIF, and only one of them is written to Item.

@@ -65,9 +65,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.CobrosMetalicos
                                                                       };
 
                     // These two lines write back into the caller's query, recomputing its flags
-                    // from the data rather than trusting them. IDOtro must be non-null here,
-                    // because its ID is read without a check.
-                    consulta.FiltroConsulta.Contraparte.IDOtroInstantiated = consulta.FiltroConsulta.Contraparte.IDOtro.ID != null;
+                    // from the data rather than trusting them. A null IDOtro counts as absent.
+                    consulta.FiltroConsulta.Contraparte.IDOtroInstantiated = consulta.FiltroConsulta.Contraparte.IDOtro != null && consulta.FiltroConsulta.Contraparte.IDOtro.ID != null;
                     consulta.FiltroConsulta.Contraparte.NIFInstantiated = consulta.FiltroConsulta.Contraparte.NIF != null;
 
                     // Item is a choice element that holds either an IDOtroType or a NIF string.
@@ -108,9 +107,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.CobrosMetalicos
                             NombreRazon = consulta.FiltroConsulta.ClavePaginacion.NombreRazon
                         };
 
-                    // This also mutates the caller's paging key. IDOtro must be non-null, as in
-                    // the counterparty filter above.
-                    consulta.FiltroConsulta.ClavePaginacion.IDOtroInstantiated = consulta.FiltroConsulta.ClavePaginacion.IDOtro.ID != null;
+                    // This also mutates the caller's paging key. A null IDOtro counts as
+                    // absent, as in the counterparty filter above.
+                    consulta.FiltroConsulta.ClavePaginacion.IDOtroInstantiated = consulta.FiltroConsulta.ClavePaginacion.IDOtro != null && consulta.FiltroConsulta.ClavePaginacion.IDOtro.ID != null;
                     consulta.FiltroConsulta.ClavePaginacion.NIFInstantiated = consulta.FiltroConsulta.ClavePaginacion.NIF != null;
                     if (consulta.FiltroConsulta.ClavePaginacion.IDOtroInstantiated)
                     {

@@ -89,8 +89,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Cobro
                         };
 
                         // Recomputes both flags from the data, overwriting the caller's values;
-                        // IDOtro must be non-null here or reading ID throws.
-                        cobro.Contraparte.IDOtroInstantiated = (cobro.Contraparte.IDOtro.ID != null);
+                        // a null IDOtro counts as absent.
+                        cobro.Contraparte.IDOtroInstantiated = (cobro.Contraparte.IDOtro != null && cobro.Contraparte.IDOtro.ID != null);
                         cobro.Contraparte.NIFInstantiated = (cobro.Contraparte.NIF != null);
 
                         // A foreign ID wins over a NIF: when both are set, only IDOtro is sent,
