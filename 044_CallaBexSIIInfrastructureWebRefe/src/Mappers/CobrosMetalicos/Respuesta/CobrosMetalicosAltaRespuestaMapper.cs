@@ -74,9 +74,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.CobrosMetalicos.Resp
                     {
                         lineaInfra.Contraparte = new PersonaFisicaJuridicaType(){ NIFRepresentante = linea.Contraparte.NIFRepresentante, NombreRazon = linea.Contraparte.NombreRazon };
                         // These two assignments overwrite the flags on the caller's domain object,
-                        // so mapping changes the input. IDOtro must be non-null here or this line
-                        // throws.
-                        linea.Contraparte.IDOtroInstantiated = linea.Contraparte.IDOtro.ID != null;
+                        // so mapping changes the input. A null IDOtro counts as absent.
+                        linea.Contraparte.IDOtroInstantiated = linea.Contraparte.IDOtro != null && linea.Contraparte.IDOtro.ID != null;
                         linea.Contraparte.NIFInstantiated = linea.Contraparte.NIF != null;
 
                         // IDOtro wins over NIF when both are set, because the service's Item holds
