@@ -68,9 +68,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Cobro
                     if (linea.ContraparteInstantiated)
                     {
                         lineaInfra.Contraparte = new PersonaFisicaJuridicaType(){ NIFRepresentante = linea.Contraparte.NIFRepresentante, NombreRazon = linea.Contraparte.NombreRazon };
-                        // These lines rewrite the flags on the caller's object. IDOtro must not be
-                        // null, or reading its ID throws.
-                        linea.Contraparte.IDOtroInstantiated = linea.Contraparte.IDOtro.ID != null;
+                        // These lines rewrite the flags on the caller's object. A null IDOtro
+                        // leaves its flag false.
+                        linea.Contraparte.IDOtroInstantiated = linea.Contraparte.IDOtro != null && linea.Contraparte.IDOtro.ID != null;
                         linea.Contraparte.NIFInstantiated = linea.Contraparte.NIF != null;
 
                         // IDOtro is chosen over NIF when both are present, because Item holds one
