@@ -100,7 +100,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.CobrosMetal
                             // domain object held, and the domain object passed in is changed by
                             // this. IDOtroInstantiated is true only when IDOtro.ID is non-null,
                             // and NIFInstantiated only when NIF is non-null.
-                            cobrosMetalicoRespuesta.Datos.Contraparte.IDOtroInstantiated = cobrosMetalicoRespuesta.Datos.Contraparte.IDOtro.ID != null;
+                            cobrosMetalicoRespuesta.Datos.Contraparte.IDOtroInstantiated = cobrosMetalicoRespuesta.Datos.Contraparte.IDOtro != null && cobrosMetalicoRespuesta.Datos.Contraparte.IDOtro.ID != null;
                             cobrosMetalicoRespuesta.Datos.Contraparte.NIFInstantiated = cobrosMetalicoRespuesta.Datos.Contraparte.NIF != null;
                             // IDOtro takes precedence. When both IDOtro.ID and NIF are set, only
                             // the IDOtro goes out, because Item can hold just one of them.
