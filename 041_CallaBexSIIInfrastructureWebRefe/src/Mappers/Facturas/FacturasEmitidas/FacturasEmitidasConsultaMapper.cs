@@ -73,10 +73,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Facturas.Fa
                         NombreRazon = consultaFacturas.FiltroFacturas.Contraparte.NombreRazon
                     };
                     // These lines recompute the domain flags from the data and write them back
-                    // into the input object, so mapping changes the caller's filter. IDOtro is
-                    // read without a null check, so Contraparte.IDOtro must be non-null at this
-                    // point or this line throws.
-                    consultaFacturas.FiltroFacturas.Contraparte.IDOtroInstantiated = consultaFacturas.FiltroFacturas.Contraparte.IDOtro.ID != null;
+                    // into the input object, so mapping changes the caller's filter. A missing
+                    // IDOtro counts the same as an IDOtro with no ID.
+                    consultaFacturas.FiltroFacturas.Contraparte.IDOtroInstantiated = consultaFacturas.FiltroFacturas.Contraparte.IDOtro != null && consultaFacturas.FiltroFacturas.Contraparte.IDOtro.ID != null;
                     consultaFacturas.FiltroFacturas.Contraparte.NIFInstantiated = consultaFacturas.FiltroFacturas.Contraparte.NIF != null;
                     // Contraparte.Item holds one choice only. IDOtro wins when both are present,
                     // and the NIF is used only when there is no IDOtro ID.

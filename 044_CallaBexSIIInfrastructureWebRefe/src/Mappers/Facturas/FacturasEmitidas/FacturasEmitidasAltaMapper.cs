@@ -192,7 +192,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Facturas.FacturasEmi
                             // non-null NIF marks the NIF branch. The flags are written back onto
                             // the domain object, so calling this mapper changes its input as well
                             // as reading it.
-                            facturaEmitida.FacturaEmitidaDetalle.Contraparte.IDOtroInstantiated = facturaEmitida.FacturaEmitidaDetalle.Contraparte.IDOtro.ID != null;
+                            facturaEmitida.FacturaEmitidaDetalle.Contraparte.IDOtroInstantiated = facturaEmitida.FacturaEmitidaDetalle.Contraparte.IDOtro != null && facturaEmitida.FacturaEmitidaDetalle.Contraparte.IDOtro.ID != null;
                             facturaEmitida.FacturaEmitidaDetalle.Contraparte.NIFInstantiated = facturaEmitida.FacturaEmitidaDetalle.Contraparte.NIF != null;
 
                             // Contraparte.Item is a single choice slot: it holds either an

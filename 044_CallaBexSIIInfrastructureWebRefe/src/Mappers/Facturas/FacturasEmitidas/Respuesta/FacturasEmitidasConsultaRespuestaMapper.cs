@@ -210,7 +210,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Facturas.FacturasEmi
                             // input object is changed as a side effect. The IDOtro test comes
                             // first and wins. A domain party that has both an IDOtro ID and a NIF
                             // is therefore sent with the IDOtro only.
-                            r.DatosFacturaEmitida.Contraparte.IDOtroInstantiated = (r.DatosFacturaEmitida.Contraparte.IDOtro.ID != null);
+                            r.DatosFacturaEmitida.Contraparte.IDOtroInstantiated = (r.DatosFacturaEmitida.Contraparte.IDOtro != null && r.DatosFacturaEmitida.Contraparte.IDOtro.ID != null);
                             r.DatosFacturaEmitida.Contraparte.NIFInstantiated = (r.DatosFacturaEmitida.Contraparte.NIF != null);
                             if (r.DatosFacturaEmitida.Contraparte.IDOtroInstantiated)
                             {
