@@ -90,9 +90,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Facturas.Fa
 
                             // Both flags are recomputed from the data, overwriting whatever the
                             // caller set, so the branch below follows which identifier is actually
-                            // present. IDOtro itself is dereferenced here, so it must be non-null
-                            // even when only a NIF is supplied.
-                            factura.IDFactura.IDEmisorFactura.IDOtroInstantiated = factura.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+                            // present. A null IDOtro counts as absent, so a NIF alone may be
+                            // supplied.
+                            factura.IDFactura.IDEmisorFactura.IDOtroInstantiated = factura.IDFactura.IDEmisorFactura.IDOtro != null && factura.IDFactura.IDEmisorFactura.IDOtro.ID != null;
                             factura.IDFactura.IDEmisorFactura.NIFInstantiated = factura.IDFactura.IDEmisorFactura.NIF != null;
 
                             // You can only fill the ID or NIF (never both at the same time)

@@ -125,10 +125,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Facturas.FacturasRec
                             // present.
                             fra.IDFactura.IDEmisorFactura = new Plataforma.es.gob.agenciatributaria.www.factrecibidas.IDFacturaRecibidaTypeIDEmisorFactura();
                             // Both flags are recomputed from the data rather than trusted, and
-                            // written back onto the input model. IDOtro is dereferenced here
-                            // without a null check, so the model must always hold an IDOtro
-                            // object, even an empty one, whenever the emitter is flagged.
-                            reg.IDFactura.IDEmisorFactura.IDOtroInstantiated = reg.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+                            // written back onto the input model. A null IDOtro counts as
+                            // absent, so the model needs no IDOtro object for a NIF-only
+                            // emitter.
+                            reg.IDFactura.IDEmisorFactura.IDOtroInstantiated = reg.IDFactura.IDEmisorFactura.IDOtro != null && reg.IDFactura.IDEmisorFactura.IDOtro.ID != null;
                             reg.IDFactura.IDEmisorFactura.NIFInstantiated = reg.IDFactura.IDEmisorFactura.NIF != null;
 
                             // If neither IDOtro.ID nor NIF is set, Item stays null and only an
@@ -281,8 +281,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Facturas.FacturasRec
                                 NombreRazon = reg.FacturaRecibidaDetalle.Contraparte.NombreRazon,
                             };
                             // As with the emitter, the flags are recomputed and written back onto
-                            // the input. A null IDOtro object throws here.
-                            reg.FacturaRecibidaDetalle.Contraparte.IDOtroInstantiated = reg.FacturaRecibidaDetalle.Contraparte.IDOtro.ID != null;
+                            // the input. A null IDOtro object counts as absent.
+                            reg.FacturaRecibidaDetalle.Contraparte.IDOtroInstantiated = reg.FacturaRecibidaDetalle.Contraparte.IDOtro != null && reg.FacturaRecibidaDetalle.Contraparte.IDOtro.ID != null;
                             reg.FacturaRecibidaDetalle.Contraparte.NIFInstantiated = reg.FacturaRecibidaDetalle.Contraparte.NIF != null;
 
                             // IDOtro takes precedence over NIF. When neither is present, Item

@@ -96,10 +96,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
                         };
                         // Domain-to-service mapping recomputes the IDOtro/NIF flags from the data
                         // rather than trusting the caller's flags, and writes them back onto the
-                        // input object, so mapping changes the caller's query. IDOtro must be
-                        // non-null here even when only a NIF is given, or reading IDOtro.ID
-                        // throws.
-                        consultaFacturas.FiltroFacturas.IDFactura.IDEmisorFactura.IDOtroInstantiated = consultaFacturas.FiltroFacturas.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+                        // input object, so mapping changes the caller's query. A null IDOtro
+                        // counts as absent, so a NIF alone may be given.
+                        consultaFacturas.FiltroFacturas.IDFactura.IDEmisorFactura.IDOtroInstantiated = consultaFacturas.FiltroFacturas.IDFactura.IDEmisorFactura.IDOtro != null && consultaFacturas.FiltroFacturas.IDFactura.IDEmisorFactura.IDOtro.ID != null;
                         consultaFacturas.FiltroFacturas.IDFactura.IDEmisorFactura.NIFInstantiated = consultaFacturas.FiltroFacturas.IDFactura.IDEmisorFactura.NIF != null;
 
                         // IDOtro wins over NIF: when both are filled, only the IDOtro goes out,
@@ -168,8 +167,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
                             NombreRazon = consultaFacturas.FiltroFacturas.ClavePaginacion.IDEmisorFactura.NombreRazon
                         };
                         // Same flag recomputation as for IDFactura, here on the paging key. It
-                        // also mutates the input and needs a non-null IDOtro object.
-                        consultaFacturas.FiltroFacturas.ClavePaginacion.IDEmisorFactura.IDOtroInstantiated = consultaFacturas.FiltroFacturas.ClavePaginacion.IDEmisorFactura.IDOtro.ID != null;
+                        // also mutates the input, and a null IDOtro counts as absent.
+                        consultaFacturas.FiltroFacturas.ClavePaginacion.IDEmisorFactura.IDOtroInstantiated = consultaFacturas.FiltroFacturas.ClavePaginacion.IDEmisorFactura.IDOtro != null && consultaFacturas.FiltroFacturas.ClavePaginacion.IDEmisorFactura.IDOtro.ID != null;
                         consultaFacturas.FiltroFacturas.ClavePaginacion.IDEmisorFactura.NIFInstantiated = consultaFacturas.FiltroFacturas.ClavePaginacion.IDEmisorFactura.NIF != null;
 
                         // IDOtro again takes precedence over NIF, since Item carries only one of

@@ -100,10 +100,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Facturas.FacturasRec
                         {
                             line.IDFactura.IDEmisorFactura = new infra.IDFacturaRecibidaTypeIDEmisorFactura();
                             // These two assignments overwrite the entity's own flags, so the
-                            // caller's object is changed by mapping it. IDOtro is dereferenced
-                            // before its ID is read, so a null IDOtro throws here even when only a
-                            // NIF is set.
-                            entity.IDFactura.IDEmisorFactura.IDOtroInstantiated = entity.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+                            // caller's object is changed by mapping it. A null IDOtro counts as
+                            // absent, so only a NIF may be set.
+                            entity.IDFactura.IDEmisorFactura.IDOtroInstantiated = entity.IDFactura.IDEmisorFactura.IDOtro != null && entity.IDFactura.IDEmisorFactura.IDOtro.ID != null;
                             entity.IDFactura.IDEmisorFactura.NIFInstantiated = entity.IDFactura.IDEmisorFactura.NIF != null;
                             // IDOtro wins over NIF: if both are present, only the IDOtro
                             // identifier is written to the single Item slot. If neither is

@@ -103,9 +103,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Facturas.FacturasRec
 
                             // These flags are recomputed from the data rather than trusted, so an
                             // issuer carrying an IDOtro with a non-null ID is sent as a foreign
-                            // identifier even if a NIF is also set; IDOtro itself must not be null
-                            // here or this line throws.
-                            respFactura.IDFactura.IDEmisorFactura.IDOtroInstantiated = (respFactura.IDFactura.IDEmisorFactura.IDOtro.ID != null);
+                            // identifier even if a NIF is also set; a null IDOtro counts as no
+                            // foreign identifier.
+                            respFactura.IDFactura.IDEmisorFactura.IDOtroInstantiated = (respFactura.IDFactura.IDEmisorFactura.IDOtro != null && respFactura.IDFactura.IDEmisorFactura.IDOtro.ID != null);
                             respFactura.IDFactura.IDEmisorFactura.NIFInstantiated = (respFactura.IDFactura.IDEmisorFactura.NIF != null);
 
 
