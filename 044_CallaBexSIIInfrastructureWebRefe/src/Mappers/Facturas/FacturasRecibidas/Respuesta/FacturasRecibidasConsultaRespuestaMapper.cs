@@ -122,7 +122,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Facturas.FacturasRec
                             // caller set on IDOtroInstantiated and NIFInstantiated is overwritten.
                             // IDOtroInstantiated becomes true only when IDOtro.ID is non-null, and
                             // NIFInstantiated only when NIF is non-null.
-                            regRespuesta.IDFactura.IDEmisorFactura.IDOtroInstantiated = regRespuesta.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+                            regRespuesta.IDFactura.IDEmisorFactura.IDOtroInstantiated = regRespuesta.IDFactura.IDEmisorFactura.IDOtro != null && regRespuesta.IDFactura.IDEmisorFactura.IDOtro.ID != null;
                             regRespuesta.IDFactura.IDEmisorFactura.NIFInstantiated = regRespuesta.IDFactura.IDEmisorFactura.NIF != null;
 
                             // IDOtro is checked before NIF, so when both an ID and a NIF are
@@ -281,7 +281,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Facturas.FacturasRec
                             // The same recomputation as for the issuer applies to the counterpart:
                             // the flags come from the data, and an IDOtro with a non-null ID takes
                             // precedence over a NIF.
-                            regRespuesta.DatosFacturaRecibida.Contraparte.IDOtroInstantiated = regRespuesta.DatosFacturaRecibida.Contraparte.IDOtro.ID != null;
+                            regRespuesta.DatosFacturaRecibida.Contraparte.IDOtroInstantiated = regRespuesta.DatosFacturaRecibida.Contraparte.IDOtro != null && regRespuesta.DatosFacturaRecibida.Contraparte.IDOtro.ID != null;
                             regRespuesta.DatosFacturaRecibida.Contraparte.NIFInstantiated = regRespuesta.DatosFacturaRecibida.Contraparte.NIF != null;
 
                             // NIFRepresentante and NombreRazon are copied in the initializer above
