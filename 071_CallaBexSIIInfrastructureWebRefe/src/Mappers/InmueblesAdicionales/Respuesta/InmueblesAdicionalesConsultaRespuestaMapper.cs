@@ -187,11 +187,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Inmue
                     r.DatosPresentacionInstantiated = lRegistroRespuestaConsultaInmuebleAdicional.DatosPresentacion != null;
                     if (r.DatosPresentacionInstantiated)
                     {
-                        // Only NIFPresentador and the timestamp are copied back. The per-record
-                        // CSV from the proxy isn't set on the domain DatosPresentacion, so a round
-                        // trip through both methods loses it.
+                        // The per-record CSV, NIFPresentador and the timestamp are copied back, so
+                        // a round trip through both methods keeps them.
                         r.DatosPresentacion = new Domain.Entities.DatosPresentacion
                         {
+                            CSV = lRegistroRespuestaConsultaInmuebleAdicional.DatosPresentacion.CSV,
                             NIFPresentador = lRegistroRespuestaConsultaInmuebleAdicional.DatosPresentacion.NIFPresentador,
                             TimestampPresentacion = lRegistroRespuestaConsultaInmuebleAdicional.DatosPresentacion.TimestampPresentacion
                         };
