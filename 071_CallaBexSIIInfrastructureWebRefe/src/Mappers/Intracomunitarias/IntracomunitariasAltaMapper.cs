@@ -92,9 +92,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
 
                             // Side effect on the caller's domain object: both Instantiated flags
                             // on the input emitter are overwritten from the actual values, so any
-                            // flag the caller set is replaced. IDOtro is dereferenced without a
-                            // null check, so it must be non-null even when only a NIF is used.
-                            intracomunitaria.IDFactura.IDEmisorFactura.IDOtroInstantiated = intracomunitaria.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+                            // flag the caller set is replaced. A null IDOtro counts as not set,
+                            // so a NIF-only emitter is accepted.
+                            intracomunitaria.IDFactura.IDEmisorFactura.IDOtroInstantiated = intracomunitaria.IDFactura.IDEmisorFactura.IDOtro != null && intracomunitaria.IDFactura.IDEmisorFactura.IDOtro.ID != null;
 
 							intracomunitaria.IDFactura.IDEmisorFactura.NIFInstantiated = intracomunitaria.IDFactura.IDEmisorFactura.NIF != null;
 
@@ -132,9 +132,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
 						};
 
 						// Same as for the invoice emitter: the counterparty's flags on the input
-						// are rewritten here, and Contraparte.IDOtro must be non-null before this
-						// line.
-						intracomunitaria.Contraparte.IDOtroInstantiated = intracomunitaria.Contraparte.IDOtro.ID != null;
+						// are rewritten here, and a null Contraparte.IDOtro counts as not
+						// set.
+						intracomunitaria.Contraparte.IDOtroInstantiated = intracomunitaria.Contraparte.IDOtro != null && intracomunitaria.Contraparte.IDOtro.ID != null;
 
 						intracomunitaria.Contraparte.NIFInstantiated = intracomunitaria.Contraparte.NIF != null;
 

@@ -111,9 +111,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Intracomuni
                             // These two lines overwrite the Instantiated flags on the caller's
                             // domain object, deriving them from content rather than trusting the
                             // flags as set. This mutates the input as a side effect of mapping.
-                            // IDOtro is dereferenced without a check, so the domain object must
-                            // always hold a non-null IDOtro here.
-                            consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtroInstantiated = consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+                            // A null IDOtro counts as absent.
+                            consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtroInstantiated = consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro != null && consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.ID != null;
                             consultaIntracomunitaria.IDFactura.IDEmisorFactura.NIFInstantiated = consultaIntracomunitaria.IDFactura.IDEmisorFactura.NIF != null;
 
                             // Item is an XML choice: it holds either an IDOtroType or a plain NIF
@@ -156,10 +155,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Intracomuni
                                 NombreRazon = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.NombreRazon
                             };
 
-                            // This is the same flag recomputation as for the issuer.
-                            // Contraparte.IDOtro must be non-null, and IDOtro wins over NIF when
+                            // This is the same flag recomputation as for the issuer. A null
+                            // Contraparte.IDOtro counts as absent, and IDOtro wins over NIF when
                             // both are present.
-                            consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtroInstantiated = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.ID != null;
+                            consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtroInstantiated = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro != null && consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.ID != null;
                             consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.NIFInstantiated = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.NIF != null;
 
                             if (consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtroInstantiated)
@@ -219,8 +218,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Intracomuni
 
                     if (consultaIntracomunitaria.DatosPresentacionInstantiated) 
                     {
-                        // CSV is copied only in this direction. The reverse mapping does not read
-                        // it.
+                        // CSV is copied in this direction, and the reverse mapping reads it
+                        // back.
                         registroConsulta.DatosPresentacion = new eus.gipuzkoa.egoitza.opintracomunitarias.DatosPresentacion2Type
                         {
                             CSV = consultaIntracomunitaria.DatosPresentacion.CSV, 
@@ -467,10 +466,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Intracomuni
                     registroConsulta.DatosPresentacionInstantiated = consultaIntracomunitaria.DatosPresentacion != null;
                     if (registroConsulta.DatosPresentacionInstantiated) 
                     {
-                        // Only the presenter NIF and timestamp are read back. The domain
-                        // presentation data here has no CSV.
+                        // The CSV, the presenter NIF and the timestamp are read back.
                         registroConsulta.DatosPresentacion = new DatosPresentacion()
                         {
+                            CSV = consultaIntracomunitaria.DatosPresentacion.CSV,
                             NIFPresentador = consultaIntracomunitaria.DatosPresentacion.NIFPresentador, 
                             TimestampPresentacion = consultaIntracomunitaria.DatosPresentacion.TimestampPresentacion
                         };
