@@ -83,7 +83,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
 							// overwritten. When both an IDOtro ID and a NIF are present, only the
 							// IDOtro branch runs, because the service element holds a single
 							// choice.
-							item.IDFactura.IDEmisorFactura.IDOtroInstantiated = item.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+							item.IDFactura.IDEmisorFactura.IDOtroInstantiated = item.IDFactura.IDEmisorFactura.IDOtro != null && item.IDFactura.IDEmisorFactura.IDOtro.ID != null;
 							item.IDFactura.IDEmisorFactura.NIFInstantiated = item.IDFactura.IDEmisorFactura.NIF != null; 
 							if (item.IDFactura.IDEmisorFactura.IDOtroInstantiated) {
 							registro.IDFactura.IDEmisorFactura.Item = new eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType();
