@@ -77,10 +77,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Intracomuni
                             NombreRazon = consulta.FiltroFacturas.IDFactura.IDEmisorFactura.NombreRazon
                         };
                         // These two lines overwrite the caller's own flags, so mapping changes the
-                        // query passed in. They read IDOtro.ID and NIF unconditionally, so IDOtro
-                        // must be non-null whenever IDEmisorFactura is instantiated, or this
-                        // throws NullReferenceException.
-                        consulta.FiltroFacturas.IDFactura.IDEmisorFactura.IDOtroInstantiated = consulta.FiltroFacturas.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+                        // query passed in. A null IDOtro counts as no IDOtro, so a NIF-only
+                        // emitter falls through to the NIF branch.
+                        consulta.FiltroFacturas.IDFactura.IDEmisorFactura.IDOtroInstantiated = consulta.FiltroFacturas.IDFactura.IDEmisorFactura.IDOtro != null && consulta.FiltroFacturas.IDFactura.IDEmisorFactura.IDOtro.ID != null;
                         consulta.FiltroFacturas.IDFactura.IDEmisorFactura.NIFInstantiated = consulta.FiltroFacturas.IDFactura.IDEmisorFactura.NIF != null;
 
                         // When both an IDOtro ID and a NIF are present, IDOtro wins and the NIF is
@@ -134,9 +133,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Intracomuni
                             NombreRazon = consulta.FiltroFacturas.ClavePaginacion.IDEmisorFactura.NombreRazon
                         };
                         // This is the same flag recomputation as for IDFactura, with the same side
-                        // effect on the caller's query and the same requirement that IDOtro is
-                        // non-null.
-                        consulta.FiltroFacturas.ClavePaginacion.IDEmisorFactura.IDOtroInstantiated = consulta.FiltroFacturas.ClavePaginacion.IDEmisorFactura.IDOtro.ID != null;
+                        // effect on the caller's query and the same handling of a null IDOtro.
+                        consulta.FiltroFacturas.ClavePaginacion.IDEmisorFactura.IDOtroInstantiated = consulta.FiltroFacturas.ClavePaginacion.IDEmisorFactura.IDOtro != null && consulta.FiltroFacturas.ClavePaginacion.IDEmisorFactura.IDOtro.ID != null;
                         consulta.FiltroFacturas.ClavePaginacion.IDEmisorFactura.NIFInstantiated = consulta.FiltroFacturas.ClavePaginacion.IDEmisorFactura.NIF != null;
 
                         // As with IDFactura, IDOtro takes precedence over NIF when both are set.
