@@ -110,10 +110,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
 
                             // IDOtroInstantiated and NIFInstantiated on the source item are
                             // overwritten here from its own data, so this mapping changes the
-                            // domain object it reads. The IDOtro test dereferences IDOtro, so
-                            // IDOtro must be non-null whenever IDEmisorFactura is flagged as
-                            // instantiated.
-                            item.IDFactura.IDEmisorFactura.IDOtroInstantiated = item.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+                            // domain object it reads. A null IDOtro leaves IDOtroInstantiated
+                            // false, so the NIF choice can still apply.
+                            item.IDFactura.IDEmisorFactura.IDOtroInstantiated = item.IDFactura.IDEmisorFactura.IDOtro != null && item.IDFactura.IDEmisorFactura.IDOtro.ID != null;
                             item.IDFactura.IDEmisorFactura.NIFInstantiated = item.IDFactura.IDEmisorFactura.NIF != null;
 
                             // IDOtro wins over NIF: when both are present only the IDOtro choice
