@@ -105,10 +105,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
 
                             // The issuer flags are recomputed from the data rather than trusted:
                             // IDOtroInstantiated follows whether IDOtro.ID is set and
-                            // NIFInstantiated whether NIF is set, so IDOtro must be non-null here
-                            // or this line throws.
+                            // NIFInstantiated whether NIF is set; a missing IDOtro counts as not
+                            // set.
                             linea.IDFactura.IDEmisorFactura.IDOtroInstantiated =
-                                (linea.IDFactura.IDEmisorFactura.IDOtro.ID != null);
+                                (linea.IDFactura.IDEmisorFactura.IDOtro != null &&
+                                 linea.IDFactura.IDEmisorFactura.IDOtro.ID != null);
                             linea.IDFactura.IDEmisorFactura.NIFInstantiated =
                                 (linea.IDFactura.IDEmisorFactura.NIF != null);
 
