@@ -74,10 +74,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Operaciones
                         };
 
                         // These flags are recomputed from the data rather than trusted, and this
-                        // writes them back onto the caller's domain object. IDOtro is dereferenced
-                        // unguarded, so it must never be null here even when the counterparty has
-                        // only a NIF.
-                        oTI.Contraparte.IDOtroInstantiated = oTI.Contraparte.IDOtro.ID != null;
+                        // writes them back onto the caller's domain object. A null IDOtro counts
+                        // as absent, so a counterparty may have only a NIF.
+                        oTI.Contraparte.IDOtroInstantiated = oTI.Contraparte.IDOtro != null && oTI.Contraparte.IDOtro.ID != null;
                         oTI.Contraparte.NIFInstantiated = oTI.Contraparte.NIF != null;
 
                         // IDOtro takes precedence: when both an ID and a NIF are present, only the

@@ -70,9 +70,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.OperacionesSeguros
 
                         // These two flags on the domain input are overwritten from the data
                         // itself, so the caller's original flag values are ignored and the input
-                        // object is changed by mapping. IDOtro must be non-null here or this line
-                        // throws.
-                        item.Contraparte.IDOtroInstantiated = item.Contraparte.IDOtro.ID != null;
+                        // object is changed by mapping. A null IDOtro counts as absent.
+                        item.Contraparte.IDOtroInstantiated = item.Contraparte.IDOtro != null && item.Contraparte.IDOtro.ID != null;
                         item.Contraparte.NIFInstantiated = item.Contraparte.NIF != null;
                         // IDOtro wins when both are present; the service type holds a single Item,
                         // so the NIF is dropped in that case. With neither present, Item stays

@@ -68,7 +68,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Opera
                     // These flags are recomputed from the data here and overwrite whatever the
                     // caller set. A non-null IDOtro.ID counts as a foreign identifier, and a
                     // non-null NIF counts as a Spanish one.
-                    consulta.FiltroConsulta.Contraparte.IDOtroInstantiated = consulta.FiltroConsulta.Contraparte.IDOtro.ID != null;
+                    consulta.FiltroConsulta.Contraparte.IDOtroInstantiated = consulta.FiltroConsulta.Contraparte.IDOtro != null && consulta.FiltroConsulta.Contraparte.IDOtro.ID != null;
                     consulta.FiltroConsulta.Contraparte.NIFInstantiated = consulta.FiltroConsulta.Contraparte.NIF != null;
                     // IDOtro takes precedence: if both an IDOtro.ID and a NIF are present, only
                     // the IDOtro is sent. Item is a choice element, so it can hold just one of
@@ -110,7 +110,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Opera
                     };
                     // The same recomputation and IDOtro-over-NIF precedence as for the
                     // counterparty filter, applied to the paging key.
-                    consulta.FiltroConsulta.ClavePaginacion.IDOtroInstantiated = consulta.FiltroConsulta.ClavePaginacion.IDOtro.ID != null;
+                    consulta.FiltroConsulta.ClavePaginacion.IDOtroInstantiated = consulta.FiltroConsulta.ClavePaginacion.IDOtro != null && consulta.FiltroConsulta.ClavePaginacion.IDOtro.ID != null;
                     consulta.FiltroConsulta.ClavePaginacion.NIFInstantiated = consulta.FiltroConsulta.ClavePaginacion.NIF != null;
                     if (consulta.FiltroConsulta.ClavePaginacion.IDOtroInstantiated)
                     {

@@ -108,7 +108,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Operaciones
                         // The presence flags on the source counterparty are recomputed here from
                         // the values themselves, so this method writes to its input and any flags
                         // the caller set are overwritten before they are read.
-                        respuestaLinea.Contraparte.IDOtroInstantiated = respuestaLinea.Contraparte.IDOtro.ID != null;
+                        respuestaLinea.Contraparte.IDOtroInstantiated = respuestaLinea.Contraparte.IDOtro != null && respuestaLinea.Contraparte.IDOtro.ID != null;
                         respuestaLinea.Contraparte.NIFInstantiated = respuestaLinea.Contraparte.NIF != null;
 
                         // The foreign identifier wins when both it and a NIF are present, because

@@ -59,10 +59,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Opera
                             item.DatosOperacionesSeguros.Contraparte = new PersonaFisicaJuridicaType { NIFRepresentante = operacion.Datos.Contraparte.NIFRepresentante, NombreRazon = operacion.Datos.Contraparte.NombreRazon };
                             // These two flags are overwritten from the data itself, so whatever
                             // the caller set beforehand is ignored and the domain object is
-                            // changed as a side effect of mapping. IDOtro is dereferenced without
-                            // a null check, so a counterparty must always carry an IDOtro object
-                            // even when only a NIF is used.
-                            operacion.Datos.Contraparte.IDOtroInstantiated = operacion.Datos.Contraparte.IDOtro.ID != null;
+                            // changed as a side effect of mapping. A counterparty without an
+                            // IDOtro object counts as having no IDOtro, so a NIF alone may be
+                            // used.
+                            operacion.Datos.Contraparte.IDOtroInstantiated = operacion.Datos.Contraparte.IDOtro != null && operacion.Datos.Contraparte.IDOtro.ID != null;
                             operacion.Datos.Contraparte.NIFInstantiated = operacion.Datos.Contraparte.NIF != null;
                             // IDOtro wins over NIF: when both are present only the IDOtro goes
                             // into the choice field Item, and the NIF is dropped from the output.
