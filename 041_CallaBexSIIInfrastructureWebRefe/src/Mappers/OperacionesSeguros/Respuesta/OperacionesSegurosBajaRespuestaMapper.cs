@@ -89,10 +89,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.Operaciones
                             NIFRepresentante = r.Contraparte.NIFRepresentante,
                             NombreRazon = r.Contraparte.NombreRazon
                         };
-                        // The source's flags are overwritten here from its actual data. This
-                        // dereferences IDOtro, so a counterparty without an IDOtro object throws a
-                        // NullReferenceException.
-                        r.Contraparte.IDOtroInstantiated = r.Contraparte.IDOtro.ID != null;
+                        // The source's flags are overwritten here from its actual data. A
+                        // counterparty without an IDOtro object is treated as having no IDOtro.
+                        r.Contraparte.IDOtroInstantiated = r.Contraparte.IDOtro != null && r.Contraparte.IDOtro.ID != null;
                         r.Contraparte.NIFInstantiated = r.Contraparte.NIF != null;
                         // IDOtro takes precedence: if both an ID and a NIF are present, only the
                         // IDOtro is sent, because the service type holds a single Item.
