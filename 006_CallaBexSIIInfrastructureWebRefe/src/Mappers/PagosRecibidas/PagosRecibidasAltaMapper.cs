@@ -87,9 +87,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Bizkaia.Mappers.PagosRecibid
                             };
 
                             // These flags are recomputed from the values, overriding what the
-                            // caller set, and the input entity is changed. IDOtro is dereferenced
-                            // here, so it must be non-null even when only a NIF is given.
-                            pago.IdFactura.IDEmisorFactura.IDOtroInstantiated = pago.IdFactura.IDEmisorFactura.IDOtro.ID != null;
+                            // caller set, and the input entity is changed. A null IDOtro counts
+                            // as absent, so a NIF alone may be given.
+                            pago.IdFactura.IDEmisorFactura.IDOtroInstantiated = pago.IdFactura.IDEmisorFactura.IDOtro != null && pago.IdFactura.IDEmisorFactura.IDOtro.ID != null;
                             pago.IdFactura.IDEmisorFactura.NIFInstantiated = pago.IdFactura.IDEmisorFactura.NIF != null;
 
                             // Item holds either a foreign identifier or a NIF string, never both.

@@ -75,9 +75,8 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.PagosRecibi
 
                             // These flags are recomputed from the data and written back onto the
                             // domain item, so the mapping mutates its input; IDOtro is checked by
-                            // its ID being non-null, which means IDOtro itself must never be null
-                            // here or this line throws.
-                            item.IdFactura.IDEmisorFactura.IDOtroInstantiated = item.IdFactura.IDEmisorFactura.IDOtro.ID != null;
+                            // its ID being non-null, and an absent IDOtro counts as not set.
+                            item.IdFactura.IDEmisorFactura.IDOtroInstantiated = item.IdFactura.IDEmisorFactura.IDOtro != null && item.IdFactura.IDEmisorFactura.IDOtro.ID != null;
                             item.IdFactura.IDEmisorFactura.NIFInstantiated = item.IdFactura.IDEmisorFactura.NIF != null;
 
                             // IDOtro wins over NIF: when both are set, only the foreign identifier

@@ -95,9 +95,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Pagos
                                 NombreRazon = item.IDFactura.IDEmisorFactura.NombreRazon
                             };
                             // As in the query mapper, the emitter flags on the domain item are
-                            // overwritten from the data; IDOtro must not be null here, and when
-                            // both IDOtro and NIF have values only IDOtro is sent.
-                            item.IDFactura.IDEmisorFactura.IDOtroInstantiated = item.IDFactura.IDEmisorFactura.IDOtro.ID != null;
+                            // overwritten from the data; a null IDOtro counts as absent, and
+                            // when both IDOtro and NIF have values only IDOtro is sent.
+                            item.IDFactura.IDEmisorFactura.IDOtroInstantiated = item.IDFactura.IDEmisorFactura.IDOtro != null && item.IDFactura.IDEmisorFactura.IDOtro.ID != null;
                             item.IDFactura.IDEmisorFactura.NIFInstantiated = item.IDFactura.IDEmisorFactura.NIF != null;
                             if (item.IDFactura.IDEmisorFactura.IDOtroInstantiated)
                             {
