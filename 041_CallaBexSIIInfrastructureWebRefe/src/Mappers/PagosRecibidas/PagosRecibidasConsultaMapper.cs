@@ -64,9 +64,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.PagosRecibi
                         };
                         // The Instantiated flags of the emitter are recomputed here from the data,
                         // overwriting what the caller set, so the sender cannot ask for an
-                        // identifier it has no value for. IDOtro must not be null here, or reading
-                        // its ID throws.
+                        // identifier it has no value for. A null IDOtro counts as no IDOtro value.
                         consulta.FiltroConsultaPagos.IDFactura.IDEmisorFactura.IDOtroInstantiated =
+                            consulta.FiltroConsultaPagos.IDFactura.IDEmisorFactura.IDOtro != null &&
                             consulta.FiltroConsultaPagos.IDFactura.IDEmisorFactura.IDOtro.ID != null;
                         consulta.FiltroConsultaPagos.IDFactura.IDEmisorFactura.NIFInstantiated =
                             consulta.FiltroConsultaPagos.IDFactura.IDEmisorFactura.NIF != null;
