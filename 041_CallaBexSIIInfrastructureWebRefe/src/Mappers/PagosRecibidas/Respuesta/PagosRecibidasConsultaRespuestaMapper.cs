@@ -60,10 +60,9 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.PagosRecibi
 					};
 
 					// Both flags are recomputed from the data here, overwriting what the caller
-					// set, and the input entity is changed as a side effect. IDOtro is
-					// dereferenced without a null check, so IDOtro must exist whenever
-					// IDEmisorFactura does.
-					respuesta.IDFactura.IDEmisorFactura.IDOtroInstantiated = (respuesta.IDFactura.IDEmisorFactura.IDOtro.ID != null); 
+					// set, and the input entity is changed as a side effect. A missing IDOtro
+					// counts as not instantiated, so an issuer known only by NIF is accepted.
+					respuesta.IDFactura.IDEmisorFactura.IDOtroInstantiated = (respuesta.IDFactura.IDEmisorFactura.IDOtro != null && respuesta.IDFactura.IDEmisorFactura.IDOtro.ID != null); 
 					respuesta.IDFactura.IDEmisorFactura.NIFInstantiated = (respuesta.IDFactura.IDEmisorFactura.NIF != null);
 
 					// IDOtro wins over NIF when both are present, because the web-service Item
@@ -238,9 +237,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Gipuzkoa.Mappers.PagosRecibi
 
 					rrp.DatosPresentacionInstantiated = (rr.DatosPresentacion != null);
 					if(rrp.DatosPresentacionInstantiated){
-						// CSV is not carried into the domain entity in this direction, although
-						// the domain-to-web-service mapping writes it.
+						// CSV is carried into the domain entity in this direction, as the
+						// domain-to-web-service mapping writes it.
 						rrp.DatosPresentacion = new Domain.Entities.DatosPresentacion {
+							CSV = rr.DatosPresentacion.CSV,
 							NIFPresentador = rr.DatosPresentacion.NIFPresentador,
 							TimestampPresentacion = rr.DatosPresentacion.TimestampPresentacion
 						};
