@@ -35,34 +35,34 @@ namespace gardenix.imexasi.Negocio.Clases
             DataTable _tbCuentasEquivalentes = new DataTable(); string _sqlStringCmd = string.Empty;
 
             // The filter flips on tnTipo: 3 loads only tipo 3 rows, any other value loads every
-            // row except tipo 3. Grouping by cta_equi keeps one row per equivalent code, taking
-            // the highest cuenta and t_impexp in that group.
-            bool isOk = DB.SQLExec("SELECT Max(cuenta) as cuenta, cta_equi, Max(t_impexp) as t_impexp " +
+            // row except tipo 3. Every mapping row is read, so no account or direction is merged
+            // into another row.
+            bool isOk = DB.SQLExec("SELECT DISTINCT cuenta, cta_equi, t_impexp " +
                 " FROM " + DB.SQLDatabase("IMEXASI", "ISV_EQUIV") +
-                " WHERE tipo "+(tnTipo==3?"":"!")+"=3" +
-                " GROUP BY cta_equi "
+                " WHERE tipo "+(tnTipo==3?"":"!")+"=3"
                , ref _tbCuentasEquivalentes);
 
             // With no rows both dictionaries keep their previous contents, so a reload does not
             // clear them.
             if (_tbCuentasEquivalentes != null && _tbCuentasEquivalentes.Rows.Count>0) {
              // Export lookup goes from equivalent code to account, import lookup from account to
-             // equivalent; only rows whose t_impexp is 2 or 1 respectively are kept. ToDictionary
-             // throws on a repeated key, which the grouping prevents for cta_equi but not for
-             // cuenta.
+             // equivalent; only rows whose t_impexp is 2 or 1 respectively are kept. A repeated
+             // key keeps the highest value.
              _dictCuentasEquivalentesExportacion= _tbCuentasEquivalentes.AsEnumerable() 
                     .Where(row => Convert.ToInt16(row["t_impexp"]) == 2)
+                    .GroupBy(row => Convert.ToString(row["cta_equi"]))
                     .ToDictionary(
-                        row => Convert.ToString(row["cta_equi"]) ,                  
-                        row => Convert.ToString(row ["cuenta"])
+                        g => g.Key ,                  
+                        g => g.Max(row => Convert.ToString(row ["cuenta"]))
                     )
                     ;
 
                 _dictCuentasEquivalentesImportacion = _tbCuentasEquivalentes.AsEnumerable()
                   .Where(row => Convert.ToInt16(row["t_impexp"]) == 1)
+                  .GroupBy(row => Convert.ToString(row["cuenta"]))
                   .ToDictionary(
-                      row => Convert.ToString(row["cuenta"]),
-                      row => Convert.ToString(row["cta_equi"])                     
+                      g => g.Key,
+                      g => g.Max(row => Convert.ToString(row["cta_equi"]))                     
                   )
                   ;
             }            
