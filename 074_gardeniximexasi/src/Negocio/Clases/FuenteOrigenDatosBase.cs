@@ -291,7 +291,7 @@ namespace gardenix.imexasi.Negocio.Clases
         /// <summary>
         /// Accepts either comma or dot as the decimal mark. When both appear, whichever comes first
         /// is taken as the thousands separator and removed. For example "1,234.56" becomes
-        /// "1234.56" and "1.234,56" becomes "1234,56". The mark is then changed to the current UI
+        /// "1234.56" and "1.234,56" becomes "1234,56". The mark is then changed to the current
         /// culture's separator before parsing.
         /// </summary>
         protected Boolean esDecimal(String tcCadena, int tnNumDigitos, int tnNumDecimales, out decimal tnNumeroDecimal)
@@ -334,9 +334,8 @@ namespace gardenix.imexasi.Negocio.Clases
                 }
             }
 
-            // The separator comes from CurrentUICulture, while decimal.TryParse reads
-            // CurrentCulture; the two must agree for the conversion to work.
-            if (System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator.Equals("."))
+            // The separator comes from CurrentCulture, the same culture decimal.TryParse reads.
+            if (System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator.Equals("."))
             {
                 tcCadena = tcCadena.Replace(",", ".");
             }
@@ -425,13 +424,14 @@ namespace gardenix.imexasi.Negocio.Clases
 
         /// <summary>
         /// A comma is used only when it sits past position 0, otherwise a dot. With no separator
-        /// IndexOf gives -1, so the whole string is counted: "125" gives 3.
+        /// the result is 0: "125" gives 0.
         /// </summary>
         private int obtenerNumeroDecimales(String lcCadena)
         {
             string lcSeparador = (lcCadena.IndexOf(",") > 0) ? "," : ".";
 
             int lnPosComa = lcCadena.IndexOf(lcSeparador);
+            if (lnPosComa < 0) return 0;
             return lcCadena.Substring(lnPosComa + 1).Length;
         }
 
