@@ -642,9 +642,9 @@ namespace gardenix.imexasi.Negocio.Clases
             {
                 loDicCamposLinea.Add("porceniva", " 0.00");
             }
-            if (lnLongitudLinea >= 218)
+            if (lnLongitudLinea >= 217)
             {
-                loDicCamposLinea.Add("porcenrec", tcLinea.Substring(213, 5).Trim());
+                loDicCamposLinea.Add("porcenrec", tcLinea.Substring(212, 5).Trim());
             }
             else
             {

@@ -105,7 +105,7 @@ namespace gardenix.imexasi.Negocio.Listados
       // The accounts of the exported lines as the import reads its accounts file (446 characters):
       // code (1-12), name (13-52), CIF (53-67), address (68-102), town (103-127), province (128-147),
       // postcode (148-152), VAT type (161), surcharge account (171-182), VAT and surcharge rates
-      // (208-212, 214-218), identification type (383, 0 as on the journal's lines), IRPF rate
+      // (208-212, 213-217), identification type (383, 0 as on the journal's lines), IRPF rate
       // (440-444) and key (445-446); a VAT account takes its type's rates, a withholding account its
       // type's rate.
       DataTable ldtCuentas = new DataTable();
@@ -134,7 +134,7 @@ namespace gardenix.imexasi.Negocio.Listados
         {
           Campo(170, 12, Exportada(Texto(ldrIva, Texto(ldrIva, "CTA_IV_SOP") == lcCuenta ? "CTA_RE_SOP" : "CTA_RE_REP")));
           Campo(207, 5, Porcentaje(ldrIva["IVA"]));
-          Campo(213, 5, Porcentaje(ldrIva["RECARG"]));
+          Campo(212, 5, Porcentaje(ldrIva["RECARG"]));
         }
         DataRow ldrRetencion = ldtTiposRet.AsEnumerable().FirstOrDefault(t => Texto(t, "CTA_RE_SOP") == lcCuenta || Texto(t, "CTA_RE_REP") == lcCuenta);
         if (ldrRetencion != null)
