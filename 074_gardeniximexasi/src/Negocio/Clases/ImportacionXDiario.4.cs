@@ -325,8 +325,11 @@ namespace gardenix.imexasi.Negocio.Clases
                 {
                     foreach (LineaAsiento loLinea in lstLineasRectificaciones)
                     {
-                        DatosRectificacionFacturaInexistente(ref toFraOri, lcFactura, lcEjercicio, loLinea, toAsientoLinea);
-                        ObtenerDatosIVARectificativa(toAsiento, loLinea, ref toAsientoLinea, toFraOri, true);
+                        DataRow ldrFraOri = ltbFacturas.NewRow();
+                        if (DatosRectificacionFacturaInexistente(ref ldrFraOri, lcFactura, lcEjercicio, loLinea, toAsientoLinea))
+                        {
+                            ObtenerDatosIVARectificativa(toAsiento, loLinea, ref toAsientoLinea, ldrFraOri, true);
+                        }
                     }
                 }
                 else
@@ -492,8 +495,7 @@ namespace gardenix.imexasi.Negocio.Clases
         private void ObtenerDatosIVAExentoRectificada(Asientos toAsiento, LineaAsiento toLinea,
             ref IAsientosLinea toAsientoLinea, DataRow toFraOri, bool tlAcumularImporte)
         {
-            // Same accumulate rule as for VAT lines. Here the operation date has no DBNull
-            // fallback and an empty invoice number is not checked.
+            // Same accumulate rule as for VAT lines. Here an empty invoice number is not checked.
             if (!((!string.IsNullOrWhiteSpace(toAsientoLinea._DatosIvaExento._DatosSII._SIIFactura)) &
                   tlAcumularImporte))
             {
@@ -502,7 +504,8 @@ namespace gardenix.imexasi.Negocio.Clases
                 toAsientoLinea._DatosIvaExento._DatosSII._SIIFechaRecti =
                     Convert.ToDateTime(toFraOri["fecha"]);
                 toAsientoLinea._DatosIvaExento._DatosSII._SIIFechaOperRecti =
-                    Convert.ToDateTime(toFraOri["fechaoper"]);
+                    toFraOri["fechaoper"] != DBNull.Value ?
+                    Convert.ToDateTime(toFraOri["fechaoper"]) : toAsientoLinea._DatosIvaExento._DatosSII._SIIFechaRecti;
                 toAsientoLinea._DatosIvaExento._DatosSII._SIIEjercicio = Convert.ToString(toFraOri["ejercicio"]);
                 toAsientoLinea._DatosIvaExento._DatosSII._SIITipo = toLinea._TipoRectificacion == 3 ? "S" : "I";
                 toAsientoLinea._DatosIvaExento._DatosSII._SIIRectificar = 1;
@@ -566,8 +569,8 @@ namespace gardenix.imexasi.Negocio.Clases
 
                         // The series stays left and the number right within 10 characters.
                         // Example: "A" and "123" give "A" followed by six spaces and "123". Series
-                        // plus number must not exceed 10 characters, or new String throws.
-                        lcFacturaNumFraOri = lcSerie + new String(' ', 10 - (lcSerie + lcFacturaNum).Length) + lcFacturaNum;
+                        // plus number longer than 10 characters is kept without padding.
+                        lcFacturaNumFraOri = lcSerie + new String(' ', Math.Max(0, 10 - (lcSerie + lcFacturaNum).Length)) + lcFacturaNum;
                     }
 
                     #endregion
