@@ -389,9 +389,6 @@ namespace gardenix.imexasi.Negocio.Clases
             if(int.TryParse(toCuenta._ClaveIRPF, out lnConvert) )
                 toCuenCont._ClaveIRPF = lnConvert;
 
-            // This assignment runs for every account and overwrites the conditional VAT-type
-            // assignment above with the file value.
-            toCuenCont._TipoIVA = toCuenta._TipoIVA;
             // Enum.Parse throws if _IDNIF does not name or number a TipoIdentificacionFiscal
             // value.
             toCuenCont._DatosFiscales._TipoIdentificacionFiscal = (TipoIdentificacionFiscal)Enum.Parse(typeof(TipoIdentificacionFiscal), Convert.ToString(toCuenta._IDNIF));
