@@ -715,9 +715,9 @@ namespace gardenix.imexasi.Negocio.Clases
 
                 foreach (DataRow row in loDt.Rows)
                 {
-                    lcFecha = string.Format("{0:yyyyMMdd_hhmmss}", row["FECHA"]);
-                    // Each stored file name is looked for in "procesados" with the date prefix
-                    // added, which is how RenameFile named it.
+                    lcFecha = string.Format("{0:yyyyMMdd_HHmmss}", row["FECHA"]);
+                    // Each stored file name is the archived name that RenameFile returned, date
+                    // prefix included, so it is looked for in "procesados" as it is.
                     _RemoveFile(lcPathDestino, lcFecha, Convert.ToString(row["IMP_RT_CTA"]));
                     _RemoveFile(lcPathDestino, lcFecha, Convert.ToString(row["IMP_RT_ASI"]));
                     _RemoveFile(lcPathDestino, lcFecha, Convert.ToString(row["IMP_RT_OBS"]));
@@ -731,11 +731,11 @@ namespace gardenix.imexasi.Negocio.Clases
             {
                 if (!string.IsNullOrEmpty(tcNameFile))
                 {
-                    // FileInfo.Name strips any directory, so only the bare name is combined with
-                    // the prefix. Missing files are skipped, and any error is swallowed so one
+                    // FileInfo.Name strips any directory; the stored name already carries the
+                    // prefix. Missing files are skipped, and any error is swallowed so one
                     // file cannot stop the purge.
                     var loInfo = new System.IO.FileInfo(tcNameFile);
-                    string lcFileDestino = System.IO.Path.Combine(lcPathDestino, $"{lcFecha}_{loInfo.Name}");
+                    string lcFileDestino = System.IO.Path.Combine(lcPathDestino, loInfo.Name);
                     if (System.IO.File.Exists(lcFileDestino))
                     {
                         System.IO.File.Delete(lcFileDestino);
