@@ -35,7 +35,7 @@ namespace gardenix.imexasi.Negocio.Clases
                         {
                             loNumFacturas = _NumFacturasVentas;
                             loNumFacturasImportadas = _NumFacturasVentasImportadas;
-                            if (!string.IsNullOrEmpty(toLinea._Factura) && (toLinea._Factura != "0"))
+                            if (!string.IsNullOrEmpty(toLinea._Factura.Trim()) && (toLinea._Factura.Trim() != "0"))
                             {
                                 // The series is padded to two characters and the number is
                                 // left-padded to fill the rest of the field when series are in
@@ -104,8 +104,8 @@ namespace gardenix.imexasi.Negocio.Clases
                             // fails, and it may replace the number shown in the message.
                             bool llExiste = loNumFacturas.Contains(lcNumFactura) ||
                                 ValidarFacturaDocumentoExistenteVenta(toLinea, toAsientoFactura, loNumFacturas, lcNumFactura, ref lcNumeroFacturaParaMensaje);
-                            // This call runs every time and can set llExiste either way, so it has
-                            // the last word on whether the invoice already exists.
+                            // This call runs every time and can only set llExiste to true, never
+                            // clear a match already found.
                             bool llEsFacturaExterna = ValidarFacturaExternaVenta(toLinea, toAsientoFactura, loNumFacturas, lcNumFactura, ref llExiste, ref lcNumeroFacturaParaMensaje);
 
                             if (llExiste)
@@ -192,8 +192,11 @@ namespace gardenix.imexasi.Negocio.Clases
                     // Same re-keying as for documents: the first character is padded to a two-wide
                     // series before looking the number up in the existing sales invoices.
                     string lcNumeroFacturaTmp = tcNumFactura.Trim().Substring(0, 1).PadRight(2) + tcNumFactura.Trim().Substring(1);
-                    tlExiste = toNumFacturas.Contains(lcNumeroFacturaTmp);
-                    if (tlExiste) tcNumFacturaTmp = lcNumeroFacturaTmp;
+                    if (!tlExiste && toNumFacturas.Contains(lcNumeroFacturaTmp))
+                    {
+                        tlExiste = true;
+                        tcNumFacturaTmp = lcNumeroFacturaTmp;
+                    }
                 }
                 return llEsFacturaExterna;                    
 
