@@ -181,11 +181,11 @@ namespace gardenix.imexasi.Negocio.Clases
 
         private Boolean CuentaEquivalenteAsientoEsLineaImporteRecargo(ILineaAsiento toLineaAsiento, decimal tnImpRecargoAbs)
         {
-            // Worked example: base 100 and surcharge amount 5.2 give a computed percentage near
-            // 5.2, whose difference from 5.2 is under the 0.3 tolerance, so the line counts as the
-            // surcharge line for that base. The tolerance absorbs rounding in the imported
-            // amounts.
-            return Math.Abs(brinoria.functions.FUNCTIONS._Calcular_Importe_TPC(Math.Abs(toLineaAsiento._BaseImporte), tnImpRecargoAbs, "") - tnImpRecargoAbs) < 0.3M;
+            // Worked example: base 100 at a surcharge rate of 5.2 gives a computed amount near
+            // 5.2, whose difference from a surcharge amount of 5.2 is under the 0.3 tolerance, so
+            // the line counts as the surcharge line for that base. The tolerance absorbs rounding
+            // in the imported amounts.
+            return Math.Abs(brinoria.functions.FUNCTIONS._Calcular_Importe_TPC(Math.Abs(toLineaAsiento._BaseImporte), toLineaAsiento._PorcenRec, "") - tnImpRecargoAbs) < 0.3M;
         }
 
         private void CuentasAsientos()
@@ -201,7 +201,7 @@ namespace gardenix.imexasi.Negocio.Clases
                           {
                               _Codigo = agrucuentaAsiento.Key._Cuenta,
                               _Nombre = agrucuentaAsiento.Max(max => string.IsNullOrWhiteSpace(max._ContraPartidaIVA) ? max._TerNomUnif : ""),
-                              _CIF = agrucuentaAsiento.Max(max => string.IsNullOrWhiteSpace(max._TerNifUnif) ? max._TerNifUnif : ""),
+                              _CIF = agrucuentaAsiento.Max(max => !string.IsNullOrWhiteSpace(max._TerNifUnif) ? max._TerNifUnif : ""),
                               _PorcenIVA = agrucuentaAsiento.Max(max => max._ClaveIRPF == "0" || max._ClaveIRPF == "00" || string.IsNullOrWhiteSpace(max._ClaveIRPF) ? max._PorcenIVA : 0),
                               _PorcenRec = agrucuentaAsiento.Max(max => max._PorcenRec),
                               _TipoIVA = agrucuentaAsiento.Max(max => max._TipoIVA),
