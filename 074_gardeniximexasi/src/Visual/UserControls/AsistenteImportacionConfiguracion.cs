@@ -196,12 +196,27 @@ public partial class AsistenteImportacionConfiguracion : UserControl
 		_oImportacionConfig._AsignarCuentasPlanesAnaliticos = (AsignarCuentasPlanesAnaliticos)selectedIndex;
 	}
 
+	private void QuitarBindingsAntiguos(Control oControl)
+	{
+		if (oControl.DataBindings.Count > 0 && !ReferenceEquals(oControl.DataBindings[0].DataSource, _oImportacionConfig))
+		{
+			oControl.DataBindings.Clear();
+		}
+	}
+
 	/// <summary>
 	/// Safe to call again: existing bindings are refreshed from _ImportacionConfig rather than
 	/// added twice.
 	/// </summary>
 	public void _Binding()
 	{
+		QuitarBindingsAntiguos(chkCrearPrevisiones);
+		QuitarBindingsAntiguos(chkImportarPosterior);
+		QuitarBindingsAntiguos(chkMarcarCobradasPagadas);
+		QuitarBindingsAntiguos(chkAsignarPlanes);
+		QuitarBindingsAntiguos(txtDivisaAsientos);
+		QuitarBindingsAntiguos(txtSerieDefecto);
+		QuitarBindingsAntiguos(txtSerieRectiDefecto);
 		if (chkCrearPrevisiones.DataBindings.Count > 0)
 		{
 			chkCrearPrevisiones.DataBindings[0].ReadValue();
