@@ -69,7 +69,8 @@ namespace gardenix.imexasi.Visual.UserControls
                 if (_oImportaXDiario != value)
                 {
                     _oImportaXDiario = value;
-                    ConfigurarGridPrincipal();
+                    if (_oImportaXDiario != null) ConfigurarGridPrincipal();
+                    else this.gridAsientos.DataSource = null;
                     ConfigurarLabelRegistros();
                 }
             }
@@ -145,7 +146,7 @@ namespace gardenix.imexasi.Visual.UserControls
 
         /// <summary>
         /// Requires _oImportaXDiario and its _Validacion to be non-null; the setter calls this
-        /// before any null check.
+        /// only when _oImportaXDiario is non-null.
         /// </summary>
         private void ConfigurarGridPrincipal()
         {
