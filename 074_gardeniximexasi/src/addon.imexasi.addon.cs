@@ -351,11 +351,11 @@ namespace gardenix.imexasi
         {
             DataTable ltdTemporal = new DataTable();
 
-            // An equivalence is matched by account alone, so a second source row for the same
-            // account is neither copied nor deleted.
+            // An equivalence is matched by account plus type, the same pair used for the delete.
             bool llEjecucion = DB.SQLExec("SELECT cuenta " +
                                             " FROM " + DB.SQLDatabase("imexasi", "isv_equiv") +
-                                            " WHERE cuenta = " + DB.SQLString(Convert.ToString(tdrISV_Equiv["cuenta"])), ref ltdTemporal);
+                                            " WHERE cuenta = " + DB.SQLString(Convert.ToString(tdrISV_Equiv["cuenta"])) +
+                                            " AND tipo = " + DB.SQLString(Convert.ToInt16(tdrISV_Equiv["tipo"])), ref ltdTemporal);
             bool llExiste = llEjecucion && ltdTemporal != null && ltdTemporal.Rows.Count > 0;
 
             DisposeDatatable(ltdTemporal);
@@ -382,7 +382,8 @@ namespace gardenix.imexasi
         private bool DeleteISV_Equiv(DataRow tdrISV_Equiv)
         {
             bool llEjecucion = DB.SQLExec("DELETE FROM " + DB.SQLDatabase("comunes", "isv_equiv") +
-                                         " WHERE cuenta = " + DB.SQLString(Convert.ToString(tdrISV_Equiv["cuenta"])));
+                                         " WHERE cuenta = " + DB.SQLString(Convert.ToString(tdrISV_Equiv["cuenta"])) +
+                                         " AND tipo = " + DB.SQLString(Convert.ToInt16(tdrISV_Equiv["tipo"])));
             return llEjecucion;
         }
 
