@@ -268,6 +268,7 @@ namespace brinoria.db
             }
             catch (Exception ex)
             {
+                _ExecuteReaderAsyncAwaitTerminado = true;
                 // A cancel from the panel surfaces as an exception. It is reported as a user
                 // cancel and _Error_Message stays empty.
                 if(avisadoConDialogoPorTimeOutConsulta && loMensajePopUp._QueryCanceladaPorUsuario)
@@ -282,6 +283,11 @@ namespace brinoria.db
                 }
                 else
                 {
+                    if (avisadoConDialogoPorTimeOutConsulta && !loMensajePopUp.IsDisposed)
+                    {
+                        loMensajePopUp.Close();
+                        loMensajePopUp.Dispose();
+                    }
                     _Error_Message = ex.Message;
                 }
             }
