@@ -311,8 +311,7 @@ namespace brinoria.db
 
         /// <summary>
         /// Switches to the common connection, makes sure the log table exists in the named database
-        /// and creates it if missing; the previous connection is restored only on the creation
-        /// path, as both early returns leave the common connection active.
+        /// and creates it if missing; the previous connection is restored before every return.
         /// </summary>
         private bool Comprobar_Log_Table()
         {
@@ -328,7 +327,10 @@ namespace brinoria.db
 
 			string lAliasBD ="";
 			if (!DB._oAliasDB.TryGetValue(_DataBase.Trim(), out lAliasBD))
+			{
+				DB.SQLChangeConnection(lcAliasActual, false);
 				return false;			// No s'ha trobat la BBDD a la llista de BBDDs connectades -> Exit
+			}
 
 			string lcDB = "";
 			// Strips the first character and the last six from the alias to get the bare database
@@ -338,7 +340,10 @@ namespace brinoria.db
 			string lcTable= _Table.Trim();
             bool lExisteTabla = DB.SQLExisteTabla(lcTable, lcDB);
             if (lExisteTabla) 
+            {
+                DB.SQLChangeConnection(lcAliasActual, false);
                 return true;			// Ja existeix la table de LOG a la BBDD -> exit
+            }
 
 
 			// Brackets in the table name are doubled so that it stays a single quoted identifier.
