@@ -936,8 +936,16 @@ namespace brinoria.db
             // For COMUNES and GESTION, the list of tables whose data is kept comes from tabsys in
             // the source COMUNES database, filtered by basedatos. For addons it comes from tabsys
             // in the source addon database, unfiltered.
-            DB.SQLExec("select tabla from " + DB.SQLDatabaseReal((tcTipoBd == "COMUNES" || tcTipoBd == "GESTION") ? _DbComunesGrOrigen : tcBdAddonOri, "tabsys") +
-                " " + ((tcTipoBd == "COMUNES" || tcTipoBd == "GESTION") ? "where basedatos='" + tcTipoBd + "'" : ""), ref ldtTablasDatosCopyModulos, 0, false);
+            if (!DB.SQLExec("select tabla from " + DB.SQLDatabaseReal((tcTipoBd == "COMUNES" || tcTipoBd == "GESTION") ? _DbComunesGrOrigen : tcBdAddonOri, "tabsys") +
+                " " + ((tcTipoBd == "COMUNES" || tcTipoBd == "GESTION") ? "where basedatos='" + tcTipoBd + "'" : ""), ref ldtTablasDatosCopyModulos, 0, false))
+            {
+                _Error_Message = "No se pudieron obtener las tablas de sistema de la base de datos de " + tcTipoBd + " " + lcBdOrigen;
+                if (_Log)
+                {
+                    Guardar_Mensaje(_Error_Message);
+                }
+                return false;
+            }
 
 
             // Names are trimmed and uppercased so the Contains check below matches regardless of
@@ -962,12 +970,20 @@ namespace brinoria.db
 
             //Obtenemos los datos de las tablas a crear
             DataTable ldtTablasCrear = new DataTable();
-            // This catch only fires if SQLExec throws. If it reports failure through a false
-            // return, that return is not checked and the loop below sees an empty table list.
+            // This catch only fires if SQLExec throws. A failure reported through a false
+            // return is handled inside the try.
             try
             {
-                DB.SQLExec("SELECT table_name as tabla " +
-                    " FROM [" + lcBdOrigen + "].INFORMATION_SCHEMA.TABLES ORDER BY table_name ", ref ldtTablasCrear);
+                if (!DB.SQLExec("SELECT table_name as tabla " +
+                    " FROM [" + lcBdOrigen + "].INFORMATION_SCHEMA.TABLES ORDER BY table_name ", ref ldtTablasCrear))
+                {
+                    _Error_Message = "No se pudieron obtener las tablas existentes en la base de datos de " + tcTipoBd + " " + lcBdOrigen;
+                    if (_Log)
+                    {
+                        Guardar_Mensaje(_Error_Message);
+                    }
+                    return false;
+                }
             }
             catch (Exception ex)
             {

@@ -561,7 +561,7 @@ namespace brinoria.db
         /// <param name="tcNombreBaseDatos">Nombre de la base de datos origen</param>
         /// <param name="tcTipoBaseDatos">Tipo de base de datos</param>
         /// <param name="tcNombreAddon">Nombre del add-on</param>
-        /// <returns>Retorna verdadero</returns>
+        /// <returns>Retorna verdadero, o falso si no se pudieron leer las tablas de sistema</returns>
         private static Boolean AjustarDatos_Bd(string tcNombreBaseDatos, string tcTipoBaseDatos, string tcNombreAddon = "")
         {
             string lcTabla = "";
@@ -574,7 +574,13 @@ namespace brinoria.db
             DataTable dtt2 = new DataTable();
             // For COMUNES and GESTION, the system table list comes from the new common database's
             // tabsys, filtered by basedatos. An add-on uses its own tabsys without a filter.
-            DB.SQLExec("select tabla from " + DB.SQLDatabaseReal((tcTipoBaseDatos == "COMUNES" || tcTipoBaseDatos == "GESTION") ? _DbComunesGrNuevo : tcNombreBaseDatos, "tabsys") + " " + ((tcTipoBaseDatos == "COMUNES" || tcTipoBaseDatos == "GESTION")?"where basedatos='" + tcTipoBaseDatos + "'":""), ref dtt2 );
+            if (!DB.SQLExec("select tabla from " + DB.SQLDatabaseReal((tcTipoBaseDatos == "COMUNES" || tcTipoBaseDatos == "GESTION") ? _DbComunesGrNuevo : tcNombreBaseDatos, "tabsys") + " " + ((tcTipoBaseDatos == "COMUNES" || tcTipoBaseDatos == "GESTION")?"where basedatos='" + tcTipoBaseDatos + "'":""), ref dtt2 ))
+            {
+                _Error_Message = "No se pudieron obtener las tablas de sistema de la base de datos de " + tcTipoBaseDatos + " " + tcNombreBaseDatos;
+                if (_Log)
+                    Guardar_Mensaje(_Error_Message);
+                return false;
+            }
             // Names are trimmed and uppercased, so the Contains checks below ignore padding and
             // case.
             List<string> tablasSys = dtt2.AsEnumerable().Select(x => x[0].ToString().Trim().ToUpper()).ToList();
