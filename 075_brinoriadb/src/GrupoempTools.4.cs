@@ -129,7 +129,7 @@ namespace brinoria.db
                         // characters in all. For example, a length of 4 gives '0001', the same
                         // code the VENDEDOR branch inserts.
                         DB.SQLExec("INSERT INTO " + DB.SQLDatabaseReal(tcNombreBaseDatos, "CODIGOS") +
-                            " (EMPRESA,PAIS,VENDEDOR,MODOTRANS,NA1,NA2,REGESTAT,RUTAIDEP) VALUES ('" + _EmpresaGrNuevo + "','" +
+                            " (EMPRESA,PAIS,VENDEDOR,MODOTRANS,NAT1,NAT2,REGESTAT,RUTAIDEP) VALUES ('" + _EmpresaGrNuevo + "','" +
                                                         "034" + "','" + new string('0', _LenVendedor - 1) + "1', '" + "3" + "',9" + ", 1" + ", 1" + "," + DB.SQLString(lcRutaIdep) + ")");
                         // This break leaves the switch, so a row that was just inserted skips the
                         // update below.
@@ -140,7 +140,7 @@ namespace brinoria.db
                     // are, because they may refer to kept records.
                     if (!_ConservarClientes)
                     {
-                        // This writes NAT1 and NAT2, while the insert above writes NA1 and NA2.
+                        // This writes NAT1 and NAT2, the same columns as the insert above.
                         lcExec = "UPDATE " + DB.SQLDatabaseReal(tcNombreBaseDatos, "CODIGOS") +
                             " SET VENDEDOR='" + new string('0', _LenVendedor - 1) + "1', MODOTRANS = '3', NAT1 = 9, NAT2 = 1, REGESTAT = 1, RUTAIDEP = " + DB.SQLString(lcRutaIdep) + "WHERE EMPRESA='" + _EmpresaGrNuevo + "'";
                         DB.SQLExec(lcExec);
