@@ -25,7 +25,7 @@ namespace brinoria.db
             // *************************************
 
             lcComando = (_ConservarClientes ?
-                    "DELETE FROM " + DB.SQLDatabaseReal(_DbEjerGrNuevo, "CUENTAS") + " WHERE LEFT(CODIGO,3) != '" + _PrefijoCli3 + "'"
+                    "DELETE FROM " + DB.SQLDatabaseReal(_DbEjerGrNuevo, "CUENTAS") + " WHERE LEFT(CODIGO,3) != '" + _PrefijoCli3 + "' AND LEFT(CODIGO,3) != '" + _PrefijoDeudor3 + "'"
                     :
                     "TRUNCATE TABLE " + DB.SQLDatabaseReal(_DbEjerGrNuevo, "CUENTAS")
                 );
