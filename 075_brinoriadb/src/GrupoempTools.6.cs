@@ -53,6 +53,7 @@ namespace brinoria.db
                 {
                     Guardar_Mensaje(_Error_Message);
                 }
+                return false;
             }
             else
             {
