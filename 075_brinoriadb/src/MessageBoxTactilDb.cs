@@ -323,7 +323,7 @@ namespace brinoria.db
         {
             List<Button> buttons = new List<Button>();
 
-            foreach (Control _control in this.Controls)
+            foreach (Control _control in this.flowBotones.Controls)
             {
                 if (_control is Button)
                 {
@@ -335,7 +335,7 @@ namespace brinoria.db
             // from Controls while enumerating it would throw.
             foreach (Button _control in buttons)
             {
-                this.Controls.Remove(_control);
+                this.flowBotones.Controls.Remove(_control);
             }
         }
 
@@ -429,6 +429,12 @@ namespace brinoria.db
             if (_ButtonClick != null)
             {
                 _ButtonClick(sender, e);
+            }
+
+            // A non-modal form is not closed by a button's DialogResult, so it is closed here.
+            if (this.MostrarModal == false)
+            {
+                this.Close();
             }
         }
 
