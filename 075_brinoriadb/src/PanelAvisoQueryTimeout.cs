@@ -242,6 +242,7 @@ namespace brinoria.db
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            programarTimer();
         }
 
         /// <summary>
