@@ -42,10 +42,11 @@ namespace brinoria.db
             ObjectCache cache = MemoryCache.Default;
             // A cached null is treated as a miss, so a loader that returns null runs again on
             // every call; a stored value of another type makes this cast throw.
-            T oFromCache = (T)cache[tcNomItem];
+            object oCached = cache[tcNomItem];
+            T oFromCache = oCached == null ? default(T) : (T)oCached;
 
             // Si no se ha encontrado el objeto en la caché
-            if (oFromCache == null)
+            if (oCached == null)
             {
                 // Políticas de cache
                 var cacheItemPolicy = new CacheItemPolicy
@@ -58,8 +59,11 @@ namespace brinoria.db
                 oFromCache = toFuncionObtencionDatos();
 
                 // Insertando objeto en caché
-                cache.Set(tcNomItem, oFromCache, cacheItemPolicy);
-                InsercionesEnCache++;
+                if (oFromCache != null)
+                {
+                    cache.Set(tcNomItem, oFromCache, cacheItemPolicy);
+                    InsercionesEnCache++;
+                }
             }
             else
             {
