@@ -226,7 +226,10 @@ namespace brinoria.db
 
             //Bases de datos de Ejercicios
             // 50% para archivos de ejercicios	
-            RestaurarEjercicios(lcComunesGrupo);
+            if (!RestaurarEjercicios(lcComunesGrupo))
+            {
+                return false;
+            }
 
 
 
