@@ -358,6 +358,7 @@ namespace brinoria.db
 			if (_oRowsLocate.Count() > 0)
 			{
 				_dtRow = _oRowsLocate[0];
+				_nRowLocate = 0;
 				lrBool = true;
 			}
 			return lrBool;
@@ -368,7 +369,7 @@ namespace brinoria.db
 			bool lrBool = false;
 			if (_nRowLocate < _oRowsLocate.Count() - 1)
 			{
-				_dtRow = _oRowsLocate[_nRowLocate++];
+				_dtRow = _oRowsLocate[++_nRowLocate];
 				lrBool = true;
 			}
 			return lrBool;
@@ -617,7 +618,7 @@ namespace brinoria.db
 				foreach (DataRow lrSchema in _Schema.Rows)
 				{
 					Object luValue = lrSchema["COLUMN_DEFAULT"];
-					if (luValue != null)
+					if (luValue != null && luValue != DBNull.Value)
 					{
 						Object luValorDefaultAsignar = DBNull.Value;
 						// Conversión de los tipos
@@ -663,7 +664,7 @@ namespace brinoria.db
 							{
 								luValorDefaultAsignar = DateTime.Now.ToString();
 							}
-							else
+							else if (newRow.Table.Columns[lrSchema["COLUMN_NAME"].ToString()].DataType == typeof(string))
 							{
 								luValorDefaultAsignar = "";
 							}
@@ -819,10 +820,7 @@ namespace brinoria.db
 			}
 
 			//Select first record in table.
-			if (_DataTable.Rows.Count > 0)
-			{
-				_dtRow = _DataTable.Rows[0];
-			}
+			_dtRow = _FirstNotDeleted();
 
 			return lbAny;
 		}
@@ -837,10 +835,12 @@ namespace brinoria.db
 			}
 
 			bool lbAny = false;
-			_DataTable.AcceptChanges();
-			foreach (DataRow row in _DataTable.Rows)
+			foreach (DataRow row in _DataTable.Rows.Cast<DataRow>().ToArray())
 			{
-				row.Delete();
+				if (row.RowState != DataRowState.Deleted)
+				{
+					row.Delete();
+				}
 			}
 
 			//Select first record in table.
@@ -876,7 +876,7 @@ namespace brinoria.db
 
 			if (_CountForNotDeleted() > 0)
 			{
-				_dtRow = _DataTable.Rows[0];
+				_dtRow = _FirstNotDeleted();
 			}
 			else
 			{
@@ -986,7 +986,7 @@ namespace brinoria.db
 			bool llUpdateCorrecto = true;
 
 			string sql = "";
-			foreach (DataRow lrRow in _DataTable.Rows)
+			foreach (DataRow lrRow in _DataTable.Rows.Cast<DataRow>().ToArray())
 			{
 				switch (lrRow.RowState)
 				{
@@ -1012,6 +1012,7 @@ namespace brinoria.db
 						return false;
 					}
 					sql = string.Empty;
+					lrRow.AcceptChanges();
 				}
 			}
 			_DataTable.AcceptChanges();
@@ -1034,6 +1035,7 @@ namespace brinoria.db
 			try
 			{
 				_DataTable = _dtConsulta.Copy();
+				_dtRow = _DataTable.Rows.Count > 0 ? _DataTable.Rows[0] : null;
 			}
 			catch (Exception error)
 			{
@@ -1063,6 +1065,11 @@ namespace brinoria.db
 		}
 
 		#region Métodos Privados
+		private DataRow _FirstNotDeleted()
+		{
+			return _DataTable.Rows.Cast<DataRow>().FirstOrDefault(r => r.RowState != DataRowState.Deleted);
+		}
+
 		private string _SqlInsert(DataRow toRow)
 		{
 			if (_DataTable == null|| _Schema==null)
@@ -1110,9 +1117,9 @@ namespace brinoria.db
 
 			foreach (string lcClave in _lstClaves)
 			{
-				lcClaves[lni] = toRow[lcClave];
+				lcClaves[lni] = toRow[lcClave, DataRowVersion.Original];
 				lni++;
-				lcAnd = lcAnd + lcUnion + lcClave + " = " + DB.SQLString(toRow[lcClave]);
+				lcAnd = lcAnd + lcUnion + lcClave + " = " + DB.SQLString(toRow[lcClave, DataRowVersion.Original]);
 				lcUnion = " And ";
 			}
 			// Se obtiene la fila para poder comparar los datos nuevos con los antiguos
@@ -1132,7 +1139,7 @@ namespace brinoria.db
 					bool llAdd = true;
 					if (lrRowOrigen != null)
 					{
-						llAdd = !object.Equals(lrRowOrigen[row.ColumnName], toRow[row.ColumnName]);
+						llAdd = !object.Equals(toRow[row.ColumnName, DataRowVersion.Original], toRow[row.ColumnName]);
 					}
 					if (llAdd)
 					{
