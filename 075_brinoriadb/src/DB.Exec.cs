@@ -529,12 +529,15 @@ namespace brinoria.db
         /// <summary>La conexión del modo persistente, abierta la primera vez como la abre ConsultaPersistente; no se cierra aquí.</summary>
         internal static SqlConnection _ConexionPersistente()
         {
-            if (_oPersistConnection == null)
+            lock (ConsultaPersistente._oBloqueoPersistente)
             {
-                _oPersistConnection = new SqlConnection(Conexion);
-                _SQLOpen(_oPersistConnection, 0);
+                if (_oPersistConnection == null)
+                {
+                    _oPersistConnection = new SqlConnection(Conexion);
+                    _SQLOpen(_oPersistConnection, 0);
+                }
+                return _oPersistConnection;
             }
-            return _oPersistConnection;
         }
 
         private static int _Ejecutar(SqlCommand toCmd, List<QueryParams> toParams)
@@ -637,7 +640,7 @@ namespace brinoria.db
                     {
                         loCmd.CommandTimeout = 1800;
                         _AñadirParametros(loCmd, toParams);
-                        loDa.Fill(dtTabla);
+                        loDa.Fill(0, Math.Max(tnNumeroRegistros, 0), dtTabla);
                     }
                 }
                 finally

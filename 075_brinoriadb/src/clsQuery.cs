@@ -35,8 +35,17 @@ namespace brinoria.db
             this._query = tcSql;
             this._numeroRegistros = tnNumeroRegistros;
             this._noResetDataTable = tlNoResetDataTable;
+            int nFilasPrevias = dtTabla != null ? dtTabla.Rows.Count : 0;
 
-            return this.EjecucionEspecificaPorTipoDeQuery(ref dtTabla);
+            bool lResultado = this.EjecucionEspecificaPorTipoDeQuery(ref dtTabla);
+            if (this._numeroRegistros > 0 && dtTabla != null)
+            {
+                while (dtTabla.Rows.Count > nFilasPrevias + this._numeroRegistros)
+                {
+                    dtTabla.Rows.RemoveAt(dtTabla.Rows.Count - 1);
+                }
+            }
+            return lResultado;
 
         }
         public void ComprobarSiHayModificacionDeDatos(string tcQuery)
@@ -93,6 +102,7 @@ namespace brinoria.db
     }
     public class ConsultaPersistente : ConsultaSql
     {
+        internal static readonly object _oBloqueoPersistente = new object();
         public ConsultaPersistente() : base(eTipoQuery.Persistente) { }
         /// <summary>
         /// The connection is opened once and then shared by every later query of this kind, and it
@@ -100,6 +110,8 @@ namespace brinoria.db
         /// </summary>
         protected override bool EjecucionEspecificaPorTipoDeQuery(ref System.Data.DataTable dtTabla)
         {
+            lock (_oBloqueoPersistente)
+            {
             if (DB._oPersistConnection == null)
             {
                 DB._oPersistConnection = new System.Data.SqlClient.SqlConnection(DB.Conexion);
@@ -109,6 +121,7 @@ namespace brinoria.db
 
             daConsulta.SelectCommand.CommandTimeout = 1800;
             this.daConsulta.Fill(dtTabla);
+            }
             return true;
         }
     }
