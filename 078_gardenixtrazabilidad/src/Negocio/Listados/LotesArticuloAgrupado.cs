@@ -79,8 +79,8 @@ namespace gardenix.trazabilidad.Negocio.Listados
 			int _nConStockStock0Todos = this._Opcion_Entero("nConStockStock0Todos", 0);
 
 			this._dtDades = null;
-			// The filter text is appended to, not reset, so calling this method twice on the same
-			// instance repeats each condition.
+			this._cFiltro = string.Empty;
+			// The filter text is rebuilt from empty on each call.
 			this._cFiltro += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Articulo, "lt", "articulo");
 			this._cFiltro += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Almacen, "lt", "almacen");
 			this._cFiltro += this._Filtro_Fecha(this._Filtros, _Tipo_Filtro_Fecha.Fecha, "lt", "fecha");

@@ -77,8 +77,9 @@ namespace gardenix.trazabilidad.Negocio.Listados
             // movement.
             int _nConStockStock0Todos = this._Opcion_Entero("nConStockStock0Todos", 0);
             this._dtDades = null;
+            this._cFiltro = string.Empty;
             // Unlike the grouped report, this one can also filter by lot, size and colour. The
-            // filter text is appended to, so a second call repeats each condition.
+            // filter text is rebuilt from empty on each call.
             this._cFiltro += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Articulo, "lt", "articulo");
             this._cFiltro += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Lote, "lt", "lote");
             this._cFiltro += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Talla, "lt", "talla");
