@@ -210,23 +210,25 @@ namespace gardenix.trazabilidad.Negocio.Listados
             string lcWhereJoin = string.Empty;
             string lcWhereJoinDiv = string.Empty;
 
+            string lcLotesLinea = " / (SELECT COUNT(*) FROM " + DB.SQLDatabase("LOTES", "LTALBCO") + " lb WHERE lb.periodo = lt.periodo AND lb.empresa = d.empresa AND lb.numero = d.numero AND lb.proveedor = d.proveedor AND lb.linia = d.linia)";
+
             List<string> lcWhereJoinCajasEighthly = new List<string>();
-            // In the boxes branch the whole line's boxes are priced on every batch row of that
-            // line, so a line split into several batches repeats that amount on each row.
+            // In the boxes branch the whole line's boxes are priced and shared equally among the
+            // batch rows of that line, so the rows of a split line add up to the line amount.
             lcWhereJoinCajasEighthly.Add("(a.tipo_PVP=2 OR a.tipo_PVP=3) AND d.cajas!=0"); //albaranado unidades cajas
             lcWhereJoinCajasEighthly.Add(DB.SQLIif("lt.peso<>0", "lt.peso", "lt.unidades") + @" * (d.precio*(1-(d.dto1/100))*(1-(d.dto2/100)))");
             // Amount per batch row: when the item's price type is 2 or 3 and the line has boxes,
-            // it is boxes × price after both discounts; otherwise the batch weight is used when
+            // it is boxes × price after both discounts, split over the line's batch rows; otherwise the batch weight is used when
             // non-zero, else the batch units. Example: weight 2.5, price 10, dto1 10, dto2 5 gives
             // 2.5 × 10 × 0.9 × 0.95 = 21.375.
-            lcWhereJoin = DB.SQLIif(lcWhereJoinCajasEighthly[0], "d.cajas*d.precio*(1-(d.dto1/100))*(1-(d.dto2/100))", lcWhereJoinCajasEighthly[1]);
+            lcWhereJoin = DB.SQLIif(lcWhereJoinCajasEighthly[0], "d.cajas*d.precio*(1-(d.dto1/100))*(1-(d.dto2/100))" + lcLotesLinea, lcWhereJoinCajasEighthly[1]);
 
             List<string> lcWhereJoinCajasDiv = new List<string>();
             lcWhereJoinCajasDiv.Add("(a.tipo_PVP=2 OR a.tipo_PVP=3) AND d.cajas!=0"); //albaranado unidades cajas
             lcWhereJoinCajasDiv.Add(DB.SQLIif("lt.peso<>0", "lt.peso", "lt.unidades") + @" * (d.preciodiv*(1-(d.dto1/100))*(1-(d.dto2/100))) ");
             // Same rule as the base amount but on the line's foreign-currency price, so both
             // amounts use the same quantity choice.
-            lcWhereJoinDiv = DB.SQLIif(lcWhereJoinCajasDiv[0], "d.cajas*d.preciodiv*(1-(d.dto1/100))*(1-(d.dto2/100))", lcWhereJoinCajasDiv[1]);
+            lcWhereJoinDiv = DB.SQLIif(lcWhereJoinCajasDiv[0], "d.cajas*d.preciodiv*(1-(d.dto1/100))*(1-(d.dto2/100))" + lcLotesLinea, lcWhereJoinCajasDiv[1]);
 
             // Rows come from delivery-note headers joined to their lines, to the batch records of
             // the current period (wc_any) matched by company, number, supplier and line, and to
