@@ -80,7 +80,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                                        From #CURSINMOV
                                  WHERE RTRIM(LTRIM(artlot)) = ''
                                    AND unidades <> 0
-                                 GROUP BY empresa, almacen, linia, fecha, documento
+                                 GROUP BY empresa, numero, letra, almacen, linia, fecha, documento
 
                               SELECT empresa, numero, letra, linia, MAX(articulo) AS articulo, MAX(nombre_articulo) AS nombre_articulo, MAX(almacen) AS almacen, 
                                     MAX(fecha) AS fecha, MAX(cuenta) AS cuenta, MAX(talla) AS talla, MAX(color) AS color, MAX(unidades) AS unidades, SUM(unilot) AS unilot, 
@@ -125,16 +125,17 @@ namespace gardenix.trazabilidad.Negocio.Listados
           LEFT JOIN (SELECT *
                        FROM #CURLIN) c ON a.empresa = c.empresa
                                       AND a.numero = c.numero
-                                      AND a.letra = c.letra;
+                                      AND a.letra = c.letra
+                                      AND a.linia = c.linia;
 
               SELECT * FROM #CURLINFINAL2");
 
-            // The first result set is renamed to the listing name passed in, so the report layout
+            // The computed result set is renamed to the listing name passed in, so the report layout
             // can find its data under that name.
-            ds.Tables[0].TableName = nombreListado;
+            ds.Tables[1].TableName = nombreListado;
             // TablaDatos is the table the base listing shows and filters. It holds the same rows
             // returned in the DataSet.
-            TablaDatos = ds.Tables[0];
+            TablaDatos = ds.Tables[1];
             return ds;
         }
     }
