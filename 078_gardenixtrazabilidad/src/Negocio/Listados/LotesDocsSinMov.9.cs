@@ -49,7 +49,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                         "AND unidades >= 0  " +
                         "AND clase_linea IN ('0', '1', '98', '') " +
                         "AND cantidad_lote_art NOT IN ('0')" +
-                        "AND unidades > 0 AND unilot = 0 " +
+                        "AND unidades > 0 " +
                         "ORDER BY empresa, numero, linia";      
 
 
