@@ -453,6 +453,8 @@ namespace gardenix.trazabilidad.Negocio.Listados
 				}
 
 				// Valors negatius.
+				lnUnidades = decimal.Zero;
+				lnPeso = decimal.Zero;
 				lcWhere = " unidades < 0 ";
 				ldrSelect = tdtCursor.Select(lcWhere);
 				if (ldrSelect.Count() > 0)
@@ -560,6 +562,8 @@ namespace gardenix.trazabilidad.Negocio.Listados
 				_dtDades.Rows.Add(ldrCursor);
 
 				// Valors negatius.
+				lnUnidades = decimal.Zero;
+				lnPeso = decimal.Zero;
 				lcWhere = " unidades < 0 ";
 				ldrSelect = tdtCursor.Select(lcWhere);
 				if (ldrSelect.Count() > 0)
