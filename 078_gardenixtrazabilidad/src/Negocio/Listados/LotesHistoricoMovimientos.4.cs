@@ -213,14 +213,14 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 .Union(
 
                  tdtProducE1.AsEnumerable()
-                 .Where(b => b.Field<string>("comlot").Trim()!="")
-                 .Where(b => b.Field<decimal>("comuni")!=0)
+                 .Where(b => b.Field<string>("comlot2").Trim()!="")
+                 .Where(b => b.Field<decimal>("comuni2")!=0)
                  .Select(b => new
                  {
-                     pk1 = b.Field<string>("componente"),
-                     fk1 = b.Field<string>("comtalla"),
-                     fk2 = b.Field<string>("comcolor"),
-                     pk2 = b.Field<string>("comlot"),
+                     pk1 = b.Field<string>("componente2"),
+                     fk1 = b.Field<string>("comtalla2"),
+                     fk2 = b.Field<string>("comcolor2"),
+                     pk2 = b.Field<string>("comlot2"),
                      field3 = "V" // from table 'b'
                  })
                 );
@@ -241,13 +241,13 @@ namespace gardenix.trazabilidad.Negocio.Listados
                    .Union(
 
                     tdtProducS1.AsEnumerable()
-                    .Where(b => b.Field<string>("comlot").Trim() != "")
+                    .Where(b => b.Field<string>("comlot2").Trim() != "")
                     .Select(b => new
                     {
-                        pk1 = b.Field<string>("componente"),
-                        fk1 = b.Field<string>("comtalla"),
-                        fk2 = b.Field<string>("comcolor"),
-                        pk2 = b.Field<string>("comlot"),
+                        pk1 = b.Field<string>("componente2"),
+                        fk1 = b.Field<string>("comtalla2"),
+                        fk2 = b.Field<string>("comcolor2"),
+                        pk2 = b.Field<string>("comlot2"),
                         field3 = "V" // from table 'b'
                     })
                    );
