@@ -306,19 +306,19 @@ namespace gardenix.trazabilidad.Negocio.Listados
             string lcPrecioDivisa = string.Empty;
             if (_AplicarIVAIncluido)
             {
-                // For items priced per box (tipo_PVP=2) with boxes on the line, the lot's share of
-                // boxes is its units over units per box, times the line's boxes. For example, 12
-                // lot units, 6 per box and 2 boxes at 10 with a 10% dto1 gives (12/6)*2*10*0.9 =
-                // 36. Otherwise the price applies to the lot weight when it is non-zero, else to
+                // For items priced per box (tipo_PVP=2) with boxes on the line, the lot's boxes
+                // are its units over units per box. For example, 12 lot units, 6 per box at 10
+                // with a 10% dto1 gives (12/6)*10*0.9 = 18.
+                // Otherwise the price applies to the lot weight when it is non-zero, else to
                 // the units. A zero unicaja with non-zero boxes would divide by zero in SQL.
                 lcImporte = DB.SQLIif("a.tipo_PVP=2 AND d.cajas!=0",
-                            "(lt.unidades/a.unicaja)*d.cajas*d.precioiva*(1-(d.dto1/100))*(1-(d.dto2/100))",
+                            "(lt.unidades/a.unicaja)*d.precioiva*(1-(d.dto1/100))*(1-(d.dto2/100))",
                             $"{DB.SQLIif("lt.peso<>0", "lt.peso", "lt.unidades")} * (d.precioiva*(1-(d.dto1/100))*(1-(d.dto2/100)))");
                 lcPrecio = $" d.precioiva ";
                 // The currency amount follows the same rule as importe but uses the currency
                 // price, so both columns stay comparable line by line.
                 lcImporteDivisa = DB.SQLIif("a.tipo_PVP=2 AND d.cajas!=0",
-                                "(lt.unidades/a.unicaja)*d.cajas*d.prediviva*(1-(d.dto1/100))*(1-(d.dto2/100))",
+                                "(lt.unidades/a.unicaja)*d.prediviva*(1-(d.dto1/100))*(1-(d.dto2/100))",
                                 $"{DB.SQLIif("lt.peso<>0", "lt.peso", "lt.unidades")} * (d.prediviva*(1-(d.dto1/100))*(1-(d.dto2/100))) ");
 
                 lcPrecioDivisa = $" d.prediviva ";
@@ -328,12 +328,12 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 // Prices without VAT use the same box, weight and units rule as the VAT-included
                 // branch above; keep the two branches in step when changing the formula.
                 lcImporte = DB.SQLIif("a.tipo_PVP=2 AND d.cajas!=0",
-                            "(lt.unidades/a.unicaja)*d.cajas*d.precio*(1-(d.dto1/100))*(1-(d.dto2/100))",
+                            "(lt.unidades/a.unicaja)*d.precio*(1-(d.dto1/100))*(1-(d.dto2/100))",
                             $"{DB.SQLIif("lt.peso<>0", "lt.peso", "lt.unidades")} * (d.precio*(1-(d.dto1/100))*(1-(d.dto2/100)))");
 
                 lcPrecio = $" d.precio ";
                 lcImporteDivisa = DB.SQLIif("a.tipo_PVP=2 AND d.cajas!=0",
-                                "(lt.unidades/a.unicaja)*d.cajas*d.preciodiv*(1-(d.dto1/100))*(1-(d.dto2/100))",
+                                "(lt.unidades/a.unicaja)*d.preciodiv*(1-(d.dto1/100))*(1-(d.dto2/100))",
                                 $"{DB.SQLIif("lt.peso<>0", "lt.peso", "lt.unidades")} * (d.preciodiv*(1-(d.dto1/100))*(1-(d.dto2/100))) ");
                 
                 lcPrecioDivisa = $" d.preciodiv ";
