@@ -217,7 +217,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
         public override void _NavigateChecks(string tcKeyNavigate, DataRow[] trRowList)
         {
             // Nothing is done when the listing produced no rows.
-            if (_ResultadoOriginal.Rows.Count == 0)
+            if (_ResultadoOriginal.Rows.Count == 0 || trRowList.Length == 0)
             {
                 return;
             }
@@ -660,6 +660,10 @@ namespace gardenix.trazabilidad.Negocio.Listados
         private void logrid_Click(object sender, EventArgs e)
         {
             var grid1 = (gridViewList)_FormListadoResultados._FindControl("gridViewList1");
+            if (grid1 == null || grid1.CurrentRow == null || grid1.CurrentCell == null)
+            {
+                return;
+            }
             int fil = grid1.CurrentRow.Index;
             int col = grid1.CurrentCell.ColumnIndex;
             // A click on the checkbox column of a consignment row shows a warning and moves the
