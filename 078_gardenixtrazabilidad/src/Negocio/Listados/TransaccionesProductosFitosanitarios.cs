@@ -163,7 +163,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
                 // When the range starts on the period start, opening stock comes from the opening
                 // stock lot table. Otherwise it is rebuilt from the lot inventory up to the day
-                // before the range end.
+                // before the range start.
                 if (Convert.ToDateTime(ldPeriodoIni) == ldFechaDesde)
                 {
                     dtCurIni = inventarioInicial();
@@ -476,7 +476,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
         /// <summary>
         /// Rebuilds opening stock from lot movements between the period start and the day before
-        /// the range end, or the day before today if no end date is set. Each quantity is
+        /// the range start, or the day before today if no start date is set. Each quantity is
         /// multiplied by the article weight, with a weight of 0 treated as 1. curini holds one
         /// total row per item. The return value is the raw article list, which the caller
         /// overwrites inside the loop.
@@ -485,9 +485,9 @@ namespace gardenix.trazabilidad.Negocio.Listados
         {
             var ldFechaFinal = DateTime.Today.AddDays(-1);
 
-            // ldFechaHasta is nullable, so .Value throws if it is null; the null check guards
+            // ldFechaDesde is nullable, so .Value throws if it is null; the null check guards
             // against that.
-            if (ldFechaHasta != null) ldFechaFinal = (DateTime)ldFechaHasta.Value.AddDays(-1);
+            if (ldFechaDesde != null) ldFechaFinal = (DateTime)ldFechaDesde.Value.AddDays(-1);
             Lote oLote = new Lote();
             oLote._FiltroFechaInicial = " AND lt.fecha >= " + DB.SQLString(ldPeriodoIni.ToString());
             oLote._FiltroFechaFinal = " AND lt.fecha <= " + DB.SQLString(ldFechaFinal.ToString());
