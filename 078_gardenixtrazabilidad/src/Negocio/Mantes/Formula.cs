@@ -265,9 +265,9 @@ namespace gardenix.trazabilidad.Negocio.Mantes
             if (!string.IsNullOrWhiteSpace(tcCodigo))
             {
 
-                // The existence check runs on the code as typed, before the company prefix is
-                // added.
-                bool existeArticulo = ewMante._ExisteRegistro<brinoria.articulo.Articulo>(tcCodigo);
+                // The existence check runs on the article part of the code, without any company
+                // prefix.
+                bool existeArticulo = ewMante._ExisteRegistro<brinoria.articulo.Articulo>(tcCodigo.Split('|').Last().Trim());
                 if (!existeArticulo)
                 {
                     var m = ("El código de artículo destino para crear la fórmula no existe. No se puede iniciar el proceso de copiado.");
@@ -729,9 +729,9 @@ namespace gardenix.trazabilidad.Negocio.Mantes
 
             private void AddCampoTRel(string tcCampo, string tcPropiedad, string tcTitulo, gridColumnsTypes toTipoColumna, DataGridViewAutoSizeColumnMode teModo = DataGridViewAutoSizeColumnMode.AllCells)
             {
-                var servicio = ((Formula)this._ewMantePrincipal)?._formulaDA;
+                var servicio = ((Formula)this._ewMantePrincipal)?._formulaDA ?? new DataAccess.Classes.FormulaDA();
                 // Optional columns are added only if the data source reports them in the table;
-                // with no data source they are left out.
+                // before the parent is assigned the default data source is used.
                 var existeCampo = servicio != null && servicio.ExisteCampoEnTabla(this._DataBase, this._Tabla, tcCampo);
 
                 if (existeCampo)
@@ -847,6 +847,7 @@ namespace gardenix.trazabilidad.Negocio.Mantes
                                 value = this._cArticulo;
                             }
 
+                            this._cArticulo = value;
                             this.CalcularImporte();
                         }
 
