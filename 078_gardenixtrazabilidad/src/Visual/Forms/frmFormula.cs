@@ -220,12 +220,13 @@ public class frmFormula : FormMante
                 (_BrowserTabMante == null))
             {
                 mensaje += Environment.NewLine + "¿Desea ver la fórmula duplicada? ";
-                this.DialogResult = FUNCTIONS._MessageBox(mensaje, MessageBoxButtons.YesNo,
+                bool verDuplicada = FUNCTIONS._MessageBox(mensaje, MessageBoxButtons.YesNo,
                                                           MessageBoxIcon.Question,
                                                           MessageBoxDefaultButton.Button1,
-                                                          DialogResult.Yes);
+                                                          DialogResult.Yes) == DialogResult.Yes;
             
-                if (this.DialogResult == DialogResult.Yes)
+                // The answer is kept out of the form's own result: setting that closes a modal form.
+                if (verDuplicada)
                 {
                     _Negocio._Codigo = frmduplicar.lcNewCodigo;
                     this._Show();
@@ -246,9 +247,8 @@ public class frmFormula : FormMante
                 mensaje = frmduplicar.lcMsgError;
             }
 
-            this.DialogResult = FUNCTIONS._MessageBox(mensaje, MessageBoxButtons.OK, MessageBoxIcon.Stop);
-            // Reset so the message answer does not become the form's own result and close it.
-            this.DialogResult = DialogResult.None;
+            // The answer is kept out of the form's own result: setting that closes a modal form.
+            FUNCTIONS._MessageBox(mensaje, MessageBoxButtons.OK, MessageBoxIcon.Stop);
         }
         // The handlers are detached from the dialog before it is disposed by the using
         // declaration.
