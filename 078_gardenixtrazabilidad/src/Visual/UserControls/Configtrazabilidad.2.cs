@@ -377,25 +377,25 @@ namespace gardenix.trazabilidad.Visual.UserControls
 
             // Solo permite checkear si no está en modo visualización.
             this.ewchkActivacionNecesarias.Enabled = this.ewchkActivacionProduccionMultiple.Checked && !_lReadOnly;
-            // This tests Enabled, not Checked, so the "needed" option is also cleared when the
-            // control is merely read-only with multiple production on.
-            if (!this.ewchkActivacionNecesarias.Enabled)
+            // This tests Checked, not Enabled, so the "needed" option is cleared only when
+            // multiple production is off, never merely because the control is read-only.
+            if (!this.ewchkActivacionProduccionMultiple.Checked)
             {
-                // Si no se permite checkear, aprovecho para deschecarlo ya que depende totalmente de la producción múltiple actual.
+                // Si la producción múltiple no está activa, aprovecho para deschecarlo ya que depende totalmente de la producción múltiple actual.
                 this.ewchkActivacionNecesarias.Checked = ((Empresa)_ewMante)._LotesConfig._Asignacion_Necesarias = false;
             }
 
             // Yield and planned units are mutually exclusive with multiple production. Whenever
-            // either control ends up disabled, its stored value (_Mermas, _Unidades_Previstas) is
-            // reset to false as well, even in read-only mode.
+            // multiple production is checked, their stored values (_Mermas, _Unidades_Previstas)
+            // are reset to false as well; read-only mode alone does not reset them.
             this.ewchkActivacionRendimiento.Enabled = (!this.ewchkActivacionProduccionMultiple.Checked) && !_lReadOnly;
-            if (!this.ewchkActivacionRendimiento.Enabled)
+            if (this.ewchkActivacionProduccionMultiple.Checked)
             {
                 this.ewchkActivacionRendimiento.Checked = ((Empresa)_ewMante)._LotesConfig._Mermas = false;
             }
 
             this.ewchkActivacionPrevistas.Enabled = (!this.ewchkActivacionProduccionMultiple.Checked) && !_lReadOnly;
-            if (!this.ewchkActivacionPrevistas.Enabled)
+            if (this.ewchkActivacionProduccionMultiple.Checked)
             {
                 this.ewchkActivacionPrevistas.Checked = ((Empresa)_ewMante)._LotesConfig._Unidades_Previstas = false;
             }
