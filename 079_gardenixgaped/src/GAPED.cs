@@ -396,7 +396,7 @@ namespace gardenix.gaped
 
             IDocCompraLin cLineaPedCompra = pedidocompra._FindLinea(linea);
 
-            return null;
+            return cLineaPedCompra;
         }
 
         /// <summary>
