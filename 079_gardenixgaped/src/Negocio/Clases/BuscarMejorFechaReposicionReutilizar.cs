@@ -42,7 +42,7 @@ namespace gardenix.gaped.Negocio.Clases
          sSql += string.Format(" LEFT JOIN {0} co ON co.EMPRESA = lc.EMPRESA AND co.ARTICULO = lc.ARTICULO AND lc.NUMERO = co.NUMERO AND lc.LINIA = co.LINIA ",DB.SQLDatabase("GAPED","D_PEDICOES"));
          sSql += string.Format(" INNER JOIN {0} ca ON lc.NUMERO = ca.NUMERO AND lc.PROVEEDOR = ca.PROVEEDOR AND lc.EMPRESA = ca.EMPRESA ", DB.SQLDatabase("GESTION", "C_PEDICO"));
          //se comprueban los sin imprimir , sin traspasar y sin cancelar
-         sSql += string.Format(" WHERE ca.TRASPASADO = 0 AND ca.IMPRESO = 0 AND ca.CANCELADO = 0 AND lc.UNIDADES > lc.SERVIDAS ");
+         sSql += string.Format(" WHERE ca.TRASPASADO = 0 AND ca.IMPRESO = 0 AND ca.CANCELADO = 0 AND ABS(lc.UNIDADES) > ABS(lc.SERVIDAS) ");
          //condiciones del articulo
          sSql += string.Format(" AND re.ARTICULO = {0} ", DB.SQLString(sArticulo.Trim()));
          // The sign of the requested units must match the purchase line and its pending units must
