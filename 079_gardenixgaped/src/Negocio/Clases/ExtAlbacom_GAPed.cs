@@ -69,8 +69,8 @@ namespace gardenix.gaped.Negocio.Clases
                 // Copies the new state code into the field that is stored with the sales line.
                 lxeLinPedVenta._Estado_d_pedivees = lxeLinPedVenta._Estado.CodigoEstado;
 
-                // GUARDAMOS LA LINEA DEL ALBARAN
-                ((ewDocCompraLin)toLineaAlbaran)._Save();
+                // GUARDAMOS EL PEDIDO DE VENTA
+                pedidoVenta._Save();
             }
 
             return lb_pParams;
