@@ -58,8 +58,10 @@ namespace gardenix.gaped.Negocio.Clases
                         obveVanPED obveVanPED = null;
                         _Extension_Lin_PV ext_Lin_ewPV = GAPED._GetPedVentaExtLin(ext_Lin_ewPED, ref obveVanPED);
 
-                        // These values are read before the null check on ext_Lin_ewPV, so a
-                        // missing sales line extension fails here.
+                        // Lines whose sales order or sales line extension cannot be loaded are
+                        // skipped before these values are read.
+                        if (ext_Lin_ewPV == null || obveVanPED == null)
+                            continue;
                         string empresa = obveVanPED._Empresa;
                         string serie_ped_venta = obveVanPED._Numero;
                         string letra_ped_venta = obveVanPED._Letra;
