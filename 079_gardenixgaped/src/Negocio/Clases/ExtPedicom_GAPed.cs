@@ -650,7 +650,10 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
     /// <returns></returns>
     public override bool _Print()
     {
-        base._Print();
+        if (!base._Print())
+        {
+            return false;
+        }
         //Actualizamos el estado de las líneas relacionadas del pedido de venta.
         foreach (_Extension_Lin_PC loLin in this._Lineas.ToList().Select(f => (_Extension_Lin_PC)f).ToList().Where(loLin => !String.IsNullOrEmpty(loLin._Relacion_d_pedicoes)).ToList())
         {
@@ -695,9 +698,12 @@ public class ExtPedicom_GAPed : _ExtensionDocCompraDocumento
                 if (DialogResult.OK == this._ShowInfoLineas(msg, ref ldt, listaLin))
                 {
                     this._EliminarRelacionLineaVenta(ldt);
-                    // loLinRelComp is dereferenced here even when the line had no relation. In
-                    // that case the dialog is not shown and the method returns OK.
-                    loLinRelComp._Delete(true);
+                    // A line without a relation skips the dialog, which then returns OK; a line
+                    // without an extension has nothing of its own to delete.
+                    if (loLinRelComp != null)
+                    {
+                        loLinRelComp._Delete(true);
+                    }
                 }
                 else
                 {
