@@ -44,14 +44,14 @@ namespace gardenix.gaped.Negocio.Clases
                 {
                     obveVanLinPRESUP lineaprincipal = GetPrincipalEscandallo(loLinia);
 
-                    Escandallo componente = (Escandallo)lineaprincipal._oArticulo._Escandallos._GetItem("_Componente", loLinia._Articulo, true);
+                    Escandallo componente = lineaprincipal == null ? null : (Escandallo)lineaprincipal._oArticulo._Escandallos._GetItem("_Componente", loLinia._Articulo, true);
 
                     if (componente != null)
                     {
                         //Si al multiplicar las unidades de la linea principal por las unidades del componente sobre el que estan modificando no da el 
                         //   mismo valor que las unidades que tiene el componente es xq estan modificando manualmente las unidades del componente, y 
                         //   en ese caso mostramos excepcion, y cancelamos el cambio
-                        if (((obveVanLin)lineaprincipal)._Unidades * componente._Unidades != componente._Unidades)
+                        if (((obveVanLin)lineaprincipal)._Unidades * componente._Unidades != Convert.ToDecimal(toewCampo._NewVal))
                         {
                             // The typed value is replaced with the parent units times the
                             // component units per kit before the warning is shown, so the manual
@@ -83,7 +83,7 @@ namespace gardenix.gaped.Negocio.Clases
                 // child get a line extension. Component lines, extended-definition lines and plain
                 // lines get null, so the extension's line logic does not run on them during the
                 // copy.
-                if (_bTraspasandoDocumento && (!EsPrincipalEscandallo(loLinea) || ((obveVanPRESUP)_Documento)._Lineas.Where(e => e._Escandal.Trim() == loLinea._Escandal + "LIN").Count() <= 0))
+                if (_bTraspasandoDocumento && (!EsPrincipalEscandallo(loLinea) || ((obveVanPRESUP)_Documento)._Lineas.Where(e => e._Escandal.Trim() == loLinea._Escandal.Trim() + "LIN").Count() <= 0))
                 {
                     return null;
                 }
