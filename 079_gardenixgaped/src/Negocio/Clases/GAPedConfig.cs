@@ -245,10 +245,12 @@ namespace gardenix.gaped.Negocio.Clases
 					if (dtbl != null)
 					{
 						// When no row exists a detached new row is used so the property setters
-						// still have columns to write to; _bIsNew then makes the next save insert
-						// instead of update.
+						// still have columns to write to; _bIsNew reflects whether the company's
+						// own row is missing, so the next save inserts instead of updates.
 						_oRow = dtbl.Rows.Count > 0 ? dtbl.Rows[0] : dtbl.NewRow();
-						_bIsNew = dtbl.Rows.Count == 0;
+						DataTable ldtPropia = new DataTable();
+						DB.SQLExecParams($"SELECT EMPRESA FROM {DB.SQLDatabase(this._DataBase, this._Tabla)} WHERE EMPRESA = @empresa ", ref ldtPropia, new List<DB.QueryParams> { new DB.QueryParams("@empresa", _Empresa, SqlDbType.VarChar) });
+						_bIsNew = ldtPropia != null && ldtPropia.Rows.Count == 0;
 					}
 				}
 			
