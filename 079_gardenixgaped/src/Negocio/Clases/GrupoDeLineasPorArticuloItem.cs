@@ -103,7 +103,7 @@ namespace gardenix.gaped.Negocio.Clases
             // stock exists.
             if (Seleccionar && Stock > 0)
             {
-                if (Stock >= Unidades)
+                if (Stock >= UnidaseSinServir())
                 {
                     NuevoEstado = "DI";
                     return;
