@@ -536,7 +536,7 @@ namespace gardenix.gaped.Negocio.Clases
                     " FROM " + DB.SQLDatabase("GESTION", "C_PEDICO") + " C " + " LEFT JOIN " + DB.SQLDatabase("GESTION", "D_PEDICO") + " D" + " ON C.EMPRESA = D.EMPRESA AND C.NUMERO = D.NUMERO AND C.PROVEEDOR = D.PROVEEDOR " +
                     " WHERE C.EMPRESA = " + DB.SQLString(empresa) + " and C.PROVEEDOR = " + DB.SQLString(codgioProveedor) + " " +
                     " and C.IMPRESO = 0 and C.TRASPASADO = 0 and C.CANCELADO = 0 AND C.ENTREGA <= " + DB.SQLString(fecha.GetValueOrDefault(DateTime.Today)) + " " +
-                    " AND C.ALMACEN = " + DB.SQLString(((obveVanLinPED)lineaOrigen._LineaDocumento)._Almacen) + " " +
+                    " AND C.ALMACEN = " + DB.SQLString(GetAlmacen(lineaOrigen)) + " " +
                     " AND C.OBRA = " + DB.SQLString(obra) + " " +
                     " AND C.FECHA = " + DB.SQLString(DateTime.Today) + " " +
                     " ORDER BY C.OBRA DESC, C.ENTREGA ASC, C.NUMERO DESC ",
