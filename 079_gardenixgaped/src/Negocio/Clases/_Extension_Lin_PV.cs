@@ -724,7 +724,7 @@ namespace gardenix.gaped.Negocio.Clases
         public void _AsignarUsuarioGAPedLinea()
         {
             string nombreusuariogaped = Convert.ToString(EW_GLOBAL._GetVariable("wc_usuario")) + "_GAPED";
-            DB.SQLExec("Update " + DB.SQLDatabase("GESTION", "D_PEDIVE") + " Set usuario = 'SUPERVISOR_GAPED' Where " +
+            DB.SQLExec("Update " + DB.SQLDatabase("GESTION", "D_PEDIVE") + " Set usuario = " + DB.SQLString(nombreusuariogaped) + " Where " +
                 "empresa = " + DB.SQLString(_LineaDocumento._Empresa) + " and numero = " + DB.SQLString(_LineaDocumento._Numero) +
                 " and letra = " + DB.SQLString(_LineaDocumento._Letra) + " and linia = " + DB.SQLString(_LineaDocumento._Linea));
         }
@@ -851,7 +851,7 @@ namespace gardenix.gaped.Negocio.Clases
                 // The shared snapshot is locked to keep prices just around each recalculation, so
                 // the forced unit change does not reprice the line.
                 _Extension_Lin_PV.PRECIOSLINEA._PreciosLinea._MantenerPrecios = true;
-                result = result && lineaExtendida._RecalcularEstado(true);
+                result = lineaExtendida._RecalcularEstado(true) && result;
                 _Extension_Lin_PV.PRECIOSLINEA._PreciosLinea._MantenerPrecios = false;
             }
 
