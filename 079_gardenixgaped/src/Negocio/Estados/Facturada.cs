@@ -21,8 +21,8 @@ namespace gardenix.gaped.Negocio.Estados
         }
 
         /// <summary>
-        /// Cancelling keeps this instance as the result rather than returning a new Anulada, so the
-        /// line still reports FA after a successful cancel.
+        /// Cancelling returns a new Anulada as the result, so the line reports the cancelled state
+        /// after a successful cancel.
         /// </summary>
         public override IResultadoCambioEstado _CambiarEstadoA_Anulada(_Extension_Lin_PV linea)
         {
@@ -30,7 +30,7 @@ namespace gardenix.gaped.Negocio.Estados
             {
                 Resultado = true,
                 Motivo = string.Empty,
-                ObjetoResultado = this
+                ObjetoResultado = new Anulada()
             };
         }
 
