@@ -60,6 +60,10 @@ namespace gardenix.gaped.Negocio.Estados
                 resultado.ObjetoResultado = new PedirAlProveedor();
                 unidadesDiferencia = 0;
               }
+              else
+              {
+                unidadesDiferencia += unidadesResultantes - (CajasResultantes * linea._oArticulo._Unicaja);
+              }
               unidadesResultantes = (CajasResultantes * linea._oArticulo._Unicaja);
               linea._SetCajasLinea((obveVanLinPED)linea._LineaDocumento, CajasResultantes, false);
 
