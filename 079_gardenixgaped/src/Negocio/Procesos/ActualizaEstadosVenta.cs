@@ -183,6 +183,7 @@ namespace gardenix.gaped.Negocio.Procesos
             InicializarProgreso(_dtPedidos.Rows.Count > 0 ? 99.0m / _dtPedidos.Rows.Count : 0);
             //
             ExtPediven_GAPed loPedVentaExt = null;
+            _dicLineasInsertadas.Clear();
 
             foreach (DataRow _dtRow in _dtPedidos.Rows)
             {
@@ -218,15 +219,15 @@ namespace gardenix.gaped.Negocio.Procesos
                     //
                     loPedVentaExt = (ExtPediven_GAPed)_oPedido._Addons[GAPED._NombreAddOn];
                     loPedVentaExt.LineaInsertada += LoPedVentaExt_LineaInsertada;
-                    // The counter restarts for each order because line numbers are only shifted
-                    // within the order whose lines were split.
-                    lineasinsertadas = 0;
+                    // Lines inserted in this order earlier in the run still shift its line numbers
+                    // after it was saved and reloaded.
+                    lineasinsertadas = LineasInsertadasDe(_actualDocumento);
                     //
                     _documentoDatosCargados = _actualDocumento;
                     _actualizado = false;
                 }
                 //
-                int numlinia = Convert.ToInt32( _dtRow["linia"] ) + lineasinsertadas;
+                int numlinia = LineaActual( Convert.ToInt32( _dtRow["linia"] ) );
                 //
                 brinoria.docsven.obveVanLinPED _oLinPedido = _oPedido._Lineas.Where( loLin => (loLin._Linea == numlinia) ).Select( loLin => loLin ).FirstOrDefault();
                 //
@@ -235,9 +236,8 @@ namespace gardenix.gaped.Negocio.Procesos
                     gardenix.gaped.Negocio.Clases._Extension_Lin_PV _oLinPedidoExt = (gardenix.gaped.Negocio.Clases._Extension_Lin_PV)loPedVentaExt._Get_Linea_Ext( _oLinPedido );
                     //
                     InfoPedidoProcesado infoProcesado = new InfoPedidoProcesado(_oPedido, _oLinPedido);
-                    // The extension is read here before the null check that follows, so a null
-                    // extension raises an exception at this point.
-                    infoProcesado.EstadoInicial = _oLinPedidoExt._Estado.CodigoEstado;
+                    // The initial state is only read when the line has an extension.
+                    infoProcesado.EstadoInicial = _oLinPedidoExt != null ? _oLinPedidoExt._Estado.CodigoEstado : "";
                     //
                     if ( _oLinPedidoExt != null )
                     {
@@ -263,7 +263,7 @@ namespace gardenix.gaped.Negocio.Procesos
                         _actualizado = true;
                     }
                     //
-                    infoProcesado.EstadoFinal = _oLinPedidoExt._Estado.CodigoEstado;
+                    infoProcesado.EstadoFinal = _oLinPedidoExt != null ? _oLinPedidoExt._Estado.CodigoEstado : "";
                     _infoProcesados.Add(infoProcesado);
                 }
             }
@@ -295,14 +295,36 @@ namespace gardenix.gaped.Negocio.Procesos
             return _lReturn;
         }
 
-        private int lineasinsertadas;
+        private List<int> lineasinsertadas = new List<int>();
+        // Numbers the inserted lines took, per order (company + number + letter), for the run.
+        private readonly Dictionary<string, List<int>> _dicLineasInsertadas = new Dictionary<string, List<int>>();
         /// <summary>
-        /// The order extension raises this event once for each line it inserts. The count is used
-        /// to offset the line numbers of the remaining rows of the same order.
+        /// The order extension raises this event once for each line it inserts. The number the
+        /// line took is kept to offset the line numbers of the remaining rows of the same order.
         /// </summary>
         private void LoPedVentaExt_LineaInsertada(object sender, _Extension_Lin_PV newlinext)
         {
-            lineasinsertadas++;
+            lineasinsertadas.Add(newlinext._LineaDocumento._Linea);
+        }
+
+        private List<int> LineasInsertadasDe(string tcDocumento)
+        {
+            if (!_dicLineasInsertadas.ContainsKey(tcDocumento))
+                _dicLineasInsertadas.Add(tcDocumento, new List<int>());
+            return _dicLineasInsertadas[tcDocumento];
+        }
+
+        /// <summary>
+        /// The number a line read before the run has now: each line inserted at or before it moved
+        /// it down by one, while a line added after the last one moves none.
+        /// </summary>
+        private int LineaActual(int tnLinia)
+        {
+            foreach (int lnInsertada in lineasinsertadas)
+            {
+                if (tnLinia >= lnInsertada) tnLinia++;
+            }
+            return tnLinia;
         }
 
         /// <summary>
@@ -531,9 +553,9 @@ namespace gardenix.gaped.Negocio.Procesos
                 ///
                 if (dtTemporal != null && dtTemporal.Rows.Count > 0)
                 {
-                    // Sorting by delivery date, article and then the order key keeps each order's
-                    // lines together only when they share date and article. The caller reloads an
-                    // order whenever the key changes.
+                    // Sorting by delivery date and article sets the order in which the lines take
+                    // the stock. An order's lines need not be consecutive: the caller reloads an
+                    // order whenever the key changes and keeps the lines inserted in each order.
                     DataView _dvVista_TemporalPedidos = new DataView(dtTemporal) { Sort = "f_entreg asc, articulo asc, empresa asc, letra asc, documento asc, linia asc" };
                     dtTemporal = _dvVista_TemporalPedidos.ToTable(false, new string[] { "empresa", "letra", "documento", "linia","estado" });
                 }
@@ -652,12 +674,14 @@ namespace gardenix.gaped.Negocio.Procesos
 
         #region Tratamiento linia parcialmente servida
         /// <summary>
-        /// This is the same load, save and unload pattern as in _Process, but without the event
-        /// handler. Lines inserted by a split do not offset the rows that follow in the same order.
+        /// This is the same load, save and unload pattern as in _Process. Lines inserted by a split
+        /// offset the rows that follow in the same order.
         /// </summary>
         private void TratamientoParcialmenteServidosParaDesdoblarLineas(EnumerableRowCollection<DataRow> rows)
         {
             brinoria.docsven.obveVanPED _oPedido = new brinoria.docsven.obveVanPED();
+            ExtPediven_GAPed loPedVentaExt = null;
+            _dicLineasInsertadas.Clear();
             string _actualDocumento = "";
             string _documentoDatosCargados = "";
             bool _actualizado = false;
@@ -681,12 +705,20 @@ namespace gardenix.gaped.Negocio.Procesos
                         _oPedido._Save();
                         _oPedido._DescargarDatos();
                     }
+                    if (loPedVentaExt != null)
+                    {
+                        loPedVentaExt.LineaInsertada -= LoPedVentaExt_LineaInsertada;
+                    }
                     _oPedido._Load(_lcPedido, _lcNumero, _lcLetra, "GESTION");
+                    loPedVentaExt = (ExtPediven_GAPed)_oPedido._Addons[GAPED._NombreAddOn];
+                    loPedVentaExt.LineaInsertada += LoPedVentaExt_LineaInsertada;
+                    lineasinsertadas = LineasInsertadasDe(_actualDocumento);
                     _documentoDatosCargados = _actualDocumento;
                     _actualizado = false;
                 }
                 //
-                brinoria.docsven.obveVanLinPED _oLinPedido = _oPedido._Lineas.Where(loLin => (loLin._Linea == Convert.ToInt32(_dtRow["linia"])))
+                int numlinia = LineaActual(Convert.ToInt32(_dtRow["linia"]));
+                brinoria.docsven.obveVanLinPED _oLinPedido = _oPedido._Lineas.Where(loLin => (loLin._Linea == numlinia))
                                                                     .Select(loLin => loLin)
                                                                     .FirstOrDefault();
                 //
