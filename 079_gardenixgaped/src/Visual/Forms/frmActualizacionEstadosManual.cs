@@ -106,9 +106,9 @@ namespace gardenix.gaped.Visual.Forms
             // straight into the cells rather than bound.
             foreach (var codigoAlmacen in this.Negocio.GetAlmacenes().Keys)
             {
-                // Add copies only the column reference into the grid. Disposing it at the end of
-                // the using block relies on the grid not needing the disposed template.
-                using (var ndvCol = new DataGridViewNumericUpDownColumn())
+                // Add copies only the column reference into the grid, so the grid owns the column
+                // from then on and it is not disposed here.
+                var ndvCol = new DataGridViewNumericUpDownColumn();
                 {
 
                     ndvCol.Name = codigoAlmacen;
