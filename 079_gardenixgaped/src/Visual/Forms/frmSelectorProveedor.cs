@@ -297,7 +297,7 @@ namespace gardenix.gaped.Visual.Forms
                 if (_cColName == "_Coste" || _cColName == "_Tarifa")
                     _oCell.Style.Format = _oDivisa._MascaraImporte._Mascara_Net;
                 else
-                    _oCell.Value = _oDivisa._Simbolo;
+                    e.Value = _oDivisa._Simbolo;
             }
         }
     }
