@@ -180,8 +180,8 @@ namespace gardenix.gaped.Visual.UserControls
 
             #endregion Error
 
-            // These options are hidden in every case. OnCreateControl also hides the whole options
-            // panel and its title.
+            // These options are hidden in every case. OnCreateControl shows the options panel and
+            // its title with the remaining options.
             ewPanelCrearAlbaranesPedidosProduccion.Visible = false;
             ewPanelPermiteModificarManualmente.Visible = false;
             ewPanelTrabajarAlmacenLinea.Visible = false;
@@ -215,10 +215,10 @@ namespace gardenix.gaped.Visual.UserControls
         {
             base.OnCreateControl();
 
-            // This runs after the designer and _Initialize. It hides the options section whatever
+            // This runs after the designer and _Initialize. It shows the options section whatever
             // the designer set.
-            this.ewPanelOpciones.Visible = false;
-            this.ewPanelTituloOpciones.Visible = false;
+            this.ewPanelOpciones.Visible = true;
+            this.ewPanelTituloOpciones.Visible = true;
         }
 
         /// <summary>Evento al terminar de cargar el grid de prioridades.
