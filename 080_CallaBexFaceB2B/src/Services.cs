@@ -192,6 +192,7 @@ namespace CallaBex.FaceB2B
 
                     binding.ProxyAddress =
                         new Uri(string.Format("{0}:{1}", proxyAddress, _config.ProxyPort));
+                    binding.UseDefaultWebProxy = false;
                     if (!ConvertBoolean(_config.ProxyDefaultCredentials))
                     {
                         binding.UseDefaultWebProxy = false;
@@ -314,6 +315,29 @@ namespace CallaBex.FaceB2B
             FileRollerTrace.TraceMessage(System.Diagnostics.TraceEventType.Error, message, args);
         }
 
+        private void CloseCommunicationObject(ICommunicationObject channel)
+        {
+            if (channel == null)
+            {
+                return;
+            }
+            try
+            {
+                if (channel.State == CommunicationState.Faulted)
+                {
+                    channel.Abort();
+                }
+                else
+                {
+                    channel.Close();
+                }
+            }
+            catch (Exception)
+            {
+                channel.Abort();
+            }
+        }
+
         #endregion
 
         #region Métodos Públicos
@@ -368,6 +392,8 @@ namespace CallaBex.FaceB2B
             SendInvoiceRequestType request = null;
 
             Invoice invoice = null;
+
+            ChannelFactory<Invoice> channelFactory = null;
 
             try
             {
@@ -433,7 +459,7 @@ namespace CallaBex.FaceB2B
                 binding.Elements.Add(transport);
 
                 //Crear canal de información para establecer comunicación con el servicio.
-                var channelFactory = new ChannelFactory<Invoice>(binding, _endpointAddress);
+                channelFactory = new ChannelFactory<Invoice>(binding, _endpointAddress);
                 channelFactory.Endpoint.Behaviors.Add(new FaceB2BCustomEndpointBehavior());
 
                 //Añadir el certificado del cliente al canal de información.
@@ -501,8 +527,11 @@ namespace CallaBex.FaceB2B
             {
                 if (invoice != null)
                 {
+                    CloseCommunicationObject(invoice as ICommunicationObject);
                     invoice = null;
                 }
+
+                CloseCommunicationObject(channelFactory);
 
                 if (config != null)
                 {
