@@ -74,7 +74,7 @@ namespace CallaBex.BankingCloud
         private readonly string[] WEBUIAPI_BASE_ADDRESS =
         {
             @"https://qa-money.vendor.example",                  
-            @"https://sandbox-money.vendor.example/auth-v1",     
+            @"https://sandbox-money.vendor.example",     
             @"https://pp-money.vendor.example",                  
             @"https://money.vendor.example"                     
         };
