@@ -570,7 +570,7 @@ namespace gardenix.portalcli.Negocio.Clases
             }
             if (llResult && loAlviliaTotp != null)
             {
-                tcUrl = loAlviliaTotp._URL.Trim();
+                tcUrl = (loAlviliaTotp._URL ?? string.Empty).Trim();
                 if (!string.IsNullOrWhiteSpace(tcUrl) && !string.IsNullOrWhiteSpace(loAlviliaTotp._Totp))
                 {
                     tcUrl += "?security-token=" + loAlviliaTotp._Totp;
@@ -578,6 +578,7 @@ namespace gardenix.portalcli.Negocio.Clases
                 //Caso error
                 if (loAlviliaTotp._Detalle != null && loAlviliaTotp._Detalle.Count > 0)
                 {
+                    _cMensajeError = "Se ha producido un error al obtener el acceso al portal del cliente.";
                     llResult = false;
                 }
             }
