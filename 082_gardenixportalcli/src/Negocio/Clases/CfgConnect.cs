@@ -87,6 +87,7 @@ namespace gardenix.portalcli.Negocio.Clases
             catch (Exception ex)
             {
                 DB.Registrar_Error(ex);
+                Retorno = false;
                 // The message is appended, not replaced, so earlier errors remain visible.
                 _cMensajeError += ex.Message;
             }
