@@ -255,7 +255,7 @@ namespace gardenix.portalcli.Negocio.Clases
         {
             //Contar las empresas de Alvilia con el NIF de la empresa despacho
             var lcEmpresasEncontradas = (from emp in _oEmpConnect._EmpresasAlvilia.AsEnumerable()
-                                         where emp._CIF.Trim() == _cCif_Desp.Trim()
+                                         where (emp._CIF ?? "").Trim() == _cCif_Desp.Trim()
                                          select emp).Count();
             // This counts matches against the firm company's CIF, not the desktop CIF. It only
             // feeds _lVariasEmpresasMismoNIF.
@@ -312,6 +312,7 @@ namespace gardenix.portalcli.Negocio.Clases
                 {
                     if (_cCif == _cCif_Desp || !string.IsNullOrEmpty(_cGuid_Id))
                     {
+                        AsignarEmpresasMismoNIF();
                         leTipoRelacion = _lVariasEmpresasMismoNIF ? TipoRelacionEmpresas.VariasEmpresasConPermisos : TipoRelacionEmpresas.EmpresaUnicaConPermisos;
                         llSel = true;
                         // The firm company is editable only when several portal companies share
