@@ -91,10 +91,11 @@ namespace gardenix.portalcli.Negocio.Clases
             {
                 if (toSelloRef == null)
                 {
+                    Point loPosRef = toForm.PointToClient(Controles[0].Parent.PointToScreen(Controles[0].Location));
                     // Integer division has already truncated here; e.g. Left 100, Width 51 gives a
                     // center of 125.
-                    lnPoseLeft = Controles[0].Left + Convert.ToInt32(decimal.Truncate(Controles[0].Width / 2));
-                    lnPoseTop = Controles[0].Top + Convert.ToInt32(decimal.Truncate(Controles[0].Height / 2));
+                    lnPoseLeft = loPosRef.X + Convert.ToInt32(decimal.Truncate(Controles[0].Width / 2));
+                    lnPoseTop = loPosRef.Y + Convert.ToInt32(decimal.Truncate(Controles[0].Height / 2));
 
                     int lnWidthSello = Convert.ToInt32(decimal.Truncate(toSello.Width / 2));
                     // Centering is skipped on an axis when half the stamp would push it past the
