@@ -136,9 +136,10 @@ namespace gardenix.portalcli.Negocio.Clases
                 } // Captura errores HTTP presentes y los convierte en cadenas de texto para mostrar dentro del sistema
                 catch (WebException tWebEx)
                 {
-                    // Without the refresh flag, a true result ends the loop as a success even
-                    // though no response was assigned. Callers should check toRespuesta.
-                    llRetorno = _oAlvilia._ValidarToken(tWebEx, out string lcMensajeError);
+                    // A true result means the token was validated or refreshed. The attempt still
+                    // counts as failed, so the request is sent again.
+                    _oAlvilia._ValidarToken(tWebEx, out string lcMensajeError);
+                    llRetorno = false;
                     _Error = lcMensajeError;
                 }
             } while (!llRetorno && lnIntentos <= 5);
@@ -190,9 +191,10 @@ namespace gardenix.portalcli.Negocio.Clases
                 } // Captura errores HTTP presentes y los convierte en cadenas de texto para mostrar dentro del sistema
                 catch (WebException tWebEx)
                 {
-                    // The same rule applies as for GET: a token result of true returns true even
-                    // when this attempt got no response.
-                    llRetorno = _oAlvilia._ValidarToken(tWebEx, out string lcMensajeError);
+                    // The same rule applies as for GET: a token result of true still counts as a
+                    // failed attempt, so the request is sent again.
+                    _oAlvilia._ValidarToken(tWebEx, out string lcMensajeError);
+                    llRetorno = false;
                     _Error = lcMensajeError;
                 }
             } while (!llRetorno && lnIntentos <= 5);
