@@ -195,7 +195,7 @@ namespace gardenix.amortiza.DataAccess.Clases
             }
             sSQLDatosCalculo = sSQLDatosCalculo + ")";
             // Runs the same query against each exercise in tcEjercicios.
-            this.SQLExecEjer(sSQLDatosCalculo, ref ldtDatosCalculo, tcEjercicios);
+            this.SQLExecEjerParams(sSQLDatosCalculo, ref ldtDatosCalculo, tcEjercicios, lParamDatosCalculo);
             return ldtDatosCalculo;
         }
 
@@ -214,7 +214,7 @@ namespace gardenix.amortiza.DataAccess.Clases
             // Searches the exercise of the period end plus a second entry built from the start
             // date moved back ten years.
             string[] laEjercicio = new string[2] { Convert.ToString(tdPeriodoFin.Year), Convert.ToString(tdPeriodoIni.AddYears(-10).Year) };
-            this.SQLExecEjer(sSQLRECCSopor, ref dtRECCSopor, laEjercicio);
+            this.SQLExecEjerParams(sSQLRECCSopor, ref dtRECCSopor, laEjercicio, lParamRECCSopor);
 
 
             return dtRECCSopor;
