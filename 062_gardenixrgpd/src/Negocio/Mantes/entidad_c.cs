@@ -166,7 +166,7 @@ namespace gardenix.rgpd.Negocio.Mantes
             if (DB.SQLExec(
                     "SELECT CODIGO, NOMBRE, FORMULARIO, TXTCODLABEL, PANTALLA " +
                     " FROM " + DB.SQLDatabase("RGPD", "ENTIDAD_C") +
-                    " WHERE CODIGO LIKE " + DB.SQLString(tcPrefijoEntidad) + "%' " +
+                    " WHERE CODIGO LIKE " + DB.SQLString(tcPrefijoEntidad + "%") + " " +
                     " AND (UPPER(PANTALLA) = " + DB.SQLString(toDatosEntidad._Pantalla.ToUpper()) +
                     "  OR UPPER(NOMBRE) = " + DB.SQLString(toDatosEntidad._Nombre.ToUpper()) + ") "
                     , ref tdtPosibleEntidad) &&
@@ -190,7 +190,7 @@ namespace gardenix.rgpd.Negocio.Mantes
         {
             string lcCodigo = "";
             //Si no tenemos ningun codigo para esa entidad le creamos uno
-            string tcSQLMax = "SELECT COALESCE(MAX(CODIGO),'') as maximo FROM " + DB.SQLDatabase("RGPD", "ENTIDAD_C") + " WHERE CODIGO LIKE " + DB.SQLString(tcPrefijo) + "%' ";
+            string tcSQLMax = "SELECT COALESCE(MAX(CODIGO),'') as maximo FROM " + DB.SQLDatabase("RGPD", "ENTIDAD_C") + " WHERE CODIGO LIKE " + DB.SQLString(tcPrefijo + "%") + " ";
             DataTable tdtMax = new DataTable();
             if (DB.SQLExec(tcSQLMax, ref tdtMax) && tdtMax.Rows.Count > 0)
             {
