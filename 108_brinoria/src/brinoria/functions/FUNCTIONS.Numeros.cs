@@ -30,9 +30,12 @@ namespace brinoria.functions
 
         /// <summary>
         /// Redondea al número de decimales de una máscara de formato ("#,##0.00" redondea a 2).
+        /// Sin máscara no redondea: el llamador redondea después con la suya (docscompra.32).
         /// </summary>
         public static decimal redondeo(decimal tnValor, string tcMascara)
         {
+            if (string.IsNullOrEmpty(tcMascara))
+                return tnValor;
             return _Round(tnValor, _DecimalesMascara(tcMascara));
         }
 
