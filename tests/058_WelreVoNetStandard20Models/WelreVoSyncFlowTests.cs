@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Threading;
 using System.Threading.Tasks;
 using WelreVo.NetStandard20;
 using WelreVo.NetStandard20.Clients;
@@ -218,6 +221,44 @@ namespace Tests.WelreVoNetStandard20Models
             await flow.Push();
             flow.Purge(syncId);
             Assert.Empty(Directory.GetFiles(folder));
+        }
+
+        /// <summary>The cloud service: its answers in turn (the last one repeats), and the body of each request sent to it.</summary>
+        private sealed class Service : HttpClientHandler
+        {
+            private readonly Queue<HttpStatusCode> _answers;
+            public readonly List<string> Bodies = new List<string>();
+
+            public Service(params HttpStatusCode[] answers) { _answers = new Queue<HttpStatusCode>(answers); }
+
+            protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+            {
+                Bodies.Add(request.Content == null ? null : await request.Content.ReadAsStringAsync());
+                return new HttpResponseMessage(_answers.Count > 1 ? _answers.Dequeue() : _answers.Peek()) { Content = new ByteArrayContent(new byte[] { 1 }) };
+            }
+        }
+
+        [Fact]
+        public async Task The_same_client_uploads_a_second_file_to_storage()
+        {
+            var client = PelmeLia.WithCustomEnvironment("http://localhost/", new Service(HttpStatusCode.Created));
+
+            Assert.True(await client.Request(HttpMethod.Put, "http://localhost/blobs/1", new StreamContent(new MemoryStream(new byte[] { 1 }))));
+            Assert.True(await client.Request(HttpMethod.Put, "http://localhost/blobs/2", new StreamContent(new MemoryStream(new byte[] { 2 }))));
+        }
+
+        [Fact]
+        public async Task A_request_the_service_answers_503_is_sent_again_with_its_body()
+        {
+            var service = new Service(HttpStatusCode.ServiceUnavailable, HttpStatusCode.OK);
+            var client = PelmeLia.WithCustomEnvironment("http://localhost/", service);
+
+            var response = await client.Request<byte[]>(HttpMethod.Post, "/api/records", null, Invoice("INV-9", 5m), null);
+
+            Assert.True(response.Success);
+            Assert.Equal(2, service.Bodies.Count);
+            Assert.Contains("INV-9", service.Bodies[1]);
+            Assert.Equal(service.Bodies[0], service.Bodies[1]);
         }
     }
 }

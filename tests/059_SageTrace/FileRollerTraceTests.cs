@@ -1,5 +1,7 @@
+using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Sage.Trace;
 using Xunit;
 
@@ -23,6 +25,30 @@ namespace Tests.SageTrace
                 ? File.ReadAllText(Directory.GetFiles(folder, "*", SearchOption.AllDirectories)[0]) : "");
             Assert.Contains("factura 42 enviada", written);
             Assert.DoesNotContain("no debe salir", written);
+        }
+
+        [Fact]
+        public void AListenerWrittenAfterItWasClosedOpensItsFileAgain()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "sage-trace-close-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                using (var listener = new FileRollerTraceListener(Path.Combine(folder, "trace.log"), "close"))
+                {
+                    listener.WriteLine("antes de cerrar");
+                    listener.Close();
+                    listener.WriteLine("despues de cerrar");
+                }
+
+                string written = string.Join("\n", Directory.GetFiles(folder).Select(File.ReadAllText));
+                Assert.Contains("antes de cerrar", written);
+                Assert.Contains("despues de cerrar", written);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

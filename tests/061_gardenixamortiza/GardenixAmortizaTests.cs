@@ -297,3 +297,168 @@ namespace Tests.GardenixAmortiza
         }
     }
 }
+
+namespace Tests.GardenixAmortiza
+{
+    using System.Collections.Generic;
+    using System.ComponentModel.DataAnnotations;
+    using System.Globalization;
+    using System.Linq;
+    using System.Text.RegularExpressions;
+    using System.Threading;
+    using brinoria.db;
+    using brinoria.@global;
+    using gardenix.amortiza.DataAccess.Clases;
+    using gardenix.amortiza.Negocio.Clases;
+    using gardenix.amortiza.Negocio.Interficies;
+    using gardenix.amortiza.Negocio.Mantes;
+    using gardenix.amortiza.Negocio.Validations;
+
+    /// <summary>
+    /// Plans of items with a negative amount, the delete check of an item and the depreciation
+    /// types' years, months and percentage. Statements are captured and cancelled at
+    /// DB._SQLEXEC_Before, as in GardenixAmortizaPlanTests.
+    /// </summary>
+    [Collection("Sesion108")]
+    public class GardenixAmortizaPartidasTests : IDisposable
+    {
+        private readonly List<string> _lstSql = new List<string>();
+        private readonly Dictionary<string, string> _oAliasAnterior = DB._oAliasDB;
+        private readonly brinoria.empresa.Empresa _oEmpresaAnterior = EW_GLOBAL._Empresa;
+        private readonly Dictionary<string, object> _dicGlobalesAnteriores = new[] { "wc_empresa", "wc_any", "wd_periodoini", "wd_periodofin", "wl_secundar", "wl_normal", "wa_consolid" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
+
+        public GardenixAmortizaPartidasTests()
+        {
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_empresa", "01");
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
+            EW_GLOBAL.ValorEnClave_VarGlob("wd_periodoini", new DateTime(2024, 1, 1));
+            EW_GLOBAL.ValorEnClave_VarGlob("wd_periodofin", new DateTime(2024, 12, 31));
+            EW_GLOBAL.ValorEnClave_VarGlob("wl_secundar", false);
+            EW_GLOBAL.ValorEnClave_VarGlob("wl_normal", true);
+            EW_GLOBAL.ValorEnClave_VarGlob("wa_consolid", new[] { "01" });
+            DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." }, { "AMORTIZA", "[AMOR01].dbo." } };
+            DB._SQLEXEC_Before += Capturar;
+            EW_GLOBAL._Empresa = new brinoria.empresa.Empresa("01");
+        }
+
+        public void Dispose()
+        {
+            DB._SQLEXEC_Before -= Capturar;
+            DB._oAliasDB = _oAliasAnterior;
+            EW_GLOBAL._Empresa = _oEmpresaAnterior;
+            foreach (KeyValuePair<string, object> loGlobal in _dicGlobalesAnteriores)
+                EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
+        }
+
+        private void Capturar(ref string tcSql, ref bool tlOk)
+        {
+            _lstSql.Add(tcSql);
+            tlOk = false;
+        }
+
+        private static Partidas Partida(decimal tnImporte, decimal tnPorcentaje)
+        {
+            var loPartida = new Partidas();
+            loPartida._Cuenta = "2160000001";
+            loPartida._Referencia = "0000000001";
+            loPartida._Importe = tnImporte;
+            loPartida._Porcentaje_Contable = tnPorcentaje;
+            loPartida._Fecha_Inicio_Amortizacion = new DateTime(2024, 1, 1);
+            loPartida._Tipo_Amortizacion = (int)TipoAmortizacion.Mensual;
+            return loPartida;
+        }
+
+        /// <summary>The yearly amounts of the book table written, one per INSERT.</summary>
+        private string[] ImportesAnuales()
+        {
+            return _lstSql.Where(s => s.StartsWith("INSERT INTO [AMOR01].dbo.Tabla_Am", StringComparison.OrdinalIgnoreCase))
+                .Select(s => Regex.Match(s, @"VALUES \(@Empresa, @Cuenta, @Referencia, @Ejercicio, @Periodo, ([^,]*),").Groups[1].Value.Trim())
+                .ToArray();
+        }
+
+        // A negative item (a grant, say) over four years by the sum of the years' digits: each
+        // year takes its parts of the amount with the sign of the amount, and nothing is left over.
+        [Fact]
+        public void DecrecienteConImporteNegativo_CadaAnyoLlevaSusPartes()
+        {
+            IMetodoAmortizacion loMetodo = new MetodoAmortizacionDecreciente(Partida(-1000m, 4m), new MetodoAmortizaDA());
+
+            loMetodo.GenerarPlanAmortizacion(TablaAmortizacion.Contable);
+
+            Assert.Equal(new[] { "-400", "-300", "-200", "-100" }, ImportesAnuales());
+        }
+
+        [Fact]
+        public void CrecienteConImporteNegativo_CadaAnyoLlevaSusPartes()
+        {
+            IMetodoAmortizacion loMetodo = new MetodoAmortizacionCreciente(Partida(-1000m, 4m), new MetodoAmortizaDA());
+
+            loMetodo.GenerarPlanAmortizacion(TablaAmortizacion.Contable);
+
+            Assert.Equal(new[] { "-100", "-200", "-300", "-400" }, ImportesAnuales());
+        }
+
+        // An item whose depreciation is posted in full (nothing pending) is not deleted: the delete
+        // is refused before any statement reaches the database.
+        [Fact]
+        public void PartidaAmortizadaDelTodo_NoSeBorra()
+        {
+            Partidas loPartida = Partida(1200m, 10m);
+            loPartida._Total_Contable = 1200m;
+            loPartida._Importe = 1200m;
+
+            Assert.False(loPartida._Delete());
+            Assert.DoesNotContain(_lstSql, s => s.TrimStart().StartsWith("DELETE", StringComparison.OrdinalIgnoreCase));
+        }
+
+        // The item's analytic plan spread evenly: plan P1 gives half to code A (split between its
+        // two lines) and half to code B; plan P2, whose only line has a second level, is left as it
+        // is.
+        [Fact]
+        public void PlanesAnaliticosDeLaPartida_SeRepartenAlCien()
+        {
+            Partidas.PartidasInventarioPlanes loPlanes = Partida(1200m, 10m)._PartidasInventarioPlanes;
+            Func<string, string, string, Partidas.PartidasInventarioPlanes.PartidaInventarioPlan> Linea = (p, n1, n2) =>
+            {
+                var loLinea = loPlanes._NewItem();
+                foreach (var loCampo in new[] { Tuple.Create("_cPlancont", p), Tuple.Create("_cSecnivel1", n1), Tuple.Create("_cSecnivel2", n2) })
+                    loLinea.GetType().GetField(loCampo.Item1, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(loLinea, loCampo.Item2);
+                return loLinea;
+            };
+            var laLineas = new[] { Linea("P1", "A", ""), Linea("P1", "A", "A1"), Linea("P1", "B", ""), Linea("P2", "C", "C1") };
+
+            loPlanes._RepartirPorcentaje();
+
+            Assert.Equal(new[] { 25m, 25m, 50m, 0m }, laLineas.Select(l => l._Porcentaje).ToArray());
+        }
+
+        // The depreciation type's screen: months typed beyond a year go to the years, and a
+        // percentage gives its years and months whatever the number format of the culture.
+        [Fact]
+        public void TipoDeAmortizacion_AnyosMesesYPorcentaje()
+        {
+            CultureInfo loCultura = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
+                var loTipo = new TipoAmor();
+                loTipo._Anyos = 2m;
+                new TipoAmortizacionAttribute(TipoAmortizacionAttribute.Attribute.Meses).GetValidationResult(15m, new ValidationContext(loTipo) { MemberName = "_Meses" });
+                Assert.Equal(3m, loTipo._Anyos);
+                Assert.Equal(3m, loTipo._Meses);
+                Assert.Equal(30.77m, loTipo._Porcentaje);
+
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+                loTipo = new TipoAmor();
+                ValidationResult loResultado = new TipoAmortizacionAttribute(TipoAmortizacionAttribute.Attribute.Porcentaje).GetValidationResult(12m, new ValidationContext(loTipo) { MemberName = "_Porcentaje" });
+                Assert.Equal(ValidationResult.Success, loResultado);
+                Assert.Equal(8m, loTipo._Anyos);
+                Assert.Equal(4m, loTipo._Meses);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = loCultura;
+            }
+        }
+    }
+}

@@ -172,6 +172,102 @@ namespace Tests.GardenixRgpd
     }
 
     /// <summary>
+    /// The yes/no/all combos of the RGPD listings, with no date range given: "yes" (received,
+    /// issued, blocked, authorised) keeps only the treatments that have that date.
+    /// </summary>
+    public class GardenixRgpdListadosSiNoTests
+    {
+        private static string Condicion(object toListado, string tcMetodo, params object[] toOpciones)
+        {
+            var loOpciones = (Dictionary<string, object>)toListado.GetType().GetProperty("_Opciones").GetValue(toListado);
+            for (int i = 0; i < toOpciones.Length; i += 2)
+                loOpciones[(string)toOpciones[i]] = toOpciones[i + 1];
+            return (string)toListado.GetType().GetMethod(tcMetodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(toListado, null);
+        }
+
+        [Fact]
+        public void ConLaOpcionSi_SoloEntranLosTratamientosConFecha()
+        {
+            var loAcceso = new gardenix.rgpd.Negocio.DerechoAcceso();
+            Assert.Equal(" And tra.fsolacce is not NULL ", Condicion(loAcceso, "SolicitudRecibidas", "lSolicitudesrecibid", true, "nSiNoTodascombo", 0));
+            Assert.Equal(" And tra.fconacce is not NULL ", Condicion(loAcceso, "EmisionesRealizadas", "lEmisionesrealizada", true, "nSiNoTodascombo1", 0));
+
+            var loSupresion = new gardenix.rgpd.Negocio.SupresionBloqueoDatos();
+            Assert.Equal(" And tra.fsolsupr is not NULL ", Condicion(loSupresion, "SolicitudSupresion", "lSolicitudsupresion", true, "nRecibidaNorecibid", 0));
+            Assert.Equal(" And tra.frecsols is not NULL ", Condicion(loSupresion, "AcuseRecibo", "lAcusederecibo", true, "nEmitidoNoemitidoT", 0));
+            Assert.Equal(" And tra.fbloqini is not NULL ", Condicion(loSupresion, "InicioBloqueo", "lIniciobloqueodedat", true, "nSiNoTodoscombo", 0));
+
+            var loAutorizaciones = new gardenix.rgpd.Negocio.AutorizacionesTratamiento();
+            Assert.Equal(" And tra.fauttrat is not NULL ", Condicion(loAutorizaciones, "TratamientoAutorizado", "lTratamientoautoriz", true, "nSiNoTodoscombo", 0));
+        }
+    }
+
+    /// <summary>
+    /// The consent listing at its authorisations stage, under Xvfb: ticking an authorisation in
+    /// the result grid selects that row's entity for "Marcar Autorizaciones", whatever order the
+    /// grid shows (the grid shows a copy of the result, as the listing form does).
+    /// </summary>
+    public class GardenixRgpdGestionConsentimientosTests
+    {
+        [Fact]
+        public void MarcarUnaAutorizacionEnLaRejillaOrdenada_SeleccionaEsaEntidad()
+        {
+            var ldt = new DataTable();
+            ldt.Columns.Add("codigo", typeof(string));
+            ldt.Columns.Add("publicid_CheckSelec", typeof(bool));
+            ldt.Columns.Add("CheckSelec", typeof(bool));
+            ldt.Columns.Add("_ids50", typeof(int));
+            ldt.Rows.Add("C1", false, false, 0);
+            ldt.Rows.Add("C2", false, false, 1);
+            ldt.Rows.Add("C3", false, false, 2);
+            var loListado = new gardenix.rgpd.Negocio.GestionConsents { _ResultadoOriginal = ldt };
+            var loForm = new Form();
+            try
+            {
+                var loRejilla = new DataGridView { DataSource = new DataView(ldt.Copy()) { Sort = "codigo DESC" } };
+                loForm.Controls.Add(loRejilla);
+                loForm.Show();
+                Application.DoEvents();
+
+                typeof(gardenix.rgpd.Negocio.GestionConsents).GetMethod("logrid_CellValueChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(loListado, new object[] { loRejilla, new DataGridViewCellEventArgs(loRejilla.Columns["publicid_CheckSelec"].Index, 0) });
+
+                Assert.Equal(new[] { "C3" }, ldt.AsEnumerable().Where(r => (bool)r["CheckSelec"]).Select(r => (string)r["codigo"]).ToArray());
+            }
+            finally
+            {
+                loForm.Close();
+                loForm.Dispose();
+            }
+        }
+    }
+
+    /// <summary>
+    /// The categories and treatments table of the RGPD letters (RgpdConfig._HtmlFromTrataInfo),
+    /// from rows as SQL Server returns them: codes of a fixed-width column, padded with blanks.
+    /// </summary>
+    public class GardenixRgpdCartasTests
+    {
+        [Fact]
+        public void CategoriasConCodigoRelleno_UnaTablaPorCategoria()
+        {
+            var ldt = new DataTable();
+            foreach (string lcColumna in new[] { "codcateg", "desc_categ", "codtrata", "desc_trata", "plazo_trata" })
+                ldt.Columns.Add(lcColumna, typeof(string));
+            ldt.Rows.Add("01   ", "Identificativos", "T1", "Clientes", "5");
+            ldt.Rows.Add("01   ", "Identificativos", "T2", "Facturación", "6");
+            ldt.Rows.Add("02   ", "Económicos", "T2", "Facturación", "6");
+            MethodInfo loHtml = typeof(RgpdConfig).GetMethod("_HtmlFromTrataInfo", BindingFlags.Static | BindingFlags.NonPublic);
+
+            var loTarea = System.Threading.Tasks.Task.Run(() => (string)loHtml.Invoke(null, new object[] { ldt, false }));
+
+            Assert.True(loTarea.Wait(20000), "_HtmlFromTrataInfo no termina");
+            Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(loTarea.Result, "<table").Count);
+            Assert.Contains("Clientes", loTarea.Result);
+        }
+    }
+
+    /// <summary>
     /// The document manager add-on (GESTDOC, 067, not in the build yet) as the module finds it among
     /// the loaded add-ons: here one made in the test, which keeps its folders in memory.
     /// </summary>

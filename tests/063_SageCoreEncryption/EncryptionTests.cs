@@ -1,4 +1,5 @@
 using Sage.Core.Encryption;
+using Tests.SageCoreEmail;
 using Xunit;
 
 namespace Tests.SageCoreEncryption
@@ -13,6 +14,16 @@ namespace Tests.SageCoreEncryption
             string cipher = encryption.Encrypt("clave", "texto secreto");
             Assert.NotEqual("texto secreto", cipher);
             Assert.Equal("texto secreto", encryption.Decrypt("clave", cipher));
+        }
+
+        [Fact]
+        public void TextWithAccentsEncryptedWithACertificateDecryptsToTheSameText()
+        {
+            var encryption = CertificateEncryption.Create();
+
+            string cipher = encryption.EncryptWithRawData("Peñalver;Córdoba;€", SageCoreEmailTests.SageCoreEmailCertificate);
+
+            Assert.Equal("Peñalver;Córdoba;€", encryption.DecryptWithRawData(cipher, SageCoreEmailTests.SageCoreEmailCertificate));
         }
     }
 }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Caching;
 using System.Threading;
 using System.Windows.Forms;
 using brinoria.ewbase;
@@ -292,6 +294,122 @@ namespace Tests.GardenixGestDoc
                 }
             });
             Assert.Null(loError);
+        }
+    }
+
+    /// <summary>
+    /// Folders, properties and the document panel in the program's session. There is no SQL
+    /// Server here: the add-on's statements are captured at DB._SQLEXEC_Before, those a test
+    /// answers come from the program's query cache, the rest are cancelled.
+    /// </summary>
+    [Collection("Sesion108")]
+    public class GardenixGestDocSesionTests : EnElPrograma, IDisposable
+    {
+        private readonly List<string> _lstSql = new List<string>();
+        private readonly Dictionary<string, DataTable> _dicRespuestas = new Dictionary<string, DataTable>();
+        private readonly List<string> _lstRespondidas = new List<string>();
+        private readonly Dictionary<string, string> _oAliasDB = brinoria.db.DB._oAliasDB;
+
+        public GardenixGestDocSesionTests()
+        {
+            brinoria.db.DB._oAliasDB = new Dictionary<string, string> { { "GESTDOC", "[GESTDOC].dbo." }, { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." } };
+            brinoria.db.DB._SetTimeCacheTo(1);
+            brinoria.db.DB._SQLEXEC_Before += Capturar;
+        }
+
+        void IDisposable.Dispose()
+        {
+            brinoria.db.DB._SQLEXEC_Before -= Capturar;
+            brinoria.db.DB._SetTimeCacheTo(0);
+            brinoria.db.DB._oAliasDB = _oAliasDB;
+            _lstRespondidas.ForEach(s => MemoryCache.Default.Remove(s));
+            Dispose();
+        }
+
+        /// <summary>A statement that holds the text of an answer gets that answer; the others are cancelled.</summary>
+        private void Capturar(ref string tcSql, ref bool tlOk)
+        {
+            _lstSql.Add(tcSql);
+            tlOk = false;
+            foreach (KeyValuePair<string, DataTable> loRespuesta in _dicRespuestas)
+            {
+                if (tcSql.Contains(loRespuesta.Key))
+                {
+                    MemoryCache.Default.Set(tcSql, loRespuesta.Value.Copy(), DateTimeOffset.Now.AddMinutes(1));
+                    _lstRespondidas.Add(tcSql);
+                    tlOk = true;
+                }
+            }
+        }
+
+        private static DataTable Tabla(string tcColumnas, params object[][] taFilas)
+        {
+            var ldt = new DataTable();
+            foreach (string lcColumna in tcColumnas.Split(','))
+                ldt.Columns.Add(lcColumna);
+            foreach (object[] laFila in taFilas)
+                ldt.Rows.Add(laFila);
+            return ldt;
+        }
+
+        // A saved property line whose code is changed is stored with the new code, not with the
+        // old code and the value cleared for the new one.
+        [Fact]
+        public void UnaPropiedadGuardadaALaQueSeCambiaElCodigo_SeGuardaConElCodigoNuevo()
+        {
+            Programa._CargarGestDoc(out _);
+            var loCarpeta = new Carpeta { _Id = 7 };
+            _dicRespuestas["CARP_PROP"] = Tabla("PROPIEDAD,VALOR,GUID_ID,LINEA", new object[] { "COLOR", "Rojo", "g-1", "1" });
+            loCarpeta._LoadPropiedades();
+            _dicRespuestas.Clear();
+            var loLinea = (Propiedad)Assert.Single(loCarpeta._Propiedades);
+
+            loLinea._Clonar(new Propiedad(loCarpeta, Tabla("PROPIEDAD,VALOR,LINEA", new object[] { "TALLA", "", "1" }).Rows[0]));
+            loLinea._Save();
+
+            string lcUpdate = Assert.Single(_lstSql, s => s.TrimStart().StartsWith("UPDATE") && s.Contains("CARP_PROP"));
+            Assert.Contains("PROPIEDAD =", lcUpdate);
+        }
+
+        // The RGPD folder that cannot be made again because it exists is looked for under the root
+        // folder (id 1), where a folder without a given parent is made.
+        [Fact]
+        public void LaCarpetaDelRgpdQueYaExiste_SeBuscaEnLaCarpetaRaiz()
+        {
+            var loGestDoc = (gardenix.gestdoc.gestdoc)Programa._CargarGestDoc(out _);
+            _dicRespuestas["WHERE PARENT = 1 AND"] = Tabla("ID,NOMBRE,PARENT", new object[] { "12", "RGPD", "1" });
+            string lcNombre = "RGPD";
+            int lnId = 0;
+
+            loGestDoc.RgpdGarantizarDirectorio(ref lcNombre, ref lnId);
+
+            Assert.Equal(12, lnId);
+        }
+
+        // Hiding the filters tab of the document panel and showing it again brings back the tab
+        // with its filters, once.
+        [Fact]
+        public void LaPestanyaDeFiltrosOcultaYMostrada_VuelveConSusFiltros()
+        {
+            Programa._CargarGestDoc(out _);
+            int lnAntes = 0, lnDespues = 0, lnControles = 0;
+            Exception loError = Programa.EnHiloUI(() =>
+            {
+                using (var loPanel = new gardenix.gestdoc.Visual.UserControls.usercontrolGestDoc())
+                {
+                    var loPestanyas = (TabControl)loPanel.Controls.Find("ewtcGestionDoc", true)[0];
+                    lnAntes = loPestanyas.TabPages.Count;
+                    loPanel._MostrarPaginaFiltros = false;
+                    loPanel._MostrarPaginaFiltros = true;
+                    loPanel._MostrarPaginaFiltros = true;
+                    lnDespues = loPestanyas.TabPages.Count;
+                    lnControles = loPestanyas.TabPages["tpFiltros"].Controls.Count;
+                }
+            });
+
+            Assert.Null(loError);
+            Assert.Equal(lnAntes, lnDespues);
+            Assert.NotEqual(0, lnControles);
         }
     }
 }

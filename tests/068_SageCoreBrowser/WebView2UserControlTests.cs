@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
 using Sage.Core.Browser;
 using Xunit;
@@ -26,6 +29,33 @@ namespace Tests.SageCoreBrowser
             {
                 var call = (IMethodCallMessage)msg;
                 return new ReturnMessage(_answer(call.MethodName), null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        /// <summary>Engine arguments that keep what the control writes into them.</summary>
+        private sealed class EngineState : RealProxy
+        {
+            public readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+
+            public EngineState(string rawInterface)
+                : base(typeof(CoreWebView2).Assembly.GetType("Microsoft.Web.WebView2.Core.Raw." + rawInterface))
+            {
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                string name = call.MethodName.Substring(4);
+                if (call.MethodName.StartsWith("set_"))
+                {
+                    Values[name] = call.InArgs[0];
+                    return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
+                }
+                Type type = ((MethodInfo)call.MethodBase).ReturnType;
+                object value;
+                if (!Values.TryGetValue(name, out value) && type.IsValueType)
+                    value = Activator.CreateInstance(type);
+                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
             }
         }
 
@@ -86,6 +116,68 @@ namespace Tests.SageCoreBrowser
             var ex = Assert.Throws<Exception>(() => control.SetInnerHtml("<p>hola</p>"));
 
             Assert.Contains("not been initialized", ex.Message);
+        }
+
+        [Fact]
+        public void AHostThatCancelsBeforeNavigateStopsTheNavigation()
+        {
+            var control = new WebView2UserControl();
+            control.BeforeNavigate += e => e.Cancel = e.Url.StartsWith("https://blocked.test/");
+            var engine = new EngineState("ICoreWebView2NavigationStartingEventArgs");
+            engine.Values["uri"] = "https://blocked.test/login";
+
+            Raise(control, "CoreWebView2_NavigationStarting", typeof(CoreWebView2NavigationStartingEventArgs)
+                .GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(object) }, null)
+                .Invoke(new[] { engine.GetTransparentProxy() }));
+
+            object cancel;
+            Assert.True(engine.Values.TryGetValue("Cancel", out cancel));
+            Assert.Equal(1, cancel);
+        }
+
+        [Fact]
+        public void AStartThatFailsIsReportedAndLaterCallsSayNotInitialized()
+        {
+            BrowserEventArgs started = null;
+            Exception navigate = null, script = null, error = null;
+            ThreadExceptionEventHandler posted = (s, e) => error = e.Exception;
+            var thread = new Thread(() =>
+            {
+                Application.ThreadException += posted;
+                try
+                {
+                    using (var control = new WebView2UserControl())
+                    {
+                        control.InitializationCompletedEvent += e => started = e;
+                        control.Initialize("es-ES", "");
+                        for (int i = 0; i < 50 && started == null && error == null; i++)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(20);
+                        }
+                        navigate = Record.Exception(() => control.Navigate("https://mail.test/"));
+                        script = Record.Exception(() => control.AddScriptToExecuteOnDocumentCreated("window.x = 1;"));
+                        Application.DoEvents();
+                    }
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                finally
+                {
+                    Application.ThreadException -= posted;
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+
+            Assert.True(thread.Join(30000));
+            Assert.Null(error);
+            Assert.NotNull(started);
+            Assert.False(string.IsNullOrEmpty(started.Message));
+            Assert.Contains("not been initialized", navigate?.Message);
+            Assert.Contains("not been initialized", script?.Message);
         }
     }
 }

@@ -80,6 +80,30 @@ namespace Tests.SageAppMirrorPendo
         }
 
         [Fact]
+        public void AnInteractionWithAGuideDismissedForGoodIsQueuedAndTheGuideNotShownAgain()
+        {
+            OPWorker worker = RunWorker();
+            var guide = OPGuideEventArgs.Create(worker, "G-4", "Compras", "Pedido", new Uri("https://guides.test/G-4"));
+            worker.IPDGuides.Add(guide);
+            guide.OnGuideDismiss(true);
+            var shown = new List<OPGuideEventArgs>();
+            worker.ShowGuide += (s, a) => shown.Add(a);
+            var trace = new TraceLines();
+            Trace.Listeners.Add(trace);
+            try
+            {
+                worker.QueueInteraction("Compras", "Pedido");
+            }
+            finally
+            {
+                Trace.Listeners.Remove(trace);
+            }
+
+            Assert.Empty(shown);
+            Assert.Contains(trace.Lines, l => l.Contains("\tCompras\tPedido\tOPWorkerQueue\tQueueInteraction"));
+        }
+
+        [Fact]
         public void AGuideDialogIsPresentedUntilTheDialogsAreClosed()
         {
             bool presenting = false, after = true;

@@ -76,5 +76,50 @@ namespace Tests.CallaBexSIIInfrastructureWebReferencesGipuzkoa11
                 Assert.Equal("100", leido.ProrrataAnualDefinitiva);
             }
         }
+
+        [Fact]
+        public void AltaYConsultaBienesInversion_AnIssuerWithoutIDOtroGoesAsNif_AndTheRepliesKeepNameAndCsv()
+        {
+            var alta = new AltaBienesInversion();
+            alta.Cabecera.IDVersionSii = VersionSiiType.Item11;
+            alta.Cabecera.Titular.NIF = "B20000000";
+            alta.Cabecera.Titular.NombreRazon = "EMPRESA SL";
+            var bien = alta.RegistroBienesInversion.Create();
+            bien.IDFactura.NumSerieFacturaEmisor = "P-18/0100";
+            bien.IDFactura.IDEmisorFactura.IDOtro = null;
+            bien.IDFactura.IDEmisorFactura.NIF = "A20000000";
+            bien.DetalleBienInversion.IdentificacionBien = "NAVE 1";
+            alta.RegistroBienesInversion.Add(bien);
+            var consulta = new ConsultaBienesInversion();
+            consulta.Cabecera.IDVersionSii = VersionSiiType.Item11;
+            consulta.Cabecera.Titular.NIF = "B20000000";
+            consulta.Cabecera.Titular.NombreRazon = "EMPRESA SL";
+            consulta.FiltroConsulta.IDFactura.NumSerieFacturaEmisor = "P-18/0100";
+            consulta.FiltroConsulta.IDFactura.IDEmisorFactura.IDOtro = null;
+            consulta.FiltroConsulta.IDFactura.IDEmisorFactura.NIF = "A20000000";
+
+            const string altaReply = "<siiR:RespuestaLRBienesInversion" + GipuzkoaV11Forma.Ns + "><siiR:EstadoEnvio>Correcto</siiR:EstadoEnvio>" +
+                "<siiR:RespuestaLinea><siiR:IdentificacionBien>NAVE 1</siiR:IdentificacionBien><siiR:EstadoRegistro>Correcto</siiR:EstadoRegistro>" +
+                "<siiR:IDFactura><sii:IDEmisorFactura><sii:NombreRazon>PROVEEDOR SA</sii:NombreRazon><sii:NIF>A20000000</sii:NIF></sii:IDEmisorFactura>" +
+                "<sii:NumSerieFacturaEmisor>P-18/0100</sii:NumSerieFacturaEmisor></siiR:IDFactura></siiR:RespuestaLinea></siiR:RespuestaLRBienesInversion>";
+            const string consultaReply =
+                "<siiLRRC:RespuestaConsultaLRBienesInversion" + GipuzkoaV11Forma.Ns + "><siiLRRC:ResultadoConsulta>ConDatos</siiLRRC:ResultadoConsulta>" +
+                "<siiLRRC:RegistroRespuestaConsultaLRBienesInversion><siiLRRC:DatosBienInversion><sii:IdentificacionBien>NAVE 1</sii:IdentificacionBien></siiLRRC:DatosBienInversion>" +
+                "<siiLRRC:DatosPresentacion><sii:CSV>CSV-BIEN</sii:CSV><sii:NIFPresentador>B20000000</sii:NIFPresentador></siiLRRC:DatosPresentacion>" +
+                "</siiLRRC:RegistroRespuestaConsultaLRBienesInversion></siiLRRC:RespuestaConsultaLRBienesInversion>";
+
+            using (var server = new FormaSoapServer(altaReply, consultaReply))
+            {
+                var repository = GipuzkoaV11Forma.Repository(server, "EndpointSuministroBienesInversion",
+                    (key, config) => new BienesInversionRepository(key, null, null, config, new BienesInversionWsProxy()));
+                var enviado = repository.AltaBienesInversion(alta);
+                var respuesta = repository.ConsultaBienesInversion(consulta);
+
+                Assert.Contains("siiLR:IDFactura(sii:IDEmisorFactura(sii:NIF) sii:NumSerieFacturaEmisor)", GipuzkoaV11Forma.Shape(server.Body(0)));
+                Assert.Contains("siiLRC:IDFactura(sii:IDEmisorFactura(sii:NIF) sii:NumSerieFacturaEmisor)", GipuzkoaV11Forma.Shape(server.Body(1)));
+                Assert.Equal("PROVEEDOR SA", Assert.Single(enviado.RespuestaLinea.ToList()).IDFactura.IDEmisorFactura.NombreRazon);
+                Assert.Equal("CSV-BIEN", Assert.Single(respuesta.RegistroRespuestaConsultaBienesInversion.ToList()).DatosPresentacion.CSV);
+            }
+        }
     }
 }

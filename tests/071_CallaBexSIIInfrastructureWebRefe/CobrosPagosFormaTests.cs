@@ -119,5 +119,54 @@ namespace Tests.CallaBexSIIInfrastructureWebReferencesGipuzkoa11
                 Assert.Equal("53.50", leido.Importe);
             }
         }
+
+        [Fact]
+        public void PagosRecibidasConIssuerSinIDOtro_GoAsNif_AndTheQueriesKeepTheCsv()
+        {
+            var alta = new AltaPagosRecibidas();
+            alta.Cabecera.IDVersionSii = VersionSiiType.Item11;
+            alta.Cabecera.Titular.NIF = "B20000000";
+            alta.Cabecera.Titular.NombreRazon = "EMPRESA SL";
+            var registro = alta.RegistroPagos.Create();
+            registro.IdFactura.NumSerieFacturaEmisor = "P-18/0031";
+            registro.IdFactura.IDEmisorFactura.IDOtro = null;
+            registro.IdFactura.IDEmisorFactura.NIF = "A20000000";
+            alta.RegistroPagos.Add(registro);
+            var consulta = new ConsultaPagosRecibidas();
+            consulta.Cabecera.IDVersionSii = VersionSiiType.Item11;
+            consulta.Cabecera.Titular.NIF = "B20000000";
+            consulta.Cabecera.Titular.NombreRazon = "EMPRESA SL";
+            consulta.FiltroConsultaPagos.IDFactura.NumSerieFacturaEmisor = "P-18/0031";
+            consulta.FiltroConsultaPagos.IDFactura.IDEmisorFactura.IDOtro = null;
+            consulta.FiltroConsultaPagos.IDFactura.IDEmisorFactura.NIF = "A20000000";
+            var consultaCobros = new ConsultaCobrosEmitidas();
+            consultaCobros.Cabecera.IDVersionSii = VersionSiiType.Item11;
+            consultaCobros.Cabecera.Titular.NIF = "B20000000";
+            consultaCobros.Cabecera.Titular.NombreRazon = "EMPRESA SL";
+            consultaCobros.FiltroConsultaCobros.IDFactura.NumSerieFacturaEmisor = "E-18/0001";
+            const string presentacion = "<siiLRRC:DatosPresentacion><sii:CSV>CSV-1</sii:CSV><sii:NIFPresentador>B20000000</sii:NIFPresentador></siiLRRC:DatosPresentacion>";
+
+            using (var server = new FormaSoapServer(
+                "<siiR:RespuestaLRPagosRecibidas" + GipuzkoaV11Forma.Ns + "><siiR:EstadoEnvio>Correcto</siiR:EstadoEnvio></siiR:RespuestaLRPagosRecibidas>",
+                "<siiLRRC:RespuestaConsultaPagos" + GipuzkoaV11Forma.Ns + "><siiLRRC:ResultadoConsulta>ConDatos</siiLRRC:ResultadoConsulta>" +
+                "<siiLRRC:RegistroRespuestaConsultaPagos><siiLRRC:DatosPago><sii:Fecha>09-07-2018</sii:Fecha></siiLRRC:DatosPago>" + presentacion +
+                "</siiLRRC:RegistroRespuestaConsultaPagos></siiLRRC:RespuestaConsultaPagos>",
+                "<siiLRRC:RespuestaConsultaCobros" + GipuzkoaV11Forma.Ns + "><siiLRRC:ResultadoConsulta>ConDatos</siiLRRC:ResultadoConsulta>" +
+                "<siiLRRC:RegistroRespuestaConsultaCobros><siiLRRC:DatosCobro><sii:Fecha>05-07-2018</sii:Fecha></siiLRRC:DatosCobro>" + presentacion +
+                "</siiLRRC:RegistroRespuestaConsultaCobros></siiLRRC:RespuestaConsultaCobros>"))
+            {
+                var pagos = GipuzkoaV11Forma.Repository(server, "EndpointSuministroPagosRecibidas",
+                    (key, config) => new PagosRecibidasRepository(key, null, null, config, new PagosRecibidasWsProxy()));
+                pagos.AltaPagosRecibidas(alta);
+                var respuestaPagos = pagos.ConsultaPagosRecibidas(consulta);
+                var respuestaCobros = GipuzkoaV11Forma.Repository(server, "EndpointSuministroCobrosEmitidas",
+                    (key, config) => new CobrosEmitidasRepository(key, null, null, config, new CobrosEmitidasWsProxy())).ConsultaCobrosEmitidas(consultaCobros);
+
+                Assert.Contains("siiLR:IDFactura(sii:IDEmisorFactura(sii:NIF) sii:NumSerieFacturaEmisor)", GipuzkoaV11Forma.Shape(server.Body(0)));
+                Assert.Contains("siiLRC:IDFactura(sii:IDEmisorFactura(sii:NIF) sii:NumSerieFacturaEmisor)", GipuzkoaV11Forma.Shape(server.Body(1)));
+                Assert.Equal("CSV-1", Assert.Single(respuestaPagos.RegistroRespuestaConsultaPagos.ToList()).DatosPresentacion.CSV);
+                Assert.Equal("CSV-1", Assert.Single(respuestaCobros.RegistroRespuestaConsultaCobros.ToList()).DatosPresentacion.CSV);
+            }
+        }
     }
 }

@@ -240,5 +240,26 @@ namespace Tests.CallaBexSIIInfrastructureWebReferencesGipuzkoa11
                 Assert.Equal("9872023VH5797S0001WX", Assert.Single(factura.DatosInmueble.ToList()).ReferenciaCatastral);
             }
         }
+
+        [Fact]
+        public void ConsultaFacturasEmitidas_ACounterpartWithoutIDOtro_IsAskedByNif()
+        {
+            var consulta = new ConsultaFacturasEmitidas();
+            consulta.Cabecera.IDVersionSii = VersionSiiType.Item11;
+            consulta.Cabecera.Titular.NIF = "B20000000";
+            consulta.Cabecera.Titular.NombreRazon = "EMPRESA SL";
+            consulta.FiltroFacturas.Contraparte.IDOtro = null;
+            consulta.FiltroFacturas.Contraparte.NIF = "A20000000";
+            consulta.FiltroFacturas.Contraparte.NombreRazon = "CLIENTE SA";
+
+            using (var server = new FormaSoapServer(
+                "<siiLRRC:RespuestaConsultaLRFacturasEmitidas" + GipuzkoaV11Forma.Ns + "><siiLRRC:ResultadoConsulta>SinDatos</siiLRRC:ResultadoConsulta></siiLRRC:RespuestaConsultaLRFacturasEmitidas>"))
+            {
+                GipuzkoaV11Forma.Repository(server, "EndpointSuministroFactEmitidas",
+                    (key, config) => new FacturasEmitidasRepository(key, null, null, config, new FactEmitidasWsProxy())).ConsultaFacturasEmitidas(consulta);
+
+                Assert.Contains("siiLRC:Contraparte(sii:NombreRazon sii:NIF)", GipuzkoaV11Forma.Shape(server.Body(0)));
+            }
+        }
     }
 }

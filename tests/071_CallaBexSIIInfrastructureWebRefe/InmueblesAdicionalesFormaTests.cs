@@ -63,5 +63,27 @@ namespace Tests.CallaBexSIIInfrastructureWebReferencesGipuzkoa11
                 Assert.Equal("9872023VH5797S0001WX", Assert.Single(respuesta.RegistroRespuestaConsultaInmuebleAdicionales.ToList()).DatosInmuebles.ReferenciaCatastral);
             }
         }
+
+        [Fact]
+        public void ConsultaInmueblesAdicionales_KeepsEachRecordsCsv()
+        {
+            var consulta = new ConsultaInmueblesAdicionales();
+            consulta.Cabecera.IDVersionSii = VersionSiiType.Item11;
+            consulta.Cabecera.Titular.NIF = "B20000000";
+            consulta.Cabecera.Titular.NombreRazon = "EMPRESA SL";
+            consulta.FiltroInmueblesAdicionales.IDFactura.NumSerieFacturaEmisor = "E-18/0004";
+
+            using (var server = new FormaSoapServer(
+                "<siiLRRC:RespuestaConsultaInmueblesAdicionales" + GipuzkoaV11Forma.Ns + "><siiLRRC:ResultadoConsulta>ConDatos</siiLRRC:ResultadoConsulta>" +
+                "<siiLRRC:RegistroRespuestaConsultaInmueblesAdicionales><siiLRRC:DatosInmueblesAdicionales><sii:SituacionInmueble>1</sii:SituacionInmueble></siiLRRC:DatosInmueblesAdicionales>" +
+                "<siiLRRC:DatosPresentacion><sii:CSV>CSV-INM</sii:CSV><sii:NIFPresentador>B20000000</sii:NIFPresentador></siiLRRC:DatosPresentacion>" +
+                "</siiLRRC:RegistroRespuestaConsultaInmueblesAdicionales></siiLRRC:RespuestaConsultaInmueblesAdicionales>"))
+            {
+                var respuesta = GipuzkoaV11Forma.Repository(server, "EndpointInmueblesAdicionales",
+                    (key, config) => new InmueblesAdicionalesRepository(key, null, null, config, new InmueblesAdicionalesWsProxy())).ConsultaInmueblesAdicionales(consulta);
+
+                Assert.Equal("CSV-INM", Assert.Single(respuesta.RegistroRespuestaConsultaInmuebleAdicionales.ToList()).DatosPresentacion.CSV);
+            }
+        }
     }
 }

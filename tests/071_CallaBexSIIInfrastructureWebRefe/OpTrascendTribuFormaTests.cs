@@ -200,5 +200,46 @@ namespace Tests.CallaBexSIIInfrastructureWebReferencesGipuzkoa11
                     GipuzkoaV11Forma.Shape(server.Body(2)));
             }
         }
+
+        [Fact]
+        public void IntracomunitariasYCobrosMetalicos_PartiesWithoutIDOtro_GoAsNif()
+        {
+            var intra = new AltaIntracomunitarias();
+            intra.Cabecera.IDVersionSii = VersionSiiType.Item11;
+            intra.Cabecera.Titular.NIF = "B20000000";
+            intra.Cabecera.Titular.NombreRazon = "EMPRESA SL";
+            var operacion = intra.RegistroIntracomunitaria.Create();
+            operacion.IDFactura.NumSerieFacturaEmisor = "I-18/0003";
+            operacion.IDFactura.IDEmisorFactura.IDOtro = null;
+            operacion.IDFactura.IDEmisorFactura.NIF = "B20000000";
+            operacion.Contraparte.IDOtro = null;
+            operacion.Contraparte.NIF = "A20000000";
+            operacion.Contraparte.NombreRazon = "CLIENTE SA";
+            intra.RegistroIntracomunitaria.Add(operacion);
+            var consulta = new ConsultaCobrosMetalicos();
+            consulta.Cabecera.IDVersionSii = VersionSiiType.Item11;
+            consulta.Cabecera.Titular.NIF = "B20000000";
+            consulta.Cabecera.Titular.NombreRazon = "EMPRESA SL";
+            consulta.FiltroConsulta.Contraparte.IDOtro = null;
+            consulta.FiltroConsulta.Contraparte.NIF = "A20000000";
+            consulta.FiltroConsulta.Contraparte.NombreRazon = "CLIENTE SA";
+
+            using (var server = new FormaSoapServer(
+                "<siiR:RespuestaLRDetOperacionIntracomunitaria" + GipuzkoaV11Forma.Ns + "><siiR:EstadoEnvio>Correcto</siiR:EstadoEnvio></siiR:RespuestaLRDetOperacionIntracomunitaria>",
+                "<siiLRRC:RespuestaConsultaLRCobrosMetalico" + GipuzkoaV11Forma.Ns + "><siiLRRC:RegistroRespuestaConsultaLRCobrosMetalico>" +
+                "<siiLRRC:DatosCobroMetalico><siiLRRC:ImporteTotal>7000.00</siiLRRC:ImporteTotal></siiLRRC:DatosCobroMetalico>" +
+                "</siiLRRC:RegistroRespuestaConsultaLRCobrosMetalico></siiLRRC:RespuestaConsultaLRCobrosMetalico>"))
+            {
+                GipuzkoaV11Forma.Repository(server, "EndpointSuministroOpIntracomunitarias",
+                    (key, config) => new IntracomunitariasRepository(key, null, null, config, new IntracomunitariasWsProxy())).AltaIntracomunitarias(intra);
+                GipuzkoaV11Forma.Repository(server, "EndpointSuministroOpTrascendTribu",
+                    (key, config) => new CobrosMetalicosRepository(key, null, null, config, new CobrosMetalicosWsProxy())).ConsultaCobrosMetalicos(consulta);
+
+                Assert.Equal(
+                    "siiLR:RegistroLRDetOperacionIntracomunitaria(siiLR:IDFactura(sii:IDEmisorFactura(sii:NIF) sii:NumSerieFacturaEmisor) siiLR:Contraparte(sii:NombreRazon sii:NIF))",
+                    GipuzkoaV11Forma.Shape(server.Body(0).Elements().Last()));
+                Assert.Contains("siiLRC:Contraparte(sii:NombreRazon sii:NIF)", GipuzkoaV11Forma.Shape(server.Body(1)));
+            }
+        }
     }
 }

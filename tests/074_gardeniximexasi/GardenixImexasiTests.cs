@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -183,6 +184,54 @@ namespace Tests.GardenixImexasi
             Assert.Equal("4300001", loCuenta._Codigo.Trim());
             Assert.Equal("CLIENTE UNO SL", loCuenta._Nombre);
             Assert.Equal("B12345678", loCuenta._CIF);
+        }
+
+        // The rates of a VAT account sit side by side: VAT at 208-212, surcharge at 213-217, the fax
+        // from 218 on.
+        [Fact]
+        public void ElRecargoDeLaSubcuentaSeLeeEnSuColumna()
+        {
+            string lcLinea = new string(' ', 400);
+            lcLinea = Campo(lcLinea, 0, "4770001".PadRight(12));
+            lcLinea = Campo(lcLinea, 12, "IVA REPERCUTIDO".PadRight(40));
+            lcLinea = Campo(lcLinea, 207, "21.00");
+            lcLinea = Campo(lcLinea, 212, " 5.20");
+            lcLinea = Campo(lcLinea, 217, "912345678");
+            lcLinea = Campo(lcLinea, 382, "1");
+
+            var loFuente = new FuenteOrigenDatosTXT();
+            ILineaCuenta loCuenta = Assert.Single(loFuente._LoadFicheroCuentas(Fichero(lcLinea)));
+
+            Assert.Empty(loFuente._ErroresImportacion);
+            Assert.Equal(21.00m, loCuenta._PorcenIVA);
+            Assert.Equal(5.20m, loCuenta._PorcenRec);
+        }
+
+        // Amounts are parsed in the culture the parse itself uses, whatever the screens' language,
+        // and an amount without decimals is whole: under a Spanish culture with English screens
+        // "121.00" is 121, and a base of "100" is 100 with the line valid.
+        [Fact]
+        public void LosImportesSeLeenEnLaCulturaDelProceso_YSinDecimalesSonEnteros()
+        {
+            CultureInfo loCultura = Thread.CurrentThread.CurrentCulture, loCulturaUI = Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
+                var loFuente = new FuenteOrigenDatosTXT();
+                List<ILineaAsiento> loLineas = loFuente._LoadFicheroAsientos(Fichero(
+                    Campo(LineaAsiento("5", "20240501", "6000001", "COMPRA", "121.00", "0.00"), 270, "100".PadLeft(16))));
+
+                ILineaAsiento loLinea = Assert.Single(loLineas);
+                Assert.Equal(121.00m, loLinea._Debe);
+                Assert.Equal(100m, loLinea._BaseImporte);
+                Assert.Equal(TipoValidacion.Ok, loLinea._Validacion);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = loCultura;
+                Thread.CurrentThread.CurrentUICulture = loCulturaUI;
+            }
         }
 
         [Fact]

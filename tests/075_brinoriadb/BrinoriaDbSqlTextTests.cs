@@ -132,6 +132,36 @@ namespace Tests.brinoriadb
                 () => new PanelAvisoQueryTimeout(5)));
         }
 
+        // Issue 145: a touch message box shown again keeps only its new buttons, and shown without
+        // waiting (not modal) it closes when one of them is pressed.
+        [Fact]
+        public void MensajeTactilNoModal_MuestraSoloSusBotones_YSeCierraAlPulsarUno()
+        {
+            int lnRespuestas = -1;
+            bool llVisible = true;
+            Assert.Equal("", Tests.Brinoria.Pantallas.Construir(() =>
+            {
+                var loMensaje = new MessageBoxTactilDb();
+                try
+                {
+                    loMensaje.Show("Uno", "", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1, false);
+                    loMensaje.Show("Dos", "", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1, false);
+                    lnRespuestas = loMensaje._DiccionarioBotonesRespuestas.Count;
+                    ((System.Windows.Forms.Button)loMensaje.CancelButton).PerformClick();
+                    llVisible = loMensaje.Visible;
+                }
+                catch
+                {
+                    loMensaje.Dispose();
+                    throw;
+                }
+                return loMensaje;
+            }));
+
+            Assert.Equal(2, lnRespuestas);
+            Assert.False(llVisible);
+        }
+
         [Fact]
         public void SQLExec_LeavesAliasBangTextInsideQuotedValues()
         {

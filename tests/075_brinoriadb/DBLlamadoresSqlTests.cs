@@ -16,6 +16,7 @@ namespace Tests.brinoriadb
     /// statement is captured at DB._SQLEXEC_Before; those the test answers go on to the query cache
     /// (DB._SetTimeCacheTo), which holds the answer, and the rest are cancelled.
     /// </summary>
+    [Collection("Sesion108")]
     public class DBLlamadoresSqlTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();
@@ -216,6 +217,169 @@ namespace Tests.brinoriadb
             // Written again from scratch (delete, then insert): the insert fails, so the save fails.
             Assert.False(loPrecios._Save());
             Assert.Contains(_lstSql, s => s.StartsWith("Insert Into [2024AB].dbo.Pvp"));
+        }
+
+        /// <summary>Runs taccion with the new group's fields as given, and puts them back after.</summary>
+        private static void ConGrupoNuevo(Dictionary<string, object> tdicCampos, Action taccion)
+        {
+            var ldicAnteriores = tdicCampos.Keys.Concat(new[] { "_Log" }).ToDictionary(c => c, c => typeof(GrupoempTools).GetField(c).GetValue(null));
+            try
+            {
+                typeof(GrupoempTools).GetField("_Log").SetValue(null, false);
+                foreach (var loCampo in tdicCampos)
+                    typeof(GrupoempTools).GetField(loCampo.Key).SetValue(null, loCampo.Value);
+                taccion();
+            }
+            finally
+            {
+                foreach (var loCampo in ldicAnteriores)
+                    typeof(GrupoempTools).GetField(loCampo.Key).SetValue(null, loCampo.Value);
+            }
+        }
+
+        // Issue 145: a new group's CODIGOS row is inserted, or reset, on NAT1/NAT2 (the columns the
+        // company screens write); keeping customers keeps the debtor (440) accounts as well, since
+        // step 2 does not insert them again.
+        [Fact]
+        public void GrupoNuevo_CodigosEnNat1YNat2_YConservaLasCuentasDeDeudores()
+        {
+            ConGrupoNuevo(new Dictionary<string, object> { { "_EmpresaGrNuevo", "01" }, { "_LenVendedor", 4 }, { "_ConservarClientes", false }, { "_DbEjerGrNuevo", "2024NV" }, { "_PrefijoCli3", "430" }, { "_PrefijoDeudor3", "440" } }, () =>
+            {
+                Llamar(typeof(GrupoempTools), null, "CrearGrupoEjer_AjustarDatos_TablaGestion", "CODIGOS", "2024NV");
+                Responder("select empresa from [2024NV].dbo.CODIGOS", "empresa", new object[] { "01" });
+                Llamar(typeof(GrupoempTools), null, "CrearGrupoEjer_AjustarDatos_TablaGestion", "CODIGOS", "2024NV");
+                GrupoempTools._ConservarClientes = true;
+                Llamar(typeof(GrupoempTools), null, "AjustarTablaCuentas_Paso1");
+            });
+
+            Assert.Contains(_lstSql, s => s.StartsWith("INSERT INTO [2024NV].dbo.CODIGOS (EMPRESA,PAIS,VENDEDOR,MODOTRANS,NAT1,NAT2,REGESTAT,RUTAIDEP) VALUES ('01','034','0001', '3',9, 1, 1,"));
+            Assert.Contains(_lstSql, s => s.StartsWith("UPDATE [2024NV].dbo.CODIGOS SET VENDEDOR='0001', MODOTRANS = '3', NAT1 = 9, NAT2 = 1, REGESTAT = 1,"));
+            Assert.Contains("DELETE FROM [2024NV].dbo.CUENTAS WHERE LEFT(CODIGO,3) != '430' AND LEFT(CODIGO,3) != '440'", _lstSql);
+        }
+
+        // Issue 145: when a database's tabsys list cannot be read, the new group's tables are neither
+        // copied without their rows nor emptied: both steps stop and say so.
+        [Fact]
+        public void TablasDeSistemaQueNoSeLeen_NiSeCopianSinDatosNiSeVacian()
+        {
+            Responder("[ORIGEN].INFORMATION_SCHEMA.TABLES", "tabla", new object[] { "CONFIG" });
+            Responder("[2024NV].INFORMATION_SCHEMA.TABLES", "tabla", new object[] { "CONFIG" });
+            Responder("[ORIGEN].sys.indexes", "tabla,indice,indice_primario,indice_tipo_id,indice_orden,columna,indice_id,indice_unico");
+            Responder("[ORIGEN].sys.default_constraints", "tabla,campo,constr_nombre,constr_defin");
+            object lbCopia = null, lbAjuste = null;
+
+            ConGrupoNuevo(new Dictionary<string, object> { { "_Error_Message", "" } }, () =>
+            {
+                lbCopia = Llamar(typeof(GrupoempTools), null, "CrearGrupoEjer_CrearTablasBd", "ADDON", "MIADDON", "ORIGEN", "2024NV");
+                lbAjuste = Llamar(typeof(GrupoempTools), null, "AjustarDatos_Bd", "2024NV", "ADDON", "MIADDON");
+            });
+
+            Assert.False((bool)lbCopia);
+            Assert.False((bool)lbAjuste);
+            Assert.DoesNotContain(_lstSql, s => s.Contains(" into [2024NV]") || s.StartsWith("TRUNCATE"));
+        }
+
+        /// <summary>A view of GESTION!PRUEBA (key CODIGO) holding rows A and B of company 01.</summary>
+        private _Vista VistaDePrueba(string tcDefectoNombre = null)
+        {
+            Responder("INFORMATION_SCHEMA.COLUMNS Where TABLE_NAME = 'PRUEBA'", "COLUMN_NAME,DATA_TYPE,COLUMN_DEFAULT",
+                new object[] { "CODIGO", "char", "('')" }, new object[] { "EMPRESA", "char", DBNull.Value },
+                new object[] { "NOMBRE", "varchar", (object)tcDefectoNombre ?? DBNull.Value }, new object[] { "IMPORTE", "float", "((0))" });
+            Responder("INFORMATION_SCHEMA.TABLE_CONSTRAINTS", "Column_Name", new object[] { "CODIGO" });
+            Responder("From [2024AB].dbo.PRUEBA Where", "CODIGO,EMPRESA,NOMBRE,IMPORTE", new object[] { "A", "01", "Uno", 1.5 }, new object[] { "B", "01", "Dos", 2.5 });
+            return new _Vista("GESTION", "PRUEBA", new Dictionary<string, object> { { "EMPRESA", "01" } });
+        }
+
+        // Issue 145: a row whose key was changed is updated by its old key; a value put back after a
+        // save is sent again (the saved value, not the one read, is what it is compared with).
+        [Fact]
+        public void VistaModificada_SeActualizaPorSuClaveAnterior_YUnValorRepuestoSeEnvia()
+        {
+            var loVista = VistaDePrueba();
+            loVista._Replace("CODIGO", "Z");
+            loVista._TableUpdate();
+            loVista = VistaDePrueba();
+            loVista._GoRecno(1);
+            loVista._Replace("NOMBRE", "Otro");
+            loVista._DataTable.AcceptChanges();     // what a save that went through leaves
+            loVista._Replace("NOMBRE", "Dos");
+            loVista._TableUpdate();
+
+            Assert.Equal(new[] { "Update [2024AB].dbo.PRUEBA Set CODIGO = 'Z' Where CODIGO = 'A'", "Update [2024AB].dbo.PRUEBA Set NOMBRE = 'Dos' Where CODIGO = 'B'" },
+                _lstSql.Where(s => s.StartsWith("Update")));
+        }
+
+        // Issue 145: after a delete the current row is one that is not deleted (none when the deleted
+        // row was the only one, just appended); a later delete of all rows keeps the earlier one.
+        [Fact]
+        public void VistaConUnBorrado_LaFilaActualSigueViva_YBorrarTodoLoConserva()
+        {
+            var loVista = VistaDePrueba();
+            loVista._Delete();
+            Assert.Equal("B", loVista._Value("CODIGO"));
+            loVista._DeleteAll();
+            Assert.Equal(2, loVista._DataTable.Rows.Cast<DataRow>().Count(r => r.RowState == DataRowState.Deleted));
+
+            loVista._Clear();
+            Assert.NotNull(loVista._AppendBlank());
+            loVista._Delete();
+            Assert.Null(loVista._CurrentRow);
+        }
+
+        // Issue 145: a blank row takes the defaults it can: none where the column has none, none where
+        // the text default does not fit the column's type.
+        [Fact]
+        public void VistaFilaEnBlanco_ConColumnasSinDefectoOTipadas()
+        {
+            DataRow loFila = VistaDePrueba("('')")._AppendBlank();
+
+            Assert.Equal(new object[] { "", DBNull.Value, "", DBNull.Value }, loFila.ItemArray);
+        }
+
+        // Issue 145: a query asked for at most N rows gives at most N rows.
+        [Fact]
+        public void ConsultaConNumeroDeRegistros_DevuelveComoMaximoEsos()
+        {
+            Responder("From [2024AB].dbo.PRUEBA", "CODIGO", new object[] { "A" }, new object[] { "B" }, new object[] { "C" });
+            DataTable ldt = new DataTable();
+
+            Assert.True(DB.SQLExec("Select CODIGO From [2024AB].dbo.PRUEBA", ref ldt, 2));
+            Assert.Equal(2, ldt.Rows.Count);
+        }
+
+        // Issue 145: the activity log switches to the common connection to check its table, and
+        // switches back when the table is already there.
+        [Fact]
+        public void LogDeActividadYaCreado_VuelveALaConexionDelLlamador()
+        {
+            var ldicConexiones = (Dictionary<string, KeyValuePair<string, string>>)typeof(DB).GetField("_dicConexiones", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var ldicAnteriores = new Dictionary<string, KeyValuePair<string, string>>(ldicConexiones);
+            string lcConexion = DB.Conexion, lcAlias = DB.CurrentAlias, lcComunes = DB.DbComunes;
+            try
+            {
+                ldicConexiones["zallavia"] = new KeyValuePair<string, string>("Data Source=COMUN", "");
+                ldicConexiones["EMPRESA"] = new KeyValuePair<string, string>("Data Source=EMPRESA", "");
+                DB.SQLChangeConnection("EMPRESA");
+                DB.DbComunes = "COMU0001";
+                DB._RefreshShema("ZALLAVIASYS");
+                Responder("FROM [ZALLAVIASYS].dbo.ewaplica", "codigo", new object[] { 2 });
+                Responder("FROM [ZALLAVIASYS].INFORMATION_SCHEMA.TABLES", "TABLE_NAME,TABLE_TYPE", new object[] { "LOG_PRUEBA", "BASE TABLE" });
+
+                new EwLogs("PRUEBA", "ZALLAVIASYS", "LOG_PRUEBA");
+
+                Assert.Equal("EMPRESA", DB.CurrentAlias);
+                Assert.Equal("Data Source=EMPRESA", DB.Conexion);
+            }
+            finally
+            {
+                ldicConexiones.Clear();
+                foreach (var loConexion in ldicAnteriores)
+                    ldicConexiones.Add(loConexion.Key, loConexion.Value);
+                DB.Conexion = lcConexion;
+                DB.CurrentAlias = lcAlias;
+                DB.DbComunes = lcComunes;
+                DB._RefreshShema("ZALLAVIASYS");
+            }
         }
     }
 }

@@ -60,5 +60,35 @@ namespace Tests.GardenixTrazabilidad
 
             Assert.Equal(new object[] { false, false }, (object[])loResultado.Estado);
         }
+
+        // The add-on's page of the company screen starts read-only (viewing the company): switching
+        // multiple production on and off there clears only what depends on it, not the options that
+        // are merely locked (the needed-lots option while it is on, the yield option while it is off).
+        [Fact]
+        public void LaPaginaDeConfiguracionEnSoloLectura_NoBorraLasOpcionesBloqueadas()
+        {
+            var loLotesConfig = new LotesConfig();
+            typeof(LotesConfig).GetField("_lisCamposLOTES", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .SetValue(loLotesConfig, new Dictionary<string, object> { { "mult_pro", false }, { "asigauto", true }, { "avanmer", false } });
+
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                var loEmpresa = new brinoria.empresa.Empresa();
+                typeof(brinoria.empresa.Empresa).GetField("_oLotesConfig", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(loEmpresa, loLotesConfig);
+                using (var loPagina = new gardenix.trazabilidad.Visual.UserControls.Configtrazabilidad(new gardenix.trazabilidad.Negocio.Clases.Configtrazabilidad(false)))
+                {
+                    loPagina._ewMante = loEmpresa;
+                    var loMultiple = (CheckBox)loPagina.Controls.Find("ewchkActivacionProduccionMultiple", true).Single();
+                    loMultiple.Checked = true;
+                    bool llNecesarias = loLotesConfig._Asignacion_Necesarias;
+                    loLotesConfig._Mermas = true;
+                    loMultiple.Checked = false;
+                    return new object[] { llNecesarias, loLotesConfig._Mermas };
+                }
+            });
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal(new object[] { true, true }, (object[])loResultado.Estado);
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -244,6 +245,29 @@ namespace Tests.GardenixTrazabilidad
 
             Assert.Contains(_lstSql, s => s.Contains("lt.articulo = 'ART1'") && s.Contains("lt.almacen = 'A1'"));
         }
+
+        // The screen runs the same report again after the user changes the article: the second query
+        // asks only for the new article, not for both.
+        [Fact]
+        public void AlRepetirElInformeConOtroArticulo_LaConsultaNoArrastraElFiltroAnterior()
+        {
+            var loModulo = new gardenix.trazabilidad.trazabilidad();
+            foreach (Listados loInforme in new[] {
+                (Listados)loModulo.LanzarInformeLotesArticuloDetalle(new sage._50.Core.brinoria.lote.Clases.FiltroInformesArticuloDetalles { Almacen = "A1", Articulo = "REP1", Lote = "L7" }),
+                (Listados)loModulo.LanzarInformeLotesArticuloAgrupado(new sage._50.Core.brinoria.lote.Clases.FiltroInformesArticuloAgrupado { Almacen = "A1", Articulo = "REP1", ConStockStock0Todos = 2 }) })
+            {
+                Record.Exception(() => loInforme._DataTable());
+                loInforme._Filtros["ArticuloUnico"] = "REP2";
+                int lnAntes;
+                lock (_lstSql) lnAntes = _lstSql.Count;
+                Record.Exception(() => loInforme._DataTable());
+
+                List<string> lstSegunda;
+                lock (_lstSql) lstSegunda = _lstSql.Skip(lnAntes).ToList();
+                Assert.Contains(lstSegunda, s => s.Contains("lt.articulo = 'REP2'"));
+                Assert.DoesNotContain(lstSegunda, s => s.Contains("'REP1'"));
+            }
+        }
     }
 
     /// <summary>
@@ -305,6 +329,104 @@ namespace Tests.GardenixTrazabilidad
             Record.Exception(() => loListado._DataTable());
 
             Assert.Contains(_lstSql, s => s.IndexOf("[LOTES].dbo." + tcTabla, StringComparison.OrdinalIgnoreCase) >= 0);
+        }
+
+        private static object Invocar(object toObjeto, string tcMetodo, params object[] taArgs)
+        {
+            try
+            {
+                return toObjeto.GetType().GetMethod(tcMetodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(toObjeto, taArgs);
+            }
+            catch (TargetInvocationException ex)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
+            }
+        }
+
+        private static System.Data.DataTable TablaMovimientos(params string[] taColumnas)
+        {
+            var ldt = new System.Data.DataTable();
+            foreach (string lcColumna in taColumnas)
+            {
+                Type ltTipo = lcColumna.StartsWith("unidades") || lcColumna.StartsWith("peso") || lcColumna.StartsWith("comuni") || lcColumna.StartsWith("compeso") ? typeof(decimal)
+                    : lcColumna == "fecha" || lcColumna == "caducidad" || lcColumna == "comcad" ? typeof(DateTime)
+                    : lcColumna == "bold" ? typeof(bool) : typeof(string);
+                ldt.Columns.Add(lcColumna, ltTipo);
+            }
+            return ldt;
+        }
+
+        // The lot history lists a regularisation note's exits and entries as two blocks: each block's
+        // total adds up its own rows only.
+        [Fact]
+        public void HistoricoDelLote_CadaBloqueDeRegularizacionSumaSoloSusFilas()
+        {
+            var loListado = new gardenix.trazabilidad.Negocio.Listados.LotesHistoricoMovimientos();
+            string[] laColumnas = { "fecha", "letra", "tipo", "periodo", "cuenta", "nomcuen", "empresa", "numero", "articulo", "nombre", "lote", "caducidad", "unidades", "peso", "talla", "color", "almacen" };
+            var ldtDades = TablaMovimientos(laColumnas.Concat(new[] { "bold" }).ToArray());
+            typeof(gardenix.trazabilidad.Negocio.Listados.LotesHistoricoMovimientos).GetField("_dtDades", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loListado, ldtDades);
+            var ldtRegul = TablaMovimientos(laColumnas);
+            foreach (decimal lnUnidades in new[] { 5m, 3m, -2m })
+            {
+                System.Data.DataRow ldr = ldtRegul.NewRow();
+                ldr["fecha"] = new DateTime(2024, 3, 1);
+                ldr["articulo"] = "ART1";
+                ldr["lote"] = "L7";
+                ldr["unidades"] = lnUnidades;
+                ldr["peso"] = 0m;
+                ldtRegul.Rows.Add(ldr);
+            }
+
+            Invocar(loListado, "_Insertar_Dades_Regularitzacio_Albara", ldtRegul, "ALBARÁN DE REGULARIZACIÓN");
+
+            Assert.Equal(new[] { 8m, -2m }, ldtDades.AsEnumerable().Where(r => Convert.ToString(r["nombre"]).StartsWith("TOTAL")).Select(r => r.Field<decimal>("unidades")));
+        }
+
+        // A production order that consumed a component lot: the history's production step lists the
+        // produced lot and the component lot.
+        [Fact]
+        public void HistoricoDelLote_LaProduccionListaElLoteProducidoYElDelComponente()
+        {
+            var loListado = new gardenix.trazabilidad.Negocio.Listados.LotesHistoricoMovimientos();
+            string[] laColumnas = { "fecha", "letra", "tipo", "cuenta", "nomcuen", "periodo", "empresa", "numero", "articulo", "lote", "caducidad", "unidades", "peso", "talla", "color", "nombre",
+                "componente", "comnombre", "comlot", "comcad", "almacen", "comuni", "compeso", "comtalla", "comcolor",
+                "componente2", "comnombre2", "comlot2", "comuni2", "compeso2", "comtalla2", "comcolor2" };
+            var ldtEntrada = TablaMovimientos(laColumnas);
+            System.Data.DataRow ldr = ldtEntrada.NewRow();
+            foreach (System.Data.DataColumn ldc in ldtEntrada.Columns)
+                ldr[ldc] = ldc.DataType == typeof(decimal) ? (object)0m : ldc.DataType == typeof(DateTime) ? (object)new DateTime(2024, 3, 1) : "";
+            ldr["empresa"] = "01";
+            ldr["numero"] = "1";
+            ldr["articulo"] = "PAN";
+            ldr["lote"] = "LP1";
+            ldr["unidades"] = 10m;
+            ldr["componente"] = "HARINA";
+            ldr["comlot"] = "LH1";
+            ldr["comuni"] = 4m;
+            ldtEntrada.Rows.Add(ldr);
+
+            var ldtAgrupado = (System.Data.DataTable)Invocar(loListado, "_Produccio_Agrupar", ldtEntrada, ldtEntrada.Clone());
+
+            Assert.Equal(new[] { "PAN/LP1", "HARINA/LH1" }, ldtAgrupado.AsEnumerable().Select(r => r.Field<string>("pk1") + "/" + r.Field<string>("pk2")));
+        }
+
+        // The phytosanitary transactions, yearly, from 15 March: the opening stock counts the lot
+        // movements up to 14 March, the day before the range starts, not up to the range's end.
+        [Fact]
+        public void Fitosanitarios_ElStockInicialLlegaHastaElDiaAntesDelInicio()
+        {
+            var loListado = new gardenix.trazabilidad.Negocio.Listados.TransaccionesProductosFitosanitarios();
+            Type ltListado = loListado.GetType();
+            ltListado.GetField("ldFechaDesde", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loListado, (DateTime?)new DateTime(2024, 3, 15));
+            ltListado.GetField("ldFechaHasta", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loListado, (DateTime?)new DateTime(2024, 6, 30));
+
+            Record.Exception(() => Invocar(loListado, "inventarioLotes", new object[] { null }));
+
+            List<string> lstSql;
+            lock (_lstSql) lstSql = _lstSql.ToList();
+            Assert.Contains(lstSql, s => s.Contains("lt.fecha <= " + DB.SQLString(new DateTime(2024, 3, 14).ToString())));
+            Assert.DoesNotContain(lstSql, s => s.Contains("lt.fecha <= " + DB.SQLString(new DateTime(2024, 6, 29).ToString())));
         }
     }
 

@@ -224,6 +224,16 @@ namespace Tests.GardenixGaped
         }
 
         [Fact]
+        public void UnaLineaFacturada_AlAnularlaQuedaAnulada()
+        {
+            var loGestor = new GestorDeEstados();
+            loGestor._SetEstadoPorCodigo(Facturada.CODIGO);
+
+            Assert.True(loGestor._CambiarEstadoA_Anulada(null).Resultado);
+            Assert.Equal("AN", loGestor.CodigoEstado);
+        }
+
+        [Fact]
         public void EstadosDeLinea_SonIgualesPorCodigo()
         {
             Assert.True(new StockDisponible().Equals(new StockDisponible()));
@@ -437,6 +447,23 @@ namespace Tests.GardenixGaped
         }
 
         [Fact]
+        public void UnaLineaEnParteServida_BastaConStockParaLoQueFaltaPorServir()
+        {
+            DataTable ldtPedidos = Pedidos().Clone();
+            // 10 units of which 4 are served: 6 still to serve, and the warehouse has 6.
+            Linea(ldtPedidos, "01", "     4", "A", 1, "CLAVO", 10, 4, false);
+            object loGrupo = ((System.Collections.IEnumerable)_tSeleccion.GetProperty("_Items").GetValue(Crear(ldtPedidos, Estados(), "", true))).Cast<object>().Single();
+            // The stock read per warehouse when the group is built (from SQL Server).
+            ((Dictionary<string, decimal>)loGrupo.GetType().GetField("_stockOriginal", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loGrupo))["00"] = 6m;
+
+            loGrupo.GetType().GetMethod("CalcularEstados").Invoke(loGrupo, new object[] { "00", null });
+
+            object loLinea = Items(loGrupo).Single();
+            Assert.Equal("DI", Prop<string>(loLinea, "NuevoEstado"));
+            Assert.Equal("Actualización de estado", Prop<string>(loLinea, "Accion"));
+        }
+
+        [Fact]
         public void SinLineas_NoHayNadaQueSeleccionar()
         {
             DataTable ldtVacia = Pedidos().Clone();
@@ -511,6 +538,32 @@ namespace Tests.GardenixGaped
         }
 
         /// <summary>
+        /// The two options that exclude units from the pending ones (read by the stock extension)
+        /// can be seen and changed on the page; the options no longer offered stay hidden.
+        /// </summary>
+        [Fact]
+        public void LaPaginaDeConfiguracion_MuestraLasOpcionesDeUnidadesAExcluir()
+        {
+            Exception loError = EnHiloUI(() =>
+            {
+                var loGaped = new gardenix.gaped.gaped();
+                using (var loForm = new Form())
+                {
+                    UserControl loPagina = loGaped._Configuracion._Visual;
+                    loForm.Controls.Add(loPagina);
+                    loForm.Show();
+                    Application.DoEvents();
+
+                    Assert.True(loPagina.Controls.Find("ckNoTenerEnCuentaUnidadesCalculo", true)[0].Visible);
+                    Assert.True(loPagina.Controls.Find("ckTenerEnCuentaUnidadesProducCalc", true)[0].Visible);
+                    Assert.False(loPagina.Controls.Find("ckCrearAlbaranesPedidosProduccion", true)[0].Visible);
+                    loForm.Close();
+                }
+            });
+            Assert.Null(loError);
+        }
+
+        /// <summary>
         /// The options button that gaped._BindForm puts on the sales order screen.
         /// </summary>
         [Fact]
@@ -555,6 +608,128 @@ namespace Tests.GardenixGaped
                 }
             });
             Assert.Null(loError);
+        }
+    }
+
+    /// <summary>
+    /// The add-on's documents and settings where they read or write SQL Server, which no machine here
+    /// has: statements are captured at DB._SQLEXEC_Before and cancelled, and the few reads a test
+    /// answers come from the program's query cache (DB._SetTimeCacheTo).
+    /// </summary>
+    [Collection("Sesion108")]
+    public class GardenixGapedSesionTests : IDisposable
+    {
+        private static readonly string[] _aGlobales = { "wo_lotesconfig", "wc_point", "wc_separator", "wc_any", "wc_empresa", "wc_usuario", "wd_periodoini", "wd_periodofin" };
+        private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
+        private readonly Dictionary<string, string> _oAliasDB = brinoria.db.DB._oAliasDB;
+        private readonly brinoria.ewbase.Divisa _oMoneda = EW_GLOBAL._Moneda;
+        private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
+        private readonly List<string> _lstSql = new List<string>();
+        // The rows SQL Server gives to the read of the company's settings through FACTUCNF.
+        private DataTable _dtConfiguracion;
+
+        public GardenixGapedSesionTests()
+        {
+            foreach (string lcVariable in _aGlobales)
+                _dicGlobales[lcVariable] = EW_GLOBAL._GetVariable(lcVariable);
+            EW_GLOBAL.ValorEnClave_VarGlob("wo_lotesconfig", new LotesConfig());
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_point", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_separator", System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator);
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_empresa", "01");
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", "ANA");
+            EW_GLOBAL.ValorEnClave_VarGlob("wd_periodoini", new DateTime(2024, 1, 1));
+            EW_GLOBAL.ValorEnClave_VarGlob("wd_periodofin", new DateTime(2024, 12, 31));
+            EW_GLOBAL._Moneda = new brinoria.ewbase.Divisa();
+            EW_GLOBAL._Empresa = null;
+            sage._50.main_s50.RegisterTypesDependencyInjector();
+            brinoria.db.DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "GAPED", "[GAPED01].dbo." } };
+            brinoria.db.DB._SQLEXEC_Before += Capturar;
+        }
+
+        public void Dispose()
+        {
+            brinoria.db.DB._SQLEXEC_Before -= Capturar;
+            brinoria.db.DB._SetTimeCacheTo(0);
+            brinoria.db.DB._oAliasDB = _oAliasDB;
+            EW_GLOBAL._Moneda = _oMoneda;
+            EW_GLOBAL._Empresa = _oEmpresa;
+            foreach (KeyValuePair<string, object> loGlobal in _dicGlobales)
+                EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
+        }
+
+        private void Capturar(ref string tcSql, ref bool tlOk)
+        {
+            _lstSql.Add(tcSql);
+            tlOk = _dtConfiguracion != null && tcSql.Contains("FACTUCNF");
+            if (tlOk)
+                System.Runtime.Caching.MemoryCache.Default.Set(tcSql, _dtConfiguracion, DateTimeOffset.Now.AddMinutes(1));
+        }
+
+        /// <summary>
+        /// Lines the add-on creates in a sales order are stamped with the session's user and the
+        /// add-on's suffix.
+        /// </summary>
+        [Fact]
+        public void LaLineaDeVentaCreadaPorElAddon_LlevaElUsuarioDeLaSesion()
+        {
+            var loPedido = new brinoria.docsven.obveVanPED { _Empresa = "01", _Numero = "1" };
+            var loExtension = new gardenix.gaped.Negocio.Clases._Extension_Lin_PV { _LineaDocumento = new brinoria.docsven.obveVanLinPED(loPedido) };
+
+            loExtension._AsignarUsuarioGAPedLinea();
+
+            Assert.Contains(_lstSql, s => s.Contains("D_PEDIVE Set usuario = 'ANA_GAPED' Where"));
+        }
+
+        /// <summary>
+        /// On a quote, changing the units of a kit component whose main line is gone is left as
+        /// typed; and while the quote is transferred, a main kit line (its key as stored, padded)
+        /// keeps its extension so its components' prices are worked out again.
+        /// </summary>
+        [Fact]
+        public void EscandallosDelPresupuesto_ComponenteSinPrincipalYPrincipalAlTraspasar()
+        {
+            var loPresupuesto = new brinoria.docsven.obveVanPRESUP { _Empresa = "01", _Numero = "1" };
+            var loPrincipal = new brinoria.docsven.obveVanLinPRESUP(loPresupuesto);
+            var loComponente = new brinoria.docsven.obveVanLinPRESUP(loPresupuesto);
+            var loSuelto = new brinoria.docsven.obveVanLinPRESUP(loPresupuesto);
+            loPrincipal._Escandal = "K1    ";
+            loComponente._Escandal = "K1LIN";
+            loSuelto._Escandal = "K2LIN";
+            loPresupuesto._Lineas.Add(loPrincipal);
+            loPresupuesto._Lineas.Add(loComponente);
+            loPresupuesto._Lineas.Add(loSuelto);
+            var loExtension = new gardenix.gaped.Negocio.Clases.ExtPresuven_GAPed { _Documento = loPresupuesto };
+
+            var loUnidades = new brinoria.ewbase.ewCampo(1m, 3m);
+            loExtension._Camps_Lin_Change(brinoria.docsven.CampsDocVentaLin.Unidades, loSuelto, loUnidades);
+            Assert.Equal(3m, loUnidades._NewVal);
+
+            loExtension._eBeforeAfter = TipoExecute.Before;
+            loExtension._To_Documento(new Dictionary<string, object>(), null, false);
+            Assert.NotNull(loExtension._Get_Linea_Ext(loPrincipal));
+            Assert.Null(loExtension._Get_Linea_Ext(loComponente));
+        }
+
+        /// <summary>
+        /// A company whose stock company already has its settings row, while it has none of its
+        /// own: its settings are read from the stock company, and saving them must insert its own
+        /// row (an update would match nothing).
+        /// </summary>
+        [Fact]
+        public void LaConfiguracionDeUnaEmpresaSinFilaPropia_SeGuardaComoNueva()
+        {
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_empresa", "02");
+            _dtConfiguracion = new DataTable();
+            _dtConfiguracion.Columns.Add("EMPRESA", typeof(string));
+            _dtConfiguracion.Rows.Add("01");
+            brinoria.db.DB._SetTimeCacheTo(1);
+
+            var loConfig = new gardenix.gaped.Negocio.Clases.GAPedConfig();
+            loConfig._Load();
+
+            Assert.Contains(_lstSql, s => s.Contains("FACTUCNF"));
+            Assert.True((bool)typeof(gardenix.gaped.Negocio.Clases.GAPedConfig).GetField("_bIsNew", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loConfig));
         }
     }
 }

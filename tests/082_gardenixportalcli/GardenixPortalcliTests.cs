@@ -121,6 +121,29 @@ namespace Tests.GardenixPortalcli
             Assert.False(loSinPermiso._Relacionada);
             Assert.True(loSinPermiso._Sel);
         }
+
+        // A linked company whose firm CIF two of the firm's portal companies share (a third came
+        // without a VAT number): the link is marked as one of several and its firm company stays
+        // editable, so the user can pick the right one.
+        [Fact]
+        public void ConVariasEmpresasDelPortalConElCifDelDespacho_LaRelacionLoIndicaYSePuedeCambiar()
+        {
+            var loEmpConnect = new gardenix.portalcli.Negocio.Clases.EmpConnect(new gardenix.portalcli.Negocio.Clases.CfgPortalCli());
+            typeof(gardenix.portalcli.Negocio.Clases.EmpConnect).GetField("_lstEmpresasAlvilia", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loEmpConnect,
+                new System.Collections.Generic.List<gardenix.portalcli.Negocio.Clases.API.AlviliaEmpresa>
+                {
+                    new gardenix.portalcli.Negocio.Clases.API.AlviliaEmpresa { _Id = 7, _CIF = "B12345678", _PermisosExportacion = true },
+                    new gardenix.portalcli.Negocio.Clases.API.AlviliaEmpresa { _Id = 8, _CIF = "B12345678", _PermisosExportacion = true },
+                    new gardenix.portalcli.Negocio.Clases.API.AlviliaEmpresa { _Id = 9 }
+                });
+            var loRelacion = new gardenix.portalcli.Negocio.Clases.EmpConnectRelacion(loEmpConnect, Fila(2, "g-1"));
+
+            typeof(gardenix.portalcli.Negocio.Clases.EmpConnectRelacion).GetMethod("_RevisarTipoRelacion", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loRelacion, new object[] { true });
+
+            Assert.Equal(2, loRelacion._EmpresasNIF);
+            Assert.Equal(gardenix.portalcli.Negocio.Enums.TipoRelacionEmpresas.VariasEmpresasConPermisos, loRelacion._TipoRelacionEmpresa);
+            Assert.False(loRelacion._EmpDespReadOnly);
+        }
     }
 
     /// <summary>The stamp an exported entry shows on its screen, with its image, under Xvfb.</summary>
