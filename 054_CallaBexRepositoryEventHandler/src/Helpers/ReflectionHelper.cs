@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 
 namespace CallaBex.Repository.EventHandler.Helpers {
@@ -12,17 +13,6 @@ namespace CallaBex.Repository.EventHandler.Helpers {
         /// </summary>
         static ReflectionHelper() {
             AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve;
-        }
-        private static bool SameBytes(byte[] a, byte[] b) {
-            a = a ?? new byte[0];
-            b = b ?? new byte[0];
-            if (a.Length != b.Length)
-                return false;
-            for (int i = 0; i < a.Length; i++) {
-                if (a[i] != b[i])
-                    return false;
-            }
-            return true;
         }
         private static Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args) {
             // Returning null lets the runtime continue with its normal failure.
@@ -51,7 +41,7 @@ namespace CallaBex.Repository.EventHandler.Helpers {
                     foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies()) {
                         AssemblyName name = asm.GetName();
                         // Public keys are compared byte by byte; a missing key counts as empty.
-                        if (string.Compare(name.Name, comName, true) == 0 && SameBytes(name.GetPublicKey(), publicKey))
+                        if (string.Compare(name.Name, comName, true) == 0 && (name.GetPublicKey() ?? new byte[0]).SequenceEqual(publicKey ?? new byte[0]))
                             requestingAssembly = asm;
                     }
                 }
