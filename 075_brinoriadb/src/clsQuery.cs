@@ -11,7 +11,8 @@ namespace brinoria.db
         internal DBQueryManager _QueryManager;
 
         protected SqlDataAdapter daConsulta = new SqlDataAdapter();
-        private string _query = "";
+        // Each thread keeps its own statement: callers such as the lot ledger and the cash count query from several threads at once.
+        private readonly ThreadLocal<string> _query = new ThreadLocal<string>(() => "");
         private int _numeroRegistros = 0; // obtener el número máximo de registros a devolver
         private bool _noResetDataTable = false;
 
@@ -32,15 +33,15 @@ namespace brinoria.db
         /// </summary>
         public bool SQLExecute(string tcSql, ref System.Data.DataTable dtTabla,int tnNumeroRegistros = 0, bool tlNoResetDataTable = false)
         {
-            this._query = tcSql;
+            this._query.Value = tcSql;
             this._numeroRegistros = tnNumeroRegistros;
             this._noResetDataTable = tlNoResetDataTable;
             int nFilasPrevias = dtTabla != null ? dtTabla.Rows.Count : 0;
 
             bool lResultado = this.EjecucionEspecificaPorTipoDeQuery(ref dtTabla);
-            if (this._numeroRegistros > 0 && dtTabla != null)
+            if (tnNumeroRegistros > 0 && dtTabla != null)
             {
-                while (dtTabla.Rows.Count > nFilasPrevias + this._numeroRegistros)
+                while (dtTabla.Rows.Count > nFilasPrevias + tnNumeroRegistros)
                 {
                     dtTabla.Rows.RemoveAt(dtTabla.Rows.Count - 1);
                 }
@@ -50,16 +51,16 @@ namespace brinoria.db
         }
         public void ComprobarSiHayModificacionDeDatos(string tcQuery)
         {
-            this._query = tcQuery;
+            this._query.Value = tcQuery;
             this.ComprobarQuery();
         }
         public string getQuery()
         {
-            return this._query;
+            return this._query.Value;
         }
         public virtual string getQueryToLog()
         {
-            return this._query;
+            return this._query.Value;
         }
         
         public eTipoQuery  getTipoQueryActual()
@@ -82,14 +83,14 @@ namespace brinoria.db
         protected override bool EjecucionEspecificaPorTipoDeQuery(ref System.Data.DataTable dtTabla)
         {
             DB.Transac poTrans = DB._oTrans[Thread.CurrentThread.ManagedThreadId];
-            daConsulta = new SqlDataAdapter(getQuery(), poTrans._oConexionTransaccion);
+            SqlDataAdapter daConsulta = new SqlDataAdapter(getQuery(), poTrans._oConexionTransaccion);
             // 1800 seconds, which is 30 minutes, for each command.
             daConsulta.SelectCommand.CommandTimeout = 1800;
             // SqlClient refuses to run a command on a connection with a pending transaction unless
             // the command is enlisted in that transaction.
             daConsulta.SelectCommand.Transaction = poTrans._oTransaccion;
 
-            this.daConsulta.Fill(dtTabla);
+            daConsulta.Fill(dtTabla);
             return true;
         }
         protected override void ComprobarQuery()
@@ -132,11 +133,11 @@ namespace brinoria.db
         {
             using (System.Data.SqlClient.SqlConnection sqlConn = new System.Data.SqlClient.SqlConnection(DB.Conexion))
             {
-                daConsulta = new System.Data.SqlClient.SqlDataAdapter(getQuery(), sqlConn);
+                System.Data.SqlClient.SqlDataAdapter daConsulta = new System.Data.SqlClient.SqlDataAdapter(getQuery(), sqlConn);
 
                 daConsulta.SelectCommand.CommandTimeout = 1800;
                 DB._SQLOpen(sqlConn, 0);
-                this.daConsulta.Fill(dtTabla);
+                daConsulta.Fill(dtTabla);
                 sqlConn.Close();
             }
            

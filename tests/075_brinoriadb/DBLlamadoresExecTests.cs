@@ -70,7 +70,7 @@ namespace Tests.brinoriadb
         /// <summary>What the cache holds is answered from it (or the statement let through); the rest is cancelled.</summary>
         private void Capturar(ref string tcSql, ref bool tlOk)
         {
-            _lstSql.Add(tcSql);
+            lock (_lstSql) _lstSql.Add(tcSql);
             tlOk = MemoryCache.Default.Contains(tcSql) || (_cDejarPasar.Length > 0 && tcSql.Contains(_cDejarPasar));
         }
 
@@ -212,6 +212,23 @@ namespace Tests.brinoriadb
             Assert.Equal(2, laOpciones.Count);
             Assert.DoesNotContain("TIPO_OPC = 9050", laOpciones[0]);
             Assert.Contains("TIPO_OPC = 9050", laOpciones[1]);
+        }
+
+        // The lot ledger sends its queries from several threads at once (Lote._Cuenta_Corriente_Lotes):
+        // each thread gets the answer to its own statement.
+        [Fact]
+        public void ConsultasDeVariosHilos_CadaUnaRecibeSuRespuesta()
+        {
+            for (int i = 0; i < 200; i++)
+                Respuesta("SELECT N FROM [2024AB].dbo.HILOS WHERE N = " + i, "N", new object[] { i });
+            var lstMalas = new System.Collections.Concurrent.ConcurrentBag<int>();
+            System.Threading.Tasks.Parallel.For(0, 200, i =>
+            {
+                DB.SQLExec("SELECT N FROM [2024AB].dbo.HILOS WHERE N = " + i, out DataTable ldt);
+                if (ldt.Rows.Count != 1 || Convert.ToInt32(ldt.Rows[0][0]) != i)
+                    lstMalas.Add(i);
+            });
+            Assert.Empty(lstMalas);
         }
     }
 }
