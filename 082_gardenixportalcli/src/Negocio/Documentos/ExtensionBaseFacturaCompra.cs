@@ -22,7 +22,7 @@ namespace gardenix.portalcli.Negocio.Documentos
         {
             get
             {
-                return _Documento?._Cabecera._Impreso;
+                return _Documento?._Cabecera._Impreso ?? false;
             }
         }
         protected string _Ejercicio
