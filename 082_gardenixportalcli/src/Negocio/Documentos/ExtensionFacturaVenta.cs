@@ -148,6 +148,7 @@ namespace gardenix.portalcli.Negocio.Documentos
             if (this._eBeforeAfter == TipoExecute.After)
             {
                 this.RevisarAsiento();
+                this.PermitirModificarAsiento(false);
                 // Shows the stamp for the state saved before invoicing, not the current field,
                 // because RevisarAsiento has just put that state back on the entry.
                 this._ShowStamps(this._oEstadoAnt);
