@@ -45,8 +45,18 @@ namespace gardenix.portalcli.Negocio.Listados
                     // Changes the filters to cover the period start up to the day before the
                     // report start, limited to the modified entries list, then runs the base query
                     // a second time.
-                    AplicarFiltrosAsientosEnviados();
-                    loDataTableClone = base._DataTable().Copy();
+                    Dictionary<string, object> loFiltrosGuardados = new Dictionary<string, object>(_Filtros);
+                    try
+                    {
+                        AplicarFiltrosAsientosEnviados();
+                        loDataTableClone = base._DataTable().Copy();
+                    }
+                    finally
+                    {
+                        _Filtros.Clear();
+                        foreach (KeyValuePair<string, object> loFiltro in loFiltrosGuardados)
+                            _Filtros[loFiltro.Key] = loFiltro.Value;
+                    }
                     _ExportacionPortalcli._DeleteRowsBold(loDataTableClone);
                     FUNCTIONS._DisposeDatatable(_dtAsientosModificados);
                     // Schema only; ImportRowAsientoModificado fills it with the first line of each
@@ -72,6 +82,8 @@ namespace gardenix.portalcli.Negocio.Listados
 
         public override IEvaluadorCelda _GetEvaluadorCeldaPersonalizado()
         {
+            if (_ExportacionPortalcli == null)
+                return base._GetEvaluadorCeldaPersonalizado();
             return new EvalCeldaPortalCli(this, _ExportacionPortalcli._RelacionFacturasAsientos, "asiento");
         }
 

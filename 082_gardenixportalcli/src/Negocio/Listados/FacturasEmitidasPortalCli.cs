@@ -85,11 +85,15 @@ namespace gardenix.portalcli.Negocio.Listados
                 _ExportacionPortalcli._PerformStep("Consultando listado de Facturas Emitidas (Anteriores)");
                 // This call changes the listing's filters, so the base query below runs again with
                 // those filters and not with the first ones.
+                Dictionary<string, object> loFiltrosGuardados = new Dictionary<string, object>(_Filtros);
                 if (_ExportacionPortalcli._AplicarFiltrosListadoAsientosModificados(this, false))
                 {
                     _ExportacionPortalcli._PerformStep("Consultando listado de Facturas Emitidas (Anteriores..)");
                     /// obtener asientos anteriores a las fechas indicadas en el addon
                     DataTable dtTablaAnteriores = base._DataTable().Copy();
+                    _Filtros.Clear();
+                    foreach (KeyValuePair<string, object> loFiltro in loFiltrosGuardados)
+                        _Filtros[loFiltro.Key] = loFiltro.Value;
                     _ExportacionPortalcli._DeleteRowsBold(dtTablaAnteriores, "numfra");
 
                     _ExportacionPortalcli._PerformStep("Consultando listado de Facturas Emitidas (Anteriores...)");
@@ -122,6 +126,12 @@ namespace gardenix.portalcli.Negocio.Listados
                         return ldtDatatableModificados;
                     }
                 }
+                else
+                {
+                    _Filtros.Clear();
+                    foreach (KeyValuePair<string, object> loFiltro in loFiltrosGuardados)
+                        _Filtros[loFiltro.Key] = loFiltro.Value;
+                }
             }
 
             _ExportacionPortalcli._PerformStep("Preparando listado de Facturas Emitidas");
@@ -135,6 +145,8 @@ namespace gardenix.portalcli.Negocio.Listados
         {
             // Rows are checked by their "numero" column against the export's invoice-to-entry
             // list.
+            if (_ExportacionPortalcli == null)
+                return base._GetEvaluadorCeldaPersonalizado();
             return new EvalCeldaPortalCli(this, _ExportacionPortalcli._RelacionFacturasAsientos, "numero");
         }
 

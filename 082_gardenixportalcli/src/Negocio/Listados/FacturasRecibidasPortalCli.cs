@@ -84,11 +84,15 @@ namespace gardenix.portalcli.Negocio.Listados
                 _ExportacionPortalcli._PerformStep("Consultando listado de Facturas Recibidas (Anteriores)");
                 // The extra argument selects the received-invoice case, and these filters then
                 // drive the second base query.
+                Dictionary<string, object> loFiltrosGuardados = new Dictionary<string, object>(_Filtros);
                 if (_ExportacionPortalcli._AplicarFiltrosListadoAsientosModificados(this, true))
                 {
                     _ExportacionPortalcli._PerformStep("Consultando listado de Facturas Recibidas (Anteriores..)");
                     /// obtener asientos anteriores a las fechas indicadas en el addon
                     DataTable dtTablaAnteriores = base._DataTable().Copy();
+                    _Filtros.Clear();
+                    foreach (KeyValuePair<string, object> loFiltro in loFiltrosGuardados)
+                        _Filtros[loFiltro.Key] = loFiltro.Value;
                     _ExportacionPortalcli._DeleteRowsBold(dtTablaAnteriores, "numfra");
 
                     _ExportacionPortalcli._PerformStep("Consultando listado de Facturas Recibidas (Anteriores...)");
@@ -115,6 +119,12 @@ namespace gardenix.portalcli.Negocio.Listados
 
                     _ExportacionPortalcli._PerformStep("Preparando listado de Facturas Recibidas..");
                     return ldtDatatableModificados;
+                }
+                else
+                {
+                    _Filtros.Clear();
+                    foreach (KeyValuePair<string, object> loFiltro in loFiltrosGuardados)
+                        _Filtros[loFiltro.Key] = loFiltro.Value;
                 }
             }
 
