@@ -36,8 +36,10 @@ namespace gardenix.portalcli.Negocio.Listados
 
             if (toRow != null)
             {
-                // A null value in this column makes Convert.ToInt32 throw, so the bound column
-                // must always hold a number.
+                // A null value in this column has no number to match, so the cell keeps its
+                // default style.
+                if (Convert.IsDBNull(toRow[_Columna]))
+                    return;
                 int cvNumero = Convert.ToInt32(toRow[_Columna]);
                 // Membership is by exact number: an empty list highlights every row.
                 if (!_RelacionFacturasAsientos.Contains(cvNumero))
