@@ -72,11 +72,11 @@ namespace gardenix.portalcli.Negocio.Listados
 
         public override DataTable _DataTable()
         {
-            _ExportacionPortalcli._PerformStep("Consultando listado de Facturas Recibidas");
+            _ExportacionPortalcli?._PerformStep("Consultando listado de Facturas Recibidas");
             DataTable ldtDatatable = base._DataTable();
             // Bold rows are removed before any merge, so rows from the second query can be
             // combined with it.
-            _ExportacionPortalcli._DeleteRowsBold(ldtDatatable, "numfra");
+            _ExportacionPortalcli?._DeleteRowsBold(ldtDatatable, "numfra");
 
             // INICIO. Obtener registros de asientos modificados => (se añaden al listado)
             if (_ExportacionPortalcli != null && _ExportacionPortalcli._OpcionIncluirDatosModificadosAFechas && _ExportacionPortalcli._AsientosAnterioresModificados)
@@ -128,10 +128,10 @@ namespace gardenix.portalcli.Negocio.Listados
                 }
             }
 
-            _ExportacionPortalcli._PerformStep("Preparando listado de Facturas Recibidas");
-            _ExportacionPortalcli._AddColumnsDataTableListadosIVA(ref ldtDatatable);
+            _ExportacionPortalcli?._PerformStep("Preparando listado de Facturas Recibidas");
+            _ExportacionPortalcli?._AddColumnsDataTableListadosIVA(ref ldtDatatable);
 
-            _ExportacionPortalcli._PerformStep("Preparando listado de Facturas Recibidas ..");
+            _ExportacionPortalcli?._PerformStep("Preparando listado de Facturas Recibidas ..");
             return ldtDatatable;
         }
         
