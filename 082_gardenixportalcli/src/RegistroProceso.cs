@@ -129,10 +129,12 @@ namespace gardenix.portalcli
         public bool _Save()
         {
             var lRetorno = false;
-            // The row is matched by a LIKE on idtask with % on both sides. An empty or null
-            // _IdTask becomes "%%", which matches every row. An id contained in another id matches
-            // both rows.
-            var cIdtask = "%"+ _IdTask +"%";
+            // The row is matched by its id_pro when known, otherwise by an exact idtask. With
+            // neither value there is no row to update.
+            if (string.IsNullOrEmpty(_cId_Pro) && string.IsNullOrEmpty(_IdTask)) return false;
+            var cWhere = !string.IsNullOrEmpty(_cId_Pro)
+                ? $"CAST(id_pro AS varchar(max)) = {DB.SQLString(_cId_Pro)}"
+                : $"CAST(idtask AS varchar(max)) = {DB.SQLString(_IdTask)}";
  
             _Log = DateTime.Now.ToString() + ":" + _Log + Environment.NewLine;
             try
@@ -144,7 +146,7 @@ namespace gardenix.portalcli
                                  SET enviado = {DB.SQLString(_Enviado)}, estado = {DB.SQLString(Convert.ToInt32(_EstadoEnvio))},
                                      finalizado ={DB.SQLString(ProcesoFinalizado())}, error = {DB.SQLString(_Error)},  
                                      log = CAST(log as varchar(max))  + Cast({DB.SQLString(_Log)} as varchar(max))
-                                 WHERE CAST(idtask AS varchar(max)) like {DB.SQLString(cIdtask)}  
+                                 WHERE {cWhere}  
                                 ");
             }
             catch (Exception ex)
