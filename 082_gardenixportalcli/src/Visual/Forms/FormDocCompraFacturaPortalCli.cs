@@ -74,6 +74,7 @@ namespace gardenix.portalcli.Visual.Forms
 					loContextMenu.Items.Add(new ToolStripSeparator());
 					
 					var item = new ToolStripMenuItem("Mi Asesoría");
+					item.Name = "Mi Asesoría";
 					
 					// Item 1
 					var loItem1 = item.DropDownItems.Add("Modificar factura y enviar al despacho");
@@ -204,6 +205,9 @@ namespace gardenix.portalcli.Visual.Forms
 		/// </summary>
 		private void FormDocCompraPortalCli_onMessageBoxAfter(ref MessageBoxParam toParam)
 		{			
+			if (_oFrmDocCompra == null || !(_oFrmDocCompra._Documento is ewDocCompraFACTURA))
+				return;
+			
 			// Modificar factura Compra
 			var loDocFacturaVenta = (ewDocCompraFACTURA)_oFrmDocCompra._Documento;
 			var loAddFacturaVenta = loDocFacturaVenta as ewDocCompraFACTURA;
