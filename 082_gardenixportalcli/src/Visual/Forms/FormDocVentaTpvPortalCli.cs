@@ -84,6 +84,7 @@ namespace gardenix.portalcli.Visual.Forms
                     menu.Items.Add(new ToolStripSeparator());
 
                     lsubmenu = new ToolStripMenuItem(lcMiAsesoriaCaption);
+                    lsubmenu.Name = lcMiAsesoriaCaption;
                     var ltstitem = lsubmenu.DropDownItems.Add("Modificar factura y enviar al despacho");
                     ltstitem.Name = "ewtoolstripModificarFacturaEnviarDespacho";
                     ltstitem.BackColor = System.Drawing.SystemColors.Menu;
