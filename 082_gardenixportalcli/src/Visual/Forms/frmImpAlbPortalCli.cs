@@ -102,11 +102,11 @@ namespace gardenix.portalcli.Visual.Forms
 
         private void btAceptar_OnClickInvalidate(ewbutton toButton, ref System.Boolean tlCancel)
         {
-            if (_btAceptar != null || _ewCkRepetir == null || _chContabilizarFactura == null)
+            if (_btAceptar != null && _ewCkRepetir != null && _chContabilizarFactura != null)
             {
                 dynamic documento = ((brinoria.docsven.frmImpAlb)_oForm)._GetDocumento;
 
-                if (documento == null && documento is obveVanTPV) 
+                if (documento == null || documento is obveVanTPV) 
                     return;
 
                 // The check only applies while invoice posting is enabled, visible and ticked.
