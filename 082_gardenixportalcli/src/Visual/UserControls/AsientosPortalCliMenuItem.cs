@@ -92,6 +92,8 @@ namespace gardenix.portalcli.Visual.UserControls
                                                                   { eBotonesMessagebox.No, "Cancelar" }
                                                               };
 
+            if (_Asiento == null) return;
+
             // An entry in use cannot be changed, so the user only gets a warning.
             if (!_Asiento._EnUso)
             {
