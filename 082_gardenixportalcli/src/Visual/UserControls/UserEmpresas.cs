@@ -484,7 +484,7 @@ namespace gardenix.portalcli.Visual.UserControls
                 int _iRetorno = 1;
                 // Outside the wizard, relations are loaded only when there is a group code.
                 if ((!this._lAsistente && !string.IsNullOrWhiteSpace(this._cGrupo)) || this._lAsistente)
-                    this._oEmpConnect._Load();
+                    _iRetorno = Convert.ToInt32(this._oEmpConnect._Load());
                 if (_iRetorno == 0 && !string.IsNullOrWhiteSpace(this._oEmpConnect._Error_Message))
                     FUNCTIONS._MessageBox(this._oEmpConnect._Error_Message, MessageBoxButtons.OK, MessageBoxIcon.Error, 
                         MessageBoxDefaultButton.Button1, DialogResult.OK, true, "Mantenimiento de grupos de empresas");
