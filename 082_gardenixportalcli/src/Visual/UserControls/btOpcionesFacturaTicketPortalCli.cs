@@ -20,7 +20,7 @@ namespace gardenix.portalcli.Visual.UserControls
     public class btOpcionesFacturaTicketPortalCli : AddonBotonMenuDoc
     {
         /// <summary>
-        /// Must be non-null before any option is clicked. The IAsientos and parameterless
+        /// When null, PreguntaUsuario uses the standard message box. The IAsientos and parameterless
         /// constructors leave it null.
         /// </summary>
         protected IFormBase _oForm = null;
@@ -33,8 +33,8 @@ namespace gardenix.portalcli.Visual.UserControls
         public btOpcionesFacturaTicketPortalCli() : base() { }
 
         /// <summary>
-        /// A list that is not an IFormBase leaves _oForm null, and PreguntaUsuario would then fail
-        /// on click.
+        /// A list that is not an IFormBase leaves _oForm null, and PreguntaUsuario then uses the
+        /// standard message box on click.
         /// </summary>
         public btOpcionesFacturaTicketPortalCli(string tcTitulo, IListasPreviasDocumento toFormBase)
         {
@@ -131,7 +131,10 @@ namespace gardenix.portalcli.Visual.UserControls
             {
                 // Replaces the caller's message so all three options show the same warning.
                 lcMsg = "Factura no exportada a Sage Despachos.";
-                _oForm._MessageBox(lcMsg, lcTitulo, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                if (_oForm == null)
+                    brinoria.functions.FUNCTIONS._MessageBox(lcMsg, lcTitulo, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                else
+                    _oForm._MessageBox(lcMsg, lcTitulo, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
             } else { 
                 // Custom captions are keyed by Yes/No while the dialog uses OK/Cancel buttons,
                 // matching the journal-entry menu items.
