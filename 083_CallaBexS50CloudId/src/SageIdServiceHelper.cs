@@ -43,7 +43,7 @@ namespace CallaBex.S50.CloudId
             // base path when one is set; otherwise the email alone is used as the location.
             _tokenStorage = (string.IsNullOrWhiteSpace(_baseTokenStoragePath)) ? 
                 new TokenStorageHelper(emailUser) : 
-                new TokenStorageHelper(Path.Combine(_baseTokenStoragePath, emailUser));
+                new TokenStorageHelper(Path.Combine(_baseTokenStoragePath, emailUser ?? string.Empty));
 
             // These checks run after the storage is created, so a failed check still replaces
             // _tokenStorage.
