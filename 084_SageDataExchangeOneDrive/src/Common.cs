@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Sage.Data.Exchange.Model;
 
@@ -96,7 +97,7 @@ namespace Sage.Data.Exchange.OneDrive
 		public static string GetBaseFolder()
 		{
 			// Set the path to your OneDrive folder for the specific dataset.
-			return @"C:\Users\jane.doe\OneDrive - Sage UK Ltd\SageOverDrive"; ;
+			return Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "OneDrive - Sage UK Ltd"), "SageOverDrive");
 		}
 	}
 }
