@@ -17,7 +17,7 @@ namespace Sage.visorSEPA
     {
         #region Version Change Control An
         /// <summary>
-        /// Set to null at the start of ValidateXmlXsd and not assigned anywhere else in this class.
+        /// Set to null at the start of ValidateXmlXsd and filled with the messages of a failed validation.
         /// </summary>
         public static string MsgError { get; set; }
 
@@ -56,7 +56,7 @@ namespace Sage.visorSEPA
         }
 
         /// <summary>
-        /// Rewrites pathXml in place: text and attribute values are escaped, then script and iframe
+        /// Rewrites pathXml in place: text and attribute values are escaped on save, and script and iframe
         /// elements are dropped. Load and save errors reach the caller; otherwise it returns true.
         /// </summary>
         public static bool SanityzeXml(string pathXml, string pathXsd = null)
@@ -67,8 +67,7 @@ namespace Sage.visorSEPA
             XmlDocument doc;
             doc = LoadXmlWithSecureSettings(pathXml);
 
-            // Escaped values are escaped again on save, and every run adds another layer, e.g. a&b
-            // is held as a&amp;b and written as a&amp;amp;b.
+            // Values are escaped once, by the writer on save, e.g. a&b is written as a&amp;b.
             SanitizeXmlDocument(doc.DocumentElement);
             RemoveUnwantedTags(doc, htmlTags);
             doc.Save(pathXml);
@@ -77,23 +76,13 @@ namespace Sage.visorSEPA
 
         private static void SanitizeXmlDocument(XmlNode node)
         {
-            // Only Text nodes change. CDATA, comments and whitespace nodes are left as they are.
-            if (node.NodeType == XmlNodeType.Text)
-            {
-                node.Value = SecurityElement.Escape(node.Value);
-            }
+            // Values are left as they are; the writer escapes them on save.
 
             foreach (XmlNode childNode in node.ChildNodes)
             {
                 SanitizeXmlDocument(childNode);
             }
-            if (node.Attributes != null)
-            {
-                foreach (XmlAttribute attribute in node.Attributes)
-                {
-                    attribute.Value = SecurityElement.Escape(attribute.Value);
-                }
-            }
+
         }
 
         private static XmlDocument LoadXmlWithSecureSettings(string xmlFilePath)
@@ -135,6 +124,7 @@ namespace Sage.visorSEPA
         public static bool ValidateXmlXsd(string pathXml, TypePattern tp)
         {
             MsgError = null;
+            validationErrors.Clear();
             bool isValide = false;
             // The "xsd" folder beside the executable, e.g. C:\APP\<exe> gives C:\APP\xsd.
             string pathXsd = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "xsd");
@@ -168,12 +158,12 @@ namespace Sage.visorSEPA
                 using (objReader = XmlReader.Create(pathXml, settings))
                 {
                     // Reading to the end fires the validation events. Schema errors go to the
-                    // handler without stopping the read, so true means the whole file was read.
+                    // handler without stopping the read, so true means no error was reported.
                     do
                     {
                     }
                     while (objReader.Read());
-                    isValide = true;
+                    isValide = validationErrors.Count == 0;
                 }
             }
             catch (XmlException ex)
@@ -181,12 +171,14 @@ namespace Sage.visorSEPA
                 validationErrors.Add("Error al leer el XML: " + ex.Message);
             }
 
+            if (validationErrors.Count > 0)
+                MsgError = string.Join(Environment.NewLine, validationErrors);
             objReader.Close();
             return isValide;
 
         }
         /// <summary>
-        /// Static and never cleared in this class, so messages pile up across calls.
+        /// Static and cleared at the start of each ValidateXmlXsd call.
         /// </summary>
         private static List<string> validationErrors = new List<string>();
 
