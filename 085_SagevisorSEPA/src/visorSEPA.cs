@@ -150,7 +150,7 @@ namespace Sage.visorSEPA
         {
             try
             {
-                // Nothing is written for an unrecognised file, and any failure is only logged.
+                // Nothing is written for an unrecognised file, and any failure is logged and rethrown.
                 if ((this.pattern != null) && this._canEdit)
                 {
                     this.pattern.Save();
@@ -159,6 +159,7 @@ namespace Sage.visorSEPA
             catch (Exception ex)
             {
                 Logger.Write(ex.ToString());
+                throw;
             }
         }
 
