@@ -66,16 +66,18 @@ namespace CallaBex.SII.Locators
                 .GetType("ControllerCobrosEmitidasSerializer"), _xmlSoapSerializerCeService);
             _unityControllersLocator.RegisterController<IControllerPagosRecibidasSerializer, IXmlSerializerServices>(_pluginManager.ControllersPlugin.
                 GetType("ControllerPagosRecibidasSerializer"), _xmlSoapSerializerPrService);
-            _unityControllersLocator.RegisterController<IControllerIntracomunitariasSerializer, IXmlSerializerServices>(_pluginManager.ControllersPlugin.
-                GetType("ControllerIntracomunitariasSerializer"), _xmlSoapSerializerOiService);
+            if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.Item11)
+                _unityControllersLocator.RegisterController<IControllerIntracomunitariasSerializer, IXmlSerializerServices>(_pluginManager.ControllersPlugin.
+                    GetType("ControllerIntracomunitariasSerializer"), _xmlSoapSerializerOiService);
             _unityControllersLocator.RegisterController<IControllerCobrosMetalicosSerializer, IXmlSerializerServices>(_pluginManager.ControllersPlugin.
                 GetType("ControllerCobrosMetalicosSerializer"), _xmlSoapSerializerOtCmService);
             _unityControllersLocator.RegisterController<IControllerBienesInversionSerializer, IXmlSerializerServices>(_pluginManager.ControllersPlugin.
                 GetType("ControllerBienesInversionSerializer"), _xmlSoapSerializerBiService);
             _unityControllersLocator.RegisterController<IControllerAgenciasViajesSerializer, IXmlSerializerServices>(_pluginManager.ControllersPlugin.
                 GetType("ControllerAgenciasViajesSerializer"), _xmlSoapSerializerOtAvService);
-            _unityControllersLocator.RegisterController<IControllerOperacionesSegurosSerializer, IXmlSerializerServices>(_pluginManager.ControllersPlugin
-                .GetType("ControllerOperacionesSegurosSerializer"), _xmlSoapSerializerOtOsService);
+            if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.Item11)
+                _unityControllersLocator.RegisterController<IControllerOperacionesSegurosSerializer, IXmlSerializerServices>(_pluginManager.ControllersPlugin
+                    .GetType("ControllerOperacionesSegurosSerializer"), _xmlSoapSerializerOtOsService);
 
             // The additional-property ledger exists only from protocol V11 onward. Its controller
             // is registered under the same gate as its serializer service, which is also only
@@ -91,11 +93,13 @@ namespace CallaBex.SII.Locators
             _controllerFacturasRecibidas = _unityControllersLocator.InstanceOf<IControllerFacturasRecibidasSerializer>();
             _controllerCobrosEmitidas = _unityControllersLocator.InstanceOf<IControllerCobrosEmitidasSerializer>();
             _controllerPagosRecibidas = _unityControllersLocator.InstanceOf<IControllerPagosRecibidasSerializer>();
-            _controllerIntracomunitarias = _unityControllersLocator.InstanceOf<IControllerIntracomunitariasSerializer>();
+            if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.Item11)
+                _controllerIntracomunitarias = _unityControllersLocator.InstanceOf<IControllerIntracomunitariasSerializer>();
             _controllerCobrosMetalicos = _unityControllersLocator.InstanceOf<IControllerCobrosMetalicosSerializer>();
             _controllerBienesInversion = _unityControllersLocator.InstanceOf<IControllerBienesInversionSerializer>();
             _controllerAgenciasViajes = _unityControllersLocator.InstanceOf<IControllerAgenciasViajesSerializer>();
-            _controllerOperacionesSeguros = _unityControllersLocator.InstanceOf<IControllerOperacionesSegurosSerializer>();
+            if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.Item11)
+                _controllerOperacionesSeguros = _unityControllersLocator.InstanceOf<IControllerOperacionesSegurosSerializer>();
 
             // Uses the same V11 gate as the registration above; below V11 this field stays unset,
             // so callers must not rely on it for older protocol versions.
@@ -184,11 +188,13 @@ namespace CallaBex.SII.Locators
             _xmlSoapSerializerFrService = _unitySerializersSoapLocator.InstanceOf<IXmlFacturasRecibidasSerializerServices>();
             _xmlSoapSerializerPrService = _unitySerializersSoapLocator.InstanceOf<IXmlPagosRecibidasSerializerServices>();
             _xmlSoapSerializerCeService = _unitySerializersSoapLocator.InstanceOf<IXmlCobrosEmitidasSerializerServices>();
-            _xmlSoapSerializerOiService = _unitySerializersSoapLocator.InstanceOf<IXmlIntracomunitariasSerializerServices>();
+            if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.Item11)
+                _xmlSoapSerializerOiService = _unitySerializersSoapLocator.InstanceOf<IXmlIntracomunitariasSerializerServices>();
             _xmlSoapSerializerOtCmService = _unitySerializersSoapLocator.InstanceOf<IXmlCobrosMetalicosSerializerServices>();
             _xmlSoapSerializerBiService= _unitySerializersSoapLocator.InstanceOf<IXmlBienesInversionSerializerServices>();
             _xmlSoapSerializerOtAvService = _unitySerializersSoapLocator.InstanceOf<IXmlAgenciasViajesSerializerServices>();
-            _xmlSoapSerializerOtOsService = _unitySerializersSoapLocator.InstanceOf<IXmlOperacionesSegurosSerializerServices>();
+            if (_pluginManager.VersionLocatorSii <= VersionSiiLocatorType.Item11)
+                _xmlSoapSerializerOtOsService = _unitySerializersSoapLocator.InstanceOf<IXmlOperacionesSegurosSerializerServices>();
 
             // Resolved only under the same V11 gate as its registration.
             if (_pluginManager.VersionLocatorSii >= VersionSiiLocatorType.Item11)
