@@ -157,7 +157,7 @@ namespace CallaBex.RRGenerator.DataModels
         /// <summary>
         /// Fecha de suscripción informe de auditoría FECHA AAAA(43-50)    
         /// </summary>
-        [DataMember(Order=150, EmitDefaultValue = false)]
+        [DataMember(Order=250, EmitDefaultValue = false)]
         public DateTime? AuditorReportData { get; set; }
 
         /// <summary>
