@@ -1857,7 +1857,7 @@ namespace CallaBex.ERP.SEPA
         }
 
         /// <summary>
-        /// Creditor account. The IBAN path is taken only when CrdAcctOtherId is null or empty.
+        /// Creditor account, identified by its IBAN or, when no IBAN is given, by CrdAcctOtherId.
         /// </summary>
         private CashAccount16 FillToCashAccount16(CashAccount16 _CashAccount16, ICreditorTransferInformation _CreditorTransferInformation)
         {
@@ -1874,18 +1874,18 @@ namespace CallaBex.ERP.SEPA
 
                 if (_CreditorTransferInformation.CrdAcctOtherId == null && String.IsNullOrEmpty(_CreditorTransferInformation.CreditorAccountIBAN) )
                     _Result = null;
-                else if (_CreditorTransferInformation.CrdAcctOtherId != null && _CreditorTransferInformation.CrdAcctOtherId.Length > 0 )
+                else if (_CreditorTransferInformation.CrdAcctOtherId != null && _CreditorTransferInformation.CrdAcctOtherId.Length > 0 && !String.IsNullOrWhiteSpace(_CreditorTransferInformation.CreditorAccountIBAN))
                 {
                     Logging.Error(new Exception(Properties.Resources.MsgCreditorAccountOtherOrIBAN), "SEPA");
                 }
                 else
                 { 
-                    // IBAN identification. The other-id branch below cannot run here, because
-                    // reaching this else means CrdAcctOtherId is null or empty.
+                    // IBAN identification. The other-id branch below runs only when no IBAN was
+                    // given, because both together are reported as a conflict above.
                     _Result.Id = this.FillToAccountIdentification4Choice(_Result.Id, _CreditorTransferInformation.CreditorAccountIBAN);
                     if (_CreditorTransferInformation.CrdAcctOtherId != null && _CreditorTransferInformation.CrdAcctOtherId.Length > 0)
                     {
-                        _Result.Id = this.FillToAccountIdentification4Choice(_Result.Id, _CreditorTransferInformation);
+                        _Result.Id = this.FillToAccountIdentification4Choice(null, _CreditorTransferInformation);
                     }
                 }
                 return _Result;

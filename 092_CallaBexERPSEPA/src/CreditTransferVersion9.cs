@@ -1749,16 +1749,15 @@ namespace CallaBex.ERP.SEPA
                 if (_CreditorTransferInformation.CrdAcctOtherId == null && String.IsNullOrEmpty(_CreditorTransferInformation.CreditorAccountIBAN))
                     oCashAccount38 = null;
                 else if (_CreditorTransferInformation.CrdAcctOtherId != null && _CreditorTransferInformation.CrdAcctOtherId.Length > 0
-                    && !String.IsNullOrEmpty(_CreditorTransferInformation.CreditorAccountIBAN))
+                    && !String.IsNullOrWhiteSpace(_CreditorTransferInformation.CreditorAccountIBAN))
                     Logging.Error(new Exception(Resources.MsgCreditorAccountOtherOrIBAN), "SEPA");
                 else
                 {
                     oCashAccount38.Id = FillToAccountIdentification4Choice(oCashAccount38.Id, _CreditorTransferInformation.CreditorAccountIBAN);
 
-                    // An other id replaces the Id built from the IBAN. The IBAN is empty on this
-                    // path, so that first Id was null anyway.
+                    // An other id replaces the Id built from the IBAN, which is blank on this path.
                     if (_CreditorTransferInformation.CrdAcctOtherId != null && _CreditorTransferInformation.CrdAcctOtherId.Length > 0)
-                        oCashAccount38.Id = FillToAccountIdentification4Choice(oCashAccount38.Id, _CreditorTransferInformation);
+                        oCashAccount38.Id = FillToAccountIdentification4Choice(null, _CreditorTransferInformation);
                 }
 
                 return oCashAccount38;
