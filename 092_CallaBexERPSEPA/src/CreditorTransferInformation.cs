@@ -1656,6 +1656,7 @@ namespace CallaBex.ERP.SEPA
         /// Kept apart from CreditorAgentOtherBICFI: setting this does not clear either BIC, and it
         /// has no XML mirror.
         /// </summary>
+        [XmlIgnore]
         public IOtherBICFI CreditorAgentOtherBIC
         {
 
