@@ -146,7 +146,7 @@ namespace CallaBex.ERP.SEPA
 
         /// <summary>
         /// Builds the file for the current DocumentType and returns false for an unrecognised type.
-        /// CheckCorrectParameters runs first, but its result is not used to stop generation.
+        /// CheckCorrectParameters runs first, and generation stops with false when it fails.
         /// </summary>
         public Boolean GenerateFile()
         {
@@ -154,7 +154,10 @@ namespace CallaBex.ERP.SEPA
             {
                 Logging.Info(new StringBuilder(Resources.LogStartFunction).Append("GenerateFile").ToString(), "SEPA");
 
-                CheckCorrectParameters();
+                if (!CheckCorrectParameters())
+                {
+                    return false;
+                }
 
                 switch (_DocumentType)
                 {
@@ -296,8 +299,8 @@ namespace CallaBex.ERP.SEPA
             }
         }
         /// <summary>
-        /// Returns false whenever the parameter check fails. This is the only public entry point
-        /// here that acts on the result of CheckCorrectParameters.
+        /// Returns false whenever the parameter check fails. Like GenerateFile, it acts on the
+        /// result of CheckCorrectParameters.
         /// </summary>
         public Boolean Validate(Boolean _CheckHeader = false)
         {
