@@ -9,6 +9,7 @@
 using System;
 using System.Text;
 using System.IO;
+using System.Globalization;
 
 namespace CallaBex.ERP.SEPA
 {
@@ -140,9 +141,14 @@ namespace CallaBex.ERP.SEPA
                 Logging.Info(new StringBuilder(Properties.Resources.LogStartFunction).Append("PutInAmount")
                                     .ToString(), Generic.NameOfProject);
                 
-                // The amount is converted to cents through double. A value that does not end up
-                // whole, or a negative value, yields a string containing "." or "-".
-                string _Putting = ((double)_PuttingAmount * 100d).ToString();
+                // The amount is converted to whole cents in decimal arithmetic. A negative value
+                // cannot be represented in the numeric field and is rejected.
+                if (_PuttingAmount < 0m)
+                {
+                    throw new ArgumentOutOfRangeException("_PuttingAmount");
+                }
+                string _Putting = decimal.Round(_PuttingAmount * 100m, 0, MidpointRounding.AwayFromZero)
+                                    .ToString("0", CultureInfo.InvariantCulture);
                 PutOnNumeric(_Putting, _Positions);
 
             }
