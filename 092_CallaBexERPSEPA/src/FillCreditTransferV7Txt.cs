@@ -300,6 +300,8 @@ namespace CallaBex.ERP.SEPA
 					if ((ctCreditorTransferInformation.CTRemmittanceInformation.RemittanceInformationUnstructured != null) && 
 						(ctCreditorTransferInformation.CTRemmittanceInformation.RemittanceInformationUnstructured.Length > 0))
 					_FileGeneration.PutOnString(ctCreditorTransferInformation.CTRemmittanceInformation.RemittanceInformationUnstructured[0],140);
+					else
+					_FileGeneration.PutOnString(string.Empty,140);
 					//Libre
 					_FileGeneration.PutOnString(string.Empty,35);
 					//Categoria finarlirdad commandina					
@@ -310,9 +312,10 @@ namespace CallaBex.ERP.SEPA
 					// Ends the 002 detail record.
 					_FileGeneration.PutEOF();
 
-					// DebtorOtherInfo must be non-null here; only its Identification is checked
-					// for null.
-					if (_PaymentInformation.DebtorOtherInfo.Identification != null && 
+					// DebtorOtherInfo may be null when the header identification is used; then no
+					// 003 record is written.
+					if (_PaymentInformation.DebtorOtherInfo != null &&
+						_PaymentInformation.DebtorOtherInfo.Identification != null && 
 						_PaymentInformation.DebtorOtherInfo.Identification.Length > 0)
 					{
 						//Código Registro Ordenante
