@@ -215,7 +215,7 @@ namespace CallaBex.ERP.SEPA
                                 _FileGeneration.PutOnString(_TIP.Ctry, 2);
 
                                 // The identification codes are matched case-sensitively. Any other
-                                // value writes type "0" and 71 blanks, matching the 36+35 width of
+                                // value writes type "0" and 36 blanks, matching the 36 width of
                                 // the other branches.
                                 if (!string.IsNullOrEmpty(_TIP.DebtorInitiatingPartyId))
                                 {
@@ -231,18 +231,18 @@ namespace CallaBex.ERP.SEPA
                                             break;
                                         case "PJ": // Persona Jurídica
                                             _FileGeneration.PutOnNumeric("1", 1);
-                                            _FileGeneration.PutOnString("J" + _TIP.DebIdentOthIdentification, 36);  
+                                            _FileGeneration.PutOnString("I" + _TIP.DebIdentOthIdentification, 36);  
                                             break;
                                         default: //En cualquier otro caso
                                             _FileGeneration.PutOnNumeric("0", 1);
-                                            _FileGeneration.PutOnString(string.Empty, 71);
+                                            _FileGeneration.PutOnString(string.Empty, 36);
                                             break;
                                     }
                                 }
                                 else //En cualquier otro caso
                                 {
                                     _FileGeneration.PutOnNumeric("0", 1);
-                                    _FileGeneration.PutOnString(string.Empty, 71);
+                                    _FileGeneration.PutOnString(string.Empty, 36);
                                     
                                 }
 
