@@ -42,7 +42,7 @@ namespace CallaBex.ERP.SEPA
 
         private string _NumberOfTransactions;
         /// <summary>
-        /// Unlike ControlSum, the computed count is never cached, so it follows later changes to
+        /// Like ControlSum, the computed count is never cached, so it follows later changes to
         /// the blocks. Each block adds its own NumberOfTransactions when that parses as an integer,
         /// otherwise its list count. For example, blocks reporting "3" and "x" with 2 transfers
         /// give "5". With no blocks the result is an empty string, not "0".
@@ -55,10 +55,9 @@ namespace CallaBex.ERP.SEPA
         private decimal _ControlSum = decimal.MinValue;
         /// <summary>
         /// MinValue and zero both mean "recompute", so an explicit zero cannot be kept. The
-        /// recomputed total is cached. If the total is still zero, because there are no blocks or
-        /// all sums are zero, it is recomputed on every read.
+        /// computed total is not cached and is recomputed on every read.
         /// </summary>
-        public decimal ControlSum { get { if (_ControlSum == decimal.MinValue || _ControlSum == 0M) { _ControlSum = 0M; foreach (ICTPaymentInformation ctPaymentInfo in this.CTPaymentInformationList) { _ControlSum += ctPaymentInfo.ControlSum; } } return _ControlSum; } set { _ControlSum = value; } }
+        public decimal ControlSum { get { if (_ControlSum == decimal.MinValue || _ControlSum == 0M) { decimal dSum = 0M; foreach (ICTPaymentInformation ctPaymentInfo in this.CTPaymentInformationList) { dSum += ctPaymentInfo.ControlSum; } return dSum; } return _ControlSum; } set { _ControlSum = value; } }
 
         /// <summary>
         /// Nombre del presentador

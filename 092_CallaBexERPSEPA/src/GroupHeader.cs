@@ -179,13 +179,13 @@ namespace CallaBex.ERP.SEPA
                             }
                             
                         }
-                        // The computed total is cached, so payment blocks added after the first
-                        // read are not counted.
-                        _NumberOfTransactions = iResult.ToString();
+                        // The computed total is not cached, so payment blocks added after the
+                        // first read are counted.
+                        return iResult.ToString();
                     }
                     else
                     {
-                        _NumberOfTransactions = String.Empty;
+                        return String.Empty;
                     }
                 }
                 return _NumberOfTransactions;
@@ -203,14 +203,15 @@ namespace CallaBex.ERP.SEPA
             get
             {
                 // Zero is treated the same as unset, so an explicit 0 is always recomputed from
-                // the payment blocks. A computed total of 0 is recomputed on every read.
+                // the payment blocks. A computed total is not cached and is recomputed on every read.
                 if (_ControlSum == Decimal.MinValue || _ControlSum == 0)
                 {
-                    _ControlSum = 0;
+                    Decimal dSum = 0;
                     foreach (IPaymentInformation pmInfo in PaymentInformationList)
                     {
-                        _ControlSum += pmInfo.ControlSum;
+                        dSum += pmInfo.ControlSum;
                     }
+                    return dSum;
                 }
                 return _ControlSum;
             }
