@@ -28,10 +28,10 @@ namespace CallaBex.ERP.SEPA
         private string _CountryCode;
         private string _ControlDigit;
         /// <summary>
-        /// The account number starts as "00" rather than null, so IsNullIdentification returns
-        /// false unless a null is stored through some other path.
+        /// The account number starts as null, so IsNullIdentification returns true while no
+        /// value has been set.
         /// </summary>
-        private string _AccountNumber = "00";
+        private string _AccountNumber;
 
         #endregion
 
