@@ -110,7 +110,7 @@ namespace CallaBex.ERP.SEPA
                             // Amounts above 999,999,999.99 are rejected. For example, 999999999.99
                             // passes and 1000000000.00 fails. Together with the check above, the
                             // valid range is greater than zero and up to that limit.
-                            if (directDebitTransactionInformation.InstructedAmount > decimal.Parse("999999999.99"))
+                            if (directDebitTransactionInformation.InstructedAmount > 999999999.99m)
                             {
                                 Logging.Error(new Exception(Message(Properties.Resources.PreIncorrectInstructedAmountHigh, directDebitTransactionInformation.EndToEndIdentification, "<EndToEndId>")), "PreValidation");
                             }
@@ -213,7 +213,7 @@ namespace CallaBex.ERP.SEPA
                             {
                                 Logging.Error(new Exception(Message(Properties.Resources.PreIncorrectCTInstructedAmountLessEqualZero, creditorTransferInformation.InstructionIdentification, "<EndToEndId>")), "PreValidation");
                             }
-                            if (creditorTransferInformation.InstructedAmount > decimal.Parse("999999999.99"))
+                            if (creditorTransferInformation.InstructedAmount > 999999999.99m)
                             {
                                 Logging.Error(new Exception(Message(Properties.Resources.PreIncorrectCTInstructedAmountHigh, creditorTransferInformation.InstructionIdentification, "<EndToEndId>")), "PreValidation");
                             }
@@ -292,7 +292,7 @@ namespace CallaBex.ERP.SEPA
                 // Six letters, then a letter or a digit 2-9, then a letter other than O or any
                 // digit, then an optional three-character branch code. Only upper case matches.
                 // For example, "ABCDESMMXXX" and "ABCDESMM" both match, while "abcdesmm" does not.
-                Regex regex = new Regex("^[A-Z]{6,6}[A-Z2-9][A-NP-Z0-9]([A-Z0-9]{3,3}){0,1}");
+                Regex regex = new Regex("^[A-Z]{6,6}[A-Z2-9][A-NP-Z0-9]([A-Z0-9]{3,3}){0,1}$");
                 return regex.IsMatch(_BIC);
             }
             catch (Exception)

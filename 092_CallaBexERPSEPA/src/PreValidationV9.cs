@@ -181,10 +181,8 @@ namespace CallaBex.ERP.SEPA
                             }
 
                             // The upper limit is inclusive: 999999999.99 is accepted and
-                            // 1000000000.00 is rejected. Because the literal parses under the
-                            // current culture, a culture whose decimal separator is not '.' can
-                            // give a different limit or throw.
-                            if (DirDebTraInf.InstructedAmount > decimal.Parse("999999999.99"))
+                            // 1000000000.00 is rejected.
+                            if (DirDebTraInf.InstructedAmount > 999999999.99m)
                             {
                                 Logging.Error(new Exception(this.Message(CallaBex.ERP.SEPA.Properties.Resources.PreIncorrectInstructedAmountHigh,
                                     DirDebTraInf.EndToEndIdentification, "<EndToEndId>")), "PreValidation");
@@ -395,9 +393,8 @@ namespace CallaBex.ERP.SEPA
                                     CredTraInf.InstructionIdentification, "<EndToEndId>")), "PreValidation");
                             }
 
-                            // Same inclusive upper limit as for direct-debit amounts, parsed under
-                            // the current culture in the same way.
-                            if (CredTraInf.InstructedAmount > decimal.Parse("999999999.99"))
+                            // Same inclusive upper limit as for direct-debit amounts.
+                            if (CredTraInf.InstructedAmount > 999999999.99m)
                             {
                                 Logging.Error(new Exception(this.Message(CallaBex.ERP.SEPA.Properties.Resources.PreIncorrectCTInstructedAmountHigh,
                                     CredTraInf.InstructionIdentification, "<EndToEndId>")), "PreValidation");
@@ -500,12 +497,11 @@ namespace CallaBex.ERP.SEPA
         {
             try
             {
-                // The pattern has a ^ anchor but no $ anchor, so any string whose first 8 or 11
-                // characters fit is accepted even with extra characters after them. For example
-                // "ABCDESMMXXXEXTRA" matches. Letters must be uppercase, because the regex is
-                // case-sensitive and the input is not upper-cased first. The seventh character
+                // The pattern is anchored at both ends, so only 8 or 11 characters fit; for
+                // example "ABCDESMMXXXEXTRA" does not match. Letters must be uppercase, because
+                // the regex is case-sensitive and the input is not upper-cased first. The seventh character
                 // excludes 0 and 1, and the eighth excludes the letter O.
-                System.Text.RegularExpressions.Regex myRegXp = new System.Text.RegularExpressions.Regex("^[A-Z]{6,6}[A-Z2-9][A-NP-Z0-9]([A-Z0-9]{3,3}){0,1}");
+                System.Text.RegularExpressions.Regex myRegXp = new System.Text.RegularExpressions.Regex("^[A-Z]{6,6}[A-Z2-9][A-NP-Z0-9]([A-Z0-9]{3,3}){0,1}$");
                 return myRegXp.IsMatch(_BIC);
             }
             catch (Exception)
