@@ -32,7 +32,7 @@ namespace CallaBex.ERP.SEPA
 				// The file is opened for reading with an explicit UTF8Encoding. Any byte order
 				// mark in the file is still honoured by StreamReader. FileMode.Open throws if the
 				// path does not exist.
-				textReader = new StreamReader(new FileStream(_UriXML, FileMode.Open), new UTF8Encoding());
+				textReader = new StreamReader(new FileStream(_UriXML, FileMode.Open, FileAccess.Read), new UTF8Encoding());
 				// The result is stored in the field as well as used locally, so the last parsed
 				// document stays reachable from this instance.
 				_Document = (Transaction.Information.Status.Document)xmlSerializer.Deserialize(textReader);
