@@ -378,18 +378,18 @@ namespace Sage.Zip
             }
             finally
             {
-                if (stream != null)
-                {
-                    stream.Close();
-                    stream.Dispose();
-                    stream = null;
-                }
-
                 if (zipOutputStream != null)
                 {
                     zipOutputStream.Close();
                     zipOutputStream.Dispose();
                     zipOutputStream = null;
+                }
+
+                if (stream != null)
+                {
+                    stream.Close();
+                    stream.Dispose();
+                    stream = null;
                 }
 
                 // Cierre del formulario de progreso
@@ -564,6 +564,13 @@ namespace Sage.Zip
             {
                 throw;
             }
+            finally
+            {
+                if (zipFile != null)
+                {
+                    zipFile.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -624,6 +631,13 @@ namespace Sage.Zip
             catch
             {
                 throw;
+            }
+            finally
+            {
+                if (zipFile != null)
+                {
+                    zipFile.Close();
+                }
             }
         }
 
