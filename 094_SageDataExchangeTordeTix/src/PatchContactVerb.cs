@@ -13,7 +13,7 @@ namespace Sage.Data.Exchange.TordeTix
 		{
 			// Any linkType other than "customer", including a missing value, is handled as a
 			// supplier.
-			bool isCliente = data["linkType"].Value<string>() == "customer";
+			bool isCliente = data["linkType"] != null && data["linkType"].Value<string>() == "customer";
 
 			string dllPath = Path.Combine(S50AppPath, isCliente ? fileNameLibreriaClientes : fileNameLibreriaProveedor);
 			string nombreClase = isCliente ? "brinoria.cliente.Cliente" : "brinoria.docscompra.Proveedor";
@@ -221,7 +221,7 @@ namespace Sage.Data.Exchange.TordeTix
 					{
 						//Este proveedor es extra y no tiene IVA asignado (Además es obligatorio en alta). buscar un if iva 0
 						object idFormaPago = System.Enum.Parse(asClientes.GetType("brinoria.docscompra.Proveedor+TipoProveedor"), "Extracomunitario");
-						if (contact._TipoProveedor == idFormaPago)
+						if (idFormaPago.Equals((object)contact._TipoProveedor))
 						{
 							//Obtener el primer IVA0 no inversión de sujeto disponible
 							string codigoTIvaDef = GetDBQueryValue(S50AppPath, "SELECT TOP 1 CODIGO FROM " + GetDBGetQualifiedTableName(S50AppPath, "TIPO_IVA") + " WHERE IVA = 0", true);
