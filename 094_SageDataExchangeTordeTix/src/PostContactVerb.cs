@@ -153,7 +153,7 @@ namespace Sage.Data.Exchange.TordeTix
                     // The enum value is read from the loaded library by name, so the comparison
                     // uses the library's own TipoProveedor type.
                     object tipoExtracomunitario = Enum.Parse(assembly.GetType("brinoria.docscompra.Proveedor+TipoProveedor"), "Extracomunitario");
-                    if (Entity._TipoProveedor == tipoExtracomunitario)
+                    if (object.Equals(tipoExtracomunitario, (object)Entity._TipoProveedor))
                     {
                         // buscamos un tipo de iva al 0% en Sage 50
                         var taxTypeCode = GetDBQueryValue(S50AppPath, "SELECT TOP 1 CODIGO FROM " + GetDBGetQualifiedTableName(S50AppPath, "TIPO_IVA") + " WHERE IVA = 0", true);
