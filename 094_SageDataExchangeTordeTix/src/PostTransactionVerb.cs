@@ -187,9 +187,8 @@ namespace Sage.Data.Exchange.TordeTix
             var IVA = "";
             if (data["taxAmounts"] != null)
             {
-                // When "taxAmounts" is present but is an empty array, indexing [0] throws. The
-                // outer catch then turns this into the generic failure.
-                if (data["taxAmounts"][0]["taxId"] != null && data["taxAmounts"][0]["taxId"].Type != JTokenType.Null)
+                // When "taxAmounts" is present but is an empty array, IVA stays empty.
+                if (data["taxAmounts"].HasValues && data["taxAmounts"][0]["taxId"] != null && data["taxAmounts"][0]["taxId"].Type != JTokenType.Null)
                     IVA = data["taxAmounts"][0]["taxId"].Value<string>();
             }
             else if (data["taxAmounts[0].taxId"] != null && data["taxAmounts[0].taxId"].Type != JTokenType.Null)
