@@ -155,6 +155,7 @@ namespace Sage.Data.Exchange
                 }
 
                 var index = 0;
+                var sourceIndex = 0;
                 var properties = new List<PropertySchema>();
                 PropertyNameToIndex = new Dictionary<string, int>();
                 SourcePropertyNameToIndex = new Dictionary<string, int>();
@@ -163,7 +164,7 @@ namespace Sage.Data.Exchange
                 {
                     // Every source column gets a source index by raw name, including grouped
                     // children, because Read looks group key fields up by that name.
-                    SourcePropertyNameToIndex[sourceProperty.RawName] = index;
+                    SourcePropertyNameToIndex[sourceProperty.RawName] = sourceIndex++;
                     if (IsGroupedChildField(sourceProperty))
                         // this property is going into a grouped result
                         AddToGroupChildrens(sourceProperty);
@@ -379,12 +380,13 @@ namespace Sage.Data.Exchange
                                             // in the collection and moves on to the next column.
                                             continue;
                                         }
-                                    // For a repeated child key, the most recent entry with the
-                                    // same value (compared with ToString) is removed. If none
-                                    // matches, Remove(null) does nothing.
+                                    // For a repeated or empty (null, DBNull) child key, the most
+                                    // recent entry with the same text is removed, so a parent with
+                                    // no children gets an empty array. If none matches,
+                                    // Remove(null) does nothing.
                                     var RemoveCandidate = group.CurrentCollection.FindLast(delegate (Dictionary<string, object> Item)
                                     {
-                                        return Item[property.Name].ToString() == sourceRow[index].ToString();
+                                        return Convert.ToString(Item[property.Name]) == Convert.ToString(sourceRow[index]);
                                     });
 
                                     group.CurrentCollection.Remove(RemoveCandidate);
