@@ -263,10 +263,11 @@ namespace Sage.Data.Exchange.TordeTix
                 TordeTixDebugWritter.WriteDebugLine("GetDBQueryValueConnector Queries: " + query);
 
                 // SQLExec fills the table through a by-ref parameter, so it must be read back from
-                // the argument array; here the local dataTable is read, which keeps the original
-                // instance.
+                // the argument array; here it is copied back into the local dataTable.
+                var sqlExecArgs = new object[] { query, dataTable, 0, false };
                 result = GetTypeDBClassS50(S50AppPath).GetMethod("SQLExec", new Type[] { typeof(string), typeof(System.Data.DataTable).MakeByRefType(), typeof(Int32), typeof(bool) })
-                                                      .Invoke(null, new object[] { query, dataTable, 0, false });
+                                                      .Invoke(null, sqlExecArgs);
+                dataTable = sqlExecArgs[1] as System.Data.DataTable ?? dataTable;
 
                 // A failed or empty query returns an empty string instead of throwing, and the
                 // product's Error_Message is cleared so it does not leak into the next query.

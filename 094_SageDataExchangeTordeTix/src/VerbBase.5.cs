@@ -313,8 +313,10 @@ namespace Sage.Data.Exchange.TordeTix
                     TordeTixDebugWritter.WriteDebugLine("GetDBQueryValue: " + query);
                     var miMetodo = GetTypeDBClassS50(S50AppPath).GetMethod("SQLExec", new Type[] { typeof(string), typeof(DataTable).MakeByRefType(), typeof(int), typeof(bool) });
                     // The DataTable is passed by reference. The call can fill the same instance in
-                    // place, which is why Rows is read from result afterwards.
-                    value = miMetodo.Invoke(null, new object[] { query, result, 0/*sin a,b*/, false/*No es nulleable*/ });
+                    // place or assign a new one, so it is read back from the argument array.
+                    object[] sqlExecArgs = new object[] { query, result, 0/*sin a,b*/, false/*No es nulleable*/ };
+                    value = miMetodo.Invoke(null, sqlExecArgs);
+                    result = sqlExecArgs[1] as DataTable ?? result;
 
                     // A failed call, a false result and an empty result set are all handled the
                     // same way. Each one yields an empty string, so a caller cannot tell "no rows"
