@@ -62,9 +62,13 @@ namespace Sage.Data.Exchange.TordeTix
             _verbTypes.Clear();
             string processVerb="";
             // ProcessVerbs is read only when the assembly's own .config file exists; if that file
-            // has no ProcessVerbs setting, .Value throws on null.
-            if (File.Exists(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath + ".config"))
-                processVerb = ConfigurationManager.OpenExeConfiguration(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).AbsolutePath).AppSettings.Settings["ProcessVerbs"].Value;
+            // has no ProcessVerbs setting, it is treated as absent.
+            if (File.Exists(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath + ".config"))
+            {
+                KeyValueConfigurationElement processVerbSetting = ConfigurationManager.OpenExeConfiguration(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath).AppSettings.Settings["ProcessVerbs"];
+                if (processVerbSetting != null)
+                    processVerb = processVerbSetting.Value;
+            }
 
             // Verb types load when the setting is absent, empty or "true" in any letter case; any
             // other value leaves no verb types.
