@@ -76,8 +76,8 @@ namespace Sage.Data.Exchange.TordeTix
             string sqlCommand = "SELECT [LETRA_CAP] FROM " + GetDBGetQualifiedTableName(S50AppPath, "ZALLAVIASYS", "gruposemp") + " WHERE [CODIGO] = '" + comunes.Substring(comunes.Length - 4, 4) + "'";
             var codSerie = GetDBQueryValue(S50AppPath, sqlCommand, true);
 
-            // An empty or blank LETRA_CAP falls back to series "SF". A null result throws on Trim.
-            if (string.IsNullOrEmpty(codSerie.Trim()))
+            // An empty or blank LETRA_CAP falls back to series "SF", as does a null result.
+            if (string.IsNullOrEmpty(codSerie?.Trim()))
                 return "SF";
             return codSerie;
         }
