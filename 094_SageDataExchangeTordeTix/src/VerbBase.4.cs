@@ -178,7 +178,7 @@ namespace Sage.Data.Exchange.TordeTix
                     }
                     else
                     {
-                        TordeTixDebugWritter.WriteDebugLine("Ya existia contacto con teléfono 2 de direccion - " + contactoExists.Guid_Id);
+                        TordeTixDebugWritter.WriteDebugLine("Ya existia contacto con teléfono 2 de direccion - " + contactoExists._Guid_Id);
                     }
                 }
             }
