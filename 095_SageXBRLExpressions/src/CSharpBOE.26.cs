@@ -199,13 +199,13 @@ namespace Sage.XBRL.Expressions
 		Orden = 256,
 		Tipo = 12)]
 		public object EvalCode_12_256() { return this.ToInt(GetValue("990129")) == this.ToInt(GetValue("990059")) + this.ToInt(GetValue("990069")) + this.ToInt(GetValue("990079")) + this.ToInt(GetValue("990089")); }
-		[Sage.XBRL.ErrorBOEAttribute(Codes = "990129, 990059, 990069, 990079, 990089",
-		Condicion = "ToInt([990129]) == ToInt([990059]) + ToInt([990069]) + ToInt([990079]) + ToInt([990089])",
+		[Sage.XBRL.ErrorBOEAttribute(Codes = "99012, 99005, 99006, 99007, 99008",
+		Condicion = "ToInt([99012]) == ToInt([99005]) + ToInt([99006]) + ToInt([99007]) + ToInt([99008])",
 		Cuadro = "",
 		Descripcion = "ERROR CUADRE MOVIMIENTO PROVISIONES PARA ACTUACIONES MEDIOAMBIENTALES EJERCICIO ACTUAL.",
 		Orden = 257,
 		Tipo = 12)]
-		public object EvalCode_12_257() { return this.ToInt(GetValue("990129")) == this.ToInt(GetValue("990059")) + this.ToInt(GetValue("990069")) + this.ToInt(GetValue("990079")) + this.ToInt(GetValue("990089")); }
+		public object EvalCode_12_257() { return this.ToInt(GetValue("99012")) == this.ToInt(GetValue("99005")) + this.ToInt(GetValue("99006")) + this.ToInt(GetValue("99007")) + this.ToInt(GetValue("99008")); }
 		[Sage.XBRL.ErrorBOEAttribute(Codes = "990089, 990099, 990109, 990119",
 		Condicion = "ToInt([990089]) == ToInt([990099]) + ToInt([990109]) + ToInt([990119])",
 		Cuadro = "",
@@ -213,13 +213,13 @@ namespace Sage.XBRL.Expressions
 		Orden = 258,
 		Tipo = 12)]
 		public object EvalCode_12_258() { return this.ToInt(GetValue("990089")) == this.ToInt(GetValue("990099")) + this.ToInt(GetValue("990109")) + this.ToInt(GetValue("990119")); }
-		[Sage.XBRL.ErrorBOEAttribute(Codes = "990089, 990099, 990109, 990119",
-		Condicion = "ToInt([990089]) == ToInt([990099]) + ToInt([990109]) + ToInt([990119])",
+		[Sage.XBRL.ErrorBOEAttribute(Codes = "99008, 99009, 99010, 99011",
+		Condicion = "ToInt([99008]) == ToInt([99009]) + ToInt([99010]) + ToInt([99011])",
 		Cuadro = "",
 		Descripcion = "ERROR CUADRE OTROS AJUSTES REALIZADOS PROVISIONES MEDIOAMBIENTALES EJERCICIO ACTUAL.",
 		Orden = 259,
 		Tipo = 12)]
-		public object EvalCode_12_259() { return this.ToInt(GetValue("990089")) == this.ToInt(GetValue("990099")) + this.ToInt(GetValue("990109")) + this.ToInt(GetValue("990119")); }
+		public object EvalCode_12_259() { return this.ToInt(GetValue("99008")) == this.ToInt(GetValue("99009")) + this.ToInt(GetValue("99010")) + this.ToInt(GetValue("99011")); }
 		/// <summary>
 		/// The operating result must equal the plain sum of all thirteen lines, so signed amounts
 		/// such as expenses are expected to arrive already negative.
