@@ -169,14 +169,13 @@ namespace Sage.XBRL.Expressions
         }
 
         /// <summary>
-        /// The condition and codes here are identical to the prior-year rule above. Both rules read
-        /// the six-digit codes ending in 9 even though the description says current year, so the
-        /// two always give the same result on the same data.
+        /// Current-year twin of the prior-year rule above. It reads the five-digit current-year
+        /// codes that correspond to the six-digit codes ending in 9.
         /// </summary>
-        [ErrorBOEAttribute(Tipo=1, Orden=0x101, Cuadro="", Condicion="ToInt([990129]) == ToInt([990059]) + ToInt([990069]) + ToInt([990079]) + ToInt([990089])", Descripcion="ERROR CUADRE MOVIMIENTO PROVISIONES PARA ACTUACIONES MEDIOAMBIENTALES EJERCICIO ACTUAL.", Codes="990129, 990059, 990069, 990079, 990089")]
+        [ErrorBOEAttribute(Tipo=1, Orden=0x101, Cuadro="", Condicion="ToInt([99012]) == ToInt([99005]) + ToInt([99006]) + ToInt([99007]) + ToInt([99008])", Descripcion="ERROR CUADRE MOVIMIENTO PROVISIONES PARA ACTUACIONES MEDIOAMBIENTALES EJERCICIO ACTUAL.", Codes="99012, 99005, 99006, 99007, 99008")]
         public object EvalCode_1_257()
         {
-            return (this.ToInt(this.GetValue("990129")) == (((this.ToInt(this.GetValue("990059")) + this.ToInt(this.GetValue("990069"))) + this.ToInt(this.GetValue("990079"))) + this.ToInt(this.GetValue("990089"))));
+            return (this.ToInt(this.GetValue("99012")) == (((this.ToInt(this.GetValue("99005")) + this.ToInt(this.GetValue("99006"))) + this.ToInt(this.GetValue("99007"))) + this.ToInt(this.GetValue("99008"))));
         }
 
         [ErrorBOEAttribute(Tipo=1, Orden=0x102, Cuadro="", Condicion="ToInt([990089]) == ToInt([990099]) + ToInt([990109]) + ToInt([990119])", Descripcion="ERROR CUADRE OTROS AJUSTES REALIZADOS PROVISIONES MEDIOAMBIENTALES EJERCICIO ANTERIOR.", Codes="990089, 990099, 990109, 990119")]
@@ -186,13 +185,13 @@ namespace Sage.XBRL.Expressions
         }
 
         /// <summary>
-        /// The condition and codes match the prior-year rule above, not a five-digit current-year
-        /// set. Both rules therefore always give the same result on the same data.
+        /// Current-year twin of the prior-year rule above, over the five-digit current-year
+        /// set of codes.
         /// </summary>
-        [ErrorBOEAttribute(Tipo=1, Orden=0x103, Cuadro="", Condicion="ToInt([990089]) == ToInt([990099]) + ToInt([990109]) + ToInt([990119])", Descripcion="ERROR CUADRE OTROS AJUSTES REALIZADOS PROVISIONES MEDIOAMBIENTALES EJERCICIO ACTUAL.", Codes="990089, 990099, 990109, 990119")]
+        [ErrorBOEAttribute(Tipo=1, Orden=0x103, Cuadro="", Condicion="ToInt([99008]) == ToInt([99009]) + ToInt([99010]) + ToInt([99011])", Descripcion="ERROR CUADRE OTROS AJUSTES REALIZADOS PROVISIONES MEDIOAMBIENTALES EJERCICIO ACTUAL.", Codes="99008, 99009, 99010, 99011")]
         public object EvalCode_1_259()
         {
-            return (this.ToInt(this.GetValue("990089")) == ((this.ToInt(this.GetValue("990099")) + this.ToInt(this.GetValue("990109"))) + this.ToInt(this.GetValue("990119"))));
+            return (this.ToInt(this.GetValue("99008")) == ((this.ToInt(this.GetValue("99009")) + this.ToInt(this.GetValue("99010"))) + this.ToInt(this.GetValue("99011"))));
         }
 
         /// <summary>
