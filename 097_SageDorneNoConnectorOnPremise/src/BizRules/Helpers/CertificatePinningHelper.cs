@@ -72,7 +72,21 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules.Helpers
 
                             var expectedPins = isProduction ? ProductionPublicKeyPins : SandboxPublicKeyPins;
 
-                            if (!expectedPins.Any(pin => string.Equals(currentPin, pin, StringComparison.Ordinal)))
+                            bool pinMatched = expectedPins.Any(pin => string.Equals(currentPin, pin, StringComparison.Ordinal));
+                            if (!pinMatched && chain != null)
+                            {
+                                foreach (X509ChainElement element in chain.ChainElements)
+                                {
+                                    string elementPin = CalculatePublicKeyPin(element.Certificate);
+                                    if (expectedPins.Any(pin => string.Equals(elementPin, pin, StringComparison.Ordinal)))
+                                    {
+                                        pinMatched = true;
+                                        break;
+                                    }
+                                }
+                            }
+
+                            if (!pinMatched)
                             {
                                 LoggerHelper.WriteDebugLine(LoggerHelper.GetCurrentMethodName("ValidatePublicKeyPin"), $"Public key pin validation FAILED. Pin '{currentPin}' not found in expected pins.");
                                 return false;
