@@ -32,7 +32,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules.Helpers
                 _pow <<= 1; // 2^retries
             }
 
-            return Task.Delay(Math.Min(_delayMilliseconds * (_pow - 1) / 2, _maxDelayMilliseconds));
+            return Task.Delay((int)Math.Min((long)_delayMilliseconds * (_pow - 1) / 2, _maxDelayMilliseconds));
         }
 
  
