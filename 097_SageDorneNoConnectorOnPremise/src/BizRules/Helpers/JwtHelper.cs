@@ -29,7 +29,8 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules.Helpers
                 }
 
                 if (jwt.ContainsKey("email") && jwt.ContainsKey("https://sage.com/sci/azi") && 
-                    jwt["email"].ToString().ToLower().StartsWith(jwt["https://sage.com/sci/azi"].ToString().ToLower() + "@"))
+                    jwt["email"].ToString().ToLower().StartsWith(jwt["https://sage.com/sci/azi"].ToString().ToLower() + "@") &&
+                    email.ToLower().StartsWith(jwt["https://sage.com/sci/azi"].ToString().ToLower() + "@"))
                 {
                     return;
                 }
@@ -39,10 +40,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules.Helpers
                     return;
                 }
 
-                if (jwt.ContainsKey("email") || jwt.ContainsKey("https://sage.com/sci/profiles"))
-                {
-                    throw new SecurityException("Provided Email does not match the one for the JWT token");
-                }
+                throw new SecurityException("Provided Email does not match the one for the JWT token");
 
 
             }
