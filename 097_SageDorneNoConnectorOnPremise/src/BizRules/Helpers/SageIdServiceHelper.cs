@@ -111,6 +111,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules.Helpers
                 return null;
             }
 
+            CancellationTokenSource ownSource = null;
             try
             {
                 var options = new OAuthOptions
@@ -170,7 +171,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules.Helpers
 
                 // Created only after all option building, so a throw above leaves no source behind
                 // to block the next call.
-                _cancellationTokenSource = new CancellationTokenSource();
+                ownSource = _cancellationTokenSource = new CancellationTokenSource();
 
                 string message = "Before AuthoriseAsync for clientID: " + clientID;
                 message += " and domain: " + domain;
@@ -232,7 +233,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules.Helpers
             {
                 // Runs on success and on failure, so the next call starts a new sign-in rather
                 // than being treated as a cancel request.
-                if (_cancellationTokenSource != null)
+                if (ownSource != null && _cancellationTokenSource == ownSource)
                 {
                     _cancellationTokenSource.Cancel();
                     _cancellationTokenSource.Dispose();
