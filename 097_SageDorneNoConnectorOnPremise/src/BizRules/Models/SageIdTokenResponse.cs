@@ -25,6 +25,8 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules.Models
         [JsonProperty("token_type")]
         public string TokenType { get; set; }
 
+        private readonly DateTimeOffset _created = DateTimeOffset.UtcNow;
+
         /// <summary>
         /// JsonIgnore keeps this computed value out of any serialised output.
         /// </summary>
@@ -33,10 +35,10 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules.Models
         {
             get
             {
-                // Recomputed on every read as now plus ExpiresIn, in Unix seconds. For example,
-                // read at 1000 with ExpiresIn 3600 it gives 4600, and a later read gives a larger
+                // Computed as the creation time of this object plus ExpiresIn, in Unix seconds. For example,
+                // created at 1000 with ExpiresIn 3600 it gives 4600, and a later read gives the same
                 // value.
-                var dto = DateTimeOffset.UtcNow;
+                var dto = _created;
                 dto = dto.AddSeconds(ExpiresIn);
                 return dto.ToUnixTimeSeconds();
             }
