@@ -262,8 +262,8 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
             {
                 Timeout = TimeSpan.FromSeconds(30)
             };
-            // _ignoreStatusCheck is stored, but PerformFindityLogin and RefreshFindityLogin still
-            // call CheckSageExpensesService without consulting it.
+            // _ignoreStatusCheck is stored so PerformFindityLogin and RefreshFindityLogin also
+            // skip CheckSageExpensesService when it is true.
             _ignoreStatusCheck = ignoreServiceStatusCheck;
         }
 
@@ -332,7 +332,10 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
 
                 // The service check throws IOException on failure, which the catch below turns
                 // into a null result.
-                CheckSageExpensesService(_sageExpensesEnvironment);
+                if (!_ignoreStatusCheck)
+                {
+                    CheckSageExpensesService(_sageExpensesEnvironment);
+                }
 
                 var httpClient = _httpClient;
 
@@ -390,7 +393,10 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
             {
                 _LastErrorMessage = string.Empty;
 
-                CheckSageExpensesService(_sageExpensesEnvironment);
+                if (!_ignoreStatusCheck)
+                {
+                    CheckSageExpensesService(_sageExpensesEnvironment);
+                }
 
                 var httpClient = _httpClient;
 
