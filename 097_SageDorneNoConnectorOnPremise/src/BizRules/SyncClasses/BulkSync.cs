@@ -308,8 +308,8 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses
 
                     string tempReferencePath = Path.Combine(Path.GetTempPath(), this.attachmentSessionfolder);
                     LoggerHelper.WriteDebugLine(LoggerHelper.GetCurrentMethodName(), $"Adding attachments folder to Zip container.");
-                    // The folder exists only if at least one attachment was copied by
-                    // Add(List<AttachmentSync>).
+                    // The folder exists if an attachment was copied by Add(List<AttachmentSync>)
+                    // or a CSV was written; the CSVs have already been deleted above.
                     if (Directory.Exists(tempReferencePath))
                     {
                         AddFolderToZip(zipArchive, tempReferencePath, "attachments");
@@ -408,7 +408,9 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses
             if (data?.Count > 0)
             {
                 encoding = encoding ?? Encoding.UTF8;
-                filePath = Path.Combine(Path.GetTempPath(), filename);
+                string csvFolder = Path.Combine(Path.GetTempPath(), this.attachmentSessionfolder);
+                Directory.CreateDirectory(csvFolder);
+                filePath = Path.Combine(csvFolder, filename);
                 LoggerHelper.WriteDebugLine(LoggerHelper.GetCurrentMethodName(), $"Saving data to {filePath}");
                 try
                 {
@@ -479,14 +481,15 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules.SyncClasses
             else
             {
                 // Values are escaped in a fixed order: quotes are doubled first, then the whole
-                // value is wrapped if it contains a comma. For example a,"b" becomes "a,""b""".
+                // value is wrapped if it contains a comma, a quote or a line break. For example
+                // a,"b" becomes "a,""b""".
                 var val = value?.ToString() ?? "";
                 if (val.Contains("\""))
                 {
                     val = val.Replace("\"", "\"\"");
                 }
 
-                if (val.Contains(","))
+                if (val.Contains(",") || val.Contains("\"") || val.Contains("\n") || val.Contains("\r"))
                 {
                     val = $"\"{val}\"";
                 }
