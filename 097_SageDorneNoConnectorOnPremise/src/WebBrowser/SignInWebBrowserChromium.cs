@@ -484,9 +484,12 @@ namespace Sage.DorneNo.Connector.OnPremise.WebBrowser
 
                 _window.FormClosing += (sender, e) =>
                 {
-                    // Closing is always cancelled so the reused window survives; the user's close
-                    // becomes a UserCancel and a hide.
-                    e.Cancel = true;
+                    // A user's close is cancelled so the reused window survives and becomes a
+                    // UserCancel and a hide; system or application closes are allowed to proceed.
+                    if (e.CloseReason == CloseReason.UserClosing)
+                    {
+                        e.Cancel = true;
+                    }
                     CancelActiveRequest();
                 };
 
