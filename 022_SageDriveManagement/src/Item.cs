@@ -36,13 +36,25 @@ namespace Sage.DriveManagement
         }
 
         /// <summary>
-        /// This key is read as a literal property named "parentReference.id", not as a nested path.
+        /// The parent id is read from the id inside the nested parentReference object.
         /// </summary>
-        [JsonProperty("parentReference.id")]
         public string ParentId
         {
             get;
             set;
+        }
+
+        [JsonProperty("parentReference")]
+        private ParentReferenceData ParentReference
+        {
+            get { return ParentId == null ? null : new ParentReferenceData { Id = ParentId }; }
+            set { ParentId = value == null ? null : value.Id; }
+        }
+
+        private class ParentReferenceData
+        {
+            [JsonProperty("id")]
+            public string Id { get; set; }
         }
 
         [JsonProperty("size")]

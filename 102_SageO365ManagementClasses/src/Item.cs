@@ -35,11 +35,23 @@ namespace Sage.O365Management.Classes
         public string Description { get; set; }
 
         /// <summary>
-        /// A dotted member name maps to a flat JSON key of that exact text, not to the id inside a
-        /// nested parentReference object.
+        /// The parent id is read from the id inside the nested parentReference object.
         /// </summary>
-        [DataMember(Name = "parentReference.id")]
         public string ParentId { get; set; }      // Parent Folder's Id
+
+        [DataMember(Name = "parentReference")]
+        private ParentReferenceData ParentReference
+        {
+            get { return ParentId == null ? null : new ParentReferenceData { Id = ParentId }; }
+            set { ParentId = value == null ? null : value.Id; }
+        }
+
+        [DataContract]
+        private class ParentReferenceData
+        {
+            [DataMember(Name = "id")]
+            public string Id { get; set; }
+        }
 
         /// <summary>
         /// Size is in bytes. It stays 0 when the response has no "size" field.
