@@ -65,7 +65,7 @@ namespace Sage.O365Management.Classes
             client,
             baseEndpointUri,
             accessToken,
-            "",
+            eTag,
             newParam("linkPage", linkpage),
             newParam("emailsFilter", emailsFilter),
             newParam("searchFilter", searchFilter),
