@@ -173,11 +173,11 @@ namespace Sage.O365Management.Classes
             {
                 // A next-page request uses the "{linkPage}" arg as the complete URL and skips the
                 // normal template building below.
-                if (_resourceById == "{linkPage}")
+                if (_resourceById == "{linkPage}" && newResourceId.Length == 0)
                 {
                     foreach (var arg in _args)
                     {
-                        if (!string.IsNullOrEmpty(arg.Key) && !string.IsNullOrEmpty(arg.Value))
+                        if (!string.IsNullOrEmpty(arg.Key) && !string.IsNullOrEmpty(arg.Value) && _resourceById.Contains(string.Format("{{{0}}}", arg.Key)))
                         {
                             newResourceId = _resourceById.Replace(string.Format("{{{0}}}", arg.Key), arg.Value);
                         }
