@@ -305,9 +305,11 @@ namespace Sage.O365Management.Classes
             {
                 string foldersName = String.Empty;
                 List<string> folderslist = new List<string>();
-                // A folder name that does not resolve gives null here, and reading Id then throws
-                // NullReferenceException.
+                // A folder name that does not resolve gives null here, and an empty result is
+                // returned.
                 IItem parentfolder = (IItem)GetFolderId(parentFolderName);
+                if (parentfolder == null)
+                    return foldersName;
                 IContent oContent = GetContent(parentfolder.Id, true, false);
                 foreach (IItem folder in oContent.Data.Where(i => i.Type.ToLowerInvariant() == "folder" || i.Type.ToLowerInvariant() == "album"))
                 {
