@@ -43,10 +43,10 @@ namespace Sage.O365Management.Classes
                         _O365Client = new Classes.O365Client(O365TokenClient);
                         if (ServiceResourceIds != null)
                         {
-                            // The cast to IService[] needs the runtime array type to implement
-                            // IService. The first service whose capability matches
+                            // Each element is cast to IService, so an IService[] or an object[] of
+                            // services is accepted. The first service whose capability matches
                             // ClientIdCapability supplies the resource id used to renew the token.
-                            var service = ((IService[])ServiceResourceIds).Where((x) => x.capability == ClientIdCapability).FirstOrDefault();
+                            var service = ServiceResourceIds.Cast<IService>().Where((x) => x.capability == ClientIdCapability).FirstOrDefault();
                             if (service != null)
                             {
                                 ClientId = service.serviceResourceId;

@@ -42,9 +42,9 @@ namespace Sage.O365Management.Classes
         {
             if (ServiceResourceIds != null)
             {
-                // The array cast succeeds only if ServiceResourceIds actually holds an IService[],
-                // not merely an object[] of services.
-                servicesUris = ((IService[])ServiceResourceIds).ToList();
+                // Each element is cast to IService, so either an IService[] or an object[] of
+                // services is accepted.
+                servicesUris = ServiceResourceIds.Cast<IService>().ToList();
             }
 
             if (!string.IsNullOrEmpty(ClientId) && servicesUris == null)
