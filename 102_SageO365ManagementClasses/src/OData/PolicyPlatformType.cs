@@ -17,7 +17,7 @@ namespace Sage.O365Management.Classes.OData
         /// iOS mobile operating system
         /// </summary>
         [Microsoft.OData.Client.OriginalNameAttribute("iOS")]
-        IOS = 2,
+        IOS = 1,
         
         /// <summary>
         /// Mac operating system
