@@ -41,7 +41,7 @@ namespace Sage.O365Management.Classes
         /// <summary>
         /// Remove a file or folder.
         /// </summary>
-        [OperationInfo("DELETE", "/{fileId}", "/getByPath('{file-path}')", typeof(bool), false, false)]
+        [OperationInfo("DELETE", "/{fileId}", "/getByPath('{filePath}')", typeof(bool), false, false)]
         DeleteFile
     }
 }
