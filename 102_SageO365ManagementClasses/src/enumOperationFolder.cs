@@ -35,7 +35,7 @@ namespace Sage.O365Management.Classes
         /// <summary>
         /// Update item's metadata.
         /// </summary>
-        [OperationInfo("PATCH", "/{folderId}", "/getByPath('{folderPath}'", typeof(bool), false, false)]
+        [OperationInfo("PATCH", "/{folderId}", "/getByPath('{folderPath}')", typeof(bool), false, false)]
         UpdateFolderProperties,
 
         /// <summary>
