@@ -69,7 +69,7 @@ namespace CallaBex.S50.Update.Classes
             this._clientId = clientId;
             this._clientSecret = clientSecret;
             this._containerName = containerName;
-            InitialPath = initialPath;
+            InitialPath = initialPath ?? "";
             _log = UpdateLog.GetLogger(GetType());
         }
         #endregion
