@@ -173,7 +173,7 @@ namespace CallaBex.S50.Update.Classes
                         var oRoot = new DirectoryInfo(_cPath);
 
                         // Si se encuentra en Path
-                        if (toFile.DirectoryName.StartsWith(oRoot.FullName))
+                        if (toFile.DirectoryName == oRoot.FullName.TrimEnd(System.IO.Path.DirectorySeparatorChar) || toFile.DirectoryName.StartsWith(oRoot.FullName.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar))
                         {
                             lcBackupFile = toFile.FullName.Replace(_cPath, _cPathBackup);
                         }
@@ -194,6 +194,10 @@ namespace CallaBex.S50.Update.Classes
                                 oNewFile.Directory.Create();
                             }
                             File.Copy(toFile.FullName, lcBackupFile, true);
+                        }
+                        else
+                        {
+                            _oPathFiles.RemoveAt(_oPathFiles.Count - 1);
                         }
                     }      
                 }
@@ -224,7 +228,7 @@ namespace CallaBex.S50.Update.Classes
                         var oRoot = new DirectoryInfo(_cPath);
 
                         // Si se encuentra en Path
-                        if (toFile.DirectoryName.StartsWith(oRoot.FullName))
+                        if (toFile.DirectoryName == oRoot.FullName.TrimEnd(System.IO.Path.DirectorySeparatorChar) || toFile.DirectoryName.StartsWith(oRoot.FullName.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar))
                         {
                             lcBackupFile = toFile.FullName.Replace(_cPath, _cPathBackup);
                         }
