@@ -139,7 +139,7 @@ namespace CallaBex.S50.Update.Classes
             if (IsAzureStorage)
             {
                 return new AzureStorageBlobConnection(
-                    new Uri(_Url),
+                    new Uri(Server),
                     ContainerName,
                     TenantId,
                     ClientId,
