@@ -248,6 +248,7 @@ namespace CallaBex.S50.Update.Classes
                 request.UsePassive = true;
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
                 long lenght = response.ContentLength;
+                response.Close();
                 FtpWebRequest ftp = (FtpWebRequest)WebRequest.Create(StringServer(from));
 
                 ftp.Credentials = new NetworkCredential(User, Password);
