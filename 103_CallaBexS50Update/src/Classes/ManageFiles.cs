@@ -117,7 +117,7 @@ namespace CallaBex.S50.Update.Classes
                         System.IO.DirectoryInfo directory = new DirectoryInfo(folder);
                         pathDestNuevo = System.IO.Path.Combine(pathDest, directory.Name);
 
-                        if (!CopyFiles(System.IO.Path.Combine(pathOrig, folder), pathDestNuevo, fileComparer))
+                        if (!CopyFiles(folder, pathDestNuevo, fileComparer))
                         {
                             return false;
                         }
