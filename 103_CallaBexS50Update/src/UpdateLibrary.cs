@@ -183,7 +183,7 @@ namespace CallaBex.S50.Update
         protected virtual IStorageConnection ConfigureConnection(string opcion)
         {
             FileVersionInfo updateFileVersion = GetFileVersion(ExecutableFile);
-            var oConnectConfiguration = new ConnectConfiguration(Log, opcion, FTPId, updateFileVersion.FileVersion, ServicesBaseUrl);
+            var oConnectConfiguration = new ConnectConfiguration(Log, opcion, FTPId, updateFileVersion?.FileVersion, ServicesBaseUrl);
             IStorageConnection iConfiguration = oConnectConfiguration.CreateStorageConnection();
 
             iConfiguration.ProcessBar = ProcessBar;
