@@ -114,7 +114,7 @@ namespace CallaBex.Batuz.Tools
                     // code 5001.
                     if (strRespBody.IndexOf("AceptadoConErrores") >= 0) //En envíos facturas debemos buscar si hay facturas mal envias
                     {
-                        _msgError = FormatAnswer(strRespBody, false);
+                        _msgError = FormatAnswer(strRespBody, true);
                         _msgError = "5001 | SendError: " + _msgError;
                     }
                     envioOk = true;
