@@ -70,17 +70,16 @@ namespace CallaBex.Batuz.Entities.ComModel._140.Invoice
         {
             if (_facturasRectificadasSustituidasList != null)
             {
-                // Each item is cast to IDocumentoPersonaCodigoPostalCom; an IIDFacturaCom that
-                // does not implement it throws InvalidCastException, and the list is then not
-                // cleared.
-                foreach (IDocumentoPersonaCodigoPostalCom persona in _facturasRectificadasSustituidasList) { persona.Dispose(); }
+                // Only items that implement IDocumentoPersonaCodigoPostalCom are disposed; the
+                // list is then cleared.
+                foreach (IDocumentoPersonaCodigoPostalCom persona in _facturasRectificadasSustituidasList.OfType<IDocumentoPersonaCodigoPostalCom>()) { persona.Dispose(); }
                 _facturasRectificadasSustituidasList.Clear();
                 _facturasRectificadasSustituidasList = null;
             }
 
             if (_facturasRectificadasSustituidasField != null)
             {
-                foreach (IDocumentoPersonaCodigoPostalCom persona in _facturasRectificadasSustituidasField) { persona.Dispose(); }
+                foreach (IDocumentoPersonaCodigoPostalCom persona in _facturasRectificadasSustituidasField.OfType<IDocumentoPersonaCodigoPostalCom>()) { persona.Dispose(); }
                 _facturasRectificadasSustituidasField = null;
             }
             if (FacturaRectificativa != null) { FacturaRectificativa = null; }
