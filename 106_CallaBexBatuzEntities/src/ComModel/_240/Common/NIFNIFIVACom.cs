@@ -52,12 +52,12 @@ namespace CallaBex.Batuz.Entities.ComModel._240.Common
         }
 
         /// <summary>
-        /// Dispose reads Item_IDOtro, so it throws InvalidCastException when Item holds a NIF
-        /// string. It only clears Item when Item is an INIFIVATypeCom.
+        /// Dispose leaves a NIF string in Item untouched.
+        /// It only clears Item when Item is an INIFIVATypeCom.
         /// </summary>
         public void Dispose()
         {
-            if (Item_IDOtro != null)
+            if (Item is INIFIVATypeCom)
             {
                 Item_IDOtro = null;
             }
