@@ -12,6 +12,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
         /// </summary>
         private static string _msgError;
 
+        /// <summary>Mapper propio de esta clase, independiente de la configuración global.</summary>
+        private static AutoMapper.IMapper _mapper;
+
         /// <summary>Mensaje de error del mapeado. </summary>
         public static string MsgError
         {
@@ -30,7 +33,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
                 if (comEntity != null)
                     if (InitializeAutomapper())
                     {
-                        xEntity = AutoMapper.Mapper.Map<CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation.IAgrupaciones_Alta_AnulCom, Entities.XSDGenerated._140.Annulation.V1_0_0.LROEPF140AgrupacionesAltaAnulacionPeticion>(comEntity);
+                        xEntity = _mapper.Map<CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation.IAgrupaciones_Alta_AnulCom, Entities.XSDGenerated._140.Annulation.V1_0_0.LROEPF140AgrupacionesAltaAnulacionPeticion>(comEntity);
                         // The enum comes from the Annulation namespace, not the Invoice one. It
                         // forces model 140 and needs a non-null Cabecera.
                         xEntity.Cabecera.Modelo = XSDGenerated._140.Annulation.V1_0_0.Modelo140Enum.Item140;
@@ -52,16 +55,15 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Annulation.V1_0_0
             bool retVal = false;
             try
             {
-                // Resets the configuration shared with every other mapper class before registering
-                // this single map.
-                AutoMapper.Mapper.Reset();
-                AutoMapper.Mapper.Initialize(cfg =>
+                // Builds a configuration owned by this class only, registering this single map.
+                var config = new AutoMapper.MapperConfiguration(cfg =>
                 {
                     // MaxDepth(32) caps nested mapping depth.
                     cfg.CreateMap<CallaBex.Batuz.Interfaces140.Entities.ComModel.Annulation.IAgrupaciones_Alta_AnulCom, XSDGenerated._140.Annulation.V1_0_0.LROEPF140AgrupacionesAltaAnulacionPeticion>()
                         .MaxDepth(32);
                     retVal = true;
                 });
+                _mapper = config.CreateMapper();
             }
             catch (Exception ex)
             {
