@@ -18,11 +18,9 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
 
             try
             {
-                // Reset discards the global configuration set up by other mapper classes. All
-                // three maps below must be registered before Map runs.
-                AutoMapper.Mapper.Reset();
-
-                AutoMapper.Mapper.Initialize(cfg =>
+                // The maps are kept in a private configuration so the global one is left
+                // untouched. All three maps below must be registered before Map runs.
+                AutoMapper.MapperConfiguration config = new AutoMapper.MapperConfiguration(cfg =>
                 {
                     // DocumentoPersona.Item is an object. The resolver turns IDOtroCom into
                     // IDOtroType and lets any other value, such as a plain identifier, pass
@@ -47,6 +45,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
 
                             retVal = true;
                 });
+                _mapper = config.CreateMapper();
             }
             catch (System.Exception ex)
             {
@@ -228,7 +227,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
                 {
                     if (InitializeAutomapper())
                     {
-                        retVal = AutoMapper.Mapper.Map<Interfaces140.Entities.ComModel.Invoice.ICriterioCajaCriterioCobrosYPagos_PagosCom,
+                        retVal = _mapper.Map<Interfaces140.Entities.ComModel.Invoice.ICriterioCajaCriterioCobrosYPagos_PagosCom,
                                                        Entities.XSDGenerated._140.Invoice.V1_0_0.LROEPF140CriterioCajaCriterioCobrosYPagosPagosAltaModifPeticion>(comEntity);
                         // The header model is forced to 140 after mapping, which needs a non-null
                         // Cabecera.
@@ -253,6 +252,7 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_0
             get { return _msgError; }
         }
         private static string _msgError;
+        private static AutoMapper.IMapper _mapper;
 		#endregion
     }
 }
