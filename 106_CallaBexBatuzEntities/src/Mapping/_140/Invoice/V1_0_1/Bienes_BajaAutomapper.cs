@@ -109,7 +109,11 @@ namespace CallaBex.Batuz.Entities.Mapping._140.Invoice.V1_0_1
 
             try
             {
-                if (value.GetType() == typeof(GananciaDetalleCom))
+                if (value == null)
+                {
+                    vatGananciaOPerdidaType_Item = null;
+                }
+                else if (value.GetType() == typeof(GananciaDetalleCom))
                 {
                     vatGananciaOPerdidaType_Item = GananciaDetalleType_Map((GananciaDetalleCom)value);
                 }
