@@ -16,6 +16,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
     public static class FacturasRecibidasAutomapper
     {
         private static string _msgError;
+        private static AutoMapper.IMapper _mapper;
         public static string MsgError { get { return _msgError; } }
 
 
@@ -31,7 +32,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
             {
                 if (comEntity != null && InitializeAutomapper())
                 {
-                    xml = AutoMapper.Mapper.Map<CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice.IFacturasRecibidasCom, LROEPJ240FacturasRecibidasAltaModifPeticion>(comEntity);
+                    xml = _mapper.Map<CallaBex.Batuz.Interfaces240.Entities.ComModel.Invoice.IFacturasRecibidasCom, LROEPJ240FacturasRecibidasAltaModifPeticion>(comEntity);
                         // The model code is absent from the source entity, so it is set after
                         // mapping.
                         xml.Cabecera.Modelo = Modelo240Enum.Item240;
@@ -58,10 +59,9 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
             bool retVal = false;
             try
             {
-                // Reset replaces the global configuration, so any maps from other mapper classes
-                // are dropped.
-                AutoMapper.Mapper.Reset();
-                AutoMapper.Mapper.Initialize(cfg =>
+                // The configuration is built for this class only, so maps from other mapper
+                // classes are left untouched.
+                var config = new AutoMapper.MapperConfiguration(cfg =>
                 {
 
                     // The supplier document's Item may be an IDOtroCom or a plain value and is
@@ -77,6 +77,7 @@ namespace CallaBex.Batuz.Entities.Mapping._240.Invoice.V1_0_1
                     .MaxDepth(32);
                     retVal = true;
                 });
+                _mapper = config.CreateMapper();
             }
             catch (Exception exception)
             {
