@@ -129,6 +129,7 @@ namespace CallaBex.ERP.ProgressBar.Controls
 
             // The thread reference is kept so that ProgressBarStop can end the loop later.
             thread = new Thread(new ParameterizedThreadStart(MyPaint));     // Create another thread to perform animation
+            thread.IsBackground = true;
             thread.Start(graph);                                             // and Start paintibg
 
             base.OnLoad(e);
@@ -202,6 +203,10 @@ namespace CallaBex.ERP.ProgressBar.Controls
             }
             catch
             {
+            }
+            finally
+            {
+                g.Dispose();
             }
         }
     #endregion .............................................................................................
@@ -587,6 +592,8 @@ namespace CallaBex.ERP.ProgressBar.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                ProgressBarStop();
             if (disposing && components != null)
                 components.Dispose();
             base.Dispose(disposing);
