@@ -56,8 +56,8 @@ namespace CallaBex.Onboarding.Clases
         {
             return new NoticiaGuiaPasos
             {
-                _IdGuia = Convert.ToInt32(tdrNotDet["id_guia_d"]),
-                _Id = Convert.ToInt32(tdrNotDet["idguia"]),
+                _IdGuia = Convert.ToInt32(tdrNotDet["idguia"]),
+                _Id = Convert.ToInt32(tdrNotDet["id_guia_d"]),
                 _Orden = Convert.ToInt32(tdrNotDet["orden_guia_d"]),
                 _Html = Convert.ToString(tdrNotDet["html_guia_d"]),
                 _FechaUpdate = Convert.ToDateTime(tdrNotDet["modified_guia_d"]),
