@@ -43,7 +43,7 @@ namespace CallaBex.Onboarding.Clases
                 // widened to 250 so it matches the CREATE below, and this runs in its own
                 // transaction.
                 DB.SQLBegin();
-                sSql = "ALTER TABLE [ZALLAVIASYS].[dbo].[onbordnod] ALTER COLUMN DOCUMENTO [char](250)";
+                sSql = "ALTER TABLE [ZALLAVIASYS].[dbo].[onbordnod] ALTER COLUMN DOCUMENTO [char](250) COLLATE Modern_Spanish_CS_AI NOT NULL";
                 valido = valido && DB.SQLExec(sSql);
                 if (valido)
                 {
