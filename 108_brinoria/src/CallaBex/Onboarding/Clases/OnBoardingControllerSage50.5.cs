@@ -545,7 +545,7 @@ namespace CallaBex.Onboarding.Clases
                "Inner Join " + DB.SQLDatabase("ZALLAVIASYS", "ONBORDCAT") + " cat " +
                "On nod.dominio = cat.dominio and nod.idcat = cat.id and cat.visible = 1 " +
                "Left Join " + DB.SQLDatabase("ZALLAVIASYS", "ONBORDETI") + " eti " +
-               "On nod.dominio = cat.dominio and nod.id = eti.idnodo " +
+               "On nod.dominio = eti.dominio and nod.id = eti.idnodo " +
                " Left Join " + DB.SQLDatabase("COMUNES", "USRHELP") + " usuhelp " +
                " On usuhelp.usuario = " + DB.SQLString(_Usuario) + " and nod.idkey = usuhelp.idKey " +
                " Where nod.dominio = " + DB.SQLString(_lnDominio) + " and nod.visible = 1 " +
