@@ -369,6 +369,9 @@ namespace CallaBex.Onboarding.Clases
             if (string.IsNullOrWhiteSpace(tcPantalla) || string.IsNullOrWhiteSpace(_Usuario))
                 return false;
 
+            if (string.IsNullOrWhiteSpace(tcPantallaNoticias))
+                tcPantallaNoticias = tcPantalla;
+
             DataTable ldtInf = new DataTable();
             if (!DB.SQLExec(@"Select idkey, usuario, visible, propied, detalle, noticias  From " + DB.SQLDatabase("COMUNES", "USRHELP") + @"  Where (UPPER(idkey) = " +
                 DB.SQLString(tcPantalla.ToUpper()) + @"or UPPER(idkey) = " + DB.SQLString(tcPantallaNoticias.ToUpper()) + @") and usuario = " + 
