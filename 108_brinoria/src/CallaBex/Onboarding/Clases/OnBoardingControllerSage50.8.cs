@@ -117,7 +117,7 @@ namespace CallaBex.Onboarding.Clases
             tlParams.Add(new brinoria.db.DB.QueryParams("@detalle", lcDetalle, SqlDbType.NVarChar));
             // The key is upper-cased here and the update compares against UPPER(IDKEY), so keys
             // stored in any case still match.
-            tlParams.Add(new brinoria.db.DB.QueryParams("@idkey", toAyudaContextual._PantallaNoticias.ToUpper(), SqlDbType.Char));
+            tlParams.Add(new brinoria.db.DB.QueryParams("@idkey", toAyudaContextual._Pantalla.ToUpper(), SqlDbType.Char));
             tlParams.Add(new brinoria.db.DB.QueryParams("@usuario", _Usuario, SqlDbType.Char));
 
             // VISIBLE is written as false only for NO_MOSTRAR_AYUDA_NI_NOTICIA; every other
