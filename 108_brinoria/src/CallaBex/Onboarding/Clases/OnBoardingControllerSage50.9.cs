@@ -239,7 +239,7 @@ namespace CallaBex.Onboarding.Clases
             // row with id_guia_d = -1, which LoadNoticia uses as the "no step" marker. The inner
             // join drops news whose category is missing or hidden. The WHERE test on
             // guia_d.visible means a news item with a guide appears only if that guide is visible
-            // and has at least one visible step. Steps are joined by guide id without comparing
+            // and has at least one visible step. Steps are joined by guide id within the same
             // domain. Any version other than the current one comes back as ''.
             return @"
                            Select noti.id as noti_id, noti.titulo, noti.descrip, noti.icono, noti.imagen, 
@@ -256,7 +256,7 @@ namespace CallaBex.Onboarding.Clases
                            From " + ew.db.DB.SQLDatabase("ZALLAVIASYS", "ONBORDNOT") + @" noti 
                            Inner Join " + ew.db.DB.SQLDatabase("ZALLAVIASYS", "ONBORDCAN") + @" can On noti.idcat = can.id and can.visible = 1 
                            Left Join " + ew.db.DB.SQLDatabase("ZALLAVIASYS", "ONBORDGUIA_C") + @" guia On noti.dominio = guia.dominio and noti.idguia = guia.id 
-                           Left Join " + ew.db.DB.SQLDatabase("ZALLAVIASYS", "ONBORDGUIA_D") + @" guia_d On guia.id = guia_d.idguia and guia_d.visible = 1
+                           Left Join " + ew.db.DB.SQLDatabase("ZALLAVIASYS", "ONBORDGUIA_D") + @" guia_d On guia.dominio = guia_d.dominio and guia.id = guia_d.idguia and guia_d.visible = 1
                            Where noti.dominio = " + ew.db.DB.SQLString(_lnDominio) + @"  and noti.visible = 1
                            and((guia.visible = 1 and noti.idguia != 0 and guia_d.visible = 1) or(noti.idguia = 0))";
         }
