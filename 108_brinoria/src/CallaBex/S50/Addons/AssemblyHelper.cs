@@ -114,7 +114,7 @@ namespace CallaBex.S50.Addons
 				if (!forceReload){
 					try{
 						assm =
-							System.AppDomain.CreateDomain(name).Load(File.ReadAllBytes(name)); //Carga desde memoria, sin cerrojos
+							FUNCTIONS._LoadAssembly(name); //Carga desde memoria, sin cerrojos
 					}catch (Exception){
 						assm = null;
 					}	
