@@ -20,10 +20,10 @@ namespace CallaBex.S50.Addons
 
         protected override void CommandModulo(IModulo modulo, params object[] parameters)
         {
-            IWidgetsNavigateClass negocio = parameters[0] as IWidgetsNavigateClass;
-            // The decorated result is only assigned to a local variable, so the caller receives
-            // the object saved in Condition.
-            negocio = ((IWidgetsNavigateClassDecorator)modulo).New(negocio);
+            IWidgetsNavigateClass negocio = negocioNavegacion;
+            // Each decorator wraps the result of the previous one, and the caller receives
+            // the outermost object.
+            negocioNavegacion = ((IWidgetsNavigateClassDecorator)modulo).New(negocio);
         }
         protected override ExpectedParameters GetExpectedParameters()
         {
