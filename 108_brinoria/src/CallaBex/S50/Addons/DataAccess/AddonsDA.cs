@@ -110,9 +110,9 @@ namespace CallaBex.S50.Addons.DataAccess
         {
             DataTable dtOpcEmp = new DataTable();
 
-            // The filter on p.empresa in WHERE drops the unmatched rows of the left join, so
-            // coalesce rarely takes effect; a null company matches the empty code.
-            DB.SQLExec("select o.codigo,o.nombre,o.variable,coalesce(p.estado,cast(0 as bit)) as estado from " + DB.SQLDatabase("INFORAUT", "OPCFLAG" ) + " o  left join " + DB.SQLDatabase("INFORAUT", "OPCEMP" ) + " p on o.codigo=p.tipo_opc where p.empresa=" + DB.SQLString(lcEmpresa ?? string.Empty) + " and o.variable!=' '", ref dtOpcEmp);
+            // The filter on p.empresa sits in the join condition, so options with no stored row
+            // get state 0 through coalesce; a null company matches the empty code.
+            DB.SQLExec("select o.codigo,o.nombre,o.variable,coalesce(p.estado,cast(0 as bit)) as estado from " + DB.SQLDatabase("INFORAUT", "OPCFLAG" ) + " o  left join " + DB.SQLDatabase("INFORAUT", "OPCEMP" ) + " p on o.codigo=p.tipo_opc and p.empresa=" + DB.SQLString(lcEmpresa ?? string.Empty) + " where o.variable!=' '", ref dtOpcEmp);
             return dtOpcEmp;
 
         }
