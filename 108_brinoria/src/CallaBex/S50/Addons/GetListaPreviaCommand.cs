@@ -14,7 +14,7 @@ namespace CallaBex.S50.Addons
 
         public GetListaPreviaCommand(IAddonsManager addons) : base(addons)
         {
-            this.Name = "GetTipoDocumento";
+            this.Name = "GetListaPrevia";
         }
         protected override void CommandModulo(brinoria.interficies.IModulo modulo, params object[] parameters)
         {
