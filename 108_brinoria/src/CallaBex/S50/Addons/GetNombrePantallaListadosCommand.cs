@@ -46,7 +46,9 @@ namespace CallaBex.S50.Addons
 
         protected override object Return(params object[] parameters)
         {
-            return ret;
+            string result = ret;
+            ret = string.Empty;
+            return result;
         }
         protected override bool Exit()
         {
