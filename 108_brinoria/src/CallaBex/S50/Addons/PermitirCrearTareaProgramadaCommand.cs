@@ -36,8 +36,8 @@ namespace CallaBex.S50.Addons
                 if (DB.SQLExec(sql, ref ldtListados) && ldtListados != null && ldtListados.Rows.Count > 0)
                 {
                     // When the tarea column is absent the answer is false. A DBNull value in that
-                    // column makes Convert.ToBoolean throw.
-                    lRet = ldtListados.Columns.Contains("tarea") ? Convert.ToBoolean(ldtListados.Rows[0]["tarea"]) : false;
+                    // column also gives false.
+                    lRet = ldtListados.Columns.Contains("tarea") && ldtListados.Rows[0]["tarea"] != DBNull.Value ? Convert.ToBoolean(ldtListados.Rows[0]["tarea"]) : false;
                     // Exit keys on salir, not on lRet. A found report therefore stops the search
                     // even when the answer is false.
                     salir = true;
