@@ -64,9 +64,8 @@ namespace CallaBex.S50.AddonsVirtuales
 
         private string _NombreVariable = "WL_PROTRAN";
         /// <summary>
-        /// Field initializers run before the constructor body. This therefore reads wl_PCostes
-        /// before the constructor refreshes it from EMPRESA.pcostes, and may see the previous
-        /// company's value.
+        /// Field initializers run before the constructor body, so this first reads wl_PCostes as
+        /// it stood; the constructor then sets it from the current company's EMPRESA.pcostes.
         /// </summary>
         private bool _lConPartes = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_PCostes"));
 
@@ -77,6 +76,7 @@ namespace CallaBex.S50.AddonsVirtuales
             // read it.
             bool llParteCoste = Convert.ToBoolean(DB.SQLValor("empresa", "codigo", lcEmpresa, "pcostes", "GESTION"));
             EW_GLOBAL.ValorEnClave_VarGlob("wl_PCostes", llParteCoste);
+            this._lConPartes = llParteCoste;
             Id = 30;
             Nombre = "FABRICA";
             Revision = 1;
