@@ -498,7 +498,7 @@ namespace CallaBex.S50.AddonsVirtuales
             {
                 // Any failure while reading, including a value that cannot be converted, counts as
                 // not active.
-                loVar = EW_GLOBAL._GetDbVariable("wl_sagebankfeeds", ref loVar, "");
+                EW_GLOBAL._GetDbVariable("wl_sagebankfeeds", ref loVar, "");
                 lbRetorno = Convert.ToBoolean(loVar);
             }
             catch (Exception)
