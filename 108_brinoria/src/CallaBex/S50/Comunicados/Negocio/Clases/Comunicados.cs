@@ -802,9 +802,9 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
         public override bool _Save()
         {
             // The in-memory configuration is serialized into CONFIG before the base save. When it
-            // was never built, an empty string is stored. Assigning _Config also re-parses the
+            // was never built, it is first parsed from the stored CONFIG. Assigning _Config also re-parses the
             // text and replaces the cached object.
-            this._Config = _oConfiguracionComunicadosListados == null ? "" : this._oConfiguracionComunicadosListados.ToString();
+            this._Config = _ConfiguracionComunicadosListados == null ? "" : this._ConfiguracionComunicadosListados.ToString();
 
             bool ldOk = base._Save();
 
@@ -888,8 +888,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
                 nuevoComunicado._Cerrado = false;
                 nuevoComunicado._FechaCierre = null;
                 // The listing configuration is rebuilt from the copy's own CONFIG text. _Save
-                // serializes this object back into CONFIG, so a null here would store an empty
-                // configuration.
+                // serializes this object back into CONFIG.
                 nuevoComunicado._oConfiguracionComunicadosListados = ConfiguracionExpresionesListados._GetConfiguracion(nuevoComunicado._Config);
                 nuevoComunicado._Save();
             }
@@ -1465,7 +1464,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
 
                     // The address is joined with single spaces and ends with a trailing space.
                     // Province is not trimmed.
-                    lcValorCorreo = lcNRealColDireccionm.Trim() + " " + lcNRealColCPostal.Trim() + " " + lcNRealColPoblacion.Trim() + " " + lcNRealColProvincia + " "; ;
+                    lcValorCorreo = (lcNRealColDireccionm ?? "").Trim() + " " + (lcNRealColCPostal ?? "").Trim() + " " + (lcNRealColPoblacion ?? "").Trim() + " " + lcNRealColProvincia + " "; ;
                     break;
             }
             return lcValorCorreo;
