@@ -489,6 +489,8 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
             else
                 _oProcessBar = new ProcessBar(false, "Generación comunicado");
 
+            if (_Comunicado == null && !CheckComunicado()) return false;
+
             // Only printed letters ask for print options, and only when there is more than one
             // recipient. A single recipient prints straight away.
             if (_Comunicado._TipoEnvio == TipoEnvioComunicados.Impreso)
@@ -818,10 +820,10 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
         {
             bool lRet = true;
             
-            if (!string.IsNullOrWhiteSpace(_CodigoComunicado))
+            if (!string.IsNullOrWhiteSpace(_CodigoComunicado) && _Comunicado == null)
             {
-                // The letter is always reloaded from its code, so changes saved since construction
-                // are used.
+                // The letter is loaded from its code only once, so options chosen before
+                // generation are kept.
                 _Comunicado = new Comunicados(_CodigoComunicado);
 
                 if (_Comunicado == null)
@@ -1938,7 +1940,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
             if (string.IsNullOrWhiteSpace(lcValor) && _datosCamposAdi != null && _datosCamposAdi.Rows.Count >= 0)
             {
                 var lr = _datosCamposAdi.AsEnumerable().Where(x => x.Field<string>("codigo").Trim() == _oDestinatario._Codigo.Trim() &&
-                                                    x.Field<string>("nombre").ToUpper().Trim() == loLabel._Campo.ToUpper().Trim()).FirstOrDefault();
+                                                    (x.Field<string>("nombre") ?? "").ToUpper().Trim() == loLabel._Campo.ToUpper().Trim()).FirstOrDefault();
 
                 if (lr != null)
                 {
@@ -2757,7 +2759,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
             // A stored value of 0 for MAXCOMU falls back to 50 mails.
             loCodcom = (loCodcom == 0 ? 50 : loCodcom);
             // Número de minutos por la cantidad de segundos.
-            double lnMinutos = loCodcom / 60;
+            double lnMinutos = loCodcom / 60.0;
             // Diferencia del tiempo en segundos
             var lnTiempo = ((DateTime.Now - _IniProceso).TotalSeconds / 10);
 
