@@ -59,7 +59,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
             ReportTPV loReport = null;
             DataTrasp loDatTrasp = new DataTrasp();
             TipoDocumento loTipoDoc = new TipoDocumento();
-            dynamic loDoc = null;
+            dynamic loDoc = toDoc;
             if (loDoc != null)
             {
                 Dictionary<string, object> loFiltros = new Dictionary<string, object>();
