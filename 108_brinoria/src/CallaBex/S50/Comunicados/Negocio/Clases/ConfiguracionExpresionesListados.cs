@@ -360,9 +360,10 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
 						{
 							loCadena.Append(CreateRow(loMatchTr.Value, loMatches, loData));
 						}
-						// The block's table row is replaced by everything built so far, using
+						// The block's table row is replaced by the rows built for it, using
 						// literal matching through Regex.Escape.
 						lcCadena = Regex.Replace(lcCadena, Regex.Escape(loMatchTr.Value), loCadena.ToString());
+						loCadena.Clear();
 					}
 				}
 				loLabel._Valor = lcCadena;
@@ -500,6 +501,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
 			{
 				loTu = ResolverExpresion(tcExpresion, toData, tbSQL);
 				tcExpresion = Regex.Replace(tcExpresion, Regex.Escape(tcExpresion), loTu.Item1);
+				lcError = loTu.Item2;
 			}
 			return new Tuple<string, string>(tcExpresion, lcError);
 		}
@@ -805,10 +807,10 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
 			{
 				tcCodigo = string.IsNullOrEmpty(tcCodigo) ? this._cCodigo : tcCodigo.Trim();
 
-				// With no key column every row counts. Otherwise the raw cell text must equal the
-				// trimmed code, so cells with trailing spaces do not match.
+				// With no key column every row counts. Otherwise the trimmed cell text must equal
+				// the trimmed code.
 				return _oData.AsEnumerable().Where<DataRow>(
-								loRow => string.IsNullOrEmpty(_cKeyCampoListado) || !string.IsNullOrEmpty(_cKeyCampoListado) && Convert.ToString(loRow[_cKeyCampoListado]) == tcCodigo
+								loRow => string.IsNullOrEmpty(_cKeyCampoListado) || !string.IsNullOrEmpty(_cKeyCampoListado) && Convert.ToString(loRow[_cKeyCampoListado]).Trim() == tcCodigo
 								).ToList();
 			}
 
@@ -893,10 +895,10 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
 								toLabel._Valor = Convert.ToString(lnTotal);
 								break;
 							case "SUM":
-								// Decimal or float columns are summed as decimals and masked as
+								// Decimal, float or double columns are summed as decimals and masked as
 								// amounts. Any other type is converted to Int32. For example, 1.5
 								// and 2.25 give 3.75 through the amount mask.
-								if (loType == typeof(decimal) || loType == typeof(float))
+								if (loType == typeof(decimal) || loType == typeof(float) || loType == typeof(double))
 								{
 									lnTotal = _oRows.Select(f => Convert.ToDecimal(f[toLabel._Campo])).Sum();
 									toLabel._Valor = _oMascaraImporte.StringFormatNet(lnTotal);
