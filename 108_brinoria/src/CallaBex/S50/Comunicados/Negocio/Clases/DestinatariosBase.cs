@@ -463,7 +463,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
                         // The users table's "mail" column is returned as "email", so the loop
                         // below can read every destination type the same way.
                         DB.SQLExec("select codigo, mail as email, space(150) as email_f from " + DB.SQLDatabase("comunes", "usuarios") +
-                                   " where email!=''", ref loTableEmail);
+                                   " where mail!=''", ref loTableEmail);
                         break;
                     default:
                         break;
