@@ -994,7 +994,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
 
                     // While the parent is being duplicated, every assignment is ignored, so copied
                     // lines keep a null send date and can be sent again.
-                    if (loParent._ewMantePrincipal != null && loParent._ewMantePrincipal._IsDuplicar)
+                    if (loParent != null && loParent._ewMantePrincipal != null && loParent._ewMantePrincipal._IsDuplicar)
                     {
                         return;
                     }

@@ -571,7 +571,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
                     //Si nos encontramos en proceso de duplicar no permitimos modificar la fecha de envío,
                     //pues en el proceso de duplicar el comunicado en lugar de ejecutar el Load()
                     //lo que se ejecuta es _AddDuplicar() que es un método vacío
-                    if (lc_Parent._ewMantePrincipal != null && lc_Parent._ewMantePrincipal._IsDuplicar == true)
+                    if (lc_Parent != null && lc_Parent._ewMantePrincipal != null && lc_Parent._ewMantePrincipal._IsDuplicar == true)
                         return;
 
                     _dFechaEnvio = value;
