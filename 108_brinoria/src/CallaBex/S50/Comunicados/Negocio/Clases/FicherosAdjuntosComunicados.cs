@@ -78,10 +78,8 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
             _Claves._Empresa._Valor = _lcEmpresa;
             _Claves._Codigo._Valor = _oComunicado._Codigo;
 
-            base._Save();
-
-            // Always reports success; the result of the base save is not passed on.
-            return true;
+            // Reports the result of the base save.
+            return base._Save();
         }
 
         #endregion
