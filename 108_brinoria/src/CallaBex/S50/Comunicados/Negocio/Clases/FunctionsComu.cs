@@ -252,6 +252,22 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
                 return false;
             }
 
+            // The key column and a destination property for every data column must exist before
+            // any code is reserved, so that no incomplete comunicado is saved.
+            bool lbColumnasValidas = ldt_FicheroXml_Datos.Columns.Contains(Convert.ToString(ldt_FicheroXml_Enlace.Rows[0]["nomclave"]));
+            for (int i = 1; lbColumnasValidas && i <= ldt_FicheroXml_Datos.Columns.Count; i++)
+                lbColumnasValidas = typeof(DestinatariosFicheroExterno.DestinatarioFicheroExterno).GetProperty("_Campo" + i.ToString().Trim()) != null;
+            if (!lbColumnasValidas)
+            {
+                tcMensajeError = "El fichero de datos no contiene la columna clave indicada en el fichero de enlace o tiene más columnas de las admitidas." +
+                    Environment.NewLine + Environment.NewLine + "Imposible crear comunicado.";
+                lo_Master = null;
+
+                FUNCTIONS._DisposeDatatable(ldt_FicheroXml_Enlace);
+                FUNCTIONS._DisposeDatatable(ldt_FicheroXml_Datos);
+                return false;
+            }
+
 
 
 
@@ -472,17 +488,15 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
             {
                 // Clave código del fichero
                 lo_DetalleFicheroExterno = lo_Master._DestinatariosFicheroExterno._NewItem();                
-                // The key column is read by the name given in nomclave; if that name is empty or
-                // not a column of the data file, DataRow's indexer throws, and the partially built
-                // comunicado, already saved with its code, is not removed.
+                // The key column is read by the name given in nomclave; its presence in the data
+                // file was checked before the code was reserved.
                 lo_DetalleFicheroExterno._Codigo = Convert.ToString(liRow[lcCampoClave]);
                
                 // Guardamos cada uno de los campos de la fila actual en el campo de destino mapeado con Reflection, Ej. _Campo1, _Campo2
                 for (int i = 1; i <= lnCampos; i++)
                 {
-                    // Assumes DestinatarioFicheroExterno declares a property _Campo1.._CampoN for
-                    // every column of the data file; with more columns than properties GetProperty
-                    // returns null and SetValue throws, which is not caught here.
+                    // DestinatarioFicheroExterno declares a property _Campo1.._CampoN for every
+                    // column of the data file; this was checked before the code was reserved.
                     PropertyInfo item = lo_Type.GetProperty("_Campo" + i.ToString().Trim());
                     // ItemArray is 0-based while i starts at 1, so column i is read at i - 1. The
                     // same 1-based i is passed on to transformarValor and esCampoDecimal.
