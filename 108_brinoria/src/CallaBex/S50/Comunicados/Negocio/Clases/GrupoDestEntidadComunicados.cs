@@ -438,7 +438,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
                     if (this._cGrupo.Trim() != value.Trim())
                     {
                         this._cGrupo = value;
-                        loParent._Exportar_Null();
+                        if (loParent != null) loParent._Exportar_Null();
                     }
                 
                 }
