@@ -202,14 +202,10 @@ namespace gardenix.services.Negocio.Clases
         {
 
         }
-        /// <summary>
-        /// This constructor sets only the private fields. _CodigoIdioma and _NombreIdioma, which
-        /// are what the properties return, stay unset.
-        /// </summary>
         public IdiomaReports(string tcCodigoIdioma, string tcNombreIdioma, int tnTipo)
         {
-            this._cIdioma = tcCodigoIdioma;
-            this._cNombreIdioma = tcNombreIdioma;
+            this._CodigoIdioma = tcCodigoIdioma;
+            this._NombreIdioma = tcNombreIdioma;
             this._nTipoReport = tnTipo;
         }
         public int _TipoReport

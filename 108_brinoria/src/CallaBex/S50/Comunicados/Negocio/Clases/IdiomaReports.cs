@@ -39,8 +39,8 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
         }
         public IdiomaReports(string tcCodigoIdioma, string tcNombreIdioma, int tnTipo)
         {
-            _cIdioma = tcCodigoIdioma;
-            _cNombreIdioma = tcNombreIdioma;
+            _CodigoIdioma = tcCodigoIdioma;
+            _NombreIdioma = tcNombreIdioma;
             _nTipoReport = tnTipo;
         }
         public int _TipoReport
