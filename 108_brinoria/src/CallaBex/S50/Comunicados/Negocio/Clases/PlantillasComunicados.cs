@@ -303,8 +303,8 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
 			}
 
 			// The in-memory configuration is serialised back into CONFIG before the base save;
-			// with none built, CONFIG becomes empty.
-			_Config = _oConfiguracionComunicadosListados == null ? "" : _oConfiguracionComunicadosListados.ToString();
+			// with none built, it is first rebuilt from the stored CONFIG.
+			_Config = _ConfiguracionComunicadosListados.ToString();
 
 			return base._Save();
 		}
