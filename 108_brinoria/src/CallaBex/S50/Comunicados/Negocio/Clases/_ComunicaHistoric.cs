@@ -13,7 +13,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
 
         /// <summary>
         /// Builds one history entry from a query row. Every listed column must be present in the
-        /// row, and null values for the int, date or bool columns make the Convert calls throw.
+        /// row, and null values for the int or bool columns make the Convert calls throw; null dates stay null.
         /// Estadodesc is not filled here.
         /// </summary>
         public _ComunicaHistoric(DataRow dtRow)
@@ -31,9 +31,9 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
             this.destino = Convert.ToString(dtRow["destino"]);
             this.linia = Convert.ToInt32(dtRow["linia"]);
             this.estado = Convert.ToInt32(dtRow["estado"]);
-            this.fecha = Convert.ToDateTime(dtRow["fecha"]);
-            this.inicio = Convert.ToDateTime(dtRow["inicio"]);
-            this.final = Convert.ToDateTime(dtRow["final"]);
+            this.fecha = dtRow["fecha"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(dtRow["fecha"]);
+            this.inicio = dtRow["inicio"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(dtRow["inicio"]);
+            this.final = dtRow["final"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(dtRow["final"]);
             this.incidencia = Convert.ToString(dtRow["incidencia"]);
             this.asunto = Convert.ToString(dtRow["asunto"]);
             this.manual = Convert.ToBoolean(dtRow["manual"]);
