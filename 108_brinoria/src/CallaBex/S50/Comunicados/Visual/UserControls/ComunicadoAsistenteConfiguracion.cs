@@ -238,15 +238,16 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
         }
 
         /// <summary>
-        /// With no template the fields page is shown and the actions page removed; with a template
-        /// the fields page is removed.
+        /// With no template the fields page is shown, and the actions page too when grouping is on;
+        /// with a template both pages are removed.
         /// </summary>
         private void _oComunicadoAsistenteConfiguracionDestinatarios__CodigoPlantillaCambiado(string tcCodigoPlantilla)
         {
             _EstablePaginaWizard(string.IsNullOrEmpty(tcCodigoPlantilla), _oPasoCampos);
-            if (string.IsNullOrEmpty(tcCodigoPlantilla))
+            _EstablePaginaWizard(false, _oPasoAgrupacion);
+            if (string.IsNullOrEmpty(tcCodigoPlantilla) && _Agrupado)
             {
-                _EstablePaginaWizard(false, _oPasoAgrupacion);
+                _EstablePaginaWizard(true, _oPasoAgrupacion);
             }
         }
 
