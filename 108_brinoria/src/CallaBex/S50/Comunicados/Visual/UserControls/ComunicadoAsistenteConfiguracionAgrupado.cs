@@ -29,9 +29,12 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
             set
             {
                 _oListColumns = value;
-                // Assigning a new list rebinds the grid at once, even before the control has been
-                // created. The constructor fills the field directly, so it does not rebind.
-                _Refresh();
+                // Assigning a new list rebinds the grid at once once the control has been
+                // created; before that, OnCreateControl binds it. The constructor fills the field directly, so it does not rebind.
+                if (Created)
+                {
+                    _Refresh();
+                }
             }
         }
 
