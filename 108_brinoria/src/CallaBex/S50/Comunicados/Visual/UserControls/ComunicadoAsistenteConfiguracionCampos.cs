@@ -30,7 +30,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
             // columns from being added twice.
             if (ewGridColumns.Columns.Count == 0)
             {
-                using (var oColSel = new ewDataGridViewCheckBoxColumn())
+                var oColSel = new ewDataGridViewCheckBoxColumn();
                 {
                     oColSel.Name = "SEL";
                     oColSel.HeaderText = "";
@@ -47,7 +47,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
                     this.ewGridColumns.Columns.Add(oColSel);
                 }
 
-                using (var oColNombieCaption = new ewDataGridViewTextBoxColumn())
+                var oColNombieCaption = new ewDataGridViewTextBoxColumn();
                 {
                     oColNombieCaption.HeaderText = "Columna";
                     oColNombieCaption.Name = "CAPTION";
@@ -60,7 +60,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
                 }
 
                 // This column is hidden but keeps _Name bound to each row.
-                using (var oColNombreControl = new ewDataGridViewTextBoxColumn())
+                var oColNombreControl = new ewDataGridViewTextBoxColumn();
                 {
                     oColNombreControl.Name = "NAME";
                     oColNombreControl.Visible = false;
