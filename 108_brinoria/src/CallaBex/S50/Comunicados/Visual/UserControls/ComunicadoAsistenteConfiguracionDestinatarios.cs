@@ -108,9 +108,8 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
             //Se selecciona el tipo de comunicado predeterminado.
             if (loListadocomunicados.Any(f => f._Predeterminado))
             {
-                // With no ValueMember, SelectedValue is the item itself, so the default object is
-                // assigned directly.
-                ewComboTipoComunicado.SelectedValue = loListadocomunicados.Where(f => f._Predeterminado).First();
+                // With no ValueMember, the default object is selected as the combo item.
+                ewComboTipoComunicado.SelectedItem = loListadocomunicados.Where(f => f._Predeterminado).First();
             }
 
             // With a single type the combo is shown but cannot be changed.
@@ -136,7 +135,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
                 _HideRows(new List<Int32>() { 4, 5 });
             }
 
-            _ListadoComunicado = loListadocomunicados.First();
+            _ListadoComunicado = (ewComboTipoComunicado.SelectedItem as IListadoComunicado) ?? loListadocomunicados.First();
             // Subscribed after the initial setup, so the changes made while loading do not raise
             // _CodigoPlantillaCambiado.
             txtPlantillasComunicados1._Codigo_Cambiado += new ewtxtcodlabel.Delegar_Codigo_Cambiado(TxtPlantillasComunicados1__Codigo_Cambiado);
@@ -185,8 +184,8 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
 
                 IListadoComunicado loListadoComunicado = (ewComboTipoComunicado.SelectedValue as IListadoComunicado);
 
-                // Grouping is recomputed only when the selected type names a key column that
-                // exists in the combined result.
+                // Grouping is recomputed when the selected type names a key column that
+                // exists in the combined result; otherwise it is off.
                 if (!String.IsNullOrEmpty(loListadoComunicado._KeyCampoListado) && _oListado._ResultadoOriginalCombinado.Columns.Contains(loListadoComunicado._KeyCampoListado))
                 {
                     // A recipient counts as grouped when one non-blank key appears in more than
@@ -195,6 +194,10 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
                     // whitespace key are skipped and never cause grouping.
                     var _DataRows = _oListado._ResultadoOriginalCombinado.AsEnumerable().Where(loRow => !String.IsNullOrEmpty(Convert.ToString(loRow[loListadoComunicado._KeyCampoListado]).Trim())).GroupBy(loRow => new { Clave = Convert.ToString(loRow[loListadoComunicado._KeyCampoListado]).Trim() }).Select(g => new { g.Key, Count = g.Count() });
                     _Agrupado = _DataRows.Any(f => f.Count > 1);
+                }
+                else
+                {
+                    _Agrupado = false;
                 }
 
                 _AgruparCambiado?.Invoke(_Agrupado);
