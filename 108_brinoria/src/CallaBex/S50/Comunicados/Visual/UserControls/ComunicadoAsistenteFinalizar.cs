@@ -38,7 +38,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
         /// </summary>
         private void ewWorker_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e)
         {
-            Boolean llCorrecto = e.Result is Comunicados, lOkGenerar = true, lOkMostrarVer = true;
+            Boolean llCorrecto = e.Error == null && e.Result is Comunicados, lOkGenerar = true, lOkMostrarVer = true;
             // Fills the bar even on failure so the wizard does not look stalled.
             ewProgressBar.Value = ewProgressBar.Maximum;
 
