@@ -351,7 +351,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
                 var loRow = ldgvRow.DataBoundItem as IDestinatario;
                 // An empty or blank code is left black and never marked as missing from the
                 // listing.
-                if (string.IsNullOrEmpty(loRow._Codigo.Trim()) || _oComunicado._ConfiguracionComunicadosListados._ExisteDestinatarioListado(loRow._Codigo)) {
+                if (loRow == null || string.IsNullOrEmpty(loRow._Codigo.Trim()) || _oComunicado._ConfiguracionComunicadosListados._ExisteDestinatarioListado(loRow._Codigo)) {
                     mtgDestinatarios._Grid.Rows[e.RowIndex].DefaultCellStyle.ForeColor = Color.Black;
                 }
                 else {
