@@ -349,10 +349,11 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
             {
                 //Expresión de tablas de relación
                 toLisDef.Remove(loDefAct);
+                ColumnDefEntidad loDefAnt = toLisDef.Last();
                 loTuple = _MakeExpression(toLisDef);
-                // The key comes from the element that is now last, after the removal above, which
+                // The key comes from the element that was last right after the removal above, which
                 // is the entity immediately before loDefAct.
-                string lcKey = _GetClave(toLisDef.Last(), loDefAct); //Se obtiene la clave de la entidad anterior
+                string lcKey = _GetClave(loDefAnt, loDefAct); //Se obtiene la clave de la entidad anterior
 
                 lcSQLValor = "SQLVALOR('" + loDefAct._Tabla + "', '" + lcKey + "', " + loTuple.Item2 + ",'" + loDefAct._Campo + "','" + loDefAct._DB + "')";
                 lcName = loTuple.Item1 + "." + loDefAct._Tabla + "." + loDefAct._Campo;
