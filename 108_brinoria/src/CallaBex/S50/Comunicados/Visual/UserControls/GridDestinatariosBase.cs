@@ -249,6 +249,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
 		protected virtual void ewcomboTipoDestinatarios_SelectedIndexChanged(object sender, EventArgs e)
         {
 			ewcombobox toCombo = (ewcombobox)sender;
+			this._lCambioTipoDestinatarioBasePermitido = true;
 
 			// Tag holds the last accepted recipient type, so reselecting that same type is a no-op
 			// and is reported as a refused change rather than re-binding the grid.
@@ -319,10 +320,9 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
 			this.btVerFichero.Visible = this.btVerFichero.Enabled = (this._oEntidad._TipoDestinatarios == TipoDestinatarios.FicheroExterno);
 			this.mtgDestinatarios._ReadOnly = false; 
 			
-			// Only groups store the new type in Tag here; for other parents Tag is left as set on
-			// Enter.
-			if (this._oEntidad._TipoParentDestinatarios == TipoParentDestinatarios.GrupoDestinatarios)
-				toCombo.Tag = toCombo.SelectedValue;
+			// The new type is stored in Tag here so later changes compare against the accepted
+			// type.
+			toCombo.Tag = toCombo.SelectedValue;
 		}
 
 		/// <summary>
@@ -685,7 +685,8 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
 
 				// Leaves the cursor on the code column of the last row, which is column 1 in
 				// mailings because _Destino comes first.
-				this.mtgDestinatarios._Grid.CurrentCell = this.mtgDestinatarios._Grid[((this._oEntidad._TipoParentDestinatarios == TipoParentDestinatarios.Comunicado) ? 1 : 0), this.mtgDestinatarios._Grid.Rows.Count - 1];
+				if (this.mtgDestinatarios._Grid.Rows.Count > 0)
+					this.mtgDestinatarios._Grid.CurrentCell = this.mtgDestinatarios._Grid[((this._oEntidad._TipoParentDestinatarios == TipoParentDestinatarios.Comunicado) ? 1 : 0), this.mtgDestinatarios._Grid.Rows.Count - 1];
             }
         }
 
@@ -825,8 +826,11 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
 
 			// Moving the cursor through a second column first makes the grid commit and refresh
 			// the last row before it lands on the code column.
-			this.mtgDestinatarios._Grid.CurrentCell = this.mtgDestinatarios._Grid[((this._oEntidad._TipoParentDestinatarios == TipoParentDestinatarios.Comunicado) ? 2 : 1), this.mtgDestinatarios._Grid.Rows.Count - 1];
-			this.mtgDestinatarios._Grid.CurrentCell = this.mtgDestinatarios._Grid[((this._oEntidad._TipoParentDestinatarios == TipoParentDestinatarios.Comunicado) ? 1 : 0), this.mtgDestinatarios._Grid.Rows.Count - 1];
+			if (this.mtgDestinatarios._Grid.Rows.Count > 0)
+			{
+				this.mtgDestinatarios._Grid.CurrentCell = this.mtgDestinatarios._Grid[((this._oEntidad._TipoParentDestinatarios == TipoParentDestinatarios.Comunicado) ? 2 : 1), this.mtgDestinatarios._Grid.Rows.Count - 1];
+				this.mtgDestinatarios._Grid.CurrentCell = this.mtgDestinatarios._Grid[((this._oEntidad._TipoParentDestinatarios == TipoParentDestinatarios.Comunicado) ? 1 : 0), this.mtgDestinatarios._Grid.Rows.Count - 1];
+			}
 		}
 
 		#endregion
