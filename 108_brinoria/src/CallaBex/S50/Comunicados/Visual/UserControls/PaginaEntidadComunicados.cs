@@ -28,7 +28,8 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
         public PaginaEntidadComunicados()
         {
            InitializeComponent();
-            ConstructorVarios();
+            if (this._ewMante != null)
+                ConstructorVarios();
         }
         public PaginaEntidadComunicados(ewMante toEntidad, brinoria.formul.FormBase toForm = null)
         {
@@ -149,7 +150,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
             // Automatic column generation is off, so only the columns below appear. Each
             // DataPropertyName must match a property name in the history source.
             this.gridHistorico.AutoGenerateColumns = false;
-            using (var colTipoEnvio = new Mantegrid.ewDataGridViewTextBoxColumn())
+            var colTipoEnvio = new Mantegrid.ewDataGridViewTextBoxColumn();
             {
                 colTipoEnvio.Name = "TipoEnvio";
                 colTipoEnvio.HeaderText = "Tipo envío";
@@ -161,7 +162,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
                 colTipoEnvio.ToolTipText = "Tipo de envío del comunicado";
                 this.gridHistorico.Columns.Add(colTipoEnvio);
             }
-            using (var colCodigo = new Mantegrid.ewDataGridViewTextBoxColumn())
+            var colCodigo = new Mantegrid.ewDataGridViewTextBoxColumn();
             {
                 colCodigo.Name = "Codigo";
                 colCodigo.HeaderText = "Código";
@@ -173,7 +174,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
                 colCodigo.ToolTipText = "Código del comunicado";
                 this.gridHistorico.Columns.Add(colCodigo);
             }
-            using (var colNombre = new Mantegrid.ewDataGridViewTextBoxColumn())
+            var colNombre = new Mantegrid.ewDataGridViewTextBoxColumn();
             {
                 colNombre.Name = "Nombre";
                 colNombre.HeaderText = "Nombre";
@@ -187,7 +188,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
                 colNombre.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 this.gridHistorico.Columns.Add(colNombre);
             }
-            using (var colAsunto = new Mantegrid.ewDataGridViewTextBoxColumn())
+            var colAsunto = new Mantegrid.ewDataGridViewTextBoxColumn();
             {
                 colAsunto.Name = "Asunto";
                 colAsunto.HeaderText = "Asunto";
@@ -199,7 +200,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
                 colAsunto.ToolTipText = "Asunto del comunicado";
                 this.gridHistorico.Columns.Add(colAsunto);
             }
-            using (var colDestino = new Mantegrid.ewDataGridViewTextBoxColumn())
+            var colDestino = new Mantegrid.ewDataGridViewTextBoxColumn();
             {
                 colDestino.Name = "Destino";
                 colDestino.HeaderText = "Destino";
@@ -211,7 +212,7 @@ namespace CallaBex.S50.Comunicados.Visual.UserControls
                 colDestino.ToolTipText = "Email o dirección destino del comunicado";
                 this.gridHistorico.Columns.Add(colDestino);
             }
-            using (var colFechaUltEnvio = new Mantegrid.CalendarColumn())
+            var colFechaUltEnvio = new Mantegrid.CalendarColumn();
             {
                 colFechaUltEnvio.Name = "Fecha";
                 colFechaUltEnvio.HeaderText = "Último envío";
