@@ -95,6 +95,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
         {
             _cIdioma = tcCodigoIdioma;
             _cNombreIdioma = tcNombreIdioma;
+            _CodigoIdioma = tcCodigoIdioma;
+            _NombreIdioma = tcNombreIdioma;
             _nTipoReport = tnTipo;
         }
 
