@@ -626,7 +626,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
               // overwritten. Example: start 08:00 plus hours 02:30 gives end 10:30.
               if (!this.loParent._bIsLoading)
               {
-                if (!string.IsNullOrEmpty(this._Horas) || !string.IsNullOrEmpty(this._Horas_old))
+                if ((!string.IsNullOrEmpty(this._Horas) || !string.IsNullOrEmpty(this._Horas_old))
+                  && !string.IsNullOrWhiteSpace(this._Horas) && !string.IsNullOrWhiteSpace(this._Hora_Ini))
                 {
                   DateTime dtDiaEntrada = Convert.ToDateTime(this._Hora_Ini);
                   TimeSpan tsSum = System.TimeSpan.Parse(this._Horas);
@@ -876,7 +877,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
           var result = loParent._produccionPartesDA.ObtenerTipoCosteParte(numero);
           lcTipoCoste = result.Item1;
           lcNombreCoste = result.Item2;
-          loParent._dicCachePartes.Add(numero, new Tuple<string, string>(lcTipoCoste, lcNombreCoste));
+          loParent._dicCachePartes[numero] = new Tuple<string, string>(lcTipoCoste, lcNombreCoste);
         }
 
         this._TipoCoste = lcTipoCoste;
@@ -897,7 +898,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
         {
 
           lcNombreOperacion = loParent._produccionPartesDA.ObtenerNombreOperacion(lcOperacion);
-          loParent._dicCacheOperacion.Add(lcOperacion, lcNombreOperacion);
+          loParent._dicCacheOperacion[lcOperacion] = lcNombreOperacion;
         }
 
 
