@@ -87,7 +87,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
 
                 //-- Obtenemos lista de reports ordenados en una sola select
                 DB.SQLExec("SELECT " + lcCampos +
-                            "FROM " + DB.SQLDatabase(_ConfigReportTemplates._DB, "REPLAN") + " r " +
+                            " FROM " + DB.SQLDatabase(_ConfigReportTemplates._DB, "REPLAN") + " r " +
                         String.Format("INNER JOIN {0} i ON r.IDI_PLAN = i.CODIGO AND r.EMPRESA = i.EMPRESA {1} ", DB.SQLDatabase("GESTION", "IDIOMA"), lcWhereRt) +
                         String.Format(" WHERE r.EMPRESA = {0} {2}", DB.SQLString(Convert.ToString(_Empresa)), DB.SQLString(Convert.ToString(_cGrupoEmpresa)), lcOrderBy), ref loTemp);
 
