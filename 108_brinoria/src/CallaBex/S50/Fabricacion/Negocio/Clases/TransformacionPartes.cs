@@ -274,8 +274,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
                             return;
                         }
 
-                        // The previous value is kept so that clearing the hours still goes on to
-                        // recompute the end time.
+                        // The previous value is kept; clearing the hours leaves the end time as it
+                        // is.
                         _Horas_old = _Horas;
                         _privateHoras = value;
                         ((TransformacionPartes)loParent)._Exportar_Null();
@@ -283,7 +283,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
                         // be overwritten from the hours.
                         if (((TransformacionPartes)loParent)._bIsLoading == false)
                         {
-                            if (!string.IsNullOrEmpty(_Horas) || !string.IsNullOrEmpty(_Horas_old))
+                            if (!string.IsNullOrEmpty(_Hora_Ini) && !string.IsNullOrEmpty(_Horas))
                             {
                                 // The end time is start plus the hours span. Example: start 08:15
                                 // with hours 01:30 gives end 09:45.
@@ -510,13 +510,13 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
                 }
 
                 // A cached entry whose cost type is blank counts as a miss; the data layer is then
-                // asked again and the result is added under a key that already exists.
+                // asked again and the result replaces any entry under the same key.
                 if (string.IsNullOrWhiteSpace(lcTipoCoste))
                 {
                     var ldTipoCoste = ((TransformacionPartes)loParent)._transformacionPartesDA.ObtenerTipoCosteParte(numero);
                     lcTipoCoste = ldTipoCoste.Item1;
                     lcConcepto = ldTipoCoste.Item2;
-                    ((TransformacionPartes)loParent)._dicCachePartes.Add(numero, new Tuple<string, string>(lcTipoCoste, lcConcepto));
+                    ((TransformacionPartes)loParent)._dicCachePartes[numero] = new Tuple<string, string>(lcTipoCoste, lcConcepto);
                 }
 
                 _TipoCoste = lcTipoCoste;
@@ -525,7 +525,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
 
             /// <summary>
             /// A name that is missing or empty in the cache leads to a new data-layer query, and
-            /// the result is added under the same code.
+            /// the result is stored under the same code.
             /// </summary>
             private void _AsignarNombreOperacion(string lcOperacion)
             {
@@ -535,7 +535,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
                 if (string.IsNullOrEmpty(lcNombre))
                 {
                     lcNombre = ((TransformacionPartes)loParent)._transformacionPartesDA.ObtenerNombreOperacion(lcOperacion);
-                    ((TransformacionPartes)loParent)._dicCacheOperacion.Add(lcOperacion, lcNombre);
+                    ((TransformacionPartes)loParent)._dicCacheOperacion[lcOperacion] = lcNombre;
                 }
 
                 _Nombre = lcNombre;
