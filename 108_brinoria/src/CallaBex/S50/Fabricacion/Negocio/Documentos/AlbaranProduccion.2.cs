@@ -458,18 +458,17 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 			}
 			else
 			{
-				// The finished flag did not change, so old and new values are equal, and the stock
-				// update should leave the totals as they are.
+				// The finished flag did not change, so the old values stay as last recorded, and the
+				// stock update posts only the edits made since then.
 				if (this._Acabado)
 				{
-					this._nUnidades._OldVal = this._Unidades;
-					this._nUnidades._NewVal = this._Unidades;
+					if (this._nUnidades._NewVal != null)
+						this._nUnidades._NewVal = this._Unidades;
 
-					this._dFecha._OldVal = this._Fecha_Acabado;
 					this._dFecha._NewVal = this._Fecha_Acabado;
 
-					this._dCoste._OldVal = this._Unidades * this._Coste_Unitario;
-					this._dCoste._NewVal = this._Unidades * this._Coste_Unitario;
+					this._dCoste._OldVal = Convert.ToDecimal(this._nUnidades._OldVal) * this._Coste_Unitario;
+					this._dCoste._NewVal = Convert.ToDecimal(this._nUnidades._NewVal) * this._Coste_Unitario;
 				}
 				else
 				{
@@ -516,8 +515,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 				!string.IsNullOrWhiteSpace(this._oUpdateStock._Articulo._NewVal.ToString()))
 				this._oUpdateStock._Update();
 
-			// Clears the flag so a later save does not treat the finished change as new again.
-			this._lAcabadoCambiado = false;
+			// Records the posted values and clears the flag so a later save does not post them again.
+			this._UpdateEwCampos();
 		}
 
 		private void _UpdateEwCampos()

@@ -578,18 +578,18 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos {
                         }
                     }
                     else {
-                        // With no transition, old and new values are equal. A finished line
-                        // re-posts the same amounts, for example after a field edit, and an
-                        // unfinished line posts zeros.
+                        // With no transition, a finished line keeps the old values as last
+                        // recorded and posts only the edits made since then, and an unfinished
+                        // line posts zeros.
                         if (this._Acabado) {
                             // Artículo acabado
-                            this._nUnidades._OldVal = (this._Unidades);
-                            this._nUnidades._NewVal = (this._Unidades);
+                            if (this._nUnidades._NewVal != null)
+                                this._nUnidades._NewVal = (this._Unidades);
 
-                            this._dFecha._OldVal = this._Fecha_Acabado;
                             this._dFecha._NewVal = this._Fecha_Acabado;
 
-                            this._dCoste._OldVal = this._dCoste._NewVal = this._Unidades * this._Coste;
+                            this._dCoste._OldVal = Convert.ToDecimal(this._nUnidades._OldVal) * this._Coste;
+                            this._dCoste._NewVal = Convert.ToDecimal(this._nUnidades._NewVal) * this._Coste;
                         }
                         else {
                             // Artículo no acabado
@@ -621,8 +621,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos {
                     if (!string.IsNullOrWhiteSpace(this._oUpdateStock._Articulo._OldVal.ToString()) || !string.IsNullOrWhiteSpace(this._oUpdateStock._Articulo._NewVal.ToString())) {
                         this._oUpdateStock._Update();
                     }
-                    // The flag is reset so that the same transition is not posted twice.
-                    this._lAcabadoCambiado = false;
+                    // Records the posted values and resets the flag so that they are not posted twice.
+                    this._UpdateEwCampos();
                 }
 
                 public bool _Solo_Lectura {
