@@ -569,7 +569,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
             {
                 if (!string.IsNullOrWhiteSpace(oLineDetail._Articulo))
                 {
-                    oLineDetail._Acabado = true;
+                    oLineDetail._Acabado = false;
                 }
             }
            
@@ -585,6 +585,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 
             if (!String.IsNullOrWhiteSpace(_Talla) && !String.IsNullOrWhiteSpace(_Color))
             {
+                _oArticulo._Talla = _Talla;
+                _oArticulo._Color = _Color;
                 _oArticulo._Actualizar_Coste_TablaUltimosCostes(calcularUltimoCosteAlmacen, _Almacen);
             }           
             else
