@@ -172,6 +172,11 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                                 // two reports.
                                 if (lcPartes != row["numero"].ToString())
                                 {
+                                    if (lcPartes != "")
+                                    {
+                                        _oPte._ActualizarTotalLinea();
+                                        _oPte._Save();
+                                    }
                                     _oPte = new PartesCostes();
                                     _oPte._Suma_Numero();
                                     _oPte._Tipo_Coste = row["tipo_coste"].ToString();
