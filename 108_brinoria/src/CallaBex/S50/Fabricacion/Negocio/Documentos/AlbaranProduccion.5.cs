@@ -26,6 +26,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
         public void _Escandallo_Insertar()
         {
             DateTime lDateValue = DateTime.Today;
+            decimal lnValue = 0;
 
             bool lFlagError = false;
             bool llMantenerComponentes = false;
@@ -43,7 +44,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 
                 if (PreguntarSiMantenerComponentes != null)
                 {
-                    llMantenerComponentes = (bool)PreguntarSiVolverDarDeAltaArticulo(messageBox, "Albarán de producción");
+                    llMantenerComponentes = (bool)PreguntarSiMantenerComponentes(messageBox, "Albarán de producción");
                 }
             }
             if (!llMantenerComponentes)
@@ -72,6 +73,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                     if (lnAcceso == _TiposAccesosPantalla.Denegado || lnAcceso == _TiposAccesosPantalla.SoloLectura)
                     {
                         _Error_Message = "Acceso denegado en el módulo 'ARTÍCULOS' ";
+                        lFlagError = true;
                     }
                     else
                     {
@@ -111,19 +113,19 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                         switch (lrRegistros.Field<string>("tipo"))
                         {
                             case "%":
-                                _ = this._Unidades * (lrRegistros.Field<decimal>("Unidades") / 100);
+                                lnValue = this._Unidades * (lrRegistros.Field<decimal>("Unidades") / 100);
                                 break;
                             case "*":
-                                _ = this._Unidades * lrRegistros.Field<decimal>("Unidades");
+                                lnValue = this._Unidades * lrRegistros.Field<decimal>("Unidades");
                                 break;
                             default:
                                 if (this._Unidades != 0)
                                 {
-                                    _ = this._Unidades * lrRegistros.Field<decimal>("Unidades");
+                                    lnValue = this._Unidades * lrRegistros.Field<decimal>("Unidades");
                                 }
                                 else
                                 {
-                                    lrRegistros.Field<decimal>("Unidades");
+                                    lnValue = lrRegistros.Field<decimal>("Unidades");
                                 }
 
                                 break;
@@ -131,11 +133,11 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                     }
                     else if (this._Unidades != 0)
                     {
-                        _ = this._Unidades * lrRegistros.Field<decimal>("Unidades");
+                        lnValue = this._Unidades * lrRegistros.Field<decimal>("Unidades");
                     }
                     else
                     {
-                        lrRegistros.Field<decimal>("Unidades");
+                        lnValue = lrRegistros.Field<decimal>("Unidades");
                     }
 
                     if (this._llPeso)
@@ -166,6 +168,10 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                         }
 
                         linia._Almacen = this._Almacen;
+                        if (this._llUtilizarPrevistas)
+                            linia._Prevision = lnValue;
+                        else
+                            linia._Unidades = lnValue;
                         // The Pmanual column may be missing from the bill of materials. Its cost
                         // replaces the line cost only when the column is present and true.
                         if (lrRegistros.Table.Columns.Contains("Pmanual") && lrRegistros.Field<bool>("Pmanual"))
@@ -373,7 +379,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                         lineaDetalle._Unidades = lnValue;
 
                     // El Coste Manual es Delegado si se ha introducido en el escandallo
-                    if (row.Length != 0 && row[0].Field<bool>("Pmanual"))
+                    if (row.Length != 0 && dtbEscandallo.Columns.Contains("Pmanual") && row[0].Field<bool>("Pmanual"))
                     {
                         lineaDetalle._Coste = row[0].Field<decimal>("coste");
                     }

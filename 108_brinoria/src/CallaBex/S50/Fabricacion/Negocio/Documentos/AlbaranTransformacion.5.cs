@@ -67,12 +67,15 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 
                 // A discontinued component asks the user about reactivation only if their access
                 // to the articles module is above read-only; with read-only or lower access the
-                // error message is set and llAnular stays false, so the line is still added.
+                // error message is set and the component is skipped.
                 if (Convert.ToBoolean(_transformacionDA.SQLValor("ARTICULO", "CODIGO", lrDataRow.Field<string>("componente"), "BAJA", "GESTION")))
                 {
                     _TiposAccesosPantalla lnAcceso = Usuario._This._Acceso("ARTICULOS");
                     if (lnAcceso <= _TiposAccesosPantalla.SoloLectura)
+                    {
                         _Error_Message = "Acceso denegado en el módulo 'ARTÍCULOS' ";
+                        llAnular = true;
+                    }
                     else
                     {
                         lfEscandallo = Convert.ToDateTime(_transformacionDA.SQLValor("ARTICULO", "CODIGO",
