@@ -394,11 +394,12 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                         lineaDetallePartes._Linea = lcNumeroLineaParte;
 
                         parteCoste._Anadir_Linea(lineaDetallePartes);
+                        parteCoste._ActualizarTotalLinea();
                         parteCoste._Save();
                     }
 
-                    // Totals are refreshed only for the last report built in the loop. The earlier
-                    // ones were saved line by line inside the loop.
+                    // Totals are refreshed for each report as its lines are added inside the
+                    // loop, and once more here for the last report built in the loop.
                     parteCoste._ActualizarTotalLinea();
                     parteCoste._Save();
                 }
