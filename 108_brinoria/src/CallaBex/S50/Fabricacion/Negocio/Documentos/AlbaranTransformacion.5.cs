@@ -37,7 +37,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 lcMensaje = "El artículo a transformar no dispone de escandallo." + Environment.NewLine + Environment.NewLine + "¿Desea mantener las líneas de componentes?";
 
                 if (PreguntarSiMantenerComponentes != null)
-                    llVolverDarAlta = PreguntarSiVolverDarDeAltaArticulo(lcMensaje, "Albarán de transformación");
+                    llVolverDarAlta = PreguntarSiMantenerComponentes(lcMensaje, "Albarán de transformación");
             }
 
             // When the user chose to keep them, existing component lines stay and the new ones
@@ -153,6 +153,10 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                         if (lo._Linea == lnLineaAFijar)
                         {
                             lo._Almacen = this._Almacen;
+                            if (_llUtilizarPrevistas)
+                                lo._Prevision = lnUnidades;
+                            else
+                                lo._Unidades = lnUnidades;
                             // A manual cost is copied only when the source has the Pmanual column;
                             // formula rows are selected without it.
                             if (lrDataRow.Table.Columns.Contains("Pmanual") && lrDataRow.Field<bool>("Pmanual"))
@@ -325,7 +329,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                     }
                     // With planned quantities off, a manual cost replaces the line's cost whenever
                     // the matching row has Pmanual set.
-                    if (loDataRow.Length > 0 && loDataRow[0].Field<bool>("Pmanual"))
+                    if (loDataRow.Length > 0 && loDataRow[0].Table.Columns.Contains("Pmanual") && loDataRow[0].Field<bool>("Pmanual"))
                     {
                         loLinea._Coste = loDataRow[0].Field<decimal>("coste");
                     }
