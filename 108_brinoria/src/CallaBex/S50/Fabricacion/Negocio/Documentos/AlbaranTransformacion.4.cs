@@ -70,9 +70,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                     // para que se actualice el ultimo coste por almacen
                     decimal lcCostePorAlmacen = item._oArticulo.Calcular_Ultimo_Coste(item._Almacen);
 
-                    // The branch tests the header's size and colour (this._Talla and this._Color),
-                    // not the component line's own. All lines of a note take the same path.
-                    if (!String.IsNullOrWhiteSpace(this._Talla) && !String.IsNullOrWhiteSpace(this._Color))
+                    if (!String.IsNullOrWhiteSpace(item._Talla) && !String.IsNullOrWhiteSpace(item._Color))
                     {
                         // Metodo 1
                         item._oArticulo._Actualizar_Coste_TablaUltimosCostes(lcCostePorAlmacen, item._Almacen);

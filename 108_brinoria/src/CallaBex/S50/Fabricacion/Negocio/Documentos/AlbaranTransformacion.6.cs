@@ -234,7 +234,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 					// With both size and colour filled in, only the per-warehouse last-cost table
 					// is updated. Otherwise the average cost is written as well, and the table is
 					// updated only for articles without sizes and colours.
-					if (!string.IsNullOrWhiteSpace(_Talla) && !string.IsNullOrWhiteSpace(_Color))
+					if (!string.IsNullOrWhiteSpace(oLinia._Talla) && !string.IsNullOrWhiteSpace(oLinia._Color))
 					{
 						oLinia._oArticulo._Actualizar_Coste_TablaUltimosCostes(idUltimoCoste, oLinia._Almacen);
 					}
