@@ -62,7 +62,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                                 if (string.IsNullOrWhiteSpace(_privateArticulo))
                                     _privateArticulo = value;
                                 else
-                                    _privateArticulo = _Articulo;
+                                    return;
                             }
                             else
                             {

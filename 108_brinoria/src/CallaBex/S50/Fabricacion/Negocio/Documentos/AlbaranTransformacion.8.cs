@@ -46,7 +46,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos {
                                     _privateArticulo = value;
                                 }
                                 else {
-                                    _privateArticulo = _Articulo;
+                                    return;
                                 }
                             }
                             else if (!_ValorCorrectoArticulo(value)) return;
