@@ -422,15 +422,15 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                             if (((AlbaranProduccion)this.loParent._ewMantePrincipal)._llPeso)
                             {
                                 // The weight per unit is derived before units change. With no
-                                // weight yet, it is read from the article's "peso" field, with the
-                                // dot replaced by a comma so that Convert parses it under a
-                                // comma-decimal culture.
+                                // weight yet, it is read from the article's "peso" field, any comma
+                                // taken as the decimal separator, and converted
+                                // culture-independently.
                                 decimal lnPesoPorUnidad = 0;
                                if(this._Peso == 0)
                                 { 
                                      string lcPeso = string.IsNullOrWhiteSpace(this._oArticulo._Codigo) ? "" : Convert.ToString(this._oArticulo._Campo("peso")).Trim();
                                     if (!string.IsNullOrWhiteSpace(lcPeso))
-                                        lnPesoPorUnidad = Convert.ToDecimal(lcPeso.Replace(".", ","));
+                                        lnPesoPorUnidad = Convert.ToDecimal(lcPeso.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
                                 } 
                                 else
                                 {

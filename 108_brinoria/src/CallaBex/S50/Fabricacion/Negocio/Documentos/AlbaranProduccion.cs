@@ -385,10 +385,9 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                             string lcPesoArt = string.IsNullOrWhiteSpace(_oArticulo._Codigo) ? "" : Convert.ToString(_oArticulo._Campo("peso")).Trim();
                             if (!string.IsNullOrWhiteSpace(lcPesoArt))
                             {
-                                // The stored weight text is converted with a comma decimal
-                                // separator, so this parse depends on a culture that uses the
-                                // comma.
-                                ldPesoArt = Convert.ToDecimal(lcPesoArt.Replace(".", ","));
+                                // The stored weight text is converted culture-independently, any
+                                // comma taken as the decimal separator.
+                                ldPesoArt = Convert.ToDecimal(lcPesoArt.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
                             }
 
                             llenarValor.Clear();

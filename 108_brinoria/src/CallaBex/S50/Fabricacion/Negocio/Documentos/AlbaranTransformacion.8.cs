@@ -317,12 +317,12 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos {
                             var ltPesoUnico = 0.0M;
 
                             // Per-unit weight: when no weight is set yet, it comes from the
-                            // article's "peso" field, with '.' replaced by ',' so it parses under
-                            // a comma-decimal culture. An empty field gives 0. Otherwise it is the
-                            // current weight divided by the previous unit count, e.g. weight 12
+                            // article's "peso" field, any ',' taken as the decimal separator and
+                            // parsed culture-independently. An empty field gives 0. Otherwise it
+                            // is the current weight divided by the previous unit count, e.g. weight 12
                             // over 4 old units gives 3 per unit. With zero old units the whole
                             // weight is kept as the per-unit value.
-                            ltPesoUnico = _Peso == 0 ? (string.IsNullOrWhiteSpace(_oArticulo._Codigo) ? "" : (Convert.ToString(_oArticulo._Campo("peso"))).Trim()).Length == 0 ? 0 : System.Convert.ToDecimal((Convert.ToString(_oArticulo._Campo("peso")).Trim()).Replace(".", ",")) : System.Convert.ToDecimal(_nUnidades._OldVal) != decimal.Zero ? _Peso / System.Convert.ToDecimal(_nUnidades._OldVal) : _Peso;
+                            ltPesoUnico = _Peso == 0 ? (string.IsNullOrWhiteSpace(_oArticulo._Codigo) ? "" : (Convert.ToString(_oArticulo._Campo("peso"))).Trim()).Length == 0 ? 0 : System.Convert.ToDecimal((Convert.ToString(_oArticulo._Campo("peso")).Trim()).Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture) : System.Convert.ToDecimal(_nUnidades._OldVal) != decimal.Zero ? _Peso / System.Convert.ToDecimal(_nUnidades._OldVal) : _Peso;
 
                             // Establecer el peso en base a las unidades
                             loValoresArticulo.Clear();

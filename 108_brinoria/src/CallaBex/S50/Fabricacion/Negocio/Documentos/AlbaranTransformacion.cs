@@ -461,10 +461,10 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 
                             if (!String.IsNullOrWhiteSpace(pesoArticulo))
                             {
-                                // The article weight is read as text and its dot is replaced by a
-                                // comma before conversion, so "1.5" becomes 1,5 under a
-                                // comma-decimal culture.
-                                peso = Convert.ToDecimal(pesoArticulo.Replace(".", ","));
+                                // The article weight is read as text, any comma is taken as the
+                                // decimal separator, and it is converted culture-independently,
+                                // so "1.5" and "1,5" both become 1.5.
+                                peso = Convert.ToDecimal(pesoArticulo.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
                             }
                             values.Clear();
                             // Total weight is unit weight times units, e.g. 1,5 per unit for 4
