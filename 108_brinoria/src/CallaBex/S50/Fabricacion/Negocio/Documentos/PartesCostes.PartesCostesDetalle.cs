@@ -755,7 +755,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                                 string loValue = value;
                                 // An end time earlier than the start time is moved to the next day
                                 // for the calculation only. The stored value stays as typed.
-                                if (DateTime.Compare(Convert.ToDateTime(value), Convert.ToDateTime(this._privateHora_Ini)) < 0)
+                                if (!string.IsNullOrEmpty(this._privateHora_Ini.Trim()) &&
+                                    DateTime.Compare(Convert.ToDateTime(value), Convert.ToDateTime(this._privateHora_Ini)) < 0)
                                 {
                                     DateTime dt = Convert.ToDateTime(value);
                                     dt = dt.AddDays(1);
@@ -825,13 +826,17 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                                     {
                                         if (!string.IsNullOrEmpty(this._Horas) || !string.IsNullOrEmpty(this._Horas_old))
                                         {
-                                            // Editing horas moves the end time to start time plus
-                                            // horas. That assignment goes through _Hora_Fin, which
-                                            // then recomputes units and horas from the two times.
-                                            var tdHoraIni = Convert.ToDateTime(this._Hora_Ini);
-                                            var tsHoras = TimeSpan.Parse(this._Horas);
-                                            var tdHoraFin = tdHoraIni.Add(tsHoras);
-                                            this._Hora_Fin = tdHoraFin.ToString(@"HH:mm");
+                                            // When a start time is set, editing horas moves the end
+                                            // time to start time plus horas. That assignment goes
+                                            // through _Hora_Fin, which then recomputes units and
+                                            // horas from the two times.
+                                            if (!string.IsNullOrEmpty(this._Hora_Ini.Trim()))
+                                            {
+                                                var tdHoraIni = Convert.ToDateTime(this._Hora_Ini);
+                                                var tsHoras = TimeSpan.Parse(this._Horas);
+                                                var tdHoraFin = tdHoraIni.Add(tsHoras);
+                                                this._Hora_Fin = tdHoraFin.ToString(@"HH:mm");
+                                            }
                                             if (!this.loParent._bIsLoading)
                                             {
                                                 loParent._oDocument._RecalcularLineasGrid();
