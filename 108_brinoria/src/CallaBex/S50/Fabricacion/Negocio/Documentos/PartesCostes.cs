@@ -486,9 +486,9 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 {
                     if (this._EnUso == false && !String.IsNullOrWhiteSpace(this._Obtener_Clave_Documento()))
                     {
-                        // lbSave is reread after this call because _Save reports line validation
-                        // failures only through that field.
-                        this._Save();
+                        // lbSave takes the result of this call, so a failed line validation or a
+                        // failed save both keep the document open.
+                        this.lbSave = this._Save();
                         if (this.lbSave)
                         {
                             this._Bloquear_Documento(false);
@@ -534,10 +534,9 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 this._Mensaje_Error = "Para añadir una línea es necesario informar un tipo de coste.";
             }
 
-            if (loResult)
+            if (loResult && this._FormMante != null)
             {
-                // _FormMante is dereferenced without a check, so this path needs a form to be
-                // attached.
+                // The grid columns are refreshed only when a form is attached.
                 this._FormMante._ActualizarColumnGrid();
             }
 
@@ -1425,7 +1424,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
         /// Updates the summary for a single line after its operation or total changes, and does
         /// nothing when both are unchanged. An existing group has the old total taken away and the
         /// new one added. A new group gets a row, and when the operation itself changed, the old
-        /// total is subtracted from the table's first row, not from the row of the old group.
+        /// total is subtracted from the row of the old group.
         /// </summary>
         public void _RecalculoLineas(string TipoOpera, string TipoOpera_old, decimal Total, decimal Total_old)
         {
@@ -1465,7 +1464,18 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 
                     if (foundRow != null)
                     {
-                        if (Total != Total_old)
+                        var oldRow = (TipoOpera != TipoOpera_old) ? _FilaTipoOperacion(TipoOpera_old) : foundRow;
+                        if (oldRow != foundRow)
+                        {
+                            if (oldRow != null)
+                            {
+                                oldRow[CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TotCoste.ToString()] =
+                                       _oMascaraCoste.Redondeo(Convert.ToDecimal(oldRow[CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TotCoste.ToString()]) - Total_old);
+                            }
+                            foundRow[CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TotCoste.ToString()] =
+                                       _oMascaraCoste.Redondeo(Convert.ToDecimal(foundRow[CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TotCoste.ToString()]) + Total);
+                        }
+                        else if (Total != Total_old)
                         {
                             foundRow[CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TotCoste.ToString()] =
                                        _oMascaraCoste.Redondeo(Convert.ToDecimal(foundRow[CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TotCoste.ToString()]) - Total_old);
@@ -1502,13 +1512,32 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                             if (foundRow!=null)
                             {
                                 foundRow[CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TipoOperacion.ToString()] = nombreColumna;
-                                this._dtResumenPorTipoOperacion.Rows[0][CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TotCoste.ToString()] = _oMascaraCoste.Redondeo(Convert.ToDecimal(this._dtResumenPorTipoOperacion.Rows[0][CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TotCoste.ToString()]) - Total);
+                                foundRow[CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TotCoste.ToString()] = _oMascaraCoste.Redondeo(Convert.ToDecimal(foundRow[CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TotCoste.ToString()]) - Total_old);
                             }
                         }
                     }
                 }
                 this._ActualizarPorcentajes();
             }
+        }
+
+        private DataRow _FilaTipoOperacion(string TipoOpera)
+        {
+            DataTable ldtTipoOpe = new DataTable();
+            if (!String.IsNullOrWhiteSpace(TipoOpera))
+            {
+                DB.SQLExec(String.Format(
+                             " SELECT T.CODIGO, T.NOMBRE AS NOM_TIPO, T.TIPO, O.NOMBRE AS NOM_OPERA " +
+                             " FROM " + DB.SQLDatabase("GESTION", "OPERACION") + " AS T " +
+                             " LEFT JOIN " + DB.SQLDatabase("GESTION", "TIPOOPERAC") + " AS O ON T.TIPO = O.CODIGO" +
+                             " WHERE T.CODIGO = " + DB.SQLString(TipoOpera)), ref ldtTipoOpe);
+            }
+            var nombreColumna = "Sin tipo de operación";
+            if (ldtTipoOpe.Rows.Count > 0)
+            {
+                nombreColumna = !string.IsNullOrEmpty(ldtTipoOpe.Rows[0]["nom_opera"].ToString()) ? ldtTipoOpe.Rows[0]["nom_opera"].ToString().Trim() : nombreColumna;
+            }
+            return this._dtResumenPorTipoOperacion.AsEnumerable().Where(row => row.Field<string>(CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TipoOperacion.ToString()).Trim() == nombreColumna).FirstOrDefault();
         }
 
         /// <summary>
