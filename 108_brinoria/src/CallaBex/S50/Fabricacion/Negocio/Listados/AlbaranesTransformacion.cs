@@ -228,12 +228,15 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
             lcSQLDesglose += " ORDER BY d.fecha, d.numero ";
             DB.SQLExec(lcSQLDesglose, ref dtbDesglose);
 
-            // When no lines match, only the empty lines table is returned, even if headers were
-            // found.
-            if (dtbDesglose.Rows.Count > 0)
+            // When no lines match, the header rows alone are returned.
+            if (dtbDesglose.Rows.Count > 0 || (dtbReturn != null && dtbReturn.Rows.Count > 0))
             {
 
-                if (dtbReturn != null && dtbReturn.Rows.Count > 0)
+                if (dtbDesglose.Rows.Count == 0)
+                {
+                    dtbDesglose = dtbReturn;
+                }
+                else if (dtbReturn != null && dtbReturn.Rows.Count > 0)
                 {
                     DBfunctions.SQLUnionDatatable(ref dtbDesglose, dtbReturn);
                 }
