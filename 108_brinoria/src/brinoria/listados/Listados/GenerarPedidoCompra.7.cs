@@ -89,16 +89,15 @@ namespace brinoria.listados.Listados
 
             foreach (DataRow row in ldtResult.Rows)
             {
-                // The null checks do not cover DBNull; Convert.ToDecimal throws on a DBNull cell,
-                // so these columns must hold values.
-                decimal pedido = row["pedido"] == null ? 0.0m : Convert.ToDecimal(row["pedido"]);
-                decimal precio = row["pcompra"] == null ? 0.0m : Convert.ToDecimal(row["pcompra"]);
-                decimal dto1 = row["dto1"] == null ? 0.0m : Convert.ToDecimal(row["dto1"]);
-                decimal dto2 = row["dto2"] == null ? 0.0m : Convert.ToDecimal(row["dto2"]);
-                decimal dto4 = row["dto4"] == null ? 0.0m : Convert.ToDecimal(row["dto4"]);
-                decimal dto5 = row["dto5"] == null ? 0.0m : Convert.ToDecimal(row["dto5"]);
-                decimal dto6 = row["dto6"] == null ? 0.0m : Convert.ToDecimal(row["dto6"]);
-                decimal dto7 = row["dto7"] == null ? 0.0m : Convert.ToDecimal(row["dto7"]);
+                // An empty (DBNull) cell counts as zero.
+                decimal pedido = row.IsNull("pedido") ? 0.0m : Convert.ToDecimal(row["pedido"]);
+                decimal precio = row.IsNull("pcompra") ? 0.0m : Convert.ToDecimal(row["pcompra"]);
+                decimal dto1 = row.IsNull("dto1") ? 0.0m : Convert.ToDecimal(row["dto1"]);
+                decimal dto2 = row.IsNull("dto2") ? 0.0m : Convert.ToDecimal(row["dto2"]);
+                decimal dto4 = row.IsNull("dto4") ? 0.0m : Convert.ToDecimal(row["dto4"]);
+                decimal dto5 = row.IsNull("dto5") ? 0.0m : Convert.ToDecimal(row["dto5"]);
+                decimal dto6 = row.IsNull("dto6") ? 0.0m : Convert.ToDecimal(row["dto6"]);
+                decimal dto7 = row.IsNull("dto7") ? 0.0m : Convert.ToDecimal(row["dto7"]);
 
                 // Discounts are chained, each taken off what the one before left. With 10 units at
                 // 5.00 and dto1 = 10, dto2 = 5, the cost is 10 * 5 * 0.90 * 0.95 = 42.75, not 50 *

@@ -82,14 +82,14 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
             }
             foreach (DataRow row in ldtResult.Rows)
             {
-                Decimal pedido = row["pedido"] != null ? Convert.ToDecimal(row["pedido"]) : 0.0m;
-                Decimal pcompra = row["pcompra"] != null ? Convert.ToDecimal(row["pcompra"]) : 0.0m;
-                Decimal dto1 = row["dto1"] != null ? Convert.ToDecimal(row["dto1"]) : 0.0m;
-                Decimal dto2 = row["dto2"] != null ? Convert.ToDecimal(row["dto2"]) : 0.0m;
-                Decimal dto4 = row["dto4"] != null ? Convert.ToDecimal(row["dto4"]) : 0.0m;
-                Decimal dto5 = row["dto5"] != null ? Convert.ToDecimal(row["dto5"]) : 0.0m;
-                Decimal dto6 = row["dto6"] != null ? Convert.ToDecimal(row["dto6"]) : 0.0m;
-                Decimal dto7 = row["dto7"] != null ? Convert.ToDecimal(row["dto7"]) : 0.0m;
+                Decimal pedido = !row.IsNull("pedido") ? Convert.ToDecimal(row["pedido"]) : 0.0m;
+                Decimal pcompra = !row.IsNull("pcompra") ? Convert.ToDecimal(row["pcompra"]) : 0.0m;
+                Decimal dto1 = !row.IsNull("dto1") ? Convert.ToDecimal(row["dto1"]) : 0.0m;
+                Decimal dto2 = !row.IsNull("dto2") ? Convert.ToDecimal(row["dto2"]) : 0.0m;
+                Decimal dto4 = !row.IsNull("dto4") ? Convert.ToDecimal(row["dto4"]) : 0.0m;
+                Decimal dto5 = !row.IsNull("dto5") ? Convert.ToDecimal(row["dto5"]) : 0.0m;
+                Decimal dto6 = !row.IsNull("dto6") ? Convert.ToDecimal(row["dto6"]) : 0.0m;
+                Decimal dto7 = !row.IsNull("dto7") ? Convert.ToDecimal(row["dto7"]) : 0.0m;
                 // The discounts are applied one after another, not added together. For example, 10
                 // ordered at 5 with dto1 10 and dto2 5 gives 10 × 5 × 0.90 × 0.95 = 42.75.
                 row["gasto"] = pedido * pcompra * (1 - dto1 / 100) * (1 - dto2 / 100) * (1 - dto4 / 100) * (1 - dto5 / 100) * (1 - dto6 / 100) * (1 - dto7 / 100);
