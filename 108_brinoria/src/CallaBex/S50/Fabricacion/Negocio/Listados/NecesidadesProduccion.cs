@@ -158,20 +158,20 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
             if (_pwl_UtilizarPrevistas) lcCampoCantidad = "(D.PREVISION - D.SALIDA)";
 
             // The three leading zero columns give decimal slots that are filled per row from the
-            // stock calculation below. The ACABADO comparison on lcAcabado uses
-            // _pwl_UtilizarPrevistas as its value, while the header is always required to be
-            // unfinished. Only articles with a.stock = 0 are included.
+            // stock calculation below. The ACABADO comparison on lcAcabado requires finished
+            // detail lines only with planned units on the lines (alias D), while the header is
+            // always required to be unfinished. Only articles with a.stock = 0 are included.
             DB.SQLExec(" SELECT 000000000.0000 AS mistock, 000000000.0000 AS pendserv, 000000000.0000 AS pendreci, " +
                          " d.articulo, d.talla, d.color, " +
                          " MAX(a.nombre) AS nombre, " +
-                         " MAX (CAST([master].dbo.val(A.PESO) AS decimal )) As PESO, " +
+                         " MAX (CAST([master].dbo.val(A.PESO) AS float )) As PESO, " +
                          " SUM(" + lcCampoCantidad + ") AS enproduccion " +
                          " FROM " + DB.SQLDatabase("GESTION", "C_PROD") + " c " +
                          " INNER JOIN " + DB.SQLDatabase("GESTION", "D_PROD") + " d " +
                          " ON c.empresa = d.empresa AND c.numero = d.numero " +
                          " INNER JOIN " + DB.SQLDatabase("GESTION", "ARTICULO") + " a " +
                          " ON d.articulo = a.codigo " +
-                         " WHERE " + EW_GLOBAL._Consolida("c.empresa", false, false) + " And " + lcAcabado + ".ACABADO = " + DB.SQLString(this._pwl_UtilizarPrevistas, 0, ' ', false) +
+                         " WHERE " + EW_GLOBAL._Consolida("c.empresa", false, false) + " And " + lcAcabado + ".ACABADO = " + DB.SQLString(this._pwl_UtilizarPrevistas && lcAcabado == "D", 0, ' ', false) +
                          " And C.ACABADO = " + DB.SQLString(false, 0, ' ', false) +
                          " AND a.stock = 0 " + this._cFiltro +
                          " GROUP BY d.articulo, d.talla, d.color " +
