@@ -259,9 +259,9 @@ namespace CallaBex.S50.Fabricacion.Negocio.Mantes
         private void MantegridLinies_Resize(object sender, EventArgs e)
         {
             extensionMante.usercontrolTabManteBase.mantegridPartes._Grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            // After any resize the grid fills its width and shows no scrollbars, unlike the
-            // vertical scrollbar set at configuration.
-            extensionMante.usercontrolTabManteBase.mantegridPartes._Grid.ScrollBars = ScrollBars.None;
+            // After any resize the grid fills its width and keeps the vertical scrollbar set at
+            // configuration.
+            extensionMante.usercontrolTabManteBase.mantegridPartes._Grid.ScrollBars = ScrollBars.Vertical;
         }
 
         /// <summary>

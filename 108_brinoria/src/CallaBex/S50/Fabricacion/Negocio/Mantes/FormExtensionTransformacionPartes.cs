@@ -80,8 +80,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Mantes
         {
             extensionMante.usercontrolTabManteBase.mantegridPartes._Grid.AutoSizeColumnsMode =
             DataGridViewAutoSizeColumnsMode.Fill;
-            // After any resize the vertical scrollbar set in _Configurar_Documento is dropped.
-            extensionMante.usercontrolTabManteBase.mantegridPartes._Grid.ScrollBars = ScrollBars.None;
+            // After any resize the vertical scrollbar set in _Configurar_Documento is kept.
+            extensionMante.usercontrolTabManteBase.mantegridPartes._Grid.ScrollBars = ScrollBars.Vertical;
 
         }
 
