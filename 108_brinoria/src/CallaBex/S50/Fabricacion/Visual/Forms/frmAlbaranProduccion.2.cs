@@ -18,11 +18,16 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
             System.Windows.Forms.Binding loBinding = toControl.DataBindings[tcPropiedadControl];
             if (loBinding != null)
             {
-                loBinding.ReadValue();
-                return;
+                if (ReferenceEquals(loBinding.DataSource, Documento))
+                {
+                    loBinding.ReadValue();
+                    return;
+                }
+                toControl.DataBindings.Remove(loBinding);
             }
-            // Adding a second binding for the same control property throws, so an existing one is
-            // only refreshed. The final true enables formatting of the note value for display.
+            // Adding a second binding for the same control property throws, so an existing one on the
+            // same note is only refreshed, and one on another note is replaced. The final true enables
+            // formatting of the note value for display.
             toControl.DataBindings.Add(tcPropiedadControl, Documento, tcPropiedadNegocio, true);
         }
     }

@@ -21,14 +21,18 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
         private void BindearControlPropiedad(Control toControl, string tcPropiedadControl, string tcPropiedadNegocio)
         {
             var loCtlDataBinding = toControl.DataBindings[tcPropiedadControl];
-            // An existing binding is re-read from the document rather than added again, since a
-            // second binding on the same property would throw.
+            // An existing binding on the same document is re-read rather than added again, since a
+            // second binding on the same property would throw; one on another document is replaced.
             if (loCtlDataBinding != null)
             {
-                loCtlDataBinding.ReadValue();
-                return;
+                if (ReferenceEquals(loCtlDataBinding.DataSource, this.Documento))
+                {
+                    loCtlDataBinding.ReadValue();
+                    return;
+                }
+                toControl.DataBindings.Remove(loCtlDataBinding);
             }
-            // Adds a binding only when the property has none; formatting is enabled, so values
+            // Adds the binding when the property has none left; formatting is enabled, so values
             // convert between the control's type and the document field's type.
             toControl.DataBindings.Add(tcPropiedadControl, this.Documento, tcPropiedadNegocio, true);
         }
