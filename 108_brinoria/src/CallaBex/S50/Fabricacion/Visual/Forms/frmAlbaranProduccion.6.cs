@@ -182,8 +182,10 @@ public partial class frmAlbaranProduccion : FormBaseDocumento
 		}
 		else
 		{
-			// CopyToDataTable throws when no row matches the size and colour.
-			dataTable = albaranProduccion._oArticulo._PreciosTyC._ToDataTable().Select("_Talla = '" + albaranProduccion._Talla + "' AND _Color = '" + albaranProduccion._Color + "'").CopyToDataTable();
+			// An empty table with the same columns is used when no row matches the size and colour.
+			DataTable preciosTyC = albaranProduccion._oArticulo._PreciosTyC._ToDataTable();
+			DataRow[] filasTyC = preciosTyC.Select("_Talla = '" + albaranProduccion._Talla + "' AND _Color = '" + albaranProduccion._Color + "'");
+			dataTable = filasTyC.Length > 0 ? filasTyC.CopyToDataTable() : preciosTyC.Clone();
 			dataTable.Columns["_Talla"].Caption = "Talla";
 			dataTable.Columns["_Color"].Caption = "Color";
 		}
@@ -229,7 +231,7 @@ public partial class frmAlbaranProduccion : FormBaseDocumento
 	private void MantegridLinies__BeforeColChange(DataGridViewColumn tdgvCurrentCol, ref bool tlOk)
 	{
 		int rowIndex = mantegridLinies._Grid.CurrentCell.RowIndex;
-		mantegridLinies._Grid["_Articulo", rowIndex].Value.ToString();
+		mantegridLinies._Grid["_Articulo", rowIndex].Value?.ToString();
 		// Columns are reconfigured on each column change so per-row settings follow the current
 		// row.
 		_Configurar_Columnas();

@@ -90,7 +90,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
     private void MantegridLinies__BeforeColChange(DataGridViewColumn tdgvCurrentCol, ref bool tlOk)
     {
       int rowIndex = mantegridLinies._Grid.CurrentCell.RowIndex;
-      string text = mantegridLinies._Grid["_Articulo", rowIndex].Value.ToString();
+      string text = mantegridLinies._Grid["_Articulo", rowIndex].Value?.ToString();
       _Configurar_Columnas();
     }
     private void MantegridLinies__RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
