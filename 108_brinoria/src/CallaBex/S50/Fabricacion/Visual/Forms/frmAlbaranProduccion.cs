@@ -11,6 +11,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
     public partial class frmAlbaranProduccion : FormBaseDocumento
     {
         private bool _lSemaforo;
+        private bool _lFilasDesplazadas;
         /// <summary>
         /// Installation flags are read once when the form is built. A settings change only affects
         /// forms opened afterwards.
@@ -218,8 +219,9 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
             // With colour and size hidden, the rows below them move up 30 pixels, one row's
             // height, so no blank gap is left. Any new control placed under the size/colour row
             // has to be added to this list.
-            if (!this._lColor)
+            if (!this._lColor && !this._lFilasDesplazadas)
             {
+                this._lFilasDesplazadas = true;
                 this.ewlabelEntrada.Top = this.ewlabelEntrada.Top - 30;
                 this.ewnumericupdownEntrada.Top = this.ewnumericupdownEntrada.Top - 30;
                 this.btConsultarAsignacion.Top = this.btConsultarAsignacion.Top - 30;
