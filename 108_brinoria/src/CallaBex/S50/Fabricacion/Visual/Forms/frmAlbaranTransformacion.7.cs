@@ -53,8 +53,8 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
                 // forms a valid filter expression instead of breaking the Select string.
                 DataRow[] dsArticulo = tablaTyC.Select("_Talla = '" + Convert.ToString(talla).Replace("'", "''") + "' AND _Color = '" + Convert.ToString(color).Replace("'", "''") + "'");
                 // CopyToDataTable throws when no row matches this size and colour, so a component
-                // without prices for its combination fails here rather than showing an empty list.
-                table = dsArticulo.CopyToDataTable();
+                // without prices for its combination takes the empty schema and shows an empty list.
+                table = dsArticulo.Length > 0 ? dsArticulo.CopyToDataTable() : tablaTyC.Clone();
 
                 table.Columns["_Talla"].Caption = "Talla";
                 table.Columns["_Color"].Caption = "Color";
