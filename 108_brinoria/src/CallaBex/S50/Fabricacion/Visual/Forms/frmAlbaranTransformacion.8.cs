@@ -33,8 +33,8 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
       Seleccionar seleccionar = new Seleccionar();
       DataTable dataTable = new DataTable();
       // With no separate prices per size and colour, the general price list is used. Otherwise
-      // only the rows for the header's size and colour are kept. CopyToDataTable throws when no
-      // row matches, so an article without prices for that pair fails here.
+      // only the rows for the header's size and colour are kept. When no row matches, an empty
+      // table with the same columns is shown.
       if (albaranTransformacion._oArticulo._PreciosDistintos == 0)
       {
         dataTable = albaranTransformacion._oArticulo._Precios._ToDataTable();
@@ -45,7 +45,9 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
       }
       else
       {
-        dataTable = albaranTransformacion._oArticulo._PreciosTyC._ToDataTable().Select("_Talla = '" + System.Convert.ToString(albaranTransformacion._Talla) + "' AND _Color = '" + System.Convert.ToString(albaranTransformacion._Color) + "'").CopyToDataTable();
+        DataTable dtPreciosTyC = albaranTransformacion._oArticulo._PreciosTyC._ToDataTable();
+        DataRow[] rowsTyC = dtPreciosTyC.Select("_Talla = '" + System.Convert.ToString(albaranTransformacion._Talla) + "' AND _Color = '" + System.Convert.ToString(albaranTransformacion._Color) + "'");
+        dataTable = rowsTyC.Length > 0 ? rowsTyC.CopyToDataTable() : dtPreciosTyC.Clone();
         dataTable.Columns["_Talla"].Caption = "Talla";
         dataTable.Columns["_Color"].Caption = "Color";
       }
