@@ -62,26 +62,42 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
 				refrescarTraspasado();
 			}
 			_RemoveEvent(lbEnUso, "EventMouseClick");
-			// Every call subscribes these handlers again, because += does not check for an
-			// existing subscription.
+			// Each handler is removed before it is added, so repeated calls keep a single
+			// subscription.
 			this.lbEnUso.MouseClick += new System.Windows.Forms.MouseEventHandler(this.lbEnUso_MouseClick);
+			this.ewtextboxNumero.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(ewtextboxNumero_KeyPress);
 			this.ewtextboxNumero.KeyPress += new System.Windows.Forms.KeyPressEventHandler(ewtextboxNumero_KeyPress);
+			this.btNuevo.Click -= new System.EventHandler(this.btNuevo_Click);
 			this.btNuevo.Click += new System.EventHandler(this.btNuevo_Click);
+			txtTipo_Coste._Codigo_Cambiado -= new brinoria.txtbox.UserControls.ewtxtcodlabel.Delegar_Codigo_Cambiado(txtTipo_Coste__Codigo_Cambiado);
 			txtTipo_Coste._Codigo_Cambiado += new brinoria.txtbox.UserControls.ewtxtcodlabel.Delegar_Codigo_Cambiado(txtTipo_Coste__Codigo_Cambiado);
+			mantegridLinies._CellValidating -= new brinoria.objetos.UserControls.Mantegrid._CellValidating_Handler(_MantegridLinies__CellValidating);
 			mantegridLinies._CellValidating += new brinoria.objetos.UserControls.Mantegrid._CellValidating_Handler(_MantegridLinies__CellValidating);
+			mantegridLinies._Row_Delete_After -= new brinoria.objetos.UserControls.Mantegrid._Row_Delete_After_Handler(_MantegridLinies__Row_Delete_After);
 			mantegridLinies._Row_Delete_After += new brinoria.objetos.UserControls.Mantegrid._Row_Delete_After_Handler(_MantegridLinies__Row_Delete_After);
+			mantegridLinies._Row_Delete_Before -= new brinoria.objetos.UserControls.Mantegrid._Row_Delete_Before_Handler(_MantegridLinies__Row_Delete_Before);
 			mantegridLinies._Row_Delete_Before += new brinoria.objetos.UserControls.Mantegrid._Row_Delete_Before_Handler(_MantegridLinies__Row_Delete_Before);
+			mantegridLinies._Row_New_After -= new brinoria.objetos.UserControls.Mantegrid._Row_New_After_Handler(MantegridLinies__Row_New_After);
 			mantegridLinies._Row_New_After += new brinoria.objetos.UserControls.Mantegrid._Row_New_After_Handler(MantegridLinies__Row_New_After);
+			mantegridLinies._Row_New_Before -= new brinoria.objetos.UserControls.Mantegrid._Row_New_Before_Handler(MantegridLinies__Row_New_Before);
 			mantegridLinies._Row_New_Before += new brinoria.objetos.UserControls.Mantegrid._Row_New_Before_Handler(MantegridLinies__Row_New_Before);
+			mantegridLinies._CellClick -= new brinoria.objetos.UserControls.Mantegrid._CellClick_Handler(MantegridLinies__CellClick);
 			mantegridLinies._CellClick += new brinoria.objetos.UserControls.Mantegrid._CellClick_Handler(MantegridLinies__CellClick);
+			mantegridLinies._Grid.CellValueChanged -= new System.Windows.Forms.DataGridViewCellEventHandler(_MantegridLinies_CellValueChanged);
 			mantegridLinies._Grid.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(_MantegridLinies_CellValueChanged);
+			mantegridLinies._Grid.CurrentCellChanged -= new System.EventHandler(_MantegridLinies_CurrentCellChanged);
 			mantegridLinies._Grid.CurrentCellChanged += new System.EventHandler(_MantegridLinies_CurrentCellChanged);
 			// A cell goes into edit mode as soon as it receives focus.
 			mantegridLinies._Grid.EditMode = DataGridViewEditMode.EditOnEnter;
+			mantegridLinies._Grid.CellClick -= new DataGridViewCellEventHandler(this._MantegridLinies_CellClick);
 			mantegridLinies._Grid.CellClick += new DataGridViewCellEventHandler(this._MantegridLinies_CellClick);
+			mantegridLinies._Grid.CellEnter -= new DataGridViewCellEventHandler(this._MantegridLinies_CellEnter);
 			mantegridLinies._Grid.CellEnter += new DataGridViewCellEventHandler(this._MantegridLinies_CellEnter);
+			mantegridLinies._Grid.CellEndEdit -= new DataGridViewCellEventHandler(this._MantegridLinies_CellEndEdit);
 			mantegridLinies._Grid.CellEndEdit += new DataGridViewCellEventHandler(this._MantegridLinies_CellEndEdit);
+			mantegridLinies._Grid.CellBeginEdit -= new DataGridViewCellCancelEventHandler(this._MantegridLinies_CellBeginEdit);
 			mantegridLinies._Grid.CellBeginEdit += new DataGridViewCellCancelEventHandler(this._MantegridLinies_CellBeginEdit);
+			mantegridLinies._F4_BeforeClick -= new brinoria.objetos.UserControls.Mantegrid._F4_BeforeClick_Handler(Evento_oManteGrid__F4_BeforeClick);
 			mantegridLinies._F4_BeforeClick += new brinoria.objetos.UserControls.Mantegrid._F4_BeforeClick_Handler(Evento_oManteGrid__F4_BeforeClick);
 
 			configurarSellos();
