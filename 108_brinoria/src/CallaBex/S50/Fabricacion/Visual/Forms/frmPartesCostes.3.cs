@@ -79,7 +79,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
                 // comprobar si en la línea del mantegrid estaba marcado como Producción o Transformación
                 Int32 tIndex = mantegridLinies._Grid.CurrentCell.RowIndex;
                 Int32 cbTipoCell = mantegridLinies._Grid.Columns["_TipoCombo"].Index;
-                string teTipoCombo = Convert.ToString(mantegridLinies._Grid.Rows[tIndex].Cells[cbTipoCell].Value.ToString().Trim());
+                string teTipoCombo = Convert.ToString(mantegridLinies._Grid.Rows[tIndex].Cells[cbTipoCell].Value).Trim();
                 switch (teTipoCombo)
                 {
                     case "Producción":
@@ -103,27 +103,29 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
             _Configurar_Columnas();
 
             Int32 tIndex = mantegridLinies._Grid.CurrentCell.RowIndex;
-            String teHora_Inicio = mantegridLinies._Grid["_Hora_Ini", tIndex].Value.ToString();
-            String teHora_Fin = mantegridLinies._Grid["_Hora_Fin", tIndex].Value.ToString();
-            String teTiempo = mantegridLinies._Grid["_Horas", tIndex].Value.ToString();
+            String teHora_Inicio = Convert.ToString(mantegridLinies._Grid["_Hora_Ini", tIndex].Value);
+            String teHora_Fin = Convert.ToString(mantegridLinies._Grid["_Hora_Fin", tIndex].Value);
+            String teTiempo = Convert.ToString(mantegridLinies._Grid["_Horas", tIndex].Value);
             String teName = "";
             Boolean llRevision = false;
             foreach (DataGridViewColumn loColumn in mantegridLinies._Grid.Columns)
             {
                 teName = loColumn.Name;
-                if (teName == "_Hora_Fin" && !String.IsNullOrEmpty(teHora_Fin))
+                if (teName == "_Hora_Fin" && !String.IsNullOrEmpty(teHora_Fin) && !String.IsNullOrEmpty(teHora_Inicio))
                 {
                     // End minus start gives the duration, so 08:30 to 10:15 gives 01:45. When the
                     // end is set it takes priority and the duration is recalculated from it.
                     DateTime dtTime1 = Convert.ToDateTime(teHora_Inicio);
                     TimeSpan tsResult = Convert.ToDateTime(teHora_Fin) - dtTime1;
+                    if (tsResult < TimeSpan.Zero)
+                        tsResult = tsResult.Add(TimeSpan.FromDays(1));
                     mantegridLinies._Grid["_Horas", tIndex].Value = tsResult.ToString(@"hh\:mm");
                     llRevision = true;
                 }
                 // The end is worked out from the duration only when no end is set, e.g. 08:30 plus
                 // 01:45 gives 10:15. The "HH:mm" format keeps only the time of day, so 23:00 plus
                 // 02:00 shows as 01:00.
-                if (!llRevision && teName == "_Horas" && !String.IsNullOrEmpty(teTiempo))
+                if (!llRevision && teName == "_Horas" && !String.IsNullOrEmpty(teTiempo) && !String.IsNullOrEmpty(teHora_Inicio))
                 {
                     DateTime dtTime1 = Convert.ToDateTime(teHora_Inicio);
                     TimeSpan timeDur = TimeSpan.Parse(teTiempo);
@@ -140,7 +142,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
             {
                 Int32 tIndex = mantegridLinies._Grid.CurrentCell.RowIndex;
                 Int32 cbTipoCell = mantegridLinies._Grid.Columns["_TipoCombo"].Index;
-                string teTipoCombo = Convert.ToString(mantegridLinies._Grid.Rows[tIndex].Cells[cbTipoCell].Value.ToString().Trim());
+                string teTipoCombo = Convert.ToString(mantegridLinies._Grid.Rows[tIndex].Cells[cbTipoCell].Value).Trim();
                 // With no line type the delivery note cannot be typed or looked up.
                 if (String.IsNullOrEmpty(teTipoCombo))
                 {
