@@ -85,7 +85,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
                 // Visibility is set on whole columns, so the last type chosen decides which
                 // document column every row shows. Any type other than the two named ones shows
                 // the generic _Albaran column.
-                switch (mantegridLinies._Grid.CurrentCell.Value.ToString())
+                switch (cb.SelectedValue.ToString())
                 {
                     case "Producción":
                         mantegridLinies._Grid.Columns["_Albaran"].Visible = false;
@@ -112,6 +112,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
             if (e.ColumnIndex > 1)
             {
                 DataGridViewCell cell = ((ewgrid)sender).CurrentCell;
+                _nOldValue = null;
                 if (cell.Value != null)
                 {
                     string name = cell.OwningColumn.Name;
