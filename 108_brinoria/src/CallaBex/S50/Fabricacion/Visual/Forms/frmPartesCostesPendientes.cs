@@ -474,10 +474,10 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
                 ColCoste.DataPropertyName = "Coste"; ;
                 ColCoste.SortMode = DataGridViewColumnSortMode.Automatic;
                 ColCoste.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                ColCoste.DecimalPlaces = loMascaraUnidades._Num_Decimales;
-                ColCoste.DefaultCellStyle.Format = loMascaraUnidades._Mascara_Net;
-                ColCoste.Maximum = loMascaraUnidades._Rango_Max;
-                ColCoste.Minimum = loMascaraUnidades._Rango_Min;
+                ColCoste.DecimalPlaces = loMascaraPrecio._Num_Decimales;
+                ColCoste.DefaultCellStyle.Format = loMascaraPrecio._Mascara_Net;
+                ColCoste.Maximum = loMascaraPrecio._Rango_Max;
+                ColCoste.Minimum = loMascaraPrecio._Rango_Min;
                 ColCoste.Increment = 1M; ;
                 ColCoste.ThousandsSeparator = false;//No se muestra el separador de miles
                 this.ewgridDetalle.Columns.Add(ColCoste);
