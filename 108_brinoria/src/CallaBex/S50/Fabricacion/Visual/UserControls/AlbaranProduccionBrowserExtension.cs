@@ -116,8 +116,8 @@ namespace CallaBex.S50.Fabricacion.Visual.UserControls
                             }
                             if (DB.SQLExec(comandoSQLDetalle, ref TablaDetalle))
                             {
-                                // The grid is cleared only when the detail query succeeds. If it
-                                // fails, the rows from the previous note stay visible.
+                                // VaciarControles has already cleared the grid, so a failed
+                                // detail query leaves it empty.
                                 ewgrid1.Rows.Clear();
                                 if (TablaDetalle.Rows.Count > 0)
                                 {
@@ -209,8 +209,7 @@ namespace CallaBex.S50.Fabricacion.Visual.UserControls
         #region Private Methods
 
         /// <summary>
-        /// Resets the detail labels to blank and the cost totals to 0.00. It does not clear the
-        /// grid.
+        /// Resets the detail labels to blank and the cost totals to 0.00, and clears the grid.
         /// </summary>
         private void VaciarControles()
         {
@@ -219,6 +218,7 @@ namespace CallaBex.S50.Fabricacion.Visual.UserControls
                 ewlabel2.Visible = false;
                 ewlabelPartesDeCostes.Visible = false;
             }
+            ewgrid1.Rows.Clear();
             ewlabelAlmacenCodigo.Text = "";
             ewlabelAlmacenNombre.Text = "";
             ewlabelComponentes.Text = "";

@@ -308,7 +308,7 @@ namespace CallaBex.S50.Fabricacion.Visual.UserControls
         }
 
         /// <summary>
-        /// Resets the labels to their empty state. Cost totals show "0.00" rather than blank.
+        /// Resets the labels and the component grid to their empty state. Cost totals show "0.00" rather than blank.
         /// </summary>
         private void VaciarControles()
         {
@@ -319,6 +319,7 @@ namespace CallaBex.S50.Fabricacion.Visual.UserControls
                 ewlabelPartesDeCostes.Visible = false;
             }
 
+            ewgrid1.Rows.Clear();
             ewlabelAlmacenCodigo.Text = "";
             ewlabelAlmacenNombre.Text = "";
             ewlabelComponentes.Text = "";
