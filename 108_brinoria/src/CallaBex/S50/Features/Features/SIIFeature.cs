@@ -77,7 +77,7 @@ namespace CallaBex.S50.Features.Features
             laTables.Add(DB.SQLDatabase("GESTION", "IVAREPER"));
             laTables.Add(DB.SQLDatabase("GESTION", "IVASOPOR"));
             laTables.Add(DB.SQLDatabase("COMUNES", "IVACJSOPOR"));
-            laTables.Add(DB.SQLDatabase("COMUNES", "IVACJSOPOR"));
+            laTables.Add(DB.SQLDatabase("COMUNES", "IVACJREPER"));
             string lcEmpresa = DB.SQLString(EW_GLOBAL._GetVariable("wc_empresa"), 0, ' ');
             // TOP(1) keeps each branch to one row, because the only question is whether any row
             // exists.
