@@ -40,10 +40,10 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                     return result;
                 }
 
-                // Use the full calendar year of the date for the report
+                // Use the start of the calendar year up to the requested date for the report
                 // S50's BalanceCuentasAnuales uses FechaDesde and FechaHasta to define the period
                 DateTime fechaDesde = new DateTime(balanceDate.Year, 1, 1);
-                DateTime fechaHasta = new DateTime(balanceDate.Year, 12, 31);
+                DateTime fechaHasta = balanceDate;
 
                 // The report object is disposed when the block exits, including on the early
                 // return when no data is found.
