@@ -143,15 +143,24 @@ namespace CallaBex.S50.MCPLogic.DataAccess
 
                 if (!string.IsNullOrEmpty(input.DateRangeFrom))
                 {
-                    // The parse result is ignored, so this does not reject malformed dates. It
-                    // only keeps the bound when the string is non-empty.
-                    DateTime.TryParse(input.DateRangeFrom, out DateTime fromDate);
+                    // A malformed date is rejected. The bound is kept only when the string parses.
+                    if (!DateTime.TryParse(input.DateRangeFrom, out DateTime fromDate))
+                    {
+                        result.Success = false;
+                        result.ErrorMessage = $"Invalid date_range.from '{input.DateRangeFrom}'";
+                        return result;
+                    }
                     resolvedFrom = fromDate;
                 }
 
                 if (!string.IsNullOrEmpty(input.DateRangeTo))
                 {
-                    DateTime.TryParse(input.DateRangeTo, out DateTime toDate);
+                    if (!DateTime.TryParse(input.DateRangeTo, out DateTime toDate))
+                    {
+                        result.Success = false;
+                        result.ErrorMessage = $"Invalid date_range.to '{input.DateRangeTo}'";
+                        return result;
+                    }
                     resolvedTo = toDate;
                 }
 
