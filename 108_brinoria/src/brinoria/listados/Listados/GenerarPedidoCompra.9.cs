@@ -290,7 +290,7 @@ namespace brinoria.listados.Listados
             if (tlActivarSel)
             {
                 toGrid.Rows[tnRowIndexGrid].Cells[toGrid.Columns["CheckSelec"].Index].Value = true;
-                activarSelEnResultadoOriginal(tnIds50);
+                activarSelEnResultadoOriginal(_ResultadoOriginal.Rows.IndexOf(DataRowOriginal(tnIds50)));
             }
         }
 

@@ -184,33 +184,34 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
 
         /// <summary>
         /// Records an edited value and sets its "_modifensesion" flag so EvalCeldaPersModificar
-        /// paints it. The grid row is addressed by its grid index and the table row by tnIds50.
+        /// paints it. The grid row is addressed by its grid index and the table row by its "_ids50".
         /// </summary>
         private void _ActualizarListado(ewgrid toGrid, int tnIds50, string tcColumna, string cValorActualCelda, decimal ldValorActualCelda, bool tlActivarSel = false, int tnRowIndexGrid = 0, bool tlPintarCelda = false)
         {
+            DataRow loRowOriginal = DataRowOriginal(tnIds50);
             if (tlPintarCelda)
             {
                 string lcColumna = tcColumna;
                 if (lcColumna == "proveedor" || lcColumna == "moneda")
                 {
                     toGrid.Rows[tnRowIndexGrid].Cells[toGrid.Columns[tcColumna].Index].Value = cValorActualCelda;
-                    _ResultadoOriginal.Rows[tnIds50][tcColumna] = cValorActualCelda;
-                    _ResultadoOriginal.Rows[tnIds50][tcColumna + "_modifensesion"] = true;
+                    loRowOriginal[tcColumna] = cValorActualCelda;
+                    loRowOriginal[tcColumna + "_modifensesion"] = true;
                 }
                 else
                 {
                     toGrid.Rows[tnRowIndexGrid].Cells[toGrid.Columns[tcColumna].Index].Value = ldValorActualCelda;
-                    _ResultadoOriginal.Rows[tnIds50][tcColumna] = ldValorActualCelda;
-                    _ResultadoOriginal.Rows[tnIds50][tcColumna + "_modifensesion"] = true;
+                    loRowOriginal[tcColumna] = ldValorActualCelda;
+                    loRowOriginal[tcColumna + "_modifensesion"] = true;
 
                     // Editing boxes recomputes the order quantity as units per box times boxes,
                     // e.g. 12 per box × 3 boxes = 36.
                     if (tcColumna == "unicaja")
                     {
-                        brinoria.articulo.Articulo loArticulo = new brinoria.articulo.Articulo(_ResultadoOriginal.Rows[tnIds50]["codigo"].ToString(), "", "");
+                        brinoria.articulo.Articulo loArticulo = new brinoria.articulo.Articulo(loRowOriginal["codigo"].ToString(), "", "");
                         decimal lnPedido = loArticulo._Unicaja * ldValorActualCelda;
                         toGrid.Rows[tnRowIndexGrid].Cells[toGrid.Columns["pedido"].Index].Value = lnPedido;
-                        _ResultadoOriginal.Rows[tnIds50]["pedido"] = lnPedido;
+                        loRowOriginal["pedido"] = lnPedido;
                     }
                 }
             }
@@ -221,7 +222,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
             if (tlActivarSel)
             {
                 toGrid.Rows[tnRowIndexGrid].Cells[toGrid.Columns["CheckSelec"].Index].Value = true;
-                activarSelEnResultadoOriginal(tnIds50);
+                activarSelEnResultadoOriginal(_ResultadoOriginal.Rows.IndexOf(loRowOriginal));
             }
         }
 
@@ -322,7 +323,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
 
             // Rows not produced are reported as lacking component stock; "produc" defaults to
             // false, so null is also caught.
-            laNoProducidos = ldtSeleccion.Select("produc is null OR produc = 0");
+            laNoProducidos = ldtSeleccion.Select("produc is null OR produc = false");
             if (laNoProducidos.Length != 0)
             {
                 StringBuilder loMensaje = new StringBuilder();
