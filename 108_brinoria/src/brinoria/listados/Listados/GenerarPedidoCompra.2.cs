@@ -290,6 +290,7 @@ namespace brinoria.listados.Listados
                                 // On error the cell reverts to the value saved on entry, rounded
                                 // to the decimals of the configured price mask.
                                 ErrorValidating(sender, cErrorReturn, Convert.ToString(decimal.Round(ldValorActualCelda, lcMascara._Num_Decimales)), ref editColum);
+                                return;
                             }
                         }
                     }

@@ -226,9 +226,8 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                     {
                         if (tcMoneda.Length > 3)
                         {
-                            // The currency column shares _cValorActualProveedor with proveedor and
-                            // peso as its revert value. _EditColumnsCellEnter fills it for all
-                            // three.
+                            // The currency column shares _cValorActualProveedor with proveedor as
+                            // its revert value. _EditColumnsCellEnter fills it for both.
                             ErrorValidating(sender, "La longitud máxima dela divisa es de 3 caracteres.", _cValorActualProveedor, ref editColum);
                             return;
                         }
@@ -256,9 +255,10 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                             && !string.IsNullOrWhiteSpace(lcErrorMsg))
                         {
                             ltMascara = new ewMascara(this._DivisaConfig._DivisaMascaraPrecio);
-                            // After ErrorValidating, the code does not return. The box and weight
-                            // checks below still run on the same input.
+                            // After ErrorValidating, the code returns. The box and weight
+                            // checks below do not run on the same input.
                             ErrorValidating(sender, lcErrorMsg, Convert.ToString(decimal.Round(ldValorActualCelda, ltMascara._Num_Decimales)), ref editColum);
+                            return;
                         }
                     }
 
