@@ -396,25 +396,33 @@ namespace brinoria.listados.Listados
                         //Asignamos la variable correcta
                         if (_Filtros.ContainsKey(brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Desde"))
                         {
-                            // _Filtros.Add throws if the series key already exists, so this block
-                            // can run only once per filter set; a second call on the same _Filtros
-                            // fails.
-                            _Filtros.Add(brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento + "Desde", _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Desde"].ToString().Substring(0, 2));
-                            // The padded number replaces the original entry, so after this call
-                            // the order filter no longer holds the series prefix.
-                            _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Desde"] = _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Desde"].ToString().Substring(2, 8).PadLeft(10);
+                            // A filter whose series was already split is left as it is, so a
+                            // second call on the same _Filtros keeps it.
+                            if (!_Filtros.ContainsKey(brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento + "Desde"))
+                            {
+                                _Filtros.Add(brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento + "Desde", _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Desde"].ToString().Substring(0, 2));
+                                // The padded number replaces the original entry, so after this call
+                                // the order filter no longer holds the series prefix.
+                                _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Desde"] = _NumeroPedido(_Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Desde"].ToString());
+                            }
                             lExisteDesde = true;
                         }
                         if (_Filtros.ContainsKey(brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Hasta"))
                         {
-                            _Filtros.Add(brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento + "Hasta", _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Hasta"].ToString().Substring(0, 2));
-                            _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Hasta"] = _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Hasta"].ToString().Substring(2, 8).PadLeft(10);
+                            if (!_Filtros.ContainsKey(brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento + "Hasta"))
+                            {
+                                _Filtros.Add(brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento + "Hasta", _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Hasta"].ToString().Substring(0, 2));
+                                _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Hasta"] = _NumeroPedido(_Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Hasta"].ToString());
+                            }
                             lExisteHasta = true;
                         }
                         if (_Filtros.ContainsKey(brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Unico"))
                         {
-                            _Filtros.Add(brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento + "Unico", _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Unico"].ToString().Substring(0, 2));
-                            _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Unico"] = _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Unico"].ToString().Substring(2, 8).PadLeft(10);
+                            if (!_Filtros.ContainsKey(brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento + "Unico"))
+                            {
+                                _Filtros.Add(brinoria.listados.Clases.Listados._Tipo_Filtro_String.SerieDocumento + "Unico", _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Unico"].ToString().Substring(0, 2));
+                                _Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Unico"] = _NumeroPedido(_Filtros[brinoria.listados.Clases.Listados._Tipo_Filtro_String.Pedido + "Unico"].ToString());
+                            }
                             lExisteUnico = true;
                         }
 
@@ -438,6 +446,11 @@ namespace brinoria.listados.Listados
             }
 
             return _Where;
+        }
+
+        private static string _NumeroPedido(string lcValor)
+        {
+            return lcValor.Substring(2, Math.Min(8, lcValor.Length - 2)).PadLeft(10);
         }
 
         #endregion

@@ -268,24 +268,32 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
 
                             // A filter value is split into two characters of series followed by
                             // eight characters of number. For example, "AB00001234" gives series
-                            // "AB" and number "00001234" padded to ten characters. Values shorter
-                            // than ten characters make Substring throw. Add throws if the series
-                            // key already exists, so this block must run only once per filter
-                            // dictionary.
-                            _Filtros.Add(_Tipo_Filtro_String.SerieDocumento + "Desde", _Filtros[_Tipo_Filtro_String.Pedido.ToString() + "Desde"].ToString().Substring(0, 2));
-                            _Filtros[_Tipo_Filtro_String.Pedido + "Desde"] = _Filtros[_Tipo_Filtro_String.Pedido.ToString() + "Desde"].ToString().Substring(2, 8).PadLeft(10);
+                            // "AB" and number "00001234" padded to ten characters. Shorter values
+                            // keep whatever number follows the series. A filter whose series was
+                            // already split is left as it is.
+                            if (!_Filtros.ContainsKey(_Tipo_Filtro_String.SerieDocumento + "Desde"))
+                            {
+                                _Filtros.Add(_Tipo_Filtro_String.SerieDocumento + "Desde", _Filtros[_Tipo_Filtro_String.Pedido.ToString() + "Desde"].ToString().Substring(0, 2));
+                                _Filtros[_Tipo_Filtro_String.Pedido + "Desde"] = _NumeroPedido(_Filtros[_Tipo_Filtro_String.Pedido.ToString() + "Desde"].ToString());
+                            }
                             bserieDesde = true;
                         }
                         if (_Filtros.ContainsKey(_Tipo_Filtro_String.Pedido.ToString() + "Hasta"))
                         {
-                            _Filtros.Add(_Tipo_Filtro_String.SerieDocumento + "Hasta", _Filtros[_Tipo_Filtro_String.Pedido.ToString() + "Hasta"].ToString().Substring(0, 2));
-                            _Filtros[_Tipo_Filtro_String.Pedido + "Hasta"] = _Filtros[_Tipo_Filtro_String.Pedido.ToString() + "Hasta"].ToString().Substring(2, 8).PadLeft(10);
+                            if (!_Filtros.ContainsKey(_Tipo_Filtro_String.SerieDocumento + "Hasta"))
+                            {
+                                _Filtros.Add(_Tipo_Filtro_String.SerieDocumento + "Hasta", _Filtros[_Tipo_Filtro_String.Pedido.ToString() + "Hasta"].ToString().Substring(0, 2));
+                                _Filtros[_Tipo_Filtro_String.Pedido + "Hasta"] = _NumeroPedido(_Filtros[_Tipo_Filtro_String.Pedido.ToString() + "Hasta"].ToString());
+                            }
                             bserieHasta = true;
                         }
                         if (_Filtros.ContainsKey(_Tipo_Filtro_String.Pedido.ToString() + "Unico"))
                         {
-                            _Filtros.Add(_Tipo_Filtro_String.SerieDocumento + "Unico", _Filtros[_Tipo_Filtro_String.Pedido.ToString() + "Unico"].ToString().Substring(0, 2));
-                            _Filtros[_Tipo_Filtro_String.Pedido + "Unico"] = _Filtros[_Tipo_Filtro_String.Pedido.ToString() + "Unico"].ToString().Substring(2, 8).PadLeft(10);
+                            if (!_Filtros.ContainsKey(_Tipo_Filtro_String.SerieDocumento + "Unico"))
+                            {
+                                _Filtros.Add(_Tipo_Filtro_String.SerieDocumento + "Unico", _Filtros[_Tipo_Filtro_String.Pedido.ToString() + "Unico"].ToString().Substring(0, 2));
+                                _Filtros[_Tipo_Filtro_String.Pedido + "Unico"] = _NumeroPedido(_Filtros[_Tipo_Filtro_String.Pedido.ToString() + "Unico"].ToString());
+                            }
                             bserieunica = true;
                         }
 
@@ -309,6 +317,11 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
 
             }
             return lcWhere;
+        }
+
+        private static string _NumeroPedido(string lcValor)
+        {
+            return lcValor.Substring(2, Math.Min(8, lcValor.Length - 2)).PadLeft(10);
         }
 
         private bool getConsumirLotes()
