@@ -195,8 +195,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 								_nUnidades._NewVal = global::System.Convert.ToDecimal(dr["unidades"]);
 								_nUnidades._NewVal = lnUnidad;
 								_privateUnidades = lnUnidad;
-								// The old units are kept so they can be restored if stock fails,
-								// and they are also passed as previous units to every extra line.
+								// The old units are kept so they can be restored if stock fails.
 								lnFirstValue = global::System.Convert.ToDecimal(_nUnidades._OldVal);
 								//
 								//Calculamos el peso en función de las Unidades
