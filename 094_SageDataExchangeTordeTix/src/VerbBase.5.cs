@@ -153,7 +153,7 @@ namespace Sage.Data.Exchange.TordeTix
         {
             try
             {
-                var ms = GetTypeDBClassS50(S50AppPath).GetMethod("SQLString");
+                var ms = GetTypeDBClassS50(S50AppPath).GetMethod("SQLString", new Type[] { typeof(object), typeof(int), typeof(char), typeof(bool) });
                 // Arguments are passed positionally to the library's SQLString overload. Their
                 // order and types must match that overload or Invoke will fail.
                 return ms.Invoke(null, new object[] { fecha, 0/*sin a,b*/, ' '/*yes,no,blanco*/, false/*do not convert null to text*/ }).ToString();
