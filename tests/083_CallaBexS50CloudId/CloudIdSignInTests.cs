@@ -37,5 +37,21 @@ namespace Tests.CallaBexS50CloudId
                 SageIdServiceHelper.GetAccessToken("client", "openid", "", "login-test.example", true, "ana@example.com"));
             Assert.Equal("Audience is required", ex.Message);
         }
+
+        // Without a predefined email the sign-in still reaches the login window, with the tokens
+        // kept under the base path itself.
+        [Fact]
+        public async Task LoginS50Async_WithoutAPredefinedEmail_ReachesTheBrowserWindow()
+        {
+            AuthorizeSage50 authorize = AuthorizeSage50.Instance;
+            authorize._baseTokenStoragePath = Path.Combine(Path.GetTempPath(), "t083_" + Guid.NewGuid().ToString("N"));
+            authorize._errorMessage = string.Empty;
+
+            AuthorizeSage50.LoginResultSage50 result = await authorize.LoginS50Async(null, null, null,
+                Auth0CalleVanlientOptions.SageIDEnvironment.Pre_Prod);
+
+            Assert.Null(result);
+            Assert.Contains("WebView2", authorize._errorMessage);
+        }
     }
 }

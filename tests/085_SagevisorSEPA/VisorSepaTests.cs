@@ -170,7 +170,10 @@ namespace Tests.SagevisorSEPA
             string text = File.ReadAllText(file);
             Assert.DoesNotContain("script", text);
             Assert.DoesNotContain("iframe", text);
-            Assert.Contains("A &amp;amp; B", text);
+            Assert.Contains("<Nm>A &amp; B</Nm>", text);
+            // A second run leaves the text as it is.
+            Assert.True(Tools.SanityzeXml(file));
+            Assert.Equal(text, File.ReadAllText(file));
         }
 
         [Fact]

@@ -272,5 +272,139 @@ namespace Tests.CallaBexERPSEPA
             Assert.Equal("FRA2024/0001", transaction.InformationEndToEndIdentification);
             Assert.Equal("AC04", transaction.ReturnStatusReasonList.Single().ReasonCode);
         }
+
+        [Theory]
+        [InlineData("7")]
+        [InlineData("9")]
+        public void CreditTransfer_to_a_creditor_known_only_by_an_other_id_writes_that_id(string version)
+        {
+            string file = Path.Combine(_dir, "other" + version + ".xml");
+            var header = CreditTransferHeader();
+            var payment = header.CTPaymentInformationList[0];
+            payment.CreditorTransferInformationList.Clear();
+            payment.CreditorTransferInformationList.Add(new CreditorTransferInformation
+            {
+                EndToEndIdentification = "PAGO-0002",
+                InstructedAmount = 300m,
+                InstructedAmountCcy = "EUR",
+                CreditorName = "Proveedor Sin IBAN SL",
+                CrdAcctOtherId = "CUENTA-123",
+                CreditorAgentBIC = "DEUTDEFFXXX"
+            });
+            var doc = new Document { DocumentType = DocumentTypeEnum.CreditTransfer_SEPA, Version = version, UriXML = file, CTHeader = header };
+
+            Assert.True(doc.GenerateFile(), string.Join("\n", doc.GetLoggingArray()));
+
+            var xml = new XmlDocument();
+            xml.Load(file);
+            var ns = Ns(xml);
+            Assert.Equal("CUENTA-123", xml.SelectSingleNode("//p:CdtTrfTxInf/p:CdtrAcct/p:Id/p:Othr/p:Id", ns)?.InnerText);
+        }
+
+        [Fact]
+        public void DirectDebit_text_record_003_keeps_its_layout_for_each_debtor_identification()
+        {
+            string file = Path.Combine(_dir, "dd003.txt");
+            var header = DirectDebitHeader("DE89370400440532013000");
+            var first = header.PaymentInformationList[0].DirectDebitTransactionInformationList[0];
+            first.DebtorInitiatingPartyId = "PJ";
+            first.DebIdentOthIdentification = "B12345678";
+            var second = new DirectDebitTransactionInformation
+            {
+                EndToEndIdentification = "FRA 2024/0002",
+                InstructedAmount = 10m,
+                InstructedAmountCcy = "EUR",
+                MandateIdentification = "MANDATO-0002",
+                DebtorName = "Otro Cliente SL",
+                DebtorIBAN = "ES9121000418450200051332",
+                DebtorAgentBICFI = "CAIXESBBXXX",
+                DateOfSignature = new DateTime(2024, 1, 10)
+            };
+            header.PaymentInformationList[0].DirectDebitTransactionInformationList.Add(second);
+            var doc = new Document { DocumentType = DocumentTypeEnum.DirectDebit_ES, Version = "9", IsTxt = true, UriTxt = file, Header = header };
+
+            Assert.True(doc.GenerateFile(), string.Join("\n", doc.GetLoggingArray()));
+
+            string[] records = File.ReadAllLines(file).Where(l => l.StartsWith("03") && l.Substring(7, 3) == "003").ToArray();
+            Assert.Equal(2, records.Length);
+            // A legal person carries the same "I" prefix as in record 004.
+            Assert.Equal("1IB12345678", records[0].Substring(330, 11));
+            // Whatever the identification, the debtor account follows at the same place.
+            Assert.Equal("ADE89370400440532013000", records[0].Substring(402, 23));
+            Assert.Equal("0", records[1].Substring(330, 1));
+            Assert.Equal("AES9121000418450200051332", records[1].Substring(402, 25));
+        }
+
+        [Fact]
+        public void CreditTransfer_text_detail_without_remittance_text_keeps_its_layout()
+        {
+            string file = Path.Combine(_dir, "ct.txt");
+            var header = CreditTransferHeader();
+            var transfer = header.CTPaymentInformationList[0].CreditorTransferInformationList[0];
+            transfer.CTRemmittanceInformation = new CTRemmittanceInformation();
+            transfer.PurposeCode = "SUPP";
+            var doc = new Document { DocumentType = DocumentTypeEnum.CreditTransfer_SEPA, Version = "7", IsTxt = true, UriTxt = file, CTHeader = header };
+
+            Assert.True(doc.GenerateFile(), string.Join("\n", doc.GetLoggingArray()));
+
+            string detail = File.ReadAllLines(file).Single(l => l.StartsWith("03SCT34145002"));
+            // 318 positions of creditor data, the 140 of the concept, 35 free and 4 of category.
+            Assert.Equal("SUPP", detail.Substring(497, 4));
+        }
+
+        [Fact]
+        public void Text_amounts_are_written_in_whole_cents()
+        {
+            string file = Path.Combine(_dir, "amount.txt");
+            var generation = new FileGeneration(file);
+            generation.PutOnAmount(10.125m, 11);
+            generation.PutOnAmount(1234.56m, 11);
+            generation.PutEOF();
+            generation.SaveFile();
+
+            Assert.StartsWith("00000001013" + "00000123456", File.ReadAllLines(file)[0]);
+        }
+
+        [Fact]
+        public void Header_totals_follow_payment_blocks_added_after_a_read()
+        {
+            var header = DirectDebitHeader("DE89370400440532013000");
+            Assert.Equal("1", header.NumberOfTransactions);
+            Assert.Equal(150.5m, header.ControlSum);
+            var more = DirectDebitHeader("DE89370400440532013000").PaymentInformationList[0];
+            header.PaymentInformationList.Add(more);
+            Assert.Equal("2", header.NumberOfTransactions);
+            Assert.Equal(301m, header.ControlSum);
+
+            var ctHeader = CreditTransferHeader();
+            Assert.Equal(1200m, ctHeader.ControlSum);
+            ctHeader.CTPaymentInformationList.Add(CreditTransferHeader().CTPaymentInformationList[0]);
+            Assert.Equal(2400m, ctHeader.ControlSum);
+        }
+
+        [Theory]
+        [InlineData("7")]
+        [InlineData("9")]
+        public void PreValidate_refuses_an_amount_over_the_limit_and_a_BIC_with_extra_characters(string version)
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-ES");
+                var tooMuch = new Document { DocumentType = DocumentTypeEnum.DirectDebit_SEPA, Version = version };
+                tooMuch.Header = DirectDebitHeader("DE89370400440532013000");
+                tooMuch.Header.PaymentInformationList[0].DirectDebitTransactionInformationList[0].InstructedAmount = 1000000000m;
+                Assert.False(tooMuch.PreValidate());
+
+                var badBic = new Document { DocumentType = DocumentTypeEnum.DirectDebit_SEPA, Version = version };
+                badBic.Header = DirectDebitHeader("DE89370400440532013000");
+                badBic.Header.PaymentInformationList[0].DirectDebitTransactionInformationList[0].DebtorAgentBICFI = "DEUTDEFFXXXX";
+                Assert.False(badBic.PreValidate());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }

@@ -80,6 +80,67 @@ namespace Tests.SageDataExchangeTordeTix
 			Assert.Equal(new[] { "L3" }, JArray.Parse((string)rows[1][1]).Select(l => (string)l["line"]));
 		}
 
+		// Issue 147: the group's key is read from its own source column when another child column comes before it.
+		[Fact]
+		public void GroupingQuery_WithAChildColumnBeforeTheChildKey_KeepsTheChildOfEachKey()
+		{
+			var schema = new ObjectSchema
+			{
+				Name = "sdiPresalesOrdersRaw",
+				KeyName = "ORDER",
+				Properties = new[]
+				{
+					new PropertySchema { Name = "order", RawName = "ORDER" },
+					new PropertySchema { Name = "note", RawName = "NOTE", Array = "LINE" },
+					new PropertySchema { Name = "line", RawName = "LINE", Array = "LINE" },
+					new PropertySchema { Name = "lines", RawName = "LINES", Array = "LINE", IsArrayResult = true }
+				}
+			};
+			var rows = ReadGrouped(new RowsQuery(schema,
+				new object[] { "P1", null, "L1", null },
+				new object[] { "P2", null, "L2", null }));
+
+			Assert.Equal(new[] { "L1" }, JArray.Parse((string)rows[0][1]).Select(l => (string)l["line"]));
+			Assert.Equal(new[] { "L2" }, JArray.Parse((string)rows[1][1]).Select(l => (string)l["line"]));
+		}
+
+		// Issue 147: a parent without children (child key null) gets an empty array, also when it comes first.
+		[Fact]
+		public void GroupingQuery_AParentWithoutChildren_GetsAnEmptyArray()
+		{
+			var schema = new ObjectSchema
+			{
+				Name = "sdiPresalesOrdersRaw",
+				KeyName = "ORDER",
+				Properties = new[]
+				{
+					new PropertySchema { Name = "order", RawName = "ORDER" },
+					new PropertySchema { Name = "lines", RawName = "LINES", Array = "LINE", IsArrayResult = true },
+					new PropertySchema { Name = "line", RawName = "LINE", Array = "LINE" },
+					new PropertySchema { Name = "qty", RawName = "QTY", Array = "LINE" }
+				}
+			};
+			var rows = ReadGrouped(new RowsQuery(schema,
+				new object[] { "P1", null, null, null },
+				new object[] { "P2", null, "L3", 1 }));
+
+			Assert.Empty(JArray.Parse((string)rows[0][1]));
+			Assert.Equal(new[] { "L3" }, JArray.Parse((string)rows[1][1]).Select(l => (string)l["line"]));
+		}
+
+		private static List<object[]> ReadGrouped(RowsQuery source)
+		{
+			var query = new GroupingDataQueryFixed("sdiPresalesOrders", source);
+			var rows = new List<object[]>();
+			using (var reader = query.Run(new DataContext(null, "Sage.Data.Exchange.Sdi", null, query, false, null), null))
+			{
+				reader.GetSchema();
+				while (reader.Read())
+					rows.Add(reader.GetValues());
+			}
+			return rows;
+		}
+
 		private class DeltaQuery : JsonSQLDataQuery
 		{
 			public string Build(IDbCommand command, string query, QueryDeltaState state)

@@ -127,5 +127,30 @@ namespace Tests.SageXBRLExpressions
 
 			Assert.NotEmpty(ErrorsOf(deposito, indicadorSinGestion));
 		}
+
+		[Fact]
+		public void CurrentYearEnvironmentalProvisionRules_ReadTheCurrentYearFields()
+		{
+			const string movimiento = "ERROR CUADRE MOVIMIENTO PROVISIONES PARA ACTUACIONES MEDIOAMBIENTALES EJERCICIO ACTUAL.";
+			const string ajustes = "ERROR CUADRE OTROS AJUSTES REALIZADOS PROVISIONES MEDIOAMBIENTALES EJERCICIO ACTUAL.";
+			CCXBRL deposito = NewDeposit(false);
+			Ejercicio actual = deposito.Ejercicios[0];
+			deposito.DatosBalance.Add("bal", actual, "99012", 100, "");
+			deposito.DatosBalance.Add("bal", actual, "99005", 40, "");
+			deposito.DatosBalance.Add("bal", actual, "99008", 30, "");
+			deposito.DatosBalance.Add("bal", actual, "99009", 10, "");
+
+			deposito.Simulate();
+
+			Assert.NotEmpty(ErrorsOf(deposito, movimiento));
+			Assert.NotEmpty(ErrorsOf(deposito, ajustes));
+
+			deposito.DatosBalance.Find(d => d.CodigoPreimpreso == "99012").Importe = 70;
+			deposito.DatosBalance.Find(d => d.CodigoPreimpreso == "99009").Importe = 30;
+			deposito.Simulate();
+
+			Assert.Empty(ErrorsOf(deposito, movimiento));
+			Assert.Empty(ErrorsOf(deposito, ajustes));
+		}
 	}
 }

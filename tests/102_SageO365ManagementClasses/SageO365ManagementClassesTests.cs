@@ -232,6 +232,72 @@ namespace Tests.SageO365ManagementClasses
             Assert.Equal("Bearer access-2", _requests.Last().Authorization);
             Assert.Contains("refresh_token=refresh-2", Uri.UnescapeDataString(_requests[1].Body));
         }
+
+        [Fact]
+        public void Items_read_their_parent_id_from_the_nested_parent_reference()
+        {
+            _answer = r => r.Method == "PUT"
+                ? Ok("{\"id\":\"n1\",\"name\":\"2024\",\"folder\":{},\"parentReference\":{\"driveId\":\"v1\",\"id\":\"d1\"}}")
+                : Ok("{\"value\":[{\"id\":\"d1\",\"name\":\"Docs\",\"folder\":{},\"parentReference\":{\"driveId\":\"v1\",\"id\":\"root-1\"}}]}");
+            var client = new SignedIn(Endpoint);
+
+            var created = (Item)client.AddNewFolder("2024", "", "d1");
+            // A listing's items are built by the drive library's converter, as its own Item.
+            var listed = (Sage.DriveManagement.Item)client.GetContent("").Data.Single();
+
+            Assert.Equal("d1", created.ParentId);
+            Assert.Equal("root-1", listed.ParentId);
+        }
+
+        [Fact]
+        public void GetlinkPage_follows_the_next_links_to_the_last_page_and_ends()
+        {
+            _answer = r =>
+                r.Path == "/page2" ? Ok("{\"value\":[{\"id\":\"m2\"}],\"@odata.nextLink\":\"" + _url + "page3\"}")
+                : Ok("{\"value\":[{\"id\":\"m3\"}]}");
+            var client = new SignedIn(Endpoint);
+
+            var read = System.Threading.Tasks.Task.Run(() => (Messages)client.GetlinkPage(_url + "page2"));
+            Assert.True(read.Wait(20000), "the next page is still being fetched");
+            // Another filled argument beside the link does not replace the link.
+            var mail = new O365APIMail(new System.Net.Http.HttpClient(), Endpoint, "access-9", "", _url + "page3", "isRead eq false", "", "", "")
+            {
+                OperationRequest = enumOperationMail.GetlinkPage
+            };
+            var last = (Messages)mail.processOperationReturnObject();
+
+            Assert.Equal("m3", read.Result.Data.Single().Id);
+            Assert.Equal("m3", last.Data.Single().Id);
+            Assert.Equal(new[] { "/page2", "/page3", "/page3" }, _requests.Select(r => r.Path).ToArray());
+        }
+
+        [Fact]
+        public void GetAllFoldersName_of_a_folder_that_does_not_exist_is_empty()
+        {
+            _answer = r => Ok("{\"value\":[{\"id\":\"d1\",\"name\":\"Docs\",\"folder\":{}}]}");
+
+            Assert.Equal("", new SignedIn(Endpoint).GetAllFoldersName("Facturas"));
+        }
+
+        [Fact]
+        public void Services_given_as_a_plain_object_array_serve_the_calls()
+        {
+            _answer = r =>
+                r.Path == "/token" ? Ok("{\"token_type\":\"Bearer\",\"access_token\":\"access-1\",\"refresh_token\":\"refresh-2\"}")
+                : r.Path == "/me/drive/items/root/children" ? Ok("{\"value\":[{\"id\":\"d1\",\"name\":\"Docs\",\"folder\":{}}]}")
+                : Ok("{\"value\":[{\"id\":\"y1\",\"name\":\"2024\",\"folder\":{}}]}");
+            var management = new O365Management
+            {
+                RefreshToken = "refresh-1",
+                ServiceResourceIds = new object[] { new O365Service("MyFiles", "files-1", Endpoint) },
+            };
+
+            O365TokenService.With(_url + "token", () =>
+            {
+                Assert.Equal("Docs", management.GetStructure("").Data.Single().Name);
+                Assert.Equal("2024", management.GetAllFoldersName("Docs"));
+            });
+        }
     }
 
     /// <summary>

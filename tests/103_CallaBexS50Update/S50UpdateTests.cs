@@ -91,6 +91,19 @@ namespace Tests.CallaBexS50Update
         public override bool ValidateLicense() => false;
     }
 
+    /// <summary>The same library before its executable is installed.</summary>
+    class S50TestUpdateWithoutExecutable : S50TestUpdate
+    {
+        private readonly string _missing;
+
+        public S50TestUpdateWithoutExecutable(string path, string servicesBaseUrl) : base(path, servicesBaseUrl)
+        {
+            _missing = Path.Combine(path, "missing.exe");
+        }
+
+        public override string ExecutableFile => _missing;
+    }
+
     public class S50UpdateTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "s50update_" + Guid.NewGuid().ToString("N"));
@@ -209,6 +222,77 @@ namespace Tests.CallaBexS50Update
             Assert.Equal("v1", File.ReadAllText(Path.Combine(target, "programa.txt")));
             Assert.False(File.Exists(Path.Combine(target, "extra.txt")));
             Assert.Single(Directory.GetFileSystemEntries(target));
+        }
+
+        [Fact]
+        public void UpdateFilesRunsWhenTheExecutableIsNotInstalledYet()
+        {
+            File.WriteAllText(Path.Combine(_dir, "programa.txt"), "v1");
+            using (var files = Files())
+            using (var services = Services(files))
+            {
+                Assert.True(new S50TestUpdateWithoutExecutable(_dir, services.Base + "/WS/").UpdateFiles());
+            }
+            Assert.Equal("v2", File.ReadAllText(Path.Combine(_dir, "programa.txt")));
+        }
+
+        [Fact]
+        public void BlobStorageSettingsOfTheEnvironmentGiveABlobConnection()
+        {
+            using (var services = new S50UpdateServer((path, auth) =>
+                path == "/WS/login" ? Answer(200, "{\"token\":\"tk\"}")
+                : path == "/WS/configVar/s50test/" && auth == "Bearer tk"
+                    ? Answer(200, "{\"_UrlPRO\":\"https://cuenta.blob.core.windows.net\",\"_UrlPRE\":\"\",\"_ContainerName\":\"updates\",\"_TenantId\":\"t\",\"_ClientId\":\"c\",\"_ClientSecret\":\"s\"}")
+                : Answer(404, "")))
+            {
+                var configuration = new ConnectConfiguration(UpdateLog.GetLogger(), "", "s50test", "1", services.Base + "/WS/");
+
+                Assert.IsType<AzureStorageBlobConnection>(configuration.CreateStorageConnection());
+            }
+        }
+
+        [Fact]
+        public void CopyFilesCopiesSubfoldersOfARelativeSource()
+        {
+            string relative = "s50rel_" + Guid.NewGuid().ToString("N");
+            Directory.CreateDirectory(Path.Combine(relative, "sub"));
+            try
+            {
+                File.WriteAllText(Path.Combine(relative, "sub", "dato.txt"), "x");
+                string target = Path.Combine(_dir, "destino");
+
+                Assert.True(new ManageFiles(UpdateLog.GetLogger()).CopyFiles(relative, target));
+
+                Assert.Equal("x", File.ReadAllText(Path.Combine(target, "sub", "dato.txt")));
+            }
+            finally
+            {
+                Directory.Delete(relative, true);
+            }
+        }
+
+        [Fact]
+        public void RestoreBackupKeepsAFileOutsideTheInstallFolders()
+        {
+            string target = Path.Combine(_dir, "a", "b", "instalado");
+            string outside = Path.Combine(_dir, "fuera", "dato.txt");
+            string inSubfolder = Path.Combine(target, "sub", "programa.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(outside));
+            Directory.CreateDirectory(Path.GetDirectoryName(inSubfolder));
+            File.WriteAllText(outside, "v1");
+            File.WriteAllText(inSubfolder, "v1");
+            var files = new ManageFiles(UpdateLog.GetLogger());
+            files.BackupFiles.Path = target;
+            files.BackupFiles.Version = "2024";
+
+            Assert.True(files.BackupFiles.CreateBackup());
+            Assert.True(files.BackupFiles.AddFile(new FileInfo(outside)));
+            Assert.True(files.BackupFiles.AddFile(new FileInfo(inSubfolder)));
+            File.WriteAllText(inSubfolder, "v2");
+            Assert.True(files.BackupFiles.RestoreBackup());
+
+            Assert.Equal("v1", File.ReadAllText(inSubfolder));
+            Assert.Equal("v1", File.ReadAllText(outside));
         }
 
         [Fact]

@@ -253,6 +253,41 @@ namespace Tests.CallaBexBatuzEntities
             }
         }
 
+        // Issue 147: a Correcto reply whose body holds records accepted with errors lists those records.
+        [Fact]
+        public void Send_AcceptedWithErrors_ReturnsTrueWithTheRejectedRecords()
+        {
+            const string answer = "<R><EstadoEnvio>AceptadoConErrores</EstadoEnvio><Registros><Registro><Identificador><ReferenciaBien>BIEN-7</ReferenciaBien></Identificador><SituacionRegistro><EstadoRegistro>Incorrecto</EstadoRegistro><CodigoErrorRegistro>B4_2000003</CodigoErrorRegistro><DescripcionErrorRegistroES>Registro duplicado</DescripcionErrorRegistroES></SituacionRegistro></Registro></Registros></R>";
+            using (var agency = new AgencyStub("Correcto", answer))
+            {
+                string xml;
+                Process process = Generated140(agency, out xml);
+
+                Assert.True(process.Send());
+
+                string msg = process.MsgError;
+                Assert.Contains("5001", msg);
+                Assert.Contains("B4_2000003", msg);
+                Assert.Contains("Registro duplicado", msg);
+            }
+        }
+
+        // Issue 147: releasing a header that holds rectified invoices, and a NIF holder set by its NIF.
+        [Fact]
+        public void Dispose_OfAHeaderWithRectifiedInvoicesAndOfANifHolder_DoesNotThrow()
+        {
+            var cabecera = new Com140.Invoice.CabeceraFacturaCom();
+            cabecera.AddFacturasRectificadasSustituidas(new Com140.Common.IDFacturaCom { SerieFactura = "A", NumFactura = "1" });
+            cabecera.Dispose();
+            Assert.Null(cabecera.FacturasRectificadasSustituidas);
+            cabecera.FacturasRectificadasSustituidas = new CallaBex.Batuz.Interfaces140.Entities.ComModel.Common.IIDFacturaCom[] { new Com140.Common.IDFacturaCom { SerieFactura = "A", NumFactura = "2" } };
+            cabecera.Dispose();
+            Assert.Null(cabecera.FacturasRectificadasSustituidas);
+
+            var nif = new Com240.Common.NIFNIFIVACom { Item_NIF = "B00000000" };
+            nif.Dispose();
+        }
+
         [Fact]
         public void Send_RejectedByTheAgency_ReturnsFalseWithTheRecordError()
         {

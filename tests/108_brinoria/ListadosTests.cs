@@ -720,6 +720,102 @@ namespace Tests.Brinoria
             Assert.False(new brinoria.listados.Procesos.RenumeracionIva(new RenumeracionIvaDAPeriodosAbiertos())._Process());
         }
 
+        // The summary of cost sheets with a sheet that has no lines yet: the left join gives its
+        // line columns as nulls, and the sheet is listed with zero units and total.
+        [Fact]
+        public void PartesDeCostesResumidos_ListanElParteSinLineas()
+        {
+            var ldtPartes = new DataTable();
+            foreach (string lcColumna in new[] { "numero_parte", "cod_tipocost", "nombre_tipocoste", "cod_seccion", "nombre_seccion", "cod_operacion", "nombre_operacion", "nombre", "totalhoras" })
+                ldtPartes.Columns.Add(lcColumna);
+            ldtPartes.Columns.Add("totalminutos", typeof(int));
+            ldtPartes.Columns.Add("fecha", typeof(DateTime));
+            foreach (string lcColumna in new[] { "horas", "hora_ini", "hora_fin" })
+                ldtPartes.Columns.Add(lcColumna);
+            foreach (string lcColumna in new[] { "unidades", "coste", "total" })
+                ldtPartes.Columns.Add(lcColumna, typeof(decimal));
+            ldtPartes.Columns.Add("tipo_alb", typeof(int));
+            foreach (string lcColumna in new[] { "nombre_tipoalbaran", "albaran", "articulo", "numero_albpro", "numero_albtran" })
+                ldtPartes.Columns.Add(lcColumna);
+            ldtPartes.Rows.Add("P1", "01", "Mano de obra", "S1", "Montaje", "", "", " ", "", 0);
+
+            DataTable ldtListado = _DataTableRespondido(new CallaBex.ELRIVEX.Fabricacion.Negocio.Listados.PartesDeCostes(), "AS numero_parte", ldtPartes);
+
+            DataRow ldrParte = ldtListado.Select("numero_parte = 'P1'").Single();
+            Assert.Equal(new[] { 0m, 0m }, new[] { ldrParte["unidades"], ldrParte["total"] }.Select(Convert.ToDecimal));
+        }
+
+        // The transformation notes broken down by lines, for a note whose lines the filter leaves
+        // out: the note's header row is still listed.
+        [Fact]
+        public void AlbaranesTransformacionDesglosadosSinLineas_ListanLaCabecera()
+        {
+            var loListado = new CallaBex.S50.Fabricacion.Negocio.Listados.AlbaranesTransformacion();
+            loListado._Opciones["nAtransformaragrup"] = 1;
+            var ldtCabeceras = new DataTable();
+            foreach (string lcColumna in new[] { "tipo", "empresa", "documento" })
+                ldtCabeceras.Columns.Add(lcColumna);
+            ldtCabeceras.Columns.Add("fecha", typeof(DateTime));
+            ldtCabeceras.Rows.Add("C", "01", "T1", new DateTime(2024, 3, 1));
+
+            DataTable ldtListado = _DataTableRespondido(loListado, "SELECT 'C' as tipo", ldtCabeceras);
+
+            Assert.Equal(new[] { "T1" }, ldtListado.AsEnumerable().Select(r => r.Field<string>("documento")));
+        }
+
+        // The production needs with planned units and finishing kept on the notes' headers: the
+        // query asks for the unfinished notes, not for notes finished and unfinished at once.
+        [Fact]
+        public void NecesidadesProduccionConUnidadesPrevistas_PidenLosAlbaranesSinAcabar()
+        {
+            Global("wl_uni_previs", true);
+            Global("wl_ewproduc", false);
+            Global("wl_modif_produc_stock_detalle", false);
+            // The lot settings the program loads on start, which the stock of each row reads.
+            Global("wo_lotesconfig", new brinoria.@global.LotesConfig());
+
+            new CallaBex.S50.Fabricacion.Negocio.Listados.NecesidadesProduccion()._DataTable();
+
+            string lcSql = Assert.Single(_lstSql, s => s.Contains("D_PROD"));
+            Assert.Contains("C.ACABADO = 0 And C.ACABADO = 0", lcSql);
+            Assert.DoesNotContain("ACABADO = 1", lcSql);
+        }
+
+        // The production generator's order filter with invoice series on, for an order number
+        // shorter than its ten characters ("AB123"): the series and the number are split, and a
+        // second run on the same filters keeps them.
+        [Fact]
+        public void GenerarProduccionesPorPedidoCorto_SeparaLaSerieYSeRepite()
+        {
+            Global("wl_factser", true);
+            Global("wo_lotesconfig", new brinoria.@global.LotesConfig());
+            // The company's common database, whose name the supplier box of the screen reads.
+            string lcComunes = DB.DbComunes;
+            DB.DbComunes = "COMU0001";
+            GenerarProduccionesPedidos loListado;
+            string lcWhere;
+            try
+            {
+                loListado = new GenerarProduccionesPedidos();
+                loListado._Filtros["PedidoDesde"] = "AB123";
+
+                loListado.FiltroPedidos();
+                lcWhere = loListado.FiltroPedidos();
+            }
+            finally
+            {
+                DB.DbComunes = lcComunes;
+            }
+
+            Assert.Equal(new object[] { "AB", "123".PadLeft(10) }, new[] { loListado._Filtros["SerieDocumentoDesde"], loListado._Filtros["PedidoDesde"] });
+            Assert.Contains("d.letra", lcWhere);
+        }
+
+        private class GenerarProduccionesPedidos : CallaBex.S50.Fabricacion.Negocio.Listados.GenerarProducciones
+        {
+            public string FiltroPedidos() => _WhereFiltroPedidos();
+        }
+
         // The program's data access with its VAT periods open and the backup copy made (a SELECT
         // INTO that needs the server).
         private class RenumeracionIvaDAPeriodosAbiertos : brinoria.contabilidad.DataAccess.RenumeracionIvaDA, brinoria.contabilidad.DataAccess.IRenumeracionIvaDA

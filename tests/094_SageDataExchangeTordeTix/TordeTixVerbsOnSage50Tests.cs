@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Sage.Data.Exchange.Model;
+using Sage.Data.Exchange.SQL;
+using Sage.Data.Exchange.TordeTix;
+using Xunit;
+
+namespace Tests.SageDataExchangeTordeTix
+{
+	[Collection("Sesion108")]
+	public class TordeTixVerbsOnSage50Tests
+	{
+		// Runs a verb through the engine's entry with the program folder laid out (librerias\sage.50.exe and
+		// brinoria.db.dll). The connector's sign-in is taken as done, as VerbBase keeps it between verbs; every
+		// statement goes through the hook (SQL Server is absent). Returns what the verb threw.
+		private static AggregateException Run(string verb, string payload, brinoria.db.DB._SQLEXEC_Before_Delegate hook)
+		{
+			var engine = new TordeTixTestEngine();
+			var source = TordeTixAdapterTests.Source("EMP01");
+			source.Path = Path.Combine(Path.GetTempPath(), "tordetix-s50-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Path.Combine(source.Path, "librerias"));
+			File.Copy(typeof(brinoria.functions.FUNCTIONS).Assembly.Location, Path.Combine(source.Path, "librerias", "sage.50.exe"));
+			File.Copy(typeof(brinoria.db.DB).Assembly.Location, Path.Combine(source.Path, "librerias", "brinoria.db.dll"));
+			var dataset = (TordeTixDataset)((TordeTixDataSyncAppService)TordeTixAdapterTests.Adapter(engine, source).GetService<IDataSyncAppService>()).GetDatasets().Single();
+			string json = "{ \"name\": \"" + verb + "\", \"implementation\": \"Sage.Data.Exchange.TordeTix." + verb + "Verb\", \"schema\": { \"name\": \"data\", \"key\": \"id\", \"properties\": [ { \"name\": \"id\" } ] } }";
+			var verbType = JsonSQLVerbType.LoadFrom(null, new MemoryStream(Encoding.UTF8.GetBytes(json)));
+			var context = new VerbDataContext(engine, dataset, verbType, "V147", "user@example.com");
+
+			FieldInfo connected = typeof(VerbBase).GetField("_databaseConnected", BindingFlags.Static | BindingFlags.NonPublic);
+			FieldInfo parameters = typeof(VerbBase).GetField("_databaseConnectionParameters", BindingFlags.Static | BindingFlags.NonPublic);
+			object wasConnected = connected.GetValue(null), wasParameters = parameters.GetValue(null);
+			var alias = brinoria.db.DB._oAliasDB;
+			object usuario = brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario");
+			connected.SetValue(null, true);
+			parameters.SetValue(null, Tuple.Create(dataset.S50CommonDatabase, dataset.Database, ((Dataset)dataset).Identifier));
+			brinoria.db.DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024EMP01].dbo." }, { "COMUNES", "[COMU0001].dbo." } };
+			brinoria.db.DB._SQLEXEC_Before += hook;
+			try
+			{
+				return Assert.Throws<AggregateException>(() => verbType.CreateImplementation().ApplyVerb(null, context, payload));
+			}
+			finally
+			{
+				brinoria.db.DB._SQLEXEC_Before -= hook;
+				brinoria.db.DB._oAliasDB = alias;
+				connected.SetValue(null, wasConnected);
+				parameters.SetValue(null, wasParameters);
+				brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", usuario);
+				Directory.Delete(source.Path, true);
+			}
+		}
+
+		// Issue 147: a tax-exempt sales invoice, sent with an empty taxAmounts array, goes on to build its row of the
+		// transactions table, dates included, up to its insert, where the test stops it.
+		[Fact]
+		public void Transaction_WithAnEmptyTaxAmountsArray_GoesOnToBuildItsRow()
+		{
+			var stopped = Run("PostTransaction",
+				"{ \"id\": \"T147\", \"type\": \"SalesInvoice\", \"linkType\": \"customer\", \"linkId\": \"C1\", \"accountId\": \"A1\", \"date\": \"2024-03-01T10:00:00\", " +
+				"\"reference\": \"A-1\", \"description\": \"Venta exenta\", \"currency\": \"EUR\", \"netAmount\": 100, \"taxAmounts\": [], " +
+				"\"lastModified\": \"2024-03-01T10:00:00\", \"created\": \"2024-03-01T10:00:00\" }",
+				(ref string sql, ref bool ok) => { if (sql.StartsWith("INSERT INTO [COMU0001].dbo.transac")) throw new OperationCanceledException(sql); ok = false; });
+
+			Exception e = stopped;
+			while (e != null && !(e is OperationCanceledException))
+				e = e.InnerException;
+			Assert.True(e != null, stopped.ToString());
+		}
+
+		// Issue 147: a contact patch without linkType is handled as a supplier's contact: the supplier is looked up
+		// (and, with its statements cancelled, not found) instead of the verb failing on the missing key.
+		[Fact]
+		public void ContactPatch_WithoutLinkType_LooksTheSupplierUp()
+		{
+			var refused = Run("PatchContact", "{ \"id\": \"K1\", \"linkId\": \"S1\", \"name\": \"Ana\" }", (ref string sql, ref bool ok) => ok = false);
+
+			Assert.Equal("No se pudo localizar el tercero Sage50 S1", Assert.IsType<VerbExecutionException>(refused.InnerException).NotificationMessages.Single().Message);
+		}
+	}
+}
