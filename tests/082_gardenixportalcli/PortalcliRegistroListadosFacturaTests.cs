@@ -38,6 +38,9 @@ namespace Tests.GardenixPortalcli
             // The company's consolidation, which the VAT books read when built.
             Global("wa_consolid", new[] { "01" });
             Global("wl_normal", true);
+            // The working year, which the VAT books read when built (another test may leave it null).
+            Global("wd_periodoini", new DateTime(2024, 1, 1));
+            Global("wd_periodofin", new DateTime(2024, 12, 31));
             DB._SetTimeCacheTo(1);
             DB._SQLEXEC_Before += Capturar;
         }
