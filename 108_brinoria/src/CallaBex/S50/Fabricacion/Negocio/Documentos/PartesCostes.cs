@@ -1493,25 +1493,9 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 
                         if (TipoOpera != TipoOpera_old)
                         {
-                            ldtTipoOpe = new DataTable();
-
-                            DB.SQLExec(String.Format(
-                                   " SELECT T.CODIGO, T.NOMBRE AS NOM_TIPO, T.TIPO, O.NOMBRE AS NOM_OPERA " +
-                                   " FROM " + DB.SQLDatabase("GESTION", "OPERACION") + " AS T " +
-                                   " LEFT JOIN " + DB.SQLDatabase("GESTION", "TIPOOPERAC") + " AS O ON T.TIPO = O.CODIGO" +
-                                   " WHERE T.CODIGO = " + DB.SQLString(TipoOpera_old)), ref ldtTipoOpe);
-
-                            nombreColumna = "Sin tipo de operación";
-
-                            if (ldtTipoOpe.Rows.Count > 0)
-                            {
-                                nombreColumna = !string.IsNullOrEmpty(ldtTipoOpe.Rows[0]["nom_opera"].ToString()) ? ldtTipoOpe.Rows[0]["nom_opera"].ToString().Trim() : nombreColumna;
-                            }
-
-                            foundRow = this._dtResumenPorTipoOperacion.AsEnumerable().Where(row => row.Field<string>(CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TipoOperacion.ToString()).Trim() == nombreColumna).FirstOrDefault();
+                            foundRow = _FilaTipoOperacion(TipoOpera_old);
                             if (foundRow!=null)
                             {
-                                foundRow[CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TipoOperacion.ToString()] = nombreColumna;
                                 foundRow[CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TotCoste.ToString()] = _oMascaraCoste.Redondeo(Convert.ToDecimal(foundRow[CallaBex.S50.Fabricacion.Visual.Forms.frmPartesCostes.NomColsTipoOperaciones.TotCoste.ToString()]) - Total_old);
                             }
                         }
