@@ -100,7 +100,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                 LEFT JOIN {SQLDatabase("GESTION", "CONTLF_CLI")} tlf ON tlf.CLIENTE = c.CODIGO AND tlf.PREDET = {SQLTrue()}
                 LEFT JOIN {SQLDatabase("COMUNES", "PAISES")} p ON p.CODIGO = c.PAIS
                 WHERE {whereClause}
-                ORDER BY {orderBy} {orderDirection}
+                ORDER BY {orderBy} {orderDirection}, c.CODIGO
                 OFFSET @offset ROWS FETCH NEXT @pageSize ROWS ONLY";
 
             // Añadir parámetros de paginación

@@ -64,6 +64,8 @@ namespace CallaBex.S50.MCPLogic.DataAccess
             string orderByClause = this.GetOrderByField(orderByField);
             // Any direction other than "desc", including null, sorts ascending.
             string orderDirection = orderByDirection?.ToLower() == "desc" ? "DESC" : "ASC";
+            // Items with equal sort values are ordered by code so every page sees the same order.
+            string tieBreaker = orderByClause == "a.CODIGO" ? string.Empty : ", a.CODIGO";
 
             // Empresa activa
             string wc_empresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
@@ -86,7 +88,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                 LEFT JOIN {SQLDatabase("GESTION", "PVP")} p ON p.ARTICULO = a.CODIGO 
                     AND p.TARIFA = (SELECT TARIFAPRET FROM {SQLDatabase("GESTION", "FACTUCNF")} WHERE EMPRESA = @empresa)
                 WHERE {whereClause}
-                ORDER BY {orderByClause} {orderDirection}
+                ORDER BY {orderByClause} {orderDirection}{tieBreaker}
                 OFFSET @offset ROWS FETCH NEXT @pageSize ROWS ONLY";
 
             // Agregar parámetros necesarios para la consulta principal

@@ -93,7 +93,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                 FROM {SQLDatabase("GESTION", "PROVEED")} p
                 LEFT JOIN {SQLDatabase("GESTION", "CONTLF_PRO")} tlf ON tlf.PROVEEDOR = p.CODIGO AND tlf.PREDET = {SQLTrue()}
                 WHERE {whereClause}
-                ORDER BY {orderByColumn} {orderDirection}
+                ORDER BY {orderByColumn} {orderDirection}, p.CODIGO
                 OFFSET @offset ROWS FETCH NEXT @pageSize ROWS ONLY";
 
 			// Añadir parámetros de paginación
