@@ -61,7 +61,8 @@ namespace CallaBex.S50.MCPLogic.DataAccess
             // A metric column starting with "d." belongs to D_ALBCOM lines. That prefix is what
             // forces the line join below, so line metrics must keep the "d." alias.
             var metricColumn = GetMetricColumn(input.Metric);
-            var aggregationFunc = GetAggregationFunction(input.Aggregation, metricColumn);
+            var aggregationFunc = GetAggregationFunction(input.Aggregation,
+                HasItemFilter(input) && metricColumn == "TOTALDOC" ? GetLineMetricColumn(input.Metric) : metricColumn);
             var dateColumn = GetDateColumn(input.DateField);
             
             var groupByClause = BuildGroupByClause(input);
@@ -112,7 +113,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                         COUNT(*) AS record_count
                     FROM (
                         SELECT DISTINCT 
-                            c.EMPRESA, c.FACTURA, c.PROVEEDOR, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
+                            c.EMPRESA, c.NUMERO, c.FACTURA, c.PROVEEDOR, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
                         FROM {brinoria.db.DB.SQLDatabase("GESTION", "C_ALBCOM")} c
                         WHERE c.FACTURA <> '' 
                         AND c.FACTURA IS NOT NULL
@@ -145,8 +146,8 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                 }
                 else
                 {
-                    // The DISTINCT subquery collapses header rows that share company, invoice,
-                    // supplier, date, total and currency, so each such invoice counts once. The
+                    // The DISTINCT subquery collapses header rows that share company, note number,
+                    // invoice, supplier, date, total and currency, so each such note counts once. The
                     // outer query uses bare column names, such as TOTALDOC and FECHA_FAC, which
                     // resolve against the subquery's columns.
                     query = $@"
@@ -157,7 +158,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                         COUNT(*) AS record_count
                     FROM (
                         SELECT DISTINCT 
-                            c.EMPRESA, c.FACTURA, c.PROVEEDOR, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
+                            c.EMPRESA, c.NUMERO, c.FACTURA, c.PROVEEDOR, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
                         FROM {brinoria.db.DB.SQLDatabase("GESTION", "C_ALBCOM")} c
                         WHERE c.FACTURA <> '' 
                         AND c.FACTURA IS NOT NULL
@@ -202,7 +203,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                         COUNT(*) AS record_count
                     FROM (
                         SELECT DISTINCT 
-                            c.EMPRESA, c.FACTURA, c.PROVEEDOR, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
+                            c.EMPRESA, c.NUMERO, c.FACTURA, c.PROVEEDOR, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
                         FROM {brinoria.db.DB.SQLDatabase("GESTION", "C_ALBCOM")} c
                         WHERE c.FACTURA <> '' 
                         AND c.FACTURA IS NOT NULL
@@ -248,7 +249,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                         COUNT(*) AS record_count
                     FROM (
                         SELECT DISTINCT 
-                            c.EMPRESA, c.FACTURA, c.PROVEEDOR, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
+                            c.EMPRESA, c.NUMERO, c.FACTURA, c.PROVEEDOR, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
                         FROM {brinoria.db.DB.SQLDatabase("GESTION", "C_ALBCOM")} c
                         WHERE c.FACTURA <> '' 
                         AND c.FACTURA IS NOT NULL

@@ -82,7 +82,8 @@ namespace CallaBex.S50.MCPLogic.DataAccess
             string metricCol = GetMetricColumn(input.Metric);
             // For aggregation "count", the function ignores the column and returns COUNT(*). In
             // the joined query shapes that counts line rows, not invoices.
-            string aggFunc = GetAggregationFunction(input.Aggregation, metricCol);
+            string aggFunc = GetAggregationFunction(input.Aggregation,
+                HasItemFilter(input) && metricCol == "TOTALDOC" ? GetLineMetricColumn(input.Metric) : metricCol);
 
             // Determine date column for filtering and grouping
             string dateCol = GetDateColumn(input.DateField);
@@ -142,7 +143,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                         COUNT(*) AS record_count
                     FROM (
                         SELECT DISTINCT 
-                            c.EMPRESA, c.FACTURA, c.CLIENTE, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
+                            c.EMPRESA, c.LETRA, c.NUMERO, c.FACTURA, c.CLIENTE, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
                         FROM {DB.SQLDatabase("GESTION", "C_ALBVEN")} c
                         WHERE c.FACTURA <> '' 
                         AND c.FACTURA IS NOT NULL
@@ -155,10 +156,9 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                 // Group by time bucket
                 string timeBucket = GetTimeBucketExpression(input.TimeGranularity, dateCol);
                 
-                // With the line join, each header row repeats once per line. Header-level metrics
-                // such as SUM(TOTALDOC) therefore count an invoice once for every line it has,
-                // which is why record_count uses COUNT(DISTINCT c.FACTURA) rather than COUNT(*).
-                // For example, an invoice of 100 with 3 lines adds 300 to a SUM.
+                // With the line join, each header row repeats once per line, so amounts are taken
+                // from the lines (d.IMPORTE) and record_count uses COUNT(DISTINCT c.FACTURA) rather
+                // than COUNT(*).
                 if (needsLineData)
                 {
                     // Count DISTINCT invoices when we have line-level JOIN
@@ -188,7 +188,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                         COUNT(*) AS record_count
                     FROM (
                         SELECT DISTINCT 
-                            c.EMPRESA, c.FACTURA, c.CLIENTE, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
+                            c.EMPRESA, c.LETRA, c.NUMERO, c.FACTURA, c.CLIENTE, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
                         FROM {DB.SQLDatabase("GESTION", "C_ALBVEN")} c
                         WHERE c.FACTURA <> '' 
                         AND c.FACTURA IS NOT NULL
@@ -234,7 +234,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                         COUNT(*) AS record_count
                     FROM (
                         SELECT DISTINCT 
-                            c.EMPRESA, c.FACTURA, c.CLIENTE, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
+                            c.EMPRESA, c.LETRA, c.NUMERO, c.FACTURA, c.CLIENTE, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
                         FROM {DB.SQLDatabase("GESTION", "C_ALBVEN")} c
                         WHERE c.FACTURA <> '' 
                         AND c.FACTURA IS NOT NULL
@@ -275,7 +275,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                         COUNT(*) AS record_count
                     FROM (
                         SELECT DISTINCT 
-                            c.EMPRESA, c.FACTURA, c.CLIENTE, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
+                            c.EMPRESA, c.LETRA, c.NUMERO, c.FACTURA, c.CLIENTE, c.FECHA_FAC, c.TOTALDOC, c.DIVISA
                         FROM {DB.SQLDatabase("GESTION", "C_ALBVEN")} c
                         WHERE c.FACTURA <> '' 
                         AND c.FACTURA IS NOT NULL
@@ -315,8 +315,8 @@ namespace CallaBex.S50.MCPLogic.DataAccess
         /// </summary>
         private string GetLineMetricColumn(string metric)
         {
-            // Used only for item grouping, where rows are lines. "outstanding_amount" falls
-            // through to the default line amount d.IMPORTE.
+            // Used for item grouping and item filters, where rows are lines. "outstanding_amount"
+            // falls through to the default line amount d.IMPORTE.
             switch (metric?.ToLower())
             {
                 case "total_amount":
