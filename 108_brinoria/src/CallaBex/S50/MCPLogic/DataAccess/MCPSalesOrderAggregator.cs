@@ -75,7 +75,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                     // and SUM/AVG/MIN/MAX skip it, while COUNT(*) still counts the row.
                     query = $@"
                     SELECT {limitClause}
-                        {aggregationFunction} AS metric_value,
+                        {GetAggregationFunction(input.Aggregation, GetLineMetricColumn(input.Metric))} AS metric_value,
                         COUNT(DISTINCT c.NUMERO) AS record_count
                     FROM {DB.SQLDatabase("GESTION", "C_PEDIVE")} c
                     LEFT JOIN {DB.SQLDatabase("GESTION", "D_PEDIVE")} d 
@@ -102,14 +102,14 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                     string timeBucket = GetTimeBucketExpression(input.TimeGranularity, dateColumn);
                     if (needsLineJoin)
                     {
-                        // With the line join, every header row repeats once per line, so SUM/AVG
-                        // over c.TOTALDOC counts a header's total once per line; record_count uses
+                        // With the line join, every header row repeats once per line, so the metric
+                        // uses line columns (d.IMPORTE, d.UNIDADES); record_count uses
                         // COUNT(DISTINCT c.NUMERO) to count orders rather than lines.
                         query = $@"
                         SELECT {limitClause}
                             {timeBucket} AS group_id,
                             {timeBucket} AS group_label,
-                            {aggregationFunction} AS metric_value,
+                            {GetAggregationFunction(input.Aggregation, GetLineMetricColumn(input.Metric))} AS metric_value,
                             COUNT(DISTINCT c.NUMERO) AS record_count
                         FROM {DB.SQLDatabase("GESTION", "C_PEDIVE")} c
                         LEFT JOIN {DB.SQLDatabase("GESTION", "D_PEDIVE")} d 
@@ -142,7 +142,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                         SELECT {limitClause}
                             c.CLIENTE AS group_id,
                             ISNULL(cl.NOMBRE, c.CLIENTE) AS group_label,
-                            {aggregationFunction} AS metric_value,
+                            {GetAggregationFunction(input.Aggregation, GetLineMetricColumn(input.Metric))} AS metric_value,
                             COUNT(DISTINCT c.NUMERO) AS record_count
                         FROM {DB.SQLDatabase("GESTION", "C_PEDIVE")} c
                         LEFT JOIN {DB.SQLDatabase("GESTION", "D_PEDIVE")} d 
