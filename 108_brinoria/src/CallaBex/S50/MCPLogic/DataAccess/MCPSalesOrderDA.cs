@@ -53,8 +53,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                 if (!string.IsNullOrWhiteSpace(customerId))
                     listado._Filtros.Add("ClienteUnico", customerId.Trim());
 
-                // The status parameter never reaches the filters, so orders of every status are
-                // returned.
+                // The listing is not filtered by status here; status is applied to the rows below.
                 DataTable dt = listado._DataTable();
 
                 // maybe the company account only have one account letter and there are no orders
@@ -72,7 +71,8 @@ namespace CallaBex.S50.MCPLogic.DataAccess
 
                 // Filter rows without documento and grouping by key
                 var filteredRows = dt.AsEnumerable()
-                    .Where(row => !string.IsNullOrWhiteSpace(Convert.ToString(row["documento"])));
+                    .Where(row => !string.IsNullOrWhiteSpace(Convert.ToString(row["documento"])))
+                    .Where(row => string.IsNullOrWhiteSpace(status) || string.Equals(GetRowStatus(row, dt.Columns), status.Trim(), StringComparison.OrdinalIgnoreCase));
 
                 // Rows can exist while none has a document number, and CopyToDataTable throws on
                 // an empty sequence, so the method returns early here.
@@ -170,8 +170,8 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                 if (!string.IsNullOrWhiteSpace(customerId))
                     listado._Filtros.Add("ClienteUnico", customerId.Trim());
 
-                // As in GetSalesOrders, status is not applied, so the count covers every status
-                // that matches the date and customer filters.
+                // As in GetSalesOrders, status is applied to the rows below, after the date and
+                // customer filters.
                 DataTable dt = listado._DataTable();
 
                 // maybe the company account only have one account letter and there are no orders
@@ -182,6 +182,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                 // Only count rows that have a valid numero (not empty/null)
                 return dt.AsEnumerable()
                     .Where(row => !string.IsNullOrWhiteSpace(Convert.ToString(row["documento"])))
+                    .Where(row => string.IsNullOrWhiteSpace(status) || string.Equals(GetRowStatus(row, dt.Columns), status.Trim(), StringComparison.OrdinalIgnoreCase))
                     .GroupBy(row => new
                     {
                         Empresa = Convert.ToString(row["empresa"]),
@@ -403,6 +404,18 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// Gets the status of a listing row, using the same checks as MapRowToOrderDTO
+        /// </summary>
+        private string GetRowStatus(DataRow row, DataColumnCollection columns)
+        {
+            if (GetBoolValue(row, columns, "cancelado"))
+                return "voided";
+            if (GetBoolValue(row, columns, "traspasado"))
+                return "completed";
+            return "in_progress";
         }
 
         /// <summary>
