@@ -38,7 +38,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
 
         private string BuildAggregationQuery(MCPAggregateEntityInputDTO input, DateTime? resolvedFrom, DateTime? resolvedTo, string empresa)
         {
-            string metricColumn = GetMetricColumn(input.Metric);
+            string metricColumn = HasItemFilter(input) ? GetLineMetricColumn(input.Metric) : GetMetricColumn(input.Metric);
             string aggregationFunction = GetAggregationFunction(input.Aggregation, metricColumn);
             string dateColumn = GetDateColumn(input.DateField);
 
@@ -186,6 +186,11 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                     // and TRASPASADO is reported as rejected. Grouping by the two raw flags means
                     // two rows can share the same label, for example both (0,0) rows and rows
                     // where CANCELADO is null end up as draft.
+                    string statusLineJoin = isHeaderQuery
+                        ? $@"LEFT JOIN {DB.SQLDatabase("GESTION", "D_PRESUV")} d 
+                        ON c.EMPRESA = d.EMPRESA AND c.NUMERO = d.NUMERO AND c.LETRA = d.LETRA"
+                        : "";
+                    string statusCount = isHeaderQuery ? "COUNT(DISTINCT c.NUMERO)" : "COUNT(*)";
                     sql = $@"
                     SELECT {limitClause}
                         CASE 
@@ -199,8 +204,9 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                             ELSE 'Draft'
                         END AS group_label,
                         {aggregationFunction} AS metric_value,
-                        COUNT(*) AS record_count
+                        {statusCount} AS record_count
                     FROM {DB.SQLDatabase("GESTION", "C_PRESUV")} c
+                    {statusLineJoin}
                     WHERE 1=1
                     {whereClause}
                     GROUP BY c.CANCELADO, c.TRASPASADO
