@@ -229,6 +229,28 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                     presupuestosList._Filtros.Add("FechaHasta", dateTo.Value);
                 }
 
+                // Set status options the same way as GetSalesQuotes
+                if (!string.IsNullOrWhiteSpace(status))
+                {
+                    switch (status.ToLower())
+                    {
+                        case "draft":
+                        case "sent":
+                        case "expired":
+                            presupuestosList._Opciones.Add("nTodosPendientesTr", 1);
+                            presupuestosList._Opciones.Add("nTodosNocancelados", 1);
+                            break;
+                        case "accepted":
+                            presupuestosList._Opciones.Add("nTodosPendientesTr", 2);
+                            break;
+                        case "rejected":
+                            presupuestosList._Opciones.Add("nTodosNocancelados", 2);
+                            break;
+                        default:
+                            break;
+                    }
+                }
+
                 // Get the data table
                 var dtPresupuestos = presupuestosList._DataTable();
 
@@ -271,8 +293,8 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                     })
                     .Count();
 
-                // This count applies no status options, so with a status given it can differ from
-                // the TotalItems returned by GetSalesQuotes.
+                // This count applies the same status options as GetSalesQuotes, so it agrees with
+                // the TotalItems returned there.
                 return uniquePresupuestos;
             }
         }
