@@ -72,13 +72,17 @@ namespace CallaBex.S50.Modelos.Clases
 
                 DataTable ldtDatos = new DataTable();
                 ldtDatos = _camposAdiBienesDA._Load(this._cEmpresa, this._cCuenta, this._cReferencia);
-                // If no row is found the keys are updated but the field values stay as they were,
-                // so a later save writes those values under the new keys.
+                // If no row is found the keys are updated and the field values are cleared.
                 if (ldtDatos != null && ldtDatos.Rows.Count > 0)
                 {
                     // Values are trimmed because fixed-width columns come back padded.
                     this._cSiiNifSuc = Convert.ToString(ldtDatos.Rows[0]["siinifsuc"]).Trim();
                     this._cSiiRazSuc = Convert.ToString(ldtDatos.Rows[0]["siirazsuc"]).Trim();
+                }
+                else
+                {
+                    this._cSiiNifSuc = "";
+                    this._cSiiRazSuc = "";
                 }
 
                 FUNCTIONS._DisposeDatatable(ldtDatos);
