@@ -269,6 +269,7 @@ namespace CallaBex.S50.Modelos.Clases
 
         private IEnumerable<string> ObtenerTiposUtilizados()
         {
+            GarantizarDatosCargados();
             return [.. _listaItems.Select(i => i._Tipo).Distinct()];
         }
         /// <summary>
