@@ -473,9 +473,12 @@ namespace CallaBex.S50.Modelos.Clases
                     foreach (ITipoModelo loTipo in _TiposModelo)
                     {
                         loTipo._Linea = lnLinea++;
-                        loTipo._Save();
+                        if (!loTipo._Save())
+                            llOk = false;
                     }
                 }
+                else
+                    llOk = false;
             }
 
             return llOk;
