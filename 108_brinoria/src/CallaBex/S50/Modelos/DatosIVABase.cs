@@ -1456,6 +1456,8 @@ namespace CallaBex.S50.Modelos
 
             this._lSIIHist = toDatosIVABase._SIIHist;
             this._lSIIHistMayus = toDatosIVABase._SIIHistMayus;
+            this._nSIIHistEstado = toDatosIVABase._SIIHistEstado;
+            this._nSIIHistTipEnv = toDatosIVABase._SIIHistTipEnv;
             this._lSII1FNoid = toDatosIVABase._SII1FNoid;
             this._cSIINumIni = toDatosIVABase._SIINumIni;
             this._cSIINumFin = toDatosIVABase._SIINumFin;
@@ -1554,12 +1556,15 @@ namespace CallaBex.S50.Modelos
             this._lProNoDeduc = toDatosIVABase._ProrrataNoDeducible;
             this._lProNoDeduc2 = toDatosIVABase._ProrrataNoDeducible2;
             this._lIvaServ = toDatosIVABase._IVAServ;
+            this._lIvaSujetoCero = toDatosIVABase._IVASujetoCero;
+            this._lIvaTipoDeducible = toDatosIVABase._IVATipoDeducible;
+            this._lIgicImpli = toDatosIVABase._IGIC_Implicito;
 
             this._nOperacion = toDatosIVABase._Operacion;
             this._nTipo = toDatosIVABase._Tipo;
-            // Reads the inherited _TipoDocumento property, which is not the "tipodoc" field
-            // returned by _TipoRegIVA.
-            this._cTipoDoc = toDatosIVABase._TipoDocumento;
+            // Reads the "tipodoc" field through _TipoRegIVA, not the inherited _TipoDocumento
+            // property.
+            this._cTipoDoc = toDatosIVABase._TipoRegIVA;
             this._Asiento = toDatosIVABase._Asiento;
             this._Factura = toDatosIVABase._Factura;
             this._FechaExpedicion = toDatosIVABase._FechaExpedicion;
