@@ -129,6 +129,11 @@ namespace CallaBex.S50.Modelos.Forms
 						userFiltrosLibro._Anual = true;
 					}
 					PopulateLibros();
+					// No tab was built and the form is closing.
+					if (_oSelectedTab == null)
+					{
+						return;
+					}
 					userFiltrosLibro._ModeloFiscalLibros = _oModeloFiscalLibros;
 					
 					// Filter row height follows the filter control, which can differ in annual
