@@ -51,8 +51,11 @@ namespace CallaBex.S50.Modelos
                         {
                             _DatosXML();
                             // Batching leaves only the current batch selected, so the last
-                            // selected row marks where the next batch must start.
-                            ultimaFilaProcesada = _Filas.AsEnumerable().Where(f => f._Seleccion == true && f._Territorio == this._TerritorioGeneracion).LastOrDefault();
+                            // selected row marks where the next batch must start. When the edge
+                            // checks leave no row selected, the last row of the batch is used.
+                            int lnInicioLote = ultimaFilaProcesada == null ? 0 : lstFilasSeleccionadas.IndexOf(ultimaFilaProcesada) + 1;
+                            ultimaFilaProcesada = _Filas.AsEnumerable().Where(f => f._Seleccion == true && f._Territorio == this._TerritorioGeneracion).LastOrDefault()
+                                ?? lstFilasSeleccionadas[Math.Min(lnInicioLote + _MaximoEnvio, lstFilasSeleccionadas.Count) - 1];
                         }
                         // The assignment sets XmlOk to false when there is no generator. In that
                         // case respuesta stays empty.
@@ -131,9 +134,9 @@ namespace CallaBex.S50.Modelos
             }
 
             //Se revisa la linea final de seleccion
-            if (tnIndexEnd + 1 < tstFilas.Count)
+            if (tnIndexEnd < tstFilas.Count)
             {
-                _RevisaLineaSeleccion(tstFilas, tstFilas[tnIndexEnd + 1]);
+                _RevisaLineaSeleccion(tstFilas, tstFilas[tnIndexEnd]);
             }
         }
 
@@ -287,7 +290,7 @@ namespace CallaBex.S50.Modelos
                 bCorrecto = false;
             }
 
-            if (!System.IO.Directory.Exists(this._oModeloFiscalLibros._RutaXML))
+            if (bCorrecto && !System.IO.Directory.Exists(this._oModeloFiscalLibros._RutaXML))
                 System.IO.Directory.CreateDirectory(this._oModeloFiscalLibros._RutaXML);
 
             if (string.IsNullOrWhiteSpace(this._Titulo))
