@@ -402,12 +402,12 @@ namespace CallaBex.S50.Modelos
         {
             string oClave = string.Empty;
 
-            // A community row always gets "P" here, so the next branch, which also requires a
-            // community row, is never reached.
-            if (toFila._Comunitario)
-                oClave = "P";
-            else if (toFila._ComunitarioProveedor == 1 && toFila._Comunitario)
+            // A community row from a supplier of type 1 gets "I", and any other community row
+            // gets "P".
+            if (toFila._ComunitarioProveedor == 1 && toFila._Comunitario)
                 oClave = "I";
+            else if (toFila._Comunitario)
+                oClave = "P";
             else if (toFila._Operacion == 2)
                 oClave = "R";
             else if (toFila._Operacion == 3)
@@ -491,10 +491,10 @@ namespace CallaBex.S50.Modelos
             }
 
             // Uses the company's 303 VAT types grouped under the DED_03, DED_S3 and DED_B3 keys.
-            // The result is used below without a null check.
+            // A null result counts as no matching type.
             List<string> lstTiposIvaOperacion = _oModeloFiscalLibros?._GetTiposIvaOperacion(brinoria.@global.EW_GLOBAL._Empresa._TiposModelo303, new List<string>() { "DED_03", "DED_S3", "DED_B3" });
 
-            if ((toFila._ComunitarioProveedor == 2 && (lstTiposIvaOperacion.Contains(toFila._TipoIVA) || toFila._Operacion == 27)) || toFila._SIITransf)
+            if ((toFila._ComunitarioProveedor == 2 && ((lstTiposIvaOperacion != null && lstTiposIvaOperacion.Contains(toFila._TipoIVA)) || toFila._Operacion == 27)) || toFila._SIITransf)
             {
                 eRec = eTipoOperacionRecibidasSII.IntracomunitariasBienesServicios;
             }
