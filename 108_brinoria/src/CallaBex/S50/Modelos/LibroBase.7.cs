@@ -44,7 +44,8 @@ namespace CallaBex.S50.Modelos
             {
                 // Within one call the order of these checks decides the result: key "W" must be
                 // tested before the general domestic rule, because that rule takes every domestic
-                // exempt row whose cause is still 0.
+                // exempt row whose cause is still 0, except community-customer rows with an
+                // "NSECDD" type.
                 if (tipoOperacion == eTipoOperacionEmitidasSII.NacionalSujetaExenta._GetEnumDescription()
                     && causa == 0
                     && toFila._ClaveOperacion == "W")
@@ -52,7 +53,8 @@ namespace CallaBex.S50.Modelos
                     causa = CausaOperacionSujetaExentaModelos.ExencionesOperacionesAsimiladasExportaciones;
                 }
                 if (tipoOperacion == eTipoOperacionEmitidasSII.NacionalSujetaExenta._GetEnumDescription()
-                   && causa == 0)
+                   && causa == 0
+                   && !(toFila._ComunitarioCliente == 1 && _oModeloFiscalLibros?._GetTiposIvaOperacion(_TiposModelo, new List<string>() { "NSECDD" })?.Contains(toFila._TipoIVA) == true))
                 {
                     causa = CausaOperacionSujetaExentaModelos.ExencionesOperacionesInteriores;
                 }
@@ -61,8 +63,8 @@ namespace CallaBex.S50.Modelos
                 // rule.
                 tipos = _oModeloFiscalLibros?._GetTiposIvaOperacion(_TiposModelo, new List<string>() { "NSECDD" });
                 // This only ever fires when neither the "W" rule nor the general domestic rule has
-                // set a cause. Both of those run first for the same operation type, so by this
-                // point cause is never 0 here.
+                // set a cause. The general domestic rule leaves community-customer rows with an
+                // "NSECDD" type for this check.
                 if (tipoOperacion == eTipoOperacionEmitidasSII.NacionalSujetaExenta._GetEnumDescription()
                     && toFila._ComunitarioCliente == 1
                     && tipos != null
