@@ -374,7 +374,7 @@ namespace CallaBex.S50.Modelos
 			// removed, so "S.L." becomes "SL".
 			tcValor = tcValor.Replace(".", "");
 
-			string loCad = Regex.Replace(tcValor, "ÁÉÍÓÚÀÈÌÒÙÄËÏÖÜÂÊÎÔÛ", "AEIOUAEIOUAEIOUAEIOU", RegexOptions.IgnoreCase);
+			string loCad = tcValor = Regex.Replace(tcValor, "[ÁÉÍÓÚÀÈÌÒÙÄËÏÖÜÂÊÎÔÛ]", m => "AEIOUAEIOUAEIOUAEIOU"["ÁÉÍÓÚÀÈÌÒÙÄËÏÖÜÂÊÎÔÛ".IndexOf(m.Value.ToUpperInvariant()[0])].ToString(), RegexOptions.IgnoreCase);
 			loCad = Regex.Replace(tcValor, "()|_*#·'%&@/=$,.;:!?¡¿{}ºª`^´¨¦+", "");
 			// Square brackets and double quotes are turned into spaces rather than removed, so the
 			// string length does not change here.
@@ -404,8 +404,8 @@ namespace CallaBex.S50.Modelos
 			// Pasarlo a mayúsculas
 			loCad = tcValor.ToUpper();
 
-			// The value returned is tcValor after dot removal, bracket and quote replacement and
-			// optional padding, converted to upper case.
+			// The value returned is tcValor after dot removal, accent replacement, bracket and quote
+			// replacement and optional padding, converted to upper case.
 			return loCad;
 		}
 
