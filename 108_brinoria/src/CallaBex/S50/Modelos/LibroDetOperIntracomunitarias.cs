@@ -26,10 +26,9 @@ namespace CallaBex.S50.Modelos
             if (((toColumn._Propiedad == CamposModelos.Personalizado) ? toColumn._PropiedadNombrePersonalizado : toColumn._Propiedad.__Codigo()) == "_TipoOperacionIntra")
             {
                 // Applies the edited operation type to every row of the same invoice, account and
-                // fiscal year, so all rows of one invoice always carry one value. Only the stored
-                // row's invoice number is trimmed, so a padded number on the edited row matches
-                // nothing.
-                _Filas.AsEnumerable().Where((ILibroFila f) => f._Factura.Trim() == toLibroFila._Factura && f._Codigo == toLibroFila._Codigo && f._Ejercicio == toLibroFila._Ejercicio).ToList()
+                // fiscal year, so all rows of one invoice always carry one value. Invoice numbers
+                // are trimmed on both sides before they are compared.
+                _Filas.AsEnumerable().Where((ILibroFila f) => f._Factura.Trim() == toLibroFila._Factura.Trim() && f._Codigo == toLibroFila._Codigo && f._Ejercicio == toLibroFila._Ejercicio).ToList()
                     .ForEach(delegate(ILibroFila f)
                     {
                         f._TipoOperacionIntra = toLibroFila._TipoOperacionIntra;

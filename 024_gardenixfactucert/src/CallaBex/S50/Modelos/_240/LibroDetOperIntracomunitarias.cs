@@ -77,7 +77,7 @@ namespace CallaBex.S50.Modelos._240
             {
                 // Every row of the same invoice, account and exercise shares one intra-community
                 // operation type, so an edit on one row is copied to its siblings.
-                _Filas.AsEnumerable().Where(f => f._Factura.Trim() == toLibroFila._Factura && f._Codigo == toLibroFila._Codigo && f._Ejercicio == toLibroFila._Ejercicio).ToList().ForEach(f => f._TipoOperacionIntra = toLibroFila._TipoOperacionIntra);
+                _Filas.AsEnumerable().Where(f => f._Factura.Trim() == toLibroFila._Factura.Trim() && f._Codigo == toLibroFila._Codigo && f._Ejercicio == toLibroFila._Ejercicio).ToList().ForEach(f => f._TipoOperacionIntra = toLibroFila._TipoOperacionIntra);
             }
         }
 
