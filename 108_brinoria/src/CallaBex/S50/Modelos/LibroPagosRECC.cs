@@ -327,16 +327,16 @@ namespace CallaBex.S50.Modelos
                 foreach (DatosIVABase oFila2 in loFilaExiste)
                 {
 
-                    // Each matching row resets to state 0 and send type 0 the IVACJREPER rows
-                    // found by joining on company, period, invoice, collection date and payment
+                    // Each matching row resets to state 0 and send type 0 the IVACJSOPOR rows
+                    // found by joining on company, period, invoice, account, payment date and payment
                     // key.
                     tcEstado.Append(@"                   
                         UPDATE " + DB.SQLDatabase("COMUNES", "IVACJSOPOR") + @" SET siiestado = 0, siitipenv  =0, modified = " + DB.SQLString(DateTime.Now) + @" 
                         WHERE empresa = " + DB.SQLString(EW_GLOBAL._GetVariable("wc_empresa")) + @" and 
                         guid_id IN (
                         SELECT f.guid_id
-                        FROM " + DB.SQLDatabase("COMUNES", "IVACJSOPOR") + @" i INNER JOIN " + DB.SQLDatabase("COMUNES", "IVACJREPER") + @" f 
-                        On i.empresa=f.empresa and i.periodo=f.periodo and i.factura = f.factura and i.fechacobro = f.fechacobro AND i.clavepago = f.clavepago
+                        FROM " + DB.SQLDatabase("COMUNES", "IVACJSOPOR") + @" i INNER JOIN " + DB.SQLDatabase("COMUNES", "IVACJSOPOR") + @" f 
+                        On i.empresa=f.empresa and i.periodo=f.periodo and i.factura = f.factura and i.cuenta = f.cuenta and i.fechapago = f.fechapago AND i.clavepago = f.clavepago
                         WHERE i.empresa = " + DB.SQLString(EW_GLOBAL._GetVariable("wc_empresa")) + @" and i.guid_id = " + DB.SQLString(oFila2._IdentificacionFactura) + @")                    
                     ;");
 
