@@ -192,9 +192,10 @@ namespace CallaBex.S50.Modelos
             {
 
                 // Rows whose VAT type is in _TipoIvasExcluidos are dropped unless siitransf is 1.
-                // CopyToDataTable throws when the filter leaves no rows, so the Rows.Count check
-                // above does not cover an all-excluded table.
-                DataTable tdtIvaSoportado = loModelo._DatosIVASopor.AsEnumerable().Where(row => row.Field<int>("siitransf") == 1 || !_TipoIvasExcluidos.Contains(row.Field<string>("tipo_iva"))).CopyToDataTable();
+                // When the filter leaves no rows, nothing is added, as with an empty table.
+                List<DataRow> lstIvaSoportado = loModelo._DatosIVASopor.AsEnumerable().Where(row => row.Field<int>("siitransf") == 1 || !_TipoIvasExcluidos.Contains(row.Field<string>("tipo_iva"))).ToList();
+                if (lstIvaSoportado.Count == 0) return;
+                DataTable tdtIvaSoportado = lstIvaSoportado.CopyToDataTable();
 
 
                 this._AddLista(InformacionModelos.IVASoportado, tdtIvaSoportado);
@@ -205,9 +206,11 @@ namespace CallaBex.S50.Modelos
             ModeloFiscalLibrosBase loModelo = (ModeloFiscalLibrosBase)(object)_oModeloFiscalLibros;
             if (loModelo._DatosIVAExento != null && loModelo._DatosIVAExento.Rows.Count > 0)
             {
-                // This uses the same exclusion rule as the deductible VAT. It also throws when
+                // This uses the same exclusion rule as the deductible VAT. Nothing is added when
                 // every row is filtered out.
-                DataTable tdtIvaExento = loModelo._DatosIVAExento.AsEnumerable().Where(row => row.Field<int>("siitransf") == 1 || !_TipoIvasExcluidos.Contains(row.Field<string>("tipo_iva"))).CopyToDataTable();
+                List<DataRow> lstIvaExento = loModelo._DatosIVAExento.AsEnumerable().Where(row => row.Field<int>("siitransf") == 1 || !_TipoIvasExcluidos.Contains(row.Field<string>("tipo_iva"))).ToList();
+                if (lstIvaExento.Count == 0) return;
+                DataTable tdtIvaExento = lstIvaExento.CopyToDataTable();
                 this._AddLista(InformacionModelos.IvaExento, tdtIvaExento);
             }
         }
@@ -217,10 +220,12 @@ namespace CallaBex.S50.Modelos
             if (loModelo._DatosBajasIVASopor != null && loModelo._DatosBajasIVASopor.Rows.Count > 0)
             {
                 // Obtenemos las bajas que no son comunitarias.
-                DataTable tdtBajasIVAsopor = loModelo._DatosBajasIVASopor
+                List<DataRow> lstBajasIVAsopor = loModelo._DatosBajasIVASopor
                                                 .AsEnumerable()
                                                 .Where(row => row.Field<int>("comunitario") == 0)
-                                                .CopyToDataTable();
+                                                .ToList();
+                if (lstBajasIVAsopor.Count == 0) return;
+                DataTable tdtBajasIVAsopor = lstBajasIVAsopor.CopyToDataTable();
                 this._AddLista(InformacionModelos.BajasIvaSoportado, tdtBajasIVAsopor);
             }
         }
@@ -229,12 +234,14 @@ namespace CallaBex.S50.Modelos
             ModeloFiscalLibrosBase loModelo = (ModeloFiscalLibrosBase)(object)_oModeloFiscalLibros;
             if (loModelo._DatosBajasIVAExen != null && loModelo._DatosBajasIVAExen.Rows.Count > 0)
             {
-                // This applies the same non-intra-community filter to exempt cancellations, with
-                // the same exception when nothing remains.
-                DataTable tdtBajasIvaExento = loModelo._DatosBajasIVAExen
+                // This applies the same non-intra-community filter to exempt cancellations, and
+                // nothing is added when nothing remains.
+                List<DataRow> lstBajasIvaExento = loModelo._DatosBajasIVAExen
                                                 .AsEnumerable()
                                                 .Where(row => row.Field<int>("comunitario") == 0)
-                                                .CopyToDataTable();
+                                                .ToList();
+                if (lstBajasIvaExento.Count == 0) return;
+                DataTable tdtBajasIvaExento = lstBajasIvaExento.CopyToDataTable();
                 this._AddLista(InformacionModelos.BajasIvaExento, tdtBajasIvaExento);
             }
         }
