@@ -134,8 +134,8 @@ namespace CallaBex.S50.Modelos
                     , _ProrrataType = Convert.ToString(EW_GLOBAL._Empresa._Prorrata_TipoRegimen)
                     , _PercentageProvisionalProrrata = PercentageProvisionalProrrata
                     , _PercentageFinalProrrata = PercentageFinalProrrata
-                    , _TotalTaxAmount = totalOtherTaxAmount
-                    , _TotalOtherTaxAmount = totalTaxAmount
+                    , _TotalTaxAmount = totalTaxAmount
+                    , _TotalOtherTaxAmount = totalOtherTaxAmount
                 });
             }
 
