@@ -42,14 +42,16 @@ namespace CallaBex.S50.Modelos
 
         protected override bool _PreValidateModel(bool tlExecute)
         {
-            // The prorrata check runs only if base pre-validation passes. The method always
-            // returns true, so its result never stops the model at this point.
+            // The prorrata check runs only if base pre-validation passes. Its question goes to
+            // the informative messages that the form asks, so only a failed base pre-validation
+            // stops the model at this point.
             if (base._PreValidateModel(tlExecute))
             {
                 AsientoCierreProrrata();
+                return true;
             }
 
-            return true;
+            return false;
         }
 
         #endregion
