@@ -283,6 +283,10 @@ namespace CallaBex.S50.Modelos
                     // directly after the consolidation filter.
                     _cWhere = " AND ((" + _cWhere + ") OR (" + tcWhereProrrata + "))";
                 }
+                else
+                {
+                    _cWhere = " AND " + _cWhere;
+                }
             }
 
             return _cWhere;
