@@ -113,10 +113,10 @@ namespace CallaBex.S50.Modelos
 
             _DevolucionConfiguracionTiposOperacionDeducible();
 
-            // Deducible records are matched on "IVA_DED" and also "EXEN_DEV". Community or
+            // Deducible records are matched on "IVA_DED" and also "EXEN_DED". Community or
             // multi-account refunds without national treatment stop counting as refunds.
             _lstRegistrosFiscales.AsEnumerable()
-                .Where(reg => !reg._Devengado && reg._Devolucion && (reg._TipoRegistro == "IVA_DED" || reg._TipoRegistro == "EXEN_DEV") && (reg._Comunitario || reg._CuentaComunitaria > 1) && !reg._TratamientoNacional)
+                .Where(reg => !reg._Devengado && reg._Devolucion && (reg._TipoRegistro == "IVA_DED" || reg._TipoRegistro == "EXEN_DED") && (reg._Comunitario || reg._CuentaComunitaria > 1) && !reg._TratamientoNacional)
                 .ToList().ForEach(reg => { reg._Devolucion = false; });
 
             _lstRegistrosFiscales.AsEnumerable()
