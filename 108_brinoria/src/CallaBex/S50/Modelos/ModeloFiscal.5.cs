@@ -382,7 +382,7 @@ namespace CallaBex.S50.Modelos
             {
                 foreach (HistoricoModelo.Generacion oDeclaracion in laDeclaraciones)
                 {
-                    decimal lnTotalPayments = _ConvertToDecimalNVL(_ValorResultadosDeclaracion(toDeclaracionAnterior._Calculations, tcBoxResultado));
+                    decimal lnTotalPayments = _ConvertToDecimalNVL(_ValorResultadosDeclaracion(oDeclaracion._Calculations, tcBoxResultado));
                     if (lnTotalPayments > 0)
                     {
                         tnTotalSubmissionTotalPayments = tnTotalSubmissionTotalPayments + lnTotalPayments;
@@ -491,10 +491,10 @@ namespace CallaBex.S50.Modelos
             // For the first period no earlier returns exist, so the list stays empty.
             if (_nPeriodo > 1)
             {
-                int lnPeriodoAux = 0;
+                int lnPeriodoAux = _nPeriodo;
                 foreach (HistoricoModelo.Generacion oDeclaracion in _HistoricoModelo._Items)
                 {
-                    if (oDeclaracion._Periodo != lnPeriodoAux)
+                    if (oDeclaracion._Periodo < lnPeriodoAux)
                     {
                         laDeclaraciones.Add(oDeclaracion);
                     }
