@@ -298,6 +298,7 @@ namespace CallaBex.S50.Modelos
             TimerDispose();
             // Handlers are subscribed again on timeout, so a reply that arrives after the timeout
             // is still delivered.
+            ExecuteComplianceEvents(false);
             ExecuteComplianceEvents(true);
             StateModelo(eComplianceStates.TimeOut);
         }
