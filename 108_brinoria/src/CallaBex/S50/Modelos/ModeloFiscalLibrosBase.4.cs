@@ -54,7 +54,7 @@ namespace CallaBex.S50.Modelos
                     loDatos._TablaJoins.Add(@"
                         LEFT JOIN (SELECT empresa, factura, cuenta, max(linea) as linea
                         FROM [multiples_ejercicios].dbo.ivaexesii GROUP BY empresa, factura, cuenta) 
-                        as hisivamax ON iva.empresa = hisivamax.empresa and left(replicate(' ',75-datalength(ltrim(rtrim(iva.factura))))+ltrim(rtrim(iva.factura)),75) = hisivamax.factura  
+                        as hisivamax ON iva.empresa = hisivamax.empresa and left(replicate(' ',75-datalength(ltrim(rtrim(iva.factura))))+ltrim(rtrim(iva.factura)),75) = hisivamax.factura and iva.cuenta = hisivamax.cuenta  
                         LEFT JOIN [multiples_ejercicios].dbo.ivaexesii hisiva on hisiva.empresa = hisivamax.empresa and 
                         hisiva.factura = hisivamax.factura and hisiva.cuenta = hisivamax.cuenta and hisiva.linea = hisivamax.linea 
                     ");
