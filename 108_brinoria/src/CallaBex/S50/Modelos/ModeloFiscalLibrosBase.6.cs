@@ -207,7 +207,7 @@ namespace CallaBex.S50.Modelos
                     AND eos.excluir = " + DB.SQLFalse() + @" 
                     " + datosCamposWhere + @" 
                     " + filtrosAdicionales + @"
-                    GROUP BY eos.empresa, eos.factura, asi.proveedor, eos.codiva, eos.linea, eos.asi
+                    GROUP BY eos.empresa, eos.factura, asi.proveedor, eos.codiva, eos.linea, eos.asi, eos.excluir
                     ");
 
             if (s.Length > 0)
