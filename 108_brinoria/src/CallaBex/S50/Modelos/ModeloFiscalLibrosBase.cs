@@ -364,14 +364,14 @@ namespace CallaBex.S50.Modelos
                 }
                 return dicPersonalizacionDatos;
             }
-            // The assigned value is never stored; setting this property only makes sure a
-            // dictionary exists.
+            // Setting this property stores the assigned dictionary.
             set
             {
                 if (dicPersonalizacionDatos == null)
                 {
                     dicPersonalizacionDatos = new Dictionary<InformacionModelos, Interficies.IDatosAddCampos>();
                 }
+                dicPersonalizacionDatos = value;
             }
         }
 
@@ -538,10 +538,11 @@ namespace CallaBex.S50.Modelos
             brinoria.functions.FUNCTIONS._DisposeDatatable(ref _dtBajasIVAExen);
             brinoria.functions.FUNCTIONS._DisposeDatatable(ref _dtBajasEOS);
             brinoria.functions.FUNCTIONS._DisposeDatatable(ref _dtBienesInversion);
+            brinoria.functions.FUNCTIONS._DisposeDatatable(ref _dtDetOperIntracomunitarias);
             brinoria.functions.FUNCTIONS._DisposeDatatable(ref _dtDatosHistorialImportesEnMetalico);
 
             //Recorremos los libros para descargar la informacion en los libros de cada uno de los modelos (modelos devueltos en la funcion)
-            foreach (Interficies.ILibro lib in _lstLibros)
+            foreach (Interficies.ILibro lib in _Libros)
                 lib._DescargarDatos();
             return true;
         }
