@@ -352,7 +352,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros
         public IRespuestaError _Error
         {
             // On first read, an empty RespuestaErrorBase is created. This lets _CodigoIncidencia
-            // and _DescripcionIncidencia read _Descripcion without a null check.
+            // and _DescripcionIncidencia read _Codigo and _Descripcion without a null check.
             get
             {
                 if (this._oRespuesta == null)
@@ -369,10 +369,10 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros
 
         public string _CodigoIncidencia
         {
-            // This returns _Error._Descripcion, which is the same value as _DescripcionIncidencia.
+            // This returns _Error._Codigo.
             get
             {
-                return this._Error._Descripcion;
+                return this._Error._Codigo;
             }
         }
 
