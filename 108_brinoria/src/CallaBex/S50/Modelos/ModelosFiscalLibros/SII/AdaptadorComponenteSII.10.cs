@@ -116,13 +116,13 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                 else
                 {
                     // On lines that are not reverse charge, a type other than S1 already written
-                    // leads to S3 for goods and S1 for services. An empty or S1 previous type
+                    // leads to S3 for both goods and services. An empty or S1 previous type
                     // gives S1 for both.
                     if (!string.IsNullOrWhiteSpace(tcTipoNoExenta) && tcTipoNoExenta != "S1")
                     {
                         if (lIVAServ)
                         {
-                            toFE.FacturaEmitidaDetalle.TipoDesglose.DesgloseTipoOperacion.PrestacionServicios.Sujeta.NoExenta.TipoNoExenta = Interfaces.Enum.TipoOperacionSujetaNoExentaType.S1;
+                            toFE.FacturaEmitidaDetalle.TipoDesglose.DesgloseTipoOperacion.PrestacionServicios.Sujeta.NoExenta.TipoNoExenta = Interfaces.Enum.TipoOperacionSujetaNoExentaType.S3;
                         }
                         else
                         {
