@@ -51,12 +51,13 @@ namespace CallaBex.S50.Modelos.UserControls
             set
             {
                 // Null or the same model are ignored, so columns and event handlers are set up
-                // once per distinct model. Each new model subscribes again without unsubscribing
-                // first.
+                // once per distinct model. Each new model unsubscribes the previous handlers before
+                // subscribing again.
                 if (_oModeloFiscalLibros != value && value != null)
                 {
                     _oModeloFiscalLibros = value;
                     ConfigurarGrid();
+                    CancelarSubscripcionEventos();
                     SubscripcionEventos();
                 }
             }

@@ -71,10 +71,11 @@ namespace CallaBex.S50.Modelos.UserControls
                     if (value != null)
                     {
                         _oModeloFiscalLibros = value;
-                        // Each new model adds the columns and rows again and subscribes the
-                        // handlers again, so a second different model doubles columns, rows and
-                        // event calls.
+                        // Each new model adds the columns and rows again, so a second different
+                        // model doubles columns and rows. The previous handlers are unsubscribed
+                        // before subscribing again.
                         ConfigurarGrid();
+                        CancelarSubscripcionEventos();
                         SubscripcionEventos();
                     }
                 }
