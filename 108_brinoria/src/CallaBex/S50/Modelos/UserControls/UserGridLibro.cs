@@ -16,6 +16,7 @@ namespace CallaBex.S50.Modelos.UserControls
         private int lastFocusedRowIndex = -1;
         private Color _oColorFilaResaltada = Color.FromArgb(194, 245, 221);
         private DataGridViewRow _dgvCurrentRow;
+        private float _nAltoFilaMensaje;
 
         #region Eventos
         public delegate void _RowChange_Handler(DataGridViewRow tdgvCurrentRow);
@@ -65,6 +66,7 @@ namespace CallaBex.S50.Modelos.UserControls
         public UserGridLibro()
         {
             InitializeComponent();
+            _nAltoFilaMensaje = ewtLibro.RowStyles[1].Height;
             // DesignMode is still false inside the constructor, so this block also runs when the
             // control is created in the designer.
             if (!DesignMode)
@@ -110,6 +112,7 @@ namespace CallaBex.S50.Modelos.UserControls
             {
                 this.ewlabelMensajeLibro.Text = _oLibro._Mensaje._Descripcion;
                 this.ewtablelayoutpanelMensaje.ColumnStyles[0].Width = 26;
+                ewtLibro.RowStyles[1].Height = _nAltoFilaMensaje;
                 switch (_oLibro._Mensaje._Tipo)
                 {
                     case brinoria.enumerations.TipoMensaje.Info:
@@ -127,8 +130,8 @@ namespace CallaBex.S50.Modelos.UserControls
             }
             else
             {
-                // With no message the message row is collapsed to zero height; the row is never
-                // restored if a library with a message is assigned later.
+                // With no message the message row is collapsed to zero height; the row is
+                // restored to its initial height if a library with a message is assigned later.
                 ewtLibro.RowStyles[1].Height = 0;
             }
 
