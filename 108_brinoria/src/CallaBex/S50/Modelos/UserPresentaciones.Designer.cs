@@ -55,7 +55,7 @@ namespace CallaBex.S50.Modelos
       this.ewbuttonVer._Tooltip = "Ver declaración";
       this.ewbuttonVerBorrador.Image = brinoria.images.Properties.Resources.accounts_Level_16;
       this.ewbuttonVerBorrador._Tooltip = "Ver borrador";
-      if (((ModeloFiscal) this._oModeloFiscal)._PresentacionDirecta)
+      if (this._oModeloFiscal != null && ((ModeloFiscal) this._oModeloFiscal)._PresentacionDirecta)
       {
         this.ewbuttonVerJustificante.Image = brinoria.images.Properties.Resources.zoom_16;
         this.ewbuttonVerJustificante._Tooltip = "Ver justificante presentación";
@@ -140,9 +140,9 @@ namespace CallaBex.S50.Modelos
 
     private void OpcionesMenu()
     {
+      this._oMenuContext_Opciones.Items.Clear();
       if (this._lReadOnly)
         return;
-      this._oMenuContext_Opciones.Items.Clear();
       if (((ModeloFiscal) this._oModeloFiscal)._HistoricoModelo._Items.Count == 0 || this.HistoricoGeneracion() == null)
         return;
       this._oMenuContext_Opciones.Items.Add("Ver declaración");
