@@ -716,6 +716,8 @@ namespace CallaBex.S50.Modelos
             {
                 try
                 {
+                    TimerDispose();
+                    TimerDisableControlsDispose();
                     CancelarSubscripcionEventos();
                     Navigate("about:blank");
                 }
