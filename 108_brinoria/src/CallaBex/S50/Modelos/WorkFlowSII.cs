@@ -358,7 +358,8 @@ namespace CallaBex.S50.Modelos
             if (ldFechaDesde != null)
             {
                 loConfigFiltros._FechaMin = Convert.ToDateTime(ldFechaDesde);
-                loConfigFiltros._FechaMax = Convert.ToDateTime(ldFechaHasta);
+                if (ldFechaHasta != null)
+                    loConfigFiltros._FechaMax = Convert.ToDateTime(ldFechaHasta);
             }
 
             // This call overwrites the "Fecha1" values. From here on, ldFechaDesde and
@@ -671,9 +672,8 @@ namespace CallaBex.S50.Modelos
 
             ldtDatos = toLibro._Filas.AsEnumerable().Where(f => {
                 // The send-date test is skipped only when "Desde" is null. If "Desde" is set and
-                // "Hasta" is null, the comparison with a null upper bound is false, and every row
-                // is dropped.
-                bool lbf1 = (tdFechaDesde == null) ? true : (f._FechaEnvio >= tdFechaDesde && f._FechaEnvio <= tdFechaHasta);
+                // "Hasta" is null, only the lower bound applies.
+                bool lbf1 = (tdFechaDesde == null) ? true : (f._FechaEnvio >= tdFechaDesde && (tdFechaHasta == null || f._FechaEnvio <= tdFechaHasta));
                 bool lbf2 = (teEstado == null) ? true : (f._EstadoAEAT == teEstado);
                 // The territory check runs only after the date and status tests pass, because it
                 // builds a TipoIVA object for each row it looks at.
