@@ -604,6 +604,7 @@ namespace CallaBex.S50.Modelos451
             if (System.IO.File.Exists(lcFilePath))
             {
                 Boolean llDecModelo = _oAccion == eComplianceAcciones.DownloadFile;
+                Boolean llConBorrador = !String.IsNullOrWhiteSpace(_cFileNameBorrador);
 
                 // The draft opens only when the requested draft name ends in .pdf, and only for
                 // the file whose kind matches the request: the receipt when _lJustificante is set,
@@ -631,7 +632,7 @@ namespace CallaBex.S50.Modelos451
                 FileDownloaded(lcFilePath, countFilesDownloaded, totalFilesToDownloadbool);
 
                 //Si estamos descargando el boceto y no es necesario descargar también el pdf, cancelamos eventos.
-                if (_oAccion == eComplianceAcciones.DownloadFile && string.IsNullOrWhiteSpace(_cFileNameBorrador))
+                if (_oAccion == eComplianceAcciones.DownloadFile && llConBorrador && string.IsNullOrWhiteSpace(_cFileNameBorrador))
                 {
                     _oAccion = eComplianceAcciones.NoDefinido;
                 }
