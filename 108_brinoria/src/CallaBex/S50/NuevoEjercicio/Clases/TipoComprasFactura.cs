@@ -202,8 +202,8 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
             {
                 case "c_factucom":
                     // The number is trimmed on the SQL side because stored numbers may carry
-                    // padding; the value compared is _documento, not _factura.
-                    lcCondicion = " empresa = " + SQLString(toDetalle._empresa) + " AND rtrim(ltrim(numero))  = " + SQLString(toDetalle._documento) + " and proveedor = " + SQLString(toDetalle._proveedor) + " ";
+                    // padding; the value compared is _factura, not _documento.
+                    lcCondicion = " empresa = " + SQLString(toDetalle._empresa) + " AND rtrim(ltrim(numero))  = " + SQLString(toDetalle._factura) + " and proveedor = " + SQLString(toDetalle._proveedor) + " ";
                     break;
             }
 
