@@ -283,7 +283,7 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
         }
         /// <summary>
         /// Copies the entry tables first, then copies and deletes the VAT, withholding and
-        /// remittance tables one at a time. This always returns true, whatever each copy's result.
+        /// remittance tables one at a time. This returns false as soon as any copy fails.
         /// </summary>
         private bool TraspasarTablas(Dictionary<string, string> loDicValores, _Params toParams)
         {
@@ -300,7 +300,8 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
                 if (item.ToLower() == "asientos")
                     toParams._DicValores = loDicValores;
 
-                Functions._TraspasarDatosEjer(toParams);
+                if (!Functions._TraspasarDatosEjer(toParams))
+                    return false;
             }
 
             foreach (var item in _lstTablasIva)
@@ -310,7 +311,8 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
                 toParams._Tabla = item;
                 toParams._Condicion = lcCondicion;
                 toParams._DicValores = new Dictionary<string, string>();
-                Functions._TraspasarDatosEjer(toParams);
+                if (!Functions._TraspasarDatosEjer(toParams))
+                    return false;
 
                 Functions._SQLExec("DELETE " + Config.BaseDatos(Config._oDatos._BdOrigen, item) + " WHERE " + lcCondicion);
             }
