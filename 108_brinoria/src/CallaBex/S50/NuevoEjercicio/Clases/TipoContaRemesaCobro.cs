@@ -229,7 +229,7 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
 
         /// <summary>
         /// Moves every note whose remesa column equals this remittance number, deleting each from
-        /// the source right after its copy whatever the copy returned; always returns true.
+        /// the source right after its copy only when the copy succeeded; always returns true.
         /// </summary>
         private bool TraspasarPagares(IDocDetalle toDetalle, _Params toParams)
         {
@@ -251,10 +251,11 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
 
                 toParams._Tabla = "PAGARE_C";
                 toParams._Condicion = lcCondicion;
-                Functions._TraspasarDatosEjer(toParams);
-
-                //Borramos los pagare ya traspasados
-                Functions._SQLExec("DELETE " + Config.BaseDatos(Config._oDatos._BdOrigen, "PAGARE_C") + " WHERE " + lcCondicion);
+                if (Functions._TraspasarDatosEjer(toParams))
+                {
+                    //Borramos los pagare ya traspasados
+                    Functions._SQLExec("DELETE " + Config.BaseDatos(Config._oDatos._BdOrigen, "PAGARE_C") + " WHERE " + lcCondicion);
+                }
 
             }
             return true;
