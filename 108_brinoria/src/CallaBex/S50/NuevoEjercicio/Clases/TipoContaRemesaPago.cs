@@ -196,9 +196,11 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
 
                     toParams._Tabla = "PAGARE_P";
                     toParams._Condicion = lcCondicion;
-                    // Copy result is ignored, so the source note is deleted even when the copy
-                    // fails.
-                    Functions._TraspasarDatosEjer(toParams);
+                    // The source note is deleted only when the copy succeeds.
+                    if (!Functions._TraspasarDatosEjer(toParams))
+                    {
+                        continue;
+                    }
 
                     //Borramos los pagare ya traspasados
                     Functions._SQLExec("DELETE " + Config.BaseDatos(Config._oDatos._BdOrigen, "PAGARE_P") + " WHERE " + lcCondicion);
