@@ -46,7 +46,10 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
                 lcInner += " left join " + Config.BaseDatos(Config._oDatos._BdDestino, "c_partes") + " pdest on p.EMPRESA = pdest.EMPRESA and p.NUMERO = pdest.NUMERO ";
                 // An order is listed only if neither the order nor any linked cost sheet already
                 // exists in the destination.
-                lcWhere = " AND " + DB._DBIsnull("dest.numero") + " AND " + DB._DBIsnull("pdest.NUMERO");
+                lcWhere = " AND " + DB._DBIsnull("dest.numero")
+                        + " AND NOT EXISTS (SELECT 1 FROM " + Config.BaseDatos(Config._oDatos._BdOrigen, "d_partes") + " p2 "
+                        + " inner join " + Config.BaseDatos(Config._oDatos._BdDestino, "c_partes") + " pd2 on p2.EMPRESA = pd2.EMPRESA and p2.NUMERO = pd2.NUMERO "
+                        + " WHERE p2.empresa = c.empresa and p2.albaran = c.numero and p2.TIPO_ALB = 1) ";
             }
             // Without wl_ProTran the 1 = 2 filter empties the list.
             if (!Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_ProTran")))
