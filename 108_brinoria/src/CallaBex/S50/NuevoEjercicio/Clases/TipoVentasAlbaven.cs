@@ -81,7 +81,7 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
             // point-of-sale rows whose tipo_doc is 1. Tipo_doc 1 marks tickets, which ticket mode
             // selects instead.
             lcWhereTickets = " AND c.FACTURA = '' " +
-                             " AND tik.ejercicio=" + DB.SQLString(Config._oDatos._EjerOrigen) +
+                             " AND (" + DB._DBIsnull("tik.ejercicio") + " or tik.ejercicio=" + DB.SQLString(Config._oDatos._EjerOrigen) + ")" +
                              " and (tik.tipo_doc != 1 or " + DB._DBIsnull("tik.tipo_doc") + ")";
             // The in-use key is the origin year followed by company, number and series,
             // concatenated with no separator. It must be built the same way as the lock key
@@ -223,6 +223,7 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
             {
                 empresa = Agrup.Key.empresa,
                 serie = Agrup.Max(max => max.Field<string>("serie")).Trim(),
+                documento = Agrup.Max(max => max.Field<string>("documento")),
                 factura = Agrup.Max(max => max.Field<string>("factura")),
                 fecha = Agrup.Max(max => max.Field<DateTime>("fecha")),
                 cliente = Agrup.Max(max => max.Field<string>("cliente")).Trim(),
@@ -235,7 +236,7 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
                 enuso = Agrup.Max(max => max.Field<bool>("enuso")),
                 certifica_num = Agrup.Max(max => max.Field<int>("certifica_num"))
             }).__CopyToDataTable();
-            // The grouped table has no documento column, and ConvertirLista reads
+            // The grouped table keeps a documento column because ConvertirLista reads
             // row["documento"].
             ConvertirLista(filteredDt, ref tlistDetalle);
         }
