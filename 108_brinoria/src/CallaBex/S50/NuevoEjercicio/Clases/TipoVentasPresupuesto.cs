@@ -114,8 +114,8 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
         }
 
         /// <summary>
-        /// Unlike orders, the result of each table copy is ignored, so the header is always marked
-        /// as moved and the method always returns true.
+        /// As with orders, if any table copy fails the header is not marked as moved and the
+        /// method returns false.
         /// </summary>
         public override bool _TraspasarDato(IDocDetalle toDetalle)
         {
@@ -132,7 +132,8 @@ namespace CallaBex.S50.NuevoEjercicio.Clases
                 loParams._Tabla = lcTabla;
                 loParams._Condicion = lcCondicion;
 
-                CallaBex.S50.NuevoEjercicio.Clases.Functions._TraspasarDatosEjer(loParams);
+                if (!CallaBex.S50.NuevoEjercicio.Clases.Functions._TraspasarDatosEjer(loParams))
+                    return false;
             }
 
             //Actualizamos el estado de los de la tabla CABECERA
