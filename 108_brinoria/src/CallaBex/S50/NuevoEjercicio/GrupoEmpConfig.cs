@@ -1563,7 +1563,8 @@ namespace CallaBex.S50.NuevoEjercicio
                         this._General._Rutacopiaseguridad = lcPath2;
                     }
 
-                    this._General._GupoEmpNuevoEjer._Binding();
+                    if (this._General._GupoEmpNuevoEjer != null)
+                        this._General._GupoEmpNuevoEjer._Binding();
                     this._GrupoEmpresa._NuevoEjer = this._Serialize();
                 }
 
