@@ -63,7 +63,8 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
         private void AsistenteBienvenida_Load(object sender, EventArgs e)
         {
             // The initial highlight follows the mode copied from Config when the control was
-            // built. It is set before any panel is hidden below.
+            // built. It is set before any panel is hidden below, and moves to the remaining
+            // option if its own panel gets hidden.
             if (_Tipo == Config.eModo.Nuevo)
             {
                 SeleccionarOpcion("nuevo");
@@ -94,6 +95,7 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
             {
                 ewPanelTituloTraspaso.Visible = false;
                 ewPanelTraspaso.Visible = false;
+                SeleccionarOpcion("nuevo");
             }
 
             // This runs after the year check, so the wizard type can hide an option even when its
@@ -102,11 +104,13 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
             {
                 ewPanelTituloTraspaso.Visible = false;
                 ewPanelTraspaso.Visible = false;
+                SeleccionarOpcion("nuevo");
             }
             else if (Config._TipoAsistente == Config.eModoAsistente.Traspaso)
             {
                 ewPanelTituloNuevo.Visible = false;
                 ewPanelNuevo.Visible = false;
+                SeleccionarOpcion("traspaso");
             }
         }
 
