@@ -155,6 +155,7 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
             if (!this.DesignMode && _esSoloFactu)
             {
                 ewchkAsientoProv.Checked = true;
+                ewchkAsientoProv.DataBindings[0].WriteValue();
                 ewPanelAsientoProv.Visible = false;
             }
         }
