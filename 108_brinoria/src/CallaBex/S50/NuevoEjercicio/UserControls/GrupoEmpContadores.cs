@@ -34,18 +34,20 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
             {
                 // The text is split on tabs only, so a newline stays inside a field. Paste one row
                 // at a time.
-                string[] dato = clipBoardData.ToString().Split('\t');
+                string[] dato = clipBoardData.ToString().TrimEnd('\r', '\n').Split('\t');
                 // At least 21 fields (indices 0 to 20) are needed. A shorter row adds nothing.
-                if (dato.Count() > 20)
+                int contadorValor;
+                long numeroValor;
+                if (dato.Count() > 20 && int.TryParse(dato[3], out contadorValor) && long.TryParse(dato[4], out numeroValor))
                 {
                     var contador = mantegridContadores._Contadores.Add();
                     contador._TipoDato = dato[0];
                     contador._TipoDatoVisible = dato[1];
                     contador._Nombre = dato[2];
-                    // Fields 3 and 4 must be integers in the current culture, or Convert throws
-                    // FormatException, which is not caught here.
-                    contador._Contador = Convert.ToInt32(dato[3]);
-                    contador._Numero = Convert.ToInt64(dato[4]);
+                    // Fields 3 and 4 must be integers in the current culture, or the row adds
+                    // nothing.
+                    contador._Contador = contadorValor;
+                    contador._Numero = numeroValor;
                     contador._PremiumAsistente = this.GetBoolValue(dato[5]);
                     contador._PremiumGrupo = this.GetBoolValue(dato[6]);
                     contador._StandardAsistente = this.GetBoolValue(dato[7]);
