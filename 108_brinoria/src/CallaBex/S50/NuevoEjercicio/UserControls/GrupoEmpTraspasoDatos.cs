@@ -37,7 +37,9 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
                 // At least 22 fields (indices 0 to 21) are needed. A shorter row adds nothing.
                 // This layout has one more column than the counters panel, so the flag indices are
                 // shifted by one.
-                if (dato.Count() > 21)
+                // A row whose field 4 is not an integer adds nothing either.
+                int presentarDetalle;
+                if (dato.Count() > 21 && int.TryParse(dato[4], out presentarDetalle))
                 {
                     var traspasoDato = manteGridTraspasarDatos._TraspasoDatos.Add();
 
@@ -45,9 +47,8 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
                     traspasoDato._TipoDatoVisible = dato[1];
                     traspasoDato._Nombre = dato[2];
                     traspasoDato._Descripcion = dato[3];
-                    // Field 4 must be an integer, or Convert throws FormatException, which is not
-                    // caught here.
-                    traspasoDato._PresentarDetalle = Convert.ToInt32(dato[4]);
+                    // Field 4 was parsed as an integer before the row was added.
+                    traspasoDato._PresentarDetalle = presentarDetalle;
                     traspasoDato._Observaciones = dato[5];
                     traspasoDato._PremiumAsistente = this.GetBoolValue(dato[6]);
                     traspasoDato._PremiumGrupo = this.GetBoolValue(dato[7]);
