@@ -1241,9 +1241,9 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
 				// Read before the day combo is refilled: clearing its items can fire the day
 				// handler, so the stored day is captured first.
 				int diaActual = _General._Diaproceso.Day;
-				// Day count uses the current year, so February lists 29 days only in a leap
-				// current year, even if the stored date has another year.
-				int lnNumDiasMes = DateTime.DaysInMonth(DateTime.Now.Year, ewcomboboxMes.SelectedIndex+1);
+				// Day count uses the picker's year, the same year the date below is built with,
+				// so February lists 29 days only when that year is a leap year.
+				int lnNumDiasMes = DateTime.DaysInMonth(ewdatetimeDiaprocesoApertura.Value.Year, ewcomboboxMes.SelectedIndex+1);
 				ewcomboboxDia.Items.Clear();
 				for (int i=1; i<lnNumDiasMes+1;i++)
 				{
@@ -1362,7 +1362,7 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
 				// Same flow as the process-date month handler, applied to the notification date
 				// and its combos.
 				int diaActual = _General._Dianotificacion.Day;
-				int lnNumDiasMes = DateTime.DaysInMonth(DateTime.Now.Year, ewcomboboxMesNotificacion.SelectedIndex+1);
+				int lnNumDiasMes = DateTime.DaysInMonth(ewdatetimeDianotificacionApertura.Value.Year, ewcomboboxMesNotificacion.SelectedIndex+1);
 				ewcomboboxDiaNotificacion.Items.Clear();
 				for (int i=1; i<lnNumDiasMes+1;i++)
 				{
