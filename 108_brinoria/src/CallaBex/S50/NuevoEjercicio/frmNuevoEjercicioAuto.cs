@@ -139,9 +139,9 @@ namespace CallaBex.S50.NuevoEjercicio
         private bool _EjecutarNuevoEjercicio(Config.eModo teModo = Config.eModo.Nuevo)
         {
             // This only runs in automatic mode when the requested group is already the open one.
-            // In automatic mode an empty group code never matches, so nothing runs and the method
-            // returns false.
-            if (_Automatico == true && _cGrupoEmpresa == GrupoEmpresa._CodigoGrupoActual())
+            // In automatic mode an empty group code means the group currently open. Otherwise
+            // nothing runs and the method returns false.
+            if (_Automatico == true && (string.IsNullOrWhiteSpace(_cGrupoEmpresa) ? GrupoEmpresa._CodigoGrupoActual() : _cGrupoEmpresa) == GrupoEmpresa._CodigoGrupoActual())
             {
                 // Message boxes are suppressed for the whole unattended run and switched back on
                 // afterwards.
