@@ -180,7 +180,7 @@ namespace CallaBex.S50.S50Update.Classes
                             // Existe valor en variable control
                             if ((DateTime.TryParse(Convert.ToString(loDataTable.Rows[0]["VALOR"]), out loFechaEjecucionDate) // Valor es una fecha
                                 && loFechaEjecucionDate < loFechaHoy) // Hoy es una fecha mayor que la de ejecución
-                                || loFechaEjecucionDate == DateTime.MaxValue) // Valor no es una fecha)
+                                || loFechaEjecucionDate == DateTime.MinValue) // Valor no es una fecha)
                             {
                                 // Actualizar fecha en variable ACTUA_LIBRERIAS
                                 if (!DB.SQLExec("UPDATE " + lcVARIABLE + " SET VALOR = '" + lcFechaHoy + "' WHERE VARIABLE = 'ACTUA_LIBRERIAS' "))
@@ -348,7 +348,7 @@ namespace CallaBex.S50.S50Update.Classes
             if (File.Exists(lcErrorFilePath))
             {
                 Notifica._This._Add("Actualización " + _cNameProd, "No se pueden actualizar las librerías del terminal por que hay procesos en ejecución y no se han podido liberar.",
-                                     "Para más información consulte el fichero " + string.Format("{0}", _Log.LogFile), "", "", "", NotificaIconos.error,
+                                     "Para más información consulte el fichero " + string.Format("{0}", Log.LogFile), "", "", "", NotificaIconos.error,
                                      false, "", true, false, "", false, "", false
                 );
 
@@ -671,7 +671,7 @@ namespace CallaBex.S50.S50Update.Classes
 
                 return ValidateSOFramework(errorSO, errorFW, MessageBoxIcon.Error);
             }
-            return true;
+            return false;
         }
         bool WarningSOFramework(string tcVersion)
         {
@@ -815,8 +815,8 @@ namespace CallaBex.S50.S50Update.Classes
                 return true;
 
             lcFolderBackup = lcFolderBackup.Trim().Replace("(RutaServidor)", _pathServer);
-            if (!File.Exists(lcFolderBackup))
-                return true;
+            if (!File.Exists(lcFolderBackup) && !Directory.Exists(lcFolderBackup))
+                return false;
 
             double llMinutes = 0;
             DateTime ldDateFile = DateTime.Now;
@@ -1325,7 +1325,8 @@ namespace CallaBex.S50.S50Update.Classes
 
             ChangePathLog(Path.Combine(PathServer, @"LOGS\Sage50Releases"));
 
-            if (!IsUpdating()) // actualizando -> update.inf
+            bool lbUpdating = IsUpdating();
+            if (!lbUpdating) // actualizando -> update.inf
             {
                 if (ValidateDate() && ValidateLicense())
                 {
@@ -1371,7 +1372,7 @@ namespace CallaBex.S50.S50Update.Classes
                     RemoveControlFiles(lcVersion, Path.Combine(PathServer, lcVersion));
                 }
             }
-            if (ManageFiles.BackupFiles is S50BackupFiles)
+            if (!lbUpdating && ManageFiles.BackupFiles is S50BackupFiles)
             {
                 SaveInfo("Eliminar copias de ficheros de " + PathServer);
                 ((S50BackupFiles)ManageFiles.BackupFiles).RemoveBackupFiles(Path.Combine(PathServer, "librerias"));
