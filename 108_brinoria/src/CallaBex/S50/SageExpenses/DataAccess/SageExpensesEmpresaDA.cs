@@ -254,6 +254,7 @@ namespace CallaBex.S50.SageExpenses.DataAccess
             // database, not only the current one.
             string[] lcEjercicios = _GetEjercicios().ToArray();
             string lcLOGDesconexion = "";
+            bool llHecho = true;
 
             if (tipoDesconexion == 4)
             {
@@ -272,16 +273,16 @@ namespace CallaBex.S50.SageExpenses.DataAccess
                         // a single fiscal year per iteration.
                         string[] lcEjer = new string[] { lcEjercicios[i] };
                         //Eliminamos la empresa de la tabla SN_EMPRESA del ejercicio
-                        SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_EMPRESA") +
+                        llHecho &= SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_EMPRESA") +
                                                           " WHERE CODIGO = @empresa AND SERVICIO = @servicio", ref loResultado, lcEjer, loListaParametros);
                         //Eliminamos la empresa de la tabla SN_CUENTAS y SN_SINCLOG del ejercicio
                         if (borrarEmpresa)
                         {
                             // Accounts and sync logs are removed only when the company itself is
                             // deleted. A plain disconnect keeps that history.
-                            SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_CUENTAS") +
+                            llHecho &= SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_CUENTAS") +
                             " WHERE EMPRESA = @empresa", ref loResultado, lcEjer, loListaParametros);
-                            SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_SINCLOG") +
+                            llHecho &= SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_SINCLOG") +
                                                                  " WHERE EMPRESA = @empresa AND servicio = @servicio", ref loResultado, lcEjer, loListaParametros);
                         }
                     }
@@ -292,19 +293,19 @@ namespace CallaBex.S50.SageExpenses.DataAccess
                                 " WHERE EMPRESA = @empresa";
                 // EXPENSES is filtered by company only. The @servicio parameter in the list is not
                 // used by this statement.
-                SQLExecParams(lcSql, loListaParametros);
+                llHecho &= SQLExecParams(lcSql, loListaParametros);
 
                 //Borramos los botones del menú inicio que tengan la empresa y servicio
                 lcSql = "DELETE FROM " + SQLDatabase("COMUNES", "SN_USERCFG") +
                             " WHERE EMPRESA = @empresa AND servicio = @servicio";
-                SQLExecParams(lcSql, loListaParametros);
+                llHecho &= SQLExecParams(lcSql, loListaParametros);
             }
 
             /*Si la empresa se ha borrado desde t190 no escribimos el LOG, porque
              * en la tabla ya no existiria la información. Para guardar el LOG tendría que personalizar T190
             para mostrar el formulario de empresas Sage Expenses pasandole el parametro empresaBorradaT190 = true
             y a partir de ese valor obtener los datos de la empresa y guardar el LOG*/
-            if (borrarEmpresa == false)
+            if (borrarEmpresa == false && llHecho)
             {
                 // Skipped when borrarEmpresa is true, since the name lookup below reads the
                 // EMPRESA table.
@@ -323,7 +324,7 @@ namespace CallaBex.S50.SageExpenses.DataAccess
                     SageExpensesLogDA._Log(codigoEmpresa, 28, string.Empty, string.Empty, 2, lcLOGDesconexion, string.Empty);
                 }
             }
-            return true;
+            return llHecho;
         }
 
         /// <summary>
