@@ -72,7 +72,7 @@ namespace CallaBex.S50.SageExpenses.DataAccess
 
                 DB.SQLExecParams("INSERT INTO " + DB.SQLDatabase("GESTION", "SN_SINCLOG") + " " +
                         "(empresa, id, tiposinc, resultado, descrip, idlist, synctaskid, attachmtid, servicio) " +
-                        "VALUES (@empresa, @id, @tiposinc, @resultado, @descripcion, @idlist, @synctaskid, @attachmentid, @servicio)", loParams);
+                        "SELECT @empresa, ISNULL(MAX(id), 0) + 1, @tiposinc, @resultado, @descripcion, @idlist, @synctaskid, @attachmentid, @servicio FROM " + DB.SQLDatabase("GESTION", "SN_SINCLOG") + " WITH (UPDLOCK, HOLDLOCK) WHERE empresa = @empresa", loParams);
             }
 
             FUNCTIONS._DisposeDatatable(loResultado);

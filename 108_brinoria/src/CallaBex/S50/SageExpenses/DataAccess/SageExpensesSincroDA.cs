@@ -426,7 +426,11 @@ namespace CallaBex.S50.SageExpenses.DataAccess
                     new QueryParams("@servicio", TIPO_SERVICIO_SAGE_EXPENSES.ToString(), SqlDbType.Int)
                 };
 
-                SQLExecParams(query, queryParams);
+                if (!SQLExecParams(query, queryParams))
+                {
+                    SQLRollback();
+                    return guid;
+                }
 
                 // Returns the GUID of the row with the highest ID for the company, which is taken
                 // to be the one just inserted. The result is an empty string if nothing is read.
@@ -549,7 +553,7 @@ namespace CallaBex.S50.SageExpenses.DataAccess
             // COALESCE turns the NULL from MAX on no rows into 1. For example, existing IDs 1 to 7
             // give 8.
             string query = "( SELECT COALESCE(MAX(SN_SINCLOG.ID) + 1,1) " +
-                           "FROM " + SQLDatabase("GESTION", "SN_SINCLOG") + " WHERE EMPRESA = @empresa )";
+                           "FROM " + SQLDatabase("GESTION", "SN_SINCLOG") + " WITH (UPDLOCK, HOLDLOCK) WHERE EMPRESA = @empresa )";
 
             return query;
         }
@@ -704,7 +708,8 @@ namespace CallaBex.S50.SageExpenses.DataAccess
                 "SELECT SN_CUENTAS.FINDITY_ID AS id, SN_CUENTAS.CUENTA AS number, '' AS text, CAST(1 as bit) AS deleted " + Environment.NewLine +
                 "FROM " + SQLDatabase("GESTION", "SN_CUENTAS") + " SN_CUENTAS " + Environment.NewLine +
                 "LEFT JOIN " + SQLDatabase("GESTION", "SN_EMPRESA") + " SN_EMPRESA ON SN_EMPRESA.CODIGO = " + SQLString(codigoEmpresa) + " AND SN_EMPRESA.SERVICIO = " + SQLString(TIPO_SERVICIO_SAGE_EXPENSES.ToString()) + " " + Environment.NewLine +
-                "WHERE (SN_CUENTAS.DELETED = 1 AND SN_CUENTAS.ESTADOSINC = 0 AND SN_CUENTAS.MODIFIED IS NOT NULL) ";
+                "WHERE (SN_CUENTAS.DELETED = 1 AND SN_CUENTAS.ESTADOSINC = 0 AND SN_CUENTAS.MODIFIED IS NOT NULL) " +
+                " AND SN_CUENTAS.EMPRESA = @codigoEmpresa ";
 
             return queryCuentasContablesDeleted;
         }
