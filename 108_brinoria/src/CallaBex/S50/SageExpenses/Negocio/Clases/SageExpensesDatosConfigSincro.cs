@@ -202,10 +202,10 @@ namespace CallaBex.S50.SageExpenses.Negocio.Clases
                         } else
                         {
                             // A null DatasetId, BusinessId or InstanceId on the matched record
-                            // would throw here instead of failing the check.
-                            datasetIdEmpresa = dto.DatasetId.Trim();
-                            businessIdEmpresa = dto.BusinessId.Trim();
-                            instanceIdEmpresa = dto.InstanceId.Trim();
+                            // leaves that ID empty, so its check below fails.
+                            datasetIdEmpresa = dto.DatasetId?.Trim();
+                            businessIdEmpresa = dto.BusinessId?.Trim();
+                            instanceIdEmpresa = dto.InstanceId?.Trim();
                         }
                     }
                 }
@@ -252,10 +252,12 @@ namespace CallaBex.S50.SageExpenses.Negocio.Clases
         }
 
         /// <summary>
-        /// Runs Load again with the same company and GUID. _Error is not reset, so an earlier error
-        /// flag stays set even after a successful Reload.
+        /// Runs Load again with the same company and GUID. _Error and _MensajeError are reset first,
+        /// so only problems found by this Reload are reported.
         /// </summary>
         public void Reload() { 
+            this._Error = false;
+            this._MensajeError = string.Empty;
             Load();
         }
     }

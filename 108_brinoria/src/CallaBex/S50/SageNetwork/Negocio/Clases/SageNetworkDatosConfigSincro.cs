@@ -202,11 +202,13 @@ namespace CallaBex.S50.SageNetwork.Negocio.Clases
         }
 
         /// <summary>
-        /// Reload runs the checks again without resetting _Error or _MensajeError, so an earlier
-        /// error stays set even when the new load succeeds.
+        /// Reload resets _Error and _MensajeError and runs the checks again, so only problems found
+        /// by this Reload are reported.
         /// </summary>
         public void Reload()
         {
+            _Error = false;
+            _MensajeError = string.Empty;
             Load();
         }
     }
