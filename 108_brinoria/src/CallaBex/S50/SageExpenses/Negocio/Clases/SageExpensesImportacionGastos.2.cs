@@ -143,7 +143,7 @@ namespace CallaBex.S50.SageExpenses.Negocio.Clases
                                 }
 
                                 // Guardar el grupo de la fila para luego asignar contrapartidas
-                                descripcionAsiento.Add(cuentaContable, grupo);
+                                descripcionAsiento[cuentaContable] = grupo;
                             }
                         }
 
@@ -153,9 +153,9 @@ namespace CallaBex.S50.SageExpenses.Negocio.Clases
                             SageExpensesLogDA._Log(_codigoEmpresa, 6, "", "", 2, "No se generaron líneas para el asiento del gasto ID: " + gastoId, "");
                             MsgRegistroSinclog = "No se generaron líneas para el asiento del gasto ID: " + gastoId;
                             _dataAccessSincro.CrearRegistroSinclog(TipoSincronizacion.ImportacionGastos, this._codigoEmpresa, MsgRegistroSinclog, 3);
-                            // This exits the whole method. Entries already saved for earlier
-                            // vouchers in this report are not reported back to Sage Expenses.
-                            return false;
+                            // This skips only this voucher. Entries already saved for other
+                            // vouchers in this report are still reported back to Sage Expenses.
+                            continue;
                         }
 
                         // Añadir la contrapartida si el gasto es de tipo PAYMENT_TYPE y recorremos líneas si la línea es PAYMENT_TYPE asignamos contrapartida a las otras líneas
@@ -299,8 +299,8 @@ namespace CallaBex.S50.SageExpenses.Negocio.Clases
                     SageExpensesLogDA._Log(_codigoEmpresa, 6, "", "", 2, "No se generaron asientos para el gasto ID: " + gastoId, "");
                     MsgRegistroSinclog = "No se generaron asientos para el gasto ID: " + gastoId;
                     this._dataAccessSincro.CrearRegistroSinclog(TipoSincronizacion.ImportacionGastos, this._codigoEmpresa, MsgRegistroSinclog, 3);
-                    // This is reached only when no voucher had voucherRows, since any voucher with
-                    // rows either records a result or returns earlier.
+                    // This is reached only when no voucher had valid rows, since any voucher with
+                    // valid rows records a result.
                     return false;
                 }
             }
