@@ -74,6 +74,7 @@ namespace CallaBex.S50.SageExpenses.Negocio.Clases
                 if (!ValidarEmpresaConectada())
                 {
                     FUNCTIONS._MessageBox("La empresa no está conectada a Sage Expenses. No se pueden importar gastos.", "Importación de gastos", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    ProgressBarCerrar();
                     return;
                 }
 
@@ -88,6 +89,7 @@ namespace CallaBex.S50.SageExpenses.Negocio.Clases
                 if (hojasGastosPendientes == null || hojasGastosPendientes.Count == 0)
                 {
                     FUNCTIONS._MessageBox("No existen gastos pendientes de importar.", "Importación de gastos", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    ProgressBarCerrar();
                     return;
                 }
 
@@ -224,8 +226,8 @@ namespace CallaBex.S50.SageExpenses.Negocio.Clases
                 FUNCTIONS._MessageBox("El proceso de importación de asientos ha finalizado con incidencias.Revise los datos en Sage Expenses.", "Importación de gastos", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            // These lines also run after the early returns inside the try, because those returns
-            // leave only the try block.
+            // The early returns inside the try leave the whole method, so they close the progress
+            // bar themselves; these lines run after the try or the catch.
             ProgressBarMover(100);
             ProgressBarCerrar();
             // After an exception, incidencias keeps the value it had, so the dialog can still
