@@ -74,13 +74,22 @@ namespace CallaBex.S50.SageExpenses.Negocio
             using (SageExpensesEmpresaDA empresaDA = new SageExpensesEmpresaDA())
             {
                 // The local Deleted flag is set before the remote offboarding starts. From that
-                // point EmpresaConectada() already reports the company as disconnected, whatever
-                // the offboarding result is.
+                // point EmpresaConectada() already reports the company as disconnected, unless
+                // the offboarding fails and the flag is restored.
                 empresaDA.ActualizarDeletedEmpresa(CodigoEmpresa, true);
                 // The asynchronous offboarding runs on a thread-pool task and is blocked on until
                 // it finishes. Running it through Task.Run keeps its continuations off the Windows
                 // Forms synchronization context, so blocking the UI thread here does not deadlock.
-                Task.Run(async () => await SageExpensesSincroControler.Instance.Methods.Offboarding(CodigoEmpresa, GuidId, callback, tipoDesconexion, mostrarResultado, borrarEmpresa).ConfigureAwait(false)).GetAwaiter().GetResult();
+                try
+                {
+                    Task.Run(async () => await SageExpensesSincroControler.Instance.Methods.Offboarding(CodigoEmpresa, GuidId, callback, tipoDesconexion, mostrarResultado, borrarEmpresa).ConfigureAwait(false)).GetAwaiter().GetResult();
+                }
+                catch (Exception ex)
+                {
+                    brinoria.db.DB.Registrar_Error(ex);
+                    empresaDA.ActualizarDeletedEmpresa(CodigoEmpresa, false);
+                    desconectado = false;
+                }
                 // The callback runs after offboarding has returned, and the add-on processes are
                 // refreshed afterwards.
                 callback.Invoke();
@@ -517,9 +526,12 @@ namespace CallaBex.S50.SageExpenses.Negocio
             try
             {
                 SageExpensesConnectorWizard connector = new SageExpensesConnectorWizard();
-                // Only a thrown exception makes this return false. The boolean result and the
-                // exception returned through the out parameter are not used.
-                connector.Connect(CodigoEmpresa, tlEmpresaYaConectadaSXP, out Exception connectExpenseResult);
+                // A thrown exception or a false result makes this return false. Connect has already
+                // logged the exception it returns through the out parameter.
+                if (!connector.Connect(CodigoEmpresa, tlEmpresaYaConectadaSXP, out Exception connectExpenseResult))
+                {
+                    return false;
+                }
             }
             catch (Exception ex)
             {
