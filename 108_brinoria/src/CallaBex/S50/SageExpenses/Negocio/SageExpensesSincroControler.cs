@@ -29,9 +29,9 @@ namespace CallaBex.S50.SageExpenses.Negocio
 					comunes = BaseDA.DbComunes;
 				}
 				string empresaActual = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")).TrimEnd();
-				// The stored company is compared after TrimEnd on the current value but saved
-				// untrimmed, so trailing spaces force a rebuild on every access.
-				if (!comunes.Equals(BaseDA.DbComunes) || !empresa.Equals(empresaActual))
+				// The stored company is saved untrimmed and both values are compared after
+				// TrimEnd, so trailing spaces do not force a rebuild on every access.
+				if (!comunes.Equals(BaseDA.DbComunes) || !empresa.TrimEnd().Equals(empresaActual))
 				{
 					lazy = new Lazy<SageExpensesSincroControler>(() => new SageExpensesSincroControler());
 					comunes = BaseDA.DbComunes;
