@@ -152,6 +152,8 @@ namespace CallaBex.S50.SageExpenses.Negocio
 
             if (company == null) { return; }
 
+            try
+            {
             var cuentas = DataAcces.GetCuentasContables(codigoEmpresa, false).ToList();
 
             if (cuentas != null && cuentas.Count() > 0)
@@ -229,6 +231,15 @@ namespace CallaBex.S50.SageExpenses.Negocio
             {
                 DataAcces.CrearRegistroSinclog(TipoSincronizacion.EnvioCuentas, codigoEmpresa, "No se encontraron cuentas contables para enviar a Sage Expenses", (int)SageExpensesLogDA.EstadoLog.Normal);
                 FUNCTIONS._MessageBox("No se encontraron cuentas contables para enviar a Sage Expenses.", "Sage Expenses", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            }
+            catch (Exception ex)
+            {
+                SageExpensesLogDA._Log(codigoEmpresa, 
+                    (int)CallaBex.S50.SageExpenses.Negocio.Utilidades.LogProcesoSincro.EnvioCuentasContables, 
+                    "", "", 3, 
+                    "Error al enviar cuentas contables a Sage Expenses: " + ex.Message, ex.StackTrace);
+                FUNCTIONS._MessageBox("Se han producido incidencias al realizar envío de datos. Vuelve a enviar datos más tarde.", "Sage Expenses", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
             // The callback runs after every path except the early return for a missing company.
