@@ -54,9 +54,9 @@ namespace CallaBex.S50.SageNetwork.DataAccess
           // 24/08/23
           List<string> lcProductCodesAbuscar = new List<string>() { "network", "sageconnect" }; // Solo los que añada $DATASETID
           // The helper returns the first ProductCode found in the list, or the last ProductCode
-          // seen when none matches; it never returns null, so TrimEnd is safe here, and any other
+          // seen when none matches; it may return null, which is treated as empty here, and any other
           // code leaves the stored DatasetId untouched.
-          string lcProductCode = ObtenerDatasetIdPorProductCode(empresaGet.ResponBoar, lcProductCodesAbuscar).TrimEnd().ToLower();  // 20/09/23
+          string lcProductCode = (ObtenerDatasetIdPorProductCode(empresaGet.ResponBoar, lcProductCodesAbuscar) ?? string.Empty).TrimEnd().ToLower();  // 20/09/23
 
           string lcDatasetId = string.Empty;
           switch (lcProductCode)
@@ -177,6 +177,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 
       // Hemos implementado Tipo_Desconexion, 0 = Network, 1 = Inventario, 2 = Facturas Emitidas, 3 = Facturas Recibidas, 4 = Suscripción                           
       string[] laEjercicios = _GetEjercicios().ToArray();  // 15/09/23
+      bool llHecho = true;
 
       // Only a subscription disconnection deletes data; every other type only writes the log
       // entry.
@@ -188,31 +189,33 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 
         DataTable loTable = new DataTable();
         // Each fiscal year is deleted in its own call, so a year that fails does not stop the
-        // others. The results are not checked, so the method reports true even when deletes fail.
+        // others. Any failed delete makes the method report false and skips the success log.
         // With no years read, only the COMUNES tables are cleared.
         for (int i = 0; i < laEjercicios.Length; i++)   // 29/09/23
         {
           string[] laEjercicioActual = new string[] { laEjercicios[i] };   // 15/09/23
           // An empty database name lets SQLExecEjerParams resolve the table inside each year
           // passed in laEjercicioActual.
-          SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_EMPRESA") + " WHERE CODIGO = @empresa AND SERVICIO = @tipoServicio", ref loTable, laEjercicioActual, paramList);    // 15/09/23
-          SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_CLIENTE") + " WHERE EMPRESA = @empresa", ref loTable, laEjercicioActual, paramList);    // 15/09/23
-          SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_PROVEED") + " WHERE EMPRESA = @empresa", ref loTable, laEjercicioActual, paramList);    // 15/09/23
-          SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_CFACVEN") + " WHERE EMPRESA = @empresa", ref loTable, laEjercicioActual, paramList);    // 15/09/23
-          SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_DFACVEN") + " WHERE EMPRESA = @empresa", ref loTable, laEjercicioActual, paramList);    // 15/09/23
-          SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_ATTACH") + " WHERE EMPRESA = @empresa", ref loTable, laEjercicioActual, paramList);    // 15/09/23
-          SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_CONTCLI") + " WHERE EMPRESA = @empresa", ref loTable, laEjercicioActual, paramList);    // 15/09/23
-          SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_CONTPRO") + " WHERE EMPRESA = @empresa", ref loTable, laEjercicioActual, paramList);    // 15/09/23
+          llHecho &= SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_EMPRESA") + " WHERE CODIGO = @empresa AND SERVICIO = @tipoServicio", ref loTable, laEjercicioActual, paramList);    // 15/09/23
+          llHecho &= SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_CLIENTE") + " WHERE EMPRESA = @empresa", ref loTable, laEjercicioActual, paramList);    // 15/09/23
+          llHecho &= SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_PROVEED") + " WHERE EMPRESA = @empresa", ref loTable, laEjercicioActual, paramList);    // 15/09/23
+          llHecho &= SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_CFACVEN") + " WHERE EMPRESA = @empresa", ref loTable, laEjercicioActual, paramList);    // 15/09/23
+          llHecho &= SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_DFACVEN") + " WHERE EMPRESA = @empresa", ref loTable, laEjercicioActual, paramList);    // 15/09/23
+          llHecho &= SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_ATTACH") + " WHERE EMPRESA = @empresa", ref loTable, laEjercicioActual, paramList);    // 15/09/23
+          llHecho &= SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_CONTCLI") + " WHERE EMPRESA = @empresa", ref loTable, laEjercicioActual, paramList);    // 15/09/23
+          llHecho &= SQLExecEjerParams("DELETE FROM " + SQLDatabase("", "SN_CONTPRO") + " WHERE EMPRESA = @empresa", ref loTable, laEjercicioActual, paramList);    // 15/09/23
         }
 
         //COMUNES.SN_PREVICL.ImportePrevObra por DELETED = 1  //Aquí sin ejercicio
-        SQLExecParams("DELETE FROM " + SQLDatabase("COMUNES", "SN_PREVICL") + " WHERE EMPRESA = @empresa", paramList);    // 15/09/23
+        llHecho &= SQLExecParams("DELETE FROM " + SQLDatabase("COMUNES", "SN_PREVICL") + " WHERE EMPRESA = @empresa", paramList);    // 15/09/23
 
 
         //COMUNES.SN_COBROS.Importe por DELETED = 1  //Aquí sin ejercicio
-        SQLExecParams("DELETE FROM " + SQLDatabase("COMUNES", "SN_COBROS") + " WHERE EMPRESA = @empresa", paramList);   // 15/09/23
+        llHecho &= SQLExecParams("DELETE FROM " + SQLDatabase("COMUNES", "SN_COBROS") + " WHERE EMPRESA = @empresa", paramList);   // 15/09/23
 
       }
+
+      if (!llHecho) return false;
 
       string lcDatosLog;
       // The default subscription type logs as Desconexion, and every other type logs as
