@@ -15,8 +15,8 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 		{
 			int id;
 
-			// Numbering is MAX(id)+1 per company, read and written in two separate statements; two
-			// writers for the same company can compute the same id.
+			// Numbering is MAX(id)+1 per company; the insert recomputes it under lock in the same
+			// statement, so two writers for the same company get distinct ids.
 			List<DB.QueryParams> parametros = new List<DB.QueryParams>
 			{
 				new DB.QueryParams("@empresa", tcEmpresa, SqlDbType.NVarChar)
@@ -65,7 +65,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 					new DB.QueryParams("@idlist", tcIdList, SqlDbType.NVarChar)
 				};
 
-				sSql = $"INSERT INTO {DB.SQLDatabase("GESTION", "SN_SINCLOG")} (empresa, id, tiposinc, resultado, descrip, idlist, synctaskid, attachmtid) VALUES (@empresa, @id, @tiposinc, @resultado, @descripcion, @idlist, @synctaskid, @attachmentid)";
+				sSql = $"INSERT INTO {DB.SQLDatabase("GESTION", "SN_SINCLOG")} (empresa, id, tiposinc, resultado, descrip, idlist, synctaskid, attachmtid) SELECT @empresa, ISNULL(MAX(id), 0) + 1, @tiposinc, @resultado, @descripcion, @idlist, @synctaskid, @attachmentid FROM {DB.SQLDatabase("GESTION", "SN_SINCLOG")} WITH (UPDLOCK, HOLDLOCK) WHERE empresa = @empresa";
 
 				// The insert's outcome is not checked; a failed write leaves no trace here.
 				DB.SQLExecParams(sSql, parametros);
@@ -123,9 +123,13 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 					new DB.QueryParams("@idlist", tcIdList, SqlDbType.NVarChar)
 				};
 
-				sSql = $"INSERT INTO {DB.SQLDatabase("GESTION", "SN_SINCLOG")} (empresa, id, tiposinc, descrip, idlist) VALUES (@empresa, @id, @tiposinc, @descripcion, @idlist)";
+				sSql = $"INSERT INTO {DB.SQLDatabase("GESTION", "SN_SINCLOG")} (empresa, id, tiposinc, descrip, idlist) OUTPUT inserted.id SELECT @empresa, ISNULL(MAX(id), 0) + 1, @tiposinc, @descripcion, @idlist FROM {DB.SQLDatabase("GESTION", "SN_SINCLOG")} WITH (UPDLOCK, HOLDLOCK) WHERE empresa = @empresa";
 
-				DB.SQLExecParams(sSql, parametros);
+				oDT.Reset();
+				if (DB.SQLExecParams(sSql, ref oDT, parametros, 0, false) && oDT.Rows.Count > 0)
+				{
+					parametros[1] = new DB.QueryParams("@id", Convert.ToString(oDT.Rows[0]["id"]), SqlDbType.Int);
+				}
 			}
 
 			// Obtenemos el GUID_ID resultante
@@ -206,7 +210,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 
 				sSql = $@"INSERT INTO {tcBd}
                        (empresa, id, tiposinc, resultado, descrip, idlist, synctaskid, attachmtid, servicio) 
-                       VALUES (@empresa, @id, @tiposinc, @resultado, @descripcion, @idlist, @synctaskid, @attachmentid, @servicio)";
+                       SELECT @empresa, ISNULL(MAX(id), 0) + 1, @tiposinc, @resultado, @descripcion, @idlist, @synctaskid, @attachmentid, @servicio FROM {tcBd} WITH (UPDLOCK, HOLDLOCK) WHERE empresa = @empresa";
 
 				DB.SQLExecParams(sSql, parametros);
 			}
@@ -270,7 +274,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 
 				sSql = $@"INSERT INTO {tcBd}
                       (empresa, id, tiposinc, resultado, descrip, idlist, synctaskid, attachmtid, syncinfo, servicio) 
-                      VALUES (@empresa, @id, @tiposinc, @resultado, @descripcion, @idlist, @synctaskid, @attachmentid, @syncinfo, @servicio)";
+                      SELECT @empresa, ISNULL(MAX(id), 0) + 1, @tiposinc, @resultado, @descripcion, @idlist, @synctaskid, @attachmentid, @syncinfo, @servicio FROM {tcBd} WITH (UPDLOCK, HOLDLOCK) WHERE empresa = @empresa";
 
 				DB.SQLExecParams(sSql, parametros);
 			}
