@@ -194,10 +194,10 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 
 				// Only deletions flagged with ESTADOSINC 0 after the reset above are returned, and
 				// only if they changed since the last automatic sync or no sync has run yet.
-				query += "WHERE (SN_CFACVEN.DELETED = 1 AND SN_CFACVEN.ESTADOSINC = 0 AND SN_CFACVEN.MODIFIED IS NOT NULL AND SN_CFACVEN.ESTADOSINC != 2 AND (SN_CFACVEN.MODIFIED > SN_EMPRESA.ULTSINCAUT OR SN_EMPRESA.ULTSINCAUT IS NULL))";
+				query += "WHERE (SN_CFACVEN.EMPRESA = @empresa AND SN_CFACVEN.DELETED = 1 AND SN_CFACVEN.ESTADOSINC = 0 AND SN_CFACVEN.MODIFIED IS NOT NULL AND SN_CFACVEN.ESTADOSINC != 2 AND (SN_CFACVEN.MODIFIED > SN_EMPRESA.ULTSINCAUT OR SN_EMPRESA.ULTSINCAUT IS NULL))";
 			}
 
-			if (SQLExec(query, ref dtDatos) && dtDatos.Rows.Count > 0)
+			if (SQLExecParams(query, ref dtDatos, new List<IQueryParams> { new QueryParamsDA("@empresa", codigoEmpresa, SqlDbType.Char) }) && dtDatos.Rows.Count > 0)
 			{
 				foreach (DataRow row in dtDatos.Rows)
 				{
@@ -229,11 +229,11 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 			{
 				// Non-deleted tracking rows changed since the last automatic sync are returned.
 				// Before the first automatic sync, FECHAENV is the cut-off.
-				query += "WHERE SN_CFACVEN.DELETED = 0 AND SN_CFACVEN.MODIFIED IS NOT NULL " +
+				query += "WHERE SN_CFACVEN.EMPRESA = @empresa AND SN_CFACVEN.DELETED = 0 AND SN_CFACVEN.MODIFIED IS NOT NULL " +
 						 " AND ((SN_CFACVEN.MODIFIED > SN_EMPRESA.ULTSINCAUT AND SN_EMPRESA.ULTSINCAUT IS NOT NULL) " +
 						 "      OR (SN_CFACVEN.MODIFIED > SN_EMPRESA.FECHAENV AND SN_EMPRESA.ULTSINCAUT IS NULL))";
 			}
-			if (SQLExec(query, ref dtDatos) && dtDatos.Rows.Count > 0)
+			if (SQLExecParams(query, ref dtDatos, new List<IQueryParams> { new QueryParamsDA("@empresa", codigoEmpresa, SqlDbType.Char) }) && dtDatos.Rows.Count > 0)
 			{
 				List<(obveVanFRA documento, string numeroSinLetra, string letra)> datosPendientes = new List<(obveVanFRA, string, string)>();
 
@@ -1499,7 +1499,11 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 					           SQLString(descripcion) + 
 					           "," + SQLString(idlist) + "); ";
 
-				SQLExec(query);
+				if (!SQLExec(query))
+				{
+					SQLRollback();
+					return guid_id;
+				}
 
 				// GUID_ID is not supplied by the insert, so it is read back as the row with the
 				// highest ID for the company.
@@ -1520,7 +1524,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 			}
 
             // The commit happens only when the try block completed. guid_id is empty if the
-            // read-back found no row.
+            // insert failed or the read-back found no row.
             SQLCommit();
             return guid_id;
         }
@@ -1727,7 +1731,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 		/// </summary>
 		private string QueryObtenerNuevoIdSinclog(string codigoEmpresa)
 		{
-			return "( SELECT COALESCE(MAX(SN_SINCLOG.ID) + 1,1) FROM " + SQLDatabase("GESTION", "SN_SINCLOG") + " WHERE EMPRESA = " + SQLString(codigoEmpresa) + " )";
+			return "( SELECT COALESCE(MAX(SN_SINCLOG.ID) + 1,1) FROM " + SQLDatabase("GESTION", "SN_SINCLOG") + " WITH (UPDLOCK, HOLDLOCK) WHERE EMPRESA = " + SQLString(codigoEmpresa) + " )";
 		}
 
 		/// <summary>
@@ -1915,7 +1919,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 				"FROM " + SQLDatabase("GESTION", "C_FACTUVEN") + " C_FACTUVEN " +
 				"LEFT JOIN " + SQLDatabase("GESTION", "EMPRESA") + " EMPRESA ON C_FACTUVEN.EMPRESA = EMPRESA.CODIGO " +
 				"LEFT JOIN " + SQLDatabase("GESTION", "SN_EMPRESA") + " SN_EMPRESA ON EMPRESA.CODIGO = SN_EMPRESA.CODIGO AND SN_EMPRESA.SERVICIO = " + SQLString(TIPO_SERVICIO_SAGE_CONNECT.ToString()) +
-				" LEFT JOIN " + SQLDatabase("GESTION", "C_ALBVEN") + " C_ALBVEN ON EMPRESA.CODIGO = C_ALBVEN.EMPRESA ";
+				" LEFT JOIN (SELECT EMPRESA, FACTURA, MAX(ASI) AS ASI, MAX(LETRA) AS LETRA FROM " + SQLDatabase("GESTION", "C_ALBVEN") + " GROUP BY EMPRESA, FACTURA) C_ALBVEN ON C_FACTUVEN.EMPRESA = C_ALBVEN.EMPRESA AND C_FACTUVEN.NUMERO = C_ALBVEN.FACTURA ";
 		}
 
 		private string GetQueryFacturasDeleted()
@@ -1973,7 +1977,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 			return
 				$"SELECT SN_CFACVEN.FACTURA COLLATE Modern_Spanish_CS_AI AS FACTURA FROM " + SQLDatabase("GESTION", "SN_CFACVEN") + 
 				$" SN_CFACVEN INNER JOIN " + SQLDatabase("GESTION", "SN_EMPRESA") +
-				$" SN_EMPRESA ON SN_CFACVEN.DELETED = 0 " +
+				$" SN_EMPRESA ON SN_CFACVEN.EMPRESA = SN_EMPRESA.CODIGO AND SN_CFACVEN.DELETED = 0 " +
 				$" WHERE SN_EMPRESA.CODIGO = " + SQLString(codigoEmpresa) + " AND SN_EMPRESA.SERVICIO = " + SQLString(TIPO_SERVICIO_SAGE_CONNECT.ToString()) + " AND " + 
 				$" (CASE WHEN SN_EMPRESA.ULTSINCAUT IS NULL THEN SN_EMPRESA.FECHAENV ELSE SN_EMPRESA.ULTSINCAUT END) < SN_CFACVEN.MODIFIED "; 
 		}
