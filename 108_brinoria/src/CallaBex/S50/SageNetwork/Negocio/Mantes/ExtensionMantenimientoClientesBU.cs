@@ -186,7 +186,7 @@ namespace CallaBex.S50.SageNetwork.Negocio.Mantes
         private bool TratarDatosGenerales()
         {
             DatosSincronizablesCliente datosGeneralesActuales = new DatosSincronizablesCliente(((Cliente)_Mante));
-            bool vlExistenCambios = !_datosGeneralesIniciales.Equals(datosGeneralesActuales);
+            bool vlExistenCambios = _datosGeneralesIniciales == null || !_datosGeneralesIniciales.Equals(datosGeneralesActuales);
             return vlExistenCambios;
         }
 
@@ -208,16 +208,16 @@ namespace CallaBex.S50.SageNetwork.Negocio.Mantes
                         continue;
                     }
                     vlExistenCambios = true;
-                    break;
+                    continue;
                 }
 
-                vlExistenCambios = _ClienteDA.ActualizarDeletedContacto(Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")), contactoInicial._Cliente, contactoInicial._Guid_Id);
+                vlExistenCambios = _ClienteDA.ActualizarDeletedContacto(Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")), contactoInicial._Cliente, contactoInicial._Guid_Id) || vlExistenCambios;
 
-                break;
+                continue;
             }
             // Clearing a billing e-mail that was set at load counts as a change even when no
             // contact differs.
-            if (!string.IsNullOrWhiteSpace(_datosGeneralesIniciales.EmailFacturacion))
+            if (_datosGeneralesIniciales != null && !string.IsNullOrWhiteSpace(_datosGeneralesIniciales.EmailFacturacion))
             {
                 if (string.IsNullOrWhiteSpace(((Cliente)_Mante)._EmailFacturacion))
                 {

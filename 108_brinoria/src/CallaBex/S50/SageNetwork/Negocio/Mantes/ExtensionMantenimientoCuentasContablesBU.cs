@@ -302,9 +302,8 @@ namespace CallaBex.S50.SageNetwork.Negocio.Mantes
         }
 
         /// <summary>
-        /// True on the first difference found. Contacts are matched by GUID plus owner code; a
-        /// contact that has disappeared is marked deleted and the update result becomes the answer,
-        /// and the scan stops there.
+        /// True when any difference is found. Contacts are matched by GUID plus owner code; every
+        /// contact that has disappeared is marked deleted, so all removals in a pass are marked.
         /// </summary>
         private bool TratarDatosContactos()
         {
@@ -327,15 +326,15 @@ namespace CallaBex.S50.SageNetwork.Negocio.Mantes
                             continue;
                         }
                         modificaciones = true;
-                        break;
+                        continue;
                     }
                     else
                     {
                         modificaciones = _ClienteDA.ActualizarDeletedContacto(
                             Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")),
                             contactoInicial._Cliente,
-                            contactoInicial._Guid_Id);
-                        break;
+                            contactoInicial._Guid_Id) || modificaciones;
+                        continue;
                     }
                 }
 
@@ -365,15 +364,15 @@ namespace CallaBex.S50.SageNetwork.Negocio.Mantes
                             continue;
                         }
                         modificaciones = true;
-                        break;
+                        continue;
                     }
                     else
                     {
                         modificaciones = _ProveedorDA.ActualizarDeletedContacto(
                             Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")),
                             contactoInicial._Proveedor,
-                            contactoInicial._Guid_Id);
-                        break;
+                            contactoInicial._Guid_Id) || modificaciones;
+                        continue;
                     }
                 }
 
