@@ -112,9 +112,9 @@ namespace CallaBex.S50.SageNetwork.Negocio.Mantes
         private bool TratarDatosGenerales()
         {
             DatosSincronizablesProveedor datosGeneralesActuales = new DatosSincronizablesProveedor(((Proveedor)_Mante));
-            // Throws if no snapshot was taken in _Load, which happens when the record had no code
-            // at load time.
-            bool vlExistenCambios = !_datosGeneralesIniciales.Equals(datosGeneralesActuales);
+            // With no snapshot from _Load (the record had no code at load time, as a new supplier)
+            // everything counts as changed.
+            bool vlExistenCambios = _datosGeneralesIniciales == null || !_datosGeneralesIniciales.Equals(datosGeneralesActuales);
             return vlExistenCambios;
         }
 
@@ -125,8 +125,8 @@ namespace CallaBex.S50.SageNetwork.Negocio.Mantes
             SageNetworkProveedorDA proveedorDA = new SageNetworkProveedorDA();
             Proveedor.ContacTelefs proveedorRelContacTelefs = ((Proveedor)_Mante)._TRelContacTelefs;
 
-            // Stops at the first initial contact that changed or disappeared; a missing contact is
-            // flagged as deleted and the loop ends, so only one removal per pass is marked.
+            // Checks every initial contact; each missing contact is flagged as deleted, so all
+            // removals in a pass are marked.
             foreach (Proveedor.ContacTelefs.ContacTelef contactoInicial in _listaContactosIniciales)
             {
                 // A contact is matched by both its Guid and its supplier code, not by position in
@@ -141,11 +141,10 @@ namespace CallaBex.S50.SageNetwork.Negocio.Mantes
                         continue;
                     }
                     vlExistenCambios = true;
-                    break;
+                    continue;
                 }
 
-                vlExistenCambios = proveedorDA.ActualizarDeletedContacto(Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")), contactoInicial._Proveedor, contactoInicial._Guid_Id);
-                break;
+                vlExistenCambios = proveedorDA.ActualizarDeletedContacto(Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")), contactoInicial._Proveedor, contactoInicial._Guid_Id) || vlExistenCambios;
             }
 
             // Any current contact absent from the snapshot counts as newly added.
