@@ -149,12 +149,15 @@ namespace CallaBex.S50.SageNetwork.Negocio
                         new SageNetworkOnboardingBU.SageNetworkConnectorTextPersonalizationSage50(), tokenStorageFolder, "", false, true);
 
 
-                    ShowSageIDLoginFormFromPotentialSecondaryThread(_clientSageIdInfoDTOParam);
+                    if (Application.OpenForms.Count > 0 && Application.OpenForms[0].InvokeRequired)
+                        Application.OpenForms[0].Invoke(new ShowSageIDLoginFormFromSecondaryThreadDelegate(ShowSageIDLoginFormFromPotentialSecondaryThread), _clientSageIdInfoDTOParam);
+                    else
+                        ShowSageIDLoginFormFromPotentialSecondaryThread(_clientSageIdInfoDTOParam);
 
-                    // SageIdWait is shown modally with ShowDialog, or queued with BeginInvoke when
-                    // called off the UI thread. In the queued case the call returns at once, so
-                    // this loop pumps messages until the sign-in form clears _IsBusy. Reading
-                    // _Success before this loop ends would read the result before the user has
+                    // SageIdWait is shown modally with ShowDialog. When called off the UI thread
+                    // it is run there with Invoke, which waits until the sign-in form closes, so
+                    // this loop only pumps messages while the form still reports _IsBusy. Reading
+                    // _Success before the form closes would read the result before the user has
                     // signed in.
                     while (SageIdWait._IsBusy)
                     {
