@@ -247,7 +247,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
             }
 
             /* Si la empresa actual no está conectada con S50 no se puede continuar */
-            if (new SageNetworkEmpresaBU(EW_GLOBAL._Empresa).EmpresaConectada(EW_GLOBAL._Empresa._Codigo, EW_GLOBAL._Empresa._Guid_Id))
+            if (!new SageNetworkEmpresaBU(EW_GLOBAL._Empresa).EmpresaConectada(EW_GLOBAL._Empresa._Codigo, EW_GLOBAL._Empresa._Guid_Id))
             {
                 FUNCTIONS._MessageBox("No se puede consultar la página de la cuenta contable en Automatizar cobros porque la empresa no está conectada con Automatizar cobros." + Environment.NewLine + Environment.NewLine + "Conecte la empresa desde el mantenimiento de empresas o en el menú Automatizar cobros.", "Cuenta contables", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1, null);
                 return;
