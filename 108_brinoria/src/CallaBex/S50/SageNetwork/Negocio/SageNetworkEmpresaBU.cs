@@ -490,9 +490,9 @@ namespace CallaBex.S50.SageNetwork.Negocio
             // Si existen empresas Cloud SXP conectadas en el perfil, solamente puede realizar conexión a un perfil el propietario o gestor de estas
             if (ExistenEmpresasConectadasSXP())
             {
-                // When any SXP company is already connected, this returns true straight away, and
-                // the administrator-selection and current-user checks below are not run.
-                return true; // Solamente puede realizar conexión a un perfil el propietario o gestor
+                // When any SXP company is already connected, only the current user check against
+                // the administrator is run, and the administrator-selection step below is not.
+                return ValidarUsuarioEsAdministrador(ref error); // Solamente puede realizar conexión a un perfil el propietario o gestor
             }
 
             return ValidarPrimeraConexionSXP(ref error);
