@@ -1091,8 +1091,8 @@ namespace CallaBex.S50.SageNetwork.Negocio
 
 
             oInvoiceLineSync.OnMatchAction = WelreVo.NetStandard20.Models.MatchAction.CREATE_UPDATE;
-            // The line network ID is looked up by the line's own GUID.
-            string lcLinNetworkId = oDatosSincSageNetwork._GetNetworkIdLin(toLiniaFra._Guid_Id.Trim());
+            // The line network ID is looked up by the line's ErpKey.
+            string lcLinNetworkId = oDatosSincSageNetwork._GetNetworkIdLin(oInvoiceLineSync.ErpKey);
             oInvoiceLineSync.NetworkId = (string.IsNullOrWhiteSpace(lcLinNetworkId)) ? (Guid?)null : new Guid(lcLinNetworkId);
             oInvoiceLineSync.InvoiceNetworkId = (string.IsNullOrWhiteSpace(_NetworkId)) ? (Guid?)null : new Guid(_NetworkId.Trim());
             oInvoiceLineSync.ProductCode = toLiniaFra._Articulo.Trim();
