@@ -112,10 +112,10 @@ namespace CallaBex.S50.SageNetwork.Negocio
                     }
                     
                     var outstandingImportEuro = outstanding;
-                    // Conversion runs only when the forecast's currency equals the company
-                    // currency held in wc_moneda. In every other case Outstand is given the same
+                    // Conversion runs only when the forecast's currency differs from the company
+                    // currency held in wc_moneda. Otherwise Outstand is given the same
                     // value as Outstandiv.
-                    if(prevision._Divisa == empresaEuro)
+                    if(prevision._Divisa != empresaEuro)
                     {
                         outstandingImportEuro = Divisa._Conversion_En_Divisa(outstanding, prevision._Divisa, empresaEuro, "", prevision._Cambio);
                     }
@@ -310,7 +310,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
                 }
 
                 var outstandingImportEuro = outstanding;
-                if (prevision._Divisa == empresaEuro)
+                if (prevision._Divisa != empresaEuro)
                 {
                     outstandingImportEuro = Divisa._Conversion_En_Divisa(outstanding, prevision._Divisa, empresaEuro, "", prevision._Cambio);
                 }
