@@ -34,10 +34,8 @@ namespace CallaBex.S50.SageNetwork.Negocio
                 {
                     lazy = new Lazy<SageNetworkSincroControler>(() => new SageNetworkSincroControler());
                     comunes = BaseDA.DbComunes;
-                    // empresa is stored untrimmed, while the comparison above uses a TrimEnd
-                    // value, so a company code with trailing spaces rebuilds the instance on every
-                    // access.
-                    empresa = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_empresa"));
+                    // empresa is stored with the same TrimEnd value used in the comparison above.
+                    empresa = codEmpresa;
                 }
 
                 return lazy.Value;
