@@ -28,6 +28,8 @@ namespace CallaBex.S50.SageNetwork.Visual.UserControls
         public ClientesPaginaSageNetwork()
         {
             InitializeComponent();
+            Negocio = new SageNetworkClienteBU(Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_empresa")), _oCliente);
+            NegocioEmpresa = new SageNetworkEmpresaBU(_oEmpresa);
             InicializarControles();
         }
 
