@@ -45,6 +45,7 @@ namespace CallaBex.S50.SageNetwork.Visual.UserControls
             if (!IsInDesignMode() && ewdateFecha != null)
             {
                 DateTime fechaPeriodo = this._dPeriodoIni;
+                ewdateFecha.ValueChanged -= ewdateFecha_ValueChanged;
                 ewdateFecha.Value = fechaPeriodo;
                 FechaEnvio = fechaPeriodo;
                 // Attached only after the initial value is set, so loading the period start never
