@@ -45,7 +45,11 @@ namespace CallaBex.S50.TalteTix.DataAccess
                 string sqlStatement = "INSERT INTO " + SQLDatabase( "GESTION", "SN_SINCLOG" ) + " (EMPRESA, ID, TIPOSINC, RESULTADO, DESCRIP, SERVICIO) " +
                                       "VALUES (@empresa, " + QueryObtenerNuevoIdSinclog(codigoEmpresa) + ", 3, @resultado, @descripcion, @servicio); ";
 
-				SQLExecParams( sqlStatement, parametrosSql );
+				if ( SQLExecParams( sqlStatement, parametrosSql ) == false )
+				{
+					SQLRollback();
+					return guidRegistro;
+				}
 
                 // Nueva query con parámetros actualizdos para recuperar datos del último registro insertado.
                 parametrosSql = new List<IQueryParams>
@@ -231,7 +235,7 @@ namespace CallaBex.S50.TalteTix.DataAccess
         {
             // A subquery embedded in the INSERT: with existing IDs 1 to 4 it yields 5, and with no
             // rows for the company and service it yields 1.
-            return $"( SELECT COALESCE(MAX(SN_SINCLOG.ID) + 1,1) FROM {SQLDatabase("GESTION", "SN_SINCLOG")} WHERE EMPRESA = {DB.SQLString(codigoEmpresa)} AND SERVICIO = {TIPO_SERVICIO_TALTETIX} )";
+            return $"( SELECT COALESCE(MAX(SN_SINCLOG.ID) + 1,1) FROM {SQLDatabase("GESTION", "SN_SINCLOG")} WITH (UPDLOCK, HOLDLOCK) WHERE EMPRESA = {DB.SQLString(codigoEmpresa)} AND SERVICIO = {TIPO_SERVICIO_TALTETIX} )";
         }
 
         protected virtual void Dispose( bool disposing )
