@@ -331,10 +331,10 @@ namespace CallaBex.S50.TalteTix.Negocio
             {
                 SXPConnectorWizard connector = new SXPConnectorWizard();
                 Exception ex;
-                // Any error reported through the out parameter is not inspected. Only a thrown
-                // exception makes this method return false.
+                // An error reported through the out parameter (already logged by Connect) makes
+                // this method return false, as does a thrown exception.
                 connector.Connect(this._oEmpresa._Codigo, false, this._oEmpresa._Guid_Id, out ex);
-                result = true;
+                result = ex == null;
             }
             catch (Exception ex)
             {
