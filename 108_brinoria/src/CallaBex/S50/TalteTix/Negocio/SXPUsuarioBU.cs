@@ -2009,8 +2009,6 @@ namespace CallaBex.S50.TalteTix.Negocio
                                 {
                                     listServicios.Add(parameters.Servicio);
                                 }
-
-                                result = true;
                             }
                             else
                             {
