@@ -534,9 +534,18 @@ namespace CallaBex.S50.TalteTix.Visual
 
             try
             {
-                // Not caught here. An exception leaves async void and skips _CargarServicios,
-                // though finally still re-enables the buttons.
+                // An exception is reported below and the grid is then loaded with the states
+                // currently stored; finally still re-enables the buttons.
                 await this._sxpUsuarioBU.SincronizarInformacionUsuariosCloudAsync(true, _datosAcceso.CodigoEmpresa, _datosAcceso.CodigoGrupo);
+            }
+            catch (Exception ex)
+            {
+                brinoria.functions.FUNCTIONS._MessageBox(
+                    ex.Message,
+                    "Accesos a servicios cloud",
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Warning,
+                    MessageBoxDefaultButton.Button1);
             }
             finally
             {
