@@ -113,8 +113,8 @@ public class ConfigINI : IConfigINI
     /// <returns></returns>
     public bool _Save()
     {
-        // Uses &=, so every tag is written even after a failure. The overload below uses &&, so it
-        // stops writing at the first failure.
+        // Uses &=, so every tag is written even after a failure. The overload below does the
+        // same.
         bool lbRetorno = true;
         //-> Recorremos la estructura de etiquetas y su valor para ir grabando cada una de ellas
         foreach (KeyValuePair<string, string> element in _Etiquetas)
@@ -134,7 +134,7 @@ public class ConfigINI : IConfigINI
         bool lbRetorno = true;
         //-> Recorremos la estructura de etiquetas y su valor para ir grabando cada una de ellas
         foreach (KeyValuePair<string, string> element in _Etiquetas)
-            lbRetorno = lbRetorno && _GuardarConfigIni(element.Key, element.Value, tcRutaIni, tcFicheroIni);
+            lbRetorno &= _GuardarConfigIni(element.Key, element.Value, tcRutaIni, tcFicheroIni);
         return lbRetorno;
     }
 
