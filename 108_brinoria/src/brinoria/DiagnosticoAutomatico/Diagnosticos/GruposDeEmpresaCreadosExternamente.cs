@@ -81,7 +81,7 @@ namespace brinoria.DiagnosticoAutomatico.Diagnosticos
                     // the license code.
                     var ctrlGrupoValidcheckValidacion = FUNCTIONS._SHA1(ctrlGrupoId + ctrlGrupoTipo + "COMU" + codgrupo + ctrlGrupoCreated);
 
-                    if (!validcheck.Equals(valcheckValidacion, StringComparison.InvariantCultureIgnoreCase))
+                    if (!ctrlGrupoValidCheck.Equals(ctrlGrupoValidcheckValidacion.Trim(), StringComparison.InvariantCultureIgnoreCase))
                     {
                         var resultado = GetResultadoPreconfigurado();
                         resultado.Resultado = TipoResultadoPruebaDiagnostica.Error;
