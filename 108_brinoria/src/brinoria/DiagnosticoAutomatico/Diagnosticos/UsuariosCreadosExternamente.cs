@@ -51,9 +51,18 @@ namespace brinoria.DiagnosticoAutomatico.Diagnosticos
                 sqlConector = "UNION ALL ";
             }
 
-            // If there are no groups, the query is empty. If the query fails, no error is added,
-            // and the method reports all users as correct.
-            if (DB.SQLExec(sql, ref dtUsuarios) && dtUsuarios.Rows.Count > 0)
+            // If there are no groups, the query is empty. If the query is empty or fails, a warning
+            // result is added, as the base class does for a test that cannot be evaluated.
+            var consultaCorrecta = sql != "" && DB.SQLExec(sql, ref dtUsuarios);
+            if (!consultaCorrecta)
+            {
+                var resultadoConsulta = GetResultadoPreconfigurado();
+                resultadoConsulta.Resultado = TipoResultadoPruebaDiagnostica.Warning;
+                resultadoConsulta.Descripcion = "No se han podido consultar los usuarios de los grupos";
+                listaResultados.Add(resultadoConsulta);
+            }
+
+            if (consultaCorrecta && dtUsuarios.Rows.Count > 0)
             {
                 foreach (DataRow dr in dtUsuarios.Rows)
                 {
