@@ -172,9 +172,9 @@ namespace brinoria.articulo
                 _Error_Message = "Este código de almacén está siendo utilizado por el programa. No se puede borrar el código de almacén.";
             }
 
-            // This runs even when deletion was refused or failed, so the related
-            // stock-per-warehouse rows are removed in that case too.
-            if (Convert.ToBoolean(EW_GLOBAL._GetVariable("WL_STALM")))
+            // The related stock-per-warehouse rows are removed only when the warehouse itself
+            // was deleted.
+            if (lbOk && Convert.ToBoolean(EW_GLOBAL._GetVariable("WL_STALM")))
             {
                 _Delete_Stoalmmm();
             }
