@@ -414,7 +414,7 @@ namespace brinoria.articulo
                 {
                     // With no sizes on the item, tlOk is set to false so the browser does not
                     // open, and the user is told why.
-                    if (_Articulo._ArticuloTallas._Items.Count > 0)
+                    if (_Articulo != null && _Articulo._ArticuloTallas._Items.Count > 0)
                     {
                         foreach (var loItemArt in _Articulo._ArticuloTallas._Items)
                         {
@@ -444,7 +444,7 @@ namespace brinoria.articulo
                 string lcCondicion = "";
                 if (sender != null)
                 {
-                    if (_Articulo._ArticuloColores._Items.Count > 0)
+                    if (_Articulo != null && _Articulo._ArticuloColores._Items.Count > 0)
                     {
                         foreach (var loItemCol in _Articulo._ArticuloColores._Items)
                         {
