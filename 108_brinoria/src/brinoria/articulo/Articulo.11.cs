@@ -392,7 +392,7 @@ namespace brinoria.articulo
                     [DebuggerNonUserCode]
                     set
                     {
-                        if (_nPvpIVA != value) { this._Offline_Update_Estado_Fecha(); }
+                        if (loParent != null && !loParent._bIsLoading && _nPvpIVA != value) { this._Offline_Update_Estado_Fecha(); }
                         _nPvpIVA = value;
                     }
                 }
