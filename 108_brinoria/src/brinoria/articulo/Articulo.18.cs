@@ -402,16 +402,16 @@ namespace brinoria.articulo
         }
 
         /// <summary>
-        /// The dot is replaced by a comma before parsing with the current culture. With "1.5" this
-        /// gives 1.5 only where the comma is the decimal separator. Blank text gives 0, and
-        /// non-numeric text throws FormatException.
+        /// A comma is replaced by a dot and the text parsed with the invariant culture, so "1.5"
+        /// gives 1.5 whatever the current culture. Blank text gives 0, and non-numeric text
+        /// throws FormatException.
         /// </summary>
         private decimal ConvertPeso(string tcPeso)
         {
-            string peso = Convert.ToString(tcPeso).Replace(".", ",");
+            string peso = Convert.ToString(tcPeso).Replace(",", ".");
             if (string.IsNullOrWhiteSpace(peso))
                 return 0.0M;
-            return Convert.ToDecimal(peso);
+            return Convert.ToDecimal(peso, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -478,9 +478,9 @@ namespace brinoria.articulo
                 if (lnCambio != decimal.One)
                 {
 
-                    if (_oDivisaEmpresa == null || _oDivisaEmpresa._Codigo != _cDivisa)
+                    if (_oDivisaEmpresa == null || _oDivisaEmpresa._Codigo != _cDivisaEmpresa)
                     {
-                        _oDivisaEmpresa = new brinoria.ewbase.Divisa(_cDivisa);
+                        _oDivisaEmpresa = new brinoria.ewbase.Divisa(_cDivisaEmpresa);
                         _oDivisaEmpresa._Load();
                     }
 
