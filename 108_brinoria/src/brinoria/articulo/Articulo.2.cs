@@ -908,7 +908,7 @@ namespace brinoria.articulo {
 			List<PreciosTyC.PrecioTyC> loPreciosTyC = _PreciosTyC._Items.ToList<PreciosTyC.PrecioTyC>();
 			_PreciosTyC._Items.Clear();
 			foreach (var loPrice in loPreciosTyC) {
-				if (loPrice._Color != loTalla._Talla) {
+				if (loPrice._Talla != loTalla._Talla) {
 					_PreciosTyC._Items.Add(loPrice);
 				}
 			}//foreach (var loPrice in loPreciosTyC)
