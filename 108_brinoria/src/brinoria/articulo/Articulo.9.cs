@@ -313,10 +313,8 @@ namespace brinoria.articulo
 
         public void _Calcular_Stock(DateTime? tdFecha, string tcAlmacen = "", string tcTalla = "", string tcColor = "")
         {
-            // The stock is requeried when the warehouse or date changes. A change in size or
-            // colour alone does not force a query, and the values set below are reused on the next
-            // query only.
-            bool lbForzar = ((tcAlmacen != _Stock._Almacen) || (tdFecha != _Stock._Fecha)) ? true : false;
+            // The stock is requeried when the warehouse, date, size or colour changes.
+            bool lbForzar = ((tcAlmacen != _Stock._Almacen) || (tdFecha != _Stock._Fecha) || (tcTalla != _Stock._Talla) || (tcColor != _Stock._Color)) ? true : false;
 
             _Stock._Almacen = tcAlmacen;
             _Stock._Fecha = tdFecha;
