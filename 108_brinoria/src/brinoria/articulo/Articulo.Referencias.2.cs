@@ -88,7 +88,7 @@ namespace brinoria.articulo
 
 						if (_SetValue(ref _cTalla, value, "_Talla"))
 						{
-							if (_Parent._bIsLoading == false && _Parent != null)
+							if (_Parent != null && _Parent._bIsLoading == false)
 							{
 								// Only one size check runs: the _lTorbetro check first, then
 								// TrabajaConTyC, then the generic field validation.
@@ -102,13 +102,13 @@ namespace brinoria.articulo
 									if (string.IsNullOrWhiteSpace(value) == false)
 									{
 										if (_Validar_Nuevo_Registro_Generico(value, "_Talla", "Tallas", "COMUNES") == false)
-											value = lcTemp;
+											_cTalla = lcTemp;
 									}
 									else
-										value = lcTemp;
+										_cTalla = lcTemp;
 								}
 								else if (_Parent.CamposTRel_Validar_Valor("_Talla", value, this))
-									value = lcTemp;
+									_cTalla = lcTemp;
 							}
 						}
 					}
