@@ -43,6 +43,7 @@ namespace brinoria.articulo
 							if (_Parent != null && !_Parent._bIsLoading && (_Pcompra != 0 || _Gastos != 0) && !string.IsNullOrWhiteSpace(lcMonedaAnteriorInformada))
 							{
 								((Mantegrid)_Parent._Grid)._Show_Error_Message(string.Format("No se puede cambiar la divisa ya que se han informado previamente la tarifa o los gastos.", Environment.NewLine));
+								_SetValue(ref _cMoneda, lcMonedaAnteriorInformada, "_Moneda");
 								return;
 							}
 
@@ -57,13 +58,13 @@ namespace brinoria.articulo
 							{
 								if (string.IsNullOrWhiteSpace(value))
 								{
-									value = lcMonedaAnteriorInformada;
+									_SetValue(ref _cMoneda, lcMonedaAnteriorInformada, "_Moneda");
 									return;
 								}
 
 								if (!_Validar_Nuevo_Registro_Generico(value, "_Moneda", "MONEDA", "GESTION"))
 								{
-									value = lcMonedaAnteriorInformada;
+									_SetValue(ref _cMoneda, lcMonedaAnteriorInformada, "_Moneda");
 									return;
 								}
 								// The exchange rate is taken for the new currency using the
@@ -74,7 +75,7 @@ namespace brinoria.articulo
 							{
 								if (_Parent.CamposTRel_Validar_Valor("_Moneda", value, this) == true)
 								{
-									value = lcMonedaAnteriorInformada;
+									_SetValue(ref _cMoneda, lcMonedaAnteriorInformada, "_Moneda");
 								}
 							}
 						}
