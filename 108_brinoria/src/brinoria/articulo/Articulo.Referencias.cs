@@ -195,7 +195,7 @@ namespace brinoria.articulo
                             // A reference code is checked only when one exists and the parent is
                             // not loading. This keeps rows read from the database from being
                             // validated against their own supplier.
-                            if (!string.IsNullOrWhiteSpace(_Referencia) && !((dynamic)_Parent)._bIsLoading)
+                            if (!string.IsNullOrWhiteSpace(_Referencia) && (dynamic)_Parent != null && !((dynamic)_Parent)._bIsLoading)
                             {
                                 // An injected validator, if present, is used instead of
                                 // _Validar_Referencia. If the validation fails, the old supplier
@@ -430,6 +430,10 @@ namespace brinoria.articulo
                         if (toCheck._Proveedor == lcProveedorPredeterminado)
                         {
                             toCheck._Predet = true;
+                        }
+                        else
+                        {
+                            toCheck._Predet = false;
                         }
 
                         // Evaluamos si ya hemos guardado duplicados en la variable para no guardar el mismo varias veces
