@@ -577,16 +577,14 @@ namespace brinoria.articulo
         {
             get
             {
-                // The stored text uses '.' and is switched to ',' before parsing, so this
-                // conversion depends on the current culture using a comma as the decimal
-                // separator. For example "1.5" becomes "1,5", which parses as 1.5 under such a
-                // culture.
-                string cPeso = Convert.ToString(this._Campo("PESO")).Replace(".", ",");
+                // The stored text uses '.' (any ',' is mapped to '.') and is parsed with the
+                // invariant culture, so "1.5" gives 1.5 whatever the current culture.
+                string cPeso = Convert.ToString(this._Campo("PESO")).Replace(",", ".");
                 if (string.IsNullOrWhiteSpace(cPeso))
                 {
                     return 0.0m;
                 }
-                return Convert.ToDecimal(cPeso);
+                return Convert.ToDecimal(cPeso, System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {
@@ -1090,11 +1088,10 @@ namespace brinoria.articulo
                     {
                         this._lisCampos["VENSERIE"]._NewVal = value;
                     }
-                }
 
-                // This runs even when validation rejected the new value, so series handling
-                // follows the requested value, not the stored one.
-                this.__ActivarTrabajoSeriesArticulo(value);
+                    // Series handling follows the value only when validation accepted it.
+                    this.__ActivarTrabajoSeriesArticulo(value);
+                }
             }
         }
 
