@@ -216,7 +216,7 @@ namespace brinoria.articulo
                                 else
                                 {
                                     if (item._Proveedor.Trim() == _Proveedor)
-                                        item._lPredet = true;
+                                        item._lPredet = false;
                                 }
                             }
                         }
