@@ -351,12 +351,12 @@ namespace brinoria.articulo
 		{
 			bool lRes = true;
 			// Lines are saved only when the header saves and only if they were ever loaded. The
-			// result reflects the header save alone.
+			// result reflects both the header and the line saves.
 			if (base._Save())
 			{
 				if (_oLineasCambiosPvp != null)
 				{
-                    _oLineasCambiosPvp._Save();
+                    lRes = _oLineasCambiosPvp._Save();
                 }
 			}
 			else
