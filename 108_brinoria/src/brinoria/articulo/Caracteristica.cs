@@ -64,9 +64,8 @@ namespace brinoria.articulo
 
             if (!this._caracteristicaDA.ExistenArticulosConCaracteristica(this._Codigo))
             {
-                // The result is true once the usage check passes, whatever base._Delete does.
-                blResultado = true;
-                base._Delete();
+                // Once the usage check passes, the result is whatever base._Delete returns.
+                blResultado = base._Delete();
             }
             else
             {
