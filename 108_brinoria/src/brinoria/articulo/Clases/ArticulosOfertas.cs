@@ -66,15 +66,15 @@ namespace brinoria.articulo.Clases
 
             tcWhere = string.Empty;
             // The range test is ORed without outer brackets, so the first pair binds as "FECHA_IN
-            // in range"; a row also matches when its end date falls in range or it lies inside it.
+            // in range"; a row also matches when its end date falls in range or it covers the whole range.
             tcWhere = string.Format("WHERE FECHA_IN <= {0} AND ", DB.SQLString(_FechaMax) + " ");
             tcWhere += string.Format(" FECHA_IN >= {0} ", DB.SQLString(_FechaMin) + " ");
             tcWhere += " OR ";
             tcWhere += string.Format("( FECHA_FIN <= {0} AND ", DB.SQLString(_FechaMax) + " ");
             tcWhere += string.Format(" FECHA_FIN >= {0} ", DB.SQLString(_FechaMin) + ") ");
             tcWhere += " OR ";
-            tcWhere += string.Format("( FECHA_IN >= {0} AND ", DB.SQLString(_FechaMin) + " ");
-            tcWhere += string.Format(" FECHA_FIN <= {0} ", DB.SQLString(_FechaMax) + ") ");
+            tcWhere += string.Format("( FECHA_IN <= {0} AND ", DB.SQLString(_FechaMin) + " ");
+            tcWhere += string.Format(" FECHA_FIN >= {0} ", DB.SQLString(_FechaMax) + ") ");
 
             DB.SQLExec(string.Format("SELECT * FROM {0} {1} ", DB.SQLDatabase("GESTION", "OFERTAS"), tcWhere), ref ldtOfertas);
             
@@ -345,9 +345,9 @@ namespace brinoria.articulo.Clases
                 this._bUnid = Convert.ToBoolean(tdRowOferta["UNIDADES"]);
                 this._cGuid = Convert.ToString(tdRowOferta["GUID_ID"]);
 
-                // Hour columns are read only when wl_torbetro is false, while _Save writes them only
-                // when it is true.
-                if (!Convert.ToBoolean(@global.EW_GLOBAL._GetVariable("wl_torbetro")))
+                // Hour columns are read only when wl_torbetro is true, matching _Save, which writes them
+                // only then.
+                if (Convert.ToBoolean(@global.EW_GLOBAL._GetVariable("wl_torbetro")))
                 {
                     this._cHoraIni = Convert.ToString(tdRowOferta["HORA_INI"]);
                     this._cHoraFin = Convert.ToString(tdRowOferta["HORA_FIN"]);
@@ -415,7 +415,7 @@ namespace brinoria.articulo.Clases
                     // Dates at the sentinel bounds are stored as NULL, the inverse of the mapping
                     // in _Load.
                     lcSQL += String.Format("FECHA_IN = {0}, ", this._Fecha_in <= DateTime.MinValue ? "NULL" : DB.SQLString(this._Fecha_in));
-                    lcSQL += String.Format("FECHA_FIN = {0}, ", this._Fecha_fin >= DateTime.MaxValue ? "NULL" : DB.SQLString(this._Fecha_fin));
+                    lcSQL += String.Format("FECHA_FIN = {0}, ", this._Fecha_fin >= DateTime.MaxValue.Date ? "NULL" : DB.SQLString(this._Fecha_fin));
                     // Decimal text is made with the current culture, so a comma separator is
                     // swapped for a dot; 12,50 becomes 12.50.
                     lcSQL += String.Format("PVP = {0}, ", this._Pvp.ToString().Replace(",", "."));
@@ -462,7 +462,7 @@ namespace brinoria.articulo.Clases
                     lcSQL += String.Format(" {0}, ", this._Linea);
                     lcSQL += String.Format(" {0}, ", DB.SQLString(this._Articulo));
                     lcSQL += String.Format(" {0}, ", this._Fecha_in <= DateTime.MinValue ? "NULL" : DB.SQLString(this._Fecha_in));
-                    lcSQL += String.Format(" {0}, ", this._Fecha_fin >= DateTime.MaxValue ? "NULL" : DB.SQLString(this._Fecha_fin));
+                    lcSQL += String.Format(" {0}, ", this._Fecha_fin >= DateTime.MaxValue.Date ? "NULL" : DB.SQLString(this._Fecha_fin));
                     lcSQL += String.Format(" {0}, ", this._Pvp.ToString().Replace(",", "."));
                     lcSQL += String.Format(" {0}, ", this._Regalo.ToString().Replace(",", "."));
                     lcSQL += String.Format(" {0}, ", DB.SQLString(this._Articulore));
@@ -487,11 +487,11 @@ namespace brinoria.articulo.Clases
                     lcSQL += ");";
                 }
 
-                // The connection is restored before the statement runs, so the final SQLExec uses
-                // the caller's alias, not "zallavia".
+                // The statement runs on "zallavia"; the caller's connection is restored afterwards.
+                bool lbResult = DB.SQLExec(lcSQL);
                 DB.SQLChangeConnection(tcAlias);
 
-                return DB.SQLExec(lcSQL);
+                return lbResult;
             }
 
             public bool _Delete()
@@ -500,9 +500,10 @@ namespace brinoria.articulo.Clases
                 DB.SQLChangeConnection("zallavia");
                 string tcQuery = string.Format("DELETE FROM {0} WHERE LINEA = {1} AND ARTICULO = {2}  ", DB.SQLDatabase("GESTION", "OFERTAS"), this._Linea, DB.SQLString(this._Articulo));
 
-                // As in _Save, the DELETE runs after switching back to the caller's connection.
+                // As in _Save, the DELETE runs before switching back to the caller's connection.
+                bool lbResult = DB.SQLExec(tcQuery);
                 DB.SQLChangeConnection(tcAlias);
-                return DB.SQLExec(tcQuery);
+                return lbResult;
             }
         }
 
