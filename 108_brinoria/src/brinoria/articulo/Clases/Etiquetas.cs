@@ -310,7 +310,7 @@ namespace brinoria.articulo.Clases
                     // A zero unit count falls back to PARCIAL. The value is left-padded to 8
                     // characters, so 12 becomes "00000012", giving "(30)00000012" and
                     // "3000000012".
-                    string cUds = Convert.ToString(_Unidades == 0 ? Convert.ToInt32(tdrLin["PARCIAL"]) : _Unidades).PadLeft(8, '0');
+                    string cUds = Convert.ToString(_Unidades == 0 ? Convert.ToInt32(tdrLin["PARCIAL"]) : Convert.ToInt32(_Unidades)).PadLeft(8, '0');
                     // The caption keeps the value rounded to DECIMALES, while the barcode form
                     // above is padded but not rounded.
                     string cUds2 = Convert.ToString(_Round(_Unidades == 0 ? Convert.ToInt32(tdrLin["PARCIAL"]) : _Unidades, Convert.ToInt32(tdrLin["DECIMALES"])));
@@ -417,8 +417,8 @@ namespace brinoria.articulo.Clases
             public string _Nombre
             {
                 get => _cNombre;
-                // Names are kept in lower case. _Load compares them with report file names exactly
-                // as they appear on disk, so the match is case-sensitive.
+                // Names are kept in lower case. _Load compares them with report file names also
+                // converted to lower case.
                 set => _cNombre = value.ToLower();
             }
             public string _Impresora
@@ -798,7 +798,7 @@ namespace brinoria.articulo.Clases
                 bExiste = false;
                 foreach (Etiqueta item in _Etiquetas)
                 {
-                    if (item._Nombre == cFile)
+                    if (item._Nombre == cFile.ToLower())
                     {
                         bExiste = true;
                         break;
