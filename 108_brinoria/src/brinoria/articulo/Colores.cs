@@ -136,10 +136,10 @@ namespace brinoria.articulo
                 this._Error_Message = "Este código de color está asignada a artículos. No se puede borrar el color.";
             }
 
-            // The result of base._Delete is ignored, so true here only means the usage check
-            // passed.
+            // The result of base._Delete is returned, so true here means the colour was
+            // deleted.
             if (lResidual)
-                base._Delete();
+                lResidual = base._Delete();
 
             return lResidual;
         }
