@@ -13,7 +13,7 @@ namespace brinoria.articulo.DataAccess.Clases
         public bool TieneTallasAsignadas(string tcCodigo)
         {
             DataTable loDataTable = new DataTable();
-            string lsSQL = string.Format("SELECT COUNT(*) FROM {0} WHERE GPRUPO = @codigo", DB.SQLDatabase("COMUNES", "TALLGRUP"));
+            string lsSQL = string.Format("SELECT COUNT(*) FROM {0} WHERE GRUPO = @codigo", DB.SQLDatabase("COMUNES", "TALLGRUP"));
 
             var loParams = new List<DB.QueryParams>
             {
