@@ -188,8 +188,8 @@ namespace brinoria.articulo.DataAccess
                 lcCondSop += (!string.IsNullOrWhiteSpace(lcCondSop) ? " OR " : "") + "prtivsndpd = " + SQLString(tcProrrataCriIvaSop) + " ";
             }
 
-            // Only the input list is queried. lcCondRep is built but never sent to the database,
-            // so output-account clashes are not reported here.
+            // The output list is appended to the input list so that both are sent in one query.
+            lcCondSop += (!string.IsNullOrWhiteSpace(lcCondSop) && !string.IsNullOrWhiteSpace(lcCondRep) ? " OR " : "") + lcCondRep;
             if (!string.IsNullOrWhiteSpace(lcCondSop))
             {
                 // This uses the tcEjercicio database rather than GESTION. The OR list is wrapped
