@@ -1862,9 +1862,8 @@ namespace brinoria.articulo.Forms
                 try
                 {
                     ITabMante _oContenedorPredecesor = null;
-                    // This key is "tabStocks", while the stock page is created from the tpStocks
-                    // page.
-                    if (_dicPaginasCargaDinamica.TryGetValue("tabStocks", out _oContenedorPredecesor))
+                    // This key is "tpStocks", the page the stock page is created from.
+                    if (_dicPaginasCargaDinamica.TryGetValue("tpStocks", out _oContenedorPredecesor))
                     {
                         object loRetorno = ((ArticulosPaginaStocks)_oContenedorPredecesor)._ObtenerDato("AlmacenSeleccionado");
                         if(loRetorno != null) 
