@@ -116,6 +116,7 @@ namespace brinoria.articulo.Forms
         public frmCostesAlmacenes(int tnTipo = 0)
         {
             InitializeComponent();
+            _TipoCalculo = tnTipo == 0 ? 0 : 1;
             if (!DesignMode)
             {
                 // 0 means average stock price; any other value is treated as average purchase
@@ -353,6 +354,14 @@ namespace brinoria.articulo.Forms
             // weight columns exist depends on that article and on _TipoCalculo, so the columns
             // must match the table bound below.
             _Preparar_Grid();
+
+            if (dtDatosFormularios.Columns.Count == 0)
+            {
+                foreach (DataGridViewColumn oColumna in ewgridDatos.Columns)
+                {
+                    dtDatosFormularios.Columns.Add(oColumna.DataPropertyName, oColumna.ValueType);
+                }
+            }
 
             foreach (DataRow drRow in dtDatosFormularios.Rows)
             {
