@@ -235,7 +235,7 @@ namespace brinoria.articulo.Forms
                 // Lot-tracked items (LOTE = 1) are summed per item, size and colour rather than
                 // listed per line. This covers them when the lot query was skipped, as with
                 // PesoArticulo.
-                if (_lLotes && !string.IsNullOrWhiteSpace(sDBAlbaran))
+                if (_lLotes && !string.IsNullOrWhiteSpace(sDBAlbaran) && totipoEtiqueta == TipoEtiqueta.PesoArticulo)
                 {
                     DataTable mdtArt3 = new DataTable();
                     // Because of the grouping, IVA and the description are taken with MAX, and the
