@@ -180,8 +180,8 @@ namespace brinoria.articulo.Forms
                         // documents.
                         loColumnaCaducidad.Visible = _Documento is ewDocCompraPROPUESTA || _Documento is ewDocCompraPEDIDO ? false : true;
                         loColumnaCaducidad._NoParar = false;
-                        // Expiry is shown but can't be typed here; only the row data sets it.
-                        loColumnaCaducidad.ReadOnly = true;
+                        // Expiry is shown and can be entered here, like the batch beside it.
+                        loColumnaCaducidad.ReadOnly = false;
                         loColumnaCaducidad.Width = 80;
                         loColumnaCaducidad.DataPropertyName = "_Caducidad";
                         loColumnaCaducidad.ToolTipText = "Fecha de caducidad";
