@@ -110,10 +110,11 @@ namespace brinoria.articulo.Forms
                 // This path rebuilds the list from scratch; the item path above appends to
                 // whatever _lisCodigos already holds.
                 _lisCodigos.Clear();
+                _lTieneLotes = false;
                 foreach (DataRow row in dt.Rows)
                 {
-                    // Reset on every row, so after the loop it reflects only the last row's lot.
-                    _lTieneLotes = !(String.IsNullOrWhiteSpace(Convert.ToString(row["Lote"])));
+                    // Set once any row carries a lot, so after the loop it reflects all rows.
+                    _lTieneLotes = _lTieneLotes || !(String.IsNullOrWhiteSpace(Convert.ToString(row["Lote"])));
                     switch (tipoEtiqueta)
                     {
                         case TipoEtiqueta.Todas:
