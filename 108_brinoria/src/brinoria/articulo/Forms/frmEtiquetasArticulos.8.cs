@@ -295,13 +295,12 @@ namespace brinoria.articulo.Forms
                                 // The weight is scaled by 10 to the power of the entry's decimals
                                 // and padded to 6 digits; with 2 decimals, 1.5 becomes 150 and
                                 // then 000150.
-                                string cPeso = Convert.ToString(oEtItem._Peso * Convert.ToDecimal(Math.Pow(10, oEAN128._Items[0]._Decimales))).PadLeft(6, '0');
+                                string cPeso = Convert.ToString(FUNCTIONS._Round(oEtItem._Peso * Convert.ToDecimal(Math.Pow(10, oEAN128._Items[0]._Decimales)), 0)).PadLeft(6, '0');
                                 string cPeso_Descripcion = Convert.ToString(FUNCTIONS._Round(oEtItem._Peso, oEAN128._Items[0]._Decimales));
-                                // The weight identifier is always written as 3102, that is two
-                                // decimals, regardless of the entry's decimal setting used for the
-                                // value.
-                                dr["EANC310"] = "(310" + Convert.ToString(2) + ")" + cPeso;
-                                dr["EANB310"] = "310" + Convert.ToString(2) + cPeso;
+                                // The weight identifier declares the same decimal count as the
+                                // entry's decimal setting used for the value.
+                                dr["EANC310"] = "(310" + Convert.ToString(oEAN128._Items[0]._Decimales) + ")" + cPeso;
+                                dr["EANB310"] = "310" + Convert.ToString(oEAN128._Items[0]._Decimales) + cPeso;
                                 dr["EAND310"] = "Peso:" + cPeso_Descripcion;
                             }
                         }
