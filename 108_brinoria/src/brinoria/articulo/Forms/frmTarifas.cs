@@ -600,7 +600,7 @@ namespace brinoria.articulo.Forms
             ToolStripItem lstiModificarPreciosManuales = _MenuContext_OpcProc.Items["modificarpreciosmanuales"];
 
             // A list that has not been saved yet has no prices to recalculate or edit, so both
-            // options are disabled. In other states they keep their current state.
+            // options are disabled. In other states both are enabled.
             if (_ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo)
             {
                 lstiRecalcularTarifa.Enabled = false;
@@ -609,6 +609,12 @@ namespace brinoria.articulo.Forms
                     lstiModificarPreciosManuales.Enabled = false;
                 }
                 return;
+            }
+
+            lstiRecalcularTarifa.Enabled = true;
+            if (lstiModificarPreciosManuales != null)
+            {
+                lstiModificarPreciosManuales.Enabled = true;
             }
         }
 
