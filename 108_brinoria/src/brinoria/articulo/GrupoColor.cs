@@ -40,6 +40,10 @@ namespace brinoria.articulo
                 // unset instead of assigning an empty key.
                 this._Codigo = tcCodigo;
             }
+            else
+            {
+                this._Load();
+            }
         }
 
 

@@ -41,6 +41,10 @@ namespace brinoria.articulo
                 // unset.
                 this._Codigo = tcCodigo;
             }
+            else
+            {
+                this._Load();
+            }
         }
 
 
