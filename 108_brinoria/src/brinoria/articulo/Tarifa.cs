@@ -504,9 +504,9 @@ namespace brinoria.articulo
                                       ValorCambiado("PORCENTAGE") || ValorCambiado("REDONDEO") ||
                                       ValorCambiado("LMARTCP") || ValorCambiado("IVA_INC");
             bool llGuardado = base._Save();
-            // Prices are recalculated after saving even if the save failed, and the result of the
+            // Prices are recalculated only after a successful save, and the result of the
             // recalculation does not affect the returned value.
-            if (llModificarPrecios) _RecalcularPrecios();
+            if (llModificarPrecios && llGuardado) _RecalcularPrecios();
             return llGuardado;
         }
 
@@ -1585,9 +1585,9 @@ namespace brinoria.articulo
                     }
                 }
 
-                // VAT is added here only when the list includes VAT and the code neither keeps the
-                // input price nor recomputes article margins.
-                if (toInfTarifa._IvaInc && toTCP._ap_iva == false && !toTCP._ap_marat)
+                // VAT is added here only when the list includes VAT and the code does not keep the
+                // input price.
+                if (toInfTarifa._IvaInc && toTCP._ap_iva == false)
                 {
                     lnPrecio = lnPrecio * (1 + toArtPrec._nIva / 100);
                 }
@@ -2232,6 +2232,7 @@ namespace brinoria.articulo
                     _lnTotalTarifas++;
                     toInfTarifaOrigen = this.ObtenerInformacionTarifa(_loTarifa._TarifaBase);
                     llOk = this.IntercambiarEnBase(_loTarifa._TarifaBase, toInfTarifaOrigen);
+                    if (!llOk) return false;
                 }
 
                 if (this.InformacionArticulosSeleccionados(_loTarifa._Codigo))
