@@ -466,19 +466,18 @@ namespace brinoria.articulo
         private string _cNombreImpuesto = Convert.ToString(EW_GLOBAL._GetVariable("wc_iva"));
         /// <summary>
         /// Each standard account prefix keeps only its first three characters, so "4770001" becomes
-        /// "477". Substring(0, 3) throws if the stored value is shorter than three characters,
-        /// while the "wc_pend*" fields below go through _Prefijo3, which tolerates short or empty
-        /// values.
+        /// "477". Like the "wc_pend*" fields below, they go through _Prefijo3, which tolerates
+        /// short or empty values.
         /// </summary>
-        private string _cIvaRep3 = Convert.ToString(EW_GLOBAL._GetVariable("wc_IvaRep", "477")).Substring(0, 3);
-        private string _cIvaSop3 = Convert.ToString(EW_GLOBAL._GetVariable("wc_IvaSop", "472")).Substring(0, 3);
-        private string _cIvaRecSop3 = Convert.ToString(EW_GLOBAL._GetVariable("wc_recsop", "472")).Substring(0, 3);
-        private string _cIvaRecRep3 = Convert.ToString(EW_GLOBAL._GetVariable("wc_recrep", "477")).Substring(0, 3);
+        private string _cIvaRep3 = _Prefijo3(EW_GLOBAL._GetVariable("wc_IvaRep", "477"));
+        private string _cIvaSop3 = _Prefijo3(EW_GLOBAL._GetVariable("wc_IvaSop", "472"));
+        private string _cIvaRecSop3 = _Prefijo3(EW_GLOBAL._GetVariable("wc_recsop", "472"));
+        private string _cIvaRecRep3 = _Prefijo3(EW_GLOBAL._GetVariable("wc_recrep", "477"));
         private string _cIvaPendSop3 = _Prefijo3(EW_GLOBAL._GetVariable("wc_pendedsop", ""));
         private string _cIvaRecPendSop3 = _Prefijo3(EW_GLOBAL._GetVariable("wc_recsopcdev", ""));
         private string _cIvaPendRep3 = _Prefijo3(EW_GLOBAL._GetVariable("wc_pendevrep", ""));
         private string _cIvaRecPendRep3 = _Prefijo3(EW_GLOBAL._GetVariable("wc_recrepcdev", ""));
-        private string _cIvaSop3_Nodeduc = Convert.ToString(EW_GLOBAL._GetVariable("wc_prtivsopnd", "472")).Substring(0, 3);
+        private string _cIvaSop3_Nodeduc = _Prefijo3(EW_GLOBAL._GetVariable("wc_prtivsopnd", "472"));
         private string _cIvaPendSop3_Nodeduc = _Prefijo3(EW_GLOBAL._GetVariable("wc_prtivsndpd", ""));
 
         /// <summary>
@@ -1042,7 +1041,7 @@ namespace brinoria.articulo
 
                             if (_lRecc)
                             {
-                                if (!_ValidaCuenta(this._Pendedsop_Nodeduc, string.IsNullOrWhiteSpace(this._cIvaPendSop3_Nodeduc) ? this._cIvaSop3 : this._cIvaPendSop3_Nodeduc, "criterio de caja soportado no deducible pendiente de devengo", ref _lcError))
+                                if (!_ValidaCuenta(this._Pendedsop_Nodeduc, string.IsNullOrWhiteSpace(this._cIvaPendSop3_Nodeduc) ? this._cIvaSop3_Nodeduc : this._cIvaPendSop3_Nodeduc, "criterio de caja soportado no deducible pendiente de devengo", ref _lcError))
                                 {
                                     _lcErrorMessage += string.Format("{0}{0}{1}", string.IsNullOrEmpty(_lcErrorMessage) ? "" : Environment.NewLine, _lcError);
                                     _AddError(llistaErrors, "_Pendedsop_Nodeduc", _lcError);
