@@ -445,8 +445,8 @@ namespace brinoria.articulo.UserControls
 
                     if (cancellationtokensource?.IsCancellationRequested == true) return;
 
-                    // This assignment applies to every article, including those that use series.
-                    stock._TipoCalculo = velnetor.Stock.TipoCalculo.Stocks2;
+                    // This assignment applies only to articles that do not use series.
+                    if (this.articulo == null || !this.articulo._UsaSeries) stock._TipoCalculo = velnetor.Stock.TipoCalculo.Stocks2;
                     stock._Fecha = DateTime.Today;
                     stock._GetStock();
                     // The warehouse figures must be read before _Almacen is cleared below, because
@@ -613,11 +613,10 @@ namespace brinoria.articulo.UserControls
                                             GetStockTokenSource.Cancel();
                                             GetStockTokenSource = new CancellationTokenSource();
                                             GetStockToken = GetStockTokenSource.Token;
-                                            // The lambda reads GetStockTokenSource when it runs,
-                                            // not when it is created. If another selection
-                                            // replaces the field first, this task checks the newer
-                                            // source.
-                                            this.GetStockTask = Task.Factory.StartNew(() => { GetStock(almacen, ewgridArticulosExt.CurrentRow.Index, GetStockTokenSource); }, GetStockToken);
+                                            CancellationTokenSource stockTokenSource = GetStockTokenSource;
+                                            // The lambda uses the source created for this
+                                            // selection, so a later selection cancels this task.
+                                            this.GetStockTask = Task.Factory.StartNew(() => { GetStock(almacen, ewgridArticulosExt.CurrentRow.Index, stockTokenSource); }, GetStockToken);
                                         }
                                         else
                                         {
@@ -730,7 +729,8 @@ namespace brinoria.articulo.UserControls
                                             GetPrecioCompraTokenSource.Cancel();
                                             GetPrecioCompraTokenSource = new CancellationTokenSource();
                                             GetPrecioCompraToken = GetPrecioCompraTokenSource.Token;
-                                            this.GetPrecioCompraTask = Task.Factory.StartNew(() => { GetPrecioCompra(almacen, ewgridArticulosExt.CurrentRow.Index, GetPrecioCompraTokenSource); }, GetPrecioCompraToken);
+                                            CancellationTokenSource precioCompraTokenSource = GetPrecioCompraTokenSource;
+                                            this.GetPrecioCompraTask = Task.Factory.StartNew(() => { GetPrecioCompra(almacen, ewgridArticulosExt.CurrentRow.Index, precioCompraTokenSource); }, GetPrecioCompraToken);
                                         }
                                         else
                                         {
@@ -859,7 +859,7 @@ namespace brinoria.articulo.UserControls
         private string ObtenerAlmacen()
         {
             string almacen = "";
-            string caja = "";
+            string caja = HayTPV ? cajaTpv : "";
 
             if (HayTPV && !String.IsNullOrWhiteSpace(caja))
             {
@@ -881,7 +881,7 @@ namespace brinoria.articulo.UserControls
         private String ObtenerTarifa(string obra = "", string cliente = "")
         {
             string tarifa = "";
-            string caja = "";
+            string caja = HayTPV ? cajaTpv : "";
 
             if (!String.IsNullOrWhiteSpace(obra))
             {
