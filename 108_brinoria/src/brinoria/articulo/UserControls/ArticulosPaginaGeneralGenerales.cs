@@ -446,7 +446,7 @@ namespace brinoria.articulo.UserControls
                 ewchkTyC.Checked = false;
             }
 
-            if (this.ewchkTyC.Checked && _oArticulo._ValidaOpcionesSuplidosTallasColores(this.ewchkTyC.Checked))
+            if (_oArticulo._ValidaOpcionesSuplidosTallasColores(this.ewchkTyC.Checked))
             {
                 if ((!_lTalCol || !this.ewchkTyC.Checked) && !this._bIsBinding)
                 {
