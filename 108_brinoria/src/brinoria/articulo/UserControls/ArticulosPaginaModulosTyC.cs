@@ -352,7 +352,7 @@ namespace brinoria.articulo.UserControls
             {
                 var loItem = (ArticuloColores.ArticuloColor)tdgvRowDelete.DataBoundItem;
 
-                if (_oArticulo._Referencias._Items.Where(loRefencia => loRefencia._Talla.Trim() == loItem._Color.Trim()).Count() > 0 && !string.IsNullOrWhiteSpace(loItem._Color))
+                if (_oArticulo._Referencias._Items.Where(loRefencia => loRefencia._Color.Trim() == loItem._Color.Trim()).Count() > 0 && !string.IsNullOrWhiteSpace(loItem._Color))
                 {
                     tlOk = DialogResult.Yes == functions.FUNCTIONS._MessageBox("El color tiene referencias de proveedor ¿Está seguro de borrar el registro actual?", "Eliminar color", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                 }
