@@ -85,7 +85,7 @@ namespace brinoria.articulo.UserControls
         private void ewWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             ewProgressBar.Value = ewProgressBar.Maximum;
-            bool bCorrecto = Convert.ToBoolean(e.Result);
+            bool bCorrecto = e.Error == null && Convert.ToBoolean(e.Result);
             
             // The created type opens only on success with the check ticked.
             if (bCorrecto && ewCkVerTipo.Checked)
