@@ -212,10 +212,9 @@ namespace brinoria.articulo.UserControls
                     foreach (TreeNode tn in tvEscandal.Nodes[0].Nodes)
                     {
 
-                        // Only the first-level components under the root are searched, and only
-                        // the first two characters of the node text ("codigo - nombre") are
-                        // compared. The first match wins.
-                        if (tn.Text.Substring(0, 2) == tcEscandal)
+                        // Only the first-level components under the root are searched, and the
+                        // whole code stored in the node's Tag is compared. The first match wins.
+                        if (tn.Tag is Escandallos && ((Escandallos)tn.Tag)._Codigo.Trim() == tcEscandal)
                         {
                             tvEscandal.SelectedNode = tn;
                             tvEscandal.SelectedNode.ExpandAll();
