@@ -108,7 +108,14 @@ namespace brinoria.botones.Clases
             }
             else if (!string.IsNullOrWhiteSpace(lsMensaje))
             {
-                _Documento._MessageBox(lsMensaje, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                if (_Documento == null)
+                {
+                    MessageBox.Show(lsMensaje, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                }
+                else
+                {
+                    _Documento._MessageBox(lsMensaje, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                }
             }
         }
     }
