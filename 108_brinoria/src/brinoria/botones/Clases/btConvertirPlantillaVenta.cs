@@ -68,7 +68,10 @@ namespace brinoria.botones.Clases
             }
             else
             {
-                _Documento._MessageBox(sError, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                if (_Documento == null)
+                    MessageBox.Show(sError, Text, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                else
+                    _Documento._MessageBox(sError, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
             }
         }
     }
