@@ -182,17 +182,16 @@ namespace brinoria.botones.Clases
                 return;
             }
 
-            // A non-null _DocLinea is only cleared here, which skips that unguarded lookup;
+            // A non-null _DocLinea is only cleared here, which skips that lookup;
             // nothing in this handler reads _DocLinea afterwards.
             if (_oDocLinea != null)
             {
                 _oDocLinea = null;
             }
-            else
+            else if (_oGridArt != null && _oGridArt._Grid.CurrentRow != null && _oGridArt._Grid.CurrentRow.Index >= 0 && _oGridArt._Grid.CurrentRow.Index < _oGridArt._Grid.Rows.Count)
             {
                 // When _DocLinea is null, this indexes the document's lines with the grid's
-                // current row before any null or range check on the grid, so it can throw where
-                // the guarded block below would have skipped.
+                // current row, under the same checks as the guarded block below.
                 _ = _oDocumento._Lineas[_oGridArt._Grid.CurrentRow.Index];
             }
 
