@@ -204,7 +204,10 @@ namespace brinoria.botones.Clases
 							"";
 			// Counts as found only when the query succeeds and returns at least one row; a failed
 			// query is treated as not found.
-			return this._dataAccess.SQLExec(lcSql, ref toResultado, 0, false) && toResultado.Rows.Count > 0;
+			DataTable loTabla = toResultado;
+			bool llOk = this._dataAccess.SQLExec(lcSql, ref loTabla, 0, false) && loTabla != null && loTabla.Rows.Count > 0;
+			if (llOk && toResultado != null && !ReferenceEquals(loTabla, toResultado)) toResultado.Merge(loTabla);
+			return llOk;
 		}
 		#endregion
 	}
