@@ -806,7 +806,7 @@ namespace velnetor
                 // the export always has a writable location.
                 if (lcFilename == this._ReportTitlePreview || !lcFilename.Contains("\\") || (lcFilename.Contains("\\") && !System.IO.Directory.Exists(lcFilename.Substring(0, lcFilename.LastIndexOf("\\")))))
                 {
-                    lcFilename = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), lcFilename);
+                    lcFilename = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), System.IO.Path.IsPathRooted(lcFilename) ? System.IO.Path.GetFileName(lcFilename) : lcFilename);
                 }
                 loForm._FilePath = lcFilename;
 

@@ -160,7 +160,7 @@ namespace brinoria.ewbase
                 // placed on the desktop. For example, "Factura" becomes "<Desktop>\Factura".
                 if (lcFilePath == _ReportTitlePreview || !lcFilePath.Contains(@"\") || lcFilePath.Contains(@"\") && !System.IO.Directory.Exists(lcFilePath.Substring(0, lcFilePath.LastIndexOf(@"\"))))
                 {
-                    lcFilePath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), lcFilePath);
+                    lcFilePath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), System.IO.Path.IsPathRooted(lcFilePath) ? System.IO.Path.GetFileName(lcFilePath) : lcFilePath);
                 }
 
                 foFormReportAction._UserControlAdicional = loCurrentPrint._UserControlAdicional;

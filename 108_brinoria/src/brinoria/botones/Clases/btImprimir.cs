@@ -216,7 +216,7 @@ namespace brinoria.botones.Clases
                             filepath = RemoveInvalidPathCharacters(filepath);
                             try
                             {
-                                filepath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), filepath);
+                                filepath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), System.IO.Path.IsPathRooted(filepath) ? System.IO.Path.GetFileName(filepath) : filepath);
                             }
                             catch (Exception ex)
                             {
