@@ -107,13 +107,14 @@ namespace brinoria.botones.Clases
                 //Aplicamos el evento 
                 if (_Click_Before != null)
                 {
-                    // A handler can set tlOk to false, but the question below is still asked and
-                    // applied; only the after-event and grid refresh are skipped.
+                    // A handler can set tlOk to false; the question below is then not asked, and
+                    // the after-event and grid refresh are skipped.
                     _Click_Before(ref tlOk);
                 }
 
                 // Yes applies to the current line only, No to the whole ticket; Cancel or closing
                 // the dialog changes nothing.
+                if (tlOk)
                 switch ((DialogResult)_Documento._MessageBox(string.Format("¿ Desea marcar la línea actual como INVITACIÓN o todo el ticket como INVITACIÓN ?{0}Sí: línea actual. {0}NO: todo el ticket ", Environment.NewLine), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.Yes))
                 {
                     case DialogResult.Yes:
@@ -140,7 +141,10 @@ namespace brinoria.botones.Clases
             else
             {
                 // Every failed precondition ends here with the single message chosen above.
-                _Documento._MessageBox(lsMensaje, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                if (_Documento == null)
+                    MessageBox.Show(lsMensaje, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                else
+                    _Documento._MessageBox(lsMensaje, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
             }
         }
         public void _Refresh()
