@@ -170,9 +170,8 @@ namespace brinoria.botones.Clases
             {
                 if (_cNumero != null)
                 {
-                    // Padding is always to ten characters, not to _LongFactura, so the configured
-                    // length does not change the lookup key.
-                    _cNumero = _cNumero.Trim().PadLeft(10);
+                    // Padding is to _LongFactura, so the configured length sets the lookup key.
+                    _cNumero = _cNumero.Trim().PadLeft(_nLongFactura);
                 }
 
                 return _cNumero ;
