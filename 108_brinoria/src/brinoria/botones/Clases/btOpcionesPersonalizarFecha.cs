@@ -56,6 +56,9 @@ namespace brinoria.botones.Clases
             if (_Click_Before != null)
                 _Click_Before(ref lOk);
 
+            if (!lOk)
+                return;
+
             frmOpcionesPersonalizarFecha personalizarFecha = new frmOpcionesPersonalizarFecha();
             // The dialog receives the current value so it can show it as its starting state.
             personalizarFecha._ValorDefecto = this._ValorDefecto;
