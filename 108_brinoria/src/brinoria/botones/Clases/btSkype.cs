@@ -151,7 +151,7 @@ namespace brinoria.botones.Clases
 
         private void ContextMenuStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            string _cTexto = e.ClickedItem.Text.ToString();
+            string _cTexto = e.ClickedItem.Text.ToString().Split(new char[] { '(' })[0].Trim();
 
             // The Tag set when the menu was built holds the contact type. Items added to
             // ContextMenuStrip by other code must carry a TipoContacto Tag, or this cast throws.
@@ -162,8 +162,7 @@ namespace brinoria.botones.Clases
                     break;
                 case TipoContacto.Telephone:
                     // Adds the company dialling prefix only when the text does not already start
-                    // with '+'. The text is the whole menu label, so any " (name)" suffix is still
-                    // attached here and gets stripped later when the call is logged.
+                    // with '+'. The text is the menu label without its " (name)" suffix.
                     if (_cTexto.IndexOf('+') != 0)
                     {
                         _cTexto = _PrefijoTelefonico + _cTexto;
