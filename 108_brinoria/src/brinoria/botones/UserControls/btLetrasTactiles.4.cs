@@ -88,6 +88,12 @@ namespace brinoria.botones.UserControls
                                 tcCaracter = "{~}";
                                 break;
                             }
+
+                        case "^":
+                            {
+                                tcCaracter = "{^}";
+                                break;
+                            }
                     }
 
                     #endregion
