@@ -8,6 +8,8 @@ namespace brinoria.botones.UserControls
             // A RichTextBox is edited through a real keystroke so its own undo and formatting
             // handling apply, while other boxes are edited by rebuilding _cTexto and writing it
             // back.
+            if (_potxtBox == null)
+                return;
             if (_potxtBox.GetType() == typeof(System.Windows.Forms.RichTextBox))
             {
                 ((dynamic)_potxtBox).Focus();
@@ -62,7 +64,8 @@ namespace brinoria.botones.UserControls
                 this.SelecionaBoto(enumShiftControlAlt.Shift);
                 this.MostrarTecles(enumShiftControlAlt.Shift);
             }
-            ((dynamic)_potxtBox).Focus();
+            if (_potxtBox != null)
+                ((dynamic)_potxtBox).Focus();
         }
 
         /// <summary>
@@ -81,7 +84,8 @@ namespace brinoria.botones.UserControls
                 this.SelecionaBoto(enumShiftControlAlt.BloqShift);
                 this.MostrarTecles(enumShiftControlAlt.BloqShift);
             }
-            ((dynamic)_potxtBox).Focus();
+            if (_potxtBox != null)
+                ((dynamic)_potxtBox).Focus();
         }
 
         /// <summary>
@@ -101,7 +105,8 @@ namespace brinoria.botones.UserControls
                 this.SelecionaBoto(enumShiftControlAlt.AltGr);
                 this.MostrarTecles(enumShiftControlAlt.AltGr);
             }
-            ((dynamic)_potxtBox).Focus();
+            if (_potxtBox != null)
+                ((dynamic)_potxtBox).Focus();
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace brinoria.botones.UserControls
         {
             if (_bMultiline == true)
             {
-                if (_potxtBox.GetType() == typeof(RichTextBox))
+                if (_potxtBox != null && _potxtBox.GetType() == typeof(RichTextBox))
                 {
                     // SendKeys goes to the focused control, so focus has to move to the box before
                     // the Enter is sent.
@@ -85,7 +85,8 @@ namespace brinoria.botones.UserControls
 
             // Gives focus back to the linked box so the next key press lands there and not on the
             // keyboard.
-            _potxtBox.Focus();
+            if (_potxtBox != null)
+                _potxtBox.Focus();
         }
 
         /// <summary>
@@ -129,7 +130,8 @@ namespace brinoria.botones.UserControls
                 MostrarTecles(ShiftControlAlt);
             }
 
-            _potxtBox.Focus();
+            if (_potxtBox != null)
+                _potxtBox.Focus();
         }
 
         /// <summary>
