@@ -279,6 +279,7 @@ namespace brinoria.botones.UserControls
         /// </summary>
         private void AfegeixCaracter(string tcNumero)
         {
+            String lcCadenaAnterior = _cCadenaVisor;
             if (_bNumerico)
             {
                 // Once the separator has been pressed, digits go to the decimal part and anything
@@ -342,6 +343,10 @@ namespace brinoria.botones.UserControls
                 }
 
                 VisorSetValue(tcVisor);
+            }
+            else
+            {
+                _cCadenaVisor = lcCadenaAnterior;
             }
         }
 
@@ -485,7 +490,7 @@ namespace brinoria.botones.UserControls
                 nProperty = (_potxtBox).GetType().GetProperty("Value");
                 // A target exposing both properties gets both. Text receives the string and Value
                 // receives it converted to decimal.
-                if (nProperty != null) nProperty.SetValue(_potxtBox, Convert.ToDecimal(toValor), null);
+                if (nProperty != null) nProperty.SetValue(_potxtBox, Convert.ToDecimal(Convert.ToString(toValor) == "" ? "0" : toValor), null);
             }
         }
 
