@@ -217,16 +217,24 @@ namespace brinoria.botones.UserControls
             // validation fails.
             if (_GridArt == null || _GridArt._Grid.CurrentRow == null)
                 if (!((dynamic)_Documento)._Botones._Validar_Documento())
+                {
+                    _Pesando = false;
                     return;
+                }
            
         
             if (_oBascula != null)
             {
                 // The configuration is reloaded on every capture so changes made in the
                 // configuration form take effect.
-                if (_oBascula._Load())
+                if (_oBascula._Load() && _GridArt != null)
                 {
                     _GridArt._Refresh();
+                    if (_GridArt._Grid.CurrentRow == null)
+                    {
+                        _Pesando = false;
+                        return;
+                    }
                     // The target line is captured before reading because the weight arrives later
                     // through an event. The weight goes to this line even if the user moves to
                     // another row in the meantime.
