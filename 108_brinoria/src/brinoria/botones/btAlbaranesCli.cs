@@ -65,11 +65,15 @@ namespace brinoria.botones
                 loBtAlbaranes._Cliente = _Cliente;
                 loBtAlbaranes._Seleccion_Multiple_Campos = _lis_Lista_Campos;
                 loBtAlbaranes._ShowDialog();
-                // An empty or null selection leaves the previous results in place, so _Resultados
-                // may hold rows from an earlier search.
+                // An empty or null selection leaves _Resultados empty, so it never holds rows
+                // from an earlier search.
                 if (loBtAlbaranes._Seleccion_Multiple_Lista!= null && loBtAlbaranes._Seleccion_Multiple_Lista.Count>0 )
                 { 
                     _lis_Seleccion_Multiple_Resultados = loBtAlbaranes._Seleccion_Multiple_Lista;
+                }
+                else
+                {
+                    _lis_Seleccion_Multiple_Resultados = new List<object>();
                 }
             }
 
