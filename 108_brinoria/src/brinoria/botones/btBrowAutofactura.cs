@@ -29,7 +29,7 @@ namespace brinoria.botones
             _Campos = "a.IMPRESO, a.FACTURA as DOCUMENTO, a.PROVEEDOR as PROVEEDOR, RTRIM(LTRIM(min(b.NOMBRE))) as NOMBRE, CAST(Max(a.FECHA) AS date) as FECHA, case when Max(a.FECHAOPER) IS null then CAST(Max(a.FECHA) AS date) else CAST(Max(a.FECHAOPER) AS date) END as FECHAOPER ";
             string lcCamp = ", RTRIM(LTRIM(Max(m.nombre))) +(case when Max(m.SIMBOLO) <> '' then ' (' + RTRIM(LTRIM(Max(m.SIMBOLO))) + ')' else (case when Max(m.ABREV) <> '' then ' (' + RTRIM(LTRIM(Max(m.ABREV))) + ')' else '' end) end) as DIVISA";
             _Campos += llDivisaVenta ? lcCamp : "";
-            _Campos += ", max(a.TOTALDOC) As TOTALDOC, max(a.TOTALDIV) As TOTALDIV";
+            _Campos += ", max(a.TOTALDOC) As TOTALDOC" + (llDivisaVenta ? ", max(a.TOTALDIV) As TOTALDIV" : "");
 
             // Titles must stay in the same order and count as the columns in _Campos, including
             // the optional currency pair.
