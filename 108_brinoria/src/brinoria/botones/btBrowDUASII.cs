@@ -24,8 +24,8 @@ namespace brinoria.botones
 			{
 				//default values
 				this._Campo_Predet = "FACTURA";
-                this._Campos = "ejercicio,factura,siiframod,fecha,bimpo,iva";
-                this._Clave = "ejercicio,factura,siiframod,fecha,bimpo,iva";
+                this._Campos = "ejercicio,factura,foriginal,fecha,bimpo,iva";
+                this._Clave = "ejercicio,factura,foriginal,fecha,bimpo,iva";
 				this._Condicion = "";
 				this._DataBase = "GESTION";
 				this._Tabla = "IVASOPOR";
@@ -112,7 +112,7 @@ namespace brinoria.botones
 			}
 		}
 
-		private DataTable AgruparFacturas(DataTable tdFacturas, string tcAnyAnt)
+		private DataTable AgruparFacturas(DataTable tdFacturas, string tcAnyAct)
 		{
 			DataTable loRetorno;
 
@@ -121,7 +121,7 @@ namespace brinoria.botones
 			if (this._lMultidivisa)
 			{
 				loRetorno = (from facturas in tdFacturas.AsEnumerable()
-                             where facturas.Field<string>("FACTURA").Trim() != this._oAsiento._Factura.Trim() || (facturas.Field<string>("EJERCICIO").Trim() == tcAnyAnt)
+                             where facturas.Field<string>("FACTURA").Trim() != this._oAsiento._Factura.Trim() || (facturas.Field<string>("EJERCICIO").Trim() != tcAnyAct)
                              group facturas by new { ejercicio = facturas.Field<string>("EJERCICIO"), factura = facturas.Field<string>("FACTURA") } into afacturas
 							 select new
 							 {
@@ -141,7 +141,7 @@ namespace brinoria.botones
 			else
 			{
 				loRetorno = (from facturas in tdFacturas.AsEnumerable()
-                             where facturas.Field<string>("FACTURA").Trim() != this._oAsiento._Factura.Trim() || (facturas.Field<string>("EJERCICIO").Trim() == tcAnyAnt)
+                             where facturas.Field<string>("FACTURA").Trim() != this._oAsiento._Factura.Trim() || (facturas.Field<string>("EJERCICIO").Trim() != tcAnyAct)
 							 group facturas by new { ejercicio = facturas.Field<string>("EJERCICIO"), factura = facturas.Field<string>("FACTURA") } into afacturas
 							 select new
 							 {
@@ -200,7 +200,7 @@ namespace brinoria.botones
 
 				// Grouping runs only after the empty check, so AgruparFacturas always receives at
 				// least one row.
-				this._DatatablePersonalizado = this.AgruparFacturas(ldDt1, tcAnyAnt);
+				this._DatatablePersonalizado = this.AgruparFacturas(ldDt1, tcAnyIni.Trim());
 
                 if (this._lMultidivisa)
                 {
@@ -208,7 +208,14 @@ namespace brinoria.botones
                     string tcDivisaInforme = " (" + this._Asiento._oDivisa._ObtenerSimboloDivisa() + ")";
                     string tcIva = Convert.ToString(EW_GLOBAL._GetVariable("wc_iva")).Trim();
                     // En _Titulos_Campos tenemos que quedarnos con el simbolo
+                    this._Campos = "ejercicio,factura,foriginal,fecha,bimpo,iva,bimpodiv,ivadiv";
                     this._Titulos_Campos = "Ejercicio,Factura,Factura original,Fecha,Base " + tcIva + tcDivisaBase + "," + tcIva + tcDivisaBase + ", Base " + tcIva + tcDivisaInforme + "," + tcIva + tcDivisaInforme;
+                }
+                else
+                {
+                    string tcIva = Convert.ToString(EW_GLOBAL._GetVariable("wc_iva"));
+                    this._Campos = "ejercicio,factura,foriginal,fecha,bimpo,iva";
+                    this._Titulos_Campos = "Ejercicio,Factura,Factura original,Fecha,Base " + tcIva + "," + tcIva;
                 }
 			}
 			return true;

@@ -210,17 +210,17 @@ namespace brinoria.botones
         }
 
 
-        private DataTable AgruparFacturas(DataTable tdFacturas, string tcAnyAnt)
+        private DataTable AgruparFacturas(DataTable tdFacturas, string tcAnyAct)
         {
             string lcFactura = _oAsiento != null ? _oAsiento._Factura.Trim() : "";
 
             DataTable ldFacturasVista;
-            // The current entry's invoice is dropped from every year except the earliest one in
-            // the range (tcAnyAnt), so it is not offered as its own original. With no entry
-            // loaded, lcFactura is empty and the filter only keeps rows whose FACTURA is not blank
-            // after trimming, plus every row from tcAnyAnt. EJERCICIO is not in the SELECT, yet
-            // every row must carry it here.
-            var lcultimosAnyos = tdFacturas.AsEnumerable().Where(facturas => facturas.Field<string>("FACTURA").Trim() != lcFactura || facturas.Field<string>("EJERCICIO").Trim() == tcAnyAnt);
+            // The current entry's invoice is dropped from the current year (tcAnyAct) only, so it
+            // is not offered as its own original, while the same number of any earlier year stays.
+            // With no entry loaded, lcFactura is empty and the filter only keeps rows whose
+            // FACTURA is not blank after trimming, plus every row of earlier years. EJERCICIO is
+            // not in the SELECT, yet every row must carry it here.
+            var lcultimosAnyos = tdFacturas.AsEnumerable().Where(facturas => facturas.Field<string>("FACTURA").Trim() != lcFactura || facturas.Field<string>("EJERCICIO").Trim() != tcAnyAct);
             if (_lMultidivisa)
             {
                 // One output row per year and invoice: the amounts of all its VAT lines are added
@@ -332,7 +332,7 @@ namespace brinoria.botones
                 }
                 else
                 {
-                    this._DatatablePersonalizado = AgruparFacturas(ldtDatos, lcEJERCICIApresent);
+                    this._DatatablePersonalizado = AgruparFacturas(ldtDatos, Convert.ToString(EW_GLOBAL._GetVariable("wc_any")).Trim());
                     string lciva = Convert.ToString(EW_GLOBAL._GetVariable("wc_iva")).Trim();
                     this._Titulos_Campos = $"Ejercicio,Factura,Factura original,Fecha,Fecha operación,Base ";
 
