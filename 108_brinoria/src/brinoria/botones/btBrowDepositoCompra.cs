@@ -97,7 +97,7 @@ namespace brinoria.botones
             // base check is skipped.
             bool llValido = true;
 
-            if (!string.IsNullOrWhiteSpace(_Documento._Numero) && !string.IsNullOrWhiteSpace(_Documento._Cabecera._Proveedor) && !string.IsNullOrWhiteSpace(_Documento._Documento_Vacio()))
+            if (!string.IsNullOrWhiteSpace(_Documento._Numero) && !string.IsNullOrWhiteSpace(_Documento._Cabecera._Proveedor) && !_Documento._Documento_Vacio())
             {
                 llValido = base._Validar_Documento();
             }
