@@ -21,13 +21,13 @@ namespace brinoria.botones {
 
             _Tabla = "C_ALBDEP as a INNER JOIN " + DB.SQLDatabase("clientes") + " as b ON a.CLIENTE=b.CODIGO ";
             // Each extra join is appended directly after the previous ON clause, so the text must
-            // keep its spacing; the "c.Tipo=4" and "Left Join" pieces meet with no space between
-            // them.
+            // keep its spacing; the "c.Tipo=4" piece ends with a space before the next "Left Join"
+            // piece.
             _Tabla = _Tabla + "Left Join " + DB.SQLDatabase("gestion", "contado") + " as c ON " +
                               "a.empresa = c.empresa and " +
                               "a.numero = c.numero and " +
                               "a.letra = c.letra and " +
-                              "c.Tipo=4";
+                              "c.Tipo=4 ";
             // Only the default phone row per customer is joined, so each customer gets at most
             // that phone; without a default the phone column comes back empty.
             _Tabla = _Tabla + "Left Join " + DB.SQLDatabase("gestion", "contlf_cli") + " as t "
