@@ -139,22 +139,22 @@ namespace brinoria.botones
         #region Agrupar facturas (anteriores a las del año seleccionado)
 
         /// <summary>
-        /// Builds one row per year and invoice number from the raw per-line rows; tcAnyAnt is the
-        /// oldest year in range.
+        /// Builds one row per year and invoice number from the raw per-line rows; tcAnyAct is the
+        /// current year.
         /// </summary>
-        private DataTable AgruparFacturas(DataTable tdFacturas, String tcAnyAnt)
+        private DataTable AgruparFacturas(DataTable tdFacturas, String tcAnyAct)
         {
             DataTable ltFacturas;
             // The multi-currency branch adds the three currency columns; it must be chosen by the
             // same test used for the titles.
             if (_lMultidivisa == true)// Comprobar si en los parametros para multidivisa
             {
-                // Lines of the invoice being edited are dropped unless they belong to the oldest
-                // year in range; every other invoice keeps all its lines. The group key is year
-                // plus number, so the same number in two years gives two rows.
+                // Lines of the invoice being edited are dropped from the current year only; every
+                // other invoice, and the same number of earlier years, keeps all its lines. The
+                // group key is year plus number, so the same number in two years gives two rows.
                 ltFacturas = (from facturas in tdFacturas.AsEnumerable()
                               where facturas.Field<String>("FACTURA").Trim() != _cFactura.Trim() ||
-                                    facturas.Field<String>("EJERCICIO").Trim() == tcAnyAnt
+                                    facturas.Field<String>("EJERCICIO").Trim() != tcAnyAct
                               group facturas by new { ejercicio = facturas.Field<String>("EJERCICIO"), factura = facturas.Field<String>("FACTURA") } into afacturas
                               select new
                               {
@@ -163,7 +163,7 @@ namespace brinoria.botones
                                   fecha = afacturas.Max(max => max.Field<DateTime>("FECHA")),
                                   fechaoper = afacturas.Max(max => max.Field<DateTime?>("FECHAOPER")),
                                   bimpo = afacturas.Sum(suma => suma.Field<decimal>("BIMPO")),
-                                  tpciva = afacturas.Sum(suma => suma.Field<decimal>("TPCIVA")),
+                                  tpciva = afacturas.Max(max => max.Field<decimal>("TPCIVA")),
                                   iva = afacturas.Sum(suma => suma.Field<decimal>("IVA")),
                                   recargo = afacturas.Sum(suma => suma.Field<decimal>("RECARGO")),
                                   bimpodiv = afacturas.Sum(suma => suma.Field<decimal>("BIMPODIV")),
@@ -180,7 +180,7 @@ namespace brinoria.botones
                 // the titles set later must match this column count.
                 ltFacturas = (from facturas in tdFacturas.AsEnumerable()
                               where facturas.Field<String>("FACTURA").Trim() != _cFactura.Trim() ||
-                                    facturas.Field<String>("EJERCICIO").Trim() == tcAnyAnt
+                                    facturas.Field<String>("EJERCICIO").Trim() != tcAnyAct
                               group facturas by new { ejercicio = facturas.Field<String>("EJERCICIO"), factura = facturas.Field<String>("FACTURA") } into afacturas
                               select new
                               {
@@ -189,7 +189,7 @@ namespace brinoria.botones
                                   fecha = afacturas.Max(max => max.Field<DateTime>("FECHA")),
                                   fechaoper = afacturas.Max(max => max.Field<DateTime?>("FECHAOPER")),
                                   bimpo = afacturas.Sum(suma => suma.Field<decimal>("BIMPO")),
-                                  tpciva = afacturas.Sum(suma => suma.Field<decimal>("TPCIVA")),
+                                  tpciva = afacturas.Max(max => max.Field<decimal>("TPCIVA")),
                                   iva = afacturas.Sum(suma => suma.Field<decimal>("IVA")),
                                   recargo = afacturas.Sum(suma => suma.Field<decimal>("RECARGO")),
                                   ___DAY_fecha = afacturas.Max(max => max.Field<int>("___DAY_fecha")),
@@ -273,7 +273,7 @@ namespace brinoria.botones
                 }
                 
                 //Guardamos el DataTable en nuestro variable local
-                this._DatatablePersonalizado = AgruparFacturas(ltFacturas, lcAnyoInferior);
+                this._DatatablePersonalizado = AgruparFacturas(ltFacturas, lcAnyAct.Trim());
                 // An empty result shows a message and returns false, which through the click
                 // handler cancels opening the browser.
                 if (_DatatablePersonalizado.Rows.Count == 0)
