@@ -137,14 +137,14 @@ namespace brinoria.botones
             {
                 // Treated as a new, unsaved document when the number is blank or an int equal to
                 // zero. Any other numbered document counts as already stored.
-                llDocEsValido = string.IsNullOrWhiteSpace(_Documento._Numero.ToString()) || (_Documento._Numero is int && ((int)_Documento._Numero == 0));
+                llDocEsValido = !(string.IsNullOrWhiteSpace(_Documento._Numero.ToString()) || (_Documento._Numero is int && ((int)_Documento._Numero == 0)));
             }
 
             // Comprobamos la posición, y en caso de estar en alta e intentar navegar por la lista, nos quedamos en este popup, 
             // para que el usuario pueda ir directamente a modificar el documento que tenga abierto
             if ((_ClickFrom != ClickFrom.MouseClick) && !llDocEsValido)
             {
-                // On a document that already has a number, only a click straight from the mouse
+                // On a new document without a number, only a click straight from the mouse
                 // (ClickFrom.MouseClick, the first click source, which the form puts back after a
                 // function key's PerformClick) goes on to the validation below; a click raised by
                 // a key is dropped.
