@@ -52,8 +52,8 @@ namespace brinoria.botones
                 // are doubled, so a code such as A'B is written as 'A''B'.
                 filtroCodigoActual = (string.IsNullOrWhiteSpace(_GrupoPrincipalAFiltar) ? "" : " AND ") + "CODIGO <> '" + grupoActual.Replace("'", "''") + "'";
             }
-            // Without a main group the condition is left empty.
-            _Condicion = string.IsNullOrWhiteSpace(_GrupoPrincipalAFiltar) ? "" : "CODPRIPAL = '" + _GrupoPrincipalAFiltar.Replace("'", "''") + "' " + filtroCodigoActual;
+            // Without a main group the condition holds only the current-group exclusion, if any.
+            _Condicion = string.IsNullOrWhiteSpace(_GrupoPrincipalAFiltar) ? filtroCodigoActual : "CODPRIPAL = '" + _GrupoPrincipalAFiltar.Replace("'", "''") + "' " + filtroCodigoActual;
             _DataBase = "ZALLAVIASYS";
             _Titulo = "Listado de grupos de empresa";
             NombreMantenimiento = "GRUPOSEMP";
