@@ -23,7 +23,7 @@ namespace brinoria.articulo
                 // first and every complete row is inserted again.
                 if (_TipoUpdate == TiposUpdate.Update)
                 {
-                    _Actualizar_Registros_Tabla();
+                    result = _Actualizar_Registros_Tabla();
                 }
                 else if (_BorrarTodosRegistros())
                 {
@@ -80,7 +80,7 @@ namespace brinoria.articulo
                     }
                 }
 
-                DB.SQLExec(stringBuilder.ToString());
+                bool result = DB.SQLExec(stringBuilder.ToString());
                 if (_ConsultaInicial != null)
                 {
                     // The key strings compare both sides in the same values-only format, with
@@ -107,7 +107,7 @@ namespace brinoria.articulo
                     BorrarRegistrosSobrantes();
                 }
 
-                return true;
+                return result;
             }
 
             private void BorrarRegistrosSobrantes()
@@ -556,7 +556,7 @@ namespace brinoria.articulo
                     }
                     set
                     {
-                        if (_nPvpIVA != value)
+                        if (loParent != null && !loParent._bIsLoading && _nPvpIVA != value)
                         {
                             _Offline_Update_Estado_Fecha();
                         }
