@@ -566,6 +566,15 @@ namespace brinoria.listados.Clases
             }
         }
 
+        /// <summary>
+        /// The number part of an order filter value written as two characters of series followed by
+        /// the number, padded to ten characters; a shorter value keeps whatever follows the series.
+        /// </summary>
+        protected static string _NumeroPedido(string lcValor)
+        {
+            return lcValor.Substring(2, Math.Min(8, lcValor.Length - 2)).PadLeft(10);
+        }
+
         protected string _Filtro_String(Dictionary<string, object> toFiltros, _Tipo_Filtro_String teFiltro, string tcAlias, string tcCampo, _Operador_Condicional teOperador = _Operador_Condicional.And, bool tlAddCoalesce = false)
         {
             return this._Filtro_String(toFiltros, teFiltro.ToString(), tcAlias, tcCampo, teOperador, tlAddCoalesce);

@@ -448,11 +448,6 @@ namespace brinoria.listados.Listados
             return _Where;
         }
 
-        private static string _NumeroPedido(string lcValor)
-        {
-            return lcValor.Substring(2, Math.Min(8, lcValor.Length - 2)).PadLeft(10);
-        }
-
         #endregion
 
         #region Lógica de la aplicación

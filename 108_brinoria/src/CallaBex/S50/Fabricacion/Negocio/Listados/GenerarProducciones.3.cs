@@ -319,11 +319,6 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
             return lcWhere;
         }
 
-        private static string _NumeroPedido(string lcValor)
-        {
-            return lcValor.Substring(2, Math.Min(8, lcValor.Length - 2)).PadLeft(10);
-        }
-
         private bool getConsumirLotes()
         {          
             // Consumption by lot applies only when the lots module is active and consumption is
