@@ -30,9 +30,9 @@ namespace brinoria.botones
             // whole BANCO text becomes null.
             _Campos = "a.NUMERO, Max(a.FECHA) As FECHA, Max(a.BANCO) + case when Max(a.BANCO) is null then '' else ' - ' +  Max(b.nombre) end As BANCO ";
             _Campos += ", Sum(p.importe) as IMPORTE";
-            // Counts joined rows, so a remittance with no forecasts still shows 1 receipt and a
+            // Counts linked forecasts only; a remittance with no forecasts shows 0 receipts and a
             // null amount because of the left join.
-            _Campos += ", Count(a.numero) as RECIBOS";
+            _Campos += ", Count(p.remesa) as RECIBOS";
             // Any tiporemesa other than 0 shows as Sepa-Sct.
             _Campos += ",  " + DB.SQLIif("max(a.tiporemesa) = 0", "'Ninguno'", "'Sepa-Sct'") + " as ESQUEMA";
             _Campos += ", Cast(Case when Max(a.EMESA) = 'S' then 1 else 0 end as bit) As CERRADA";
