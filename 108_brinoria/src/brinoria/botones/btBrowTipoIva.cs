@@ -21,9 +21,9 @@ namespace brinoria.botones
             _Titulos_Campos = "Código,Nombre,Tipo,Iva,Recargo, IVA sopor., IVA reper., Recargo sopor., Recargo reper. " + (vlRecEq ? ", IVA Sopor. pdte. dev., IVA Reper. pdte. dev., Recargo sopor. pdte. dev., Recargo reper. pdte. dev. " : "") + (wlProrrataAplica ? ", IVA sopor. no deduc., IVA sopor. no deduc. pdte. dev. " : "");
             NombreMantenimiento = "TIPO_IVA";
 
-            // The query returns TIPO_IMP_STR but no RECARG column, so the "recarg" field has no
+            // The query returns TIPO_IMP_STR and a RECARG column, so every field has a
             // column in the custom table. Tax types other than 0, 1 and 2 show an empty tax name.
-            string ConsultaSql = "SELECT CODIGO, NOMBRE,  CASE WHEN TIPO=0 THEN 'IVA' WHEN TIPO=1 THEN 'IGIC' WHEN TIPO=2 THEN 'IPSI' ELSE '' END AS TIPO_IMP_STR, IVA, CTA_IV_SOP, CTA_IV_REP, CTA_RE_SOP, CTA_RE_REP " + (vlRecEq ? ", PENDEDSOP, PENDEVREP, RECSOPCDEV, RECREPCDEV " : "") + (wlProrrataAplica ? ", PRTIVSOPND, PRTIVSNDPD" : "") + " FROM " + brinoria.db.DB.SQLDatabase(_DataBase, _Tabla) + " ";
+            string ConsultaSql = "SELECT CODIGO, NOMBRE,  CASE WHEN TIPO=0 THEN 'IVA' WHEN TIPO=1 THEN 'IGIC' WHEN TIPO=2 THEN 'IPSI' ELSE '' END AS TIPO_IMP_STR, IVA, RECARG, CTA_IV_SOP, CTA_IV_REP, CTA_RE_SOP, CTA_RE_REP " + (vlRecEq ? ", PENDEDSOP, PENDEVREP, RECSOPCDEV, RECREPCDEV " : "") + (wlProrrataAplica ? ", PRTIVSOPND, PRTIVSNDPD" : "") + " FROM " + brinoria.db.DB.SQLDatabase(_DataBase, _Tabla) + " ";
  
             System.Data.DataTable tabla = new System.Data.DataTable();
             brinoria.db.DB.SQLExec(ConsultaSql, ref tabla);
