@@ -899,7 +899,7 @@ namespace brinoria.botones
                 string lcField = string.Join(" OR ", claves.Select(clave => _Alias + clave + " LIKE '%+%'"));
                 // Opening is allowed only when the query succeeds and returns no rows matching
                 // that pattern.
-                encontrado = DB.SQLExec("SELECT " + (string.IsNullOrEmpty(campoPredeterminado) ? "*" : campoPredeterminado) + " FROM " + DB.SQLDatabase(_DataBase, _Tabla) + " WHERE " + lcField + "  " + (string.IsNullOrWhiteSpace(_Condicion) ? "" : "AND (" + _Condicion + ")") + " ", ref resultado, 0, false) && resultado.Rows.Count == 0;
+                encontrado = DB.SQLExec("SELECT " + (string.IsNullOrEmpty(campoPredeterminado) ? "*" : campoPredeterminado) + " FROM " + DB.SQLDatabase(_DataBase, _Tabla) + " WHERE (" + lcField + ")  " + (string.IsNullOrWhiteSpace(_Condicion) ? "" : "AND (" + _Condicion + ")") + " ", ref resultado, 0, false) && resultado.Rows.Count == 0;
             }
 
             functions.FUNCTIONS._DisposeDatatable(resultado);
