@@ -203,10 +203,10 @@ namespace brinoria.botones
 
                             for (lnCont = 0; lnCont < lnNumCol; lnCont++)
                             {
-                                // Names are stored lower-cased but not trimmed, so the switch
-                                // below only recognises a header written exactly as "unidades",
-                                // "talla" and so on.
-                                loColumnas.Add(lnCont, laLinea[lnCont].ToString().ToLower());
+                                // Names are stored lower-cased and trimmed, so the switch below
+                                // recognises "unidades", "talla" and so on even with surrounding
+                                // spaces.
+                                loColumnas.Add(lnCont, laLinea[lnCont].ToString().ToLower().Trim());
                                 if (laLinea[lnCont].ToString().ToLower().Trim() == "articulo")
                                 {
                                     llValido = true;
@@ -364,7 +364,6 @@ namespace brinoria.botones
                                     try
                                     {
                                         dynamic loLinea = null;
-                                        _Documento._AddLinea();
                                         if (_Torbetro)
                                         {
                                             loLinea = _Documento._AddLinea(loArticulo);
@@ -398,7 +397,6 @@ namespace brinoria.botones
                                     catch (Exception ex)
                                     {
                                         ldtDataTableIncidencias.Rows.Add(lnNumReg + 1, lcLinea, ex.Message);
-                                        break;
                                     }
                                 }
 

@@ -847,7 +847,7 @@ namespace brinoria.docsven
 							num3 = 0;
 							while (num3 < num2)
 							{
-								dictionary.Add(num3, array[num3].ToString().ToLower());
+								dictionary.Add(num3, array[num3].ToString().ToLower().Trim());
 								if (array[num3].ToString().ToLower().Trim() == "articulo")
 								{
 									flag = true;
