@@ -57,6 +57,9 @@ namespace brinoria.botones
 
                 string lCliente;
 
+                if (_Documento == null || _Documento._Cabecera == null || _Documento._Cabecera._oCliente == null)
+                    return;
+
                 // For _Torbetro customers the collections are looked up by _ClienteERP rather than by
                 // _Codigo.
                 if (_Documento._Cabecera._oCliente._Torbetro)
