@@ -28,6 +28,7 @@ namespace brinoria.botones
         public void btComparaRutas_Click(object sender, EventArgs e)
         {
             bool lok = true;
+            bool lRutaDocumento = false;
 
             // Handlers may set the flag to false, and then the report is not opened and the after
             // event does not fire.
@@ -54,6 +55,7 @@ namespace brinoria.botones
                         // value.
                         _Ruta = ((dynamic)_Documento)._Cabecera._Ruta.Trim();
                         _lRutaPresente = true;
+                        lRutaDocumento = true;
                     }
                 }
 
@@ -65,6 +67,11 @@ namespace brinoria.botones
                     // set while the report is being shown.
                     lobtGrafiques._Evento_ShowGrafica_before += new brinoria.botones.Clases.btGraficas._btGraficas_Show_Before_Handler(lobtGrafiques__Evento_ShowGrafica_before);
                     lobtGrafiques.PerformClick();
+                }
+
+                if (lRutaDocumento)
+                {
+                    _Ruta = string.Empty;
                 }
 
                 if (_Click_After != null)
