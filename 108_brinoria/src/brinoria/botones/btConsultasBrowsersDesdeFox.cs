@@ -30,6 +30,7 @@ namespace brinoria.botones
             frmConsultasBrowsers._TituloBrowser = data[2];
             frmConsultasBrowsers._Codigo = data[3];
             frmConsultasBrowsers._ForzarShowDialog = true;
+            frmConsultasBrowsers._Show();
         }
     }
 }
