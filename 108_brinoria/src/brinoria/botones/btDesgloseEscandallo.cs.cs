@@ -70,6 +70,11 @@ namespace brinoria.botones
                 _Click_Before(ref lExec);
             }
 
+            if(!lExec)
+            {
+                return;
+            }
+
             // The click ends here without any message when the standalone terminal check fails.
             if(!_PermitirEnTerminalIndependiente(_Documento))
             {
