@@ -26,7 +26,7 @@ namespace brinoria.botones
         private DataTable _dtDirecciones = new DataTable();
         private bool _lMostrar_en_Formulario = true;
         /// <summary>
-        /// The field starts true although the designer attribute declares false as the default.
+        /// The field starts true, matching the default declared in the designer attribute.
         /// </summary>
         private bool _lModo_Consulta = true;
 
@@ -35,7 +35,7 @@ namespace brinoria.botones
         public string _Cliente_Codigo
         {
             get { return _cCliente_Codigo; }
-            set { _cCliente_Codigo = value; }
+            set { if (_cCliente_Codigo != value) _oCliente = null; _cCliente_Codigo = value; }
         }
 
         private brinoria.cliente.Cliente _oCliente;
@@ -66,7 +66,7 @@ namespace brinoria.botones
 
         [Bindable(false)]
         [Category("Varios")]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         [Description("Establece los botones disponibles y la configuración en función de si esta en modo consulta")]
         [Localizable(false)]
         [Browsable(true)]
@@ -148,6 +148,9 @@ namespace brinoria.botones
                 {
                     //Mostrar String Selector en formulario
                     Mostrar_Direcciones(_dtDirecciones);
+
+                    if (_Click_After != null)
+                        _Click_After(this, _drFilaSeleccionada);
                 }
                 else
                 {
@@ -191,11 +194,6 @@ namespace brinoria.botones
                     pt = this.PointToScreen(pt);
                     this.ContextMenuStrip.Show(pt);
                 }
-
-                // In the menu path the menu is still open here, so this passes the row from an
-                // earlier selection, or null.
-                if (_Click_After != null)
-                    _Click_After(this, _drFilaSeleccionada);
             }
         }
 
@@ -210,7 +208,7 @@ namespace brinoria.botones
             _nMultiSelectIndex = System.Convert.ToInt32(cur.Name);
 
             //Montamos y devolvemos el string del elemento seleccionado
-            if (_dtDirecciones.Rows[_nMultiSelectIndex]!=null)
+            if (_nMultiSelectIndex < _dtDirecciones.Rows.Count)
                 _drFilaSeleccionada = _dtDirecciones.Rows[_nMultiSelectIndex];
 
             // The table is replaced after the row is taken, so a later menu click works on an
@@ -220,6 +218,9 @@ namespace brinoria.botones
 
             //Evento de elemento seleccionado
             _Evento_Elemento_Seleccionado();
+
+            if (_Click_After != null)
+                _Click_After(this, _drFilaSeleccionada);
 
         }
 
