@@ -57,7 +57,7 @@ namespace brinoria.botones
                     {
                         // The legacy screen receives the number and letter joined into one string,
                         // plus an empty second parameter.
-                        object[] laParametros = new object[] { _Documento._Numero + _Documento._Letra, "" };
+                        object[] laParametros = new object[] { _Documento == null ? "" : _Documento._Numero + _Documento._Letra, "" };
                         NETVFP._Abrir_Formulario_VFP("ENVIOETI", laParametros, this.FindForm());
                     }
                     else if (lnOpcion == 2)
