@@ -72,8 +72,8 @@ namespace brinoria.botones
 
             else if (String.IsNullOrEmpty(_Articulo.Trim()) == true)
             {
-                // _Articulo is filled only when it is blank, so a value set from outside, or kept
-                // from an earlier click, is used instead of the item on the current line. This
+                // _Articulo is filled only when it is blank, so a value set from outside before
+                // the click is used instead of the item on the current line. This
                 // indexes the lines by the grid's current row, so the grid rows must line up with
                 // _Documento._Lineas.
                 _Articulo = _Documento._Lineas[_GridArt._Grid.CurrentRow.Index]._Articulo;
@@ -127,7 +127,7 @@ namespace brinoria.botones
                 // The picker is modal, so read-only is checked again after it closes; when the
                 // document is read-only the chosen item is discarded and _Click_After is not
                 // raised, even for the self-billed purchase invoice case let through earlier.
-                if (_Documento._Solo_Lectura) return;
+                if (_Documento._Solo_Lectura) { _Articulo = ""; return; }
                 // Si se está en modo solo lectura no se permite modificar el documento
 
                 if (!String.IsNullOrWhiteSpace(lcStrCodigoArticuloSeleccinado) && lcStrCodigoArticuloSeleccinado.ToString() != "False")
@@ -137,6 +137,8 @@ namespace brinoria.botones
 
                 if (tlOk && _Click_After != null)
                     _Click_After(tlOk);
+
+                _Articulo = "";
             }
         }
 
