@@ -103,9 +103,8 @@ namespace brinoria.botones
             {
 
                 var currentRow = ((DataRowView)loButtonListadoNavigate._oGrid.Rows[lnFila].DataBoundItem).Row;
-                // Unlike btNavigate, a DBNull in _ids50 is not handled and makes Convert.ToInt32
-                // throw.
-                int lidsNavigate = (currentRow != null ) ? Convert.ToInt32(currentRow["_ids50"]) : -1;
+                // A DBNull in _ids50 is treated as no identifier.
+                int lidsNavigate = (currentRow != null && currentRow["_ids50"] != DBNull.Value) ? Convert.ToInt32(currentRow["_ids50"]) : -1;
                 DataRow[] Filas = new DataRow[0];
                 if (lidsNavigate >= 0)
                 {
