@@ -81,7 +81,7 @@ namespace brinoria.botones
                                 new object[] { 
                                     _Articulo, 
                                     cNombre, 
-                                    _Documento._Divisa._Cabecera }, 
+                                    _Documento._Cabecera._Divisa }, 
                                 FindForm());
                             break;
                         case 2:  //modal
