@@ -52,10 +52,13 @@ namespace brinoria.botones
         public virtual void _ExecuteRunWorker(object sender, DoWorkEventArgs e)
         {
             //--
-            this.Image = brinoria.images.Properties.Resources.offline_process;
-            // DoWork runs off the UI thread, so these property sets reach the control from a
-            // worker thread.
-            this.ImageAlign = ContentAlignment.MiddleRight;
+            // DoWork runs off the UI thread, so these property sets are marshalled to the
+            // control's thread.
+            this.Invoke((MethodInvoker)delegate
+            {
+                this.Image = brinoria.images.Properties.Resources.offline_process;
+                this.ImageAlign = ContentAlignment.MiddleRight;
+            });
         }
 
         //---------------------------------------------------------------------------- 
