@@ -25,9 +25,9 @@ namespace brinoria.botones
 
         private bool _lMostrar_en_Formulario = true;
         /// <summary>
-        /// The field starts true although the designer attribute declares false as the default.
+        /// The field starts false, matching the default declared in the designer attribute.
         /// </summary>
-        private bool _lModo_Consulta = true;
+        private bool _lModo_Consulta = false;
 
 
         //Propiedades
@@ -129,6 +129,10 @@ namespace brinoria.botones
                 {
                     //Mostrar String Selector en formulario
                     Mostrar_Formulario(_dtDatosOrigen);
+
+                    //Después de la carga
+                    if (_Click_After != null)
+                        _Click_After(this, _drFilaSeleccionada);
                 }
                 else
                 {
@@ -142,10 +146,6 @@ namespace brinoria.botones
                     pt = this.PointToScreen(pt);
                     this.ContextMenuStrip.Show(pt);
                 }
-
-                //Después de la carga
-                if (_Click_After != null)
-                    _Click_After(this, _drFilaSeleccionada);
             }
         }
 
@@ -160,7 +160,7 @@ namespace brinoria.botones
             _nMultiSelectIndex = System.Convert.ToInt32(cur.Name);
 
             //Montamos y devolvemos el string del elemento seleccionado
-            if (_dtDatosOrigen.Rows[_nMultiSelectIndex]!=null)
+            if (_nMultiSelectIndex < _dtDatosOrigen.Rows.Count)
                 _drFilaSeleccionada = _dtDatosOrigen.Rows[_nMultiSelectIndex];
 
             // The source is replaced by an empty table after the row is taken, so _Datatable must
@@ -170,6 +170,10 @@ namespace brinoria.botones
             
             //Evento de elemento seleccionado
             _Evento_Elemento_Seleccionado();
+
+            //Después de la carga
+            if (_Click_After != null)
+                _Click_After(this, _drFilaSeleccionada);
 
         }
 
