@@ -87,10 +87,10 @@ namespace brinoria.botones
             }
             else
             {
-                // A handler may set tlOk to false, but the picker still opens and the line can
-                // still change; tlOk only stops _Click_After from being raised.
+                // A handler may set tlOk to false to cancel the click.
                 if (_Click_Before != null)
                     _Click_Before(ref tlOk);
+                if (!tlOk) { _Articulo = ""; return; }
 
                 // Buscar "Tarifa del documento". Si no se encuentra "Tarifa del documento", pasar "" como default.
                 lcOpcion = String.Empty;

@@ -38,10 +38,11 @@ namespace brinoria.botones
 
             if (_Click_Before != null)
             {
-                // Handlers can set tlOk to false, but the click carries on regardless; tlOk only
-                // decides whether _Click_After is raised at the end.
+                // Handlers can set tlOk to false to cancel the click.
                 _Click_Before(ref tlOk);
             }
+            if (!tlOk)
+                return;
 
 
             if (string.IsNullOrWhiteSpace(_Documento._Numero))
