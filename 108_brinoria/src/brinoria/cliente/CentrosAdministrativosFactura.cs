@@ -25,8 +25,8 @@ namespace brinoria.cliente
         /// </summary>
         protected internal obveVanFRA _oFactura;
         /// <summary>
-        /// Count of full rows at the last load or save. _HayCambios treats any difference from
-        /// _Items.Count as a change.
+        /// Count of full rows at the last load or save, or -1 after a failed save. _HayCambios
+        /// treats any difference from _Items.Count as a change.
         /// </summary>
         private int _lnItems = 0;
         private bool _lExistenRegistros = false;
@@ -141,6 +141,11 @@ namespace brinoria.cliente
                     // los registros han pasado a existir, actualizamos el numero de items para que no extrañe en sucesivos _Save()
                     _lnItems = _Items.Where(c => c.Fila_Plena()).Count();
                     _lExistenRegistros = _lnItems != 0;
+                }
+                else
+                {
+                    // El guardado ha fallado, el siguiente _Save() debe volver a escribir
+                    _lnItems = -1;
                 }
             }
             
