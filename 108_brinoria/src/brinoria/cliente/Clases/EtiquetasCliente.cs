@@ -124,14 +124,14 @@ namespace brinoria.cliente.Clases
             //comprobamos si hay etiquetas en la carpeta base que no estan en la base de datos y la cargamos como vacias
             bool existe = false;
             // Base templates with no database row are still listed with default settings, so they
-            // can be chosen and saved. The match is case-sensitive against _Nombre, which is
-            // stored in lower case.
+            // can be chosen and saved. The match against _Nombre, which is stored in lower case,
+            // ignores case.
             foreach (string file in lcFilesBase)
             {
                 existe = false;
                 foreach (var item in _EtiquetasCliente)
                 {
-                    if (item._Nombre == file)
+                    if (string.Equals(item._Nombre, file, StringComparison.OrdinalIgnoreCase))
                     {
                         existe = true;
                         break;
