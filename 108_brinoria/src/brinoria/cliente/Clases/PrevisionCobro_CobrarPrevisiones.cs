@@ -126,6 +126,7 @@ namespace brinoria.cliente.Clases
                 bool lbUltimaFila = false;
                 bool lbMultiplesPrevisiones = false;
                 bool lbMismoCliente = false;
+                bool lbGrupoOk = true;
 
                 // These flags tell _Contabilizar whether lines for several previsions, and for one
                 // or many customers, go into the same entry.
@@ -149,16 +150,16 @@ namespace brinoria.cliente.Clases
                     // batch does not stop on dialogs.
                     previsionDeGrupo._Mostrar_Mensajes = false;
 
+                    lnValueToCash = previsionDeGrupo._EntregaDiv;
                     if (previsionDeGrupo._ExisteCuenta(previsionDeGrupo._Cliente))
                     {
                         // Accounts are checked first; a prevision without an existing customer
                         // account is not posted. Its amount still counts towards the totals
                         // through lnValueToCash.
-                        lnValueToCash = previsionDeGrupo._EntregaDiv;
 
-                        // lbReturn is combined with &=, so one failed posting stops the group's
+                        // lbGrupoOk is combined with &=, so one failed posting stops the group's
                         // entry from being saved. Later previsions are still processed.
-                        lbReturn &= previsionDeGrupo._Contabilizar(_Banco, _FechaAsiento, lnValueToCash, _Cambio, loAsiento,
+                        lbGrupoOk &= previsionDeGrupo._Contabilizar(_Banco, _FechaAsiento, lnValueToCash, _Cambio, loAsiento,
                             lbMultiplesPrevisiones, lbMismoCliente);
                     }
 
@@ -191,7 +192,8 @@ namespace brinoria.cliente.Clases
 
                     if (lbUltimaFila)
                     {
-                        if (lbReturn)
+                        lbReturn &= lbGrupoOk;
+                        if (lbGrupoOk)
                         {
                             //Comprobamos importes en moneda empresa, si pasa a ser desequilibrado en moneda empresa hacemos la regularización
                             if (loAsiento._Lineas.Count > 2 && _Cambio != 1)

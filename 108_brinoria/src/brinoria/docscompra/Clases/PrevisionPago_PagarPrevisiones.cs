@@ -195,6 +195,7 @@ namespace brinoria.docscompra.Clases
 
                 bool llPagoMultiProv = false;
                 bool llPagoMixto = false;
+                bool llGrupoCorrecto = true;
 
                 List<PrevisionPago> lisPrevisionesAgrupadas = r.Value.ToList();
 
@@ -224,7 +225,8 @@ namespace brinoria.docscompra.Clases
                     lPrevPagCont._Mostrar_Mensajes = false;
 
                     // Forecasts whose supplier account does not exist are not booked. Their error
-                    // message, if any, is still shown below.
+                    // message, if any, is still shown below, and their own amount is counted.
+                    entrega = lPrevPagCont._EntregaDiv;
                     if (lPrevPagCont._ExisteCuenta(lPrevPagCont._Proveedor))
                     {
                         entrega = lPrevPagCont._Entrega;
@@ -244,13 +246,14 @@ namespace brinoria.docscompra.Clases
                             cReferenciasTpv += $"{lPrevPagCont._Proveedor}/{lPrevPagCont._Factura.Trim()}/{lPrevPagCont._Numereb.ToString().Trim()},";
                         }
 
-                        // The `&=` keeps `asientoCorrecto` false once any forecast fails, for this
-                        // and every later group, and that is the method's result.
-                        asientoCorrecto &= lPrevPagCont._Contabilizar(_Banco, _FechaAsiento, entrega, _Cambio, oAsiento, llPagoMixto, llPagoMultiProv);
+                        // The `&=` keeps `llGrupoCorrecto` false once any forecast of this group
+                        // fails, so the group's entry is not saved; `asientoCorrecto`, the method's
+                        // result, takes each group's outcome after its last forecast.
+                        llGrupoCorrecto &= lPrevPagCont._Contabilizar(_Banco, _FechaAsiento, entrega, _Cambio, oAsiento, llPagoMixto, llPagoMultiProv);
 
                         // `cAsi` keeps the asi of the first forecast booked while everything is
                         // still correct. The till movement is linked to it.
-                        if (asientoCorrecto &&  String.IsNullOrWhiteSpace(cAsi))
+                        if (asientoCorrecto && llGrupoCorrecto &&  String.IsNullOrWhiteSpace(cAsi))
                         {
                             cAsi = lPrevPagCont._Asi;
                         }
@@ -285,7 +288,8 @@ namespace brinoria.docscompra.Clases
                     // lines.
                     if (esUltimaPrevision)
                     {
-                        if (asientoCorrecto)
+                        asientoCorrecto &= llGrupoCorrecto;
+                        if (llGrupoCorrecto)
                         {
                             // In a foreign-currency entry with a rate other than 1 and more than
                             // two lines, the first line's credit is forced to equal the total
