@@ -484,7 +484,7 @@ namespace brinoria.cliente.Clases
 
             // Each row copies an existing row's amounts and replaces tipo with the last-sale date
             // text.
-            foreach (var CodigoCliente in matchingGralUltimasVentasClienteFinal)
+            foreach (var CodigoCliente in matchingGralUltimasVentasClienteFinal.ToList())
             {
                 drCliFinal = dtRiesgoClienteFinal.NewRow();
                 drCliFinal["cliente"] = CodigoCliente.cliente;
@@ -535,7 +535,7 @@ namespace brinoria.cliente.Clases
 
                 // Entering this loop re-runs the join, now including the marker row just added.
                 // That row's cliente only matches a receipt whose customer code is the same text.
-                foreach (var CodigoCliente in matchingVentasCobrosRecibos)
+                foreach (var CodigoCliente in matchingVentasCobrosRecibos.ToList())
                 {
                     drCliFinal = dtRiesgoClienteFinal.NewRow();
                     drCliFinal["cliente"] = CodigoCliente.cliente;
@@ -555,7 +555,7 @@ namespace brinoria.cliente.Clases
             }
             // This loop enumerates the join again, after the rows added above, so it can yield
             // more entries than the earlier pass did.
-            foreach (var CodigoCliente in matchingVentasCobrosRecibos)
+            foreach (var CodigoCliente in matchingVentasCobrosRecibos.ToList())
             {
                 dNuevaFila = dtRiesgoClienteFinal.NewRow();
                 // Header row prefixed with "@ " in front of the customer code. Its clifinal and
