@@ -154,9 +154,9 @@ namespace brinoria.cliente.Clases
                             }
                         }
                     }
-                    // Both intermediate tables are disposed here, so the order branch always
-                    // returns the empty structure from the fallback. The adjusted advances are
-                    // never passed on to the caller.
+                    // A copy of the adjusted advances is returned before both intermediate tables
+                    // are disposed.
+                    _dt_e_c = _dt_e_c_PedidoAlbaran != null ? _dt_e_c_PedidoAlbaran.Copy() : null;
                     FUNCTIONS._DisposeDatatable(tdtPedidoAlbaran);
                     FUNCTIONS._DisposeDatatable(_dt_e_c_PedidoAlbaran);
                     break;
@@ -432,9 +432,8 @@ namespace brinoria.cliente.Clases
                     DataRowExtensions.SetField<decimal>(drFacturasNegociacionCobros, "Importe", r.Field<decimal>("importe"));
                     DataRowExtensions.SetField<decimal>(drFacturasNegociacionCobros, "ImporteDiv", r.Field<decimal>("importediv"));
                     DataRowExtensions.SetField<DateTime>(drFacturasNegociacionCobros, "fvencim", r.Field<DateTime>("vencim"));
-                    // The collection date is read as non-nullable here, so a row without one would
-                    // throw during printing.
-                    DataRowExtensions.SetField<DateTime>(drFacturasNegociacionCobros, "fcobro", r.Field<DateTime>("cobro"));
+                    // The collection date is loaded only when the row has one.
+                    if (r.Field<DateTime?>("cobro") != null) { DataRowExtensions.SetField<DateTime>(drFacturasNegociacionCobros, "fcobro", r.Field<DateTime>("cobro")); }
                     DataRowExtensions.SetField<string>(drFacturasNegociacionCobros, "Banco", r.Field<string>("nombanc"));
                     datos.Rows.Add(drFacturasNegociacionCobros);
                 });
