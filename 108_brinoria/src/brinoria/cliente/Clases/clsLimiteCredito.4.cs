@@ -231,7 +231,7 @@ namespace brinoria.cliente.Clases
 
                 }
                 if (!string.IsNullOrEmpty(pagare) && !row.IsNull("cobro") && !string.IsNullOrEmpty(row["cobro"].ToString()) && !row.IsNull("fechades") && !string.IsNullOrEmpty(row["fechades"].ToString())
-                    && (row["cobro"] == row["fechades"]) && DateTime.MinValue == Convert.ToDateTime(row["f_ingreso"]))
+                    && row["cobro"].Equals(row["fechades"]) && DateTime.MinValue == Convert.ToDateTime(row["f_ingreso"]))
                 {
                     lRetorno = false;
                     return lRetorno;
@@ -355,14 +355,13 @@ namespace brinoria.cliente.Clases
             {
                 tcFormatoDatos = "A";
             }
-            // This currency filter is never appended to the query, so it does not restrict the
-            // results.
+            // This currency filter is appended to the query on the delivery note alias.
             tcDivisa = CrearFiltroDivisa("b", tcDivisa, tlActivadoMultiDivisa);
 
             string cSQL = "select b.Cliente, b.Divisa, b.Empresa, substring(a.Numero, 1, 2) AS serie, substring(a.Numero, 3, 8) AS numero, a.numero as Factura, max(b.FECHA_FAC) as FECHA, MAX(a.TOTALDOC) as Importe, max(a.TOTALDIV) as ImporteDiv from " +
                     " " + DB.SQLDatabase("GESTION", "C_FACTUVEN") + " a inner join " +
                     " " + DB.SQLDatabase("GESTION", "C_ALBVEN") + " b on a.EMPRESA = b.EMPRESA and a.NUMERO = b.FACTURA where " +
-                    " " + _Empresa._Consolida("a.Empresa", false, false, "") + " and a.numero != ''  and b.ASI = '' " + tcCliente +
+                    " " + _Empresa._Consolida("a.Empresa", false, false, "") + " and a.numero != ''  and b.ASI = '' " + tcCliente + tcDivisa +
                     " group by a.numero, b.empresa, b.cliente, b.divisa  order by a.numero ";
 
             DB.SQLExec(cSQL, ref dtDevuelve);
