@@ -102,6 +102,8 @@ namespace brinoria.cliente.Clases
             {
                 // Added only after the clone above, so the "A" grouping works without this column.
                 cursor.Columns.Add("tipo");
+                if (cFormatoDatos != "A")
+                    curPrevisiones.Columns.Add("tipo");
                 foreach (DataRow odr in cursor.Rows)
                 {
                     lseguir = false;
