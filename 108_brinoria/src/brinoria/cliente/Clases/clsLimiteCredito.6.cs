@@ -439,7 +439,7 @@ namespace brinoria.cliente.Clases
 
                 if (lPagareEnCursor)
                 {
-                    DataRow[] rowPagaresEncontrados = curPagareEfe.Select($"Pagare = {DB.SQLString(rRow["pagare"])}");
+                    DataRow[] rowPagaresEncontrados = curPagareEfe.Select($"Pagare = {DB.SQLString(rRow["pagare"])} AND Cliente = {DB.SQLString(rRow["cliente"])} AND Empresa = {DB.SQLString(rRow["empresa"])}");
                     if (rowPagaresEncontrados.Count() > 0)
                     {
                         // The "P:" prefix only marks notes in the mixed listing, where remittances
@@ -486,7 +486,7 @@ namespace brinoria.cliente.Clases
                     // The "R:" prefix is only added in the mixed listing and only when Remesa is
                     // positive. With Remesa 0 the Pagare column is left empty; for example,
                     // remittance 15 shows as "R:15".
-                    cPagare = $"{(lRemesados == false && lPagares == false && Convert.ToInt32(rRow["remesa"]) > 0 ? "R:" : "")}{(Convert.ToInt32(rRow["remesa"]) > 0 ? rRow["remesa"] : "")}";
+                    cPagare = $"{(lRemesados == false && lPagares == false && !rRow.IsNull("remesa") && Convert.ToInt32(rRow["remesa"]) > 0 ? "R:" : "")}{(!rRow.IsNull("remesa") && Convert.ToInt32(rRow["remesa"]) > 0 ? rRow["remesa"] : "")}";
                     DataRow row = dtRiesgoBancario.NewRow();
                     row["empresa"] = rRow["empresa"];
                     row["impagado"] = rRow["impagado"];
