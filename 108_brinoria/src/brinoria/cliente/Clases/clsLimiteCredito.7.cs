@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using brinoria.ewbase;
@@ -493,6 +494,7 @@ namespace brinoria.cliente.Clases
 			// Advance payments are read with the same customer and currency filters as the notes,
 			// so both sets cover the same documents.
 			odtbEntregasCuentas = _Entregas_a_cuentas("ALBARAN_VENTA", cCliente, cDivisa);
+			HashSet<string> oPortesAplicados = new HashSet<string>();
 
 			// Comparar los Documentos y los Anticipos.	
 			foreach (DataRow oRowAlbarn in oDtbAlbPdtesFacturar.Rows)
@@ -526,10 +528,11 @@ namespace brinoria.cliente.Clases
 					{
 						nPronto = 0;
 						nPpIva = 0;
+						nIVA = FUNCTIONS._Round(Convert.ToDecimal(oRowAlbarn["IMPORTEIVA"]), nDecimales);
 					}
 					else
 					{
-						if (Convert.ToDecimal(oRowAlbarn["p_importe"]) != 0)
+						if (Convert.ToDecimal(oRowAlbarn["p_importe"]) != 0 && oPortesAplicados.Add(cFiltro))
 						{
 							// Shipping net of discount, then with tax added. Example: 100 at 2%
 							// gives 98, and 21% tax on 98 gives 118.58. A surcharge is added only
@@ -557,7 +560,7 @@ namespace brinoria.cliente.Clases
 					// invoice (inc_fra) and is non-zero.
 					if (Convert.ToBoolean(oRowAlbarn["p_iva_inc"]))
 					{
-						if (Convert.ToDecimal(oRowAlbarn["p_importe"]) != 0 && Convert.ToBoolean(oRowAlbarn["inc_fra"]))
+						if (Convert.ToDecimal(oRowAlbarn["p_importe"]) != 0 && Convert.ToBoolean(oRowAlbarn["inc_fra"]) && oPortesAplicados.Add(cFiltro))
 						{
 							nTotalIva = Convert.ToDecimal(oRowAlbarn["p_importe"]);
 							// Backs the base out of a tax-inclusive shipping amount so the
@@ -568,7 +571,7 @@ namespace brinoria.cliente.Clases
 					}
 					else
 					{
-						if (Convert.ToDecimal(oRowAlbarn["p_importe"]) != 0 && Convert.ToBoolean(oRowAlbarn["inc_fra"]))
+						if (Convert.ToDecimal(oRowAlbarn["p_importe"]) != 0 && Convert.ToBoolean(oRowAlbarn["inc_fra"]) && oPortesAplicados.Add(cFiltro))
 						{
 							nTotalIva = Convert.ToDecimal(oRowAlbarn["p_importe"]);
 							nTotalIva = nTotalIva + FUNCTIONS._Round(nTotalIva * (Convert.ToDecimal(oRowAlbarn["p_iva"]) / 100), nDecimales);
