@@ -214,6 +214,7 @@ namespace brinoria.cliente.Clases {
                 _TotalEfectos = llimite.Value;
                 return;
             }
+            _TotalEfectos = 0;
             _dtEfectos = _EfectosImpagados(_CodigoCliente, _Idioma, "", "", _Multidivisa);
             if (_dtEfectos.Rows.Count > 0)
                 _TotalEfectos = Convert.ToDecimal(_dtEfectos.Rows[0]["TOTAL"]);
