@@ -73,7 +73,7 @@ namespace brinoria.cliente.Clases
                                     impagos = g.Sum(y => y.Field<decimal>("impagos")),
                                     impag4315 = g.Sum(y => y.Field<decimal>("impag4315")),
                                     tot_pend = g.Sum(y => y.Field<decimal>("tot_pend")),
-                                    med_dias = g.Sum(y => y.Field<decimal>("med_dias")),
+                                    med_dias = g.Average(y => y.Field<decimal>("med_dias")),
                                     fac_nocont = g.Sum(y => y.Field<decimal>("fac_nocont")),
                                     ped_pendiv = g.Sum(y => y.Field<decimal>("ped_pendiv")),
                                     alb_pendiv = g.Sum(y => y.Field<decimal>("alb_pendiv")),
@@ -100,8 +100,8 @@ namespace brinoria.cliente.Clases
                     // num_impago is read as int while every other column is read as decimal; a
                     // different column type would make Field<T> throw.
                     _NumImpagos = Convert.ToInt32(dtAgrupado.Rows[0]["num_impago"]);
-                    // med_dias is summed like the amounts, so with two rows the stored day counts
-                    // add up rather than average; it is then truncated to int.
+                    // med_dias is averaged rather than summed, so with two rows the stored day
+                    // counts are averaged; it is then converted to int.
                     _MediaDiasPago = Convert.ToInt32(dtAgrupado.Rows[0]["med_dias"]);
                     _TotalFacturasPendientesContabilizar = Convert.ToDecimal(dtAgrupado.Rows[0]["fac_nocont"]);
                 }
