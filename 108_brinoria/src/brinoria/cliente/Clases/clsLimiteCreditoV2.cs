@@ -278,6 +278,10 @@ namespace brinoria.cliente.Clases
                     {
                         lcColumnaOrigen = Convert.ToString(taColumnas[liPos, 0]).Trim();
                         lcColumnaDestino = Convert.ToString(taColumnas[liPos, 1]).Trim();
+                        if (string.IsNullOrWhiteSpace(lcColumnaDestino))
+                        { //Si no ponemos la columna destino, cogerá el nombre de la columna origen
+                            lcColumnaDestino = lcColumnaOrigen;
+                        }
                         liRow[lcColumnaDestino] = lRow[lcColumnaOrigen];
                     }
                     tdtDestino.Rows.Add(liRow);
