@@ -476,9 +476,9 @@ namespace brinoria.cliente
 			string lcClienteEW = "";
 			string lcClienteERP = "";
 			if (tcClienteERP!=null) {
-				// Stored ERP codes are 15 characters padded with spaces, so the lookup value must
-				// be padded the same way.
-				lcClienteERP = tcClienteERP.PadRight(15, ' ');
+				// Stored ERP codes are right-aligned to the configured length and then padded to
+				// 15 characters, so the lookup value must be padded the same way.
+				lcClienteERP = tcClienteERP.Trim().PadLeft(this._Torbetro_configerp_longclipro, ' ').PadRight(15, ' ');
 			}
 			if (!string.IsNullOrWhiteSpace(lcClienteERP))
 			{
