@@ -401,6 +401,7 @@ namespace brinoria.cliente
                                      "MAX(numefpro) AS numefpro  " +
                                $"From {db.DB.SQLDatabase("COMUNES", "MANDATOS")}" +
                                $"  Where cliente = {db.DB.SQLString(_ewMantePrincipal._Codigo)}" +
+                                    "  AND numefpro = 0" +
                                     " GROUP BY cliente, cli_iban, cli_bic, banc_cli";
                 db.DB.SQLExec(lcSqlMandat1, ref ldtMandatos);
                 // When the client has no mandates, nothing is updated.
