@@ -478,9 +478,9 @@ namespace brinoria.cliente
                 if (!string.IsNullOrWhiteSpace(value))
                 {
                     var r = DB.SQLREGValor("activi", "codigo", value, "GESTION");
-                    string sActividad = Convert.ToString(r["codigo"]);
-                    string sNombre = Convert.ToString(r["nombre"]);
-                    // The name and code are read from the row before this null check.
+                    string sActividad = r != null ? Convert.ToString(r["codigo"]) : "";
+                    string sNombre = r != null ? Convert.ToString(r["nombre"]) : "";
+                    // The name and code are read from the row, when one was found, before it is cleared.
                     if(r != null)
                     {
                         r.Clear();
