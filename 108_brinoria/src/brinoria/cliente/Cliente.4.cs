@@ -798,18 +798,18 @@ namespace brinoria.cliente
                 {
                     // IBAN format: the stored IBAN prefix comes first, then CuentaIban is split
                     // into seven groups of 4 characters plus the remainder from position 28.
-                    // CuentaIban must be at least 28 characters long, or Substring throws.
+                    // A shorter CuentaIban leaves the missing groups short or empty.
                     // Example: a 28-character value gives eight groups, and the last group is
                     // empty.
                     cuenta = String.Format("{0} {1} {2} {3} {4} {5} {6} {7} {8}", CuentaIbanPrincipal, 
-                                                                                    CuentaIban.Substring(0, 4), 
-                                                                                    CuentaIban.Substring(4, 4), 
-                                                                                    CuentaIban.Substring(8, 4), 
-                                                                                    CuentaIban.Substring(12, 4), 
-                                                                                    CuentaIban.Substring(16, 4), 
-                                                                                    CuentaIban.Substring(20, 4), 
-                                                                                    CuentaIban.Substring(24, 4),
-                                                                                    CuentaIban.Substring(28));
+                                                                                    trozoCuenta(CuentaIban, 0, 4), 
+                                                                                    trozoCuenta(CuentaIban, 4, 4), 
+                                                                                    trozoCuenta(CuentaIban, 8, 4), 
+                                                                                    trozoCuenta(CuentaIban, 12, 4), 
+                                                                                    trozoCuenta(CuentaIban, 16, 4), 
+                                                                                    trozoCuenta(CuentaIban, 20, 4), 
+                                                                                    trozoCuenta(CuentaIban, 24, 4),
+                                                                                    trozoCuenta(CuentaIban, 28, int.MaxValue));
                 }
                 else
                 {
@@ -832,6 +832,12 @@ namespace brinoria.cliente
             {
                 
             }
+        }
+
+        private static string trozoCuenta(string tcCuenta, int tnInicio, int tnLargo)
+        {
+            if (tcCuenta.Length <= tnInicio) return "";
+            return tcCuenta.Substring(tnInicio, Math.Min(tnLargo, tcCuenta.Length - tnInicio));
         }
 
         public override string _Codigo
