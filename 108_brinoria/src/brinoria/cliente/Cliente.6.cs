@@ -93,10 +93,9 @@ namespace brinoria.cliente
             }
 
             // With vigencia 0 only rows with estpro 0 are read. Without any earlier condition
-            // there is no Where, so this appended " mand.estpro = 0" comes right after the join
-            // with neither "Where" nor "and" in front.
+            // this appended " mand.estpro = 0" opens the Where clause itself.
             if (tnVigencia == 0)
-                lcSQL += lcSQLWhereAnd + " mand.estpro = 0";
+                lcSQL += (string.IsNullOrEmpty(lcSQLWhereAnd) ? " Where " : lcSQLWhereAnd) + " mand.estpro = 0";
 
             lcSQL += " ORDER BY mand.mandato, mand.fecha_fin, mand.cliente, cli.nombre";
 
@@ -116,7 +115,7 @@ namespace brinoria.cliente
                         lcVigencia = " (" + DB._DBIsnull("fecha_fin") + " or fecha_fin >=" + DB.SQLString(DateTime.Today) + ")";
                         break;
                     case 1:
-                        lcVigencia = " (not (" + DB._DBIsnull("fecha_fin") + ") and fecha_fin < " + DB.SQLString(DateTime.Today) + ") or estpro = 1";
+                        lcVigencia = " ((not (" + DB._DBIsnull("fecha_fin") + ") and fecha_fin < " + DB.SQLString(DateTime.Today) + ") or estpro = 1)";
                         break;
                     case 2:
                         lcVigencia = "";
