@@ -688,9 +688,9 @@ namespace brinoria.cliente
                             _Info_Message = lcErrorMsg;
                     }
                 }
-                // Reaching this point means the method returns true even when the add-on
-                // validation fails.
-                return true;
+                // Reaching this point means the method returns the result of the add-on
+                // validation when the operation is to be blocked, as the currency check does.
+                return llRetorno || !tlBloquearOperacion;
             }
         }
 
