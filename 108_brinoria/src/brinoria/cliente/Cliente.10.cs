@@ -37,10 +37,17 @@ namespace brinoria.cliente
             foreach (System.Data.DataRow loRow in loTable.Rows)
             {
                 // Each stored start and end value gets "/" plus the year of tdFecha and is parsed
-                // with the current culture. Both ends therefore fall in the same year, and a range
-                // is matched only inside that calendar year.
+                // with the current culture. A range crossing the year end, such as 20/12 to
+                // 10/01, gives a start later than its end and is carried into the adjacent year.
                 lcInicio = Convert.ToDateTime(loRow["inicio"] + "/" + lcYear);
                 lcFinal = Convert.ToDateTime(loRow["final"] + "/" + lcYear);
+                if (lcInicio > lcFinal)
+                {
+                    if (tdFecha >= lcInicio)
+                        lcFinal = lcFinal.AddYears(1);
+                    else
+                        lcInicio = lcInicio.AddYears(-1);
+                }
 
                 // Both bounds are inclusive. Any matching row sets the result, and later rows
                 // never clear it.

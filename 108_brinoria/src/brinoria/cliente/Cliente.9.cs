@@ -414,7 +414,7 @@ namespace brinoria.cliente
 				{
 					// For example, "15/08" with a 2023 date becomes 15/08/2023. A period crossing
 					// the year end, such as 20/12 to 10/01, gives a start later than its end and
-					// never matches.
+					// is carried into the adjacent year before comparing.
 					tdFechaIVaca = Convert.ToDateTime(loVacas["inicio"].ToString().Trim() + "/" + lcAnio);
 				}
 				else
@@ -432,6 +432,17 @@ namespace brinoria.cliente
 				{
 					FUNCTIONS._DisposeDatatable(loVaca);
 					return false;
+				}
+				if (tdFechaIVaca > tdFechaFVaca)
+				{
+					if (tdFecha >= tdFechaIVaca)
+					{
+						tdFechaFVaca = tdFechaFVaca.AddYears(1);
+					}
+					else
+					{
+						tdFechaIVaca = tdFechaIVaca.AddYears(-1);
+					}
 				}
 				if (tdFecha >= tdFechaIVaca && tdFecha <= tdFechaFVaca)
 				{
