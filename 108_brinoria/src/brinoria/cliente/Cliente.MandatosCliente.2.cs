@@ -372,10 +372,12 @@ namespace brinoria.cliente
                         #endregion
                     }
                     _bIsLoading = false;
+                    bResultado = true;
 
                 }
                 catch (Exception ex)
                 {
+                    _bIsLoading = false;
                     DB.Registrar_Error(ex);
                     bResultado = false;
                 }
