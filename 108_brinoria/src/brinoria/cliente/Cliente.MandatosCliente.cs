@@ -489,11 +489,14 @@ namespace brinoria.cliente
                         {
                             lcBanco = lcBanco.Substring(0, 10);
                         }
-                        // The account is split into groups of four; this needs at least 20
-                        // characters, otherwise Substring throws. For example "ES12" + a 20-digit
+                        // The account is split into groups of four when it has at least 20
+                        // characters; a shorter account is shown as it is. For example "ES12" + a 20-digit
                         // account gives "BANK ES12 1234 5678 9012 3456 7890" with the last group
                         // holding whatever follows position 20.
-                        lcBanc_Cli = lcBanco + " " + loDB._Iban + " " + loDB._CuentaIban.Substring(0, 4) + " " + loDB._CuentaIban.Substring(4, 4) + " " + loDB._CuentaIban.Substring(8, 4) + " " + loDB._CuentaIban.Substring(12, 4) + " " + loDB._CuentaIban.Substring(16, 4) + " " + loDB._CuentaIban.Substring(20).Trim();
+                        if (loDB._CuentaIban.Length >= 20)
+                            lcBanc_Cli = lcBanco + " " + loDB._Iban + " " + loDB._CuentaIban.Substring(0, 4) + " " + loDB._CuentaIban.Substring(4, 4) + " " + loDB._CuentaIban.Substring(8, 4) + " " + loDB._CuentaIban.Substring(12, 4) + " " + loDB._CuentaIban.Substring(16, 4) + " " + loDB._CuentaIban.Substring(20).Trim();
+                        else
+                            lcBanc_Cli = lcBanco + " " + loDB._Iban + " " + loDB._CuentaIban.Trim();
                         // Identical display texts keep only the first bank line; later duplicates
                         // are not added.
                         if (!_dicCuentasBanc_Cli.ContainsKey(lcBanc_Cli))
