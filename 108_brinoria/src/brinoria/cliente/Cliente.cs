@@ -119,8 +119,8 @@ namespace brinoria.cliente
 
                     // With more than one match, the fiscal address string is taken from the
                     // customer's default line, while street, town and contact above come from the
-                    // document's line. First() throws if no entry has line _Env_cli.
-                    if (laDireccionesEnvio.Count > 1)
+                    // document's line. Skipped when no entry has line _Env_cli.
+                    if (laDireccionesEnvio.Count > 1 && laDireccionesEnvio.Any(f => f._Linia == this._Env_cli))
                     {
                         oDireccion = laDireccionesEnvio.Where(f => f._Linia == this._Env_cli).First();
                         // Example: "Mayor 1 - 28001 Madrid - Madrid ES" as street - postcode town
