@@ -80,12 +80,10 @@ namespace brinoria.cliente
             brinoria.db.DB.SQLExec(cSql, ref cur_serv, 0, false);
             
             // Any outcome other than a positive count lets the delete go ahead, including a null
-            // table or no rows. The method returns true without checking what base._Delete
-            // returns.
+            // table or no rows. The method then returns the result of base._Delete.
             if (cur_serv == null || cur_serv.Rows.Count == 0 || Convert.ToInt32(cur_serv.Rows[0][0]) == 0)
             {
-                bRetorno = true;
-                base._Delete();
+                bRetorno = base._Delete();
             }
             else
             {
