@@ -252,11 +252,13 @@ namespace brinoria.cliente
             if (!_Existen_Registros("GESTION", new List<string> { "C_ALBVEN", "C_PEDIVE", "PROVEED", "ARTICULO", "C_ALBCOM", "C_PEDICO", "CLIENTES" }, "FPAG"))
             {
                 // The instalment rows are deleted only after the main record is gone. When the
-                // collection was never loaded they stay in FPAG_GIR.
+                // collection was never loaded they are deleted directly from FPAG_GIR.
                 if (base._Delete())
                 {
                     if (_oGirosFPag != null)
                         lOk = _oGirosFPag._Delete();
+                    else
+                        lOk = _DeleteGiros();
                 }
                 else
                 {
@@ -747,11 +749,12 @@ namespace brinoria.cliente
                 foreach (FPagoGiro oItem in tlGiros)
                 {
                     // VISTA is always 1. SUCURSAL is written only when the column exists.
-                    DB.SQLExec(string.Format("INSERT INTO {0} (CLIENTE, GIRO, PRCREPARTO, LINEA, VISTA {1}) VALUES ({2}, {3}, {4}, {5}, 1 {6})",
+                    if (!DB.SQLExec(string.Format("INSERT INTO {0} (CLIENTE, GIRO, PRCREPARTO, LINEA, VISTA {1}) VALUES ({2}, {3}, {4}, {5}, 1 {6})",
                         DB.SQLDatabase("GESTION", "GIRO_CLI"),
                         _UsarSucursales ? ", SUCURSAL" : "",
                         DB.SQLString(tcCliente), oItem._Giro, DB.SQLString(oItem._Porcentaje), oItem._Linea,
-                        _UsarSucursales ? ", " + DB.SQLString(tcSucursal) : ""));
+                        _UsarSucursales ? ", " + DB.SQLString(tcSucursal) : "")))
+                        throw new Exception(string.Format("Error al insertar el giro {0} del cliente {1}", oItem._Giro, tcCliente));
 
                     string lcMissatge = string.Format("Cliente {0} => Insertar giro {1} ", tcCliente, oItem._Giro);
                     // Percentage of steps done. For example, the 6th step of 12 gives 50.
@@ -869,11 +872,12 @@ namespace brinoria.cliente
 
                 foreach (FPagoGiro oItem in tlGiros)
                 {
-                    DB.SQLExec(string.Format("INSERT INTO {0} (PROVEEDOR, GIRO, PRCREPARTO, LINEA, VISTA {1} ) VALUES ({2}, {3}, {4}, {5}, 1 {6})",
+                    if (!DB.SQLExec(string.Format("INSERT INTO {0} (PROVEEDOR, GIRO, PRCREPARTO, LINEA, VISTA {1} ) VALUES ({2}, {3}, {4}, {5}, 1 {6})",
                         DB.SQLDatabase("GESTION", "GIRO_PRO"),
                         _UsarSucursales ? ", SUCURSAL" : "",                        
                         DB.SQLString(tcProveed), oItem._Giro, DB.SQLString(oItem._Porcentaje), oItem._Linea,
-                         _UsarSucursales ? ", " + DB.SQLString(tcSucursal) : ""));
+                         _UsarSucursales ? ", " + DB.SQLString(tcSucursal) : "")))
+                        throw new Exception(string.Format("Error al insertar el giro {0} del proveedor {1}", oItem._Giro, tcProveed));
 
                     string lcMissatge = string.Format("Proveedor {0} => Insertar giro {1} ", tcProveed, oItem._Giro);
                     a = new EwAsyncProgressChangedEventArgs(tnNumOps, lcMissatge, (int)((float)_Get_NumOp() / (float)tnNumOps * 100), toAsyncOp.UserSuppliedState);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using brinoria.@global;
 using brinoria.enumerations;
@@ -318,13 +319,21 @@ namespace brinoria.cliente.Forms
         /// </summary>
         private void _Evento_UpdateCompleted(object sender, EwAsyncCompletedEventArgs e)
         {
-            _Cancelar_Suscripcion_progreso(e._Clave);
-            _Cancelar_Suscripcion_Completo(e._Clave);
-            if (e._Clave == _ewMante._Codigo)
+            // A failed run rethrows its error from _Clave and _NumeroOperaciones, so its code is
+            // taken from the process that ended and the error is shown instead of the count.
+            string lcClave = _dicProcesos.First(p => p.Value == sender).Key;
+            _Cancelar_Suscripcion_progreso(lcClave);
+            _Cancelar_Suscripcion_Completo(lcClave);
+            if (lcClave == _ewMante._Codigo)
                 _Restablecer_Progreso();
             // Removing the entry lets a new update be launched for this code.
-            _dicProcesos.Remove(e._Clave);
-            _MessageBox("Se han actualizado " + e._NumeroOperaciones.ToString() + " registros para la forma de pago " + e._Clave + ".",
+            _dicProcesos.Remove(lcClave);
+            if (e.Error != null)
+            {
+                _MessageBox(e.Error.Message, "Actualizar días de giros", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                return;
+            }
+            _MessageBox("Se han actualizado " + e._NumeroOperaciones.ToString() + " registros para la forma de pago " + lcClave + ".",
                                     "Actualizar días de giros",
                                     MessageBoxButtons.OK,
                                     MessageBoxIcon.Information,
