@@ -181,6 +181,9 @@ namespace brinoria.cliente.Forms
 
         private void ewIrA_Click(object sender, System.EventArgs e)
         {
+            DataRowView oActual = ewGrid.CurrentRow == null ? null : ewGrid.CurrentRow.DataBoundItem as DataRowView;
+            if (oActual != null)
+                _oSelecteRow = oActual.Row;
             // Opens the order from the series and number of the last selected row; the third
             // argument is passed empty.
             btNavegarPedido oNavegar = new btNavegarPedido(Convert.ToString(_oSelecteRow["documento"]), Convert.ToString(_oSelecteRow["letra"]), "");
