@@ -35,9 +35,9 @@ namespace brinoria.cliente.Forms
             // serves both customer code properties.
             BindearControlPropiedadMante(txtCliente, "_Codigo", _Torbetro ? "_ClienteERP" : "_Cliente");
 
-            // The customer code is copied in directly only when it is not blank, so an empty
-            // customer never overwrites what the binding put in the box.
-            if (!string.IsNullOrWhiteSpace(((PrevisionCobro)_ewMante)._Cliente))
+            // The customer code is copied in directly only when the box is bound to it and it is
+            // not blank, so an empty customer never overwrites what the binding put in the box.
+            if (!_Torbetro && !string.IsNullOrWhiteSpace(((PrevisionCobro)_ewMante)._Cliente))
             {
                 txtCliente._Codigo = ((PrevisionCobro)_ewMante)._Cliente;
             }
