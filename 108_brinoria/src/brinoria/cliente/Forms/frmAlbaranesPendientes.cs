@@ -150,7 +150,7 @@ namespace brinoria.cliente.Forms
 			}
 			Text = "Albaranes pendientes de facturar";
 			decimal d = (from r in _oDatos.AsEnumerable()
-				select r.Field<decimal>("totaldoc")).Sum();
+				select (!r.IsNull("totaldoc")) ? r.Field<decimal>("totaldoc") : 0m).Sum();
 			ewMascara ewMascara2 = new ewMascara(Diccionarios.KeyDiccionarioMascara.wc_grantotal);
 			txtTotal.Text = string.Format("{0:" + ewMascara2._Mascara_Net + "}", d);
 			if (_esMultidivisa)
@@ -176,6 +176,10 @@ namespace brinoria.cliente.Forms
 
 		private void ewIrA_Click(object sender, EventArgs e)
 		{
+			if (ewGrid.CurrentRow != null && ewGrid.CurrentRow.DataBoundItem is DataRowView)
+			{
+				_oSelecteRow = ((DataRowView)ewGrid.CurrentRow.DataBoundItem).Row;
+			}
 			btNavegarAlbaran btNavegarAlbaran = new btNavegarAlbaran(Convert.ToString(_oSelecteRow["documento"]), Convert.ToString(_oSelecteRow["serie"]), "", "");
 			btNavegarAlbaran.PerformClick();
 		}

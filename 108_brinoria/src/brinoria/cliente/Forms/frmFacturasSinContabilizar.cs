@@ -167,11 +167,13 @@ namespace brinoria.cliente.Forms
         }
 
         /// <summary>
-        /// Opens the invoice in _oSelecteRow. The series is sent only when series invoicing is on;
-        /// otherwise it stays empty.
+        /// Opens the invoice of the grid's current row. The series is sent only when series
+        /// invoicing is on; otherwise it stays empty.
         /// </summary>
         private void ewIrA_Click(object sender, EventArgs e)
         {
+            if (ewGrid.CurrentRow != null && ewGrid.CurrentRow.DataBoundItem is DataRowView)
+                _oSelecteRow = ((DataRowView)ewGrid.CurrentRow.DataBoundItem).Row;
             string _EmpresaFactura = Convert.ToString(_oSelecteRow["empresa"]);
             string _NumeroFactura = "";
             string _SerieFactura = "";
@@ -192,8 +194,8 @@ namespace brinoria.cliente.Forms
         }
 
         /// <summary>
-        /// Header clicks give RowIndex -1 and are ignored. The selection follows clicks only, not
-        /// keyboard moves.
+        /// Header clicks give RowIndex -1 and are ignored. Keyboard moves are taken from the grid's
+        /// current row when the button is pressed.
         /// </summary>
         private void ewGrid_CellClick(object sender, DataGridViewCellEventArgs e)
         {
