@@ -23,7 +23,7 @@ namespace brinoria.cliente.Forms
 
         /// <summary>
         /// Registers an observer of search-mode changes once; registering again keeps a single
-        /// entry. The returned value is the list cast to IDisposable, which is null.
+        /// entry. Disposing the returned value unsubscribes the observer.
         /// </summary>
         public IDisposable Subscribe(IObserver<CambioModoBusquedaCliente> toObservador)
         {
@@ -33,7 +33,24 @@ namespace brinoria.cliente.Forms
             else
                 _lisObservadoresCambioModoBusquedaCliente[_lisObservadoresCambioModoBusquedaCliente.IndexOf(toObservador)] = toObservador;
 
-            return _lisObservadoresCambioModoBusquedaCliente as IDisposable;
+            return new DesuscriptorCambioModoBusqueda(this, toObservador);
+        }
+
+        private sealed class DesuscriptorCambioModoBusqueda : IDisposable
+        {
+            private readonly frmClientes _oForm;
+            private readonly IObserver<CambioModoBusquedaCliente> _oObservador;
+
+            public DesuscriptorCambioModoBusqueda(frmClientes toForm, IObserver<CambioModoBusquedaCliente> toObservador)
+            {
+                _oForm = toForm;
+                _oObservador = toObservador;
+            }
+
+            public void Dispose()
+            {
+                _oForm.UnSubscribe(_oObservador);
+            }
         }
 
         public void UnSubscribe(IObserver<CambioModoBusquedaCliente> toObservador)
