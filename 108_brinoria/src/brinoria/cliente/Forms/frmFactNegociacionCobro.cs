@@ -84,7 +84,8 @@ namespace brinoria.cliente.Forms
             column.DataPropertyName = "vencim";
             column.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             column.HeaderText = "Fecha vencimiento";
-            column.DefaultCellStyle.Format = mascara._Mascara_Net;
+            column.CellTemplate = tbEdit;
+            ewGrid.Columns.Add(column);
             column = new DataGridViewColumn();
             column.DataPropertyName = "importe";
             column.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
