@@ -144,6 +144,9 @@ namespace brinoria.cliente.Forms
         // Al clicar en ir al documento, se navega a la factura seleccionada separando la serie si procede
         private void ewIrA_Click(object sender, EventArgs e)
         {
+            if (ewGrid.CurrentRow != null && ewGrid.CurrentRow.DataBoundItem is DataRowView)
+                _oSelecteRow = ((DataRowView)ewGrid.CurrentRow.DataBoundItem).Row;
+
             string _empresa = Convert.ToString(_oSelecteRow["empresa"]);
             string _factura = string.Empty;
             string _serie = string.Empty;

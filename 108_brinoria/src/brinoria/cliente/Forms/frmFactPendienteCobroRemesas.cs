@@ -167,6 +167,9 @@ namespace brinoria.cliente.Forms
 
         private void ewIrA_Click(object sender, EventArgs e)
         {
+            if (ewGrid.CurrentRow != null && ewGrid.CurrentRow.DataBoundItem is DataRowView)
+                _oSelecteRow = ((DataRowView)ewGrid.CurrentRow.DataBoundItem).Row;
+
             string empresa = Convert.ToString(_oSelecteRow["empresa"]);
 
             string ejercicio = "";
