@@ -137,7 +137,7 @@ namespace brinoria.cliente.Forms
 
             // Columnas del DataTable hay que realizar la conversión expícita porque por alguna razón
             // que desconozco dependiendo de la máquina el resultado de Compute es Double o Decimal
-            decimal dTotal = _oDatos.AsEnumerable().Select(r => r.Field<decimal>("Importe")).Sum();
+            decimal dTotal = _oDatos.AsEnumerable().Select(r => r.IsNull("Importe") ? 0 : r.Field<decimal>("Importe")).Sum();
             ewbase.ewMascara _MascaraGT = new ewbase.ewMascara(Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_grantotal)));
             txtTotal.Text = string.Format("{0:" + _MascaraGT._Mascara_Net + "}", dTotal);
             if (_esMultidivisa)
