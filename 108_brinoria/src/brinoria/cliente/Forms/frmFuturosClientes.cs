@@ -311,6 +311,7 @@ namespace brinoria.cliente.Forms
                 // loaded and editable. It is disabled while editing so unsaved changes are not
                 // converted, and also when there is no record or the record is read-only.
                 if (this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.EditandoRegistro ||
+                   this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo ||
                    this._ewMante._Estado == ewbase.ewMante._EstadosMantenimiento.SinRegistro ||
                    this._ewMante._ReadOnly)
                 {
