@@ -1446,8 +1446,9 @@ namespace brinoria.cliente.Forms
                 emitirComunicadoSepaMandato(lcPlantilla, tlstClientes, tlstMandatos, tlstEmails, tlstNombresCuotas);
                 PlantillasComunicados loPlantRegSelAct = new PlantillasComunicados(lcPlantilla);
                 // The user is asked about the result only for email and printed templates. For any
-                // other send type, laDialogResult still holds the earlier Yes, so the mandates are
+                // other send type, laDialogResult is reset to Yes here, so the mandates are
                 // kept and stamped.
+                laDialogResult = DialogResult.Yes;
                 switch (loPlantRegSelAct._TipoEnvio)
                 {
                     case TipoEnvioPlantillas.EMail:
