@@ -173,6 +173,7 @@ namespace brinoria.cliente.Forms
 
         protected override void OnShown(EventArgs e)
         {
+            base.OnShown(e);
             // This must use the same condition as the constructor, since the grid is only
             // configured when there are 2 or more revisions. Setting the current cell fires
             // RowEnter, which reloads the fields from the first history row.
