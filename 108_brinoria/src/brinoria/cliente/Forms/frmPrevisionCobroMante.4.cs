@@ -149,7 +149,7 @@ namespace brinoria.cliente.Forms
                 oDivisaCambio._ReadOnlyoNudCotiza = bInnerMantenimiento3;
                 oDivisaCambio._ReadOnlybtCotiza = bInnerMantenimiento3;
                 oDivisaCambio.Enabled = !bInnerMantenimiento3;
-                txtImporteDiv._ReadOnly = bInnerMantenimiento3;
+                txtImporteDiv._ReadOnly = bInnerMantenimiento3 || agrupacionPrevisionesCobro._Detalle._Items.Count > 0;
             }
 
             //Se mira si hay agrupaci?n de importe porque hay un error en las im?genes
