@@ -169,7 +169,7 @@ namespace brinoria.cliente.Forms
             _cOldValue = Convert.ToString(txtMandatos.Tag).Trim();
             // The mandate is validated only when a mandate, a bank code and a client are all
             // present, and always against the IBAN built from the two account fields.
-            if (txtBanco._Codigo != null && !string.IsNullOrEmpty(txtMandatos._Codigo.Trim()) && !string.IsNullOrWhiteSpace(_CodigoCliente))
+            if (txtBanco._Codigo != null && !string.IsNullOrWhiteSpace(txtMandatos._Codigo) && !string.IsNullOrWhiteSpace(_CodigoCliente))
             {
                 string _cError = Mandatos._ValidaMandato(_CodigoCliente, txtCuentaBancaria._Iban + txtCuentaBancaria._CuentaIban, txtMandatos._Codigo, _cNewValue != _cOldValue);
 
@@ -205,10 +205,10 @@ namespace brinoria.cliente.Forms
                         }
                     }
 
-                    // Any save that has a collection bank and a client stamps today's date as the
-                    // collection date, truncated to the date format, even when the bank did not
-                    // change.
-                    _oPrevisionCobro._Fecha_Cobro = Convert.ToDateTime(DateTime.Now.ToString(EW_GLOBAL._CustomFormatDate));
+                    // A save that has a collection bank and a client stamps today's date as the
+                    // collection date, truncated to the date format, only when the bank changed.
+                    if (_cNewBanco != _cOldBanco)
+                        _oPrevisionCobro._Fecha_Cobro = Convert.ToDateTime(DateTime.Now.ToString(EW_GLOBAL._CustomFormatDate));
                 }
                 else if (!string.IsNullOrWhiteSpace(_CodigoCliente) && string.IsNullOrEmpty(_cNewBanco) && !string.IsNullOrEmpty(_cOldBanco) && _cNewBanco != _cOldBanco)
                 {
