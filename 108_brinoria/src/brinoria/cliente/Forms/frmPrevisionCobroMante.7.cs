@@ -214,8 +214,9 @@ namespace brinoria.cliente.Forms
             }
             else
             {
-                // With currencies disabled, this method still returns true, so the currency-change
-                // handler takes its full foreign-currency path.
+                // With currencies disabled, the document uses the company currency, so this method
+                // returns false and the currency-change handler takes its company-currency path.
+                llRes = false;
                 oDivisaCambio.Hide();
                 txtImporteDiv.Hide();
                 oSimbolo.Hide();
