@@ -466,8 +466,8 @@ namespace brinoria.cliente.Forms
                     {//El asiento pertenece a un mes cerrado
                         if (dtEjercicio.Rows.Count > 0)
                         {
-                            lcPregunta = "La previsión no se puede borrar debido a que el asiento nº " + Convert.ToString(dtEjercicio.Rows[0]["numero"]) + " correspondiente a la devolución del recibo pertenece a un mes cerrado.";
-                            brinoria.functions.FUNCTIONS._MessageBox(lcPregunta, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK, true);
+                            string lcMensajeMesCerrado = "La previsión no se puede borrar debido a que el asiento nº " + Convert.ToString(dtEjercicio.Rows[0]["numero"]) + " correspondiente a la devolución del recibo pertenece a un mes cerrado.";
+                            brinoria.functions.FUNCTIONS._MessageBox(lcMensajeMesCerrado, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK, true);
                             lbRetorno = false;
                         }
                     }
