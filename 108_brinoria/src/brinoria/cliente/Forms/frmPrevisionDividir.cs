@@ -253,7 +253,7 @@ namespace brinoria.cliente.Forms
             // rebound afterwards.
             if (lnPrevisionActual >= tnVencimientos)
             {
-                this._nLineas -= 1;
+                this._nLineas = tnVencimientos;
                 // linea numbers rows from 1 in creation order, so this filter keeps the earliest
                 // instalments.
                 this._dtPrevCob = this._dtPrevCob.Select("linea <= " + DB.SQLString(tnVencimientos)).CopyToDataTable();
