@@ -81,7 +81,7 @@ namespace brinoria.cliente.Forms
                 }
             }
             // configuración del timer que controla la aparición de la pantalla
-            if (!this.DesignMode)
+            if (!this.DesignMode && !EW_GLOBAL._EdicionPerfiles)
             {
                 // The form stays transparent until the timer tick, which hides the controls while
                 // they are being laid out.
@@ -488,8 +488,8 @@ namespace brinoria.cliente.Forms
                 Vendedor loVendedor = (Vendedor)_ewMante;
 
                 string wcPoblacion = this.txtCodPos._CodigosDiccionario["POBLACION"].ToString();
-                // The stored value is the name looked up in COMUNES, while the combo text keeps
-                // the code. The combo is only filled when the lookup returns a non-blank name.
+                // The lookup gives the CODIGO of the municipality named as the postal code's town,
+                // and that code is stored; the combo text takes the town only when one is found.
                 string wcNombrePob = DB.SQLValor("MUNICIPIOS", "NOMBRE", wcPoblacion, "CODIGO", "COMUNES").ToString();
                 loVendedor._PoblacERP = wcNombrePob;
                 if (!String.IsNullOrWhiteSpace(loVendedor._PoblacERP))
