@@ -594,7 +594,10 @@ namespace brinoria.cliente
 			{
 				LoCliente._RECC = true;
 			}
-			LoCliente._Save();
+			if (!LoCliente._Save())
+			{
+				return null;
+			}
 
 			// Presupuesto headers are moved to the new customer code and marked as no longer
 			// belonging to a prospect, and lines follow only if the header update succeeded, so
