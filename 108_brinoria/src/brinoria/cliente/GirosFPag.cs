@@ -199,9 +199,9 @@ namespace brinoria.cliente
                     // as they come, and when there is no parent.
                     if (loParent != null && !loParent._bIsLoading && value != _nGiro)
                     {
-                        // The match compares line and days joined as text, so for example line 1
-                        // with 23 days and line 12 with 3 days both give "123" and count as equal.
-                        int casos = loParent._Items.Where(g => g._Linia.ToString() + g._Giro.ToString() == this._Linia.ToString() + value.ToString()).Count();
+                        // The match looks for any other row of this payment method with the same
+                        // days to maturity.
+                        int casos = loParent._Items.Where(g => g != this && g._Giro == value).Count();
 
                         if (casos > 0)
                         {
