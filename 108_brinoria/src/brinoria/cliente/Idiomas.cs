@@ -495,7 +495,7 @@ namespace brinoria.cliente
                 }
             }
 
-            return lbRetorno;
+            return false;
         }
 
         [ExcludeFromCodeCoverage]
@@ -533,6 +533,8 @@ namespace brinoria.cliente
             Boolean lbRetOk = true;
 
             lbRetOk = base._Save();
+            if (!lbRetOk)
+                return false;
             // Outside a query, the language is copied to every company that has a factucnf row and
             // still lacks this code, using that company's own document texts.
             if (_Estado != _EstadosMantenimiento.MostrandoRegistro)
