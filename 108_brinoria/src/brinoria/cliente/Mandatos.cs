@@ -353,6 +353,10 @@ namespace brinoria.cliente
                 {
                     lnReturn = _Load(ldTable.Rows[0]);   
                 }
+                else
+                {
+                    lnReturn = false;
+                }
 
                 return lnReturn;
             }
