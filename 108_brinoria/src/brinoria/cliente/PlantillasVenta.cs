@@ -205,6 +205,7 @@ namespace brinoria.cliente
                     {
                         value = this._cPlantillaNombre;
                     }
+                    this._cPlantillaNombre = value;
                 }
             }
 
@@ -229,6 +230,7 @@ namespace brinoria.cliente
                     {
                         value = this._cPlantillaDivisa;
                     }
+                    this._cPlantillaDivisa = value;
                 }
             }
 
@@ -253,6 +255,7 @@ namespace brinoria.cliente
                     {
                         value = this._cPlantillaTarifa;
                     }
+                    this._cPlantillaTarifa = value;
                 }
             }
 
