@@ -73,13 +73,13 @@ namespace brinoria.cliente
                 // then enter the exact expected amount.
                 string cadena = Convert.ToString(lnImpPrevision);
                 int posicion = 0;
-                // The comma position comes from the expected amount's text, and the same cut is
-                // applied to the payment's text. Both strings rely on the comma being the decimal
-                // separator.
+                // Both amounts are cut to the currency's number of decimals as numbers, so the
+                // result does not depend on the decimal separator or on the length of either text.
                 posicion = cadena.IndexOf(",");
-                string resultado = cadena.Substring(0, posicion + 1 + lnDecimales);
+                decimal lnFactor = (decimal)Math.Pow(10, lnDecimales);
+                string resultado = Convert.ToString(Math.Truncate(lnImpPrevision * lnFactor) / lnFactor);
                 string cadenaimp = Convert.ToString(tnImporteEntrega);
-                string resultadoimp = cadenaimp.Substring(0, posicion + 1 + lnDecimales);
+                string resultadoimp = Convert.ToString(Math.Truncate(tnImporteEntrega * lnFactor) / lnFactor);
                 if (resultado == resultadoimp) {
 					Gestionar_Mensaje("El importe que se cobra (" + tnImporteEntrega.ToString().Trim() + ") no puede ser diferente al importe de la previsión (" + lnImpPrevision.ToString().Trim() + ")", "_Contabilizar");
 					return false;

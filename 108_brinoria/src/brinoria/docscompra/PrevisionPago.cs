@@ -952,9 +952,10 @@ namespace brinoria.docscompra
             decimal lnImporteCalculo = Math.Abs(lnNewImporte);
             decimal lnImporteParticial = Math.Abs(tnImporteEntrega);
             // When the payment falls short by less than one unit, both amounts are cut to the
-            // currency's decimals after the comma. The payment is rejected if the cut values
-            // match. Example with 2 decimals: forecast 100,004 and payment 100,00 both cut to
-            // "100,00", so the payment is refused.
+            // currency's decimals as numbers, whatever the decimal separator or the length of
+            // either text. The payment is rejected if the cut values match. Example with 2
+            // decimals: forecast 100,004 and payment 100,00 both cut to 100,00, so the payment is
+            // refused.
             if (lnDiferencia > 0 && lnDiferencia < 1)
             {
                 ewMascara loMas = new ewMascara();
@@ -966,11 +967,12 @@ namespace brinoria.docscompra
                 string lcNumGlobal = Convert.ToString(lnNewImporte);
                 int lnPosColumnaIni = 0;
                 lnPosColumnaIni = lcNumGlobal.IndexOf(",");
-                string lcIntegerString = lcNumGlobal.Substring(0, lnPosColumnaIni + 1 + lnDecimales);
+                decimal lnFactor = (decimal)Math.Pow(10, lnDecimales);
+                string lcIntegerString = Convert.ToString(Math.Truncate(lnNewImporte * lnFactor) / lnFactor);
 
                 string lcNumGlobalParcial = Convert.ToString(tnImporteEntrega);
                 lnPosColumnaIni = lcNumGlobalParcial.IndexOf(",");
-                lcNumGlobalParcial = lcNumGlobalParcial.Substring(0, lnPosColumnaIni + 1 + lnDecimales);
+                lcNumGlobalParcial = Convert.ToString(Math.Truncate(tnImporteEntrega * lnFactor) / lnFactor);
 
                 if (lcIntegerString == lcNumGlobalParcial)
                 {
