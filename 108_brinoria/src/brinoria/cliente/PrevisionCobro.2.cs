@@ -72,7 +72,7 @@ namespace brinoria.cliente
             lcRemesa = DB.SQLIif("p.REMESA= 0", "CAST('' AS nvarchar)", "CAST(p.remesa AS nvarchar)") + " as remesa, ";
             if (_Torbetro)
             {
-                _Browser_Campos = "p.PERIODO,p.FACTURA,p.ORDEN, " + "p.EMISION,p.IMPORTE, " + lcCamposMoneda + lcRemesa + " ,p.PAGARE, " + "c.CLIENTEERP," + DB.SQLNvl("c.nombre", "''") + " as nombre , p.CLIENTE";
+                _Browser_Campos = "p.PERIODO,p.FACTURA,p.ORDEN, " + "p.EMISION,p.IMPORTE, " + lcCamposMoneda + ", " + lcRemesa + "p.PAGARE, " + "c.CLIENTEERP," + DB.SQLNvl("c.nombre", "''") + " as nombre , p.CLIENTE";
                 _Browser_Campos_No_Visibles = "EMPRESA,IMPAGADO,PENDIENTE,CLIENTE,m.codigo as ___divisa_codigo, m.grantotal as ___divisa_mascara ";
             }
             else
