@@ -83,6 +83,7 @@ namespace brinoria.cliente
 							// (_Cambio), not the collection rate. Any gap between the two is
 							// posted later as an exchange difference.
 							loLinComision._Debe = FUNCTIONS._Round(itemC.Item1 * _Cambio, _loDivMonedaEmpresa._MascaraImporte._Num_Decimales);
+							loLinComision._DebeDiv = itemC.Item1;
 							loLinComision._Cambio = _Cambio;
 						}
 
