@@ -119,9 +119,9 @@ namespace brinoria.cliente
                 {
                     // Takes the last character of the trimmed error text to decide whether to
                     // append a full stop. Example: "Cuenta bloqueada" becomes "Cuenta bloqueada."
-                    // and "Cuenta bloqueada." is left as it is. An empty error text makes the
-                    // start index -1, so Substring throws.
-                    string lcMensaje = oAsiento._Mensaje_Error.Substring(oAsiento._Mensaje_Error.Trim().Length - 1, 1) == "." ? "" : ".";
+                    // and "Cuenta bloqueada." is left as it is. An empty error text gets a full
+                    // stop appended.
+                    string lcMensaje = (oAsiento._Mensaje_Error ?? "").Trim().EndsWith(".") ? "" : ".";
                     lcMensaje = oAsiento._Mensaje_Error + lcMensaje;
 
                     if (this._LinkForm)
@@ -348,9 +348,9 @@ namespace brinoria.cliente
             {
                 //Generamos la previsión de impago, guardándola.
                 PrevisionCobro oPrevCobroImpago = Generar_Prevision_Impago(lFila);
-                // Each bank-charge option replaces llResPrev. When charges are passed on to the
-                // customer, that result overrides the earlier one, so only the last step decides
-                // the return value.
+                // Each bank-charge option sets llResPrev. When charges are passed on to the
+                // customer, that result is combined with the earlier one, so any failed step
+                // makes the return value false.
                 if (!oPrevCobroImpago._ImpagoNuevaFacturaGenerar)
                     llResPrev = Impago_Cargo_Empresa(oPrevCobroImpago, tdFechaAsientoImpago);
                 else
@@ -359,9 +359,9 @@ namespace brinoria.cliente
                 if (oPrevCobroImpago._ImpagoRepercutirGastos)
                 {
                     if (!oPrevCobroImpago._ImpagoRepercutirFacturaGenerar)
-                        llResPrev = Repercutir_Gastos_Cliente(oPrevCobroImpago, tdFechaAsientoImpago);
+                        llResPrev &= Repercutir_Gastos_Cliente(oPrevCobroImpago, tdFechaAsientoImpago);
                     else
-                        llResPrev = Repercutir_Gastos_Nueva_Factura(oPrevCobroImpago, tdFechaAsientoImpago);
+                        llResPrev &= Repercutir_Gastos_Nueva_Factura(oPrevCobroImpago, tdFechaAsientoImpago);
                 }
             }
 

@@ -1382,7 +1382,7 @@ namespace brinoria.docscompra
 				if (!loAsiento._Save())
 				{
 					// Adds a full stop to the error text only if it does not already end with one.
-					var lcDevuelve = loAsiento._Mensaje_Error.Substring(loAsiento._Mensaje_Error.Trim().Length - 1, 1) == "." ? "" : ".";
+					var lcDevuelve = (loAsiento._Mensaje_Error ?? "").Trim().EndsWith(".") ? "" : ".";
 					lcDevuelve = loAsiento._Mensaje_Error + lcDevuelve;
 
 					if (_LinkForm)

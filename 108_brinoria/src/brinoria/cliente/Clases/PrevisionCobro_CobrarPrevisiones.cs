@@ -205,7 +205,7 @@ namespace brinoria.cliente.Clases
                             {
                                 // Adds a final full stop unless the error message already ends
                                 // with one.
-                                string lcPuntuacion = loAsiento._Mensaje_Error.Substring(loAsiento._Mensaje_Error.Trim().Length - 1, 1) == "." ? "" : ".";
+                                string lcPuntuacion = (loAsiento._Mensaje_Error ?? "").Trim().EndsWith(".") ? "" : ".";
                                 lcPuntuacion = loAsiento._Mensaje_Error + lcPuntuacion;
                                 FUNCTIONS._MessageBox("No se ha contabilizado la previsión. " + Environment.NewLine + lcPuntuacion
                                     , System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error, System.Windows.Forms.MessageBoxDefaultButton.Button1, System.Windows.Forms.DialogResult.OK, true);
