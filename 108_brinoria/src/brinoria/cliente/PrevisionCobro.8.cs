@@ -36,8 +36,7 @@ namespace brinoria.cliente
             //actualiza previcl.
             if (tlRetorno)
             {
-                // The UPDATE result is overwritten by the previobs SELECT below, so a failure here
-                // does not stop the save by itself.
+                // A failure of the UPDATE skips the previobs SELECT below and stops the save.
                 tlRetorno = DB.SQLExec("UPDATE " + DB.SQLDatabase("comunes", "PREVI_CL") + 
                                                 " SET " +
                                                     "cobro = " + DB.SQLString(_Fecha_Cobro, 0, ' ', false) + ", " +
@@ -53,7 +52,7 @@ namespace brinoria.cliente
                 DataTable ldtOBSPl = new DataTable();
                 // The notes row is keyed on the full forecast key including pendiente; it is
                 // updated when found and inserted otherwise, so each key has one notes row.
-                tlRetorno = DB.SQLExec("select empresa,periodo,factura from " + DB.SQLDatabase("comunes", "previobs") + " where empresa=" + DB.SQLString(_Empresa, 0, ' ', false) + " and periodo=" + DB.SQLString(_Ejercicio, 0, ' ', false) + " and factura=" + DB.SQLString(_Factura, 0, ' ', false) + " and orden=" + DB.SQLString(_Orden, 0, ' ', false) + " and impagado=" + DB.SQLString(_Impagado, 0, ' ', false) + " and pendiente=" + DB.SQLString(_Pendiente, 0, ' ', false), ref ldtOBSPl);
+                tlRetorno = tlRetorno && DB.SQLExec("select empresa,periodo,factura from " + DB.SQLDatabase("comunes", "previobs") + " where empresa=" + DB.SQLString(_Empresa, 0, ' ', false) + " and periodo=" + DB.SQLString(_Ejercicio, 0, ' ', false) + " and factura=" + DB.SQLString(_Factura, 0, ' ', false) + " and orden=" + DB.SQLString(_Orden, 0, ' ', false) + " and impagado=" + DB.SQLString(_Impagado, 0, ' ', false) + " and pendiente=" + DB.SQLString(_Pendiente, 0, ' ', false), ref ldtOBSPl);
                 if (tlRetorno)
                 {
                     if (ldtOBSPl.Rows.Count > 0)
@@ -169,9 +168,9 @@ namespace brinoria.cliente
                                         out lbPrevisionesCobroPagoPendiente,
                                         out lbPrevisionesCobroPendientes);
                                     Decimal lnOutstandFactura = lnOutstandImporteFactura;
-                                    if (_Divisa == _lcMonedaEmpresa)
+                                    if (_Divisa != _lcMonedaEmpresa)
                                     {
-                                        // Runs only when the document currency equals the company
+                                        // Runs only when the document currency differs from the company
                                         // currency; the converted outstanding goes to OUTSTAND
                                         // while the unconverted amount goes to OUTSTANDIV.
                                         lnOutstandFactura = Divisa._Conversion_En_Divisa(lnOutstandImporteFactura, _Divisa, _lcMonedaEmpresa, "", _Cambio);
@@ -320,7 +319,7 @@ namespace brinoria.cliente
             {
                 // For a return entry the concept holds a 20-character prefix followed by the
                 // return entry number in characters 20 to 39, so both entries are offered in a
-                // menu; the second option needs a concept at least 40 characters long.
+                // menu; the second option takes up to 20 characters after the prefix.
                 if (_Concepto.Length >= 20 && _Concepto.Substring(0, 20) == "ASIENTO DEVOLUCION  ")
                 {
                     ContextMenuStrip s1 = new ContextMenuStrip();
@@ -334,7 +333,7 @@ namespace brinoria.cliente
                     s1.Items[1].Name = "Opcion2";
                     s1.Items[1].BackColor = SystemColors.Menu;
                     s1.Items[1].Enabled = true;
-                    s1.Items["Opcion2"].Click += (s, e) => { this.Mostrar_Asiento(_Concepto.Substring(20, 20)); };
+                    s1.Items["Opcion2"].Click += (s, e) => { this.Mostrar_Asiento(_Concepto.Substring(20, Math.Min(20, _Concepto.Length - 20))); };
                     s1.AutoClose = true;
                     s1.Show(Cursor.Position.X, Cursor.Position.Y);
                     s1.Select();

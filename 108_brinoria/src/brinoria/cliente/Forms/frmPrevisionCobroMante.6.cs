@@ -616,9 +616,9 @@ namespace brinoria.cliente.Forms
                         menu.Items[1].Enabled = true;
                         menu.Items["Opcion2"].Click += new System.EventHandler((object a, EventArgs b) =>
                         {
-                            // Substring(20, 20) throws when the concepto is shorter than 40
-                            // characters after Trim.
-                            _Mostrar_Asiento(lcConcepto.Substring(20, 20));
+                            // Takes up to 20 characters after the prefix, so a shorter
+                            // concepto (after Trim) is read to its end.
+                            _Mostrar_Asiento(lcConcepto.Substring(20, Math.Min(20, lcConcepto.Length - 20)));
                         });
 
                         menu.AutoClose = true;
