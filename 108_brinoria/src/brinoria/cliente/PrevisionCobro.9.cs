@@ -183,19 +183,19 @@ namespace brinoria.cliente
             DataTable aoDatatable = new DataTable();
             if (string.IsNullOrWhiteSpace(Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_cajatpv"))))
                 return;
-            string str2 = this._Ejercicio.ToString().Trim();
+            string str2 = this._Ejercicio.ToString().Trim().Substring(2);
             string str3 = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_any"));
             // Renumbers the point-of-sale ticket key from factura/orden/pendiente/ejercicio to
-            // factura/orden/lnOtroImp/ejercicio, left-padded to 20 characters. For example,
-            // invoice "A12", orden 1, lnOtroImp 2 and ejercicio 2 give "A12/1/2/2" padded with 11
-            // leading spaces.
+            // factura/orden/lnOtroImp/ejercicio, left-padded to 20 characters, the year by its
+            // last two digits as the till stores it. For example, invoice "A12", orden 1,
+            // lnOtroImp 2 and ejercicio 2024 give "A12/1/2/24" padded with 10 leading spaces.
             string s1 = (this._Factura.Trim() + "/" + this._Orden.ToString().Trim() + "/" + lnOtroImp.ToString().Trim() + "/" + str2).PadLeft(20, ' ');
             // Looks up type-4 tickets with a blank series for this entry number before updating;
             // if none match, nothing is changed.
-            DB.SQLExec("select numero from " + DB.SQLDatabase("tpv", "tikets") + " where ejercicio = " + DB.SQLString((object)str3.PadRight(15, ' '), 0, ' ', false) + " and empresa = " + DB.SQLString((object)this._lcEmpresa, 0, ' ', false) + " and numero = " + DB.SQLString((object)(this._Factura.Trim() + "/" + this._Orden.ToString().Trim() + "/" + this._Pendiente.ToString().Trim() + "/" + str2), 0, ' ', false).PadLeft(20, ' ') + " and letra = '  ' and tipo = 4 and asi = " + DB.SQLString((object)this._Asi, 0, ' ', false), ref aoDatatable, 0, false);
+            DB.SQLExec("select numero from " + DB.SQLDatabase("tpv", "tikets") + " where ejercicio = " + DB.SQLString((object)str3.PadRight(15, ' '), 0, ' ', false) + " and empresa = " + DB.SQLString((object)this._lcEmpresa, 0, ' ', false) + " and numero = " + DB.SQLString((object)(this._Factura.Trim() + "/" + this._Orden.ToString().Trim() + "/" + this._Pendiente.ToString().Trim() + "/" + str2).PadLeft(20, ' '), 0, ' ', false) + " and letra = '  ' and tipo = 4 and asi = " + DB.SQLString((object)this._Asi, 0, ' ', false), ref aoDatatable, 0, false);
             if (aoDatatable.Rows.Count <= 0 || string.IsNullOrWhiteSpace(Convert.ToString(aoDatatable.Rows[0]["numero"])))
                 return;
-            DB.SQLExec("update " + DB.SQLDatabase("tpv", "tikets") + " set numero = " + DB.SQLString((object)s1, 0, ' ', false) + " where ejercicio = " + DB.SQLString((object)str3.PadRight(15, ' '), 0, ' ', false) + " and empresa = " + DB.SQLString((object)this._lcEmpresa, 0, ' ', false) + " and numero = " + DB.SQLString((object)(this._Factura.Trim() + "/" + this._Orden.ToString().Trim() + "/" + this._Pendiente.ToString().Trim() + "/" + str2), 0, ' ', false).PadLeft(20, ' ') + " and letra = '  ' and tipo = 4 and asi = " + DB.SQLString((object)this._Asi, 0, ' ', false), ref aoDatatable, 0, false);
+            DB.SQLExec("update " + DB.SQLDatabase("tpv", "tikets") + " set numero = " + DB.SQLString((object)s1, 0, ' ', false) + " where ejercicio = " + DB.SQLString((object)str3.PadRight(15, ' '), 0, ' ', false) + " and empresa = " + DB.SQLString((object)this._lcEmpresa, 0, ' ', false) + " and numero = " + DB.SQLString((object)(this._Factura.Trim() + "/" + this._Orden.ToString().Trim() + "/" + this._Pendiente.ToString().Trim() + "/" + str2).PadLeft(20, ' '), 0, ' ', false) + " and letra = '  ' and tipo = 4 and asi = " + DB.SQLString((object)this._Asi, 0, ' ', false), ref aoDatatable, 0, false);
         }
 
         /// <summary>
@@ -373,7 +373,7 @@ namespace brinoria.cliente
             DataTable aoDatatable = new DataTable();
             int num = 1;
             DB.SQLExec("select max(pendiente) as pendiente from " + DB.SQLDatabase("comunes", "previ_cl") + " where empresa = " + DB.SQLString((object)this._Empresa, 0, ' ', false) + " and periodo = " + DB.SQLString((object)this._Ejercicio, 0, ' ', false) + " and factura = " + DB.SQLString((object)this._Factura, 0, ' ', false) + " and orden = " + DB.SQLString((object)this._Orden, 0, ' ', false) + " and impagado = " + DB.SQLString((object)this._Impagado, 0, ' ', false), ref aoDatatable, 0, false);
-            if (aoDatatable.Rows.Count > 0)
+            if (aoDatatable.Rows.Count > 0 && aoDatatable.Rows[0]["pendiente"] != DBNull.Value)
                 num = Convert.ToInt32(aoDatatable.Rows[0]["pendiente"]) + 1;
             aoDatatable = (DataTable)null;
             return num;

@@ -682,7 +682,7 @@ namespace brinoria.docscompra
 
             DB.SQLExec("select max(pendiente) as pendiente from " + DB.SQLDatabase("comunes", "previs") + " where empresa = " + DB.SQLString(_Empresa) + " and proveedor = " + DB.SQLString(_Proveedor) + " and factura = " + DB.SQLString(_Factura) + " and numereb = " + DB.SQLString(_Numereb) + " and periodo = " + DB.SQLString(_Ejercicio), ref ltTemp);
 
-            if (ltTemp.Rows.Count > 0)
+            if (ltTemp.Rows.Count > 0 && ltTemp.Rows[0]["pendiente"] != DBNull.Value)
             {
                 numPend = Convert.ToInt32(ltTemp.Rows[0]["pendiente"]) + 1;
             }
