@@ -91,8 +91,8 @@ namespace brinoria.cliente
         PrevisionCobroImpago() { }
 
         /// <summary>
-        /// With no currency the rate is 1; otherwise the customer's agreed rate for the currency
-        /// and date is used, and its type is stored on the forecast.
+        /// With no currency the rate is 1; otherwise, once a date is set, the customer's agreed rate
+        /// for the currency and date is used, and its type is stored on the forecast.
         /// </summary>
         private void obtenerCambio()
         {
@@ -100,6 +100,10 @@ namespace brinoria.cliente
 
             if (!string.IsNullOrWhiteSpace(this._Divisa))
             {
+                if (!this._oInstancia._ImpagoGastosBancariosFecha.HasValue)
+                {
+                    return;
+                }
                 decimal t = this._oInstancia._oCliente._CambioPactado(this._Divisa, this._Fecha, out liTipo);
                 this._oInstancia._TipoCambio = liTipo;
                 this._Cambio = t;
