@@ -116,6 +116,9 @@ namespace brinoria.cliente
 
         public void _Binding()
         {
+            //Asignamos a la propiedad _Documento del objeto DivisasDocumentos la divisa del giro. 
+            this.ewGastosBancariosDivisa._Documento = new PrevisionCobroImpago(this._oPrevisionCobro);
+
             this.BindearControlPropiedadMante(this.ewchkGastosBancariosContabilizar, "Checked", "_ImpagoGastosBancariosContabilizar");
             this.BindearControlPropiedadMante(this.txtGastosBancariosFecha, "Value", "_ImpagoGastosBancariosFecha");
             this.BindearControlPropiedadMante(this.txtGastosBancariosImporte, "Value", "_ImpagoGastosBancariosImporte");
@@ -132,9 +135,6 @@ namespace brinoria.cliente
             this.BindearControlPropiedadMante(this.ewchkRepercutirFacturaGenerar, "Checked", "_ImpagoRepercutirFacturaGenerar");
             this.BindearControlPropiedadMante(this.txtRepercutirTipoIva, "_Codigo", "_ImpagoRepercutirTipoIva");
             this.BindearControlPropiedadMante(this.txtRepercutirCuenta, "_Codigo", "_ImpagoRepercutirCuenta");
-
-            //Asignamos a la propiedad _Documento del objeto DivisasDocumentos la divisa del giro. 
-            this.ewGastosBancariosDivisa._Documento = new PrevisionCobroImpago(this._oPrevisionCobro);
 
             // Si la divisa de la previsión es diferente a la divisa local, hacemos visible el objeto DivisasDocumentos.
             if (_PrevisionCobro._Divisa == _lcMonedaEmpresa)
@@ -336,17 +336,23 @@ namespace brinoria.cliente
         }
 
         /// <summary>
-        /// Binds a control property to a PrevisionCobro property only the first time. Later calls
-        /// just re-read the current value from the business object into the control. Each control
+        /// Binds a control property to a PrevisionCobro property the first time, or again when the
+        /// business object has been replaced. Other calls just re-read the current value from the
+        /// business object into the control. Each control
         /// here is bound to a single property, so DataBindings[0] is that same binding. Call this
         /// after changing the business object in code, or the control keeps showing the old value.
         /// </summary>
         protected void BindearControlPropiedadMante(System.Windows.Forms.Control toControl, string tcPropiedadControl, string tcPropiedadNegocio)
         {
-            if (toControl.DataBindings[tcPropiedadControl] != null)
+            Binding loBinding = toControl.DataBindings[tcPropiedadControl];
+            if (loBinding != null && loBinding.DataSource == (object)this._PrevisionCobro)
                 toControl.DataBindings[0].ReadValue();
             else
+            {
+                if (loBinding != null)
+                    toControl.DataBindings.Remove(loBinding);
                 toControl.DataBindings.Add(tcPropiedadControl, this._PrevisionCobro, tcPropiedadNegocio, true);
+            }
         }
 
         /// <summary>
