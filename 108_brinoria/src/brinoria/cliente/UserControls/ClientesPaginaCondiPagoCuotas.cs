@@ -310,7 +310,9 @@ namespace brinoria.cliente.UserControls {
             // was, and the boxes are cleared by the next line. The new customer's fees come from
             // _Load.
             this._CurrentCuota = null;
+            this._lOperacionesLoad = true;
             this.resetMensualidades();
+            this._lOperacionesLoad = false;
 
             this._oCliente._Codigo = this._otxtCliente._Codigo;
             this._oCliente._Load();
