@@ -483,7 +483,7 @@ namespace brinoria.cliente.UserControls
                     // The first ten characters of the stored invoice are used. When ten are
                     // present, the first two become the company and the remaining eight the
                     // invoice number passed to the navigation button.
-                    string factura = loEntregaLinea._Factura.Substring(0, 10);
+                    string factura = loEntregaLinea._Factura.Substring(0, Math.Min(10, loEntregaLinea._Factura.Length));
                     string empresaFactura = string.Empty;
 
                     if (factura.Length == 10)
@@ -525,7 +525,7 @@ namespace brinoria.cliente.UserControls
                 {
                     // Same split as for the invoice: two characters of company, then the invoice
                     // number, taken from the settled invoice field.
-                    string factura = loEntregaLinea._N_Factura.Substring(0, 10);
+                    string factura = loEntregaLinea._N_Factura.Substring(0, Math.Min(10, loEntregaLinea._N_Factura.Length));
                     string empresaFactura = string.Empty;
 
                     if (factura.Length == 10)
