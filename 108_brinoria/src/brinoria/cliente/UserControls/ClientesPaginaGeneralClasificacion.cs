@@ -55,9 +55,9 @@ namespace brinoria.cliente.UserControls
 
             Cliente.Actividades loActividades = _oCliente._Actividades;
 
-            // The grid is attached only if the activities collection has none, so one set by an
-            // earlier page is kept.
-            if (loActividades._Grid == null)
+            // The grid of this page is attached to the activities collection, replacing any grid
+            // set by an earlier page.
+            if (loActividades._Grid != mtgActividades)
             {
                 loActividades._Grid = mtgActividades;
             }
