@@ -299,7 +299,7 @@ namespace brinoria.cliente.UserControls
             }
             // Position text is committed on each change so the bound contact holds the typed value
             // at once.
-            if (mtgContactos._Grid.Columns[mtgContactos._Grid.CurrentCell.ColumnIndex].Name == "_Cargo" && mtgContactos._Grid.IsCurrentCellDirty)
+            if (mtgContactos._Grid.CurrentCell != null && mtgContactos._Grid.Columns[mtgContactos._Grid.CurrentCell.ColumnIndex].Name == "_Cargo" && mtgContactos._Grid.IsCurrentCellDirty)
             {
                 mtgContactos._Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
@@ -366,7 +366,8 @@ namespace brinoria.cliente.UserControls
 
         void mtgContactos__Row_Delete_After(DataGridViewRow trRowDelete)
         {
-            refreshContactos();
+            if (!_lTorbetro)
+                refreshContactos();
         }
 
         void refreshContactos()
