@@ -106,8 +106,11 @@ namespace brinoria.cliente.UserControls
 
             // Each run creates a new FirmaElectronica, so its handlers are detached here to drop
             // this control's references to it.
-            _oFirmaElect._Error_Message_After -= _oFirmaElect__Error_Message_After;
-            _oFirmaElect._OnProcessChanged -= _oFirmaElect__OnProcessChanged;
+            if (_oFirmaElect != null)
+            {
+                _oFirmaElect._Error_Message_After -= _oFirmaElect__Error_Message_After;
+                _oFirmaElect._OnProcessChanged -= _oFirmaElect__OnProcessChanged;
+            }
         }
 
         private void ewVisualizar_Click(object sender, EventArgs e)
