@@ -119,6 +119,7 @@ namespace brinoria.cliente.UserControls {
       ewComboTipo.DisplayMember = "Key";
       ewComboTipo.ValueMember = "Value";
       ewComboTipo.DataSource = DataSource.ToList();
+      _oTipoRecibo = _oTipoReciboOri;
 
       _DataBindings();
     }
