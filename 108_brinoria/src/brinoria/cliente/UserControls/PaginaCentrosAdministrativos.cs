@@ -258,7 +258,7 @@ namespace brinoria.cliente.UserControls
         {
             DataGridView dgv = (DataGridView)sender;
             // RowIndex -1 is the header row. A read-only grid ignores double-clicks entirely.
-            if (e.RowIndex >= 0 && !dgv.ReadOnly)
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && !dgv.ReadOnly)
             {
                 switch (dgv.Columns[e.ColumnIndex].Name)
                 {
