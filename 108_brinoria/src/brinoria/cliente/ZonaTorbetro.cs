@@ -69,13 +69,12 @@ namespace brinoria.cliente
             DataTable Consulta = new DataTable();
             sql = string.Empty;
 
-            // A zone still assigned to any customer cannot be deleted; the result is true even if
-            // the base delete fails.
+            // A zone still assigned to any customer cannot be deleted; otherwise the result is
+            // that of the base delete.
             DB.SQLExec(string.Format("SELECT COUNT(*) FROM {0}  WHERE ZONA = '{1}' ", DB.SQLDatabase("GESTION", "CLIENTES"), Convert.ToString(this._Codigo).Replace("'", "''")), ref Consulta);
             if (Consulta == null || Consulta.Rows.Count == 0 || Convert.ToInt32(Consulta.Rows[0][0]) == 0)
             {
-                resultado = true;
-                base._Delete();
+                resultado = base._Delete();
             }
             else
             {
