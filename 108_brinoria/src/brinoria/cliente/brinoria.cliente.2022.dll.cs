@@ -388,10 +388,10 @@ namespace brinoria.cliente
         // Vamos a buscar el contador que no se haya generado justo después de la función de suma numero anterior
         do
         {
-            // An empty string from _Obtener_numero matches no stored CONTADOR, so it counts as
-            // found here and becomes the code.
+            // An empty string from _Obtener_numero means no number was reserved, so it never
+            // counts as found here.
             _lcNumContador = _Obtener_numero();
-            encontrado = !_Existe_Numero(_lcNumContador);
+            encontrado = !string.IsNullOrEmpty(_lcNumContador) && !_Existe_Numero(_lcNumContador);
             nIteracionBucle += 1;
         } while (!(encontrado || nIteracionBucle > 10));
 
@@ -1553,9 +1553,9 @@ namespace brinoria.cliente
             {
                 // Assigning _Codigo pads tcContador back to the column width, so the trimmed value
                 // read above still matches the stored CONTADOR when it is deleted. The new
-                // instance has _EsUnDeposito false, so its _Delete only removes rows whose
-                // ALB_DEPO is not 'D'.
-                EtiquetasEnvio loTemporal = new EtiquetasEnvio() { _Codigo = tcContador };
+                // instance takes _EsUnDeposito from tlDeposito, so its _Delete removes the rows
+                // of the same kind as the shipment found.
+                EtiquetasEnvio loTemporal = new EtiquetasEnvio() { _Codigo = tcContador, _EsUnDeposito = tlDeposito };
                 loTemporal._Delete();
             }
             else
@@ -1576,13 +1576,13 @@ namespace brinoria.cliente
 
     /// <summary>
     /// Builds a one-line shipment for a single document through a throwaway instance. It reports
-    /// success and hands back the new number in tcContador only when both series and number were
-    /// given; with either blank, a numbered shipment holding an empty line is still saved, but the
-    /// method returns false and leaves tcContador as it was.
+    /// success and hands back the new number in tcContador only when a number was given; a blank
+    /// series is an ordinary series. With the number blank, a numbered shipment holding an empty
+    /// line is still saved, but the method returns false and leaves tcContador as it was.
     /// </summary>
     private static bool Generar_Etiqueta(string tcNumero, string tcLetra, bool tlDeposito, ref string tcContador)
     {
-        bool lbHayDatosParaAutoRellenarLinea = !string.IsNullOrWhiteSpace(tcLetra) && !string.IsNullOrWhiteSpace(tcNumero);
+        bool lbHayDatosParaAutoRellenarLinea = !string.IsNullOrWhiteSpace(tcNumero);
 
         bool lbOk = false;
         EtiquetasEnvio tempEtiquetaEnvio = new EtiquetasEnvio();
