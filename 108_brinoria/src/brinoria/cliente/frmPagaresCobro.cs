@@ -50,6 +50,7 @@ namespace brinoria.cliente
         private ewMascara loMascaraImport = new ewMascara(Diccionarios.KeyDiccionarioMascara.wc_grantotal);
         private ewMascara loMascaraNumRecibos = new ewMascara("99,999");
         private bool _lSelTodas = false;
+        private bool _lAlturaTactil = false;
         private string _cEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
         public string _Cliente = "";
         /// <summary>
@@ -501,7 +502,11 @@ namespace brinoria.cliente
             {
                 // In touch mode the grid row height is doubled and the customer box uses the touch
                 // lookup.
-                ewgridDetalle._AlturaFila = ewgridDetalle._AlturaFila * 2;
+                if (!_lAlturaTactil)
+                {
+                    ewgridDetalle._AlturaFila = ewgridDetalle._AlturaFila * 2;
+                    _lAlturaTactil = true;
+                }
                 txtCliente._Tactil = true;
             }
             else
