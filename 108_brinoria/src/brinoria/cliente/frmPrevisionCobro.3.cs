@@ -198,10 +198,18 @@ namespace brinoria.cliente
                 if (ewgridDetalle.CurrentRow is object)
                 {
                     DataGridViewRow loRowPactado = ewgridDetalle.CurrentRow;
+                    decimal lImporteNuevo = 0.0M;
+                    string lTextoEntrega = Convert.ToString(e.FormattedValue);
+                    if (!string.IsNullOrWhiteSpace(lTextoEntrega) && !decimal.TryParse(lTextoEntrega, out lImporteNuevo))
+                    {
+                        e.Cancel = true;
+                        _MessageBox("El importe de entrega no es válido.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                        return;
+                    }
                     // In selection from remittances, promissory notes or groupings only whole
                     // forecasts are taken, so any non-zero delivery is refused; zero stays allowed
                     // so a row can still be cleared.
-                    if (_TipoFormBusqueda == brinoria.docscompra.TipoBusquedaPrevisiones.Remesas && Convert.ToDecimal(e.FormattedValue) != 0.0M)
+                    if (_TipoFormBusqueda == brinoria.docscompra.TipoBusquedaPrevisiones.Remesas && lImporteNuevo != 0.0M)
                     {
                         // CancelEdit restores the previous cell value without keeping focus in the
                         // cell, unlike e.Cancel below, which keeps the user in the cell to correct
@@ -211,7 +219,7 @@ namespace brinoria.cliente
                         return;
                     }
 
-                    if (_TipoFormBusqueda == brinoria.docscompra.TipoBusquedaPrevisiones.Pagares && Convert.ToDecimal(e.FormattedValue) != 0.0M)
+                    if (_TipoFormBusqueda == brinoria.docscompra.TipoBusquedaPrevisiones.Pagares && lImporteNuevo != 0.0M)
                     {
                         ewgridDetalle.CancelEdit();
                         _MessageBox("No es posible indicar entrega en modo selección desde pagarés de cobro.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
@@ -219,21 +227,21 @@ namespace brinoria.cliente
                     }
 
                     // agrupaciones (no se puede dar entrega)
-                    if (_TipoFormBusqueda == brinoria.docscompra.TipoBusquedaPrevisiones.Agrupaciones && Convert.ToDecimal(e.FormattedValue) != 0.0M)
+                    if (_TipoFormBusqueda == brinoria.docscompra.TipoBusquedaPrevisiones.Agrupaciones && lImporteNuevo != 0.0M)
                     {
                         ewgridDetalle.CancelEdit();
                         _MessageBox("No es posible indicar entrega en modo selección desde agrupación de previsiones de cobro.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
                         return;
                     }
 
-                    if (!string.IsNullOrWhiteSpace(Convert.ToString(loRowPactado.Cells["pagare"].Value)) && Convert.ToDecimal(e.FormattedValue) != 0.0M)
+                    if (!string.IsNullOrWhiteSpace(Convert.ToString(loRowPactado.Cells["pagare"].Value)) && lImporteNuevo != 0.0M)
                     {
                         ewgridDetalle.CancelEdit();
                         _MessageBox("No se puede seleccionar el registro ya que la previsión está añadida a un pagaré. Para gestionar el cobro lo debe hacer desde el pagaré.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
                         return;
                     }
 
-                    if (!string.IsNullOrWhiteSpace(Convert.ToString(loRowPactado.Cells["remesa"].Value)) && Convert.ToDecimal(e.FormattedValue) != 0.0M)
+                    if (!string.IsNullOrWhiteSpace(Convert.ToString(loRowPactado.Cells["remesa"].Value)) && lImporteNuevo != 0.0M)
                     {
                         ewgridDetalle.CancelEdit();
                         _MessageBox("No se puede seleccionar el registro ya que la previsión está añadida a una remesa. Para gestionar el cobro lo debe hacer desde la remesa.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
@@ -254,7 +262,6 @@ namespace brinoria.cliente
                         lImporte = Convert.ToDecimal(loRowPactado.Cells["importe divisa"].Value);
                     }
 
-                    var lImporteNuevo = Convert.ToDecimal(e.FormattedValue);
                     // The delivery must share the sign of the forecast amount and not exceed it in
                     // absolute value; e.g. for -50.00, -20.00 passes, while 20.00 or -60.00 are
                     // rejected. Zero always passes these checks.

@@ -29,9 +29,18 @@ public partial class frmPrevisionPago : FormDialog
 
 		if (lcNombreColum == "entrega" || lcNombreColum == "entrega divisa")
 		{
+			decimal lnEntrega = 0m;
+			string lcTextoEntrega = Convert.ToString(e.FormattedValue);
+			if (!string.IsNullOrWhiteSpace(lcTextoEntrega) && !decimal.TryParse(lcTextoEntrega, out lnEntrega))
+			{
+				e.Cancel = true;
+				_MessageBox("El importe de entrega no es válido.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
+				return;
+			}
+
 			// In the remesa, pagaré and agrupación search modes, any non-zero entrega reverts the
 			// cell. Zero is still allowed, so clearing a value never triggers these messages.
-			if ((this._TipoFormBusqueda == TipoBusquedaPrevisiones.Remesas && Convert.ToDecimal(e.FormattedValue) != 0m))
+			if ((this._TipoFormBusqueda == TipoBusquedaPrevisiones.Remesas && lnEntrega != 0m))
 				//No es posible indicar entrega en modo selección desde remesas bancarias.
 				{
 				this.ewgridDetalle.CancelEdit();
@@ -39,14 +48,14 @@ public partial class frmPrevisionPago : FormDialog
 				return;
 			}
 
-			if ((this._TipoFormBusqueda == TipoBusquedaPrevisiones.Pagares && Convert.ToDecimal(e.FormattedValue) != 0m))
+			if ((this._TipoFormBusqueda == TipoBusquedaPrevisiones.Pagares && lnEntrega != 0m))
 				//No es posible indicar entrega en modo selección desde pagarés de pago.
 				{
 				this.ewgridDetalle.CancelEdit();
 				_MessageBox("No es posible indicar entrega en modo selección desde pagarés de pago.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
 				return;
 			}
-			if ((this._TipoFormBusqueda == TipoBusquedaPrevisiones.Agrupaciones && Convert.ToDecimal(e.FormattedValue) != 0m))
+			if ((this._TipoFormBusqueda == TipoBusquedaPrevisiones.Agrupaciones && lnEntrega != 0m))
 				//No es posible indicar entrega en modo selección desde agrupación de previsiones de pago.
 				{
 				this.ewgridDetalle.CancelEdit();
@@ -56,7 +65,7 @@ public partial class frmPrevisionPago : FormDialog
 
 			// A forecast already held in a pagaré or remesa can't take a partial payment here.
 			// Only non-zero values are refused, so it can still be set to zero.
-			if (!string.IsNullOrWhiteSpace(Convert.ToString(this.ewgridDetalle.CurrentRow.Cells["pagare"].Value)) && Convert.ToDecimal(e.FormattedValue) != 0m)
+			if (!string.IsNullOrWhiteSpace(Convert.ToString(this.ewgridDetalle.CurrentRow.Cells["pagare"].Value)) && lnEntrega != 0m)
 				//"No se puede seleccionar el registro ya que la previsión está añadida a un pagaré. Para gestionar el pago lo debe hacer desde el pagaré"
 			{
 				this.ewgridDetalle.CancelEdit();
@@ -64,7 +73,7 @@ public partial class frmPrevisionPago : FormDialog
 				return;
 			}
 
-			if (!string.IsNullOrWhiteSpace(Convert.ToString(this.ewgridDetalle.CurrentRow.Cells["remesa"].Value)) && Convert.ToDecimal(e.FormattedValue) != 0m)
+			if (!string.IsNullOrWhiteSpace(Convert.ToString(this.ewgridDetalle.CurrentRow.Cells["remesa"].Value)) && lnEntrega != 0m)
 				//"No se puede seleccionar el registro ya que la previsión está añadida a una remesa. Para gestionar el pago lo debe hacer desde la remesa"
 			{
 				this.ewgridDetalle.CancelEdit();
@@ -93,8 +102,6 @@ public partial class frmPrevisionPago : FormDialog
 			{
 				lnPendiente = Convert.ToDecimal(this.ewgridDetalle.CurrentRow.Cells["importe divisa"].Value);
 			}
-
-			decimal lnEntrega = Convert.ToDecimal(e.FormattedValue);
 
 			// The entrega must have the same sign as the pending amount, so a negative forecast
 			// (e.g. -50) takes a negative payment. When the pending amount is zero, either sign
