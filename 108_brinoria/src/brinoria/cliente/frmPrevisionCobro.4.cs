@@ -24,6 +24,7 @@ namespace brinoria.cliente
         private void ConfigurarGrid(string lcClienteIni, string lcClienteFin)
         {
             ewgridDetalle.Refresh();
+            bool lColumnasNuevas = ewgridDetalle.Columns.Count == 0;
             ewgridDetalle.AutoGenerateColumns = false;
             ewgridDetalle.RowHeadersVisible = false;
             ewgridDetalle.AllowUserToAddRows = false;
@@ -672,11 +673,12 @@ namespace brinoria.cliente
                 ewgridDetalle.Columns["pagare"].Visible = false;
                 ewgridDetalle.Columns["refundir"].Visible = false;
             }
-            // Touch mode doubles the row height each time this method runs. A second call in touch
-            // mode doubles it again, for example 20 to 40 to 80.
+            // Touch mode doubles the row height only on the call that creates the columns, so
+            // later calls keep the height already set.
             if (_TipoFormulario == _TiposFormulario.Tactil)
             {
-                ewgridDetalle._AlturaFila *= 2;
+                if (lColumnasNuevas)
+                    ewgridDetalle._AlturaFila *= 2;
                 txtCliente._Tactil = true;
             }
             else

@@ -34,6 +34,7 @@ namespace brinoria.docscompra
         private void _ConfigurarGrid(string lcClienteIni, string lcClienteFin)
         {
             this.ewgridDetalle.Refresh();
+            bool llColumnasNuevas = this.ewgridDetalle.Columns.Count == 0;
             this.ewgridDetalle.AutoGenerateColumns = false;
             this.ewgridDetalle.RowHeadersVisible = false;
             this.ewgridDetalle.AllowUserToAddRows = false;
@@ -571,11 +572,13 @@ namespace brinoria.docscompra
             this.ewgridDetalle.AutoResizeColumns();
             this.ewgridDetalle.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
 
-            // In touch-screen mode, the row height is doubled from its current value for easier
-            // tapping, and the supplier box switches to its touch variant.
+            // In touch-screen mode, the row height is doubled on the call that creates the columns
+            // (later calls keep it) for easier tapping, and the supplier box switches to its touch
+            // variant.
             if (_TipoFormulario == _TiposFormulario.Tactil)
             {
-                this.ewgridDetalle._AlturaFila = this.ewgridDetalle._AlturaFila * 2;
+                if (llColumnasNuevas)
+                    this.ewgridDetalle._AlturaFila = this.ewgridDetalle._AlturaFila * 2;
                 this.txtProveedor._Tactil = true;
             }
             else
