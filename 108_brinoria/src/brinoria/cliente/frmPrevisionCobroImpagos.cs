@@ -15,6 +15,8 @@ namespace brinoria.cliente {
 
         PrevisionCobroImpagos previsionCobroImpagos;
 
+        private bool reseteadoAlCancelar;
+
         /// <summary>
         /// The getter never returns null. It creates an empty PrevisionCobro on the inner control
         /// when none is set.
@@ -49,6 +51,7 @@ namespace brinoria.cliente {
         private void btDocCancelar1_Click(object sender, EventArgs e) {
             DialogResult = System.Windows.Forms.DialogResult.Cancel;
             ResetearValores();
+            reseteadoAlCancelar = true;
         }
 
         /// <summary>
@@ -56,6 +59,7 @@ namespace brinoria.cliente {
         /// leaves none of them on the PrevisionCobro.
         /// </summary>
         private void ResetearValores() {
+            string numeroFactura = _PrevisionCobro._ImpagoNuevaFacturaNumero;
             _PrevisionCobro._ImpagoGastosBancariosContabilizar = false;
             _PrevisionCobro._ImpagoGastosBancariosFecha = null;
             _PrevisionCobro._ImpagoGastosBancariosDivisa = _PrevisionCobro._Divisa;
@@ -77,16 +81,17 @@ namespace brinoria.cliente {
             _PrevisionCobro._ImpagoGastosBancariosDivisa = String.Empty;
             // Runs only when the global "wl_factucom" flag is true.
             if(Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_factucom"))){
-                CONTABILIDAD._Resta_Numero_Factura_Compra(_PrevisionCobro._Empresa, _PrevisionCobro._ImpagoNuevaFacturaNumero);
+                CONTABILIDAD._Resta_Numero_Factura_Compra(_PrevisionCobro._Empresa, numeroFactura);
             }
         }
 
         private void frmPrevisionCobroImpagos_FormClosing(object sender, FormClosingEventArgs e) {
             // Also catches closing from the window's close box, which ends a modal dialog with
             // Cancel.
-            if (DialogResult == System.Windows.Forms.DialogResult.Cancel) {
+            if (DialogResult == System.Windows.Forms.DialogResult.Cancel && !reseteadoAlCancelar) {
                 ResetearValores();
             }
+            reseteadoAlCancelar = false;
         }
         protected override void Dispose(bool disposing) {
             if (disposing && (components != null)) {
