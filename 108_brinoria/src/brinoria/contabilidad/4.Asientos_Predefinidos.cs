@@ -35,8 +35,8 @@ namespace brinoria.contabilidad
             this._CoincidenciaExacta = tlExactMatch;
         }
         /// <summary>
-        /// The source literal is passed to Regex.Replace as a pattern, so regex metacharacters in
-        /// it act as pattern syntax, not as plain text. A null text or literal throws.
+        /// The source literal and the substitute are escaped before Regex.Replace, so they act as
+        /// plain text. A null text or literal throws.
         /// </summary>
         public void _Reemplazar(ref string tcTexto)
         {
@@ -48,8 +48,8 @@ namespace brinoria.contabilidad
                      !_CaseSensitive, System.Globalization.CultureInfo.CurrentCulture) == 0)
                 {
                     tcTexto = System.Text.RegularExpressions.Regex.Replace(tcTexto,
-                        this._LiteralOrigen,
-                        this._LiteralSustituto,
+                        Regex.Escape(this._LiteralOrigen),
+                        this._LiteralSustituto.Replace("$", "$$"),
                         this._CaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase);
                 }
             }
@@ -57,8 +57,8 @@ namespace brinoria.contabilidad
                         this._CaseSensitive ? StringComparison.CurrentCulture : StringComparison.CurrentCultureIgnoreCase)>=0)
             {
                 tcTexto = System.Text.RegularExpressions.Regex.Replace(tcTexto,
-                        this._LiteralOrigen,
-                        this._LiteralSustituto,
+                        Regex.Escape(this._LiteralOrigen),
+                        this._LiteralSustituto.Replace("$", "$$"),
                         this._CaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase);
             }
         }
