@@ -1013,6 +1013,10 @@ namespace brinoria.contabilidad
                 ok = this.crearAgrupCrearPrevisiones(toParamCreacion, tcNumeroAgrupacion, toLstPreviCl, out tcMensajeError);
                 if (!ok)
                 {
+                    this.restaNumero(tcNumeroAgrupacion);
+
+                    String lcAux = "";
+                    this.crearAgrupMarcarPrevisiones(toLstPreviCl, false, "", out lcAux);
                     return false;
                 }
             }
