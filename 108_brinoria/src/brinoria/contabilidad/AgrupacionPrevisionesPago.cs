@@ -1095,7 +1095,7 @@ namespace brinoria.contabilidad
             {
                 // The key is set only when the grouping already exists. Otherwise the object stays
                 // with an empty key.
-                if (_ExisteAgrupacion(tcNumero + tcProveedor))
+                if (_ExisteAgrupacion(Convert.ToString(tcNumero).Trim().PadLeft(_nLenNumfactura, ' ') + tcProveedor))
                 {
                     this._Proveedor = tcProveedor;
                     // The number is right-aligned and padded with spaces to the invoice field
@@ -1786,11 +1786,16 @@ namespace brinoria.contabilidad
                     return false;
                 }
 
-                // If this step fails, the marks and the reserved number stay as they are. Only the
-                // new forecasts are deleted, and that happens inside crearAgrupCrearPrevisiones.
+                // If this step fails, the number is given back and the source forecasts are
+                // unmarked. The new forecasts are deleted inside crearAgrupCrearPrevisiones.
                 lResultado = crearAgrupCrearPrevisiones(toParamCreacion, tcNumeroAgrupacion, out tcMensajeError);
                 if (!lResultado)
+                {
+                    this.restaNumero(tcNumeroAgrupacion);
+                    string lcMensajeErrorAux = "";
+                    crearAgrupMarcarPrevisiones(toLstPrevis, false, "", out lcMensajeErrorAux);
                     return false;
+                }
             }
             catch (Exception ex)
             {
