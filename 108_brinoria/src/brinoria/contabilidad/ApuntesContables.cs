@@ -247,19 +247,19 @@ namespace brinoria.contabilidad
       lcFilterCuenta += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Cuenta, "at", "cuenta");
       // Filtro modificado 09/05/11 opción cuenta pasa a buscar el número de asiento y realiza un filtro en función de la cuenta.
       if (!string.IsNullOrWhiteSpace(lcFilterCuenta))
-        lcSQL += " AND a.numero IN (SELECT at.numero  FROM " + DB.SQLDatabase("asientos") + " AS at  WHERE " +
+        lcSQL += " AND a.numero IN (SELECT at.numero  FROM " + DB.SQLDatabase(this._cDataBase, "asientos") + " AS at  WHERE " +
                   EW_GLOBAL._Consolida("at.Empresa", false) + lcFilterCuenta + " ) ";
 
 
       string lcFilterContrapar = this._Filtro_String(this._Filtros, _Tipo_Filtro_String.Contrapar, "at", "contrapar");
       if (!string.IsNullOrWhiteSpace(lcFilterContrapar))
-        lcSQL += " AND a.numero IN (SELECT at.numero  FROM " + DB.SQLDatabase("asientos") + " AS at  WHERE " +
+        lcSQL += " AND a.numero IN (SELECT at.numero  FROM " + DB.SQLDatabase(this._cDataBase, "asientos") + " AS at  WHERE " +
                   EW_GLOBAL._Consolida("at.Empresa", false) + lcFilterContrapar + " ) ";
 
       lcFilterNota += this._Filtro_String(this._Filtros, _Tipo_Filtro_String.NotaAsiento, "amt", "nota");
       if (!string.IsNullOrWhiteSpace(lcFilterNota))
-        lcSQL += " AND a.numero IN (SELECT at.numero  FROM " + DB.SQLDatabase("asientos") + " AS at  INNER JOIN " +
-                  DB.SQLDatabase("asimem") + " AS amt ON at.ASI = amt.ASI  WHERE " + EW_GLOBAL._Consolida("at.Empresa", false) + lcFilterNota + " ) ";
+        lcSQL += " AND a.numero IN (SELECT at.numero  FROM " + DB.SQLDatabase(this._cDataBase, "asientos") + " AS at  INNER JOIN " +
+                  DB.SQLDatabase(this._cDataBase, "asimem") + " AS amt ON at.ASI = amt.ASI  WHERE " + EW_GLOBAL._Consolida("at.Empresa", false) + lcFilterNota + " ) ";
 
       // Restricts the list to lines imported from the expenses service; the same check later
       // decides whether the empty-result message is shown.
