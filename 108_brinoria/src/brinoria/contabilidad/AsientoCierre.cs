@@ -150,10 +150,10 @@ namespace brinoria.contabilidad
                 // With no earlier entries there is nothing to confirm, and the result is true.
                 if (_AsientosGeneradosAnteriormente.Count > 0)
                 {
-                    string.Format("Se han detectado los siguientes asientos:{0}{1}El proceso eliminará dichos asientos y los volverá a crear. ¿Desea continuar con la generación?", Environment.NewLine, _ObtenerCadenaConfirmacion());
+                    string lcMensaje = string.Format("Se han detectado los siguientes asientos:{0}{1}El proceso eliminará dichos asientos y los volverá a crear. ¿Desea continuar con la generación?", Environment.NewLine, _ObtenerCadenaConfirmacion());
                     // Setting _EliminarAsientosGeneradosAnteriormente skips the Yes/No prompt.
                     // Answering No leaves the list untouched, so the method returns false.
-                    if (_EliminarAsientosGeneradosAnteriormente || DialogResult.Yes == FUNCTIONS._MessageBox("", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.Yes, true, ""))
+                    if (_EliminarAsientosGeneradosAnteriormente || DialogResult.Yes == FUNCTIONS._MessageBox(lcMensaje, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.Yes, true, ""))
                     {
                         foreach (var aAsiento in _AsientosGeneradosAnteriormente)
                         {
