@@ -178,6 +178,8 @@ namespace brinoria.contabilidad
                 // same set can be closed again once the deletions are done.
                 loIdMesesCerrados = MesesCerrados.ObtenerMesesCerrados();
                 MesesCerrados.AbrirTodos();
+                try
+                {
                 // La lista de _oAsientos debe de ir ordenada para hacer el proceso poco a poco
                 // El orden será: (prefijo)regularizaciones, (prefijo)cierre
                 // Tenemos que recorrerlos de forma inversa para evitar problemas con restricciones en BBDD
@@ -203,10 +205,13 @@ namespace brinoria.contabilidad
                 _oResultadoOperacion = _EliminarAsientos._ResultadoOperacion;
 
                 _OperacionesAdicionales();
-
-                // The months are closed again only when the steps above return normally; an
-                // exception raised before this point leaves every month open.
-                MesesCerrados.Cerrar(loIdMesesCerrados);
+                }
+                finally
+                {
+                    // The months are closed again whether the steps above return normally or
+                    // raise an exception.
+                    MesesCerrados.Cerrar(loIdMesesCerrados);
+                }
 
                 _Addons_Delete(TipoExecute.After);
 
