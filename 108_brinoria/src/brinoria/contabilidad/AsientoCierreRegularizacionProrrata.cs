@@ -675,7 +675,7 @@ namespace brinoria.contabilidad
 
         /// <summary>
         /// Closed months are opened for the whole run and closed again afterwards. If the user
-        /// declines at ContinuarGeneracion, the method returns false and the months are left open.
+        /// declines at ContinuarGeneracion, the months are closed again and the method returns false.
         /// </summary>
         public override bool _Generar(bool tlVerAsiento)
         {
@@ -713,7 +713,7 @@ namespace brinoria.contabilidad
                         if (!llGenerado && _oAsientosGenerados != null && _oAsientosGenerados.Count > 0)
                         {
                             foreach (IAsientoCierreGenerado loso in _oAsientosGenerados)
-                                ((IAsientos)loso)._Delete();
+                                loso.Asiento._Delete();
                         }
                     }
                     if (llGenerado)
@@ -742,6 +742,7 @@ namespace brinoria.contabilidad
 
                     return llGenerado;
                 }
+                MesesCerrados.Cerrar(lstMesesCerrados);
             }
 
             return false;
