@@ -342,7 +342,7 @@ namespace brinoria.contabilidad
                 Width = 70,
                 Visible = true,
                 _NoParar = false,
-                ValueType = typeof(int),
+                ValueType = typeof(decimal),
                 ReadOnly = false
             };
 
