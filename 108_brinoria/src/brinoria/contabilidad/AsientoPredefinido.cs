@@ -153,10 +153,11 @@ namespace brinoria.contabilidad
                 if (dtPredefinido.Rows.Count > 0)
                 {
                     string lcValorDevuelto = Convert.ToString(dtPredefinido.Rows[0]["CONCATENAR"]).Trim();
+                    bool llYaVisitado = tcErrorRecursividad.Split(new[] { " -> " }, StringSplitOptions.None).Any(lcPaso => lcPaso.Trim() == lcValorDevuelto);
                     tcErrorRecursividad += " -> " + lcValorDevuelto;
-                    // Each step issues one query and one recursive call. A loop stored in the
-                    // database that does not pass through tcCodigo would never end.
-                    return (tcCodigo.Trim() == lcValorDevuelto) ? false : _EvaluaRecursividad(tcCodigo, lcValorDevuelto, ref tcErrorRecursividad);
+                    // Each step issues one query and one recursive call. A code already seen in
+                    // the chain also ends the walk as false.
+                    return (tcCodigo.Trim() == lcValorDevuelto || llYaVisitado) ? false : _EvaluaRecursividad(tcCodigo, lcValorDevuelto, ref tcErrorRecursividad);
                 }
             }
 
@@ -252,10 +253,10 @@ namespace brinoria.contabilidad
 
             llOk = base._Save();
             // The detail lines are saved only after the header save succeeds, and only if they
-            // were ever loaded. A failed line save does not change the result returned here.
+            // were ever loaded. A failed line save makes this method return false.
             if (llOk && _oLineas != null)
             {
-                _oLineas._Save();
+                llOk = _oLineas._Save();
             }
 
             return llOk;
@@ -1780,10 +1781,6 @@ namespace brinoria.contabilidad
                         // The analytic plan is kept only when every account is allowed analytics
                         // and the new account is the same as, or extends, the old one.
                         bool allowPersist = (this._lTodacuen && HayQueConservarElPlan(_cCuenta, value));
-                        if (!allowPersist)
-                        {
-                            _PlanesAnaliticos._Clear();
-                        }
 
                         string oldValue = _cCuenta ?? "";
                         Int32 length = value.Length;
@@ -1814,6 +1811,10 @@ namespace brinoria.contabilidad
                             }
                             if (loMte._Existe_Registro())
                             {
+                                if (!allowPersist)
+                                {
+                                    _PlanesAnaliticos._Clear();
+                                }
                                 _cCuenta = value;
                                 _Nombre_Cuenta = loMte._Nombre;
                                 _Secundaria = false;
@@ -1901,6 +1902,10 @@ namespace brinoria.contabilidad
 
 
                             _cCuenta = value;
+                            if (!allowPersist && _cCuenta != oldValue)
+                            {
+                                _PlanesAnaliticos._Clear();
+                            }
 
                             if (trabajaConPlanesAnaliticos)
                             {
