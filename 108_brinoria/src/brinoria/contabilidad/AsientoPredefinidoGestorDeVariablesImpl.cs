@@ -116,9 +116,9 @@ namespace brinoria.contabilidad
         /// <returns>Lista de variables que pueden ser usadas exclusivamente en las propiedades debe y haber de las lineas de contrapartida</returns>
         public IEnumerable<string> _ObtenerNombresDeVariablesDebeHaber()
         {
-            // This uses the SoloVariables filter, not SoloDebeHaber, so it returns the same list
-            // as _ObtenerNombresDeVariablesDeTipoVariable.
-            return obtenerNombresDeVariableFiltradasPor(TipoFiltroVariables.SoloVariables);
+            // This uses the SoloDebeHaber filter, so only variables in the debit and credit
+            // columns are returned.
+            return obtenerNombresDeVariableFiltradasPor(TipoFiltroVariables.SoloDebeHaber);
         }
 
         /// <summary>
