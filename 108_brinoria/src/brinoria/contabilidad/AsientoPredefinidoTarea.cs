@@ -522,12 +522,14 @@ namespace brinoria.contabilidad
 
             //elemento variables
             XmlReader reader = loVariables.Element("cuentas").CreateReader();
-            // ReadXml adds rows to the existing tables without clearing them. If a second
-            // configuration is parsed on the same instance, its accounts and variables are
-            // appended to the earlier ones.
+            // ReadXml adds rows to the existing tables, so both are cleared first. If a second
+            // configuration is parsed on the same instance, its accounts and variables replace
+            // the earlier ones.
+            _dtCuentas.Clear();
             _dtCuentas.ReadXml(reader);
 
             reader = loVariables.Element("variables").CreateReader();
+            _dtVariables.Clear();
             _dtVariables.ReadXml(reader);
 
             string lctipoperiodicidad = loPeriodicidad.Element("tipoperiodicidad").Value;
