@@ -77,9 +77,9 @@ namespace brinoria.contabilidad
     {
         public VariableDeSusticionEnAsientoPredefinido() : base(eAsientoPredefinidoTipoVariable.Normal) { }
         /// <summary>
-        /// This overload is tagged FacturaCompra, while the parameterless one is tagged Normal.
+        /// This overload is tagged Normal, like the parameterless one.
         /// </summary>
-        public VariableDeSusticionEnAsientoPredefinido(string tcNombreVariable) : base(eAsientoPredefinidoTipoVariable.FacturaCompra)
+        public VariableDeSusticionEnAsientoPredefinido(string tcNombreVariable) : base(eAsientoPredefinidoTipoVariable.Normal)
         {
             this._Clave = tcNombreVariable;
         }
