@@ -62,9 +62,10 @@ namespace brinoria.contabilidad
 
             if (_Lineas.Count > 0)
             {
+                llOk = true;
                 foreach (AsientosLinea lnlinia in _Lineas)
                 {
-                    llOk = lnlinia._SaveSII();
+                    llOk = lnlinia._SaveSII() && llOk;
                 }
 
                 if (llOk && EW_GLOBAL._Empresa._TrabajaEOS && _oDatosEOS != null)
