@@ -84,9 +84,10 @@ namespace brinoria.contabilidad
                         RevisarImporteSecundariasDivisa(true);
                 }
 
-                // Operation failures are written to _Mensaje_Error but not to _lstIncidBloq, so
-                // they block saving only through the message, not through the return value.
-                ValidarOperaciones(tlMensajeError);
+                // Operation failures are written to _Mensaje_Error and also added to _lstIncidBloq,
+                // so they block saving through the return value as well.
+                if (!ValidarOperaciones(tlMensajeError))
+                    _lstIncidBloq.Add("El asiento no cumple las validaciones de la operación");
 
                 if (!ValidarImportesAsientoMultidivisa())
                 {
