@@ -382,9 +382,9 @@ namespace brinoria.contabilidad
             }
             if (!_loCuentasAsiento.ContainsKey(tcCodigo))
             {
-                // The Cuenta is disposed on leaving the using block yet stays in the cache, and
+                // The Cuenta stays in the cache, and
                 // later calls read _Nombre from it.
-                using (var loCuenta = new Cuenta(tcCodigo))
+                var loCuenta = new Cuenta(tcCodigo);
                 {
                     _loCuentasAsiento.Add(tcCodigo, loCuenta);
                 }
@@ -402,7 +402,7 @@ namespace brinoria.contabilidad
             }
             if (!_loCuentasAsiento.ContainsKey(tcCodigo))
             {
-                using (var loCuenta = new Cuenta(tcCodigo))
+                var loCuenta = new Cuenta(tcCodigo);
                 {
                     _loCuentasAsiento.Add(tcCodigo, loCuenta);
                 }
