@@ -56,7 +56,7 @@ namespace brinoria.contabilidad
                     // Each call adds its own incidence. The second result is combined with &&
                     // after the call, so plan 2 is still reported when plan 1 has already failed.
                     // When _lTodacuen is set, no message is built and lbRes is left as it was.
-                    lbRes = MensajeNivelAnalitico("1", lstCuen1, tlAddBloqueantes);
+                    lbRes = MensajeNivelAnalitico("1", lstCuen1, tlAddBloqueantes) && lbRes;
                     lbRes = MensajeNivelAnalitico("2", lstCuen2, tlAddBloqueantes) && lbRes;
                 }
                 
