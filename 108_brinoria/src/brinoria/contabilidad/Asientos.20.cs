@@ -356,9 +356,9 @@ namespace brinoria.contabilidad
         protected internal void _RevisionSiiRectDatos(string tcFactura)
         {
             eTipoCuenta leTipo = _eTipoAsiento == eTipoAsiento.AsientoFacturaVenta ? eTipoCuenta.IVARepercutido : eTipoCuenta.IVASoportado;
-            // The type is always computed from the entry's _Factura, not from tcFactura, and then
+            // The type is computed from tcFactura and then
             // applied to the lines of tcFactura.
-            TipoFacturaRectificativaDatos leTipoFacturaRectDat = getTipoRectificativaDatos(_Factura);
+            TipoFacturaRectificativaDatos leTipoFacturaRectDat = getTipoRectificativaDatos(tcFactura);
             var lo = _Lineas.ToList().Where(
                 lin => lin._EsIva && lin._DatosIva != null && lin._DatosIva._Factura == tcFactura && lin._DatosIva._eTipoIVA == leTipo && !string.IsNullOrWhiteSpace(lin._DatosIva._TipoIva))
                 .Where(x => x._DatosIva._DatosSII._SIIRectificativaDatos != leTipoFacturaRectDat).ToList();
