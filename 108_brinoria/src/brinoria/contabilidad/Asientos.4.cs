@@ -276,7 +276,7 @@ namespace brinoria.contabilidad
         // Only invoices on supplier, creditor, employee or customer accounts generate
         // expectations. Type "V" is treated as a sale and anything else as a purchase.
         if (this._EsProveedor(facture._Cuenta) || this._EsAcreedor(facture._Cuenta) || this._EsTrabajador(facture._Cuenta) || this._EsCliente(facture._Cuenta))
-          flag = this._GenerarPrevisiones(facture._Factura, facture._Cuenta, facture._Tipo == "V" ? eTipoAsiento.AsientoFacturaVenta : eTipoAsiento.AsientoFacturaCompra);
+          flag &= this._GenerarPrevisiones(facture._Factura, facture._Cuenta, facture._Tipo == "V" ? eTipoAsiento.AsientoFacturaVenta : eTipoAsiento.AsientoFacturaCompra);
       }
       return flag;
     }
