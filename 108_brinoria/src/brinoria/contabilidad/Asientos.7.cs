@@ -37,9 +37,9 @@ namespace brinoria.contabilidad
             // pending change. When the global currency object is null, the value comes from the
             // "wc_moneda" variable.
             _ewCampoDivisa._NewVal = (_ewCampoDivisa._OldVal = ((EW_GLOBAL._Moneda != null) ? EW_GLOBAL._Moneda._Codigo : Convert.ToString(EW_GLOBAL._GetVariable("wc_moneda"))));
-            // This line reads EW_GLOBAL._Moneda._Codigo directly, so it needs the global currency
-            // object that the line above treats as possibly null.
-            if (EW_GLOBAL._Moneda._Codigo.Trim() != _Divisa)
+            // When the global currency object is null, the currency is loaded from its code, as
+            // for any currency other than the global one.
+            if (EW_GLOBAL._Moneda == null || EW_GLOBAL._Moneda._Codigo.Trim() != _Divisa)
             {
                 // Only the cloned currency is kept; the temporary Divisa is disposed when the
                 // using block ends.
