@@ -549,7 +549,7 @@ namespace brinoria.contabilidad
 				{
 					// This call sets _Tipo_mov and saves the entry. _Tipo is reset to normal after
 					// it.
-					this._MarcarAsientoLiquidacion(tipoMovimientoAsiento);
+					llRetorno = this._MarcarAsientoLiquidacion(tipoMovimientoAsiento);
 
 					this._Tipo = Convert.ToInt16(eTipoMovimientoAsiento.Normal).ToString();
 				}
@@ -599,7 +599,7 @@ namespace brinoria.contabilidad
 
 					// Special movement codes are reset to 0 so the new _Tipo is not mixed with a
 					// previous marking.
-					if (this._Tipo_mov == 23 || this._Tipo_mov == 24 || this._Tipo_mov == 27 || this._Tipo_mov == 28 || this._Tipo_mov == 33 || this._Tipo_mov == 34 || this._Tipo_mov == 18 || this._Tipo_mov == 19)
+					if (this._Tipo_mov == 23 || this._Tipo_mov == 24 || this._Tipo_mov == 25 || this._Tipo_mov == 26 || this._Tipo_mov == 27 || this._Tipo_mov == 28 || this._Tipo_mov == 33 || this._Tipo_mov == 34 || this._Tipo_mov == 18 || this._Tipo_mov == 19)
 					{
 						this._Tipo_mov = 0;
 					}
