@@ -287,7 +287,7 @@ namespace brinoria.contabilidad
                     }
                 }
 
-                FUNCTIONS._DisposeDatatable(ldtTemp);
+                FUNCTIONS._DisposeDatatable(ref ldtTemp);
             }
         }
         private void BorrarPrevisionCobroTPV(string tcAsiPrevision)
