@@ -542,17 +542,19 @@ namespace brinoria.contabilidad
         ldtResult = ldtResult.DefaultView.ToTable();
         string cNota = String.Empty, cDescripcion = String.Empty, cAsiNota = String.Empty;
         int nNAsiento = 0;
+        string cEmpresaNota = string.Empty;
 
         foreach (DataRow dr in ldtResult.Rows)
         {
-          // nNAsiento starts at 0, so an entry numbered 0 never takes its own first row as the
-          // note source and keeps empty values.
-          if (nNAsiento != Convert.ToInt32(dr["numero"]))
+          // The first row of each entry, told apart by company and number, is the note source
+          // for the entry's other rows.
+          if (nNAsiento != Convert.ToInt32(dr["numero"]) || cEmpresaNota != Convert.ToString(dr["empresa"]))
           {
             cNota = Convert.ToString(dr["nota"]);
             cDescripcion = Convert.ToString(dr["nombre_nota"]);
             cAsiNota = Convert.ToString(dr["asi_nota"]);
             nNAsiento = Convert.ToInt32(dr["numero"]);
+            cEmpresaNota = Convert.ToString(dr["empresa"]);
           }
           else
           {
@@ -712,6 +714,9 @@ namespace brinoria.contabilidad
       if (tcKeyNavigate == "VerAsiento")
       {
         string cNAsiento = Convert.ToString(trRow["asientohide"]);
+        // In a consolidated listing the entry is opened in the row's own company.
+        if (trRow.Table.Columns.Contains("empresa") && !string.IsNullOrWhiteSpace(Convert.ToString(trRow["empresa"])))
+          cEmpresa = Convert.ToString(trRow["empresa"]);
 
         // A row with an empty date, such as a total row, does not navigate; the hidden entry
         // number is used because numero may have been blanked.

@@ -143,7 +143,9 @@ namespace brinoria.contabilidad
                     // Grouping rows have no entry number, so the empty check stops navigation from
                     // them.
                     string lcNumero = Convert.ToString(trRow["numero"]);
-                    string lcEmpresa = Convert.ToString(@global.EW_GLOBAL._GetVariable("wc_empresa"));
+                    string lcEmpresa = trRow.Table.Columns.Contains("empresa") && !string.IsNullOrWhiteSpace(Convert.ToString(trRow["empresa"]))
+                        ? Convert.ToString(trRow["empresa"])
+                        : Convert.ToString(@global.EW_GLOBAL._GetVariable("wc_empresa"));
                     if (!string.IsNullOrWhiteSpace(lcNumero))
                     {
                         _Navegar(Listados.Pantalla.Asientos,
@@ -242,7 +244,7 @@ namespace brinoria.contabilidad
                 " FROM " + db.DB.SQLDatabase("asientos") + " AS at " +
                 " INNER JOIN " + db.DB.SQLDatabase("asimem") + " AS amt ON at.ASI = amt.ASI " +
                        " INNER JOIN " + db.DB.SQLDatabase("notasmem") + " nmt ON amt.nota = nmt.codigo " +
-                " WHERE " + @global.EW_GLOBAL._Consolida("at.Empresa") + " ";
+                " WHERE " + @global.EW_GLOBAL._Consolida("at.Empresa") + " AND at.empresa = a.empresa ";
             lcCadSql += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.Asiento, "at", "numero");
             lcCadSql += _Filtro_Fecha(_Filtros, Listados._Tipo_Filtro_Fecha.Fecha, "at", "fecha");
             lcCadSql += _Filtro_String(_Filtros, Listados._Tipo_Filtro_String.NotaAsiento, "nmt", "codigo");
