@@ -1140,9 +1140,9 @@ namespace brinoria.contabilidad
                 if (string.IsNullOrWhiteSpace(value) == false)
                 {
                     Dictionary<string, object> dicREGtIpoIva = DB.SQLREGValor("TIPO_IVA", "CODIGO", value, "GESTION");
-                    // The error is shown only when a record came back with an empty code. A null
-                    // dictionary skips the message and fails on the next line.
-                    if (dicREGtIpoIva != null && string.IsNullOrWhiteSpace(Convert.ToString(dicREGtIpoIva["codigo"])))
+                    // The error is shown when no record comes back or the record has an empty
+                    // code.
+                    if (dicREGtIpoIva == null || string.IsNullOrWhiteSpace(Convert.ToString(dicREGtIpoIva["codigo"])))
                     {
                         ((Asientos)this._oAsiento)._MessageBox("El código de IVA " + value.Trim() + " no existe.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
                         return;
