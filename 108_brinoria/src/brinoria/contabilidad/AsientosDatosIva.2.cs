@@ -535,9 +535,8 @@ namespace brinoria.contabilidad
 			this._dFechaMax = toIIva._FechaMax;
 			this._nLiquido = toIIva._Liquido;
 			this._nFinan = toIIva._Finan;
-			// _nFinandi is filled from _Liquido and not from a financial-charge field. Keep this
-			// in mind before changing it.
-			this._nFinandi = toIIva._Liquido;
+			// _nFinandi is filled from the source's currency financial-charge amount.
+			this._nFinandi = toIIva._Finandi;
 			this._nTipo = toIIva._Tipo;
 			this._ewCampoOrden._OldVal = this._ewCampoOrden._NewVal = toIIva._Orden;
 			this._nCambio = toIIva._Cambio;
