@@ -180,15 +180,15 @@ namespace brinoria.contabilidad
         }
         private void ActualizarProAplicar(IEnumerable<IAsientosLinea> tlstLineas, bool tlProAplicar, int tnRegDif = 0)
         {
-            int nCont = 1;
+            int nCont = 0;
             foreach (var loLineaIva in tlstLineas)
             {
                 loLineaIva._DatosIva._ProrrataAplicar = tlProAplicar;
                 loLineaIva._DatosIva._Save(true);
                 nCont++;
-                // With tnRegDif set, the loop stops once nCont reaches tnRegDif; nCont starts at 1
-                // and is raised before the test, so with tnRegDif 3 only two lines are changed,
-                // and with tnRegDif 1 or less every line is.
+                // With tnRegDif set, the loop stops once nCont reaches tnRegDif; nCont starts at 0
+                // and is raised before the test, so with tnRegDif 3 three lines are changed,
+                // and with tnRegDif below 0 every line is.
                 if (tnRegDif != 0 && nCont == tnRegDif) { return; }
             }
         }
