@@ -55,7 +55,7 @@ namespace brinoria.contabilidad
                 // variables instead of the VAT type row.
                 lProrrataAplicar = CONTABILIDAD._ProrrataAplicar(_oAsientoLinea._Fecha);
                 lProrrataNoDeducible = (lProrrataAplicar == true &&
-                                        (_oAsientoLinea._Cuenta == Convert.ToString(EW_GLOBAL._GetVariable("prtivsopnd")) || _oAsientoLinea._Cuenta == Convert.ToString(EW_GLOBAL._GetVariable("wc_prtivsndpd"))));
+                                        (_oAsientoLinea._Cuenta == Convert.ToString(EW_GLOBAL._GetVariable("wc_prtivsopnd")) || _oAsientoLinea._Cuenta == Convert.ToString(EW_GLOBAL._GetVariable("wc_prtivsndpd"))));
             }
 
             FUNCTIONS._DisposeDatatable(ref ldtCuentas);
