@@ -118,7 +118,8 @@ namespace brinoria.contabilidad
                 // Al cambiar a entrada de asientos, si no tenemos la cuenta de IVA, ejecutamos el patrón
                 // de misma factura de otro IVA para que la refleje automáticamente
                 if (
-                    _oAsientoLinea._lEsTipoEntradaAsientos
+                    _oAsientoLinea != null
+                    && _oAsientoLinea._lEsTipoEntradaAsientos
                     && string.IsNullOrWhiteSpace(Convert.ToString(_ewCampoCuenta._NewVal))
                    )
                 {
@@ -178,7 +179,7 @@ namespace brinoria.contabilidad
 
                             // Runs after _Comunitari is set, so the intra-community pattern sees
                             // the supplier's classification.
-                            if (_oAsientoLinea._lEsTipoEntradaAsientos)
+                            if (_oAsientoLinea != null && _oAsientoLinea._lEsTipoEntradaAsientos)
                             {
                                 _oAsientoLinea._oAsiento._oPatrones._EjecutarPatron(
                                     eTipoPatron.PatronFacturaIntracomunitaria,
@@ -342,9 +343,10 @@ namespace brinoria.contabilidad
                             _Bimpo * _PorcenRec / 100, nDecimales);
 
                         _Recargo = rRecargo;
-                        // The same rounded figure is written to the currency field; its setter
-                        // then recalculates _Recargo from it.
-                        _RecargoDiv = rRecargo;
+                        // In company currency the same rounded figure is written to the currency
+                        // field; its setter then recalculates _Recargo from it.
+                        if (string.IsNullOrWhiteSpace(_Divisa) || _Divisa == _cMonedaEmpresa)
+                            _RecargoDiv = rRecargo;
                     }
 
                     // The order is reset before the supported-VAT series counter assigns a new
