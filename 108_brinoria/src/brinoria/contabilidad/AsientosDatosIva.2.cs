@@ -379,6 +379,7 @@ namespace brinoria.contabilidad
                 dOldFechaOper =
                     _dicLineaCopia.ContainsKey("_FechaOper") ? (DateTime?)_dicLineaCopia["_FechaOper"] : null;
             }
+            var ldicLineaCopiaPrevia = _dicLineaCopia;
             this.InsertUpdateLinea();
             // Nothing happens when neither an insert nor an update is pending, and lSave stays
             // true.
@@ -393,6 +394,7 @@ namespace brinoria.contabilidad
 
                 if (!this.ValidacionesLineaIVA())
                 {
+                    _dicLineaCopia = ldicLineaCopiaPrevia;
                     DB.Escribir_En_Log_Analisis(this._oAsientoLinea._oAsiento._Mensaje_Error,
                         DB.Modo_Analisis.ySoloErrores);
                     return false;
@@ -424,6 +426,8 @@ namespace brinoria.contabilidad
                     cSent = this.UpdateIVA("GESTION");
                 }
                 lSave = DB.SQLExec(cSent);
+                if (!lSave)
+                    _dicLineaCopia = ldicLineaCopiaPrevia;
                 
                 // Rectifying invoices, intra-community invoices and cash-basis lines are left out
                 // of the prior-year duplicate check for output VAT.

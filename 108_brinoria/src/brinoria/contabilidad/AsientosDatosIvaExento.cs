@@ -1006,12 +1006,14 @@ namespace brinoria.contabilidad
             //Registra por si borra y pone en tránsito a inserción de nuevo, así no entra en modo inserción.
             DateTime? ldFechaOperAnt = _dicLineaCopia != null && _dicLineaCopia.ContainsKey("_FechaOper") ? (DateTime?)_dicLineaCopia["_FechaOper"] : null;
 
+            Dictionary<string, object> ldicLineaCopiaPrevia = _dicLineaCopia;
             InsertUpdateLinea();
 
             if (_eInsertUpdate != eTipoActualizacionAsiento.Nothing)
             {
                 if (!ValidacionesLineaExento())
                 {
+                    _dicLineaCopia = ldicLineaCopiaPrevia;
                     DB.Escribir_En_Log_Analisis(_oAsientoLinea._oAsiento._Mensaje_Error);
                     return false;
                 }
@@ -1039,6 +1041,7 @@ namespace brinoria.contabilidad
                 }
 
                 llRet = DB.SQLExec(lcSQL);
+                if (!llRet) { _dicLineaCopia = ldicLineaCopiaPrevia; }
 
                 // Only output VAT (type 2) that is not a corrective invoice is mirrored into the
                 // previous fiscal year.

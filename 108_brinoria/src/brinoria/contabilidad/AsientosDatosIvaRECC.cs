@@ -609,11 +609,12 @@ public class AsientosDatosIvaRECC : IAsientosDatosIvaRECC
 
 	/// <summary>
 	/// The cast requires the source to be this concrete class, otherwise it throws
-	/// InvalidCastException. The journal line reference is shared with the source, not copied.
+	/// InvalidCastException. The journal line reference is taken from the source only when
+	/// this instance has none.
 	/// </summary>
 	public void _Clonar(IAsientosDatosIvaRECC toIDatosIvaRECC)
 	{
-		_oAsientoLinea = ((AsientosDatosIvaRECC)toIDatosIvaRECC)._oAsientoLinea;
+		_oAsientoLinea = _oAsientoLinea ?? ((AsientosDatosIvaRECC)toIDatosIvaRECC)._oAsientoLinea;
 		// Every field is copied whichever side applies, and the dates are copied as they are,
 		// already truncated by their setters.
 		_cCliente = toIDatosIvaRECC._Cliente;

@@ -351,9 +351,11 @@ namespace brinoria.contabilidad {
             string lcScript = String.Empty;
             // Must run before the branch below, because it sets _eInsertUpdate from the snapshot
             // comparison.
+            Dictionary<string, object> ldicLineaCopiaPrevia = _dicLineaCopia;
             InsertUpdateLinea();
             if (_eInsertUpdate != eTipoActualizacionAsiento.Nothing) {
                 if (!ValidacionesLineaRetencion()) {
+                    _dicLineaCopia = ldicLineaCopiaPrevia;
                     DB.Escribir_En_Log_Analisis(_oAsientoLinea._oAsiento._Mensaje_Error);
                     return false;
                 }
@@ -368,6 +370,9 @@ namespace brinoria.contabilidad {
                     lcScript = UpdateRetencion();
                 }
                 llRetorno = DB.SQLExec(lcScript);
+                if (!llRetorno) {
+                    _dicLineaCopia = ldicLineaCopiaPrevia;
+                }
                 if (!llRetorno & llInsert) {
                     _oAsientoLinea._llEsRetencion = false;
                 }
@@ -430,7 +435,7 @@ namespace brinoria.contabilidad {
         }
 
         public void _Clonar(IAsientosDatosRetencion toIRetencion) {
-            _oAsientoLinea = ((AsientosDatosRetencion)toIRetencion)._oAsientoLinea;
+            _oAsientoLinea = _oAsientoLinea ?? ((AsientosDatosRetencion)toIRetencion)._oAsientoLinea;
             _ewCampoCuenta._OldVal = _ewCampoCuenta._NewVal = toIRetencion._Cuenta;
             _dFecha = toIRetencion._Fecha;
             _nBase = toIRetencion._Base;
@@ -445,7 +450,7 @@ namespace brinoria.contabilidad {
             _cReferencia = toIRetencion._Referencia;
             _nBaseDiv = toIRetencion._BaseDiv;
             _nRetencionDiv = toIRetencion._RetencionDiv;
-            if (((AsientosDatosRetencion)toIRetencion)._oAsientoLinea != null && ((AsientosDatosRetencion)toIRetencion)._oAsientoLinea._oAsiento != null) {
+            if (((AsientosDatosRetencion)toIRetencion)._oAsientoLinea != null && ((AsientosDatosRetencion)toIRetencion)._oAsientoLinea._oAsiento != null && _oAsientoLinea._oAsiento != null) {
                 _oAsientoLinea._oAsiento._lFechaFacturaChanged = ((AsientosDatosRetencion)toIRetencion)._oAsientoLinea._oAsiento._lFechaFacturaChanged;
             }
         }
@@ -534,11 +539,11 @@ namespace brinoria.contabilidad {
                     tcSubClave = "00";
                 }
                 // FUEREZAS NOTAS ACLARATORIAS
-                if (lnAnyo >= 2014) {
+                if (lnAnyo >= 2014 && _nBase != decimal.Zero) {
                     // The 347/190 rules switch on the retention date against the fixed cut-off and
                     // on the rate recovered from the stored amounts. With base 1000 and retention
                     // 150, 150*100/1000 = 15, so subsclave "04" is returned. The first match
-                    // returns at once, and a zero _nBase throws a division error here.
+                    // returns at once, and a zero _nBase skips these rules.
                     if (tcClave == "G" && _dFecha <= ldRetencion && Math.Truncate(_nRetencion * (decimal)100 / _nBase) == 15) {
                         tcSubClave = "04"; // SOLO RESIDENTE
                         return;
