@@ -1213,7 +1213,7 @@ namespace brinoria.contabilidad
             if (_llConversion)
             {
                 dynamic ldDivisa = _oAsientoLinea == null || _Divisa == EW_GLOBAL._Moneda._Codigo;
-                if (ldDivisa)
+                if (ldDivisa || string.IsNullOrWhiteSpace(_Divisa))
                 {
                     _nImporteNA1 = tnImporteDivNA1;
                 }
