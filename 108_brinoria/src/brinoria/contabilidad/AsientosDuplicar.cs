@@ -179,6 +179,10 @@ namespace brinoria.contabilidad
                     if (LLResultOK)
                     {
                         int lnAsiento = procesoDuplicar();
+                        if (lnAsiento == 0)
+                        {
+                            return;
+                        }
                         Asientos toAsiento = new Asientos();
                         toAsiento._Load(_cEmpresa, lnAsiento);
                         // A new tax base is applied only when one was given and it differs from
@@ -249,6 +253,10 @@ namespace brinoria.contabilidad
             if (dtAsientos.Rows.Count > 0)
             {
                 lnAsi = _ObtenerNumeroAsiento();
+                if (lnAsi == 0)
+                {
+                    return 0;
+                }
 
                 // The temporary database name is "ew_duplicar_" plus a yyyyMMddHHmmss timestamp
                 // plus "_". The table database name is appended to it, so the copy area is unique
