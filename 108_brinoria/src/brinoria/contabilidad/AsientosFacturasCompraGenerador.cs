@@ -1950,7 +1950,7 @@ namespace brinoria.contabilidad
                     loPrevision._Mostrar_Mensajes = true;
                     }
                 
-                llResult = loPrevision._Contabilizar(_ContabilizarCobroPago_Banco, _ContabilizarCobroPago_Fecha.Value, (llUsePreDiv) ? loPrevision._Importe : loPrevision._ImporteDiv, lnCambioContabilizacion, null, false, false);
+                llResult &= loPrevision._Contabilizar(_ContabilizarCobroPago_Banco, _ContabilizarCobroPago_Fecha.Value, (llUsePreDiv) ? loPrevision._Importe : loPrevision._ImporteDiv, lnCambioContabilizacion, null, false, false);
                 }
 
             _Addons_Contabilizar_CobroPago(TipoExecute.After, llResult);
@@ -2045,7 +2045,7 @@ namespace brinoria.contabilidad
             Calcular_Datos_Portes(ref lnPortesImporte, ref lnPortesImporteIvaInc, ref lcPortesTipoIva, ref llPortesIvaIncluido, ref llPortesIncluirProntoPago);
 
             _PortesImporte = lnPortesImporte;
-            _PortesImporteIvaInc = _lnPortesImporteIvaInc;
+            _PortesImporteIvaInc = lnPortesImporteIvaInc;
 
             _PortesIncluir_ProntoPago = llPortesIncluirProntoPago;
             _PortesIva_Incluido = llPortesIvaIncluido;
@@ -2763,7 +2763,7 @@ namespace brinoria.contabilidad
             if (toCfgGenFactCompra._Fecha_FacturaCEE != null)
                 loFactura._Cabecera._FechaFacturaCEE = toCfgGenFactCompra._Fecha_FacturaCEE;
             else
-                loFactura._Cabecera._FechaFacturaCEE = _Fecha_Asiento;
+                loFactura._Cabecera._FechaFacturaCEE = toCfgGenFactCompra._FechaAsiento;
 
 
             if (!string.IsNullOrWhiteSpace(toCfgGenFactCompra._ConceptoFacturaCEE))
