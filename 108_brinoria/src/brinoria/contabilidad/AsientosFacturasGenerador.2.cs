@@ -524,8 +524,9 @@ namespace brinoria.contabilidad
             if (_llSecundar)
             {
                 // The review sets _Warning_Message itself, and its return value is ignored here.
-                // Because _Warning_Message is reset only by _DescargarDatos, text left from an
-                // earlier call would also stop the process.
+                // Text left from an earlier call is cleared first so only this call's result counts.
+                _Warning_Message = "";
+                _Warning_Num = 0;
                 RevisarImporteSecundarias();
                 if (!string.IsNullOrWhiteSpace(_Warning_Message))
                 {
