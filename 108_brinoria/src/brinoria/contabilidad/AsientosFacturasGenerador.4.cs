@@ -164,8 +164,8 @@ namespace brinoria.contabilidad
                 if (llExentPP && _TipoGenerador == TipoGenerador.FacturasVenta)
                 {
                     // Sales only: a cent rounding gap is pushed onto the last offset line so the
-                    // check below passes. This mutates the offsets, and _TotalContrapartidas is
-                    // not recomputed here, so the comparison below still uses the old total.
+                    // check below passes. This mutates the offsets, and the _Importe setter
+                    // recomputes _TotalContrapartidas, so the comparison below uses the new total.
                     if (lnTotalBases != _TotalContrapartidas && _ContrapartidasLineas.Count > 0)
                     {
                         decimal lnDiferencia = lnTotalBases - _TotalContrapartidas;
