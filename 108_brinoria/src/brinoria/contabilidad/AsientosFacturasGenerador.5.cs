@@ -540,7 +540,8 @@ namespace brinoria.contabilidad
             // included, each row is turned back into a base before summing.
             if (!toParametros._IvaIncluido)
             {
-                tnTotalIvaIncRecargo = Convert.ToDecimal(toParametros._DtTiposIva.Compute("Sum(importe)", ""));
+                object loSumaIva = toParametros._DtTiposIva.Compute("Sum(importe)", "");
+                tnTotalIvaIncRecargo = (loSumaIva == DBNull.Value) ? 0 : Convert.ToDecimal(loSumaIva);
             }
             else
             {
@@ -602,9 +603,9 @@ namespace brinoria.contabilidad
                 tcFilter = "suplido=false";
             }
 
-            // DataTable.Compute returns DBNull when no row matches, and Convert.ToDecimal throws
-            // on DBNull.
-            decimal tnTotalCtasTeorico = Convert.ToDecimal(toParametros._DtContraPartidas.Compute("Sum(importe)", tcFilter));
+            // DataTable.Compute returns DBNull when no row matches, which is taken as zero.
+            object loSumaCtas = toParametros._DtContraPartidas.Compute("Sum(importe)", tcFilter);
+            decimal tnTotalCtasTeorico = (loSumaCtas == DBNull.Value) ? 0 : Convert.ToDecimal(loSumaCtas);
 
             return Math.Abs(Math.Abs(tnTotalIvaIncRecargo) - Math.Abs(tnTotalCtasTeorico)).CompareTo(0.01m) >= 0;
         }
