@@ -2396,9 +2396,8 @@ namespace brinoria.contabilidad
                     if (this._LinkForm)
                         loPrevision._Mostrar_Mensajes = true;
 
-                    // Only the result of the last forecast booked is returned, so an earlier
-                    // failure can be hidden by a later success.
-                    lbResp = loPrevision._Contabilizar(_ContabilizarCobroPago_Banco, this._ContabilizarCobroPago_Fecha.Value, lbMonedaEmpresa ? loPrevision._Importe : loPrevision._ImporteDiv, lnNewCambio);
+                    // Every forecast is booked, and the result is false if any one of them fails.
+                    lbResp &= loPrevision._Contabilizar(_ContabilizarCobroPago_Banco, this._ContabilizarCobroPago_Fecha.Value, lbMonedaEmpresa ? loPrevision._Importe : loPrevision._ImporteDiv, lnNewCambio);
                 }
             }
 

@@ -1914,7 +1914,7 @@ namespace brinoria.contabilidad
             loOk = true;
             foreach (PrevisionPago loP in previsionesTodos)
             {
-                loOk = loP._Contabilizar(banco, fechaPago, loP._Importe);
+                loOk &= loP._Contabilizar(banco, fechaPago, loP._Importe);
             }
 
             return loOk;
