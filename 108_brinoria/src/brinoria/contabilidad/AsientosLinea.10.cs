@@ -136,7 +136,7 @@ namespace brinoria.contabilidad
             var llRetorno = true;
             // Whether the entry is the note's posting entry or its discount entry is decided from
             // the first row only and applied to every row.
-            var llBorrarAsiento = !(string.IsNullOrWhiteSpace(Convert.ToString(tdtPagares.Rows[0]["asiento"])));
+            var llBorrarAsiento = Convert.ToString(tdtPagares.Rows[0]["asiento"]).Trim() == Convert.ToString(this._Asi).Trim();
             // The first row's f_ingreso is written back as the collection date on every reset
             // forecast; a null there makes Convert.ToDateTime throw.
             var ldtFechaPag = Convert.ToDateTime(tdtPagares.Rows[0]["f_ingreso"]);
