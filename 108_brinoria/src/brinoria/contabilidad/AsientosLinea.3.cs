@@ -270,9 +270,8 @@ namespace brinoria.contabilidad
 
         public bool _Save()
         {
-            // The entry's error message is cleared before the null check below, so a line without
-            // an entry throws here.
-            _oAsiento._Mensaje_Error = "";
+            // The entry's error message is cleared only when the line has an owning entry.
+            if (_oAsiento != null) _oAsiento._Mensaje_Error = "";
             if (_oAsiento != null && _oAsiento._oForm != null && _oAsiento._Solo_Lectura == true)
             {
                 _oAsiento._Mensaje_Error = "El asiento es de solo lectura";
