@@ -301,7 +301,7 @@ namespace brinoria.contabilidad
             // The number is right-aligned by padding with spaces. For example, "123" padded to 10
             // becomes seven spaces followed by "123". Purchase invoices use the configured
             // purchase width instead of 10.
-            if (_oAsiento._eTipoAsiento == eTipoAsiento.AsientoFacturaCompra)
+            if (_oAsiento?._eTipoAsiento == eTipoAsiento.AsientoFacturaCompra)
                 _cFactura = lcNumeroFra.Trim().PadLeft(_nLongFactCompra);
             else
                 _cFactura = lcNumeroFra.Trim().PadLeft(10);
