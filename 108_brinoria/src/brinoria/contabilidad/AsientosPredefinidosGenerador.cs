@@ -648,8 +648,8 @@ namespace brinoria.contabilidad
                         {
                             decimal importeLineaAsiento = lineaAsiento._Debe + lineaAsiento._Haber;
                             predefinido =
-                                lineasConIgualCuenta.DefaultIfEmpty(lineasConIgualCuenta.First())
-                                    .First(x => x.GetImporteLinea().CompareTo(importeLineaAsiento) == 0);
+                                lineasConIgualCuenta.FirstOrDefault(x => x.GetImporteLinea().CompareTo(importeLineaAsiento) == 0)
+                                    ?? lineasConIgualCuenta.First();
                         }
                         else
                         {
@@ -1539,6 +1539,7 @@ namespace brinoria.contabilidad
             ParamGenFactVenta parametros = _oAsientoPredef.ToParamGenFactVenta(lineasParaElAsiento);
             if (parametros == null)
             {
+                _AsientoGenerado = null;
                 return false;
             }
 
@@ -1623,7 +1624,7 @@ namespace brinoria.contabilidad
                         if (lineasConIgualCuenta.Count > 1)
                         {
                             decimal importeLineaAsiento = lineaAsiento._Debe + lineaAsiento._Haber;
-                            predefinido = lineasConIgualCuenta.DefaultIfEmpty(lineasConIgualCuenta.First()).First(x => x.GetImporteLinea().CompareTo(importeLineaAsiento) == 0);
+                            predefinido = lineasConIgualCuenta.FirstOrDefault(x => x.GetImporteLinea().CompareTo(importeLineaAsiento) == 0) ?? lineasConIgualCuenta.First();
                         }
                         else
                         {
@@ -1714,6 +1715,7 @@ namespace brinoria.contabilidad
             ParamGenFactCompra parametros = _oAsientoPredef.ToParamGenFactCompra(lineasParaElAsiento);
             if (parametros == null)
             {
+                _AsientoGenerado = null;
                 return false;
             }
 
@@ -1788,8 +1790,8 @@ namespace brinoria.contabilidad
                         return false;
                     }
 
-                    // _IAsiento is one reused instance. _New resets it for each entry, so the
-                    // returned reference always points to the latest entry.
+                    // Each entry gets a new _IAsiento instance, reset by _New, so earlier
+                    // returned references keep pointing to their own entry.
                     loAsiento = ObtenerNuevoAsiento();
                     loNumeroAsiento = linea._Asiento;
                 }
@@ -1807,7 +1809,7 @@ namespace brinoria.contabilidad
                 if (linea._IvaNoSujeto)
                 {
                     loLinea._DatosIvaExento._Cuenta = linea._Cta;
-                    loLinea._DatosIvaExento._Fecha = usarFechaFactura ? (DateTime)_FechaFactura : _Fecha;
+                    loLinea._DatosIvaExento._Fecha = usarFechaFactura && _FechaFactura != null ? (DateTime)_FechaFactura : _Fecha;
                     loLinea._DatosIvaExento._Importe = loLinea._DatosIvaExento._ImporteDiv =
                                                        linea._DeTextoADecimal(linea._BaseImp);
                     loLinea._DatosIvaExento._TipoIva = linea._Tipo_Iva;
@@ -1953,6 +1955,7 @@ namespace brinoria.contabilidad
 
         private IAsientos ObtenerNuevoAsiento()
         {
+            _IAsiento = new Asientos();
             _IAsiento._New(eTipoOrigenAsiento.GeneradorPredefinidos);
             _IAsiento._Fecha = _Fecha;
             // _lUsarInfoFactura is set as a side effect of _DebeContenerInformacionDeFactura. The
