@@ -708,7 +708,9 @@ namespace brinoria.contabilidad
 				// A new entry is started for the next bank-account block, and nLineas moves the
 				// start of the next index range.
 				asi = _Nuevo_Asiento();
+				asi._Divisa = _Divisa;
 				asi._Fecha = _Fecha;
+				asi._Cambio = ((tnCambio != 0m) ? tnCambio : tcCambioPrevision);
 				nLineas = nProcesadas;
 			}
 			// This second posting pass runs only after the last line, and only when the bank line
