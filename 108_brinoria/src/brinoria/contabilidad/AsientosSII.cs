@@ -788,6 +788,12 @@ namespace brinoria.contabilidad
             _nSIICausaNoSujeta = 0;
             _nSIIDOIOpe = 0;
             _nSIIDOIDec = 0;
+            _nSIIDOIPla = 0;
+            _cSIIDOIDes = "";
+            _cSIIDOIDoc = "";
+            _nSIITipEnv = 0;
+            _cSIIAutoriz = "";
+            _lSIIEnCaDep = false;
             _eSIIRectificativaDatos = TipoFacturaRectificativaDatos.NoRectificativa;
             // Dropping the saved copy makes the next _InsertUpdateLinea report Update.
             _dicLineaCopia = null;
