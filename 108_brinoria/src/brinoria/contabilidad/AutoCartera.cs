@@ -1365,14 +1365,19 @@ namespace brinoria.contabilidad
             //Rango de vendedores
             else if (_Filtros.ContainsKey(vendedorDesde) && _Filtros.ContainsKey(vendedorHasta))
             {
-                // The upper bound alone is used when there is no lower bound. A lower bound alone
-                // adds nothing.
+                // The upper bound alone is used when there is no lower bound, and the lower bound
+                // alone when there is no upper bound.
                 lcFiltros += campoVendedor + ">= " + DB.SQLString(_Filtros[vendedorDesde].ToString()) + campoVendedor + "<= " + DB.SQLString(_Filtros[vendedorHasta].ToString());
             }
             //Filtro inferior
             else if (!_Filtros.ContainsKey(vendedorDesde) && _Filtros.ContainsKey(vendedorHasta))
             {
                 lcFiltros += campoVendedor + "<= " + DB.SQLString(_Filtros[vendedorHasta].ToString());
+            }
+            //Filtro superior
+            else if (_Filtros.ContainsKey(vendedorDesde))
+            {
+                lcFiltros += campoVendedor + ">= " + DB.SQLString(_Filtros[vendedorDesde].ToString());
             }
 
             return lcFiltros;
@@ -1458,7 +1463,7 @@ namespace brinoria.contabilidad
 			{
                 // Pending covers forecasts with no bank, and bank forecasts not posted either
                 // directly or through their note, that sit in a remittance or a note.
-                lcFiltros += "(p.Banco = '' OR (p.Banco != '' AND p.asiento = 0 AND Pag.Asiento = '')"
+                lcFiltros += "(p.Banco = '' OR (p.Banco != '' AND p.asiento = 0 AND " + DB.SQLNvl("Pag.Asiento", DB.SQLString(string.Empty)) + " = '')"
 						+ " AND (p.remesa != 0 OR Pag.Remesa != 0 OR p.pagare != ''))";
 			}
 
@@ -1653,7 +1658,7 @@ namespace brinoria.contabilidad
 						}
 
 						// Free forecasts are checked on vencim and note forecasts on vencim2.
-						lcFiltros += " (p.vencim = " + lcFecha + " AND p.pagare = '' ) OR (p.vencim2 = " + lcFecha + " AND p.pagare <> '') ";
+						lcFiltros += " (p.vencim = " + DB.SQLString(lcFecha) + " AND p.pagare = '' ) OR (p.vencim2 = " + DB.SQLString(lcFecha) + " AND p.pagare <> '') ";
 					}
 					lcFiltros += " ) ";
 				}
@@ -1664,6 +1669,20 @@ namespace brinoria.contabilidad
 						" AND p.pagare = '' ) OR " +
 						"      (p.vencim2 >= " + lcLista +
 						" AND p.vencim2 <= " + lcLista2 +
+						" AND p.pagare <> '')) ";
+				}
+				else if (lcLista != null)
+				{
+					lcFiltros = " AND ((p.vencim >= " + lcLista +
+						" AND p.pagare = '' ) OR " +
+						"      (p.vencim2 >= " + lcLista +
+						" AND p.pagare <> '')) ";
+				}
+				else if (lcLista2 != null)
+				{
+					lcFiltros = " AND ((p.vencim <= " + lcLista2 +
+						" AND p.pagare = '' ) OR " +
+						"      (p.vencim2 <= " + lcLista2 +
 						" AND p.pagare <> '')) ";
 				}
 				

@@ -522,6 +522,8 @@ namespace brinoria.contabilidad
                     SQLFilter += " AND Previ_cl.cobrador >= " + DB.SQLString(_Filtros[lcVendedor1Desde].ToString(), 0, ' ', false) + " AND Previ_cl.cobrador <= " + DB.SQLString(_Filtros[lcVendedor1Hasta].ToString(), 0, ' ', false);
                 else if (!_Filtros.ContainsKey(lcVendedor1Desde) && _Filtros.ContainsKey(lcVendedor1Hasta))
                     SQLFilter += " AND Previ_cl.cobrador <= " + DB.SQLString(_Filtros[lcVendedor1Hasta].ToString(), 0, ' ', false);
+                else if (_Filtros.ContainsKey(lcVendedor1Desde))
+                    SQLFilter += " AND Previ_cl.cobrador >= " + DB.SQLString(_Filtros[lcVendedor1Desde].ToString(), 0, ' ', false);
             }
             return SQLFilter;
         }
