@@ -478,6 +478,10 @@ namespace brinoria.contabilidad
                 {
                     lcWhereAux += "AND p.vendedor <= " + DB.SQLString(this._Filtros["Vendedor2Hasta"]);
                 }
+                else if (this._Filtros.ContainsKey("Vendedor2Desde") && !this._Filtros.ContainsKey("Vendedor2Hasta"))
+                {
+                    lcWhereAux += " AND p.vendedor >= " + DB.SQLString(this._Filtros["Vendedor2Desde"]);
+                }
 
             }
             // The payment-method filter applies in both modes.
