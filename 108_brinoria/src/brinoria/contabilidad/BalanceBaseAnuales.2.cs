@@ -202,7 +202,7 @@ namespace brinoria.contabilidad
 
                                     if (nCuentasNiveles != 0)
                                     {
-                                        string loCuenta = lioRow.Field<string>("NIVEL");
+                                        string loCuenta = lioRow.Field<string>("NIVEL").Trim();
                                         InyectarRegistrosInformacionAnalitica(lcAp, loCuenta, lbImporteActualEnPositivo, lbImporteAnteriorEnPositivo);
                                     }
                                 }
