@@ -277,16 +277,16 @@ namespace brinoria.contabilidad
         }
 
         /// <summary>
-        /// Overwrites the accumulators with the row's values instead of adding to them. The
+        /// Adds the row's values to the accumulators. The
         /// previous-year value is left untouched when that year is not shown.
         /// </summary>
         void AcumularImportes(DataRow row, ref decimal acumuladoActual, ref decimal acumuladoAnterior)
         {
-            acumuladoActual = Convert.ToDecimal(row["actual"]);
+            acumuladoActual += Convert.ToDecimal(row["actual"]);
 
             if (_MostrarEjercioAnterior)
             {
-                acumuladoAnterior = Convert.ToDecimal(row["anterior"]);
+                acumuladoAnterior += Convert.ToDecimal(row["anterior"]);
             }
         }
 
