@@ -84,8 +84,8 @@ namespace brinoria.contabilidad
             // joined to.
             if (!string.IsNullOrWhiteSpace(cfiltroSecundarias))
             {
-                strInnerFiltroAsiento = " INNER JOIN " + DB.SQLDatabase("GESTION", "OTRASIEN")
-                    + " OTRASIEN ON ASIENTOS.EMPRESA = OTRASIEN.EMPRESA AND ASIENTOS.ASI = OTRASIEN.ASI " + cfiltroSecundarias;
+                strInnerFiltroAsiento = " AND EXISTS (SELECT 1 FROM " + DB.SQLDatabase("GESTION", "OTRASIEN")
+                    + " OTRASIEN WHERE ASIENTOS.EMPRESA = OTRASIEN.EMPRESA AND ASIENTOS.ASI = OTRASIEN.ASI " + cfiltroSecundarias + ") ";
             }
 
             // Current-year branch: ACTUAL carries the secondary amount and ANTERIOR is 0. When a
@@ -101,8 +101,8 @@ namespace brinoria.contabilidad
                 "LEFT JOIN " + brinoria.db.DB.SQLDatabase("GESTION", "SECUNDAR") + " SECUNDAR2 ON OTRASIEN.SECNIVEL2 = SECUNDAR2.CODIGO " +
                 "LEFT JOIN ( " +
                 "SELECT LEFT(ASIENTOS.CUENTA, " + longTemp + ") AS CUENTA, COALESCE(SUM(ASIENTOS.DEBE - ASIENTOS.HABER), CAST(0 AS DECIMAL)) as ASIENTOSACTUAL, " + (_MostrarEjercioAnterior && ExisteEjercicioAnterior() ? "null" : "CAST(0 AS DECIMAL)") + " as ASIENTOSANTERIOR " +
-                "FROM " + brinoria.db.DB.SQLDatabase("GESTION", "ASIENTOS") + " ASIENTOS " + strInnerFiltroAsiento +
-                "WHERE " + brinoria.@global.EW_GLOBAL._Consolida("ASIENTOS.Empresa", false, false, "") + " " + filtroCtasAsientos + " " +
+                "FROM " + brinoria.db.DB.SQLDatabase("GESTION", "ASIENTOS") + " ASIENTOS " +
+                "WHERE " + brinoria.@global.EW_GLOBAL._Consolida("ASIENTOS.Empresa", false, false, "") + " " + filtroCtasAsientos + " " + strInnerFiltroAsiento + " " +
                 "GROUP BY LEFT(ASIENTOS.CUENTA, " + longTemp + ")" +
                 ") SALDOASIENTOS ON LEFT(OTRASIEN.CODCUEN, " + longTemp + ") = LEFT(SALDOASIENTOS.CUENTA, " + longTemp + ") ";
 
@@ -148,8 +148,8 @@ namespace brinoria.contabilidad
 
                 if (!string.IsNullOrWhiteSpace(cfiltroSecundarias))
                 {
-                    strInnerFiltroAsientoAnt = " INNER JOIN " + DB.SQLDatabase("GESTION-1", "OTRASIEN")
-                        + " OTRASIEN ON ASIENTOS.EMPRESA = OTRASIEN.EMPRESA AND ASIENTOS.ASI = OTRASIEN.ASI " + cfiltroSecundarias;
+                    strInnerFiltroAsientoAnt = " AND EXISTS (SELECT 1 FROM " + DB.SQLDatabase("GESTION-1", "OTRASIEN")
+                        + " OTRASIEN WHERE ASIENTOS.EMPRESA = OTRASIEN.EMPRESA AND ASIENTOS.ASI = OTRASIEN.ASI " + cfiltroSecundarias + ") ";
                 }
 
                 // Prior-year branch: ACTUAL is 0 and ANTERIOR carries the amount. ASIENTOSACTUAL
@@ -165,8 +165,8 @@ namespace brinoria.contabilidad
                     "LEFT JOIN ( " +
                     "SELECT LEFT(ASIENTOS.CUENTA, " + longTemp + ") AS CUENTA, " +
                     "null as ASIENTOSACTUAL, COALESCE(SUM(ASIENTOS.DEBE - ASIENTOS.HABER), CAST(0 AS DECIMAL)) as ASIENTOSANTERIOR " +
-                    "FROM " + DB.SQLDatabase("GESTION-1", "ASIENTOS") + " ASIENTOS " + strInnerFiltroAsientoAnt +
-                    "WHERE " + brinoria.@global.EW_GLOBAL._Consolida("ASIENTOS.Empresa", false, false, "") + " " + filtroCtasAsientosAnt + " " +
+                    "FROM " + DB.SQLDatabase("GESTION-1", "ASIENTOS") + " ASIENTOS " +
+                    "WHERE " + brinoria.@global.EW_GLOBAL._Consolida("ASIENTOS.Empresa", false, false, "") + " " + filtroCtasAsientosAnt + " " + strInnerFiltroAsientoAnt + " " +
                     "GROUP BY LEFT(ASIENTOS.CUENTA, " + longTemp + ")" +
                     ") SALDOASIENTOS ON LEFT(OTRASIENANT.CODCUEN, " + longTemp + ") = LEFT(SALDOASIENTOS.CUENTA, " + longTemp + ") ";
 

@@ -161,11 +161,12 @@ namespace brinoria.contabilidad
             // ASIENTOS rows of the consolidated companies and listed accounts.
             if (!String.IsNullOrWhiteSpace(whereFiltroAnalitico))
             {
-                // When a cost-centre filter is active, ASIENTOS is joined back to OTRASIEN inside
-                // the SALDOASIENTOS subquery and the same analytic conditions are appended. That
-                // way ASIENTOSACTUAL only counts entries that carry the filtered plan or sections.
-                // The analytic string starts with " AND", so it is appended after the ON clause.
-                joinFiltrosAnaliticos = " INNER JOIN " + DB.SQLDatabase("GESTION", "OTRASIEN") + " OTRASIEN ON ASIENTOS.EMPRESA = OTRASIEN.EMPRESA AND ASIENTOS.ASI = OTRASIEN.ASI " + whereFiltroAnalitico;
+                // When a cost-centre filter is active, ASIENTOS is joined inside the
+                // SALDOASIENTOS subquery to the distinct entries of OTRASIEN that meet the same
+                // analytic conditions. That way ASIENTOSACTUAL only counts entries that carry the
+                // filtered plan or sections, each entry line once however many analytic lines
+                // match. The analytic string starts with " AND", so it follows "WHERE 1=1".
+                joinFiltrosAnaliticos = " INNER JOIN (SELECT DISTINCT OTRASIEN.EMPRESA, OTRASIEN.ASI FROM " + DB.SQLDatabase("GESTION", "OTRASIEN") + " OTRASIEN WHERE 1=1 " + whereFiltroAnalitico + ") OTRASIEN ON ASIENTOS.EMPRESA = OTRASIEN.EMPRESA AND ASIENTOS.ASI = OTRASIEN.ASI ";
             }
 
             // All branches share the same SELECT layout and column set, so the DataTable has the
