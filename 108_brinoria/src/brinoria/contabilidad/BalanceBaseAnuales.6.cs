@@ -48,6 +48,8 @@ namespace brinoria.contabilidad
                 // matches every account that starts with 57.
                 string lcCuenta = formulas[ii].Replace("-", "").Replace("(", "").Replace(")", "").Trim();
                 int lnLong = lcCuenta.Length;
+                if (lnLong == 0)
+                    continue;
                 DataTable dt = new DataTable();
 
                 // A leading "-" subtracts the item. For example, "-47" with a matching total of
@@ -65,9 +67,9 @@ namespace brinoria.contabilidad
                 }
                 else if (formulas[ii].Trim().Substring(0, 1) == "(" && formulas[ii].Trim().Substring(formulas[ii].Trim().Length - 1, 1) == ")")
                 {
-                    // This reads the second character of the untrimmed item, so it picks out the
+                    // This reads the second character of the trimmed item, so it picks out the
                     // "-" that follows the opening parenthesis.
-                    if (formulas[ii].Substring(1, 1) == "-")
+                    if (formulas[ii].Trim().Substring(1, 1) == "-")
                     {
                         dt = _dtCuentas.AsEnumerable()
                                         .Where(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta.Substring(0, lnLong))
@@ -119,7 +121,7 @@ namespace brinoria.contabilidad
                     }
                     else if (formulas[ii].Trim().Substring(0, 1) == "(" && formulas[ii].Trim().Substring(formulas[ii].Trim().Length - 1, 1) == ")")
                     {
-                        if (formulas[ii].Substring(1, 1) == "-")
+                        if (formulas[ii].Trim().Substring(1, 1) == "-")
                         {
                             dt1 = _dtCuentas.AsEnumerable()
                                             .Where(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta.Substring(0, lnLong))
@@ -213,7 +215,7 @@ namespace brinoria.contabilidad
                     }
                     else if (formulas[ii].Trim().Substring(0, 1) == "(" && formulas[ii].Trim().Substring(formulas[ii].Trim().Length - 1, 1) == ")")
                     {
-                        if (formulas[ii].Substring(1, 1) == "-")
+                        if (formulas[ii].Trim().Substring(1, 1) == "-")
                         {
                             dt2antiguo = _dtCuentasAnt.AsEnumerable()
                                             .Where(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta.Substring(0, lnLong))
@@ -263,7 +265,7 @@ namespace brinoria.contabilidad
                         }
                         else if (formulas[ii].Trim().Substring(0, 1) == "(" && formulas[ii].Trim().Substring(formulas[ii].Trim().Length - 1, 1) == ")")
                         {
-                            if (formulas[ii].Substring(1, 1) == "-")
+                            if (formulas[ii].Trim().Substring(1, 1) == "-")
                             {
                                 dt2 = _dtCuentasAnt.AsEnumerable()
                                                 .Where(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta.Substring(0, lnLong))

@@ -45,12 +45,13 @@ namespace brinoria.contabilidad
                 // how many leading characters of each account are compared.
                 lcCuenta = laArray[j].Replace("-", "").Replace("(", "").Replace(")", "").Trim();
                 lnLong = lcCuenta.Length;
+                if (lnLong == 0)
+                    continue;
 
                 DataTable dtCuentas = new DataTable();
 
                 // A leading '-' subtracts the prefix group's balance; this test and the
-                // parenthesis test below read the first character of the trimmed term, so an empty
-                // term between two commas throws here.
+                // parenthesis test below read the first character of the trimmed term.
                 if (laArray[j].Trim().Substring(0, 1) == "-")
                 {
                     // Every account is cut to lnLong characters before comparing, so an account
@@ -59,9 +60,9 @@ namespace brinoria.contabilidad
                 }
                 else if (laArray[j].Trim().Substring(0, 1) == "(" && laArray[j].Trim().Substring(laArray[j].Trim().Length - 1, 1) == ")")
                 {
-                    // This check uses the untrimmed term, unlike the later check on the same sign,
-                    // so a space before '(' shifts which character is read.
-                    if (laArray[j].Substring(1, 1) == "-")
+                    // This check reads the trimmed term, so a space before '(' does not shift
+                    // which character is read.
+                    if (laArray[j].Trim().Substring(1, 1) == "-")
                     {
                         // "(-prefix)" keeps only groups whose total is negative; after negation
                         // below this contributes a positive amount or nothing.
@@ -131,7 +132,7 @@ namespace brinoria.contabilidad
                     }
                     else if (laArray[j].Trim().Substring(0, 1) == "(" && laArray[j].Trim().Substring(laArray[j].Trim().Length - 1, 1) == ")")
                     {
-                        if (laArray[j].Substring(1, 1) == "-")
+                        if (laArray[j].Trim().Substring(1, 1) == "-")
                         {
                             dtCuentasAnt = (_dtCuentasAnt.AsEnumerable().Where(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta.Substring(0, lnLong)).GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) }).Where(g => g.Sum(x => x.Field<decimal>("saldo")) < 0).Select(g => new { cuenta = g.Key.cuenta, total = g.Sum(x => x.Field<decimal>("saldo")) }).OrderBy(c => c.cuenta)).__CopyToDataTable();
                         }
