@@ -134,6 +134,11 @@ namespace brinoria.contabilidad
                             longitud = cadenaEval.IndexOf("]");
                             if (longitud >= 0)
                             {
+                                if (indice > 0 && cadenaEval.Substring(indice - 1, 1) == "(" && longitud + 1 < cadenaEval.Length && cadenaEval.Substring(longitud + 1, 1) == ")")
+                                {
+                                    indice--;
+                                    longitud++;
+                                }
                                 substrAct = cadenaEval.Substring(indice, longitud - indice + 1);
                                 substrRes = substrAct.Substring(1, substrAct.Length - 2);
 
@@ -151,7 +156,7 @@ namespace brinoria.contabilidad
                                 }
 
                                 lnLongitud = substrRes.Length;
-                                var ldtDatosGrup = _dtCuentas.AsEnumerable().GroupBy(a => new
+                                var ldtDatosGrup = _dtCuentas.AsEnumerable().Where(a => a.Field<string>("cuenta").StartsWith(substrRes, StringComparison.Ordinal)).GroupBy(a => new
                                 {
                                     cuenta = a.Field<string>("cuenta").Substring(0, lnLongitud - 1)
                                 }).Select(g => new
@@ -160,8 +165,8 @@ namespace brinoria.contabilidad
                                 }).__CopyToDataTable();
 
                                 // A total is used only when the grouping yields exactly one group.
-                                // Otherwise totalGrupo keeps the value from the previous term or
-                                // formula, because it is not reset.
+                                // Otherwise the term counts as 0.
+                                totalGrupo = 0.00M;
                                 if (ldtDatosGrup.Rows.Count == 1)
                                 {
                                     totalGrupo = (con_negativo ? -1 : 1) * Convert.ToDecimal(ldtDatosGrup.Rows[0]["total"]);
@@ -170,7 +175,7 @@ namespace brinoria.contabilidad
                                         totalGrupo = 0.00M;
                                 }
 
-                                cadenaEval = cadenaEval.Replace(substrAct, totalGrupo.ToString());
+                                cadenaEval = cadenaEval.Replace(substrAct, totalGrupo.ToString(System.Globalization.CultureInfo.InvariantCulture));
                             }
                             indice = cadenaEval.IndexOf("[");
                         }
@@ -184,8 +189,7 @@ namespace brinoria.contabilidad
                         for (int i = 0; i < cadenaEval.Length; i++)
                         {
                             cCaracter = cadenaEval.Substring(i, 1);
-                            if (Char.IsLetter(cCaracter, 0))
-                                lcContinuar = true;
+                            lcContinuar = Char.IsLetter(cCaracter, 0);
 
                             while (lcContinuar == true && !string.IsNullOrWhiteSpace(cCaracter))
                             {
@@ -193,8 +197,8 @@ namespace brinoria.contabilidad
                                     lnPosFinPalabra = i;
                                 cadenaFormula += cCaracter;
                                 i++;
-                                cCaracter = cadenaEval.Substring(i, 1);
-                                if (cCaracter.Contains("(") || cCaracter.Contains("(") || cCaracter.Contains(")") || cCaracter.Contains("+") || cCaracter.Contains("*") || cCaracter.Contains("/"))
+                                cCaracter = i < cadenaEval.Length ? cadenaEval.Substring(i, 1) : string.Empty;
+                                if (cCaracter.Contains("(") || cCaracter.Contains("-") || cCaracter.Contains(")") || cCaracter.Contains("+") || cCaracter.Contains("*") || cCaracter.Contains("/"))
                                     lcContinuar = false;
                             }
 
@@ -205,7 +209,7 @@ namespace brinoria.contabilidad
                                 if (drFormulas.Length > 0)
                                     cadenaEval = cadenaEval.Replace(cadenaFormula, Convert.ToString(drFormulas[0]["actual"]));
                                 else
-                                    cadenaEval = cadenaEval.Replace(substrAct, Convert.ToString(0.00));
+                                    cadenaEval = cadenaEval.Replace(cadenaFormula, Convert.ToString(0.00));
 
                                 // Decimal commas produced by the current culture are turned into
                                 // points so that _Eval can parse the expression. This also affects
