@@ -439,7 +439,7 @@ namespace brinoria.contabilidad
                                                   .Where(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta)
                                                   .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                                   .Select(g => new { cuenta = g.Key.cuenta, total = g.Sum(x => x.Field<decimal>("saldo")) })
-                                                  .OrderBy(c => c.cuenta).__CopyToDataTable().Rows[0]["total"]);
+                                                  .OrderBy(c => c.cuenta).Select(c => c.total).FirstOrDefault());
                                         }
 
                                         // An unknown term that is not in brackets reuses the
@@ -716,7 +716,7 @@ namespace brinoria.contabilidad
                                                               .Where(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta)
                                                               .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                                               .Select(g => new { cuenta = g.Key.cuenta, total = g.Sum(x => x.Field<decimal>("saldo")) })
-                                                              .OrderBy(c => c.cuenta).__CopyToDataTable().Rows[0]["total"]);
+                                                              .OrderBy(c => c.cuenta).Select(c => c.total).FirstOrDefault());
                                                         
                                                         switch (lcPaso)
                                                         {
@@ -801,7 +801,7 @@ namespace brinoria.contabilidad
 
                                             // Only the column amount is stored. anterior stays as
                                             // the previous-year value copied for account lines.
-                                            drF["actual"] = lnValor;
+                                            drF["actual"] = (Convert.ToInt32(drF["CONDICION"]) == 2 ? (lnValor < 0 ? lnValor : 0) : Convert.ToInt32(drF["CONDICION"]) == 3 ? (lnValor > 0 ? lnValor : 0) : lnValor);
                                             drF["fet"] = true;
 
                                         }
@@ -933,11 +933,6 @@ namespace brinoria.contabilidad
                                         lnTempRes = 0;
                                     }
                                 
-                                    // Restaurar doble negativo si fué evitado por la clase DataTable (ver Nota)
-                                    if (m.Value.Contains("--"))
-                                    {
-                                        lnTempRes = -lnTempRes;
-                                    }
                                 }
                                 catch (Exception)
                                 {
