@@ -388,18 +388,18 @@ namespace brinoria.contabilidad
                             drAlbComAcum[0]["saldodeudor"] = Convert.ToDecimal(drAlbComAcum[0]["saldodeudor"]) + Convert.ToDecimal(dtAlbaranCompras.Rows[0]["debe"]);
                             drAlbComAcum[0]["debetotal"] = Convert.ToDecimal(drAlbComAcum[0]["debetotal"]) + Convert.ToDecimal(dtAcumuladoAlbaraCompras.Rows[0]["debe"]);
                             drAlbComAcum[0]["saldodeudortotal"] = Convert.ToDecimal(drAlbComAcum[0]["saldodeudortotal"]) + Convert.ToDecimal(dtAcumuladoAlbaraCompras.Rows[0]["debe"]);
-                            drAlbComAcum[0]["enero"] = Convert.ToDecimal(drAlbComAcum[0]["enero"]) + Convert.ToDecimal(dtAcumuladoAlbaraCompras.Rows[0]["enero"]);
-                            drAlbComAcum[0]["febrero"] = Convert.ToDecimal(drAlbComAcum[0]["febrero"]) + Convert.ToDecimal(dtAcumuladoAlbaraCompras.Rows[0]["febrero"]);
-                            drAlbComAcum[0]["marzo"] = Convert.ToDecimal(drAlbComAcum[0]["marzo"]) + Convert.ToDecimal(dtAcumuladoAlbaraCompras.Rows[0]["marzo"]);
-                            drAlbComAcum[0]["abril"] = Convert.ToDecimal(drAlbComAcum[0]["abril"]) + Convert.ToDecimal(dtAcumuladoAlbaraCompras.Rows[0]["abril"]);
-                            drAlbComAcum[0]["mayo"] = Convert.ToDecimal(drAlbComAcum[0]["mayo"]) + Convert.ToDecimal(dtAcumuladoAlbaraCompras.Rows[0]["mayo"]);
-                            drAlbComAcum[0]["junio"] = Convert.ToDecimal(drAlbComAcum[0]["junio"]) + Convert.ToDecimal(dtAcumuladoAlbaraCompras.Rows[0]["junio"]);
-                            drAlbComAcum[0]["julio"] = Convert.ToDecimal(drAlbComAcum[0]["julio"]) + Convert.ToDecimal(dtAcumuladoAlbaraCompras.Rows[0]["julio"]);
-                            drAlbComAcum[0]["agosto"] = Convert.ToDecimal(drAlbComAcum[0]["agosto"]) + Convert.ToDecimal(dtAcumuladoAlbaraCompras.Rows[0]["agosto"]);
-                            drAlbComAcum[0]["septiembre"] = Convert.ToDecimal(drAlbComAcum[0]["septiembre"]) + Convert.ToDecimal(dtAcumuladoAlbaraCompras.Rows[0]["septiembre"]);
-                            drAlbComAcum[0]["octubre"] = Convert.ToDecimal(drAlbComAcum[0]["octubre"]) + Convert.ToDecimal(dtAcumuladoAlbaraCompras.Rows[0]["octubre"]);
-                            drAlbComAcum[0]["noviembre"] = Convert.ToDecimal(drAlbComAcum[0]["noviembre"]) + Convert.ToDecimal(dtAcumuladoAlbaraCompras.Rows[0]["noviembre"]);
-                            drAlbComAcum[0]["diciembre"] = Convert.ToDecimal(drAlbComAcum[0]["diciembre"]) + Convert.ToDecimal(dtAcumuladoAlbaraCompras.Rows[0]["diciembre"]);
+                            drAlbComAcum[0]["enero"] = Convert.ToDecimal(drAlbComAcum[0]["enero"]) + Convert.ToDecimal(dtAlbaranCompras.Rows[0]["enero"]);
+                            drAlbComAcum[0]["febrero"] = Convert.ToDecimal(drAlbComAcum[0]["febrero"]) + Convert.ToDecimal(dtAlbaranCompras.Rows[0]["febrero"]);
+                            drAlbComAcum[0]["marzo"] = Convert.ToDecimal(drAlbComAcum[0]["marzo"]) + Convert.ToDecimal(dtAlbaranCompras.Rows[0]["marzo"]);
+                            drAlbComAcum[0]["abril"] = Convert.ToDecimal(drAlbComAcum[0]["abril"]) + Convert.ToDecimal(dtAlbaranCompras.Rows[0]["abril"]);
+                            drAlbComAcum[0]["mayo"] = Convert.ToDecimal(drAlbComAcum[0]["mayo"]) + Convert.ToDecimal(dtAlbaranCompras.Rows[0]["mayo"]);
+                            drAlbComAcum[0]["junio"] = Convert.ToDecimal(drAlbComAcum[0]["junio"]) + Convert.ToDecimal(dtAlbaranCompras.Rows[0]["junio"]);
+                            drAlbComAcum[0]["julio"] = Convert.ToDecimal(drAlbComAcum[0]["julio"]) + Convert.ToDecimal(dtAlbaranCompras.Rows[0]["julio"]);
+                            drAlbComAcum[0]["agosto"] = Convert.ToDecimal(drAlbComAcum[0]["agosto"]) + Convert.ToDecimal(dtAlbaranCompras.Rows[0]["agosto"]);
+                            drAlbComAcum[0]["septiembre"] = Convert.ToDecimal(drAlbComAcum[0]["septiembre"]) + Convert.ToDecimal(dtAlbaranCompras.Rows[0]["septiembre"]);
+                            drAlbComAcum[0]["octubre"] = Convert.ToDecimal(drAlbComAcum[0]["octubre"]) + Convert.ToDecimal(dtAlbaranCompras.Rows[0]["octubre"]);
+                            drAlbComAcum[0]["noviembre"] = Convert.ToDecimal(drAlbComAcum[0]["noviembre"]) + Convert.ToDecimal(dtAlbaranCompras.Rows[0]["noviembre"]);
+                            drAlbComAcum[0]["diciembre"] = Convert.ToDecimal(drAlbComAcum[0]["diciembre"]) + Convert.ToDecimal(dtAlbaranCompras.Rows[0]["diciembre"]);
                             drAlbComAcum[0].EndEdit();
                         }
                         else // la cuenta no existe en el resultado
@@ -614,18 +614,18 @@ namespace brinoria.contabilidad
                             drAlbVenAcum[0]["saldoacreedor"] = Convert.ToDecimal(drAlbVenAcum[0]["saldoacreedor"]) + Convert.ToDecimal(dtAlbaranVentas.Rows[0]["haber"]);
                             drAlbVenAcum[0]["habertotal"] = Convert.ToDecimal(drAlbVenAcum[0]["habertotal"]) + Convert.ToDecimal(dtAcumuladoAlbaraVentas.Rows[0]["haber"]);
                             drAlbVenAcum[0]["saldoacreedortotal"] = Convert.ToDecimal(drAlbVenAcum[0]["saldoacreedortotal"]) + Convert.ToDecimal(dtAcumuladoAlbaraVentas.Rows[0]["haber"]);
-                            drAlbVenAcum[0]["enero"] = Convert.ToDecimal(drAlbVenAcum[0]["enero"]) + Convert.ToDecimal(dtAcumuladoAlbaraVentas.Rows[0]["enero"]);
-                            drAlbVenAcum[0]["febrero"] = Convert.ToDecimal(drAlbVenAcum[0]["febrero"]) + Convert.ToDecimal(dtAcumuladoAlbaraVentas.Rows[0]["febrero"]);
-                            drAlbVenAcum[0]["marzo"] = Convert.ToDecimal(drAlbVenAcum[0]["marzo"]) + Convert.ToDecimal(dtAcumuladoAlbaraVentas.Rows[0]["marzo"]);
-                            drAlbVenAcum[0]["abril"] = Convert.ToDecimal(drAlbVenAcum[0]["abril"]) + Convert.ToDecimal(dtAcumuladoAlbaraVentas.Rows[0]["abril"]);
-                            drAlbVenAcum[0]["mayo"] = Convert.ToDecimal(drAlbVenAcum[0]["mayo"]) + Convert.ToDecimal(dtAcumuladoAlbaraVentas.Rows[0]["mayo"]);
-                            drAlbVenAcum[0]["junio"] = Convert.ToDecimal(drAlbVenAcum[0]["junio"]) + Convert.ToDecimal(dtAcumuladoAlbaraVentas.Rows[0]["junio"]);
-                            drAlbVenAcum[0]["julio"] = Convert.ToDecimal(drAlbVenAcum[0]["julio"]) + Convert.ToDecimal(dtAcumuladoAlbaraVentas.Rows[0]["julio"]);
-                            drAlbVenAcum[0]["agosto"] = Convert.ToDecimal(drAlbVenAcum[0]["agosto"]) + Convert.ToDecimal(dtAcumuladoAlbaraVentas.Rows[0]["agosto"]);
-                            drAlbVenAcum[0]["septiembre"] = Convert.ToDecimal(drAlbVenAcum[0]["septiembre"]) + Convert.ToDecimal(dtAcumuladoAlbaraVentas.Rows[0]["septiembre"]);
-                            drAlbVenAcum[0]["octubre"] = Convert.ToDecimal(drAlbVenAcum[0]["octubre"]) + Convert.ToDecimal(dtAcumuladoAlbaraVentas.Rows[0]["octubre"]);
-                            drAlbVenAcum[0]["noviembre"] = Convert.ToDecimal(drAlbVenAcum[0]["noviembre"]) + Convert.ToDecimal(dtAcumuladoAlbaraVentas.Rows[0]["noviembre"]);
-                            drAlbVenAcum[0]["diciembre"] = Convert.ToDecimal(drAlbVenAcum[0]["diciembre"]) + Convert.ToDecimal(dtAcumuladoAlbaraVentas.Rows[0]["diciembre"]);
+                            drAlbVenAcum[0]["enero"] = Convert.ToDecimal(drAlbVenAcum[0]["enero"]) + Convert.ToDecimal(dtAlbaranVentas.Rows[0]["enero"]);
+                            drAlbVenAcum[0]["febrero"] = Convert.ToDecimal(drAlbVenAcum[0]["febrero"]) + Convert.ToDecimal(dtAlbaranVentas.Rows[0]["febrero"]);
+                            drAlbVenAcum[0]["marzo"] = Convert.ToDecimal(drAlbVenAcum[0]["marzo"]) + Convert.ToDecimal(dtAlbaranVentas.Rows[0]["marzo"]);
+                            drAlbVenAcum[0]["abril"] = Convert.ToDecimal(drAlbVenAcum[0]["abril"]) + Convert.ToDecimal(dtAlbaranVentas.Rows[0]["abril"]);
+                            drAlbVenAcum[0]["mayo"] = Convert.ToDecimal(drAlbVenAcum[0]["mayo"]) + Convert.ToDecimal(dtAlbaranVentas.Rows[0]["mayo"]);
+                            drAlbVenAcum[0]["junio"] = Convert.ToDecimal(drAlbVenAcum[0]["junio"]) + Convert.ToDecimal(dtAlbaranVentas.Rows[0]["junio"]);
+                            drAlbVenAcum[0]["julio"] = Convert.ToDecimal(drAlbVenAcum[0]["julio"]) + Convert.ToDecimal(dtAlbaranVentas.Rows[0]["julio"]);
+                            drAlbVenAcum[0]["agosto"] = Convert.ToDecimal(drAlbVenAcum[0]["agosto"]) + Convert.ToDecimal(dtAlbaranVentas.Rows[0]["agosto"]);
+                            drAlbVenAcum[0]["septiembre"] = Convert.ToDecimal(drAlbVenAcum[0]["septiembre"]) + Convert.ToDecimal(dtAlbaranVentas.Rows[0]["septiembre"]);
+                            drAlbVenAcum[0]["octubre"] = Convert.ToDecimal(drAlbVenAcum[0]["octubre"]) + Convert.ToDecimal(dtAlbaranVentas.Rows[0]["octubre"]);
+                            drAlbVenAcum[0]["noviembre"] = Convert.ToDecimal(drAlbVenAcum[0]["noviembre"]) + Convert.ToDecimal(dtAlbaranVentas.Rows[0]["noviembre"]);
+                            drAlbVenAcum[0]["diciembre"] = Convert.ToDecimal(drAlbVenAcum[0]["diciembre"]) + Convert.ToDecimal(dtAlbaranVentas.Rows[0]["diciembre"]);
                             drAlbVenAcum[0].EndEdit();
                         }
                         else // la cuenta no existe en el resultado
@@ -1000,9 +1000,6 @@ namespace brinoria.contabilidad
                                                     string nombreNuevaCuentaEntornoASubniveles = _GetNombreCuenta(cuentas, (nivelSeleccionado - i), (numDigitosDeTrabajo - i));
                                                     if (this._incluiracumulado)
                                                     {
-                                                        haberAcum += diferenciaExis;
-                                                        saldoAcreedorAcum += diferenciaExis;
-                                                        
                                                         dtBalancePerdidasYGanancias.Rows.Add(cuentas, nombreNuevaCuentaEntornoASubniveles, decimal.Zero, diferenciaExis, decimal.Zero, diferenciaExis,
                                                         decimal.Zero, diferenciaExis, decimal.Zero, diferenciaExis, true);
                                                     }
@@ -1030,8 +1027,8 @@ namespace brinoria.contabilidad
                             saldoAcreedor = saldoAcreedor + Math.Abs(Convert.ToDecimal(dr["saldodeudor"]));
                         }
                         dr.BeginEdit();
-                        dr["saldodeudor"] = Convert.ToDecimal(decimal.Zero);
                         dr["saldoacreedor"] = Convert.ToDecimal(dr["saldoacreedor"]) + Math.Abs(Convert.ToDecimal(dr["saldodeudor"]));
+                        dr["saldodeudor"] = Convert.ToDecimal(decimal.Zero);
                         dr.EndEdit();
                     }
                     else if (Convert.ToDecimal(dr["saldoacreedor"]) < decimal.Zero)
@@ -1057,8 +1054,8 @@ namespace brinoria.contabilidad
                                 saldoAcreedorAcum = saldoAcreedorAcum + Math.Abs(Convert.ToDecimal(dr["saldodeudortotal"]));
                             }
                             dr.BeginEdit();
-                            dr["saldodeudortotal"] = Convert.ToDecimal(decimal.Zero);
                             dr["saldoacreedortotal"] = Convert.ToDecimal(dr["saldoacreedortotal"]) + Math.Abs(Convert.ToDecimal(dr["saldodeudortotal"]));
+                            dr["saldodeudortotal"] = Convert.ToDecimal(decimal.Zero);
                             dr.EndEdit();
                         }
                         else if (Convert.ToDecimal(dr["saldoacreedortotal"]) < decimal.Zero)
