@@ -148,9 +148,20 @@ namespace brinoria.contabilidad
                 totales["N1SaldoDeudorAcu"] = Convert.ToDecimal(curRow["saldodeudoracu"]);
                 totales["N1SaldoAcreedorAcu"] = Convert.ToDecimal(curRow["saldoacreedoracu"]);
             }
-            // A DBNull month leaves the previous value in place instead of writing zero. A null
-            // month in curRow therefore carries forward the last non-null value seen for that
-            // month.
+            // Every month starts the new group at zero, and a DBNull month in curRow stays at
+            // zero.
+            totales["enero"] = 0;
+            totales["febrero"] = 0;
+            totales["marzo"] = 0;
+            totales["abril"] = 0;
+            totales["mayo"] = 0;
+            totales["junio"] = 0;
+            totales["julio"] = 0;
+            totales["agosto"] = 0;
+            totales["septiembre"] = 0;
+            totales["octubre"] = 0;
+            totales["noviembre"] = 0;
+            totales["diciembre"] = 0;
             if (curRow["enero"] != DBNull.Value)
             {
                 totales["enero"] = Convert.ToDecimal(curRow["enero"]);
@@ -665,13 +676,13 @@ namespace brinoria.contabilidad
 
         /// <summary>
         /// Appends a "date up to" condition to tcFiltroFechaMaxima. The upper date comes from the
-        /// first filter key present in this order: FechaDesde, FechaUnico, FechaLista. With none of
+        /// first filter key present in this order: FechaHasta, FechaUnico, FechaLista. With none of
         /// them, the period end is used.
         /// </summary>
         private void recuperarFiltroFechaMaxima(ref string tcFiltroFechaMaxima, string tcAliasTabla = "", string tcNombreCampo = "fecha")
         {
             var ldFechaAFiltrar = new Dictionary<string, object>();
-            if (_Filtros.ContainsKey("FechaDesde"))
+            if (_Filtros.ContainsKey("FechaHasta"))
             {
                 ldFechaAFiltrar.Add("FechaHasta", DateTime.Parse(Convert.ToString(_Filtros["FechaHasta"])));
             }

@@ -423,10 +423,9 @@ namespace brinoria.contabilidad
 
             // Por orden de preferencia vamos recuperando la fecha máxima, la última de la lista
             Dictionary<string, object> tmpDict = new Dictionary<string, object>();
-            // When a range is given, only its upper bound is used. The accumulated filter then
-            // covers every movement up to that date. This also reads FechaHasta whenever
-            // FechaDesde exists.
-            if (_Filtros.ContainsKey("FechaDesde"))
+            // When a to date is given, only that upper bound is used. The accumulated filter then
+            // covers every movement up to that date.
+            if (_Filtros.ContainsKey("FechaHasta"))
             {
                 tmpDict.Add("FechaHasta", DateTime.Parse(Convert.ToString(_Filtros["FechaHasta"])));
             }

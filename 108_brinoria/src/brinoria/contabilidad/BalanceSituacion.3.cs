@@ -515,9 +515,9 @@ namespace brinoria.contabilidad
 
             TempoFiltros = new Dictionary<string, object>();
 
-            // Date sources are checked in this order: a range, a single date, a list of dates, and
-            // last the period end from the global variables. Only the first one present is used.
-            if (_Filtros.ContainsKey("FechaDesde"))
+            // Date sources are checked in this order: a to date, a single date, a list of dates,
+            // and last the period end from the global variables. Only the first one present is used.
+            if (_Filtros.ContainsKey("FechaHasta"))
             {
                 TempoFiltros.Add("FechaHasta", DateTime.Parse(Convert.ToString(_Filtros["FechaHasta"])));
             }
