@@ -183,12 +183,10 @@ namespace brinoria.contabilidad
                 foreach (System.Data.DataRow ldrMeses in ldtMeses.Rows)
                 {
                     // The year is fixed only to build a valid date; just the month number matters.
-                    // The column name comes from the current culture's month name, so it matches
-                    // the Spanish columns added by ColumnasMeses (for example month 3 gives
-                    // "marzo") only under a Spanish culture, and otherwise the column lookup
-                    // fails.
+                    // The column name comes from the Spanish month name, so it matches the
+                    // Spanish columns added by ColumnasMeses (for example month 3 gives "marzo").
                     DateTime MyDateTime = new DateTime(2015, System.Convert.ToInt16(ldrMeses["mes"]), 1);
-                    lcNombreMes = MyDateTime.ToString("MMMM", System.Globalization.CultureInfo.CurrentCulture);
+                    lcNombreMes = MyDateTime.ToString("MMMM", new System.Globalization.CultureInfo("es-ES"));
 
                     // The account code read back from the database goes straight into the
                     // DataTable filter expression without doubling quotes, so a code containing a
@@ -268,7 +266,7 @@ namespace brinoria.contabilidad
                 foreach (System.Data.DataRow ldrMeses in ldtMeses.Rows)
                 {
                     DateTime MyDateTime = new DateTime(2015, System.Convert.ToInt16(ldrMeses["mes"]), 1);
-                    lcNombreMes = MyDateTime.ToString("MMMM", System.Globalization.CultureInfo.CurrentCulture);
+                    lcNombreMes = MyDateTime.ToString("MMMM", new System.Globalization.CultureInfo("es-ES"));
 
                     // The match is on both account and variation account, because the rows are
                     // grouped by the pair.
@@ -322,7 +320,7 @@ namespace brinoria.contabilidad
                 foreach (System.Data.DataRow ldrMeses in ldtMeses.Rows)
                 {
                     DateTime MyDateTime = new DateTime(2015, System.Convert.ToInt16(ldrMeses["mes"]), 1);
-                    lcNombreMes = MyDateTime.ToString("MMMM", System.Globalization.CultureInfo.CurrentCulture);
+                    lcNombreMes = MyDateTime.ToString("MMMM", new System.Globalization.CultureInfo("es-ES"));
 
                     // The result has a single row, so every row selected gets the amount of that
                     // month's purchase notes.
@@ -377,7 +375,7 @@ namespace brinoria.contabilidad
                 foreach (System.Data.DataRow ldrMeses in ldtMeses.Rows)
                 {
                     DateTime MyDateTime = new DateTime(2015, System.Convert.ToInt16(ldrMeses["mes"]), 1);
-                    lcNombreMes = MyDateTime.ToString("MMMM", System.Globalization.CultureInfo.CurrentCulture);
+                    lcNombreMes = MyDateTime.ToString("MMMM", new System.Globalization.CultureInfo("es-ES"));
 
                     ldtResultado.Select().ToList().ForEach(art =>
                     {
