@@ -613,7 +613,7 @@ namespace brinoria.contabilidad
                     // closes the level-2, level-1 and plan totals in that order, because each
                     // Totaliza call adds its group into the next one up before resetting. Calling
                     // them in another order would leave amounts out of the higher totals.
-                    if ((iRow > 0) && (lastRow["codplan"].ToString() != curRow["codplan"].ToString().Trim()))
+                    if ((iRow > 0) && (lastRow["codplan"].ToString().Trim() != curRow["codplan"].ToString().Trim()))
                     {
                         //totalizar N2
                         TotalizaNA2(ref ldtResult, ref lastRow, ref curRow, ref iRow, ref totales);
@@ -723,7 +723,7 @@ namespace brinoria.contabilidad
                     // checked even on row 0, and a change of exercise closes the level totals even
                     // when the account is the same. Rows need to arrive sorted by exercise and
                     // account for these breaks to fall in the right place.
-                    if (iRow > 0 && lastRow["cuenta"].ToString() != curRow["cuenta"].ToString().Trim() || !string.IsNullOrEmpty(lastRow["ejercicio"].ToString()) && lastRow["ejercicio"].ToString() != curRow["ejercicio"].ToString().Trim())
+                    if (iRow > 0 && lastRow["cuenta"].ToString().Trim() != curRow["cuenta"].ToString().Trim() || !string.IsNullOrEmpty(lastRow["ejercicio"].ToString()) && lastRow["ejercicio"].ToString().Trim() != curRow["ejercicio"].ToString().Trim())
                     {
                         //totalizar N1
                         TotalizaNA1(ref ldtResult, ref lastRow, ref curRow, ref iRow, ref totales);
@@ -734,7 +734,7 @@ namespace brinoria.contabilidad
                     }
                     else
                     {
-                        if (iRow > 0 && lastRow["codplan"].ToString() != curRow["codplan"].ToString() || !string.IsNullOrEmpty(lastRow["ejercicio"].ToString()) && lastRow["ejercicio"].ToString() != curRow["ejercicio"].ToString().Trim())
+                        if (iRow > 0 && lastRow["codplan"].ToString() != curRow["codplan"].ToString() || !string.IsNullOrEmpty(lastRow["ejercicio"].ToString()) && lastRow["ejercicio"].ToString().Trim() != curRow["ejercicio"].ToString().Trim())
                         {
                             //totalizar N1
                             TotalizaNA1(ref ldtResult, ref lastRow, ref curRow, ref iRow, ref totales);
@@ -1129,10 +1129,9 @@ namespace brinoria.contabilidad
             var indiceConsultaSaldos = new Dictionary<string, DataRow>(ldtResul.Rows.Count);
             foreach (DataRow row in ldtResul.Rows)
             {
-                string clave = row["cuenta"].ToString();
-                // Only the first row per account is indexed. If an account appears more than once,
-                // for example once per exercise, only that first row receives the accumulated
-                // amounts.
+                string clave = row["EJERCICIO"].ToString() + "|" + row["cuenta"].ToString();
+                // Only the first row per exercise and account is indexed. If that pair appears
+                // more than once, only that first row receives the accumulated amounts.
                 if (!indiceConsultaSaldos.ContainsKey(clave)) // Asegurar que la clave sea única
                 {
                     indiceConsultaSaldos[clave] = row;
@@ -1142,11 +1141,12 @@ namespace brinoria.contabilidad
             foreach (DataRow acumuladoRow in ldtAcumulado.Rows)
             {
                 string cuenta = acumuladoRow["cuenta"].ToString();
+                string claveAcu = acumuladoRow["EJERCICIO"].ToString() + "|" + cuenta;
                 decimal debe = Convert.ToDecimal(acumuladoRow["debe"]);
                 decimal haber = Convert.ToDecimal(acumuladoRow["haber"]);
                 decimal resultado = debe - haber;
 
-                if (!indiceConsultaSaldos.TryGetValue(cuenta, out DataRow filaResultado))
+                if (!indiceConsultaSaldos.TryGetValue(claveAcu, out DataRow filaResultado))
                 {
                     // Si no existe, crear una nueva fila y agregarla a ldtResul
                     DataRow nuevaFila = ldtResul.NewRow();
@@ -1171,7 +1171,7 @@ namespace brinoria.contabilidad
                     ldtResul.Rows.Add(nuevaFila);
                     // The index is updated so a repeated account in the accumulated data updates
                     // this new row.
-                    indiceConsultaSaldos[cuenta] = nuevaFila; // Actualizar el índice
+                    indiceConsultaSaldos[claveAcu] = nuevaFila; // Actualizar el índice
                 }
                 else
                 {
@@ -2498,10 +2498,9 @@ namespace brinoria.contabilidad
             // Built as a filter dictionary with only an upper bound.
             Dictionary<string, Object> ldfiltrosFecha = new Dictionary<string, object>();
 
-            if (_Filtros.ContainsKey("FechaDesde"))
+            if (_Filtros.ContainsKey("FechaHasta"))
             {
-                // With a from date, the upper bound is read from FechaHasta. Parsing fails if
-                // FechaHasta is missing.
+                // With a to date, the upper bound is read from FechaHasta.
                 ldfiltrosFecha.Add("FechaHasta", DateTime.Parse(Convert.ToString(_Filtros["FechaHasta"])));
             }
             else if (_Filtros.ContainsKey("FechaUnico"))
@@ -2533,9 +2532,9 @@ namespace brinoria.contabilidad
 
                 if (_Filtros.ContainsKey("EjercicioLista") && Enumerable.Count(((List<string>)_Filtros["EjercicioLista"])) == 1){
                     List<string> lista = (List<string>)_Filtros["EjercicioLista"];
-                    // The day and month are not padded. ParseExact with "dd/MM/yyyy" fails on
-                    // single digits and then falls back to DateTime.MinValue.
-                    string fecha = lod.Day.ToString() + "/" + lod.Month.ToString() + "/" + lista[0];
+                    // The day and month are padded to two digits to match the "dd/MM/yyyy"
+                    // format.
+                    string fecha = lod.Day.ToString().PadLeft(2, '0') + "/" + lod.Month.ToString().PadLeft(2, '0') + "/" + lista[0];
                     try
                     {
                         lod = DateTime.ParseExact(fecha, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);

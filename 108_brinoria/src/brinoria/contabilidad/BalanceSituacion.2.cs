@@ -89,7 +89,7 @@ namespace brinoria.contabilidad
                     #region condiciones
 
                     //si la cuenta es distinta
-                    if (iRow > 0 && lastRow["cuenta"].ToString() != curRow["cuenta"].ToString().Trim())
+                    if (iRow > 0 && lastRow["cuenta"].ToString().Trim() != curRow["cuenta"].ToString().Trim())
                     {
                         // A change of account closes the level 1 group first and then the plan
                         // group. TotalizaNA1 moves the N1 totals into the plan totals, so calling

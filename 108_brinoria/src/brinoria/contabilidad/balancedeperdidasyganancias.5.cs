@@ -349,7 +349,7 @@ namespace brinoria.contabilidad
                     // Tener en cuenta otros campos para siguiente registro
                     curRow.ItemArray = resultado.ItemArray.Clone() as object[];
                     // TOTALIZAR
-                    if (first > 0 && lastRow["codplan"].ToString() != curRow["codplan"].ToString().Trim())
+                    if (first > 0 && lastRow["codplan"].ToString().Trim() != curRow["codplan"].ToString().Trim())
                     {
                         TotalizaNA2(ref ldtResult, ref lastRow, ref curRow, ref first, ref totales);
                         TotalizaNA1(ref ldtResult, ref lastRow, ref curRow, ref first, ref totales);
@@ -468,7 +468,7 @@ namespace brinoria.contabilidad
                     // Tener en cuenta otros campos para siguiente registro
                     curRow.ItemArray = resultado.ItemArray.Clone() as object[];
                     // TOTALIZAR
-                    if (first > 0 && lastRow["cuenta"].ToString() != curRow["cuenta"].ToString().Trim())
+                    if (first > 0 && lastRow["cuenta"].ToString().Trim() != curRow["cuenta"].ToString().Trim())
                     {
                         // Totaliza convenientemente...
                         TotalizaNA1(ref ldtResult, ref lastRow, ref curRow, ref first, ref totales);
