@@ -664,7 +664,7 @@ namespace brinoria.contabilidad
 
             if (this.diccionarioControlesOpciones.ContainsKey("chCierregrupos8y9") && !((brinoria.objetos.ewcheckbox)this.diccionarioControlesOpciones["chCierregrupos8y9"]).Checked)
             {
-                sql += " AND (ASIENTOS.cierre89 = 0 OR ASIENTOS.TIPO != 8) ";
+                sql += " AND (ASIENTOS.cierre89 = 0 AND ASIENTOS.TIPO != 8) ";
             }
 
             if (this.diccionarioControlesOpciones.ContainsKey("chApertura") && !((brinoria.objetos.ewcheckbox)this.diccionarioControlesOpciones["chApertura"]).Checked)
@@ -940,7 +940,18 @@ namespace brinoria.contabilidad
                 dtSql = this._dtCuentas;
             }
 
-            return DB.SQLExec(string.Format(sql, dtInicio.ToString("dd/MM/yyyy"), dtFin.ToString("dd/MM/yyyy")), ref dtSql);
+            bool resultado = DB.SQLExec(string.Format(sql, dtInicio.ToString("dd/MM/yyyy"), dtFin.ToString("dd/MM/yyyy")), ref dtSql);
+
+            if (ejercicioAnterior)
+            {
+                this._dtCuentasAnt = dtSql;
+            }
+            else
+            {
+                this._dtCuentas = dtSql;
+            }
+
+            return resultado;
         }
 
         /// <summary>
