@@ -726,12 +726,12 @@ namespace brinoria.contabilidad
             lcQueryAux2 += AsientoTipo.BalancesAnuales(false, false, true); // Asientos de cierre
             lcQueryAux2 += " ) ";
 
-            // Only the equity groups 1 and 5 are read. The OR is added outside the closing
-            // bracket, so it also brings in entries of type 2 posted to the profit and loss
-            // account held in wc_perdi, whatever the date and account filters.
-            lcQuery += " AND (LEFT(ASIENTOS.CUENTA, 1) = '1' OR LEFT(ASIENTOS.CUENTA, 1) = '5') ";
+            // Only the equity groups 1 and 5 are read. The OR is kept inside the same bracket, so
+            // it also brings in entries of type 2 posted to the profit and loss account held in
+            // wc_perdi, within the same date and account filters.
+            lcQuery += " AND ((LEFT(ASIENTOS.CUENTA, 1) = '1' OR LEFT(ASIENTOS.CUENTA, 1) = '5') ";
             //En la tabla ASIENTOS para guardar los asientos de P y G en el ejercicio se actualiza la cuenta asignada a EW_PERDI
-            lcQuery += " OR ( ASIENTOS.TIPO = 2 AND ASIENTOS.CUENTA = " + DB.SQLString(EW_GLOBAL._GetVariable("wc_perdi")) + " ) ";
+            lcQuery += " OR ( ASIENTOS.TIPO = 2 AND ASIENTOS.CUENTA = " + DB.SQLString(EW_GLOBAL._GetVariable("wc_perdi")) + " )) ";
             lcQueryAux1 += " AND (LEFT(ASIENTOS.CUENTA, 1) = '1' OR LEFT(ASIENTOS.CUENTA, 1) = '5') ";
             lcQueryAux2 += " AND (LEFT(ASIENTOS.CUENTA, 1) = '1' OR LEFT(ASIENTOS.CUENTA, 1) = '5') ";
 
