@@ -489,7 +489,7 @@ namespace brinoria.contabilidad
                                     lndtSaldos = (from a in _dtCuentas.AsEnumerable()
                                                   where a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta.Substring(0, lnLong)
                                                   group a by new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) } into g
-                                                  select new { cuenta = g.Key.cuenta, sumadebe = g.Sum(x => x.Field<decimal>("debe")), sumahaber = g.Sum(x => x.Field<decimal>("haber")) }
+                                                  select new { cuenta = g.Key.cuenta, sumadebe = g.Sum(x => x.Field<decimal>("tdebe")), sumahaber = g.Sum(x => x.Field<decimal>("thaber")) }
                                                     into c
                                                   orderby c.cuenta ascending
                                                   select c).__CopyToDataTable();
@@ -499,7 +499,7 @@ namespace brinoria.contabilidad
                                     lndtImportes = (from a in _dtApertura.AsEnumerable()
                                                     where a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta.Substring(0, lnLong)
                                                     group a by new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) } into g
-                                                    select new { cuenta = g.Key.cuenta, saldo = g.Sum(x => x.Field<decimal>("saldo")) }
+                                                    select new { cuenta = g.Key.cuenta, saldo = g.Sum(x => x.Field<decimal>("pergan")) }
                                                     into c
                                                     orderby c.cuenta ascending
                                                     select c).__CopyToDataTable();
