@@ -107,10 +107,10 @@ namespace brinoria.contabilidad
 
           // A change of plan closes all three levels from the innermost outward, so each level is
           // rolled into its parent before that parent is written.
-          if (iRow > 0 && lastRow["codplan"].ToString() != curRow["codplan"].ToString().Trim())
+          if (iRow > 0 && lastRow["codplan"].ToString().Trim() != curRow["codplan"].ToString().Trim())
           {
             // The exercise is shown only when it differs from the previous row.
-            if (lastRow["ejercicio"].ToString() == curRow["ejercicio"].ToString().Trim())
+            if (lastRow["ejercicio"].ToString().Trim() == curRow["ejercicio"].ToString().Trim())
             {
               ldr["ejercicio"] = "";
             }
@@ -125,7 +125,7 @@ namespace brinoria.contabilidad
           {
             if (iRow > 0 && (lastRow["codigona1"].ToString() != curRow["codigona1"].ToString()))
             {
-              if (lastRow["ejercicio"].ToString() == curRow["ejercicio"].ToString().Trim())
+              if (lastRow["ejercicio"].ToString().Trim() == curRow["ejercicio"].ToString().Trim())
               {
                 ldr["ejercicio"] = "";
               }
@@ -135,7 +135,7 @@ namespace brinoria.contabilidad
 
               // A level-1 change normally stays inside the plan. The plan total is also written
               // here when the exercise changes.
-              if (lastRow["ejercicio"].ToString() != curRow["ejercicio"].ToString().Trim())
+              if (lastRow["ejercicio"].ToString().Trim() != curRow["ejercicio"].ToString().Trim())
               {
                 TotalizaPlanT0(ref ldtResult, ref lastRow, ref curRow, ref iRow, ref totales);
               }
@@ -143,7 +143,7 @@ namespace brinoria.contabilidad
             else
             if (iRow > 0 && (lastRow["codigona2"].ToString() != curRow["codigona2"].ToString()))
             {
-              if (lastRow["ejercicio"].ToString() == curRow["ejercicio"].ToString().Trim())
+              if (lastRow["ejercicio"].ToString().Trim() == curRow["ejercicio"].ToString().Trim())
               {
                 ldr["ejercicio"] = "";
               }
@@ -478,7 +478,7 @@ namespace brinoria.contabilidad
 
           // On the first row, lastRow's exercise is DBNull and reads as empty, so the exercise
           // test cannot fire. A change of exercise alone starts a new group.
-          if ((iRow > 0 && lastRow["codplan"].ToString() != curRow["codplan"].ToString().Trim()) || (!String.IsNullOrEmpty(lastRow["ejercicio"].ToString()) && lastRow["ejercicio"].ToString() != curRow["ejercicio"].ToString().Trim()))
+          if ((iRow > 0 && lastRow["codplan"].ToString().Trim() != curRow["codplan"].ToString().Trim()) || (!String.IsNullOrEmpty(lastRow["ejercicio"].ToString()) && lastRow["ejercicio"].ToString().Trim() != curRow["ejercicio"].ToString().Trim()))
           {
             TotalizaPlanT1(ref ldtResult, ref lastRow, ref curRow, ref iRow, ref totales);
             ldr["GroupSageReports"] = "1";
@@ -608,9 +608,9 @@ namespace brinoria.contabilidad
 
           // A change of plan closes level 1 before the plan, so level-1 sums are included in the
           // plan total.
-          if (iRow > 0 && lastRow["codplan"].ToString() != curRow["codplan"].ToString().Trim())
+          if (iRow > 0 && lastRow["codplan"].ToString().Trim() != curRow["codplan"].ToString().Trim())
           {
-            if (lastRow["ejercicio"].ToString() == curRow["ejercicio"].ToString().Trim())
+            if (lastRow["ejercicio"].ToString().Trim() == curRow["ejercicio"].ToString().Trim())
             {
               ldr["ejercicio"] = "";
             }
@@ -624,7 +624,7 @@ namespace brinoria.contabilidad
           {
             if (iRow > 0 && (lastRow["codigona1"].ToString() != curRow["codigona1"].ToString()))
             {
-              if (lastRow["ejercicio"].ToString() == curRow["ejercicio"].ToString().Trim())
+              if (lastRow["ejercicio"].ToString().Trim() == curRow["ejercicio"].ToString().Trim())
               {
                 ldr["ejercicio"] = "";
               }
@@ -632,7 +632,7 @@ namespace brinoria.contabilidad
               TotalizaNA1T2(ref ldtResult, ref lastRow, ref curRow, ref iRow, ref totales);
 
               // The plan total is written here only when the exercise changes as well.
-              if (lastRow["ejercicio"].ToString() != curRow["ejercicio"].ToString().Trim())
+              if (lastRow["ejercicio"].ToString().Trim() != curRow["ejercicio"].ToString().Trim())
               {
                 TotalizaPlanT2(ref ldtResult, ref lastRow, ref curRow, ref iRow, ref totales, "N1");
               }

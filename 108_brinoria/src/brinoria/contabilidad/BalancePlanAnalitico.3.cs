@@ -280,9 +280,9 @@ namespace brinoria.contabilidad
                     // innermost first. Each level has to add its sums upward before the next level
                     // reads them. The account row is inserted last, so it follows the plan and
                     // level-1 rows.
-                    if ((i > 0 && prevRow["cuenta"].ToString() != curRow["cuenta"].ToString().Trim()) ||
-                        (prevRow["cuenta"].ToString() == curRow["cuenta"].ToString().Trim() &&
-                        prevRow["ejercicio"].ToString() != curRow["ejercicio"].ToString().Trim()))
+                    if ((i > 0 && prevRow["cuenta"].ToString().Trim() != curRow["cuenta"].ToString().Trim()) ||
+                        (prevRow["cuenta"].ToString().Trim() == curRow["cuenta"].ToString().Trim() &&
+                        prevRow["ejercicio"].ToString().Trim() != curRow["ejercicio"].ToString().Trim()))
                     {
                         // The order of these three calls matters. Level 1 feeds the plan sums, the
                         // plan call fills the account figures, and TotalizaCuentaT3 then resets

@@ -78,9 +78,9 @@ namespace brinoria.contabilidad
                     // running plan and the account. The plan total must come first because
                     // TotalizaPlanT4 adds the plan sums into the Cta totals that TotalizaCuentaT4
                     // then writes.
-                    if ((iRow > 0 && curRow["cuenta"].ToString() != lastRow["cuenta"].ToString().Trim()) ||
-                        (curRow["cuenta"].ToString() == lastRow["cuenta"].ToString().Trim() &&
-                        curRow["ejercicio"].ToString() != lastRow["ejercicio"].ToString().Trim())) {
+                    if ((iRow > 0 && curRow["cuenta"].ToString().Trim() != lastRow["cuenta"].ToString().Trim()) ||
+                        (curRow["cuenta"].ToString().Trim() == lastRow["cuenta"].ToString().Trim() &&
+                        curRow["ejercicio"].ToString().Trim() != lastRow["ejercicio"].ToString().Trim())) {
 
                         // Argument order is curRow then lastRow, while the callee's parameters are
                         // named lastRow then curRow. Inside it, "lastRow" is the previous row that
@@ -186,11 +186,11 @@ namespace brinoria.contabilidad
                     lastRow.ItemArray = row.ItemArray.Clone() as object[];
                     // A plan change always closes both the level-2 group and the plan, level
                     // first, so its sums can feed the plan total.
-                    if (iRow > 0 && curRow["codplan"].ToString() != lastRow["codplan"].ToString().Trim())
+                    if (iRow > 0 && curRow["codplan"].ToString().Trim() != lastRow["codplan"].ToString().Trim())
                     {
                         // When the exercise does not change, the new group's first row shows no
                         // exercise. It is only displayed again when the exercise itself changes.
-                        if (curRow["ejercicio"].ToString() == lastRow["ejercicio"].ToString().Trim()) {
+                        if (curRow["ejercicio"].ToString().Trim() == lastRow["ejercicio"].ToString().Trim()) {
                             row["ejercicio"] = "";
                         }
                         TotalizaNA2T2(ref ldtResult, ref curRow, ref lastRow, ref iRow, ref totales);
@@ -206,12 +206,12 @@ namespace brinoria.contabilidad
                         // exercises gets a total per exercise.
                         if (iRow > 0 && curRow["codigona2"].ToString() != lastRow["codigona2"].ToString())
                         {
-                            if (curRow["ejercicio"].ToString() == lastRow["ejercicio"].ToString().Trim())
+                            if (curRow["ejercicio"].ToString().Trim() == lastRow["ejercicio"].ToString().Trim())
                             {
                                 row["ejercicio"] = "";
                             }
                             TotalizaNA2T2(ref ldtResult, ref curRow, ref lastRow, ref iRow, ref totales);
-                            if (curRow["ejercicio"].ToString() != lastRow["ejercicio"].ToString().Trim())
+                            if (curRow["ejercicio"].ToString().Trim() != lastRow["ejercicio"].ToString().Trim())
                             {
                                 TotalizaPlanT2(ref ldtResult, ref curRow, ref lastRow, ref iRow, ref totales, "N2");
                             }
@@ -297,11 +297,11 @@ namespace brinoria.contabilidad
                     lastRow.ItemArray = row.ItemArray.Clone() as object[];
                     // A plan change closes the code group and then the plan, in that order, so the
                     // code sums reach the plan total.
-                    if (iRow > 0 && curRow["codplan"].ToString() != lastRow["codplan"].ToString().Trim())
+                    if (iRow > 0 && curRow["codplan"].ToString().Trim() != lastRow["codplan"].ToString().Trim())
                     {
                         // Within one exercise, the first row of the new group leaves the exercise
                         // column blank.
-                        if (curRow["ejercicio"].ToString() == lastRow["ejercicio"].ToString().Trim())
+                        if (curRow["ejercicio"].ToString().Trim() == lastRow["ejercicio"].ToString().Trim())
                         {
                             row["ejercicio"] = "";
                         }
@@ -315,12 +315,12 @@ namespace brinoria.contabilidad
                         // only if the exercise changed.
                         if (iRow > 0 && curRow["codigoanalitico"].ToString() != lastRow["codigoanalitico"].ToString())
                         {
-                            if (curRow["ejercicio"].ToString() == lastRow["ejercicio"].ToString().Trim())
+                            if (curRow["ejercicio"].ToString().Trim() == lastRow["ejercicio"].ToString().Trim())
                             {
                                 row["ejercicio"] = "";
                             }
                             TotalizaCAT2(ref ldtResult, ref curRow, ref lastRow, ref iRow, ref totales);
-                            if (curRow["ejercicio"].ToString() != lastRow["ejercicio"].ToString().Trim())
+                            if (curRow["ejercicio"].ToString().Trim() != lastRow["ejercicio"].ToString().Trim())
                             {
                                 TotalizaPlanT2(ref ldtResult, ref curRow, ref lastRow, ref iRow, ref totales, "CA");
                             }
@@ -410,9 +410,9 @@ namespace brinoria.contabilidad
                     lastRow.ItemArray = row.ItemArray.Clone() as object[];
                     // An account change, or the same account in another exercise, closes the
                     // running plan first and then the account.
-                    if ((iRow > 0 && curRow["cuenta"].ToString() != lastRow["cuenta"].ToString().Trim()) ||
-                        (curRow["cuenta"].ToString() == lastRow["cuenta"].ToString().Trim() &&
-                        curRow["ejercicio"].ToString() != lastRow["ejercicio"].ToString().Trim()))
+                    if ((iRow > 0 && curRow["cuenta"].ToString().Trim() != lastRow["cuenta"].ToString().Trim()) ||
+                        (curRow["cuenta"].ToString().Trim() == lastRow["cuenta"].ToString().Trim() &&
+                        curRow["ejercicio"].ToString().Trim() != lastRow["ejercicio"].ToString().Trim()))
                     {
 
                         // As in type 4, the rows are passed as (curRow, lastRow), which the callee
@@ -513,9 +513,9 @@ namespace brinoria.contabilidad
                     lastRow.ItemArray = row.ItemArray.Clone() as object[];
                     // An account or exercise change closes the plan and then the account, in that
                     // order, so the plan sums reach the account totals.
-                    if ((iRow > 0 && curRow["cuenta"].ToString() != lastRow["cuenta"].ToString().Trim()) ||
-                        (curRow["cuenta"].ToString() == lastRow["cuenta"].ToString().Trim() &&
-                        curRow["ejercicio"].ToString() != lastRow["ejercicio"].ToString().Trim()))
+                    if ((iRow > 0 && curRow["cuenta"].ToString().Trim() != lastRow["cuenta"].ToString().Trim()) ||
+                        (curRow["cuenta"].ToString().Trim() == lastRow["cuenta"].ToString().Trim() &&
+                        curRow["ejercicio"].ToString().Trim() != lastRow["ejercicio"].ToString().Trim()))
                     {
 
                         TotalizaPlanT4(ref ldtResult, ref curRow, ref lastRow, ref iRow, ref totales, tableTotalesPorCuenta, tableTotalesPorCuentaAcumulado);

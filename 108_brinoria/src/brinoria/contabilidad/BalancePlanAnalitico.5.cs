@@ -193,7 +193,7 @@ namespace brinoria.contabilidad
 
 
                     // Verificamos Cuando Cuenta por Aplan cambiar y si existe informacion agrupar.
-                    if ((iRow > 0 && lastRow["cuenta"].ToString() != curRow["cuenta"].ToString().Trim()) || (lastRow["cuenta"].ToString() == curRow["cuenta"].ToString().Trim() && lastRow["ejercicio"].ToString() != curRow["ejercicio"].ToString().Trim()))
+                    if ((iRow > 0 && lastRow["cuenta"].ToString().Trim() != curRow["cuenta"].ToString().Trim()) || (lastRow["cuenta"].ToString().Trim() == curRow["cuenta"].ToString().Trim() && lastRow["ejercicio"].ToString().Trim() != curRow["ejercicio"].ToString().Trim()))
                     {
                         // Called before the current row is added to the accumulators, so the total
                         // reflects only the previous group; iRow moves on by one inside.
@@ -262,7 +262,7 @@ namespace brinoria.contabilidad
 
                     if (iRow > 0)
                     {
-                        if (lastRow["cuenta"].ToString() != curRow["cuenta"].ToString().Trim() || lastRow["ejercicio"].ToString() == curRow["ejercicio"].ToString().Trim())
+                        if (lastRow["cuenta"].ToString().Trim() != curRow["cuenta"].ToString().Trim() || lastRow["ejercicio"].ToString().Trim() == curRow["ejercicio"].ToString().Trim())
                         {
                             cleanDuplicates(ref curRecord, ref lastRow, ref curRow, camposGrupos, numeroColumnasGrupo);
                         }
