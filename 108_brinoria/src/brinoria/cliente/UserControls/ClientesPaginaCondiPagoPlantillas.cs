@@ -186,18 +186,22 @@ namespace brinoria.cliente.UserControls
                     colorFuente = ewgridPlantillasDetalle._ColorFuenteCelda;
                     colorFondo = ewgridPlantillasDetalle._ColorFondoCelda;
                 }
-                Font fuente = new Font(ewgridPlantillasDetalle.DefaultCellStyle.Font, FontStyle.Regular);
+                FontStyle estiloFuente = FontStyle.Regular;
                 // A line with a definition but no VAT type is treated as a concept: it is drawn in
                 // italic blue on the window colour, overriding the grid's own style colours.
                 if (!string.IsNullOrWhiteSpace(plantILLA._Definicion) && string.IsNullOrWhiteSpace(plantILLA._TipoIVA)) // Es concepto
                 {
-                    fuente = new Font(ewgridPlantillasDetalle.DefaultCellStyle.Font, FontStyle.Italic);
+                    estiloFuente = FontStyle.Italic;
                     colorFuente = Color.Blue;
                     colorFondo = SystemColors.Window;
                 }
-                if (!fuente.Equals(ewgridPlantillasDetalle.Rows[e.RowIndex].Cells["_Definicion"].Style.Font))
+                // A font is only created when the cell's differs from the grid's in name, size or
+                // style, so no paint leaves an unused Font behind.
+                Font fuente = ewgridPlantillasDetalle.Rows[e.RowIndex].Cells["_Definicion"].Style.Font;
+                Font fuenteGrid = ewgridPlantillasDetalle.DefaultCellStyle.Font;
+                if (fuente == null || fuente.Style != estiloFuente || fuente.Size != fuenteGrid.Size || fuente.Name != fuenteGrid.Name)
                 {
-                    ewgridPlantillasDetalle.Rows[e.RowIndex].Cells["_Definicion"].Style.Font = fuente;
+                    ewgridPlantillasDetalle.Rows[e.RowIndex].Cells["_Definicion"].Style.Font = new Font(fuenteGrid, estiloFuente);
                 }
                 // Colours are only assigned when they differ, because setting a cell style
                 // invalidates the row and would trigger another RowPrePaint for it.
@@ -766,6 +770,7 @@ namespace brinoria.cliente.UserControls
             // previous client are removed.
             if (oPlantillas._Items.Count == 0)
             {
+                ewgridPlantillasDetalle.DataSource = null;
                 ewgridPlantillasDetalle.Rows.Clear();
             }
             else
