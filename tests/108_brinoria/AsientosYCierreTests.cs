@@ -247,5 +247,20 @@ namespace Tests.Brinoria
             Assert.False(loLinea._Save());
             Assert.DoesNotContain(_lstSql, s => s.Contains("ASIENTOS"));
         }
+
+        // An entry made for a company and a date, as the till's and the collections' entries are
+        // (CobrosPrevision, PrevisionCobro_CobrarPrevisiones), and one loaded by its code, as the
+        // entry screens load it: both start from the entry's own defaults (Asientos.3.cs).
+        [Fact]
+        public void AsientoDeEmpresaYFecha_YAsientoPorSuCodigo_SeCrean()
+        {
+            var loNuevo = new Asientos("02", new DateTime(2024, 3, 1));
+            Assert.Equal("02", loNuevo._Empresa);
+            Assert.Equal(new DateTime(2024, 3, 1), loNuevo._Fecha);
+
+            var loCargado = new Asientos("2024/00000007");
+            Assert.Empty(loCargado._Lineas);
+            lock (_lstSql) Assert.Contains(_lstSql, s => s.Contains("00000007"));
+        }
     }
 }

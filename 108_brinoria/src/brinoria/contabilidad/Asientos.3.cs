@@ -57,12 +57,12 @@ namespace brinoria.contabilidad
         /// tcAsi = 12/00000100
         /// oAsiento = new Asientos(lcAsi, eTipoOrigenAsiento.Directo);
         /// <para/>
-        public Asientos(string tcAsi, eTipoOrigenAsiento teOrigenAsiento = eTipoOrigenAsiento.Defecto) : base()
+        public Asientos(string tcAsi, eTipoOrigenAsiento teOrigenAsiento = eTipoOrigenAsiento.Defecto) : this()
         {
             ConstructorAsiOrigen(tcAsi, teOrigenAsiento);
         }
 
-        public Asientos(string tcAsi, eTipoOrigenAsiento teOrigenAsiento, IFormBase toForm) : base()
+        public Asientos(string tcAsi, eTipoOrigenAsiento teOrigenAsiento, IFormBase toForm) : this()
         {
             ConstructorAsiOrigen(tcAsi, teOrigenAsiento);
 
@@ -101,7 +101,7 @@ namespace brinoria.contabilidad
         /// oAsiento = new Asientos(lcEmpresa, ldtFecha);
         /// <para/>
         public Asientos(string tcEmpresa, DateTime tdtFecha, eTipoOrigenAsiento teOrigenAsiento = eTipoOrigenAsiento.Defecto)
-            : base()
+            : this()
         {
             // Inicializar las variables locales
             Inicializar_Constructor(teOrigenAsiento);
