@@ -406,7 +406,9 @@ namespace brinoria.cliente
         public override string _Rol
         { 
             // A change to a role already on another line of the invoice is refused, and an error
-            // is shown. No validation runs while the parent is loading.
+            // is shown. No validation runs while the parent is loading. The getter is the base's:
+            // the line's snapshot reads every property through reflection, which needs it here too.
+            get => base._Rol;
             set
             {
                 if (!ValidarRol(base._Rol != value, value))
