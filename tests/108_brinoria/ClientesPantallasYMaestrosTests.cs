@@ -274,5 +274,40 @@ namespace Tests.Brinoria
             Assert.Equal(0, lnProcesos);
             Assert.Contains(loResultado.Mensajes, m => m.StartsWith("Actualizar días de giros"));
         }
+
+        // An invoice's stored administrative centre (CentrosAdministrativosFactura) loads: each
+        // line keeps a snapshot of its properties, the role among them, for the save to compare.
+        [Fact]
+        public void CentrosDeLaFactura_SeCarganConSuRol()
+        {
+            Responder(s => s.StartsWith("Select CCAAFAC."),
+                s => Tabla("empresa, cliente, env_cli:Int32, rol, codcentro, descripcio, direccion, codpost, poblacion, provincia, pais, responsa, apellido1, apellido2, telefono, fax, url, email, contacto, ejercicio, factura, xml",
+                    new object[] { "01", "43000001", 0, "01", "C1", "Centro", "", "", "", "", "", "", "", "", "", "", "", "", "", "2024", "F1", "" }));
+            string lcRol = null;
+            var loResultado = Abrir(() =>
+            {
+                var loCentros = new CentrosAdministrativosFactura();
+                loCentros._Load();
+                lcRol = loCentros._Items.Single()._Rol;
+                return null;
+            });
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal("01", lcRol);
+        }
+
+        // The credit-limit screen's pending delivery notes (frmLimiteCredito opens
+        // frmAlbaranesPendientes): the window builds with its designer resources.
+        [Fact]
+        public void AlbaranesPendientesDelLimiteDeCredito_SeAbre()
+        {
+            var loResultado = Abrir(() =>
+            {
+                using (var loPantalla = new brinoria.cliente.Forms.frmAlbaranesPendientes(false, "", 1))
+                    return loPantalla.Text;
+            });
+
+            Assert.Empty(loResultado.Errores);
+        }
     }
 }
