@@ -367,11 +367,12 @@ namespace brinoria.cliente
                 if (lcBanco == "IBAN")
                 {
                     // IBAN accounts are shown as the IBAN prefix followed by cuentaiban in groups
-                    // of four from position 0 to 28, then the rest. A shorter cuentaiban leaves
-                    // the missing groups short or empty.
-                    lcCuenta = lcIban + " " + trozoCuenta(lcCuentaIban, 0, 4) + " " + trozoCuenta(lcCuentaIban, 4, 4) + " " + trozoCuenta(lcCuentaIban, 8, 4)
-                             + " " + trozoCuenta(lcCuentaIban, 12, 4) + " " + trozoCuenta(lcCuentaIban, 16, 4) + " " + trozoCuenta(lcCuentaIban, 20, 4)
-                             + " " + trozoCuenta(lcCuentaIban, 24, 4) + " " + trozoCuenta(lcCuentaIban, 28, int.MaxValue);
+                    // of four from position 0 to 28, then the rest. cuentaiban is padded to 36
+                    // first, as txtCuentaBancaria pads it, so a shorter value leaves them blank.
+                    lcCuentaIban = lcCuentaIban.PadRight(36);
+                    lcCuenta = lcIban + " " + lcCuentaIban.Substring(0, 4) + " " + lcCuentaIban.Substring(4, 4) + " " + lcCuentaIban.Substring(8, 4)
+                             + " " + lcCuentaIban.Substring(12, 4) + " " + lcCuentaIban.Substring(16, 4) + " " + lcCuentaIban.Substring(20, 4)
+                             + " " + lcCuentaIban.Substring(24, 4) + " " + lcCuentaIban.Substring(28);
                 }
                 else
                 {

@@ -798,18 +798,20 @@ namespace brinoria.cliente
                 {
                     // IBAN format: the stored IBAN prefix comes first, then CuentaIban is split
                     // into seven groups of 4 characters plus the remainder from position 28.
-                    // A shorter CuentaIban leaves the missing groups short or empty.
+                    // CuentaIban is padded to 36 first, as txtCuentaBancaria pads it, so a
+                    // shorter value leaves the missing groups blank.
                     // Example: a 28-character value gives eight groups, and the last group is
-                    // empty.
+                    // blank.
+                    CuentaIban = CuentaIban.PadRight(36);
                     cuenta = String.Format("{0} {1} {2} {3} {4} {5} {6} {7} {8}", CuentaIbanPrincipal, 
-                                                                                    trozoCuenta(CuentaIban, 0, 4), 
-                                                                                    trozoCuenta(CuentaIban, 4, 4), 
-                                                                                    trozoCuenta(CuentaIban, 8, 4), 
-                                                                                    trozoCuenta(CuentaIban, 12, 4), 
-                                                                                    trozoCuenta(CuentaIban, 16, 4), 
-                                                                                    trozoCuenta(CuentaIban, 20, 4), 
-                                                                                    trozoCuenta(CuentaIban, 24, 4),
-                                                                                    trozoCuenta(CuentaIban, 28, int.MaxValue));
+                                                                                    CuentaIban.Substring(0, 4), 
+                                                                                    CuentaIban.Substring(4, 4), 
+                                                                                    CuentaIban.Substring(8, 4), 
+                                                                                    CuentaIban.Substring(12, 4), 
+                                                                                    CuentaIban.Substring(16, 4), 
+                                                                                    CuentaIban.Substring(20, 4), 
+                                                                                    CuentaIban.Substring(24, 4),
+                                                                                    CuentaIban.Substring(28));
                 }
                 else
                 {
@@ -832,12 +834,6 @@ namespace brinoria.cliente
             {
                 
             }
-        }
-
-        private static string trozoCuenta(string tcCuenta, int tnInicio, int tnLargo)
-        {
-            if (tcCuenta.Length <= tnInicio) return "";
-            return tcCuenta.Substring(tnInicio, Math.Min(tnLargo, tcCuenta.Length - tnInicio));
         }
 
         public override string _Codigo

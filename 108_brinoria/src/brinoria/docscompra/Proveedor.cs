@@ -963,11 +963,12 @@ namespace brinoria.docscompra
                 if (_BancoPredet_TipoCta == "IBAN")
                 {
                     // With TipoCta "IBAN", prints the IBAN prefix and then the account in blocks
-                    // of four, with whatever is left after 28 characters at the end. A shorter
-                    // CuentaIban leaves the missing blocks short or empty.
-                    lcBanco = string.Format("{0} {1} {2} {3} {4} {5} {6} {7} {8}", lcIban, trozoCuenta(lcCuentaIban, 0, 4), trozoCuenta(lcCuentaIban, 4, 4),
-                    trozoCuenta(lcCuentaIban, 8, 4), trozoCuenta(lcCuentaIban, 12, 4), trozoCuenta(lcCuentaIban, 16, 4), trozoCuenta(lcCuentaIban, 20, 4),
-                    trozoCuenta(lcCuentaIban, 24, 4), trozoCuenta(lcCuentaIban, 28, int.MaxValue));
+                    // of four, with whatever is left after 28 characters at the end. CuentaIban is
+                    // padded to 36 first, as txtCuentaBancaria pads it, so missing blocks are blank.
+                    lcCuentaIban = lcCuentaIban.PadRight(36);
+                    lcBanco = string.Format("{0} {1} {2} {3} {4} {5} {6} {7} {8}", lcIban, lcCuentaIban.Substring(0, 4), lcCuentaIban.Substring(4, 4),
+                    lcCuentaIban.Substring(8, 4), lcCuentaIban.Substring(12, 4), lcCuentaIban.Substring(16, 4), lcCuentaIban.Substring(20, 4),
+                    lcCuentaIban.Substring(24, 4), lcCuentaIban.Substring(28));
                 }
                 else
                 {
@@ -985,12 +986,6 @@ namespace brinoria.docscompra
             {
 
             }
-        }
-
-        private static string trozoCuenta(string tcCuenta, int tnInicio, int tnLargo)
-        {
-            if (tcCuenta.Length <= tnInicio) return "";
-            return tcCuenta.Substring(tnInicio, Math.Min(tnLargo, tcCuenta.Length - tnInicio));
         }
 
         /// <summary>
