@@ -471,19 +471,20 @@ namespace brinoria.contabilidad
                 // start a year break.
                 if (ejercicioActual == Convert.ToString(dr["ejercicio"]) || string.IsNullOrEmpty(Convert.ToString(dr["ejercicio"])))
                 {
+                    // The plan-ordered types write their plan totals in codplannomplan; the
+                    // account-ordered ones write theirs in cuenta.
                     string campoCuenta = "cuenta";
-
                     if ((tipoListado == TIPOLISTADO.OrdenadoPlanAnalitico) || (tipoListado == TIPOLISTADO.OrdenadoPlanAnaliticoAgrupadoPlanAnalitico) || (tipoListado == TIPOLISTADO.OrdenadoPlanAnaliticoAgrupadoNA1) || (tipoListado == TIPOLISTADO.OrdenadoPlanAnaliticoAgrupadoNA2) || (tipoListado == TIPOLISTADO.OrdenadoPlanAnaliticoAgrupadoCA))
                     {
-                        i++;
+                        campoCuenta = "codplannomplan";
                     }
-                    else
+
                     {
 
                         if (!string.IsNullOrWhiteSpace(Convert.ToString(dr[campoCuenta])))
                         {
                             // Padding to five characters lets Substring(0, 5) work on account
-                            // codes shorter than five characters. Any cuenta starting with
+                            // codes shorter than five characters. Any value starting with
                             // "TOTAL", in any case, is treated as a subtotal row whose amounts
                             // feed the year total.
                             var lcCuenta = dr[campoCuenta].ToString().PadRight(5);
