@@ -235,7 +235,7 @@ namespace brinoria.contabilidad {
         DB.SQLExec(szselect, ref _dtCuentas);
         #endregion
 
-        CrearDatatablePerdidasyGanancias(ref _dtPerGanAnt, ref _dtCuentas);
+        CrearDatatablePerdidasyGanancias(ref _dtPerGan, ref _dtCuentas);
 
         CrearDatatableCuentas(ref _dtCuentas);
     }
