@@ -290,7 +290,8 @@ namespace brinoria.contabilidad
 
             if (diccionarioControlesOpciones.ContainsKey("ewchklistListaselecc"))
             {
-                lisNivelesSeleccionados = this._Opcion_List<int>("ewchklistListaselecc_list");
+                // A copy, as the loop below turns the stored indexes into levels.
+                lisNivelesSeleccionados = new List<int>(this._Opcion_List<int>("ewchklistListaselecc_list"));
 
                 // An empty selection would leave nivelSeleccionado unset, so it is rejected before
                 // the level loop runs.
@@ -300,13 +301,14 @@ namespace brinoria.contabilidad
                     return false;
                 }
 
-                // The list holds zero-based checked indexes, in order. The loop leaves
-                // nivelSeleccionado at the deepest one plus one. The items are "Nivel 1" to "Nivel
+                // The list holds zero-based checked indexes, in order. The loop turns each into
+                // its level (index plus one) and leaves nivelSeleccionado at the deepest one. The items are "Nivel 1" to "Nivel
                 // n-1" followed by "Cuentas", so "Cuentas" maps to numDigitosCuenta. For example,
                 // with numDigitosCuenta 8, index 7 gives level 8.
                 for (int i = 0; i < lisNivelesSeleccionados.Count; i++)
                 {
-                    nivelSeleccionado = lisNivelesSeleccionados[i] + 1;
+                    lisNivelesSeleccionados[i] = lisNivelesSeleccionados[i] + 1;
+                    nivelSeleccionado = lisNivelesSeleccionados[i];
                 }
 
                 // The deepest selected level must be at least 4. The queries join nivel4 to find
