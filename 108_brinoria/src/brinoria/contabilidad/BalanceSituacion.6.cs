@@ -198,7 +198,7 @@ namespace brinoria.contabilidad
                     if (brinoria.db.DB.SQLExec(sSql, ref curCuenaj) && curCuenaj.Rows.Count > 0)
                     {
                         // The extra columns are added only when cuenaj89 returns rows; otherwise
-                        // the "cuenta" read further down finds no such column.
+                        // the "cuenta" read further down treats every row as unmapped.
                         curD.Columns.Add(new DataColumn("cuenta", Type.GetType("System.String")));
                         curD.Columns.Add(new DataColumn("ajuste", Type.GetType("System.String")));
                         curD.Columns.Add(new DataColumn("acpas", Type.GetType("System.String")));
@@ -297,7 +297,7 @@ namespace brinoria.contabilidad
                     curCuenta = curCuenta.DefaultView.ToTable();
 
                     // Rows that differ only in ctadoble collapse into one, keeping the greatest
-                    // ctadoble; CopyToDataTable throws when the query returns no rows.
+                    // ctadoble; a query with no rows gives an empty table.
                     curCuenta = (from c in curCuenta.AsEnumerable()
                                  group c by new { 
                                      codigo = c.Field<string>("codigo"), 
@@ -324,7 +324,7 @@ namespace brinoria.contabilidad
                         curCierre89 = curCuenta.Clone();
                         foreach (DataRow cCon in curD.Rows)
                         {
-                            string sCuenta = Convert.ToString(cCon["cuenta"]);
+                            string sCuenta = curD.Columns.Contains("cuenta") ? Convert.ToString(cCon["cuenta"]) : string.Empty;
                             if (!string.IsNullOrWhiteSpace(sCuenta))
                             {
                                 // The match is a substring LIKE, so a code containing sCuenta
