@@ -40,12 +40,9 @@ namespace brinoria.contabilidad
             // level 2 is not blank. The subquery below builds it the same way.
             strCondPlanAnalitico += _Filtro_String(_Filtros, _Tipo_Filtro_String.CodigoAnalitico, "DatosSecundaria", "codigoanalitico", _Operador_Condicional.And,true);
 
-            // Once set to true, the flag is never cleared in this method, so it stays true on
-            // later calls even after the filters are emptied.
-            if (!string.IsNullOrWhiteSpace(strCondPlanAnalitico))
-            {
-                _usarFiltroSecundarias = true;
-            }
+            // The flag is set on every call, so the analytic subquery is used only while an
+            // analytic filter is present.
+            _usarFiltroSecundarias = !string.IsNullOrWhiteSpace(strCondPlanAnalitico);
 
 
             // Above level 4 but below the full account length, the code is a partial account with

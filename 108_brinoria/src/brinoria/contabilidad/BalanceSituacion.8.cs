@@ -31,10 +31,9 @@ namespace brinoria.contabilidad
 			lcFilter += this._Filtro_String(_Filtros, _Tipo_Filtro_String.AnaliticaNivel1, "DatosSecundaria", "codigona1", _Operador_Condicional.And, false);
 			lcFilter += this._Filtro_String(_Filtros, _Tipo_Filtro_String.AnaliticaNivel2, "DatosSecundaria", "codigona2", _Operador_Condicional.And, false);
 			lcFilter += this._Filtro_String(_Filtros, _Tipo_Filtro_String.CodigoAnalitico, "DatosSecundaria", "codigoanalitico", _Operador_Condicional.And, true);
-			// The flag is only ever set here, never cleared. Once an analytic filter has been
-			// seen, later calls on this instance keep using the analytic subquery.
-			if(!string.IsNullOrWhiteSpace(lcFilter))
-				this._usarFiltroSecundarias = true;
+			// The flag is set here on every call, so the analytic subquery is used only while
+			// an analytic filter is present.
+			this._usarFiltroSecundarias = !string.IsNullOrWhiteSpace(lcFilter);
 
 
 			if (this._usarFiltroSecundarias)
