@@ -428,6 +428,10 @@ namespace brinoria.contabilidad
                                 }
                                 lbPreguntaMayor = true;
                             }
+                            if (!lbGuradarFichero)
+                            {
+                                continue;
+                            }
                         }
                         
                         lnLen = lcConcepto.Trim().Length;
