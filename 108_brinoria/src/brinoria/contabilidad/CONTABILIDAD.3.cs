@@ -533,9 +533,9 @@ namespace brinoria.contabilidad {
                 liIntentos++;
             } while (!llRevisar && liIntentos <= 50);
 
-            // Because the loop ends with at most 51 attempts, this condition always holds. An
-            // empty result makes Convert.ToInt32 throw.
-            if (llRevisar || liIntentos <= 50) {
+            // Because the loop ends with at most 51 attempts, the attempt condition always holds.
+            // An empty result leaves the number at 0.
+            if (!string.IsNullOrEmpty(lcResultado) && (llRevisar || liIntentos <= 50)) {
                 lnNumero = Convert.ToInt32(lcResultado);
             }
 
