@@ -523,9 +523,13 @@ namespace brinoria.contabilidad
 		        }
 		        else
 		        {
+		            if (tlLiquidados)
+		            {
+		                lcFiltro = " AND EXISTS (SELECT 1 FROM " + DB.SQLDatabase("GESTION", "LLIS_PER") + " p WHERE p.empresa = d.empresa AND p.periodo = d.periodo AND p.liquidado = " + DB.SQLTrue() + ")";
+		            }
 		            lcPeriodosTrimestrales = "SELECT MAX(d.periodo) as periodo, MAX(d.reper) as reper, MAX(d.sopor) as sopor" +
 		                                   " FROM " + DB.SQLDatabase("GESTION", "DATA_IVA") + " d " +
-											" WHERE " + EW_GLOBAL._Consolida("d.Empresa") + " GROUP BY d.periodo";
+											" WHERE " + EW_GLOBAL._Consolida("d.Empresa") + lcFiltro + " GROUP BY d.periodo";
 		        }
 		    }
 		    // Only in a split fiscal year is the label rebuilt as "YY/period", e.g. year 2024 and
@@ -604,9 +608,13 @@ namespace brinoria.contabilidad
 				}
 				else
 				{
+					if(tlLiquidados)
+					{
+						lcFiltro = " AND EXISTS (SELECT 1 FROM " + DB.SQLDatabase("GESTION", "LLIS_RET") + " p WHERE p.empresa = d.empresa AND p.periodo = d.periodo AND p.liqui_ret = " + DB.SQLTrue() + ")";
+					}
 					lcPeriodosTrimestrales = "SELECT MAX(d.periodo) as periodo, MAX(d.reper) as reper, MAX(d.sopor) as sopor" +
 										   " FROM " + DB.SQLDatabase("GESTION", "DATA_RET") + " d " +
-											" WHERE " + EW_GLOBAL._Consolida("d.Empresa") + " GROUP BY d.periodo";
+											" WHERE " + EW_GLOBAL._Consolida("d.Empresa") + lcFiltro + " GROUP BY d.periodo";
 				}
 			}
 			if (DB.SQLExec(lcPeriodosTrimestrales, ref gldtPeriodos) && llParti)
