@@ -267,7 +267,7 @@ namespace brinoria.contabilidad
                     DB.SQLString(brinoria.@global.EW_GLOBAL._Empresa._Codigo) + " and remesa=" + DB.SQLString((object)tnNumero),
                     ref dt_previ_cl);
 
-            if (dt_previ_cl.Rows.Count > 0)
+            if (dt_previ_cl.Rows.Count > 0 && dt_previ_cl.Rows[0]["total"] != DBNull.Value)
             {
                 lc_importe = Convert.ToDecimal(dt_previ_cl.Rows[0]["total"]);
             }
@@ -292,7 +292,7 @@ namespace brinoria.contabilidad
                     DB.SQLString(brinoria.@global.EW_GLOBAL._Empresa._Codigo) + " and remesa=" + DB.SQLString((object)tnNumero),
                     ref dt_previ_cl);
 
-            if (dt_previ_cl.Rows.Count > 0)
+            if (dt_previ_cl.Rows.Count > 0 && dt_previ_cl.Rows[0]["total"] != DBNull.Value)
             {
                 lc_importe = Convert.ToDecimal(dt_previ_cl.Rows[0]["total"]);
             }
