@@ -385,9 +385,9 @@ namespace brinoria.contabilidad.Clases
             IAsientosLinea loAs2 = toAsiento._AddLinea();
 
             // The application entry moves the results-account balance of the opening entry into
-            // the carried-forward accounts. A credit balance goes to the 120 account. Any other
-            // sign goes to the 121 account. Both lines carry the same figure with opposite sides,
-            // so the entry balances.
+            // the carried-forward accounts. A credit balance (a positive credit or a negative
+            // debit) goes to the 120 account, a debit balance to the 121 account. Both lines carry
+            // the same figure with opposite sides, so the entry balances.
             if (lolLineas.First()._Haber > 0)
             {
               loAs1._Debe = lolLineas.First()._Haber;
@@ -411,9 +411,9 @@ namespace brinoria.contabilidad.Clases
             }
             else if (lolLineas.First()._Debe < 0)
             {
-              loAs1._Debe = lolLineas.First()._Debe;
-              loAs2._Cuenta = _CuentaRemanenteDeudor;
-              loAs2._Definicion = _NombreCuentaRemanenteDeudor;
+              loAs1._Debe = lolLineas.First()._Debe * -1;
+              loAs2._Cuenta = _CuentaRemanenteAcreedor;
+              loAs2._Definicion = _NombreCuentaRemanenteAcreedor;
               loAs2._Haber = loAs1._Debe;
             }
 
@@ -557,7 +557,7 @@ namespace brinoria.contabilidad.Clases
                      select new
                      {
                        g.Key.cuenta,
-                       Rows = g.Where(f => Convert.ToString(f["divisa"]) != _cMonedaEmpresa).ToList()
+                       Rows = g.Where(f => Convert.ToString(f["divisa"]).Trim() == _cMonedaEmpresa).ToList()
                      };
 
         loIdiv.ToList().Where(f=> f.Rows.Count>0 ).ToList().ForEach(f =>
@@ -866,6 +866,11 @@ namespace brinoria.contabilidad.Clases
             };
             lolAsientosGenerados.Add(loAsientoCierreGenerado);
           }
+        }
+        else
+        {
+          lbProcesado = false;
+          lcMensajeResultado = _cErrorMessage;
         }
 
         return new ResultadoOperacion(lbProcesado, lcMensajeResultado) { Datos = lolAsientosGenerados };
