@@ -72,7 +72,7 @@ namespace brinoria.contabilidad.Clases
                 if (this._oCuentas == null)
                     this._CargarDatos();
 
-                return this._oCuentas;
+                return this._oCuentas ?? new List<SaldoCuenta8y9>();
             }
         }
 
