@@ -330,6 +330,7 @@ namespace brinoria.contabilidad.Clases
                         loListaEliminacion.AddRange(_oListAsientosDiferenciasGeneradosAnteriormente);
                         loListaEliminacion.AddRange(_AsientosGeneradosAnteriormente);
                         _MensajeError = GetErrorEliminacionAsientos(loListaEliminacion);
+                        CerrarMeses();
                         return false;
                     }
 
