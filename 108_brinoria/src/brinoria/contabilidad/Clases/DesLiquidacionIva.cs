@@ -83,7 +83,7 @@ namespace brinoria.contabilidad.Clases
             // Como no hay ejercicio partido, cargamos los periodos de iva necesarios para saber los campos a actualizar
             if (!_lEjerPartido)
             {
-                llFind = DB.SQLExec(@"select Data_iva.reper, Data_iva.sopor, Llis_per.empresa,  Llis_per.periodo, Llis_per.pag_sopor, Llis_per.pag_reper,  Llis_per.liquidado, Llis_per.liqui_ret, Llis_per.pag_com,  Llis_per.asi_iva, Llis_per.asi_ret, Llis_per.asirecc, Llis_per.asi_igic, Llis_per.asireccig from " + DB.SQLDatabase("gestion", "data_iva") + ", " + DB.SQLDatabase("gestion", "llis_per") + " where Llis_per.empresa = Data_iva.empresa and Llis_per.periodo = Data_iva.periodo and Llis_per.empresa = " + DB.SQLString(_cEmpresa), ref _dtPeriodosIva, 0, false);
+                llFind = DB.SQLExec(@"select Data_iva.reper, Data_iva.sopor, Llis_per.empresa,  Llis_per.periodo, Llis_per.pag_sopor, Llis_per.pag_reper,  Llis_per.liquidado, Llis_per.liqui_ret, Llis_per.pag_com,  Llis_per.asi_iva, Llis_per.asi_ret, Llis_per.asirecc, Llis_per.asi_igic, Llis_per.asireccig from " + DB.SQLDatabase("gestion", "data_iva") + ", " + DB.SQLDatabase("gestion", "llis_per") + " where Llis_per.empresa = Data_iva.empresa and Llis_per.periodo = Data_iva.periodo and Llis_per.empresa = " + DB.SQLString(_cEmpresa) + " order by Llis_per.periodo", ref _dtPeriodosIva, 0, false);
             }
             // Como hay ejercicio partido también hay que mostrar periodos pertenecientes al ejercicio anterior como la F.Ini de períodos de IVA no tiene porqué corresponder con la F.Ini de ejercicio
             else
@@ -122,8 +122,8 @@ namespace brinoria.contabilidad.Clases
             if (!this._lEjerPartido)
             {
                 // In the non-split case the last row returned by Select is taken as the latest
-                // liquidated period. This relies on the row order of the joined query, which has
-                // no ORDER BY.
+                // liquidated period. This relies on the row order of the joined query, which is
+                // ordered by period.
                 int llIndex = lRowsFilter.Count() - 1;
                 _PeriodoIvaADesLiquidar._EjerPeriodo = Convert.ToInt32(this._lcAny);
                 _PeriodoIvaADesLiquidar._Periodo = Convert.ToInt32(lRowsFilter[llIndex]["periodo"]);
@@ -458,11 +458,11 @@ namespace brinoria.contabilidad.Clases
                 // split year it lives in data_iv2 and also needs the fiscal year.
                 if (!this._lEjerPartido)
                 {
-                    DB.SQLExec("update " + DB.SQLDatabase("gestion", "llis_per") + " set liquidado=" + DB.SQLFalse() + " " + lcCampo_1 + " " + lcCampo_2 + " where empresa=" + DB.SQLString(this._cEmpresa) + " and periodo=" + DB.SQLString(this._PeriodoIvaADesLiquidar._Periodo));
+                    llOk = DB.SQLExec("update " + DB.SQLDatabase("gestion", "llis_per") + " set liquidado=" + DB.SQLFalse() + " " + lcCampo_1 + " " + lcCampo_2 + " where empresa=" + DB.SQLString(this._cEmpresa) + " and periodo=" + DB.SQLString(this._PeriodoIvaADesLiquidar._Periodo));
                 }
                 else
                 {
-                    DB.SQLExec("update " + DB.SQLDatabase("comunes", "data_iv2") + " set liquidado=" + DB.SQLFalse() + " " + lcCampo_1 + " " + lcCampo_2 + " where empresa=" + DB.SQLString(this._cEmpresa) + " and ejercicio=" + DB.SQLString(this._PeriodoIvaADesLiquidar._EjerPeriodo) + " and periodo=" + DB.SQLString(this._PeriodoIvaADesLiquidar._Periodo));
+                    llOk = DB.SQLExec("update " + DB.SQLDatabase("comunes", "data_iv2") + " set liquidado=" + DB.SQLFalse() + " " + lcCampo_1 + " " + lcCampo_2 + " where empresa=" + DB.SQLString(this._cEmpresa) + " and ejercicio=" + DB.SQLString(this._PeriodoIvaADesLiquidar._EjerPeriodo) + " and periodo=" + DB.SQLString(this._PeriodoIvaADesLiquidar._Periodo));
                 }
             }
             catch (Exception ex)
@@ -535,8 +535,11 @@ namespace brinoria.contabilidad.Clases
                 }
 
                 //ACTUALIZAMOS(UPDATE) LOS REGISTROS IVACJREPER Y  IVACJSOPOR
-                desLiquidarRegCriCaja_Update(lcAsi, true);
-                desLiquidarRegCriCaja_Update(lcAsi, false);
+                llOk = desLiquidarRegCriCaja_Update(lcAsi, true);
+                if (llOk)
+                    llOk = desLiquidarRegCriCaja_Update(lcAsi, false);
+                if (!llOk)
+                    return false;
 
 
                 //ELIMINAMOS(DELETE) LOS REGISTROS IVACJREPER Y  IVACJSOPOR
@@ -549,11 +552,12 @@ namespace brinoria.contabilidad.Clases
                         " and asirecc=" + DB.SQLString(lcAsi) + " and asi=" + DB.SQLString(""));
 
                     if (!llOk)
+                    {
                         _Error_Message = "No se han podido borrar los registros de " + "IVACJREPER" + ".";
+                        return false;
+                    }
 
-                    // This result overwrites the ivacjreper one, so a failed ivacjreper delete is
-                    // not returned if the ivacjsopor delete succeeds. Its error message does stay
-                    // set.
+                    // The ivacjsopor delete runs only after the ivacjreper one has succeeded.
                     llOk = DB.SQLExec("delete from " + DB.SQLDatabase("comunes", "ivacjsopor") + " where empresa=" + DB.SQLString(_cEmpresa) +
                         " and asirecc=" + DB.SQLString(lcAsi) + " and asi=" + DB.SQLString(""));
 
