@@ -39,7 +39,8 @@ namespace brinoria.contabilidad.Clases
                                        "from " + DB.SQLDatabase("gestion", "data_ret") + ", " + DB.SQLDatabase("gestion", "llis_ret") + " " +
                                        "where Llis_ret.empresa = Data_ret.empresa " +
                                        "and Llis_ret.periodo = Data_ret.periodo " +
-                                       "and Llis_ret.empresa = " + DB.SQLString(_cEmpresa), ref _dtPeriodosRetenciones);
+                                       "and Llis_ret.empresa = " + DB.SQLString(_cEmpresa) + " " +
+                                       "order by Llis_ret.periodo", ref _dtPeriodosRetenciones);
             }
             else
             {
@@ -294,13 +295,13 @@ namespace brinoria.contabilidad.Clases
                     // The empty asi_ret drops the link to the entry. borrarAsientoLiquidacionRet
                     // still works because it reads the reference already loaded into
                     // _PeriodoRetencionesADesLiquidar.
-                    DB.SQLExec("update " + DB.SQLDatabase("gestion", "llis_ret") + " " +
+                    blnProceso = DB.SQLExec("update " + DB.SQLDatabase("gestion", "llis_ret") + " " +
                                "set liqui_ret=" + DB.SQLFalse() + ", asi_ret=" + DB.SQLString("") + " " +
                                "where empresa=" + DB.SQLString(_cEmpresa) + " and periodo=" + DB.SQLString(_PeriodoRetencionesADesLiquidar._Periodo));
                 }
                 else
                 {
-                    DB.SQLExec("update " + DB.SQLDatabase("comunes", "data_re2") + " " +
+                    blnProceso = DB.SQLExec("update " + DB.SQLDatabase("comunes", "data_re2") + " " +
                                "set liqui_ret=" + DB.SQLFalse() + ", asi_ret=" + DB.SQLString("") + " " +
                                "where empresa=" + DB.SQLString(_cEmpresa) + " and ejercicio=" + DB.SQLString(_PeriodoRetencionesADesLiquidar._EjerPeriodo) + " and periodo=" + DB.SQLString(_PeriodoRetencionesADesLiquidar._Periodo));
                 }
