@@ -282,8 +282,9 @@ namespace brinoria.contabilidad.Clases
         /// <returns>Devuelve el nuevo asiento.</returns>
         private interficies.IAsientos ObtenerNuevoAsiento()
         {
-            // The same IAsientos instance is reused for every entry; _New must reset it before the
-            // lines of the next entry are added.
+            // A new IAsientos instance is created for every entry; _New prepares it before the
+            // lines of the entry are added.
+            _IAsiento = new Asientos();
             _IAsiento._New(eTipoOrigenAsiento.Defecto);
             _IAsiento._Fecha = _FechaAsiento;
             _IAsiento._Tipo = "5";
