@@ -283,7 +283,7 @@ namespace brinoria.contabilidad.Clases
                Boolean llOk = false;
                if(!_lEjerPartido)
                {
-                    llOk = DB.SQLExec("select Data_iva.reper, Data_iva.sopor, Llis_per.empresa,  Llis_per.periodo, Llis_per.pag_sopor, Llis_per.pag_reper,  Llis_per.liquidado, Llis_per.liqui_ret, Llis_per.pag_com,  Llis_per.asi_iva, Llis_per.asi_ret from " + DB.SQLDatabase("gestion", "data_iva") + ", " + DB.SQLDatabase("gestion", "llis_per") + " where Llis_per.empresa = Data_iva.empresa and Llis_per.periodo = Data_iva.periodo and Llis_per.empresa = " + DB.SQLString(_cEmpresa) + "", ref _dtPeriodosIva);
+                    llOk = DB.SQLExec("select Data_iva.reper, Data_iva.sopor, Llis_per.empresa,  Llis_per.periodo, Llis_per.pag_sopor, Llis_per.pag_reper,  Llis_per.liquidado, Llis_per.liqui_ret, Llis_per.pag_com,  Llis_per.asi_iva, Llis_per.asi_ret from " + DB.SQLDatabase("gestion", "data_iva") + ", " + DB.SQLDatabase("gestion", "llis_per") + " where Llis_per.empresa = Data_iva.empresa and Llis_per.periodo = Data_iva.periodo and Llis_per.empresa = " + DB.SQLString(_cEmpresa) + " order by Llis_per.periodo", ref _dtPeriodosIva);
                }
                else
                {
@@ -313,7 +313,7 @@ namespace brinoria.contabilidad.Clases
                _PeriodoIvaALiquidar._PrimPagComunit = 0;
 
                // In a normal year the period taken is the first pending row in the order the query
-               // returned. That query has no ORDER BY.
+               // returned, which is ordered by period.
                DataRow[] trowsPeriodosPendientes = _PeriodosIva.Select("liquidado=false");
                if(trowsPeriodosPendientes.Count() == 0)
                {
@@ -873,7 +873,7 @@ namespace brinoria.contabilidad.Clases
                     // Output records are loaded after input, and the cash-basis output rows are
                     // merged afterwards because obtenerRegIvareper clears and rebuilds
                     // _dtIvaReper.
-                    obtenerRegIvareper();
+                    if(!obtenerRegIvareper()) { return false; }
 
                     //Concatenamos con los registros del cjrep
                     if(this._dtIvaCjRep != null && _dtIvaCjRep.Rows.Count > 0)
@@ -1134,9 +1134,9 @@ namespace brinoria.contabilidad.Clases
                     }
 
                     DB.SQLExecEjer("update i set i.liquidacio=" + DB.SQLString(_PeriodoIvaALiquidar._Periodo) + ", i.liq_op=" + DB.SQLString(_PeriodoIvaALiquidar._Periodo) + " " + lcSetEjercicio
-                                   + " from [multiples_ejercicios].dbo.ivareper i inner join [multiples_ejercicios].dbo.ivasopor s on s.empresa=i.empresa and s.cuenta=i.cuenta and ( cast(s.orden as char) = i.numfra OR s.orden = CASE WHEN(ISNUMERIC(i.numfra) > 0 and FLOOR(i.numfra) = i.numfra ) THEN cast(i.numfra as bigint) ELSE 0 END ) "
+                                   + " from [multiples_ejercicios].dbo.ivareper i inner join [multiples_ejercicios].dbo.ivasopor s on s.empresa=i.empresa and s.cuenta=i.cuenta and ( cast(s.orden as char) = i.numfra OR s.orden = CASE WHEN(ISNUMERIC(i.numfra) > 0 and FLOOR(i.numfra) = i.numfra ) THEN cast(i.numfra as bigint) ELSE 0 END ) and s.tipo_iva = i.tipo_iva "
                                    + lcJoinDeducTI
-                                   + " where i.liquidacio<1 AND s.fecha_asi<=" + DB.SQLString(_PeriodoIvaALiquidar._FinPeriodoSopor) + " and i.empresa=" + DB.SQLString(_cEmpresa) + " and i.comunitari=" + DB.SQLTrue()
+                                   + " where i.liquidacio<1 AND s.fecha_asi<=" + DB.SQLString(_PeriodoIvaALiquidar._FinPeriodoReper) + " and i.empresa=" + DB.SQLString(_cEmpresa) + " and i.comunitari=" + DB.SQLTrue()
                                    , this._aEjercicios);
 
                     DB.SQLExecEjer("update i set i.liquidacio=" + DB.SQLString(_PeriodoIvaALiquidar._Periodo) + ", i.liq_op=" + DB.SQLString(_PeriodoIvaALiquidar._Periodo) + " " + lcSetEjercicio
@@ -1159,9 +1159,7 @@ namespace brinoria.contabilidad.Clases
                                    + " where i.tipo=0 and i.liquidacio<1 AND i.factura=' ' and  i.fecha_asi<=" + DB.SQLString(_PeriodoIvaALiquidar._FinPeriodoSopor) + " and i.empresa=" + DB.SQLString(_cEmpresa)
                                    , this._aEjercicios);
 
-                    liquidarRegIvareper();
-                    liquidarRegIvaExenVentas();
-                    liquidarRegEosIngresos();
+                    llOk = liquidarRegIvareper() && liquidarRegIvaExenVentas() && liquidarRegEosIngresos();
                }
                catch(Exception ex)
                {
@@ -1356,7 +1354,7 @@ namespace brinoria.contabilidad.Clases
 
           private Boolean liquidarRegEosIngresos()
           {
-               liquidarRegEosIngresosConFactura();
+               if(!liquidarRegEosIngresosConFactura()) { return false; }
                return liquidarRegEosIngresosSinFactura();
           }
 
@@ -1553,21 +1551,21 @@ namespace brinoria.contabilidad.Clases
 
                     if(!_lEjerPartido)
                     {
-                         DB.SQLExec("update " + DB.SQLDatabase("gestion", "llis_per") + " set liquidado=" + DB.SQLTrue() + " " + lcValorAsiIva + " " + lcValorAsiRecc + " " +
+                         llOk = DB.SQLExec("update " + DB.SQLDatabase("gestion", "llis_per") + " set liquidado=" + DB.SQLTrue() + " " + lcValorAsiIva + " " + lcValorAsiRecc + " " +
                               "where empresa=" + DB.SQLString(_cEmpresa) + " and periodo=" + DB.SQLString(_PeriodoIvaALiquidar._Periodo));
 
                          // The page counters are copied to this period and every later one.
-                         DB.SQLExec("update " + DB.SQLDatabase("gestion", "llis_per") + " set pag_reper=" + DB.SQLString(_PeriodoIvaALiquidar._PrimPagReper) +
+                         llOk = llOk && DB.SQLExec("update " + DB.SQLDatabase("gestion", "llis_per") + " set pag_reper=" + DB.SQLString(_PeriodoIvaALiquidar._PrimPagReper) +
                                                                                   ", pag_com=" + DB.SQLString(_PeriodoIvaALiquidar._PrimPagComunit) +
                                                                                   ", pag_sopor=" + DB.SQLString(_PeriodoIvaALiquidar._PrimPagSopor) + " where empresa=" + DB.SQLString(_cEmpresa) +
                                                                                   " and periodo>=" + DB.SQLString(_PeriodoIvaALiquidar._Periodo));
                     }
                     else
                     {
-                         DB.SQLExec("update " + DB.SQLDatabase("comunes", "data_iv2") + " set liquidado=" + DB.SQLTrue() + " " + lcValorAsiIva + " " + lcValorAsiRecc + " " +
+                         llOk = DB.SQLExec("update " + DB.SQLDatabase("comunes", "data_iv2") + " set liquidado=" + DB.SQLTrue() + " " + lcValorAsiIva + " " + lcValorAsiRecc + " " +
                               "where empresa=" + DB.SQLString(_cEmpresa) + " and ejercicio=" + DB.SQLString(_PeriodoIvaALiquidar._EjerPeriodo) + " and periodo=" + DB.SQLString(_PeriodoIvaALiquidar._Periodo));
 
-                         DB.SQLExec("update " + DB.SQLDatabase("comunes", "data_iv2") + " set pag_reper=" + DB.SQLString(_PeriodoIvaALiquidar._PrimPagReper) +
+                         llOk = llOk && DB.SQLExec("update " + DB.SQLDatabase("comunes", "data_iv2") + " set pag_reper=" + DB.SQLString(_PeriodoIvaALiquidar._PrimPagReper) +
                                                                                   ", pag_com=" + DB.SQLString(_PeriodoIvaALiquidar._PrimPagComunit) +
                                                                                   ", pag_sopor=" + DB.SQLString(_PeriodoIvaALiquidar._PrimPagSopor) + " where empresa=" + DB.SQLString(_cEmpresa) +
                                                                                   " and ejercicio=" + DB.SQLString(_PeriodoIvaALiquidar._EjerPeriodo) +
