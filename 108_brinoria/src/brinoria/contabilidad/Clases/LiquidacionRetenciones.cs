@@ -325,7 +325,7 @@ namespace brinoria.contabilidad.Clases
             {
                 DB.SQLExecEjer(""
                     + "select r.cuenta, c.nombre, r.fecha, r.numfra, r.base, r.codigo_ret, r.tipo_ret, r.retencio, r.basediv, r.retdiv from ("
-                    + "( [multiples_ejercicios].dbo.retreper r " + " LEFT JOIN [multiples_ejercicios].dbo.cuentas c " + " ON r.cuenta = c.codigo) inner join [multiples_ejercicios].dbo.asientos a on r.asi=a.asi) " + " where r.empresa="
+                    + "( [multiples_ejercicios].dbo.retreper r " + " LEFT JOIN [multiples_ejercicios].dbo.cuentas c " + " ON r.cuenta = c.codigo) inner join (select distinct asi from [multiples_ejercicios].dbo.asientos) a on r.asi=a.asi) " + " where r.empresa="
                     + DB.SQLString(_cEmpresa) + " and r.liquidacio < 1 and r.asi in (select asi from [multiples_ejercicios].dbo.asientos " + " where empresa=" + DB.SQLString(_cEmpresa) + " and cuenta like " + DB.SQLString(this._cCtaRetReper.Trim().Substring(0, 4) + "%")
                     + " and fecha<=" + DB.SQLString(this._PeriodoRetencionesALiquidar._FinPeriodoReper) + ") "
                     , ref _dtRetReper
@@ -356,7 +356,11 @@ namespace brinoria.contabilidad.Clases
 
             bool llbResult = true;
 
-            obtenerDtTiposRet();
+            if (!obtenerDtTiposRet())
+            {
+                _Error_Message = "No se han podido obtener los tipos de retención.";
+                return false;
+            }
 
             try
             {
@@ -547,41 +551,57 @@ namespace brinoria.contabilidad.Clases
 
                 if (!_lEjerPartido)
                 {
-                    DB.SQLExec("update " + DB.SQLDatabase("gestion", "llis_ret")
+                    if (!DB.SQLExec("update " + DB.SQLDatabase("gestion", "llis_ret")
                     + " set liqui_ret=" + DB.SQLTrue() + " "
                     + lcAsiLiqRet
                     + " where empresa=" + DB.SQLString(_cEmpresa)
                     + " and periodo=" + DB.SQLString(this._PeriodoRetencionesALiquidar._Periodo)
-                    );
+                    ))
+                    {
+                        _Error_Message = "No se ha podido actualizar el periodo de retenciones.";
+                        return false;
+                    }
                     // The page counters are copied to the settled period and to every later one,
                     // so later periods continue from the same starting pages.
-                    DB.SQLExec("update " + DB.SQLDatabase("gestion", "llis_ret")
+                    if (!DB.SQLExec("update " + DB.SQLDatabase("gestion", "llis_ret")
                     + " set pag_reper=" + DB.SQLString(this._PeriodoRetencionesALiquidar._PrimPagReper)
                     + ", pag_com=" + DB.SQLString(this._PeriodoRetencionesALiquidar._PrimPagComunit)
                     + ", pag_sopor=" + DB.SQLString(this._PeriodoRetencionesALiquidar._PrimPagSopor)
                     + " where empresa=" + DB.SQLString(_cEmpresa)
                     + " and periodo>=" + DB.SQLString(this._PeriodoRetencionesALiquidar._Periodo)
-                    );
+                    ))
+                    {
+                        _Error_Message = "No se ha podido actualizar el periodo de retenciones.";
+                        return false;
+                    }
                 }
                 else
                 {
-                    DB.SQLExec("update " + DB.SQLDatabase("comunes", "data_re2")
+                    if (!DB.SQLExec("update " + DB.SQLDatabase("comunes", "data_re2")
                     + " set liqui_ret=" + DB.SQLTrue() + " "
                     + lcAsiLiqRet
                     + " where empresa=" + DB.SQLString(_cEmpresa)
                     + " and ejercicio=" + DB.SQLString(this._PeriodoRetencionesALiquidar._EjerPeriodo)
                     + " and periodo=" + DB.SQLString(this._PeriodoRetencionesALiquidar._Periodo)
-                    );
+                    ))
+                    {
+                        _Error_Message = "No se ha podido actualizar el periodo de retenciones.";
+                        return false;
+                    }
                     // In split years this propagation is limited to the settled period's own
                     // fiscal year.
-                    DB.SQLExec("update " + DB.SQLDatabase("comunes", "data_re2")
+                    if (!DB.SQLExec("update " + DB.SQLDatabase("comunes", "data_re2")
                     + " set pag_reper=" + DB.SQLString(this._PeriodoRetencionesALiquidar._PrimPagReper)
                     + ", pag_com=" + DB.SQLString(this._PeriodoRetencionesALiquidar._PrimPagComunit)
                     + ", pag_sopor=" + DB.SQLString(this._PeriodoRetencionesALiquidar._PrimPagSopor)
                     + " where empresa=" + DB.SQLString(_cEmpresa)
                     + " and ejercicio=" + DB.SQLString(this._PeriodoRetencionesALiquidar._EjerPeriodo)
                     + " and periodo>=" + DB.SQLString(this._PeriodoRetencionesALiquidar._Periodo)
-                    );
+                    ))
+                    {
+                        _Error_Message = "No se ha podido actualizar el periodo de retenciones.";
+                        return false;
+                    }
                 }
 
             }
