@@ -175,11 +175,13 @@ namespace brinoria.contabilidad.Clases
                     // directly so the _Ejercicio setter does not rebuild again.
                     if (!this._bExistenRegistros)
                     {
+                        Int32 lnEjercicioActual = this._nEjercicio;
                         foreach (Int32 lnEjercicio in this._oTipoPeriodo.Keys.ToList())
                         {
                             this._nEjercicio = lnEjercicio;
                             this._Tipo = lnUltimoTipo;  // Con esto recarga itemlist...
                         }
+                        this._nEjercicio = lnEjercicioActual;
                     }
                     this._Save();
                 }
