@@ -117,14 +117,14 @@ namespace brinoria.contabilidad
 
                     // Actualiza Columna total
                     vldImporte = Convert.ToDecimal(_row["bimpo"]);
-                    // A database null arrives as DBNull, not null, so these checks never skip it;
+                    // A database null arrives as DBNull, not null, so these checks test for it;
                     // Convert.ToDecimal(DBNull) throws.
-                    if (_row["iva"] != null)
+                    if (!_row.IsNull("iva"))
                     {
                         vldImporte = vldImporte + Convert.ToDecimal(_row["iva"]);
                     }
 
-                    if (_row["recargo"] != null)
+                    if (!_row.IsNull("recargo"))
                     {
                         vldImporte = vldImporte + Convert.ToDecimal(_row["recargo"]);
                     }
@@ -177,12 +177,12 @@ namespace brinoria.contabilidad
 
                         // Actualiza Columna total
                         vldImporte = Convert.ToDecimal(_row["bimpo"]);
-                        if (_row["iva"] != null)
+                        if (!_row.IsNull("iva"))
                         {
                             vldImporte = vldImporte + Convert.ToDecimal(_row["iva"]);
                         }
 
-                        if (_row["recargo"] != null)
+                        if (!_row.IsNull("recargo"))
                         {
                             vldImporte = vldImporte + Convert.ToDecimal(_row["recargo"]);
                         }
