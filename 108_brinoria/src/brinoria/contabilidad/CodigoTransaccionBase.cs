@@ -158,15 +158,14 @@ namespace brinoria.contabilidad
 
         private eCodigosTransacciones? CodigoTransaccionIVAEuropeoDevengado()
         {
-            // The exempt branches must come before the plain Operacion 32 test, because that test
-            // catches every remaining 32 entry.
-            if (_oDatosIVA._Operacion == 32 && _oDatosIVA._EsIvaExento)
+            // The exempt branches must come before the subject Operacion 32 test.
+            if (_oDatosIVA._Operacion == 32 && _oDatosIVA._EsIvaExento && _oDatosIVA._IVAServ)
                 return eCodigosTransacciones.PrestServiciosNoSujetasRegUnionOSS;
             else if (_oDatosIVA._Operacion == 33 && _oDatosIVA._EsIvaExento)
                 return eCodigosTransacciones.PrestServiciosNoSujetasRegExtOSS;
-            else if (_oDatosIVA._Operacion == 32)
+            else if (_oDatosIVA._Operacion == 32 && _oDatosIVA._EsIvaExento)
                 return eCodigosTransacciones.EntregasBienesNoSujetasRegUnionOSS;
-            else if (_oDatosIVA._Operacion == 34)
+            else if (_oDatosIVA._Operacion == 34 && _oDatosIVA._EsIvaExento)
                 return eCodigosTransacciones.VentasDistBienesNoSujetasImportIOSS;
             else if (_oDatosIVA._Operacion == 32 && !_oDatosIVA._EsIvaExento)
             {
@@ -192,9 +191,8 @@ namespace brinoria.contabilidad
             if (_oDatosIVA == null)
                 return eCodigosTransacciones.Ordinario;
 
-            // This path also consults the charged hook, so an override of
-            // _CodigoTransaccionDeducible is never called from here.
-            eCodigosTransacciones? lECodigoTransaccionBase = _CodigoTransaccionDevengado();
+            // This path consults the deductible hook.
+            eCodigosTransacciones? lECodigoTransaccionBase = _CodigoTransaccionDeducible();
             if (lECodigoTransaccionBase != null)
                 return lECodigoTransaccionBase.Value;
 
@@ -211,7 +209,7 @@ namespace brinoria.contabilidad
                 return eCodigosTransacciones.ImportacionesBienesServiciosCorrientes;
             else if (_oDatosIVA._IVATipo == 0 && (_oDatosIVA._Operacion == 9 || _oDatosIVA._SII_IVA303_417 == "DED_B2"))
                 return eCodigosTransacciones.ImportacionesBienesServiciosInversion;
-            else if (_oDatosIVA._IVATipo == 1 && (_oDatosIVA._Operacion == 9 && !_esIGIC_BienInversion(_oDatosIVA._TipoIVA) || _oDatosIVA._SII_IVA303_417 == "DED_B2"))
+            else if (_oDatosIVA._IVATipo == 1 && (_oDatosIVA._Operacion == 9 && _esIGIC_BienInversion(_oDatosIVA._TipoIVA) || _oDatosIVA._SII_IVA303_417 == "DED_B2"))
                 return eCodigosTransacciones.ImportacionesBienesServiciosInversion;
             else if (_oDatosIVA._Operacion == 8)
                 return eCodigosTransacciones.CompensacionesRegimenAgriculturaGanaderiaPesca;
@@ -260,10 +258,10 @@ namespace brinoria.contabilidad
             {
                 try
                 {
-                    // Field<int> throws on a null or non-integer value, and ToDictionary throws on
-                    // a repeated code; both end in the catch and leave the cache null.
+                    // b_inv is a bit column. Convert throws on a null value, and ToDictionary
+                    // throws on a repeated code; both end in the catch and leave the cache null.
                     _dictIGICBienInversion = (from DataRow row in _dtTipos_IVA.AsEnumerable()
-                                              where row.Field<int>(("tipo")) == 1 && row.Field<int>(("b_inv")) == 1
+                                              where Convert.ToInt32(row["tipo"]) == 1 && Convert.ToBoolean(row["b_inv"])
                                               select row).ToDictionary(r => r.Field<string>("codigo"), r => r);
                 }
                 catch (Exception ex)
@@ -278,7 +276,7 @@ namespace brinoria.contabilidad
         {
             if (_dtTipos_IVA == null)
                 _dtTipos_IVA = new DataTable();
-            DB.SQLExec("SELECT codigo, nombre, iva, recarg,cero, b_inv  cta_iv_sop, cta_iv_rep, cta_re_sop, cta_re_rep, "
+            DB.SQLExec("SELECT codigo, nombre, iva, recarg,cero, b_inv, tipo, cta_iv_sop, cta_iv_rep, cta_re_sop, cta_re_rep, "
                      + " pendedsop, pendevrep, recsopcdev, recrepcdev, "
                      + " prtivsopnd, prtivsndpd, "
                      + " exento, inmovil, deduce, ag_viaje, guid "
