@@ -27,8 +27,9 @@ namespace brinoria.contabilidad
             #region Desmarcamos lineas con importe distintos de 0 (No pueden estar conciliadas, el indicador debe ser falso si existen algunos marcados)
             // Statement lines with a zero amount are unmarked, since they add nothing to the match
             // totals and cannot count as reconciled.
-            _LineasExtractoBancario.Where(lin => lin._ConciliadoAsiento == (_Conciliado == 1) && lin._Conciliado && ((lin._Debe) + (lin._Haber)) == 0).ToList().ForEach(lin => lin._Conciliado = false);
-            _LineasExtractoBancario.Where(lin => lin._ConciliadoAsiento == (_Conciliado == 1) && lin._Conciliado && ((lin._Debe) + (lin._Haber)) == 0).ToList().ForEach(lin => lin._Save());
+            var lLineasImporteCero = _LineasExtractoBancario.Where(lin => lin._ConciliadoAsiento == (_Conciliado == 1) && lin._Conciliado && ((lin._Debe) + (lin._Haber)) == 0).ToList();
+            lLineasImporteCero.ForEach(lin => lin._Conciliado = false);
+            lLineasImporteCero.ForEach(lin => lin._Save());
             #endregion
 
             tnMovimientos = _LineasExtractoBancario.Where(lin => lin._ConciliadoAsiento == (_Conciliado == 1) && lin._Conciliado).Count();
