@@ -29,6 +29,7 @@ namespace brinoria.contabilidad
                 if (_Linea == 0)
                     return true;
                 bool ok = true;
+                DataRow drAnterior = _drLineaCopia;
 
                 InsertUpdateLinea();
 
@@ -52,8 +53,20 @@ namespace brinoria.contabilidad
                                 ")");
                             }
                             break;
-                        // Update writes no row to CONCIASI, but the reconciled mark is still
-                        // refreshed below.
+                        // Update moves the CONCIASI row from the previous key to the current one,
+                        // and the reconciled mark is still refreshed below.
+                        case eTipoActualizacionAsiento.Update:
+                            {
+                                ok = DB.SQLExec(
+                                "Update " + DB.SQLDatabase("GESTION", "CONCIASI") +
+                                " SET EMPRESA = " + DB.SQLString(_Empresa, 0) + ", " +
+                                "ASI = " + DB.SQLString(_Asi, 0) + ", " +
+                                "LINIA = " + DB.SQLString(_Linea, 0) +
+                                " WHERE EMPRESA = " + DB.SQLString(Convert.ToString(drAnterior["_Empresa"]), 0) + " " +
+                                " AND ASI = " + DB.SQLString(Convert.ToString(drAnterior["_Asi"]), 0) + " " +
+                                "AND LINIA = " + DB.SQLString(Convert.ToInt32(drAnterior["_Linea"]), 0));
+                            }
+                            break;
                         default: ok = true; break;
                     }
 
