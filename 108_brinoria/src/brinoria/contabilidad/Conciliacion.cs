@@ -308,8 +308,10 @@ namespace brinoria.contabilidad
 		{
 			bool lLoOk = true;
 			bool llEliminaLinea = false;
-			// Assumes at least one line is present. The last line's order is used as the order of
+			// With no lines there is nothing to save. The last line's order is used as the order of
 			// the trailing entry row.
+			if (_LineasExtractoBancario.Count == 0)
+				return lLoOk;
 			int lnMaxOrden = _LineasExtractoBancario[_LineasExtractoBancario.Count - 1]._Orden;
 			foreach (ExtractoBancario loLinea in _LineasExtractoBancario)
 			{
