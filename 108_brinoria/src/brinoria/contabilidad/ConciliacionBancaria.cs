@@ -324,9 +324,9 @@ namespace brinoria.contabilidad
             {
                 ewcombobox cmbOpciones = (ewcombobox)toControlsOpciones["cmbConciliadosPendie"];
                 cmbOpciones.SelectedIndexChanged += loCombo_SelectedIndexChanged;
-                // The date type is read from cmbConciliadosPendie here, while the handler below
-                // keeps it in step with cmbAsientoExtractoba.
-                nTipoFecha = cmbOpciones.SelectedIndex;
+                // The status is read from cmbConciliadosPendie here, and the handler above keeps
+                // it in step with the combo.
+                nTipoAsiento = cmbOpciones.SelectedIndex;
             }
         }
 
@@ -607,6 +607,7 @@ namespace brinoria.contabilidad
 		                        WHERE conciasi.EMPRESA = concilia.EMPRESA AND conciasi.LINIA = concilia.LINIA ) rel
                             WHERE concilia.empresa = ", DB.SQLString(this.lcEmpresa));
                     strConditCuenta = _Filtro_String(_Filtros, _Tipo_Filtro_String.Banco, "concilia", "cuenta", _Operador_Condicional.And, false);
+                    consulta += strConditCuenta;
 
                     // This concept condition is built but not added to the statement query in the
                     // shown code.
