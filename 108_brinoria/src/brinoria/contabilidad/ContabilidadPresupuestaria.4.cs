@@ -132,7 +132,8 @@ namespace brinoria.contabilidad
 
             /// <summary>
             /// Runs the plan checks before saving. The base save always runs, even when a check
-            /// fails; the return value only reports whether the totals were right.
+            /// fails (the lines of the cell left are kept; cancelling puts back those read at
+            /// load); the return value reports whether the checks and the save succeeded.
             /// </summary>
             public override bool _Save()
             {
@@ -172,7 +173,8 @@ namespace brinoria.contabilidad
                     }
                 }
 
-                base._Save();
+                if (!base._Save())
+                    lbOk = false;
 
                 return lbOk;
             }
