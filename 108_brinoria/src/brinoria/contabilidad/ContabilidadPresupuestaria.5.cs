@@ -95,7 +95,8 @@ namespace brinoria.contabilidad
                         if (_cSecnivel2 != value)
                         {
                             _cSecnivel2 = value;
-                            loParent._Exportar_Null();
+                            if (loParent != null)
+                                loParent._Exportar_Null();
                         }
                     }
                 }
@@ -141,12 +142,12 @@ namespace brinoria.contabilidad
                         if (value != _cPlancont)
                         {
                             _cPlancont = value;
-                            // loParent is dereferenced here without a null check, unlike the guard
-                            // above.
-                            loParent._Exportar_Null();
+                            // loParent is used here only when present, as in the guard above.
+                            if (loParent != null)
+                                loParent._Exportar_Null();
                             // Once a plan is set, the lookup browsers are limited so the first
                             // field lists only level 1 codes and the second only level 2 codes.
-                            if (!string.IsNullOrWhiteSpace(_cPlancont))
+                            if (loParent != null && !string.IsNullOrWhiteSpace(_cPlancont))
                             {
                                 loParent._ListDefCampos["_Secundaria"]._Browser._Condicion = " nivel = 1 ";
                                 loParent._ListDefCampos["_Secnivel2"]._Browser._Condicion = " nivel = 2 ";
