@@ -347,6 +347,11 @@ namespace brinoria.contabilidad
                 }
             }
 
+            if (lbSave == false)
+            {
+                return false;
+            }
+
             // Clears the cached CONTAPRE3 snapshot. The next _Load then queries it again and
             // reflects what was just saved.
             _dtPlanesAnaliticos.Clear();
