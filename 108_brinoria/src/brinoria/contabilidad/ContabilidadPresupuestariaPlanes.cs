@@ -111,7 +111,7 @@ namespace brinoria.contabilidad
                         {
                             
                             _cSecnivel1 = value;
-                            loParent._Exportar_Null();
+                            if (loParent != null) loParent._Exportar_Null();
                         }
                     }
                 }
@@ -128,7 +128,7 @@ namespace brinoria.contabilidad
                         if (value != _nPorcentaje)
                         {
                             _nPorcentaje = value;
-                            loParent._Exportar_Null();
+                            if (loParent != null) loParent._Exportar_Null();
                         }
                     }
                 }
