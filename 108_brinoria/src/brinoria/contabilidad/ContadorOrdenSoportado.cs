@@ -701,9 +701,8 @@ namespace brinoria.contabilidad
 
             public bool _Delete()
             {
-                // The delete matches company and serie only, so rows for that pair are removed
-                // whatever their document type.
-                return DB.SQLExec("DELETE FROM " + DB.SQLDatabase("GESTION", "ORD_SOP") + " WHERE EMPRESA = " + DB.SQLString(_cEmpresa) + " AND SERIE = " + DB.SQLString(_cSerie));
+                // The delete matches company, serie and document type, so only this row is removed.
+                return DB.SQLExec("DELETE FROM " + DB.SQLDatabase("GESTION", "ORD_SOP") + " WHERE EMPRESA = " + DB.SQLString(_cEmpresa) + " AND SERIE = " + DB.SQLString(_cSerie) + " AND TIPODOC = " + DB.SQLString(_nTipoDoc));
             }
 
             public bool _DeletePorSerie()
