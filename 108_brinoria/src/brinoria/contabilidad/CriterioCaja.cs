@@ -387,12 +387,13 @@ namespace brinoria.contabilidad
                 return false;
             }
             this._Addons_Delete(TipoExecute.Before, tcAsiDelete);
+            bool lRet;
             if (this._lEsVentas)
-                DeleteCobro(toPrevisionRECC);
+                lRet = DeleteCobro(toPrevisionRECC);
             else
-                DeletePago(toPrevisionRECC);
+                lRet = DeletePago(toPrevisionRECC);
             this._Addons_Delete(TipoExecute.After, tcAsiDelete);
-            return true;
+            return lRet;
         }
        
         /// <summary>
@@ -407,6 +408,7 @@ namespace brinoria.contabilidad
             if (_oPrevisionRECC != null) _oPrevisionRECC = null;
             if (_oPrevisionCobro != null) _oPrevisionCobro = null;
             if (_oPrevisionPago != null) _oPrevisionPago = null;
+            this._lstPrevisionesRECC.Clear();
         }
 
         /// <summary>
@@ -772,6 +774,7 @@ namespace brinoria.contabilidad
                     this._nRegistrosPendientes = loImportesCoeficientes.Count * lstRegistrosIVA.Count;
                     foreach (ImporteCoeficiente loImporteCoeficiente in loImportesCoeficientes)
                     {
+                        this._oAsiento = null;
                         foreach (RegistroIVA loRegistroIvaIterator in lstRegistrosIVA)
                         {
                             var loRegistroIva = this.ClonarRegistroIVACJ(loRegistroIvaIterator);
@@ -1737,10 +1740,13 @@ namespace brinoria.contabilidad
             // Continues numbering after the highest line already stored for this invoice and VAT
             // type.
             this._nLineaCJ = ++lnLinea;
+            bool lRet;
             if (tlVentas)           
-                this.SaveIVACJReper(toRegistroIva, false);
+                lRet = this.SaveIVACJReper(toRegistroIva, false);
             else
-                this.SaveIVACJSopor(toRegistroIva);
+                lRet = this.SaveIVACJSopor(toRegistroIva);
+            if (!lRet)
+                throw new Exception("No se ha podido añadir el registro de criterio de caja de la factura " + Convert.ToString(toRegistroIva._Factura).Trim() + "." + Environment.NewLine + DB.Error_Message);
 
             liqIvaUpdateTotCobFactura(tlVentas, toRegistroIva);
 
