@@ -168,6 +168,8 @@ namespace brinoria.contabilidad
 				            } else {
 								AgregarRegistroError(tdtErrores,lnTransacionId, ldFecha, lnImporte, lcConcepto, DB.Error_Message);
 				            }
+						} else {
+							AgregarRegistroError(tdtErrores,lnTransacionId, ldFecha, lnImporte, lcConcepto, DB.Error_Message);
 						}
 			        }
 			    }
