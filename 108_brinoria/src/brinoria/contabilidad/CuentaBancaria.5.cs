@@ -90,7 +90,7 @@ namespace brinoria.contabilidad
 					//*****************************************************************************
 					//* Borra la Cuenta contable asignada si aplica
 					//*****************************************************************************
-					if (llDeleteAccount)
+					if (llOk && llDeleteAccount)
 					{
 						// The ledger account is deleted after the bank account and its result is
 						// ignored, so the method can return true even if this second delete fails.
