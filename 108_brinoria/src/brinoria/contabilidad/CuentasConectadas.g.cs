@@ -395,6 +395,7 @@ namespace brinoria.contabilidad
                 DataRow[] llListado = _Resultados.AsEnumerable().Select(row => row).ToArray();                
                 if (!descargar(llListado))
                 {
+                    lbSuccess = false;
                     messageDescription = _Error_Message;
                 }
                 else
