@@ -111,8 +111,8 @@ namespace Brinoria.contabilidad.DataAccess.Clases
                                         decimal lnPrevio = dicRetorno.ContainsKey(lcClaveRetorno) ? Convert.ToDecimal(dicRetorno[lcClaveRetorno]) : 0m;
                                         decimal lnActual = Convert.ToDecimal(loValor);
 
-                                        // Sumar valores numéricos
-                                        lnPrevio += lnActual;
+                                        // Sumar valores numéricos (el porcentaje no se suma)
+                                        lnPrevio = lcClaveRetorno == "TPCIVA" ? lnActual : lnPrevio + lnActual;
 
                                         dicRetorno[lcClaveRetorno] = lnPrevio;
                                     }
