@@ -495,7 +495,7 @@ namespace brinoria.contabilidad.DataAccess
                 sql =
                     "SELECT ( CASE ( " + Environment.NewLine +
                         this.OrdenComunitario_QueryLiquidadosMayoresQueInicioEjercicioNatural(ejercicio, empresa, inicioEjercicioNatural) + " ) " + Environment.NewLine +
-                    "         WHEN 0 THEN ( " + Environment.NewLine +
+                    string.Format("        WHEN {0} THEN ( ", numberToAdd) + Environment.NewLine +
                         this.OrdenComunitario_QueryLiquidadosFechaInferiorQueInicioEjercicioNatural(ejercicio, empresa, inicioEjercicioNatural) + " ) " + Environment.NewLine +
                     "         ELSE ( " + Environment.NewLine +
                         this.OrdenComunitario_QueryLiquidadosMayoresQueInicioEjercicioNatural(ejercicio, empresa, inicioEjercicioNatural) + " ) " + Environment.NewLine +
@@ -568,7 +568,7 @@ namespace brinoria.contabilidad.DataAccess
         private string OrdenComunitario_QueryMaximoFechaInferiorInicioEjercicioNatural(string ejercicio, string empresa, DateTime inicioEjercicioNatural)
         {
             int numberToAdd = Convert.ToInt32(ejercicio.Trim().Substring(2, 2)) * (int)(Math.Pow(10, 6));
-            // This one has neither a company filter nor a LIQUIDACIO filter on IVASOPOR.
+            // This one has no LIQUIDACIO filter on IVASOPOR.
             return string.Format("@SEL COALESCE(MAX(I.ORDEN), {0}) AS MaxOrden ", numberToAdd) +
                     "FROM " + this.SQLDatabase("", "IVASOPOR") + " I LEFT JOIN( @SEL t.SERIE, t.TIPO_IVA, O.EMPRESA, O.CONTADOR " +
                     "FROM " + this.SQLDatabase("", "ord_sopt") + " t " +
@@ -576,7 +576,8 @@ namespace brinoria.contabilidad.DataAccess
                     "WHERE O.EMPRESA = " + this.SQLString(empresa, 0, ' ', false) +
                     " ) AS DATOS ON DATOS.TIPO_IVA = I.TIPO_IVA " +
                     "WHERE DATOS.TIPO_IVA is Null " +
-                    "AND I.COMUNITARI = 1 AND I.FECHA_ASI < " + this.SQLString(inicioEjercicioNatural, 0, ' ', false) + " ";
+                    "AND I.COMUNITARI = 1 AND I.FECHA_ASI < " + this.SQLString(inicioEjercicioNatural, 0, ' ', false) +
+                    " AND I.EMPRESA = " + this.SQLString(empresa, 0, ' ', false) + " ";
         }
 
         /// <summary>
@@ -700,7 +701,7 @@ namespace brinoria.contabilidad.DataAccess
                     "SELECT " + this.SQLString(serie, 0, ' ', false) + " AS Serie, " +
                     "( CASE ( " + Environment.NewLine +
                         this.OrdenEspecial_QueryLiquidadosMayoresQueInicioEjercicioNatural(empresa, serie, inicioEjercicioNatural) + " ) " + Environment.NewLine +
-                    "         WHEN 0 THEN ( " + Environment.NewLine +
+                    string.Format("        WHEN {0} THEN ( ", numberToAdd) + Environment.NewLine +
                       this.OrdenEspecial_QueryLiquidadosFechaInferiorQueInicioEjercicioNatural(empresa, serie, inicioEjercicioNatural) + " ) " + Environment.NewLine +
                     "         ELSE ( " + Environment.NewLine +
                         this.OrdenEspecial_QueryLiquidadosMayoresQueInicioEjercicioNatural(empresa, serie, inicioEjercicioNatural) + " ) " + Environment.NewLine +
@@ -731,8 +732,7 @@ namespace brinoria.contabilidad.DataAccess
         /// <returns></returns>
         private string OrdenEspecial_QueryMaximoFechaInferiorInicioEjercicioNatural(string empresa, string serie, DateTime inicioEjercicioNatural)
         {
-            // The company filter applies to ord_sop only. IVASOPOR rows are not filtered by
-            // company or LIQUIDACIO here.
+            // IVASOPOR rows are not filtered by LIQUIDACIO here.
             return "@SEL MAX(SERIESSOPOR.MaxOrden) AS MaxOrden " +
                      "FROM( @SEL M.CODIGO,  CONVERT(int, M.CODIGO) * POWER(10, 7) AS MaxOrden " +
                      "FROM " + this.SQLDatabase("", "ord_sopm") + " M UNION ALL " +
@@ -743,7 +743,8 @@ namespace brinoria.contabilidad.DataAccess
                      "INNER JOIN " + this.SQLDatabase("", "ord_sop") + " O ON T.SERIE = O.SERIE " +
                      "WHERE O.EMPRESA = " + this.SQLString(empresa, 0, ' ', false) +
                      " ) AS DATOS ON DATOS.TIPO_IVA = I.TIPO_IVA " +
-                     "WHERE DATOS.TIPO_IVA is not Null AND I.COMUNITARI = 0 AND I.FECHA_ASI < " + this.SQLString(inicioEjercicioNatural, 0, ' ', false) + " GROUP BY DATOS.SERIE ) as SERIESSOPOR " +
+                     "WHERE DATOS.TIPO_IVA is not Null AND I.COMUNITARI = 0 AND I.FECHA_ASI < " + this.SQLString(inicioEjercicioNatural, 0, ' ', false) +
+                     " AND I.EMPRESA = " + this.SQLString(empresa, 0, ' ', false) + " GROUP BY DATOS.SERIE ) as SERIESSOPOR " +
                      "WHERE SERIESSOPOR.codigo = " + this.SQLString(serie, 0, ' ', false) + " " +
                      "GROUP BY CODIGO ";
         }
