@@ -147,6 +147,9 @@ namespace brinoria.contabilidad
                 }
             }
 
+            if (_oFacturaLinea == null)
+                return _RevisarReferenciaCatastral((object)null, tnImporte);
+
             return _RevisarReferenciaCatastral(_oFacturaLinea, tnImporte);
         }
         #endregion Methods
