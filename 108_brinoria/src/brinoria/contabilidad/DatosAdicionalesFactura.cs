@@ -616,7 +616,7 @@ namespace brinoria.contabilidad
                 // next save.
                 _oAsiento._DatosAdicionalesFactura._Clonar(this);
                 _oAsiento._DatosSII._Clonar((IDatosAdicionalesFactura)this);
-                _oAsiento._DatosReferenciaCatastral = _oAsiento._ClonarReferenciaCatastral(_oDatosReferenciasCatastrales._Referencias);
+                _oAsiento._DatosReferenciaCatastral = _oAsiento._ClonarReferenciaCatastral(_DatosReferenciasCatastrales._Referencias);
 
                 string cmensajeerror;
                 // A change of operation type must pass the entry's own validation first. On
@@ -636,11 +636,12 @@ namespace brinoria.contabilidad
                 RevisionSiiFraMod(_DatosGenerales._SIIFraMod, _Numero);
 
                 bool lOk = _oAsiento._Save();
-                // A failed entry save only records the entry's error message; the method still
-                // returns true, and it also returns true when there is no entry to save into.
+                // A failed entry save records the entry's error message and returns false; the
+                // method returns true when there is no entry to save into.
                 if (!lOk)
                 {
                     _cMensajeError = _oAsiento._Mensaje_Error;
+                    return false;
                 }
             }
 
