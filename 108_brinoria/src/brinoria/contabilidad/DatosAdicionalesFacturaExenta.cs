@@ -170,14 +170,14 @@ namespace brinoria.contabilidad
 				_nSIICausaExencion = toDatosExenta._SIICausaExencion;
 				_nSIICausaExencionCanarias = toDatosExenta._SIICausaExencionCanarias;
 				_cSIIExenta = toDatosExenta._SIIExenta;
-				// A non-empty source list is shared by reference, not copied. When the source list
+				// A non-empty source list is copied into a new list. When the source list
 				// is empty, the list is rebuilt from the text; when the text is blank too, the
-				// current list is kept.
+				// list ends up empty.
 				if(toDatosExenta._SIIDesgloseExenciones != null && toDatosExenta._SIIDesgloseExenciones.Count > 0)
 				{
-					_oSIIDesgloseExenciones = toDatosExenta._SIIDesgloseExenciones;
+					_oSIIDesgloseExenciones = new BindingList<IExencionesSII>(toDatosExenta._SIIDesgloseExenciones.ToList());
 				}
-				else if (!string.IsNullOrWhiteSpace(_cSIIExenta))
+				else
 				{
 					_oSIIDesgloseExenciones = DeserializeDesgloseExenciones(_cSIIExenta);
 				}
