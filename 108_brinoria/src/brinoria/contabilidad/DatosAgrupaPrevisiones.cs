@@ -916,21 +916,11 @@ namespace brinoria.contabilidad
             //Filtro forma de pago
             lcCondicion = lcCondicion + FiltroControl(_txtFiltroFPagoDesdeHasta, "previ", "f_pago", false);
 
-            // The maximum-amount column is chosen from the first selected customer's currency and
-            // is used for every customer. The limit applies to each forecast's own amount, not to
-            // the grouped total.
-            var lcDivisa = _listaClientes.Where(x => x._sel == true).Select(y => y._divisa).FirstOrDefault();
-
+            // The maximum-amount column is chosen per forecast from its own currency. The limit
+            // applies to each forecast's own amount, not to the grouped total.
             if (_FiltroImporteMaximo != 0)
             {
-                if (lcDivisa == _MonedaEmpresa)
-                {
-                    lcCondicion = lcCondicion + " and " + tcAlias + ".importe <= " + DB.SQLString(_FiltroImporteMaximo) + " ";
-                }
-                else
-                {
-                    lcCondicion = lcCondicion + " and " + tcAlias + ".importediv <= " + DB.SQLString(_FiltroImporteMaximo) + " ";
-                }
+                lcCondicion = lcCondicion + " and (case when " + tcAlias + ".divisa = " + DB.SQLString(_MonedaEmpresa) + " then " + tcAlias + ".importe else " + tcAlias + ".importediv end) <= " + DB.SQLString(_FiltroImporteMaximo) + " ";
             }
 
             // The RECC filter is added only when the company uses cash-basis accounting. Otherwise
