@@ -380,9 +380,14 @@ namespace brinoria.contabilidad
       protected internal string FormatoString(string tcValor, int tnLongitud = 0, bool tlSuprimirNumeros = false)
       {
          tcValor = tcValor.Replace(".", "");
-         System.Text.RegularExpressions.Regex.Replace(tcValor, "ÁÉÍÓÚÀÈÌÒÙÄËÏÖÜÂÊÎÔÛ",
-                     "AEIOUAEIOUAEIOUAEIOU", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-         System.Text.RegularExpressions.Regex.Replace(tcValor, "()|_*#·'%&@/=$,.;:!?¡¿{}ºª`^´¨¦+", "");
+         String cAcentuadas = "ÁÉÍÓÚÀÈÌÒÙÄËÏÖÜÂÊÎÔÛ";
+         String cVocales = "AEIOUAEIOUAEIOUAEIOU";
+         for (int nContadorV = 0; nContadorV < cAcentuadas.Length; nContadorV++)
+         {
+            tcValor = System.Text.RegularExpressions.Regex.Replace(tcValor, cAcentuadas[nContadorV].ToString(),
+                        cVocales[nContadorV].ToString(), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+         }
+         tcValor = System.Text.RegularExpressions.Regex.Replace(tcValor, "[()|_*#·'%&@/=$,.;:!?¡¿{}ºª`^´¨¦+]", "");
 
          tcValor = tcValor.Replace('[', ' ');
          tcValor = tcValor.Replace(']', ' ');
