@@ -502,9 +502,9 @@ namespace brinoria.contabilidad
                 }
                 else if (string.IsNullOrWhiteSpace(((obveVanFRA)toDocumento)._Letra))
                 {
-                    // An empty number after Trim makes Substring throw here, while the branch
-                    // above uses StartsWith and does not throw.
-                    lbReturn = ((obveVanFRA)toDocumento)._Numero.Trim().Substring(0, 1) == "R";
+                    // As in the branch above, an empty number after Trim is simply not
+                    // corrective.
+                    lbReturn = ((obveVanFRA)toDocumento)._Numero.Trim().StartsWith("R");
 
                     if (!lbReturn)
                     {
