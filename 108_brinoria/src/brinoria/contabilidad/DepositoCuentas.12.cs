@@ -215,6 +215,11 @@ namespace brinoria.contabilidad
 
                                 foreach (string lcFormula in laFormula)
                                 {
+                                    if (string.IsNullOrWhiteSpace(lcFormula))
+                                    {
+                                        continue;
+                                    }
+
                                     decimal lnSaldoCuenta = 0;
 
                                     //Se eliminan los signos menos y los paréntesis de la cuenta
