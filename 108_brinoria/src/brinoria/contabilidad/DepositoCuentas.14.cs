@@ -217,8 +217,8 @@ namespace brinoria.contabilidad
 
                 // The flag is 1 only when some attachment has _Tipo 10 and the report is Normal,
                 // and 2 otherwise. It is written only when there is at least one attachment.
-                this.__DepositoCuentas_InsP._PRESISPXP = hasTipo10 && this._TipoInforme == TipoInforme.Normal ? 1 : 2;
-                this.__DepositoCuentas_InsP._Save();
+                this._DepositoCuentas_InsP._PRESISPXP = hasTipo10 && this._TipoInforme == TipoInforme.Normal ? 1 : 2;
+                this._DepositoCuentas_InsP._Save();
             }
 
             if (this._DepositoCuentas_InstD != null)
