@@ -97,17 +97,17 @@ namespace brinoria.contabilidad
                         coloranterior = a.LeftRow.Field<bool>("coloranterior")
                     }).__CopyToDataTable();
 
-                    tablaBalance = tablaBalance.AsEnumerable().GroupBy(a => new { codigodis = a.Field<string>("codigodis") }).Select(
+                    tablaBalance = tablaBalance.AsEnumerable().GroupBy(a => new { codigodis = a.Field<string>("clau") }).Select(
                         g => new
                         {
-                            empresa = g.Max(y => y.Field<string>("codigo")),
-                            clau = g.Key.codigodis,
-                            definicio = g.Max(y => y.Field<string>("definicion")),
+                            codigo = g.Max(y => y.Field<string>("empresa")),
+                            codigodis = g.Key.codigodis,
+                            definicion = g.Max(y => y.Field<string>("definicio")),
                             codigodc = g.Max(y => y.Field<string>("codigodc")),
                             codigois = g.Max(y => y.Field<string>("codigois")),
-                            notas = g.Max(y => y.Field<string>("memoria")),
-                            actual = g.Max(y => y.Field<decimal>("ejercicio")),
-                            anterior = g.Max(y => y.Field<decimal>("ejercicioa")),
+                            memoria = g.Max(y => y.Field<string>("notas")),
+                            ejercicio = g.Max(y => y.Field<decimal>("actual")),
+                            ejercicioa = g.Max(y => y.Field<decimal>("anterior")),
                             fc = g.Max(y => y.Field<string>("fc")),
                             fet = g.Max(y => y.Field<bool>("fet")),
                             pare = g.Max(y => y.Field<string>("pare")),
