@@ -735,10 +735,10 @@ namespace brinoria.contabilidad
               ++iTitularOtro;
             }
           }
-          // The voting list restarts its counters at zero, so it writes to the same keys as the
-          // ownership list above.
-          int iTitularVoto = 0;
-          int iTitularOtroVoto = 0;
+          // The voting list continues its counters after the ownership list above, so it writes to
+          // the keys that follow them.
+          int iTitularVoto = iTitular;
+          int iTitularOtroVoto = iTitularOtro;
           foreach (DepositoCuentas.DepositoCuentasPF25.PersonaFisica25 personaFisica25 in this._DepositoCuentasPF25Voto)
           {
             if (personaFisica25._Tipo == 0)
@@ -819,10 +819,10 @@ namespace brinoria.contabilidad
               ++iIndirectaOtro;
             }
           }
-          // Like the voting owners, indirect voting entries reuse the base keys of the indirect
-          // ownership entries.
-          int iIndirectaVoto = 0;
-          int iIndirectaOtroVoto = 0;
+          // Like the voting owners, indirect voting entries continue after the indirect ownership
+          // entries.
+          int iIndirectaVoto = iIndirecta;
+          int iIndirectaOtroVoto = iIndirectaOtro;
           foreach (DepositoCuentas.DepositoCuentasPFInd.PersonaFisicaInd personaFisicaInd in this._DepositoCuentasPFIndVoto)
           {
             if (personaFisicaInd._Tipo == 0)
@@ -877,9 +877,9 @@ namespace brinoria.contabilidad
               ++iIndDeOtro;
             }
           }
-          // The same key reuse applies to the IndDe voting entries.
-          int iIndDeVoto = 0;
-          int iIndDeOtroVoto = 0;
+          // The IndDe voting entries likewise continue after the IndDe ownership entries.
+          int iIndDeVoto = iIndDe;
+          int iIndDeOtroVoto = iIndDeOtro;
           foreach (DepositoCuentas.DepositoCuentasPFIndDe.PersonaFisicaIndDe personaFisicaIndDe in this._DepositoCuentasPFIndDeVoto)
           {
             if (personaFisicaIndDe._Tipo == 0)
