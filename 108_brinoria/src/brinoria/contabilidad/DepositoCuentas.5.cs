@@ -342,7 +342,7 @@ namespace brinoria.contabilidad
                                                     /* Esta función SQLsum no existe en C# */
 
                                                     /* Operaciones con las cuentas afectadas más los delta*/
-                                                    lnValor2 = Convert.ToDecimal(_dtCuentas.AsEnumerable()
+                                                    lnValor2 = !_dtCuentas.AsEnumerable().Any(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta) ? 0 : Convert.ToDecimal(_dtCuentas.AsEnumerable()
                                                             .Where(a => a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta)
                                                             .GroupBy(a => new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) })
                                                             .Select(g => new
@@ -404,8 +404,8 @@ namespace brinoria.contabilidad
                                                                     lnvalor1 *= Convert.ToDecimal(dtrows2[0]["anterior"]);
                                                                     break;
                                                                 case "/":
-                                                                    lnValor /= Convert.ToDecimal(dtrows2[0]["actual"]);
-                                                                    lnvalor1 /= Convert.ToDecimal(dtrows2[0]["anterior"]);
+                                                                    lnValor = Convert.ToDecimal(dtrows2[0]["actual"]) != 0 ? lnValor / Convert.ToDecimal(dtrows2[0]["actual"]) : 0;
+                                                                    lnvalor1 = Convert.ToDecimal(dtrows2[0]["anterior"]) != 0 ? lnvalor1 / Convert.ToDecimal(dtrows2[0]["anterior"]) : 0;
                                                                     break;
                                                             }
                                                         }
