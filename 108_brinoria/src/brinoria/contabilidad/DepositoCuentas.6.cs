@@ -82,17 +82,17 @@ namespace brinoria.contabilidad
                                      }).__CopyToDataTable();
 
                     dtDesc = dtDesc.AsEnumerable()
-                                 .GroupBy(a => new { CODIGODIS = a.Field<string>("codigodis") })
+                                 .GroupBy(a => new { CODIGODIS = a.Field<string>("clau") })
                                  .Select(g => new
                                  {
-                                     empresa = g.Max(y => y.Field<string>("codigo")),
-                                     clau = g.Key.CODIGODIS,
-                                     definicio = g.Max(y => y.Field<string>("definicion")),
+                                     codigo = g.Max(y => y.Field<string>("empresa")),
+                                     codigodis = g.Key.CODIGODIS,
+                                     definicion = g.Max(y => y.Field<string>("definicio")),
                                      codigodc = g.Max(y => y.Field<string>("codigodc")),
                                      codigois = g.Max(y => y.Field<string>("codigois")),
-                                     notas = g.Max(y => y.Field<string>("memoria")),
-                                     actual = g.Max(y => y.Field<decimal>("ejercicio")),
-                                     ejercicio = g.Max(y => y.Field<decimal>("ejercicioa")),
+                                     memoria = g.Max(y => y.Field<string>("notas")),
+                                     ejercicio = g.Max(y => y.Field<decimal>("actual")),
+                                     ejercicioa = g.Max(y => y.Field<decimal>("ejercicio")),
                                      fc = g.Max(y => y.Field<string>("fc")),
                                      fet = g.Max(y => y.Field<bool>("fet")),
                                      pare = g.Max(y => y.Field<string>("pare")),
