@@ -239,6 +239,7 @@ namespace brinoria.contabilidad
 		{
 			string		lcSentencia;
 			string		lcSentenciaValores;
+			bool		llOk = true;
 			lcSentencia  = "Insert Into " + DB.SQLDatabase("GESTION", "DC_ECPNB");
 			lcSentencia += " (CODIGO, CODFILA, CODIGODC, IMPORTE, CODCOLUM, CODIGOIS ) ";
 			// This prefix stays the same across the loop. Only the per-column values that follow
@@ -253,11 +254,11 @@ namespace brinoria.contabilidad
 				lcSentenciaValores  = DB.SQLString(GetPropertiesSaldo(lnI)) + ", ";
 				lcSentenciaValores += DB.SQLString(GetPropertiesColumna(lnI)) + ", ";
 				lcSentenciaValores += DB.SQLString(GetPropertiesImpuestoSociedades(lnI)) + ") ";
-				// Each insert's result is discarded, and the method returns true whatever the
-				// twelve calls reported.
-				DB.SQLExec(lcSentencia + lcSentenciaValores);
+				// Every column is inserted; the method returns false when any of the twelve inserts
+				// reports failure.
+				llOk = DB.SQLExec(lcSentencia + lcSentenciaValores) && llOk;
 			}
-			return true;
+			return llOk;
 		}
 
 		/// <summary>
