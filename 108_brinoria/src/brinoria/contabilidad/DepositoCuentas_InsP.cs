@@ -459,8 +459,8 @@ namespace brinoria.contabilidad {
         /// </summary>
         /// <param name="tcCodigo">Codigo de la empresa</param>
         public DepositoCuentas_InsP(string tcCodigo) {
-            // _Load below queries and inserts using _lcEmpresa, not tcCodigo, so the default row
-            // is created for the current company whatever code is passed.
+            // _Load below queries and inserts using the code passed, so the default row is
+            // created for that company.
             inicializarConstructor(tcCodigo);
             _Load();
         }
@@ -490,14 +490,14 @@ namespace brinoria.contabilidad {
 
             DataTable ldtRelacion = new DataTable();
 		    // Looks for this company's row before the base load so there is always a row to read.
-		    db.DB.SQLExec("SELECT * FROM " + db.DB.SQLDatabase("GESTION", "DC_INSP") + " WHERE codigo = " + db.DB.SQLString(_lcEmpresa),ref ldtRelacion);
+		    db.DB.SQLExec("SELECT * FROM " + db.DB.SQLDatabase("GESTION", "DC_INSP") + " WHERE codigo = " + db.DB.SQLString(Convert.ToString(_Codigo)),ref ldtRelacion);
 		    // A null table skips the insert; only a query that returned zero rows creates the
 		    // default row.
 		    if (ldtRelacion != null && ldtRelacion.Rows.Count == 0)
 		        db.DB.SQLExec("INSERT INTO "+ db.DB.SQLDatabase("GESTION", "DC_INSP") +" (codigo, BalanceS, PyG, ECPN, EFE, Memoria, Certacuerd, Infgestion, Hojaident, "+
                  	" Modautoc, CertSICAV, Infauditor, ROAC, Otrosdoc, Numero, Ingestion, Infsepara, " +
                 " Retencion, Declambi, DeclambiS, Anconvoc, Decltitul, DecltitulS, Docservic, " +
-                " VoluntObli, ROAC2, FechaAudi, Covid) VALUES(" + db.DB.SQLString(_lcEmpresa) + ", 1 , 1, 0, 0, 1, 1, 0, 1,  1, 0, 0, '', 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0,  1, '', null, 1)");
+                " VoluntObli, ROAC2, FechaAudi, Covid) VALUES(" + db.DB.SQLString(Convert.ToString(_Codigo)) + ", 1 , 1, 0, 0, 1, 1, 0, 1,  1, 0, 0, '', 0, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0,  1, '', null, 1)");
 			// Runs after the insert so the base load finds the freshly created row.
 			base._Load();
 		}
