@@ -57,9 +57,9 @@ namespace brinoria.contabilidad
 		public bool _Totalizar
 		{
 			get { return _oTotalizar; }
-			// The setter ignores the value: any assignment turns totals off, and totals can never
-			// be turned back on through this property.
-			set { _oTotalizar = false; }
+			// The setter stores the value: false turns totals off, and true turns them back on
+			// through this property.
+			set { _oTotalizar = value; }
 		}
 		public List<string> _Cuentas
 		{

@@ -851,7 +851,7 @@ namespace brinoria.contabilidad.Procesos
                 loProc = loRes._Proceso;
                 if (loRes._Data != null && loRes._Data.Rows.Count > 0)
                 {
-                    List<IAsientosLinea> loLinAcociados = loProc._ObtenerAsiento(_FechaProceso, loRes._Data, OrigenEjecucionProcesoDiferenciasCambio.Cierre)._Lineas.Where(loLin => loLin._Cuenta.StartsWith(_cCuentaDiferenciasCambioNegativas) || loLin._Cuenta.StartsWith(_cCuentaDiferenciasCambioPositivas)).ToList();
+                    List<IAsientosLinea> loLinAcociados = loProc._ObtenerAsiento(_FechaProceso, loRes._Listado._ResultadosSinTotalizar, OrigenEjecucionProcesoDiferenciasCambio.Cierre)._Lineas.Where(loLin => loLin._Cuenta.StartsWith(_cCuentaDiferenciasCambioNegativas) || loLin._Cuenta.StartsWith(_cCuentaDiferenciasCambioPositivas)).ToList();
                     loLineas.AddRange(loLinAcociados);
                 }
             }
@@ -1234,7 +1234,7 @@ namespace brinoria.contabilidad.Procesos
                 ProcesoDiferenciasCambioResult loListDifCobros = _ListaResultados.Where(loResult => loResult._Proceso._TipoDiferenciaCambio == TipoDiferenciaCambio.Cobros && loResult._Data != null && loResult._Data.Rows.Count > 0).FirstOrDefault();
                 if (loListDifCobros != null)
                 {
-                    if (loListDifCobros._Proceso._Generar(_FechaProceso, loListDifCobros._Data, toTipoOrigen))
+                    if (loListDifCobros._Proceso._Generar(_FechaProceso, loListDifCobros._Listado._ResultadosSinTotalizar, toTipoOrigen))
                     {
                         _AddResultados(loListDifCobros._Proceso._AsientosGenerados, "Diferencias de cambio en cobros");
                     }
@@ -1247,7 +1247,7 @@ namespace brinoria.contabilidad.Procesos
                 ProcesoDiferenciasCambioResult loListDifPagos = _ListaResultados.Where(loResult => loResult._Proceso._TipoDiferenciaCambio == TipoDiferenciaCambio.Pagos && loResult._Data != null && loResult._Data.Rows.Count > 0).FirstOrDefault();
                 if (loListDifPagos != null)
                 {
-                    if (loListDifPagos._Proceso._Generar(_FechaProceso, loListDifPagos._Data, toTipoOrigen))
+                    if (loListDifPagos._Proceso._Generar(_FechaProceso, loListDifPagos._Listado._ResultadosSinTotalizar, toTipoOrigen))
                     {
                         _AddResultados(loListDifPagos._Proceso._AsientosGenerados, "Diferencias de cambio en pagos");
                     }
