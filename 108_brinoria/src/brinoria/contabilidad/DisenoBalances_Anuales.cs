@@ -75,6 +75,13 @@ namespace brinoria.contabilidad
                     this._lCierre = (value & 2) != 0;
                     this._lSaldo = (value & 4) != 0;
                 }
+                if (this._Pb == "L")
+                {
+                    this._lAperturaColumna = (value & 1) != 0;
+                    this._lDebeColumna = (value & 2) != 0;
+                    this._lHaberColumna = (value & 4) != 0;
+                    this._lSoloAjusteColumna = (value & 8) != 0;
+                }
                 // Estado de flujo de efectivo
                 if (this._Pb == "F")
                 {
@@ -278,8 +285,8 @@ namespace brinoria.contabilidad
 
         /// <summary>
         /// PB from the record overwrites the parent's type, and _Condicion is set before it, so the
-        /// flags are decoded with the parent's type. This constructor expects every column to be
-        /// present and non-null.
+        /// flags are decoded with the parent's type and then again with the record's. This
+        /// constructor expects every column to be present and non-null.
         /// </summary>
         public DisenoBalances_Anuales(DisenoBalances_TablaAnuales parent, DataRow row)
             : this(parent)
@@ -295,8 +302,10 @@ namespace brinoria.contabilidad
             this._Anterior = Convert.ToDecimal(row["ANTERIOR"]);
             this._Actual = Convert.ToDecimal(row["ACTUAL"]);
             this._Gf = Convert.ToInt32(row["GF"]);
-            // The mask is not decoded again after PB is replaced.
+            // The mask is decoded again once PB is replaced, so a column row ("L") gets its
+            // column flags, bit 8 included.
             this._Pb = Convert.ToString(row["PB"]).TrimEnd();
+            this._Condicion = this._nCondicion;
             this._Nivel = Convert.ToInt32(row["NIVEL"]);
             this._Posicion = Convert.ToInt32(row["POSICION"]);
             this._Vista = Convert.ToBoolean(row["VISTA"]);
