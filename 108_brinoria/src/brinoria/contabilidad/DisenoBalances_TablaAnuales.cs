@@ -321,9 +321,8 @@ namespace brinoria.contabilidad
                 }
                 if (!llInserted)
                 {
-                    // Without a row that ends the subtree, the node goes right after the reference
-                    // even though children may follow it.
-                    listaNodos.Insert(posInsert + 1, nuevoNodo);
+                    // Without a row that ends the subtree, the node goes last.
+                    listaNodos.Add(nuevoNodo);
                 }
                 else
                 {
@@ -358,13 +357,15 @@ namespace brinoria.contabilidad
             {
                 nodosEnLista.Add(listaNodos[posInsert]);
                 posList = posList + 1; // Nos movemos uno para estar en la siguiente columna de la tabla
-                // The subtree is taken as every following row up to the next row with the same
-                // parent, so it assumes siblings close the subtree.
+                // The subtree is taken as every following row whose parent is the node or a row
+                // already taken.
+                List<String> listaClavesSubarbol = new List<string>() { nodoReferencia._Clau };
                 for (; posList <= listaNodos.Count - 1; posList++)
                 {
-                    if(listaNodos[posList]._Pare == nodoReferencia._Pare)
+                    if(!listaClavesSubarbol.Contains(listaNodos[posList]._Pare))
                         break;
                     nodosEnLista.Add(listaNodos[posList]);
+                    listaClavesSubarbol.Add(listaNodos[posList]._Clau);
                 }
                 // Searches backwards for the previous sibling; if none is found nothing moves.
                 while(posListBottom>0)
@@ -390,15 +391,17 @@ namespace brinoria.contabilidad
                         //Ponemos el primero posInsert y añadimos los siguientes secuencialmente
                         if (llFirst)
                         {
-                            // Only the first moved row is inserted at the sibling's place; the
-                            // rest of the subtree is appended at the end of the list.
+                            // The moved rows are inserted in order from the sibling's place.
                             listaNodos.Insert(posListBottom, item);
                             posListBottom++;
                             llFirst = false;
                         }
                             
                         else
-                            listaNodos.Add(item);
+                        {
+                            listaNodos.Insert(posListBottom, item);
+                            posListBottom++;
+                        }
                     }
                 }
             }
@@ -602,7 +605,7 @@ namespace brinoria.contabilidad
             {
                 nuevoCodigo = brinoria.functions.FUNCTIONS._SumarCarRecursivo(nuevoCodigo);
                 //Comprobamos que no exista el Codigo en nuestra lista
-                if (_ColumnasAnuales.All(i => i._Clau.CompareTo(nuevoCodigo) != 0))
+                if (_Columnas.All(i => i._Clau.CompareTo(nuevoCodigo) != 0))
                     break;
                 if (count > 1000)
                 {
