@@ -63,15 +63,26 @@ namespace brinoria.contabilidad
         public bool _Save()
         {
             bool llResult = true;
+            List<DisenoBalances_Anuales_IS> listaActual = this._Sociedades.ToList();
+            List<DisenoBalances_Anuales_IS> listaGuardada = this.Load().ToList();
             this._Delete();
-            if (this._Sociedades.Count() > 0)
+            if (listaActual.Count > 0)
             {
                 StringBuilder stb = new StringBuilder();
-                foreach (DisenoBalances_Anuales_IS a in this._Sociedades)
+                foreach (DisenoBalances_Anuales_IS a in listaActual)
                 {
                     stb.AppendLine(a.GetInsertQuery());
                 }
                 llResult = DB.SQLExec(stb.ToString());
+                if (!llResult && this._Delete() && listaGuardada.Count > 0)
+                {
+                    StringBuilder stbGuardada = new StringBuilder();
+                    foreach (DisenoBalances_Anuales_IS a in listaGuardada)
+                    {
+                        stbGuardada.AppendLine(a.GetInsertQuery());
+                    }
+                    DB.SQLExec(stbGuardada.ToString());
+                }
             }
             return llResult;
         }
