@@ -107,12 +107,13 @@ namespace brinoria.contabilidad
         public bool _Save()
         {
             bool llResult = true;
+            // POSICION is renumbered from the current list order, so moves done in memory become
+            // the stored order; rows and columns are numbered separately from 1. Reading the
+            // lists here loads them, before the delete, when they were never read.
+            this.ActualizarCampoPosicion();
             // The delete result is not checked, so a failed delete followed by inserts can leave
             // duplicated records.
             this._Delete();
-            // POSICION is renumbered from the current list order, so moves done in memory become
-            // the stored order; rows and columns are numbered separately from 1.
-            this.ActualizarCampoPosicion();
             if (this._Filas.Count() > 0)
             {
                 StringBuilder stb = new StringBuilder();

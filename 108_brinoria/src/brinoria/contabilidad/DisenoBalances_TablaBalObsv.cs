@@ -70,11 +70,13 @@ namespace brinoria.contabilidad
         public bool _Save()
         {
             bool llResult = true;
+            // Read before the delete, as reading loads the remarks when they were never read.
+            IEnumerable<DisenoBalances_Observaciones> loObservaciones = this._Observaciones;
             this._Delete();
-            if (this._Observaciones.Count() > 0)
+            if (loObservaciones.Count() > 0)
             {
                 StringBuilder stb = new StringBuilder();
-                foreach (DisenoBalances_Observaciones a in this._Observaciones)
+                foreach (DisenoBalances_Observaciones a in loObservaciones)
                 {
                     stb.AppendLine(a.GetInsertQuery());
                 }

@@ -91,13 +91,14 @@ namespace brinoria.contabilidad {
 			// entity is then reinserted. An empty list therefore leaves the table with no rows for
 			// the pair. The delete result is not checked, so a failed delete still goes on to the
 			// inserts.
+			// Evaluating _Signo loads from the database when nothing is held yet, so it is read
+			// before the delete. A save before any edit rewrites exactly what was just read.
+			IEnumerable<DisenoBalances_Signo> loSignos = _Signo;
 			_Delete();
 
-			// Evaluating _Signo loads from the database when nothing is held yet. A save before
-			// any edit rewrites exactly what was just read.
-			if(_Signo.Count() > 0) {
+			if(loSignos.Count() > 0) {
 				StringBuilder strBuild = new StringBuilder();
-				foreach(DisenoBalances_Signo oSigno in _Signo) {
+				foreach(DisenoBalances_Signo oSigno in loSignos) {
 					strBuild.AppendLine(oSigno.GetInsertQuery());
 				}
 				// All inserts go out as one batch separated by line breaks. The result reflects
