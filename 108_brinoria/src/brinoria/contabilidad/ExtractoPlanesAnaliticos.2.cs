@@ -281,6 +281,10 @@ namespace brinoria.contabilidad
                 if (filaAnt["asiento"].ToString() == "")
                 {
                     filaAct.Delete();
+                    if (filaAct.RowState == DataRowState.Detached)
+                    {
+                        liFil--;
+                    }
                 }
             }
 
@@ -482,6 +486,13 @@ namespace brinoria.contabilidad
             Dictionary<string, decimal> totalPlanSaldo = new Dictionary<string, decimal>();
 
             List<string> plananalitico = new List<string>();
+            for (int liCero = ldtResultados.Rows.Count - 1; liCero >= 0; liCero--)
+            {
+                if (AllCeros(ldtResultados.Rows[liCero], "debena1", "haberna1", "saldona1"))
+                {
+                    ldtResultados.Rows.RemoveAt(liCero);
+                }
+            }
             int liFil = 0;
             // This is a while loop rather than a for loop, because rows are removed and inserted
             // during the walk and liFil is moved by hand.
@@ -573,6 +584,7 @@ namespace brinoria.contabilidad
                     // Accumulators are reset for the new account, and only the current plan is
                     // seeded so that later += operations find their keys.
                     plananalitico.Clear();
+                    plananalitico.Add(lcCodPlanAct);
                     totalPlanDebe.Clear();
                     totalPlanHaber.Clear();
                     totalPlanSaldo.Clear();
