@@ -124,9 +124,10 @@ namespace brinoria.contabilidad
                     codaux = Convert.ToString(rowUltima["asiento"]);
                     codplan = Convert.ToString(rowUltima["codplan"]);
                     codna1 = Convert.ToString(rowUltima["codigona1"]);
-                    // Remembers the level 1 balance of the group's first row. In the else branch,
-                    // continuation rows with an equal balance keep the account in totcuenta.
-                    codaux3 = Convert.ToString(rowUltima["saldona1"]);
+                    // Remembers the level 1 balance of the group's first row, or the level 2 or
+                    // analytic-code balance for those groupings. In the else branch, continuation
+                    // rows with an equal balance keep the account in totcuenta.
+                    codaux3 = Convert.ToString(rowUltima[_tipoAgrupacion == eTipoAgrupacion.NivelAnalitico2 ? "saldona2" : _tipoAgrupacion == eTipoAgrupacion.CodigoAnalitico ? "saldoCA" : "saldona1"]);
                     // codif points at the group's first row. Later rows of the same level 1 code
                     // write back into that row.
                     codif = ldtResultados.Rows.IndexOf(rowUltima);
@@ -171,8 +172,7 @@ namespace brinoria.contabilidad
                     switch (_tipoAgrupacion)
                     {
                         case eTipoAgrupacion.NivelAnalitico1:
-                            // codaux3 holds saldona1 from the group start. It is compared here
-                            // against saldona2 and saldoCA as well.
+                            // codaux3 holds the group start's balance of the grouping's level.
                             if (codaux3 == Convert.ToString(rowUltima["saldona1"]))
                             {
                                 codaux1 = Convert.ToString(rowUltima["cuenta"]);
