@@ -476,7 +476,8 @@ namespace brinoria.contabilidad
 
         /// <summary>
         /// Whole-plan previous balance. Within each group of plan, first-level code, account and
-        /// entry, equal amounts are summed once. For example 100, 100 and 50 give 150, not 250.
+        /// entry, equal first-level amounts are summed once. For example 100, 100 and 50 give 150,
+        /// not 250. Second-level amounts are all added.
         /// </summary>
         private void TotalizarPlanEx(ref DataTable ldtResultados, ref decimal debeNA1, ref decimal haberNA1, ref decimal saldoNA1, ref decimal debeNA2, ref decimal haberNA2, ref decimal saldoNA2, string lastCodigoPlan)
         {
@@ -504,9 +505,9 @@ namespace brinoria.contabilidad
                                  debena1 = (from d in grp select d.Field<decimal>("debena1")).Distinct().Sum(),
                                  haberna1 = (from d in grp select d.Field<decimal>("haberna1")).Distinct().Sum(),
                                  saldona1 = (from d in grp select d.Field<decimal>("saldona1")).Distinct().Sum(),
-                                 debena2 = (from d in grp select d.Field<decimal>("debena2")).Distinct().Sum(),
-                                 haberna2 = (from d in grp select d.Field<decimal>("haberna2")).Distinct().Sum(),
-                                 saldona2 = (from d in grp select d.Field<decimal>("saldona2")).Distinct().Sum(),
+                                 debena2 = (from d in grp select d.Field<decimal>("debena2")).Sum(),
+                                 haberna2 = (from d in grp select d.Field<decimal>("haberna2")).Sum(),
+                                 saldona2 = (from d in grp select d.Field<decimal>("saldona2")).Sum(),
                                  ro = grp.ToList()
                              }).Where(x => x.codplan == lastCodigoPlan);
 
