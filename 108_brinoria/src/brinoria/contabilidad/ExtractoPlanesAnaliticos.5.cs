@@ -576,7 +576,7 @@ namespace brinoria.contabilidad
                 // amounts are added, so it holds only the previous plan's figures.
                 if ((!string.IsNullOrEmpty(sPlanAnterior) && sCodPlan != sPlanAnterior))
                 {
-                    InsertRowEx(ref ldtResultados, ref sort, ref index, sCodPlan, sCuenta, totales, "plananalitico", "TOTAL PLAN", tipoTotalizacion.valores);
+                    InsertRowEx(ref ldtResultados, ref sort, ref index, sPlanAnterior, sCuenta, totales, "plananalitico", "TOTAL PLAN", tipoTotalizacion.valores);
                     totales.Reset(Totalizar.TipoReset.valores);
                     rowPlanAnalitico = true;
                 }
@@ -695,7 +695,7 @@ namespace brinoria.contabilidad
                     // The year comes from the last movement read, which is the last row of the
                     // plan being closed. This is because the new plan's row has not yet been added
                     // to the totals.
-                    lObjA["ejerciciohide"] = Ejercicio;
+                    lObjA["ejerciciohide"] = Convert.ToInt32(rowAnterior["ejercicio"]);
                     ldtResultados.Rows.InsertAt(lObjA, index++);
 
                     rowPlanAnalitico = true;
