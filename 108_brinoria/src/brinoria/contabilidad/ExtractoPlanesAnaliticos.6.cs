@@ -30,6 +30,7 @@ namespace brinoria.contabilidad
             }
 
             int iNum = 0;
+            Dictionary<string, int> dictLongCuenta = new Dictionary<string, int>();
             foreach (DataRow item in tdtAcumuladosAnterior.Rows)
             {
                 string cod = item["cuentahide"].ToString();
@@ -40,15 +41,15 @@ namespace brinoria.contabilidad
                 string hashInd = cod + plan;
                 if (!string.IsNullOrEmpty(hashInd))
                 {
-                    // iNum keeps the length of the last account code read, and the keys are later
-                    // split at this offset. That is only correct when every cuentahide in the
-                    // table has the same length. With codes "4300" and "57" the key "57P1" would
-                    // split as "57P1" plus an empty plan.
+                    // iNum keeps the length of the last account code read. Each key's own account
+                    // length is kept in dictLongCuenta, and the keys are later split at that
+                    // offset, so account codes of different lengths split correctly.
                     iNum = cod.Length;
 
                     if (!dictTableFull.ContainsKey(hashInd))
                     {
                         dictTableFull.Add(hashInd, tdtResultados.NewRow());
+                        dictLongCuenta.Add(hashInd, cod.Length);
                     }
                 }
 
@@ -74,8 +75,8 @@ namespace brinoria.contabilidad
             // If tdtAcumuladosAnterior is empty, iNum stays 0 and this loop does nothing.
             foreach (var item in dictTableFull)
             {
-                string cuenta = item.Key.Substring(0, iNum);
-                string plan = item.Key.Substring(iNum);
+                string cuenta = item.Key.Substring(0, dictLongCuenta[item.Key]);
+                string plan = item.Key.Substring(dictLongCuenta[item.Key]);
 
                 // Totals are reset for each key, so each opening row holds only its own account
                 // and plan amounts.
@@ -115,9 +116,10 @@ namespace brinoria.contabilidad
                     .Distinct()
                     .__CopyToDataTable();
 
-                // Grouped per account and plan only. The CA columns and the level-2 columns both
-                // take the plain debe/haber/saldo sums, so the na2 values written to the row come
-                // from this query and replace any na2 figures coming from the line-level grouping.
+                // Grouped per account and plan only. The CA columns take the plain debe/haber/saldo
+                // sums and the level-2 columns take the level-2 sums, so the na2 values written to
+                // the row come from this query and replace any na2 figures coming from the
+                // line-level grouping.
                 DataTable listCuentasNoDistribuidasCA = (from c in tdtAcumuladosAnterior.AsEnumerable()
                                                          group c by new
                                                          {
@@ -131,9 +133,9 @@ namespace brinoria.contabilidad
                                                              debeCA = gcs.Sum(x => x.Field<decimal>("debe")),
                                                              haberCA = gcs.Sum(x => x.Field<decimal>("haber")),
                                                              saldoCA = gcs.Sum(x => x.Field<decimal>("saldo")),
-                                                             debena2 = gcs.Sum(x => x.Field<decimal>("debe")),
-                                                             haberna2 = gcs.Sum(x => x.Field<decimal>("haber")),
-                                                             saldona2 = gcs.Sum(x => x.Field<decimal>("saldo")),
+                                                             debena2 = gcs.Sum(x => x.Field<decimal>("debena2")),
+                                                             haberna2 = gcs.Sum(x => x.Field<decimal>("haberna2")),
+                                                             saldona2 = gcs.Sum(x => x.Field<decimal>("saldona2")),
                                                          })
                                                          .Where(r => r.cuenta == cuenta && r.codplan == plan)
                                                          .__CopyToDataTable();
@@ -197,9 +199,9 @@ namespace brinoria.contabilidad
                 {
                     foreach (var item in dictTableFull)
                     {
-                        // Length > iNum skips keys with an empty plan part. Each matching key's
-                        // row is inserted just before the current result row.
-                        if (item.Key.Substring(0, iNum) == cuenta && item.Key.Length > iNum)
+                        // Length greater than the account length skips keys with an empty plan
+                        // part. Each matching key's row is inserted just before the current result row.
+                        if (item.Key.Substring(0, dictLongCuenta[item.Key]) == cuenta && item.Key.Length > dictLongCuenta[item.Key])
                         {
                             InsertarAcumulado(tdtResultados, item.Value, camposFull, ref i, campos2Full);
                         }
