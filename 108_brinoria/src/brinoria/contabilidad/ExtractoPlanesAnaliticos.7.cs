@@ -45,9 +45,8 @@ namespace brinoria.contabilidad
                     // Only rows whose plan text begins with "TOTAL PLAN" feed the year subtotal,
                     // and only when the previous row's first ten characters differ, so a run of
                     // consecutive plan totals counts its first row only. PadRight(10) keeps
-                    // Substring from throwing on short text, but the previous row's text is not
-                    // padded.
-                    if (!string.IsNullOrWhiteSpace(Convert.ToString(ldrFila["plananalitico"])) && ldrFila["plananalitico"].ToString().PadRight(10).Substring(0,10) == "TOTAL PLAN" && ldrRowActual["plananalitico"].ToString() != "" && ldrRowActual["plananalitico"].ToString().Substring(0, 10) != ldrFila["plananalitico"].ToString().Substring(0, 10))
+                    // Substring from throwing on short text in both rows.
+                    if (!string.IsNullOrWhiteSpace(Convert.ToString(ldrFila["plananalitico"])) && ldrFila["plananalitico"].ToString().PadRight(10).Substring(0,10) == "TOTAL PLAN" && ldrRowActual["plananalitico"].ToString() != "" && ldrRowActual["plananalitico"].ToString().PadRight(10).Substring(0, 10) != ldrFila["plananalitico"].ToString().Substring(0, 10))
                     {
                         // Plan grouping adds the single debe/haber/saldo set; other groupings add
                         // the two-plan columns (na1, na2) and the CA columns.
@@ -359,6 +358,7 @@ namespace brinoria.contabilidad
                         rowTotal = ldtResultados.NewRow();
                         rowTotal["bold"] = true;
                         rowTotal["ejercicio"] = ejercicio;
+                        rowTotal["GroupSageReports"] = "1";
                         // The year heading is inserted before the current row, which becomes the
                         // first row of the new year. Its year cell is then blanked so the year
                         // shows only once.
@@ -422,10 +422,13 @@ namespace brinoria.contabilidad
                     if (ldtResultados.Columns.Contains(campo))
                         if (row[campo] != DBNull.Value) subtotales[campo] = subtotales[campo] + Convert.ToDecimal(row[campo]);
 
-                    if (firstLine)
-                        totalesP1[campo] = totalesP1[campo] + Convert.ToDecimal(row[campo]);
-                    else
-                        totalesP2[campo] = totalesP2[campo] + Convert.ToDecimal(row[campo]);
+                    if (ldtResultados.Columns.Contains(campo) && row[campo] != DBNull.Value)
+                    {
+                        if (firstLine)
+                            totalesP1[campo] = totalesP1[campo] + Convert.ToDecimal(row[campo]);
+                        else
+                            totalesP2[campo] = totalesP2[campo] + Convert.ToDecimal(row[campo]);
+                    }
 
                     // Year totals take first-line rows, plus other rows whose year + control
                     // account + line key was not recorded from a first line, so the same line is
