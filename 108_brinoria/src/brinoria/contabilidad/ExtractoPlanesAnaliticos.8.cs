@@ -422,9 +422,9 @@ namespace brinoria.contabilidad
                             {
                                 if (_tipoAgrupacion == eTipoAgrupacion.Plan)
                                 {
-                                    totales["debe_" + totalplan + "cue_" + totalCuenta] = Convert.ToDecimal(totales["debe_" + totalplan + "cue_" + totalCuenta]) + Convert.ToDecimal(dr["debe"]);
-                                    totales["haber_" + totalplan + "cue_" + totalCuenta] = Convert.ToDecimal(totales["haber_" + totalplan + "cue_" + totalCuenta]) + Convert.ToDecimal(dr["haber"]);
-                                    totales["saldo_" + totalplan + "cue_" + totalCuenta] = Convert.ToDecimal(totales["saldo_" + totalplan + "cue_" + totalCuenta]) + Convert.ToDecimal(dr["saldo"]);
+                                    totales["debe_" + totalplan + "cue_" + totalCuenta] = Convert.ToDecimal(totales["debe_" + totalplan + "cue_" + totalCuenta]) + (dr["debe"] != System.DBNull.Value ? Convert.ToDecimal(dr["debe"]) : 0m);
+                                    totales["haber_" + totalplan + "cue_" + totalCuenta] = Convert.ToDecimal(totales["haber_" + totalplan + "cue_" + totalCuenta]) + (dr["haber"] != System.DBNull.Value ? Convert.ToDecimal(dr["haber"]) : 0m);
+                                    totales["saldo_" + totalplan + "cue_" + totalCuenta] = Convert.ToDecimal(totales["saldo_" + totalplan + "cue_" + totalCuenta]) + (dr["saldo"] != System.DBNull.Value ? Convert.ToDecimal(dr["saldo"]) : 0m);
                                 }
                                 else
                                 {
