@@ -95,8 +95,8 @@ namespace brinoria.contabilidad
 
         /// <summary>
         /// Adds one group's totals into the running final total. On the first call it creates the
-        /// keys. Later calls add decimals onto them; for non-Plan grouping only the na1 and na2
-        /// triples are accumulated, not CA.
+        /// keys. Later calls add decimals onto them; for non-Plan grouping the na1, na2 and CA
+        /// triples are accumulated.
         /// </summary>
         void AlimentarTotalFinal(Dictionary<string, object> totales, Dictionary<string, object> totalFinal)
         {
@@ -128,6 +128,9 @@ namespace brinoria.contabilidad
                     totalFinal["debena2"] = Convert.ToDecimal(totalFinal["debena2"]) + Convert.ToDecimal(totales["debena2"]);
                     totalFinal["haberna2"] = Convert.ToDecimal(totalFinal["haberna2"]) + Convert.ToDecimal(totales["haberna2"]);
                     totalFinal["saldona2"] = Convert.ToDecimal(totalFinal["saldona2"]) + Convert.ToDecimal(totales["saldona2"]);
+                    totalFinal["debeCA"] = Convert.ToDecimal(totalFinal["debeCA"]) + Convert.ToDecimal(totales["debeCA"]);
+                    totalFinal["haberCA"] = Convert.ToDecimal(totalFinal["haberCA"]) + Convert.ToDecimal(totales["haberCA"]);
+                    totalFinal["saldoCA"] = Convert.ToDecimal(totalFinal["saldoCA"]) + Convert.ToDecimal(totales["saldoCA"]);
                 }
                 else
                 {
@@ -152,8 +155,8 @@ namespace brinoria.contabilidad
                         totalFinal.Add("haberna2", Convert.ToDecimal(totales["haberna2"]));
                         totalFinal.Add("saldona2", Convert.ToDecimal(totales["saldona2"]));
 
-                        // The CA triple is taken only when the dictionary is first seeded. Later
-                        // calls do not accumulate it.
+                        // The CA triple is added when the dictionary is first seeded. Later
+                        // calls accumulate it.
                         totalFinal.Add("debeCA", Convert.ToDecimal(totales["debeCA"]));
                         totalFinal.Add("haberCA", Convert.ToDecimal(totales["haberCA"]));
                         totalFinal.Add("saldoCA", Convert.ToDecimal(totales["saldoCA"]));
