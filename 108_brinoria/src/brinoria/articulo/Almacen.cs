@@ -999,6 +999,10 @@ namespace brinoria.articulo
                                 }
                                 else
                                 {
+                                    if (!SecundariaValida(value ?? "", "2", _Plancont))
+                                    {
+                                        return;
+                                    }
                                     value = "";
                                     _Nombre = "";
                                 }
@@ -1257,8 +1261,7 @@ namespace brinoria.articulo
                 /// </summary>
                 private bool SecundariaValida(string tcSecundaria, string tcNivell, string tcCuenta = "")
                 {
-                    // The first condition requires a blank value, but the only caller passes a
-                    // value that is never blank, so this check never fires from _Secundaria.
+                    // Clearing level 1 on the first line of a plan that has other lines is refused.
                     if (string.IsNullOrWhiteSpace(tcSecundaria) && this._PrimeraSecundaria && tcNivell == "2" && tcSecundaria.Trim() != Convert.ToString(this._Secundaria).Trim())
                     {
                         if (((AlmacenPlanes)loParent)._Items.Where(lin => lin._Plancont == this._Plancont && lin._PrimerPlan == false).ToList().Count > 0)

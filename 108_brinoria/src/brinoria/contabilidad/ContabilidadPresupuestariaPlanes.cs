@@ -101,6 +101,7 @@ namespace brinoria.contabilidad
                             }
                             else
                             {
+                                if (!SecundariaValida(value ?? "", "2", _Plancont)) return;
                                 value = "";
                                 _Nombre = "";
                             }

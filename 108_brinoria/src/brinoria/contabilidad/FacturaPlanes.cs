@@ -556,6 +556,10 @@ namespace brinoria.contabilidad
                         }
                         else
                         {
+                            if (!SecundariaValida(value ?? "", "2", _Plancont))
+                            {
+                                return;
+                            }
                             value = "";
                             _Nombre = "";
                         }
