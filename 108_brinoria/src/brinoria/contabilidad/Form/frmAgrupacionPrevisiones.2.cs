@@ -118,7 +118,7 @@ namespace brinoria.contabilidad.Form
 
                 // liIntervaloAnioMeses is passed by ref, so the call may change it. It is reset to
                 // 0 on every first row.
-                DateTime ldFecha = CONTABILIDAD.Obtener_Fecha_Vencimiento(_oAgrupacion._DiaPago1, _oAgrupacion._DiaPago1, llVLineasGiro.Select(x => x._Giro).ToList(),
+                DateTime ldFecha = CONTABILIDAD.Obtener_Fecha_Vencimiento(_oAgrupacion._DiaPago1, _oAgrupacion._DiaPago2, llVLineasGiro.Select(x => x._Giro).ToList(),
                     0, ref liIntervaloAnioMeses, _oAgrupacion._oCliProVacaciones, ldFechaParaVencimientos);
 
                 lRowNueva._Fecha_Vencim = ldFecha;
