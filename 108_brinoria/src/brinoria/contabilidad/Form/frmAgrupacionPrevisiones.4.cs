@@ -182,9 +182,9 @@ namespace brinoria.contabilidad.Form
 						{
 							AgrupacionPrevisiones.PrevisionGenerar previsionGenerar = new AgrupacionPrevisiones.PrevisionGenerar(_oAgrupacion);
 							DateTime tdFechaInicio = ((ewcmbCalcVencim.SelectedIndex == 0) ? Convert.ToDateTime(_oAgrupacion._Fecha) : Convert.ToDateTime(_oAgrupacion._Fecha_Operacion));
-							// Fills value through the ref argument; the due date assigned below
-							// does not use it and is always tomorrow.
-							CONTABILIDAD.Obtener_Fecha_Vencimiento(_oAgrupacion._DiaPago1, _oAgrupacion._DiaPago2, new List<int>
+							// The due date assigned below is the one worked out from the payment
+							// days and the start date.
+							DateTime ldFechaVencim = CONTABILIDAD.Obtener_Fecha_Vencimiento(_oAgrupacion._DiaPago1, _oAgrupacion._DiaPago2, new List<int>
 							{
 								0
 							}, 0, ref value, _oAgrupacion._oCliProVacaciones, tdFechaInicio);
@@ -212,7 +212,7 @@ namespace brinoria.contabilidad.Form
 								previsionGenerar._ImporteDiv = _oAgrupacion._TotalImporteDiv;
 								previsionGenerar._Importe = num2;
 							}
-							previsionGenerar._Fecha_Vencim = DateTime.Today.AddDays(1.0);
+							previsionGenerar._Fecha_Vencim = ldFechaVencim;
 							previsionGenerar._CobradaPagada = false;
 							_oAgrupacion._PrevisionesGenerar.Add(previsionGenerar);
 						}
