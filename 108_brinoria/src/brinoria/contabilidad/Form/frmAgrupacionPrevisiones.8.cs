@@ -84,7 +84,12 @@ namespace brinoria.contabilidad.Form
 
             // The save runs on every confirmed close, before base.OnFormClosing, so handlers in
             // the base class see the saved document.
-            _Documento._Save();
+            if (!Save())
+            {
+                e.Cancel = true;
+                FUNCTIONS._BloquearFormulario(this, false);
+                return;
+            }
             
             base.OnFormClosing(e);
 
