@@ -395,6 +395,8 @@ namespace brinoria.contabilidad.Form
 
 		private AgrupacionPrevisionesPago _oAgrupacion { get => (AgrupacionPrevisionesPago)Documento; }
 
+		private bool _lDocumentoPropio;
+
 
 
 		public frmAgrupacionPrevisionesPago()
@@ -408,6 +410,7 @@ namespace brinoria.contabilidad.Form
 			if (!DesignMode && _EsEjecutable)
 			{
 				_Constructor_Base(new AgrupacionPrevisionesPago());
+				_lDocumentoPropio = true;
 				_oDocumento._Set_GridDetalleAgrupacionPrevisiones(mantegridLinies);
 
 				_Binding();
@@ -433,12 +436,12 @@ namespace brinoria.contabilidad.Form
 		}
 
 		/// <summary>
-		/// The finalizer releases the pending forecast list. It depends on Documento still being
-		/// reachable at that point.
+		/// The finalizer releases the pending forecast list, only when the document was created
+		/// by this form.
 		/// </summary>
 		~frmAgrupacionPrevisionesPago()
 		{
-			if (_oAgrupacion._PrevisionesGenerar != null)
+			if (_lDocumentoPropio && _oAgrupacion != null && _oAgrupacion._PrevisionesGenerar != null)
 			{
 				_oAgrupacion._PrevisionesGenerar.Clear();
 				_oAgrupacion._PrevisionesGenerar = null;
@@ -619,15 +622,15 @@ namespace brinoria.contabilidad.Form
 			// so the selection grid depends on the names that __CopyToDataTable produces.
 			DataTable ldt = tlstPrevPagoNoAnadidas.AsEnumerable().Select(x => new
 			{
-				x._Proveedor,
-				x._Fecha_Emision,
-				x._Factura,
-				x._Numereb,
-				x._Fecha_Vencim,
-				x._Importe,
-				x._Ejercicio,
-				x._Pendiente,
-				x._Empresa,
+				proveedor = x._Proveedor,
+				emision = x._Fecha_Emision,
+				factura = x._Factura,
+				orden = x._Numereb,
+				vencimiento = x._Fecha_Vencim,
+				importe = x._Importe,
+				periodo = x._Ejercicio,
+				pendiente = x._Pendiente,
+				empresa = x._Empresa,
 			}).__CopyToDataTable();
 			ldt.Columns["pendiente"].ExtendedProperties.Add("NoVisible", true);    //  No lo mostramos en el datagrid.
 			ldt.Columns["empresa"].ExtendedProperties.Add("NoVisible", true);  //  No lo mostramos en el datagrid.
@@ -1197,12 +1200,12 @@ namespace brinoria.contabilidad.Form
 		{
 			if (taParams != null && taParams.Length != 0)
 			{
-				// The number is built from the whole trimmed parameter padded on the left, while
-				// the supplier is taken from position _nLenNumfactura onward, so the parameter is
-				// expected to hold the number and the supplier together in one string.
-				string lcNumero = taParams[0].ToString().Trim().PadLeft(_nLenNumfactura);
-				// Substring throws when the trimmed parameter is shorter than _nLenNumfactura.
-				string lcProveedor = taParams[0].ToString().Trim().Substring(_nLenNumfactura);
+				// The number is the first _nLenNumfactura characters of the parameter, already padded
+				// on the left, while the supplier is taken from position _nLenNumfactura onward, so the
+				// parameter is expected to hold the number and the supplier together in one string.
+				string lcNumero = taParams[0].ToString().Substring(0, _nLenNumfactura);
+				// Substring throws when the parameter is shorter than _nLenNumfactura.
+				string lcProveedor = taParams[0].ToString().Substring(_nLenNumfactura).Trim();
 
 				if (!string.IsNullOrWhiteSpace(lcNumero))
 				{
