@@ -84,10 +84,10 @@ namespace brinoria.contabilidad.Form
             }
             string _wc_banco = Convert.ToString(@global.EW_GLOBAL._GetVariable("wc_banco"));
             //Codigos que empiezan por = de wc_banco
-            txtBanco._Browser_Condicion = "left(codigo,1)='" + _wc_banco.Substring(0, 1).Replace("'", "''") + "'";
-            string _wc_CtaEnt = Convert.ToString(@global.EW_GLOBAL._GetVariable("wc_CtaEnt").ToString());
+            txtBanco._Browser_Condicion = "left(codigo,1)='" + (_wc_banco.Length > 0 ? _wc_banco.Substring(0, 1) : "").Replace("'", "''") + "'";
+            string _wc_CtaEnt = Convert.ToString(@global.EW_GLOBAL._GetVariable("wc_CtaEnt"));
             //Codigos que empiezan por = de wc_CtaEnt
-            txtBanco._Browser_Condicion += "OR codigo like '" + _wc_CtaEnt.Trim().Substring(0, 3).Replace("'", "''") + "%' ";
+            if (_wc_CtaEnt.Trim().Length > 0) { txtBanco._Browser_Condicion += "OR codigo like '" + _wc_CtaEnt.Trim().Substring(0, Math.Min(3, _wc_CtaEnt.Trim().Length)).Replace("'", "''") + "%' "; }
             // A caller-supplied title replaces the form caption; blank keeps the designer one.
             if (!string.IsNullOrWhiteSpace(_Titulo)) { this.Text = _Titulo; }
         }
