@@ -423,7 +423,7 @@ namespace brinoria.contabilidad.Form {
 			string lcSimboloIso = _oAsiFactGen._oDivisa._Simbolo;
 
 			lcSimbolo = lcSimbolo.Trim();
-			lcSimboloIso.Trim();
+			lcSimboloIso?.Trim();
 
 			((Mantegrid.DataGridViewNumericUpDownColumn)mtgTiposIva._Grid.Columns["_Base"]).DefaultCellStyle.Format = lcMascaraImporte;
 			((Mantegrid.DataGridViewNumericUpDownColumn)mtgTiposIva._Grid.Columns["_Base"]).DecimalPlaces = lnDecimales;
