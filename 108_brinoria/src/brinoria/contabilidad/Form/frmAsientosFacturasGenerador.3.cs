@@ -281,14 +281,12 @@ namespace brinoria.contabilidad.Form
                 return;
             }
 
-            // The cash-basis check only applies when currencies are in use; without them the
-            // checkbox is left as is and the flag is not copied.
-            if (!_llDivisa) return;
-
+            // The currency check only applies when currencies are in use; without them every
+            // invoice is in the company currency.
             var chk = sender as ewcheckbox;
             // A cash-basis invoice has to be in the company currency, so the box is cleared and a
             // message shown.
-            if (_AsientosFacturasGenerador._Divisa != _lcMonedaEmpresa && chk.Checked)
+            if (_llDivisa && _AsientosFacturasGenerador._Divisa != _lcMonedaEmpresa && chk.Checked)
             {
                 chk.Checked = false;
                 FUNCTIONS._MessageBox("La factura no se puede acoger al regimen de criterio de caja al estar realizada en moneda " + _AsientosFacturasGenerador._oDivisa._Nombre.Trim(),
