@@ -184,9 +184,18 @@ namespace brinoria.contabilidad.Form
                 // The order here matters. Save the unsaved lines first, then group them by book
                 // type, then reload. That way the export below works on the grouped, persisted
                 // lines and not on the in-memory grid.
-                _oLegalizacionLibros._Save();
+                if (!_oLegalizacionLibros._Save())
+                {
+                    string lcError = _oLegalizacionLibros._Error_Message;
+
+                    if (string.IsNullOrWhiteSpace(lcError))
+                        lcError = "No se ha podido realizar la creación del fichero ZIP de la legalización.";
+
+                    FUNCTIONS._MessageBox(lcError, "Legalización de libros", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    return;
+                }
                 _oLegalizacionLibros._AgruparLineasPorTipoLibro();
-                _oLegalizacionLibros._Load();               
+                _oLegalizacionLibros._Load();
                 // Clear the flag only after the reload succeeds in this sequence, so the next
                 // export does not save and group again.
                 _lAnadidoRegistro = false;
