@@ -114,7 +114,7 @@ namespace brinoria.contabilidad.Form
 
             // Both bounds are exclusive failures, so a date equal to the start or end of the
             // fiscal year is accepted.
-            if (tdFechaAsiento > this._dFechaFinEjer)
+            if (tdFechaAsiento.Date > this._dFechaFinEjer.Date)
             {
                 tcMensajeError = "La fecha del asiento ("
                     + tdFechaAsiento.Date.ToString("dd/MM/yyyy") + ") es superior a la fecha final del presente ejercicio fiscal ("

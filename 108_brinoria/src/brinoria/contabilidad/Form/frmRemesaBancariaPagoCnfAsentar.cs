@@ -92,9 +92,9 @@ namespace brinoria.contabilidad.Form
 
             // The end bound is checked before the start bound, and the closed-month check comes
             // last. The message reports only the first rule that fails, so a date outside the year
-            // is never checked against closed months. Both bounds are inclusive, and the
-            // comparison includes the time part.
-            if (tdFechaAsiento > this._dFechaFinEjer)
+            // is never checked against closed months. Both bounds are inclusive, and the end
+            // bound is compared by day, so a time of day on its last day is accepted.
+            if (tdFechaAsiento.Date > this._dFechaFinEjer.Date)
             {
                 tcMensajeError = "La fecha del asiento (" + tdFechaAsiento.Date.ToString("dd/MM/yyyy") + ") es superior a la fecha final del presente ejercicio fiscal ("
                                + this._dFechaFinEjer.Date.ToString("dd/MM/yyyy") + ")";
