@@ -169,15 +169,15 @@ namespace brinoria.contabilidad.Form
         {
             var vDataTable = tlstPrevPagoNoAnadidas.AsEnumerable().Select(a => new
             {
-                a._Proveedor,
-                a._Fecha_Emision,
-                a._Factura,
-                a._Numereb,
-                a._Fecha_Vencim,
-                a._Importe,
-                a._Ejercicio,
-                a._Pendiente,
-                a._Empresa
+                proveedor = a._Proveedor,
+                fecha_emision = a._Fecha_Emision,
+                factura = a._Factura,
+                numereb = a._Numereb,
+                fecha_vencim = a._Fecha_Vencim,
+                importe = a._Importe,
+                ejercicio = a._Ejercicio,
+                pendiente = a._Pendiente,
+                empresa = a._Empresa
             }).__CopyToDataTable();
             // Pendiente and empresa are hidden from the user but stay in the table. They are read
             // back below to open the selected prevision.
@@ -210,10 +210,10 @@ namespace brinoria.contabilidad.Form
                 if (DialogResult.OK == frmSel.DialogResult && frmSel._DataRowSelect != null)
                 {
                     string lcEmpresa = Convert.ToString(frmSel._DataRowSelect["empresa"]);
-                    int lnPeriodo = Convert.ToInt32(frmSel._DataRowSelect["periodo"]);
+                    int lnPeriodo = Convert.ToInt32(frmSel._DataRowSelect["ejercicio"]);
                     string lcProveedor = Convert.ToString(frmSel._DataRowSelect["proveedor"]);
                     string lcFactura = Convert.ToString(frmSel._DataRowSelect["factura"]);
-                    int lnOrden = Convert.ToInt32(frmSel._DataRowSelect["orden"]);
+                    int lnOrden = Convert.ToInt32(frmSel._DataRowSelect["numereb"]);
                     int lnPendiente = Convert.ToInt32(frmSel._DataRowSelect["pendiente"]);
 
                     // A row without an invoice or with period 0 cannot identify a prevision, so
