@@ -282,7 +282,7 @@ namespace brinoria.@contabilidad.Forms
             {
                 // A missing or non-positive value falls back to national. Setting SelectedValue
                 // can raise this handler again.
-                if ((int)lCombo.SelectedValue <= 0)
+                if (lCombo.SelectedValue == null || (int)lCombo.SelectedValue <= 0)
                     lCombo.SelectedValue = Proveedor.TipoProveedor.Nacional;
 
                 Boolean lbOk = true;
