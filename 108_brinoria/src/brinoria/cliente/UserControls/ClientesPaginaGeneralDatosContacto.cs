@@ -230,13 +230,23 @@ namespace brinoria.cliente.UserControls
             _oCliente._BancoPredet_TipoCta = string.IsNullOrWhiteSpace(cCuenta._TipoCta) ? "IBAN" : cCuenta._TipoCta;
             _oCliente._BancoPredet_Iban = cCuenta._Iban;
 
-            // The account string is cut by fixed positions and must be at least 20 characters
-            // long. For "12345678901234567890" the parts are bank "1234", branch "5678", check
-            // digits "90" and account "1234567890".
-            _oCliente._BancoPredet_Codban = cCuenta._CuentaIban.Substring(0, 4);
-            _oCliente._BancoPredet_Succur = cCuenta._CuentaIban.Substring(4, 4);
-            _oCliente._BancoPredet_Digcon = cCuenta._CuentaIban.Substring(8, 2);
-            _oCliente._BancoPredet_CtaCuenta = cCuenta._CuentaIban.Substring(10, 10);
+            // An account string of at least 20 characters is cut by fixed positions. For
+            // "12345678901234567890" the parts are bank "1234", branch "5678", check digits "90"
+            // and account "1234567890". A shorter or empty one leaves those parts empty.
+            if (cCuenta._CuentaIban != null && cCuenta._CuentaIban.Length >= 20)
+            {
+                _oCliente._BancoPredet_Codban = cCuenta._CuentaIban.Substring(0, 4);
+                _oCliente._BancoPredet_Succur = cCuenta._CuentaIban.Substring(4, 4);
+                _oCliente._BancoPredet_Digcon = cCuenta._CuentaIban.Substring(8, 2);
+                _oCliente._BancoPredet_CtaCuenta = cCuenta._CuentaIban.Substring(10, 10);
+            }
+            else
+            {
+                _oCliente._BancoPredet_Codban = "";
+                _oCliente._BancoPredet_Succur = "";
+                _oCliente._BancoPredet_Digcon = "";
+                _oCliente._BancoPredet_CtaCuenta = "";
+            }
             _oCliente._BancoPredet_CuentaIban = cCuenta._CuentaIban;
             _oCliente._BancoPredet_Swift = cCuenta._Swift;
 

@@ -380,13 +380,23 @@ namespace brinoria.contabilidad.Forms
                 // data never carries a blank type.
                 _Cuenta._DatosRelacionados._DatosBancarios._TipoCta = String.IsNullOrWhiteSpace(control._TipoCta) ? "IBAN" : control._TipoCta;
                 _Cuenta._DatosRelacionados._DatosBancarios._Iban = control._Iban;
-                // The account number is always cut into fixed positions: bank 4 chars (0-3),
-                // branch 4 (4-7), control digits 2 (8-9) and account 10 (10-19), so it must hold
-                // at least 20 characters or Substring throws ArgumentOutOfRangeException.
-                _Cuenta._DatosRelacionados._DatosBancarios._CodBan = control._CuentaIban.Substring(0, 4);
-                _Cuenta._DatosRelacionados._DatosBancarios._Succur = control._CuentaIban.Substring(4, 4);
-                _Cuenta._DatosRelacionados._DatosBancarios._Digcon = control._CuentaIban.Substring(8, 2);
-                _Cuenta._DatosRelacionados._DatosBancarios.CtaCuenta = control._CuentaIban.Substring(10, 10);
+                // An account number of at least 20 characters is cut into fixed positions: bank 4
+                // chars (0-3), branch 4 (4-7), control digits 2 (8-9) and account 10 (10-19);
+                // a shorter or empty one leaves those parts empty.
+                if (control._CuentaIban != null && control._CuentaIban.Length >= 20)
+                {
+                    _Cuenta._DatosRelacionados._DatosBancarios._CodBan = control._CuentaIban.Substring(0, 4);
+                    _Cuenta._DatosRelacionados._DatosBancarios._Succur = control._CuentaIban.Substring(4, 4);
+                    _Cuenta._DatosRelacionados._DatosBancarios._Digcon = control._CuentaIban.Substring(8, 2);
+                    _Cuenta._DatosRelacionados._DatosBancarios.CtaCuenta = control._CuentaIban.Substring(10, 10);
+                }
+                else
+                {
+                    _Cuenta._DatosRelacionados._DatosBancarios._CodBan = "";
+                    _Cuenta._DatosRelacionados._DatosBancarios._Succur = "";
+                    _Cuenta._DatosRelacionados._DatosBancarios._Digcon = "";
+                    _Cuenta._DatosRelacionados._DatosBancarios.CtaCuenta = "";
+                }
                 _Cuenta._DatosRelacionados._DatosBancarios._CuentaIban = control._CuentaIban;
                 _Cuenta._DatosRelacionados._DatosBancarios._Swift = control._Swift;
                 if (_Cuenta._DatosRelacionados._TipoDatosRelacionadosCuenta == TipoDatosRelacionadosCuenta.Cliente)

@@ -427,14 +427,24 @@ namespace brinoria.docscompra.UserControls
             // than as an account.
             loProveedor._BancoPredet_TipoCta = string.IsNullOrWhiteSpace(loBanco._TipoCta) ? "IBAN" : loBanco._TipoCta; //En caso de que venga vacío, se mostrará en los datos bancarios como IBAN en lugar de Cuenta
             loProveedor._BancoPredet_Iban = loBanco._Iban;
-            // The account string is cut by fixed positions: characters 0-3 are the bank, 4-7 the
-            // branch, 8-9 the check digits and 10-19 the account number. The string must therefore
-            // hold at least 20 characters. For example, "12345678901234567890" gives bank "1234",
-            // branch "5678", check digits "90" and account "1234567890".
-            loProveedor._BancoPredet_Codban = loBanco._CuentaIban.Substring(0, 4);
-            loProveedor._BancoPredet_Succur = loBanco._CuentaIban.Substring(4, 4);
-            loProveedor._BancoPredet_Digcon = loBanco._CuentaIban.Substring(8, 2);
-            loProveedor._BancoPredet_CtaCuenta = loBanco._CuentaIban.Substring(10, 10);
+            // An account string of at least 20 characters is cut by fixed positions: characters
+            // 0-3 are the bank, 4-7 the branch, 8-9 the check digits and 10-19 the account number.
+            // For example, "12345678901234567890" gives bank "1234", branch "5678", check digits
+            // "90" and account "1234567890". A shorter or empty one leaves those parts empty.
+            if (loBanco._CuentaIban != null && loBanco._CuentaIban.Length >= 20)
+            {
+                loProveedor._BancoPredet_Codban = loBanco._CuentaIban.Substring(0, 4);
+                loProveedor._BancoPredet_Succur = loBanco._CuentaIban.Substring(4, 4);
+                loProveedor._BancoPredet_Digcon = loBanco._CuentaIban.Substring(8, 2);
+                loProveedor._BancoPredet_CtaCuenta = loBanco._CuentaIban.Substring(10, 10);
+            }
+            else
+            {
+                loProveedor._BancoPredet_Codban = "";
+                loProveedor._BancoPredet_Succur = "";
+                loProveedor._BancoPredet_Digcon = "";
+                loProveedor._BancoPredet_CtaCuenta = "";
+            }
             loProveedor._BancoPredet_CuentaIban = loBanco._CuentaIban;
             loProveedor._BancoPredet_Swift = loBanco._Swift;
         }
