@@ -287,9 +287,9 @@ namespace brinoria.contabilidad.Forms
                         {
                             System.IO.File.Copy(lcRut, tcRuta);
                             // A report is the .FRX plus its companion .FRT, and both are copied.
-                            // Replace is case-sensitive, so only an upper-case ".FRX" is swapped.
+                            // The companion target takes the report's name with its extension changed to ".FRT".
                             lcRut = lcRut.Replace(".FRX", ".FRT");
-                            string lcRutDes = tcRuta.Replace(".FRX", ".FRT");
+                            string lcRutDes = Path.ChangeExtension(tcRuta, ".FRT");
                             System.IO.File.Copy(lcRut, lcRutDes);
                         }
                         catch (Exception)
