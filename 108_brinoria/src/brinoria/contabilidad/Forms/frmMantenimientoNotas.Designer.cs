@@ -61,7 +61,7 @@ namespace brinoria.contabilidad.Forms
 
         protected override bool _Guardar()
         {
-            bool lResultado = true;
+            bool lResultado = false;
 
             if (string.IsNullOrWhiteSpace(this._Nota._Tipo))
             {
