@@ -271,7 +271,6 @@ namespace brinoria.contabilidad.Forms
             toMenuStrip.Items.Add("Exportar memoria a otros grupos de empresa");
             toMenuStrip.Items[toMenuStrip.Items.Count - 1].Name = "Exportar";
             toMenuStrip.Items[toMenuStrip.Items.Count - 1].Click += new EventHandler(this.Evento_Exportar_Click);
-            toolStripItemGenerar = (ToolStripItem)toMenuStrip.Items[toMenuStrip.Items.Count - 1];
 
             #region ToolStripItems: Editar origen y destino
 
