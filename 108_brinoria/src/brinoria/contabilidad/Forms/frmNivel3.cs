@@ -339,8 +339,11 @@ namespace brinoria.contabilidad.Forms
             // After a pick, the gas/ing concept is filled with the one paired with the chosen IRPF
             // concept. It is also written to the record directly, so it is kept even if binding
             // does not push the value.
-            this.txtConcepto._Codigo = oCIRPF._ObtenerConceptoEOS(this.txtConceptoIRPF._Codigo);
-            ((Nivel3)_ewMante)._ConceptoGastoIngreso = this.txtConcepto._Codigo;
+            if (tlAceptar)
+            {
+                this.txtConcepto._Codigo = oCIRPF._ObtenerConceptoEOS(this.txtConceptoIRPF._Codigo);
+                ((Nivel3)_ewMante)._ConceptoGastoIngreso = this.txtConcepto._Codigo;
+            }
 
             this.txtConceptoIRPF._Esconder_Label = false;
         }
