@@ -284,6 +284,8 @@ namespace brinoria.contabilidad.Forms
 
         private void txtCodPostal__Browser_Click_After(bool tlAceptar)
         {
+            if (!tlAceptar) return;
+
             // Choosing from the browser clears the municipal code instead of taking it from the
             // dictionary, even though cpostalm is added to _Browser_Clave.
             ewtxtCodPosMunicipio.Text = string.Empty;
