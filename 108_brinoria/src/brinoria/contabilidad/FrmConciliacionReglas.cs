@@ -322,6 +322,10 @@ namespace brinoria.contabilidad
                         lst_NoEncontradas.Add("No se ha podido dar un código de forma automática " + regla._Definicion);
                     }
                 }
+                if (lst_NoEncontradas.Count > 0)
+                {
+                    _MessageBox(string.Join(char.ConvertFromUtf32(13), lst_NoEncontradas), MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                }
             }
             else
             {
@@ -364,13 +368,12 @@ namespace brinoria.contabilidad
             DgvRow.Cells[1].ErrorText = "";
 
             ConciliacionReglas regla = new ConciliacionReglas();
-            // Value.ToString() assumes every one of these cells has a value; a null cell throws
-            // here.
-            regla._CodigoConcepto = DgvRow.Cells["CODIGO"].Value.ToString();
-            regla._Definicion = DgvRow.Cells["DEFINICION"].Value.ToString();
-            regla._CtaDebe = DgvRow.Cells["CTADEBE"].Value.ToString();
-            regla._CtaHaber = DgvRow.Cells["CTAHABER"].Value.ToString();
-            regla._Banco = DgvRow.Cells["BANCO"].Value.ToString();
+            // Convert.ToString turns an empty (null) cell into an empty string.
+            regla._CodigoConcepto = Convert.ToString(DgvRow.Cells["CODIGO"].Value);
+            regla._Definicion = Convert.ToString(DgvRow.Cells["DEFINICION"].Value);
+            regla._CtaDebe = Convert.ToString(DgvRow.Cells["CTADEBE"].Value);
+            regla._CtaHaber = Convert.ToString(DgvRow.Cells["CTAHABER"].Value);
+            regla._Banco = Convert.ToString(DgvRow.Cells["BANCO"].Value);
             regla.CargarRegla();
 
             if (!regla.regla._Save_Before_noEsperaCodigo(true))
