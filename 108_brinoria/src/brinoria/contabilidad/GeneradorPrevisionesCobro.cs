@@ -283,11 +283,11 @@ namespace brinoria.contabilidad
             toPrevision._Forma_Pago = (!string.IsNullOrWhiteSpace(this._FormaPago) ? this._FormaPago : toCli._FormaPago);
 
             #region "Vendedor"
-            // The same code fills both salesperson and collector. The _Cobrador property of this
-            // generator is not used here.
+            // The same code fills both salesperson and collector, unless the _Cobrador property
+            // of this generator is given.
             string toVendedor = (!string.IsNullOrWhiteSpace(this._Vendedor) ? this._Vendedor : toCli._Vendedor);
             toPrevision._Vendedor = toVendedor;
-            toPrevision._Cobrador = toVendedor;
+            toPrevision._Cobrador = (!string.IsNullOrWhiteSpace(this._Cobrador) ? this._Cobrador : toVendedor);
             #endregion
 
             #region "Mandato"
