@@ -593,9 +593,9 @@ namespace brinoria.contabilidad
                     return false;
                 }
 
-                // In split years the two keys must share their two-digit year prefix. Both bounds
-                // must be non-empty and at least two characters long here.
-                if (_lParti && _cPeriodoDesde.Substring(0, 2) != _cPeriodoHasta.Substring(0, 2))
+                // In split years the two keys must share their two-digit year prefix. The check
+                // only runs when both bounds hold a key.
+                if (_lParti && _cPeriodoDesde.Length >= 2 && _cPeriodoHasta.Length >= 2 && _cPeriodoDesde.Substring(0, 2) != _cPeriodoHasta.Substring(0, 2))
                 {
                     _Error_Message = "No se pueden seleccionar periodos de diferentes años.";
                     return false;
@@ -609,7 +609,7 @@ namespace brinoria.contabilidad
                     System.Collections.Generic.List<System.DateTime> orden = new System.Collections.Generic.List<System.DateTime>();
 
                     // The date list is sorted by real date first. In split years it is rebuilt
-                    // below and sorted as text.
+                    // below and sorted by date again.
                     foreach (string fecha in _Filtros["FechaLista"] as System.Collections.Generic.List<string>)
                     {
                         orden.Add(System.Convert.ToDateTime(fecha));
@@ -664,7 +664,7 @@ namespace brinoria.contabilidad
                             }
                         }
 
-                        lstFechas = lstFechas.OrderBy(o => o).ToList();
+                        lstFechas = lstFechas.OrderBy(o => System.Convert.ToDateTime(o)).ToList();
 
                         if (lstFechas.Count > 0)
                         {
@@ -1592,9 +1592,9 @@ namespace brinoria.contabilidad
                         }
                     }
 
-                    // The list is sorted as text, so first and last are only the earliest and
-                    // latest dates when the text order matches the date order.
-                    lstFechas = lstFechas.OrderBy(o => o).ToList();
+                    // The list is sorted by date, so first and last are the earliest and latest
+                    // dates.
+                    lstFechas = lstFechas.OrderBy(o => System.Convert.ToDateTime(o)).ToList();
 
                     if (lstFechas.Count > 0)
                     {
@@ -1852,12 +1852,12 @@ namespace brinoria.contabilidad
                             }
                         }
 
-                        // Split-year keys sort as text, which works while every key is "yy/n" with
-                        // two-digit years. Plain period numbers sort numerically, so "10" comes
+                        // Split-year keys "yy/n" sort by their two-digit year and then by period
+                        // number. Plain period numbers sort numerically, so "10" comes
                         // after "9".
                         if (_lParti)
                         {
-                            lstPeriodos = lstPeriodos.OrderBy(o => o).ToList();
+                            lstPeriodos = lstPeriodos.OrderBy(o => o.Substring(0, 2)).ThenBy(o => System.Convert.ToInt32(o.Substring(3))).ToList();
                         }
                         else
                         {
@@ -1909,7 +1909,7 @@ namespace brinoria.contabilidad
                         }
                     }
 
-                    lstFechas = lstFechas.OrderBy(o => o).ToList();
+                    lstFechas = lstFechas.OrderBy(o => System.Convert.ToDateTime(o)).ToList();
 
                     if (lstFechas.Count > 0)
                     {

@@ -220,11 +220,12 @@ namespace brinoria.contabilidad
                             }
                         }
 
-                        // Split-year keys like "24/3" are sorted as text. Plain period numbers are
-                        // sorted as integers so that "10" comes after "9". Every plain entry must
-                        // parse as an integer or Convert.ToInt32 throws.
+                        // Split-year keys like "24/3" sort by their two-digit year and then by
+                        // period number. Plain period numbers are sorted as integers so that "10"
+                        // comes after "9". Every entry must parse as an integer or Convert.ToInt32
+                        // throws.
                         if (this._lParti)
-                            this.lstPeriodos = this.lstPeriodos.OrderBy(o => o).ToList();
+                            this.lstPeriodos = this.lstPeriodos.OrderBy(o => o.Substring(0, 2)).ThenBy(o => Convert.ToInt32(o.Substring(3))).ToList();
                         else
                             this.lstPeriodos = this.lstPeriodos.OrderBy(o => Convert.ToInt32(o)).ToList();
 
@@ -271,9 +272,9 @@ namespace brinoria.contabilidad
                             this.lstFechas.Add(item);
                         }
                     }
-                    // Dates are sorted as strings, so the first and last entries are the real
-                    // earliest and latest dates only if the text order matches the date order.
-                    this.lstFechas = this.lstFechas.OrderBy(o => o).ToList();
+                    // Dates are sorted by date, so the first and last entries are the earliest
+                    // and latest dates.
+                    this.lstFechas = this.lstFechas.OrderBy(o => Convert.ToDateTime(o)).ToList();
 
                     if (this.lstFechas.Count > 0)
                     {
