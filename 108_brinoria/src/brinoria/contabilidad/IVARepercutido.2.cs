@@ -97,13 +97,13 @@ namespace brinoria.contabilidad
         private void TipoRegistroFacturas(ref DataTable ldtResult, ref DataTable ldtModiCuotas)
         {
             //Añadimos la columna "tipodoc" que es utilizada para indicar que la línea es una factura.
-            ldtResult.Columns.Add(new DataColumn("tipodoc", typeof(String)));
+            ldtResult.Columns.Add(new DataColumn("tipodoc", typeof(String)) { DefaultValue = 'N' });
             // The column is typed as string but the default is a char. Rows that already exist get
-            // the value only if the assignment fills them.
+            // the value when the column is added with its default.
             ldtResult.Columns["tipodoc"].DefaultValue = 'N';
             if (_lCuadroResumen)
             {
-                ldtModiCuotas.Columns.Add(new DataColumn("tipodoc", typeof(String)));
+                ldtModiCuotas.Columns.Add(new DataColumn("tipodoc", typeof(String)) { DefaultValue = 'N' });
                 ldtModiCuotas.Columns["tipodoc"].DefaultValue = 'N';
             }
 
