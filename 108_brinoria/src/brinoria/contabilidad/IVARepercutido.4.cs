@@ -55,6 +55,15 @@ namespace brinoria.contabilidad
          }
          // Insertar las de la última factura en la tabla principal.
          InyectarRegistrosRecc(ref ldtTable, ldtTableRecc, lcFactura);
+         // Añadir las filas RECC de facturas que no tienen filas sin RECC.
+         List<string> lFacturasIncluidas = ldtTable.AsEnumerable().Select(r => Convert.ToString(r["numfra"])).ToList();
+         foreach (DataRow dr in ldtTableRecc.Rows)
+         {
+            if (!lFacturasIncluidas.Contains(Convert.ToString(dr["numfra"])))
+            {
+               ldtTable.ImportRow(dr);
+            }
+         }
          // The caller's reference now points to the rebuilt table. Its schema is a Clone of the
          // input, so the columns are unchanged.
          tdtResult = ldtTable;
