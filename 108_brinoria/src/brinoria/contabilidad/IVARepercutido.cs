@@ -115,9 +115,9 @@ namespace brinoria.contabilidad
                         // Factura de ejercicio anterior con vencimiento (criterio de caja) posterior
                         if (_cEjercicio.TrimEnd().Equals(ejercicio.TrimEnd()) && Periodos.Instancia.ExisteEjercicioAnteriorAl(ejercicio))
                         {
-                            // Here the entries in tdtResult are compared unquoted against quoted
-                            // invoice entries, so the prior-year lookup goes by this string form.
-                            List<string> listFact = listDtIvaCj.AsEnumerable().Select(r => DB.SQLString(Convert.ToString(r["asi_iva"]), 0, ' ', false)).Except(tdtResult.AsEnumerable().Select(r => Convert.ToString(r["asi"]))).ToList();
+                            // Here the entries in tdtResult and the invoice entries are both
+                            // quoted, so the prior-year lookup goes by this string form.
+                            List<string> listFact = listDtIvaCj.AsEnumerable().Select(r => DB.SQLString(Convert.ToString(r["asi_iva"]).TrimEnd(), 0, ' ', false)).Except(tdtResult.AsEnumerable().Select(r => DB.SQLString(Convert.ToString(r["asi"]).TrimEnd(), 0, ' ', false))).ToList();
                             if (listFact.Count > 0)
                             {
                                 DataTable listDtIvaNoCj = new DataTable();
@@ -186,9 +186,8 @@ namespace brinoria.contabilidad
         [ExcludeFromCodeCoverage]
         private DataTable AgruparSumarAsiRecc(DataTable tdtIVACJ)
         {
-            // The six taxable-base and quota columns are always set to zero, and imptotal and the
-            // VAT and surcharge percentages are summed across the group; the remaining columns
-            // take the group's maximum.
+            // The six taxable-base and quota columns are always set to zero, and imptotal is
+            // summed across the group; the remaining columns take the group's maximum.
             return tdtIVACJ.AsEnumerable().GroupBy(a => new { EJERCICIO = a.Field<string>("EJERCICIO"), empresa = a.Field<string>("empresa"), cuenta = a.Field<string>("cuenta"), numfra = a.Field<string>("numfra"), asicrecc = a.Field<string>("asicrecc") })
                 .Select(grp => new
                 {
@@ -206,8 +205,8 @@ namespace brinoria.contabilidad
                     medio = grp.Max(d => d.Field<string>("medio")),
                     descripmed = grp.Max(d => d.Field<string>("descripmed")),
                     imptotal = grp.Sum(d => d.Field<decimal>("imptotal")),
-                    porcen_iva = grp.Sum(d => d.Field<decimal>("porcen_iva")),
-                    porcen_rec = grp.Sum(d => d.Field<decimal>("porcen_rec")),
+                    porcen_iva = grp.Max(d => d.Field<decimal>("porcen_iva")),
+                    porcen_rec = grp.Max(d => d.Field<decimal>("porcen_rec")),
                     cif_cont = grp.Max(d => d.Field<string>("cif_cont")),
                     nombre_cont = grp.Max(d => d.Field<string>("nombre_cont")),
                     cif = grp.Max(d => d.Field<string>("cif")),
