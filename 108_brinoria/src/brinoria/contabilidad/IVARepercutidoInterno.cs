@@ -515,9 +515,9 @@ namespace brinoria.contabilidad
                 if (string.IsNullOrWhiteSpace(Convert.ToString(loGridAsientos.Rows[i].Cells["cuenta"].Value)))
                 {
                     loGridAsientos.Rows[i].Cells[lnColIndexPagar].Value = false;
-                    // _ResultadoOriginal is indexed with the grid row index, so both must keep the
-                    // same row order.
-                    _ResultadoOriginal.Rows[i][lnColIndexPagar] = false;
+                    // The table row bound to the grid row is unselected too, whatever the grid's
+                    // sort order.
+                    ((DataRowView)loGridAsientos.Rows[i].DataBoundItem).Row["CheckSelec"] = false;
                 }
             }
         }
@@ -545,9 +545,10 @@ namespace brinoria.contabilidad
             {
                 if ((DataRowView)loGrid.Rows[e.RowIndex].DataBoundItem != null)
                 {
-                    // The account is read from _ResultadoOriginal at the grid index. Rows without
+                    // The account is read from the table row bound to the grid row. Rows without
                     // one are forced back to unselected in both the grid and the table.
-                    string psNroAsi = Convert.ToString(_ResultadoOriginal.Rows[e.RowIndex]["cuenta"]);
+                    DataRow loBoundRow = ((DataRowView)loGrid.Rows[e.RowIndex].DataBoundItem).Row;
+                    string psNroAsi = Convert.ToString(loBoundRow["cuenta"]);
                     if (loGrid.CurrentCell != null && string.IsNullOrWhiteSpace(psNroAsi))
                     {
                         if (loGrid.CurrentCell.ColumnIndex == e.ColumnIndex)
@@ -559,7 +560,7 @@ namespace brinoria.contabilidad
 
                         if (_ResultadoOriginal.Columns.Contains("CheckSelec"))
                         {
-                            _ResultadoOriginal.Rows[e.RowIndex]["CheckSelec"] = false;
+                            loBoundRow["CheckSelec"] = false;
                         }
                     }
                 }
