@@ -119,8 +119,8 @@ namespace brinoria.contabilidad
                         {
                             // Ver si tenemos que añadir facturas que estén en otro ejercicio
                             List<string> listFact = tdtResultIvaCJPorEjercicio.AsEnumerable().Select(r =>
-                                DB.SQLString(Convert.ToString(r["asi_iva"]), 0, ' ', false)).Except(
-                                    tdtResult.AsEnumerable().Select(r => Convert.ToString(r["asi"]))).ToList();
+                                DB.SQLString(Convert.ToString(r["asi_iva"]).TrimEnd(), 0, ' ', false)).Except(
+                                    tdtResult.AsEnumerable().Select(r => DB.SQLString(Convert.ToString(r["asi"]).TrimEnd(), 0, ' ', false))).ToList();
 
                             if (listFact.Count > 0)
                             {
