@@ -28,7 +28,7 @@ namespace brinoria.contabilidad
         {
             // Builds a new table in which each cash-basis (ivacj = true) row follows the ordinary
             // rows of its own invoice. The loop assumes the ordinary rows arrive grouped by
-            // invoice number, because a group closes only when numfra changes.
+            // invoice number and supplier, because a group closes when numfra or cuenta changes.
             DataTable ldtTmpResult = tdtResult.Clone();
             DataView ldvResultIvacj = new DataView(tdtResult);
             DataTable ldtResultIvacj;
@@ -46,13 +46,13 @@ namespace brinoria.contabilidad
             {
                 // An empty lcNumFra marks the first row, so nothing is injected before any invoice
                 // has been seen.
-                if (lcNumFra == "" || Convert.ToString(ldrLinea["numfra"]) == lcNumFra)
+                if (lcNumFra == "" || (Convert.ToString(ldrLinea["numfra"]) == lcNumFra && Convert.ToString(ldrLinea["cuenta"]) == lcProveed))
                 {
                     ldtTmpResult.ImportRow(ldrLinea);
                 }
                 else
                 {
-                    // The invoice number changed, so the cash-basis rows of the previous invoice
+                    // The invoice number or supplier changed, so the cash-basis rows of the previous invoice
                     // and supplier are appended before the new invoice starts. The key still holds
                     // the previous row's values here because it is updated only after this step.
                     InyectarRegistrosRecc(ref ldtTmpResult, ldtResult, lcNumFra, lcProveed);
@@ -61,10 +61,17 @@ namespace brinoria.contabilidad
                 lcNumFra = Convert.ToString(ldrLinea["numfra"]);
                 lcProveed = Convert.ToString(ldrLinea["cuenta"]);
             }
-            // Flushes the cash-basis rows of the last invoice, which the loop never closes. If
-            // there were no ordinary rows, both keys are empty and only cash-basis rows with an
-            // empty invoice number and account are added.
+            // Flushes the cash-basis rows of the last invoice, which the loop never closes.
             InyectarRegistrosRecc(ref ldtTmpResult, ldtResult, lcNumFra, lcProveed);
+            // Añadir las filas RECC de facturas que no tienen filas sin RECC.
+            List<string> lFacturasIncluidas = ldtTmpResult.AsEnumerable().Select(r => Convert.ToString(r["numfra"]) + "|" + Convert.ToString(r["cuenta"])).ToList();
+            foreach (DataRow ldrRow in ldtResult.Rows)
+            {
+                if (!lFacturasIncluidas.Contains(Convert.ToString(ldrRow["numfra"]) + "|" + Convert.ToString(ldrRow["cuenta"])))
+                {
+                    ldtTmpResult.ImportRow(ldrRow);
+                }
+            }
             tdtResult = ldtTmpResult;
         }
 
@@ -289,9 +296,8 @@ namespace brinoria.contabilidad
                 }
                 else if (TipoDeListadoOficial())
                 {
-                    // In the official layout no totals rows are built, and the invoice totals are
-                    // reviewed here.
-                    _RevisarTotalFacturas(ref ldtResult);
+                    // In the official layout no totals rows are built. Its invoice totals are
+                    // reviewed below, like every other branch.
                 }
                 else
                 {
@@ -303,8 +309,7 @@ namespace brinoria.contabilidad
                     _TotalizarLibro(ref ldtResult, 9, new List<int>() { 12, 14, 15, 17, 18, 26 }, new List<int>() { 12, 14, 15, 17, 18 });
                 }
 
-                // This runs in every branch, so the official layout reviews its invoice totals a
-                // second time after the call above.
+                // This runs once in every branch.
                 _RevisarTotalFacturas(ref ldtResult);
             }
 
