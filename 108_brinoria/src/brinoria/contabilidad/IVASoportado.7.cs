@@ -165,7 +165,6 @@ namespace brinoria.contabilidad
                     llReportColumns.Add("numfra");
                     if (!_lImprimirVertical)
                     {
-                        llReportColumns.Add("orden");
                         llReportColumns.Add("numero");
                         llReportColumns.Add("fechaasi");
                     }
