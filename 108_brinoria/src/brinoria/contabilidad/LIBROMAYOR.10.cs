@@ -70,8 +70,9 @@ namespace brinoria.contabilidad
                                          divisa_debena1 = gcs.Max((DataRow x) => x.Field<decimal>("divisa_debena1")),
                                          divisa_haberna1 = gcs.Max((DataRow x) => x.Field<decimal>("divisa_haberna1"))
                                      }).Where(r => r.codplan == row["codplan"].ToString() && r.acumulable_analitica).__CopyToDataTable();
-                        // When no group matches, num1 to num4 keep the values from the previous
-                        // plan, because they are never reset inside the loop.
+                        // When no group matches, num1 to num4 stay at zero, so no carried-over
+                        // amounts are added for this plan.
+                        num1 = num2 = num3 = num4 = new decimal(0);
                         if (dataTable.Rows.Count > 0)
                         {
                             num1 = Convert.ToDecimal(dataTable.Rows[0]["debena1"]);
