@@ -57,7 +57,7 @@ namespace brinoria.contabilidad
                     break;
 
                 case (TipoImpresion.CertificadoFirmas):
-                    ldicParametros.Add("wc_nomape1ape2_empresario", _NombreEmpresario.Trim() + " " + _Apellido1Empresario.Trim() + _Apellido2Empresario.Trim());
+                    ldicParametros.Add("wc_nomape1ape2_empresario", _NombreEmpresario.Trim() + " " + _Apellido1Empresario.Trim() + " " + _Apellido2Empresario.Trim());
                     ldicParametros.Add("wc_cif_empresario", _CifEmpresario.Trim());
                     ldicParametros.Add("wc_direccion_empresario", _DireccionEmpresario.Trim());
                     ldicParametros.Add("wc_ciudad_empresario", _CiudadEmpresario.Trim());
@@ -524,7 +524,7 @@ namespace brinoria.contabilidad
                     // Reads NOMBRES.TXT line by line, and any failed check aborts the import.
                     while ((lcLinea = objSr.ReadLine()) != null)
                     {
-                        if (!System.IO.File.Exists(lcRutaDatosTXT))
+                        if (!System.IO.File.Exists(System.IO.Path.Combine(lcRutaGenerarTemp, lcLinea)))
                         {
                             _Error_Message = "Al descomprimir el fichero ZIP de legalización '" + tcArchivoZipImportar +
                             "' en la carpeta '" + lcRutaGenerarTemp + "' no se ha obtenido el fichero '" +
