@@ -34,9 +34,20 @@ namespace brinoria.contabilidad
             {
                 lcCarpetaComprimido = Path.GetDirectoryName(tcRutaFicheroNombresTxt);
                 List<string> llstFicheroConvertido = File.ReadAllLines(tcRutaFicheroDatosTxt).ToList();
-                // The current lines are deleted and saved before anything is read. Any failure
-                // after this point leaves the document with no books, or with only those loaded
-                // before the break.
+                // Every name in NOMBRES.TXT and its DATOS.TXT block are checked first, so an
+                // incomplete package leaves the current lines untouched.
+                string[] laNombres = File.ReadAllLines(tcRutaFicheroNombresTxt);
+                for (int lnIndice = 0; lnIndice < laNombres.Length; lnIndice++)
+                {
+                    if (!File.Exists(Path.Combine(lcCarpetaComprimido, laNombres[lnIndice])) || importarNumLiniasFicheroEnDatosTxt(llstFicheroConvertido, Convert.ToString(lnIndice + 1).Trim().PadLeft(3, '0')) != 6)
+                    {
+                        _Error_Message = "Al intentar actualizar los libros a la legalización no se ha detectado la existencia del fichero '" + laNombres[lnIndice] + "' en la carpeta '" + lcCarpetaComprimido + "' tal como consta en el archivo NOMBRES.TXT obtenido del fichero ZIP de la legalización." + Environment.NewLine + Environment.NewLine + "El fichero ZIP de legalización es incorrecto." + Environment.NewLine + Environment.NewLine + "Imposible realizar importación de fichero ZIP de legalización.";
+                        return false;
+                    }
+                }
+                // The current lines are deleted and saved only after the checks above. An
+                // exception after this point leaves the document with no books, or with only
+                // those loaded before the break.
                 _LineasLegalizacionLibros._Delete();
                 _LineasLegalizacionLibros._Save();
                 // NOMBRES.TXT sets the book order. The n-th name read here is paired with index n
