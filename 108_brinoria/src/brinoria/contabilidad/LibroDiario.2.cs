@@ -435,10 +435,8 @@ namespace brinoria.contabilidad
                 if (toControlsOpciones.ContainsKey("chDesglosaraperturar"))
                 {
                     ewcheckbox tEchk2 = (ewcheckbox)toControlsOpciones["chDesglosaraperturar"];
-                    // This sets loCheckOrdenado.Enabled, not the breakdown checkbox itself. It
-                    // relies on "chOrdenadoporplanana" having been found above. Otherwise
-                    // loCheckOrdenado may still be unset.
-                    loCheckOrdenado.Enabled = tEchk2.Visible = false;
+                    // The breakdown checkbox is hidden and disabled.
+                    tEchk2.Enabled = tEchk2.Visible = false;
                 }
             }
             else
@@ -460,6 +458,7 @@ namespace brinoria.contabilidad
                 }
                 if (toControlsOpciones.ContainsKey("txtFiltroAgrupacionAnalitica"))
                 {
+                    loComboAgrupado = (txtFiltroAgrupacionAnalitica)toControlsOpciones["txtFiltroAgrupacionAnalitica"];
                     ewcombobox tEcmb = (ewcombobox)toControlsOpciones["txtFiltroAgrupacionAnalitica"];
                     tEcmb.Enabled = tEcmb.Visible = false;
                 }
