@@ -12,8 +12,8 @@ namespace brinoria.contabilidad {
     public partial class LibroDiario : brinoria.listados.Clases.Listados {
 
         public override bool _Valid() {
-            // Options are read before the controls are changed, so the checks below use the values
-            // read here even where the switch has just unchecked a control.
+            // Options are read before the controls are changed and read again after the switch, so
+            // the checks below use the values the switch leaves on the controls.
             recuperarOpcionesListado();
             // Each book type sets the visible, enabled and checked state of the same option
             // controls; a control left out of one case keeps whatever state the previous type left
@@ -152,6 +152,7 @@ namespace brinoria.contabilidad {
                     if (this.diccionarioControlesOpciones.Keys.Contains("ewlabelTiposdeDiario")) { ((Control)this.diccionarioControlesOpciones["ewlabelTiposdeDiario"]).BringToFront(); }
                     break;
             }
+            recuperarOpcionesListado();
             // The incompatibility checks run after the controls are reset for the book type, so
             // options hidden and unchecked above no longer take part in them.
             if (excluirSubtotales && _lAgrupadoporejercicio) {
@@ -373,16 +374,16 @@ namespace brinoria.contabilidad {
             }
             string FiltroSinLike =
                 this._Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.PlanAnalitico, "", "codplan",
-                    brinoria.listados.Clases.Listados._Operador_Condicional.None, false);
+                    brinoria.listados.Clases.Listados._Operador_Condicional.None, false) +
             this._Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.AnaliticaNivel1, "", "codigona1",
-                brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+                brinoria.listados.Clases.Listados._Operador_Condicional.And, false) +
             this._Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.AnaliticaNivel2, "", "codigona2",
-                brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
+                brinoria.listados.Clases.Listados._Operador_Condicional.And, false) +
             this._Filtro_String(_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.CodigoAnalitico, "", "CodigoAnalitico",
                 brinoria.listados.Clases.Listados._Operador_Condicional.And, false);
 
             if (!String.IsNullOrEmpty(FiltroSinLike)) {
-                string lcFormatoFiltroAsientos = "";
+                string lcFormatoFiltroAsientos = FiltroSinLike;
                 if ((tdtDatos.Select(lcFormatoFiltroAsientos).Count() > 0)) {
                     tdtDatos.DefaultView.RowFilter = lcFormatoFiltroAsientos;
                 }
