@@ -267,7 +267,7 @@ namespace brinoria.contabilidad
                     {
                         table.DefaultView.Sort =
                             cOrdenacionSecundarias2 +
-                            ((ordenacionFecha > 0) ? " Fecha ASC, empresa ASC, asiento ASC, linea ASC " : " Fecha ASC, empresa ASC, linea ASC ") +
+                            ((ordenacionFecha > 0) ? " Fecha ASC, empresa ASC, asiento ASC, linea ASC " : " asiento ASC, Fecha ASC, empresa ASC, linea ASC ") +
                             ", EJERCICIO asc ";
                     }
                     // ToTable copies the rows in view order; the later steps depend on this
