@@ -284,6 +284,7 @@ namespace brinoria.contabilidad
                         if (dadIni["codplan"].ToString() != dard["codplan"].ToString())
                         {
                             //cambia la cuenta -> no se agrupa, consevando todos los valores
+                            idxCheck1 = dt.Rows.IndexOf(dar);
                             dar["debena1"] = dar["debena2"] = dar["debeanaliticas"];
                             dar["haberna1"] = dar["haberna2"] = dar["haberanaliticas"];
 
@@ -558,6 +559,7 @@ namespace brinoria.contabilidad
                     ldr[column] = subtotales[column];
                 }
             }
+            ldtResultados.Rows.Add(ldr);
             ldtResultados.AcceptChanges();
         }
     }
