@@ -691,6 +691,10 @@ namespace brinoria.contabilidad
 
                     rsf.SetField<decimal>("BASEIMP", 0m);
                     rsf.SetField<decimal>("TOTALDOC", 0m);
+                    rsf.SetField<decimal>("CUOTAIVA", 0m);
+                    if (rsf.Table.Columns.Contains("CUOTA_DEDUCIBLE"))
+                        rsf.SetField<decimal>("CUOTA_DEDUCIBLE", 0m);
+                    rsf.SetField<string>("CONIRPF", "");
                 });
         }
 
@@ -2235,7 +2239,7 @@ namespace brinoria.contabilidad
                 string hashASI = Convert.ToString(r["ASIIVACJ"]).TrimEnd();
                 string query = $@"SELECT COALESCE(NUMERO,CAST(0 as decimal)) as NUMERO FROM [multiples_ejercicios].dbo.ASIENTOS WHERE ASI = {DB.SQLString(hashASI)} ";
                 DataTable numerosDeAsientosOtrosEjercicios = new DataTable();
-                if (DB.SQLExecEjer(query, ref numerosDeAsientosOtrosEjercicios, _cEjercicio) && numerosDeAsientosOtrosEjercicios.Rows.Count > 0)
+                if (DB.SQLExecEjer(query, ref numerosDeAsientosOtrosEjercicios, Convert.ToString(r["EJERCICIO"])) && numerosDeAsientosOtrosEjercicios.Rows.Count > 0)
                 {
                     r["NUMERO"] = Convert.ToInt32(numerosDeAsientosOtrosEjercicios.Rows[0]["NUMERO"]);
                 }
