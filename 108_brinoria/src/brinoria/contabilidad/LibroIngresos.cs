@@ -492,7 +492,7 @@ namespace brinoria.contabilidad
             string factura = Convert.ToString(row["factura"]);
             // Non-ticket rows that have a manual range already received their number from
             // siinumini, so it is not split into series here.
-            if (!IsNullOrWhiteSpace(factura) && !IsNullOrWhiteSpace(Convert.ToString(row["siinumini"])) && !IsNullOrWhiteSpace(Convert.ToString(row["siinumfin"])) && Convert.ToString(row["tiporeg"]).Trim() == "N")
+            if (!IsNullOrWhiteSpace(factura) && !IsNullOrWhiteSpace(Convert.ToString(row["siinumini"])) && !IsNullOrWhiteSpace(Convert.ToString(row["siinumfin"])) && (!row.Table.Columns.Contains("tiporeg") || Convert.ToString(row["tiporeg"]).Trim() == "N"))
             {
                 return;
             }
