@@ -53,7 +53,7 @@ namespace brinoria.contabilidad
                 // added.
                 if (_lAgrupadoporejercicio && _Ejercicios.Count() > 1 && ldtResultados.Rows.Count > 0)
                 {                   
-                    ldtResultados.DefaultView.Sort = "EJERCICIO asc, codplan ASC, fecha ASC, numero ASC ";
+                    ldtResultados.DefaultView.Sort = "EJERCICIO asc, codplan ASC, cuenta ASC, fecha ASC, numero ASC ";
                     ldtResultados = ldtResultados.DefaultView.ToTable();
                 }
 
