@@ -179,10 +179,9 @@ namespace brinoria.contabilidad
                 // the second row on, and for the very last group after the loop.
                 if (lnActual > 0)
                 {
-                    // A code subtotal is written only when the previous code was not blank and the
-                    // code has changed. A plan change where the code text stays the same does not
-                    // emit a code subtotal here.
-                    if (!String.IsNullOrEmpty(lsIndexNA.Trim()) && codigoNA != lsIndexNA)
+                    // A code subtotal is written whenever the code or the plan has changed, so a
+                    // plan change where the code text stays the same also closes the code group.
+                    if (codigoNA != lsIndexNA || codigoplan != lastCodigoPlan)
                     {
                         string campoAnalytical = campoCodigoFiltro;
                         // When grouping by analytic code, the label of the closing row goes in the
