@@ -193,9 +193,8 @@ namespace brinoria.contabilidad
                 switch (tipoRuptura)
                 {
                     case TipoRuptura.Plan:
-                        // Only the first group of the new plan is used, which is its first account
-                        // in the sorted list. That matches the account of the current row only
-                        // when the table is also ordered by plan and then account.
+                        // Only the group of the new plan and the current row's account is used. If
+                        // no group matches, the header shows zero amounts.
                         foreach (var n in filtered.AsEnumerable().GroupBy(r => new
                         {
                             plan = r["codplan"].ToString(),
@@ -209,7 +208,7 @@ namespace brinoria.contabilidad
                             haber = g.Sum(r => r.Field<decimal?>("haber") ?? 0),
                             debe_divisa = g.Sum(r => r.Field<decimal?>("divisa_debe") ?? 0),
                             haber_divisa = g.Sum(r => r.Field<decimal?>("divisa_haber") ?? 0)
-                        }).Where(x => x.plan == infoControl.codigoPlan))
+                        }).Where(x => x.plan == infoControl.codigoPlan && x.cuenta == infoControl.codigoCuenta))
                         {
                             var tmp = n.rows.First();
                             bdebe = Convert.ToDecimal(n.debe);
