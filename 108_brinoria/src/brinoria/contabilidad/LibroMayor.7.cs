@@ -130,8 +130,10 @@ namespace brinoria.contabilidad
                 Dictionary<string, DataRow> needAcumulados = new Dictionary<string, DataRow>();
                 foreach (string lcCuenta in lcCuentasConAcumulados)
                 {
-                    // Dictionary.Add throws ArgumentException when a key repeats. Each account
-                    // plus year key must come from only one earlier-balance row.
+                    // Dictionary.Add throws ArgumentException when a key repeats, so a key already
+                    // taken by another company's earlier-balance row is added only once.
+                    if (needAcumulados.ContainsKey(lcCuenta))
+                        continue;
                     needAcumulados.Add(
                         lcCuenta,
                         tdtResultados.AsEnumerable().Where(r => String.Concat(r.Field<string>("cuenta"), r.Field<string>("EJERCICIO")) == lcCuenta).FirstOrDefault()
@@ -161,10 +163,10 @@ namespace brinoria.contabilidad
                               COALESCE(RTRIM(OTRASIEN.SECUNDAR), '') + case when(COALESCE(OTRASIEN.SECNIVEL2, '') != '') then('.' + COALESCE(RTRIM(OTRASIEN.SECNIVEL2), '')) else ('') END AS codigoanalitico,
                               SUM(OTRASIEN.DEBE) AS DEBENA1, 
                               SUM(OTRASIEN.HABER) AS HABERNA1,
-                              SUM(CASE SECNIVEL2 WHEN '' THEN CAST(0 AS DECIMAL) ELSE OTRASIEN.DEBE END * " + GetCoeficienteDivisa() + @") AS DEBENA2, 
-                              SUM(CASE SECNIVEL2 WHEN '' THEN CAST(0 AS DECIMAL) ELSE OTRASIEN.HABER END * " + GetCoeficienteDivisa() + @") AS HABERNA2,
-                              SUM(OTRASIEN.DEBEDIV) AS DIVISA_DEBENA1, 
-                              SUM(OTRASIEN.HABERDIV) AS DIVISA_HABERNA1,
+                              SUM(CASE SECNIVEL2 WHEN '' THEN CAST(0 AS DECIMAL) ELSE OTRASIEN.DEBE END) AS DEBENA2, 
+                              SUM(CASE SECNIVEL2 WHEN '' THEN CAST(0 AS DECIMAL) ELSE OTRASIEN.HABER END) AS HABERNA2,
+                              SUM(OTRASIEN.DEBEDIV * " + GetCoeficienteDivisa() + @") AS DIVISA_DEBENA1, 
+                              SUM(OTRASIEN.HABERDIV * " + GetCoeficienteDivisa() + @") AS DIVISA_HABERNA1,
                               SUM(CASE SECNIVEL2 WHEN '' THEN CAST(0 AS DECIMAL) ELSE OTRASIEN.DEBEDIV END * " + GetCoeficienteDivisa() + @") AS DIVISA_DEBENA2,
                               SUM(CASE SECNIVEL2 WHEN '' THEN CAST(0 AS DECIMAL) ELSE OTRASIEN.HABERDIV END * " + GetCoeficienteDivisa() + @") AS DIVISA_HABERNA2
                      FROM " + brinoria.db.DB.SQLDatabase("", "OTRASIEN") + @" OTRASIEN
