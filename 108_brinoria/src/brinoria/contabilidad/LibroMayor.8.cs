@@ -269,6 +269,7 @@ namespace brinoria.contabilidad
 				var drActual = tablaResultados.NewRow();
 				var drSiguiente = tablaResultados.NewRow();
 				var drAuxiliar = tablaResultados.NewRow();
+				var indiceNivel1 = 0;
 				for (int i = 0; i < tablaResultados.Rows.Count; i++)
 				{
 					drActual = tablaResultados.Rows[i];
@@ -295,6 +296,7 @@ namespace brinoria.contabilidad
 							if (_tipoAgrupacion == TipoAgrupacion.Sin_agrupar)
 								foreach (DataRow dr in delPlan)
 									dr["codplan"] = "";
+							indiceNivel1 = i;
 							drActual["debena1"] = drActual["debena2"] = drActual["debeanaliticas"];
 							drActual["haberna1"] = drActual["haberna2"] = drActual["haberanaliticas"];
 							drActual["divisa_debena1"] = drActual["divisa_debena2"] = drActual["divisa_debeanaliticas"];
@@ -306,6 +308,7 @@ namespace brinoria.contabilidad
 							{
 								if (_tipoAgrupacion == TipoAgrupacion.Codigo_analitico || _tipoAgrupacion == TipoAgrupacion.Nivel_1 || _tipoAgrupacion == TipoAgrupacion.Nivel_2)
 									drActual["codplan"] = "";
+								indiceNivel1 = i;
 								drActual["debena1"] = drActual["debeanaliticas"];
 								drActual["haberna1"] = drActual["haberanaliticas"];
 								drActual["divisa_debena1"] = drActual["divisa_debeanaliticas"];
@@ -321,8 +324,8 @@ namespace brinoria.contabilidad
 							else
 							{
 								// Same plan and level 1 but a new level 2. The row shows only its
-								// level 2 amounts, and its sums are added to the first row still
-								// holding the plan and level 1 codes. Empty strings are treated as
+								// level 2 amounts, and its sums are added to the row that opened
+								// its level 1 group. Empty strings are treated as
 								// zero so the first addition does not fail.
 								if (drAuxiliar["codigona2"].ToString() != drSiguiente["codigona2"].ToString())
 								{
@@ -332,7 +335,7 @@ namespace brinoria.contabilidad
 									drActual["haberna2"] = drActual["haberanaliticas"];
 									drActual["divisa_debena2"] = drActual["divisa_debeanaliticas"];
 									drActual["divisa_haberna2"] = drActual["divisa_haberanaliticas"];
-									DataRow[] delPlan = tablaResultados.Select("codplan = " + DB.SQLString(drAuxiliar["codplan"].ToString()) + " AND codigona1 = " + DB.SQLString(drAuxiliar["codigona1"].ToString()));
+									DataRow[] delPlan = { tablaResultados.Rows[indiceNivel1] };
 									if (delPlan.Length > 0)
 									{
 										if (!String.IsNullOrEmpty(delPlan[0]["debena1"].ToString()))
