@@ -206,6 +206,10 @@ namespace brinoria.contabilidad
             // Setting RowFilter on DefaultView changes the table's shared view, and the filter
             // stays in place after this method returns.
             filtered_row_dv.RowFilter = "plananalitico like 'TOTAL%'";
+            if (filtered_row_dv.Count == 0)
+            {
+                return;
+            }
 
             Dictionary<string, decimal> columns_to_null_values_last = new Dictionary<string, decimal>();
             Dictionary<string, decimal> columns_to_null_values_first = new Dictionary<string, decimal>();
@@ -218,9 +222,8 @@ namespace brinoria.contabilidad
 
             DataRow drTitulo = ldtResultados.NewRow();
             drTitulo["bold"] = true;
-            // Requires at least one row whose plananalitico starts with "TOTAL"; with none,
-            // filtered_row_dv[0] throws. The first header takes the year of the first TOTAL row
-            // and goes at index 0.
+            // At least one row whose plananalitico starts with "TOTAL" exists here. The first
+            // header takes the year of the first TOTAL row and goes at index 0.
             drTitulo["ejercicio"] = Convert.ToInt32(filtered_row_dv[0].Row["ejercicio"]);
             drTitulo["GroupSageReports3"] = "MULTIEJERCICIO";
             ldtResultados.Rows.InsertAt(drTitulo, 0);
