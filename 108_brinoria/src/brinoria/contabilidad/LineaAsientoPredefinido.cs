@@ -159,7 +159,7 @@ namespace brinoria.contabilidad
                 // -------------------------------------------
                 // RETENCIÓN.
                 if (!String.IsNullOrWhiteSpace(_Tipo_Ret) && !String.IsNullOrWhiteSpace(_Cta)
-                    && loLinea._DatosRetencion != null)
+                    && loLinea._DatosRetencion != null && toFecha.HasValue)
                 {
                     loLinea._DatosRetencion._Cuenta = _Cta;
                     loLinea._DatosRetencion._Fecha = (System.DateTime)toFecha;
@@ -264,13 +264,13 @@ namespace brinoria.contabilidad
 
                 lnImpor = toLinea._DeTextoADecimal(toLinea._Debe) + toLinea._DeTextoADecimal(toLinea._Haber);
 
-                decimal ldImpor = Math.Max(lnImpor, 0.01M);
+                decimal ldImpor = lnImpor;
                 ewMascara loMascara = new ewMascara(Diccionarios.KeyDiccionarioMascara.wc_tpc);
-                // A zero amount gives 0, not the 0.01 floor.
+                // A zero amount gives 0.
                 if (lnImpor.Equals(0.0M))
                     return loMascara.Redondeo(0.0M);
 
-                decimal result = ((ldImpor * 100) / Math.Max(toValorTotal, 1.0M));
+                decimal result = Math.Abs((ldImpor * 100) / (toValorTotal.Equals(0.0M) ? 1.0M : toValorTotal));
                 return loMascara.Redondeo(result);
             }
 
