@@ -477,7 +477,7 @@ namespace brinoria.contabilidad
                                 + (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_normal")) ? "" : " OR a.empresa = " + DB.SQLString(Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"))))
                                 + ") "
                 + _Filtro_String(_Filtros, _Tipo_Filtro_String.PresupuestoContable, "a", "presup", _Operador_Condicional.And)
-                + " AND " + cFiltro + " AND a.mes >= " + _nMesIni.ToString() + " AND a.mes <= " + _nMesFin.ToString() + " "
+                + " AND " + cFiltro + " AND (a.mes >= " + _nMesIni.ToString() + (_nMesIni <= _nMesFin ? " AND" : " OR") + " a.mes <= " + _nMesFin.ToString() + ") "
                 + "GROUP BY a.cuenta, a.plancont, a.secundaria, a.secnivel2 "
                 + "ORDER BY a.cuenta, a.plancont, a.secundaria, a.secnivel2 ", ref tdtCPRE, 0);  //Ordenacion segun diseño ListadoContabilidadPresupuestaria
       }
@@ -1113,7 +1113,7 @@ namespace brinoria.contabilidad
                       + (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_normal")) ? "" : " OR a.empresa = " + DB.SQLString(Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"))))
                     + ") "
                     + _Filtro_String(_Filtros, _Tipo_Filtro_String.PresupuestoContable, "a", "presup", _Operador_Condicional.And)
-                    + " AND " + cFiltro + " AND a.mes >= " + _nMesIni.ToString() + " AND a.mes <= " + _nMesFin.ToString() + " "
+                    + " AND " + cFiltro + " AND (a.mes >= " + _nMesIni.ToString() + (_nMesIni <= _nMesFin ? " AND" : " OR") + " a.mes <= " + _nMesFin.ToString() + ") "
                     + "GROUP BY a.cuenta, c.nombre, a.plancont, e.nombre, a.secundaria, b.nombre, a.secnivel2, d.nombre, a.mes " +
                     "ORDER BY a.cuenta, a.plancont, a.secundaria, a.secnivel2, a.mes ", ref tdtCPRE, 0);  //Ordenacion segun diseño ListadoContabilidadPresupuestaria
       }
@@ -1157,9 +1157,9 @@ namespace brinoria.contabilidad
           tdtTrasp.ImportRow(dtRow);
           DataRow dtRowTrasp = tdtTrasp.Rows[tdtTrasp.Rows.Count - 1];
           dtRowTrasp["mes"] = index;
-          // Months outside the selected range are imported and then deleted, except when the
-          // fiscal year is split, in which case all twelve months keep their budget.
-          if ((index >= _nMesIni && index <= _nMesFin) || _lEjercicioPartido)
+          // Months outside the selected range, which may wrap past December, are imported and
+          // then deleted.
+          if (_nMesIni <= _nMesFin ? (index >= _nMesIni && index <= _nMesFin) : (index >= _nMesIni || index <= _nMesFin))
             dtRowTrasp["presup"] = dtRow[2 + index];
           else
           {
