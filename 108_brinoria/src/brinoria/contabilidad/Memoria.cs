@@ -575,20 +575,20 @@ namespace brinoria.contabilidad
             object oMissing = Type.Missing;
             object oFindText;
             object oMatchCase;
+            object oReplace = WdReplace.wdReplaceAll;
 
             for (int nElemento = lnRangoInicial; nElemento <= lnRangoFinal; nElemento++)
             {
                 // Search and replace variables
                 oFindText = "[" + nElemento.ToString() + "]";
                 oMatchCase = FILA_CAB.ToString(_oMascaraImport._Mascara_Net);
-                // The replace argument is missing here, so the call's behaviour depends on Word's
-                // default rather than wdReplaceAll as in ExportarFichero.
-                _MSWord.ActiveDocument.Sections[tnSection].Range.Find.Execute(ref oFindText, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMatchCase, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing);
+                // The replace argument is wdReplaceAll, as in ExportarFichero.
+                _MSWord.ActiveDocument.Sections[tnSection].Range.Find.Execute(ref oFindText, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMatchCase, ref oReplace, ref oMissing, ref oMissing, ref oMissing, ref oMissing);
 
                 // Search and replace variables anulacion
                 oFindText = "[" + nElemento.ToString() + "A]";
                 oMatchCase = FILA_CAB.ToString(_oMascaraImport._Mascara_Net);
-                _MSWord.ActiveDocument.Sections[tnSection].Range.Find.Execute(ref oFindText, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMatchCase, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing);
+                _MSWord.ActiveDocument.Sections[tnSection].Range.Find.Execute(ref oFindText, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMatchCase, ref oReplace, ref oMissing, ref oMissing, ref oMissing, ref oMissing);
             }
         }
 
@@ -612,7 +612,7 @@ namespace brinoria.contabilidad
 
             var loXPath = new System.Xml.XPath.XPathDocument(new StringReader("<r/>")).CreateNavigator();
             // Any non-numeric token makes XPath evaluation throw or yield NaN; DevolverResultado
-            // relies on the exception to choose its own parser.
+            // treats either outcome as the signal to choose its own parser.
             result = (double)loXPath.Evaluate(formula);
 
             return result;
@@ -640,10 +640,10 @@ namespace brinoria.contabilidad
             try
             {
                 // Evaluate runs twice on success, once here as a probe and again below to format;
-                // an exception from the XPath parse is the only signal that the formula is not
-                // plain arithmetic.
+                // an exception from the XPath parse, or a NaN result from a formula holding a
+                // word (read as a path), signals that the formula is not plain arithmetic.
                 double result = Evaluate(lcFormula); // Si podemos evaluar la formula devolvemos el resultado
-                lllevaparentesix = true;
+                lllevaparentesix = !double.IsNaN(result) || !lcFormula.Any(char.IsLetter);
             }
             catch
             {
