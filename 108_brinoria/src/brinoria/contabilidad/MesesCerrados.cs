@@ -252,9 +252,9 @@ namespace brinoria.contabilidad
                     // Wraps 13 to 24 back onto 1 to 12, so i=12 stays 12 and i=13 becomes 1.
                     int lnMesActual = i % 12 == 0 ? 12 : i % 12;
                     var lcDescripcionMes = _oDicMeses[lnMesActual];
-                    // Only months at or after the start month keep their closed flag. Months that
-                    // wrap into the second calendar year are always inserted open.
-                    lcCerrado = toNumMesCerrado.Contains(lnMesActual) && lnMesActual >= toPeriodoIni.Month ? DB.SQLTrue() : DB.SQLFalse();
+                    // Every month, including those that wrap into the second calendar year, keeps
+                    // its closed flag.
+                    lcCerrado = toNumMesCerrado.Contains(lnMesActual) ? DB.SQLTrue() : DB.SQLFalse();
                     lcSql += string.Format("INSERT INTO {0} (EMPRESA, CODIGO, MES, NUMMES, CERRADO) VALUES ({1}, {2}, '{3}', {4}, {5}); ", DB.SQLDatabase("GESTION", "MESES"), DB.SQLString(tcCodigoEmpresa), lnCodMes, lcDescripcionMes, Convert.ToString(lnMesActual).Trim(), lcCerrado);
                     lnCodMes++;
                 }
