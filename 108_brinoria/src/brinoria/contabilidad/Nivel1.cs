@@ -64,7 +64,7 @@ namespace brinoria.contabilidad
                 base._Error_Message = "Los dígitos del código aparecen en el nivel 2 y el registro no se borrará.";
             }
 
-            if (llResultado) base._Delete();
+            if (llResultado) llResultado = base._Delete();
             return llResultado;
         }
         #endregion
