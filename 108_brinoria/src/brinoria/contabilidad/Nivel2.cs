@@ -65,7 +65,7 @@ namespace brinoria.contabilidad
                 base._Error_Message = "Los dígitos del código aparecen en el nivel 3 y el registro no se borrará.";
             }
 
-            if (llResultado) base._Delete();
+            if (llResultado) llResultado = base._Delete();
             return llResultado;
         }
         #endregion
@@ -78,11 +78,11 @@ namespace brinoria.contabilidad
         /// <returns></returns>
         public DataTable _LoadAll()
         {
-            // Uses this instance's own code as the level-1 prefix, so it returns null when the
-            // code is blank.
+            // Uses the level-1 digit of this instance's code as the prefix, so it returns null
+            // when the code is blank.
             if (!string.IsNullOrWhiteSpace(this._Codigo))
             {
-                return _LoadAll(this._Codigo);
+                return _LoadAll(this._Codigo.Trim().Substring(0, 1));
             }
 
             return null;
