@@ -104,7 +104,7 @@ namespace brinoria.contabilidad
 
         public override bool _Save()
         {
-            bool lbProceso = true;
+            bool lbProceso = false;
 
             // Se crean los clientes / proveedores correspondientes
             if (_ControlClientesProveedores(_Codigo))
@@ -277,9 +277,8 @@ namespace brinoria.contabilidad
 
             if (lbProceso)
             {
-                // The boolean result of base._Delete is not checked. lbProceso only reflects the
-                // level-4 usage check.
-                base._Delete();
+                // lbProceso takes the boolean result of base._Delete.
+                lbProceso = base._Delete();
             }
 
             // Runs whether or not the delete went ahead.
@@ -296,7 +295,8 @@ namespace brinoria.contabilidad
         {
             if (!string.IsNullOrWhiteSpace(this._Codigo))
             {
-                return _LoadAll(this._Codigo);
+                string vcCodigo = this._Codigo.Trim();
+                return _LoadAll(vcCodigo.Length >= 2 ? vcCodigo.Substring(0, 2) : vcCodigo);
             }
             else
             {
