@@ -181,9 +181,8 @@ namespace brinoria.contabilidad
 
             if (lbProceso)
             {
-                // The result of base._Delete is ignored, so true means only that no accounts use
-                // the prefix.
-                base._Delete();
+                // lbProceso takes the boolean result of base._Delete.
+                lbProceso = base._Delete();
             }
 
             return lbProceso;
@@ -194,7 +193,8 @@ namespace brinoria.contabilidad
         {
             if (!string.IsNullOrWhiteSpace(this._Codigo))
             {
-                return _LoadAll(this._Codigo);
+                string vcCodigo = this._Codigo.Trim();
+                return _LoadAll(vcCodigo.Length >= 3 ? vcCodigo.Substring(0, 3) : vcCodigo);
             }
             else
             {
