@@ -246,10 +246,8 @@ namespace brinoria.contabilidad
                         }
                         else if (lDesglosado)
                         {
-                            // A note's instalments are matched by customer and note number only.
-                            // The company is not compared, so under consolidation equal codes from
-                            // different companies would match.
-                            string lcFiltro = " cliente= " + DB.SQLString(tcCliente) + " AND pagare= " + DB.SQLString(tcPagare);
+                            // A note's instalments are matched by company, customer and note number.
+                            string lcFiltro = " empresa= " + DB.SQLString(lrFila[Campo.Empresa].ToString().Trim()) + " AND cliente= " + DB.SQLString(tcCliente) + " AND pagare= " + DB.SQLString(tcPagare);
 
                             // With a breakdown, the note itself becomes a bold header over its
                             // instalment rows.
