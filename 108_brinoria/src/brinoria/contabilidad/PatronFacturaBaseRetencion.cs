@@ -96,17 +96,16 @@ namespace brinoria.contabilidad
 
 			if (EsIVA)
 			{
-				// The account, invoice and date come from the first collected line. That line may
-				// be a withholding line and not a VAT line.
-				this._Cuenta = latLineasIva.First()._DatosIva._Cuenta;
-				this._Factura = latLineasIva.First()._DatosIva._Factura;
-				this._Fecha = latLineasIva.First()._DatosIva._Fecha;
+				// The account, invoice and date come from the first collected VAT line.
+				this._Cuenta = latLineasIva.First(l => l._EsIva)._DatosIva._Cuenta;
+				this._Factura = latLineasIva.First(l => l._EsIva)._DatosIva._Factura;
+				this._Fecha = latLineasIva.First(l => l._EsIva)._DatosIva._Fecha;
 			}
 			else if (EsIVAExento)
 			{
-				this._Cuenta = latLineasIva.First()._DatosIvaExento._Cuenta;
-				this._Factura = latLineasIva.First()._DatosIvaExento._Factura;
-				this._Fecha = latLineasIva.First()._DatosIvaExento._Fecha;
+				this._Cuenta = latLineasIva.First(l => l._EsIvaExento)._DatosIvaExento._Cuenta;
+				this._Factura = latLineasIva.First(l => l._EsIvaExento)._DatosIvaExento._Factura;
+				this._Fecha = latLineasIva.First(l => l._EsIvaExento)._DatosIvaExento._Fecha;
 			}
 			return CalcularRetencion(toLineaAsiento, latLineasIva);
 		}
