@@ -280,9 +280,6 @@ namespace brinoria.contabilidad
                 lLineaCompraVenta = lstLinCompra.First();
                 bool lEsCompra = _EsCompra(lLineaCompraVenta._Cuenta);
                 lnImp = lstLinCompra.Sum((IAsientosLinea l) => lEsMultidivisa ? l._DebeDiv + l._HaberDiv : l._Debe + l._Haber);
-
-                if (_EsPortesDtoPPCompra(toLineaAsiento._Cuenta) || _EsPortesDtoPPVenta(toLineaAsiento._Cuenta))
-                    lnImp += lEsMultidivisa ? toLineaAsiento._DebeDiv + toLineaAsiento._HaberDiv : toLineaAsiento._Debe + toLineaAsiento._Haber;
             }
             else
                 return false;            
