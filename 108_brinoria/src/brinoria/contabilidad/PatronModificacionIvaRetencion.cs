@@ -413,13 +413,13 @@ namespace brinoria.contabilidad
                 // the surcharge rate. For example, 21 at 21% gives a base of 100, and at 5.2% that
                 // gives a surcharge of 5.2.
                 lnImpIva = lnImpIva * 100 / toLineaAsiento._DatosIva._PorcenIVA;
-                lnImpRecargo = lnImpIva * toLineaAsiento._DatosIva._PorcenRec / 100;
+                lnImpRecargo = Math.Abs(Math.Round(lnImpIva * toLineaAsiento._DatosIva._PorcenRec / 100, 2, MidpointRounding.AwayFromZero));
                 _ObtenerDistintasFacturasDelAsiento(toAsiento, toLineaAsiento, false);
 
                 if (_lstLineasFra != null)
                 {
-                    // A match needs the exact decimal amount and the surcharge account, so a
-                    // rounding difference finds no line.
+                    // A match needs the absolute amount rounded to cents and the surcharge
+                    // account.
                     IEnumerable<interficies.IAsientosLinea> loLinRecar = _lstLineasFra.Where(l => Math.Abs(lEsMultidivisa ? l._DebeDiv + l._HaberDiv : l._Debe + l._Haber) == lnImpRecargo && l._Cuenta == lcCuentaRecargo);
                     // A candidate is accepted only when it is the single match, so a duplicate
                     // amount is never guessed.
