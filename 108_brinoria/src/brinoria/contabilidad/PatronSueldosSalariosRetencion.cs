@@ -121,9 +121,9 @@ namespace brinoria.contabilidad
                         toLineaAsiento._DatosRetencion._Retencion = FUNCTIONS._Round(_Retencion, toAsiento._oDivisa._Decimales);
                     }
 
-                    // The non-currency _Retencion is always passed, even in multicurrency entries;
+                    // The currency _RetencionDiv is passed in multicurrency entries, otherwise _Retencion;
                     // a zero amount makes AsignarImporteLinea return without changing the amounts.
-                    AsignarImporteLinea(toAsiento, toLineaAsiento, toLineaAsiento._DatosRetencion._Retencion, lstLinGasIng);
+                    AsignarImporteLinea(toAsiento, toLineaAsiento, lEsMultidivisa ? toLineaAsiento._DatosRetencion._RetencionDiv : toLineaAsiento._DatosRetencion._Retencion, lstLinGasIng);
 
                     //Asignamos la acción según el tipo de retención de la línea
                     if (toLineaAsiento._TipoLinea == eTipoCuenta.RetencionRepercutida)
