@@ -749,7 +749,8 @@ namespace brinoria.contabilidad
                                     else if (SecundariaNivel(value) != Convert.ToInt32(CuentaSecundaria.NivelCuenta.Nivel1))
                                     {
                                         value = _cSecundaria1;
-                                        loParent._ManteGrid._Show_Error_Message("La cuenta introducida no es de nivel 1");
+                                        if (loParent._ManteGrid != null) loParent._ManteGrid._Show_Error_Message("La cuenta introducida no es de nivel 1");
+                                        else loParent._FormManteTRel?._Show_Error_Message("La cuenta introducida no es de nivel 1");
                                         _Nombre = lcDescrip;
                                     }
                                     else
@@ -825,7 +826,8 @@ namespace brinoria.contabilidad
                                     else if (SecundariaNivel(value) != Convert.ToInt32(CuentaSecundaria.NivelCuenta.Nivel2))
                                     {
                                         value = _cSecundaria2;
-                                        loParent._ManteGrid._Show_Error_Message("La cuenta introducida no es de nivel 2");
+                                        if (loParent._ManteGrid != null) loParent._ManteGrid._Show_Error_Message("La cuenta introducida no es de nivel 2");
+                                        else loParent._FormManteTRel?._Show_Error_Message("La cuenta introducida no es de nivel 2");
                                         _Nombre2 = lcDescrip;
                                     }
                                     else
