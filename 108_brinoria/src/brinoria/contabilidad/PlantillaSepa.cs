@@ -104,6 +104,10 @@ namespace brinoria.contabilidad
 					_lBasep = Convert.ToBoolean(ldTable.Rows[0]["basep"]);
 				}
 			}
+			else
+			{
+				llOk = false;
+			}
 			return llOk;
 		}
 
