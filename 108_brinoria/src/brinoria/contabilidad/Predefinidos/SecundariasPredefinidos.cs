@@ -101,6 +101,10 @@ namespace brinoria.contabilidad.Predefinidos
                         else
                         {
                             // A blank or null code clears the code and its name.
+                            if (!SecundariaValida("", "1"))
+                            {
+                                return;
+                            }
                             value = "";
                             _Nombre = "";
                         }
@@ -150,7 +154,7 @@ namespace brinoria.contabilidad.Predefinidos
                     {
                         SecundariasPredefinidos lParentDos = (SecundariasPredefinidos)this._Parent;
                         int numLinAnalitica = lParentDos._Items.Where(x => x._Secundaria == this._Secundaria && x._Plancont == this._Plancont).Count();
-                        int numLineAnaliticaNA1 = lParentDos._Items.Where(x => x._Secundaria == this._Secundaria && string.IsNullOrWhiteSpace(this._Secnivel2) && x._Plancont == this._Plancont).Count();
+                        int numLineAnaliticaNA1 = lParentDos._Items.Where(x => x._Secundaria == this._Secundaria && string.IsNullOrWhiteSpace(x._Secnivel2) && x._Plancont == this._Plancont).Count();
 
                         if (string.IsNullOrWhiteSpace(this._Secnivel2) && numLinAnalitica.Equals(numLineAnaliticaNA1))
                         {
@@ -290,6 +294,10 @@ namespace brinoria.contabilidad.Predefinidos
                         }
                         else
                         {
+                            if (!SecundariaValida("", "2", this._Secundaria))
+                            {
+                                return;
+                            }
                             value = "";
                             this._Nombre2 = "";
 
@@ -788,7 +796,7 @@ namespace brinoria.contabilidad.Predefinidos
                                              "    WHERE CODIGO = " + brinoria.db.DB.SQLString(this._Codigo) + " AND " + Environment.NewLine +
                                              "    ASIENTO = " + brinoria.db.DB.SQLString(this._Asiento) + " AND " + Environment.NewLine +
                                              "    ORDEN = " + brinoria.db.DB.SQLString(this._Orden) + " AND " + Environment.NewLine +
-                                             "    PLAN = " + brinoria.db.DB.SQLString(this._Plancont) + " AND " + Environment.NewLine +
+                                             "    [PLAN] = " + brinoria.db.DB.SQLString(this._Plancont) + " AND " + Environment.NewLine +
                                              "    SECNIVEL1 = " + brinoria.db.DB.SQLString(this._Secundaria) + " AND " + Environment.NewLine +
                                              "    SECNIVEL2 = " + brinoria.db.DB.SQLString(this._Secnivel2) + Environment.NewLine);
             }
@@ -1907,7 +1915,7 @@ namespace brinoria.contabilidad.Predefinidos
                 bool resultado = true;
                 foreach (Secundaria line in this._Items)
                 {
-                    resultado = resultado && line._Save(true);
+                    resultado = line._Save(true) && resultado;
                 }
 
                 return resultado;
