@@ -147,7 +147,7 @@ namespace brinoria.contabilidad
             // "*" marks "no payment method seen yet", so an empty payment method code is still
             // seen as a real group change.
             string cFpag = "*";
-            string cVendedor = string.Empty;
+            string cVendedor = "*";
 
             decimal nTotalimporte = 0.0M;
             decimal nTotalimporteDiv = 0.0M;
@@ -231,10 +231,9 @@ namespace brinoria.contabilidad
                         case 3:
                             if (cVendedor != Convert.ToString(ldr["vendedor"]))
                             {
-                                // An empty vendedor code is seen as "no group yet", so rows
-                                // without a salesperson fall into the group after them when they
-                                // come first.
-                                if (!string.IsNullOrEmpty(cVendedor))
+                                // "*" marks "no salesperson seen yet", so an empty vendedor
+                                // code is still closed as its own group.
+                                if (cVendedor != "*")
                                 {
                                     this.TotalPorVendedor(ref ldtCobros, ref ldr, ref iRow, cVendedor, ref nParttotal, ref nParttotalDiv);
                                     nParSinRemesa = 0.0M;
