@@ -289,11 +289,11 @@ namespace brinoria.contabilidad
 
                 // After the loop, nMes and yy name the month before the twelve-month window. This
                 // query takes rows whose month number is at most nMes and whose year is at most
-                // yy. It groups them by agent only, so the currency comes from Max over the group.
+                // yy. It groups them by agent and currency, so each currency keeps its own amount.
                 var datosTotalesAnterior = from curTEMP in lodtResult.AsEnumerable()
                                            where curTEMP.Field<int>("mes") <= nMes
                                            && curTEMP.Field<int>("ANYO") <= yy
-                                           group curTEMP by new { codigo = curTEMP.Field<string>("codigo") } into g
+                                           group curTEMP by new { codigo = curTEMP.Field<string>("codigo"), divisa = curTEMP.Field<string>("divisa") } into g
                                            select new
                                            {
                                                codigo = g.Max(x => x.Field<string>("codigo")),
@@ -316,6 +316,7 @@ namespace brinoria.contabilidad
                         datosRow["VENDEDOR"] = curTotal["codigo"];
                         datosRow["NOMBRE"] = curTotal["nombre"];
                         datosRow["divisa"] = curTotal["divisa"];
+                        datosRow["bold"] = false;
                         lodtCursor.Rows.Add(datosRow);
                     }
                     else
