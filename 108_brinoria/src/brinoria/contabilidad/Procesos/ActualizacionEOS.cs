@@ -141,12 +141,12 @@ namespace brinoria.contabilidad.Procesos
                             // because only first lines carry it.
                             DataRow[] aDr = dt.Select("numasi = " + SQLString(drAsi.Field<string>("numasi")));
 
-                            // Checked before the aDr length test, so aDr[0] is read even when no
-                            // grid row matched; an entry with an EOS account without concept is
-                            // reported and never saved.
+                            // Checked before the aDr length test; when no grid row matched the
+                            // notice goes to the original row only. An entry with an EOS account
+                            // without concept is reported and never saved.
                             if(ExisteCuentaEOSsinConceptoEnAsiento(Convert.ToInt32(drAsi["numero"])))
                             {
-                                SetMessageToRow(aDr[0], drAsi, "No se ha podido actualizar registros EOS. Existe alguna cuenta EOS sin concepto.");
+                                SetMessageToRow(aDr.Count() > 0 ? aDr[0] : drAsi, drAsi, "No se ha podido actualizar registros EOS. Existe alguna cuenta EOS sin concepto.");
                             }
 
                             else if (aDr.Count() > 0)
@@ -156,7 +156,7 @@ namespace brinoria.contabilidad.Procesos
 
                                 progressBarCambiarCaption("Actualizando EOS en asiento " + lnNumAsi.ToString());
                                 Asientos asiento = new Asientos();
-                                asiento._Load(lcEmpresa, lnNumAsi);
+                                asiento._Load(Convert.ToString(drAsi["empresa"]), lnNumAsi);
                                 // Reloading and saving the entry is what regenerates its EOS
                                 // records; the result of each save goes to the aviso column as
                                 // green or red text.
@@ -463,8 +463,7 @@ namespace brinoria.contabilidad.Procesos
 
         /// <summary>
         /// Header clicks and toggle-all call this after the grid has set every check; it unchecks
-        /// all continuation lines in both grid and original table. Index itera is shared between
-        /// grid rows and original rows, so it assumes both are in the same order.
+        /// all continuation lines in both grid and original table, each table walked on its own.
         /// </summary>
         private void logrid__Event_ToggleSeleccionCheck(bool tlEstado)
         {
@@ -477,12 +476,10 @@ namespace brinoria.contabilidad.Procesos
                 if (String.IsNullOrWhiteSpace(Convert.ToString(grid.Rows[itera].Cells["numasi"].Value)))
                 {
                     grid.Rows[itera].Cells["CheckSelec"].Value = false;
-                    // Writes by column index of the grid, assuming CheckSelec sits at the same
-                    // index in _ResultadoOriginal.
-                    _ResultadoOriginal.Rows[itera][idCheckSelec] = false;
                 }
 
             }
+            DesmarcarLineasSinAsiento();
 
 
 
@@ -490,8 +487,8 @@ namespace brinoria.contabilidad.Procesos
         }
 
         /// <summary>
-        /// Undoes a click on the check of a continuation line, again matching grid row and original
-        /// row by index.
+        /// Undoes a click on the check of a continuation line, reading the line from the grid row
+        /// and unchecking continuation lines in the original table.
         /// </summary>
         private void logrid__Evento_CheckSel_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
@@ -507,12 +504,12 @@ namespace brinoria.contabilidad.Procesos
             // es una columna CheckSelec
             if (gridList.Columns[e.ColumnIndex] == gridList.Columns["CheckSelec"] && ((DataRowView)gridList.Rows[e.RowIndex].DataBoundItem) != null)
             {
-                string _xNumasi = Convert.ToString(_ResultadoOriginal.Rows[e.RowIndex]["numasi"]);
+                string _xNumasi = Convert.ToString(gridList.Rows[e.RowIndex].Cells["numasi"].Value);
 
                 //Es una celda valida?
                 if (gridList.CurrentCell != null && String.IsNullOrWhiteSpace(_xNumasi) && _ResultadoOriginal.Columns.Contains("CheckSelec"))
                 {
-                    _ResultadoOriginal.Rows[e.RowIndex]["CheckSelec"] = false;
+                    DesmarcarLineasSinAsiento();
                     gridList.Rows[e.RowIndex].Cells["CheckSelec"].Value = false;
                 }
 
@@ -549,12 +546,12 @@ namespace brinoria.contabilidad.Procesos
             // es una columna CheckSelec
             if (gridList.Columns[e.ColumnIndex] == gridList.Columns["CheckSelec"] && ((DataRowView)gridList.Rows[e.RowIndex].DataBoundItem) != null)
             {
-                string _xNumasi = Convert.ToString(_ResultadoOriginal.Rows[e.RowIndex]["numasi"]);
+                string _xNumasi = Convert.ToString(gridList.Rows[e.RowIndex].Cells["numasi"].Value);
 
                 //Es una celda valida?
                 if (gridList.CurrentCell != null && String.IsNullOrWhiteSpace(_xNumasi) && _ResultadoOriginal.Columns.Contains("CheckSelec"))
                 {
-                    _ResultadoOriginal.Rows[e.RowIndex]["CheckSelec"] = false;
+                    DesmarcarLineasSinAsiento();
                     gridList.Rows[e.RowIndex].Cells["CheckSelec"].Value = false;
                 }
 
@@ -600,6 +597,15 @@ namespace brinoria.contabilidad.Procesos
         {
             rowGrid["aviso"] = tcMensaje;
             rowDt["aviso"] = tcMensaje;
+        }
+
+        private void DesmarcarLineasSinAsiento()
+        {
+            foreach (DataRow lrRow in _ResultadoOriginal.Rows)
+            {
+                if (String.IsNullOrWhiteSpace(Convert.ToString(lrRow["numasi"])))
+                    lrRow["CheckSelec"] = false;
+            }
         }
 
 
