@@ -50,8 +50,8 @@ namespace brinoria.contabilidad.Procesos
 
             tipos = GetListOpTipAsi();
 
-            // The company is read once at construction. It is the one used to load entries when
-            // saving.
+            // The company is read once at construction. It is the one used to read the company
+            // settings.
             lcEmpresa = System.Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
 
             dcMensajes.Add(1, "El asiento pertenece a un mes cerrado, no podrá cambiar el tipo de operación.");
@@ -223,7 +223,7 @@ namespace brinoria.contabilidad.Procesos
                                         progressBarCambiarCaption("Actualizando operación en asiento " + num_asi.ToString());
 
                                         Asientos asiento = new Asientos();
-                                        asiento._Load(lcEmpresa, num_asi);
+                                        asiento._Load(System.Convert.ToString(loRow["empresa"]).TrimEnd(), num_asi);
                                         // The new type is set on the loaded entry before any
                                         // check. It is written only through _Save, so a skipped
                                         // entry is left unchanged in the database.
@@ -618,7 +618,7 @@ namespace brinoria.contabilidad.Procesos
 
         /// <summary>
         /// After a select-all or clear-all, detail lines are unchecked again in both the grid and
-        /// the source table. Index i is used for both, so their row order must match.
+        /// the source table, each table walked on its own.
         /// </summary>
         void logrid__Event_ToggleSeleccionCheck(bool tlEstado)
         {
@@ -630,9 +630,9 @@ namespace brinoria.contabilidad.Procesos
                 if (string.IsNullOrWhiteSpace(Convert.ToString(_DataGrid.Rows[i].Cells["numasi"].Value)))
                 {
                     _DataGrid.Rows[i].Cells["CheckSelec"].Value = false;
-                    _ResultadoOriginal.Rows[i][lnCampo] = false;
                 }
             }
+            DesmarcarLineasSinAsiento();
 
             // This only flips the stored state. It is not read anywhere in this class.
             _lMarcarDesmarcarDetalle = !_lMarcarDesmarcarDetalle;
@@ -650,13 +650,13 @@ namespace brinoria.contabilidad.Procesos
 
             if (Grid.Columns[e.ColumnIndex] == Grid.Columns["CheckSelec"] && (DataRowView)(Grid.Rows[e.RowIndex].DataBoundItem) != null)
             {
-                string a_numasi = Convert.ToString(_ResultadoOriginal.Rows[e.RowIndex]["numasi"]);
+                string a_numasi = Convert.ToString(Grid.Rows[e.RowIndex].Cells["numasi"].Value);
                 if (Grid.CurrentCell != null && string.IsNullOrWhiteSpace(a_numasi))
                 {
                     //si pasa por aqui, la fila no tiene asiento, por lo que no dejaremos marcar el check
                     if (_ResultadoOriginal.Columns.Contains("CheckSelec"))
                     {
-                        _ResultadoOriginal.Rows[e.RowIndex]["CheckSelec"] = false;
+                        DesmarcarLineasSinAsiento();
                         Grid.Rows[e.RowIndex].Cells["CheckSelec"].Value = false;
                     }
                 }
@@ -685,13 +685,13 @@ namespace brinoria.contabilidad.Procesos
 
             if (Grid.Columns[e.ColumnIndex] == Grid.Columns["CheckSelec"] && (DataRowView)(Grid.Rows[e.RowIndex].DataBoundItem) != null)
             {
-                string a_numasi = Convert.ToString(_ResultadoOriginal.Rows[e.RowIndex]["numasi"]);
+                string a_numasi = Convert.ToString(Grid.Rows[e.RowIndex].Cells["numasi"].Value);
                 if (Grid.CurrentCell != null && string.IsNullOrWhiteSpace(a_numasi))
                 {
                     //si pasa por aqui, la fila no tiene asiento, por lo que no dejaremos marcar el check
                     if (_ResultadoOriginal.Columns.Contains("CheckSelec"))
                     {
-                        _ResultadoOriginal.Rows[e.RowIndex]["CheckSelec"] = false;
+                        DesmarcarLineasSinAsiento();
                         Grid.Rows[e.RowIndex].Cells["CheckSelec"].Value = false;
                     }
                 }
@@ -710,6 +710,15 @@ namespace brinoria.contabilidad.Procesos
         void logrid_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
             e.Cancel = true;
+        }
+
+        void DesmarcarLineasSinAsiento()
+        {
+            foreach (DataRow lrRow in _ResultadoOriginal.Rows)
+            {
+                if (string.IsNullOrWhiteSpace(Convert.ToString(lrRow["numasi"])))
+                    lrRow["CheckSelec"] = false;
+            }
         }
 
         void logrid_ReadOnlyChanged(object sender, EventArgs e)
