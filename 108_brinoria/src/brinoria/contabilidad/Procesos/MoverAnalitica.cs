@@ -1119,7 +1119,7 @@ namespace brinoria.contabilidad.Procesos
                         // Without a dot, the trimmed text becomes level 1 and whatever follows the
                         // trimmed length becomes level 2.
                         _opcionesMoverAnalitica.Nivel1Actual = cod.Substring(0, cod.TrimEnd().Length).PadRight(iLongitudNiveles, ' ');
-                        _opcionesMoverAnalitica.Nivel2Actual = cod.Substring(cod.TrimEnd().Length + 1).PadRight(iLongitudNiveles, ' ');
+                        _opcionesMoverAnalitica.Nivel2Actual = cod.Substring(Math.Min(cod.TrimEnd().Length + 1, cod.Length)).PadRight(iLongitudNiveles, ' ');
                     }
                     else
                     {
@@ -1131,7 +1131,7 @@ namespace brinoria.contabilidad.Procesos
                     if (iPunto < 0)
                     {
                         _opcionesMoverAnalitica.Nivel1Nuevo = cod.Substring(0, cod.TrimEnd().Length).PadRight(iLongitudNiveles, ' ');
-                        _opcionesMoverAnalitica.Nivel2Nuevo = cod.Substring(cod.TrimEnd().Length + 1).PadRight(iLongitudNiveles, ' ');
+                        _opcionesMoverAnalitica.Nivel2Nuevo = cod.Substring(Math.Min(cod.TrimEnd().Length + 1, cod.Length)).PadRight(iLongitudNiveles, ' ');
                     }
                     else
                     {
