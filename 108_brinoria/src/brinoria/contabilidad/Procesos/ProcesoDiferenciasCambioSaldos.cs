@@ -267,8 +267,7 @@ namespace brinoria.contabilidad.Procesos
         /// <summary>
         /// Runs the whole calculation. It reads the year's entries, revalues the forecasts, merges
         /// the results into the balances, asks the user for confirmation and posts. It returns true
-        /// only when no posting failed. Exceptions are logged and swallowed, so the return value
-        /// then depends only on the results gathered so far.
+        /// only when no posting failed. Exceptions are logged and the method then returns false.
         /// </summary>
         public override bool _Process()
         {
@@ -455,6 +454,7 @@ namespace brinoria.contabilidad.Procesos
             catch (Exception ex)
             {
                 DB.Registrar_Error(ex);
+                return false;
             }
             return _NumeroErrores == 0;
         }
