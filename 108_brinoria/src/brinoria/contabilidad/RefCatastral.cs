@@ -300,6 +300,8 @@ namespace brinoria.contabilidad
         /// <param name="tcCodigo">Clave primaria del registro</param>
         public RefCatastral(string tcCodigo)
         {
+            var _cValidar = new ewbase.Validation(this);
+            _oValidation = _cValidar;
             Establecer_Clave();
             // _Clave must be set by Establecer_Clave before the key is assigned through _Codigo.
             _Codigo = tcCodigo;
