@@ -73,6 +73,7 @@ namespace brinoria.contabilidad
         public Remesa(int tnNumero)
         {
             _CargaPropiedades();
+            _Numero = tnNumero;
         }
 
         private void _CargaPropiedades()
