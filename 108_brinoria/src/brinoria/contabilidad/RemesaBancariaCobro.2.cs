@@ -543,6 +543,7 @@ namespace brinoria.contabilidad
                 {
                     lbReturn = false;
                     _Error_Message = "El tipo de documento remesa declarado en la configuración no es 'Previsiones'. Llamada a función incorrecta.";
+                    return false;
                 }
 
                 //Creamos la cabecera de la remesa pasandole el parámetro de configuración.
@@ -610,6 +611,7 @@ namespace brinoria.contabilidad
                 {
                     lbReturn = false;
                     _Error_Message = "El tipo de documento remesa declarado en la configuración recibida es 'Previsiones'. Llamada a función incorrecta.";
+                    return false;
                 }
 
                 //Creamos la cabecera de la remesa pasandole el parámetro de configuración.
