@@ -148,6 +148,7 @@ namespace brinoria.contabilidad
                 if (emptyAsi)
                 {
                     tcAsiRemesa = lcAsientoPrimera;
+                    emptyAsi = false;
                 }
                 // Only without the discounted-bills account is the remesa date passed on as
                 // discount date. With it, the variable stays null, or keeps the value from an
@@ -222,9 +223,9 @@ namespace brinoria.contabilidad
                         RemesaBancariaDetallePagares.Linea lcLinea = remesaBancariaDetallePagares._GetItem(lhPagaCli);
                         if (lcLinea != null)
                         {
-                            // Unlike the branch above, no discount date is passed on here, so
-                            // forecasts reached through a list never receive it.
-                            bRet = actualizarCamposCobroEnPagarePreviCls(lcLinea._Empresa, lcLinea._Cuenta, lcLinea._Pagare, tcAsi, tdFechaAsiento, tcCuentaContableBanco);
+                            // As in the branch above, the discount date is passed on here, so
+                            // forecasts reached through a list receive it too.
+                            bRet = actualizarCamposCobroEnPagarePreviCls(lcLinea._Empresa, lcLinea._Cuenta, lcLinea._Pagare, tcAsi, tdFechaAsiento, tcCuentaContableBanco, tdFechaDescuento);
                             if (!bRet)
                             {
                                 break;
