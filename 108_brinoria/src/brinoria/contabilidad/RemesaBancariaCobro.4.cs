@@ -201,10 +201,8 @@ namespace brinoria.contabilidad
 
 
 
-                    // A fresh line is always requested at this point, so the line chosen just
-                    // above is overwritten and an empty current line is not reused here, unlike in
-                    // the other two add methods.
-                    loLinea = remesaBancariaDetallePreviCl._NewItem();
+                    // The line chosen just above is filled here, so an empty current line is
+                    // reused, as in the other two add methods.
                     loLinea._Periodo = Convert.ToInt32(loDataRow["periodo"]);
                     loLinea._Emision = (loDataRow["emision"] == DBNull.Value || loDataRow["emision"] == null) ? new DateTime?() : Convert.ToDateTime(loDataRow["emision"]);
                     loLinea._Factura = Convert.ToString(loDataRow["factura"]);
@@ -365,6 +363,7 @@ namespace brinoria.contabilidad
                         miPagare._Empresa = item._Empresa;
                         miPagare._Cliente = item._Cuenta;
                         miPagare._Pagare = item._Pagare;
+                        miPagare._Load();
                         // The note is only cleared if it was found, which shows as the
                         // displaying-record state. Notes that were not found are skipped silently.
                         if (miPagare._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro)
