@@ -655,8 +655,9 @@ namespace brinoria.contabilidad
             protected override bool _BorrarRegistro(Linea loItem)
             {
                 string xSqlQuery = "";
-                // The note update text built here is replaced on the next line before it is run.
+                // The note update text built here is run before the next statement replaces it.
                 xSqlQuery = "Update " + DB.SQLDatabase("gestion", "pagare_c") + " set remesa=0 Where empresa=" + DB.SQLString(loItem._Empresa) + " and cliente=" + DB.SQLString(loItem._Cuenta) + " and pagare=" + DB.SQLString(loItem._Pagare);
+                DB.SQLExec(xSqlQuery);
 
                 DataTable oDt = new DataTable();
                 xSqlQuery = "select empresa, periodo, factura, orden,  impagado, pendiente from " + DB.SQLDatabase("comunes", "previ_cl") + " where empresa=" + DB.SQLString(loItem._Empresa) + " and cliente=" + DB.SQLString(loItem._Cuenta) + " and pagare=" + DB.SQLString(loItem._Pagare);
