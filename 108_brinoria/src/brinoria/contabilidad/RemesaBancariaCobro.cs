@@ -284,7 +284,10 @@ namespace brinoria.contabilidad
                 } // if (tlEfectoRelacionado)
 
                 if (blAsiRemesaVacioInicial) 
+                {
                     tcAsiRemesa = cAsiRemesa;
+                    blAsiRemesaVacioInicial = false;
+                }
 
                 // The discount date is only set in the no-discounted-bills mode, and it takes the
                 // remittance date rather than the due date.
