@@ -331,11 +331,11 @@ namespace brinoria.contabilidad
                 else
                 {
                     int index;
-                    // This keeps only the text before the first "AND" in the filter. It assumes
-                    // the clause to drop follows it, and IndexOf returns -1 (throwing in
-                    // Substring) if no "AND" is present.
+                    // The start-bound clause comes first: this drops it up to and including the
+                    // first "AND", keeping the end-bound clause after the leading " And". With no
+                    // end bound, no "AND" is present and nothing is left.
                     index = cad.IndexOf("AND");
-                    cad = cad.Substring(0, index);
+                    cad = index < 0 ? string.Empty : " And" + cad.Substring(index + "AND".Length);
                 }
 
             }
@@ -363,7 +363,7 @@ namespace brinoria.contabilidad
                 {
                     int index;
                     index = cad.IndexOf("AND");
-                    cad = cad.Substring(0, index);
+                    cad = index < 0 ? string.Empty : cad.Substring(0, index);
                 }
 
             }
