@@ -96,19 +96,20 @@ namespace brinoria.contabilidad
             {
                 // Only codes whose length equals the working digit count are kept, so each call
                 // filters on one level. For example, with digitosTrabajo 3, "430" stays and "43"
-                // or "4300001" are dropped. If none match, the IN list below is built empty.
+                // or "4300001" are dropped. If none match, the IN list below holds only NULL.
                 listaCuentas = listaCuentas.Where(c => c.Length == digitosTrabajo).ToList(); // Cuentas del nivel que tractemos en concreto
+                String inCuentas = listaCuentas.Any() ? string.Join(", ", listaCuentas.Select(loEle => DB.SQLString(loEle))) : "NULL";
 
                 // Each code goes through DB.SQLString before it is joined into the IN list. The
                 // prefix is cut to the working length, so "430" matches a CODCUEN of "4300001".
-                filtroCuentas = string.Format(" AND LEFT(OTRASIEN.CODCUEN, {0}) IN (", digitosTrabajo) + string.Join(", ", listaCuentas.Select(loEle => DB.SQLString(loEle))) + ") ";
+                filtroCuentas = string.Format(" AND LEFT(OTRASIEN.CODCUEN, {0}) IN (", digitosTrabajo) + inCuentas + ") ";
 
                 where += filtroCuentas;
 
                 // This is the same account restriction, applied to ASIENTOS for the SALDOASIENTOS
                 // subquery. That keeps the current balance limited to the same accounts as the
                 // main rows.
-                filtroCuentasAsientos = string.Format(" AND LEFT(ASIENTOS.CUENTA, {0}) IN (", digitosTrabajo) + string.Join(", ", listaCuentas.Select(loEle => DB.SQLString(loEle))) + ") ";
+                filtroCuentasAsientos = string.Format(" AND LEFT(ASIENTOS.CUENTA, {0}) IN (", digitosTrabajo) + inCuentas + ") ";
             }
 
             // In level-2 grouping, rows without a plan or without a second-level section would
