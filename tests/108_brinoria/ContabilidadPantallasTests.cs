@@ -322,8 +322,9 @@ namespace Tests.Brinoria
             Assert.Equal(new[] { "No hay datos para generar el asiento de apertura" }, llMensajes);
         }
 
-        // 4: an exempt invoice's breakdown that the accounting data control puts in its exempt tab
-        // (a new copy, then _Clonar from the invoice's) is the one the tab's grid shows.
+        // 4: the exempt breakdown that the accounting data control puts in its exempt tab (a new
+        // copy, then _Clonar from the invoice's, which gives it its own list) is the one the tab's
+        // grid shows.
         [Fact]
         public void Exenta_LaPestanaMuestraElDesgloseClonadoDeLaFactura()
         {
@@ -332,7 +333,7 @@ namespace Tests.Brinoria
             loDatos._DatosGenerales._Operacion = (int)eOperacionRegistroIVA.RectificativaSimplificada;
             loDatos._DatosExenta._SIICausaExencion = (int)eCausaExencion.OperacionDeExportacion;
             loDatos._DatosExenta._SIIDesgloseExenciones.Add(new ExencionesSII { _Causa = (int)eCausaExencion.OperacionDeExportacion, _Base = 100 });
-            object loMostrado = null;
+            object loMostrado = null, loClonado = null;
 
             VentanaPrograma.Resultado loResultado = VentanaPrograma.Abrir(() =>
             {
@@ -344,13 +345,15 @@ namespace Tests.Brinoria
                     loForm.Controls.Add(loControl);
                     loForm.Show();
                     loControl.ewtcAsiento.SelectedTab = loControl.ewtcAsiento.TabPages["tpExenta"];
-                    loMostrado = ((brinoria.contabilidad.UserControls.DatosFacturaContabilizacionExenta)loControl.Controls.Find("datosFacturaContabilizacionExenta", true).Single()).mtgDesgloseExenciones.mtgExenciones._Grid.DataSource;
+                    var loPestana = (brinoria.contabilidad.UserControls.DatosFacturaContabilizacionExenta)loControl.Controls.Find("datosFacturaContabilizacionExenta", true).Single();
+                    loMostrado = loPestana.mtgDesgloseExenciones.mtgExenciones._Grid.DataSource;
+                    loClonado = loPestana._DatosExenta._SIIDesgloseExenciones;
                 }
                 return null;
             }, false);
 
             Assert.Empty(loResultado.Errores);
-            Assert.Same(loDatos._DatosExenta._SIIDesgloseExenciones, loMostrado);
+            Assert.Same(loClonado, loMostrado);
         }
 
         // 5: the invoicing dialog's non-subject cause combo is the one the TicketBai add-on's
