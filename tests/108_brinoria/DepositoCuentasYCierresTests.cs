@@ -291,5 +291,93 @@ namespace Tests.Brinoria
             var loPyG = ((IEnumerable<DepositoCuentas_PYG>)Leer(loDeposito, "_DepositoCuentasPerdidasGanancias")).Single();
             Assert.Equal(new object[] { "01", "A1", 300m, 250m }, new object[] { loPyG._Empresa, loPyG._CodigoDiseno, loPyG._SaldoActual, loPyG._SaldoAnterior });
         }
+
+        // A line of each statement as its loader reads it (DC_BS/DC_PYG/DC_ECPNA/DC_EFE).
+        private static DataRow LineaGuardada()
+        {
+            DataTable ldt = Tabla("codigo codigodis definicion codigodc codigois memoria ejercicio:d ejercicioa:d fc pare ap",
+                new object[] { "01", "A1", "Inmovilizado", "11000", "", "Nota 5", 300m, 120m, "F", "", "1" });
+            foreach (string lcColumna in new[] { "fet", "coloractual", "coloranterior" })
+                ldt.Columns.Add(lcColumna, typeof(bool));
+            ldt.Rows[0].ItemArray = ldt.Rows[0].ItemArray.Take(11).Concat(new object[] { true, false, false }).ToArray();
+            return ldt.Rows[0];
+        }
+
+        // The balance sheet and the profit and loss account generated with no stored rows of the
+        // previous year: each line keeps both amounts of the statement.
+        [Fact]
+        public void BalanceYPerdidasGanancias_SinFilasGuardadas_SeGeneranConSusDosImportes()
+        {
+            AddonsCargados();
+            var loDeposito = new DepositoCuentas("01");
+            DataTable ldtDades = Tabla("empresa clau definicio codigodc codigois notas actual:d anterior:d fc pare ap",
+                new object[] { "01", "A1", "Inmovilizado", "11000", "", "Nota 5", 300m, 120m, "F", "", "1" });
+            foreach (string lcColumna in new[] { "fet", "coloractual", "coloranterior" })
+                ldtDades.Columns.Add(lcColumna, typeof(bool));
+            ldtDades.Rows[0].ItemArray = ldtDades.Rows[0].ItemArray.Take(11).Concat(new object[] { true, false, false }).ToArray();
+
+            Poner(loDeposito, "_dtDades", ldtDades);
+            Assert.True(loDeposito._GenerarSituacion());
+            Assert.True(loDeposito._GenerarPerdidasGanancias());
+
+            var loBalance = ((IEnumerable<DepositoCuentas_BS>)Leer(loDeposito, "_DepositoCuentasSituacion")).Single();
+            Assert.Equal(new object[] { "01", "A1", "Nota 5", 300m, 120m }, new object[] { loBalance._Empresa, loBalance._CodigoDiseno, loBalance._Memoria, loBalance._SaldoActual, loBalance._SaldoAnterior });
+            var loPyG = ((IEnumerable<DepositoCuentas_PYG>)Leer(loDeposito, "_DepositoCuentasPerdidasGanancias")).Single();
+            Assert.Equal(new object[] { "01", "A1", "Nota 5", 300m, 120m }, new object[] { loPyG._Empresa, loPyG._CodigoDiseno, loPyG._Memoria, loPyG._SaldoActual, loPyG._SaldoAnterior });
+        }
+
+        // The screens' "recalculate" of each statement: the lines shown go through the formulas
+        // and come back as lines of the same statement with their codes, note and amounts.
+        [Theory]
+        [InlineData(typeof(DepositoCuentas_BS), "_DepositoCuentasSituacion", "CalcularFormulasSituacion")]
+        [InlineData(typeof(DepositoCuentas_PYG), "_DepositoCuentasPerdidasGanancias", "CalcularFormulasPerdidasGanancias")]
+        [InlineData(typeof(DepositoCuentas_ECPNA), "_DepositoCuentasECPNA", "CalcularFormulasECPNA")]
+        [InlineData(typeof(DepositoCuentas_EFE), "_DepositoCuentasEFE", "CalcularFormulasEFE")]
+        public void Estados_AlRecalcularFormulas_ConservanSusLineas(Type toTipo, string tcLista, string tcCalcular)
+        {
+            var loDeposito = new DepositoCuentas("01");
+            var loLista = (System.Collections.IList)Activator.CreateInstance(typeof(System.ComponentModel.BindingList<>).MakeGenericType(toTipo));
+            loLista.Add(Activator.CreateInstance(toTipo, LineaGuardada()));
+            Poner(loDeposito, tcLista, loLista);
+
+            Llamar(loDeposito, tcCalcular);
+
+            object loLinea = ((System.Collections.IEnumerable)Leer(loDeposito, tcLista)).Cast<object>().Single();
+            Assert.Equal(new object[] { "01", "A1", "Nota 5", 300m, 120m },
+                new[] { "_Empresa", "_CodigoDiseno", "_Memoria", "_SaldoActual", "_SaldoAnterior" }.Select(c => Leer(loLinea, c)).ToArray());
+        }
+
+        // The equity-changes statement (B) with its twelve columns: recalculated and then generated
+        // from the lines shown, each column keeps its amount and its design column.
+        [Fact]
+        public void EstadoCambiosPatrimonioB_RecalculadoYGenerado_ConservaSusColumnas()
+        {
+            AddonsCargados();
+            var loDeposito = new DepositoCuentas("01");
+            typeof(DepositoCuentas).GetProperty("_PbColumna", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loDeposito, "C");
+            Poner(loDeposito, "_dtColumnas", Tabla("CLAU", Enumerable.Range(1, 12).Select(i => new object[] { "C" + i }).ToArray()));
+            DataTable ldtFila = Tabla("codigo codigodis definicion codigodc codigois columna memoria saldo:d fc pare ap",
+                new object[] { "01", "A1", "Capital", "21000", "", "C1", "Nota 5", 10m, "F", "", "1" });
+            ldtFila.Columns.Add("fet", typeof(bool));
+            ldtFila.Columns.Add("color", typeof(bool));
+            ldtFila.Rows[0].ItemArray = ldtFila.Rows[0].ItemArray.Take(11).Concat(new object[] { true, false }).ToArray();
+            // Its twelve columns, each with its design code (C1 to C12) and amount (10 to 120).
+            var loLinea = new DepositoCuentas_ECPNB(ldtFila.Rows[0]);
+            for (int i = 0; i < 12; i++)
+            {
+                typeof(DepositoCuentas_ECPNB).GetProperty("_CodigoColumna" + i).SetValue(loLinea, "C" + (i + 1));
+                typeof(DepositoCuentas_ECPNB).GetProperty("_SaldoColumna" + i).SetValue(loLinea, 10m * (i + 1));
+            }
+            Poner(loDeposito, "_DepositoCuentasECPNB", new System.ComponentModel.BindingList<DepositoCuentas_ECPNB> { loLinea });
+
+            Llamar(loDeposito, "CalcularFormulasECPNB");
+            var loRecalculada = ((IEnumerable<DepositoCuentas_ECPNB>)Leer(loDeposito, "_DepositoCuentasECPNB")).Single();
+            Assert.True(loDeposito._GenerarECPNB());
+            var loGenerada = ((IEnumerable<DepositoCuentas_ECPNB>)Leer(loDeposito, "_DepositoCuentasECPNB")).Single();
+
+            foreach (DepositoCuentas_ECPNB loEstado in new[] { loRecalculada, loGenerada })
+                Assert.Equal(new object[] { "01", "A1", "Nota 5", 10m, "C1", 120m, "C12" },
+                    new object[] { loEstado._Empresa, loEstado._CodigoDiseno, loEstado._Memoria, loEstado._SaldoColumna0, loEstado._CodigoColumna0, loEstado._SaldoColumna11, loEstado._CodigoColumna11 });
+        }
     }
 }

@@ -406,14 +406,14 @@ namespace brinoria.contabilidad
                 var lista = (from DataRow dr in _dtDades.AsEnumerable()
                              select new
                              {
-                                 empresa = dr.Field<string>("empresa"),
-                                 clau = dr.Field<string>("clau"),
-                                 definicio = dr.Field<string>("definicio"),
+                                 codigo = dr.Field<string>("empresa"),
+                                 codigodis = dr.Field<string>("clau"),
+                                 definicion = dr.Field<string>("definicio"),
                                  codigodc = dr.Field<string>("codigodc"),
                                  codigois = dr.Field<string>("codigois"),
-                                 notas = dr.Field<string>("notas"),
-                                 actual = dr.Field<decimal>("actual"),
-                                 anterior = dr.Field<decimal>("anterior"),
+                                 memoria = dr.Field<string>("notas"),
+                                 ejercicio = dr.Field<decimal>("actual"),
+                                 ejercicioa = dr.Field<decimal>("anterior"),
                                  fc = dr.Field<string>("fc"),
                                  fet = dr.Field<Boolean>("fet"),
                                  pare = dr.Field<string>("pare"),

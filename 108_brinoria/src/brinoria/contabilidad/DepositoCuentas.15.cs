@@ -122,14 +122,14 @@ namespace brinoria.contabilidad
                     // Otherwise both columns come straight from the formula results.
                     tablaBalance = _dtDades.AsEnumerable().Select(a => new
                     {
-                        empresa = a.Field<string>("empresa"),
-                        clau = a.Field<string>("clau"),
-                        definicio = a.Field<string>("definicio"),
+                        codigo = a.Field<string>("empresa"),
+                        codigodis = a.Field<string>("clau"),
+                        definicion = a.Field<string>("definicio"),
                         codigodc = a.Field<string>("codigodc"),
                         codigois = a.Field<string>("codigois"),
-                        notas = a.Field<string>("notas"),
-                        actual = a.Field<decimal>("actual"),
-                        anterior = a.Field<decimal>("anterior"),
+                        memoria = a.Field<string>("notas"),
+                        ejercicio = a.Field<decimal>("actual"),
+                        ejercicioa = a.Field<decimal>("anterior"),
                         fc = a.Field<string>("fc"),
                         fet = a.Field<bool>("fet"),
                         pare = a.Field<string>("pare"),
@@ -313,14 +313,14 @@ namespace brinoria.contabilidad
             {
                 DataTable tablaBalance = _dtDades.AsEnumerable().Select(a => new
                 {
-                    empresa = a.Field<string>("empresa"),
-                    clau = a.Field<string>("clau"),
-                    definicio = a.Field<string>("definicio"),
+                    codigo = a.Field<string>("empresa"),
+                    codigodis = a.Field<string>("clau"),
+                    definicion = a.Field<string>("definicio"),
                     codigodc = a.Field<string>("codigodc"),
                     codigois = a.Field<string>("codigois"),
-                    notas = a.Field<string>("notas"),
-                    actual = a.Field<decimal>("actual"),
-                    anterior = a.Field<decimal>("anterior"),
+                    memoria = a.Field<string>("notas"),
+                    ejercicio = a.Field<decimal>("actual"),
+                    ejercicioa = a.Field<decimal>("anterior"),
                     fc = a.Field<string>("fc"),
                     fet = a.Field<bool>("fet"),
                     pare = a.Field<string>("pare"),

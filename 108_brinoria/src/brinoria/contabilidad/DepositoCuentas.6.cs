@@ -107,14 +107,14 @@ namespace brinoria.contabilidad
                 {
                     dtDesc = _dtDades.AsEnumerable().Select(a => new
                     {
-                        empresa = a.Field<string>("empresa"),
-                        clau = a.Field<string>("clau"),
-                        definicio = a.Field<string>("definicio"),
+                        codigo = a.Field<string>("empresa"),
+                        codigodis = a.Field<string>("clau"),
+                        definicion = a.Field<string>("definicio"),
                         codigodc = a.Field<string>("codigodc"),
                         codigois = a.Field<string>("codigois"),
-                        notas = a.Field<string>("notas"),
-                        actual = a.Field<decimal>("actual"),
-                        ejercicio = a.Field<decimal>("anterior"),
+                        memoria = a.Field<string>("notas"),
+                        ejercicio = a.Field<decimal>("actual"),
+                        ejercicioa = a.Field<decimal>("anterior"),
                         fc = a.Field<string>("fc"),
                         fet = a.Field<bool>("fet"),
                         pare = a.Field<string>("pare"),
@@ -350,14 +350,14 @@ namespace brinoria.contabilidad
             {
                 var dtTreeAux = _dtDades.AsEnumerable().Select(a => new
                 {
-                    empresa = a.Field<string>("empresa"),
-                    clau = a.Field<string>("clau"),
-                    definicio = a.Field<string>("definicio"),
+                    codigo = a.Field<string>("empresa"),
+                    codigodis = a.Field<string>("clau"),
+                    definicion = a.Field<string>("definicio"),
                     codigodc = a.Field<string>("codigodc"),
                     codigois = a.Field<string>("codigois"),
-                    notas = a.Field<string>("notas"),
-                    actual = a.Field<decimal>("actual"),
-                    ejercicio = a.Field<decimal>("anterior"),
+                    memoria = a.Field<string>("notas"),
+                    ejercicio = a.Field<decimal>("actual"),
+                    ejercicioa = a.Field<decimal>("anterior"),
                     fc = a.Field<string>("fc"),
                     fet = a.Field<bool>("fet"),
                     pare = a.Field<string>("pare"),
