@@ -1038,6 +1038,7 @@ namespace brinoria.contabilidad
                             lineaRemPrevis = remesaBancariaDetallePrevis._NewItem(-1);
 
                             lineaRemPrevis._Periodo = Convert.ToInt32(dataRowPrevis["periodo"]);
+                            lineaRemPrevis._Concepto = Convert.ToString(dataRowPrevis["concepto"]);
                             lineaRemPrevis._Emision = Convert.ToDateTime(dataRowPrevis["emision"]);
                             lineaRemPrevis._Factura = Convert.ToString(dataRowPrevis["factura"]);
                             lineaRemPrevis._Orden = Convert.ToInt32(dataRowPrevis["numereb"]);
@@ -1070,6 +1071,7 @@ namespace brinoria.contabilidad
                             lineaRemPrevis = remesaBancariaDetallePrevis._CurrentItem;
 
                             lineaRemPrevis._Periodo = Convert.ToInt32(dataRowPrevis["periodo"]);
+                            lineaRemPrevis._Concepto = Convert.ToString(dataRowPrevis["concepto"]);
                             lineaRemPrevis._Emision = Convert.ToDateTime(dataRowPrevis["emision"]);
                             lineaRemPrevis._Factura = Convert.ToString(dataRowPrevis["factura"]);
                             lineaRemPrevis._Orden = Convert.ToInt32(dataRowPrevis["numereb"]);
