@@ -176,12 +176,12 @@ namespace brinoria.contabilidad
             if (_lFechaExpedicion)
                 return "";
 
-            // The grouping yields one row per company and operation date. An invoice with several
-            // operation dates can therefore repeat its withholding row.
-            return " OUTER APPLY (SELECT ivareper.empresa, ivareper.FECHAOPER, retsopor.LIQUIDACIO, MAX(ivareper.LIQ_OP) as LIQ_OP, MAX(ivareper.EJER_LIQ) as EJER_LIQ " +
+            // The grouping yields one row per company, taking the latest operation date, so an
+            // invoice with several operation dates keeps a single withholding row.
+            return " OUTER APPLY (SELECT ivareper.empresa, MAX(ivareper.FECHAOPER) as FECHAOPER, retsopor.LIQUIDACIO, MAX(ivareper.LIQ_OP) as LIQ_OP, MAX(ivareper.EJER_LIQ) as EJER_LIQ " +
                     " FROM [multiples_ejercicios].dbo.ivareper " +
                     " WHERE retsopor.empresa = ivareper.empresa AND retsopor.numfra = ivareper.numfra " +
-                    " GROUP BY ivareper.empresa, ivareper.FECHAOPER) as ivareper " ;
+                    " GROUP BY ivareper.empresa) as ivareper " ;
         }
 
         protected override void _InicializarPropiedadesFiltros()
