@@ -386,7 +386,7 @@ namespace brinoria.contabilidad
                         {
                             tiposRevisionSeleccionados = new List<string>();
                             // El formato de w_cTipoComprobacion me lo está generando Orquesta y aunque defino el formato como FormatToNumber en todos los canales, estaba pasando de Char a Int, y sale.
-                            tiposRevisionSeleccionados.Add($"{loAux:0}");
+                            tiposRevisionSeleccionados.Add($"{loAux:00}");
                             this._ActivarMarcas(tiposRevisionSeleccionados);
                             lReturn = true;
                         }
