@@ -203,9 +203,10 @@ namespace brinoria.contabilidad
                             if (string.IsNullOrWhiteSpace(Convert.ToString(ldrDataRow["factura_iva"]))
                                    || _Asiento_Factura("ivareper", Convert.ToString(ldrDataRow["empresa"]), Convert.ToString(ldrDataRow["numero"])))
                             {
-                                // coalesce turns a missing book row into a blank critcaja, so this
-                                // condition holds only when a joined book row has critcaja set.
-                                if (!string.IsNullOrWhiteSpace(Convert.ToString(ldrDataRow["critcaja"])))
+                                // coalesce turns a missing book row into a blank critcaja, so a
+                                // missing book row is tested on its own, besides a joined book row
+                                // that has critcaja set.
+                                if (string.IsNullOrWhiteSpace(Convert.ToString(ldrDataRow["factura_iva"])) || !string.IsNullOrWhiteSpace(Convert.ToString(ldrDataRow["critcaja"])))
                                 {
                                     this.dtResultadoRevision.Rows.Add(ldrDataRow["factura"].ToString().Trim(), ldrDataRow["fecha"], ldrDataRow["cuenta"], "Esta factura no tiene entrada en el libro de IVA Repercutido", ldrDataRow["numero"], lcEmpresa, "01");
                                 }
@@ -234,9 +235,9 @@ namespace brinoria.contabilidad
                             if (string.IsNullOrWhiteSpace(Convert.ToString(ldrDataRow["factura_iva"]))
                                    || _Asiento_Factura("ivasopor", Convert.ToString(ldrDataRow["empresa"]), Convert.ToString(ldrDataRow["numero"])))
                             {
-                                // As above, a row is added only when the joined input-VAT book row
-                                // has a non-blank critcaja.
-                                if (!string.IsNullOrWhiteSpace(Convert.ToString(ldrDataRow["critcaja"])))
+                                // As above, a row is added when there is no input-VAT book row or
+                                // the joined one has a non-blank critcaja.
+                                if (string.IsNullOrWhiteSpace(Convert.ToString(ldrDataRow["factura_iva"])) || !string.IsNullOrWhiteSpace(Convert.ToString(ldrDataRow["critcaja"])))
                                 {
                                     this.dtResultadoRevision.Rows.Add(ldrDataRow["factura"].ToString().Trim(), ldrDataRow["fecha"], ldrDataRow["cuenta"], "Esta factura no tiene entrada en el libro de IVA Soportado", ldrDataRow["numero"], lcEmpresa, "02");
                                 }
@@ -428,7 +429,7 @@ namespace brinoria.contabilidad
                         if(lobjCondicion != null)
                         {
                             List<string> tipoRevisionSeleccionados = new List<string>();
-                            tipoRevisionSeleccionados.Add(string.Format("{00:0}", lobjCondicion));
+                            tipoRevisionSeleccionados.Add(string.Format("{0:00}", lobjCondicion));
 
                             _ActivarMarcas(tipoRevisionSeleccionados);
                             lbRevisionLanzada = true;
