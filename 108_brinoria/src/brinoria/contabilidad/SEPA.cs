@@ -28,11 +28,11 @@ namespace brinoria.contabilidad
             DataTable ldt = new DataTable();
             string lcCondIniCuo = "";
             string lcCondFinCuo = "";
-            // A missing start date filters on fecha_fin being null, not on fecha_ini. Together
-            // with a missing end date, the same condition appears twice.
+            // A missing start date filters on fecha_ini being null, and a missing end date on
+            // fecha_fin being null.
             if (!tdFIniCuo.HasValue)
             {
-                lcCondIniCuo = "fecha_fin is null";
+                lcCondIniCuo = "fecha_ini is null";
             }
             else
             {
@@ -449,7 +449,7 @@ namespace brinoria.contabilidad
             DataTable ldtCuotas = new DataTable();
             DB.SQLExec("select " + DB.SQLFalse() + " As sel, empresa, concepto, " + DB.SQLNvl("co.nombre", DB.SQLString(new string(' ', 30)))
                 + " as nombre, importe, fecha_ini, fecha_fin, mandato, linea from " + DB.SQLDatabase("comunes", "cuotas") + " cu left join "
-                + DB.SQLDatabase("comunes", "concep") + " co on cu.concepto = co.codigo where " + lcClienteFactura + " and (fecha_fin=null or fecha_fin>=getdate())", ref ldtCuotas);
+                + DB.SQLDatabase("comunes", "concep") + " co on cu.concepto = co.codigo where " + lcClienteFactura + " and (fecha_fin is null or fecha_fin>=getdate())", ref ldtCuotas);
             ldtCuotas.Columns["linea"].ExtendedProperties.Add("NoVisible", true);
 
 
@@ -771,7 +771,7 @@ namespace brinoria.contabilidad
                 case "cuotas":
                     lcTabla = DB.SQLDatabase("comunes", "cuotas");
                     lcTitulo = "Selección de cuotas del cliente a cambiar mandato";
-                    lcCondicionesSQL = " and (fecha_fin=null or fecha_fin >= getdate()) ";
+                    lcCondicionesSQL = " and (fecha_fin is null or fecha_fin >= getdate()) ";
                     // A blank lcBancoTabla stops any bank column from being added to the update
                     // for cuotas.
                     lcBancoTabla = "";
@@ -1301,13 +1301,15 @@ namespace brinoria.contabilidad
             //Sustituir las letras por números
             lcCadenaNum = sustituir_Letras_Por_Numeros(lcCadenaNum);
             // The CIF and country code are joined and their letters are turned into two-digit
-            // numbers, so the string can get long enough to overflow Int64. Convert.ToInt64 then
-            // throws, and nothing in this method catches it. A non-digit left over after
-            // substitution, such as a lowercase letter with an accent, also throws here.
-            lnNumero = Convert.ToInt64(lcCadenaNum);
+            // numbers. The remainder is worked out digit by digit, so the length of the string
+            // does not matter. A non-digit left over after substitution, such as a lowercase
+            // letter with an accent, throws here.
             //Desplazarlo dos decimales según norma Mod97-10
-            lnNumero = lnNumero * 100;
-            lnResult = lnNumero % 97;
+            lnResult = 0;
+            foreach (char lcDigito in lcCadenaNum.Trim() + "00")
+            {
+                lnResult = (lnResult * 10 + Convert.ToInt64(lcDigito.ToString())) % 97;
+            }
             lnNumero = 98 - lnResult;
             // The result is padded to two characters so a remainder of 90 or more still gives a
             // two-digit value. For example, 98 - 97 + 1 is not possible, but 98 - 90 = 8 becomes
