@@ -468,7 +468,7 @@ namespace brinoria.contabilidad
                     $" FROM {DB.SQLDatabase("COMUNES", "PREVI_CL")} p " +
                     $" INNER JOIN {DB.SQLDatabase("GESTION", "CLIENTES")} a ON p.cliente=a.codigo " +
                     $" INNER JOIN {DB.SQLDatabase("GESTION", "NIVEL3")} as n ON LEFT(p.cliente, 3) = n.codigo " +
-                    $" LEFT JOIN {DB.SQLDatabase("GESTION", "COTIZA")} AS co ON a.idioma = co.codigo AND co.mempresa = {DB.SQLString(lcMonedaDefecto)}" +
+                    $" OUTER APPLY (SELECT TOP 1 c2.* FROM {DB.SQLDatabase("GESTION", "COTIZA")} AS c2 WHERE a.idioma = c2.codigo AND c2.mempresa = {DB.SQLString(lcMonedaDefecto)} ORDER BY c2.fecha DESC) AS co" +
                     $" WHERE p.empresa = {DB.SQLString(tcEmpresa)}" +
                         $" AND n.cliente = 1 " +
                         $" AND a.sync_ctc = 1 " +
