@@ -95,8 +95,8 @@ namespace brinoria.contabilidad.UserControls
             columnaOrden.DefaultCellStyle.Format = _mascaraOrden._Mascara_Net;
             columnaOrden.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             columnaOrden.DecimalPlaces = 0;
-            columnaOrden.Maximum = 1;
-            columnaOrden.Minimum = 999;
+            columnaOrden.Maximum = 999;
+            columnaOrden.Minimum = 1;
             columnaOrden.Increment = 1;
             columnaOrden.ThousandsSeparator = false;
             columnaOrden.ReadOnly = true;
@@ -203,9 +203,9 @@ namespace brinoria.contabilidad.UserControls
                 _oAgrupacion._Bloquear_Documento(false);
                 _oAgrupacion._Numero = _CurrentRow["Numero"].ToString();
                 _oAgrupacion._Cliente = _CurrentRow["Cliente"].ToString();
-                // This key joins company, period and number with "|"; e.g. company 01, period
-                // 2024, number 7 gives "01|2024|7".
-                _oAgrupacion._Codigo = _oAgrupacion._Empresa + "|" + _oAgrupacion._Periodo + "|" + _oAgrupacion._Numero;
+                // This key joins company and number with "|"; e.g. company 01, number 7 gives
+                // "01|7".
+                _oAgrupacion._Codigo = _oAgrupacion._Empresa + "|" + _oAgrupacion._Numero;
                 _oAgrupacion._Bloquear_Documento(true);
             }
         }
@@ -232,7 +232,7 @@ namespace brinoria.contabilidad.UserControls
                             numeroAsociacionSel = _CurrentRow["Numero"].ToString();
                             _oAgrupacion._Numero = numeroAsociacionSel;
                             _oAgrupacion._Cliente = _CurrentRow["Cliente"].ToString();
-                            // This key has no period, unlike the one built during row paint:
+                            // This key has no period, like the one built during row paint:
                             // company 01, number 7 gives "01|7".
                             _oAgrupacion._Codigo = _oAgrupacion._Empresa + "|" + _oAgrupacion._Numero;
 
