@@ -90,8 +90,8 @@ namespace brinoria.contabilidad.UserControls
             columnaOrden.DefaultCellStyle.Format = _mascaraOrden._Mascara_Net;
             columnaOrden.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             columnaOrden.DecimalPlaces = 0;
-            columnaOrden.Maximum = 1;
-            columnaOrden.Minimum = 999;
+            columnaOrden.Maximum = 999;
+            columnaOrden.Minimum = 1;
             columnaOrden.Increment = 1;
             columnaOrden.ThousandsSeparator = false;
             columnaOrden.ReadOnly = true;
@@ -196,9 +196,9 @@ namespace brinoria.contabilidad.UserControls
                 _oAgrupacion._Bloquear_Documento(false);
                 _oAgrupacion._Numero = _CurrentRow["Numero"].ToString();
                 _oAgrupacion._Proveedor = _CurrentRow["Proveedor"].ToString();
-                // This key joins company, period, number and supplier; e.g. 01, 2024, 7, P1 gives
-                // "01|2024|7|P1".
-                _oAgrupacion._Codigo = _oAgrupacion._Empresa + "|" + _oAgrupacion._Periodo + "|" + _oAgrupacion._Numero +"|" + _oAgrupacion._Proveedor;
+                // This key joins company, number and supplier; e.g. 01, 7, P1 gives
+                // "01|7|P1".
+                _oAgrupacion._Codigo = _oAgrupacion._Empresa + "|" + _oAgrupacion._Numero +"|" + _oAgrupacion._Proveedor;
                 _oAgrupacion._Bloquear_Documento(true);
             }
         }
