@@ -143,6 +143,9 @@ namespace brinoria.contabilidad.UserControls
         public override void _Reload()
         {
             _AsientoCierre = new Clases.AsientoCierreGrupo89();
+            if (ewdateAsiento.DataBindings.Count > 0)
+                ewdateAsiento.DataBindings.RemoveAt(0);
+            ewdateAsiento.DataBindings.Add("Text", _AsientoCierreGrupo89, nameof(_AsientoCierreGrupo89._FechaAsiento), true);
             _CargaCuentas(Clases.AsientoCierreGrupo89.SaldoCuenta8y9.TipoAjuste.Todas);
             if (ewEstadoCuentas.SelectedValue is Clases.AsientoCierreGrupo89.SaldoCuenta8y9.TipoAjuste && ((Clases.AsientoCierreGrupo89.SaldoCuenta8y9.TipoAjuste)ewEstadoCuentas.SelectedValue) == Clases.AsientoCierreGrupo89.SaldoCuenta8y9.TipoAjuste.SinConfiguracion)
             {
