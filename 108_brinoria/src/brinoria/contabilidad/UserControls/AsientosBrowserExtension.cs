@@ -87,7 +87,7 @@ namespace brinoria.contabilidad.UserControls
             Boolean llConPlanAnalitico = _oLineaAsiento != null && _oLineaAsiento._Secundaria;
             if (llConPlanAnalitico)
             {
-                if (String.IsNullOrWhiteSpace(_cPlan1))
+                if (String.IsNullOrWhiteSpace(EW_GLOBAL._Empresa._PlanAnalitico1))
                 {
                     // When the company has no first plan, the line's first plan code stands in, or
                     // its second one if the first is blank, so later plan 1/2 comparisons have a
