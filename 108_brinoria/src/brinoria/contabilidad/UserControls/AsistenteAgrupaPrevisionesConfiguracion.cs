@@ -245,6 +245,8 @@ namespace brinoria.contabilidad.UserControls
         /// </summary>
         private void EwCmbVencimientos_SelectedValueChanged(object sender, EventArgs e)
         {
+            if (!(ewCmbVencimientos.SelectedValue is TipoCalculoVencim))
+                return;
             _oDatosAgrupa._FiltroTipoCalculoVencim = (TipoCalculoVencim)ewCmbVencimientos.SelectedValue;
             _oDatosAgrupa._InsertarVencimientosFPago();
         }
