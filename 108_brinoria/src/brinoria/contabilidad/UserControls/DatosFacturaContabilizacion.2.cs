@@ -22,10 +22,12 @@ namespace brinoria.contabilidad.UserControls
             string lcMessage = string.Empty;
             // The invoice document takes precedence over the journal entry; the entry is only
             // validated when there is no document or the sender has no current code.
+            // A blank candidate is validated as operation 0, as OperacionAsiento does.
+            int lnValorCandidato = String.IsNullOrWhiteSpace(tcValorCandidato) ? 0 : Convert.ToInt32(tcValorCandidato);
             if (_oDocumento != null && (((brinoria.txtbox.UserControls.txtOperacionFactura)sender)._Codigo != null))
-                tlOk = ((dynamic)_oDocumento)._DatosAdicionalesFactura._ValidacionTipoOperacion(Convert.ToInt32(tcValorCandidato), _DatosAdicionalesFactura._DatosReferenciasCatastrales, out lcMessage);
+                tlOk = ((dynamic)_oDocumento)._DatosAdicionalesFactura._ValidacionTipoOperacion(lnValorCandidato, _DatosAdicionalesFactura._DatosReferenciasCatastrales, out lcMessage);
             else if (_oAsiento != null)
-                tlOk = ((Asientos)_oAsiento)._ValidacionTipoOperacion(Convert.ToInt32(tcValorCandidato), out lcMessage);
+                tlOk = ((Asientos)_oAsiento)._ValidacionTipoOperacion(lnValorCandidato, out lcMessage);
 
             // A rejection without a message is silent; the warning is shown only when the
             // validator explains why.
