@@ -105,10 +105,9 @@ namespace brinoria.docsven
                         {
                             _ExtensionDocVentaDocumento loAddonFact = (_ExtensionDocVentaDocumento)loAddon.Value;
                             loAddonFact._eBeforeAfter = TipoExecute.Before;
-                            // Each document add-on overwrites the flag, so the last add-on that
-                            // does not throw decides the result. An add-on that throws leaves the
-                            // previous value in place.
-                            lEsRectificadaCertificada = ((_ExtensionDocVentaDocumento)loAddon.Value).EsDocumentoARectificarCertificado();
+                            // The flag stays false once any document add-on rejects the
+                            // amendment. An add-on that throws leaves the previous value in place.
+                            lEsRectificadaCertificada &= ((_ExtensionDocVentaDocumento)loAddon.Value).EsDocumentoARectificarCertificado();
                         }
 
                     }

@@ -111,10 +111,9 @@ namespace brinoria.contabilidad.UserControls
                             {
                                 _ExtensionDocVentaDocumento oCachedAddon = (_ExtensionDocVentaDocumento)kvpItem.Value;
                                 oCachedAddon._eBeforeAfter = TipoExecute.Before;
-                                // Each add-on overwrites the flag, so only the answer from the
-                                // last add-on that is a _ExtensionDocVentaDocumento decides the
-                                // outcome.
-                                blRectificacionCorrecta = oCachedAddon.EsDocumentoARectificarCertificado();
+                                // The flag stays false once any add-on that is a
+                                // _ExtensionDocVentaDocumento rejects the amendment.
+                                blRectificacionCorrecta &= oCachedAddon.EsDocumentoARectificarCertificado();
 
                             }
                         }
