@@ -42,7 +42,7 @@ namespace brinoria.contabilidad.UserControls
             // With several corrected invoices this fires when the last-invoice flag is not marked;
             // with one invoice it fires when the flag is marked. It applies only to sales data
             // with correction type 2, e-invoicing on and no corrected invoice number.
-            if (this._OrigenDatosVenta() && this._oDatosRectificativa._SIIRectificar == 2 && Convert.ToBoolean(EW_GLOBAL._Empresa._EFactura) && (this._lVariasFacRec ? !this._oDatosRectificativa._FEUltFra : this._oDatosRectificativa._FEUltFra) && string.IsNullOrWhiteSpace(lcFacturaSIIRec))
+            if (this._OrigenDatosVenta() && this._oDatosRectificativa != null && this._oDatosRectificativa._SIIRectificar == 2 && Convert.ToBoolean(EW_GLOBAL._Empresa._EFactura) && (this._lVariasFacRec ? !this._oDatosRectificativa._FEUltFra : this._oDatosRectificativa._FEUltFra) && string.IsNullOrWhiteSpace(lcFacturaSIIRec))
             {
                 // The message and the focused control depend on whether the related-invoices grid
                 // is shown.
