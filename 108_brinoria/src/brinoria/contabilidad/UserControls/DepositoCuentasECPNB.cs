@@ -845,7 +845,7 @@ namespace brinoria.contabilidad.UserControls
 
                 // This builds the flag name from the edited column's number. For example,
                 // "_SaldoColumna7" gives "_ColorColumna7".
-                if (lcColumna.Contains("_SaldoColumna"))
+                if (loDialogResult != System.Windows.Forms.DialogResult.No && lcColumna.Contains("_SaldoColumna"))
                 {
                     ewgridECPNB.Rows[e.RowIndex].Cells["_ColorColumna" + lcColumna.Substring(13)].Value = true;
                 }
