@@ -429,10 +429,10 @@ namespace brinoria.contabilidad.UserControls
             ExencionesSII loExenta = new ExencionesSII();
             loExenta._Causa = asignarCausaDefecto();
             loExenta._Base = lnSaldo;
-            if (_lMostrarTipoIva)
+            if (_lMostrarTipoIva && _dtTiposIva != null && _dtTiposIva.Rows.Count > 0)
             {
-                // The first row of the filtered VAT type table becomes the proposed type, so that
-                // table must hold at least one row whenever the VAT type column is shown.
+                // The first row of the filtered VAT type table, when there is one, becomes the
+                // proposed type.
                 loExenta._TipoIva = Convert.ToString(_dtTiposIva.AsEnumerable().First()["codigo"]);
             }
 
