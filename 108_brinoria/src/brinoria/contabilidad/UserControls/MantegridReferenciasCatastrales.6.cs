@@ -281,7 +281,7 @@ namespace brinoria.contabilidad.UserControls
             }
             else if (_oFactura != null)
             {
-                _linea = new AsientosDatosReferenciaCatastral(_oDocumento as dynamic);
+                _linea = new AsientosDatosReferenciaCatastral(_oFactura as dynamic);
                 _linea._Cuenta = _oFactura._Cabecera._Cliente;
                 _linea._Tipo = "R";
                 _linea._Retencion = _oFactura._Cabecera._oCliente._RetencionFiscal;
