@@ -37,7 +37,7 @@ namespace brinoria.contabilidad.UserControls
 
         private BindingList<IAsientosDatosReferenciaCatastral> LineasReferenciasCatastrales()
         {
-            List<IAsientosDatosReferenciaCatastral> odatosReferencias = null;
+            List<IAsientosDatosReferenciaCatastral> odatosReferencias = new List<IAsientosDatosReferenciaCatastral>();
             if (this._oDatosReferenciaCatastral != null)
             {
                 odatosReferencias =
