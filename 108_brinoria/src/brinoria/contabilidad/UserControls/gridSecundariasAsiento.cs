@@ -1112,11 +1112,14 @@ namespace brinoria.contabilidad.UserControls
         {
             if (toBtBrowser._Codigo_List != null && toBtBrowser._Codigo_List.Count > 0)
             {
+                string lcColumna = ColumnaActual() == "CuentaNA2" ? "CuentaNA2" : "CuentaNA1";
                 foreach (string lcCodigo in toBtBrowser._Codigo_List.Keys)
                 {
                     // One new analytic row is added per selected code, at the position given by
-                    // -1.
+                    // -1, and the code is placed in the current code column of that row.
                     _oAsientoLinea._AddSecundaria(_PlanContable, -1);
+                    int lnFila = _oAsientoLinea._DatosNivelesAnaliticos[_PlanContable].Count - 1;
+                    if (lnFila >= 0 && lnFila < mantegridSecundarias._Grid.Rows.Count) mantegridSecundarias._Grid.Rows[lnFila].Cells[lcColumna].Value = lcCodigo;
                 }
             }
         }
