@@ -550,7 +550,7 @@ namespace brinoria.contabilidad.UserControls
 
                 // After an insert, the cursor moves to the NA2 code of the following row. A full
                 // analytic plan has no NA2 column, so it stays on NA1.
-                if (lnCurrentRow <= mantegridSecundarias._Grid.Rows.Count && !_lPlanAnaliticoCompleto)
+                if (lnCurrentRow < mantegridSecundarias._Grid.Rows.Count && !_lPlanAnaliticoCompleto)
                 {
                     mantegridSecundarias._Grid.CurrentCell = mantegridSecundarias._Grid.Rows[lnCurrentRow].Cells["CuentaNA2"];
                 }

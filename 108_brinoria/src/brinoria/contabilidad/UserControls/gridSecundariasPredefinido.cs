@@ -475,7 +475,7 @@ namespace brinoria.contabilidad.UserControls
                 lRowIndex++;
 
                 // After an insert, the cursor goes to the level-2 code of the next row.
-                if (lRowIndex <= mantegridSecundarias._Grid.Rows.Count && !_lPlanAnaliticoCompleto)
+                if (lRowIndex < mantegridSecundarias._Grid.Rows.Count && !_lPlanAnaliticoCompleto)
                 {
                     mantegridSecundarias._Grid.CurrentCell = mantegridSecundarias._Grid.Rows[lRowIndex].Cells["CuentaNA2"];
                 }
