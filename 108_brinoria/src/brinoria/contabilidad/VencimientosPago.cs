@@ -303,10 +303,9 @@ namespace brinoria.contabilidad
 							}
 
 							var loCadena = Convert.ToString(ldrFila["titulo"]).Trim();
-							// Takes the ten characters after "TOTAL " as the group key shown in
-							// the label; a title shorter than 16 characters after trimming throws
-							// here.
-							loCadena = loCadena.Length > 5 && loCadena.Substring(0, 5) == "TOTAL" ? loCadena.Substring(6, lnlen) : string.Empty;
+							// Takes up to ten characters after "TOTAL " as the group key shown in
+							// the label.
+							loCadena = loCadena.Length > 5 && loCadena.Substring(0, 5) == "TOTAL" ? loCadena.Substring(6, Math.Min(lnlen, loCadena.Length - 6)) : string.Empty;
 							switch (lnFechaProveedorBank)
 							{
 								case 0:
