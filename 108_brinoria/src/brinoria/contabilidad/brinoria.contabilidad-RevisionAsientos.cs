@@ -697,10 +697,11 @@ namespace brinoria.contabilidad
             if (lCurContInex != null && lCurContInex.Rows.Count > 0)
             {
                 DataTable lDiCurContInexAsi = new DataTable();
-                // The lookup table is loaded once per run and holds every entry line, so each
-                // register row costs no extra query.
-                DB.SQLExec("SELECT NUMERO, FECHA, CUENTA" +
-                            " FROM " + tcBD, ref lDiCurContInexAsi);
+                // The lookup table is loaded once per run and holds every entry line of the
+                // company, so each register row costs no extra query.
+                DB.SQLExecParams("SELECT NUMERO, FECHA, CUENTA" +
+                            " FROM " + tcBD +
+                            " WHERE empresa= @empresa", ref lDiCurContInexAsi, new List<DB.QueryParams> { new DB.QueryParams("@empresa", lcEmpresa, SqlDbType.VarChar) });
 
                 string lcCondicion = string.Empty;
 
@@ -789,8 +790,9 @@ namespace brinoria.contabilidad
             if (lCurContInex != null && lCurContInex.Rows.Count > 0)
             {
                 DataTable lDiCurContInexAsi = new DataTable();
-                DB.SQLExec("SELECT NUMERO, FECHA, CUENTA" +
-                            " FROM " + tcBD, ref lDiCurContInexAsi);
+                DB.SQLExecParams("SELECT NUMERO, FECHA, CUENTA" +
+                            " FROM " + tcBD +
+                            " WHERE empresa= @empresa", ref lDiCurContInexAsi, new List<DB.QueryParams> { new DB.QueryParams("@empresa", lcEmpresa, SqlDbType.VarChar) });
 
                 string lcCondicion = string.Empty;
 
@@ -1335,7 +1337,7 @@ namespace brinoria.contabilidad
                         if (tiporevisionunico != null)
                         {
                             tiposRevisionSeleccionados = new List<string>();
-                            tiposRevisionSeleccionados.Add(string.Format("{00:0}", tiporevisionunico));
+                            tiposRevisionSeleccionados.Add(string.Format("{0:00}", tiporevisionunico));
 
                             _ActivarMarcas(tiposRevisionSeleccionados);
                             lbRevisionesLanzables = true;
