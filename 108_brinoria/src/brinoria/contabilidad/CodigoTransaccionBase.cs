@@ -225,7 +225,7 @@ namespace brinoria.contabilidad
             else if (_oDatosIVA._SII_IVA303_417 == "DED_AD")
                 return eCodigosTransacciones.ImportacionBienesServiciosCorrientesPendienteLiquidar;
             else if (_oDatosIVA._SII_IVA303_417 == "DED_AI")
-                return eCodigosTransacciones.ImportacionBienesServiciosCorrientesPendienteLiquidar;
+                return eCodigosTransacciones.ImportacionBienesInversionPendienteLiquidar;
             else if (_oDatosIVA._Operacion == 21 || _oDatosIVA._Operacion == 24 || _oDatosIVA._Operacion == 29)
                 return eCodigosTransacciones.OperacionesExentasArt25Ley19_1994;
 

@@ -77,7 +77,7 @@ namespace brinoria.contabilidad
         [Description("53 - Adquisiciones a agencias de viajes en rég.especial")]
         AdquisicionesAgenciasViajesRegimenEspecial = 0x35,
         [Description("56 - Import.bienes y serv.corrientes pdte. liquidar")]
-        ImportacionBienesServiciosCorrientesPendienteLiquidar = 0x39,
+        ImportacionBienesServiciosCorrientesPendienteLiquidar = 0x38,
         [Description("57 - Import.bienes de inversión pdte. liquidar")]
         ImportacionBienesInversionPendienteLiquidar = 0x39,
         /// <summary>
