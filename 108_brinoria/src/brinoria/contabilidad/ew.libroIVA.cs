@@ -166,7 +166,7 @@ namespace brinoria.contabilidad
                                                           haber_divisa = xb.Sum((DataRow y) => Convert.ToDecimal(y["DIVISA_HABER"])),
                                                           rows = xb.ToList()
                                                       } into xb
-                                                      where xb.CodigoPlan == codigoplan && xb.CodigoAnalitico1 == codigona1 && xb.CodigoAnalitico2 == lastCodigoNA2
+                                                      where xb.CodigoPlan == lastCodigoPlan && xb.CodigoAnalitico1 == lastCodigoNA1 && xb.CodigoAnalitico2 == lastCodigoNA2
                                                       select xb)
                                 {
                                     grupo.rows.First();
@@ -276,7 +276,7 @@ namespace brinoria.contabilidad
                                                           haber_divisa = xb.Sum((DataRow y) => Convert.ToDecimal(y["DIVISA_HABER"])),
                                                           rows = xb.ToList()
                                                       } into xb
-                                                      where xb.CodigoPlan == codigoplan && xb.CodigoAnalitico1 == lastCodigoNA1
+                                                      where xb.CodigoPlan == lastCodigoPlan && xb.CodigoAnalitico1 == lastCodigoNA1
                                                       select xb)
                                 {
                                     grupo.rows.First();
@@ -367,9 +367,22 @@ namespace brinoria.contabilidad
                     acumDivisaHaber = default(decimal);
                     // The plan total is written only on a real plan change and only after a
                     // previous plan exists. The level 2 and level 1 totals for that plan were
-                    // already closed above, so the plan sums are complete at this point.
+                    // already closed above. Level 1 totals still open, from rows without a level 1
+                    // code, are rolled into the plan sums first.
                     if (!string.IsNullOrEmpty(lastCodigoPlan) && codigoplan != lastCodigoPlan)
                     {
+                        planDebeNa1 += totalDebeNa1;
+                        planHaberNa1 += totalHaberNa1;
+                        planSaldoNa1 += totalSaldoNa1;
+                        planDebeNa2 += totalDebeNa2;
+                        planHaberNa2 += totalHaberNa2;
+                        planSaldoNa2 += totalSaldoNa2;
+                        planDivisaDebeNa1 += totalDivisaDebeNa1;
+                        planDivisaHaberNa1 += totalDivisaHaberNa1;
+                        planDivisaSaldoNa1 += totalDivisaSaldoNa1;
+                        planDivisaDebeNa2 += totalDivisaDebeNa2;
+                        planDivisaHaberNa2 += totalDivisaHaberNa2;
+                        planDivisaSaldoNa2 += totalDivisaSaldoNa2;
                         if (incluirAcumulados)
                         {
                             // The plan lookup sums both the level 1 and the level 2 accumulated
@@ -390,7 +403,7 @@ namespace brinoria.contabilidad
                                                       haber_divisaN2 = xb.Sum((DataRow y) => Convert.ToDecimal(y["divisa_haberna2"])),
                                                       rows = xb.ToList()
                                                   } into xb
-                                                  where xb.CodigoPlan == codigoplan
+                                                  where xb.CodigoPlan == lastCodigoPlan
                                                   select xb)
                             {
                                 grupo.rows.First();
