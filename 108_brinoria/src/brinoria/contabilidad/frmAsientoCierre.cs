@@ -318,10 +318,9 @@ namespace brinoria.contabilidad
                                     }
                                     else
                                     {
-                                        // Answering "No" stops the whole scan, so nothing is
-                                        // generated. Entries already collected stay in the list,
-                                        // so generation still runs for them.
-                                        break;
+                                        // Answering "No" keeps the part selected, so it is
+                                        // validated and generated along with the other tabs.
+                                        tbSeguirBucleEsDiferencia = false;
                                     }
                                 }
                             }
