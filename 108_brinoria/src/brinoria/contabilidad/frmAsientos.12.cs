@@ -489,8 +489,8 @@ namespace brinoria.contabilidad
                 // with Haber text box 100 and column 90 the target is 88. Then lnDif = -18 + 12 =
                 // -6, so the panel grows by 6.
                 int lnDif = ewtextboxTotalDebe.Width - lnWidthDebe + (ewtextboxTotalHaber.Width - lnWidthHaber);
-                ewtextboxTotalDebe.Width = mantegridLinies._Grid.Columns["debe"].Width;
-                ewtextboxTotalHaber.Width = mantegridLinies._Grid.Columns["haber"].Width;
+                ewtextboxTotalDebe.Width = lnWidthDebe;
+                ewtextboxTotalHaber.Width = lnWidthHaber;
                 ewpanelTotales.Width = ewpanelTotales.Width - lnDif;
                 ewpanelTotales.Left = lnLeftSum;
             }
