@@ -238,7 +238,7 @@ namespace brinoria.contabilidad
                     {
                         // The icon is a warning when only missing data blocks leaving, and an
                         // error when real blocking errors exist.
-                        this._MessageBox(lcMensaje, MessageBoxButtons.OK, this._oAsiento._IncidenciasBloqueantes.Count == 0 && this._oAsiento._IncidenciasBloqueantesAdvert.Count > 0 ? MessageBoxIcon.Warning : MessageBoxIcon.Error, MessageBoxDefaultButton.Button2, DialogResult.OK);
+                        this._MessageBox(lcMensaje, MessageBoxButtons.OK, (this._oAsiento._IncidenciasBloqueantes == null || this._oAsiento._IncidenciasBloqueantes.Count == 0) && this._oAsiento._IncidenciasBloqueantesAdvert != null && this._oAsiento._IncidenciasBloqueantesAdvert.Count > 0 ? MessageBoxIcon.Warning : MessageBoxIcon.Error, MessageBoxDefaultButton.Button2, DialogResult.OK);
                     }
                     else if (this._MessageBox(lcMensaje, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.OK) ==
                         DialogResult.Yes)
@@ -254,7 +254,7 @@ namespace brinoria.contabilidad
 
                     // The additional data screen opens by itself only when missing data is the
                     // sole kind of issue.
-                    if (this._oAsiento._IncidenciasBloqueantes.Count == 0 && this._oAsiento._IncidenciasNoBloqueantes.Count == 0 && this._oAsiento._IncidenciasBloqueantesAdvert.Count > 0)
+                    if ((this._oAsiento._IncidenciasBloqueantes == null || this._oAsiento._IncidenciasBloqueantes.Count == 0) && (this._oAsiento._IncidenciasNoBloqueantes == null || this._oAsiento._IncidenciasNoBloqueantes.Count == 0) && this._oAsiento._IncidenciasBloqueantesAdvert != null && this._oAsiento._IncidenciasBloqueantesAdvert.Count > 0)
                     {
                         var llAbrirBloqueantesAdvert = true;
 
