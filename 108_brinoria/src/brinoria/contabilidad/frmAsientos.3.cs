@@ -559,14 +559,14 @@ namespace brinoria.contabilidad
                 }
             }
 
-            // oLinea is dereferenced without a null check in this branch, unlike the checks above.
+            // oLinea is checked for null in this branch, like the checks above.
             if (tdgvCurrentCol.Name == "PlanContable1" || tdgvCurrentCol.Name == "PlanContable2")
             {
                 IAsientosLinea oLinea = ObtenerIAsientosLinea(false);
                 // On a line flagged _Secundaria with a plan code already entered, the analytic
                 // plan breakdown opens and the move is cancelled; with an empty code the last key
                 // is cleared instead.
-                if (_lSecundar && oLinea._Secundaria)
+                if (_lSecundar && oLinea != null && oLinea._Secundaria)
                 {
                     if ((tdgvCurrentCol.Name == "PlanContable1" && !string.IsNullOrWhiteSpace(oLinea._PlanContable1)) ||
                         (tdgvCurrentCol.Name == "PlanContable2" && !string.IsNullOrWhiteSpace(oLinea._PlanContable2)))
