@@ -364,13 +364,14 @@ namespace brinoria.contabilidad
             int lnCharCamposFV = Convert.ToInt32(EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_factcompra));
 
             string lcProveedor = String.Empty;
+            string lcFactura = _oAsiento._Factura;
             if (!String.IsNullOrWhiteSpace(_oAsiento._Factura) && _EstadoDocumento != brinoria.formul.EstadosDocumento.NoHayDocumento)
             {
                 // Operations 9 and 24 take supplier and invoice from the forwarder fields; with no
                 // forwarder invoice the handler returns before showing anything.
                 if (_oAsiento._Operacion == 9 || _oAsiento._Operacion == 24)
                 {
-                    string lcFactura = _oAsiento._FacturaTransitario;
+                    lcFactura = _oAsiento._FacturaTransitario;
                     lcProveedor = _oAsiento._CuentaTransitario;
                     if (String.IsNullOrWhiteSpace(lcFactura))
                         return;
@@ -385,7 +386,7 @@ namespace brinoria.contabilidad
             if (_oAsiento._Facturas.Count > 1)
                 PresentarListaPrevisionesPagoAsiento();
             else
-                PresentarPrevisionPago(lcProveedor, _oAsiento._Factura);
+                PresentarPrevisionPago(lcProveedor, lcFactura);
             FocusGridLineas(0, true);
         }
 
