@@ -49,8 +49,10 @@ namespace brinoria.contabilidad
             get { return _oGeneradorCobros; }
             set
             {
+                if (_oGeneradorCobros != null) {
+                    _oGeneradorCobros.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(_oGeneradorCobros_PropertyChanged);
+                }
                 _oGeneradorCobros = value;
-                _oGeneradorCobros.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(_oGeneradorCobros_PropertyChanged);
                 // The handler is removed before it is added, so assigning the same generator twice
                 // does not subscribe twice.
                 if (value != null) {
@@ -648,9 +650,8 @@ namespace brinoria.contabilidad
             _oGeneradorCobros._Error_Message_Temporal = "";
 
             // Walks the detail backwards so that RemoveAt does not shift the lines still to be
-            // visited. The loop stops before index 0, so the first line stays in the detail even
-            // when its amount is zero.
-            for (int xI = _oGeneradorCobros._Detalle.Count - 1; xI > 0; xI--)
+            // visited. The first line is removed too when its amount is zero.
+            for (int xI = _oGeneradorCobros._Detalle.Count - 1; xI >= 0; xI--)
             {
                 if (_oGeneradorCobros._Detalle[xI]._Entrega == 0)
                 {
@@ -692,7 +693,7 @@ namespace brinoria.contabilidad
                 // After a successful post the form gets a brand-new generator. Only the two
                 // checkboxes and the date carry over. The account, description, expenses and lines
                 // start empty, and _PrepararFormulario rebinds every control to the new instance.
-                _oGeneradorCobros = new AsientosCobrosGenerador();
+                _GeneradorCobros = new AsientosCobrosGenerador();
                 _oGeneradorCobros._AsientoPorLinea = chkAsientoPorLinea.Checked;
                 _oGeneradorCobros._PresentarAsiento = chkPresentarAsiento.Checked;
                 _oGeneradorCobros._Fecha = txtFechaCobro.ObtenerFecha();
