@@ -23,6 +23,7 @@ namespace brinoria.contabilidad
         bool llDivisaVenta = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_divisaventa"));
         bool llDivisaCompra = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_divisacompra"));
         bool llSecundar = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_secundar"));
+        private string lcTitulosBase;
 
         private IContainer components;
         private brinoria.objetos.UserControls.ewPanelTitulo ewPanelAsientoOrigen;
@@ -91,10 +92,12 @@ namespace brinoria.contabilidad
 
             // The titles must match the column order built above, including the extra
             // analytic-plan column when that option is on.
+            if (lcTitulosBase == null)
+                lcTitulosBase = txtAsientoOrigen._btBrowser._Titulos_Campos;
             if (llSecundar)
-                txtAsientoOrigen._btBrowser._Titulos_Campos += ", Referencia, Nombre cuenta, Contrapartida, Definición contrapartida, Planes analíticos, Observaciones ";
+                txtAsientoOrigen._btBrowser._Titulos_Campos = lcTitulosBase + ", Referencia, Nombre cuenta, Contrapartida, Definición contrapartida, Planes analíticos, Observaciones ";
             else
-                txtAsientoOrigen._btBrowser._Titulos_Campos += ", Referencia, Nombre cuenta, Contrapartida, Definición contrapartida, Observaciones ";
+                txtAsientoOrigen._btBrowser._Titulos_Campos = lcTitulosBase + ", Referencia, Nombre cuenta, Contrapartida, Definición contrapartida, Observaciones ";
 
             txtAsientoOrigen._btBrowser._Tabla = "ASIENTOS as a Left Join " + DB.SQLDatabase("CUENTAS") + " c on a.CUENTA = c.CODIGO" +
                 " Left Join " + DB.SQLDatabase("CUENTAS") + " ccontra on a.CONTRAPAR = ccontra.CODIGO ";
@@ -161,6 +164,8 @@ namespace brinoria.contabilidad
                 this.DialogResult = System.Windows.Forms.DialogResult.None;
                 return;
             }
+
+            _oAsientoDuplicar._Fecha = ldFecha;
 
             if (!_oAsientoDuplicar.ComprobarDuplicacion())
             {
@@ -246,10 +251,11 @@ namespace brinoria.contabilidad
         private void txtAsientoOrigen_Leave(object sender, EventArgs e)
         {
             this.AcceptButton = this.btDocAceptar1;
-            if (!String.IsNullOrWhiteSpace(this.txtAsientoOrigen._GetTextBox().Text))
+            int lnNumero;
+            if (!String.IsNullOrWhiteSpace(this.txtAsientoOrigen._GetTextBox().Text) && int.TryParse(this.txtAsientoOrigen._GetTextBox().Text, out lnNumero))
             {
-                // Convert.ToInt32 throws on text that is not a whole number.
-                this.LoadAsiento(Convert.ToInt32(this.txtAsientoOrigen._GetTextBox().Text));
+                // Text that is not a whole number is handled like an empty field.
+                this.LoadAsiento(lnNumero);
                 return;
             }
             // An empty source field replaces the entry with a new blank one, so no earlier
