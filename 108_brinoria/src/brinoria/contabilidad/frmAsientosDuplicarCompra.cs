@@ -26,6 +26,7 @@ namespace brinoria.contabilidad
     {
         private AsientosDuplicar _oAsientoDuplicar;
         private bool _lAutoRepercutido = false;
+        private int _iNumeroAutorepercutido = 0;
         private decimal _nBaseImponibleOriginal;
         bool _lMostrarBaseImponible = false;
         #region Propiedades
@@ -173,9 +174,10 @@ namespace brinoria.contabilidad
                 // Proposes the next self-charged number for the company. The true argument takes
                 // the number from the sequence, which is why cancel subtracts it again. The number
                 // is padded to 10 characters to match the field's MaxLength.
+                _iNumeroAutorepercutido = Convert.ToInt32(CONTABILIDAD._Suma_Numero_Orden_Soportado(this._oAsientoDuplicar._oAsiento._Empresa,
+                    "00", true));
                 this.ewtxtFacturaAutorepercutido.Text
-                    = Convert.ToString(Convert.ToInt32(CONTABILIDAD._Suma_Numero_Orden_Soportado(this._oAsientoDuplicar._oAsiento._Empresa,
-                    "00", true))).Trim().PadLeft(10);
+                    = Convert.ToString(_iNumeroAutorepercutido).Trim().PadLeft(10);
             }
 
             lBase = false;
@@ -376,8 +378,8 @@ namespace brinoria.contabilidad
             if (!String.IsNullOrWhiteSpace(txtFactura._Factura))
                 CONTABILIDAD._Resta_Numero_Factura_Compra(this._oAsientoDuplicar._oAsiento._Empresa, txtFactura._Factura);
 
-            if (!String.IsNullOrWhiteSpace(ewtxtFacturaAutorepercutido.Text))
-                FUNCTIONS._RestaNumero(_oAsientoDuplicar._oAsiento._Empresa, Convert.ToInt32(this.ewtxtFacturaAutorepercutido.Text), "FRACEE", "EMPRESA", "GESTION", "CODIGO");
+            if (_lAutoRepercutido)
+                FUNCTIONS._RestaNumero(_oAsientoDuplicar._oAsiento._Empresa, _iNumeroAutorepercutido, "FRACEE", "EMPRESA", "GESTION", "CODIGO");
         }
 
         private void ewFechaFactura_Enter(object sender, EventArgs e)
