@@ -301,7 +301,8 @@ namespace brinoria.contabilidad
                 {
                     // The order is returned with the previous community flag and series, because
                     // that is the counter it was drawn from.
-                    this.RestarOrdenSoportado(datosIvaBind._Orden, this._lComunitari, datosIvaBind._SerieContadorOrdenSoportado);
+                    if (datosIvaBind._Orden != datosIvaLinea._Orden)
+                        this.RestarOrdenSoportado(datosIvaBind._Orden, this._lComunitari, datosIvaBind._SerieContadorOrdenSoportado);
                     datosIvaBind._Orden = datosIvaLinea._Orden;
                 }
                 else
@@ -403,6 +404,8 @@ namespace brinoria.contabilidad
             if (this.IsDisposed || this.Disposing || this.Visible)
             { base._VisibleChanged(); }
             else return ;
+            if (this.IsDisposed || this.Disposing)
+                return;
 
             // Without an entry type the form assumes a purchase-invoice entry.
             if (_oAsientoBind != null && ((Asientos)_oAsientoBind)._eTipoAsiento != eTipoAsiento.AsientoDefecto)
