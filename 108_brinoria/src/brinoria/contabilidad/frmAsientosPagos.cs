@@ -689,7 +689,7 @@ namespace brinoria.contabilidad
             // not carry over.
             _oGeneradorPagos._Error_Message_Temporal = "";
             //Quitar las líneas en blanco antes de generar el asiento.
-            for (int i = _oGeneradorPagos._Detalle.Count - 1; i > 0; i--)
+            for (int i = _oGeneradorPagos._Detalle.Count - 1; i >= 0; i--)
             {
                 if (_oGeneradorPagos._Detalle[i]._Entrega == 0.0M)
                 { _oGeneradorPagos._Detalle.RemoveAt(i); }
@@ -723,7 +723,7 @@ namespace brinoria.contabilidad
                 }
 
                 //recargar el generador y refrescar el grid
-                _oGeneradorPagos = new AsientosPagosGenerador();
+                _GeneradorPagos = new AsientosPagosGenerador();
                 _oGeneradorPagos._AsientoPorLinea = chkAsientoPorLinea.Checked;
                 _oGeneradorPagos._PresentarAsiento = chkPresentarAsiento.Checked;
                 _oGeneradorPagos._Fecha = txtFechaPago.ObtenerFecha();
