@@ -1610,7 +1610,7 @@ namespace brinoria.contabilidad
                 // one. Reselecting the same code keeps the user's edits and only refreshes the
                 // grid.
                 bool tlReiniciarPrederfinido = (_AsientoPredefinidoGenerador == null || 
-                    (_AsientoPredefinidoGenerador != null && !_AsientoPredefinidoGenerador._Codigo.Equals(txtAsientoPredefinido1._Codigo)));
+                    (_AsientoPredefinidoGenerador != null && !_AsientoPredefinidoGenerador._Codigo.TrimEnd().Equals(txtAsientoPredefinido1._Codigo.TrimEnd())));
                 Inicializar_AsientoPredefinido(tlReiniciarPrederfinido);
                 this.ActiveControl = txtAsientoPredefinido1;
                 // Focus moves past the template selector to the next control in tab order.
