@@ -1578,7 +1578,7 @@ namespace brinoria.contabilidad
                 return true;
             }
             string tcMensajeProrrataFecha;
-            var estadoProrrata = _Negocio.ValidarFechaProrrataAplicable(_Negocio._Fecha, out tcMensajeProrrataFecha);
+            var estadoProrrata = _Negocio.ValidarFechaProrrataAplicable(txtFecha.Value, out tcMensajeProrrataFecha);
             if (estadoProrrata == 0)
             {
                 return true;
