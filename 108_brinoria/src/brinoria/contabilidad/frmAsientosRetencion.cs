@@ -179,7 +179,7 @@ namespace brinoria.contabilidad
             var lmPorcenRetencion = this._oAsientoLineaBind._DatosRetencion._PorcenRetencion;
             // Division by the percentage happens only when it is greater than zero, so a zero
             // percentage never divides.
-            if (lmPorcenRetencion > 0 && ewnumericupdownBase.Value != 0)
+            if (lmPorcenRetencion > 0)
             {
                 // Calcular el porcentaje directamente
                 lmRetencion = FUNCTIONS._Round((lmRetencion * 100) / lmPorcenRetencion, this._nDecimales);
