@@ -226,7 +226,7 @@ namespace brinoria.contabilidad
             ewbtReferenciaMod347i.TabStop = (txtOperacion._Codigo == "2");
             Asientos oAsiento = (Asientos)_oAsiento;
 
-            int lOperacion = Convert.ToInt32(txtOperacion._Codigo);
+            int lOperacion = string.IsNullOrWhiteSpace(txtOperacion._Codigo) ? 0 : Convert.ToInt32(txtOperacion._Codigo);
 
             // Pushes the new code into the bound entry so _ReferenciasCatastralesAsignadas and
             // later logic see it.
@@ -692,7 +692,8 @@ namespace brinoria.contabilidad
                         // ObtenerIAsientosLinea can return null here, for example with an
                         // unnumbered entry.
                         IAsientosLinea loAsientoLinea = ObtenerIAsientosLinea();
-                        if (string.IsNullOrWhiteSpace(loAsientoLinea._Definicion)
+                        if (loAsientoLinea != null
+                         && string.IsNullOrWhiteSpace(loAsientoLinea._Definicion)
                          && mantegridLinies._Grid.IsCurrentCellDirty)
                         {
                             // A description still being typed is committed first so the concept
@@ -703,7 +704,8 @@ namespace brinoria.contabilidad
 
                         // If the description does not match a known concept code, no maintenance
                         // button runs for the minus key.
-                        if (!string.IsNullOrWhiteSpace(loAsientoLinea._Definicion)
+                        if (loAsientoLinea != null
+                            && !string.IsNullOrWhiteSpace(loAsientoLinea._Definicion)
                             && string.IsNullOrWhiteSpace(CONTABILIDAD._CodigoDescripcionConcepto(loAsientoLinea._Definicion.Trim())))
                             lcMante = string.Empty;
                     }
