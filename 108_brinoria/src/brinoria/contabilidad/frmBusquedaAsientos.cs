@@ -786,6 +786,7 @@ namespace brinoria.contabilidad {
             // relabelled "&Refrescar" in OnLoad.
             this.ewgridDetalle._PanelFiltrosColumnas._QuitarTodosFiltros();
             this.lRecargarFiltrosColumnas = true;
+            this.Recargar_Previsiones();
             this.lRecargarFiltrosColumnas = false;
         }
         #endregion
