@@ -724,7 +724,7 @@ namespace brinoria.contabilidad {
                             if ( !string.IsNullOrWhiteSpace(loExtracto._Asi ) ) {
                                 BindingList<Conciliacion.ApuntesContables> loApuntes = loExtracto._ApuntesContables();
                                     if ( loApuntes.Count > 0 && loApuntes.Where(l => l._Asi == loExtracto._Asi).Count() > 0 )
-                                        _MessageBox("El asiento número " + loApuntes.First()._Asiento.ToString().Trim() + " se generó desde la conciliación automática. " + 
+                                        _MessageBox("El asiento número " + loApuntes.First(l => l._Asi == loExtracto._Asi)._Asiento.ToString().Trim() + " se generó desde la conciliación automática. " + 
                                                         Environment.NewLine + Environment.NewLine + "Deberá borrarlo manualmente.",
                                                         MessageBoxButtons.OK, 
                                                         MessageBoxIcon.Information, 
