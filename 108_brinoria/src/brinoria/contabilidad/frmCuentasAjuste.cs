@@ -254,7 +254,7 @@ namespace brinoria.contabilidad
             {
                 // A new filter row is allowed only while no existing row has a blank CUENTA, so at
                 // most one empty row exists at a time.
-                tlOk = _dtFiltros.AsEnumerable().Where(loRow =>
+                tlOk = _dtFiltros.AsEnumerable().Where(loRow => loRow.RowState != DataRowState.Deleted).Where(loRow =>
                 {
                     string lcCuenta = Convert.ToString(loRow["CUENTA"]).Trim();
                     return string.IsNullOrEmpty(lcCuenta);
@@ -471,7 +471,7 @@ namespace brinoria.contabilidad
 
             foreach (DataRow loRow in _dtFiltros.Rows)
             {
-                if (!string.IsNullOrWhiteSpace(loRow["cuenta"].ToString()))
+                if (loRow.RowState != DataRowState.Deleted && !string.IsNullOrWhiteSpace(loRow["cuenta"].ToString()))
                 {
                     lcResultado += !string.IsNullOrWhiteSpace(lcResultado) ? " or " : "";
                     // Each level-2 row adds one prefix test joined by OR, and single quotes are
