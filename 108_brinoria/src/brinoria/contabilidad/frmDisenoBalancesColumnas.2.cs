@@ -639,7 +639,6 @@ namespace brinoria.contabilidad
                     DisenoBalances_Anuales negocio = TreeViewAnuales.SelectedNode.Tag as DisenoBalances_Anuales;
                     if (!_CodigoDisenoBalance.CheckColumnaCodigoIS(txtColumnaCodigoIS._Codigo, ewtxtCodigo.Text, ewtxtCodigoColumna.Text))
                     {
-                        negocio._CodigoIS = string.Empty;
                         txtColumnaCodigoIS._Codigo = string.Empty;
                     }
 
