@@ -158,6 +158,11 @@ namespace brinoria.contabilidad
                 // For "F", the adjustment flag is allowed only for node type indexes 1 and 2;
                 // RevisarNodoAjuste then clears its dependent flags when it is off.
                 ewcheckboxAjuste.Enabled = ewcomboboxNodoTipo.SelectedIndex == 1 || ewcomboboxNodoTipo.SelectedIndex == 2;
+                if (!ewcheckboxAjuste.Enabled && TreeViewAnuales_TengoNodoSeleccionado())
+                {
+                    ewcheckboxAjuste.Checked = false;
+                    (TreeViewAnuales.SelectedNode.Tag as DisenoBalances_Anuales)._ApFila = false;
+                }
                 ewcheckboxAjuste.Refresh();
                 RevisarNodoAjuste();
             }
