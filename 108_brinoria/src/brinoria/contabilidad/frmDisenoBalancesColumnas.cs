@@ -250,10 +250,14 @@ namespace brinoria.contabilidad
 				this.lblPlantilla.Visible = this._CodigoDisenoBalance.EsUnRegistroDeSistema();
 
 				// The column grid is built only when _PbColumna has a value. Otherwise the grid
-				// keeps whatever it already holds.
+				// is emptied.
 				if (!string.IsNullOrWhiteSpace(this._CodigoDisenoBalance._PbColumna))
 				{
 					this.GridColumnas_Crear(this._CodigoDisenoBalance._Columnas);
+				}
+				else
+				{
+					this.ewgridColumnas.DataSource = new List<DisenoBalances_Anuales>();
 				}
 
 				this.TreeViewAnuales_CrearArbol(this._CodigoDisenoBalance._Filas);
