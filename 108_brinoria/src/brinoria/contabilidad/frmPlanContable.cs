@@ -357,8 +357,8 @@ namespace brinoria.contabilidad
                 var z = mtgSecundarias._Grid.CurrentCell.RowIndex;
                 z++;
                 // z can equal Rows.Count here, and Rows[z] would then be out of range. The check
-                // only rules out z being larger than Rows.Count.
-                if (z <= mtgSecundarias._Grid.Rows.Count)
+                // only lets z through when it is smaller than Rows.Count.
+                if (z < mtgSecundarias._Grid.Rows.Count)
                 {
                     if (this._lColNivel2Visible)
                     {   //Si se ven las 2 columnas
