@@ -92,11 +92,11 @@ namespace brinoria.contabilidad
         /// <param name="e"> <see cref="EventArgs"/> </param>
         private void BtDocAceptar1_Click(object sender, EventArgs e)
         {
-            // Guards against a second run while one is in progress. The flag is only set once
-            // DoWork starts on the worker thread, so a quick double click can still get through
-            // before it becomes true.
+            // Guards against a second run while one is in progress. The flag is set here on the
+            // UI thread before the worker starts, so a quick double click cannot get through.
             if (!_lActivo)
             {
+                this._lActivo = true;
                 this._oPictureBox.Image = imagenEjecucion;
                 // Cancel stays disabled while the worker runs, so the dialog cannot be closed from
                 // that button mid-process; it is enabled again in the completion handler.
@@ -177,9 +177,8 @@ namespace brinoria.contabilidad
             this.btDocCancelar1.Enabled = true;
             this._lActivo = false;
 
-            // If DoWork threw, reading e.Result rethrows that exception here, before any message
-            // is shown.
-            ResultadoRenumeracion resultado = (ResultadoRenumeracion)e.Result;
+            // An exception from DoWork would resurface here when e.Result is read, so it is read only without one.
+            ResultadoRenumeracion resultado = (e.Error == null) ? (ResultadoRenumeracion)e.Result : new ResultadoRenumeracion();
 
             //Si el proceso ha sido ejecutador correctamente mostraremos el mensaje de información
             if (resultado._EjecucionCorrecta)
