@@ -131,6 +131,7 @@ namespace brinoria.contabilidad
         {
             if (!_lActivo)
             {
+                this._lActivo = true;
                 this._oPictureBox.Image = imagenEjecucion;
                 this.btDocCancelar1.Enabled = false;
                 ((RenumeracionIva)this.proceso).SeguirOrdenEjercicioAnterior = this.chkOrdenAnterior.Checked;
@@ -155,8 +156,8 @@ namespace brinoria.contabilidad
         #region Eventos BackgroundWorker
         public virtual void _ExecuteRunWorker(System.Object sender, DoWorkEventArgs e)
         {
-            // This runs on the worker thread. The busy flag is set here, not in the click handler,
-            // so a second click before this line can pass the guard.
+            // This runs on the worker thread. The busy flag is already set in the click handler,
+            // so a second click before this line cannot pass the guard.
             this._lActivo = true;
             var resultado = new ResultadoRenumeracion();
 
@@ -180,8 +181,8 @@ namespace brinoria.contabilidad
             this.btDocCancelar1.Enabled = true;
             this._lActivo = false;
 
-            // An exception from DoWork resurfaces here when e.Result is read.
-            ResultadoRenumeracion resultado = (ResultadoRenumeracion)e.Result;
+            // An exception from DoWork would resurface here when e.Result is read, so it is read only without one.
+            ResultadoRenumeracion resultado = (e.Error == null) ? (ResultadoRenumeracion)e.Result : new ResultadoRenumeracion();
             
             //Si el proceso ha sido ejecutador correctamente mostraremos el mensaje de información
             if (resultado._EjecucionCorrecta)
