@@ -143,8 +143,8 @@ namespace brinoria.contabilidad
 
         private int _nLongFactCompra = 10;
         private bool _bReadOnly;
-        private bool _bModificarRecargo;
-        private bool _bModificarIVA;
+        private bool _bModificarRecargo = true;
+        private bool _bModificarIVA = true;
         protected bool _lEntradaIva;
         public ewgrid _Grid;
         private IAsientosLinea _oAsientoLinea;
@@ -248,17 +248,19 @@ namespace brinoria.contabilidad
             // grid.
             if (e.KeyData != Keys.Return) return;
 
-            // Assumes a current cell exists. Pressing Enter in a grid with no current cell would
-            // throw here.
+            // With no current cell the key is left to the grid.
+            if (ewgridIvaAsientos.CurrentCell == null) return;
             var lNuevaColumna = ewgridIvaAsientos.CurrentCell.ColumnIndex;
             var lNuevaFila = ewgridIvaAsientos.CurrentCell.RowIndex;
 
             // Moves to the next cell, going left to right and wrapping to the first column of the
             // next row, and from the last row back to row 0. In a read-only grid the loop stops on
             // the first visible cell; otherwise it stops on the first editable cell. If no cell
-            // qualifies, the loop never ends.
+            // qualifies, the key is left to the grid.
+            var nCeldasRestantes = ewgridIvaAsientos.ColumnCount * ewgridIvaAsientos.RowCount;
             while (!lMoveToFirstColumn)
             {
+                if (nCeldasRestantes-- == 0) return;
                 if (lNuevaColumna < ewgridIvaAsientos.ColumnCount - 1)
                 {
                     lNuevaColumna++;
@@ -775,7 +777,7 @@ namespace brinoria.contabilidad
                 column.Width = 120;
                 column.DisplayIndex = 14;
                 column.ToolTipText = "Importe " + _cIva + cCaptionDivisa;
-                column.ReadOnly = lReadOnly;
+                column.ReadOnly = lReadOnly || !_bModificarIVA;
                 column.ValueType = typeof(decimal);
                 column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 column.DefaultCellStyle.Format = _oMascaraImport._Mascara_Net;
@@ -820,7 +822,7 @@ namespace brinoria.contabilidad
                 column.ToolTipText = "Importe recargo" + cCaptionDivisa;
                 // In entry mode the recargo amount is still locked when the line's recargo
                 // percentage is zero.
-                column.ReadOnly = lReadOnly || (_oAsientoLinea != null && _oAsientoLinea._DatosIva._PorcenRec == 0);
+                column.ReadOnly = lReadOnly || !_bModificarRecargo || (_oAsientoLinea != null && _oAsientoLinea._DatosIva._PorcenRec == 0);
                 column.ValueType = typeof(decimal);
                 column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 column.DefaultCellStyle.Format = _oMascaraImport._Mascara_Net;

@@ -162,9 +162,9 @@ namespace brinoria.contabilidad
                 Iva.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 Iva.DisplayIndex = 14;
                 Iva.ToolTipText = ("Importe " + this._cIva + cSimboloDivisa);
-                // The VAT amount is locked when VAT entry is off, or when the loaded line has a
-                // zero VAT rate, since there is nothing to enter.
-                Iva.ReadOnly = (rOnly || this._AsientoLinea != null && this._AsientoLinea._DatosIvaExento._PorcenIVA == decimal.Zero);
+                // The VAT amount is locked when VAT entry is off, VAT changes are not allowed, or
+                // when the loaded line has a zero VAT rate, since there is nothing to enter.
+                Iva.ReadOnly = (rOnly || !this._ModificarIVA || this._AsientoLinea != null && this._AsientoLinea._DatosIvaExento._PorcenIVA == decimal.Zero);
                 Iva.ValueType = typeof(decimal);
                 Iva.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 Iva.DefaultCellStyle.Format = this._oMascaraImport._Mascara_Net;
@@ -211,9 +211,9 @@ namespace brinoria.contabilidad
                 Recargo.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
                 Recargo.DisplayIndex = 16;
                 Recargo.ToolTipText = ("Importe recargo" + cSimboloDivisa);
-                // The surcharge amount is locked when VAT entry is off or the line's surcharge
-                // rate is zero.
-                Recargo.ReadOnly = (rOnly || this._AsientoLinea != null && this._AsientoLinea._DatosIvaExento._PorcenRec == decimal.Zero);
+                // The surcharge amount is locked when VAT entry is off, surcharge changes are not
+                // allowed, or the line's surcharge rate is zero.
+                Recargo.ReadOnly = (rOnly || !this._ModificarRecargo || this._AsientoLinea != null && this._AsientoLinea._DatosIvaExento._PorcenRec == decimal.Zero);
                 Recargo.ValueType = typeof(decimal);
                 Recargo.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 Recargo.DefaultCellStyle.Format = this._oMascaraImport._Mascara_Net;
