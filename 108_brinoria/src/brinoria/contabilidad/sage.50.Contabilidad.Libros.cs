@@ -381,7 +381,8 @@ namespace brinoria.contabilidad
 		}
 
 		/// <summary>
-		/// The grouped columns follow _tipoOrden rather than the order passed to Order. For the
+		/// The grouped columns follow _tipoOrden (account order when analytic sub-accounts are not
+		/// included) rather than the order passed to Order. For the
 		/// ungrouped case the column lists must match, one to one, the select lists built by the
 		/// Query methods together with the same include flags.
 		/// </summary>
@@ -390,7 +391,7 @@ namespace brinoria.contabilidad
 			string result = string.Empty;
 			checked
 			{
-				switch (this._tipoOrden)
+				switch (this.incluirSecundarias ? this._tipoOrden : LibroMayor.TipoOrden.Cuenta_contable)
 				{
 				case LibroMayor.TipoOrden.Cuenta_contable:
 					switch (tipoAgrupacion)
