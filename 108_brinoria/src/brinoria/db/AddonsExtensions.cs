@@ -32,6 +32,7 @@ namespace brinoria.db
         private static bool _Actualizando = false;
         private static List<string> _listForms = new List<string>();
         private static string _FileLog = string.Empty;
+        private static readonly object _LockUpdate = new object();
 
         /// <summary>
         /// Ejecutamos la carga de extensiones mediante una tarea asíncrona
@@ -39,8 +40,7 @@ namespace brinoria.db
         /// <param name="toFormBase"></param>
         public static void _LoadExtensions(FormBase toFormBase)
         {
-            _FormBase = toFormBase;
-            LaunchTask();
+            LaunchTask(toFormBase);
             return;
         }
 
@@ -92,15 +92,18 @@ namespace brinoria.db
         /// <summary>
         /// Metodo que lanza la tarea para actualizar
         /// </summary>
-        private static void LaunchTask()
+        private static void LaunchTask(FormBase toFormBase)
         {
             Task loTask = new Task(delegate ()
             {
                 // Runs on a thread-pool task, so the static fields below are shared by every
-                // screen; _FormBase can be replaced by a newer screen while this task still reads
-                // it.
-                if (CanUpdate())
-                    UpdateExtensions();
+                // screen; the lock keeps _FormBase on this task's screen while it is read.
+                lock (_LockUpdate)
+                {
+                    _FormBase = toFormBase;
+                    if (CanUpdate())
+                        UpdateExtensions();
+                }
             });
             loTask.Start();
         }
@@ -136,9 +139,8 @@ namespace brinoria.db
                 return false;
             }
 
-            // The flag is set here and cleared only at the end of UpdateExtensions, so a second
-            // screen opened while one update runs is skipped, not queued; it is a plain static
-            // bool with no lock.
+            // The flag is set here and cleared only at the end of UpdateExtensions; updates for
+            // different screens are run one after another under the task lock.
             _Actualizando = true;
             return true;
         }
