@@ -314,6 +314,8 @@ namespace brinoria.docscompra.Clases
                                 brinoria.functions.FUNCTIONS._MessageBox("No se ha contabilizado la previsión. " + Environment.NewLine +
                                    cPunto, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 
+                                asientoCorrecto = false;
+
                                 //  Restablecemos valores contables en las previsiones afectadas.
                                 foreach (PrevisionPago lisPrev in lisPrevisionesAgrupadas)
                                 {
