@@ -12,7 +12,7 @@ namespace brinoria.docscompra
             /// <summary>
             /// Lets each add-on attached to the document check the item on this line, passing
             /// quantity, weight, units per box and barcode flag by ref so an add-on can change
-            /// them. Only the last add-on that returns a verdict decides the result.
+            /// them. If any add-on rejects the item, the result is false.
             /// </summary>
             protected internal bool _Addons_Validar_Articulo(TipoExecute teBeforeAfter, articulo.Articulo toArticulo, ref decimal tnUnidades, ref decimal tnPeso, ref decimal tnUniCaja, ref bool tlEsCodigoBarras)
             {
@@ -45,9 +45,9 @@ namespace brinoria.docscompra
                         var cError = "";
                         var nTemp = default(decimal);
                         extensionDocCompraDocumentoLinea._eBeforeAfter = teBeforeAfter;
-                        // Each result overwrites the previous one. An add-on that throws leaves
+                        // A rejection from any add-on stands. An add-on that throws leaves
                         // the earlier verdict standing, and the check moves on to the next add-on.
-                        lbRetorno = extensionDocCompraDocumentoLinea._Validar_Articulo(toArticulo, ref tnUnidades, ref tnPeso, ref tnUniCaja, ref tlEsCodigoBarras, ref cError, ref nTemp);
+                        lbRetorno &= extensionDocCompraDocumentoLinea._Validar_Articulo(toArticulo, ref tnUnidades, ref tnPeso, ref tnUniCaja, ref tlEsCodigoBarras, ref cError, ref nTemp);
                     }
 
                     catch (Exception exAddon)

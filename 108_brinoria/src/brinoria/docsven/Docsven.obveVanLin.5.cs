@@ -67,9 +67,7 @@ namespace brinoria.docsven
 				if (_oDocVentaRef._Addons.Count <= 0)
 					return true;
 
-                // Each add-on overwrites lReturn, so the result is whatever the last add-on that
-                // returned a line extension decided; an earlier false is lost if a later one
-                // returns true.
+                // A rejection from any add-on that returned a line extension stands.
                 foreach (var extensionItem in _oDocVentaRef._Addons)
 				{
 					var oExt = (KeyValuePair<string, object>) extensionItem;
@@ -81,7 +79,7 @@ namespace brinoria.docsven
                         {
 							oExtKind._eBeforeAfter = teBeforeAfter;
 
-                            lReturn = oExtKind._Validar_Articulo( toArticulo, ref tnUnidades, ref tnPeso, ref tnUniCaja, ref tlEsCodigoBarras, ref tcAgrupacion, ref tnUnidAgrup);
+                            lReturn &= oExtKind._Validar_Articulo( toArticulo, ref tnUnidades, ref tnPeso, ref tnUniCaja, ref tlEsCodigoBarras, ref tcAgrupacion, ref tnUnidAgrup);
                         }
                     }
 					catch (System.Exception ex)
