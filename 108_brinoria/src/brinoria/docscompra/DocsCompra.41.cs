@@ -34,9 +34,9 @@ namespace brinoria.docscompra
                         if (_oExtLinea != null)
                         {
                             _oExtLinea._eBeforeAfter = teBeforeAfter;
-                            // lbBoo is overwritten on each pass, so the value returned comes from
-                            // the last extension that supplied a line extension.
-                            lbBoo = _oExtLinea._Save();
+                            // Every extension is still asked, and a rejection by any of them is
+                            // kept in the value returned.
+                            lbBoo = _oExtLinea._Save() && lbBoo;
                         }
                     }
                     catch (Exception ex)

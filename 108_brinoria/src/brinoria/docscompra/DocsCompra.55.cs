@@ -458,9 +458,9 @@ namespace brinoria.docscompra
                         {
                             _ExtensionDocCompraDocumento teExtension = (_ExtensionDocCompraDocumento)oExtension.Value;
                             teExtension._eBeforeAfter = teBeforeAfter;
-                            // The result is overwritten on each pass, so only the last extension's
-                            // answer is returned.
-                            lbRetorno = teExtension._Save(false);
+                            // Every extension is still asked, and a rejection by any of them is
+                            // kept in the value returned.
+                            lbRetorno = teExtension._Save(false) && lbRetorno;
                         }
                         catch (Exception ex)
                         {
