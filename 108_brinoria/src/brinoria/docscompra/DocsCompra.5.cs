@@ -39,7 +39,7 @@ namespace brinoria.docscompra
                 // Compares the trimmed company code with _Divisa; just after the reset both come
                 // from the same currency, so this branch decides MonedaEmpresa unless the codes
                 // differ.
-                if (EW_GLOBAL._Moneda._Codigo.Trim() != _Divisa)
+                if (EW_GLOBAL._Moneda == null || EW_GLOBAL._Moneda._Codigo.Trim() != _Divisa)
                 {
                     // The temporary Divisa is disposed at the end of the block, so _oDivisa keeps
                     // a clone rather than the instance itself.
