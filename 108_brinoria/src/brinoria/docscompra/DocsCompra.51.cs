@@ -291,10 +291,10 @@ namespace brinoria.docscompra
                     if (_cTablaCab.ToUpper() == "C_ALBCOM")//Si es un albaran de compra
                     {
                         //Sumamos al impuesto los portes si no llevaban prontopago monstrarán los calculos y guardaran en ew_iavsov
-                        if (_Pie._Portes._Incluir_EnFactura && !_Pie._Portes._Incluir_ProntoPago)
+                        if (_Pie._Portes._Incluir_EnFactura && (!_Pie._Portes._Incluir_ProntoPago || _Pie._Portes._Iva_Incluido))
                         {
-                            // Invoiced carriage that is not part of early payment is handled after
-                            // the loop. It gets no discount and is either added as a new row or
+                            // Invoiced carriage that is not part of early payment, or whose VAT is
+                            // included, is handled after the loop. It gets no discount and is either added as a new row or
                             // merged into the row of its tax type.
                             Decimal ln_importe;
                             if (!ll_Divisa)
