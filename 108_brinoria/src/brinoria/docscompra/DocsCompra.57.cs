@@ -75,7 +75,8 @@ namespace brinoria.docscompra
                                     // identical key.
                                     _ExtensionDocCompraDocumento _extensionDocumentoDestino = (_ExtensionDocCompraDocumento)toDocumentoDestino._Addons[item.Key];
                                     if (_extensionDocumentoDestino != null)
-                                        _resultado = _extensionDocumento._LineaToDocumento(_extensionDocumentoDestino, toLineaOrigen, toLineaDestino);
+                                        if (!_extensionDocumento._LineaToDocumento(_extensionDocumentoDestino, toLineaOrigen, toLineaDestino))
+                                            _resultado = false;
                                 }
                     }
                     catch (System.Exception ex)
