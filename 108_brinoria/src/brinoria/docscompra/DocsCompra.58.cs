@@ -52,11 +52,11 @@ namespace brinoria.docscompra
             {
                 bool llRes = false;
 
-                // If any addon answers true in the Before phase, this returns false straight away
+                // If any addon answers true in the Before phase, this returns true straight away
                 // and the After phase is skipped.
                 if (_Addons_Validar_Solo_Lectura(TipoExecute.Before))
                 {
-                    return llRes;
+                    return true;
                 }
 
                 // llRes is still false at this point, so the After phase always runs when the
