@@ -115,7 +115,7 @@ namespace brinoria.docscompra
                 if (_oDocumentoRef._LinkForm!=null)
                 {
                     this._Mostrar_Sellos(_TipoSello.Facturado, !string.IsNullOrEmpty(this._cFactura));
-                    this._Mostrar_Sellos(_TipoSello.Facturado, this._lTraspasadoEjercicio);
+                    this._Mostrar_Sellos(_TipoSello.TraspEjer, this._lTraspasadoEjercicio);
                 }
             }
 
