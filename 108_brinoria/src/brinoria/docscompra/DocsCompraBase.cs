@@ -53,10 +53,10 @@ namespace brinoria.docscompra
                 // differ from the line number tnLinea.
                 int lnIndex = _Buscar_Indice_DocCompraLin(tnLinea, tlInsertar, tlForzarLineasMov);
 
-                // In an empty document the search returns -1 by default, so index 0 is not
+                // In an empty document the search returns -1 by default, so index 0 must still be
                 // accepted there. When tlForzarLineasMov is set, the line is placed even when the
                 // index would otherwise be rejected.
-                if (((bool)_Documento_Vacio() ? lnIndex > 0 : lnIndex >= 0) || tlForzarLineasMov) // el documento está vacío, por defecto se situa en la -1 y si queremos insertar en la 1 no llegaríamos ni a plantearlo.
+                if (lnIndex >= 0 || tlForzarLineasMov) // el documento está vacío, por defecto se situa en la -1 y si queremos insertar en la 1 no llegaríamos ni a plantearlo.
                 {
                     // The line number is assigned before the line enters the list, so the list
                     // holds the new position as soon as the line is added.

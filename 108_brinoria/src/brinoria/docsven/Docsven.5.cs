@@ -364,10 +364,9 @@ namespace brinoria.docsven
 
                 var lnNexIndex = _Buscar_Indice_Lineas(tnLinea, tlInsertar, tlForzarLineasMov);
                 _Lineas.IndexOf(toDocVentaLin);
-                // On an empty document only an index above zero is accepted, while a non-empty one
-                // also accepts index zero. The forced flag places the line whatever index was
-                // found.
-                if ((this._Documento_Vacio() ? lnNexIndex > 0 : lnNexIndex >= 0) || tlForzarLineasMov)
+                // Index zero is accepted on an empty document too. The forced flag places the line
+                // whatever index was found.
+                if (lnNexIndex >= 0 || tlForzarLineasMov)
                 {
                     toDocVentaLin._Linea = tnLinea;
                     if (tlInsertar)
