@@ -139,8 +139,8 @@ namespace brinoria.docscompra.Forms
             #region Control -> #202 No se permite traspasar líneas de documentos completados a documentos pendientes.
 
             // Only when every prepared document is compatible are the lines moved, the notes
-            // assigned and the target saved. Otherwise nothing is moved, no message is shown and
-            // the method still returns true.
+            // assigned and the target saved. Otherwise nothing is moved, the user is notified and
+            // the method returns false.
             bool blMismoProveedorTiposDistintos = listaDocumentosOrigenPreparados.All(d => ValidarCompatibilidadOrigenDestino(d, _DocumentoOrigen));
 
             if (blMismoProveedorTiposDistintos)
@@ -159,6 +159,10 @@ namespace brinoria.docscompra.Forms
 
 
                 _DocumentoOrigen._SaveData();
+            }
+            else
+            {
+                return false;
             }
             #endregion
 

@@ -151,6 +151,10 @@ private bool EjecutarCapturaParaTraspaso()
 				AsignarObservaciones();
 				_DocumentoOrigen._SaveData();
 			}
+			else
+			{
+				return false;
+			}
 			return true;
 }
     }
