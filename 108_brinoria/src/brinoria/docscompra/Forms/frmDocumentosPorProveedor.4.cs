@@ -32,7 +32,7 @@ namespace brinoria.docscompra.Forms
 					operario = documentoOrigen._Cabecera._Operario;
 					_DocumentoOrigen._Cabecera._Operario = operario;
 				}
-				parDatos.Add("operario", documentoOrigen._Cabecera._Operario);
+				parDatos.Add("operario", operario);
 			}
 			if (configuracion._Control_Obra && _traspasarObra && DocumentoConObra(documentoOrigen) && !_obraTraspasada)
 			{
