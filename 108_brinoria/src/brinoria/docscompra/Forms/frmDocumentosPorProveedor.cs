@@ -709,7 +709,7 @@ namespace brinoria.docscompra.Forms
       else
       {
 
-        _loData = _Listado._Execute(loList._Filtros);
+        _loData = loList._Execute(loList._Filtros);
       }
 
       if (!string.IsNullOrWhiteSpace(loList._ReportFile))
