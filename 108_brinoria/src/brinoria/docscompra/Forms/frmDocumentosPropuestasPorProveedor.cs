@@ -66,10 +66,18 @@ namespace brinoria.docscompra.Forms
         protected override Listados _Refrescar_Detalle_Cargar_Opciones_Listado(Listados toList)
         {
             // Calls the data-options method of the base class, not the detail one, so the detail
-            // report also receives the supplier range and the status flags; the line flag is then
-            // set to true here.
+            // report also receives the supplier range; the line flag is then set to true and the
+            // status flags are added here.
             toList = base._Refrescar_Datos_Cargar_Opciones_Listado(toList);
             toList._Opciones.Add("lMostrarlineas", true);
+            if (!rbTrasp3.Checked)
+            {
+                toList._Opciones.Add("lTraspasados", rbTrasp2.Checked);
+            }
+            if (!rbCancel3.Checked)
+            {
+                toList._Opciones.Add("lCancelados", rbCancel2.Checked);
+            }
             return toList;
         }
 
