@@ -36,7 +36,7 @@ namespace brinoria.docscompra.Forms
             // Prefills the supplier with the source document's own supplier; with no document
             // assigned the field stays empty.
             if (this._oDocumento != null)
-                txtProveed1._Codigo = _oDocumento._Proveedor._Cabecera;
+                txtProveed1._Codigo = _oDocumento._Cabecera._Proveedor;
         }
 
         private void btDocAceptar1_Click(object sender, EventArgs e)
