@@ -179,6 +179,10 @@ namespace brinoria.docscompra.Forms
                         _oDocumento._Cabecera._FechaFac = ewFechaFactura.Value;
                     }
                 }
+                else
+                {
+                    bExisteFactura = true;
+                }
 
                 if (((ewDocCompraFACTURA)_oDocumento)._AddCompra(_cNumero, false, true) == false)
                 {
