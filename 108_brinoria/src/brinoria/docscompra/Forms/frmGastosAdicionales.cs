@@ -338,6 +338,10 @@ namespace brinoria.docscompra.Forms
         /// <param name="e">Argumentos del evento.</param>
         private void FrmGastosAdicionales_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Nothing was set up when the form opened without a costs object or document.
+            if (_oGastosAdicionales == null || _oGastosAdicionales._Documento == null)
+                return;
+
             //Se aceptan todos los cambios antes de guardar.
             if (_oGastosAdicionales._Gastos.Rows.Count > 0)
             {
