@@ -25,6 +25,10 @@ namespace brinoria.docscompra.Forms
                 Documento._Exento = ewcheckboxExenta.Checked;
                 ewcheckboxExenta.Checked = Documento._Exento;
             }
+            else
+            {
+                Documento._Exento = false;
+            }
         }
 
         private void ewchProrrataAplicar_Click(object sender, EventArgs e)
