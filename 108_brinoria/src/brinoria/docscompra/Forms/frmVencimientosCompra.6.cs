@@ -173,8 +173,11 @@ namespace brinoria.docscompra.Forms
 					_LinPrevisionPago._Save();
 				}
 			}
-			// Renumbering runs in consultation mode as well.
-			Recalcular_Orden_Vencimientos();
+			// Renumbering only runs outside consultation mode.
+			if (!_lModoConsulta)
+			{
+				Recalcular_Orden_Vencimientos();
+			}
 		}
 
 
