@@ -67,9 +67,8 @@ namespace brinoria.docscompra
             // A missing or empty result is treated as zero references, so the deletion goes ahead.
             if ((dtResultado == null) || (dtResultado.Rows.Count == 0) || (Convert.ToInt32(dtResultado.Rows[0][0]) == 0))
             {
-                blnResultado = true;
-                // The return value stays true here whatever the base deletion reports.
-                base._Delete();
+                // The return value is whatever the base deletion reports.
+                blnResultado = base._Delete();
             }
             else
             {
