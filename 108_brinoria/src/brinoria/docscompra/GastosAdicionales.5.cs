@@ -58,11 +58,6 @@ namespace brinoria.docscompra
                     // alone, so an unchanged row issues no SQL.
                     if (nImporte != nImporteOld || cGasto != cGastoOld || nImporteDiv != nImporteDivOld)
                     {
-                        //actualizamos el gasto CS, importe y incrementar
-                        if (cGasto != cGastoOld) { oROW["gastocs"] = cGasto; }
-                        if (nImporte != nImporteOld) { oROW["importecs"] = nImporte; }
-                        if (nImporteDiv != nImporteDivOld) { oROW["importedivcs"] = nImporteDiv; }
-
                         //si existe actualiza, si no inserta
                         if (Exists(cGastoBuscar))
                         {
@@ -86,9 +81,17 @@ namespace brinoria.docscompra
                                 DB.SQLString(_cEmpresa) + ", " + DB.SQLString(_cProveedor) + "," + DB.SQLString(_Numero) + ", " + DB.SQLString(cGasto) + ", " + DB.SQLString(_cTipo) +
                                 "," + DB.SQLString(nImporte) + ", " + DB.SQLString(nImporteDiv) + " , " + DB.SQLString(lIncrementar) + ")";
                         }
-                        // bOk keeps only the result of the last statement that ran. An earlier
-                        // failure is overwritten by a later success.
-                        bOk = DB.SQLExec(cSQL);
+                        // bOk turns false if any statement fails, and a later success does not
+                        // clear it. The snapshots are updated only when the statement succeeds.
+                        bool lExec = DB.SQLExec(cSQL);
+                        bOk = lExec && bOk;
+                        if (lExec)
+                        {
+                            //actualizamos el gasto CS, importe y incrementar
+                            if (cGasto != cGastoOld) { oROW["gastocs"] = cGasto; }
+                            if (nImporte != nImporteOld) { oROW["importecs"] = nImporte; }
+                            if (nImporteDiv != nImporteDivOld) { oROW["importedivcs"] = nImporteDiv; }
+                        }
                     }
                 }
                 //Si indica eliminar y el gasto es nulo: Eliminamos la fila del pool
@@ -96,17 +99,16 @@ namespace brinoria.docscompra
                 {
                     oROW.Delete();
                     // Delete() on a row that was just added detaches it instead of marking it
-                    // Deleted, so AcceptChanges and the index step-back run only when the row
-                    // stays in the collection as Deleted. AcceptChanges then removes it, which
-                    // shifts the later rows down.
+                    // Deleted, so AcceptChanges runs only when the row stays in the collection
+                    // as Deleted. AcceptChanges then removes it, which shifts the later rows down.
                     if (oROW.RowState == DataRowState.Deleted)
                     {
                         oROW.AcceptChanges();
-                        nRowCount = _Gastos.Rows.Count;
-                        // Stepping the index back and re-reading the row count makes the next pass
-                        // read the row that slid into this slot, so no row is skipped.
-                        nRow--;
                     }
+                    nRowCount = _Gastos.Rows.Count;
+                    // Stepping the index back and re-reading the row count makes the next pass
+                    // read the row that slid into this slot, so no row is skipped.
+                    nRow--;
                 }
             }
             return bOk;
