@@ -43,12 +43,11 @@ namespace brinoria.docscompra
             {
                 bool op;
                 // The operator row is hidden only outside the global design mode. Profile editing
-                // always shows it, and otherwise "wl_Opercomp" decides, but only once a document
-                // is attached.
+                // always shows it, and otherwise "wl_Opercomp" decides.
                 if (!Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_designmode", true)))
                 {
                     op = Convert.ToBoolean(brinoria.global.EW_GLOBAL._EdicionPerfiles);
-                    if (!op && _Documento != null)
+                    if (!op)
                     {
                         op = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_Opercomp"));
                     }
