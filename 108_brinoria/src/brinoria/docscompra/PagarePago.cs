@@ -1594,7 +1594,7 @@ namespace brinoria.docscompra
                 ewMascara loMascTotal = new ewMascara(EW_GLOBAL._GetMascara(KeyDiccionarioMascara.wc_total));
                 // When no forecasts are loaded, the linked forecasts are queried, so the report
                 // still lists what is bound to this note.
-                loDt = this._Previsiones != null ? this._Previsiones : this._GetPrevisiones();
+                loDt = this._Previsiones != null ? this._Previsiones.Copy() : this._GetPrevisiones();
 
                 // "sel" is an internal selection flag, not report data. It is removed from the
                 // very table the report receives.
