@@ -59,7 +59,7 @@ namespace brinoria.docscompra
                 /// </summary>
                 public string _Email { get { return _cEmail; } set { if (value == null) { value = ""; } else { value = value.Trim(); } if (value != _cEmail) { loParent._llModificado = true; _cEmail = value; loParent._Exportar_Null(); } } }
                 public int _Tipo { get { return _nTipo; } set { if (value != _nTipo) { loParent._llModificado = true; _nTipo = value; loParent._Exportar_Null(); } } }
-                public string _TipoCombo { get { return ((ContacTelefs.Tipo)(Enum.Parse(typeof(ContacTelefs.Tipo), Convert.ToString(_nTipo)))).__GetDescription(); } set { if (ContacTelefs.Tipo.General.__GetDescription() == value) { _nTipo = Convert.ToInt32(ContacTelefs.Tipo.General); } else { _nTipo = Convert.ToInt32(ContacTelefs.Tipo.Contacto); } } }
+                public string _TipoCombo { get { return ((ContacTelefs.Tipo)(Enum.Parse(typeof(ContacTelefs.Tipo), Convert.ToString(_nTipo)))).__GetDescription(); } set { if (ContacTelefs.Tipo.General.__GetDescription() == value) { _Tipo = Convert.ToInt32(ContacTelefs.Tipo.General); } else { _Tipo = Convert.ToInt32(ContacTelefs.Tipo.Contacto); } } }
                 public string _Telefono { get { return _cTelefono; } set { if (value != _cTelefono) { loParent._llModificado = true; _cTelefono = value; loParent._Exportar_Null(); } } }
                 public string _Observa { get { return _cObserva; } set { if (value != _cObserva) { loParent._llModificado = true; _cObserva = value; loParent._Exportar_Null(); } } }
                 public string _Facebook { get { return _cFacebook; } set { if (value != _cFacebook) { loParent._llModificado = true; _cFacebook = value; loParent._Exportar_Null(); } } }
@@ -344,6 +344,8 @@ namespace brinoria.docscompra
                 private string _cGuid = "";
                 private int _nNumGiro;
                 private DateTime? _dImportar;
+                private DateTime? _dExportar;
+                private string _cGuid_Exp = "";
                 private int _nCom_estado;
                 private DateTime _dCom_fecha;
                 private DateTime _dCom_ini;
@@ -383,6 +385,8 @@ namespace brinoria.docscompra
                 }
                 public int _Linia { get { return _nLinia; } set { _nLinia = value; } }
                 public int _NumGiro { get { return _nNumGiro; } set { _nNumGiro = value; } }
+                public DateTime? _Exportar { get { return _dExportar; } set { _dExportar = value; } }
+                public string _Guid_Exp { get { return _cGuid_Exp; } set { _cGuid_Exp = value; } }
                 public decimal _Porcentaje { get { return _nPorcentaje; } set { _nPorcentaje = value; } }
                 public string _Guid { get { return _cGuid; } set { _cGuid = value; } }
                 public DateTime? _Importar { get { return _dImportar; } set { _dImportar = value; } }
@@ -571,7 +575,7 @@ namespace brinoria.docscompra
                                 {
                                     // The range is only checked when an end date already exists.
                                     // Otherwise any valid day/month is accepted.
-                                    if (!String.IsNullOrWhiteSpace(_Final))
+                                    if (!String.IsNullOrWhiteSpace(_Final) && _Final.Trim() != "/")
                                     {
                                         //Comprobamos si está bien el rango
                                         string error;
