@@ -519,12 +519,16 @@ namespace brinoria.docscompra
         {
             get
             {
-                // Unlike _Contacto and _Email, this reads only the default contact. A single
-                // non-default contact still gives "".
+                // Like _Contacto, the default contact comes first. With no default, a single
+                // contact is used, as the setter writes to it. Otherwise the result is "".
                 Proveedor.ContacTelefs.ContacTelef loContacto = _TRelContacTelefs._Items.ToList().Find(p => p._Predet);
                 if (loContacto != null)
                 {
                     return loContacto._Telefono;
+                }
+                if (_TRelContacTelefs._Items.Count == 1)
+                {
+                    return _TRelContacTelefs._Items[0]._Telefono;
                 }
                 return "";
             }
@@ -534,6 +538,10 @@ namespace brinoria.docscompra
                 if (loContacto != null)
                 {
                     loContacto._Telefono = value;
+                }
+                else if (_TRelContacTelefs._Items.Count == 1)
+                {
+                    _TRelContacTelefs._Items[0]._Telefono = value;
                 }
                 else
                 {
