@@ -70,7 +70,7 @@ namespace brinoria.cliente.UserControls
             // The bank lookup is limited to codes starting with the first character of the
             // wc_banco setting. Single quotes are doubled so the value stays inside the SQL
             // literal.
-            String lsFiltro = string.Format("codigo like '{0}%'", filtromaxechar.Substring(0, 1).Replace("'", "''"));
+            String lsFiltro = string.Format("codigo like '{0}%'", filtromaxechar.Substring(0, Math.Min(1, filtromaxechar.Length)).Replace("'", "''"));
             txtBancoPrevisto._Browser_Condicion = string.Format("({0})", lsFiltro);
 
             Cliente.Giros oGirosRel = ((Cliente)_ewMante)._TRelGiros;

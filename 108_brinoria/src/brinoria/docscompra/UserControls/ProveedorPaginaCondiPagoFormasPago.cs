@@ -72,7 +72,7 @@ namespace brinoria.docscompra.UserControls
             // The bank browser only lists codes that start with the first character of the
             // wc_banco setting. Single quotes are doubled so the value stays inside the SQL
             // literal.
-            string Condicion = string.Format("codigo like '{0}%'", codBanco.Substring(0, 1).Replace("'", "''"));
+            string Condicion = string.Format("codigo like '{0}%'", codBanco.Substring(0, Math.Min(1, codBanco.Length)).Replace("'", "''"));
 
             this.txtFactBanco._Browser_Condicion = Condicion;
 
