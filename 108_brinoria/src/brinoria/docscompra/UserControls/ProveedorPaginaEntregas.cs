@@ -225,12 +225,16 @@ namespace brinoria.docscompra.UserControls
                         tlOk = false;
                     }
 
-                    // When _DeleteEntrega fails without leaving a message the method simply falls
-                    // through with tlOk still true, so the grid goes on with its own delete.
-                    if (tlOk && !loEntregasProveedor._DeleteEntrega(loEntrega) && !string.IsNullOrWhiteSpace(loEntregasProveedor._Error_Message))
+                    // When _DeleteEntrega fails tlOk is set to false, so the grid does not go on
+                    // with its own delete; any message it left is shown.
+                    if (tlOk && !loEntregasProveedor._DeleteEntrega(loEntrega))
                     {
-                        FUNCTIONS._MessageBox(loEntregasProveedor._Error_Message, "Entrega a cuenta");
-                        loEntregasProveedor._Error_Message = string.Empty;
+                        tlOk = false;
+                        if (!string.IsNullOrWhiteSpace(loEntregasProveedor._Error_Message))
+                        {
+                            FUNCTIONS._MessageBox(loEntregasProveedor._Error_Message, "Entrega a cuenta");
+                            loEntregasProveedor._Error_Message = string.Empty;
+                        }
                         return;
                     }
 
