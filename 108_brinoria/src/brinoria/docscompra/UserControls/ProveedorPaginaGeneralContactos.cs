@@ -211,11 +211,11 @@ namespace brinoria.docscompra.UserControls
             {
                 if (!(name == "_Twitter"))
                     return;
-                // Throws if the cell value is null.
-                FUNCTIONS._ShowTwitter(((ewgrid)sender).Rows[e.RowIndex].Cells["_Twitter"].Value.ToString().Trim());
+                // A null cell value is passed as an empty string.
+                FUNCTIONS._ShowTwitter(Convert.ToString(((ewgrid)sender).Rows[e.RowIndex].Cells["_Twitter"].Value).Trim());
             }
             else
-                FUNCTIONS._ShowFacebook(((ewgrid)sender).Rows[e.RowIndex].Cells["_Facebook"].Value.ToString().Trim());
+                FUNCTIONS._ShowFacebook(Convert.ToString(((ewgrid)sender).Rows[e.RowIndex].Cells["_Facebook"].Value).Trim());
         }
 
         private void mtgContactos_CurrentCellDirtyStateChanged(object sender, EventArgs e)
@@ -235,6 +235,7 @@ namespace brinoria.docscompra.UserControls
                     mtgContactos._Grid.EndEdit(DataGridViewDataErrorContexts.Commit);
                     _lisObservadoresCambioDatosContactosProveedor.ForEach((Action<IObserver<CambioDatosContactosProveedor>>)(loEle => loEle.OnNext(new CambioDatosContactosProveedor((object)this, _oProveedor._TRelContacTelefs))));
                     _Binding();
+                    return;
                 }
             }
             if (!(mtgContactos._Grid.Columns[mtgContactos._Grid.CurrentCell.ColumnIndex].Name == "_Cargo") || !mtgContactos._Grid.IsCurrentCellDirty)
