@@ -391,10 +391,13 @@ namespace brinoria.docscompra.UserControls
                     lcCodigo = loFormulario._DataRowSelect["Codigo"].ToString();
                     if (!string.IsNullOrWhiteSpace(lcCodigo))
                     {
-                        // After a pick from the dialog, the form is not refreshed here, unlike the
-                        // single-hit branch below.
+                        // After a pick from the dialog, the form is refreshed as in the single-hit
+                        // branch below.
                         _ewMante._Codigo = lcCodigo;
                         _ewMante._Load();
+                        if (_oForm != null)
+                            if (_oForm is FormMante)
+                                ((FormMante)_oForm)._Refresh();
                     }
                 }
             }
@@ -880,8 +883,10 @@ namespace brinoria.docscompra.UserControls
 
         private void txtCodPosBanco__Codigo_Cambiado()
         {
-            // Unlike the main postal code, the bank postal code fills the bank town in every state
-            // and trims it.
+            // Like the main postal code, the bank postal code fills the bank town only while
+            // editing or adding, and trims it.
+            if (this._ewMante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro && this._ewMante._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo)
+                return;
             CPostal loCpostal = new CPostal(this.txtCodPosBanco._Codigo, "00000");
             loCpostal._Load();
 
