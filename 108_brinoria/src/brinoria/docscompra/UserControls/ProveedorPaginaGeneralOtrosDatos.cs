@@ -28,15 +28,31 @@ namespace brinoria.docscompra.UserControls
             else
                 _lisObservadoresCambioDatosDireccionesProveedor[_lisObservadoresCambioDatosDireccionesProveedor.IndexOf(toObservador)] = toObservador;
 
-            // The list is returned cast with "as", so the caller gets whatever that cast yields.
-            // Unsubscribing has to go through UnSubscribe.
-            return _lisObservadoresCambioDatosDireccionesProveedor as IDisposable;
+            // The returned object removes the observer through UnSubscribe when disposed.
+            return new Desuscriptor(this, toObservador);
         }
 
         public void UnSubscribe(IObserver<Forms.CambioDatosDireccionesProveedor> toObservador)
         {
             if (_lisObservadoresCambioDatosDireccionesProveedor.Contains(toObservador))
                 _lisObservadoresCambioDatosDireccionesProveedor.Remove(toObservador);
+        }
+
+        private class Desuscriptor : IDisposable
+        {
+            private readonly ProveedorPaginaGeneralOtrosDatos _oPagina;
+            private readonly IObserver<Forms.CambioDatosDireccionesProveedor> _oObservador;
+
+            public Desuscriptor(ProveedorPaginaGeneralOtrosDatos toPagina, IObserver<Forms.CambioDatosDireccionesProveedor> toObservador)
+            {
+                _oPagina = toPagina;
+                _oObservador = toObservador;
+            }
+
+            public void Dispose()
+            {
+                _oPagina.UnSubscribe(_oObservador);
+            }
         }
         #endregion
 
