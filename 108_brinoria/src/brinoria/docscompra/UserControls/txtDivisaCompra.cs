@@ -207,7 +207,7 @@ namespace brinoria.docscompra.UserControls
 
         private void evaluarReadOnlyCotizacion(bool tlFromControlValue = false)
         {
-            _oNudCotiza.ReadOnly = igualMonedaEmpresa(tlFromControlValue);
+            _oNudCotiza.ReadOnly = _lReadOnly || igualMonedaEmpresa(tlFromControlValue);
         }
 
         private void BindearControlPropiedad(Control toControl, string tcPropiedadControl, string tcPropiedadNegocio)
@@ -262,11 +262,10 @@ namespace brinoria.docscompra.UserControls
             hideShowControls();
             // Uses the combo value because _Divisa has not been written yet at this point.
             evaluarReadOnlyCotizacion(true);
-            raiseCambioMoneda();
-            // The combo's code is pushed to _Divisa only after the handlers run, so listeners of
-            // _CambioMoneda still read the previous currency through _Divisa and _Cambio unless
-            // they look at the combo value.
+            // The combo's code is pushed to _Divisa before the handlers run, so listeners of
+            // _CambioMoneda read the new currency through _Divisa.
             _oCmbDivisa.DataBindings[0].WriteValue();
+            raiseCambioMoneda();
             // Rebinding reads the rate and amount back in, picking up whatever the currency change
             // left in the PrevisionPago.
             _Binding();
