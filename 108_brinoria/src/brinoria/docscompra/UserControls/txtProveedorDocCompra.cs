@@ -239,6 +239,8 @@ namespace brinoria.docscompra.UserControls {
 
                 set {
                     _oDocumento = value;
+                    txtProveed1.DataBindings.Clear();
+                    txtProveed1._Codigo_Cambiado -= new ewtxtcodlabel.Delegar_Codigo_Cambiado(txtProveedorDocCompra_Codigo_Cambiado);
 
                     // A null document, or one of type obveVanFraAutoFactura, is still stored,
                     // but it gets no binding, no address button or code field link, and no event
