@@ -47,7 +47,7 @@ namespace brinoria.docscompra
             {
                 // This reloads using the company, number and supplier already held; if that fails,
                 // the held data is cleared.
-                bool llRetorno = _Load(_Empresa, _Numero, _Cabecera._Proveedor);
+                bool llRetorno = _Load(_Empresa, _Numero, _Cabecera._Proveedor, _llDocumentoEjercicioAnterior ? _cEjercicioDB : "GESTION");
                 if (!llRetorno)
                 {
                     _DescargarDatos();
