@@ -146,6 +146,8 @@ namespace brinoria.docscompra
                 {
                     bool lGuardado = _Documento._Save();
 
+                    if (!lGuardado) { return; }
+
                     // The saved note may already have been invoiced elsewhere while the screen
                     // held a stale copy, so the stored invoice field is read straight from the
                     // database and the note reloaded if it is set; the check below then refuses a
