@@ -57,7 +57,7 @@ namespace brinoria.docscompra
 
             dynamic oGridDoc = Buscar_Grid_Documento();
 
-            if (oGridDoc != null)
+            if (oGridDoc != null && _Documento._Lineas.Count > 0)
             {
                 int iIndiceFilaSeleccionada = 0;
 
@@ -66,14 +66,14 @@ namespace brinoria.docscompra
                 string lcProveedor = _Documento._Cabecera._Proveedor;
 
                 //Recuperamos la fila seleccionada
-                if (oGridDoc._Grid.CurrentRow.Index >= 0 && oGridDoc._Grid.CurrentRow.Index < oGridDoc._Grid.Rows.Count)
+                if (oGridDoc._Grid.CurrentRow != null && oGridDoc._Grid.CurrentRow.Index >= 0 && oGridDoc._Grid.CurrentRow.Index < oGridDoc._Grid.Rows.Count)
                 {
                     iIndiceFilaSeleccionada = oGridDoc._Grid.CurrentRow.Index;
                 }
 
-                // If the grid's current row index falls outside its row count, line 0 is shown;
-                // this assumes grid rows and _Lineas share the same order and that at least one
-                // line exists.
+                // If the grid has no current row or its index falls outside its row count, line 0
+                // is shown; this assumes grid rows and _Lineas share the same order. A document
+                // with no lines shows nothing.
                 _Documento._Show_Documento_Linea(_Documento._Lineas[iIndiceFilaSeleccionada], brinoria.docsven.eTipoDocumento.Indeterminado);
             }
         }
