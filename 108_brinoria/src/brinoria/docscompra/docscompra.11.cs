@@ -54,6 +54,7 @@ namespace brinoria.docscompra
 					// Any item assigned here replaces the lazily built one, including null, which
 					// makes the next read rebuild it.
 					_oArti = value;
+					_oUpdatestock._oArticulo = _oArti;
                 }
 			}
 
