@@ -241,7 +241,7 @@ namespace brinoria.docscompra
 							 "FROM " + DB.SQLDatabase("gestion", "c_albcom") +
 							 " WHERE empresa = " + DB.SQLString(_cEmpresa) +
 							 " AND factura = " + DB.SQLString(tcFactura) +
-							 " AND proveedor = " + DB.SQLString(tcProveedor);
+							 (string.IsNullOrWhiteSpace(tcProveedor) ? "" : " AND proveedor = " + DB.SQLString(tcProveedor));
 				DB.SQLExec(cSql, ref ldt);
 				return ldt;
 			}
