@@ -100,8 +100,8 @@ namespace brinoria.docscompra
                         TotalDocDivisa = loCabecera._Mascara_Importes.StringFormatNet(_TotalImporteDivisa);
 
                     // The per-rate split and the advances line are built only when the VAT
-                    // breakdown is requested. Otherwise BaseTotal stays 0 and wc_TotalBase is
-                    // written as zero.
+                    // breakdown is requested. Otherwise BaseTotal stays 0 and wc_TotalBase keeps
+                    // the base class's value.
                     if (_Iva != null && _Iva.Rows.Count > 0 && lbDesglosarBaseIva)
                     {
                         string lsLinea = "";
@@ -209,7 +209,10 @@ namespace brinoria.docscompra
 
                     }
 
-                    BaseImponible = _Mascara.StringFormatNet(BaseTotal);
+                    if (!lbDesglosarBaseIva && ldicFiltros.ContainsKey("wc_TotalBase"))
+                        BaseImponible = Convert.ToString(ldicFiltros["wc_TotalBase"]);
+                    else
+                        BaseImponible = _Mascara.StringFormatNet(BaseTotal);
 
 
                     // Each key is removed before Add because Dictionary.Add throws on a duplicate
