@@ -46,7 +46,7 @@ namespace brinoria.docscompra
 			// deleted.
 			foreach (int item in source)
 			{
-				lexec = brinoria.db.DB.SQLExec("delete from " + brinoria.db.DB.SQLDatabase("gestion", "alb_fpa2") + " where empresa=" + brinoria.db.DB.SQLString(_oDocumentoRef._Empresa) + " and numero=" + brinoria.db.DB.SQLString(_oDocumentoRef._Numero) + " and proveedor=" + brinoria.db.DB.SQLString(_Proveedor, 0, ' ', false) + " and linea=" + brinoria.db.DB.SQLString(item, 0, ' ', false));
+				lexec = brinoria.db.DB.SQLExec("delete from " + brinoria.db.DB.SQLDatabase("gestion", "alb_fpa2") + " where empresa=" + brinoria.db.DB.SQLString(_oDocumentoRef._Empresa) + " and numero=" + brinoria.db.DB.SQLString(_oDocumentoRef._Numero) + " and proveedor=" + brinoria.db.DB.SQLString(_Proveedor, 0, ' ', false) + " and linea=" + brinoria.db.DB.SQLString(item, 0, ' ', false)) && lexec;
 			}
 			if (!lexec)
 			{
