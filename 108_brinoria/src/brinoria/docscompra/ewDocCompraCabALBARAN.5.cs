@@ -58,7 +58,7 @@ namespace brinoria.docscompra
             {
                 // Builds the first day of the month of tdtFecha, e.g. 17 March 2024 becomes 1
                 // March 2024; the search below then starts from 1 April 2024.
-                vdtFecha = DateTime.ParseExact(tdtFecha.Year.ToString().Substring(2, 2) + "/" + tdtFecha.Month.ToString().PadLeft(2, '0') + "/01", "yy/MM/dd", CultureInfo.InvariantCulture);
+                vdtFecha = new DateTime(tdtFecha.Year, tdtFecha.Month, 1);
 
                 vdtFecha = vdtFecha.AddMonths(1);
                 while (_Control_Mes_Cerrado(vdtFecha, false))  // Mes cerrado -> Busca el primer mes posterior sin cerrar
