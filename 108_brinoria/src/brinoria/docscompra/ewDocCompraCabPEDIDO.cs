@@ -58,9 +58,9 @@ namespace brinoria.docscompra
                         this._dEntrega = ldFecha;
                         this._oDocumentoRef._Refrescar_Form();
                     }
-                } else {
-                    // Any other order date change, including when delivery is null, moves delivery
-                    // to that same day, even if delivery was later.
+                } else if (this._dEntrega == null) {
+                    // When delivery is null, an order date change moves delivery to that same
+                    // day; a later delivery is kept.
                     this._dEntrega = ldFecha;
                 }
 
