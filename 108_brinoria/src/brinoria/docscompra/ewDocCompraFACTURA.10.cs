@@ -48,7 +48,7 @@ namespace brinoria.docscompra
             _Empresa = string.IsNullOrWhiteSpace(tcEmpresa) ? EW_GLOBAL._GetVariable("wc_empresa").ToString() : tcEmpresa;
             _Numero = lcNumero;
             _Cabecera._ewCampoProveedor._NewVal = _Cabecera._ewCampoProveedor._OldVal = tcProveedor;
-            _Pie._Portes._Empresa = tcEmpresa;
+            _Pie._Portes._Empresa = _Empresa;
             _Pie._Portes._Numero = lcNumero;
             _Pie._Portes._Proveedor = tcProveedor;
             oDt = _Albaranes_Factura(tcEjercicio);
@@ -71,7 +71,7 @@ namespace brinoria.docscompra
                 {
                     string mensaje;
                     var keys = new[] { "empresa", "cuenta", "numfra" };
-                    var vals = new object[] { tcEmpresa, tcProveedor, _Numero };
+                    var vals = new object[] { _Empresa, tcProveedor, _Numero };
                     // No delivery notes were found. This check of IVASOPOR only picks which
                     // message is shown: either the invoice is not registered at all, or it is
                     // registered but has no delivery notes.
