@@ -554,8 +554,7 @@ namespace brinoria.docscompra
 					FUNCTIONS._MessageBox("No se puedo crear la autofactura." + Environment.NewLine + Environment.NewLine + "Error: " + oDocVentaFraAutoFactura._Mensaje_Error, "Creación de autofactura", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, null);
 				}
 				// The save runs only if creation succeeded.
-				tlResul = tlResul && oDocVentaFraAutoFactura._Save();
-				if (!tlResul)
+				else if (!(tlResul = oDocVentaFraAutoFactura._Save()))
 				{
 					retrocesoContadorAutoFactura(oDocVentaFraAutoFactura._FacturaVentaAutoFactura);
 					FUNCTIONS._MessageBox("No se puedo guardar la autofactura." + Environment.NewLine + Environment.NewLine + "Error: " + oDocVentaFraAutoFactura._Mensaje_Error, "Creación de autofactura", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, null);
