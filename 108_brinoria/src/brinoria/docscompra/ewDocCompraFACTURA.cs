@@ -492,7 +492,7 @@ namespace brinoria.docscompra
                     this._oFacturaPlanes._Load();
                 }
                 else if (this._Empresa != Convert.ToString(this._oFacturaPlanes._Claves._Empresa._Valor) ||
-                        this._Numero != Convert.ToString(this._oFacturaPlanes._Claves._Factura._Valor) ||
+                        this._Cabecera._Factura != Convert.ToString(this._oFacturaPlanes._Claves._Factura._Valor) ||
                         this._Cabecera._Proveedor != Convert.ToString(this._oFacturaPlanes._Claves._Cuenta._Valor))
                 {
                     this._oFacturaPlanes._Claves._Empresa._Valor = this._Empresa;
