@@ -28,6 +28,7 @@ namespace brinoria.docscompra
                 ObtenerValoresModificar();
                 _Totalizar();
                 tlRetorno = _SaveData(esFacturaCompraAutofactura);
+                if (!tlRetorno) return false;
                 // The note named in _NumeroAlb is saved here only when it is not in
                 // lstAlbaranesActualiza, so the loop below never saves it a second time.
                 if (!lstAlbaranesActualiza.Contains(_NumeroAlb.Trim()))
@@ -151,7 +152,7 @@ namespace brinoria.docscompra
                             lcSerie = "00";
                         }
 
-                        CONTABILIDAD._Resta_Numero_Orden_Soportado(_Empresa, lcSerie, Convert.ToInt32(toCursorIvasop.Rows[0]["orden"]));
+                        CONTABILIDAD._Resta_Numero_Orden_Soportado(_Empresa, lcSerie, Convert.ToInt32(toRow["orden"]));
                     }
                 }
 
