@@ -576,7 +576,14 @@ namespace brinoria.docscompra
             // and nothing is saved.
             if (llAsientoDTS && _MessageBox("Si la factura tiene generado un asiento tendrá que borrar previamente el asiento antes de volver a contabilizarla." + Environment.NewLine + Environment.NewLine + "¿Desea continuar?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.No) == DialogResult.No) { return true; }
 
-            this._Save();
+            if (!this._Save())
+            {
+                if (!string.IsNullOrWhiteSpace(this._Mensaje_Error))
+                {
+                    this._MessageBox(this._Mensaje_Error, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                }
+                return false;
+            }
 
             // The Before hook runs after the save above but before any question is asked. If it
             // fails, nothing is posted or deleted.
