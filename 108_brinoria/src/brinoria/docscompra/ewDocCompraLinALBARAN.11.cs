@@ -352,9 +352,9 @@ namespace brinoria.docscompra
                         {
                             using (Articulo loArticulo = new Articulo(tcArticulo, "", ""))
                             {
-                                // Forcing an update with no earlier document keeps the item's
-                                // existing last cost instead of writing the computed price.
-                                if (tlActualizarCoste && dtLineaUltimoCoste.Rows.Count == 0)
+                                // Forcing an update with no earlier document and no price from
+                                // the current line keeps the item's existing last cost.
+                                if (tlActualizarCoste && !llCoste && dtLineaUltimoCoste.Rows.Count == 0)
                                 {
                                     lnPrecioDivisa = loArticulo._UltimoCoste;
                                 }
