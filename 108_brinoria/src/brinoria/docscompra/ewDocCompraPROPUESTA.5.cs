@@ -70,7 +70,10 @@ namespace brinoria.docscompra
             // The proposal-only columns are written only after the base header save succeeded, and
             // only when a WHERE condition exists. Without that condition the update would have no
             // row filter.
-            if (base._Save_Capsalera(tlForzar) && !string.IsNullOrWhiteSpace(_cCondicionConsulta))
+            if (!base._Save_Capsalera(tlForzar))
+                return false;
+
+            if (!string.IsNullOrWhiteSpace(_cCondicionConsulta))
             {
                 if (_eInsertUpdateCabecera == eTipoActualizacionDocumento.Insert || _eInsertUpdateCabecera == eTipoActualizacionDocumento.Update)
                 {
