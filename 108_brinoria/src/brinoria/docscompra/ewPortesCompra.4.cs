@@ -274,8 +274,8 @@ namespace brinoria.docscompra
             loPortes._Iva_Incluido = this._Iva_Incluido;
             loPortes._Incluir_ProntoPago = this._Incluir_ProntoPago;
             loPortes._Incluir_EnFactura = this._Incluir_EnFactura;
-            loPortes._Importe = this._Importe;
-            loPortes._ImporteDivisa = this._ImporteDivisa;
+            loPortes._nImporte = this._nImporte;
+            loPortes._nImporteDivisa = this._nImporteDivisa;
             loPortes._Tipo_Iva = this._Tipo_Iva;
             loPortes._Agencia = this._Agencia;
             loPortes._Pais = this._Pais;
