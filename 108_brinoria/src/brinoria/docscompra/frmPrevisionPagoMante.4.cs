@@ -266,7 +266,7 @@ namespace brinoria.docscompra
             bool lbOk = true;
 
             // The forecast must pass the accounting-entry check and then the delete permission
-            // check before the base delete runs; the result of the base delete is not returned.
+            // check before the base delete runs; the result of the base delete is returned.
             lbOk = _oPrevisionPago._Prevision_EnAsiento();
 
             // Chequear si se puede borrar la previsión en concreto.
@@ -275,7 +275,7 @@ namespace brinoria.docscompra
 
             // Borrar la preivisión.
             if (lbOk == true)
-                base._Eliminar();
+                lbOk = base._Eliminar();
 
             return lbOk;
         }
@@ -459,7 +459,7 @@ namespace brinoria.docscompra
                         }
 
                         // Si hay caja TPV, crea un ticket para dicho pago de previsión.
-                        if (!string.IsNullOrWhiteSpace(Convert.ToString(EW_GLOBAL._GetVariable("wc_cajatpv")).Trim()))
+                        if (lbPrevisionSaved && !string.IsNullOrWhiteSpace(Convert.ToString(EW_GLOBAL._GetVariable("wc_cajatpv")).Trim()))
                         {
                             string concepto = string.Format("{0}/{1}/{2}", _oPrevisionPago._Proveedor, _oPrevisionPago._Factura.Trim(), _oPrevisionPago._Numereb.ToString().Trim());
                             // The cash-till ticket takes the collected amount negated, since a
