@@ -150,10 +150,9 @@ namespace brinoria.cliente
                     string lcSQLc = "SELECT codigo FROM " + DB.SQLDatabase("clientes") + " WHERE codigo LIKE " + DB.SQLString(tcCodigoAntiguo + "%") + " ORDER BY codigo";
                     System.Data.DataTable ltDatatable = new System.Data.DataTable();
 
-                    // When the query fails or finds no codes under the prefix, llAlta stays false
-                    // and the "no free code" message is returned, even though the whole block
-                    // would be free.
-                    if (DB.SQLExec(lcSQLc, ref ltDatatable) && ltDatatable.Rows.Count > 0)
+                    // When the query fails, llAlta stays false and the "no free code" message is
+                    // returned.
+                    if (DB.SQLExec(lcSQLc, ref ltDatatable))
                     {
                         ltDatatable.PrimaryKey = new System.Data.DataColumn[] { ltDatatable.Columns["codigo"] };
                         // Bounds of the numeric block for the prefix: with a field length of 7 and

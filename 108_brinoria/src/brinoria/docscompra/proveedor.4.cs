@@ -715,15 +715,14 @@ namespace brinoria.docscompra
                     string sSql = "SELECT codigo FROM " + brinoria.db.DB.SQLDatabase("proveed") + " WHERE codigo LIKE " + DB.SQLString(cCod + "%") + " ORDER BY codigo";
                     DataTable dtCodigoLibre = new DataTable();
 
-                    if (DB.SQLExec(sSql, ref dtCodigoLibre) && dtCodigoLibre.Rows.Count > 0)
+                    if (DB.SQLExec(sSql, ref dtCodigoLibre))
                     {
                         dtCodigoLibre.PrimaryKey = new DataColumn[] { dtCodigoLibre.Columns["codigo"] };
 
                         // Walks numerically from the prefix padded with 0s up to the prefix padded
                         // with 9s, excluding the top value, and takes the first number that is not
                         // already used. With prefix "400" and length 7, it tries 4000000 to
-                        // 4009998. The search runs only when the LIKE query returns at least one
-                        // row.
+                        // 4009998. The search runs only when the LIKE query succeeds.
                         long lwInferior = Convert.ToInt64(cCod.PadRight(nLenCodigo, '0'));
                         long lwSuperior = Convert.ToInt64(cCod.PadRight(nLenCodigo, '9'));
                         for (long d = lwInferior; d < lwSuperior; d++)
