@@ -334,7 +334,7 @@ namespace brinoria.docsven
 								_ExtensionDocVentaDocumentoLinea loAddonLin = (_ExtensionDocVentaDocumentoLinea)((_ExtensionDocVentaDocumento)loItem.Value)._Get_Linea_Ext(loLinea);
 								if (loAddonLin != null)
 								{
-									ldictListado.Add(loItem.Key, loAddonLin._GetPropiedades());
+									ldictAddonsLin.Add(loItem.Key, loAddonLin._GetPropiedades());
 								}
 							}
 							catch (Exception)
