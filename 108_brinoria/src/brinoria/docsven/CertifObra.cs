@@ -617,6 +617,7 @@ namespace brinoria.docsven
             if (String.IsNullOrWhiteSpace(_ObraObject._Codigo))
             {
                 _Error_Message = "La obra indicada no existe.";
+                cargandoobra = false;
                 return false;
             }
             else
@@ -1140,6 +1141,16 @@ namespace brinoria.docsven
                         // The navigation list is rebuilt so that it includes the new certificate,
                         // and it is positioned on it.
                         _CrearDataTableNavegacion(lcTeClave);
+                    }
+                    else
+                    {
+                        if (!string.IsNullOrWhiteSpace(loAlbaran._Mensaje_Error))
+                            _Error_Message = loAlbaran._Mensaje_Error;
+                        else
+                            _Error_Message = "No se ha podido generar el albarán.";
+                        loAlbaran._Delete();
+                        _NumeroAlbaran = _LetraAlbaran = "";
+                        return false;
                     }
                     // With the invoice option on, the note is invoiced right away, through the
                     // form when one is linked.
