@@ -710,12 +710,12 @@ namespace brinoria.docsven.Clases
 
 		/// <summary>
 		/// Load order: data saved on the invoice, then the client, then the company defaults.
-		/// Nothing is loaded unless the client prints electronic invoices. The method always
+		/// When there is a client, nothing is loaded unless it prints electronic invoices. The method always
 		/// returns true.
 		/// </summary>
 		public bool _Load()
 		{
-            if (_oCliente._ImprimirFacturaElectronica)
+            if (_oCliente == null || _oCliente._ImprimirFacturaElectronica)
             {
                 if (_Documento != null)
                 {
