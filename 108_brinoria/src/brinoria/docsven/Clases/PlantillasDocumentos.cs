@@ -277,8 +277,9 @@ namespace brinoria.docsven.Clases
         private bool DocumentoActualizarConLineas()
         {
             // A document that already has lines can't change currency, because its existing
-            // amounts would no longer match, so a currency mismatch always stops the capture.
-            if (this._oDocumento._Divisa != this._oPlantillaVenta._Divisa)
+            // amounts would no longer match, so a currency mismatch always stops the capture; a
+            // blank template currency keeps the document's currency.
+            if (!string.IsNullOrWhiteSpace(this._oPlantillaVenta._Divisa) && this._oDocumento._Divisa != this._oPlantillaVenta._Divisa)
             {
                 this._cMsgError = "La divisa de la plantilla es distinta a la divisa del documento. Imposible capturar dicha plantilla.";
                 return false;
