@@ -203,8 +203,7 @@ namespace brinoria.docsven.Clases
 
             if (dt != null && dt.Rows.Count > 0)
             {
-                // The UPDATE filters only on template and line, not company, so matching rows of
-                // other companies are overwritten as well.
+                // The UPDATE filters on template, line and company, the same as the check above.
                 lcSql = "UPDATE " + DB.SQLDatabase("GESTION", "D_PLANTPLA") + " SET usuario = " + DB.SQLString(_Usuario) +
                                                                                 ",  empresa  = " + DB.SQLString(_Empresa) +
                                                                                 ",  estado  = " + DB.SQLString(_Estado) +
@@ -212,7 +211,7 @@ namespace brinoria.docsven.Clases
                                                                                 ",  fecha_doc  = " + DB.SQLString(_Fecha_doc) +
                                                                                 ",  tipo_doc = " + DB.SQLString(_Tipo_doc) +
                                                                                 ",  guid_id = " + DB.SQLString(_Guid) +
-                                                                                " WHERE plantilla = " + DB.SQLString(_Plantilla) + " AND linea = " + DB.SQLString(_Linea);
+                                                                                " WHERE plantilla = " + DB.SQLString(_Plantilla) + " AND linea = " + DB.SQLString(_Linea) + " AND empresa = " + DB.SQLString(_Empresa);
             }
             else
             {
@@ -306,7 +305,7 @@ namespace brinoria.docsven.Clases
             // example "A" + "105" gives "A105".
             if (tipoEnEste == 5)
             {
-                SQL = "SELECT plantilla, Plani.empresa, guid_pla, guid_des, C_Documento.Numero as NumeroGrid " +
+                SQL = "SELECT DISTINCT plantilla, Plani.empresa, guid_pla, guid_des, C_Documento.Numero as NumeroGrid " +
                        "FROM " + DB.SQLDatabase("GESTION", "PLANTHDOC") + " AS Plani " +
                        " LEFT JOIN " + lcDocumento + " C_Documento ON Plani.Guid_des = C_Documento.Guid_id " +
                        " LEFT JOIN " + DB.SQLDatabase("GESTION", "C_ALBVEN") + " C_Documento_Alb ON C_Documento_Alb.Factura = C_Documento.Numero " +
@@ -404,7 +403,7 @@ namespace brinoria.docsven.Clases
                         " On doc.GUID_ID = pd.GUID_DES " +
                         " LEFT JOIN " + DB.SQLDatabase("GESTION", "CLIENTES") + " c " +
                         " On pd.empresa = d.empresa and pd.cliente = c.codigo " +
-                        (nTipo == 5 ? " INNER JOIN " + DB.SQLDatabase("GESTION", "C_ALBVEN") + " a ON doc.numero = a.factura " : "") +
+                        (nTipo == 5 ? " INNER JOIN (SELECT empresa, factura, MIN(divisa) AS divisa, MIN(fecha) AS fecha FROM " + DB.SQLDatabase("GESTION", "C_ALBVEN") + " GROUP BY empresa, factura) a ON doc.numero = a.factura AND a.empresa = doc.empresa " : "") +
                         " INNER JOIN " + DB.SQLDatabase("GESTION", "MONEDA") + " mon ON " + (nTipo == 5 ? "a.divisa = " : "doc.divisa = ") + " mon.codigo " +
                         " WHERE d.plantilla = " + DB.SQLString(cCodigoPlantilla) + " AND d.empresa = " + DB.SQLString(lcEmpresa) +
                         " AND d.guid_id = " + DB.SQLString(lcGuid_id) +
