@@ -199,8 +199,8 @@ namespace brinoria.docsven
                                     campo._OldVal = orow._nUnidades._NewVal;
                                     campo._NewVal = _nUnidades_old;
                                     orow._Recalcular_Lineas();
-                                    // The limit passed is this line's units, not the added line's.
-                                    if (!orow.ContinuarMaximoLinea("UNIDADES", campo, Convert.ToDecimal(_nUnidades._NewVal)))
+                                    // The limit passed is the added line's own units.
+                                    if (!orow.ContinuarMaximoLinea("UNIDADES", campo, Convert.ToDecimal(orow._nUnidades._NewVal)))
                                     {
                                         orow._Recalcular_Lineas();
                                     }
