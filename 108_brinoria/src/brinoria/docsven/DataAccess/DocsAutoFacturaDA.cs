@@ -68,7 +68,7 @@ namespace brinoria.docsven.DataAccess
             // This lookup filters on the old number, so it has to run before c_albcom is renamed
             // further down. When several delivery notes carry different entries, max(asi) picks
             // only one of them.
-            lbOk = DB.SQLExecParams("select empresa, proveedor, factura, max(asi) as asi from " + DB.SQLDatabase(FIX.BBDD_GESTION, "c_albcom") + " where empresa=@empresa and proveedor=@proveedor and factura=@oldfactura group by empresa,proveedor,factura", ref ldtAsientoCompra, lsParams);
+            lbOk &= DB.SQLExecParams("select empresa, proveedor, factura, max(asi) as asi from " + DB.SQLDatabase(FIX.BBDD_GESTION, "c_albcom") + " where empresa=@empresa and proveedor=@proveedor and factura=@oldfactura group by empresa,proveedor,factura", ref ldtAsientoCompra, lsParams);
 
             if (ldtAsientoCompra.Rows.Count > 0 && !string.IsNullOrWhiteSpace(Convert.ToString(ldtAsientoCompra.Rows[0]["asi"])))     
             {
@@ -89,7 +89,7 @@ namespace brinoria.docsven.DataAccess
 
             // Forecasts are renamed only for the current fiscal year, matched on periodo.
             // Forecasts of other years keep the old number.
-            lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_COMUNES, "previs") + " set factura=@newfactura where empresa=@empresa and proveedor=@proveedor and factura=@oldfactura and periodo=@ejercicio", lsParams);
+            lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_COMUNES, "previs") + " set factura=@newfactura where empresa=@empresa and proveedor=@proveedor and factura=@oldfactura and periodo=@ejercicio", lsParams);
 
             string tcCondicionAsi = string.Empty;
 
@@ -104,7 +104,7 @@ namespace brinoria.docsven.DataAccess
                 tcCondicionAsi += "empresa=@empresa and proveedor=@proveedor and factura=@oldfactura";
             }
 
-            lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "asientos") + " set factura=@newfactura where " + tcCondicionAsi, lsParams);
+            lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "asientos") + " set factura=@newfactura where " + tcCondicionAsi, lsParams);
 
             // The trimmed forms are used because the description holds the number inside brackets
             // without padding, for example "S/ FRA. [123]". The padded form would never match that
@@ -118,44 +118,44 @@ namespace brinoria.docsven.DataAccess
 
                 // This uses the same condition as the previous update, which has already changed
                 // the factura column but not the description, so the same rows are reached.
-                lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "asientos") + " set definicion=replace(definicion, concat('S/ FRA. [',@oldfacturatrim,']'), concat('S/ FRA. [',@newfacturatrim,']') ) where " + tcCondicionAsi, lsParams);
+                lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "asientos") + " set definicion=replace(definicion, concat('S/ FRA. [',@oldfacturatrim,']'), concat('S/ FRA. [',@newfacturatrim,']') ) where " + tcCondicionAsi, lsParams);
             }
 
-            lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "c_albcom") + " set factura=@newfactura where empresa=@empresa and proveedor=@proveedor and factura=@oldfactura", lsParams);
+            lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "c_albcom") + " set factura=@newfactura where empresa=@empresa and proveedor=@proveedor and factura=@oldfactura", lsParams);
 
-            lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "c_factcana") + " set factura=@newfactura where empresa=@empresa and proveedor=@proveedor and factura=@oldfactura", lsParams);
+            lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "c_factcana") + " set factura=@newfactura where empresa=@empresa and proveedor=@proveedor and factura=@oldfactura", lsParams);
 
-            lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "c_factucom") + " set numero=@newfactura where empresa=@empresa and proveedor=@proveedor and numero=@oldfactura", lsParams);
+            lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "c_factucom") + " set numero=@newfactura where empresa=@empresa and proveedor=@proveedor and numero=@oldfactura", lsParams);
 
             // In entre_cl the supplier code is compared with the cliente column.
-            lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "entre_cl") + " set n_factura=@newfactura where empresa=@empresa and cliente=@proveedor and n_factura=@oldfactura", lsParams);
+            lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "entre_cl") + " set n_factura=@newfactura where empresa=@empresa and cliente=@proveedor and n_factura=@oldfactura", lsParams);
 
             // Only rows with tipo 0 are renamed here, while gas_alb, iva_exen and rep_gas are
             // limited to tipo 1.
-            lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "eos") + " set factura=@newfactura where empresa=@empresa and cuenta=@proveedor and factura=@oldfactura and tipo=0", lsParams);
+            lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "eos") + " set factura=@newfactura where empresa=@empresa and cuenta=@proveedor and factura=@oldfactura and tipo=0", lsParams);
 
-            lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "gas_alb") + " set factura=@newfactura where empresa=@empresa and proveedor=@proveedor and factura=@oldfactura and tipo=1", lsParams);
+            lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "gas_alb") + " set factura=@newfactura where empresa=@empresa and proveedor=@proveedor and factura=@oldfactura and tipo=1", lsParams);
 
-            lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "ivasopor") + " set numfra=@newfactura where empresa=@empresa and cuenta=@proveedor and numfra=@oldfactura", lsParams);
+            lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "ivasopor") + " set numfra=@newfactura where empresa=@empresa and cuenta=@proveedor and numfra=@oldfactura", lsParams);
 
-            lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "iva_exen") + " set factura=@newfactura where empresa=@empresa and cuenta=@proveedor and factura=@oldfactura and tipo=1", lsParams);
+            lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "iva_exen") + " set factura=@newfactura where empresa=@empresa and cuenta=@proveedor and factura=@oldfactura and tipo=1", lsParams);
 
-            lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "rep_gas") + " set factura=@newfactura where empresa=@empresa and proveedor=@proveedor and factura=@oldfactura and tipo=1", lsParams);
+            lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "rep_gas") + " set factura=@newfactura where empresa=@empresa and proveedor=@proveedor and factura=@oldfactura and tipo=1", lsParams);
 
-            lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "retreper") + " set numfra=@newfactura where empresa=@empresa and cuenta=@proveedor and numfra=@oldfactura", lsParams);
+            lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.BBDD_GESTION, "retreper") + " set numfra=@newfactura where empresa=@empresa and cuenta=@proveedor and numfra=@oldfactura", lsParams);
 
             // The offline control tables are touched only while the offline module is active.
             // ctrl_prevc is matched on the year of emision, not on a fiscal-year column.
             if (EW_GLOBAL._ModuloActivo(FIX.APLICACION_OFFLINE))
             {
-                lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.DB_OFFLINE, "ctrl_facc") + " set numero=@newfactura where empresa=@empresa and proveedor=@proveedor and numero=@oldfactura and ejercicio=@ejercicio", lsParams);
+                lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.DB_OFFLINE, "ctrl_facc") + " set numero=@newfactura where empresa=@empresa and proveedor=@proveedor and numero=@oldfactura and ejercicio=@ejercicio", lsParams);
 
-                lbOk = DB.SQLExecParams("update " + DB.SQLDatabase(FIX.DB_OFFLINE, "ctrl_prevc") + " set factura=@newfactura where empresa=@empresa and proveedor=@proveedor and factura=@oldfactura and year(emision)=@ejercicio", lsParams);
+                lbOk &= DB.SQLExecParams("update " + DB.SQLDatabase(FIX.DB_OFFLINE, "ctrl_prevc") + " set factura=@newfactura where empresa=@empresa and proveedor=@proveedor and factura=@oldfactura and year(emision)=@ejercicio", lsParams);
 
             }
 
-            // lbOk is reassigned by every statement, so the value returned is the result of the
-            // last statement that ran.
+            // lbOk is combined with the result of every statement, so the value returned is false
+            // when any statement that ran failed.
             return lbOk;
 
         }
