@@ -28,6 +28,7 @@ namespace brinoria.docsven
           if (oDatosAdicionales != null)
           {
             _Clonar(oDatosAdicionales);
+            lResultado = true;
           }
         }
       }
