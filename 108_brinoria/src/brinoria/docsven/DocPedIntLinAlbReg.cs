@@ -401,6 +401,9 @@ namespace brinoria.docsven {
                 return;
             }
             _DocPedLin = toDocPedIntLinea;
+            _cEmpresa = toDocPedIntLinea._DocPedInt._Empresa;
+            _cNumero = toDocPedIntLinea._DocPedInt._Numero;
+            _nLineaPedIn = toDocPedIntLinea._Linea;
             // Zero means "receive everything confirmed", so an explicit reception of zero units
             // cannot be requested.
             if(toRecibidas == 0) {
