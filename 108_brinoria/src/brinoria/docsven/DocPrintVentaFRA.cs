@@ -457,6 +457,7 @@ namespace brinoria.docsven
 
                             if (loDatosFraElectronica._AdjuntarPdfXlsHtmlXmlEnEmail)
                             {
+                                llRetorno = false;
                                 if (ValidatePrinting())
                                 {
                                     _Exportar = true;
@@ -535,8 +536,7 @@ namespace brinoria.docsven
                             }
 
                             // The document is marked as printed only if the print or send
-                            // succeeded. If validation fails, llRetorno stays true and the
-                            // document is still marked.
+                            // succeeded. If validation fails, the document is not marked.
                             if (loDatosFraElectronica._MarcarDocumentoImpreso && llRetorno)
                                 toFact._Printed();
                         }
