@@ -209,7 +209,7 @@ namespace brinoria.docsven
                                 // group count rather than to the units.
                                 lnAddLinea._NumAgrup = lnAddLinea._NumAgrup + nUnidades;
                             }
-                            else if (this._llCajas && lnAddLinea._Cajas != 0)
+                            else if (this._llCajas && lnAddLinea._Cajas != 0 && nCajas != 0)
                             {
                                 lnAddLinea._Cajas = lnAddLinea._Cajas + nCajas;
                             }
