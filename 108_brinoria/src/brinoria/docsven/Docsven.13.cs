@@ -143,7 +143,10 @@ namespace brinoria.docsven
                 {
                     if (tlSave)
                     {
-                        this._Save();
+                        if (!this._Save())
+                        {
+                            return;
+                        }
                     }
 
                     // These keys are copied first because _DescargarDatos clears _Numero, and
@@ -666,9 +669,10 @@ namespace brinoria.docsven
                     }
                     if (!lbLineaReutilizada)
                     {
-                        // Only plain appends raise _nLinMax. An explicit position keeps the given
-                        // number without moving the maximum.
-                        if (tnInserLinea == -1)
+                        // A plain append, or an explicit position whose number a line already
+                        // holds, raises _nLinMax and takes the new number. A free explicit
+                        // position keeps the given number.
+                        if (tnInserLinea == -1 || this._FindLinea(tnInserLinea) != null)
                         {
                             this._nLinMax += 1;
                             toDocLinea._Linea = this._nLinMax;
