@@ -221,6 +221,7 @@ namespace brinoria.docsven
                     Calculo._CodigoCliente = tcClienteOld;
                     Calculo._RecalcularYGuardar();
                     Calculo = new brinoria.cliente.Clases.clsLimiteCredito();
+                    Calculo._oTipoRecalculo = oTipoRecalculo;
                     Calculo._CodigoCliente = tcClienteNew;
                     Calculo._RecalcularYGuardar();
                 }
