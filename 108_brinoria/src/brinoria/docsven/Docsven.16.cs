@@ -82,15 +82,15 @@ namespace brinoria.docsven
                             _ExtensionDocVentaDocumento _oExtensionDoc_Destino_ = (_ExtensionDocVentaDocumento)toDocumentoDestino._Addons[_Item_.Key];
                             if (_oExtensionDoc_Destino_ != null)
                             {
-                                // Each call overwrites the previous result, so the value returned
-                                // is that of the last add-on that ran, not a combination of all of
-                                // them.
+                                // Every add-on still runs, but a rejection from any of them is
+                                // kept, so the value returned is true only if all add-ons that
+                                // ran accepted the transfer.
                                 _Result_ = _oExtension_._LineaToDocumento(
                                     _oExtensionDoc_Destino_,
                                     toLineaOrigen,
                                     toLineaDestino,
                                     tlVisualLayer
-                                    );
+                                    ) && _Result_;
                             }
                         }
                     }
