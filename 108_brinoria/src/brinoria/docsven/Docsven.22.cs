@@ -107,6 +107,7 @@ namespace brinoria.docsven
                                 // Remembers the confirmed operator so a later set with the same
                                 // code (ignoring spaces) does not open the form again.
                                 _lcOperarioOld = _ewCampoOperario._NewVal.ToString().Trim();
+                                _oOperario._Codigo = Convert.ToString(_ewCampoOperario._NewVal);
                             }
                         }
                         else
