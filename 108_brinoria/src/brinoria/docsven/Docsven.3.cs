@@ -500,12 +500,12 @@ namespace brinoria.docsven
 
                 // Locking happens when the document is opened from the form, or when an invoice is
                 // being loaded outside the form and the current lock is not already held. A null
-                // _loEnUso counts as "not in use".
+                // _loEnUso is not locked.
                 if (_LinkForm ||
-                    (_LoadFacturaVenta && !_LinkForm && (_loEnUso != null ? !_loEnUso._EnUso : true)))
+                    (_LoadFacturaVenta && !_LinkForm && (_loEnUso != null && !_loEnUso._EnUso)))
                 {
-                    // Same key layout as _Comprovar_KeyCopy, but the letter is not trimmed here.
-                    _loEnUso._Clave = _lcAny.Trim() + _Empresa + _Numero.Trim().PadLeft(10) + _Letra;
+                    // Same key layout as _Comprovar_KeyCopy.
+                    _loEnUso._Clave = _lcAny.Trim() + _Empresa + _Numero.Trim().PadLeft(10) + _Letra.Trim();
                     _loEnUso._Tipo = _cTablaCab;
                     _loEnUso._CambiarBloqueo(tlBloqueo, false, _lcKeyCopy);
 
