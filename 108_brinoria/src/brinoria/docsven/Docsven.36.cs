@@ -45,6 +45,8 @@ namespace brinoria.docsven
                         _oUpdatestock._oArticulo = _oArti;
                     }
                     _oArti = value;
+                    if (_oDocVentaRef != null)
+                        _oUpdatestock._oArticulo = _oArti;
                 }
             }
 
