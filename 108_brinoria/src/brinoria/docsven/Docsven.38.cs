@@ -73,7 +73,7 @@ namespace brinoria.docsven
 					ewCampo CampAnt = _nUnidades._Clonar();
 
 					bool ControlListaPrecioVendedor = (string.IsNullOrWhiteSpace(_oArticulo._Talla) || string.IsNullOrWhiteSpace(_oArticulo._Color)) &&
-													  (string.IsNullOrWhiteSpace(_Talla) || string.IsNullOrWhiteSpace(_Talla));
+													  (string.IsNullOrWhiteSpace(_Talla) || string.IsNullOrWhiteSpace(_Color));
 					if(((_oDocVentaRef._llColor) && (!string.IsNullOrWhiteSpace(_oArticulo._Codigo)) && (Convert.ToBoolean(_oArticulo._Campo("lcolor")))) && ControlListaPrecioVendedor)
 					{
 						VenderCajas = _Show_Unidades_Tallas_Colores(false);
@@ -107,7 +107,7 @@ namespace brinoria.docsven
 						// consistent with the previous units.
 						if(!ContinuarMaximoLinea("UNIDADES",CampAnt_nUnidades,Convert.ToDecimal(_nUnidades._NewVal)))
 						{
-							_nCajas._NewVal = CampAnt_Cajas._OldVal;
+							_nCajas._NewVal = CampAnt_Cajas._NewVal;
 							
 							_nPeso._OldVal = CampAnt_Peso._OldVal;
 							_nPeso._NewVal = CampAnt_Peso._NewVal;
@@ -151,7 +151,7 @@ namespace brinoria.docsven
 							{
 								// For lines whose _Escandal starts with "REG", the associated
 								// lines are recalculated instead of this one.
-								if (!string.IsNullOrWhiteSpace(_Escandal) && _Escandal.Substring(0, 3) == "REG")
+								if (!string.IsNullOrWhiteSpace(_Escandal) && _Escandal.StartsWith("REG", StringComparison.Ordinal))
 								{
 									foreach (obveVanLinTPV _Linea in _Lineas_Asociadas())
 									{
