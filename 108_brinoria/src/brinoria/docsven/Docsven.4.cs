@@ -129,7 +129,7 @@ namespace brinoria.docsven {
                     " coalesce(d.uniagrup, 0.0000) as uniagrup, coalesce(d.lote," + brinoria.db.DB.SQLFalse() + ") as lote, " +
                     " coalesce(d.tipo_ivav,space(2)) as tipo_ivav, coalesce(d.suplido, " + brinoria.db.DB.SQLFalse() + ") as suplido, " +
                     " coalesce(d.guid_id, space(50)) as guid_iddet, coalesce(d.created, getdate()) as createddet, " +
-                    " coalesce(d.modified, getdate()) as modifieddet, " + brinoria.db.DB.SQLIif("d.linia != null", brinoria.db.DB.SQLTrue(), brinoria.db.DB.SQLFalse()) + " as haylineas ";
+                    " coalesce(d.modified, getdate()) as modifieddet, " + brinoria.db.DB.SQLIif("d.linia is not null", brinoria.db.DB.SQLTrue(), brinoria.db.DB.SQLFalse()) + " as haylineas ";
                 #endregion
             }
             #endregion
