@@ -27,7 +27,7 @@ namespace brinoria.docsven
             this._cColor._NewVal = (object) string.Empty;
           else
             this._cColor._NewVal = (object) ((string) this._cColor._NewVal).TrimEnd(new char[0]);
-          if (!this._oDocVentaRef._Control_Operario("MOD_LINEAS", "No tiene permiso para modificar el color. (líneas)", this._cTalla._NewVal.ToString() != value, this._Linea))
+          if (!this._oDocVentaRef._Control_Operario("MOD_LINEAS", "No tiene permiso para modificar el color. (líneas)", this._cColor._NewVal.ToString() != value, this._Linea))
             return;
           if (!this.Validar_Color(value))
             return;
