@@ -279,20 +279,19 @@ namespace brinoria.contabilidad
                 totales["N2SaldoDeudorAcu"] = Convert.ToDecimal(curRow["saldodeudoracu"]);
                 totales["N2SaldoAcreedorAcu"] = Convert.ToDecimal(curRow["saldoacreedoracu"]);
             }
-            // When a month value in curRow is null, the assignment is skipped and that month keeps
-            // the value it already had.
-            if (curRow["enero"] != DBNull.Value) totales["enero"] = Convert.ToDecimal(curRow["enero"]);
-            if (curRow["febrero"] != DBNull.Value) totales["febrero"] = Convert.ToDecimal(curRow["febrero"]);
-            if (curRow["marzo"] != DBNull.Value) totales["marzo"] = Convert.ToDecimal(curRow["marzo"]);
-            if (curRow["abril"] != DBNull.Value) totales["abril"] = Convert.ToDecimal(curRow["abril"]);
-            if (curRow["mayo"] != DBNull.Value) totales["mayo"] = Convert.ToDecimal(curRow["mayo"]);
-            if (curRow["junio"] != DBNull.Value) totales["junio"] = Convert.ToDecimal(curRow["junio"]);
-            if (curRow["julio"] != DBNull.Value) totales["julio"] = Convert.ToDecimal(curRow["julio"]);
-            if (curRow["agosto"] != DBNull.Value) totales["agosto"] = Convert.ToDecimal(curRow["agosto"]);
-            if (curRow["septiembre"] != DBNull.Value) totales["septiembre"] = Convert.ToDecimal(curRow["septiembre"]);
-            if (curRow["octubre"] != DBNull.Value) totales["octubre"] = Convert.ToDecimal(curRow["octubre"]);
-            if (curRow["noviembre"] != DBNull.Value) totales["noviembre"] = Convert.ToDecimal(curRow["noviembre"]);
-            if (curRow["diciembre"] != DBNull.Value) totales["diciembre"] = Convert.ToDecimal(curRow["diciembre"]);
+            // When a month value in curRow is null, that month restarts from zero.
+            totales["enero"] = curRow["enero"] != DBNull.Value ? Convert.ToDecimal(curRow["enero"]) : 0;
+            totales["febrero"] = curRow["febrero"] != DBNull.Value ? Convert.ToDecimal(curRow["febrero"]) : 0;
+            totales["marzo"] = curRow["marzo"] != DBNull.Value ? Convert.ToDecimal(curRow["marzo"]) : 0;
+            totales["abril"] = curRow["abril"] != DBNull.Value ? Convert.ToDecimal(curRow["abril"]) : 0;
+            totales["mayo"] = curRow["mayo"] != DBNull.Value ? Convert.ToDecimal(curRow["mayo"]) : 0;
+            totales["junio"] = curRow["junio"] != DBNull.Value ? Convert.ToDecimal(curRow["junio"]) : 0;
+            totales["julio"] = curRow["julio"] != DBNull.Value ? Convert.ToDecimal(curRow["julio"]) : 0;
+            totales["agosto"] = curRow["agosto"] != DBNull.Value ? Convert.ToDecimal(curRow["agosto"]) : 0;
+            totales["septiembre"] = curRow["septiembre"] != DBNull.Value ? Convert.ToDecimal(curRow["septiembre"]) : 0;
+            totales["octubre"] = curRow["octubre"] != DBNull.Value ? Convert.ToDecimal(curRow["octubre"]) : 0;
+            totales["noviembre"] = curRow["noviembre"] != DBNull.Value ? Convert.ToDecimal(curRow["noviembre"]) : 0;
+            totales["diciembre"] = curRow["diciembre"] != DBNull.Value ? Convert.ToDecimal(curRow["diciembre"]) : 0;
         }
 
         /// <summary>
@@ -328,12 +327,14 @@ namespace brinoria.contabilidad
             }
             
             // If no row is "ancho", ldtResult is left unchanged. The non-"ancho" rows then stay in
-            // it and are also merged in again later.
+            // it and nothing is set aside to be merged in again later.
             DataRow[] cuentasAncho = ldtResult.Select("ancho = true");
             if (cuentasAncho.Length > 0)
             {
                  ldtResult = cuentasAncho.CopyToDataTable();
             }
+            else
+                lotesPosibleContaBidings = new DataTable();
 
             if (ldtResult.Rows.Count > 0)
             {
