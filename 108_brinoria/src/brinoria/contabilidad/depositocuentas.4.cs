@@ -221,6 +221,7 @@ namespace brinoria.contabilidad
             decimal lnSumaf = 0;
             decimal lnSumaAnteriorf = 0;
             decimal lnSumaaux = 0;
+            decimal lnSumaauxAnt = 0;
             string lcSigno = string.Empty;
             string lcFormula = string.Empty;
             string lcCuenta = string.Empty;
@@ -340,9 +341,10 @@ namespace brinoria.contabilidad
                                     if (rows.Length == 0)
                                     {
                                         // "[prefix]" sums the current-year ledger balances of that
-                                        // prefix. The same total is applied to the prior-year
-                                        // amount as well, and a prefix with no accounts makes
-                                        // Rows[0] throw.
+                                        // prefix, and the prior-year balances when _lAnterior is
+                                        // set; a prefix with no accounts adds zero.
+                                        lnSumaaux = 0;
+                                        lnSumaauxAnt = 0;
                                         if (lcCuenta.Substring(0, 1) == "[")
                                         {
                                             lcCuenta = lcCuenta.Substring(1, lcCuenta.Length - 2);
@@ -353,33 +355,44 @@ namespace brinoria.contabilidad
                                                                 let total = g.Sum(x => x.Field<decimal>("saldo"))
                                                                 orderby g.Key.cuenta
                                                                 select new { cuenta = g.Key.cuenta, total = total });
-                                            lnSumaaux = Convert.ToDecimal(queryCuentas.__CopyToDataTable().Rows[0]["total"]);
+                                            DataTable dtQuery = queryCuentas.__CopyToDataTable();
+                                            lnSumaaux = dtQuery.Rows.Count > 0 ? Convert.ToDecimal(dtQuery.Rows[0]["total"]) : 0;
+                                            if (_lAnterior)
+                                            {
+                                                var queryCuentasAnt = (from a in _dtCuentasAnt.AsEnumerable()
+                                                                       where a.Field<string>("cuenta").Substring(0, lnLong) == lcCuenta
+                                                                       group a by new { cuenta = a.Field<string>("cuenta").Substring(0, lnLong) } into g
+                                                                       let total = g.Sum(x => x.Field<decimal>("saldo"))
+                                                                       orderby g.Key.cuenta
+                                                                       select new { cuenta = g.Key.cuenta, total = total });
+                                                DataTable dtQueryAnt = queryCuentasAnt.__CopyToDataTable();
+                                                lnSumaauxAnt = dtQueryAnt.Rows.Count > 0 ? Convert.ToDecimal(dtQueryAnt.Rows[0]["total"]) : 0;
+                                            }
                                         }
 
-                                        // A term that is neither a line key nor bracketed keeps
-                                        // lnSumaaux from the previous bracketed term, which starts
-                                        // at zero.
+                                        // A term that is neither a line key nor bracketed counts
+                                        // as zero.
                                         switch (lcSigno)
                                         {
                                             // Operators apply strictly left to right, with no
                                             // precedence: "A+B*C" gives (A+B)*C.
                                             case "+":
                                                 lnSumaf += lnSumaaux;
-                                                lnSumaAnteriorf += lnSumaaux;
+                                                lnSumaAnteriorf += lnSumaauxAnt;
                                                 break;
                                             case "-":
                                                 lnSumaf = lnSumaf - lnSumaaux;
-                                                lnSumaAnteriorf = lnSumaAnteriorf - lnSumaaux;
+                                                lnSumaAnteriorf = lnSumaAnteriorf - lnSumaauxAnt;
                                                 break;
                                             case "*":
                                                 lnSumaf *= lnSumaaux;
-                                                lnSumaAnteriorf *= lnSumaaux;
+                                                lnSumaAnteriorf *= lnSumaauxAnt;
                                                 break;
                                             case "/":
-                                                // A zero divisor throws DivideByZeroException;
-                                                // decimal division does not produce infinity.
-                                                lnSumaf = lnSumaf / lnSumaaux;
-                                                lnSumaAnteriorf = lnSumaAnteriorf / lnSumaaux;
+                                                // A zero divisor gives zero, as for a line key
+                                                // below; decimal division would throw.
+                                                lnSumaf = lnSumaaux != 0 ? lnSumaf / lnSumaaux : 0;
+                                                lnSumaAnteriorf = lnSumaauxAnt != 0 ? lnSumaAnteriorf / lnSumaauxAnt : 0;
                                                 break;
                                         }
 
@@ -404,8 +417,8 @@ namespace brinoria.contabilidad
                                                     lnSumaAnteriorf = lnSumaAnteriorf * Convert.ToDecimal(rows[0]["anterior"]);
                                                     break;
                                                 case "/":
-                                                    lnSumaf = lnSumaf / Convert.ToDecimal(rows[0]["actual"]);
-                                                    lnSumaAnteriorf = lnSumaAnteriorf / Convert.ToDecimal(rows[0]["anterior"]);
+                                                    lnSumaf = Convert.ToDecimal(rows[0]["actual"]) != 0 ? lnSumaf / Convert.ToDecimal(rows[0]["actual"]) : 0;
+                                                    lnSumaAnteriorf = Convert.ToDecimal(rows[0]["anterior"]) != 0 ? lnSumaAnteriorf / Convert.ToDecimal(rows[0]["anterior"]) : 0;
                                                     break;
                                             }
                                             continue;
