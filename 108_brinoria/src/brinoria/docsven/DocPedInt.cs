@@ -1410,6 +1410,7 @@ namespace brinoria.docsven
 					}
 					else
 					{
+						empty = string.Empty;
 						if (stockAlbTraspaso._Save())
 						{
 							empty = stockAlbTraspaso._Numero;
@@ -1428,7 +1429,7 @@ namespace brinoria.docsven
 							}
 							foreach (DocPedIntLinea loLineaPedidoInterno in this._DocPedIntLineas)
 							{
-								foreach (DocPedIntLinAlbReg docPedIntLinAlbReg2 in loLineaPedidoInterno._DocPedIntLinAlbReg)
+								foreach (DocPedIntLinAlbReg docPedIntLinAlbReg2 in loLineaPedidoInterno._DocPedIntLinAlbReg.Where((DocPedIntLinAlbReg r) => r._AlbaranRegularizacion == empty))
 								{
 									if (docPedIntLinAlbReg2._DocPedIntLinLotes.Count<DocPedIntLineaLotes>() > 0)
 									{
@@ -1752,6 +1753,7 @@ namespace brinoria.docsven
 					}
 					// The number is only taken when the save succeeds; if it fails, receipts keep
 					// an empty number and no lot or serial rows are written.
+					empty = string.Empty;
 					if (stockAlbRegulari._Save())
 					{
 						empty = stockAlbRegulari._Numero;
@@ -1767,7 +1769,7 @@ namespace brinoria.docsven
 						}
 						foreach (DocPedIntLinea loLineaPedidoInterno in this._DocPedIntLineas)
 						{
-							foreach (DocPedIntLinAlbReg docPedIntLinAlbReg2 in loLineaPedidoInterno._DocPedIntLinAlbReg)
+							foreach (DocPedIntLinAlbReg docPedIntLinAlbReg2 in loLineaPedidoInterno._DocPedIntLinAlbReg.Where((DocPedIntLinAlbReg r) => r._AlbaranRegularizacion == empty))
 							{
 								if (docPedIntLinAlbReg2._DocPedIntLinLotes.Count<DocPedIntLineaLotes>() > 0)
 								{
