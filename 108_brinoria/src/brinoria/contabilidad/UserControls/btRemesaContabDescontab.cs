@@ -78,7 +78,7 @@ namespace brinoria.contabilidad.UserControls
                 return false;
             }
 
-            // Issue #45557: mensajes de alerta dependiendo de tipo de remesa
+            // Mensajes de alerta dependiendo de tipo de remesa
             if (!_oDocumento._Comprobaciones_Contabilizar_Warning())
                 if (FUNCTIONS._MessageBox(_oDocumento._Warning_Message + Environment.NewLine + Environment.NewLine + "¿Desea continuar con la contabilización de la remesa?", "Remesa bancaria", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.No)
                     return false;
@@ -129,7 +129,7 @@ namespace brinoria.contabilidad.UserControls
             if (!lbValido)
             {
                 FUNCTIONS._MessageBox(_oDocumento._Error_Message, "Remesa bancaria", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                if (!_oDocumento._DesContabilizar()) // issue #45166: eliminar contabilidad si una operación falla
+                if (!_oDocumento._DesContabilizar()) // Eliminar contabilidad si una operación falla
                 {
                     FUNCTIONS._MessageBox(_oDocumento._Error_Message, "Remesa bancaria", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }                

@@ -138,7 +138,7 @@ namespace brinoria.tpv.UserControls
 
         private void tabCajaVenta_Impresoras_Enter(object sender, EventArgs e)
         {
-            // Issue 14187:  Si no ha realizado ningún cambio (no estamos editando el registro ni entrando uno de alta) respeta la petición
+            // Si no ha realizado ningún cambio (no estamos editando el registro ni entrando uno de alta) respeta la petición
             if (_ewMante._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || _ewMante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
             {
                 return;
