@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests.GardenixServices
 {
     /// <summary>
-    /// The services add-on's jobs that compile edits had turned (issue 100, 10, 11, 13), for the company open
+    /// The services add-on's jobs that compile edits had turned, for the company open
     /// with the add-on's configuration and the program's own user; statements are captured and cancelled.
     /// </summary>
     [Collection("Sesion108")]

@@ -13,7 +13,7 @@ namespace Tests.GardenixServices
 {
     /// <summary>
     /// frmGenerarAlbaran's constructor, written since the first commit, against frmServices, which
-    /// opens it for a service (issue 112, 5). Statements are captured at DB._SQLEXEC_Before: the work
+    /// opens it for a service. Statements are captured at DB._SQLEXEC_Before: the work
     /// site's lookup is answered from the program's query cache, the rest are cancelled.
     /// </summary>
     public class ServicesClasesEscritasTests : IDisposable

@@ -16,8 +16,8 @@ using Xunit.Abstractions;
 namespace Tests.GardenixServices
 {
     /// <summary>
-    /// The services add-on's printing of a service and its technicians' screen (issue 107, 3 and
-    /// 4), for the company open with the add-on's configuration and the program's own user;
+    /// The services add-on's printing of a service and its technicians' screen,
+    /// for the company open with the add-on's configuration and the program's own user;
     /// statements are cancelled at DB._SQLEXEC_Before.
     /// </summary>
     [Collection("Sesion108")]

@@ -11,7 +11,7 @@ namespace Tests.GardenixServices
 {
     /// <summary>
     /// The technicians' and technical-service maintenances build their forms (_FormManteBaseType)
-    /// and bind them to the record, as the maintenance does before showing it (issue 101, 7); SQL
+    /// and bind them to the record, as the maintenance does before showing it; SQL
     /// is cancelled at DB._SQLEXEC_Before.
     /// </summary>
     [Collection("Sesion108")]

@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.Instalador
 {
     /// <summary>
-    /// Issues 120 and 117 (2): the updater's logs and notices, the migration's post-processes, the final processes, the
+    /// The updater's logs and notices, the migration's post-processes, the final processes, the
     /// previous-instance check, starting .msi files and command lines, the add-ons it updates. SQL Server is absent:
     /// statements are captured and cancelled, and the queries a chain needs are answered.
     /// </summary>

@@ -21,7 +21,7 @@ using Xunit;
 namespace Tests.Instalador
 {
     /// <summary>
-    /// Issue 108: the installer's and updater's classes written since the first commit (Functions, ClassLongitud,
+    /// The installer's and updater's classes written since the first commit (Functions, ClassLongitud,
     /// Actualizar.ActualizarGrupos, DB's table and value helpers, AddonsMigrar), driven from their first-commit callers.
     /// SQL Server is absent: statements are captured and cancelled, and the queries a chain needs are answered.
     /// </summary>
@@ -236,7 +236,7 @@ namespace Tests.Instalador
             Assert.Contains(_sql, s => s.StartsWith("UPDATE [COMU0001].dbo.CODCOM") && s.Contains("recrep = '4770000002', recsop = '4720000002'"));
         }
 
-        // Issue 127 (Version7690, RevisarFechasBisiesto): a leap-year February row whose reper is on the 28th gets reper
+        // Version7690, RevisarFechasBisiesto: a leap-year February row whose reper is on the 28th gets reper
         // moved to the 29th; its sopor, in January, keeps its own date.
         [Fact]
         public void Item5_LaFechaBisiestaDeReper_NoCambiaElSoporDeOtroMes()
@@ -252,7 +252,7 @@ namespace Tests.Instalador
             Assert.DoesNotContain("sopor = ", lcUpdate);
         }
 
-        // Issue 127 (Versionv2026dot1, ActualizarMenusSageConnect): each user of each company gets its SAGE CONNECT menu
+        // Versionv2026dot1, ActualizarMenusSageConnect: each user of each company gets its SAGE CONNECT menu
         // row with the company in EMPRESA and the user in USUARIO.
         [Fact]
         public void Item5_ElMenuDeSageConnect_LlevaLaEmpresaYElUsuarioEnSusColumnas()
@@ -361,7 +361,7 @@ namespace Tests.Instalador
             Assert.Equal(new[] { "El fichero de configuración no tiene la estructura esperada. No contiene el tag [SERVIDOR]." }, llsAvisos);
         }
 
-        // Issue 127 (ActuaConfigura): the update's configuration page opens with the update type already chosen
+        // ActuaConfigura: the update's configuration page opens with the update type already chosen
         // (Params._TipoActualizacion) and keeps it.
         [Fact]
         public void Item5_LaPaginaDeConfiguracion_ConservaElTipoDeActualizacionElegido()

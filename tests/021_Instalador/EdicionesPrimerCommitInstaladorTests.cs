@@ -7,11 +7,11 @@ using Xunit;
 
 namespace Tests.Instalador
 {
-    /// <summary>The install's update step (Instalar.UpdateRelease), issue 100, 18 and 101, 1; statements are captured and cancelled.</summary>
+    /// <summary>The install's update step (Instalar.UpdateRelease); statements are captured and cancelled.</summary>
     public class EdicionesPrimerCommitInstaladorTests
     {
         // An install (the only process that runs the step) removes the MIDP variable from each group's common database,
-        // whose VARIABLE table is keyed by its column VARIABLE (issue 101, 1: InstalarServerDemo, ProcesoTablas).
+        // whose VARIABLE table is keyed by its column VARIABLE (InstalarServerDemo, ProcesoTablas).
         [Fact]
         public void LaInstalacion_QuitaLaVariableMIDPDeCadaGrupo()
         {

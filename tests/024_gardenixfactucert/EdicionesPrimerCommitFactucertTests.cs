@@ -20,7 +20,7 @@ using Xunit.Abstractions;
 namespace Tests.GardenixFactucert
 {
     /// <summary>
-    /// The certified-invoicing jobs that the edits made to compile had changed (issue 100, 1-9), run
+    /// The certified-invoicing jobs that the edits made to compile had changed, run
     /// from their callers. Statements are captured at DB._SQLEXEC_Before; those the test answers go
     /// on to the query cache, the rest are cancelled.
     /// </summary>

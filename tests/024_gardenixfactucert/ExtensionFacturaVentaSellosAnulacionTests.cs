@@ -15,7 +15,7 @@ using Xunit.Abstractions;
 namespace Tests.GardenixFactucert
 {
     /// <summary>
-    /// Certified invoicing's sales invoice (issue 117, 3 and 4; issue 121, 1 to 5): the invoicing
+    /// Certified invoicing's sales invoice: the invoicing
     /// dialog's panel, the invoice's stamps, a cancelled invoice's print, the void of a certified
     /// invoice, the certification log of its modification and re-certification, and the banner's
     /// place. Statements are captured and cancelled at DB._SQLEXEC_Before.

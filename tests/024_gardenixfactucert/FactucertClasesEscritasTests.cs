@@ -14,7 +14,7 @@ namespace Tests.GardenixFactucert
 {
     /// <summary>
     /// Classes of the certified-invoicing add-on written since the first commit, against the
-    /// program's screens and documents that use them (issue 112, 1, 14, 15, 17). Statements are
+    /// program's screens and documents that use them. Statements are
     /// captured and cancelled at DB._SQLEXEC_Before.
     /// </summary>
     [Collection("Sesion108")]

@@ -15,7 +15,7 @@ using Xunit.Abstractions;
 namespace Tests.GardenixFactucert
 {
     /// <summary>
-    /// The certified-invoicing add-on's screens and panels (issue 141), run from their callers.
+    /// The certified-invoicing add-on's screens and panels, run from their callers.
     /// Statements are captured at DB._SQLEXEC_Before; those the test answers go on to the query
     /// cache, the rest are cancelled.
     /// </summary>

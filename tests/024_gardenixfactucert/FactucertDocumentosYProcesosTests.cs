@@ -19,7 +19,7 @@ namespace Tests.GardenixFactucert
 {
     /// <summary>
     /// Documents, listings, models and processes of the certified-invoicing add-on, run from their
-    /// callers (issue 141). Statements are captured at DB._SQLEXEC_Before; those the test answers go
+    /// callers. Statements are captured at DB._SQLEXEC_Before; those the test answers go
     /// on to the query cache, the rest are cancelled.
     /// </summary>
     [Collection("Sesion108")]

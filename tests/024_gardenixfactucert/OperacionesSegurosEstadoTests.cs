@@ -11,8 +11,8 @@ namespace Tests.GardenixFactucert
 {
     /// <summary>
     /// The insurance-operations book (model 240) updates a reply's status in the received-VAT status
-    /// table when the invoice is a received exempt one, _Tipo 1 as 108's invoice generator writes it
-    /// (issue 101, 5). SQL is cancelled at DB._SQLEXEC_Before.
+    /// table when the invoice is a received exempt one, _Tipo 1 as 108's invoice generator writes it.
+    /// SQL is cancelled at DB._SQLEXEC_Before.
     /// </summary>
     [Collection("Sesion108")]
     public class OperacionesSegurosEstadoTests : IDisposable

@@ -13,7 +13,7 @@ namespace Tests.CallaBexOnboarding
 {
     /// <summary>
     /// AyudaContextual, written since the first commit, against 108's onboarding controller, which
-    /// reads it while loading a screen's help (issue 112, 16). Statements are captured at
+    /// reads it while loading a screen's help. Statements are captured at
     /// DB._SQLEXEC_Before; the user's help row is answered from the program's query cache.
     /// </summary>
     [Collection("Sesion108")]

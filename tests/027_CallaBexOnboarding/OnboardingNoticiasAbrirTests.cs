@@ -10,7 +10,7 @@ namespace Tests.CallaBexOnboarding
 {
     /// <summary>
     /// Opening a news item from the news page (UserPagesOnBoarding) through 108's onboarding
-    /// controller (issue 121, 8). Statements are captured and cancelled at DB._SQLEXEC_Before; the
+    /// controller. Statements are captured and cancelled at DB._SQLEXEC_Before; the
     /// step runs on its own UI thread, whose runner closes the notice it shows.
     /// </summary>
     [Collection("Sesion108")]

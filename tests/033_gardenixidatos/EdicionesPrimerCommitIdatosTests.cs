@@ -5,7 +5,7 @@ namespace Tests.GardenixIdatos
 {
     /// <summary>
     /// A guide's additional information (frmDatosAdicionales) as the guide screen opens it for a
-    /// column (MapeoGuia), issue 100, 15, under Xvfb.
+    /// column (MapeoGuia), under Xvfb.
     /// </summary>
     [Collection("Sesion108")]
     public class EdicionesPrimerCommitIdatosTests : System.IDisposable

@@ -15,7 +15,7 @@ namespace Tests.GardenixIdatos
 {
     /// <summary>
     /// The data guides' screen options (export, import, duplicate) and the import of a guide's
-    /// rows (issue 79, 4), under Xvfb; statements are captured and cancelled at DB._SQLEXEC_Before.
+    /// rows, under Xvfb; statements are captured and cancelled at DB._SQLEXEC_Before.
     /// </summary>
     [Collection("Sesion108")]
     public class GardenixIdatosGuiasTests : IDisposable

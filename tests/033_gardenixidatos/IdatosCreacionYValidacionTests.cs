@@ -14,8 +14,8 @@ using Xunit;
 namespace Tests.GardenixIdatos
 {
     /// <summary>
-    /// Guide import, sample-file read, guide save and VAT check of the data-exchange add-on
-    /// (issue 141). Statements are captured at DB._SQLEXEC_Before; those a test answers are served
+    /// Guide import, sample-file read, guide save and VAT check of the data-exchange add-on.
+    /// Statements are captured at DB._SQLEXEC_Before; those a test answers are served
     /// from the program's query cache, the rest cancelled (no SQL Server here).
     /// </summary>
     [Collection("Sesion108")]

@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests.GardenixOffline
 {
     /// <summary>
-    /// Steps of the offline send and transfer (issue 143): the shifted hours of a migrated
+    /// Steps of the offline send and transfer: the shifted hours of a migrated
     /// configuration, the send log's detail, the OneDrive download and the default owners of the
     /// data groups.
     /// </summary>

@@ -12,7 +12,7 @@ namespace Tests.GardenixOffline
     /// a configuration with VARIABLES rows and no MULTCONF row gets one by Insert, filled, then
     /// Update) through the offline MULTCONF repository over an Entity Framework context of that
     /// entity alone (the model's mapping files are not in the tree; SQL Server is absent, so
-    /// nothing is saved): issue 121, 7.
+    /// nothing is saved).
     /// </summary>
     public class GardenixOfflineMigracionTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.GardenixOffline
 {
     /// <summary>
-    /// Screens and controls of the offline add-on built under Xvfb (issue 143): statements are
+    /// Screens and controls of the offline add-on built under Xvfb: statements are
     /// cancelled at DB._SQLEXEC_Before, except the configurations list (MULTCONF), which the query
     /// cache answers with its columns and no row, as SQL Server does before any configuration exists.
     /// </summary>

@@ -17,8 +17,7 @@ using Xunit;
 namespace Tests.GardenixOffline
 {
     /// <summary>
-    /// Four steps of the offline add-on as the first commit meant them (issue 79, 5; issue 100,
-    /// 14): statements are captured and cancelled at DB._SQLEXEC_Before.
+    /// Four steps of the offline add-on as the first commit meant them: statements are captured and cancelled at DB._SQLEXEC_Before.
     /// </summary>
     [Collection("Sesion108")]
     public class GardenixOfflineSentidoTests : IDisposable

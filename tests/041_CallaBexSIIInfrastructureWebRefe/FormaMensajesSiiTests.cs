@@ -29,7 +29,7 @@ namespace Tests.CallaBexSIIInfrastructureWebReferencesGipuzkoa
 {
     /// <summary>
     /// The messages of the SII web references as the first commit's copies of their services lay
-    /// them out (issue 118): Gipuzkoa 1.0 (041), the state agency (044), Araba (015), and the
+    /// them out: Gipuzkoa 1.0 (041), the state agency (044), Araba (015), and the
     /// stored Gipuzkoa 1.1 invoice messages read back (071).
     /// </summary>
     public class FormaMensajesSiiTests

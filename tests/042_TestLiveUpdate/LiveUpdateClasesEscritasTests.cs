@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.TestLiveUpdate
 {
-    /// <summary>FrmEditFileMapping, written since the first commit, against FrmLiveUpdate, its caller (issue 112, 8).</summary>
+    /// <summary>FrmEditFileMapping, written since the first commit, against FrmLiveUpdate, its caller.</summary>
     public class LiveUpdateClasesEscritasTests
     {
         // The mapping's editor (FrmLiveUpdate.btnEditFileMapping_Click) edits the multi-line mapping

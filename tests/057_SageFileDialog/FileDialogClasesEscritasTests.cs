@@ -13,7 +13,7 @@ namespace Tests.SageFileDialog
 {
     /// <summary>
     /// CloudControl and FolderManagementForm, written since the first commit, against the new file
-    /// dialog (FileDialogForm3) that uses them (issue 112, 6-7).
+    /// dialog (FileDialogForm3) that uses them.
     /// </summary>
     public class FileDialogClasesEscritasTests : IDisposable
     {

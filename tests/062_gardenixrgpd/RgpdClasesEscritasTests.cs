@@ -10,7 +10,7 @@ namespace Tests.GardenixRgpd
 {
     /// <summary>
     /// GestorCarpetas, written since the first commit, against the document manager whose folders
-    /// it asks for (gestdoc's RgpdGarantizarDirectorio, issue 112, 10).
+    /// it asks for (gestdoc's RgpdGarantizarDirectorio).
     /// </summary>
     public class RgpdClasesEscritasTests : IDisposable
     {

@@ -8,7 +8,7 @@ namespace Tests.GardenixGestDoc
 {
     /// <summary>
     /// ListViewItemComparer, written since the first commit, against the document manager's panel
-    /// that sorts its lists with it (issue 112, 12).
+    /// that sorts its lists with it.
     /// </summary>
     public class GestDocClasesEscritasTests : EnElPrograma
     {

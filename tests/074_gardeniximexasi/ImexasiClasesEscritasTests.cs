@@ -12,7 +12,7 @@ namespace Tests.GardenixImexasi
 {
     /// <summary>
     /// ExportacionAsientos._Process, written since the first commit, against its dialog's notes
-    /// (frmISVExportacion) and the import's layouts (issue 112, 11). Statements are captured and
+    /// (frmISVExportacion) and the import's layouts. Statements are captured and
     /// cancelled at DB._SQLEXEC_Before.
     /// </summary>
     [Collection("Sesion108")]

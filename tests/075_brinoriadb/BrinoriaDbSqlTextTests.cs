@@ -132,7 +132,7 @@ namespace Tests.brinoriadb
                 () => new PanelAvisoQueryTimeout(5)));
         }
 
-        // Issue 145: a touch message box shown again keeps only its new buttons, and shown without
+        // A touch message box shown again keeps only its new buttons, and shown without
         // waiting (not modal) it closes when one of them is pressed.
         [Fact]
         public void MensajeTactilNoModal_MuestraSoloSusBotones_YSeCierraAlPulsarUno()

@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests.brinoriadb
 {
     /// <summary>
-    /// DB's statements, parameters and answers as its first-commit callers use them (issue 89). No
+    /// DB's statements, parameters and answers as its first-commit callers use them. No
     /// SQL Server: statements are captured at DB._SQLEXEC_Before; those the test answers come from
     /// the program's query cache (DB._SetTimeCacheTo), the rest are cancelled.
     /// </summary>

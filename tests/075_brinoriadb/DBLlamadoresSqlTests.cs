@@ -12,7 +12,7 @@ using Xunit.Abstractions;
 namespace Tests.brinoriadb
 {
     /// <summary>
-    /// What brinoria.db.DB sends and answers, run from its first-commit callers (issue 89). Each
+    /// What brinoria.db.DB sends and answers, run from its first-commit callers. Each
     /// statement is captured at DB._SQLEXEC_Before; those the test answers go on to the query cache
     /// (DB._SetTimeCacheTo), which holds the answer, and the rest are cancelled.
     /// </summary>
@@ -237,7 +237,7 @@ namespace Tests.brinoriadb
             }
         }
 
-        // Issue 145: a new group's CODIGOS row is inserted, or reset, on NAT1/NAT2 (the columns the
+        // A new group's CODIGOS row is inserted, or reset, on NAT1/NAT2 (the columns the
         // company screens write); keeping customers keeps the debtor (440) accounts as well, since
         // step 2 does not insert them again.
         [Fact]
@@ -257,7 +257,7 @@ namespace Tests.brinoriadb
             Assert.Contains("DELETE FROM [2024NV].dbo.CUENTAS WHERE LEFT(CODIGO,3) != '430' AND LEFT(CODIGO,3) != '440'", _lstSql);
         }
 
-        // Issue 145: when a database's tabsys list cannot be read, the new group's tables are neither
+        // When a database's tabsys list cannot be read, the new group's tables are neither
         // copied without their rows nor emptied: both steps stop and say so.
         [Fact]
         public void TablasDeSistemaQueNoSeLeen_NiSeCopianSinDatosNiSeVacian()
@@ -290,7 +290,7 @@ namespace Tests.brinoriadb
             return new _Vista("GESTION", "PRUEBA", new Dictionary<string, object> { { "EMPRESA", "01" } });
         }
 
-        // Issue 145: a row whose key was changed is updated by its old key; a value put back after a
+        // A row whose key was changed is updated by its old key; a value put back after a
         // save is sent again (the saved value, not the one read, is what it is compared with).
         [Fact]
         public void VistaModificada_SeActualizaPorSuClaveAnterior_YUnValorRepuestoSeEnvia()
@@ -309,7 +309,7 @@ namespace Tests.brinoriadb
                 _lstSql.Where(s => s.StartsWith("Update")));
         }
 
-        // Issue 145: after a delete the current row is one that is not deleted (none when the deleted
+        // After a delete the current row is one that is not deleted (none when the deleted
         // row was the only one, just appended); a later delete of all rows keeps the earlier one.
         [Fact]
         public void VistaConUnBorrado_LaFilaActualSigueViva_YBorrarTodoLoConserva()
@@ -326,7 +326,7 @@ namespace Tests.brinoriadb
             Assert.Null(loVista._CurrentRow);
         }
 
-        // Issue 145: a blank row takes the defaults it can: none where the column has none, none where
+        // A blank row takes the defaults it can: none where the column has none, none where
         // the text default does not fit the column's type.
         [Fact]
         public void VistaFilaEnBlanco_ConColumnasSinDefectoOTipadas()
@@ -336,7 +336,7 @@ namespace Tests.brinoriadb
             Assert.Equal(new object[] { "", DBNull.Value, "", DBNull.Value }, loFila.ItemArray);
         }
 
-        // Issue 145: a query asked for at most N rows gives at most N rows.
+        // A query asked for at most N rows gives at most N rows.
         [Fact]
         public void ConsultaConNumeroDeRegistros_DevuelveComoMaximoEsos()
         {
@@ -347,7 +347,7 @@ namespace Tests.brinoriadb
             Assert.Equal(2, ldt.Rows.Count);
         }
 
-        // Issue 145: the activity log switches to the common connection to check its table, and
+        // The activity log switches to the common connection to check its table, and
         // switches back when the table is already there.
         [Fact]
         public void LogDeActividadYaCreado_VuelveALaConexionDelLlamador()

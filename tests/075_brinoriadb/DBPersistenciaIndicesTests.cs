@@ -13,9 +13,8 @@ using Xunit;
 namespace Tests.brinoriadb
 {
     /// <summary>
-    /// Issue 119 (statements on the persistent connection; an add-on's database compared with its
-    /// new copy; field widths in add-on databases) and issue 117 item 1 (the index columns the
-    /// updater reads). No SQL Server: statements are captured at DB._SQLEXEC_Before; those the test
+    /// Statements on the persistent connection, an add-on's database compared with its new copy,
+    /// field widths in add-on databases and the index columns the updater reads. No SQL Server: statements are captured at DB._SQLEXEC_Before; those the test
     /// answers go on to the query cache, a statement holding _cDejarPasar goes on to its
     /// connection, and the rest are cancelled.
     /// </summary>

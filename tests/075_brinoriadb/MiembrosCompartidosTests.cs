@@ -9,7 +9,7 @@ using Xunit.Abstractions;
 namespace Tests.brinoriadb
 {
     /// <summary>
-    /// DB's shared members as their first-commit callers use them (issue 105, 1-3): statements are
+    /// DB's shared members as their first-commit callers use them: statements are
     /// captured and cancelled at DB._SQLEXEC_Before.
     /// </summary>
     [Collection("Sesion108")]

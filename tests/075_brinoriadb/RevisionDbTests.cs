@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.brinoriadb
 {
     /// <summary>
-    /// DB members written from their callers, run from those callers (issue 74, 12). What SQL Server
+    /// DB members written from their callers, run from those callers. What SQL Server
     /// would answer is the answer the program's query cache (DB._SetTimeCacheTo) holds for the
     /// statement, so nothing reaches a server.
     /// </summary>

@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests.GardenixTrazabilidad
 {
     /// <summary>
-    /// The formula screen (issue 100, 15) under Xvfb; statements are cancelled at DB._SQLEXEC_Before.
+    /// The formula screen under Xvfb; statements are cancelled at DB._SQLEXEC_Before.
     /// </summary>
     [Collection("Sesion108")]
     public class EdicionesPrimerCommitTrazabilidadTests : System.IDisposable

@@ -11,7 +11,7 @@ namespace Tests.GardenixPortalcli
 {
     /// <summary>
     /// EmpConnect, written since the first commit, against the company-links grid of the portal's
-    /// configuration (UserEmpresas), which loads, saves and deletes a user's links (issue 112, 4).
+    /// configuration (UserEmpresas), which loads, saves and deletes a user's links.
     /// Statements are captured and cancelled at DB._SQLEXEC_Before.
     /// </summary>
     public class PortalcliClasesEscritasTests : IDisposable

@@ -11,7 +11,7 @@ namespace Tests.GardenixPortalcli
 {
     /// <summary>
     /// The company links of a group of companies as the group screen (UserEmpresas, outside the
-    /// wizard) loads them (issue 121, 6). Statements are captured at DB._SQLEXEC_Before; the
+    /// wizard) loads them. Statements are captured at DB._SQLEXEC_Before; the
     /// group's years and modules are answered from the program's query cache.
     /// </summary>
     public class PortalcliGruposEmpresasTests : IDisposable

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.SageZip
 {
-    /// <summary>The file dialog's unzip (057's FolderFileClientManager.Unzip, PromptPassword) of an encrypted zip, issue 100, 20, under Xvfb.</summary>
+    /// <summary>The file dialog's unzip (057's FolderFileClientManager.Unzip, PromptPassword) of an encrypted zip, under Xvfb.</summary>
     public class EdicionesPrimerCommitSageZipTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "t100z_" + Guid.NewGuid().ToString("N"));

@@ -13,7 +13,7 @@ namespace Tests.SageDataExchangeTordeTix
 {
 	public class EdicionesPrimerCommitTordeTixTests
 	{
-		// Issue 100, 21: an SDI presales order that passes its check (it is not in Sage 50 yet) is refused, as the
+		// An SDI presales order that passes its check (it is not in Sage 50 yet) is refused, as the
 		// order itself is not made: a verb that returns counts as made. The connector's sign-in (SQL Server) is
 		// taken as done, as VerbBase keeps it between verbs; statements are cancelled.
 		[Fact]

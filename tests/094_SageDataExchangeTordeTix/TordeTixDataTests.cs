@@ -80,7 +80,7 @@ namespace Tests.SageDataExchangeTordeTix
 			Assert.Equal(new[] { "L3" }, JArray.Parse((string)rows[1][1]).Select(l => (string)l["line"]));
 		}
 
-		// Issue 147: the group's key is read from its own source column when another child column comes before it.
+		// The group's key is read from its own source column when another child column comes before it.
 		[Fact]
 		public void GroupingQuery_WithAChildColumnBeforeTheChildKey_KeepsTheChildOfEachKey()
 		{
@@ -104,7 +104,7 @@ namespace Tests.SageDataExchangeTordeTix
 			Assert.Equal(new[] { "L2" }, JArray.Parse((string)rows[1][1]).Select(l => (string)l["line"]));
 		}
 
-		// Issue 147: a parent without children (child key null) gets an empty array, also when it comes first.
+		// A parent without children (child key null) gets an empty array, also when it comes first.
 		[Fact]
 		public void GroupingQuery_AParentWithoutChildren_GetsAnEmptyArray()
 		{

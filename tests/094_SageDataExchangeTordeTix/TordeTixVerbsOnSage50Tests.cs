@@ -54,7 +54,7 @@ namespace Tests.SageDataExchangeTordeTix
 			}
 		}
 
-		// Issue 147: a tax-exempt sales invoice, sent with an empty taxAmounts array, goes on to build its row of the
+		// A tax-exempt sales invoice, sent with an empty taxAmounts array, goes on to build its row of the
 		// transactions table, dates included, up to its insert, where the test stops it.
 		[Fact]
 		public void Transaction_WithAnEmptyTaxAmountsArray_GoesOnToBuildItsRow()
@@ -71,7 +71,7 @@ namespace Tests.SageDataExchangeTordeTix
 			Assert.True(e != null, stopped.ToString());
 		}
 
-		// Issue 147: a contact patch without linkType is handled as a supplier's contact: the supplier is looked up
+		// A contact patch without linkType is handled as a supplier's contact: the supplier is looked up
 		// (and, with its statements cancelled, not found) instead of the verb failing on the missing key.
 		[Fact]
 		public void ContactPatch_WithoutLinkType_LooksTheSupplierUp()

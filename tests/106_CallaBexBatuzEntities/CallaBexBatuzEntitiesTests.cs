@@ -253,7 +253,7 @@ namespace Tests.CallaBexBatuzEntities
             }
         }
 
-        // Issue 147: a Correcto reply whose body holds records accepted with errors lists those records.
+        // A Correcto reply whose body holds records accepted with errors lists those records.
         [Fact]
         public void Send_AcceptedWithErrors_ReturnsTrueWithTheRejectedRecords()
         {
@@ -272,7 +272,7 @@ namespace Tests.CallaBexBatuzEntities
             }
         }
 
-        // Issue 147: releasing a header that holds rectified invoices, and a NIF holder set by its NIF.
+        // Releasing a header that holds rectified invoices, and a NIF holder set by its NIF.
         [Fact]
         public void Dispose_OfAHeaderWithRectifiedInvoicesAndOfANifHolder_DoesNotThrow()
         {

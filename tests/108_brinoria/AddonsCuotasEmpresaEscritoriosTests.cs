@@ -13,7 +13,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 98, through the screens: the add-ons screen's cards, the fee concept screen, the
+    /// Through the screens: the add-ons screen's cards, the fee concept screen, the
     /// company's stock and e-invoice pages and the desktop selector. Statements that would reach
     /// SQL Server are cancelled.
     /// </summary>

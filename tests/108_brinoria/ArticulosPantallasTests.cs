@@ -15,7 +15,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 149, the articles' screens: the warehouse cost screen, the tax-type wizard's finish
+    /// The articles' screens: the warehouse cost screen, the tax-type wizard's finish
     /// page, the article browser's TPV warehouse, the breakdown tree, the labels of a document and
     /// the price lists' menu, run under Xvfb. No SQL
     /// Server here: statements are captured at DB._SQLEXEC_Before; those the test answers go on

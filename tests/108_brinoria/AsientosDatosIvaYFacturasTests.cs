@@ -15,7 +15,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 151, group 7: an entry line's VAT and withholding data, the invoice entry generators
+    /// An entry line's VAT and withholding data, the invoice entry generators
     /// and the pending documents' lists, run from their callers. No SQL Server here: each
     /// statement is captured and cancelled at DB._SQLEXEC_Before, except those a test answers in
     /// the program's query cache.

@@ -17,7 +17,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 151, group 5: predefined entries (templates, their chains, lines and schedules) and the
+    /// Predefined entries (templates, their chains, lines and schedules) and the
     /// collections' portfolio listings. No SQL Server here: statements are captured at
     /// DB._SQLEXEC_Before; those a test answers are served from the program's query cache, the rest
     /// cancelled.

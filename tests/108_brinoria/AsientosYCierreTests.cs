@@ -13,7 +13,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 151, group 6: the entry listings, the entries and their lines, run from their
+    /// The entry listings, the entries and their lines, run from their
     /// callers. No SQL Server here: each statement is captured and cancelled at
     /// DB._SQLEXEC_Before, except those a test answers in the program's query cache.
     /// </summary>

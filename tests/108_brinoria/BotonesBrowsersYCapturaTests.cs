@@ -16,7 +16,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// The buttons' mends of issue 151 (browsers, file capture, selection, cancelled clicks), each
+    /// The buttons' mends (browsers, file capture, selection, cancelled clicks), each
     /// run from the button where a run can show it. Statements are captured at
     /// DB._SQLEXEC_Before; those given an answer are answered from the program's query cache
     /// (DB._SetTimeCacheTo), the rest cancelled (no SQL Server here).

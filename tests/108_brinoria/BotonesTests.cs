@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// The buttons' mends of issue 149, each run from the button's click where a run can show it;
+    /// The buttons' mends, each run from the button's click where a run can show it;
     /// statements are captured at DB._SQLEXEC_Before, those given an answer answered from the
     /// program's query cache (DB._SetTimeCacheTo), the rest cancelled (no SQL Server here).
     /// </summary>

@@ -18,8 +18,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Postal codes added by the imports and profiles made for a larger screen (issue 116, 3 and 5,
-    /// and issue 124; the masked cell of item 4 is checked in PerfilesRejillasEscritorioTests). Statements are
+    /// Postal codes added by the imports and profiles made for a larger screen (the masked cell of a profile is checked in PerfilesRejillasEscritorioTests). Statements are
     /// captured at DB._SQLEXEC_Before; those a test answers are served from the program's query
     /// cache, the rest cancelled (no SQL Server here).
     /// </summary>
@@ -210,7 +209,7 @@ namespace Tests.Brinoria
             }
         }
 
-        // Issue 124: the designer's properties sheet, loading a profile made for a larger screen
+        // The designer's properties sheet, loading a profile made for a larger screen
         // (Pasar_Datos while _Cargando, as Ver_Propiedades_Preparar_Formulario does), keeps its
         // resolution; the fit is the designer lookup's concern alone.
         [Fact]

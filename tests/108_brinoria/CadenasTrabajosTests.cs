@@ -14,7 +14,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// The jobs' chains of issue 92, each from its caller: statements are captured and cancelled
+    /// The jobs' chains, each from its caller: statements are captured and cancelled
     /// at DB._SQLEXEC_Before (no SQL Server here).
     /// </summary>
     [Collection("Sesion108")]

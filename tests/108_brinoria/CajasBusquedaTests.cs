@@ -16,7 +16,7 @@ namespace Tests.Brinoria
 {
     /// <summary>
     /// The lookup and filter boxes of 108 read the table, code length, padding and name column that
-    /// first-commit code uses for their entity (issue 97). A code is typed into the box, or handed
+    /// first-commit code uses for their entity. A code is typed into the box, or handed
     /// to it by its browser, on a window of the program's UI thread. No SQL Server: the box's
     /// look-up of that code is answered through the program's query cache, the rest is cancelled.
     /// </summary>

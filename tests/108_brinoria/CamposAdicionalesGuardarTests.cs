@@ -11,7 +11,7 @@ namespace Tests.Brinoria
 {
     /// <summary>
     /// Saving an additional field's definition (CamposAdicionales._Save, then its list's
-    /// _AfterSaveCampoAdicional), issue 131. Statements are captured at DB._SQLEXEC_Before; those a
+    /// _AfterSaveCampoAdicional). Statements are captured at DB._SQLEXEC_Before; those a
     /// test answers come from the program's query cache, the rest are cancelled (no SQL Server here).
     /// </summary>
     [Collection("Sesion108")]

@@ -17,7 +17,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// A customer's credit limit, bank accounts, holidays and mandates (issue 151, group 2):
+    /// A customer's credit limit, bank accounts, holidays and mandates:
     /// statements are captured at DB._SQLEXEC_Before, those given an answer answered from the
     /// program's query cache (DB._SetTimeCacheTo), a customer's or supplier's sub-tables answered
     /// with no lines, the rest cancelled (no SQL Server here).

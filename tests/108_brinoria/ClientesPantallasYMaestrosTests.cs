@@ -17,7 +17,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Customers' masters and screens (issue 151, group 3): shipments, deletes and inserts that
+    /// Customers' masters and screens: shipments, deletes and inserts that
     /// fail in the database, instalment days, a prospect's menu. No SQL Server here: each
     /// statement is captured at DB._SQLEXEC_Before; the queries a chain needs are answered from
     /// the program's query cache (DB._SetTimeCacheTo), the rest cancelled, so every write fails.

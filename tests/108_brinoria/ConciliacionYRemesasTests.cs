@@ -22,7 +22,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 153 (group 6): bank reconciliation (statement import, manual checks, the listing),
+    /// Bank reconciliation (statement import, manual checks, the listing),
     /// tax transaction codes and collection remittances. No SQL Server here: each statement is
     /// captured and cancelled at DB._SQLEXEC_Before, except those a test answers in the
     /// program's query cache.

@@ -15,7 +15,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 109 (items 13, 15-17, 19-21): the invoice pages' operation check, the DER browse, the
+    /// The invoice pages' operation check, the DER browse, the
     /// issued-invoices book, the journal ordered by plan, the VAT dialog, the invoices' plan tree
     /// and the account zoom, run from their callers under Xvfb. No SQL Server here: each statement
     /// is captured and cancelled at DB._SQLEXEC_Before, except those a test answers in the

@@ -17,7 +17,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 109 (items 14, 18, 22-25): budgets' analytic plans, withholding types, receipts,
+    /// Budgets' analytic plans, withholding types, receipts,
     /// received and issued promissory notes and the supplier payment dialog, run from their callers
     /// under Xvfb. No SQL Server here: each statement is captured and cancelled at
     /// DB._SQLEXEC_Before, except those a test answers in the program's query cache.
@@ -303,7 +303,7 @@ namespace Tests.Brinoria
             Assert.Contains("'407%'", lcCondicion);
         }
 
-        // Issue 129. An invoice's instalments spread with the Repartir button are saved at once;
+        // An invoice's instalments spread with the Repartir button are saved at once;
         // Cancel then puts back the instalments read at opening (it deletes the current ones).
         [Fact]
         public void Vencimientos_CancelarTrasRepartirDevuelveLasPrevisionesLeidas()

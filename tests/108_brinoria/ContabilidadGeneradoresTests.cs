@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 84: predefined and collections' entries, commissions, margins, risk, shipping costs,
+    /// Predefined and collections' entries, commissions, margins, risk, shipping costs,
     /// charts and menu access, followed from their callers. The statements are captured and
     /// cancelled at DB._SQLEXEC_Before (no SQL Server here).
     /// </summary>

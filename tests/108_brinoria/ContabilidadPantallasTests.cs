@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Accounting screens and processes written from their callers (issue 93), run from those
+    /// Accounting screens and processes written from their callers, run from those
     /// callers under Xvfb. No SQL Server here: each statement is captured and cancelled at
     /// DB._SQLEXEC_Before, except those answered in the program's query cache (DB._SetTimeCacheTo).
     /// </summary>

@@ -15,7 +15,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 155 (h2): the accounting controls: the exemption and cadastral-reference grids, the
+    /// The accounting controls: the exemption and cadastral-reference grids, the
     /// entry VAT grids and the corrective-invoice page, run on a UI thread under Xvfb. No SQL
     /// Server here: each statement is captured and cancelled at DB._SQLEXEC_Before.
     /// </summary>

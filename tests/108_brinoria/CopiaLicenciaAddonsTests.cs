@@ -20,7 +20,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 111, items 10-13: the unattended backup's result mail, the licence's answers for a
+    /// The unattended backup's result mail, the licence's answers for a
     /// module it doesn't hold and for removing it from the supervisor's console, and the add-on
     /// cards' type badges. No SQL Server: statements are captured at DB._SQLEXEC_Before; those the
     /// test answers come from the program's query cache (DB._SetTimeCacheTo), the rest are cancelled.

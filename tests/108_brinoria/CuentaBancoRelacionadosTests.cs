@@ -16,7 +16,7 @@ namespace Tests.Brinoria
 {
     /// <summary>
     /// The accounts screen's default bank of an employee's account and the related record (the
-    /// supplier) that it edits, saved with the account (issue 116, 1 and 2). No SQL Server here:
+    /// supplier) that it edits, saved with the account. No SQL Server here:
     /// each statement is captured at DB._SQLEXEC_Before and the queries the chain needs are
     /// answered from the program's query cache (DB._SetTimeCacheTo).
     /// </summary>

@@ -16,7 +16,7 @@ namespace Tests.Brinoria
 {
     /// <summary>
     /// The related data of employee-advance (465) accounts and their banks, the analytic
-    /// distribution 038 compares, and the level-4 situation box (issues 107 and 109), run from
+    /// distribution 038 compares, and the level-4 situation box, run from
     /// their first-commit callers. No SQL Server here: each statement is captured at
     /// DB._SQLEXEC_Before and the queries the chain needs are answered from the program's query
     /// cache (DB._SetTimeCacheTo).
@@ -154,7 +154,7 @@ namespace Tests.Brinoria
             return new Cuenta("46500001");
         }
 
-        // Issue 107, 1: a purchase entry's payment forecasts for an employee's pending
+        // A purchase entry's payment forecasts for an employee's pending
         // remuneration (GeneradorPrevisionesPago, as Asientos.GenerarPrevisionesPago runs it) take
         // the account's own data: one forecast per due date of GIRO_CUE with its share, due on the
         // account's pay day (DIAPAG), paid from its planned bank (BANCO_PREV) and its default bank.
@@ -203,7 +203,7 @@ namespace Tests.Brinoria
             return ldtFila.DefaultView.ToTable(false, lcCampos.Split(',').Select(c => c.Trim().Substring("Banc_cue.".Length).ToUpper()).ToArray());
         }
 
-        // Issues 109, 9 and 10: the IBAN typed on the accounts screen for an employee's account
+        // The IBAN typed on the accounts screen for an employee's account
         // (the bank box's IBAN dialog, then the screen's handler TxtCuentaBancaria__btIban_Click_After)
         // goes to the account's default bank row (BANC_CUE, code 1), whose columns the account's
         // banks read and write, saved with the account.
@@ -244,7 +244,7 @@ namespace Tests.Brinoria
             Assert.EndsWith("Where Cuenta = '46500001' and Codigo = 1 ; ", lcCambio);
         }
 
-        // Issue 109, 11: 038's account extension compares the account's analytic distribution
+        // 038's account extension compares the account's analytic distribution
         // (_Secundarias) at load and at save to queue the removed lines: it is the lines the
         // analytic tab edits (_CuentaPlanes), and it follows the account shown.
         [Fact]
@@ -274,7 +274,7 @@ namespace Tests.Brinoria
             Assert.Equal(new[] { "02B1" }, loCuenta._Secundarias._Items.Select(l => l._Plancont + l._Secundaria));
         }
 
-        // Issue 107, 2: on the level-4 screen the general situation account may be a liability
+        // On the level-4 screen the general situation account may be a liability
         // one (Nivel4._ValidaCtaSituacionDoble wants 'P' there): its box looks the code up in
         // INVENTAR without the asset condition, which only the double-nature box carries.
         [Fact]

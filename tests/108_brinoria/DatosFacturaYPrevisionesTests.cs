@@ -13,7 +13,7 @@ namespace Tests.Brinoria
 {
     /// <summary>
     /// Additional invoice data (exempt breakdown, cash collections) and the collection forecast
-    /// listings and groupings (issue 153, group 7). No SQL Server here: each statement is captured
+    /// listings and groupings. No SQL Server here: each statement is captured
     /// at DB._SQLEXEC_Before; those a test answers are served from the program's query cache, the
     /// rest cancelled.
     /// </summary>

@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 153, group 2: the annual accounts filing, the closing and opening entries, the VAT
+    /// The annual accounts filing, the closing and opening entries, the VAT
     /// and withholding periods, the closed months and the accounting helpers, run from their
     /// callers. No SQL Server here: each statement is captured and cancelled at
     /// DB._SQLEXEC_Before, except those a test answers in the program's query cache.

@@ -14,7 +14,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Sales documents, till, serials, prices and the new year (issue 110, 11-19), run from their
+    /// Sales documents, till, serials, prices and the new year, run from their
     /// first-commit callers. Statements are captured at DB._SQLEXEC_Before; those SQL Server would
     /// answer are answered from the program's query cache (DB._SetTimeCacheTo), the rest cancelled.
     /// </summary>

@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Document, serial, lot, scale and VAT-type classes written from their callers (issue 94), run
+    /// Document, serial, lot, scale and VAT-type classes written from their callers, run
     /// from those callers. Statements are captured at DB._SQLEXEC_Before; those SQL Server would
     /// answer are answered from the program's query cache (DB._SetTimeCacheTo), the rest cancelled.
     /// </summary>

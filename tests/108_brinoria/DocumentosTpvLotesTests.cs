@@ -15,7 +15,7 @@ namespace Tests.Brinoria
 {
     /// <summary>
     /// Sales and purchase documents, the till, lots and postal codes followed from their
-    /// first-commit callers (issue 110, 1-10). Statements are captured at DB._SQLEXEC_Before; those
+    /// first-commit callers. Statements are captured at DB._SQLEXEC_Before; those
     /// given an answer are answered from the program's query cache (DB._SetTimeCacheTo), the rest
     /// cancelled (no SQL Server here).
     /// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Editing a standard report (045's Report, the edit action), issue 100, 19, under Xvfb. The
+    /// Editing a standard report (045's Report, the edit action), under Xvfb. The
     /// designer is looked up under the common program files, which Mono gives as "": a file of
     /// that name stands for it in the current folder (made by touch, as Mono's path mapping would
     /// put it in a folder). Mono has no file ACLs, so the step stops before starting it.

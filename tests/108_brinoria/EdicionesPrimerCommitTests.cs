@@ -12,7 +12,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 99: first-commit jobs whose names an edit had pointed at members of another meaning.
+    /// First-commit jobs whose names an edit had pointed at members of another meaning.
     /// Statements are captured through DB._SQLEXEC_Before; what the cache holds is answered from it.
     /// </summary>
     [Collection("Sesion108")]

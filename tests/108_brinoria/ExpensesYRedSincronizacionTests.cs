@@ -13,7 +13,7 @@ namespace Tests.Brinoria
 {
     /// <summary>
     /// The expenses service's account sync and disconnection, and the payment service's invoice
-    /// sync and customer/supplier screens (issue 149): statements are captured and cancelled at
+    /// sync and customer/supplier screens: statements are captured and cancelled at
     /// DB._SQLEXEC_Before (no SQL Server here).
     /// </summary>
     [Collection("Sesion108")]

@@ -15,7 +15,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 147, manufacturing: the cost report lines of production and transformation notes, the
+    /// Manufacturing: the cost report lines of production and transformation notes, the
     /// cost summary of a cost report and the list of manufacturing templates. Statements are captured
     /// through DB._SQLEXEC_Before; an operation's look-up is answered from the query cache.
     /// </summary>

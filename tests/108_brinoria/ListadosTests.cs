@@ -119,7 +119,7 @@ namespace Tests.Brinoria
 
         // The results screen prints and exports through its panel with the listing's own report
         // file (FormListadoResultados sets it from the listing, e.g. list_LibroMayor.report). The
-        // screen reads its designer resources (issue 73) and is built for the session's user; the
+        // screen reads its designer resources and is built for the session's user; the
         // program's own SAGESYSTEM user needs no row.
         [Fact]
         public void ElPanelDeImprimir_CargaElFicheroDeReportDelListado()

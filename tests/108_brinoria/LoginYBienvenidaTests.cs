@@ -16,7 +16,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// The login's cloud identity (issue 79, 1-2) and the onboarding (3), from their callers.
+    /// The login's cloud identity and the onboarding, from their callers.
     /// Statements are captured and cancelled at DB._SQLEXEC_Before (no SQL Server here).
     /// </summary>
     [Collection("Sesion108")]

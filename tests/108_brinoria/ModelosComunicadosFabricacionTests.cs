@@ -14,7 +14,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Tax-model, communications and production screens of 108 (issue 96), under Xvfb for the
+    /// Tax-model, communications and production screens of 108, under Xvfb for the
     /// program's own user: statements are captured and cancelled at DB._SQLEXEC_Before, except the
     /// list of tax codes, answered from the program's query cache.
     /// </summary>

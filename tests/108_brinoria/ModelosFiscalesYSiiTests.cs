@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 149, the tax forms: their pre-validation, the pro-rata record, the settlement entries'
+    /// The tax forms: their pre-validation, the pro-rata record, the settlement entries'
     /// query, the deductible refunds and the saved configuration of the forms' tax types. Statements
     /// are captured at DB._SQLEXEC_Before and cancelled (no SQL Server here).
     /// </summary>

@@ -15,7 +15,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 109, items 1-8: the tax forms' history and books, the tax-type wizard and the cash
+    /// The tax forms' history and books, the tax-type wizard and the cash
     /// collections, run from their first-commit callers. Statements are captured at
     /// DB._SQLEXEC_Before; those the test answers go on to the query cache, the rest are cancelled.
     /// </summary>

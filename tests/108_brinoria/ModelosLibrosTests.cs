@@ -16,7 +16,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 149, the tax books (received invoices, cash-basis payments, intra-community
+    /// The tax books (received invoices, cash-basis payments, intra-community
     /// operations), their model's data release and the book's grid, run from their callers on
     /// the rows the model's queries give. Statements are captured at DB._SQLEXEC_Before and
     /// cancelled (no SQL Server here).

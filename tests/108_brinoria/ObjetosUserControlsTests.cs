@@ -15,7 +15,7 @@ namespace Tests.Brinoria
 {
     /// <summary>
     /// The shared controls of objetos/UserControls and the widgets' helpers, run as their screens
-    /// use them (issue 135). Statements are captured at DB._SQLEXEC_Before; those a test answers
+    /// use them. Statements are captured at DB._SQLEXEC_Before; those a test answers
     /// are served from the program's query cache, the rest cancelled.
     /// </summary>
     [Collection("Sesion108")]

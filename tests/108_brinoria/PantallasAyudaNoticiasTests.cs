@@ -15,7 +15,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 111, items 4-9: the production notes' cost-parts tab, the communications' print
+    /// The production notes' cost-parts tab, the communications' print
     /// window, the help window, the news pop-up, the notices panel and the print-templates
     /// selector, under Xvfb; statements are captured and cancelled at DB._SQLEXEC_Before.
     /// </summary>

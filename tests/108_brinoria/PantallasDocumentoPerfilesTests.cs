@@ -16,7 +16,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Document screens and profiles (issue 106): closing a document screen, a header's notes, the
+    /// Document screens and profiles: closing a document screen, a header's notes, the
     /// credit button, the purchase invoice's due-dates dialog, purchase profiles' numbers, buttons
     /// that follow the line, the serial information screen. Statements are captured and cancelled at
     /// DB._SQLEXEC_Before, except those a test answers from the program's query cache.

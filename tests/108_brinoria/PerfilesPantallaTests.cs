@@ -16,7 +16,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Screen profiles (issue 95): a purchase delivery note loading its profile and the profile
+    /// Screen profiles: a purchase delivery note loading its profile and the profile
     /// designer. Statements are captured and cancelled at DB._SQLEXEC_Before, except those a test
     /// answers from the program's query cache (the user's profile and its stored layout).
     /// </summary>

@@ -19,7 +19,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Grids, desktop, profile designer and lookup boxes (issue 111, items 17-33): the grid's amount
+    /// Grids, desktop, profile designer and lookup boxes: the grid's amount
     /// and masked columns and sort arrow, the desktop's widgets and add-on desktops, the listing's
     /// pending price changes, the profile designer and its property sheet, the profiles' images, and
     /// the document number, note and template boxes. Statements are captured and cancelled at
@@ -232,7 +232,7 @@ namespace Tests.Brinoria
         }
 
         // 18. A customer's holiday period is typed into its masked cell ("99/99"): the box is in
-        // the grid (issue 116, 4) and the digits typed take the mask's separator, which the
+        // the grid and the digits typed take the mask's separator, which the
         // period's check requires.
         [Fact]
         public void VacacionesDelCliente_ElPeriodoTecleadoTomaElSeparadorDeLaMascara()
@@ -915,7 +915,7 @@ namespace Tests.Brinoria
 
         #endregion
 
-        #region Diálogos del perfil (issue 135)
+        #region Diálogos del perfil
 
         // "Enviar al fondo" in the control's menu: the control sent last lies behind those sent
         // before it, and the others keep their order.

@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 153, group 8: predefined entries' lines and their analytic rows. No SQL Server is
+    /// Predefined entries' lines and their analytic rows. No SQL Server is
     /// used here. Each statement is captured at DB._SQLEXEC_Before. The accounts a test names are
     /// answered from the query cache, and every other statement is cancelled. The data a step
     /// works on is put in its objects directly.

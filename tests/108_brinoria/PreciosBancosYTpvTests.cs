@@ -13,7 +13,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Prices and rates, bank accounts, the till and the documents' printing (issue 80), each
+    /// Prices and rates, bank accounts, the till and the documents' printing, each
     /// followed from its caller: statements are captured and cancelled at DB._SQLEXEC_Before.
     /// </summary>
     [Collection("Sesion108")]

@@ -15,7 +15,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Customer collection forecasts (issue 151, group 4): posting checks, returns, splitting and
+    /// Customer collection forecasts: posting checks, returns, splitting and
     /// the returns dialog, each from its caller. Statements are captured at DB._SQLEXEC_Before;
     /// those given an answer are answered from the program's query cache, the rest cancelled (no
     /// SQL Server here).

@@ -17,7 +17,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Suppliers, their pages and the payment forecasts and notes (issue 155, group 4):
+    /// Suppliers, their pages and the payment forecasts and notes:
     /// statements are captured at DB._SQLEXEC_Before, those given an answer answered from the
     /// program's query cache (DB._SetTimeCacheTo), a customer's or supplier's sub-tables answered
     /// with no lines, the rest cancelled (no SQL Server here).

@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Issue 155 (group 1): SEPA creditor codes and fee mandates, the accounting and VAT reviews,
+    /// SEPA creditor codes and fee mandates, the accounting and VAT reviews,
     /// tax transaction codes, the deposit of accounts' formulas, the profit and loss balance by
     /// analytic plan and the general ledger's query. No SQL Server here: each statement is
     /// captured and cancelled at DB._SQLEXEC_Before, except those a test answers in the program's

@@ -17,7 +17,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// Profile resolutions and lookup boxes (issue 111, items 1-3, 15, 16): the template box, the
+    /// Profile resolutions and lookup boxes: the template box, the
     /// designer's resolutions of a new profile and of its form's property sheet, the deposit code
     /// box's pick and the analytic code box of "Mover analítica". Statements are captured and
     /// cancelled at DB._SQLEXEC_Before, except those a test answers from the program's query cache.

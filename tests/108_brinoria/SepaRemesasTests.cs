@@ -14,7 +14,7 @@ using Xunit.Abstractions;
 namespace Tests.Brinoria
 {
     /// <summary>
-    /// SEPA remittances (issue 135): the incidents of a payment remittance as its generation
+    /// SEPA remittances: the incidents of a payment remittance as its generation
     /// screen handles them. No SQL Server here: each statement is captured and cancelled
     /// at DB._SQLEXEC_Before.
     /// </summary>

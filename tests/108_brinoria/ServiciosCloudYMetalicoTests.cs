@@ -16,7 +16,7 @@ namespace Tests.Brinoria
 {
     /// <summary>
     /// The cloud services' connection (network log, installation link, connector log, the
-    /// service's web) and the cash payments book of the tax books (issue 85). Statements are
+    /// service's web) and the cash payments book of the tax books. Statements are
     /// captured and cancelled at DB._SQLEXEC_Before (no SQL Server here).
     /// </summary>
     [Collection("Sesion108")]

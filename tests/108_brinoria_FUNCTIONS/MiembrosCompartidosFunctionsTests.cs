@@ -15,8 +15,8 @@ using Xunit.Abstractions;
 namespace Tests.BrinoriaFunctions
 {
     /// <summary>
-    /// Shared members of FUNCTIONS, SageZip and the reports as their first-commit callers use them
-    /// (issue 105, 4-8). Statements are captured and cancelled at DB._SQLEXEC_Before; the windows
+    /// Shared members of FUNCTIONS, SageZip and the reports as their first-commit callers use them.
+    /// Statements are captured and cancelled at DB._SQLEXEC_Before; the windows
     /// run on a UI thread under Xvfb and are closed.
     /// </summary>
     [Collection("Sesion108")]

@@ -11,8 +11,8 @@ using Xunit.Abstractions;
 namespace Tests.BrinoriaFunctions
 {
     /// <summary>
-    /// Members of FUNCTIONS.Aplicacion/Empresa read where the program keeps their data (issue 74,
-    /// item 12): the statements are captured and cancelled at DB._SQLEXEC_Before.
+    /// Members of FUNCTIONS.Aplicacion/Empresa read where the program keeps their data:
+    /// the statements are captured and cancelled at DB._SQLEXEC_Before.
     /// </summary>
     public class RevisionAplicacionEmpresaTests : IDisposable
     {

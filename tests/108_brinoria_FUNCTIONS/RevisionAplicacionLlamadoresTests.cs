@@ -14,7 +14,7 @@ using Xunit.Abstractions;
 namespace Tests.BrinoriaFunctions
 {
     /// <summary>
-    /// FUNCTIONS.Aplicacion against its first-commit callers (issue 90, items 1-13): each member is
+    /// FUNCTIONS.Aplicacion against its first-commit callers: each member is
     /// reached through a caller's chain; the statements are captured and cancelled at
     /// DB._SQLEXEC_Before (no SQL Server here).
     /// </summary>

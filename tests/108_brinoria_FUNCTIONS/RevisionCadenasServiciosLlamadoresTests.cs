@@ -18,8 +18,8 @@ using Xunit;
 namespace Tests.BrinoriaFunctions
 {
     /// <summary>
-    /// FUNCTIONS.Cadenas, Conversiones and Servicios followed from their first commit's callers
-    /// (issue 91). Statements are captured and cancelled at DB._SQLEXEC_Before (no SQL Server).
+    /// FUNCTIONS.Cadenas, Conversiones and Servicios followed from their first commit's callers.
+    /// Statements are captured and cancelled at DB._SQLEXEC_Before (no SQL Server).
     /// </summary>
     [Collection("Sesion108")]
     public class RevisionCadenasServiciosLlamadoresTests : IDisposable

@@ -15,8 +15,8 @@ using Xunit.Abstractions;
 namespace Tests.BrinoriaFunctions
 {
     /// <summary>
-    /// Members of FUNCTIONS.Empresa followed from their first-commit callers (issue 90, items
-    /// 14-26): statements are captured and cancelled at DB._SQLEXEC_Before, except those a test
+    /// Members of FUNCTIONS.Empresa followed from their first-commit callers:
+    /// statements are captured and cancelled at DB._SQLEXEC_Before, except those a test
     /// answers from the program's query cache (DB._SetTimeCacheTo).
     /// </summary>
     [Collection("Sesion108")]

@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests.BrinoriaFunctions
 {
     /// <summary>
-    /// FUNCTIONS.Servicios members (issue 74, 12) read the tables, columns and settings that the
+    /// FUNCTIONS.Servicios members read the tables, columns and settings that the
     /// first commit's own code uses for the same data; statements are captured and cancelled at
     /// DB._SQLEXEC_Before (no SQL Server here).
     /// </summary>

@@ -34,7 +34,7 @@ namespace Tests.BrinoriaFunctions
     }
 
     /// <summary>
-    /// FUNCTIONS.Sistema (and Numeros._Eval) followed from their first-commit callers (issue 91).
+    /// FUNCTIONS.Sistema (and Numeros._Eval) followed from their first-commit callers.
     /// Statements are captured and cancelled at DB._SQLEXEC_Before; a statement given an answer is
     /// answered from the program's query cache (DB._SetTimeCacheTo).
     /// </summary>
