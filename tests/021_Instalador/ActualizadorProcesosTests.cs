@@ -89,7 +89,7 @@ namespace Tests.Instalador
         // 120, 1: an update that fails writes its log, its errors also in the error log that GestionResultados reads, and
         // on the tenth failed attempt the notice GestionResultados adds reaches NOTIFICA.
         [Fact]
-        public void Item1_LaActualizacion_EscribeSusLogsYGuardaElAvisoDelDecimoIntento()
+        public void LaActualizacion_EscribeSusLogsYGuardaElAvisoDelDecimoIntento()
         {
             Params._RutaLogs = Carpeta("logs");
             Params._Rutainstall = Carpeta("cd"); // no version\actfiles.json: the files' step fails
@@ -113,7 +113,7 @@ namespace Tests.Instalador
         // 120, 2: a migration runs the DTS post-processes beside the additional ones (here ProcesoDTSPostTerritorios,
         // after the common database: the territories of the tax model's postal codes).
         [Fact]
-        public void Item2_LaMigracion_EjecutaLosPostprocesosDTS()
+        public void LaMigracion_EjecutaLosPostprocesosDTS()
         {
             Params._TipoAplicacionActualizacion = TipoAplicacionActualizacion.Zallavia;
 
@@ -124,7 +124,7 @@ namespace Tests.Instalador
 
         // 127: the migration's currency check empties the customers' and suppliers' unknown currencies, not their languages.
         [Fact]
-        public void Item2_LaMigracion_VaciaLasDivisasDesconocidasNoLosIdiomas()
+        public void LaMigracion_VaciaLasDivisasDesconocidasNoLosIdiomas()
         {
             Params._TipoAplicacionActualizacion = TipoAplicacionActualizacion.Zallavia;
 
@@ -138,7 +138,7 @@ namespace Tests.Instalador
         // 127: the migration's system conversion runs on every update; once the 9001 options were moved to 10500, a
         // new run deletes the 10500 options only while 9001 ones are left to take their place.
         [Fact]
-        public void Item2_LaMigracionRepetida_ConservaLasOpcionesYaPasadasA10500()
+        public void LaMigracionRepetida_ConservaLasOpcionesYaPasadasA10500()
         {
             Params._TipoAplicacionActualizacion = TipoAplicacionActualizacion.Zallavia;
 
@@ -151,7 +151,7 @@ namespace Tests.Instalador
         // 120, 3: after the groups' databases, the final steps of the version processes run (Version7810: the
         // installation's VALIDCHECK in GRUPOSEMP).
         [Fact]
-        public void Item3_TrasLasBasesDeDatos_SeEjecutanLosProcesosFinales()
+        public void TrasLasBasesDeDatos_SeEjecutanLosProcesosFinales()
         {
             Params._TipoAplicacionActualizacion = TipoAplicacionActualizacion.Sage50;
             ProcesosAdicionales loProcesos = Procesos("[{\"Nombre\":\"Version7810\",\"CheckSum\":\"1\"}]");
@@ -166,7 +166,7 @@ namespace Tests.Instalador
 
         // 127: a process of actprocesos.json without a checksum runs as one with a blank checksum.
         [Fact]
-        public void Item3_UnProcesoSinCheckSum_SeEjecutaComoUnoEnBlanco()
+        public void UnProcesoSinCheckSum_SeEjecutaComoUnoEnBlanco()
         {
             Params._TipoAplicacionActualizacion = TipoAplicacionActualizacion.Sage50;
             ProcesosAdicionales loProcesos = Procesos("[{\"Nombre\":\"Version7810\"}]");
@@ -180,7 +180,7 @@ namespace Tests.Instalador
 
         // 120, 4: a process whose name holds dots (as the migration wizard's) is counted.
         [Fact]
-        public void Item4_UnProcesoConPuntosEnSuNombre_SeCuenta()
+        public void UnProcesoConPuntosEnSuNombre_SeCuenta()
         {
             string lcPrograma = Path.Combine(_carpeta, "a.b.c");
             File.Copy("/bin/sleep", lcPrograma);
@@ -198,7 +198,7 @@ namespace Tests.Instalador
         // 120, 5: a .msi starts through msiexec with its switches, and a command line given as the file starts its
         // program with its arguments (msiexec and netsh stand-ins on the PATH write what they got).
         [Fact]
-        public void Item5_UnMsiYUnaLineaDeOrdenes_SeEjecutan()
+        public void UnMsiYUnaLineaDeOrdenes_SeEjecutan()
         {
             string lcBin = Carpeta("bin"), lcSalida = Path.Combine(_carpeta, "salida.txt"), lcPath = Environment.GetEnvironmentVariable("PATH");
             foreach (string lcNombre in new[] { "msiexec.exe", "netsh" })
@@ -239,7 +239,7 @@ namespace Tests.Instalador
 
         // 117, 2: the update takes only the installed add-ons with a connection.
         [Fact]
-        public void Item117_2_SoloSeActualizanLosAddonsInstalados()
+        public void SoloSeActualizanLosAddonsInstalados()
         {
             ProcesosAdicionales loProcesos = Procesos("[]");
             ActualizarGrupo(loProcesos,

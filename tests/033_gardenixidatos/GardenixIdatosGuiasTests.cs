@@ -27,7 +27,7 @@ namespace Tests.GardenixIdatos
         private readonly object _oInicio = EW_GLOBAL._GetVariable("wc_pathinicio");
         private readonly object _oCodUsuario = EW_GLOBAL._GetVariable("wc_usuario");
         private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
-        private readonly string _cInicio = Path.Combine(Path.GetTempPath(), "t79g_" + Guid.NewGuid().ToString("N"));
+        private readonly string _cInicio = Path.Combine(Path.GetTempPath(), "t033g_" + Guid.NewGuid().ToString("N"));
 
         public GardenixIdatosGuiasTests(ITestOutputHelper toSalida)
         {

@@ -28,7 +28,7 @@ namespace Tests.GardenixIdatos
         private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
         private readonly string _cGuiaValidaciones = Validaciones.codigoGuia;
         private readonly DataRow _oFilaValidaciones = Validaciones.dataRowEnImportacion;
-        private readonly string _cCarpeta = Path.Combine(Path.GetTempPath(), "t141_" + Guid.NewGuid().ToString("N"));
+        private readonly string _cCarpeta = Path.Combine(Path.GetTempPath(), "t033_" + Guid.NewGuid().ToString("N"));
 
         public IdatosCreacionYValidacionTests()
         {

@@ -30,7 +30,7 @@ namespace Tests.GardenixIdatos
         private readonly string _cDbComunes = DB.DbComunes;
         private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
-        private readonly string _cInicio = Path.Combine(Path.GetTempPath(), "t141i_" + Guid.NewGuid().ToString("N"));
+        private readonly string _cInicio = Path.Combine(Path.GetTempPath(), "t033i_" + Guid.NewGuid().ToString("N"));
 
         public IdatosImportacionTests(ITestOutputHelper toSalida)
         {

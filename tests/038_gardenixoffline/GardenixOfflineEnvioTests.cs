@@ -86,7 +86,7 @@ namespace Tests.GardenixOffline
             object loOneDrive = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(loTipo);
             var loDialogo = new Doble(typeof(brinoria.interficies.IFileDialog365), new Dictionary<string, object> { { "_DownLoadFile", false }, { "_DeleteFile", true } });
             loTipo.GetField("_oFileDialog365", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loOneDrive, loDialogo.GetTransparentProxy());
-            string lcLocal = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t143_" + Guid.NewGuid().ToString("N") + ".zip");
+            string lcLocal = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t038_" + Guid.NewGuid().ToString("N") + ".zip");
 
             object loResultado = loTipo.GetMethod("DescargarArchivoOneDrive", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(loOneDrive, new object[] { @"01\DATOS.zip", lcLocal, true, true });

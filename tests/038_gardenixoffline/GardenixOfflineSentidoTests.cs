@@ -28,7 +28,7 @@ namespace Tests.GardenixOffline
         private readonly string _cDbComunes = DB.DbComunes;
         private readonly object _oCodUsuario = EW_GLOBAL._GetVariable("wc_usuario");
         private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
-        private readonly string _cLibrerias = Path.Combine(Path.GetTempPath(), "t79o_" + Guid.NewGuid().ToString("N"), "librerias");
+        private readonly string _cLibrerias = Path.Combine(Path.GetTempPath(), "t038o_" + Guid.NewGuid().ToString("N"), "librerias");
 
         public GardenixOfflineSentidoTests()
         {

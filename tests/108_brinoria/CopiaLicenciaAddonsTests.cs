@@ -37,7 +37,7 @@ namespace Tests.Brinoria
         private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
         private readonly bool _lLoginFinalizado = EW_GLOBAL._lLoginFinalizado;
         private readonly Dictionary<string, object> _dicGlobales = new[] { "wc_iniservidor", "wc_usuario", "wc_point", "wc_separator" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
-        private readonly string _cServidor = Path.Combine(Path.GetTempPath(), "t111d_" + Guid.NewGuid().ToString("N"));
+        private readonly string _cServidor = Path.Combine(Path.GetTempPath(), "t108d_" + Guid.NewGuid().ToString("N"));
         private readonly Dictionary<string, DataTable> _dicRespuestas = new Dictionary<string, DataTable>();
 
         public CopiaLicenciaAddonsTests(ITestOutputHelper toSalida)

@@ -28,7 +28,7 @@ namespace Tests.Brinoria
         private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
         private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
-        private readonly string _cInicio = Path.Combine(Path.GetTempPath(), "t79_" + Guid.NewGuid().ToString("N"));
+        private readonly string _cInicio = Path.Combine(Path.GetTempPath(), "t108_" + Guid.NewGuid().ToString("N"));
         private static readonly FieldInfo _oControlador = typeof(brinoria.functions.FUNCTIONS).GetField("_oOnBoardingController", BindingFlags.Static | BindingFlags.NonPublic);
 
         public LoginYBienvenidaTests(ITestOutputHelper toSalida)

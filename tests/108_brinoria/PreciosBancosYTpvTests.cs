@@ -341,7 +341,7 @@ namespace Tests.Brinoria
         public void FacturaElectronica_SeAdjuntaDesdeLaCarpetaDeLaEmpresa()
         {
             // The company's sales e-invoice folder (CFGFACT.EF_PATHVEN, loaded as wc_rutafactventa).
-            string lcRuta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t80fe_" + Guid.NewGuid().ToString("N"));
+            string lcRuta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t108fe_" + Guid.NewGuid().ToString("N"));
             System.IO.Directory.CreateDirectory(lcRuta);
             System.IO.File.WriteAllText(System.IO.Path.Combine(lcRuta, "F1.xml"), "<Facturae/>");
             Global("wc_rutafactventa", lcRuta);

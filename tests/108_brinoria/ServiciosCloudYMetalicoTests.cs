@@ -129,7 +129,7 @@ namespace Tests.Brinoria
         {
             // The shell is handed the address to open; Mono first runs it as a program found on the
             // PATH, so a script at that path records that it was asked for (no host is called).
-            string lcCarpeta = Path.Combine(Path.GetTempPath(), "t85url_" + Guid.NewGuid().ToString("N"));
+            string lcCarpeta = Path.Combine(Path.GetTempPath(), "t108url_" + Guid.NewGuid().ToString("N"));
             string lcAbierta = Path.Combine(lcCarpeta, "abierta");
             string lcApp = Path.Combine(lcCarpeta, "https:", "portal.vendor.example", "app");
             Directory.CreateDirectory(Path.GetDirectoryName(lcApp));

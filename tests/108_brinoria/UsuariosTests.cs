@@ -129,7 +129,7 @@ namespace Tests.Brinoria
         [Fact]
         public void TareaAutomatica_ComoUsuarioDelSistema_SeCreaParaSystem()
         {
-            string lcCarpeta = Path.Combine(Path.GetTempPath(), "t7tar_" + Guid.NewGuid().ToString("N"));
+            string lcCarpeta = Path.Combine(Path.GetTempPath(), "t108tar_" + Guid.NewGuid().ToString("N"));
             string lcLlamadas = Path.Combine(lcCarpeta, "llamadas.txt");
             Directory.CreateDirectory(lcCarpeta);
             File.WriteAllText(Path.Combine(lcCarpeta, "sage50.exe"), "");

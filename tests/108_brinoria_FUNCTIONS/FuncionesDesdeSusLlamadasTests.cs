@@ -105,7 +105,7 @@ namespace Tests.BrinoriaFunctions
         [Fact]
         public void DireccionDeLosServicios_EsLaDelConfigIniOEsteEquipo()
         {
-            string lcInicio = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t74srv_" + Guid.NewGuid().ToString("N"));
+            string lcInicio = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t108srv_" + Guid.NewGuid().ToString("N"));
             System.IO.Directory.CreateDirectory(lcInicio);
             Global("wc_pathinicio", lcInicio);
             try
@@ -208,7 +208,7 @@ namespace Tests.BrinoriaFunctions
         {
             // Windows' task scheduler is not here: a schtasks.exe on the PATH writes down its
             // arguments, one per line, and answers whether the task exists.
-            string lcCarpeta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t74tar_" + Guid.NewGuid().ToString("N"));
+            string lcCarpeta = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t108tar_" + Guid.NewGuid().ToString("N"));
             string lcLlamadas = System.IO.Path.Combine(lcCarpeta, "llamadas.txt");
             System.IO.Directory.CreateDirectory(lcCarpeta);
             System.IO.File.WriteAllText(System.IO.Path.Combine(lcCarpeta, "sage50.exe"), "");

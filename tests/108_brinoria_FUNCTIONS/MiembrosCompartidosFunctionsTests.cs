@@ -29,7 +29,7 @@ namespace Tests.BrinoriaFunctions
         private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
         private readonly brinoria.usuario.Usuario _oSesion = brinoria.usuario.Usuario._This;
         private readonly Dictionary<string, object> _dicGlobales = new[] { "wc_usuario", "wc_empresa", "wc_any", "wo_lotesconfig", "wc_cliente" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
-        private readonly string _cCarpeta = Path.Combine(Path.GetTempPath(), "t105_" + Guid.NewGuid().ToString("N"));
+        private readonly string _cCarpeta = Path.Combine(Path.GetTempPath(), "t108_" + Guid.NewGuid().ToString("N"));
 
         public MiembrosCompartidosFunctionsTests(ITestOutputHelper toSalida)
         {

@@ -44,7 +44,7 @@ namespace Tests.BrinoriaFunctions
         private readonly Dictionary<string, DataTable> _dicRespuestas = new Dictionary<string, DataTable>();
         private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
-        private readonly string _cCarpeta = Path.Combine(Path.GetTempPath(), "t91sis_" + Guid.NewGuid().ToString("N"));
+        private readonly string _cCarpeta = Path.Combine(Path.GetTempPath(), "t108sis_" + Guid.NewGuid().ToString("N"));
 
         public RevisionSistemaLlamadoresTests()
         {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests.SageDataExchangeTordeTix
 {
-	public class EdicionesPrimerCommitTordeTixTests
+	public class TordeTixPedidoPreventaTests
 	{
 		// An SDI presales order that passes its check (it is not in Sage 50 yet) is refused, as the
 		// order itself is not made: a verb that returns counts as made. The connector's sign-in (SQL Server) is

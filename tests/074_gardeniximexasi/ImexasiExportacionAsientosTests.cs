@@ -16,7 +16,7 @@ namespace Tests.GardenixImexasi
     /// cancelled at DB._SQLEXEC_Before.
     /// </summary>
     [Collection("Sesion108")]
-    public class ImexasiClasesEscritasTests : IDisposable
+    public class ImexasiExportacionAsientosTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
@@ -24,7 +24,7 @@ namespace Tests.GardenixImexasi
         private readonly Dictionary<string, string> _oAlias = DB._oAliasDB;
         private readonly string _cDbComunes = DB.DbComunes;
 
-        public ImexasiClasesEscritasTests()
+        public ImexasiExportacionAsientosTests()
         {
             DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." }, { "IMEXASI", "[IMEXASI].dbo." } };
             DB.DbComunes = "COMU0001";

@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests.Instalador
 {
     /// <summary>The install's update step (Instalar.UpdateRelease); statements are captured and cancelled.</summary>
-    public class EdicionesPrimerCommitInstaladorTests
+    public class InstaladorVariableMidpTests
     {
         // An install (the only process that runs the step) removes the MIDP variable from each group's common database,
         // whose VARIABLE table is keyed by its column VARIABLE (InstalarServerDemo, ProcesoTablas).
@@ -20,7 +20,7 @@ namespace Tests.Instalador
             TipoProceso leTipo = Params._AssemblyTipo;
             List<GrupoDetalle> loGrupos = Params._GruposDetalle;
             string lcServidor = Params._Rutaservidor, lcTerminal = Params._Rutaterminal;
-            string lcCarpeta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "t100i_" + System.Guid.NewGuid().ToString("N"))).FullName;
+            string lcCarpeta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "t021i_" + System.Guid.NewGuid().ToString("N"))).FullName;
             brinoria.db.DB._SQLEXEC_Before += loCapturar;
             try
             {

@@ -9,9 +9,9 @@ using Xunit;
 namespace Tests.SageZip
 {
     /// <summary>The file dialog's unzip (057's FolderFileClientManager.Unzip, PromptPassword) of an encrypted zip, under Xvfb.</summary>
-    public class EdicionesPrimerCommitSageZipTests : IDisposable
+    public class SageZipCifradoTests : IDisposable
     {
-        private readonly string _dir = Path.Combine(Path.GetTempPath(), "t100z_" + Guid.NewGuid().ToString("N"));
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "t093z_" + Guid.NewGuid().ToString("N"));
 
         public void Dispose()
         {

@@ -10,7 +10,7 @@ namespace Tests.GardenixGestDoc
     /// ListViewItemComparer, written since the first commit, against the document manager's panel
     /// that sorts its lists with it.
     /// </summary>
-    public class GestDocClasesEscritasTests : EnElPrograma
+    public class GestDocOrdenListasTests : EnElPrograma
     {
         // Clicking the "Fecha de modificación" column of the documents list orders its rows by date
         // (the panel writes them dd/MM/yyyy).

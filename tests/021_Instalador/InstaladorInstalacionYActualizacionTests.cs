@@ -25,7 +25,7 @@ namespace Tests.Instalador
     /// Actualizar.ActualizarGrupos, DB's table and value helpers, AddonsMigrar), driven from their first-commit callers.
     /// SQL Server is absent: statements are captured and cancelled, and the queries a chain needs are answered.
     /// </summary>
-    public class ClasesEscritasInstaladorTests : IDisposable
+    public class InstaladorInstalacionYActualizacionTests : IDisposable
     {
         readonly string _carpeta = Path.Combine(Path.GetTempPath(), "h108-" + Guid.NewGuid().ToString("N"));
         readonly List<string> _sql = new List<string>();
@@ -35,7 +35,7 @@ namespace Tests.Instalador
         readonly Functions.OpcionInstal _modo = Params._Modo;
         readonly Params.InstalarParams _instalar = Params._Instalar;
 
-        public ClasesEscritasInstaladorTests()
+        public InstaladorInstalacionYActualizacionTests()
         {
             Directory.CreateDirectory(_carpeta);
             brinoria.db.DB._oAliasDB = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) { { "COMUNES", "[COMU0001].dbo." }, { "ZALLAVIASYS", "[ZALLAVIASYS].dbo." } };
@@ -135,7 +135,7 @@ namespace Tests.Instalador
         // Item 1: a new terminal's config.ini (InstalarTerminal.CrearConfigIni, two-argument _SaveLog lines) holds a bare
         // [SERVIDOR] line with the server folder after it, as the program's connection reads it.
         [Fact]
-        public void Item1_ElConfigIniDeUnTerminalNuevo_LlevaSuServidor()
+        public void ElConfigIniDeUnTerminalNuevo_LlevaSuServidor()
         {
             string lcTerminal = Carpeta("terminal"), lcServidor = Carpeta("servidor");
             Params._Rutaterminal = lcTerminal; Params._Rutaservidor = lcServidor;
@@ -150,7 +150,7 @@ namespace Tests.Instalador
 
         // Item 2: the server install's folder is the new folder to install into, not an installation CD.
         [Fact]
-        public void Item2_LaInstalacionDelServidor_AceptaUnaCarpetaNueva()
+        public void LaInstalacionDelServidor_AceptaUnaCarpetaNueva()
         {
             string lcNueva = Path.Combine(_carpeta, "Sage50");
             List<string> llsAvisos;
@@ -164,7 +164,7 @@ namespace Tests.Instalador
 
         // Item 3: the downloaded installation CD is the size the server gives (both in MB, to 2 places).
         [Fact]
-        public void Item3_LaDescargaDelCd_TieneElTamañoDelServidor()
+        public void LaDescargaDelCd_TieneElTamañoDelServidor()
         {
             byte[] laDatos = new byte[1572864];
             int lnPuerto;
@@ -209,7 +209,7 @@ namespace Tests.Instalador
         // Item 4: the install creates a group's tables with the standard widths of its keys (CONFIG's DEFECTO is the
         // padding value, "0" for accounts).
         [Fact]
-        public void Item4_LaInstalacionCreaLasTablasConLasAnchurasEstandar()
+        public void LaInstalacionCreaLasTablasConLasAnchurasEstandar()
         {
             Params._Rutainstall = _carpeta;
             File.WriteAllText(Path.Combine(Carpeta(Path.Combine("version", "sql", "comunes")), "codcom.sql"), "CREATE TABLE [{dbalias}].dbo.codcom ([CUENTA] CHAR({LEN_CUENTAS}) NOT NULL)");
@@ -223,7 +223,7 @@ namespace Tests.Instalador
         // Item 5 (_CuentaRellenarConCeros): the standard surcharge accounts of an update (Version7690, year step) keep
         // their first 4 digits and are padded with zeros on the left up to the accounts' width.
         [Fact]
-        public void Item5_LasCuentasDeRecargoSeAmplianPorLaIzquierda()
+        public void LasCuentasDeRecargoSeAmplianPorLaIzquierda()
         {
             var loGrupo = new VerificarGrupos.Grupo("COMU0001");
             loGrupo._Campos.Add(new VerificarGrupos.Campo("LEN_CUENTAS", 10));
@@ -239,7 +239,7 @@ namespace Tests.Instalador
         // Version7690, RevisarFechasBisiesto: a leap-year February row whose reper is on the 28th gets reper
         // moved to the 29th; its sopor, in January, keeps its own date.
         [Fact]
-        public void Item5_LaFechaBisiestaDeReper_NoCambiaElSoporDeOtroMes()
+        public void LaFechaBisiestaDeReper_NoCambiaElSoporDeOtroMes()
         {
             var loInfo = new InfoGrupo { _ComunesInfo = new InfoBd("comunes", "COMU0001", TipoBd.Comunes) };
             loInfo._dicEjer["2024"] = new InfoBd("gestion", "2024AB", TipoBd.Ejercicio) { _actual = true };
@@ -255,7 +255,7 @@ namespace Tests.Instalador
         // Versionv2026dot1, ActualizarMenusSageConnect: each user of each company gets its SAGE CONNECT menu
         // row with the company in EMPRESA and the user in USUARIO.
         [Fact]
-        public void Item5_ElMenuDeSageConnect_LlevaLaEmpresaYElUsuarioEnSusColumnas()
+        public void ElMenuDeSageConnect_LlevaLaEmpresaYElUsuarioEnSusColumnas()
         {
             var loInfo = new InfoGrupo { _ComunesInfo = new InfoBd("comunes", "COMU0001", TipoBd.Comunes), _codigoGrupo = "0001" };
             loInfo._dicEjer["2024"] = new InfoBd("gestion", "2024AB", TipoBd.Ejercicio) { _actual = true };
@@ -270,7 +270,7 @@ namespace Tests.Instalador
         // Item 5 (_GetEjecutablePath): an update whose install.ini names a terminal folder that doesn't hold the
         // program takes the executable's folder when it does.
         [Fact]
-        public void Item5_LaActualizacionTomaLaCarpetaDelEjecutableComoTerminal()
+        public void LaActualizacionTomaLaCarpetaDelEjecutableComoTerminal()
         {
             string lcCarpetaExe = Functions._GetFolderName();
             string[] laFicheros = { Path.Combine(lcCarpetaExe, Params._FileInterno), Path.Combine(lcCarpetaExe, Params._NombreSage50Exe), Path.Combine(lcCarpetaExe, "config.ini") };
@@ -298,7 +298,7 @@ namespace Tests.Instalador
 
         // Item 5 (_Execute): the update service's helper is given 10 seconds (LiveUpdate.ExecuteHelper passes 10000 ms).
         [Fact]
-        public void Item5_ElAyudanteDeLiveUpdate_SeEsperaDiezSegundos()
+        public void ElAyudanteDeLiveUpdate_SeEsperaDiezSegundos()
         {
             string lcAyuda = Carpeta(Path.Combine("servidor", "escritorio", "liveupdate")), lcPid = Path.Combine(_carpeta, "pid");
             File.WriteAllText(Path.Combine(lcAyuda, "callabex.liveupdate.helper.exe"), "#!/bin/sh\necho $$ > " + lcPid + "\nexec sleep 60\n");
@@ -318,7 +318,7 @@ namespace Tests.Instalador
 
         // Item 5 (_GetEmptyFolder): the install into a folder that already holds files keeps them.
         [Fact]
-        public void Item5_LaInstalacionNoVaciaLaCarpetaElegida()
+        public void LaInstalacionNoVaciaLaCarpetaElegida()
         {
             string lcInstall = Carpeta("Sage50"), lcPrevio = Path.Combine(lcInstall, "previo.txt");
             File.WriteAllText(lcPrevio, "");
@@ -333,7 +333,7 @@ namespace Tests.Instalador
 
         // Item 5 (_CheckRutaServidor): an additional terminal needs an existing server folder.
         [Fact]
-        public void Item5_UnTerminalAdicional_PideUnaCarpetaDelServidorQueExista()
+        public void UnTerminalAdicional_PideUnaCarpetaDelServidorQueExista()
         {
             string lcServidor = Path.Combine(_carpeta, "noexiste");
             List<string> llsAvisos;
@@ -347,7 +347,7 @@ namespace Tests.Instalador
 
         // Item 5 (_GetLabelConfig): the update's terminal page says why a terminal without [SERVIDOR] is refused.
         [Fact]
-        public void Item5_LaActualizacionDiceQueAlTerminalLeFaltaElServidor()
+        public void LaActualizacionDiceQueAlTerminalLeFaltaElServidor()
         {
             string lcTerminal = Carpeta("terminal");
             File.WriteAllText(Path.Combine(lcTerminal, Params._NombreSage50Exe), "");
@@ -364,7 +364,7 @@ namespace Tests.Instalador
         // ActuaConfigura: the update's configuration page opens with the update type already chosen
         // (Params._TipoActualizacion) and keeps it.
         [Fact]
-        public void Item5_LaPaginaDeConfiguracion_ConservaElTipoDeActualizacionElegido()
+        public void LaPaginaDeConfiguracion_ConservaElTipoDeActualizacionElegido()
         {
             TipoActualizacion leTipo = Params._TipoActualizacion;
             TipoAplicacionActualizacion leAplicacion = Params._TipoAplicacionActualizacion;
@@ -383,7 +383,7 @@ namespace Tests.Instalador
         // with the columns it reads and writes, and joins each group's USUARIOS (the server's databases are read
         // when first asked for).
         [Fact]
-        public void Item7_LosTerminalesNoCompatibles_UsanFworkYLosUsuariosDeCadaGrupo()
+        public void LosTerminalesNoCompatibles_UsanFworkYLosUsuariosDeCadaGrupo()
         {
             FieldInfo loDias = typeof(NoCompatible).GetField("_nDiasMax", BindingFlags.Static | BindingFlags.NonPublic);
             FieldInfo loBasesDatos = typeof(DB).GetField("_lstBaseDatos", BindingFlags.Static | BindingFlags.NonPublic);
@@ -413,7 +413,7 @@ namespace Tests.Instalador
         // Item 7b: the update's result table (GestionResultados) holds the columns its insert and update name, the
         // attempts with a default.
         [Fact]
-        public void Item7_ElResultadoDeLaActualizacion_TieneSusColumnas()
+        public void ElResultadoDeLaActualizacion_TieneSusColumnas()
         {
             List<GrupoDetalle> llsGrupos = Params._GruposDetalle;
             try
@@ -434,7 +434,7 @@ namespace Tests.Instalador
         // Item 7c: the users' checksums of a group (InstalarBase._ActualizarValidCheckUsuarios) go into the VALIDCHECK
         // column it first adds to USUARIOS.
         [Fact]
-        public void Item7_ElValidcheckDeLosUsuarios_SeGuardaEnSuColumna()
+        public void ElValidcheckDeLosUsuarios_SeGuardaEnSuColumna()
         {
             Responder("SELECT * FROM [COMU0001].dbo.USUARIOS", "codigo,created", new object[] { "SUPERVISOR", "2024-01-01" });
 
@@ -446,7 +446,7 @@ namespace Tests.Instalador
 
         // Item 7d: the company groups' table (ProcesoDTSMultiEmpresa) has the columns the install and the updates read.
         [Fact]
-        public void Item7_LaTablaDeGruposDeEmpresa_TieneLasColumnasQueSeLeen()
+        public void LaTablaDeGruposDeEmpresa_TieneLasColumnasQueSeLeen()
         {
             List<GrupoDetalle> llsGrupos = Params._GruposDetalle;
             try
@@ -463,7 +463,7 @@ namespace Tests.Instalador
         // Item 6: the update's database step runs each group's processes with the group's InfoGrupo, for its common
         // database and for each year (here Version7870: the special options in COMUNES, the postal codes in each year).
         [Fact]
-        public void Item6_LaActualizacionEjecutaLosProcesosDeCadaBaseDeDatosDelGrupo()
+        public void LaActualizacionEjecutaLosProcesosDeCadaBaseDeDatosDelGrupo()
         {
             File.WriteAllText(Path.Combine(Carpeta("version"), "actprocesos.json"), "[{\"Nombre\":\"Version7870\",\"CheckSum\":\"1\"}]");
             Params._Rutainstall = _carpeta;

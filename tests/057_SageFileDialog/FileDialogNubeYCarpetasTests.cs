@@ -15,11 +15,11 @@ namespace Tests.SageFileDialog
     /// CloudControl and FolderManagementForm, written since the first commit, against the new file
     /// dialog (FileDialogForm3) that uses them.
     /// </summary>
-    public class FileDialogClasesEscritasTests : IDisposable
+    public class FileDialogNubeYCarpetasTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "t057c_" + Guid.NewGuid().ToString("N"));
 
-        public FileDialogClasesEscritasTests()
+        public FileDialogNubeYCarpetasTests()
         {
             Directory.CreateDirectory(Path.Combine(_dir, "viejo"));
             Directory.CreateDirectory(Path.Combine(_dir, "nuevo"));

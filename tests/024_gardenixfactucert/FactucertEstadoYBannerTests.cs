@@ -18,7 +18,7 @@ namespace Tests.GardenixFactucert
     /// captured and cancelled at DB._SQLEXEC_Before.
     /// </summary>
     [Collection("Sesion108")]
-    public class FactucertClasesEscritasTests : IDisposable
+    public class FactucertEstadoYBannerTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();
         private readonly ITestOutputHelper _oSalida;
@@ -32,7 +32,7 @@ namespace Tests.GardenixFactucert
         private readonly List<KeyDiccionarioLenCampos> _lstLongitudes = new List<KeyDiccionarioLenCampos>();
         private readonly gardenix.factucert.Negocio.Enums.BannerInformativo _eBanner = gardenix.factucert.factucert.eBanner;
 
-        public FactucertClasesEscritasTests(ITestOutputHelper toSalida)
+        public FactucertEstadoYBannerTests(ITestOutputHelper toSalida)
         {
             _oSalida = toSalida;
             DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." }, { "FACTUCERT", "[FACT01].dbo." } };

@@ -14,13 +14,13 @@ namespace Tests.GardenixPortalcli
     /// configuration (UserEmpresas), which loads, saves and deletes a user's links.
     /// Statements are captured and cancelled at DB._SQLEXEC_Before.
     /// </summary>
-    public class PortalcliClasesEscritasTests : IDisposable
+    public class PortalcliEnlacesEmpresasTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();
         private readonly Dictionary<string, string> _oAliasAnterior = DB._oAliasDB;
         private readonly string _cComunesAnterior = DB.DbComunes;
 
-        public PortalcliClasesEscritasTests()
+        public PortalcliEnlacesEmpresasTests()
         {
             DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." }, { "PORTALCLI", "[PORT0001].dbo." } };
             DB.DbComunes = "COMU0001";

@@ -17,14 +17,14 @@ namespace Tests.CallaBexOnboarding
     /// DB._SQLEXEC_Before; the user's help row is answered from the program's query cache.
     /// </summary>
     [Collection("Sesion108")]
-    public class OnboardingClasesEscritasTests : IDisposable
+    public class OnboardingAyudaContextualTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();
         private readonly ITestOutputHelper _oSalida;
         private readonly string _cComunes = DB.DbComunes;
         private readonly Dictionary<string, string> _oAlias = DB._oAliasDB;
 
-        public OnboardingClasesEscritasTests(ITestOutputHelper toSalida)
+        public OnboardingAyudaContextualTests(ITestOutputHelper toSalida)
         {
             _oSalida = toSalida;
             DB.DbComunes = "COMU0001";

@@ -12,7 +12,7 @@ namespace Tests.GardenixRgpd
     /// GestorCarpetas, written since the first commit, against the document manager whose folders
     /// it asks for (gestdoc's RgpdGarantizarDirectorio).
     /// </summary>
-    public class RgpdClasesEscritasTests : IDisposable
+    public class RgpdGestorCarpetasTests : IDisposable
     {
         // The module keeps the document manager and the folder ids once found; put back after.
         private static readonly FieldInfo _oCampoCarpetas = typeof(RgpdConfig).GetField("diccionarioCarpetas", BindingFlags.Static | BindingFlags.NonPublic);
@@ -36,7 +36,7 @@ namespace Tests.GardenixRgpd
             public void RgpdShowFile(object sender, IRgpdFileInfo toInfoFichero) { }
         }
 
-        public RgpdClasesEscritasTests()
+        public RgpdGestorCarpetasTests()
         {
             _oCampoCarpetas.SetValue(null, null);
             _oCampoGestor.SetValue(null, null);

@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests.TestLiveUpdate
 {
     /// <summary>FrmEditFileMapping, written since the first commit, against FrmLiveUpdate, its caller.</summary>
-    public class LiveUpdateClasesEscritasTests
+    public class LiveUpdateEditorMapeoTests
     {
         // The mapping's editor (FrmLiveUpdate.btnEditFileMapping_Click) edits the multi-line mapping
         // text: Enter in its box starts a new line and does not press Accept.

@@ -16,7 +16,7 @@ namespace Tests.GardenixServices
     /// with the add-on's configuration and the program's own user; statements are captured and cancelled.
     /// </summary>
     [Collection("Sesion108")]
-    public class EdicionesPrimerCommitServicesTests : IDisposable
+    public class ServicesImpresionTraspasosYListadosTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();
         private readonly Dictionary<string, string> _oAliasAnterior = DB._oAliasDB;
@@ -25,7 +25,7 @@ namespace Tests.GardenixServices
         private readonly brinoria.usuario.Usuario _oSesionAnterior = brinoria.usuario.Usuario._This;
         private readonly brinoria.empresa.Empresa _oEmpresaAnterior = EW_GLOBAL._Empresa;
 
-        public EdicionesPrimerCommitServicesTests()
+        public ServicesImpresionTraspasosYListadosTests()
         {
             DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." }, { "SERVICES", "[SERV0001].dbo." } };
             DB.DbComunes = "COMU0001";

@@ -25,7 +25,7 @@ namespace Tests.GardenixFactucert
     /// on to the query cache, the rest are cancelled.
     /// </summary>
     [Collection("Sesion108")]
-    public class EdicionesPrimerCommitFactucertTests : IDisposable
+    public class FactucertDeclaracionesYEnviosTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();
         private readonly List<KeyValuePair<string, DataTable>> _lstRespuestas = new List<KeyValuePair<string, DataTable>>();
@@ -47,7 +47,7 @@ namespace Tests.GardenixFactucert
         private readonly Dictionary<string, object> _dicAddons = (Dictionary<string, object>)typeof(CallaBex.S50.Addons.AddonsManager)
             .GetField("_addons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(CallaBex.S50.Addons.AddonsController.Instance.AddonsManager);
 
-        public EdicionesPrimerCommitFactucertTests(ITestOutputHelper toSalida)
+        public FactucertDeclaracionesYEnviosTests(ITestOutputHelper toSalida)
         {
             _oSalida = toSalida;
             // The program's culture (dates written dd/MM/yyyy) and the add-on as the add-on manager holds it once loaded.

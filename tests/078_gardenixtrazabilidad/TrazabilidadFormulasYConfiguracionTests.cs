@@ -12,14 +12,14 @@ namespace Tests.GardenixTrazabilidad
     /// The formula screen under Xvfb; statements are cancelled at DB._SQLEXEC_Before.
     /// </summary>
     [Collection("Sesion108")]
-    public class EdicionesPrimerCommitTrazabilidadTests : System.IDisposable
+    public class TrazabilidadFormulasYConfiguracionTests : System.IDisposable
     {
         private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
         private readonly string _cDbComunes = DB.DbComunes;
         private readonly object _oUsuario = EW_GLOBAL._GetVariable("wc_usuario");
         private readonly brinoria.usuario.Usuario _oSesion = brinoria.usuario.Usuario._This;
 
-        public EdicionesPrimerCommitTrazabilidadTests()
+        public TrazabilidadFormulasYConfiguracionTests()
         {
             DB.DbComunes = "COMU0001";
             DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." }, { "LOTES", "[LOTE0001].dbo." } };

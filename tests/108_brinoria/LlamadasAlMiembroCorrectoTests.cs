@@ -16,7 +16,7 @@ namespace Tests.Brinoria
     /// Statements are captured through DB._SQLEXEC_Before; what the cache holds is answered from it.
     /// </summary>
     [Collection("Sesion108")]
-    public class EdicionesPrimerCommitTests : IDisposable
+    public class LlamadasAlMiembroCorrectoTests : IDisposable
     {
         private readonly List<string> _lstSql = new List<string>();
         private readonly List<string> _lstRespuestas = new List<string>();
@@ -29,7 +29,7 @@ namespace Tests.Brinoria
         private readonly bool _lLenFactCompra;
         private readonly int _nLenFactCompra;
 
-        public EdicionesPrimerCommitTests(ITestOutputHelper toSalida)
+        public LlamadasAlMiembroCorrectoTests(ITestOutputHelper toSalida)
         {
             _oSalida = toSalida;
             DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." } };

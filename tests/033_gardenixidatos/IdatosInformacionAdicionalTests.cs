@@ -8,12 +8,12 @@ namespace Tests.GardenixIdatos
     /// column (MapeoGuia), under Xvfb.
     /// </summary>
     [Collection("Sesion108")]
-    public class EdicionesPrimerCommitIdatosTests : System.IDisposable
+    public class IdatosInformacionAdicionalTests : System.IDisposable
     {
         private readonly string _cDbComunes = brinoria.db.DB.DbComunes;
         private readonly object _oAny = brinoria.@global.EW_GLOBAL._GetVariable("wc_any");
 
-        public EdicionesPrimerCommitIdatosTests()
+        public IdatosInformacionAdicionalTests()
         {
             brinoria.db.DB.DbComunes = "COMU0001";
             brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");

@@ -16,7 +16,7 @@ namespace Tests.GardenixServices
     /// opens it for a service. Statements are captured at DB._SQLEXEC_Before: the work
     /// site's lookup is answered from the program's query cache, the rest are cancelled.
     /// </summary>
-    public class ServicesClasesEscritasTests : IDisposable
+    public class ServicesGenerarAlbaranTests : IDisposable
     {
         private readonly Dictionary<string, string> _oAliasAnterior = DB._oAliasDB;
         private readonly string _cComunesAnterior = DB.DbComunes;
@@ -24,7 +24,7 @@ namespace Tests.GardenixServices
         private readonly brinoria.usuario.Usuario _oSesionAnterior = brinoria.usuario.Usuario._This;
         private readonly brinoria.empresa.Empresa _oEmpresaAnterior = EW_GLOBAL._Empresa;
 
-        public ServicesClasesEscritasTests()
+        public ServicesGenerarAlbaranTests()
         {
             DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024AB].dbo." }, { "COMUNES", "[COMU0001].dbo." } };
             DB.DbComunes = "COMU0001";

@@ -11,13 +11,13 @@ namespace Tests.Brinoria
     /// that name stands for it in the current folder (made by touch, as Mono's path mapping would
     /// put it in a folder). Mono has no file ACLs, so the step stops before starting it.
     /// </summary>
-    public class EdicionesPrimerCommitReportsTests
+    public class ReportsEdicionYDinamicosTests
     {
         // The report of the server's base folder is copied, writable, to its customised folder.
         [Fact]
         public void AlEditarUnReportEstandar_SeCopiaEditableASusPersonalizados()
         {
-            string lcServidor = Path.Combine(Path.GetTempPath(), "t100r_" + Guid.NewGuid().ToString("N"));
+            string lcServidor = Path.Combine(Path.GetTempPath(), "t108r_" + Guid.NewGuid().ToString("N"));
             string lcReports = Path.Combine(lcServidor, "reports", "brinoria.reports");
             Directory.CreateDirectory(Path.Combine(lcReports, "base"));
             File.WriteAllText(Path.Combine(lcReports, "base", "factura.srptpl"), "<report/>");
