@@ -51,7 +51,7 @@ namespace Tests.GardenixRgpd
 
         // The folder of consent documents (what attaching a consent stores into) is found under the
         // RGPD root, which the document manager creates under folder 1 ("Documentos") and looks up
-        // there (gestdoc.2.cs: PARENT = the parent asked for).
+        // there (gestdoc.ModuloYProveedorRgpd.cs: PARENT = the parent asked for).
         [Fact]
         public void CarpetaDeConsentimientos_LaRaizRgpdSePideEnLaCarpetaDocumentos()
         {

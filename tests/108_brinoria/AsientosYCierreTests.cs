@@ -250,7 +250,7 @@ namespace Tests.Brinoria
 
         // An entry made for a company and a date, as the till's and the collections' entries are
         // (CobrosPrevision, PrevisionCobro_CobrarPrevisiones), and one loaded by its code, as the
-        // entry screens load it: both start from the entry's own defaults (Asientos.3.cs).
+        // entry screens load it: both start from the entry's own defaults (Asientos.EventosYConstructoresOrigen.cs).
         [Fact]
         public void AsientoDeEmpresaYFecha_YAsientoPorSuCodigo_SeCrean()
         {

@@ -152,7 +152,7 @@ namespace Tests.Brinoria
 
             Ejecutar(() =>
             {
-                // As the import does (ImportacionBase.9.cs, ImportacionPartidasInven.cs).
+                // As the import does (ImportacionBase.TelefonosYCuentasBancarias.cs, ImportacionPartidasInven.cs).
                 var datosCP = new brinoria.cliente.CPostal(null, null, new LineasCodigo())
                 {
                     _Codigo = "28001",

@@ -354,7 +354,7 @@ namespace Tests.Brinoria
             var loResultado = Abrir(() =>
             {
                 var loLibro = new LibroDiario();
-                // The listing's option "Agrupación" = código analítico (LibroDiario.5.cs).
+                // The listing's option "Agrupación" = código analítico (LibroDiario.OficialMensualYSecundarias.cs).
                 FieldInfo loAgrupacion = typeof(LibroDiario).GetField("agrupacionAnalitica", BindingFlags.Instance | BindingFlags.NonPublic);
                 loAgrupacion.SetValue(loLibro, Enum.ToObject(loAgrupacion.FieldType, 5));
                 // A prior-period row of plan P1 and analytic code A1.B1, as the grouped query

@@ -150,8 +150,8 @@ namespace Tests.Brinoria
         }
 
         // A new code asked in the "first free code" mode under a prefix no supplier or customer
-        // uses yet is the block's first code (proveedor.4.cs, and the same search of
-        // Cliente.14.cs).
+        // uses yet is the block's first code (Proveedor.GuardadoYConsultas.cs, and the same search of
+        // Cliente.CodigosYActividades.cs).
         [Fact]
         public void CodigoLibre_EnUnBloqueSinCodigos_EsElPrimeroDelBloque()
         {
@@ -187,7 +187,7 @@ namespace Tests.Brinoria
         }
 
         // Changing a contact's type through the grid's combo column makes the supplier's save
-        // rewrite its phones (Proveedor.7.cs, _TipoCombo).
+        // rewrite its phones (Proveedor.ContactosGirosYVacaciones.cs, _TipoCombo).
         [Fact]
         public void TipoDeContactoCambiadoEnElCombo_SeGuarda()
         {
@@ -205,7 +205,7 @@ namespace Tests.Brinoria
         }
 
         // A holiday whose end was left blank in its masked box ("/") takes a valid start
-        // (Proveedor.7.cs, _Inicio).
+        // (Proveedor.ContactosGirosYVacaciones.cs, _Inicio).
         [Fact]
         public void VacacionesConFinEnBlanco_AceptanElInicio()
         {
@@ -291,7 +291,7 @@ namespace Tests.Brinoria
         }
 
         // Accepting the due-dates dialog opened for consultation leaves the instalments'
-        // numbers as they are (frmVencimientosCompra.6.cs, btDocAceptar1_Click).
+        // numbers as they are (frmVencimientosCompra.EventosYDiseno.cs, btDocAceptar1_Click).
         [Fact]
         public void VencimientosEnConsulta_AlAceptar_NoSeRenumeran()
         {

@@ -105,7 +105,7 @@ namespace Tests.Brinoria
             return toObjeto.GetType().GetField(tcNombre, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(toObjeto);
         }
 
-        // The user screen opens the new-user wizard for a new code and shows it (Usuario.8.cs);
+        // The user screen opens the new-user wizard for a new code and shows it (Usuario.ValidacionPassword.cs);
         // a user who may not create users is refused by its preliminary check, and the wizard
         // then closes as it is shown: the caller's ShowDialog answers Cancel instead of failing
         // on a window already disposed.

@@ -20,7 +20,7 @@ namespace gardenix.services.Negocio.Documentos
     public partial class Services : DocumentoBase, IDocumentoDatosCliente, IGestionDocumental
     {
 		// Campos establecidos por el programador: _Empresa, _Articulo, _PresuvenLetra, _Presuven, _PresuvenEjer,
-		// _PresuvenDesglosado, _oMateriales and _Solo_Lectura_disabled stand, fuller, in Services.cs, Services.2.cs and Services.7.cs.
+		// _PresuvenDesglosado, _oMateriales and _Solo_Lectura_disabled stand, fuller, in Services.cs, Services.PropiedadesYSellos.cs and Services.GeneracionPresupuestos.cs.
 
 
 

@@ -13,7 +13,7 @@ namespace gardenix.services.Visual.Forms
 {
     public partial class frmServices : brinoria.formul.FormBaseDocumento
     {
-        // The fields and Documento this piece names stand in frmServices.cs, frmServices.2.cs and frmServices.3.cs.
+        // The fields and Documento this piece names stand in frmServices.cs, frmServices.Documento.cs and frmServices.ConstructorYEventosCliente.cs.
         public void _Refrescar_ewgridResumenPorTipoCoste()
         {
             ewgrid g = ewgridResumenPorTipoCoste;

@@ -52,7 +52,7 @@ namespace gardenix.factucert.Negocio.Clases
 
         public string Ejercicio { get; internal set; } = string.Empty;
 
-        // Written from their callers (CertificationAdapterVerifactu.3.cs, the remission header):
+        // Written from their callers (CertificationAdapterVerifactu.EnvioMasivoYRespuesta.cs, the remission header):
         // the document was issued without a technician or hit an earlier server error, or was
         // issued through a technician. No result shape read here carries them, so they stay false.
         public bool DFInicioSinTecnico { get; internal set; }

@@ -1,4 +1,4 @@
-// Written from its callers (factucert.2.cs creates it for "facturaventa"; the invoice screens,
+// Written from its callers (factucert.ModuloAddon.cs creates it for "facturaventa"; the invoice screens,
 // FunctionsFactuCert, EnviosBajaTerminalesVerifactu, frmModifDocuCertifVerifactu, TabDocAddonVenta,
 // UserControlAnadirXml and btOpcionesFacturaTicket use it), modelled on its delivery-note sibling
 // ExtensionAlbaranVenta, ExtensionFacturaCompra (AEAT state) and ModificacionTicketsCertificados

@@ -1,4 +1,4 @@
-// Written from its callers (btOpcionesFacturaTicket.3.cs and .4.cs): the origin of a check on the
+// Written from its callers (btOpcionesFacturaTicket.AnularYVerificarDocumento.cs and btOpcionesFacturaTicket.VerificarDocumentoVenta.cs): the origin of a check on the
 // selected document, the values VerificarDocumento is called with (1 from the certification data
 // option, 2 from cancelling a certified invoice, 3 from modifying one).
 namespace gardenix.factucert.Negocio.Enums

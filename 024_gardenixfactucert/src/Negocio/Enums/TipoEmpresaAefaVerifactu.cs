@@ -1,4 +1,4 @@
-// Written from its caller (factucert.2.cs, AplazamientoVeriFactu): the kind of company the deadline
+// Written from its caller (factucert.ModuloAddon.cs, AplazamientoVeriFactu): the kind of company the deadline
 // of VERI*FACTU depends on, as 108's FunctionsExtraidasAddons._ObtenerTipoEmpresaPorCif returns it
 // (1 companies, 2 self-employed).
 namespace gardenix.factucert.Negocio.Enums

@@ -1,4 +1,4 @@
-// Written from its callers (frmImpAlbFactuCert.3.cs and .8.cs): the agreements tab of the invoicing
+// Written from its callers (frmImpAlbFactuCert.EventosSerieYTipoFactura.cs and frmImpAlbFactuCert.FechaFacturaYPestanas.cs): the agreements tab of the invoicing
 // dialog, as frmFechaFacturaVentaFactuCert.ctrlVisibilidadTpAcuerdos does it for the invoice-date
 // dialog. The tab is shown for certified or draft invoices of a certifiable series not certified
 // by third parties; hiding it clears the authorisations so stale agreement data is not passed on.

@@ -1,4 +1,4 @@
-// Written from its callers (TabDocAddonVenta, frmDocVentaTpvFactuCert.3.cs, and 108's FormBase, which
+// Written from its callers (TabDocAddonVenta, frmDocVentaTpvFactuCert.EventosFechaYEnvios.cs, and 108's FormBase, which
 // adds an IAddonTabDoc control as a page of the document's tabs): the base of the add-on's document
 // tab, the tab-page counterpart of brinoria.objetos.AddonBotonMenuDoc.
 using System.Windows.Forms;

@@ -1,6 +1,6 @@
 // Written from their caller (factucert._GetListaPrevia): the list previews of the cancelled-invoice
 // screen (frmDocVentaFraAnulada) and of the submissions screen (frmEnviosFactuCert), in the form of
-// 108's sales-document previews (ListasPreviasDocs.11.cs), each on the module's own browser.
+// 108's sales-document previews (ListasPreviasDocs.ListasVentaYCompra.cs), each on the module's own browser.
 using System;
 using brinoria.formul.UserControls;
 

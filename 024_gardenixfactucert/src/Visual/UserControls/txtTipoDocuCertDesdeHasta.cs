@@ -1,4 +1,4 @@
-// Written from its caller (FunctionsFactuCert.16.cs, the verification of one certified document):
+// Written from its caller (FunctionsFactuCert.EventosSiiYBanner.cs, the verification of one certified document):
 // the from/to filter over the certified-document kinds, on the module's txtTipoDocuCert, in the
 // form of 108's txtTerminalDesdeHasta.
 using System;

@@ -2,9 +2,9 @@ using System;
 
 namespace gardenix.amortiza.Negocio.Mantes
 {
-    // Written from their callers (Partidas.6.cs, the analytic lines of an inventory item): the
+    // Written from their callers (Partidas.PartidasInventarioPlanes.PartidaInventarioPlan.SubcuentaYPorcentajes.cs, the analytic lines of an inventory item): the
     // attributes that describe a line property as a grid column. Only their constructors are
-    // used; the grid itself takes its columns from _AddCampoTRel (Partidas.5.cs), and nothing in
+    // used; the grid itself takes its columns from _AddCampoTRel (Partidas.PlanesAnaliticos.cs), and nothing in
     // the tree reads these back.
 
     public enum TipoEntrada { Obligatoria }

@@ -17,7 +17,7 @@ namespace gardenix.amortiza.Negocio.Mantes
             public partial class PartidaInventarioPlan : ILinTRel, INivelAnaliticoTRel
             {
                 // loParent, the backing fields, _Empresa, _Secundaria and _Parent stand once in the fuller
-                // pieces: Partidas_InventarioPlanes.cs, Partidas.6.cs and Partidas.7.cs.
+                // pieces: Partidas_InventarioPlanes.cs, Partidas.PartidasInventarioPlanes.PartidaInventarioPlan.SubcuentaYPorcentajes.cs and Partidas.PartidasInventarioPlanes.PartidaInventarioPlan.CamposYAsignacionPlan.cs.
 
                 public String _Secnivel2 {
                     get { return _cSecnivel2; }

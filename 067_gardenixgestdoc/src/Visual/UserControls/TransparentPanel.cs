@@ -1,5 +1,5 @@
 // Written from its callers (usercontrolGestDoc.Designer.cs, usercontrolGestDoc.cs,
-// UserControlGestDoc.5.cs): the see-through panel laid over the document manager while a folder
+// usercontrolGestDoc.MenuVistasYBusqueda.cs): the see-through panel laid over the document manager while a folder
 // operation runs (shown and brought to front, then sent back and hidden).
 using System.Windows.Forms;
 

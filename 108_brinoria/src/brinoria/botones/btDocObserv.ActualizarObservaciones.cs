@@ -71,7 +71,7 @@ namespace brinoria.botones
         /// With full access the notes go to the document's header and are saved with the document.
         /// An invoice not directly invoiced keeps its notes on its delivery notes, which are other
         /// documents, so those are saved at once, as the read-only path does.
-        /// Written from its caller in btDocObserv.4.cs: no piece held it.
+        /// Written from its caller in btDocObserv.BtObservClick.cs: no piece held it.
         /// </summary>
         private void actualizarObsDocAccesoTotal(string tcObservaciones, Dictionary<string, string> toDicObservAlbaranes)
         {

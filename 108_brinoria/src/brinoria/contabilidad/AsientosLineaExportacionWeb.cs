@@ -1,4 +1,4 @@
-// Written from its caller, AsientosLinea's surcharge check (AsientosLinea.9.cs): an entry line
+// Written from its caller, AsientosLinea's surcharge check (AsientosLinea.SecundariasYBorrado.cs): an entry line
 // exported from a web shop carries the shop's tax rule, whose list of taxes (account and VAT or
 // surcharge side) lets a line whose account is not yet in the database be recognised as a
 // surcharge line. Only the members the check reads.

@@ -3,7 +3,7 @@
 // ConsultarIVAExento_Impl, ConsultarIVACJOficial_Consulta). The queries mirror the input VAT
 // book's (IVASoportado.cs) on the output tables: IVAREPER, IVA_EXEN and IVACJREPER (collections,
 // dated by FECHACOBRO). They give the columns the later steps of this book read (the grouping in
-// AgruparSumarAsiRecc and the ticket ordering in IVARepercutido.3.cs), with the aliases the
+// AgruparSumarAsiRecc and the ticket ordering in IVARepercutido.TicketsFacturasOrdenacionNormal.cs), with the aliases the
 // book's filters use: i (the VAT table), a (entries), c (accounts), p (the customer or supplier
 // of the line), t (VAT types), i_sop (the input VAT record of the same entry, whose entry date
 // dates the self-charged records in _FiltroRevisar) and pr (the supplier, which the internal book

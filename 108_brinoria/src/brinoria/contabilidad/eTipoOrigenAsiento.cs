@@ -14,7 +14,7 @@ namespace brinoria.contabilidad
         GeneradorPredefinidos = 6,  // Generador de Asientos Predefinidos
         RepeticionFactura = 7,      // Repeticiones de Factura
         Negocio = 8,                 // Asientos predifinidos de negocio
-        // Written from their callers in 024 (Visual/UserControls/DatosTicketRectificado.3.cs)
+        // Written from their callers in 024 (Visual/UserControls/DatosTicketRectificado.CargarDatosTicket.cs)
         TPV
     }
 }

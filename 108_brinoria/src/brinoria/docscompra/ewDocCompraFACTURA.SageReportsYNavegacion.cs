@@ -493,7 +493,7 @@ namespace brinoria.docscompra
         {
             DataTable ldtFactura = new System.Data.DataTable();
             // The marks are the fixed-width asi values of notes brought over from the earlier program or posted
-            // outside, as the sales invoice's EsFacturaDTS (obveVanFRA.12.cs) compares them.
+            // outside, as the sales invoice's EsFacturaDTS (obveVanFRA.ValidacionesYPropiedadesAdicionales.cs) compares them.
             string lcSQL = @"Select c.proveedor, c.numero "
                            + " From " + DB.SQLDatabase("GESTION", "c_albcom") + " c "
                            + " Where c.empresa = " + DB.SQLString(_Empresa)

@@ -4,8 +4,8 @@
 // document line to the document's line table (_cTablaDatos). The columns are the ones _Load_Linea
 // (DocsCompra_linea.cs) reads, less nombrecliente (read from CLIENTES) and doc* (written by the
 // orders', deposits' and delivery notes' own _Save_Linea), the key the one the line delete
-// (DocsCompra.13.cs) uses; the checks are those of the invoice line's _SaveLineas
-// (ewDocCompraLinFactura.3.cs). _InsertUpdateLinea (ewDocCompraLin.5.cs) decides between insert,
+// (DocsCompra.Delete.cs) uses; the checks are those of the invoice line's _SaveLineas
+// (ewDocCompraLinFACTURA.SaveLineas.cs). _InsertUpdateLinea (ewDocCompraLin.CamposFormularioYGuardado.cs) decides between insert,
 // update or nothing.
 using System;
 using System.Collections.Generic;

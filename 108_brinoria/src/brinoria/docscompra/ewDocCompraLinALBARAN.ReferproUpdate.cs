@@ -1,6 +1,6 @@
 // Written from its callers (the line's _Delete_After and its _Articulo, _Talla and _Color setters,
 // the note's supplier change in ewDocCompraALBARAN and its date change in ewDocCompraCabALBARAN)
-// and from the helpers nothing else calls, Mensaje_Borrar_Articulo (ewDocCompraLinALBARAN.10.cs)
+// and from the helpers nothing else calls, Mensaje_Borrar_Articulo (ewDocCompraLinALBARAN.MensajeBorrarYReferpro.cs)
 // and ReferproFiltroFechaMax (ewDocCompraLinALBARAN_CLASS.cs): when this line stops standing as
 // the supplier's last purchase of an item, the supplier price record (referpro) that this note
 // wrote through _Referpro_Documento_Insert is moved to the supplier's latest other delivery note of

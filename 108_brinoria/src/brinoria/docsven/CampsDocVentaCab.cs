@@ -38,7 +38,7 @@ namespace brinoria.docsven
         TraspasadoEjercicio,
         ClientePotencial,
         Canal,
-        // Written from its caller (lote/Clases/LoteDocVentaDeposito.12.cs): the document series.
+        // Written from its caller (lote/Clases/LoteDocVentaDeposito.MantenimientoYPermisos.cs): the document series.
         Serie,
         // Written from their caller in 079 (ExtPediven_GAPed): the service and validity dates.
         F_SERVICIO,

@@ -66,7 +66,7 @@ namespace brinoria.docsven
         Reservado,
         Entregado,
         // Written from their callers (lote/Clases/brinoria.lote.cLoteDocVenta.cs,
-        // LoteDocVentaDeposito.12.cs): line fields the lot assignment reacts to.
+        // LoteDocVentaDeposito.MantenimientoYPermisos.cs): line fields the lot assignment reacts to.
         Series,
         PrecioVentaFinal,
         PorcentajeDescuentoMaixmoA,

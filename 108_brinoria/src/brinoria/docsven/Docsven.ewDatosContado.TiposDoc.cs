@@ -1,6 +1,6 @@
-// Written from its callers (Docsven.90.cs, Docsven.91.cs): the document types the cash-sale data
+// Written from its callers (Docsven.DatosContadoLoad.cs, Docsven.DatosContadoSave.cs): the document types the cash-sale data
 // reads, as the numbers it keeps in _TipoDoc (the document's _nTipoDoc: 1 for a delivery note,
-// 7 for an invoice, as obveVanTPV.2.cs and obveVanFRA.3.cs set them).
+// 7 for an invoice, as obveVanTPV.ConsultaClonarYBloqueo.cs and obveVanFRA.InicializacionYNumeracion.cs set them).
 namespace brinoria.docsven
 {
     public partial class Docsven

@@ -1,6 +1,6 @@
 // Written from its callers: the base of the customer change that the header runs once it holds
-// the new customer (Docsven.24.cs) and that obveVanFRA, obveVanPRESUP and obveVanTPV extend. It
-// runs the steps the base class keeps for it (docsven.12.cs, Docsven.29.cs, Docsven.13.cs): the
+// the new customer (Docsven.CabeceraCliente.cs) and that obveVanFRA, obveVanPRESUP and obveVanTPV extend. It
+// runs the steps the base class keeps for it (Docsven.TotalizarYCambioCliente.cs, Docsven.CabeceraCaracteristicasYSello.cs, Docsven.GuardarYComprobacionesBorrado.cs): the
 // header takes the new customer's characteristics, the document's tariff is reloaded, the
 // deliveries on account follow the customer, and prices are recalculated when asked
 // (tnRecalcularPrecios: 0 none, 1 modified lines, 2 every line).

@@ -1,8 +1,8 @@
 // Written from its callers: the fields and small members of the sales document base class
 // obveVan that its pieces and its subclasses (obveVanFRA, obveVanPED, obveVanPRESUP,
 // obveVanDEPOSITO, obveVanTPV) use and no piece declared. Types and starting values follow the
-// constructors (Docsven.2.cs, obveVan.2.cs), the reset in _DescargarDatos (Docsven.13.cs) and the
-// purchase document base (docscompra/DocsCompra.46.cs), which keeps the same fields.
+// constructors (Docsven.PropiedadesYConstructores.cs, obveVan.InstanciacionYEventos.cs), the reset in _DescargarDatos (Docsven.GuardarYComprobacionesBorrado.cs) and the
+// purchase document base (docscompra/DocsCompra.EventosPropiedadesYConstructores.cs), which keeps the same fields.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,5 @@
 // Written from its callers: the line's price with VAT in the document's currency, kept in
-// _nPrecioDivisaIva and set as _PrecioDivisa (Docsven.43.cs) and _PrecioIva (docsven.42.cs) are:
+// _nPrecioDivisaIva and set as _PrecioDivisa (Docsven.LineaPrecioDivisa.cs) and _PrecioIva (Docsven.LineaPrecioIva.cs) are:
 // the operator's permissions are checked, the price is recalculated as "PRECIODIVISAIVA" and the
 // change is announced to the document.
 using System;

@@ -7,7 +7,7 @@ namespace brinoria.docsven
     {
         Fiscal,
         NoFiscal,
-        // Written from their callers in 024 (Visual/UserControls/DatosTicketRectificado.2.cs)
+        // Written from their callers in 024 (Visual/UserControls/DatosTicketRectificado.EventosYSeleccionTicket.cs)
         ESP_RETENCION_VEN_INDETERMINADO
     }
 }

@@ -1,4 +1,4 @@
-// Written from its callers (obveVanLinFRA.7.cs, obveVanFRA.12.cs): the kind of an invoice line
+// Written from its callers (obveVanLinFRA.SaveLineaAlbaran.cs, obveVanFRA.ValidacionesYPropiedadesAdicionales.cs): the kind of an invoice line
 // (obveVanLinFRA._nTipoLinea) as those files name it. The values are the ones the purchase
 // invoice (ewDocCompraFACTURA/ewDocCompraLinFACTURA) and obveVanFRA.6/obveVanLinFRA.5 use as
 // numbers: 0 a line of an existing delivery note, 1 a line added at the end (a new note line),

@@ -1,6 +1,6 @@
-// Written from its callers (obveVanPRESUP.2.cs): the "send the invoice to the business network"
+// Written from its callers (obveVanPRESUP.ControlesYTraspasoDocumento.cs): the "send the invoice to the business network"
 // choice of frmTraspasoFactura (_EnviarFacturaSageNetwork, the index of ewcmbEnvioSageConnect).
-// Index 2 is "don't send": obveVanPED.2.cs and FrmTraspasoFactura.5.cs use 2 for it, and a value
+// Index 2 is "don't send": obveVanPED.ControlesYTraspasoDocumento.cs and frmTraspasoFactura.FacturaElectronicaYAceptar.cs use 2 for it, and a value
 // below it means the invoice is sent.
 namespace brinoria.docsven
 {

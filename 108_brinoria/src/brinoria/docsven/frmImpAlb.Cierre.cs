@@ -1,4 +1,4 @@
-// Written from its caller: the constructor of frmImpAlb (frmImpAlb.2.cs) attaches this handler to
+// Written from its caller: the constructor of frmImpAlb (frmImpAlb.ConstructorPorDefecto.cs) attaches this handler to
 // FormClosed next to frmImpAlb_Load. Like the other dialogs that cancel their subscriptions when
 // they close (frmCentrosAdministrativosCliente), it detaches the handlers the constructor attached.
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
 // Written from its callers (DocPrintVentaObra, the documents' print and invoice calls, and
-// frmImpAlb.11.cs, which rebuilds the form for another print type): the dialog opened on a
+// frmImpAlb.ConfigurarTabRectificativa.cs, which rebuilds the form for another print type): the dialog opened on a
 // document. It takes the document through _Documento and the load type it is given; with
 // SegunDocumento the type follows from the document (_EstableceTipoCarga), any other value keeps
 // its meaning in the internal load type of the same name.

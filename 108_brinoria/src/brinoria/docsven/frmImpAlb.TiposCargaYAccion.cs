@@ -54,7 +54,7 @@ namespace brinoria.docsven
 
 		/// <summary>
 		/// Written from its caller (cmbImprimirAgrupado_SelectedIndexChanged): the ids of the rows of
-		/// the grouped-printing combo (frmImpAlb.12.cs): 0 by article, 1 by family, 2 by delivery
+		/// the grouped-printing combo (frmImpAlb.CombosYBotonesFacturar.cs): 0 by article, 1 by family, 2 by delivery
 		/// note, which is the grouping that leaves out series and lots.
 		/// </summary>
 		private enum eTipoAgrupadoVentasImprimir

@@ -1,5 +1,5 @@
-// Written from its callers (the header setters of obveVanCabFRA.6.cs and the field list of
-// obveVanFRA.17.cs), after the purchase invoice header's _PuedoModificarValor
+// Written from its callers (the header setters of obveVanCabFRA.PropiedadesCabecera.cs and the field list of
+// obveVanFRA.FacturacionDTS.cs), after the purchase invoice header's _PuedoModificarValor
 // (docscompra/ew.doccompracabFACTURA.cs): an invoice made of several delivery notes may only change
 // a header field that all of its notes share.
 using System;

@@ -1,6 +1,6 @@
-// Written from its callers (obveVanFRA.13.cs, obveVanFRA.17.cs, obveVanCabFRA.10.cs): the codes
+// Written from its callers (obveVanFRA.FacturacionNormalYTorbetro.cs, obveVanFRA.FacturacionDTS.cs, obveVanCabFRA.ClonarYSellos.cs): the codes
 // the sales invoice reads under these names. The operation of the invoice's additional data is 0
-// for a normal one (DatosAdicionalesFactura.2.cs); a corrective invoice corrects one invoice
+// for a normal one (DatosAdicionalesFactura.GrabacionFactura.cs); a corrective invoice corrects one invoice
 // when _SIIRectificar is 1 and several when it is 2 (txtSIIRectificativaARectificar); the issued
 // invoice number (SIIFRAMOD) is blank for an invoice issued under its own number.
 namespace brinoria.docsven

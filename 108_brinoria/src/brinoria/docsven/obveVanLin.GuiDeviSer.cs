@@ -1,4 +1,4 @@
-// Written from its caller (Docsven.10.cs): the service-return reference of a sales line, which
+// Written from its caller (Docsven.RefrescoYBusquedaLineas.cs): the service-return reference of a sales line, which
 // keeps a trailing line that has no article, description or VAT type from being removed while
 // the delivery-note integration is off; 0 when the line has none. Nothing in this version sets
 // it, so a new line starts with 0.
@@ -13,7 +13,7 @@ namespace brinoria.docsven
     }
 
     /// <summary>
-    /// Written from its caller (Docsven.10.cs): the integration module names checked through
+    /// Written from its caller (Docsven.RefrescoYBusquedaLineas.cs): the integration module names checked through
     /// FUNCTIONS._IntegracionModuloActiva.
     /// </summary>
     internal static class T_ENUM_EstadoIntegracion

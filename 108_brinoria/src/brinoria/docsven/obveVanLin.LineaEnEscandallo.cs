@@ -1,5 +1,5 @@
-// Written from its caller (Docsven.68.cs, MoverLineas): the sales twin of the purchase line's
-// method of the same name (docscompra/DocsCompra.37.cs).
+// Written from its caller (Docsven.LineaMoverLineas.cs, MoverLineas): the sales twin of the purchase line's
+// method of the same name (docscompra/DocsCompra.LineaEnEscandallo.cs).
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,8 +1,8 @@
 // Written from its callers (obveVanLinPED._Save and obveVanLinTPV._Save call base._Save();
 // Docsven.59, Docsven.68, docsven.37 and obveVanLin.24 call _Save()): saving one sales document
 // line to the document's line table (_cTablaDatos). The columns are the ones _Load_Linea
-// (Docsven.58.cs) reads that the table has, the key the one the line delete (Docsven.73.cs) uses; the checks are
-// those of the invoice line's _Save (obveVanLinFRA.2.cs). _InsertUpdateLinea (docsven.64.cs)
+// (Docsven.LineaCargaYAmpliacion.cs) reads that the table has, the key the one the line delete (Docsven.LineaDelete.cs) uses; the checks are
+// those of the invoice line's _Save (obveVanLinFRA.Save.cs). _InsertUpdateLinea (Docsven.LineaUnidadesServidasYOrigen.cs)
 // decides between insert, update or nothing, which the PED/TPV overrides read afterwards.
 using System;
 using System.Collections.Generic;

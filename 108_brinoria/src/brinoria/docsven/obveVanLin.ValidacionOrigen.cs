@@ -1,4 +1,4 @@
-// Written from its caller (DocsVen.65.cs, ValidacionModificacionUnidades): the sales twin of
+// Written from its caller (Docsven.LineaUnidadesYEntregas.cs, ValidacionModificacionUnidades): the sales twin of
 // the purchase line's check of the same name (docscompra/DocsCompra.ew.cs).
 using System;
 using System.Data;

@@ -1,7 +1,7 @@
-// Written from its callers (obveVanTPV_Albaran_to_albaran.cs, obvevantpv.12.cs): the codes the
+// Written from its callers (obveVanTPV_Albaran_to_albaran.cs, obveVanTPV.CobrosAbonoYSageReports.cs): the codes the
 // point-of-sale document reads under these names. Header TIPO_DOC of C_ALBVEN is 1 for a ticket
-// and 2 for a delivery note (obveVanTPV.cs, obveVanTPV.7.cs); a line's _Doc is 1 when it comes
-// from an order (obveVanPED.5.cs).
+// and 2 for a delivery note (obveVanTPV.cs, obveVanTPV.GuardarCobrarYFacturar.cs); a line's _Doc is 1 when it comes
+// from an order (obveVanPED.ToDocumentoLineasDestino.cs).
 namespace brinoria.docventatpv
 {
     public partial class obveVanTPV

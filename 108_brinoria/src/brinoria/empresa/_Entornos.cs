@@ -1,4 +1,4 @@
-// Written from its callers (Empresa.4.cs): the databases ("entornos") and tables whose names the
+// Written from its callers (Empresa.SaveYServiciosCloud.cs): the databases ("entornos") and tables whose names the
 // company's field lists are loaded from and saved to; the callers use their names (ToString()).
 namespace brinoria.empresa
 {

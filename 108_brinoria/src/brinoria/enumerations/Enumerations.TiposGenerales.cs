@@ -66,7 +66,7 @@ namespace brinoria.enumerations
         Warning,
         [Description("Error")]
         Error,
-        // Written from their callers in 024 (Negocio/Clases/FunctionsFactuCert.10.cs: results the certification checks leave out)
+        // Written from their callers in 024 (Negocio/Clases/FunctionsFactuCert.SelloYValidacionesCertificacion.cs: results the certification checks leave out)
         DebugginBBDD
     }
 
@@ -640,7 +640,7 @@ namespace brinoria.enumerations
         FacturasCuotas,
         [Description("Contador para borradores de facturación de tickets")]
         FacturasTickets,
-        // 024's names for the same draft counters (Negocio/Clases/ContadoresDocumentos.cs, factucert.2.cs)
+        // 024's names for the same draft counters (Negocio/Clases/ContadoresDocumentos.cs, factucert.ModuloAddon.cs)
         DocumentoBorrador = Tickets,
         FacturaBorradorSimplificada = Facturas,
         FacturaBorradorCompleta = FacturasRectificativas,

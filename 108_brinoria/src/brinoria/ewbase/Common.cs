@@ -8,7 +8,7 @@ namespace brinoria.ewbase
     /// NoDeclarado is 0, so it is the value when no process has been set.
     /// </summary>
     public enum ProcesosEnEjecucion { NoDeclarado, FacturacionVentas, FacturacionCompras, PuntoDeVenta, Supervision,
-        // Written from their callers in 067 (gestdoc.2.cs): an import and any other background process.
+        // Written from their callers in 067 (gestdoc.ModuloYProveedorRgpd.cs): an import and any other background process.
         PROCESO_IMPORT, PROCESO_OTRO,
         // Written from their callers in 038 (RegisterTypesAddon, ExtensionDocFactory): the journal
         // entry processes the offline add-on extends (posting, renumbering, already posted).

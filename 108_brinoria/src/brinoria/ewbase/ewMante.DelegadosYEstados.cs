@@ -56,7 +56,7 @@ namespace brinoria.ewbase
             sinInicializar,
             PendienteDeCancelar,
             Todo,
-            // Written from their callers in 024 (Negocio/Mantes/ManteExtEmpresaDesarrolladora.cs, Visual/Forms/frmModifDocuCertifVerifactu.5.cs)
+            // Written from their callers in 024 (Negocio/Mantes/ManteExtEmpresaDesarrolladora.cs, Visual/Forms/frmModifDocuCertifVerifactu.ActualizarFichasClienteEmpresa.cs)
             Load,
             opValorVacio
         }

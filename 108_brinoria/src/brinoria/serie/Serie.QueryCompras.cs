@@ -1,6 +1,6 @@
-// Written from its callers (Serie.37.cs, Serie.3.cs, the serial-number operations) and its
-// override (Montaje.2.cs), with the COMUNES.COMPRAS columns as the purchase insert of
-// _Generar_Serie (Serie.12.cs) and the stock documents' Baja/Alta (MontajeDocStockInicial.cs,
+// Written from its callers (Serie.QueryTransserYCompras.cs, Serie.CosteAbonoYCompra.cs, the serial-number operations) and its
+// override (Montaje.ObtenerQueryCompras.cs), with the COMUNES.COMPRAS columns as the purchase insert of
+// _Generar_Serie (Serie.DisponibilidadGarantiaYStock.cs) and the stock documents' Baja/Alta (MontajeDocStockInicial.cs,
 // MontajeDocStockRegulari.cs) write them: the statement on a serial's purchase record for each
 // operation of a document line. Montaje keeps the same operations on COMUNES.MODELO.
 // The initial stock, inventory, production and transformation documents bring a serial into stock
@@ -123,7 +123,7 @@ namespace brinoria.serie
 
                 case eOperacionesCompras.AbonoCompra:
                     // Returned to the supplier, as the purchase return's serial substitution marks
-                    // it (Serie.39.cs); Alta undoes it.
+                    // it (Serie.TarifaYQueryCompras.cs); Alta undoes it.
                     lcSql = "UPDATE " + lcTabla + " SET BAJA = " + DB.SQLString("S")
                           + ", VENTA = " + DB.SQLString(lnVenta)
                           + ", FBAJA = " + DB.SQLString(_oDocLin._Fecha)

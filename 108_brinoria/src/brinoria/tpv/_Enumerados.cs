@@ -34,7 +34,7 @@ namespace brinoria.tpv
         Definitivo = 2
     }
     /// <summary>
-    /// Written from its callers (frmArqueo.2.cs): the kind of a row of the close summary
+    /// Written from its callers (frmArqueo.CalcularYCierreCaja.cs): the kind of a row of the close summary
     /// (column tipo_fila of _DataTableCierreCaja); totals and subtotals are shown in bold.
     /// </summary>
     public enum TiposDeFilas
@@ -44,7 +44,7 @@ namespace brinoria.tpv
         Total = 2
     }
     /// <summary>
-    /// Written from its callers (contabilidad/Asientos.Methods.60.cs): the value of column tipo
+    /// Written from its callers (contabilidad/Asientos.SoloLecturaYRectificacion.cs): the value of column tipo
     /// of TPV.TIKETS for a till collection of an invoice due (4) and a till payment of an
     /// invoice due (6), as the cash count reads them (ArqueoTpv).
     /// </summary>

@@ -1,4 +1,4 @@
-// Written from its callers (Usuario.6.cs, NuevoUsuarioBU): the access levels stored in NIVEL of
+// Written from its callers (Usuario.CopiaYBorradoAccesos.cs, NuevoUsuarioBU): the access levels stored in NIVEL of
 // ACCESOS, OPCINDUSER and ACCESOGRUP, the values of formul._TiposAccesosPantalla (0 denied,
 // 2 full access, as CentroUsuarios writes them). MENUS.ACCESO takes formul._TiposAccesosMenu.
 namespace brinoria.usuario

@@ -1,4 +1,4 @@
-// Written from its callers (docsven/ewPortesVenta.14.cs, objetos/ewTxtPortes.cs): the dialog that
+// Written from its callers (docsven/ewPortesVenta.Show.cs, objetos/ewTxtPortes.cs): the dialog that
 // edits the freight charges of a sales document. It hosts the first commit's freight panel
 // (UserControls/PortesDoc), built to live in this dialog (_FormPortes, _Load(toFormPortes), Aceptar):
 // the panel binds the document's freight object (IPortes), so edits act on the caller's object;

@@ -1,4 +1,4 @@
-// Written from its callers: EjecutarCapturaParaTraspaso (frmDocumentosPorCliente.3.cs) prepares
+// Written from its callers: EjecutarCapturaParaTraspaso (frmDocumentosPorCliente.EjecutarCapturaParaTraspaso.cs) prepares
 // each selected source document with it and warns about the lines left in the stock-short list;
 // modelled on the purchase sibling frmDocumentosPorProveedor.PrepararDocumentoOrigenTraspasoLineas.
 using System.Collections.Generic;

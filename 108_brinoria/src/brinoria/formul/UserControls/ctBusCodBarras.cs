@@ -6,7 +6,7 @@ namespace brinoria.formul.UserControls
     using brinoria.objetos;
 
     /// <summary>
-    /// Written from its callers (FormBase.4.cs, the profile editor frmGestionPerfil and its
+    /// Written from its callers (FormBase.OpcionesUsuarioYAccesos.cs, the profile editor frmGestionPerfil and its
     /// EWPropiedades_Perfil_ctBusCodBarras, frmDocVentaTpv): the barcode entry of the touch till.
     /// A code box and a units box (placed by _PosicionUnidades); Enter adds a line to the document
     /// with that code (the line looks the code up as article or barcode) and those units. The

@@ -1,4 +1,4 @@
-// Written from its callers: generarDocumentos (GenerarDocumentosVenta.3.cs) fills the lines of each
+// Written from its callers: generarDocumentos (GenerarDocumentosVenta.GenerarDocumentos.cs) fills the lines of each
 // document it creates with detalleDocumento once cabeceraDocumento has filled the header, and
 // _GenerarDocumentoLineas (GenerarDocumentosVenta.cs) does the same for a single template. It puts
 // together the line helpers of this class: obtenerArticulosPlantilla reads the template lines,

@@ -1,4 +1,4 @@
-// Written from its callers (Lote._Obtener_Stocks_Detallados in Lote.4.cs and
+// Written from its callers (Lote._Obtener_Stocks_Detallados in Lote.StocksLote.cs and
 // gardenix.trazabilidad frmLotesArticulo._Refrescar_Stocks/_Refrescar_Detalle fill these and pass
 // them to IModuloTrazabilidad.LanzarInformeLotesArticuloDetalle/Agrupado). Both callers name the
 // namespace of their sibling FiltroInformes (sage/_50/Core/brinoria/lote/Clases), which only they use.

@@ -1,6 +1,6 @@
 // Written from its callers: the pieces of frmAsignacionLotes declare these controls, call
 // InitializeComponent from the constructor, show or hide the weight, size and colour controls in
-// _PrepararFormulario (frmAsignacionLotes.7.CS) and hold the handlers wired here (frmVentaLotes_Shown,
+// _PrepararFormulario (frmAsignacionLotes.PrepararFormulario.cs) and hold the handlers wired here (frmVentaLotes_Shown,
 // btPesadas_Click, btCamposAdicionales_Click, btDocAceptar1_Click). The layout follows the other lot
 // dialogs of this folder (frmTraspasoLotes): item data on top, quantities below, the lot grid under them.
 namespace brinoria.lote.Forms

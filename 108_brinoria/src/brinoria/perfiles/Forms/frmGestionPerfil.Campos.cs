@@ -1,5 +1,5 @@
 // Written from its callers (the pieces of frmGestionPerfil and the document forms built on it):
-// the designer's controls that InitializeComponent (frmGestionPerfil.63.cs) creates, and the form's
+// the designer's controls that InitializeComponent (frmGestionPerfil.InicializacionYSubclases.cs) creates, and the form's
 // state fields as the pieces read and write them.
 using System;
 using System.Collections.Generic;

@@ -53,7 +53,7 @@ namespace brinoria.perfiles.Forms
 
         private DataTable _dtPerfil = null;
 
-        // Written from its callers in 067 (gestdoc.2.cs): the objects of the profile being designed
+        // Written from its callers in 067 (gestdoc.ModuloYProveedorRgpd.cs): the objects of the profile being designed
         // (Nombre_Objeto, X, Y, Ancho, Alto).
         public DataTable _ObjetosPerfil() { return _dtPerfil; }
 
