@@ -34,7 +34,7 @@ namespace gardenix.sociedad.Visual.UserControls
 			this.txtImp00269.ThousandsSeparator = true;
 			this.txtImp00269.Value = new decimal(new int[] { 0, 0, 0, 0 });
 			((Control)this.txtImp00269).Enter += this.numericupdown_Enter;
-			this.ewParent15._Localizacion = (LocalizacionOpcion)1;
+			this.ewParent15._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewParent15).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewParent15).ForeColor = SystemColors.ControlDark;
 			((Control)this.ewParent15).Location = new Point(48, 490);
@@ -65,7 +65,7 @@ namespace gardenix.sociedad.Visual.UserControls
 			((Control)this.txt00269).Size = new Size(57, 24);
 			((Control)this.txt00269).TabIndex = 178;
 			((Control)this.txt00269).Text = "00269";
-			this.ewlabel39._Localizacion = (LocalizacionOpcion)1;
+			this.ewlabel39._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewlabel39).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewlabel39).Location = new Point(77, 468);
 			((Control)this.ewlabel39).Name = "ewlabel39";
@@ -132,7 +132,7 @@ namespace gardenix.sociedad.Visual.UserControls
 			((Control)this.txt00268).Size = new Size(57, 24);
 			((Control)this.txt00268).TabIndex = 176;
 			((Control)this.txt00268).Text = "00268";
-			this.ewlabel41._Localizacion = (LocalizacionOpcion)1;
+			this.ewlabel41._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewlabel41).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewlabel41).Location = new Point(77, 438);
 			((Control)this.ewlabel41).Name = "ewlabel41";
@@ -259,7 +259,7 @@ namespace gardenix.sociedad.Visual.UserControls
 			((Control)this.txt00266).Size = new Size(57, 24);
 			((Control)this.txt00266).TabIndex = 172;
 			((Control)this.txt00266).Text = "00266";
-			this.ewParent14._Localizacion = (LocalizacionOpcion)1;
+			this.ewParent14._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewParent14).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewParent14).ForeColor = SystemColors.ControlDark;
 			((Control)this.ewParent14).Location = new Point(48, 396);
@@ -329,7 +329,7 @@ namespace gardenix.sociedad.Visual.UserControls
 			((Control)this.txt00265).Size = new Size(57, 24);
 			((Control)this.txt00265).TabIndex = 170;
 			((Control)this.txt00265).Text = "00265";
-			this.ewlabel45._Localizacion = (LocalizacionOpcion)1;
+			this.ewlabel45._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewlabel45).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewlabel45).ForeColor = SystemColors.ControlDark;
 			((Control)this.ewlabel45).Location = new Point(23, 369);
@@ -397,7 +397,7 @@ namespace gardenix.sociedad.Visual.UserControls
 			((Control)this.txt00264).Size = new Size(57, 24);
 			((Control)this.txt00264).TabIndex = 168;
 			((Control)this.txt00264).Text = "00264";
-			this.ewParent13._Localizacion = (LocalizacionOpcion)1;
+			this.ewParent13._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewParent13).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewParent13).ForeColor = SystemColors.ControlDark;
 			((Control)this.ewParent13).Location = new Point(48, 324);
@@ -405,7 +405,7 @@ namespace gardenix.sociedad.Visual.UserControls
 			((Control)this.ewParent13).Size = new Size(232, 42);
 			((Control)this.ewParent13).TabIndex = 232;
 			((Control)this.ewParent13).Text = "Deterioro de mercaderías, materias primas y otros aprovisionamientos:";
-			this.ewlabel48._Localizacion = (LocalizacionOpcion)1;
+			this.ewlabel48._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewlabel48).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewlabel48).Location = new Point(588, 260);
 			((Control)this.ewlabel48).Name = "ewlabel48";
@@ -532,7 +532,7 @@ namespace gardenix.sociedad.Visual.UserControls
 			((Control)this.txt00263).Size = new Size(57, 24);
 			((Control)this.txt00263).TabIndex = 166;
 			((Control)this.txt00263).Text = "00263";
-			this.ewParent12._Localizacion = (LocalizacionOpcion)1;
+			this.ewParent12._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewParent12).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewParent12).ForeColor = SystemColors.ControlDark;
 			((Control)this.ewParent12).Location = new Point(47, 285);
@@ -540,7 +540,7 @@ namespace gardenix.sociedad.Visual.UserControls
 			((Control)this.ewParent12).Size = new Size(216, 39);
 			((Control)this.ewParent12).TabIndex = 230;
 			((Control)this.ewParent12).Text = "Trabajos realizados por otras empresas:";
-			this.ewlabel50._Localizacion = (LocalizacionOpcion)1;
+			this.ewlabel50._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewlabel50).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewlabel50).Location = new Point(588, 232);
 			((Control)this.ewlabel50).Name = "ewlabel50";
@@ -667,14 +667,14 @@ namespace gardenix.sociedad.Visual.UserControls
 			((Control)this.txt00763).Size = new Size(57, 24);
 			((Control)this.txt00763).TabIndex = 164;
 			((Control)this.txt00763).Text = "00763";
-			this.ewlabel51._Localizacion = (LocalizacionOpcion)1;
+			this.ewlabel51._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewlabel51).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewlabel51).Location = new Point(71, 243);
 			((Control)this.ewlabel51).Name = "ewlabel51";
 			((Control)this.ewlabel51).Size = new Size(265, 42);
 			((Control)this.ewlabel51).TabIndex = 228;
 			((Control)this.ewlabel51).Text = "Variación de materias primas y otras materias consumibles";
-			this.ewlabel52._Localizacion = (LocalizacionOpcion)1;
+			this.ewlabel52._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewlabel52).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewlabel52).Location = new Point(588, 203);
 			((Control)this.ewlabel52).Name = "ewlabel52";
@@ -801,14 +801,14 @@ namespace gardenix.sociedad.Visual.UserControls
 			((Control)this.txt00762).Size = new Size(57, 24);
 			((Control)this.txt00762).TabIndex = 162;
 			((Control)this.txt00762).Text = "00762";
-			this.ewlabel53._Localizacion = (LocalizacionOpcion)1;
+			this.ewlabel53._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewlabel53).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewlabel53).Location = new Point(71, 198);
 			((Control)this.ewlabel53).Name = "ewlabel53";
 			((Control)this.ewlabel53).Size = new Size(265, 42);
 			((Control)this.ewlabel53).TabIndex = 226;
 			((Control)this.ewlabel53).Text = "Compras de materias primas y otras materias consumibles";
-			this.ewlabel54._Localizacion = (LocalizacionOpcion)1;
+			this.ewlabel54._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewlabel54).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewlabel54).Location = new Point(588, 160);
 			((Control)this.ewlabel54).Name = "ewlabel54";
@@ -935,7 +935,7 @@ namespace gardenix.sociedad.Visual.UserControls
 			((Control)this.txt00262).Size = new Size(57, 24);
 			((Control)this.txt00262).TabIndex = 160;
 			((Control)this.txt00262).Text = "00262";
-			this.ewParent11._Localizacion = (LocalizacionOpcion)1;
+			this.ewParent11._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewParent11).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewParent11).ForeColor = SystemColors.ControlDark;
 			((Control)this.ewParent11).Location = new Point(48, 159);
@@ -943,7 +943,7 @@ namespace gardenix.sociedad.Visual.UserControls
 			((Control)this.ewParent11).Size = new Size(255, 42);
 			((Control)this.ewParent11).TabIndex = 224;
 			((Control)this.ewParent11).Text = "Consumo de materias primas y otras materias consumibles";
-			this.ewlabel56._Localizacion = (LocalizacionOpcion)1;
+			this.ewlabel56._Localizacion = LocalizacionOpcion.Bottom;
 			((Control)this.ewlabel56).Font = new Font("Segoe UI", 9.5f);
 			((Control)this.ewlabel56).Location = new Point(588, 132);
 			((Control)this.ewlabel56).Name = "ewlabel56";

@@ -281,7 +281,7 @@ namespace gardenix.services.Visual.Forms
       ((ewbuttonEstilosBase) ((ewtabcontrolbase) this.ewtabcontrolLineas)._PropiedadesDeEstilos)._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
       ((System.Windows.Forms.Control) this.ewtabcontrolLineas).TabIndex = 1;
       ((System.Windows.Forms.Control) this.ewtabcontrolLineas).TabStop = false;
-      this.ewlabelServicio._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelServicio._Localizacion = LocalizacionOpcion.Bottom;
       ((EstilosBase) this.ewlabelServicio._PropiedadesDeEstilos)._AplicarEstilos = false;
       this.ewlabelServicio.BackColor = System.Drawing.Color.FromArgb(65, 169, 64);
       this.ewlabelServicio.Font = new System.Drawing.Font("Segoe UI", 9.5f);
@@ -336,7 +336,7 @@ namespace gardenix.services.Visual.Forms
       this.txtClienteDocVen1.Name = "txtClienteDocVen1";
       this.txtClienteDocVen1.Size = new System.Drawing.Size(400, 205);
       this.txtClienteDocVen1.TabIndex = 0;
-      this.ewlabelProblema._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelProblema._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelProblema.AutoSize = true;
       this.ewlabelProblema.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabelProblema.Location = new System.Drawing.Point(3, 0);
@@ -371,7 +371,7 @@ namespace gardenix.services.Visual.Forms
       this.ewtextboxProblema.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
       this.ewtextboxProblema.Size = new System.Drawing.Size(589, 182);
       this.ewtextboxProblema.TabIndex = 0;
-      this.ewlabelSolucion._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelSolucion._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelSolucion.AutoSize = true;
       this.ewlabelSolucion.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabelSolucion.Location = new System.Drawing.Point(606, 0);
@@ -406,7 +406,7 @@ namespace gardenix.services.Visual.Forms
       this.ewtextboxSolucion.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
       this.ewtextboxSolucion.Size = new System.Drawing.Size(590, 182);
       this.ewtextboxSolucion.TabIndex = 1;
-      this.ewlabelTiposerv._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelTiposerv._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelTiposerv.AutoSize = true;
       this.ewlabelTiposerv.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabelTiposerv.Location = new System.Drawing.Point(9, 66);
@@ -415,7 +415,7 @@ namespace gardenix.services.Visual.Forms
       this.ewlabelTiposerv.TabIndex = 6;
       this.ewlabelTiposerv.Text = "Tipo:";
       this.ewlabelTiposerv.Click += new System.EventHandler(this.ewlabelTiposerv_Click);
-      this.ewlabelEstadoserv._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelEstadoserv._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelEstadoserv.AutoSize = true;
       this.ewlabelEstadoserv.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabelEstadoserv.Location = new System.Drawing.Point(9, 95);
@@ -424,7 +424,7 @@ namespace gardenix.services.Visual.Forms
       this.ewlabelEstadoserv.TabIndex = 8;
       this.ewlabelEstadoserv.Text = "Estado:";
       this.ewlabelEstadoserv.Click += new System.EventHandler(this.ewlabelEstadoserv_Click);
-      this.ewlabelGarantia._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelGarantia._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelGarantia.AutoSize = true;
       this.ewlabelGarantia.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabelGarantia.Location = new System.Drawing.Point(15, 15);
@@ -433,7 +433,7 @@ namespace gardenix.services.Visual.Forms
       this.ewlabelGarantia.TabIndex = 0;
       this.ewlabelGarantia.Text = "Garantía:";
       this.ewlabelGarantia.Click += new System.EventHandler(this.ewlabelGarantia_Click);
-      this.ewlabelTec_In._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelTec_In._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelTec_In.AutoSize = true;
       this.ewlabelTec_In.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabelTec_In.Location = new System.Drawing.Point(8, 124);
@@ -442,7 +442,7 @@ namespace gardenix.services.Visual.Forms
       this.ewlabelTec_In.TabIndex = 10;
       this.ewlabelTec_In.Text = "Técnico aviso:";
       this.ewlabelTec_In.Click += new System.EventHandler(this.ewlabelTec_In_Click);
-      this.ewlabelTec_Out._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelTec_Out._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelTec_Out.AutoSize = true;
       this.ewlabelTec_Out.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabelTec_Out.Location = new System.Drawing.Point(8, 154);
@@ -450,7 +450,7 @@ namespace gardenix.services.Visual.Forms
       this.ewlabelTec_Out.Size = new System.Drawing.Size(101, 17);
       this.ewlabelTec_Out.TabIndex = 12;
       this.ewlabelTec_Out.Text = "Técnico destino:";
-      this.ewlabelFech_Garan._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelFech_Garan._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelFech_Garan.AutoSize = true;
       this.ewlabelFech_Garan.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabelFech_Garan.Location = new System.Drawing.Point(15, 47);
@@ -466,7 +466,7 @@ namespace gardenix.services.Visual.Forms
       this.ewdatetimeFech_Garan.Name = "ewdatetimeFech_Garan";
       this.ewdatetimeFech_Garan.Size = new System.Drawing.Size(107, 24);
       this.ewdatetimeFech_Garan.TabIndex = 3;
-      this.btOpciones._Localizacion = (LocalizacionOpcion) 1;
+      this.btOpciones._Localizacion = LocalizacionOpcion.Bottom;
       ((EstilosBase) this.btOpciones._PropiedadesDeEstilos)._AplicarEstilos = false;
       this.btOpciones._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
       this.btOpciones._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
@@ -614,7 +614,7 @@ namespace gardenix.services.Visual.Forms
       this.txtSerieArt1.Name = "txtSerieArt1";
       this.txtSerieArt1.Size = new System.Drawing.Size(426, 25);
       this.txtSerieArt1.TabIndex = 3;
-      this.ewlabel1._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabel1._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabel1.AutoSize = true;
       this.ewlabel1.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabel1.Location = new System.Drawing.Point(412, 14);
@@ -664,7 +664,7 @@ namespace gardenix.services.Visual.Forms
       this.ewtablelayoutpanel2.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100f));
       this.ewtablelayoutpanel2.Size = new System.Drawing.Size(1194, 182);
       this.ewtablelayoutpanel2.TabIndex = 40;
-      this.ewlabel5._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabel5._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabel5.AutoSize = true;
       this.ewlabel5.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabel5.Location = new System.Drawing.Point(14, 14);
@@ -678,7 +678,7 @@ namespace gardenix.services.Visual.Forms
       this.ewLine1.Name = "ewLine1";
       this.ewLine1.Size = new System.Drawing.Size(1194, 1);
       this.ewLine1.TabIndex = 14;
-      this.ewlabel2._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabel2._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabel2.AutoSize = true;
       this.ewlabel2.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabel2.Location = new System.Drawing.Point(920, 14);
@@ -815,7 +815,7 @@ namespace gardenix.services.Visual.Forms
       ((System.Windows.Forms.Control) this.ewpanel2).Name = "ewpanel2";
       ((System.Windows.Forms.Control) this.ewpanel2).Size = new System.Drawing.Size(609, 151);
       ((System.Windows.Forms.Control) this.ewpanel2).TabIndex = 2;
-      this.ewlabel6._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabel6._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabel6.AutoSize = true;
       this.ewlabel6.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabel6.Location = new System.Drawing.Point(14, 113);
@@ -887,7 +887,7 @@ namespace gardenix.services.Visual.Forms
       this.ewBultos.TabIndex = 10;
       this.ewBultos.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
       this.ewBultos.Value = new System.Decimal(new int[4]);
-      this.ewlabel4._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabel4._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabel4.AutoSize = true;
       this.ewlabel4.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabel4.Location = new System.Drawing.Point(333, 80);
@@ -895,7 +895,7 @@ namespace gardenix.services.Visual.Forms
       this.ewlabel4.Size = new System.Drawing.Size(66, 17);
       this.ewlabel4.TabIndex = 9;
       this.ewlabel4.Text = "Nº Bultos:";
-      this.ewlabelAgen_In._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelAgen_In._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelAgen_In.AutoSize = true;
       this.ewlabelAgen_In.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabelAgen_In.Location = new System.Drawing.Point(14, 14);
@@ -911,7 +911,7 @@ namespace gardenix.services.Visual.Forms
       this.ewdatetimeFech_Out.Name = "ewdatetimeFech_Out";
       this.ewdatetimeFech_Out.Size = new System.Drawing.Size(107, 24);
       this.ewdatetimeFech_Out.TabIndex = 5;
-      this.ewlabelFech_Out._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelFech_Out._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelFech_Out.AutoSize = true;
       this.ewlabelFech_Out.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabelFech_Out.Location = new System.Drawing.Point(14, 80);
@@ -944,7 +944,7 @@ namespace gardenix.services.Visual.Forms
       this.txtAgen_In.Name = "txtAgen_In";
       this.txtAgen_In.Size = new System.Drawing.Size(248, 25);
       this.txtAgen_In.TabIndex = 1;
-      this.ewlabelAgen_Out._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelAgen_Out._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelAgen_Out.AutoSize = true;
       this.ewlabelAgen_Out.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabelAgen_Out.Location = new System.Drawing.Point(14, 47);
@@ -1047,7 +1047,7 @@ namespace gardenix.services.Visual.Forms
       this.txtSerAtTec1.Name = "txtSerAtTec1";
       this.txtSerAtTec1.Size = new System.Drawing.Size(359, 25);
       this.txtSerAtTec1.TabIndex = 1;
-      this.ewlabel8._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabel8._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabel8.AutoSize = true;
       this.ewlabel8.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabel8.Location = new System.Drawing.Point(13, 47);
@@ -1055,7 +1055,7 @@ namespace gardenix.services.Visual.Forms
       this.ewlabel8.Size = new System.Drawing.Size(82, 17);
       this.ewlabel8.TabIndex = 2;
       this.ewlabel8.Text = "Clasificación:";
-      this.ewlabel7._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabel7._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabel7.AutoSize = true;
       this.ewlabel7.Font = new System.Drawing.Font("Segoe UI", 9.5f);
       this.ewlabel7.Location = new System.Drawing.Point(13, 14);
@@ -1161,7 +1161,7 @@ namespace gardenix.services.Visual.Forms
       this.txtGarantia.Size = new System.Drawing.Size(338, 25);
       this.txtGarantia.TabIndex = 2;
       this.txtGarantia.Load += new System.EventHandler(this.txtGarantia_Load);
-      this.btObserva._Localizacion = (LocalizacionOpcion) 1;
+      this.btObserva._Localizacion = LocalizacionOpcion.Bottom;
       ((EstilosBase) this.btObserva._PropiedadesDeEstilos)._AplicarEstilos = false;
       this.btObserva._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
       this.btObserva._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
@@ -1207,7 +1207,7 @@ namespace gardenix.services.Visual.Forms
       this.ewgridResumenPorTipoCoste.RowHeadersVisible = false;
       this.ewgridResumenPorTipoCoste.Size = new System.Drawing.Size(749, 83);
       this.ewgridResumenPorTipoCoste.TabIndex = 88;
-      this.ewlabelIngreso._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelIngreso._Localizacion = LocalizacionOpcion.Bottom;
       ((System.Windows.Forms.Control) this.ewlabelIngreso).Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       this.ewlabelIngreso.AutoSize = true;
       this.ewlabelIngreso.Font = new System.Drawing.Font("Segoe UI", 9.5f);
@@ -1216,7 +1216,7 @@ namespace gardenix.services.Visual.Forms
       this.ewlabelIngreso.Size = new System.Drawing.Size(43, 17);
       this.ewlabelIngreso.TabIndex = 116;
       this.ewlabelIngreso.Text = "Venta:";
-      this.ewlabelCoste._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelCoste._Localizacion = LocalizacionOpcion.Bottom;
       ((System.Windows.Forms.Control) this.ewlabelCoste).Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       this.ewlabelCoste.AutoSize = true;
       this.ewlabelCoste.Font = new System.Drawing.Font("Segoe UI", 9.5f);
@@ -1225,7 +1225,7 @@ namespace gardenix.services.Visual.Forms
       this.ewlabelCoste.Size = new System.Drawing.Size(44, 17);
       this.ewlabelCoste.TabIndex = 118;
       this.ewlabelCoste.Text = "Coste:";
-      this.ewlabelBeneficio._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelBeneficio._Localizacion = LocalizacionOpcion.Bottom;
       ((System.Windows.Forms.Control) this.ewlabelBeneficio).Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       this.ewlabelBeneficio.AutoSize = true;
       this.ewlabelBeneficio.Font = new System.Drawing.Font("Segoe UI", 9.5f);
@@ -1369,7 +1369,7 @@ namespace gardenix.services.Visual.Forms
       this.txtAlbaranGenerado.RightToLeft = System.Windows.Forms.RightToLeft.No;
       this.txtAlbaranGenerado.Size = new System.Drawing.Size(130, 28);
       this.txtAlbaranGenerado.TabIndex = 113;
-      this.ewlabelAlbaran._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelAlbaran._Localizacion = LocalizacionOpcion.Bottom;
       ((System.Windows.Forms.Control) this.ewlabelAlbaran).Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
       this.ewlabelAlbaran.AutoSize = true;
       this.ewlabelAlbaran.Font = new System.Drawing.Font("Segoe UI", 9.5f);
@@ -1378,7 +1378,7 @@ namespace gardenix.services.Visual.Forms
       this.ewlabelAlbaran.Size = new System.Drawing.Size(56, 17);
       this.ewlabelAlbaran.TabIndex = 112;
       this.ewlabelAlbaran.Text = "Albarán:";
-      this.ewlabelEjercicioAlbaran._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelEjercicioAlbaran._Localizacion = LocalizacionOpcion.Bottom;
       ((System.Windows.Forms.Control) this.ewlabelEjercicioAlbaran).Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
       this.ewlabelEjercicioAlbaran.AutoSize = true;
       this.ewlabelEjercicioAlbaran.Font = new System.Drawing.Font("Segoe UI", 9.5f);
@@ -1410,7 +1410,7 @@ namespace gardenix.services.Visual.Forms
       this.ewtextboxEjercicioAlbaran.Size = new System.Drawing.Size(35, 24);
       this.ewtextboxEjercicioAlbaran.TabIndex = 115;
       this.ewtextboxEjercicioAlbaran.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-      this.ewbuttonGenerar._Localizacion = (LocalizacionOpcion) 1;
+      this.ewbuttonGenerar._Localizacion = LocalizacionOpcion.Bottom;
       ((EstilosBase) this.ewbuttonGenerar._PropiedadesDeEstilos)._AplicarEstilos = false;
       this.ewbuttonGenerar._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
       this.ewbuttonGenerar._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
@@ -1439,7 +1439,7 @@ namespace gardenix.services.Visual.Forms
       this.ewRectangulo1.Name = "ewRectangulo1";
       this.ewRectangulo1.Size = new System.Drawing.Size(230, 61);
       this.ewRectangulo1.TabIndex = 122;
-      this.ewlabelEuros._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelEuros._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelEuros.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
       this.ewlabelEuros.Font = new System.Drawing.Font("Segoe UI", 14f, System.Drawing.FontStyle.Bold);
       this.ewlabelEuros.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -1449,7 +1449,7 @@ namespace gardenix.services.Visual.Forms
       this.ewlabelEuros.TabIndex = 2;
       this.ewlabelEuros.Text = "(€)";
       this.ewlabelEuros.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-      this.ewlabelCantidadTotal._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelCantidadTotal._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelCantidadTotal.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
       this.ewlabelCantidadTotal.Font = new System.Drawing.Font("Segoe UI", 20f, System.Drawing.FontStyle.Bold);
       this.ewlabelCantidadTotal.Location = new System.Drawing.Point(65, 4);
@@ -1459,7 +1459,7 @@ namespace gardenix.services.Visual.Forms
       this.ewlabelCantidadTotal.TabIndex = 1;
       this.ewlabelCantidadTotal.Text = "0,0";
       this.ewlabelCantidadTotal.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
-      this.ewlabelTotal._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelTotal._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelTotal.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
       this.ewlabelTotal.Font = new System.Drawing.Font("Segoe UI", 14f, System.Drawing.FontStyle.Bold);
       this.ewlabelTotal.ForeColor = System.Drawing.Color.Black;
@@ -1468,7 +1468,7 @@ namespace gardenix.services.Visual.Forms
       this.ewlabelTotal.Size = new System.Drawing.Size(95, 33);
       this.ewlabelTotal.TabIndex = 0;
       this.ewlabelTotal.Text = "Total";
-      this.ewlabelObra._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelObra._Localizacion = LocalizacionOpcion.Bottom;
       this.ewlabelObra.Font = new System.Drawing.Font("Arial", 9.5f);
       this.ewlabelObra.Location = new System.Drawing.Point(8, 184);
       this.ewlabelObra.Name = "ewlabelObra";
@@ -1557,7 +1557,7 @@ namespace gardenix.services.Visual.Forms
       this.ewFechaPrevista.Name = "ewFechaPrevista";
       this.ewFechaPrevista.Size = new System.Drawing.Size(107, 24);
       this.ewFechaPrevista.TabIndex = 10;
-      this.ewlabel3._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabel3._Localizacion = LocalizacionOpcion.Bottom;
       ((System.Windows.Forms.Control) this.ewlabel3).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       this.ewlabel3.AutoSize = true;
       this.ewlabel3.Font = new System.Drawing.Font("Segoe UI", 9.5f);
@@ -1566,7 +1566,7 @@ namespace gardenix.services.Visual.Forms
       this.ewlabel3.Size = new System.Drawing.Size(94, 17);
       this.ewlabel3.TabIndex = 32;
       this.ewlabel3.Text = "Fecha prevista:";
-      this.ewbuttonEnviarMail._Localizacion = (LocalizacionOpcion) 1;
+      this.ewbuttonEnviarMail._Localizacion = LocalizacionOpcion.Bottom;
       ((EstilosBase) this.ewbuttonEnviarMail._PropiedadesDeEstilos)._AplicarEstilos = false;
       this.ewbuttonEnviarMail._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
       this.ewbuttonEnviarMail._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
@@ -1618,7 +1618,7 @@ namespace gardenix.services.Visual.Forms
       this.enviarServicioAlTécnicoDestinoToolStripMenuItem.Size = new System.Drawing.Size(265, 22);
       this.enviarServicioAlTécnicoDestinoToolStripMenuItem.Text = "Enviar servicio al técnico destino";
       this.enviarServicioAlTécnicoDestinoToolStripMenuItem.Click += new System.EventHandler(this.enviarServicioAlTécnicoDestinoToolStripMenuItem_Click);
-      this.ewbuttonVentas._Localizacion = (LocalizacionOpcion) 1;
+      this.ewbuttonVentas._Localizacion = LocalizacionOpcion.Bottom;
       ((EstilosBase) this.ewbuttonVentas._PropiedadesDeEstilos)._AplicarEstilos = false;
       this.ewbuttonVentas._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
       this.ewbuttonVentas._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
@@ -1674,7 +1674,7 @@ namespace gardenix.services.Visual.Forms
       ((System.Windows.Forms.ButtonBase) this.ewcheckboxAcabado).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
       ((System.Windows.Forms.ButtonBase) this.ewcheckboxAcabado).UseVisualStyleBackColor = true;
       this.ewcheckboxAcabado.CheckedChanged += new System.EventHandler(this.ewcheckboxAcabado_CheckedChanged);
-      this.ewBtEtiquetas._Localizacion = (LocalizacionOpcion) 1;
+      this.ewBtEtiquetas._Localizacion = LocalizacionOpcion.Bottom;
       ((EstilosBase) this.ewBtEtiquetas._PropiedadesDeEstilos)._AplicarEstilos = false;
       this.ewBtEtiquetas._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
       this.ewBtEtiquetas._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
@@ -1691,7 +1691,7 @@ namespace gardenix.services.Visual.Forms
       ((System.Windows.Forms.ButtonBase) this.ewBtEtiquetas).TextAlign = System.Drawing.ContentAlignment.BottomCenter;
       ((System.Windows.Forms.ButtonBase) this.ewBtEtiquetas).UseVisualStyleBackColor = true;
       this.ewBtEtiquetas.Click += new System.EventHandler(this.ewBtEtiquetas_Click);
-      this.ewBtPropiedad._Localizacion = (LocalizacionOpcion) 1;
+      this.ewBtPropiedad._Localizacion = LocalizacionOpcion.Bottom;
       ((EstilosBase) this.ewBtPropiedad._PropiedadesDeEstilos)._AplicarEstilos = false;
       this.ewBtPropiedad._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
       this.ewBtPropiedad._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
@@ -1778,7 +1778,7 @@ namespace gardenix.services.Visual.Forms
       this.groupBox3.TabIndex = 0;
       this.groupBox3.TabStop = false;
       this.groupBox3.Text = "groupBox3";
-      this.ewlabelFech_End._Localizacion = (LocalizacionOpcion) 1;
+      this.ewlabelFech_End._Localizacion = LocalizacionOpcion.Bottom;
       ((System.Windows.Forms.Control) this.ewlabelFech_End).Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       this.ewlabelFech_End.AutoSize = true;
       this.ewlabelFech_End.Font = new System.Drawing.Font("Segoe UI", 9.5f);
@@ -1808,7 +1808,7 @@ namespace gardenix.services.Visual.Forms
       this.ewdatetimeFech_End.Name = "ewdatetimeFech_End";
       this.ewdatetimeFech_End.Size = new System.Drawing.Size(107, 24);
       this.ewdatetimeFech_End.TabIndex = 34;
-      ((ewbutton) this.btBrowServices1)._Localizacion = (LocalizacionOpcion) 1;
+      ((ewbutton) this.btBrowServices1)._Localizacion = LocalizacionOpcion.Bottom;
       ((EstilosBase) ((ewbutton) this.btBrowServices1)._PropiedadesDeEstilos)._AplicarEstilos = false;
       ((ewbutton) this.btBrowServices1)._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
       ((ewbutton) this.btBrowServices1)._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);

@@ -537,7 +537,7 @@ namespace gardenix.factucert.Negocio.Documentos
                 // its model status is 1.
                 if (!EW_GLOBAL._Empresa._SII || EsIngresoSinFactura() || EsGastoSinFactura())
                 {
-                    return EsAsientoFacturaVentaCertificada() || _ModEstado == (EstadoAEATModelos)1;
+                    return EsAsientoFacturaVentaCertificada() || _ModEstado == EstadoAEATModelos.Aceptada;
                 }
                 // With SII, a certified sales invoice is locked unless its SII flag was unmarked.
                 return EsAsientoFacturaVentaCertificada() && !EsAsientoFacturaVentaEnviadoSIIDesmarcado();
@@ -1094,7 +1094,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     // Only entries with a status other than SinEnviar or status 3 record a
                     // deletion in the history; the status is reset first so each response built
                     // below carries SinEnviar and EliminacionFactura.
-                    if (_ModEstado != EstadoAEATModelos.Pendiente && _ModEstado != (EstadoAEATModelos)3)
+                    if (_ModEstado != EstadoAEATModelos.Pendiente && _ModEstado != EstadoAEATModelos.Rechazada)
                     {
                         _ModEstado = EstadoAEATModelos.Pendiente;
                         _TipoEnvio = TipoEnvioModelos.Baja;

@@ -124,7 +124,7 @@ namespace gardenix.factucert.Visual.Forms
          // 
          // btCancelar
          // 
-         this.btCancelar._Localizacion = (LocalizacionOpcion)1;
+         this.btCancelar._Localizacion = LocalizacionOpcion.Bottom;
          this.btCancelar._PropiedadesDeEstilos._ColorUnderlineEntering = Color.FromArgb(88, 192, 163);
          this.btCancelar._PropiedadesDeEstilos._ColorUnderlineSelected = Color.FromArgb(0, 130, 0);
          this.btCancelar._Tooltip = "";
@@ -140,7 +140,7 @@ namespace gardenix.factucert.Visual.Forms
          // 
          // btPRE
          // 
-         this.btPRE._Localizacion = (LocalizacionOpcion)1;
+         this.btPRE._Localizacion = LocalizacionOpcion.Bottom;
          this.btPRE._PropiedadesDeEstilos._ColorUnderlineEntering = Color.FromArgb(88, 192, 163);
          this.btPRE._PropiedadesDeEstilos._ColorUnderlineSelected = Color.FromArgb(0, 130, 0);
          this.btPRE._Tooltip = "";
@@ -156,7 +156,7 @@ namespace gardenix.factucert.Visual.Forms
          // 
          // btPRO
          // 
-         this.btPRO._Localizacion = (LocalizacionOpcion)1;
+         this.btPRO._Localizacion = LocalizacionOpcion.Bottom;
          this.btPRO._PropiedadesDeEstilos._ColorUnderlineEntering = Color.FromArgb(88, 192, 163);
          this.btPRO._PropiedadesDeEstilos._ColorUnderlineSelected = Color.FromArgb(0, 130, 0);
          this.btPRO._Tooltip = "";
@@ -183,7 +183,7 @@ namespace gardenix.factucert.Visual.Forms
          // 
          // ewlabelActivar
          // 
-         this.ewlabelActivar._Localizacion = (LocalizacionOpcion)1;
+         this.ewlabelActivar._Localizacion = LocalizacionOpcion.Bottom;
          this.ewlabelActivar.AutoSize = true;
          this.ewlabelActivar.Font = new Font("Segoe UI", 9.5F);
          this.ewlabelActivar.Location = new Point(117, 265);
@@ -195,7 +195,7 @@ namespace gardenix.factucert.Visual.Forms
          // 
          // ewlabelEntorno
          // 
-         this.ewlabelEntorno._Localizacion = (LocalizacionOpcion)1;
+         this.ewlabelEntorno._Localizacion = LocalizacionOpcion.Bottom;
          this.ewlabelEntorno.AutoSize = true;
          this.ewlabelEntorno.Font = new Font("Segoe UI", 9.5F);
          this.ewlabelEntorno.Location = new Point(117, 17);
@@ -207,7 +207,7 @@ namespace gardenix.factucert.Visual.Forms
          // 
          // ewlblConfiguracion
          // 
-         this.ewlblConfiguracion._Localizacion = (LocalizacionOpcion)1;
+         this.ewlblConfiguracion._Localizacion = LocalizacionOpcion.Bottom;
          this.ewlblConfiguracion.AutoSize = true;
          this.ewlblConfiguracion.Font = new Font("Segoe UI", 9.5F);
          this.ewlblConfiguracion.Location = new Point(117, 51);
@@ -219,7 +219,7 @@ namespace gardenix.factucert.Visual.Forms
          // 
          // ewlblConfiguracion2
          // 
-         this.ewlblConfiguracion2._Localizacion = (LocalizacionOpcion)1;
+         this.ewlblConfiguracion2._Localizacion = LocalizacionOpcion.Bottom;
          this.ewlblConfiguracion2.AutoSize = true;
          this.ewlblConfiguracion2.Font = new Font("Segoe UI", 9.5F);
          this.ewlblConfiguracion2.Location = new Point(118, 85);
@@ -231,7 +231,7 @@ namespace gardenix.factucert.Visual.Forms
          // 
          // ewlblConfiguracion3
          // 
-         this.ewlblConfiguracion3._Localizacion = (LocalizacionOpcion)1;
+         this.ewlblConfiguracion3._Localizacion = LocalizacionOpcion.Bottom;
          this.ewlblConfiguracion3.AutoSize = true;
          this.ewlblConfiguracion3.Font = new Font("Segoe UI", 9.5F);
          this.ewlblConfiguracion3.Location = new Point(118, 153);
@@ -243,7 +243,7 @@ namespace gardenix.factucert.Visual.Forms
          // 
          // ewlblPro
          // 
-         this.ewlblPro._Localizacion = (LocalizacionOpcion)1;
+         this.ewlblPro._Localizacion = LocalizacionOpcion.Bottom;
          this.ewlblPro.AutoSize = true;
          this.ewlblPro.Font = new Font("Segoe UI", 9.5F);
          this.ewlblPro.Location = new Point(143, 181);
@@ -255,7 +255,7 @@ namespace gardenix.factucert.Visual.Forms
          // 
          // ewlblPre
          // 
-         this.ewlblPre._Localizacion = (LocalizacionOpcion)1;
+         this.ewlblPre._Localizacion = LocalizacionOpcion.Bottom;
          this.ewlblPre.AutoSize = true;
          this.ewlblPre.Font = new Font("Segoe UI", 9.5F);
          this.ewlblPre.Location = new Point(143, 231);

@@ -361,7 +361,7 @@ namespace brinoria.functions
         /// <summary>Activa TLS 1.2 (y 1.1) para las conexiones seguras.</summary>
         public static void EstablecerProtocoloTLS()
         {
-            ServicePointManager.SecurityProtocol |= (SecurityProtocolType)3072 | (SecurityProtocolType)768;
+            ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls12 | SecurityProtocolType.Tls11;
         }
 
         /// <summary>
