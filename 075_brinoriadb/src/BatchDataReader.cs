@@ -300,7 +300,7 @@ namespace brinoria.db
         /// </summary>
         private void VaciarPilaTeclas()
         {
-            while (PeekMessage(out MSG msg, IntPtr.Zero, (uint)WM_KEYFIRST, WM_KEYLAST, PM_REMOVE)) ;
+            while (PeekMessage(out MSG msg, IntPtr.Zero, WM_KEYFIRST, WM_KEYLAST, PM_REMOVE)) ;
         }
 
         private void LeerTiempoEjecucionConsulta()

@@ -570,13 +570,13 @@ namespace brinoria.db
                 case SqlDbType.SmallInt:
                 case SqlDbType.TinyInt:
                 case SqlDbType.BigInt:
-                    return lcValor.Trim().Length == 0 ? (object)DBNull.Value : Convert.ToInt64(lcValor.Trim(), CultureInfo.InvariantCulture);
+                    return lcValor.Trim().Length == 0 ? DBNull.Value : Convert.ToInt64(lcValor.Trim(), CultureInfo.InvariantCulture);
                 case SqlDbType.Decimal:
                 case SqlDbType.Money:
                 case SqlDbType.SmallMoney:
                 case SqlDbType.Float:
                 case SqlDbType.Real:
-                    return lcValor.Trim().Length == 0 ? (object)DBNull.Value : _ADecimal(lcValor);
+                    return lcValor.Trim().Length == 0 ? DBNull.Value : _ADecimal(lcValor);
                 case SqlDbType.Bit:
                     string lcBit = lcValor.Trim().ToLowerInvariant();
                     return lcBit == "1" || lcBit == "true" || lcBit == ".t.";
@@ -585,7 +585,7 @@ namespace brinoria.db
                 case SqlDbType.DateTime2:
                 case SqlDbType.SmallDateTime:
                     // A date may come as SQLString gives it ('yyyy-MM-ddTHH:mm:ss', quoted) or as NULL, as 061's callers pass it.
-                    return lcValor.Trim().Length == 0 || lcValor.Trim() == "NULL" ? (object)DBNull.Value : Convert.ToDateTime(lcValor.Trim().Trim('\''), CultureInfo.CurrentCulture);
+                    return lcValor.Trim().Length == 0 || lcValor.Trim() == "NULL" ? DBNull.Value : Convert.ToDateTime(lcValor.Trim().Trim('\''), CultureInfo.CurrentCulture);
                 case SqlDbType.UniqueIdentifier:
                     return new Guid(lcValor);
                 default:

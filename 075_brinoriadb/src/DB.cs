@@ -239,7 +239,7 @@ namespace brinoria.db
                 return loValor;
             // The global dictionary keeps its keys in lower case; like it, a variable not yet set
             // reads by its prefix: false (wl_), 0 (wn_), else an empty string.
-            return lcVariable.Trim().StartsWith("wl_") ? false : lcVariable.Trim().StartsWith("wn_") ? (object)0 : "";
+            return lcVariable.Trim().StartsWith("wl_") ? false : lcVariable.Trim().StartsWith("wn_") ? 0 : "";
         }
 
         public static void _SetVariable(string tcVariable, object toValor)
