@@ -41,7 +41,7 @@ namespace gardenix.sociedad.Visual.Forms
                 _oSociedad.LoadFromIS_REPAR();
 
             bool llNormal = _oSociedad.TipoInformeEnDeposito_Normal();
-            _oDesglose = llNormal ? (UserControl)new Normal() : new AbreviadoYPyme();
+            _oDesglose = llNormal ? new Normal() : new AbreviadoYPyme();
             _oDesglose.Dock = DockStyle.Fill;
             panelDesglose.Controls.Add(_oDesglose);
 

@@ -503,7 +503,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.ewPanelTitulo2._Titulo = "Pasivo";
       this.ewPanelTitulo2.AllowDrop = true;
       this.ewPanelTitulo2.BackColor = SystemColors.Control;
-      this.ewPanelTitulo2.Font = new Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte) 0);
+      this.ewPanelTitulo2.Font = new Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
       this.ewPanelTitulo2.Location = new Point(16, 363);
       this.ewPanelTitulo2.Margin = new Padding(0);
       this.ewPanelTitulo2.Name = "ewPanelTitulo2";
@@ -518,7 +518,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.ewlabel22.TabIndex = 611;
       this.ewlabel22.Text = "Resto:";
       this.txtImp00175._DescripcionError = "";
-      this.txtImp00175._DescripcionOpcional = (string) null;
+      this.txtImp00175._DescripcionOpcional = null;
       this.txtImp00175._EditMode = false;
       this.txtImp00175._ErrorValidation = false;
       this.txtImp00175._EsOpcionalConfigUser = false;
@@ -555,7 +555,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.txtImp00175.Value = new Decimal(new int[4]);
       this.txtImp00175.Enter += new EventHandler(this.numericupdown_Enter);
       this.txtImp01002._DescripcionError = "";
-      this.txtImp01002._DescripcionOpcional = (string) null;
+      this.txtImp01002._DescripcionOpcional = null;
       this.txtImp01002._EditMode = false;
       this.txtImp01002._ErrorValidation = false;
       this.txtImp01002._EsOpcionalConfigUser = false;
@@ -593,7 +593,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.txtImp01002.Enter += new EventHandler(this.numericupdown_Enter);
       this.txt01002._CanChangeStyle = false;
       this.txt01002._DescripcionError = "";
-      this.txt01002._DescripcionOpcional = (string) null;
+      this.txt01002._DescripcionOpcional = null;
       this.txt01002._EditMode = false;
       this.txt01002._ErrorValidation = false;
       this.txt01002._EsOpcionalConfigUser = false;
@@ -623,7 +623,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.ewlabel24.TabIndex = 599;
       this.ewlabel24.Text = "Reservas de nivelación:";
       this.txtImp00152._DescripcionError = "";
-      this.txtImp00152._DescripcionOpcional = (string) null;
+      this.txtImp00152._DescripcionOpcional = null;
       this.txtImp00152._EditMode = false;
       this.txtImp00152._ErrorValidation = false;
       this.txtImp00152._EsOpcionalConfigUser = false;
@@ -669,7 +669,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.ewlabel25.Text = "Proveedores a corto plazo:";
       this.txt00152._CanChangeStyle = false;
       this.txt00152._DescripcionError = "";
-      this.txt00152._DescripcionOpcional = (string) null;
+      this.txt00152._DescripcionOpcional = null;
       this.txt00152._EditMode = false;
       this.txt00152._ErrorValidation = false;
       this.txt00152._EsOpcionalConfigUser = false;
@@ -691,7 +691,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.txt00152.TabIndex = 551;
       this.txt00152.Text = "00152";
       this.txtImp00242._DescripcionError = "";
-      this.txtImp00242._DescripcionOpcional = (string) null;
+      this.txtImp00242._DescripcionOpcional = null;
       this.txtImp00242._EditMode = false;
       this.txtImp00242._ErrorValidation = false;
       this.txtImp00242._EsOpcionalConfigUser = false;
@@ -737,7 +737,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.ewlabel23.Text = "Clientes por ventas y prestaciones de serv. a corto plazo:";
       this.txt00242._CanChangeStyle = false;
       this.txt00242._DescripcionError = "";
-      this.txt00242._DescripcionOpcional = (string) null;
+      this.txt00242._DescripcionOpcional = null;
       this.txt00242._EditMode = false;
       this.txt00242._ErrorValidation = false;
       this.txt00242._EsOpcionalConfigUser = false;
@@ -767,7 +767,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.ewlabel20.TabIndex = 610;
       this.ewlabel20.Text = "Instrumentos de patrimonio:";
       this.txtImp01001._DescripcionError = "";
-      this.txtImp01001._DescripcionOpcional = (string) null;
+      this.txtImp01001._DescripcionOpcional = null;
       this.txtImp01001._EditMode = false;
       this.txtImp01001._ErrorValidation = false;
       this.txtImp01001._EsOpcionalConfigUser = false;
@@ -804,7 +804,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.txtImp01001.Value = new Decimal(new int[4]);
       this.txtImp01001.Enter += new EventHandler(this.numericupdown_Enter);
       this.txtImp00169._DescripcionError = "";
-      this.txtImp00169._DescripcionOpcional = (string) null;
+      this.txtImp00169._DescripcionOpcional = null;
       this.txtImp00169._EditMode = false;
       this.txtImp00169._ErrorValidation = false;
       this.txtImp00169._EsOpcionalConfigUser = false;
@@ -842,7 +842,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.txtImp00169.Enter += new EventHandler(this.numericupdown_Enter);
       this.txt01001._CanChangeStyle = false;
       this.txt01001._DescripcionError = "";
-      this.txt01001._DescripcionOpcional = (string) null;
+      this.txt01001._DescripcionOpcional = null;
       this.txt01001._EditMode = false;
       this.txt01001._ErrorValidation = false;
       this.txt01001._EsOpcionalConfigUser = false;
@@ -865,7 +865,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.txt01001.Text = "01001";
       this.txt00175._CanChangeStyle = false;
       this.txt00175._DescripcionError = "";
-      this.txt00175._DescripcionOpcional = (string) null;
+      this.txt00175._DescripcionOpcional = null;
       this.txt00175._EditMode = false;
       this.txt00175._ErrorValidation = false;
       this.txt00175._EsOpcionalConfigUser = false;
@@ -888,7 +888,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.txt00175.Text = "00175";
       this.txt00169._CanChangeStyle = false;
       this.txt00169._DescripcionError = "";
-      this.txt00169._DescripcionOpcional = (string) null;
+      this.txt00169._DescripcionOpcional = null;
       this.txt00169._EditMode = false;
       this.txt00169._ErrorValidation = false;
       this.txt00169._EsOpcionalConfigUser = false;
@@ -918,7 +918,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.ewlabel26.TabIndex = 598;
       this.ewlabel26.Text = "Reservas de capitalización:";
       this.txtImp00151._DescripcionError = "";
-      this.txtImp00151._DescripcionOpcional = (string) null;
+      this.txtImp00151._DescripcionOpcional = null;
       this.txtImp00151._EditMode = false;
       this.txtImp00151._ErrorValidation = false;
       this.txtImp00151._EsOpcionalConfigUser = false;
@@ -964,7 +964,7 @@ namespace gardenix.sociedad.Visual.UserControls
       this.ewlabel27.Text = "Proveedores a largo plazo:";
       this.txt00151._CanChangeStyle = false;
       this.txt00151._DescripcionError = "";
-      this.txt00151._DescripcionOpcional = (string) null;
+      this.txt00151._DescripcionOpcional = null;
       this.txt00151._EditMode = false;
       this.txt00151._ErrorValidation = false;
       this.txt00151._EsOpcionalConfigUser = false;
