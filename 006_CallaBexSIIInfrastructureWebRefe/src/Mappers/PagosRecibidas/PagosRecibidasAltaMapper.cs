@@ -174,10 +174,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Bizkaia.Mappers.PagosRecibid
                     // The service type has no foreign-identifier choice for the holder, so the
                     // holder is always treated as NIF-identified.
                     PERSONAFISICAJURIDICA titular = new PERSONAFISICAJURIDICA();
-                    ((IDEMISORFACTURA)titular).IDOtroInstantiated = false;
-                    ((IDEMISORFACTURA)titular).NIFInstantiated = true;
-                    ((IDEMISORFACTURA)titular).NIF = pagos.Cabecera.Titular.NIF;
-                    ((IDEMISORFACTURA)titular).NombreRazon = pagos.Cabecera.Titular.NombreRazon;
+                    titular.IDOtroInstantiated = false;
+                    titular.NIFInstantiated = true;
+                    titular.NIF = pagos.Cabecera.Titular.NIF;
+                    titular.NombreRazon = pagos.Cabecera.Titular.NombreRazon;
                     titular.NIFRepresentante = pagos.Cabecera.Titular.NIFRepresentante;
                     result.Cabecera.Titular = titular;
                 }
