@@ -225,8 +225,8 @@ namespace gardenix.services.Negocio.Clases
 
             if (toLabel._Document != null)
             {
-                toLabel._Filtros = ((ISageReportsFilterProvider)toLabel._Document)._Obtener_Filtros_SageReports(loDictionary);
-                toLabel._DataTable = ((ISageReportsDataProvider)toLabel._Document)._Obtener_Datos_SageReports(loDictionary);
+                toLabel._Filtros = toLabel._Document._Obtener_Filtros_SageReports(loDictionary);
+                toLabel._DataTable = toLabel._Document._Obtener_Datos_SageReports(loDictionary);
             }
             else
             {

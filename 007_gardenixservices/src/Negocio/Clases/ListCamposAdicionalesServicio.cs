@@ -39,7 +39,7 @@ namespace gardenix.services.Negocio.Clases
             // 'CLIENTES'.
             DB.SQLExec(string.Format("SELECT 'CLIENTES' AS FICHERO, CODIGO, CAMPO, '' AS VALOR FROM {0} WHERE CAMPO = {1}",
                 DB.SQLDatabase(_DB, "MULTICAM"),
-                DB.SQLString(((CamposAdicionales)toCampoAdicional)._Codigo)),
+                DB.SQLString(toCampoAdicional._Codigo)),
                 ref ldtDatos);
 
             return ldtDatos;

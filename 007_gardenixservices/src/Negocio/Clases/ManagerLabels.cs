@@ -35,7 +35,7 @@ namespace gardenix.services.Negocio.Clases
 
         protected override string _DataBase
         {
-            get => ((_ExtensionMante)SERVICES._ServicesConfig)._DataBase;
+            get => SERVICES._ServicesConfig._DataBase;
         }
 
         protected override string _PathBase

@@ -112,7 +112,7 @@ namespace gardenix.services.Negocio.Clases
 	            // itself reports a credit. Either condition routes it to the credit cancellation.
 	            if (tlAbono || objSerie._EsUnAbono() == true)
 	            {
-		            llOk = objSerie._Cancelar_Abono_Serie((IDocumentLinea)null);
+		            llOk = objSerie._Cancelar_Abono_Serie(null);
 	            }
 	            else
 	            {
@@ -157,7 +157,7 @@ namespace gardenix.services.Negocio.Clases
                 // then cancelled with the same kind of operation before the new one is applied.
                 if (objNewSerie._EsUnAbono() == true)
                 {
-                    llOk = objOldSerie._Cancelar_Abono_Serie((IDocumentLinea)null);
+                    llOk = objOldSerie._Cancelar_Abono_Serie(null);
                     // Both steps always run, and the result is false if either fails. No rollback
                     // is done on a partial failure.
                     llOk = objNewSerie._Abonar_Serie(toLinea) && llOk;
@@ -180,7 +180,7 @@ namespace gardenix.services.Negocio.Clases
             {
                 if (objSerie._EsUnAbono() == true)
                 {
-                    llOk = objSerie._Cancelar_Abono_Serie((IDocumentLinea)null);
+                    llOk = objSerie._Cancelar_Abono_Serie(null);
                 }
                 else
                 {

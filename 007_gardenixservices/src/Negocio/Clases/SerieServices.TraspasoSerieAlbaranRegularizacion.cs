@@ -42,11 +42,11 @@ namespace gardenix.services.Negocio.Clases
                 , "SERIE,NUMERO"
                 , " FROM ", DB.SQLDatabase("SERVICES", "SERSER"), " SER "
                 , "WHERE "
-                , " SER.SERIE = ", DB.SQLString((object)_Serie)
+                , " SER.SERIE = ", DB.SQLString(_Serie)
                 , " AND "
-                , " SER.ALBARAN = ", DB.SQLString((object)fromLinea._Numero)
+                , " SER.ALBARAN = ", DB.SQLString(fromLinea._Numero)
                 , " AND "
-                , " SER.LETRA = ", DB.SQLString((object)fromLinea._Letra)
+                , " SER.LETRA = ", DB.SQLString(fromLinea._Letra)
                 );
 
             // The script is run only once, after all three parts have been appended.

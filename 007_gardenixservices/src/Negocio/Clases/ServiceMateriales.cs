@@ -415,7 +415,7 @@ namespace gardenix.services.Negocio.Clases
 
             public bool __ObtenerCosteLineaDesdeExtensionesServices(Linia toLinea)
             {
-                return new VentasExtendidasServices((IDocVentaLin)this)._ObtenerCosteLinea((IDocVentaLin)toLinea);
+                return new VentasExtendidasServices(this)._ObtenerCosteLinea(toLinea);
             }
 
 

@@ -67,7 +67,7 @@ namespace gardenix.services.Negocio.Documentos
 
             if (_LinkForm)
             {
-                result = FUNCTIONS._MessageBox(tcMensaje, lcTitulo, toBotones, toIcono, toBotonDefecto, (FormBase)_oForm);
+                result = FUNCTIONS._MessageBox(tcMensaje, lcTitulo, toBotones, toIcono, toBotonDefecto, _oForm);
             }
             else
             {

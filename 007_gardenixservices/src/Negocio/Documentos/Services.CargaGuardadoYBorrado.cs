@@ -171,7 +171,7 @@ namespace gardenix.services.Negocio.Documentos
                 // unchanged.
                 if (dtDireccion != null && dtDireccion.Rows != null && dtDireccion.Rows.Count > 1)
                 {
-                    toDicDireccion = (Dictionary<string, object>)toCliente._Seleccionar_Direccion(false);
+                    toDicDireccion = toCliente._Seleccionar_Direccion(false);
                     if (toDicDireccion != null && toDicDireccion.Count > 0)
                     {
                         // A cancelled or empty selection keeps the current shipping line but still

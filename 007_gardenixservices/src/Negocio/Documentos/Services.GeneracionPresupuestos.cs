@@ -355,13 +355,13 @@ namespace gardenix.services.Negocio.Documentos
             {
                 string lcDefinicion = _Problema.Trim();
                 {
-                    obveVanLinPRESUP loLin = (obveVanLinPRESUP)loPresu._AddLinea();
+                    obveVanLinPRESUP loLin = loPresu._AddLinea();
                     loLin._Definicion = lcDefinicion;
                 }
             }
             if (!string.IsNullOrWhiteSpace(_Articulo))
             {
-                obveVanLinPRESUP loLin = (obveVanLinPRESUP)loPresu._AddLinea();
+                obveVanLinPRESUP loLin = loPresu._AddLinea();
                 loLin._Articulo = _Articulo;
                 loLin._Unidades = 1;
             }

@@ -224,7 +224,7 @@ namespace gardenix.services.Negocio.Documentos
             }
             else
             {
-                Dictionary<string, object> FiltrosDiseñoPorDefecto = (Dictionary<string, object>)_Obtener_Filtros_SageReports(tdicParametros);
+                Dictionary<string, object> FiltrosDiseñoPorDefecto = _Obtener_Filtros_SageReports(tdicParametros);
                 Dictionary<string, object> _oFiltros = new Dictionary<string, object>();
             
                 foreach (KeyValuePair<string, object> item in FiltrosDiseñoPorDefecto)
@@ -350,7 +350,7 @@ namespace gardenix.services.Negocio.Documentos
 
                 // The company already in use is reused when it matches, or when the order has no
                 // company. Any other company is loaded by its code.
-                Empresa _oEmpresa = EW_GLOBAL._Empresa._Codigo == _Empresa || string.IsNullOrEmpty(_Empresa) ? (Empresa)EW_GLOBAL._Empresa : new Empresa(_Empresa);
+                Empresa _oEmpresa = EW_GLOBAL._Empresa._Codigo == _Empresa || string.IsNullOrEmpty(_Empresa) ? EW_GLOBAL._Empresa : new Empresa(_Empresa);
                 Dictionary<string, object> _FiltrosEmpresa = _oEmpresa._Obtener_Filtros_SageReports();
 
                 ldicFiltros.Add("wc_Presupuesto", "");

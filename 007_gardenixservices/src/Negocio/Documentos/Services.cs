@@ -88,7 +88,7 @@ namespace gardenix.services.Negocio.Documentos
 		/// </summary>
 		protected internal bool _llEnvALb = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_albenv"));
 
-		internal string _lcEmpresa = ((object)EW_GLOBAL._GetVariable("wc_empresa")).ToString().Trim();
+		internal string _lcEmpresa = EW_GLOBAL._GetVariable("wc_empresa").ToString().Trim();
 
 		private int _NumeroDeColumnasDeDto = Convert.ToInt16(EW_GLOBAL._GetVariable("wn_vAlbDtos"));
 

@@ -66,7 +66,7 @@ if (recalcularCambio) {
 }
 toDocumento._Totalizar();
 
-if ((bool)tlTraspasoPortes) {
+if (tlTraspasoPortes) {
     Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_mcampos2"));
 }
 
@@ -113,7 +113,7 @@ if (llGuardado) {
 
         // The year, series and number of the new document are kept on this entity, and a failure
         // to save them is reported but does not stop the transfer.
-        if (!((brinoria.ewbase.ewEntidad)this)._Save())
+        if (!this._Save())
             _MessageBox(_Mensaje_Error, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
     } else {
         _MessageBox("No se ha traspasado ningún artículo.", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);
@@ -121,7 +121,7 @@ if (llGuardado) {
 }
 
 //Facturacion albaranes automática.
-if ((bool)tlFacturarAlbaran) {
+if (tlFacturarAlbaran) {
     toDocumento._ContabilizarFactura = ContabilizarFactura;
     if (string.IsNullOrWhiteSpace(numeroFacturaAGenerar)){
         // On automatic invoicing the returned reference is replaced by whatever the invoicing call

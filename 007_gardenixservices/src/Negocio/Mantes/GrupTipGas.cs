@@ -71,7 +71,7 @@ namespace gardenix.services.Negocio.Mantes
         [DisplayName("ARTICULO_FAC")]
         public string _ArticuloFac
         {
-            set { _Campo(this.GetFieldName("_ArticuloFac"), (object)value); }
+            set { _Campo(this.GetFieldName("_ArticuloFac"), value); }
             get { return Convert.ToString(_Campo(this.GetFieldName("_ArticuloFac"))); }
         }
         #endregion

@@ -333,7 +333,7 @@ namespace gardenix.services.Negocio.Mantes
                         {
                             // If the value fails validation, the previous value is kept, so an
                             // invalid entry is silently reverted.
-                            if (!this._ValidarTipo(value) || (bool)this.loParent.CamposTRel_Validar_Valor("_TipoGasto", value, this))
+                            if (!this._ValidarTipo(value) || this.loParent.CamposTRel_Validar_Valor("_TipoGasto", value, this))
                             {
                                 value = this._cTipoGasto;
                             }
@@ -365,7 +365,7 @@ namespace gardenix.services.Negocio.Mantes
                         {
                             // Same revert rule as the expense type: a rejected article keeps the
                             // previous one.
-                            if (!this._ValidarTipo(value) || (bool)this.loParent.CamposTRel_Validar_Valor("_Articulo", value, this))
+                            if (!this._ValidarTipo(value) || this.loParent.CamposTRel_Validar_Valor("_Articulo", value, this))
                             {
                                 value = this._cArticulo;
                             }

@@ -35,10 +35,10 @@ namespace gardenix.services.Negocio.Mantes
             // Validation errors are passed on through _Error_Validar_tipogastos, and the grid is
             // refreshed after them.
             _Error_Validar_Valor += new _Error_Validar_Valor_Handler(tipogastos__Error_Validar_Valor);
-            _DataBase = (string)"SERVICES";
-            _Tabla = (string)"tipogastos";
-            _Condicion = (string)"";
-            _Titulo_Browser = (string)"Buscar tipogastos";
+            _DataBase = "SERVICES";
+            _Tabla = "tipogastos";
+            _Condicion = "";
+            _Titulo_Browser = "Buscar tipogastos";
 
             //map
             ewCampoTRel cm1 = _AddCampoTRel("_Grupo"

@@ -34,7 +34,7 @@ namespace gardenix.services.Visual.Forms
                     {
                         if (((Services)_oDocumento)._ConsultaBorrado())
                         {
-                            ((brinoria.ewbase.ewEntidad)((Services)_oDocumento))._Delete();
+                            ((Services)_oDocumento)._Delete();
                             // Tells the caller the document no longer exists, so it should not be
                             // saved or reloaded.
                             borradoDocumento = true;

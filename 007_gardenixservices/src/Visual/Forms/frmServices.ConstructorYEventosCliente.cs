@@ -99,7 +99,7 @@ namespace gardenix.services.Visual.Forms
             txtAlbaranGenerado.Enabled = false;
             ewtextboxEjercicioAlbaran.Enabled = false;
             txtClienteDocVen1.Validated += new EventHandler(txtClienteDocVen1_Validated);
-            ((brinoria.objetos.ewbutton)txtCli._btMante).OnClickAfter += new EventHandler(txtCli__btMante_OnClickAfter);
+            txtCli._btMante.OnClickAfter += new EventHandler(txtCli__btMante_OnClickAfter);
             ewtextboxTec_Out.Validated += new EventHandler(ewtextboxTec_Out_Validated);
             _oMenuOpciones.Items.Add("Duplicar servicio");
             // Each Items[Count - 1] refers to the item added just before it, so every Add must

@@ -102,9 +102,9 @@ namespace gardenix.services.Visual.Forms
             {
                 // The customer code held in lcClivarios is accepted even when that customer is not
                 // flagged as a cash customer.
-                if (!cliente._Es_Contado() && ((ewMante)cliente)._Codigo != this.lcClivarios)
+                if (!cliente._Es_Contado() && cliente._Codigo != this.lcClivarios)
                 {
-                    _MessageBox("El cliente " + ((ewMante)cliente)._Codigo + " no es un cliente al contado.", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
+                    _MessageBox("El cliente " + cliente._Codigo + " no es un cliente al contado.", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, DialogResult.OK);
                     return;
                 }
             }

@@ -49,10 +49,10 @@ namespace gardenix.services.Visual.UserControls
                     if (loForm._Show(false) && toLinea is ServiceMateriales.Linia)
                     {
                         ((ServiceMateriales.Linia)toLinea).lUnidadesLlamadaRecursiva = true;
-                        ((ServiceMateriales.Linia)toLinea)._Unidades = (decimal)((ServiceMateriales.Linia)toLinea)._UnidadesConSerie;
+                        ((ServiceMateriales.Linia)toLinea)._Unidades = ((ServiceMateriales.Linia)toLinea)._UnidadesConSerie;
                         ((ServiceMateriales.Linia)toLinea).lUnidadesLlamadaRecursiva = false;
 
-                        ((brinoria.ewbase.ewMante)(Services)((ServiceMateriales)((ServiceMateriales.Linia)toLinea)._Parent)._DocService)._FormMante._Pintar_Series(null, ((ServiceMateriales.Linia)toLinea)._Linea);
+                        ((Services)((ServiceMateriales)((ServiceMateriales.Linia)toLinea)._Parent)._DocService)._FormMante._Pintar_Series(null, ((ServiceMateriales.Linia)toLinea)._Linea);
 
                         ((ServiceMateriales)((ServiceMateriales.Linia)toLinea)._Parent)._DescontarStock(toLinea);
 

@@ -62,7 +62,7 @@ namespace gardenix.services.Visual.UserControls
                     object oLinea = this._GridArt._Grid.CurrentRow.DataBoundItem;
                     // Grid row index and line list index must match; sorting or filtering the grid
                     // would pick the wrong line.
-                    this._DocLinea = (brinoria.interficies.IDocumentoLineaExtensiones)((Negocio.Clases.ServiceMateriales)((Negocio.Clases.ServiceMateriales.Linia)oLinea)._Parent)._Lineas[this._GridArt._Grid.CurrentRow.Index];
+                    this._DocLinea = ((Negocio.Clases.ServiceMateriales)((Negocio.Clases.ServiceMateriales.Linia)oLinea)._Parent)._Lineas[this._GridArt._Grid.CurrentRow.Index];
                 }
                 else
                     return false;

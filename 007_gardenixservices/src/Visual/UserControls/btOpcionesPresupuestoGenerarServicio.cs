@@ -28,7 +28,7 @@ namespace gardenix.services.Visual.UserControls
             MenuItem01.Click += this.ewtoolstripGenerarServicio_Click;
             // The item is already added by Items.Add(string) above; this adds the same item object
             // again.
-            this._OpcionesMenu.Items.Add((ToolStripItem)MenuItem01);
+            this._OpcionesMenu.Items.Add(MenuItem01);
         }
 
         /// <summary>
