@@ -112,7 +112,7 @@ namespace CallaBex.S50.WizardBase.Forms
 						this.pictureBox1.LoadAsync( _cLlamarIcono );
 					}
 					catch
-					{ this.pictureBox1.Image = (Image) Resources.Phone_32x32white; }
+					{ this.pictureBox1.Image = Resources.Phone_32x32white; }
             }
         }
 
