@@ -71,7 +71,7 @@ namespace gardenix.fideliza.Negocio.Clases
                 }
                 // The combined factor is the summed FACTOR plus the summed SUMAR, for example 1.5
                 // + 2 gives 3.5.
-                this._FactorPtos = lFactor + (decimal)lSumar;
+                this._FactorPtos = lFactor + lSumar;
                 _Importe = _Documento._Pie._TotalImporte;
             }
             else

@@ -312,7 +312,7 @@ namespace gardenix.fideliza.Negocio.Clases
                     if (this._oForm is frmCobrosCaja)
                     {
                         ((frmCobrosCaja)this._oForm).FCobroMultipleFoco = tcValorCandidato;
-                        ((System.Windows.Forms.Button)_btMultiples).PerformClick();
+                        _btMultiples.PerformClick();
                         ((frmCobrosCaja)this._oForm).FCobroMultipleFoco = "";
                     }
 

@@ -30,7 +30,7 @@ namespace gardenix.fideliza.Negocio.Clases
             // value.
             _Extension_Lin_AV linea = (_Extension_Lin_AV)_Lineas.Find(delegate(IExtensionDocsDocumentoLinea linia)
             {
-                return linia._LineaDocumento == (IDocumentLinea)toLineaDocumento;
+                return linia._LineaDocumento == toLineaDocumento;
             }
             );
             if (linea != null)

@@ -303,7 +303,7 @@ namespace gardenix.fideliza.Negocio.Clases
         public decimal _Puntos_Disponibles(string tcTarjeta)
         {
             
-            decimal tnvalor = (decimal)this._ofideliza._FidelizaWS._PuntosAcumulados(tcTarjeta, out string tcTarjetaF, out string tcUniqueId, out string tcClave, out string tcEstado, out string tcDescestado, out string tcMensaje, out bool tlEsEnvioMensaje, out bool tlDeteccionFraude, "", "", false);
+            decimal tnvalor = this._ofideliza._FidelizaWS._PuntosAcumulados(tcTarjeta, out string tcTarjetaF, out string tcUniqueId, out string tcClave, out string tcEstado, out string tcDescestado, out string tcMensaje, out bool tlEsEnvioMensaje, out bool tlDeteccionFraude, "", "", false);
            
             return tnvalor;
         }

@@ -46,8 +46,8 @@ namespace gardenix.fideliza.Negocio.Clases
     public virtual DialogResult _Show()
     {
       frmTarjetasRegalo frmTarjetasRegalo = new frmTarjetasRegalo(this);
-      ((FormBase) frmTarjetasRegalo)._ShowDialog();
-      return ((Form) frmTarjetasRegalo).DialogResult;
+      frmTarjetasRegalo._ShowDialog();
+      return frmTarjetasRegalo.DialogResult;
     }
 
     public decimal _SaldoTarjetaRegalo(string tcTarjeta)
@@ -75,7 +75,7 @@ namespace gardenix.fideliza.Negocio.Clases
       bool flag = false;
       // Reads the card code saved on this line in LIN_AV, keyed by the current company, document
       // number, line and letter.
-      tcTarjeta = (string) DB.SQLValor("LIN_AV", "EMPRESA = " + DB.SQLString((object) EW_GLOBAL._GetVariable("wc_empresa").ToString(), 0, ' ', false) + " AND NUMERO = " + DB.SQLString(this._DocLinea._Numero) + " AND LINIA = " + DB.SQLString(this._DocLinea._Linea) + " AND LETRA", this._DocLinea._Letra, "TARJETAREG", this._ofideliza._AliasDB);
+      tcTarjeta = (string) DB.SQLValor("LIN_AV", "EMPRESA = " + DB.SQLString(EW_GLOBAL._GetVariable("wc_empresa").ToString(), 0, ' ', false) + " AND NUMERO = " + DB.SQLString(this._DocLinea._Numero) + " AND LINIA = " + DB.SQLString(this._DocLinea._Linea) + " AND LETRA", this._DocLinea._Letra, "TARJETAREG", this._ofideliza._AliasDB);
       if (!string.IsNullOrWhiteSpace(tcTarjeta))
       {
         decimal tnSaldoReal = new decimal();

@@ -291,7 +291,7 @@ namespace gardenix.fideliza.Negocio.Clases
 			if (string.IsNullOrWhiteSpace(tcPrincipal))
 			{
 				_oTarjetasFideliza._Cif = _oCliente._NIF;
-				_oTarjetasFideliza._Nombre = ((ewMante)_oCliente)._Nombre;
+				_oTarjetasFideliza._Nombre = _oCliente._Nombre;
 				_oTarjetasFideliza._Empresa = _oCliente._RazonComercial;
 				_oTarjetasFideliza._CodPost = _oCliente._CodPost;
 				_oTarjetasFideliza._Direccion = _oCliente._Direccion;
@@ -422,7 +422,7 @@ namespace gardenix.fideliza.Negocio.Clases
 			string _any = string.Empty;
 
 			DB.SQLExec("SELECT [any] AS ejer, anterior FROM " + DB.SQLDatabase("COMUNES", "EJERCICI") +
-					   " WHERE [any] = " + DB.SQLString((object)EW_GLOBAL._GetVariable("wc_any"), 0, ' ', false), ref _dt);
+					   " WHERE [any] = " + DB.SQLString(EW_GLOBAL._GetVariable("wc_any"), 0, ' ', false), ref _dt);
 
 			if (_dt.Rows.Count > 0)
 				_any = Convert.ToString(_dt.Rows[0]["anterior"]).Trim();
@@ -909,7 +909,7 @@ namespace gardenix.fideliza.Negocio.Clases
 			try
 			{
 				if (!(toTipo == eTipoDocumento.Factura && AddonsController.Instance.AddonsManager.IsLoaded("FACTUCERT") &&
-					(bool)(((Dictionary<string, object>)AddonsController.Instance.AddonsManager.GetAddons())["FACTUCERT"] as dynamic).FactucertActivo()))
+					(bool)( AddonsController.Instance.AddonsManager.GetAddons()["FACTUCERT"] as dynamic).FactucertActivo()))
 					return true;
 
 				// Math.Max keeps Substring valid for numbers shorter than two characters.

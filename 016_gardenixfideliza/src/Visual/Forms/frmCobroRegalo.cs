@@ -114,7 +114,7 @@ namespace gardenix.fideliza.Visual.Forms
                             num2 = this._lAbono ? num1 * -1M : num1;
                         // The accepted code becomes the new "before" value, so editing the cell
                         // again compares against it.
-                        currentCell.Tag = (object)str1;
+                        currentCell.Tag = str1;
                         ((DataGridView)this.ewgridTarjetas._Grid).Rows[((DataGridView)this.ewgridTarjetas._Grid).CurrentCell.RowIndex].Cells["_Saldo"].Value = (object)num1;
                         ((DataGridView)this.ewgridTarjetas._Grid).Rows[((DataGridView)this.ewgridTarjetas._Grid).CurrentCell.RowIndex].Cells["_Importe"].Value = (object)num2;
                         // Keep the pending total in step with the grid. Take off the new amount
@@ -194,7 +194,7 @@ namespace gardenix.fideliza.Visual.Forms
                 // Store the accepted amount as the new "before" value and apply only the
                 // difference to the pending total. Example: pending 40, before 10, now 25, so
                 // pending becomes 40 - 25 + 10 = 25.
-                currentCell.Tag = (object)num4;
+                currentCell.Tag = num4;
                 this.txtPendiente.Value = this.txtPendiente.Value - num4 + num5;
             }
         }
@@ -221,8 +221,8 @@ namespace gardenix.fideliza.Visual.Forms
                         // Set the Tag before writing the value, so that _Grid_CellValueChanged
                         // compares against the amount bound before the edit.
                         if (tdgvCurrentCel.OwningColumn.Name == "_Importe")
-                            tdgvCurrentCel.Tag = (object)((dynamic)tdgvCurrentCel.OwningRow.DataBoundItem)._Importe;
-                        tdgvCurrentCel.Value = (object)tactilNumericIntro._Numero;
+                            tdgvCurrentCel.Tag = ((dynamic)tdgvCurrentCel.OwningRow.DataBoundItem)._Importe;
+                        tdgvCurrentCel.Value = tactilNumericIntro._Numero;
                         // Enter is sent only when the cell kept the entered number. If the change
                         // handler reverted it, the row is not moved on.
                         if (Convert.ToDecimal(tdgvCurrentCel.Value) == tactilNumericIntro._Numero)
@@ -240,8 +240,8 @@ namespace gardenix.fideliza.Visual.Forms
                     // Same as for the amount: the earlier card code goes into the Tag before the
                     // new one is written.
                     if (tdgvCurrentCel.OwningColumn.Name == "_Tarjeta")
-                        tdgvCurrentCel.Tag = (object)((dynamic)tdgvCurrentCel.OwningRow.DataBoundItem)._Tarjeta;
-                    tdgvCurrentCel.Value = (object)tactilLetrasIntro._Texto;
+                        tdgvCurrentCel.Tag = ((dynamic)tdgvCurrentCel.OwningRow.DataBoundItem)._Tarjeta;
+                    tdgvCurrentCel.Value = tactilLetrasIntro._Texto;
                     this.ewgridTarjetas.ProcessEnterKey(true);
                 }
             }
@@ -256,10 +256,10 @@ namespace gardenix.fideliza.Visual.Forms
         {
             DataGridViewCell currentCell = ((DataGridView)(ewgrid)sender).CurrentCell;
             if (currentCell.OwningColumn.Name == "_Tarjeta")
-                currentCell.Tag = (object)((dynamic)currentCell.OwningRow.DataBoundItem)._Tarjeta;
+                currentCell.Tag = ((dynamic)currentCell.OwningRow.DataBoundItem)._Tarjeta;
             if (!(currentCell.OwningColumn.Name == "_Importe"))
                 return;
-            currentCell.Tag = (object)((dynamic)currentCell.OwningRow.DataBoundItem)._Importe;
+            currentCell.Tag = ((dynamic)currentCell.OwningRow.DataBoundItem)._Importe;
         }
 
         /// <summary>
@@ -545,7 +545,7 @@ namespace gardenix.fideliza.Visual.Forms
             ((ISupportInitialize)this.txtPendiente).BeginInit();
             ((Control)this.ewPanel._Panel).SuspendLayout();
             ((Control)this.ewPanel).SuspendLayout();
-            ((Control)this).SuspendLayout();
+            this.SuspendLayout();
             ((Control)this.btDocCancelar1).Location = new Point(319, 350);
             ((Control)this.btDocCancelar1).TabIndex = 5;
             ((Control)this.btSalir1).Location = new Point(350, 350);
@@ -613,8 +613,8 @@ namespace gardenix.fideliza.Visual.Forms
             this.ewgridTarjetas._Borrar_Location = new Point(82, 221);
             this.ewgridTarjetas._Borrar_Text = "Borrar";
             this.ewgridTarjetas._Borrar_Visible = true;
-            this.ewgridTarjetas._CurrentCel = (DataGridViewCell)null;
-            this.ewgridTarjetas._ManteTRel = (object)null;
+            this.ewgridTarjetas._CurrentCel = null;
+            this.ewgridTarjetas._ManteTRel = null;
             this.ewgridTarjetas._MostrarBrowMante = false;
             this.ewgridTarjetas._ReadOnly = false;
             this.ewgridTarjetas._RecuadroVisible = true;
@@ -635,8 +635,8 @@ namespace gardenix.fideliza.Visual.Forms
             ((Control)this).Controls.Add((Control)this.ewlblPendiente);
             ((Control)this).Controls.Add((Control)this.ewlblImporte);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
-            ((Control)this).Name = nameof(frmCobroRegalo);
-            ((Control)this).Text = "Cobros con tarjetas de regalo";
+            this.Name = nameof(frmCobroRegalo);
+            this.Text = "Cobros con tarjetas de regalo";
             this.Load += new EventHandler(this.frmCobroRegalo_Load);
             ((Control)this).Controls.SetChildIndex((Control)this.btSalir1, 0);
             ((Control)this).Controls.SetChildIndex((Control)this.btDocCancelar1, 0);
@@ -651,8 +651,8 @@ namespace gardenix.fideliza.Visual.Forms
             ((ISupportInitialize)this.txtPendiente).EndInit();
             ((Control)this.ewPanel._Panel).ResumeLayout(false);
             ((Control)this.ewPanel).ResumeLayout(false);
-            ((Control)this).ResumeLayout(false);
-            ((Control)this).PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

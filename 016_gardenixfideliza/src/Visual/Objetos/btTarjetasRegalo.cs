@@ -78,7 +78,7 @@ namespace gardenix.fideliza.Visual.Objetos
                             // Grid row index is used directly as the index into _Lineas, so the
                             // grid must stay in the same order as the lines; this requires
                             // _GridArt to be set and a current row.
-                            oDocLinea = _oDocumento._Lineas[((System.Windows.Forms.DataGridView)_oGridArt._Grid).CurrentRow.Index];
+                            oDocLinea = _oDocumento._Lineas[_oGridArt._Grid.CurrentRow.Index];
                         }
 
                         // Forced mode together with the line limits the window to the cards of

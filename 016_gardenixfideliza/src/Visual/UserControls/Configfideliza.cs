@@ -588,8 +588,8 @@ namespace gardenix.fideliza.Visual.UserControls
 			ewPanelGridTiendas.SuspendLayout();
 			SuspendLayout();
 			ewtabfideliza._NavegacionTeclasEspeciales = false;
-			((brinoria.objetos.ewbuttonEstilosBase)ewtabfideliza._PropiedadesDeEstilos)._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
-			((brinoria.objetos.ewbuttonEstilosBase)ewtabfideliza._PropiedadesDeEstilos)._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
+			ewtabfideliza._PropiedadesDeEstilos._ColorUnderlineEntering = System.Drawing.Color.FromArgb(88, 192, 163);
+			ewtabfideliza._PropiedadesDeEstilos._ColorUnderlineSelected = System.Drawing.Color.FromArgb(0, 130, 0);
 			ewtabfideliza.Controls.Add(tabPageGeneral);
 			ewtabfideliza.Controls.Add(tabPageOpciones);
 			ewtabfideliza.Controls.Add(tabPageAvanzadas);

@@ -77,7 +77,7 @@ namespace gardenix.fideliza.Visual.UserControls
             }
 
             // This cast assumes the document is an obveVanTPV; any other type throws here.
-            string lIFactura = ((obveVanCabTPV)((obveVanTPV)_Documento)._Cabecera)._Factura;
+            string lIFactura = ((obveVanTPV)_Documento)._Cabecera._Factura;
 
             // If the note itself has no such payments but belongs to an invoice, the invoice's
             // collections are counted instead. The same applies to gift cards and vouchers below.
