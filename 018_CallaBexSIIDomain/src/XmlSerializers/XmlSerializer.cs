@@ -103,7 +103,7 @@ namespace CallaBex.SII.Domain.XmlSerializers
 
             // Llama al serializador, ya sea a nuestro serializador con la clase de Infrastructura o
             // el serializador por defecto usado con la clase Domain
-            return _serializeToXmlService.SerializeToXml(Mapper != null ? (object)entity : entityWs);
+            return _serializeToXmlService.SerializeToXml(Mapper != null ? entity : entityWs);
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace CallaBex.SII.Domain.XmlSerializers
 
             // Llama al serializador, ya sea a nuestro serializador con la clase de Infrastructura o
             // el serializador por defecto usado con la clase Domain
-            return _serializeToXmlService.SerializeToXml(Mapper != null ? (object)entity : entityWs, pathEntity );
+            return _serializeToXmlService.SerializeToXml(Mapper != null ? entity : entityWs, pathEntity );
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace CallaBex.SII.Domain.XmlSerializers
             else
             {
                 // Without a mapper, the domain object itself is the deserialization target.
-                return _serializeToXmlService.DeserializeFromXml((object)entityWs, xmlOrPathfile);
+                return _serializeToXmlService.DeserializeFromXml(entityWs, xmlOrPathfile);
             }
         }
         
