@@ -370,7 +370,7 @@ namespace Instalador.Clases
                 new List<QueryParams> { new QueryParams("@variable", tcVariable, SqlDbType.VarChar) }) || ldt == null || ldt.Rows.Count == 0) return false;
             // Las lógicas (TIPO L) como las lee el programa: .T., 1, TRUE o SI son true; el resto, el texto.
             string lcValor = Convert.ToString(ldt.Rows[0]["valor"]).Trim();
-            toValor = Convert.ToString(ldt.Rows[0]["tipo"]).Trim().ToUpper() == "L" ? (object)new[] { ".T.", "1", "TRUE", "SI" }.Contains(lcValor.ToUpper()) : lcValor;
+            toValor = Convert.ToString(ldt.Rows[0]["tipo"]).Trim().ToUpper() == "L" ? new[] { ".T.", "1", "TRUE", "SI" }.Contains(lcValor.ToUpper()) : lcValor;
             return true;
         }
 

@@ -367,7 +367,7 @@ namespace Instalador.Clases
                     lcSql = "UPDATE " + DB.SQLDatabaseReal(_cDataBaseComunes, "cuotas") + " set csb19 = 0 " +
                         " WHERE empresa = " + DB.SQLString(Convert.ToString(loFila["empresa"]), 0, ' ', false) + " AND " +
                         "       cliente = " + DB.SQLString(Convert.ToString(loFila["cliente"]), 0, ' ', false) + " AND " +
-                        "       linea = " + DB.SQLString((object)Convert.ToInt16(loFila["linea"]), 0, ' ', false) + " ";
+                        "       linea = " + DB.SQLString(Convert.ToInt16(loFila["linea"]), 0, ' ', false) + " ";
                     EjecutarSql(lcSql, "CUOTAS");
                     lbPrimeraLinea = false;
                 }

@@ -39,9 +39,9 @@ namespace Instalador.Clases
                 lcSql = $@"
                         IF NOT EXISTS(Select  empresa, serie, tipodoc 
                                         From { DB.SQLDatabaseReal(tcBdGestion, "SERIES") } 
-                                        WHERE empresa = { DB.SQLString(tcEmpresa) } and serie = { DB.SQLString(tcLetra) } and tipodoc = { DB.SQLString((object)i) })
+                                        WHERE empresa = { DB.SQLString(tcEmpresa) } and serie = { DB.SQLString(tcLetra) } and tipodoc = { DB.SQLString(i) })
                             INSERT INTO { DB.SQLDatabaseReal(tcBdGestion, "SERIES") } (contador, empresa, serie, tipodoc) 
-                            VALUES({DB.SQLString((object)conta)}, {DB.SQLString(tcEmpresa)}, {DB.SQLString(tcLetra)}, {DB.SQLString((object)i)}) 
+                            VALUES({DB.SQLString(conta)}, {DB.SQLString(tcEmpresa)}, {DB.SQLString(tcLetra)}, {DB.SQLString(i)}) 
                         ";
 
                 lbRet &= DB.SQLExec(lcSql);

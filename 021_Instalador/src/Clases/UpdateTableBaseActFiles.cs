@@ -10,7 +10,7 @@ namespace Instalador.Clases
         public override bool _CreateTable()
         {
             // A failed CREATE stores the database error in _ErrorMessage and returns false.
-            if (!DB.SQLExec(string.Format("CREATE TABLE {0} ( [COMUNES][nvarchar](8) NOT NULL, [RUTA][nvarchar](255) NOT NULL, [ARCHIVO][nvarchar](255) NOT NULL, [CHECKSUM][nvarchar](64) NOT NULL, [MODIFIED][datetime] NOT NULL) ", (object)DB.SQLDatabase("ZALLAVIASYS", _TableName))))
+            if (!DB.SQLExec(string.Format("CREATE TABLE {0} ( [COMUNES][nvarchar](8) NOT NULL, [RUTA][nvarchar](255) NOT NULL, [ARCHIVO][nvarchar](255) NOT NULL, [CHECKSUM][nvarchar](64) NOT NULL, [MODIFIED][datetime] NOT NULL) ", DB.SQLDatabase("ZALLAVIASYS", _TableName))))
             {
                 _ErrorMessage = DB.Error_Message;
                 return false;

@@ -16,13 +16,13 @@ namespace Instalador.Clases
             {
                 // The list is built once, on first access, in the order files, processes, tables,
                 // executables; creation follows that order.
-                if ((object)_oList == null)
+                if (_oList == null)
                 {
                     _oList = new System.Collections.Generic.List<Instalador.Interfaces.IUpdateTable>();
-                    _oList.Add((Instalador.Interfaces.IUpdateTable)new UpdateTableBaseActFiles());
-                    _oList.Add((Instalador.Interfaces.IUpdateTable)new UpdateTableBaseActProcesos());
-                    _oList.Add((Instalador.Interfaces.IUpdateTable)new UpdateTableBaseActTables());
-                    _oList.Add((Instalador.Interfaces.IUpdateTable)new UpdateTableBaseActExes());
+                    _oList.Add(new UpdateTableBaseActFiles());
+                    _oList.Add(new UpdateTableBaseActProcesos());
+                    _oList.Add(new UpdateTableBaseActTables());
+                    _oList.Add(new UpdateTableBaseActExes());
                 }
                 return _oList;
             }
@@ -42,22 +42,22 @@ namespace Instalador.Clases
                     System.Collections.Generic.IEnumerator<Instalador.Interfaces.IUpdateTable> oTableEnum = _TablesList.GetEnumerator();
                     while (oTableEnum.MoveNext())
                     {
-                        Instalador.Interfaces.IUpdateTable oTable = (Instalador.Interfaces.IUpdateTable)oTableEnum.Current;
+                        Instalador.Interfaces.IUpdateTable oTable = oTableEnum.Current;
                         // An existing table is left untouched, so running the check again only
                         // creates what is still missing.
-                        if ((bool)DB._SQLExisteTabla(oTable._TableName,"ZALLAVIASYS"))
+                        if (DB._SQLExisteTabla(oTable._TableName,"ZALLAVIASYS"))
                         {
-                            NotificarProgreso(string.Format("La tabla {0} ya existe en la base de datos ZALLAVIASYS.", (object)oTable._TableName));
+                            NotificarProgreso(string.Format("La tabla {0} ya existe en la base de datos ZALLAVIASYS.", oTable._TableName));
                             continue;
                         }
-                        NotificarProgreso(string.Format("La tabla {0} no existe", (object)oTable._TableName));
+                        NotificarProgreso(string.Format("La tabla {0} no existe", oTable._TableName));
                         if (!oTable._CreateTable())
                         {
                             // Throwing stops the loop, so later tables in the list are not created
                             // on this run.
-                            throw new Exception(string.Format("No se ha podido crear la tabla {0} se ha producido un error: {1}", (object)oTable._TableName, (object)oTable._ErrorMessage));
+                            throw new Exception(string.Format("No se ha podido crear la tabla {0} se ha producido un error: {1}", oTable._TableName, oTable._ErrorMessage));
                         }
-                        NotificarProgreso(string.Format("Se ha creado la tabla {0} en base de datos ZALLAVIASYS.", (object)oTable._TableName));
+                        NotificarProgreso(string.Format("Se ha creado la tabla {0} en base de datos ZALLAVIASYS.", oTable._TableName));
                     }
                     // Reached only when the loop finishes; a thrown exception skips this disposal.
                     if(oTableEnum != null){

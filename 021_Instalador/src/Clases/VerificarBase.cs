@@ -51,7 +51,7 @@ namespace Instalador.Clases
             Exception oException = new Exception();
             _Incidencias.Add(new Incidencia(tcError, tcTabla));
             // The event receives a new Exception with the message and an empty inner exception.
-            Exception ex = (Exception)Activator.CreateInstance(oException.GetType(), (object)tcError, (object)oException);
+            Exception ex = (Exception)Activator.CreateInstance(oException.GetType(), tcError, oException);
             if (_Error == null)
             {
                 return;
@@ -127,7 +127,7 @@ namespace Instalador.Clases
                 {
                     // Encodings other than UTF8 are resolved by the name in the enum's
                     // description; no description falls back to the default read.
-                    string lcEncoding = (int)tnEncoding != 0 ? Functions._GetEnumDescription((Enum)tnEncoding) : "";
+                    string lcEncoding = tnEncoding != 0 ? Functions._GetEnumDescription(tnEncoding) : "";
                     if (!string.IsNullOrWhiteSpace(lcEncoding))
                     {
                         using (StreamReader oReader = new StreamReader(cFilePath, System.Text.Encoding.GetEncoding(lcEncoding)))

@@ -119,10 +119,10 @@ namespace Instalador.Clases
                 this._ColorFondoClaro = Color.FromArgb(81, 83, 74);
                 this._ColorFondoOscuro = Color.FromArgb(81, 83, 74);
                 this._ColorResalte = Color.FromArgb(81, 83, 74);
-                this._ColorDisabled = Color.FromArgb((int)227, (int)227, (int)227);
+                this._ColorDisabled = Color.FromArgb(227, 227, 227);
                 this._ColorBorde = Color.FromArgb(81, 83, 74);
                 // White header text against the dark header fill.
-                this._ColorFuente = Color.FromArgb((int)255, (int)255, (int)255);
+                this._ColorFuente = Color.FromArgb(255, 255, 255);
                 // Must stay off, or the visual-style renderer draws the headers and the custom
                 // header colours are ignored.
                 this.EnableHeadersVisualStyles = false;
@@ -274,7 +274,7 @@ namespace Instalador.Clases
                         // With no matching key, or a null image, the cell's image is left as it
                         // was, so an earlier image stays.
                         if (oListImages.ContainsKey(lcValor)) {
-                            Image loImage = (Image)oListImages[lcValor];
+                            Image loImage = oListImages[lcValor];
                             // The cast requires every cell of this column to be an
                             // ewDataGridViewTextAndImageCell.
                             if (loImage != null) {

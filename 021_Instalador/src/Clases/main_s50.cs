@@ -859,7 +859,7 @@ namespace Instalador.Clases
             {
                 // The field must be public and static; a null target is only valid for a static
                 // field.
-                ltDB.GetField("Conexion").SetValue((object)null, (object)"");
+                ltDB.GetField("Conexion").SetValue(null, "");
             }
             catch (Exception ex)
             {

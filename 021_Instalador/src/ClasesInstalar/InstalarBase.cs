@@ -47,7 +47,7 @@ namespace Instalador.ClasesInstalar
             {
                 // Each length key gets the prefix "LEN_" to form the field name used by the
                 // database checks.
-                oGrupoVerif._Campos.Add(new Instalador.Clases.VerificarGrupos.Campo("LEN_" + oCampo.Clave, (int)oCampo.Len));
+                oGrupoVerif._Campos.Add(new Instalador.Clases.VerificarGrupos.Campo("LEN_" + oCampo.Clave, oCampo.Len));
             }
 
             return true;

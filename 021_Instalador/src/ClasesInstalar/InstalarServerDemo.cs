@@ -299,7 +299,7 @@ namespace Instalador.ClasesInstalar
             {
                 // Errors here are reported but not rethrown; the demo install is already counted
                 // as successful.
-                compaBd._CompareBds(pInfoBd, (Clases.CreateBd)null, tclist_Tablas, Clases.Params._Instalar._BdGestion);
+                compaBd._CompareBds(pInfoBd, null, tclist_Tablas, Clases.Params._Instalar._BdGestion);
             }
             catch (Exception lex)
             {

@@ -297,7 +297,7 @@ namespace Instalador.ProcesosAdicionales
                     else
                     //Es el último
                     {
-                        prcRepartoFinal =  _Round((decimal)100 - acumulado, 2);
+                        prcRepartoFinal =  _Round(100 - acumulado, 2);
                     }
 
                     Cadena = @"UPDATE {0} 
@@ -429,7 +429,7 @@ namespace Instalador.ProcesosAdicionales
                     else
                     //Es el último
                     {
-                        prcRepartoFinal = _Round((decimal)100 - acumulado, 2);
+                        prcRepartoFinal = _Round(100 - acumulado, 2);
                     }
 
                     Cadena = @"UPDATE {0} 

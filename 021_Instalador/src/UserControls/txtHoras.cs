@@ -39,7 +39,7 @@ namespace Instalador.UserControls
         public string _Tipo
         {
             get { return this._cTipo; }
-            set { this._cTipo = (string)value; }
+            set { this._cTipo = value; }
         }
         #endregion
 
@@ -123,7 +123,7 @@ namespace Instalador.UserControls
 
         private void cmbHoras_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this._cHora = (string)((KeyValuePair<string, string>)this.cmbHoras.SelectedItem).Key;
+            this._cHora = ((KeyValuePair<string, string>)this.cmbHoras.SelectedItem).Key;
             if (this._Hora_Changed_Async != null)
                 this._Hora_Changed_Async(this._cHora);
         }

@@ -43,7 +43,7 @@ namespace Instalador.UserControls
             get { return this.txtPath.Text; }
             set
             {
-                string cText = !string.IsNullOrEmpty(value) ? ((string)value).Trim() : string.Empty;
+                string cText = !string.IsNullOrEmpty(value) ? value.Trim() : string.Empty;
                 this.txtPath.Text = cText;
                 this.Lanzar_Evento_Seleccion_Realizada();
             }
