@@ -568,7 +568,7 @@ namespace gardenix.factucert
         [ExcludeFromCodeCoverage]
         internal static void MarcarEmpresaObligada()
         {
-            Empresa loEmpresa = (Empresa)EW_GLOBAL._Empresa;
+            Empresa loEmpresa = EW_GLOBAL._Empresa;
             loEmpresa._NoObligada = true;
             loEmpresa._MotivoNoObligada = FACTUCERT._FactuCertConfig._MotivoNoFu;
             loEmpresa._Save();
@@ -579,7 +579,7 @@ namespace gardenix.factucert
         [ExcludeFromCodeCoverage]
         internal static void MarcarEmpresaNoObligada()
         {
-            Empresa loEmpresa = (Empresa)EW_GLOBAL._Empresa;
+            Empresa loEmpresa = EW_GLOBAL._Empresa;
             loEmpresa._NoObligada = false;
             loEmpresa._MotivoNoObligada = string.Empty;
             loEmpresa._Save();
@@ -618,7 +618,7 @@ namespace gardenix.factucert
                 FUNCTIONS._MessageBox(
                     Mensaje
                     , "Facturación certificada"
-                    , MessageBoxButtons.OK, MessageBoxIcon.Information, (FormBase)null);
+                    , MessageBoxButtons.OK, MessageBoxIcon.Information, null);
 
                 // Resetting the configuration puts the company back to certifying under VeriFactu.
                 // A failed send record is removed only after the configuration has been saved.
@@ -761,7 +761,7 @@ namespace gardenix.factucert
                 Letras loLetra = new Letras(toLetra);
                 // This assumes the series has an entry for this add-on in _Addons. A missing key
                 // throws KeyNotFoundException.
-                ManteExtLetrasFactuCert loFcLetra = (ManteExtLetrasFactuCert)((Dictionary<string, object>)loLetra._Addons)[_NombreAddOn];
+                ManteExtLetrasFactuCert loFcLetra = (ManteExtLetrasFactuCert) loLetra._Addons[_NombreAddOn];
                 esRectificativa = loLetra._EsRectificativa(empresa);
                 noCert = loFcLetra._No_Cert;
                 FUNCTIONS._DisposeControl(loLetra);
@@ -1534,7 +1534,7 @@ namespace gardenix.factucert
             string consulta = $@"Select * From {DB.SQLDatabase(_NombreAddOn, "FCFACTUVEN")} 
                                 Where tipo_cert = {DB.SQLString(2)} and estado = 1{filtroemp}" +
                         $" and usuario = {DB.SQLString(usuario)}" +
-                        $" and territorio = {DB.SQLString((int)_FactuCertConfig._Territorio)}";
+                        $" and territorio = {DB.SQLString(_FactuCertConfig._Territorio)}";
 
             DataTable dt = new DataTable();
             if (DB.SQLExec(consulta, ref dt))
@@ -1547,7 +1547,7 @@ namespace gardenix.factucert
                 consulta = $@"Select * From {DB.SQLDatabase(_NombreAddOn, "FCTICKETS")} 
                              Where TIPO_CERT = {DB.SQLString(2)} and estado = 1{filtroemp}" +
                     $" and usuario = {DB.SQLString(usuario)}" +
-                            $" and territorio = {DB.SQLString((int)_FactuCertConfig._Territorio)}";
+                            $" and territorio = {DB.SQLString(_FactuCertConfig._Territorio)}";
 
                 dt = new DataTable();
                 if (DB.SQLExec(consulta, ref dt))
@@ -1592,7 +1592,7 @@ namespace gardenix.factucert
                         From {DB.SQLDatabase(_NombreAddOn, "FCFACTUVEN")} 
                          Where tipo_cert = {DB.SQLString(2)} and estado = 1{filtroemp}" +
                     $" and usuario = {DB.SQLString(usuario)}" +
-                    $" and territorio = {DB.SQLString((int)_FactuCertConfig._Territorio)}";
+                    $" and territorio = {DB.SQLString(_FactuCertConfig._Territorio)}";
 
             if (EW_GLOBAL._ModuloActivo("TPV"))
             {
@@ -1600,7 +1600,7 @@ namespace gardenix.factucert
                                 From {DB.SQLDatabase(_NombreAddOn, "FCTICKETS")} 
                              Where TIPO_CERT = {DB.SQLString(2)} and estado = 1{filtroemp}" +
                     $" and usuario = {DB.SQLString(usuario)}" +
-                            $" and territorio = {DB.SQLString((int)_FactuCertConfig._Territorio)}";
+                            $" and territorio = {DB.SQLString(_FactuCertConfig._Territorio)}";
             }
 
             DB.SQLExec(consulta, ref dt);
@@ -2636,7 +2636,7 @@ namespace gardenix.factucert
                 if (EW_GLOBAL._Empresa != null)
                 {
                     ConfigFactuCert loConfig = null;
-                    if (((Dictionary<string, object>)EW_GLOBAL._Empresa._Addons).ContainsKey("FACTUCERT"))
+                    if ( EW_GLOBAL._Empresa._Addons.ContainsKey("FACTUCERT"))
                     {
                         loConfig = (ConfigFactuCert)EW_GLOBAL._Empresa._Addons["FACTUCERT"];
                         // The configuration is flagged as the company-wide instance. Without the

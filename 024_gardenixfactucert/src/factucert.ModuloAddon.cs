@@ -1024,7 +1024,7 @@ namespace gardenix.factucert
                         case (int)NuevoSistema_Baja.SII:
                             try
                             {
-                                Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
+                                Empresa oEmpresa = EW_GLOBAL._Empresa;
                                 if (!oEmpresa._SII)
                                 {
                                     FunctionsFactuCert._UpdateSII_ModConfi();
@@ -1040,7 +1040,7 @@ namespace gardenix.factucert
                         case (int)NuevoSistema_Baja.NoObligado:
                             try
                             {
-                                Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
+                                Empresa oEmpresa = EW_GLOBAL._Empresa;
                                 if (!oEmpresa._NoObligada)
                                 {
                                     FACTUCERT.MarcarEmpresaObligada();
@@ -1190,7 +1190,7 @@ namespace gardenix.factucert
                     case (int)NuevoSistema_Baja.SII:
                         try
                         {
-                            Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
+                            Empresa oEmpresa = EW_GLOBAL._Empresa;
                             if (!oEmpresa._SII)
                             {
                                 FunctionsFactuCert._UpdateSII_ModConfi();
@@ -1206,7 +1206,7 @@ namespace gardenix.factucert
                     case (int)NuevoSistema_Baja.NoObligado:
                         try
                         {
-                            Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
+                            Empresa oEmpresa = EW_GLOBAL._Empresa;
                             if (!oEmpresa._NoObligada)
                             {
                                 GeneradorEventosNoVerifactu._CrearEvento(TipoEventoEnum.Item01, new Dictionary<string, object>(), FACTUCERT._FactuCertConfig._Empresa);
@@ -1929,7 +1929,7 @@ namespace gardenix.factucert
             }
             else
             {
-                Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
+                Empresa oEmpresa = EW_GLOBAL._Empresa;
                 if (oEmpresa._SII && !oEmpresa._SIIBaja)
                 {
                     tcTexto = "Las empresas acogidas al SII no tienen obligación de activar un Sistema de Certificación de facturación." + Environment.NewLine + Environment.NewLine + "Puede activar el Add-on para realizar un control sobre la inalterabilidad de las facturas emitidas y contabilizadas, pero en este caso, no se realizará el envío de las facturas.";
@@ -3504,8 +3504,8 @@ namespace gardenix.factucert
             // Messages are grouped by company in code order; each company's lists are built again
             // from scratch.
             List<string> lstEmpresas = loResult._listDocBloqueados
-                .OrderBy(x => ((IDocDetalle)x)._empresa)
-                .GroupBy(d => ((IDocDetalle)d)._empresa)
+                .OrderBy(x => x._empresa)
+                .GroupBy(d => d._empresa)
                 .Select(g => g.Key)
                 .ToList();
 
@@ -3562,9 +3562,9 @@ namespace gardenix.factucert
             tcListDocTickets = new List<string>();
 
             List<IAperturaDocSeleccionar> lstDocs = loResult._listDocBloqueados
-                .Where(x => ((IDocDetalle)x)._empresa == lcEmp)
-                .OrderBy(x => ((IDocDetalle)x)._clave)
-                .ThenBy(x => ((IDocDetalle)x)._clavedoc)
+                .Where(x => x._empresa == lcEmp)
+                .OrderBy(x => x._clave)
+                .ThenBy(x => x._clavedoc)
                 .ToList();
 
             if (lstDocs == null || lstDocs.Count == 0)
@@ -3574,15 +3574,15 @@ namespace gardenix.factucert
 
             foreach (IAperturaDocSeleccionar loDoc in lstDocs)
             {
-                if (((IDocDetalle)loDoc)._clave == eTipoDato.Tickets)
+                if (loDoc._clave == eTipoDato.Tickets)
                 {
                     tcListDocTickets.Add(loDoc._TextoDocumento);
                 }
-                else if (((IDocDetalle)loDoc)._clave == eTipoDato.FacturaVenta && loDoc._TextoDocumento.Trim().EndsWith("B"))
+                else if (loDoc._clave == eTipoDato.FacturaVenta && loDoc._TextoDocumento.Trim().EndsWith("B"))
                 {
                     tcListDocConBorrador.Add(loDoc._TextoDocumento);
                 }
-                else if (((IDocDetalle)loDoc)._clave == eTipoDato.FacturaVenta)
+                else if (loDoc._clave == eTipoDato.FacturaVenta)
                 {
                     tcListDocSinBorrador.Add(loDoc._TextoDocumento);
                 }

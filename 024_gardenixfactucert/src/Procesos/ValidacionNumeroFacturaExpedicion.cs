@@ -51,8 +51,8 @@ namespace gardenix.factucert.Procesos
                     {
                         // Company and fiscal year come from global variables, so the lookup is
                         // limited to the current company and year.
-                        var empresa = ((object)brinoria.@global.EW_GLOBAL._GetVariable("wc_empresa")).ToString().Trim();
-                        var ef = ((object)brinoria.@global.EW_GLOBAL._GetVariable("wc_any")).ToString().Trim();
+                        var empresa = brinoria.@global.EW_GLOBAL._GetVariable("wc_empresa").ToString().Trim();
+                        var ef = brinoria.@global.EW_GLOBAL._GetVariable("wc_any").ToString().Trim();
 
                         var facturaca = new CertificationDA();                        
                         EstvericerDTO register = facturaca.ObtenerRegistroEstvericert(empresa, siiframod, "", ef);

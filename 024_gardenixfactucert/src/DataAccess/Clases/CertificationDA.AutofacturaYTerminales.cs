@@ -48,7 +48,7 @@ namespace gardenix.factucert.DataAccess.Clases
 
                 // Cargar la autofactura recién creada
                 obveVanFraAutoFactura loAutoFactura = new obveVanFraAutoFactura();
-                ((obveVanFRA)loAutoFactura)._Load(toFacturaCom._Empresa, toFacturaCom._NumeroAutoFacturaCreacion);
+                loAutoFactura._Load(toFacturaCom._Empresa, toFacturaCom._NumeroAutoFacturaCreacion);
 
                 // The self-invoice counts as not loaded when its GUID is null, or when both the
                 // GUID and the linked sale invoice number are blank. A blank GUID alone still

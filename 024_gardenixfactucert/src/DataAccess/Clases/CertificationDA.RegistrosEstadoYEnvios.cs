@@ -264,14 +264,14 @@ namespace gardenix.factucert.DataAccess.Clases
             // Each new send line takes the highest existing LINEA for this batch plus one. With no
             // lines yet the maximum reads as 0, so the first line is 1; if lines 1 to 3 exist, the
             // new one is 4.
-            string lineaD_FENVNVER = Convert.ToString(ObtenerMaxLineaD_Fenvnver(((ewMante)envios)._Guid_Id) + 1);
+            string lineaD_FENVNVER = Convert.ToString(ObtenerMaxLineaD_Fenvnver(envios._Guid_Id) + 1);
 
             string sql = "INSERT INTO " + SQLDatabase(FACTUCERT._NombreAddOn, "D_FENVNVER") + $"{Environment.NewLine}" +
                          $" (USUARIO, LINEA, ID_ENV, ESTADO, XML_ENV, GUID_ID)" + $"{Environment.NewLine}" +
                          $" VALUES(" +
                          SQLString(envios._Usuario) + "," +
                          SQLString(lineaD_FENVNVER) + "," +
-                         SQLString(((ewMante)envios)._Guid_Id) + "," +
+                         SQLString(envios._Guid_Id) + "," +
                          SQLString(estado) + "," +
                          SQLString(outputFilename) + "," +
                          SQLString(Convert.ToString(guid_id)) + ") ";
@@ -284,11 +284,11 @@ namespace gardenix.factucert.DataAccess.Clases
             // The incidence goes on the batch's highest-numbered line, which is the one the last
             // insert created. If the batch has no lines, the maximum is 0 and the update matches
             // no row.
-            int lineaD_FENVNVER = ObtenerMaxLineaD_Fenvnver(((ewMante)envios)._Guid_Id);
+            int lineaD_FENVNVER = ObtenerMaxLineaD_Fenvnver(envios._Guid_Id);
 
             string sql = "UPDATE " + SQLDatabase(FACTUCERT._NombreAddOn, "D_FENVNVER") + " " +
                          "SET INCIDENCIA = " + SQLString(motivo) + " " +
-                         "WHERE ID_ENV = " + SQLString(((ewMante)envios)._Guid_Id) + " AND " +
+                         "WHERE ID_ENV = " + SQLString(envios._Guid_Id) + " AND " +
                          "LINEA = " + SQLString(lineaD_FENVNVER) + " ";
 
             return SQLExec(sql);

@@ -64,7 +64,7 @@ namespace gardenix.factucert.DataAccess.Clases
                     Huella = Convert.ToString(datatable.Rows[0]["HUELLA"]).TrimEnd(),
                     Estado = Convert.ToInt32(datatable.Rows[0]["ESTADO"]),
                     Huella_ant = Convert.ToString(datatable.Rows[0]["HUELLA_ANT"]).TrimEnd(),
-                    Hora = datatable.Rows[0]["HORA"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(datatable.Rows[0]["HORA"]),
+                    Hora = datatable.Rows[0]["HORA"] == DBNull.Value ? null : Convert.ToDateTime(datatable.Rows[0]["HORA"]),
                     HusoHora = Convert.ToString(datatable.Rows[0]["HUSOHORA"]).TrimEnd(),
                     Idfcfactu = Convert.ToString(datatable.Rows[0]["IDFCFACTU"]).TrimEnd(),
                     Siiframod = Convert.ToString(datatable.Rows[0]["SIIFRAMOD"]).TrimEnd(),

@@ -35,8 +35,8 @@ namespace gardenix.factucert.DataAccess.Dto
             this.Terminal = Convert.ToString(row["TERMINAL"]).TrimEnd();
             this.EstadoEnv = Convert.ToInt32(row["ESTADOENV"]);
             this.EstadoAdm = Convert.ToInt32(row["ESTADOADM"]);
-            this.FechaEnvio = (row["FECHA"] != DBNull.Value) ? Convert.ToDateTime(row["FECHA"]) : (DateTime?)null;
-            this.FechaBaja = (row["FECHABAJA"] != DBNull.Value) ? Convert.ToDateTime(row["FECHABAJA"]) : (DateTime?)null;
+            this.FechaEnvio = (row["FECHA"] != DBNull.Value) ? Convert.ToDateTime(row["FECHA"]) : null;
+            this.FechaBaja = (row["FECHABAJA"] != DBNull.Value) ? Convert.ToDateTime(row["FECHABAJA"]) : null;
             this.Resultado = this.ObtenerResultado(this.EstadoEnv, this.EstadoAdm);
         }
 

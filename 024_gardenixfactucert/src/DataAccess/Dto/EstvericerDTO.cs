@@ -58,8 +58,8 @@ namespace gardenix.factucert.DataAccess.Dto
             this.NumSerieFactura = Convert.ToString(row["SERIENUMFI"]).TrimEnd();
             // Only the operation and issue dates may be missing; they stay null rather than taking
             // a default date.
-            this.FechaOperacion = (row["FECHAOPER"] != DBNull.Value) ? Convert.ToDateTime(row["FECHAOPER"]) : (DateTime?)null;
-            this.FechaExpedFactura = (row["FECHAEXPED"] != DBNull.Value) ? Convert.ToDateTime(row["FECHAEXPED"]) : (DateTime?)null;
+            this.FechaOperacion = (row["FECHAOPER"] != DBNull.Value) ? Convert.ToDateTime(row["FECHAOPER"]) : null;
+            this.FechaExpedFactura = (row["FECHAEXPED"] != DBNull.Value) ? Convert.ToDateTime(row["FECHAEXPED"]) : null;
             this.CuotaTotal = Convert.ToDecimal(row["CUOTATOTAL"]);
             this.ImporteTotal = Convert.ToDecimal(row["IMPORTETOT"]);
             this.TipoFactura = Convert.ToString(row["TIPOFACTUR"]).TrimEnd();

@@ -83,7 +83,7 @@ namespace gardenix.factucert.DataAccess.Dto
             this.Estado = Convert.ToInt32(dtRow["ESTADO"]);               
             this.Huella_ant = Convert.ToString(dtRow["HUELLA_ANT"]).TrimEnd();
             // The cast to DateTime? lets the conditional type-check with null.
-            this.Hora = dtRow["HORA"] == DBNull.Value ? null : (DateTime?)Convert.ToDateTime(dtRow["HORA"]);                    
+            this.Hora = dtRow["HORA"] == DBNull.Value ? null : Convert.ToDateTime(dtRow["HORA"]);                    
             this.HusoHora = Convert.ToString(dtRow["HUSOHORA"]).TrimEnd();
             this.Idfcfactu = Convert.ToString(dtRow["IDFCFACTU"]).TrimEnd();
             this.Siiframod = Convert.ToString(dtRow["SIIFRAMOD"]).TrimEnd();

@@ -104,7 +104,7 @@ namespace gardenix.factucert.Negocio.Clases
             CallaBex.TicketBAI.Entities.ComModel.Annulation.V1_0.AnulaTicketBaiCom _datosAnulacion = null;
             // Cleared first, so a failed attempt does not leave an earlier signature in place.
             GeneratedSignature = "";
-            string NIF_Empresa = NormalizarCaracteresNif(((Empresa)brinoria.@global.EW_GLOBAL._Empresa)._CifTC);
+            string NIF_Empresa = NormalizarCaracteresNif(brinoria.@global.EW_GLOBAL._Empresa._CifTC);
             try
             {
                 _datosAnulacion =
@@ -119,7 +119,7 @@ namespace gardenix.factucert.Negocio.Clases
                         Emisor = new CallaBex.TicketBAI.Entities.ComModel.Common.V1_0.EmisorCom()
                         {
                             NIF = NIF_Empresa,
-                            ApellidosNombreRazonSocial = ((Empresa)brinoria.@global.EW_GLOBAL._Empresa)._ApellidosTC + " " + ((Empresa)brinoria.@global.EW_GLOBAL._Empresa)._NombreTC.Trim()
+                            ApellidosNombreRazonSocial = brinoria.@global.EW_GLOBAL._Empresa._ApellidosTC + " " + brinoria.@global.EW_GLOBAL._Empresa._NombreTC.Trim()
                         },
                         CabeceraFactura = new CallaBex.TicketBAI.Entities.ComModel.Annulation.V1_0.CabeceraFacturaTypeCom()
                         {

@@ -59,8 +59,8 @@ namespace gardenix.factucert.Negocio.Clases
                 {
                     Emisor = new EmisorCom
                     {
-                        NIF = this.NormalizarCaracteresNif(((Empresa)EW_GLOBAL._Empresa)._CifTC),
-                        ApellidosNombreRazonSocial = ((Empresa)EW_GLOBAL._Empresa)._ApellidosTC + " " + ((Empresa)EW_GLOBAL._Empresa)._NombreTC.Trim()
+                        NIF = this.NormalizarCaracteresNif(EW_GLOBAL._Empresa._CifTC),
+                        ApellidosNombreRazonSocial = EW_GLOBAL._Empresa._ApellidosTC + " " + EW_GLOBAL._Empresa._NombreTC.Trim()
                     },
                     VariosDestinatarios = "N",
                     VariosDestinatariosSpecified = true,
@@ -292,7 +292,7 @@ namespace gardenix.factucert.Negocio.Clases
                             // zero.
                             if (!puntoVerde.Equals(decimal.Zero) && !cantidad.Equals(decimal.Zero))
                             {
-                                var DescripcionPuntoVerde = ((Empresa)EW_GLOBAL._Empresa)._TituloImpuestoArticulo.TrimEnd();
+                                var DescripcionPuntoVerde = EW_GLOBAL._Empresa._TituloImpuestoArticulo.TrimEnd();
 
                                 IDDetalleFacturaTypeCom lineaFacturaPuntoVerde = new IDDetalleFacturaTypeCom();
                                 lineaFacturaPuntoVerde.DescripcionDetalle = DescripcionPuntoVerde;
@@ -527,7 +527,7 @@ namespace gardenix.factucert.Negocio.Clases
                                         detalleIVA.CuotaRecargoEquivalencia = bId_ImpRec[fil].Trim();
                                     }
                                     // si no existe en JSON pero el cliente tiene recargo y el tipo IVA está habilitado (Sujeto0), aplicar R.E.
-                                    else if (((obveVanCabTPV)datosTicket._Cabecera)._oCliente._Recargo)
+                                    else if (datosTicket._Cabecera._oCliente._Recargo)
                                     {
                                         TipoIVA tipoIvaInfoRE = new TipoIVA();
                                         tipoIvaInfoRE._Codigo = bId_IVA[fil].Trim();
@@ -661,7 +661,7 @@ namespace gardenix.factucert.Negocio.Clases
                                             detalleIVA.CuotaRecargoEquivalencia = bId_ImpRec[fil].Trim();
                                         }
                                         // si no existe en JSON pero el cliente tiene recargo y el tipo IVA está habilitado (Sujeto0), aplicar R.E.
-                                        else if (((obveVanCabTPV)datosTicket._Cabecera)._oCliente._Recargo)
+                                        else if (datosTicket._Cabecera._oCliente._Recargo)
                                         {
                                             TipoIVA tipoIvaInfoRE = new TipoIVA();
                                             tipoIvaInfoRE._Codigo = bId_IVA[fil].Trim();
@@ -785,7 +785,7 @@ namespace gardenix.factucert.Negocio.Clases
                                             detalleIVA.CuotaRecargoEquivalencia = bId_ImpRec[fil].Trim();
                                         }
                                         // si no existe en JSON pero el cliente tiene recargo y el tipo IVA está habilitado (Sujeto0), aplicar R.E.
-                                        else if (((brinoria.docventatpv.obveVanCabTPV)datosTicket._Cabecera)._oCliente._Recargo)
+                                        else if (datosTicket._Cabecera._oCliente._Recargo)
                                         {
                                             TipoIVA tipoIvaInfoRE = new TipoIVA();
                                             tipoIvaInfoRE._Codigo = bId_IVA[fil].Trim();
@@ -830,7 +830,7 @@ namespace gardenix.factucert.Negocio.Clases
                     DetalleNoSujetaCom suplidoNoSujeta = new DetalleNoSujetaCom
                     {
                         Causa = "VT",
-                        Importe = ((obveVanCabTPV)datosTicket._Cabecera)._TotalSuplidos.ToString(_mascaraParaTicketBAI)
+                        Importe = datosTicket._Cabecera._TotalSuplidos.ToString(_mascaraParaTicketBAI)
                     };
 
                     // If the per-operation breakdown was used, the amount goes under goods when
@@ -890,7 +890,7 @@ namespace gardenix.factucert.Negocio.Clases
                 if (this._process != null)
                 {
                     //generar el XML en disco usando el componente
-                    this._process.TicketBaiCom_V1_0 = (CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.ITicketBaiCom_V1_0)ticket;
+                    this._process.TicketBaiCom_V1_0 = ticket;
 
                     this.GenerateTrace("ExportadorFactuCertXML.GenerateTicketBaiDataTicketsInternal: Generando el XML desde el componente", "");
                     // The signature, code and QR text are read from the component only after a

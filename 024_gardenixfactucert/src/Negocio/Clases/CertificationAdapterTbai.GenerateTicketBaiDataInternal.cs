@@ -51,9 +51,9 @@ namespace gardenix.factucert.Negocio.Clases
                 {
                     Emisor = new EmisorCom
                     {
-                        NIF = NormalizarCaracteresNif(((Empresa)EW_GLOBAL._Empresa)._CifTC),
+                        NIF = NormalizarCaracteresNif(EW_GLOBAL._Empresa._CifTC),
 
-                        ApellidosNombreRazonSocial = ((Empresa)EW_GLOBAL._Empresa)._ApellidosTC + " " + ((Empresa)EW_GLOBAL._Empresa)._NombreTC.Trim()
+                        ApellidosNombreRazonSocial = EW_GLOBAL._Empresa._ApellidosTC + " " + EW_GLOBAL._Empresa._NombreTC.Trim()
                     },
                     VariosDestinatarios = "N",
                     VariosDestinatariosSpecified = true
@@ -503,7 +503,7 @@ namespace gardenix.factucert.Negocio.Clases
                             // and the quantity are non-zero.
                             if (!importePuntoVerde.Equals(0) && !cantidad.Equals(0))
                             {
-                                var nomPuntoVerde = ((Empresa)EW_GLOBAL._Empresa)._TituloImpuestoArticulo.TrimEnd();
+                                var nomPuntoVerde = EW_GLOBAL._Empresa._TituloImpuestoArticulo.TrimEnd();
                                 var linePuntoVerde = new IDDetalleFacturaTypeCom
                                 {
                                     DescripcionDetalle = nomPuntoVerde,

@@ -175,7 +175,7 @@ namespace gardenix.factucert.Negocio.Clases
         {
             CallaBex.Verifactu.Entities.ComModel.V1_0.RegFactuSistemaFacturacionCom dto = null;
             GeneratedSignature = "";
-            NormalizarCaracteresNif(((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._CifTC);
+            NormalizarCaracteresNif(EW_GLOBAL._Empresa._CifTC);
             try
             {
                 HuellaDetalle huellaOriginal = annulmentParameters.HuellaOriginal;

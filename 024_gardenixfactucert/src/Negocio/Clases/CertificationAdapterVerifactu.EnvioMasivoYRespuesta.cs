@@ -226,7 +226,7 @@ namespace gardenix.factucert.Negocio.Clases
                                     }
                                     : new CabeceraCom
                                     {
-                                        ObligadoEmision = new PersonaFisicaJuridicaESCom { NombreRazon = $"{((Empresa)EW_GLOBAL._Empresa)._ApellidosTC} {((Empresa)EW_GLOBAL._Empresa)._NombreTC.Trim()}", NIF = NormalizarCaracteresNif(((Empresa)EW_GLOBAL._Empresa)._CifTC) },
+                                        ObligadoEmision = new PersonaFisicaJuridicaESCom { NombreRazon = $"{EW_GLOBAL._Empresa._ApellidosTC} {EW_GLOBAL._Empresa._NombreTC.Trim()}", NIF = NormalizarCaracteresNif(EW_GLOBAL._Empresa._CifTC) },
                                         RemisionVoluntaria = cabeceraRemisionVoluntaria
                                     };
 

@@ -174,8 +174,8 @@ namespace gardenix.factucert.Negocio.Clases
                                 {
                                     ObligadoEmision = new PersonaFisicaJuridicaESCom()
                                     {
-                                        NombreRazon = ((Empresa)EW_GLOBAL._Empresa)._ApellidosTC + " " + ((Empresa)EW_GLOBAL._Empresa)._NombreTC.Trim(),
-                                        NIF = NormalizarCaracteresNif(((Empresa)EW_GLOBAL._Empresa)._CifTC)
+                                        NombreRazon = EW_GLOBAL._Empresa._ApellidosTC + " " + EW_GLOBAL._Empresa._NombreTC.Trim(),
+                                        NIF = NormalizarCaracteresNif(EW_GLOBAL._Empresa._CifTC)
                                     },
                                     RemisionRequerimiento = new CabeceraRemisionRequerimientoCom()
                                     {

@@ -143,7 +143,7 @@ namespace gardenix.factucert.Negocio.Clases
                             recargoRectificado += registro.Recargo;
                             IDFacturaARCom rectificadaPr = new IDFacturaARCom
                             {
-                                IDEmisorFactura = NormalizarCaracteresNif(((brinoria.empresa.Empresa)brinoria.global.EW_GLOBAL._Empresa)._CifTC),
+                                IDEmisorFactura = NormalizarCaracteresNif(brinoria.global.EW_GLOBAL._Empresa._CifTC),
                                 NumSerieFactura = registro.Letra_rect.Trim() + registro.Ticket_rect.Trim(),
                                 FechaExpedicionFactura = registro.Fecha.ToString(MASACARA_FECHA),
                             };

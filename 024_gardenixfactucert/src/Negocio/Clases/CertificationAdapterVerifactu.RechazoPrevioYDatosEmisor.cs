@@ -264,13 +264,13 @@ namespace gardenix.factucert.Negocio.Clases
                 // 80-character surname and a 50-character name make 131 characters, which are cut
                 // to 120. Only the name is trimmed, so trailing spaces in the surname count toward
                 // the limit.
-                if ((((Empresa)EW_GLOBAL._Empresa)._ApellidosTC + " " + ((Empresa)EW_GLOBAL._Empresa)._NombreTC.Trim()).Length > 120)
+                if ((EW_GLOBAL._Empresa._ApellidosTC + " " + EW_GLOBAL._Empresa._NombreTC.Trim()).Length > 120)
                 {
-                    nombreRazonEmisor = (((Empresa)EW_GLOBAL._Empresa)._ApellidosTC + " " + ((Empresa)EW_GLOBAL._Empresa)._NombreTC.Trim()).Substring(0, 120);
+                    nombreRazonEmisor = (EW_GLOBAL._Empresa._ApellidosTC + " " + EW_GLOBAL._Empresa._NombreTC.Trim()).Substring(0, 120);
                 }
                 else
                 {
-                    nombreRazonEmisor = ((Empresa)EW_GLOBAL._Empresa)._ApellidosTC + " " + ((Empresa)EW_GLOBAL._Empresa)._NombreTC.Trim();
+                    nombreRazonEmisor = EW_GLOBAL._Empresa._ApellidosTC + " " + EW_GLOBAL._Empresa._NombreTC.Trim();
                 }
             }
 
@@ -292,7 +292,7 @@ namespace gardenix.factucert.Negocio.Clases
             }
             else
             {
-                cifEmisor = NormalizarCaracteresNif(((Empresa)EW_GLOBAL._Empresa)._CifTC);
+                cifEmisor = NormalizarCaracteresNif(EW_GLOBAL._Empresa._CifTC);
             }
 
             return cifEmisor;
@@ -438,8 +438,8 @@ namespace gardenix.factucert.Negocio.Clases
                 {
                     toParametros._EventoCom.ObligadoEmision = new PersonaFisicaJuridicaESCom
                     {
-                        NombreRazon = ((Empresa)EW_GLOBAL._Empresa)._ApellidosTC + " " + ((Empresa)EW_GLOBAL._Empresa)._NombreTC.Trim(),
-                        NIF = NormalizarCaracteresNif(((Empresa)EW_GLOBAL._Empresa)._CifTC)
+                        NombreRazon = EW_GLOBAL._Empresa._ApellidosTC + " " + EW_GLOBAL._Empresa._NombreTC.Trim(),
+                        NIF = NormalizarCaracteresNif(EW_GLOBAL._Empresa._CifTC)
                     };
                 }
                 else
@@ -490,7 +490,7 @@ namespace gardenix.factucert.Negocio.Clases
 
                 if (string.IsNullOrWhiteSpace(toParametros._Empresa))
                 {
-                    guidEmpresa = ((ewMante)EW_GLOBAL._Empresa)._Guid_Id;
+                    guidEmpresa = EW_GLOBAL._Empresa._Guid_Id;
                 }
                 else
                 {

@@ -173,7 +173,7 @@ namespace gardenix.factucert.Negocio.Clases
             {
                 // The returned success flag is ignored, so a failed update does not stop the
                 // notification insert.
-                ActualizarXmlRespEstvericert((EnvioPendiente)docPendiente, lcNombreFicheroRespuesta);
+                ActualizarXmlRespEstvericert(docPendiente, lcNombreFicheroRespuesta);
 
                 // Comprobamos si la respuesta existe y obtenienmos la información de si las faturación han sido todas correctas
                 string estadoEnvioXml = ObtenerEstadoEnvioRespuestaXml(lcNombreFicheroRespuesta);

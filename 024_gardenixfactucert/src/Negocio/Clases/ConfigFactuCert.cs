@@ -789,7 +789,7 @@ namespace gardenix.factucert.Negocio.Clases
                 // within or before the open company's period; a later date reports inactive.
                 if (_EsInstanciaGlobal)
                 {
-                    var actualEmpresa = (Empresa)EW_GLOBAL._Empresa;
+                    var actualEmpresa = EW_GLOBAL._Empresa;
                     if (_Fec_Alta >= actualEmpresa._PeriodoIni && _Fec_Alta <= actualEmpresa._PeriodoFin)
                     {
                         return _privateActivar;
@@ -981,7 +981,7 @@ namespace gardenix.factucert.Negocio.Clases
         public DateTime? _FechaSII
         {
             get { return _dFechaSII; }
-            set { _dFechaSII = value == null ? null : (DateTime?)value.Value.Date; }
+            set { _dFechaSII = value == null ? null : value.Value.Date; }
         }
 
         [FieldName("Fecha_ant")]
@@ -1017,7 +1017,7 @@ namespace gardenix.factucert.Negocio.Clases
         public DateTime? _Fec_Baja_NV
         {
             get { return _privateFec_Baja_NV; }
-            set { _privateFec_Baja_NV = value == null ? null : (DateTime?)value.Value.Date; }
+            set { _privateFec_Baja_NV = value == null ? null : value.Value.Date; }
         }
 
         [FieldName("NSistema")]
@@ -1033,7 +1033,7 @@ namespace gardenix.factucert.Negocio.Clases
         public DateTime? _Fec_Envio_Baja_Verifactu
         {
             get { return _privateFec_Envio_Baja_Verifactu; }
-            set { _privateFec_Envio_Baja_Verifactu = value == null ? null : (DateTime?)value.Value.Date; }
+            set { _privateFec_Envio_Baja_Verifactu = value == null ? null : value.Value.Date; }
         }
 
         [FieldName("MotivoNoFu")]
@@ -1643,7 +1643,7 @@ namespace gardenix.factucert.Negocio.Clases
                         // the new state.
                         if (existeBajaVerifactu)
                         {
-                            if (!FACTUCERT._FactuCertConfig._Baja) ((_ExtensionMante)FACTUCERT._FactuCertConfig)._Load();
+                            if (!FACTUCERT._FactuCertConfig._Baja) FACTUCERT._FactuCertConfig._Load();
 
                             EnviosBajaTerminalesVerifactu eventoBajaVerifactuTerminales = new EnviosBajaTerminalesVerifactu();
                             eventoBajaVerifactuTerminales._EnviarBajaTerminalesVerifactu();
@@ -1866,7 +1866,7 @@ namespace gardenix.factucert.Negocio.Clases
                                 // For the company currently open the automatic event control is
                                 // closed; for any other company an event 10 (operative) is written
                                 // instead.
-                                if (this._Empresa == ((Empresa)EW_GLOBAL._Empresa)._Codigo)
+                                if (this._Empresa == EW_GLOBAL._Empresa._Codigo)
                                 {
                                     FACTUCERT._Get_Objeto_Modulo().Cerrar_CertificationControlEventosAutomaticos(true);
                                 }
@@ -1980,7 +1980,7 @@ namespace gardenix.factucert.Negocio.Clases
             }
             else
             {
-                if (this._Empresa == ((Empresa)EW_GLOBAL._Empresa)._Codigo)
+                if (this._Empresa == EW_GLOBAL._Empresa._Codigo)
                 {
                     FACTUCERT._Get_Objeto_Modulo().InicializarTimerEventTen(false);
                 }

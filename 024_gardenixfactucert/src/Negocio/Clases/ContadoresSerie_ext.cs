@@ -98,7 +98,7 @@ namespace gardenix.factucert.Negocio.Clases
 
 
          // Eventos de estructura 
-         ((ewManteTRel<Empresa.ContadoresSerie.ContadorSerie, Empresa.ContadoresSerie.Clave>)(Empresa.ContadoresSerie)ManteTRelPrincipal)._GridAsignado += ContadoresSerie_ext__GridAsignado;
+         ( (Empresa.ContadoresSerie)ManteTRelPrincipal)._GridAsignado += ContadoresSerie_ext__GridAsignado;
       }
 
       /// <summary>
@@ -171,7 +171,7 @@ namespace gardenix.factucert.Negocio.Clases
          if (e.ColumnIndex == gridcontadores.Columns["_Facturas"].Index)
          {
             // Se valida que el contador de la serie se haya incrementado y no disminuido
-            ContadoresSerie_ext.Linia oLinea = (ContadoresSerie_ext.Linia)_Get_Linea_Ext((ILinTRel)gridcontadores.Rows[e.RowIndex].DataBoundItem);
+            ContadoresSerie_ext.Linia oLinea = _Get_Linea_Ext((ILinTRel)gridcontadores.Rows[e.RowIndex].DataBoundItem);
             // The check only applies when the series is certifiable, the company is under
             // certified invoicing today, and certified invoices already exist for this series
             // code. Otherwise the counter can be changed freely. The cheap flag is tested first,
@@ -224,7 +224,7 @@ namespace gardenix.factucert.Negocio.Clases
             e.ColumnIndex == gridcontadores.Columns["_Tickets"].Index)
          {
             // Se valida que el contador de la serie se haya incrementado y no disminuido
-            ContadoresSerie_ext.Linia oLinea = (ContadoresSerie_ext.Linia)_Get_Linea_Ext((ILinTRel)gridcontadores.Rows[e.RowIndex].DataBoundItem);
+            ContadoresSerie_ext.Linia oLinea = _Get_Linea_Ext((ILinTRel)gridcontadores.Rows[e.RowIndex].DataBoundItem);
             if (
                !oLinea._NoCertificable_ContadoresSerie_ext
                && esEmpresaFactuCert()
@@ -317,7 +317,7 @@ namespace gardenix.factucert.Negocio.Clases
          // the check columns in step with the lines, which are not bound to them.
          foreach (DataGridViewRow row in gridcontadores.Rows)
          {
-            ContadoresSerie_ext.Linia oLinea = (ContadoresSerie_ext.Linia)_Get_Linea_Ext((ILinTRel)row.DataBoundItem);
+            ContadoresSerie_ext.Linia oLinea = _Get_Linea_Ext((ILinTRel)row.DataBoundItem);
 
             // Rows with no matching extension line are left untouched.
             if (oLinea != null)

@@ -176,7 +176,7 @@ namespace gardenix.factucert.Negocio.Clases
                 }
 
                 var adapter = new CertificationAdapterVerifactu();
-                string cifEmpresa = FUNCTIONS.NormalizarCaracteresNif(((Empresa)EW_GLOBAL._Empresa)._CifTC).ToUpper();
+                string cifEmpresa = FUNCTIONS.NormalizarCaracteresNif(EW_GLOBAL._Empresa._CifTC).ToUpper();
                 string urlQr = adapter.GetQrURL(_nTerritorio.ToString(), _nSistema);
 
                 if (string.IsNullOrWhiteSpace(_FechaExpedFactura))

@@ -387,7 +387,7 @@ namespace gardenix.factucert.Negocio.Clases
             Siif1noid = datosAdicionales._DatosGenerales._SIIF1NoId;
             // The cast to the interface throws InvalidCastException if _DatosDevengo does not
             // implement it.
-            IDatosAdicionalesPropiedadesFacturaDevengo datosDevengo = (IDatosAdicionalesPropiedadesFacturaDevengo)datosAdicionales._DatosDevengo;
+            IDatosAdicionalesPropiedadesFacturaDevengo datosDevengo = datosAdicionales._DatosDevengo;
             Siidevfra = datosDevengo._SIIDevengoFraIni;
             Siidevfec = datosDevengo._SIIDevengoFechaIni;
             Siidevbas = datosDevengo._SIIDevengoBase;

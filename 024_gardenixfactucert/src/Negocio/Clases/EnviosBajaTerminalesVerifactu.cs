@@ -49,7 +49,7 @@ namespace gardenix.factucert.Negocio.Clases
 			brinoria.docsven.obveVanFRA docventa = new brinoria.docsven.obveVanFRA();
 			docventa._Load(EW_GLOBAL._Empresa._Codigo, factura);
 			RegistroModFactura registromod = new RegistroModFactura();
-			registromod._Documento = (brinoria.docsven.obveVanFRA)docventa;
+			registromod._Documento = docventa;
 			registromod._ModifDocuCertifVerifactu = registromod._GetModifDocuCertifVerifactu(Enums.TipoDocumentoCertificar.Factura, tcEjercicio, EW_GLOBAL._Empresa._Codigo, factura);
 			registromod._ModifDocuCertifVerifactuDatosIniciales = new ModifDocuCertifVerifactu();
 			// The unmodified certification data is kept as a separate clone before the description
@@ -81,7 +81,7 @@ namespace gardenix.factucert.Negocio.Clases
 			brinoria.docventatpv.obveVanTPV docventa = new brinoria.docventatpv.obveVanTPV();
 			docventa._Load(EW_GLOBAL._Empresa._Codigo, numero,letra);
 			RegistroModFactura registromod = new RegistroModFactura();
-			registromod._Documento = (brinoria.docventatpv.obveVanTPV)docventa;
+			registromod._Documento = docventa;
 			registromod._ModifDocuCertifVerifactu = registromod._GetModifDocuCertifVerifactu(Enums.TipoDocumentoCertificar.Ticket, tcEjercicio, EW_GLOBAL._Empresa._Codigo, numero,letra);
 			registromod._ModifDocuCertifVerifactuDatosIniciales = new ModifDocuCertifVerifactu();
 			registromod._ModifDocuCertifVerifactuDatosIniciales._Clonar(registromod._ModifDocuCertifVerifactu);

@@ -184,7 +184,7 @@ namespace gardenix.factucert.Negocio.Clases
                     DateTime loFechaAlta = Convert.ToDateTime(FACTUCERT._FactuCertConfig._Fec_Alta);
                     // A null toDate makes the lifted comparison false, so an active add-on with no
                     // invoice date gives false.
-                    lcError = loFechaAlta <= (DateTime?)toDate;
+                    lcError = loFechaAlta <= toDate;
                 }
             }
             catch (Exception) { }

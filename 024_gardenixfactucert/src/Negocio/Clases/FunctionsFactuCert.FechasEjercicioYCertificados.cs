@@ -501,10 +501,10 @@ namespace gardenix.factucert.Negocio.Clases
         public static bool _ObligadoEnvioAPROenVerifactu_mensaje()
         {
             // The CIF from _CifTC is preferred, with _Cif as the fallback when it is blank.
-            string cifEmpresa = ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._CifTC;
+            string cifEmpresa = EW_GLOBAL._Empresa._CifTC;
             if (string.IsNullOrWhiteSpace(cifEmpresa))
             {
-                cifEmpresa = ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._Cif;
+                cifEmpresa = EW_GLOBAL._Empresa._Cif;
             }
             return _ObligadoEnvioAPROenVerifactu_mensaje(cifEmpresa);
         }

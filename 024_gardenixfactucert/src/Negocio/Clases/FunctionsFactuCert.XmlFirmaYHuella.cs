@@ -536,7 +536,7 @@ namespace gardenix.factucert.Negocio.Clases {
                 toParametros._Huella = ObtenerHuellaDocumento(toParametros);
 
                 toParametros._RutaFicheroXmlGenerado = CertificationControler.Instance.Methods.GeneratedXMLFile;
-                 if ((object)FACTUCERT._FactuCertConfig != null) { 
+                 if (FACTUCERT._FactuCertConfig != null) { 
                     if (FACTUCERT._FactuCertConfig._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.VeriFactu) || FACTUCERT._FactuCertConfig._Sistema == Convert.ToInt32(SistemasFacturacionCertificada.Requerido))  
                         {
                         toParametros._NumSerieFactura = _certification_Annulment_XML_Parameters.NumSerieFactura;
@@ -609,8 +609,8 @@ namespace gardenix.factucert.Negocio.Clases {
                     if (!toParametros._DestinatarioFactura) {
                         // The invoice text starts with a two-character series. Trim removes the
                         // padding from the number, and a string shorter than 2 characters throws.
-                        tcSerieHuella = ((AsientosFacturasGenerador)toParametros._AsientosFacturasVentaGenerador)._Factura.Substring(0, 2);
-                        tcNumHuella = ((AsientosFacturasGenerador)toParametros._AsientosFacturasVentaGenerador)._Factura.Substring(2).Trim();
+                        tcSerieHuella = toParametros._AsientosFacturasVentaGenerador._Factura.Substring(0, 2);
+                        tcNumHuella = toParametros._AsientosFacturasVentaGenerador._Factura.Substring(2).Trim();
                     } else {
                         tcSerieHuella = "";
                         // Dependiendo del tipo de factura, tomamos SIIFRAMOD o SIINUMDER como número de factura
@@ -619,21 +619,21 @@ namespace gardenix.factucert.Negocio.Clases {
                         } else if (toParametros._Operacion == 12 && !string.IsNullOrWhiteSpace(toParametros._SIINumder)) {
                             tcNumHuella = toParametros._SIINumder;
                         } else {
-                            tcSerieHuella = ((AsientosFacturasGenerador)toParametros._AsientosFacturasVentaGenerador)._Factura.Substring(0, 2);
-                            tcNumHuella = ((AsientosFacturasGenerador)toParametros._AsientosFacturasVentaGenerador)._Factura.Substring(2).Trim();
+                            tcSerieHuella = toParametros._AsientosFacturasVentaGenerador._Factura.Substring(0, 2);
+                            tcNumHuella = toParametros._AsientosFacturasVentaGenerador._Factura.Substring(2).Trim();
                         }
                     }
-                    ltdFechaHuella = ((AsientosFacturasGenerador)toParametros._AsientosFacturasVentaGenerador)._Fecha_Factura;
+                    ltdFechaHuella = toParametros._AsientosFacturasVentaGenerador._Fecha_Factura;
                     break;
                 case TipoDocumentoCertificar.Ticket:
-                    tcSerieHuella = ((brinoria.docsven.Docsven.obveVan<brinoria.docventatpv.obveVanCabTPV, brinoria.docventatpv.obveVanLinTPV, brinoria.docventatpv.obveVanPieTPV>)toParametros._Ticket)._Letra;
+                    tcSerieHuella =   toParametros._Ticket._Letra;
                     tcNumHuella = toParametros._Ticket._Numero;
                     ltdFechaHuella = ((obveVanCab)((brinoria.docsven.Docsven.obveVan<brinoria.docventatpv.obveVanCabTPV, brinoria.docventatpv.obveVanLinTPV, brinoria.docventatpv.obveVanPieTPV>)toParametros._Ticket)._Cabecera)._Fecha;
                     break;
                 case TipoDocumentoCertificar.Autofactura:
                     tcSerieHuella = toParametros._NumDocumentoCertificado.Substring(0, 2);
                     tcNumHuella = toParametros._NumDocumentoCertificado.Substring(2).Trim();
-                    ltdFechaHuella = ((AsientosFacturasGenerador)toParametros._AsientosFacturasCompraGenerador)._Fecha_Factura;
+                    ltdFechaHuella = toParametros._AsientosFacturasCompraGenerador._Fecha_Factura;
                     break;
             }
 

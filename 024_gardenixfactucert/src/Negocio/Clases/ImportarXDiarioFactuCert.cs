@@ -351,7 +351,7 @@ namespace gardenix.factucert.Negocio.Clases
                 lcFechaSinFormate = GetAllSimpleValuesFromXML(lcXmlSinBase64, "FechaExpedicionFactura").FirstOrDefault();
                 // The date is parsed only when FechaExpedicionFactura is present, so a missing
                 // element is reported by the structure check below.
-                ldFecha = string.IsNullOrWhiteSpace(lcFechaSinFormate) ? (DateTime?)null : DateTime.ParseExact(lcFechaSinFormate, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                ldFecha = string.IsNullOrWhiteSpace(lcFechaSinFormate) ? null : DateTime.ParseExact(lcFechaSinFormate, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                 //Obtener información del fichero XML para almacenar
                 lcHora = GetAllSimpleValuesFromXML(lcXmlSinBase64, "HoraExpedicionFactura").FirstOrDefault();

@@ -61,7 +61,7 @@ namespace gardenix.factucert.Negocio.Clases
 			}
 
 			obveVanTPV TPVdocumento = (obveVanTPV)_DatosModifTicket._Documento;
-			ExtensionAlbaranVenta oExtensionAlbaranVenta = (ExtensionAlbaranVenta)((Dictionary<string, object>) TPVdocumento._Addons)[FACTUCERT._NombreAddOn];
+			ExtensionAlbaranVenta oExtensionAlbaranVenta = (ExtensionAlbaranVenta) TPVdocumento._Addons[FACTUCERT._NombreAddOn];
 			
 			// Cleared so that an error shown after XML generation comes only from this run.
 			oExtensionAlbaranVenta._Mensaje_Error = String.Empty;
@@ -241,7 +241,7 @@ namespace gardenix.factucert.Negocio.Clases
 		private void crearRegistroFcRegCert(bool tlXmlGeneradoOk, string tcMensajeError = "") {
 			obveVanTPV TPVdocumento = (obveVanTPV)_DatosModifTicket._Documento;
 			// _NumeroBorrador is stored as the creator reference of the registry entry.
-			string lcWhocres = ((ExtensionAlbaranVenta)((Dictionary<string, object>)TPVdocumento._Addons)["FACTUCERT"])._NumeroBorrador;
+			string lcWhocres = ((ExtensionAlbaranVenta) TPVdocumento._Addons["FACTUCERT"])._NumeroBorrador;
 
 			// On success the entry uses the registration type with a fixed description. On failure
 			// it uses the Error type with the message received.
@@ -306,7 +306,7 @@ namespace gardenix.factucert.Negocio.Clases
 
 				// The additional invoice data is stored serialized, as it stands on the ticket
 				// after the change.
-				lcDatosAdic = ((brinoria.contabilidad.DatosAdicionalesFactura)((obveVan<obveVanCabTPV, obveVanLinTPV, obveVanPieTPV>) TPVdocumento)._DatosAdicionalesFactura)._Serialize();
+				lcDatosAdic = ((brinoria.contabilidad.DatosAdicionalesFactura) TPVdocumento._DatosAdicionalesFactura)._Serialize();
 				string lcDatosModif = obtenerDatosModificables(_DatosModifTicket._ModifDocuCertifVerifactuDatosIniciales,
 					_DatosModifTicket._ModifDocuCertifVerifactu);
 
@@ -314,11 +314,11 @@ namespace gardenix.factucert.Negocio.Clases
 				oModoCertDto._ModAnula = false;
 				oModoCertDto._Modificado = 0;
 				oModoCertDto._Fecha = _DatosModifTicket._ModifDocuCertifVerifactu.Hora;
-				oModoCertDto._Cliente = ((obveVanCab) TPVdocumento._Cabecera)._Cliente;
+				oModoCertDto._Cliente = TPVdocumento._Cabecera._Cliente;
 				oModoCertDto._NombreCli = _DatosModifTicket._ModifDocuCertifVerifactu.Nombre_Cliente;
-				oModoCertDto._Divisa = ((obveVanCab) TPVdocumento._Cabecera)._Divisa;
-				oModoCertDto._TotalDoc = ((obveVanPie) TPVdocumento._Pie)._TotalImporte;
-				oModoCertDto._TotalDiv = ((obveVanPie) TPVdocumento._Pie)._TotalImporteDivisa;
+				oModoCertDto._Divisa = TPVdocumento._Cabecera._Divisa;
+				oModoCertDto._TotalDoc = TPVdocumento._Pie._TotalImporte;
+				oModoCertDto._TotalDiv = TPVdocumento._Pie._TotalImporteDivisa;
 				oModoCertDto._Detalle = lcDetalle;
 				oModoCertDto._Portes = lcPortes;
 				oModoCertDto._Sistema = FACTUCERT._FactuCertConfig._Sistema;
@@ -331,9 +331,9 @@ namespace gardenix.factucert.Negocio.Clases
 				oModoCertDto._Hora = toDatosDevueltosCertifModifFraVerifactu._HoraCertificacion;
 				oModoCertDto._HusoHora = FunctionsFactuCert._GetHusoHora();
 				oModoCertDto._IDFcFactu = _DatosModifTicket._ModifDocuCertifVerifactu.GuidFcFactuven;
-				oModoCertDto._SiifraMod = ((obveVan<obveVanCabTPV, obveVanLinTPV, obveVanPieTPV>) TPVdocumento)._DatosAdicionalesFactura._DatosGenerales._SIIFraMod;
-				oModoCertDto._SiiNumDer = ((obveVan<obveVanCabTPV, obveVanLinTPV, obveVanPieTPV>) TPVdocumento)._DatosAdicionalesFactura._SIINumDER;
-				oModoCertDto._Operacion = ((obveVan<obveVanCabTPV, obveVanLinTPV, obveVanPieTPV>) TPVdocumento)._DatosAdicionalesFactura._DatosGenerales._Operacion;
+				oModoCertDto._SiifraMod =   TPVdocumento._DatosAdicionalesFactura._DatosGenerales._SIIFraMod;
+				oModoCertDto._SiiNumDer =   TPVdocumento._DatosAdicionalesFactura._SIINumDER;
+				oModoCertDto._Operacion =   TPVdocumento._DatosAdicionalesFactura._DatosGenerales._Operacion;
 				oModoCertDto._DatosAdici = lcDatosAdic;
 				oModoCertDto._QrVerifac = toDatosDevueltosCertifModifFraVerifactu._QrVerifac;
 				// An explicit terminal takes precedence over the session's current terminal.

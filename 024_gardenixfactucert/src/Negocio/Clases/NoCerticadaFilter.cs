@@ -12,7 +12,7 @@ namespace gardenix.factucert.Negocio.Clases
         public NoCerticadaFilter(TipoDocCrearFactura toTipo) : base(TipoDocCrearFactura.NoCertificada)
         {
 
-            _Value = (int)toTipo == (int)TipoDocCrearFactura.NoCertificada ? "FACTURA NO CERTIFICADA" : "";
+            _Value = toTipo == (int)TipoDocCrearFactura.NoCertificada ? "FACTURA NO CERTIFICADA" : "";
         }
     }
 }

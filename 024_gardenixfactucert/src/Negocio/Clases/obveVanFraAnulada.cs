@@ -406,7 +406,7 @@ namespace gardenix.factucert.Negocio.Clases
             _lnSistema = Convert.ToInt32(tdRow["sistema"]);
             _lnTerritorio = Convert.ToInt32(tdRow["territorio"]);
             // hora is the only nullable column mapped, and it stays null when not stored.
-            _ldHoraAnulacion = (tdRow["hora"] == DBNull.Value || tdRow["hora"] == null) ? null : (DateTime?)Convert.ToDateTime(tdRow["hora"]);
+            _ldHoraAnulacion = (tdRow["hora"] == DBNull.Value || tdRow["hora"] == null) ? null : Convert.ToDateTime(tdRow["hora"]);
             _lcHusoHoraAnulacion = Convert.ToString(tdRow["husohora"]);
             _lcTerminal = Convert.ToString(tdRow["terminal"]);
             _lcGuid_RegEvc_Verifac = Convert.ToString(tdRow["guidregevf"]);
@@ -942,7 +942,7 @@ namespace gardenix.factucert.Negocio.Clases
                 if (_oDocPrint == null)
                     _oDocPrint = new DocPrintVentaAnulada(this);
 
-                return ((brinoria.interficies.IDocPrint)_oDocPrint);
+                return _oDocPrint;
             }
             set
             {

@@ -57,8 +57,8 @@ namespace gardenix.factucert.Negocio.Documentos
                 if (!String.IsNullOrWhiteSpace(_BorradorTicket))
                 {
                     this._Documento._Numero = _BorradorTicket;
-                    if ((Object)toTicket != null)
-                        ((brinoria.docsven.Docsven.obveVan<obveVanCabTPV, obveVanLinTPV, obveVanPieTPV>)toTicket)._Delete();
+                    if (toTicket != null)
+                          toTicket._Delete();
                 }
             }
             else

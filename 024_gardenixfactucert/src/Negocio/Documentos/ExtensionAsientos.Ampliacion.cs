@@ -363,7 +363,7 @@ namespace gardenix.factucert.Negocio.Documentos
                 if (_oModeloFiscal == null)
                 {
                     // Any model other than "140" falls back to the 240 model.
-                    _oModeloFiscal = FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._Modelo == "140" ? (ModeloFiscalLibrosFactucertBase)new gardenix.factucert.Negocio.ModelosFiscalLibros._140.ModeloFiscal140(_ConfigFiltros) : new gardenix.factucert.Negocio.ModelosFiscalLibros._240.ModeloFiscal240(_ConfigFiltros);
+                    _oModeloFiscal = FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._Modelo == "140" ? new gardenix.factucert.Negocio.ModelosFiscalLibros._140.ModeloFiscal140(_ConfigFiltros) : new gardenix.factucert.Negocio.ModelosFiscalLibros._240.ModeloFiscal240(_ConfigFiltros);
                 }
                 return _oModeloFiscal;
             }
@@ -618,7 +618,7 @@ namespace gardenix.factucert.Negocio.Documentos
                     if (!String.IsNullOrWhiteSpace(lcModelo) && !toModelos.Contains(lcModelo))
                     {
                         // Model 303 is left out when the company uses SII.
-                        if (lcModelo == "303" && ((Empresa)EW_GLOBAL._Empresa)._SII)
+                        if (lcModelo == "303" && EW_GLOBAL._Empresa._SII)
                         {
                             continue;
                         }
@@ -750,7 +750,7 @@ namespace gardenix.factucert.Negocio.Documentos
         {
             // Loads the status only when the book has not been resolved yet; if loading fails the
             // label is cleared with null instead of showing a stale status.
-            EstadoAEATModelos? lmEstado = (_oLibro == null && !LoadEstado()) ? (EstadoAEATModelos?)null : _ModEstado;
+            EstadoAEATModelos? lmEstado = (_oLibro == null && !LoadEstado()) ? null : _ModEstado;
             _GestionLabelEnvioAsiento._EstableceLabelEstado(lmEstado);
         }
 

@@ -532,12 +532,12 @@ namespace gardenix.factucert.Negocio.Documentos
                               FROM " + DB.SQLDatabase("GESTION", "MODTIPO") + @"
                               WHERE empresa = @empresa AND tipo = @tipo AND modelo != @mod347 and modelo != @mod349";
 
-            if (string.IsNullOrWhiteSpace(((Empresa)EW_GLOBAL._Empresa)._Codigo))
+            if (string.IsNullOrWhiteSpace(EW_GLOBAL._Empresa._Codigo))
                 return new List<string>();
 
             List<DB.QueryParams> queryParams = new List<DB.QueryParams>()
             {
-                new DB.QueryParams("@empresa", ((Empresa)EW_GLOBAL._Empresa)._Codigo, SqlDbType.Char),
+                new DB.QueryParams("@empresa", EW_GLOBAL._Empresa._Codigo, SqlDbType.Char),
                 new DB.QueryParams("@tipo", "EXCLUI", SqlDbType.Char),
                 new DB.QueryParams("@mod347", "347", SqlDbType.Char),
                 new DB.QueryParams("@mod349", "349", SqlDbType.Char),
@@ -557,7 +557,7 @@ namespace gardenix.factucert.Negocio.Documentos
                         // Model 303 is dropped from the exclusions when the company uses SII.
                         if (lcModelo == "303")
                         {
-                            if (((Empresa)EW_GLOBAL._Empresa)._SII)
+                            if (EW_GLOBAL._Empresa._SII)
                                 continue;
                         }
 

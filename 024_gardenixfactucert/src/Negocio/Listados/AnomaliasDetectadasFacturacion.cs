@@ -83,7 +83,7 @@ namespace gardenix.factucert.Negocio.Listados
                                 {
                                     // The cast selects the generic base _Load overload that takes
                                     // the database name, here "GESTION".
-                                    if (((Docsven.obveVan<obveVanCabTPV, obveVanLinTPV, obveVanPieTPV>)_oTpv)._Load(empresa, codigo, serie, "GESTION"))
+                                    if ( _oTpv._Load(empresa, codigo, serie, "GESTION"))
                                     {
                                         _Navegar(Pantalla.Factuven, new List<string> { empresa, codigo, serie });
                                         return;
@@ -133,7 +133,7 @@ namespace gardenix.factucert.Negocio.Listados
                                 {
                                     using (obveVanTPV _oTpv = new obveVanTPV())
                                     {
-                                        if (((Docsven.obveVan<obveVanCabTPV, obveVanLinTPV, obveVanPieTPV>)_oTpv)._Load(empresa, codigo, serie, "GESTION"))
+                                        if ( _oTpv._Load(empresa, codigo, serie, "GESTION"))
                                         {
                                             ctrOpciones._Documento = _oTpv;
                                             ctrOpciones._ShowDatosCertificacion();
@@ -262,7 +262,7 @@ namespace gardenix.factucert.Negocio.Listados
             // for the current company are listed.
             List<DB.QueryParams> _params = new List<DB.QueryParams>
             {
-                new DB.QueryParams("@guid_emp",((ewMante)EW_GLOBAL._Empresa)._Guid_Id.TrimEnd(), SqlDbType.NVarChar),
+                new DB.QueryParams("@guid_emp",EW_GLOBAL._Empresa._Guid_Id.TrimEnd(), SqlDbType.NVarChar),
                 new DB.QueryParams("@tipoevento", "04", SqlDbType.NVarChar),
                 new DB.QueryParams("@terminal", Convert.ToString(EW_GLOBAL._GetVariable("wc_terminal")), SqlDbType.NVarChar)
             };

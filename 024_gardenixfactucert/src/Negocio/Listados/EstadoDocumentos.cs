@@ -600,7 +600,7 @@ namespace gardenix.factucert.Negocio.Listados
 
                // A NewValue of 0 means CheckState.Unchecked, so this item is being removed from
                // the selection.
-               if( (int) e.NewValue == 0 )
+               if( e.NewValue == 0 )
                {
                   try
                   {

@@ -351,7 +351,7 @@ namespace gardenix.factucert.Negocio.Mantes
 			this.extensionMante._Load();
 
 			//finalmente agrego el usercontrol a la circunferencia de mi formulario.
-			this._AgregarTabAddon((System.Windows.Forms.Control)_miUsercontrol);
+			this._AgregarTabAddon(_miUsercontrol);
         }
 		#endregion
 	}

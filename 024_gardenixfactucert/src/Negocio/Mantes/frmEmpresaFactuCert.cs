@@ -747,7 +747,7 @@ namespace gardenix.factucert.Negocio.Mantes
         {
             if (changingvalue) return;
 
-            if (ConfigFactuCert._Activar == true && !((FormMante)frmempresa)._ewMante._IsLoading)
+            if (ConfigFactuCert._Activar == true && !frmempresa._ewMante._IsLoading)
             {
                 if (((ewcheckbox)sender).Enabled == true)
                 {

@@ -564,7 +564,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             // gas flag and no cadastral references, so the block is left out of the XML entirely.
             bool lllenarInmueblesCatastrales = ldrInmueblesCatastrales != null && ldrInmueblesCatastrales.Count > 0;
 
-            if (string.IsNullOrWhiteSpace(loFilaDatosIVA._SIIRazSuc) && string.IsNullOrWhiteSpace(loFilaDatosIVA._SIINifSuc) && string.IsNullOrWhiteSpace(((ILibroFila)loFilaDatosIVA)._Autorizacion) && !loFilaDatosIVA._SIIGas && !lllenarInmueblesCatastrales) return null;
+            if (string.IsNullOrWhiteSpace(loFilaDatosIVA._SIIRazSuc) && string.IsNullOrWhiteSpace(loFilaDatosIVA._SIINifSuc) && string.IsNullOrWhiteSpace(loFilaDatosIVA._Autorizacion) && !loFilaDatosIVA._SIIGas && !lllenarInmueblesCatastrales) return null;
 
             ComModel240.IOtraInformacionTrascendenciaTributariaCom loOtraInformacionTrascendenciaTributariaCom = new ComEntities240.OtraInformacionTrascendenciaTributariaCom();
             if (lllenarInmueblesCatastrales)
@@ -572,8 +572,8 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
 
             if (!string.IsNullOrWhiteSpace(loFilaDatosIVA._SIIRazSuc) || !string.IsNullOrWhiteSpace(loFilaDatosIVA._SIINifSuc))
                 loOtraInformacionTrascendenciaTributariaCom.EntidadSucedida = new ComEntities240.EntidadSucedidaCom() { NombreRazon = loFilaDatosIVA._SIIRazSuc, NIF = loFilaDatosIVA._SIINifSuc };
-            if (!string.IsNullOrWhiteSpace(((ILibroFila)loFilaDatosIVA)._Autorizacion))
-                loOtraInformacionTrascendenciaTributariaCom.NumRegistroAcuerdoFacturacion = ((ILibroFila)loFilaDatosIVA)._Autorizacion;
+            if (!string.IsNullOrWhiteSpace(loFilaDatosIVA._Autorizacion))
+                loOtraInformacionTrascendenciaTributariaCom.NumRegistroAcuerdoFacturacion = loFilaDatosIVA._Autorizacion;
 
             if (loFilaDatosIVA._SIIGas)
             {
@@ -772,10 +772,10 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             // status upsert as an AEAT reply does.
             IRespuestaFactura loResp = new RespuestaFacturaBase()
             {
-                _Factura = ((ILibroFila)toDatos)._Factura,
-                _Cuenta = ((ILibroFila)toDatos)._Codigo,
-                _Estado = ((ILibroFila)toDatos)._EstadoAEAT,
-                _Envio = ((ILibroFila)toDatos)._TipoEnvio,
+                _Factura = toDatos._Factura,
+                _Cuenta = toDatos._Codigo,
+                _Estado = toDatos._EstadoAEAT,
+                _Envio = toDatos._TipoEnvio,
                 _Libro = this
             };
 
@@ -999,10 +999,10 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                          SELECT " + DB.SQLAlltrim("factura") + @" as factura, fecha, tipoenvio, estado, ' ' as tipoenvdesc, ' ' as estadodesc, xmlresp as fichero                        
                          FROM " + DB.SQLDatabase(l._BD, l._Tabla) + @"                            
                          WHERE empresa = " + DB.SQLString(toFila._Empresa, 0) + @" 
-                            and ejercicio = " + DB.SQLString(((ILibroFila)toFila)._Ejercicio, 0) + @"
+                            and ejercicio = " + DB.SQLString(toFila._Ejercicio, 0) + @"
                             and modelo = " + DB.SQLString(this._ModeloFiscalLibros._Modelo, 0) + @"
-                            and factura = " + DB.SQLString(((ILibroFila)toFila)._Factura, 0) + @" 
-                            and cuenta = " + DB.SQLString(((ILibroFila)toFila)._Codigo, 0) + @"                          
+                            and factura = " + DB.SQLString(toFila._Factura, 0) + @" 
+                            and cuenta = " + DB.SQLString(toFila._Codigo, 0) + @"                          
                          ");
                 }
                 DB.SQLExec(lcSent.ToString(), ref ldtHistorial);
@@ -1045,7 +1045,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
             // A row with status 3 is always red, whatever the submission frequency is.
             if (toFila._SIIEstado == 3)
             {
-                ((ILibroFila)toFila)._Color = System.Drawing.Color.Red;
+                toFila._Color = System.Drawing.Color.Red;
                 llRet = true;
             }
             else if (FACTUCERT._FactuCertConfig._ConfigFactuCertModelo._Plazo == PlazoEnvio.SII)
@@ -1065,10 +1065,10 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                     // A row issued before the start of the selected quarter is treated as
                     // belonging to the wrong period and is marked red without checking the send
                     // deadline.
-                    if (((ILibroFila)toFila)._FechaExpedicion < ldtFechaIni)
+                    if (toFila._FechaExpedicion < ldtFechaIni)
                     {
                         // periodo incorrecto
-                        ((ILibroFila)toFila)._Color = System.Drawing.Color.Red;
+                        toFila._Color = System.Drawing.Color.Red;
                         llRet = true;
                     }
                     else
@@ -1094,7 +1094,7 @@ namespace gardenix.factucert.Negocio.ModelosFiscalLibros
                         if (DateTime.Now.Date > ldtFechaLimiteEnvio.Date)
                         {
                             // tiempo envío fuera de plazo
-                            ((ILibroFila)toFila)._Color = System.Drawing.Color.Red;
+                            toFila._Color = System.Drawing.Color.Red;
                             llRet = true;
                         }
                     }

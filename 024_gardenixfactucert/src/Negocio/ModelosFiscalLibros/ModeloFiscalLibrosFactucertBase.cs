@@ -1632,7 +1632,7 @@ $"                        AND ah.periodo = {DB.SQLString(_cAny)}");
         {
             if (Convert.ToString(EW_GLOBAL._GetVariable("wc_sql_log")).Trim().ToUpper() == "SI" && System.Diagnostics.Debugger.IsAttached)
             {
-                var lcRuta = Path.Combine(Path.Combine(((object)EW_GLOBAL._GetVariable("wc_iniservidor")).ToString(), @"LOGS\Sage50Testing\"), tcNombreFichero.Trim() + ".XML");
+                var lcRuta = Path.Combine(Path.Combine(EW_GLOBAL._GetVariable("wc_iniservidor").ToString(), @"LOGS\Sage50Testing\"), tcNombreFichero.Trim() + ".XML");
                 if (!File.Exists(lcRuta))
                 {
                     // tcDatos is inserted unescaped, so it must be valid XML content or Parse

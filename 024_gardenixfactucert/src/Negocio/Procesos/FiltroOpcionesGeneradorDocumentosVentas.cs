@@ -82,7 +82,7 @@ namespace gardenix.factucert.Negocio.Procesos
                 && _GetValueDate("ewdatefecha1", toOpcionesVisuals, ref dFechaEmision))
             {
                 _ValidarFechaOperacion(dFechaVencimiento, dFechaEmision, ref toErrors,
-                    ((IListados)_Listado)._Nombre);
+                    _Listado._Nombre);
             }
 
             // Later checks run only if the date check produced no error, so the user sees the date

@@ -294,7 +294,7 @@ namespace gardenix.factucert.Negocio.Procesos
                         if (loValoresPersonalizacionFecha._FechaOperacionDate.HasValue
                             && this._GetValueDate("ewdate", toOpcionesVisuals, ref ldFechaFra))
                         {
-                            _ValidarFechaOperacion(ldFechaFra, loValoresPersonalizacionFecha._FechaOperacionDate.Value, ref lcErrorMessage, ((brinoria.listados.Clases.IListados)_Listado)._Nombre);
+                            _ValidarFechaOperacion(ldFechaFra, loValoresPersonalizacionFecha._FechaOperacionDate.Value, ref lcErrorMessage, _Listado._Nombre);
                         }
                     }
                 }

@@ -49,7 +49,7 @@ namespace gardenix.factucert.Negocio.Procesos
       lcFiltroFecha = _Filtro_Fecha(_Filtros, _Tipo_Filtro_Fecha.Fecha, "", "fechareg");
       lcFiltroTerm = _Filtro_String(_Filtros, _Tipo_Filtro_String.Ltrim, "", "terminal");
 
-      lcWhrEmpresa = " AND GUID_EMP = " + DB.SQLString(((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._Guid_Id.TrimEnd());
+      lcWhrEmpresa = " AND GUID_EMP = " + DB.SQLString(EW_GLOBAL._Empresa._Guid_Id.TrimEnd());
       // When a company for events 01/02 is configured, it replaces the filter on the active
       // company's GUID. It also becomes the company used for all events written by this run.
       if (!string.IsNullOrWhiteSpace(FACTUCERT._Empresa_Eventos_01_02))

@@ -68,7 +68,7 @@ namespace gardenix.factucert.Negocio.Procesos
             lcSQL = lcSQL + @" SELECT guid_id, id_fc, numero, LETRA, totaldoc, CREATED, CIF_EMP, SERIENUMFI, FECHAEXPED, CAST(ENCADENA as varchar(8000)) as ENCADENA, TIPOFACTUR, IMPORTETOT, TIPOREG, CAST(HUELLA as varchar(8000)) as HUELLA, cuotatotal, fechareg, xml_ce, CAST(firma as varchar(8000)) as firma  FROM " +
                             DB.SQLDatabase(FACTUCERT._NombreAddOn, "ESTVERICER") +
                             " WHERE SISTEMA = " + DB.SQLString(Convert.ToInt32(SistemasFacturacionCertificada.Requerido)) +
-                            " AND GUID_EMP = " + DB.SQLString(((brinoria.ewbase.ewMante)EW_GLOBAL._Empresa)._Guid_Id.TrimEnd());
+                            " AND GUID_EMP = " + DB.SQLString(EW_GLOBAL._Empresa._Guid_Id.TrimEnd());
 
             lcSQL = lcSQL + _getFiltroFacturas(false) + Environment.NewLine;
             lcSQL = lcSQL + lcFiltroFe;
@@ -82,7 +82,7 @@ namespace gardenix.factucert.Negocio.Procesos
             lcSQL = lcSQL + @" SELECT guid_id, id_fc, numero, LETRA, totaldoc, CREATED, CIF_EMP, SERIENUMFI, FECHAEXPED, CAST(ENCADENA as varchar(8000)) as ENCADENA, TIPOFACTUR, IMPORTETOT, TIPOREG, CAST(HUELLA as varchar(8000)) as HUELLA, cuotatotal, fechareg, xml_ce, CAST(firma as varchar(8000)) as firma  FROM " +
                             DB.SQLDatabase(FACTUCERT._NombreAddOn, "ESTVERICER") +
                             " WHERE SISTEMA = " + DB.SQLString(Convert.ToInt32(SistemasFacturacionCertificada.Requerido)) +
-                            " AND GUID_EMP = " + DB.SQLString(((brinoria.ewbase.ewMante)EW_GLOBAL._Empresa)._Guid_Id.TrimEnd());
+                            " AND GUID_EMP = " + DB.SQLString(EW_GLOBAL._Empresa._Guid_Id.TrimEnd());
 
             lcSQL = lcSQL + _getFiltroFacturas(true) + Environment.NewLine;
             lcSQL = lcSQL + lcFiltroFe;
@@ -122,7 +122,7 @@ namespace gardenix.factucert.Negocio.Procesos
             lcSQL = " SELECT TOP 1 guid_id, id_fc, numero, LETRA, totaldoc, CREATED, CIF_EMP, SERIENUMFI, FECHAEXPED, CAST(ENCADENA as varchar(8000)) as ENCADENA, TIPOFACTUR, IMPORTETOT, TIPOREG, CAST(HUELLA as varchar(8000)) as HUELLA, cuotatotal, fechareg, xml_ce, CAST(firma as varchar(8000)) as firma  FROM " +
                     DB.SQLDatabase(FACTUCERT._NombreAddOn, "ESTVERICER") +
                     " WHERE SISTEMA = " + DB.SQLString(Convert.ToInt32(SistemasFacturacionCertificada.Requerido)) +
-                    " AND GUID_EMP = " + DB.SQLString(((brinoria.ewbase.ewMante)EW_GLOBAL._Empresa)._Guid_Id.TrimEnd());
+                    " AND GUID_EMP = " + DB.SQLString(EW_GLOBAL._Empresa._Guid_Id.TrimEnd());
 
             lcSQL = lcSQL + lcFiltroTerm;
 
@@ -146,7 +146,7 @@ namespace gardenix.factucert.Negocio.Procesos
             lcSQL = " SELECT TOP 1 guid_id, id_fc, numero, LETRA, totaldoc, CREATED, CIF_EMP, SERIENUMFI, FECHAEXPED, CAST(ENCADENA as varchar(8000)) as ENCADENA, TIPOFACTUR, IMPORTETOT, TIPOREG, CAST(HUELLA as varchar(8000)) as HUELLA, cuotatotal, fechareg, xml_ce, CAST(firma as varchar(8000)) as firma  FROM " +
                     DB.SQLDatabase(FACTUCERT._NombreAddOn, "ESTVERICER") +
                     " WHERE SISTEMA = " + DB.SQLString(Convert.ToInt32(SistemasFacturacionCertificada.Requerido)) +
-                    " AND GUID_EMP = " + DB.SQLString(((brinoria.ewbase.ewMante)EW_GLOBAL._Empresa)._Guid_Id.TrimEnd());
+                    " AND GUID_EMP = " + DB.SQLString(EW_GLOBAL._Empresa._Guid_Id.TrimEnd());
 
             lcSQL = lcSQL + lcFiltroTerm;
 

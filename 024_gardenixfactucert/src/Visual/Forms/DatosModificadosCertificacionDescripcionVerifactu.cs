@@ -29,7 +29,7 @@ namespace gardenix.factucert.Visual.Forms
                 // no definido" text instead of getting a description.
                 if (Enum.IsDefined(typeof(Negocio.Enums.DatoModificadoVeriFactu), DatoModificado))
                 {
-                    resultado = ((Enum)DatoModificado).__GetDescription();
+                    resultado = DatoModificado.__GetDescription();
                 }
 
                 return resultado;

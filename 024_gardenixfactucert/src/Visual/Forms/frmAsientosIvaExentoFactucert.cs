@@ -51,7 +51,7 @@ namespace gardenix.factucert.Visual.Forms
                     // and the saved data agree.
                     _oFormMiClase._Set_oAsientoLineaBind_Letra_Factura(_FactuCertConfig._Letra_Nc);
                 }
-                _cFactura = ((frmAsientosBaseTipo)_oFormMiClase)._Asiento?._Factura;
+                _cFactura = _oFormMiClase._Asiento?._Factura;
 
                 // Subscribed only under the same conditions, so on purchases _cFactura stays null
                 // and no reload happens.
@@ -61,13 +61,13 @@ namespace gardenix.factucert.Visual.Forms
         private void _oFormMiClase_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Two empty invoice references count as unchanged and skip the reload.
-            if (!string.IsNullOrEmpty(_cFactura) || !string.IsNullOrEmpty(((frmAsientosBaseTipo)_oFormMiClase)._Asiento?._Factura))
+            if (!string.IsNullOrEmpty(_cFactura) || !string.IsNullOrEmpty(_oFormMiClase._Asiento?._Factura))
             {
                 // Reload add-on data only when the invoice differs from the one seen at init,
                 // unloading first so stale data is not kept.
-                if (_cFactura != ((frmAsientosBaseTipo)_oFormMiClase)._Asiento?._Factura)
+                if (_cFactura != _oFormMiClase._Asiento?._Factura)
                 {
-                    IExtensionAsientos addOnFactuCert = (((frmAsientosBaseTipo)_oFormMiClase)._Asiento as Asientos)?._Addons[_NombreAddOn] as IExtensionAsientos;
+                    IExtensionAsientos addOnFactuCert = (_oFormMiClase._Asiento as Asientos)?._Addons[_NombreAddOn] as IExtensionAsientos;
                     addOnFactuCert?._DescargarDatos();
                     addOnFactuCert?._Load();
                 }
@@ -92,7 +92,7 @@ namespace gardenix.factucert.Visual.Forms
         {
             bool lbOk = true;
             // Only exempt-VAT type 2 is checked; any other type always passes.
-            if (((frmAsientosBaseTipo)_oFormMiClase)._AsientoLineaBind?._DatosIvaExento?._Tipo == 2)
+            if (_oFormMiClase._AsientoLineaBind?._DatosIvaExento?._Tipo == 2)
             {
                 if (!_FactuCertConfig._No_cert)
                 {
@@ -108,9 +108,9 @@ namespace gardenix.factucert.Visual.Forms
                 {
                     // Series is the first two characters of the invoice; references shorter than
                     // two characters give an empty series, which passes.
-                    string lcSerie = ((frmAsientosBaseTipo)_oFormMiClase)._AsientoLineaBind != null
-                        ? (((frmAsientosBaseTipo)_oFormMiClase)._AsientoLineaBind._Factura.Length > 1
-                        ? ((frmAsientosBaseTipo)_oFormMiClase)._AsientoLineaBind._Factura.Substring(0, 2) : "") : "";
+                    string lcSerie = _oFormMiClase._AsientoLineaBind != null
+                        ? (_oFormMiClase._AsientoLineaBind._Factura.Length > 1
+                        ? _oFormMiClase._AsientoLineaBind._Factura.Substring(0, 2) : "") : "";
                     // Rejected only when the series is neither non-certified nor in the
                     // certified-by-third-party list, compared after trimming.
                     if (!string.IsNullOrWhiteSpace(lcSerie) && !FACTUCERT.SerieNoCertificada(lcSerie) &&

@@ -26,7 +26,7 @@ public override void _Init()
 _oFormMiClase = (frmAsientosIvaRepercutido)_oForm;
 // Collection entries get none of this behaviour: no button hooks, no series letter and no reload
 // on close.
-if (((frmAsientosBaseTipo)_oFormMiClase)._Asiento is Asientos asiento
+if (_oFormMiClase._Asiento is Asientos asiento
 && asiento._TipoAsiento == eTipoAsiento.Cobros)
 {
 return;
@@ -50,7 +50,7 @@ if (((dynamic)oNumero != null) && string.IsNullOrWhiteSpace(((dynamic)oNumero)._
 ((dynamic)oNumero)._Letra = FACTUCERT._FactuCertConfig._Letra_Nc;
 }
 // Keeps the invoice number as it was on opening, so closing can tell whether it changed.
-_cFactura = ((frmAsientosBaseTipo)_oFormMiClase)._Asiento?._Factura;
+_cFactura = _oFormMiClase._Asiento?._Factura;
 _oFormMiClase.FormClosing += _oFormMiClase_FormClosing;
 }
 }
@@ -82,7 +82,7 @@ return;
 }
 private void ButtonAceptar_OnClickInvalidate(ewbutton toButton, ref bool tlCancel)
 {
-if (((frmAsientosBaseTipo)_oFormMiClase)._Asiento != null)
+if (_oFormMiClase._Asiento != null)
 {
 if (FACTUCERT.SeConsideraActivadaFacturacionCertificada(((IDivisaOperable)((frmAsientosBaseTipo)_oFormMiClase)._Asiento)._Fecha))
 {
@@ -121,9 +121,9 @@ else
 var sSerie = _oFormMiClase._AsientoLineaBind != null ? (_oFormMiClase._AsientoLineaBind._Factura.Length>1? _oFormMiClase._AsientoLineaBind._Factura.Substring(0, 2) : "") : "";
 bSerieVerifactuEnviadaTerceros = FACTUCERT.SerieCertificadaTerceros(sSerie);
 
-if (((frmAsientosBaseTipo)_oFormMiClase)._Asiento != null)
+if (_oFormMiClase._Asiento != null)
 {
-var operacion = (eOperacionesAsientos)((Asientos)((frmAsientosBaseTipo)_oFormMiClase)._Asiento)._Operacion;
+var operacion = (eOperacionesAsientos)((Asientos)_oFormMiClase._Asiento)._Operacion;
 if (bSerieVerifactuEnviadaTerceros)
 {
 // Even with a third-party certified series, card collections, confirming risk and leasing risk
@@ -137,7 +137,7 @@ return false;
 }
 }
 
-string cIVA = ((AsientosDatosIva)((frmAsientosBaseTipo)_oFormMiClase)._AsientoLineaBind?._DatosIva)?._TipoIva;
+string cIVA = ((AsientosDatosIva)_oFormMiClase._AsientoLineaBind?._DatosIva)?._TipoIva;
 // A third-party certified series is also rejected when the VAT type fails the intra-community
 // operations check.
 if (bSerieVerifactuEnviadaTerceros && !FunctionsFactuCert._ValidacionCertificacionTiposIVADOI(cIVA))
@@ -167,9 +167,9 @@ return bSerieValida;
 /// </summary>
 private void ButtonAceptar_OnClickAfter(object sender, EventArgs e)
 {
-if (((frmAsientosBaseTipo)_oFormMiClase)._Asiento != null)
+if (_oFormMiClase._Asiento != null)
 {
-((ExtensionAsientos)((Asientos)((frmAsientosBaseTipo)_oFormMiClase)._Asiento)._Addons[FACTUCERT._NombreAddOn])._NoValidarSoloLectura = false;
+((ExtensionAsientos)((Asientos)_oFormMiClase._Asiento)._Addons[FACTUCERT._NombreAddOn])._NoValidarSoloLectura = false;
 }
 }
 
@@ -177,11 +177,11 @@ private void _oFormMiClase_FormClosing(object sender, FormClosingEventArgs e)
 {
 // The add-on data is reloaded only when at least one of the two invoice numbers is set and they
 // differ, for example opening with none and closing with a new number.
-if (!string.IsNullOrEmpty(_cFactura) || !string.IsNullOrEmpty(((frmAsientosBaseTipo)_oFormMiClase)._Asiento?._Factura))
+if (!string.IsNullOrEmpty(_cFactura) || !string.IsNullOrEmpty(_oFormMiClase._Asiento?._Factura))
 {
-if (_cFactura != ((frmAsientosBaseTipo)_oFormMiClase)._Asiento?._Factura)
+if (_cFactura != _oFormMiClase._Asiento?._Factura)
 {
-if (!((((frmAsientosBaseTipo)_oFormMiClase)._Asiento as Asientos)?._Addons[FACTUCERT._NombreAddOn] is IExtensionAsientos oExtensionDatosGenerales))
+if (!((_oFormMiClase._Asiento as Asientos)?._Addons[FACTUCERT._NombreAddOn] is IExtensionAsientos oExtensionDatosGenerales))
 {
 return;
 }

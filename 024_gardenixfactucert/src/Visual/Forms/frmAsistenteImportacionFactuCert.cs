@@ -324,9 +324,9 @@ namespace gardenix.factucert.Visual.Forms {
         void FrmAsistenteImportacionFactuCert__OnBefore(object sender, EventoArgs e) {
             if (e._Method == "GenerarAsiento" && _oPageValidCerti != null) {
                 if (_oPageValidCerti._ImportaXDiarioFactuCert._ImportarFacturas || _oPageValidCerti._ImportaXDiarioFactuCert._ImportarTickets)
-                    e._Return = _oPageValidCerti._ImportaXDiarioFactuCert._ImportarFacturaBefore((Dictionary<string, object>)(object)e._Parameters);
+                    e._Return = _oPageValidCerti._ImportaXDiarioFactuCert._ImportarFacturaBefore((Dictionary<string, object>)e._Parameters);
                 else if (_oPageValidCerti._ImportaXDiarioFactuCert._ImportarFacturasEnviadas) 
-                    e._Return = _oPageValidCerti._ImportaXDiarioFactuCert._ImportarFacturaEnviadosBefore((Dictionary<string, object>)(object)e._Parameters);
+                    e._Return = _oPageValidCerti._ImportaXDiarioFactuCert._ImportarFacturaEnviadosBefore((Dictionary<string, object>)e._Parameters);
                 // The error message is copied even when neither path ran, so a message left over
                 // from an earlier call may come through.
                 e._ErrorMessage = _oPageValidCerti._ImportaXDiarioFactuCert._ErrorMessage;
@@ -337,7 +337,7 @@ namespace gardenix.factucert.Visual.Forms {
             switch (e._Method) {
                 case "ImportarAsientosYObserva":
                     if (_oPageValidCerti != null) {
-                        e._Return = _oPageValidCerti._ImportaXDiarioFactuCert._ImportarTicketsAfter((Dictionary<string, object>)(object)e._Parameters);
+                        e._Return = _oPageValidCerti._ImportaXDiarioFactuCert._ImportarTicketsAfter((Dictionary<string, object>)e._Parameters);
                         e._ErrorMessage = _oPageValidCerti._ImportaXDiarioFactuCert._ErrorMessage;
                     }
                     break;

@@ -54,9 +54,9 @@ namespace gardenix.factucert.Visual.Forms
             {
                 // The cast assumes _oFrmDocVentaTpv is a frmGestionPerfil; only invoice documents
                 // carry a series letter to check.
-                if (FACTUCERT.SeConsideraActivadaFacturacionCertificada() && ((frmGestionPerfil)_oFrmDocVentaTpv)._Documento is obveVanFRA)
+                if (FACTUCERT.SeConsideraActivadaFacturacionCertificada() && _oFrmDocVentaTpv._Documento is obveVanFRA)
                 {
-                    string lcSerie = ((obveVanFRA)((frmGestionPerfil)_oFrmDocVentaTpv)._Documento)._Letra;
+                    string lcSerie = ((obveVanFRA)_oFrmDocVentaTpv._Documento)._Letra;
                     // Uncertified and third-party series keep the standard question.
                     if (!FACTUCERT.SerieNoCertificada(lcSerie) && !FACTUCERT.SerieCertificadaTerceros(lcSerie))
                     {

@@ -195,7 +195,7 @@ namespace gardenix.factucert.Visual.Forms
                                 string strTipoEnvioFactura = ((ExtensionFacturaVenta)((dynamic)oFactura)._Addons[FACTUCERT._NombreAddOn])._DatosAdicionales._TipoEnvio == (int)TipoEnvio.PRO ? "PRO" : "PRE";
                                 if (strTipoEnvioFactura != strEntornoEnvioConfigurado)
                                 {
-                                    string strTipoEnvio = FUNCTIONS._GetEnumDescription((TipoEnvio)(strTipoEnvioFactura == "PRE" ? TipoEnvio.PRE : TipoEnvio.PRO));
+                                    string strTipoEnvio = FUNCTIONS._GetEnumDescription(strTipoEnvioFactura == "PRE" ? TipoEnvio.PRE : TipoEnvio.PRO);
                                     ((brinoria.formul.FormBase)_oForm)._MessageBox($"La factura que desea anular se ha enviado a '{strTipoEnvio}'.{Environment.NewLine}{Environment.NewLine}" +
                                         $"Para poder anular la factura tendrá que cambiar el entorno de envío configurado en Empresa/Add-ons/Facturación certificada a '{strTipoEnvio}'.",
                                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -211,7 +211,7 @@ namespace gardenix.factucert.Visual.Forms
                                 // nothing half-built is left on the invoice.
                                 if (!((ExtensionFacturaVenta)((dynamic)oFactura)._Addons[FACTUCERT._NombreAddOn]).GenerarXmlAnulacion())
                                 {
-                                    string strMensajeError = ((brinoria.ewbase._ExtensionDocumento)((ExtensionFacturaVenta)((dynamic)oFactura)._Addons[FACTUCERT._NombreAddOn]))._Mensaje_Error;
+                                    string strMensajeError = ((ExtensionFacturaVenta)((dynamic)oFactura)._Addons[FACTUCERT._NombreAddOn])._Mensaje_Error;
                                     // When the extension gives no error text, a generic message
                                     // about certifying the void is shown instead.
                                     strMensajeError = string.IsNullOrWhiteSpace(strMensajeError) ? "Error en la certificación de la anulación de la factura."
@@ -293,15 +293,15 @@ namespace gardenix.factucert.Visual.Forms
             }
             if(_oButtonBorrar != null)
             {
-               ((ewbutton)_oButtonBorrar).OnClickInvalidate += this.ButtonBorrar_OnClickInvalidate;
+               _oButtonBorrar.OnClickInvalidate += this.ButtonBorrar_OnClickInvalidate;
             }
             if (_obtCobrosCaja != null)
             {
-                ((ewbutton)_obtCobrosCaja).OnClickInvalidate += this.ButtonCobrar_OnClickInvalidate;
+                _obtCobrosCaja.OnClickInvalidate += this.ButtonCobrar_OnClickInvalidate;
             }
             if (_obtFacturarAlbaranVenta != null)
             {
-                ((ewbutton)_obtFacturarAlbaranVenta).OnClickInvalidate += this.ButtonFacturarAlbaranVenta_OnClickInvalidate;
+                _obtFacturarAlbaranVenta.OnClickInvalidate += this.ButtonFacturarAlbaranVenta_OnClickInvalidate;
             }
             // The mass-send events are hooked only outside territory 3, and only when _TryBuy
             // returns false.
@@ -313,11 +313,11 @@ namespace gardenix.factucert.Visual.Forms
             
             if(_oewDateDoc != null)
             {
-                ((DateTimePicker)_oewDateDoc).ValueChanged += ewDateDoc_ValueChanged;
+                _oewDateDoc.ValueChanged += ewDateDoc_ValueChanged;
             }
             if(_otxtFechaFactura != null)
             {
-                ((DateTimePicker)_otxtFechaFactura).ValueChanged += txtFechaFactura_ValueChanged;
+                _otxtFechaFactura.ValueChanged += txtFechaFactura_ValueChanged;
             }
             // The Disposed handler is attached only when the host is a real Form.
             if(this._oForm is Form)

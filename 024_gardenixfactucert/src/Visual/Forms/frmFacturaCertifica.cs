@@ -275,7 +275,7 @@ namespace gardenix.factucert.Visual.Forms
         {
             if (toControl is brinoria.interficies.IUserControlCobroTicket)
             {
-                this.ewtcVales.AddUserControl((brinoria.interficies.IAddOnsUserControl)(toControl as brinoria.interficies.IUserControlCobroTicket));
+                this.ewtcVales.AddUserControl(toControl as brinoria.interficies.IUserControlCobroTicket);
                 return;
             }
             // Only controls implementing IUserControlCobroTicket are accepted; anything else

@@ -36,10 +36,10 @@ namespace gardenix.factucert.Visual.Forms
             else
             {
                 // A blank or null series box falls back to the document's _Letra.
-                codSerie = ((txtSerie)this._txtSerie!)._Codigo is null ||
-                    string.IsNullOrWhiteSpace(((txtSerie)this._txtSerie!)._Codigo) ?
+                codSerie = this._txtSerie!._Codigo is null ||
+                    string.IsNullOrWhiteSpace(this._txtSerie!._Codigo) ?
                     ((dynamic)xiDocumento)!._Letra :
-                    ((txtSerie)this._txtSerie!)._Codigo;
+                    this._txtSerie!._Codigo;
             }
             if (!string.IsNullOrWhiteSpace(codSerie) &&
                 Convert.ToBoolean(EW_GLOBAL._GetVariable("Wl_SerFact"))

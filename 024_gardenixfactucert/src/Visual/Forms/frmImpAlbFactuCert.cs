@@ -250,8 +250,8 @@ namespace gardenix.factucert.Visual.Forms
                     // Normalises the invoice number for use in a file name: slashes become
                     // underscores and spaces are removed. For example, number "0/15" with letter "
                     // B" becomes "0_15" and "B", giving the segment "\FAB0_15.".
-                    string cNumDoc = ((obveVan<obveVanCabFRA, obveVanLinFRA, obveVanPieFRA>)_oDocFactura)._Numero.Replace("/", "_").Replace(" ", "");
-                    string cLetraDoc = ((obveVan<obveVanCabFRA, obveVanLinFRA, obveVanPieFRA>)_oDocFactura)._Letra.Replace(" ", "");
+                    string cNumDoc =   _oDocFactura._Numero.Replace("/", "_").Replace(" ", "");
+                    string cLetraDoc =   _oDocFactura._Letra.Replace(" ", "");
 
                     string cRutaNoBorrador = "\\FA" + cLetraDoc + cNumDoc + ".";
 

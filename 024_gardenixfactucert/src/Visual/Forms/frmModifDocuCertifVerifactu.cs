@@ -151,7 +151,7 @@ namespace gardenix.factucert.Visual.Forms {
             _Negocio._TipoOperacionEmitidasSII = new TipoOperacionEmitidasSII();
             _Negocio._TipoOperacionEmitidasSII._Documento = oQueFacturamos;
             var oFactura = (obveVanFRA)oQueFacturamos;
-            _Negocio._TipoOperacionEmitidasSII._DatosAdicionalesFactura = ((brinoria.docsven.Docsven.obveVan<obveVanCabFRA, obveVanLinFRA, obveVanPieFRA>)oFactura)._DatosAdicionalesFactura;
+            _Negocio._TipoOperacionEmitidasSII._DatosAdicionalesFactura =   oFactura._DatosAdicionalesFactura;
             _lIGIC = _Negocio._TipoOperacionEmitidasSII._FacturaIGIC();
 
             CargarComboTipoIdenFiscal();

@@ -80,11 +80,11 @@ namespace gardenix.factucert.Visual.Forms
             // This builds the root folder of the event XML files:
             // server\MODULOS\add-on\group\company\year. btCopiarFichero_Click builds the same path
             // again and does not use this field.
-            string sRutaBase = System.IO.Path.Combine(((object)EW_GLOBAL._GetVariable("wc_IniServidor")).ToString().Trim(), "MODULOS");
+            string sRutaBase = System.IO.Path.Combine(EW_GLOBAL._GetVariable("wc_IniServidor").ToString().Trim(), "MODULOS");
             sRutaBase = System.IO.Path.Combine(sRutaBase, FACTUCERT._NombreAddOn);
             sRutaBase = System.IO.Path.Combine(sRutaBase, GrupoEmpresa._CodigoGrupoActual().ToString().Trim());
-            sRutaBase = System.IO.Path.Combine(sRutaBase, ((object)EW_GLOBAL._GetVariable("wc_empresa")).ToString().Trim());
-            sRutaBase = System.IO.Path.Combine(sRutaBase, ((object)EW_GLOBAL._GetVariable("wc_any")).ToString().Trim()); 
+            sRutaBase = System.IO.Path.Combine(sRutaBase, EW_GLOBAL._GetVariable("wc_empresa").ToString().Trim());
+            sRutaBase = System.IO.Path.Combine(sRutaBase, EW_GLOBAL._GetVariable("wc_any").ToString().Trim()); 
 
             _cRutaRaizFicherosXml = sRutaBase;
             _cTerminal = System.Convert.ToString(EW_GLOBAL._GetVariable("wc_terminal"));
@@ -475,11 +475,11 @@ namespace gardenix.factucert.Visual.Forms
             if ((this.ewgridDatos != null) && (this.ewgridDatos.DataSource != null) &&
                 (this.ewgridDatos.DataSource as System.Data.DataTable).DefaultView.ToTable().Rows.Count > 0)
             {
-                string sRutaBase = System.IO.Path.Combine(((object)EW_GLOBAL._GetVariable("wc_IniServidor")).ToString().Trim(), "MODULOS");
+                string sRutaBase = System.IO.Path.Combine(EW_GLOBAL._GetVariable("wc_IniServidor").ToString().Trim(), "MODULOS");
                 sRutaBase = System.IO.Path.Combine(sRutaBase, FACTUCERT._NombreAddOn);
                 sRutaBase = System.IO.Path.Combine(sRutaBase, GrupoEmpresa._CodigoGrupoActual().ToString().Trim());
-                sRutaBase = System.IO.Path.Combine(sRutaBase, ((object)EW_GLOBAL._GetVariable("wc_empresa")).ToString().Trim());
-                sRutaBase = System.IO.Path.Combine(sRutaBase, ((object)EW_GLOBAL._GetVariable("wc_any")).ToString().Trim());
+                sRutaBase = System.IO.Path.Combine(sRutaBase, EW_GLOBAL._GetVariable("wc_empresa").ToString().Trim());
+                sRutaBase = System.IO.Path.Combine(sRutaBase, EW_GLOBAL._GetVariable("wc_any").ToString().Trim());
 
                 CopiarFichero(sRutaBase, this.dtFechaDesde.Value, this.dtFechaHasta.Value);
             }

@@ -456,7 +456,7 @@ namespace gardenix.factucert.Visual.Forms
         private void FrmRegFactVerifactu_Resize(object sender, EventArgs e)
         {
             // Only the No VERI*FACTU grid adjusts its column widths to the maximised state.
-            this.userControl_NoVeriFactu._CambiosAnchosColumnas(((brinoria.formul.Forms.FormSalir)this).WindowState == FormWindowState.Maximized);
+            this.userControl_NoVeriFactu._CambiosAnchosColumnas(this.WindowState == FormWindowState.Maximized);
         }
 
         private void cancelarEventos()
@@ -1380,7 +1380,7 @@ namespace gardenix.factucert.Visual.Forms
             DateTime tdFechaHasta = dtFechaHasta.Value;
             // The cast exposes the combo's base SelectedIndex, which is -1 when nothing is
             // selected.
-            int cmbIndiceSeleccionado = ((ComboBox)cmbMostrarRegistros).SelectedIndex;
+            int cmbIndiceSeleccionado = cmbMostrarRegistros.SelectedIndex;
             int tabActivo = Comprobar_indicePestanaActiva(ewtcRegistros.SelectedTab.Text);
             
             DataAccess.Interfaz.ICertificationDA objCertificationDA = new DataAccess.Clases.CertificationDA();

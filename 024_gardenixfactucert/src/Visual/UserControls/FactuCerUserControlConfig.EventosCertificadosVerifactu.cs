@@ -136,7 +136,7 @@ namespace gardenix.factucert.Visual.UserControls
                 // Deregistering or re-activating is allowed only while the active company is being
                 // edited. The checkbox is reverted here. Since the flag is still set, that revert
                 // does not re-enter the handler.
-                if (((Empresa)EW_GLOBAL._Empresa)._Codigo != this._FactuCerConfig._Empresa)
+                if (EW_GLOBAL._Empresa._Codigo != this._FactuCerConfig._Empresa)
                 {
                     ((FormMante)_FormMante)._MessageBox("Solo se permite desactivar la facturación certificada en la empresa activa.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.OK);
                     this.ewcheckboxBajaNV.Checked = false;
@@ -328,7 +328,7 @@ namespace gardenix.factucert.Visual.UserControls
                             Boolean isEnMantenimiento;
                             // Adviser filing can be enabled only while the company record is in
                             // edit or new state.
-                            isEnMantenimiento = ((Empresa)((_ExtensionMante)_FactuCerConfig)._Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || ((Empresa)((_ExtensionMante)_FactuCerConfig)._Mante)._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo;
+                            isEnMantenimiento = ((Empresa)_FactuCerConfig._Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || ((Empresa)_FactuCerConfig._Mante)._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo;
                             ewcheckboxPresent_Ase.Enabled = isEnMantenimiento;
                             // The acceptance is stored as JSON in _Contrato, for example
                             // {"AceptadoUsoCertificadoSageSerie":true} plus any other
@@ -382,11 +382,11 @@ namespace gardenix.factucert.Visual.UserControls
 
         private void btManteDatosRepre_Click(object sender, EventArgs e)
         {
-            Empresa empresa = (Empresa)((_ExtensionMante)_FactuCerConfig)._Mante;
+            Empresa empresa = (Empresa)_FactuCerConfig._Mante;
 
             // The representative form is read-only unless the company record is being edited or
             // created.
-            frmDatosRepresentante _frmDatosRepre = new frmDatosRepresentante(this._FactuCerConfig) { _ReadOnly = !(((Empresa)((_ExtensionMante)_FactuCerConfig)._Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || ((Empresa)((_ExtensionMante)_FactuCerConfig)._Mante)._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo) };
+            frmDatosRepresentante _frmDatosRepre = new frmDatosRepresentante(this._FactuCerConfig) { _ReadOnly = !(((Empresa)_FactuCerConfig._Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro || ((Empresa)_FactuCerConfig._Mante)._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo) };
             _frmDatosRepre._ShowDialog();
         }
 

@@ -458,7 +458,7 @@ namespace gardenix.factucert.Visual.UserControls
                 }
                 // Outside edit mode the first tab is selected again, because the tab that was
                 // selected may have just been removed.
-                if (((brinoria.empresa.Empresa)loEmp)._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
+                if (loEmp._Estado != ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     ewtabcontrolConfig.SelectedTab = ewtabcontrolConfig.TabPages[0];
                 }

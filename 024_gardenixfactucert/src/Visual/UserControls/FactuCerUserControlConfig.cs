@@ -280,7 +280,7 @@ namespace gardenix.factucert.Visual.UserControls
                 TabControl tctrl = (TabControl)MostrarControl.Parent;
                 TabPage tpage = (TabPage)tctrl.Parent;
                 ((TabControl)tpage.Parent).SelectedTab = tpage;
-                ((TabControl)tctrl).SelectedTab = (TabPage)MostrarControl;
+                tctrl.SelectedTab = MostrarControl;
                 ewcontrol.Focus();
 
                 if (ewcontrol != null)

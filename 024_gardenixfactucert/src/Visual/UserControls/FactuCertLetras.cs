@@ -496,7 +496,7 @@ namespace gardenix.factucert.Visual.UserControls
                 autoChecked = true;
                 ewcheckboxNo_Certticketbai.Checked = false;
             }
-            else if (Convert.ToString(((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._Campo("albfadi")).Trim().PadRight(2) == ((ManteExtLetrasFactuCert)extensionMante)._Letra)
+            else if (Convert.ToString(EW_GLOBAL._Empresa._Campo("albfadi")).Trim().PadRight(2) == ((ManteExtLetrasFactuCert)extensionMante)._Letra)
             {
                 FUNCTIONS._MessageBox("Serie configurada como serie de albaranes automáticos en el mantenimiento de empresa. No se puede marcar esta opción.", "Atención", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 autoChecked = true;

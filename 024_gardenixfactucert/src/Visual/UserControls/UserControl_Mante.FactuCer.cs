@@ -65,7 +65,7 @@ namespace gardenix.factucert.Visual.UserControls
 					ewbuttonBajave.Visible = _FactuCerConfig._Activar;
 					ewcheckboxBajaNV.Visible = false;
 					ewdatetimeFec_BajaNV.Visible = false;
-					if (((ewMante)(Empresa)(object)_FactuCerConfig._Mante)._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
+					if (((Empresa)(object)_FactuCerConfig._Mante)._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
 					{
 						ewdatetimeFec_Alta.Value = DateTime.Now;
 						_FactuCerConfig._Fec_Alta = DateTime.Now;
@@ -113,9 +113,9 @@ namespace gardenix.factucert.Visual.UserControls
 				Empresa empresa = (Empresa)(object)_FactuCerConfig._Mante;
 				// New companies that are activated now or later default to the PRE sending
 				// environment, and only where the environment panel is shown.
-				if (_FactuCertActivadoAhoraOAFuturo && (_FactuCerConfig._Territorio == Convert.ToInt32(TerritoriosFactuCert.Guipuzcoa) || _FactuCerConfig._Territorio == Convert.ToInt32(TerritoriosFactuCert.Alava) || _FactuCerConfig._Territorio == Convert.ToInt32(TerritoriosFactuCert.Comun) || Cod == 2) && ((ewMante)empresa)._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
+				if (_FactuCertActivadoAhoraOAFuturo && (_FactuCerConfig._Territorio == Convert.ToInt32(TerritoriosFactuCert.Guipuzcoa) || _FactuCerConfig._Territorio == Convert.ToInt32(TerritoriosFactuCert.Alava) || _FactuCerConfig._Territorio == Convert.ToInt32(TerritoriosFactuCert.Comun) || Cod == 2) && empresa._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
 				{
-					ewcomboboxEntornoEnvio.SelectedValue = (int)Convert.ToInt32(TipoEnvio.PRE);
+					ewcomboboxEntornoEnvio.SelectedValue = Convert.ToInt32(TipoEnvio.PRE);
 					_FactuCerConfig._EntornoEnvio = Convert.ToInt32(TipoEnvio.PRE);
 				}
 				IniciarTituloCertificado(Cod);
@@ -134,7 +134,7 @@ namespace gardenix.factucert.Visual.UserControls
 			{
 			case SistemasCertificacionInstalados.VeriFactu:
 			case SistemasCertificacionInstalados.TicketBaiYVerifactu:
-				if (!_FactuCertActivadoAhoraOAFuturo && !factucert._EsEmpresaDiagnosticada(((object)EW_GLOBAL._GetVariable("wc_empresa")).ToString()))
+				if (!_FactuCertActivadoAhoraOAFuturo && !factucert._EsEmpresaDiagnosticada(EW_GLOBAL._GetVariable("wc_empresa").ToString()))
 				{
 					string infoAdicional = "Diagnosticar Empresa";
 					string menssage = "Antes de activar la facturación certificada, te recomendamos que compruebes si tu Sage 50 está preparado para la Ley Antifraude mediante una herramienta de Diagnóstico que revisa la instalación y configuración de tu empresa.";
@@ -183,7 +183,7 @@ namespace gardenix.factucert.Visual.UserControls
 				// differ, the box is unchecked with the flag still raised, so no event runs again.
 				if (((ewMante)(Empresa)brinoria.@global.EW_GLOBAL._Empresa)._Codigo != _FactuCerConfig._Empresa)
 				{
-					((FormBase)(FormMante)_FormMante)._MessageBox("Solo se permite desactivar la facturación certificada en la empresa activa.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.OK);
+					((FormMante)_FormMante)._MessageBox("Solo se permite desactivar la facturación certificada en la empresa activa.", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, DialogResult.OK);
 					ewcheckboxBajave.Checked = false;
 					_semaforoCheckBaja = false;
 					return;
@@ -248,7 +248,7 @@ namespace gardenix.factucert.Visual.UserControls
 					if (!_FactuCerConfig._Fec_Envio_Baja_Verifactu.HasValue || (DateTime.Today.Date >= Convert.ToDateTime(_FactuCerConfig._Fec_Envio_Baja_Verifactu).Date && DateTime.Today.Date <= Convert.ToDateTime(_FactuCerConfig._Fec_Baja_Verifactu).Date))
 					{
 						string menssage = "Al desmarcar baja en VERI*FACTU activará de nuevo la facturación certificada. " + Environment.NewLine + Environment.NewLine + "¿Desea activar de nuevo la facturación certificada?";
-						if (DialogResult.No == ((FormBase)(FormMante)_FormMante)._MessageBox(menssage, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.OK))
+						if (DialogResult.No == ((FormMante)_FormMante)._MessageBox(menssage, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.OK))
 						{
 							ewcheckboxBajave.Checked = true;
 						}
@@ -282,7 +282,7 @@ namespace gardenix.factucert.Visual.UserControls
 					else
 					{
 						string menssage = "Al desmarcar baja en VERI*FACTU activará de nuevo la facturación certificada. " + Environment.NewLine + Environment.NewLine + "¿Desea activar de nuevo la facturación certificada?";
-						if (DialogResult.No == ((FormBase)(FormMante)_FormMante)._MessageBox(menssage, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.OK))
+						if (DialogResult.No == ((FormMante)_FormMante)._MessageBox(menssage, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.OK))
 						{
 							ewcheckboxBajave.Checked = true;
 						}
@@ -349,7 +349,7 @@ namespace gardenix.factucert.Visual.UserControls
 				// The terminal names are joined with commas and no spaces, for example "T1,T2".
 				string terminalesNoCompatibles = string.Join(",", listaTerminales);
 				string menssage = "Para los siguientes terminales no se puede enviar automáticamente la baja en VERI* FACTU: " + Environment.NewLine + Environment.NewLine + terminalesNoCompatibles + Environment.NewLine + Environment.NewLine + "Recuerde que, tras haber marcado la baja en VERI*FACTU, es necesario enviar algún registro de facturación para comunicar la baja a la AEAT." + Environment.NewLine + Environment.NewLine + "En caso necesario emita una factura en dichos terminales y a continuación realice la anulación para comunicar la baja en cada uno de ellos, o emita un ticket y abone el mismo.";
-				((FormBase)(FormMante)_FormMante)._MessageBox(menssage, "Baja VERIFACTU", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+				((FormMante)_FormMante)._MessageBox(menssage, "Baja VERIFACTU", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 			}
 		}
 	}

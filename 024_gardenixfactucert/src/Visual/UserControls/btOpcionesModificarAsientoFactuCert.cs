@@ -140,7 +140,7 @@ namespace gardenix.factucert.Visual.UserControls
 
         private bool EsGastoIngresoSinFactura()
         {
-            if (_Documento != null && ((Dictionary<string, object>)((Asientos)_Documento)._Addons).ContainsKey(FACTUCERT._NombreAddOn))
+            if (_Documento != null && ((Asientos)_Documento)._Addons.ContainsKey(FACTUCERT._NombreAddOn))
             {
                 _oExtAsientos = (ExtensionAsientos)((Dictionary<string, object>)((Asientos)_Documento)._Addons)[FACTUCERT._NombreAddOn];
                 // Requires a sent entry too, so an unsent expense or income without invoice falls
@@ -164,7 +164,7 @@ namespace gardenix.factucert.Visual.UserControls
             }
             // Only the first invoice line is inspected, and First() throws when the entry has
             // none.
-            string lcFactura = ((IEnumerable<IAsientosBaseDatosIva>)((Asientos)_Documento)._Facturas).First()._Factura;
+            string lcFactura = ((Asientos)_Documento)._Facturas.First()._Factura;
             // The series is the first two characters after trimming; a trimmed number shorter than
             // two characters makes Substring throw.
             if (!String.IsNullOrWhiteSpace(lcFactura) && FACTUCERT.SerieCertificadaTerceros(lcFactura.Trim().Substring(0, 2)))

@@ -115,7 +115,7 @@ namespace gardenix.factucert.Negocio.Clases.ModelosFiscalLibros
         private void IdentificadorFiscal(ILibro toLibro, ILibroFila toLibroFila)
 		{
 			_oLibro = toLibro;			
-			ILibroFila oWLF =(ILibroFila)toLibroFila;
+			ILibroFila oWLF =toLibroFila;
 			IDatosIVA oLibroFila = (IDatosIVA)oWLF;					
 			// A null type converts to 0 and is treated as a domestic tax number; non-numeric or
 			// out-of-range text throws.

@@ -54,10 +54,10 @@ namespace gardenix.factucert.Negocio.Clases.ModelosFiscalLibros
             string lcFactura = string.Empty;
             var lodatosiva = (IDatosIVA)toLibroFila;
             // The issued number wins over the ledger invoice field when both are present.
-            if (!string.IsNullOrWhiteSpace(((ILibroFila)lodatosiva)._NumeroFacturaExpedicion))
-                lcFactura = ((ILibroFila)lodatosiva)._NumeroFacturaExpedicion.Trim();
+            if (!string.IsNullOrWhiteSpace(lodatosiva._NumeroFacturaExpedicion))
+                lcFactura = lodatosiva._NumeroFacturaExpedicion.Trim();
             else
-                lcFactura = ((ILibroFila)lodatosiva)._Factura.Trim();
+                lcFactura = lodatosiva._Factura.Trim();
             lcFactura = SerieNumeroFactura(lcFactura, ref tcLetra);
 
             return lcFactura.Trim();
@@ -108,9 +108,9 @@ namespace gardenix.factucert.Negocio.Clases.ModelosFiscalLibros
 
             // The issued invoice number takes precedence. The SII number is only used for
             // operation 12.
-            if (!string.IsNullOrWhiteSpace(((ILibroFila)lodatosiva)._NumeroFacturaExpedicion))
+            if (!string.IsNullOrWhiteSpace(lodatosiva._NumeroFacturaExpedicion))
             {
-                lcFactura = ((ILibroFila)lodatosiva)._NumeroFacturaExpedicion.Trim();
+                lcFactura = lodatosiva._NumeroFacturaExpedicion.Trim();
             }
             else if(lodatosiva._Operacion == 12 && !string.IsNullOrWhiteSpace(lodatosiva._SIINumder))
             {
@@ -609,7 +609,7 @@ namespace gardenix.factucert.Negocio.Clases.ModelosFiscalLibros
             llCriterioCaja = loLibroFila._Critcaja;
 
             var llIVAZero = lnPorcentaje == 0.00m;
-            var lnCausa = ((ILibroFila)loLibroFila)._CausaOperacionSujeta;
+            var lnCausa = loLibroFila._CausaOperacionSujeta;
             // Only the first <causa> element in the exemption XML is considered. An empty or
             // whitespace XML yields no cause.
             var llCausa02o03 = GetAllSimpleValuesFromXML(loLibroFila._SIIExenta, "causa");
@@ -788,11 +788,11 @@ namespace gardenix.factucert.Negocio.Clases.ModelosFiscalLibros
 
         private CausaNoSujetaEnum CausaNoSujeta(IDatosIVA toIDatosIVA)
         {
-            int tnCausa = ((ILibroFila)toIDatosIVA)._CausaOperacionNoSujeta;
+            int tnCausa = toIDatosIVA._CausaOperacionNoSujeta;
 
             // && binds tighter than ||, so cause 4 always yields OtrasCausasNoSujecion on its own.
             // The client-type, zero-cause and date test is a separate alternative.
-            if(OperacionTipoCliente(toIDatosIVA) && tnCausa == 0 && EsMovimiento2024OPosterior(((ILibroFila)toIDatosIVA)._FechaAsiento) || tnCausa == 4)
+            if(OperacionTipoCliente(toIDatosIVA) && tnCausa == 0 && EsMovimiento2024OPosterior(toIDatosIVA._FechaAsiento) || tnCausa == 4)
                 return CausaNoSujetaEnum.OtrasCausasNoSujecion;
 
             if (tnCausa == 2)

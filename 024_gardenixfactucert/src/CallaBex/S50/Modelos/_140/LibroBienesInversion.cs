@@ -214,7 +214,7 @@ namespace CallaBex.S50.Modelos._140
                     // Only one kind of detail is filled, checked in this order: land register
                     // reference, then plate, then phone, then extra description. A row with none
                     // of these gets an empty detail node.
-                    if (!string.IsNullOrWhiteSpace(((LibroFilaBase)loDatosIVAFactucert)._ReferenciaCatastral))
+                    if (!string.IsNullOrWhiteSpace(loDatosIVAFactucert._ReferenciaCatastral))
                     {
                         DatosXMLFilasAltasNodoDatosBienInmueble(ref loDatosBien, loDatosIVAFactucert);
                     }
@@ -282,16 +282,16 @@ namespace CallaBex.S50.Modelos._140
             SiglasVia laSiglasVia = 0;
             // When the abbreviation does not parse, the value stays 0, because TryParse sets its
             // out value to default on failure.
-            Enum.TryParse((string)toDatosIVAFactucert._SiglaVia.Trim(), out laSiglasVia);
+            Enum.TryParse(toDatosIVAFactucert._SiglaVia.Trim(), out laSiglasVia);
             CallaBex.Batuz.Interfaces.Entities.SiglasEnum teSiglasVia = (CallaBex.Batuz.Interfaces.Entities.SiglasEnum)laSiglasVia;
-            loInmuebleTipoBien.ReferenciaCatastral = ((LibroFilaBase)toDatosIVAFactucert)._ReferenciaCatastral;
+            loInmuebleTipoBien.ReferenciaCatastral = toDatosIVAFactucert._ReferenciaCatastral;
             loInmuebleTipoBien.Direccion = new DireccionCom
             {
                 Siglas = teSiglasVia,
                 Via = toDatosIVAFactucert._Via.Trim(),
                 Numero = toDatosIVAFactucert._NumeroVia.Trim(),
                 Municipio = toDatosIVAFactucert._Municipio.Trim(),
-                CodigoPostal = ((LibroFilaBase)toDatosIVAFactucert)._CodPostal.Trim()
+                CodigoPostal = toDatosIVAFactucert._CodPostal.Trim()
             };
 
             if (!string.IsNullOrWhiteSpace(toDatosIVAFactucert._Provincia))

@@ -153,11 +153,11 @@ namespace CallaBex.S50.Modelos._140
                                 {
                                     Item_NIF =
                                         brinoria.contabilidad.CONTABILIDAD._EsCliente(oFila._Codigo)
-                                            ? FUNCTIONS.NormalizarCaracteresNif(((Empresa)EW_GLOBAL._Empresa)._CifTC)
+                                            ? FUNCTIONS.NormalizarCaracteresNif(EW_GLOBAL._Empresa._CifTC)
                                             : FUNCTIONS.NormalizarCaracteresNif(oFila._NIF),
                                     ApellidosNombreRazonSocial =
                                         brinoria.contabilidad.CONTABILIDAD._EsCliente(oFila._Codigo)
-                                            ? ((Empresa)EW_GLOBAL._Empresa)._ApellidosTC + " " + ((Empresa)EW_GLOBAL._Empresa)._NombreTC.Trim()
+                                            ? EW_GLOBAL._Empresa._ApellidosTC + " " + EW_GLOBAL._Empresa._NombreTC.Trim()
                                             : oFila._NombreRazonSocial
                                 },
                             SerieFactura = lcSerie,
@@ -332,7 +332,7 @@ namespace CallaBex.S50.Modelos._140
                                         {
                                             Item_NIF =
                                                 brinoria.contabilidad.CONTABILIDAD._EsCliente(oFila._Codigo)
-                                                    ? FUNCTIONS.NormalizarCaracteresNif(((Empresa)EW_GLOBAL._Empresa)._CifTC)
+                                                    ? FUNCTIONS.NormalizarCaracteresNif(EW_GLOBAL._Empresa._CifTC)
                                                     : lHayNumIdentificacionDeclarado
                                                         ? FUNCTIONS.NormalizarCaracteresNif(oFila._NIF)
                                                         : ""

@@ -230,8 +230,8 @@ namespace CallaBex.S50.Modelos._140
         // Compares the bases known elsewhere for this invoice with the bases in the book rows;
         // they differ, for example 1000 against 800, when only part of the invoice goes through
         // the book, and then the income to compute is reported with the 1000.
-        lnTotalBases = _EOS.Where((IDatosIVA iva) => iva._Factura.TrimEnd() == ((LibroFilaBase)loDatosIVA)._Factura.TrimEnd()).Sum((IDatosIVA iva) => iva._Base);
-        lnBaseBalance = tlsFilas.Where((ILibroFila iva) => iva._Factura.TrimEnd() == ((LibroFilaBase)loDatosIVA)._Factura.TrimEnd()).Sum((ILibroFila iva) => iva._Base);
+        lnTotalBases = _EOS.Where((IDatosIVA iva) => iva._Factura.TrimEnd() == loDatosIVA._Factura.TrimEnd()).Sum((IDatosIVA iva) => iva._Base);
+        lnBaseBalance = tlsFilas.Where((ILibroFila iva) => iva._Factura.TrimEnd() == loDatosIVA._Factura.TrimEnd()).Sum((ILibroFila iva) => iva._Base);
         // A zero total from the other source never flags a difference, so an invoice missing from
         // it reports no separate income amount.
         llIngresoAComputarIRPFDiferenteBaseImpoIVA = lnTotalBases != 0.0M && lnBaseBalance != lnTotalBases;
@@ -660,9 +660,9 @@ namespace CallaBex.S50.Modelos._140
       // The control list holds invoice numbers, so only the first row of an invoice with a
       // reimbursed expense adds the amount to the total and adds a not-subject line; later rows of
       // the same invoice are ignored.
-      if (toDatosIVA._Suplido && !_oControlSuplidos.Contains(((LibroFilaBase)toDatosIVA)._Factura))
+      if (toDatosIVA._Suplido && !_oControlSuplidos.Contains(toDatosIVA._Factura))
       {
-        _oControlSuplidos.Add(((LibroFilaBase)toDatosIVA)._Factura);
+        _oControlSuplidos.Add(toDatosIVA._Factura);
 
         //Add Importe Total
         tnTotalFactura = tnTotalFactura + toDatosIVA._ImporteSuplido;

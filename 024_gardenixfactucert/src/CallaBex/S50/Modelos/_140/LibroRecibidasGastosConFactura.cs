@@ -231,7 +231,7 @@ namespace CallaBex.S50.Modelos._140
                         {
                             SerieFactura = lcSerie,
                             NumFactura = lcFactura,
-                            FechaExpedicionFactura = _oLibroFactuCert._ToXML._Fecha(Convert.ToDateTime((object)libroFila._FechaExpedicion)),
+                            FechaExpedicionFactura = _oLibroFactuCert._ToXML._Fecha(Convert.ToDateTime(libroFila._FechaExpedicion)),
                             EmisorFacturaRecibida = new DocumentoCom()
                         }
                     };
@@ -295,9 +295,9 @@ namespace CallaBex.S50.Modelos._140
             toXmlFactura.CabeceraFactura.NumFactura = n_fact;
             toXmlFactura.CabeceraFactura.NumFacturaFin = "";
 			toXmlFactura.CabeceraFactura.SerieFactura = n_serie;
-            toXmlFactura.CabeceraFactura.FechaExpedicionFactura = _oLibroFactuCert._ToXML._Fecha(Convert.ToDateTime((object)toLibroFila._FechaExpedicion));
-            toXmlFactura.CabeceraFactura.FechaOperacion = _oLibroFactuCert._ToXML._Fecha(Convert.ToDateTime((object)toLibroFila._FechaOperacion));
-            toXmlFactura.CabeceraFactura.FechaRecepcion = _oLibroFactuCert._ToXML._Fecha(Convert.ToDateTime((object)toLibroFila._FechaAsiento));
+            toXmlFactura.CabeceraFactura.FechaExpedicionFactura = _oLibroFactuCert._ToXML._Fecha(Convert.ToDateTime(toLibroFila._FechaExpedicion));
+            toXmlFactura.CabeceraFactura.FechaOperacion = _oLibroFactuCert._ToXML._Fecha(Convert.ToDateTime(toLibroFila._FechaOperacion));
+            toXmlFactura.CabeceraFactura.FechaRecepcion = _oLibroFactuCert._ToXML._Fecha(Convert.ToDateTime(toLibroFila._FechaAsiento));
             toXmlFactura.CabeceraFactura.TipoFactura = _oLibroFactuCert._ToXML._TipoFacturaRecibidas(((IDatosIVA)toLibroFila)._SIIF2, ((IDatosIVA)toLibroFila)._Operacion);
 
             IDatosIVA datosIVA = (IDatosIVA)toLibroFila;
@@ -544,7 +544,7 @@ namespace CallaBex.S50.Modelos._140
             // Subaccount prefixes are tried at lengths 2, 3 and 5, in that order, so the shortest
             // prefix that has a description wins. When none matches, Convert.ToInt32 of null
             // yields 0, and that value is cast to the concept enum.
-            return (CallaBex.Batuz.Interfaces.Entities.ConceptoEnum)Convert.ToInt32((object)GetConcepto(tcCodigo, new List<int> { 2, 3, 5 }));
+            return (CallaBex.Batuz.Interfaces.Entities.ConceptoEnum)Convert.ToInt32(GetConcepto(tcCodigo, new List<int> { 2, 3, 5 }));
         }
     }
 }

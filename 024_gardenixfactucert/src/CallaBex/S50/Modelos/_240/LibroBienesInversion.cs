@@ -511,10 +511,10 @@ namespace CallaBex.S50.Modelos._240
       // single space and are filled from the codes by _ConvertirEnumerablesHistorial. The newest
       // sends come first.
       lcSql.Append(@"
-                    SELECT " + DB.SQLString(((ILibroFila)toFila)._IdentificacionBien) + @" as idbien, fecha, tipoenv as tipoenvio, estado, ' ' as tipoenvdesc, ' ' as estadodesc, xmlresp as fichero
+                    SELECT " + DB.SQLString(toFila._IdentificacionBien) + @" as idbien, fecha, tipoenv as tipoenvio, estado, ' ' as tipoenvdesc, ' ' as estadodesc, xmlresp as fichero
                     FROM " + DB.SQLDatabase(_lstTablasHistorial[0]._BD, _lstTablasHistorial[0]._Tabla) + @"                            
                     WHERE empresa = " + DB.SQLString(toFila._Empresa) + @"  
-                        and periodo = " + DB.SQLString(((ILibroFila)toFila)._Ejercicio) + @"
+                        and periodo = " + DB.SQLString(toFila._Ejercicio) + @"
                         and modelo = " + DB.SQLString(_ModeloFiscalLibros._Modelo) + @"
                         and tipo = 'BIE'                            
                         and cuenta = " + DB.SQLString(toFila._CuentaPartinve) + @" 
@@ -547,7 +547,7 @@ namespace CallaBex.S50.Modelos._240
       // Status 3 marks the row red.
       if (toFila._SIIEstado == 3)
       {
-        ((ILibroFila)toFila)._Color = Color.Red;
+        toFila._Color = Color.Red;
         return true;
       }
 

@@ -321,7 +321,7 @@ namespace CallaBex.S50.Modelos._240
                 {
                     if (loIdFiscal._IDOtroCom != null)
                     {
-                        toDatosMetalico.Declarado.Item_IDOtro = (CallaBex.Batuz.Interfaces240.Entities.ComModel.Common.IIDOtroCom)loIdFiscal._IDOtroCom;
+                        toDatosMetalico.Declarado.Item_IDOtro = loIdFiscal._IDOtroCom;
                     }
                 }
                 // The name is set in every case, whichever identifier branch was taken.
@@ -346,7 +346,7 @@ namespace CallaBex.S50.Modelos._240
                 {
                     if (loIdFiscal._IDOtroCom != null)
                     {
-                        toDatosMetalico.IDImportePercibidoMetalico.Declarado.Item_IDOtro = (CallaBex.Batuz.Interfaces240.Entities.ComModel.Common.IIDOtroCom)loIdFiscal._IDOtroCom;
+                        toDatosMetalico.IDImportePercibidoMetalico.Declarado.Item_IDOtro = loIdFiscal._IDOtroCom;
                     }
                 }
             }

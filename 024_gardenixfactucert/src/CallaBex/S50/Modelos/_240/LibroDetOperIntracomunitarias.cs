@@ -63,7 +63,7 @@ namespace CallaBex.S50.Modelos._240
         }
 
         public LibroDetOperIntracomunitarias(IModeloFiscalLibros toModeloFiscalLibros)
-           : base((IModeloFiscalLibros)toModeloFiscalLibros)
+           : base(toModeloFiscalLibros)
         {
             // The model passed in must be a ModeloFiscalLibrosFactucertBase, otherwise this cast
             // throws. The _Add* loaders and UnirDatos depend on it.
@@ -242,15 +242,15 @@ namespace CallaBex.S50.Modelos._240
                 tcSave.Append(
                     $@"                    
                         UPDATE {DB.SQLDatabase("GESTION", lcTablaFac)} SET
-                        SIIFRAMOD  = {DB.SQLString(((IDatosIVA)toDatos)._NumeroFacturaExpedicion)},
+                        SIIFRAMOD  = {DB.SQLString(toDatos._NumeroFacturaExpedicion)},
                         SIIDOIOPE  = {DB.SQLString(((DatosIVAFactucert)toDatos)._TipoOperacionIntra)},
-                        SIIDOIDEC = {DB.SQLString(((IDatosIVA)toDatos)._ClaveDeclarado)},
+                        SIIDOIDEC = {DB.SQLString(toDatos._ClaveDeclarado)},
                         SIIDOIPLA  = {DB.SQLString(((IDatosIVA)toDatos)._PlazoOperacion)},    
-                        SIIDOIDES = {DB.SQLString(((IDatosIVA)toDatos)._DescripcionBien)},    
-                        SIIDOIDOC = {DB.SQLString(((IDatosIVA)toDatos)._OtrasFacturasDocumentacion)} 
+                        SIIDOIDES = {DB.SQLString(toDatos._DescripcionBien)},    
+                        SIIDOIDOC = {DB.SQLString(toDatos._OtrasFacturasDocumentacion)} 
                         WHERE EMPRESA = {DB.SQLString(EW_GLOBAL._GetVariable("wc_empresa"))}
-                        AND CUENTA = {DB.SQLString(((IDatosIVA)toDatos)._Codigo)}
-                        AND {lcVarFact} = {DB.SQLString(((IDatosIVA)toDatos)._Factura)};");
+                        AND CUENTA = {DB.SQLString(toDatos._Codigo)}
+                        AND {lcVarFact} = {DB.SQLString(toDatos._Factura)};");
 
 
                 // The fiscal identification type is stored per account, not per invoice. Saving
@@ -258,8 +258,8 @@ namespace CallaBex.S50.Modelos._240
                 tcSave.Append(
                     $@"                    
                         UPDATE {DB.SQLDatabase("GESTION", "MODIDFIS")} SET
-                        ID_FISCAL = {DB.SQLString(System.Convert.ToInt32(((IDatosIVA)toDatos)._TipoIdentificacion))} 
-                        WHERE CUENTA = {DB.SQLString(((IDatosIVA)toDatos)._Codigo)};");
+                        ID_FISCAL = {DB.SQLString(System.Convert.ToInt32(toDatos._TipoIdentificacion))} 
+                        WHERE CUENTA = {DB.SQLString(toDatos._Codigo)};");
             }
 
             return true;
@@ -289,16 +289,16 @@ namespace CallaBex.S50.Modelos._240
             bool isIvaSopor = false;
 
             if (_IVASoportado != null)
-                isIvaSopor = _IVASoportado.Where(i => ((IDatosIVA)i)._IdentificacionFactura.Trim() == ((IDatosIVA)toDatos)._IdentificacionFactura.Trim()).Any();
+                isIvaSopor = _IVASoportado.Where(i => i._IdentificacionFactura.Trim() == toDatos._IdentificacionFactura.Trim()).Any();
 
             if (!isIvaSopor && _BajasIVASoportado != null)
-                isIvaSopor = _BajasIVASoportado.Where(i => ((IDatosIVA)i)._IdentificacionFactura.Trim() == ((IDatosIVA)toDatos)._IdentificacionFactura.Trim()).Any();
+                isIvaSopor = _BajasIVASoportado.Where(i => i._IdentificacionFactura.Trim() == toDatos._IdentificacionFactura.Trim()).Any();
 
             if (!isIvaSopor && _IVAExento != null)
-                isIvaSopor = _IVAExento.Where(i => ((IDatosIVA)i)._IdentificacionFactura.Trim() == ((IDatosIVA)toDatos)._IdentificacionFactura.Trim() && i._Tipo == 1).Any();
+                isIvaSopor = _IVAExento.Where(i => i._IdentificacionFactura.Trim() == toDatos._IdentificacionFactura.Trim() && i._Tipo == 1).Any();
 
             if (!isIvaSopor && _BajasIVAExento != null)
-                isIvaSopor = _BajasIVAExento.Where(i => ((IDatosIVA)i)._IdentificacionFactura.Trim() == ((IDatosIVA)toDatos)._IdentificacionFactura.Trim() && i._Tipo == 1).Any();
+                isIvaSopor = _BajasIVAExento.Where(i => i._IdentificacionFactura.Trim() == toDatos._IdentificacionFactura.Trim() && i._Tipo == 1).Any();
 
             return isIvaSopor;
         }
@@ -312,16 +312,16 @@ namespace CallaBex.S50.Modelos._240
             bool isIvaSopor = false;
 
             if (_IVASoportado != null)
-                isIvaSopor = _IVASoportado.Where(i => ((IDatosIVA)i)._Factura.Trim() == tcFactura.Trim() && ((IDatosIVA)i)._Codigo == tcCuenta).Any();
+                isIvaSopor = _IVASoportado.Where(i => i._Factura.Trim() == tcFactura.Trim() && i._Codigo == tcCuenta).Any();
 
             if (!isIvaSopor && _BajasIVASoportado != null)
-                isIvaSopor = _BajasIVASoportado.Where(i => ((IDatosIVA)i)._Factura.Trim() == tcFactura.Trim() && ((IDatosIVA)i)._Codigo == tcCuenta).Any();
+                isIvaSopor = _BajasIVASoportado.Where(i => i._Factura.Trim() == tcFactura.Trim() && i._Codigo == tcCuenta).Any();
 
             if (!isIvaSopor && _IVAExento != null)
-                isIvaSopor = _IVAExento.Where(i => ((IDatosIVA)i)._Factura.Trim() == tcFactura.Trim() && ((IDatosIVA)i)._Codigo == tcCuenta && i._Tipo == 1).Any();
+                isIvaSopor = _IVAExento.Where(i => i._Factura.Trim() == tcFactura.Trim() && i._Codigo == tcCuenta && i._Tipo == 1).Any();
 
             if (!isIvaSopor && _BajasIVAExento != null)
-                isIvaSopor = _BajasIVAExento.Where(i => ((IDatosIVA)i)._Factura.Trim() == tcFactura.Trim() && ((IDatosIVA)i)._Codigo == tcCuenta && i._Tipo == 1).Any();
+                isIvaSopor = _BajasIVAExento.Where(i => i._Factura.Trim() == tcFactura.Trim() && i._Codigo == tcCuenta && i._Tipo == 1).Any();
 
             return isIvaSopor;
         }
@@ -546,7 +546,7 @@ namespace CallaBex.S50.Modelos._240
                     // The series is overwritten by the out parameter of the invoice formatter.
                     // Customer accounts use the sales format and others use the purchase format.
                     string serieFact = ((DatosIVAFactucert)loFilas)._EnvioSerieFactura;
-                    string numFact = ((CONTABILIDAD._EsCliente(((ILibroFila)loFilas)._Codigo)) ?
+                    string numFact = ((CONTABILIDAD._EsCliente(loFilas._Codigo)) ?
                                 $"{_oLibroFactuCert._ToXML._FacturaVentaSII(loFilas, out serieFact)}" :
                                 $"{_oLibroFactuCert._ToXML._FacturaCompraSII(loFilas, out serieFact)}");
 
@@ -561,42 +561,42 @@ namespace CallaBex.S50.Modelos._240
                     {
                         EmisorFactura = new NIFNIFIVAPersonaCom()
                         {
-                            Item_NIF = (!CONTABILIDAD._EsCliente(((ILibroFila)loFilas)._Codigo)) ?
-                                FUNCTIONS.NormalizarCaracteresNif(((ILibroFila)loFilas)._NIF) :
-                                FUNCTIONS.NormalizarCaracteresNif(((Empresa)EW_GLOBAL._Empresa)._CifTC),
-                            ApellidosNombreRazonSocial = (!CONTABILIDAD._EsCliente(((ILibroFila)loFilas)._Codigo)) ?
-                                                                        ((ILibroFila)loFilas)._NombreRazonSocial :
-                                                               ((Empresa)EW_GLOBAL._Empresa)._ApellidosTC + " " + ((Empresa)EW_GLOBAL._Empresa)._NombreTC.Trim()
+                            Item_NIF = (!CONTABILIDAD._EsCliente(loFilas._Codigo)) ?
+                                FUNCTIONS.NormalizarCaracteresNif(loFilas._NIF) :
+                                FUNCTIONS.NormalizarCaracteresNif(EW_GLOBAL._Empresa._CifTC),
+                            ApellidosNombreRazonSocial = (!CONTABILIDAD._EsCliente(loFilas._Codigo)) ?
+                                                                        loFilas._NombreRazonSocial :
+                                                               EW_GLOBAL._Empresa._ApellidosTC + " " + EW_GLOBAL._Empresa._NombreTC.Trim()
                         },
                         SerieFactura = serieFact,
                         NumFactura = numFact,
-                        FechaExpedicionFactura = _oLibroFactuCert._ToXML._Fecha(System.Convert.ToDateTime(((ILibroFila)loFilas)._FechaExpedicion)),
-                        FechaOperacion = _oLibroFactuCert._ToXML._Fecha(System.Convert.ToDateTime(((ILibroFila)loFilas)._FechaOperacion)),
+                        FechaExpedicionFactura = _oLibroFactuCert._ToXML._Fecha(System.Convert.ToDateTime(loFilas._FechaExpedicion)),
+                        FechaOperacion = _oLibroFactuCert._ToXML._Fecha(System.Convert.ToDateTime(loFilas._FechaOperacion)),
                         Declarado = new NIFNIFIVAPersonaCom()
                         {
-                            Item_NIF = (lTipoIdentificacion ? FUNCTIONS.NormalizarCaracteresNif(((ILibroFila)loFilas)._NIF) : ""),
-                            ApellidosNombreRazonSocial = ((ILibroFila)loFilas)._NombreRazonSocial
+                            Item_NIF = (lTipoIdentificacion ? FUNCTIONS.NormalizarCaracteresNif(loFilas._NIF) : ""),
+                            ApellidosNombreRazonSocial = loFilas._NombreRazonSocial
                         },
 
                         DetalleOperacion = new DetalleOpIntracomunitariaTransfPericialesOtrosPJCom()
                         {
-                            TipoOperacion = (TipoOperacionIntracomunitariaEnum)(((ILibroFila)loFilas)._TipoOperacionIntra - 1),
-                            ClaveDeclarado = (TipoDeclaradoEnum)(((ILibroFila)loFilas)._ClaveDeclarado - 1),
+                            TipoOperacion = (TipoOperacionIntracomunitariaEnum)(loFilas._TipoOperacionIntra - 1),
+                            ClaveDeclarado = (TipoDeclaradoEnum)(loFilas._ClaveDeclarado - 1),
                             CodigoEstadoMiembroOrigenODestino = (!lTipoIdentificacion ?
                             ((CountryMiembroEnum)Enum.Parse(typeof(CountryMiembroEnum), ((IDatosIVA)loFilas)._LetraPais, true)) :
                             ((CountryMiembroEnum)Enum.Parse(typeof(CountryMiembroEnum), "ES", true))),
-                            PlazoOperacion = ((ILibroFila)loFilas)._PlazoOperacion,
+                            PlazoOperacion = loFilas._PlazoOperacion,
                             PlazoOperacionSpecified = true,
-                            DescripcionBienes = ((ILibroFila)loFilas)._DescripcionBien,
-                            DireccionOperador = String.Concat(((ILibroFila)loFilas)._DireccionOperador.Trim(), ((!String.IsNullOrWhiteSpace(((LibroFilaBase)loFilas)._Poblacion) || !String.IsNullOrWhiteSpace(((ILibroFila)loFilas)._DireccionOperador) || !String.IsNullOrWhiteSpace(((LibroFilaBase)loFilas)._CodPostal)) ? lcDocIdentificativo : "").ToString().Trim(),
+                            DescripcionBienes = loFilas._DescripcionBien,
+                            DireccionOperador = String.Concat(loFilas._DireccionOperador.Trim(), ((!String.IsNullOrWhiteSpace(((LibroFilaBase)loFilas)._Poblacion) || !String.IsNullOrWhiteSpace(loFilas._DireccionOperador) || !String.IsNullOrWhiteSpace(((LibroFilaBase)loFilas)._CodPostal)) ? lcDocIdentificativo : "").ToString().Trim(),
                                                                 ((LibroFilaBase)loFilas)._Poblacion.Trim(),
-                                                               ((!String.IsNullOrWhiteSpace(((LibroFilaBase)loFilas)._Poblacion) || !String.IsNullOrWhiteSpace(((ILibroFila)loFilas)._DireccionOperador) || !String.IsNullOrWhiteSpace(((LibroFilaBase)loFilas)._CodPostal)) ? lcDocIdentificativo : "").ToString().Trim(),
+                                                               ((!String.IsNullOrWhiteSpace(((LibroFilaBase)loFilas)._Poblacion) || !String.IsNullOrWhiteSpace(loFilas._DireccionOperador) || !String.IsNullOrWhiteSpace(((LibroFilaBase)loFilas)._CodPostal)) ? lcDocIdentificativo : "").ToString().Trim(),
                                                                 ((LibroFilaBase)loFilas)._CodPostal.Trim()),
-                            OtrasFacturasDocumentacion = ((ILibroFila)loFilas)._OtrasFacturasDocumentacion
+                            OtrasFacturasDocumentacion = loFilas._OtrasFacturasDocumentacion
                         },
                         OtraInformacionTrascendenciaTributaria = new OtraInformacionTrascendenciaTributariaOpIntraCom()
                         {
-                            NumRegistroAcuerdoFacturacion = ((ILibroFila)loFilas)._Autorizacion
+                            NumRegistroAcuerdoFacturacion = loFilas._Autorizacion
                         }
                     };
 
@@ -607,11 +607,11 @@ namespace CallaBex.S50.Modelos._240
                     // NIF.
                     if (!lTipoIdentificacion)
                     {
-                        if (!CONTABILIDAD._EsCliente(((ILibroFila)loFilas)._Codigo))
+                        if (!CONTABILIDAD._EsCliente(loFilas._Codigo))
                         {
-                            transPericialesOtros.EmisorFactura.Item_IDOtro = (INIFIVATCom)_nIFIVATCom(lTipoIdentificacion, loFilas);
+                            transPericialesOtros.EmisorFactura.Item_IDOtro = _nIFIVATCom(lTipoIdentificacion, loFilas);
                         }
-                        transPericialesOtros.Declarado.Item_IDOtro = (INIFIVATCom)_nIFIVATCom(lTipoIdentificacion, loFilas);
+                        transPericialesOtros.Declarado.Item_IDOtro = _nIFIVATCom(lTipoIdentificacion, loFilas);
                     }
 
                     // EntidadSucedida is added only when a successor name or NIF is present.
@@ -714,7 +714,7 @@ namespace CallaBex.S50.Modelos._240
                     // Filled by the out parameter. Unlike the submission path, no series from the
                     // row is used first.
                     string serieFact = "";
-                    string numFact = ((CONTABILIDAD._EsCliente(((ILibroFila)loFilas)._Codigo)) ?
+                    string numFact = ((CONTABILIDAD._EsCliente(loFilas._Codigo)) ?
                                 $"{_oLibroFactuCert._ToXML._FacturaVentaSII(loFilas, out serieFact)}" :
                                 $"{_oLibroFactuCert._ToXML._FacturaCompraSII(loFilas, out serieFact)}");
 
@@ -729,15 +729,15 @@ namespace CallaBex.S50.Modelos._240
                         {
                             EmisorFactura = new NIFNIFIVACom()
                             {
-                                Item_NIF = (!CONTABILIDAD._EsCliente(((ILibroFila)loFilas)._Codigo)) ?
-                                           (lTipoIdentificacion ? FUNCTIONS.NormalizarCaracteresNif(((ILibroFila)loFilas)._NIF) : "") :
-                                           FUNCTIONS.NormalizarCaracteresNif(((Empresa)EW_GLOBAL._Empresa)._CifTC)
+                                Item_NIF = (!CONTABILIDAD._EsCliente(loFilas._Codigo)) ?
+                                           (lTipoIdentificacion ? FUNCTIONS.NormalizarCaracteresNif(loFilas._NIF) : "") :
+                                           FUNCTIONS.NormalizarCaracteresNif(EW_GLOBAL._Empresa._CifTC)
 
                             },
                             SerieFactura = serieFact,
                             NumFactura = numFact,
-                            FechaExpedicionFactura = _oLibroFactuCert._ToXML._Fecha(Convert.ToDateTime(((ILibroFila)loFilas)._FechaExpedicion)),
-                            FechaOperacion = _oLibroFactuCert._ToXML._Fecha(Convert.ToDateTime(((ILibroFila)loFilas)._FechaOperacion))
+                            FechaExpedicionFactura = _oLibroFactuCert._ToXML._Fecha(Convert.ToDateTime(loFilas._FechaExpedicion)),
+                            FechaOperacion = _oLibroFactuCert._ToXML._Fecha(Convert.ToDateTime(loFilas._FechaOperacion))
                         }
                     };
 
@@ -745,9 +745,9 @@ namespace CallaBex.S50.Modelos._240
                     // left empty above for that case.
                     if (!lTipoIdentificacion)
                     {
-                        if (!CONTABILIDAD._EsCliente(((ILibroFila)loFilas)._Codigo))
+                        if (!CONTABILIDAD._EsCliente(loFilas._Codigo))
                         {
-                            transPericialesOtrosBaja.IDTransferenciaPericialOtro.EmisorFactura.Item_IDOtro = (INIFIVATypeCom)_nIFIVATypeCom(lTipoIdentificacion, loFilas);
+                            transPericialesOtrosBaja.IDTransferenciaPericialOtro.EmisorFactura.Item_IDOtro = _nIFIVATypeCom(lTipoIdentificacion, loFilas);
                         }
                     }
                     lcBioType[i] = transPericialesOtrosBaja;

@@ -1212,8 +1212,8 @@ namespace CallaBex.S50.Modelos._240
         {
             if (toBoton == null) return;
             // Hover uses the colour 10 lighter and pressed uses it 10 darker.
-            Color lcColorBordeOscuro = Color.FromArgb(ColorBoton((int)tnColor.R, -10), ColorBoton((int)tnColor.G, -10), ColorBoton((int)tnColor.B, -10));
-            Color lcColorBordeClaro = Color.FromArgb(ColorBoton((int)tnColor.R, 10), ColorBoton((int)tnColor.G, 10), ColorBoton((int)tnColor.B, 10));
+            Color lcColorBordeOscuro = Color.FromArgb(ColorBoton(tnColor.R, -10), ColorBoton(tnColor.G, -10), ColorBoton(tnColor.B, -10));
+            Color lcColorBordeClaro = Color.FromArgb(ColorBoton(tnColor.R, 10), ColorBoton(tnColor.G, 10), ColorBoton(tnColor.B, 10));
             toBoton._PropiedadesDeEstilos._AplicarEstilos = true;
             toBoton._PropiedadesDeEstilos._ColorResalte = tnColor;
             toBoton._PropiedadesDeEstilos._ColorBorde = tnColor;

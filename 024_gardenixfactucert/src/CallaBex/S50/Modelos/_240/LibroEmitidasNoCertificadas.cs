@@ -1398,7 +1398,7 @@ namespace CallaBex.S50.Modelos._240
             if (tlIVAExento)
             {
                 //Añadimos los datos del detalle exenta -> causa exención
-                CallaBex.Batuz.Interfaces.Entities.CausaExencionEnum loCausa = _oLibroFactuCert._ToXML._CausaSujetaExenta(((IDatosIVA)loDatosIva)._CausaOperacionSujeta);
+                CallaBex.Batuz.Interfaces.Entities.CausaExencionEnum loCausa = _oLibroFactuCert._ToXML._CausaSujetaExenta(loDatosIva._CausaOperacionSujeta);
 
                 // A cause already present is not added again. Its base is increased instead.
                 bool llDetExenta = toSujetaCom.Exenta == null;
@@ -1464,7 +1464,7 @@ namespace CallaBex.S50.Modelos._240
         private CallaBex.Batuz.Entities.ComModel._240.Invoice.DetalleExentaCom NewDetalleExentaCom(ILibroFila toLibroFila)
         {
             IDatosIVA loDatosIva = (IDatosIVA)toLibroFila;
-            CallaBex.Batuz.Interfaces.Entities.CausaExencionEnum loCausa = _oLibroFactuCert._ToXML._CausaSujetaExenta(((IDatosIVA)loDatosIva)._CausaOperacionSujeta);
+            CallaBex.Batuz.Interfaces.Entities.CausaExencionEnum loCausa = _oLibroFactuCert._ToXML._CausaSujetaExenta(loDatosIva._CausaOperacionSujeta);
             return new CallaBex.Batuz.Entities.ComModel._240.Invoice.DetalleExentaCom
             {
                 CausaExencion = loCausa,

@@ -453,11 +453,11 @@ namespace CallaBex.S50.Modelos._240
 			}
 			if (!lbSob && _IVAExento != null)
 			{
-				lbSob = _IVAExento.Where(i => i._IdentificacionFactura.Trim() == toDatos._IdentificacionFactura.Trim() && i._Tipo == (int)TipoIVAEExento.Liquidado).Any();
+				lbSob = _IVAExento.Where(i => i._IdentificacionFactura.Trim() == toDatos._IdentificacionFactura.Trim() && i._Tipo == TipoIVAEExento.Liquidado).Any();
 			}
 			if (!lbSob && _BajasIVAExento != null)
 			{
-				lbSob = _BajasIVAExento.Where(i => i._IdentificacionFactura.Trim() == toDatos._IdentificacionFactura.Trim() && i._Tipo == (int)TipoIVAEExento.Liquidado).Any();
+				lbSob = _BajasIVAExento.Where(i => i._IdentificacionFactura.Trim() == toDatos._IdentificacionFactura.Trim() && i._Tipo == TipoIVAEExento.Liquidado).Any();
 			}
 			return lbSob;
 		}
@@ -481,11 +481,11 @@ namespace CallaBex.S50.Modelos._240
 			}
 			if (!lbSob && _IVAExento != null)
 			{
-				lbSob = _IVAExento.Where(i => i._Factura.Trim() == tcFactura.Trim() && i._Codigo == tcCuenta && i._Tipo == (int)TipoIVAEExento.Liquidado).Any();
+				lbSob = _IVAExento.Where(i => i._Factura.Trim() == tcFactura.Trim() && i._Codigo == tcCuenta && i._Tipo == TipoIVAEExento.Liquidado).Any();
 			}
 			if (!lbSob && _BajasIVAExento != null)
 			{
-				lbSob = _BajasIVAExento.Where(i => i._Factura.Trim() == tcFactura.Trim() && i._Codigo == tcCuenta && i._Tipo == (int)TipoIVAEExento.Liquidado).Any();
+				lbSob = _BajasIVAExento.Where(i => i._Factura.Trim() == tcFactura.Trim() && i._Codigo == tcCuenta && i._Tipo == TipoIVAEExento.Liquidado).Any();
 			}
 			return lbSob;
 		}
@@ -1146,7 +1146,7 @@ namespace CallaBex.S50.Modelos._240
 			// description.
 			loRespuestaBase._Estado = EstadoAEATModelos.Rechazada;
 			loRespuestaBase._Error._Descripcion = descripcion;
-			loRespuesta.Add((IRespuestaFactura)loRespuestaBase);
+			loRespuesta.Add(loRespuestaBase);
 		}
 		#endregion
 	}

@@ -424,7 +424,7 @@ namespace CallaBex.S50.Modelos._240
                 }
                 else if (oIdentificadorFiscal._IDOtroCom != null)
                 {
-                    toDatosCriterioCaja_Pagos.EmisorFacturaRecibida.Item_IDOtro = (IIDOtroCom)oIdentificadorFiscal._IDOtroCom;
+                    toDatosCriterioCaja_Pagos.EmisorFacturaRecibida.Item_IDOtro = oIdentificadorFiscal._IDOtroCom;
                 }
 
                 // Sets the name again from the row, after the ID.
@@ -446,7 +446,7 @@ namespace CallaBex.S50.Modelos._240
                 }
                 else if (oIdentificadorFiscal._IDOtroCom != null)
                 {
-                    toDatosCriterioCaja_Pagos.IDPago.EmisorFacturaRecibida.Item_IDOtro = (IIDOtroCom)oIdentificadorFiscal._IDOtroCom;
+                    toDatosCriterioCaja_Pagos.IDPago.EmisorFacturaRecibida.Item_IDOtro = oIdentificadorFiscal._IDOtroCom;
                 }
             }
         }

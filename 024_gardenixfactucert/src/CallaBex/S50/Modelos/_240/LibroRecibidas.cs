@@ -449,7 +449,7 @@ namespace CallaBex.S50.Modelos._240
         {
             IDatosIVA loFila = (IDatosIVA)toLibroFila;
             toXmlFactura.EmisorFacturaRecibida = new DocumentoPersonaCom();
-            toXmlFactura.EmisorFacturaRecibida.ApellidosNombreRazonSocial = ((ILibroFila)loFila)._NombreRazonSocial.Trim();
+            toXmlFactura.EmisorFacturaRecibida.ApellidosNombreRazonSocial = loFila._NombreRazonSocial.Trim();
 
             using (IdentificadorFiscalFactucert loIdentificativoFiscal = new IdentificadorFiscalFactucert(this, toLibroFila))
             {
@@ -673,7 +673,7 @@ namespace CallaBex.S50.Modelos._240
             }
 
             toXmlFactura.OtraInformacionTrascendenciaTributaria.FechaRegistroContable = _oLibroFactuCert._ToXML._Fecha(lnFechaRegistroEnvio);
-            toXmlFactura.OtraInformacionTrascendenciaTributaria.NumRegistroAcuerdoFacturacion = ((ILibroFila)loFila)._Autorizacion;
+            toXmlFactura.OtraInformacionTrascendenciaTributaria.NumRegistroAcuerdoFacturacion = loFila._Autorizacion;
 
             // The successor entity block is sent when either its name or its NIF is present, even
             // if the other one is blank.
@@ -711,7 +711,7 @@ namespace CallaBex.S50.Modelos._240
                     loResp._Libro = this;
                     // A response needs an issue date. When the row holds no DateTime, the current
                     // time is used instead.
-                    loResp._FechaExpedicion = ((ILibroFila)loIvaRect)._FechaExpedicion is DateTime ? Convert.ToDateTime(((ILibroFila)loIvaRect)._FechaExpedicion) : DateTime.Now;
+                    loResp._FechaExpedicion = loIvaRect._FechaExpedicion is DateTime ? Convert.ToDateTime(loIvaRect._FechaExpedicion) : DateTime.Now;
                     loResp._Factura = loIvaRect._Factura;
                     loResp._Error._Descripcion = $"No se puede enviar la factura rectificativa. El número de factura debe tener una longitud mínima de dos dígitos.";
 

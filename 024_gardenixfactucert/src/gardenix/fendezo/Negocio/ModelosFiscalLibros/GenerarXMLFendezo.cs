@@ -588,7 +588,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                 {
                     teLibroFilaMostrar = ObtenerFilasLibroBienesCrearRespuesta(des_Error.Key[1]);
                 }
-                else if (String.IsNullOrWhiteSpace(des_Error.Key[0]) || des_Error.Key[0] == ((Empresa)EW_GLOBAL._Empresa)._CifTC)
+                else if (String.IsNullOrWhiteSpace(des_Error.Key[0]) || des_Error.Key[0] == EW_GLOBAL._Empresa._CifTC)
                 {
                     teLibroFilaMostrar = _Libro._Filas.Where(f =>
                     f._Seleccion &&
@@ -601,7 +601,7 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                     // For third-party NIFs, the NIF is prepended to both sides before comparing.
                     teLibroFilaMostrar = _Libro._Filas.Where(f =>
                     f._Seleccion &&
-                     ((LibroFilaBase)(DatosIVAFactucert)f)._NIF.Trim() + ((DatosIVAFactucert)f)._EnvioSerieFactura.Trim()
+                     ((DatosIVAFactucert)f)._NIF.Trim() + ((DatosIVAFactucert)f)._EnvioSerieFactura.Trim()
                                 + ((DatosIVAFactucert)f)._EnvioNumFactura.Trim().PadLeft(8)
                          == des_Error.Key[0].Trim() + des_Error.Key[1].TrimEnd());
                 }
@@ -685,13 +685,13 @@ namespace gardenix.fendezo.Negocio.ModelosFiscalLibros
                         f._Seleccion &&
                         f._ProximoEnvio == tipoEnvioModelos &&
                         ((DatosIVAFactucert)f)._SubcapituloBien == subcapituloBien &&
-                        ((LibroFilaBase)((DatosIVAFactucert)f))._IdentificacionBien.Trim()
+                        ((DatosIVAFactucert)f)._IdentificacionBien.Trim()
                         == tcIdBien.TrimEnd());
             teLibroFilaMostrarExtra= ((LibroBienesInversion)_Libro)._FilasExtra.Where(f =>
                         f._Seleccion &&
                         f._ProximoEnvio == tipoEnvioModelos &&
                         ((DatosIVAFactucert)f)._SubcapituloBien == subcapituloBien &&
-                        ((LibroFilaBase)((DatosIVAFactucert)f))._IdentificacionBien.Trim()
+                        ((DatosIVAFactucert)f)._IdentificacionBien.Trim()
                         == tcIdBien.TrimEnd());
             if (teLibroFilaMostrar!=null && teLibroFilaMostrar.Count()>0)
             {
