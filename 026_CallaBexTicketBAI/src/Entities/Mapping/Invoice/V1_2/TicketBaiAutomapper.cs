@@ -123,7 +123,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.IIDDestinatarioCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.IDDestinatario>()
                             .MaxDepth(32) // Increase depth level
-                            .ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => IDOtroCom_Map((object)scr.Item)));
+                            .ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => IDOtroCom_Map(scr.Item)));
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.IFacturaCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.Factura>()
                     .MaxDepth(32); // Increase depth level
@@ -156,7 +156,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.ITipoDesgloseTypeCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.TipoDesgloseType>()
                     .MaxDepth(32) // Increase depth level
-                    .ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => TipoDesgloseType_Item_Map((object)scr.Item)));
+                    .ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => TipoDesgloseType_Item_Map(scr.Item)));
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Invoice.V1_0.IHuellaTBAICom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.HuellaTBAI>()
                     .MaxDepth(32); // Increase depth level
@@ -169,7 +169,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2
 
                     cfg.CreateMap<CallaBex.TicketBAI.Interfaces.Entities.ComModel.Common.V1_0.IEntidadDesarrolladoraTypeCom_V1_0, CallaBex.TicketBAI.Entities.XSDGenerated.Invoice.V1_2.EntidadDesarrolladoraType > ()
                     .MaxDepth(32) // Increase depth level
-                    .ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => IDOtroCom_Map((object)scr.Item)));
+                    .ForMember(dest => dest.Item, act => act.MapFrom((scr, dest) => IDOtroCom_Map(scr.Item)));
 
                     #endregion Config
 
@@ -244,7 +244,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2
         static private object Cabecera_Map(object value)
             {
             ((CabeceraCom)value).IDVersionTBAI = "Item12";
-            object retVal = (object)value;
+            object retVal = value;
             try
                 {
                 // An exact type match is required, and a derived type is returned unchanged. The
@@ -273,7 +273,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Invoice.V1_2
         /// </summary>
         static private object IDOtroCom_Map(object value)
             {
-            object retVal = (object)value;
+            object retVal = value;
             try
                 {
                 if (value.GetType() == typeof(IDOtroCom))
