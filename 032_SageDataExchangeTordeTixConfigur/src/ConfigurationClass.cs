@@ -978,18 +978,18 @@ namespace Sage.Data.Exchange.TordeTix.Configuration
             // "name" (and "domain") keys; otherwise the cast or the lookup throws.
             return new string[]{ integration.IntegrationId
                     , integration.Passcode
-                    , ((Dictionary<string, object>)integration.Developer)["name"].ToString()
-                    , ((Dictionary<string, object>)integration.Application)["name"].ToString()
-                    , ((Dictionary<string, object>)integration.Application)["domain"].ToString()
+                    , integration.Developer["name"].ToString()
+                    , integration.Application["name"].ToString()
+                    , integration.Application["domain"].ToString()
                     , integration.DateConsented.ToString() };
         }
         private string[] GetSDIIntegrationData(Sage.Core.Desktop.UI.Sdi.IIntegrationDetails integration)
         {
             return new string[]{ integration.IntegrationId
                     , integration.Passcode
-                    , ((Dictionary<string, object>)integration.Developer)["name"].ToString()
-                    , ((Dictionary<string, object>)integration.Application)["name"].ToString()
-                    , ((Dictionary<string, object>)integration.Application)["domain"].ToString()
+                    , integration.Developer["name"].ToString()
+                    , integration.Application["name"].ToString()
+                    , integration.Application["domain"].ToString()
                     , integration.DateConsented.ToString() };
         }
         /// <summary>
