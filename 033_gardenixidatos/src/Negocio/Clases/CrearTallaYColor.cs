@@ -562,7 +562,7 @@ namespace gardenix.idatos.Negocio.Clases
             articulo._Con_TallasyColores = !string.IsNullOrWhiteSpace(lcTalla) || !string.IsNullOrWhiteSpace(lcColor);
             articulo._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo;
             articulo._Save();
-            ((Empresa)EW_GLOBAL._Empresa)._SetOpcEmp("9004", true, "");
+            EW_GLOBAL._Empresa._SetOpcEmp("9004", true, "");
             EW_GLOBAL._SetVariable("wl_color", true);
         }
 

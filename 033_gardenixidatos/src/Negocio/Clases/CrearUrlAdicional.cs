@@ -78,7 +78,7 @@ namespace gardenix.idatos.Negocio.Clases
         System.Data.DataTable tmpGuia = new System.Data.DataTable();
       System.Data.DataTable tmpGuiaD2 = new System.Data.DataTable();
 
-      DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D") + " WHERE CODIGO = " + DB.SQLString((object) codigoGuia), ref tmpGuia);
+      DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D") + " WHERE CODIGO = " + DB.SQLString(codigoGuia), ref tmpGuia);
       if (tmpGuia != null && tmpGuia.Rows.Count > 0)
       {
         columnaCodigo = tmpGuia.Rows.OfType<System.Data.DataRow>().Where(F => Convert.ToInt32(F["IDCAMPO"]) == 809).First()["COLUMNA"].ToString().Trim();
@@ -97,7 +97,7 @@ namespace gardenix.idatos.Negocio.Clases
             int position = posicionColumna(columnaCodigo);
             nombreColumnaCodigo = dtCSV.Columns[position].ColumnName;
           }
-          DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D1") + " WHERE CODIGO = " + DB.SQLString((object) codigoGuia), ref tmpGuiaD2);
+          DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("IDATOS", "PLINTER_D1") + " WHERE CODIGO = " + DB.SQLString(codigoGuia), ref tmpGuiaD2);
           if (tmpGuiaD2 != null || tmpGuiaD2.Rows.Count >= 0)
           {
             try

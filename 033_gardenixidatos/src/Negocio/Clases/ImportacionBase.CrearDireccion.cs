@@ -285,7 +285,7 @@ namespace gardenix.idatos.Negocio.Clases
                                                                 modComDir = false; //Hacemos una actualización de trel completa, por tanto, no hacemos el save de trel inferior a este
                                                                 updPais = true;
                                                                 cliDirec._Pais = pais3;
-                                                                ((brinoria.ewbase.ewManteTRel<Cliente.Direcciones.Direccion, Cliente.Direcciones.Clave>)direC._TRelDirecciones)._Save();
+                                                                 direC._TRelDirecciones._Save();
                                                                 i2++;
                                                                 continue;
                                                             }
@@ -308,7 +308,7 @@ namespace gardenix.idatos.Negocio.Clases
                                                             modComDir = false;
                                                             updPais = true;
                                                             cliDirec._Pais = pais3;
-                                                            ((brinoria.ewbase.ewManteTRel<Cliente.Direcciones.Direccion, Cliente.Direcciones.Clave>)direC._TRelDirecciones)._Save();
+                                                             direC._TRelDirecciones._Save();
                                                         }
                                                     }
                                                 }
@@ -395,7 +395,7 @@ namespace gardenix.idatos.Negocio.Clases
                                         {
                                             direCid._Tipo = 2;
                                         }
-                                        ((brinoria.ewbase.ewManteTRel<Cliente.Direcciones.Direccion, Cliente.Direcciones.Clave>)direC._TRelDirecciones)._Save();
+                                         direC._TRelDirecciones._Save();
                                     }
                                     break;
                                 #endregion
@@ -480,7 +480,7 @@ namespace gardenix.idatos.Negocio.Clases
                                                             modComDir = false;
                                                             updPais = true;
                                                             proDirec._Pais = pais3;
-                                                            ((brinoria.ewbase.ewManteTRel<Proveedor.Direcciones.Direccion, Proveedor.Direcciones.Clave>)dirProv._TRelDirecciones)._Save();
+                                                             dirProv._TRelDirecciones._Save();
                                                         }
                                                     }
                                                 }
@@ -497,7 +497,7 @@ namespace gardenix.idatos.Negocio.Clases
                                                             modComDir = false;
                                                             updPais = true;
                                                             proDirec._Pais = pais3;
-                                                            ((brinoria.ewbase.ewManteTRel<Proveedor.Direcciones.Direccion, Proveedor.Direcciones.Clave>)dirProv._TRelDirecciones)._Save();
+                                                             dirProv._TRelDirecciones._Save();
                                                         }
                                                     }
                                                 }
@@ -570,7 +570,7 @@ namespace gardenix.idatos.Negocio.Clases
                                         {
                                             direCid2._Tipo = 0;
                                         }
-                                        ((brinoria.ewbase.ewManteTRel<Proveedor.Direcciones.Direccion, Proveedor.Direcciones.Clave>)dirProv._TRelDirecciones)._Save();
+                                         dirProv._TRelDirecciones._Save();
                                     }
                                     break;
                                     #endregion

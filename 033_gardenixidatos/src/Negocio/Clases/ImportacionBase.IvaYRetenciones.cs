@@ -142,7 +142,7 @@ namespace gardenix.idatos.Negocio.Clases
 		private void SaveoFP(BindingList<FPagoGiro> _Giros, string codigo)
 		{
 			FPagoGiro fPagoGiro = new FPagoGiro(codigo, 1, 100);
-			fPagoGiro._Porcentaje = (decimal)100;
+			fPagoGiro._Porcentaje = 100;
 			fPagoGiro._Save();
 			_Giros.Add(fPagoGiro);
 		}

@@ -134,7 +134,7 @@ namespace gardenix.idatos.Negocio.Clases
         int idcampo = Convert.ToInt32(row["IDCAMPO"]);
         // First throws if no mapping row has this relation id and field, so every code-creating
         // detail needs a matching mapping entry.
-        string columna = this.dtPlinter_D.Rows.OfType<DataRow>().Where<DataRow>((Func<DataRow, bool>) (fila => fila["ID_RELA"].ToString() == guid && Convert.ToInt32(fila["IDCAMPO"]) == idcampo)).First<DataRow>()["COLUMNA"].ToString().Trim();
+        string columna = this.dtPlinter_D.Rows.OfType<DataRow>().Where<DataRow> (fila => fila["ID_RELA"].ToString() == guid && Convert.ToInt32(fila["IDCAMPO"]) == idcampo).First<DataRow>()["COLUMNA"].ToString().Trim();
         int posicionColumna = ImportacionBase.posicionColumna(columna);
         // The mapped column name is turned into a position and then into the actual DataTable
         // column name, because the CSV headers may differ from the name saved in the guide.
@@ -168,7 +168,7 @@ namespace gardenix.idatos.Negocio.Clases
             idcampo = "8290";
             break;
         }
-        DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("COMUNES", "CAMPOS") + " WHERE importable = 1 and idCampo LIKE " + DB.SQLString((object) idcampo), ref dataTable, 0);
+        DB.SQLExec("SELECT * FROM " + DB.SQLDatabase("COMUNES", "CAMPOS") + " WHERE importable = 1 and idCampo LIKE " + DB.SQLString(idcampo), ref dataTable, 0);
         if (dataTable.Rows.Count == 0)
           return;
 
@@ -206,14 +206,14 @@ namespace gardenix.idatos.Negocio.Clases
                     if (idcampo == "18")
                     {
                       string codigoCompleto = "430" + new string('0', Math.Max(0, longitudCuenta - (length + 3))) + row2["codigo"].ToString().Trim();
-                      row2["CODIGO"] = (object) codigoCompleto;
+                      row2["CODIGO"] = codigoCompleto;
                     }
                     else
                     {
                       // Math.Max keeps the zero count at zero or above when the code has fewer
                       // digits than the length but adding the three-digit prefix would pass it.
                       string codigoCompleto = "400" + new string('0', Math.Max(0, longitudCuenta - (length + 3))) + row2["codigo"].ToString().Trim();
-                      row2["CODIGO"] = (object) codigoCompleto;
+                      row2["CODIGO"] = codigoCompleto;
                     }
                   }
                 }
@@ -252,9 +252,9 @@ namespace gardenix.idatos.Negocio.Clases
 
       sql = "SELECT  idtabla, campo, nombre, importable, idmante, campo_ad, juntar, contrario, idcampo, base, reglas, val_def, valores, repetir, orden, nodetall, clave ";
       sql = sql + "FROM "  + DB.SQLDatabase("COMUNES", "CAMPOS") + " ";
-      sql = sql + "WHERE (idcampo = " + DB.SQLString((object) idcampo) + " ";
+      sql = sql + "WHERE (idcampo = " + DB.SQLString(idcampo) + " ";
 
-      DB.SQLExec( " SELECT idtabla FROM " + DB.SQLDatabase("IDATOS", "TABLAS_VIR") + " WHERE nombre != '' AND importable = 1 AND id = " + DB.SQLString((object) idcampo), ref dtTablasVir, 0);
+      DB.SQLExec( " SELECT idtabla FROM " + DB.SQLDatabase("IDATOS", "TABLAS_VIR") + " WHERE nombre != '' AND importable = 1 AND id = " + DB.SQLString(idcampo), ref dtTablasVir, 0);
 
       // Each importable virtual table with a name adds its idtabla as an OR condition inside the
       // parentheses that are closed after this loop.
@@ -268,7 +268,7 @@ namespace gardenix.idatos.Negocio.Clases
       // UNION ALL column-compatible.
       sql = sql + "SELECT  idtabla, campo, nombre, importable, idmante, campo_ad, juntar, contrario, idcampo, base, reglas, val_def, valores, repetir, orden, nodetall, cast(0 as bit) as clave ";
       sql = sql + "FROM " + DB.SQLDatabase("IDATOS", "CAMPOS_VIR") + " ";
-      sql = sql + "WHERE idcampo = " + DB.SQLString((object) idcampo) + " ";
+      sql = sql + "WHERE idcampo = " + DB.SQLString(idcampo) + " ";
 
       DB.SQLExec(sql, ref DtCampos, 0);
       return DtCampos;
@@ -321,7 +321,7 @@ namespace gardenix.idatos.Negocio.Clases
       {
         // filafichero numbers the CSV rows from 1 in file order. The main loop reads it back into
         // filaenproceso, so incidents refer to the file row and not to a zero-based index.
-        row["filafichero"] = (object) contador;
+        row["filafichero"] = contador;
         ++contador;
       }
       int registroActual = 0;
@@ -343,9 +343,9 @@ namespace gardenix.idatos.Negocio.Clases
         this.filaenproceso = Convert.ToInt32(row1["filafichero"]);
         string nombreTipoImport = "";
         this.valorespreexistentes.Clear();
-        DataRow filaNueva = (DataRow) null;
-        DataRow filaCatastral = (DataRow) null;
-        DataRow filaReferPro = (DataRow) null;
+        DataRow filaNueva = null;
+        DataRow filaCatastral = null;
+        DataRow filaReferPro = null;
         colDt = 0;
         contador = 0;
         registroActual = 0;
@@ -536,7 +536,7 @@ namespace gardenix.idatos.Negocio.Clases
             // Each entry holds a route GUID at index 0 and a zone GUID at index 1. The route code
             // is read and written into the zone.
             string codigoRuta = DB.SQLValor("RUTAS", "GUID_ID", guidid, "CODIGO", "GESTION").ToString();
-            DB.SQLExec("UPDATE " + DB.SQLDatabase("COMUNES", "ZONAS") + " SET RUTA=" + DB.SQLString((object) codigoRuta) + " WHERE GUID_ID = " + DB.SQLString((object) guidZona));
+            DB.SQLExec("UPDATE " + DB.SQLDatabase("COMUNES", "ZONAS") + " SET RUTA=" + DB.SQLString(codigoRuta) + " WHERE GUID_ID = " + DB.SQLString(guidZona));
           }
         }
 
@@ -565,9 +565,9 @@ namespace gardenix.idatos.Negocio.Clases
     {
       if (!string.IsNullOrEmpty(registroD._Val_def))
       {
-        row[colDt] = (object) registroD._Val_def;
+        row[colDt] = registroD._Val_def;
         if (registroD._Val_def == "DATE()")
-          row[colDt] = (object) Convert.ToString(DateTime.Now);
+          row[colDt] = Convert.ToString(DateTime.Now);
         ++colDt;
       }
       else
@@ -579,24 +579,24 @@ namespace gardenix.idatos.Negocio.Clases
           ImportacionBase.valorPropuesto = valorColumnaCSV;
         if (registroD.datosCampo._Reglas == "CodigoArticulo")
         {
-          row[colDt] = (object) this.ValidarRegla(registroD.datosCampo._Reglas, registroD._Idtabla, null, "", "",  null, nombreTipoImport, lbnombreValDef, "", "");
+          row[colDt] = this.ValidarRegla(registroD.datosCampo._Reglas, registroD._Idtabla, null, "", "",  null, nombreTipoImport, lbnombreValDef, "", "");
           ++colDt;
         }
         else if (!this.lbActExistente)
         {
-          row[colDt] = (object) this.ValidarRegla(registroD.datosCampo._Reglas, registroD._Idtabla, null, "", "", null);
+          row[colDt] = this.ValidarRegla(registroD.datosCampo._Reglas, registroD._Idtabla, null, "", "", null);
           ++colDt;
         }
         else if (!string.IsNullOrWhiteSpace(this.nombreColumnaCodigo))
         {
           int posicionColumna = ImportacionBase.posicionColumna(this.nombreColumnaCodigo);
           string str = rowCSV.ItemArray[posicionColumna].ToString().Trim();
-          row[colDt] = (object) this.AsignarValorExistenteNegocio(registroD.datosCampo._Idmante, str);
+          row[colDt] = this.AsignarValorExistenteNegocio(registroD.datosCampo._Idmante, str);
           ++colDt;
         }
         else
         {
-          row[colDt] = (object) "";
+          row[colDt] = "";
           ++colDt;
         }
       }
@@ -665,10 +665,10 @@ namespace gardenix.idatos.Negocio.Clases
           {
             if (rowCatastral != null)
             {
-              rowCatastral["referencia"] = (object) valorColumnaCSV;
-              rowCatastral["codigo"] = (object) valorColumnaCSV;
+              rowCatastral["referencia"] = valorColumnaCSV;
+              rowCatastral["codigo"] = valorColumnaCSV;
             }
-            row[colDt] = (object) valorColumnaCSV;
+            row[colDt] = valorColumnaCSV;
             ++colDt;
           }
         }
@@ -706,7 +706,7 @@ namespace gardenix.idatos.Negocio.Clases
           // instead of running the rule.
           if (string.IsNullOrEmpty(valorColumnaCSV) && registroD.datosCampo._Reglas == "CrearMante" && registroD.datosD1._Idtabla == 1538)
           {
-            row[colDt] = (object) "";
+            row[colDt] = "";
             ++colDt;
           }
           else if (string.IsNullOrEmpty(registroD._Val_def) || this.dtDetalle.Rows.Count == 1)
@@ -715,12 +715,12 @@ namespace gardenix.idatos.Negocio.Clases
             // first 885 value to ModificarNegocioIdMante.
             if (registroD.datosD1._Idcampo != 885)
             {
-              row[colDt] = (object) this.ValidarRegla(registroD.datosCampo._Reglas, registroD._Idtabla, null, "", "", null);
+              row[colDt] = this.ValidarRegla(registroD.datosCampo._Reglas, registroD._Idtabla, null, "", "", null);
               string val = row[colDt].ToString().Trim();
               ++colDt;
               if (registroD._Idcampo == 812)
               {
-                List<string> valoresMante = (List<string>) null;
+                List<string> valoresMante = null;
                 try
                 {
                   valoresMante = ((IEnumerable<DataRow>) this.dtDetalle.AsEnumerable().Where<DataRow>((Func<DataRow, bool>)(g => g.Field<int>("IDCAMPOD1") == 885)).ToArray<DataRow>()).Select<DataRow, string>((Func<DataRow, string>)(r => r.Field<string>("VALORPROPUESTO"))).ToList<string>();

@@ -695,7 +695,7 @@ namespace gardenix.idatos.Negocio.Clases
                         plinter_d2 newL = new plinter_d2();
                         // Lines are appended, so calling _Load twice on one instance duplicates
                         // them.
-                        if (newL._Load(dr)) this._lisPlinter_d2.Add((ILineaPlinterD2)newL);
+                        if (newL._Load(dr)) this._lisPlinter_d2.Add(newL);
                     }
                 }
             }
@@ -788,7 +788,7 @@ namespace gardenix.idatos.Negocio.Clases
                                 foreach (DataRow dr in lineas.Rows)
                                 {
                                     plinter_d2 newL = new plinter_d2();
-                                    if (newL._Load(dr)) this._lisPlinter_d2.Add((ILineaPlinterD2)newL);
+                                    if (newL._Load(dr)) this._lisPlinter_d2.Add(newL);
                                 }
                             }
                         }
