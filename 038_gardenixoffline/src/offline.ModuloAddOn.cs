@@ -332,7 +332,7 @@ namespace gardenix.offline
         {
             // Configuration codes are normalised before the install type is read and reported.
             _offlineDA.UpdateMultConfCodigoTo00();
-            var solicitado = ((Object)_offlineDA.SQLValor("VARIABLES", "IDCONF=0 AND VARIABLE", "COMUNICAOFFLINE", "VALOR", "OFFLINE")).ToString().Trim();
+            var solicitado = _offlineDA.SQLValor("VARIABLES", "IDCONF=0 AND VARIABLE", "COMUNICAOFFLINE", "VALOR", "OFFLINE").ToString().Trim();
             var _S50InfoCollector = new S50OfflineCollector();
             _S50InfoCollector._Grupo = DB.DbComunes;
             // The variable value "NET" marks a NET install; any other value, including blank, is

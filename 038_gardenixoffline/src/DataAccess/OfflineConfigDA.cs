@@ -52,7 +52,7 @@ namespace gardenix.offline.DataAccess
                 return;
             }
 
-            ((IDisposable)_offlineUnitOfWork).Dispose();
+            _offlineUnitOfWork.Dispose();
             isDisposed = true;
         }
 

@@ -338,7 +338,7 @@ namespace gardenix.offline.Negocio.Clases
             }
 
             // The exercise is read once per table and stamped on every delete queued for it.
-            string ejercicio = ((object)EW_GLOBAL._GetVariable("wc_any")).ToString();
+            string ejercicio = EW_GLOBAL._GetVariable("wc_any").ToString();
 
             List<OfflineConfig.CamposFiltroExtendido> currentRows = GetCurrentRows(tabla);
             // Deletes compares the snapshot taken in RegistrosIniciales with the rows the edited

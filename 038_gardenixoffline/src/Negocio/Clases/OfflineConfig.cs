@@ -673,7 +673,7 @@ namespace gardenix.offline.Negocio.Clases
             if (this.disposed)
                 return;
 
-            ((System.IDisposable)_offlineConfigDA).Dispose();
+            _offlineConfigDA.Dispose();
             // Clearing the static map here affects every other live OfflineConfig instance, which
             // then rebuilds it on its next lookup.
             if (_oTablasRel != null)

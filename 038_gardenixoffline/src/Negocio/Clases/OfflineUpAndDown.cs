@@ -749,7 +749,7 @@ namespace gardenix.offline.Negocio.Clases
 					// Each main-table relation row is paired with the temporary-table row that has
 					// the same ORDEN value. Rows with no partner are skipped, and they do not move
 					// the " And " separator forward.
-					brFilaRelacionTabla = ldtRelacionesTablaTmp.Select("orden = " + ((DataRow)lFila).Field<string>("orden"));
+					brFilaRelacionTabla = ldtRelacionesTablaTmp.Select("orden = " + lFila.Field<string>("orden"));
 					if (brFilaRelacionTabla.Length > 0)
 					{
 						// The RIGHT form is only taken when the relation XML has a "right" column.
@@ -763,32 +763,32 @@ namespace gardenix.offline.Negocio.Clases
 								// For the LOTES.MULTICAM temporary table, the temporary field is
 								// cut to the configured lot length before it is compared with the
 								// main field.
-								lcResultado = lcResultado + lcPrimerCampoStandard + "A." + ((DataRow)lFila).Field<string>("campo").Trim() + " = LEFT(B." + ((DataRow)brFilaRelacionTabla[0]).Field<string>("campo").Trim() + "," + ((brinoria.@global.LotesConfig)EW_GLOBAL._GetVariable("wo_lotesconfig"))._wn_Lote + ")";
+								lcResultado = lcResultado + lcPrimerCampoStandard + "A." + lFila.Field<string>("campo").Trim() + " = LEFT(B." + brFilaRelacionTabla[0].Field<string>("campo").Trim() + "," + ((brinoria.@global.LotesConfig)EW_GLOBAL._GetVariable("wo_lotesconfig"))._wn_Lote + ")";
 							}
 							//En caso contrario sería un comportamiento a seguir estándar
 							else
 							{
-								lcResultado = lcResultado + lcPrimerCampoStandard + "A." + ((DataRow)lFila).Field<string>("campo").Trim() + " = B." + ((DataRow)brFilaRelacionTabla[0]).Field<string>("campo").Trim();
+								lcResultado = lcResultado + lcPrimerCampoStandard + "A." + lFila.Field<string>("campo").Trim() + " = B." + brFilaRelacionTabla[0].Field<string>("campo").Trim();
 							}
 						}
 						// Utiliza RIGHT en las condiciones del join
 						else
 						{
-							if (!string.IsNullOrWhiteSpace(((DataRow)lFila).Field<string>("right")))
+							if (!string.IsNullOrWhiteSpace(lFila.Field<string>("right")))
 							{
-								lcResultado = lcResultado + lcPrimerCampoStandard + "RIGHT(A." + ((DataRow)lFila).Field<string>("campo").Trim() + "," + Convert.ToInt16(((DataRow)lFila).Field<string>("right")) + ") = ";
+								lcResultado = lcResultado + lcPrimerCampoStandard + "RIGHT(A." + lFila.Field<string>("campo").Trim() + "," + Convert.ToInt16(lFila.Field<string>("right")) + ") = ";
 							}
 							else
 							{
-								lcResultado = lcResultado + lcPrimerCampoStandard + "A." + ((DataRow)lFila).Field<string>("campo").Trim() + " = ";
+								lcResultado = lcResultado + lcPrimerCampoStandard + "A." + lFila.Field<string>("campo").Trim() + " = ";
 							}
-							if (!string.IsNullOrWhiteSpace(((DataRow)brFilaRelacionTabla[0]).Field<string>("right")))
+							if (!string.IsNullOrWhiteSpace(brFilaRelacionTabla[0].Field<string>("right")))
 							{
-								lcResultado = lcResultado + "RIGHT(B." + ((DataRow)brFilaRelacionTabla[0]).Field<string>("campo").Trim() + "," + Convert.ToInt16(((DataRow)brFilaRelacionTabla[0]).Field<string>("right")) + ")";
+								lcResultado = lcResultado + "RIGHT(B." + brFilaRelacionTabla[0].Field<string>("campo").Trim() + "," + Convert.ToInt16(brFilaRelacionTabla[0].Field<string>("right")) + ")";
 							}
 							else
 							{
-								lcResultado = lcResultado + "B." + ((DataRow)brFilaRelacionTabla[0]).Field<string>("campo").Trim();
+								lcResultado = lcResultado + "B." + brFilaRelacionTabla[0].Field<string>("campo").Trim();
 							}
 						}
 						lcPrimerCampoStandard = " And ";
@@ -905,7 +905,7 @@ namespace gardenix.offline.Negocio.Clases
 			foreach (DataRow lFila in brRowsWhere)
 			{
 				//En caso de no saber si la tabla tiene control saltaremos el campo "Ejercicio". Todas las tablas tienen control.
-				if (tlControl && ((DataRow)lFila)["columna"].ToString().ToUpper().TrimEnd() == "EJERCICIO")
+				if (tlControl && lFila["columna"].ToString().ToUpper().TrimEnd() == "EJERCICIO")
 				{
 					continue;
 				}
@@ -914,7 +914,7 @@ namespace gardenix.offline.Negocio.Clases
 				{
 					lcFiltro = lcFiltro + " AND ";
 				}
-				lcFiltro = lcFiltro + " a." + ((DataRow)lFila)["columna"].ToString().TrimEnd() + "= b." + ((DataRow)lFila)["columna"].ToString().TrimEnd();
+				lcFiltro = lcFiltro + " a." + lFila["columna"].ToString().TrimEnd() + "= b." + lFila["columna"].ToString().TrimEnd();
 			}
 			return lcFiltro;
 		}

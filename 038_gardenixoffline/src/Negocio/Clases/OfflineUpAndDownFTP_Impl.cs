@@ -278,7 +278,7 @@ namespace gardenix.offline.Negocio.Clases
         #region Privadas
         private FtpUserData CargarConfiguracion()
         {
-            string lsCFCIFRA = ((Dictionary<string, object>)DB.SQLREGValor("MULTCONF", "IDCONF", _idConf.ToString(), "OFFLINE"))["cfg_ftp"].ToString().Trim();
+            string lsCFCIFRA = DB.SQLREGValor("MULTCONF", "IDCONF", _idConf.ToString(), "OFFLINE")["cfg_ftp"].ToString().Trim();
 
             clsOffLine lofflineoff = new clsOffLine();
             string[] values = lofflineoff.Cadena_Desencriptar(lsCFCIFRA).Split(new char[] { '~' });

@@ -186,7 +186,7 @@ namespace gardenix.offline.Negocio.Clases
 
 				foreach (DataRow ldrRecord in tdtImagenes.Rows)
 				{
-					Int32 lnTipo = (Int32)ldrRecord.Field<Int32>("Tipo");
+					Int32 lnTipo = ldrRecord.Field<Int32>("Tipo");
 					String lcNombre = Path.GetDirectoryName(ldrRecord.Field<String>("Imagen"));
 					String lcNombreArchivo = Path.GetFileName(ldrRecord.Field<String>("Imagen"));
 
@@ -244,13 +244,13 @@ namespace gardenix.offline.Negocio.Clases
 								// as an empty string.
 								string rutaimagen = lcNombre.Replace(datos._IniServidor, "");
 								DataRow ldrDestino = ldtDestino.NewRow();
-								ldrDestino["id"] = (Object)lnId;
-								ldrDestino["nombre"] = (Object)lcNombreArchivo;
-								ldrDestino["control"] = (Object)lcArchivoMd5;
-								ldrDestino["ruta"] = (Object)rutaimagen;
-								ldrDestino["tipo"] = (Object)lnTipo;
-								ldrDestino["fecha"] = (Object)ldFecha;
-								ldrDestino["sucursal"] = (Object)datos._Sucursal;
+								ldrDestino["id"] = lnId;
+								ldrDestino["nombre"] = lcNombreArchivo;
+								ldrDestino["control"] = lcArchivoMd5;
+								ldrDestino["ruta"] = rutaimagen;
+								ldrDestino["tipo"] = lnTipo;
+								ldrDestino["fecha"] = ldFecha;
+								ldrDestino["sucursal"] = datos._Sucursal;
 
 								ldtDestino.Rows.Add(ldrDestino);
 
@@ -268,8 +268,8 @@ namespace gardenix.offline.Negocio.Clases
 								{
 									lbNuevoArchivo = true;
 
-									ldrExistentes[0]["Control"] = (Object)lcArchivoMd5;
-									ldrExistentes[0]["Fecha"] = (Object)ldFecha;
+									ldrExistentes[0]["Control"] = lcArchivoMd5;
+									ldrExistentes[0]["Fecha"] = ldFecha;
 
 									DB.SQLExec(
 										"UPDATE " + DB.SQLDatabase("OFFLINE", "IMAGENES") + " SET control = " + DB.SQLString(lcArchivoMd5, 0, ' ') + ", fecha = " + DB.SQLString(ldFecha, 0, ' ') +
@@ -409,13 +409,13 @@ namespace gardenix.offline.Negocio.Clases
 					case "EMPRESA":
 						foreach (DataRow dr in ldtDatos.Rows)
 						{
-							dr["foto"] = (Object)string.Empty;
+							dr["foto"] = string.Empty;
 						}
 						break;
 					case "COLORES":
 						foreach (DataRow dr in ldtDatos.Rows)
 						{
-							dr["imagen"] = (Object)string.Empty;
+							dr["imagen"] = string.Empty;
 						}
 						break;
 					case "ART_FOTO":

@@ -592,7 +592,7 @@ namespace gardenix.offline.Negocio.Clases
                             //Generación del LOG para todos los registos del Fichero XML
                             foreach (DataRow dtrowDel in dtSortedUsingDefaultView.Rows)
                             {
-                                if (!((IEnumerable<object>)tablas).Contains(dtrowDel["tabla"]))
+                                if (!tablas.Contains(dtrowDel["tabla"]))
                                 {
                                     DataRow[] rows = dtSortedUsingDefaultView.Select("tabla =" + DB.SQLString(dtrowDel["tabla"]));
                                     if (rows.Length > 0)

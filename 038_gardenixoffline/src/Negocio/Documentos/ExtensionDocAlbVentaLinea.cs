@@ -47,11 +47,11 @@ namespace gardenix.offline.Negocio.Documentos
             {
                 // Batch and serial handling are independent; a line that uses both keeps batches
                 // in lisPropiedades and serials in lisSeries.
-                if ((((obveVanLin)(_LineaDocumento as obveVanLinTPV))._UsaLotes))
+                if (((_LineaDocumento as obveVanLinTPV)._UsaLotes))
                 {
                     GestionarLotes();
                 }
-                if ((((obveVanLin)(_LineaDocumento as obveVanLinTPV))._UsaSeries))
+                if (((_LineaDocumento as obveVanLinTPV)._UsaSeries))
                 {
                     GestionarSeries();
                 }

@@ -49,11 +49,11 @@ namespace gardenix.offline.Negocio.Documentos
             // constructor arranges.
             if (((ExtensionDocDepoCompra)_Parent)._ControlBorrados)
             {
-                if ((((ewDocCompraLin)(_LineaDocumento as ewDocCompraLinDEPOSITO))._UsaLotes))
+                if (((_LineaDocumento as ewDocCompraLinDEPOSITO)._UsaLotes))
                 {
                     GestionarLotes();
                 }
-                if ((((ewDocCompraLin)(_LineaDocumento as ewDocCompraLinDEPOSITO))._UsaSeries))
+                if (((_LineaDocumento as ewDocCompraLinDEPOSITO)._UsaSeries))
                 {
                     GestionarSeries();
                 }

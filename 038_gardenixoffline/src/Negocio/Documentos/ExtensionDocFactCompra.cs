@@ -71,7 +71,7 @@ namespace gardenix.offline.Negocio.Documentos
         {
             // The global is boxed to object before ToString, so a null value throws here rather
             // than yielding an empty string.
-            cEjercicio = ((object)brinoria.@global.EW_GLOBAL._GetVariable("wc_any")).ToString();
+            cEjercicio = brinoria.@global.EW_GLOBAL._GetVariable("wc_any").ToString();
             this._extensionDocFactCompra = baseDA;
             _ExtensionDocsDocumentoLineaType = typeof(ExtensionDocFactCompraLinea);
             _offlineConfig = brinoria.@global.DependencyInjection.DependencyInjector.Instance.Retrieve<gardenix.offline.Negocio.Clases.OfflineConfig>();

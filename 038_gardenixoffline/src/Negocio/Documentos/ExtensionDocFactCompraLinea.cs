@@ -30,7 +30,7 @@ namespace gardenix.offline.Negocio.Documentos
 
         public ExtensionDocFactCompraLinea()
         {
-            cEjercicio = ((object)brinoria.@global.EW_GLOBAL._GetVariable("wc_any")).ToString();
+            cEjercicio = brinoria.@global.EW_GLOBAL._GetVariable("wc_any").ToString();
             _extensionDocCompraLinea = brinoria.@global.DependencyInjection.DependencyInjector.Instance.Retrieve<gardenix.offline.DataAccess.IExtensionDocLineaDA>();
             _offlineConfig = brinoria.@global.DependencyInjection.DependencyInjector.Instance.Retrieve<OfflineConfig>();
         }

@@ -265,12 +265,12 @@ namespace gardenix.offline.Negocio.Documentos
                 {
                     // An empty item collection is taken as not yet loaded, so a relation that
                     // really has no lines is loaded again each time.
-                    if (((ewManteTRel<TransitoDUA.TransitoDUADetalle.Linia, TransitoDUA.TransitoDUADetalle.Clave>)(TransitoDUA.TransitoDUADetalle)relacionHija)._Items.Count == 0)
+                    if (( (TransitoDUA.TransitoDUADetalle)relacionHija)._Items.Count == 0)
                     {
                         relacionHija._Load();
                     }
                     // If several relations share the type, only the last one's items are used.
-                    listaLineas = ((ewManteTRel<TransitoDUA.TransitoDUADetalle.Linia, TransitoDUA.TransitoDUADetalle.Clave>)(TransitoDUA.TransitoDUADetalle)relacionHija)._Items;
+                    listaLineas = ( (TransitoDUA.TransitoDUADetalle)relacionHija)._Items;
                 }
             }
 

@@ -422,7 +422,7 @@ namespace gardenix.offline.Negocio.Mantes
         public override void _Cancel()
         {
             if (_AsistConfig)
-                ((ewEntidad)this)._Delete();
+                this._Delete();
             base._Cancel();
         }
 
@@ -806,7 +806,7 @@ namespace gardenix.offline.Negocio.Mantes
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            ((IDisposable)_offlineUnitOfWork).Dispose();
+            _offlineUnitOfWork.Dispose();
             base.Dispose(disposing);
         }
     }

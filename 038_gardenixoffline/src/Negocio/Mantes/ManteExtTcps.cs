@@ -45,8 +45,8 @@ namespace gardenix.offline.Negocio.Mantes
         {
             Boolean b = true;
             // Records in Load or New state are ignored and true is returned.
-            if (((brinoria.ewbase.ewMante)(brinoria.articulo.FormulasTCP)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
-                ((brinoria.ewbase.ewMante)(brinoria.articulo.FormulasTCP)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
+            if (((brinoria.articulo.FormulasTCP)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
+                ((brinoria.articulo.FormulasTCP)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // Cached so both passes use the same record.
                 if (oFormulaTCP == null)

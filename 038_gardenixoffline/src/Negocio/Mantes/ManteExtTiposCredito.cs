@@ -45,8 +45,8 @@ namespace gardenix.offline.Negocio.Mantes
         {
             Boolean b = true;
             // Records in Load or New state skip logging entirely and the method returns true.
-            if (((brinoria.ewbase.ewMante)(brinoria.cliente.TipoCreditoCaucion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
-                ((brinoria.ewbase.ewMante)(brinoria.cliente.TipoCreditoCaucion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
+            if (((brinoria.cliente.TipoCreditoCaucion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
+                ((brinoria.cliente.TipoCreditoCaucion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // Cached on the first call so both passes work on the same record.
                 if (oTipoCredito == null)

@@ -45,8 +45,8 @@ namespace gardenix.offline.Negocio.Mantes
         {
             Boolean b = true;
             // Unsaved or loading records are skipped and true is returned without logging.
-            if (((brinoria.ewbase.ewMante)(brinoria.cliente.TipoFacturacion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
-                ((brinoria.ewbase.ewMante)(brinoria.cliente.TipoFacturacion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
+            if (((brinoria.cliente.TipoFacturacion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
+                ((brinoria.cliente.TipoFacturacion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // Cached so the Before and After passes see the same record.
                 if (oTipoFacturacion == null)

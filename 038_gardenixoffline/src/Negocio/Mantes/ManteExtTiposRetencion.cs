@@ -46,8 +46,8 @@ namespace gardenix.offline.Negocio.Mantes
         {
             Boolean b = true;
             // Unsaved or loading records skip all logging and return true.
-            if (((brinoria.ewbase.ewMante)(brinoria.contabilidad.TipoRetencion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
-                ((brinoria.ewbase.ewMante)(brinoria.contabilidad.TipoRetencion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
+            if (((brinoria.contabilidad.TipoRetencion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo &&
+                ((brinoria.contabilidad.TipoRetencion)_Mante)._Estado != brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 // Cached so the Before and After passes see the same record.
                 if (oTipoRetencion == null)

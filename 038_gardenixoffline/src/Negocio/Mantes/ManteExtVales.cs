@@ -45,8 +45,8 @@ namespace gardenix.offline.Negocio.Mantes
         public override bool _Delete()
         {
             bool bResultado = true;
-            if (((ewMante)(Vales)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo 
-                && ((ewMante)(Vales)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
+            if (((Vales)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo 
+                && ((Vales)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
 
                 bResultado = base._Delete();

@@ -42,12 +42,12 @@ namespace gardenix.offline.Negocio.Mantes
                 Dictionary<string, string> dicValores = new Dictionary<string, string>()
                 {
                     { "ejercicio" , _manteExtGenericoDA.SQLString(cEjercicio)},
-                    { "codigo" , DB.SQLString(((ewMante)(Vendedor)_Mante)._Codigo)}
+                    { "codigo" , DB.SQLString(((Vendedor)_Mante)._Codigo)}
                 };
 
                 SoloLecturaOffline(new List<string>() { DB.SQLString(idTabrel) }, tablaExtendida, dicValores);
 
-                if (((ewMante)(Vendedor)_Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
+                if (((Vendedor)_Mante)._Estado == ewMante._EstadosMantenimiento.EditandoRegistro)
                 {
                     // Clears the list that was bound before the reference is swapped for the
                     // salesperson's own commission collection.
@@ -100,8 +100,8 @@ namespace gardenix.offline.Negocio.Mantes
             bool bResultado = true;
             // Browsing or initial states hold no loaded record to delete, so the method returns
             // true without acting.
-            if (((ewMante)(Vendedor)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo 
-                && ((ewMante)(Vendedor)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
+            if (((Vendedor)_Mante)._Estado != ewMante._EstadosMantenimiento.EntrandoNuevo 
+                && ((Vendedor)_Mante)._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo)
             {
                 if (oVendedor == null)
                     oVendedor = (Vendedor)_Mante;

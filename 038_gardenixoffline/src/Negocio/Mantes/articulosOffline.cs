@@ -218,7 +218,7 @@ namespace gardenix.offline.Negocio.Mantes
             _Titulo_Browser = "Buscar sucursales";
             _FormManteTRelBaseType = typeof(frmSucursales);
 
-            ewCampoTRel loCampoLinia = this._AddCampoTRel("_Linia", "Linia", true, true, true, "", (gridColumnsTypes)0, null, 0, null, "");
+            ewCampoTRel loCampoLinia = this._AddCampoTRel("_Linia", "Linia", true, true, true, "", 0, null, 0, null, "");
             loCampoLinia._AnchoColumna = 7;
             loCampoLinia._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
             loCampoLinia._Editable = true;
@@ -238,7 +238,7 @@ namespace gardenix.offline.Negocio.Mantes
             loCampoLinia._Validar_Dato_Tabla = "";
             loCampoLinia._Visible = false;
 
-            ewCampoTRel loCampoArticulo = this._AddCampoTRel("_Articulo", "Articulo", true, true, true, "", (gridColumnsTypes)0, null, 0, null, "");
+            ewCampoTRel loCampoArticulo = this._AddCampoTRel("_Articulo", "Articulo", true, true, true, "", 0, null, 0, null, "");
             loCampoArticulo._AnchoColumna = 7;
             loCampoArticulo._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
             loCampoArticulo._Editable = true;
@@ -249,7 +249,7 @@ namespace gardenix.offline.Negocio.Mantes
             // Duplicates are allowed here because every line of one product carries the same
             // product code.
             loCampoArticulo._PermiteDuplicados = true;
-            loCampoArticulo._TipoColumna = (gridColumnsTypes)0;
+            loCampoArticulo._TipoColumna = 0;
             loCampoArticulo._Titulo = "Código";
             loCampoArticulo._Updatable = true;
             loCampoArticulo._Validar_Asignar_Cargando = true;
@@ -260,7 +260,7 @@ namespace gardenix.offline.Negocio.Mantes
             loCampoArticulo._Validar_Dato_Tabla = "ARTICULO";
             loCampoArticulo._Visible = false;
 
-            ewCampoTRel loCampoSucursal = this._AddCampoTRel("_Sucursal", "Sucursal", true, true, true, "", (gridColumnsTypes)0, null, 0, null, "");
+            ewCampoTRel loCampoSucursal = this._AddCampoTRel("_Sucursal", "Sucursal", true, true, true, "", 0, null, 0, null, "");
             loCampoSucursal._AnchoColumna = 7;
             loCampoSucursal._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
             loCampoSucursal._Editable = true;
@@ -271,7 +271,7 @@ namespace gardenix.offline.Negocio.Mantes
             // Branch codes must be unique within one product, matching the duplicate check in the
             // Linia setter.
             loCampoSucursal._PermiteDuplicados = false;
-            loCampoSucursal._TipoColumna = (gridColumnsTypes)0;
+            loCampoSucursal._TipoColumna = 0;
             loCampoSucursal._Titulo = "Sucursal";
             loCampoSucursal._Updatable = true;
             loCampoSucursal._Validar_Asignar_Cargando = false;
@@ -293,7 +293,7 @@ namespace gardenix.offline.Negocio.Mantes
             };
             loCampoSucursal._Mante = new btMante() { _NombreManteNet = "SUCURSALES_OFFLINE" };
 
-            ewCampoTRel loCampoNombre = this._AddCampoTRel("_Nombre", "", true, true, true, "", (gridColumnsTypes)0, null, 0, null, "");
+            ewCampoTRel loCampoNombre = this._AddCampoTRel("_Nombre", "", true, true, true, "", 0, null, 0, null, "");
             loCampoNombre._AnchoColumna = 50;
             loCampoNombre._AutoModeSizeColumna = DataGridViewAutoSizeColumnMode.None;
             loCampoNombre._Editable = false;
@@ -302,7 +302,7 @@ namespace gardenix.offline.Negocio.Mantes
             loCampoNombre._ExpandirPunto = false;
             loCampoNombre._FormatString = "";
             loCampoNombre._PermiteDuplicados = true;
-            loCampoNombre._TipoColumna = (gridColumnsTypes)0;
+            loCampoNombre._TipoColumna = 0;
             loCampoNombre._Titulo = "Nombre";
             // The name is display only and is not written back; it is refilled from SUCURSALES
             // whenever a branch is assigned.

@@ -26,7 +26,7 @@ namespace gardenix.offline.Visual.Forms
         /// </summary>
         private readonly string cEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
         private readonly string cEjercicio = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
-        private IExtensionAsientosDA _extensionAsientosDA = (IExtensionAsientosDA)DependencyInjection.DependencyInjector.Instance.Retrieve<IExtensionAsientosDA>();
+        private IExtensionAsientosDA _extensionAsientosDA = DependencyInjection.DependencyInjector.Instance.Retrieve<IExtensionAsientosDA>();
         /// <summary>
         /// Starts empty so a completed run without a prior Accept click passes an empty map rather
         /// than null.

@@ -24,7 +24,7 @@ namespace gardenix.offline.Visual.Forms
         private readonly frmReposiDesglose _oFormReposicionDesglose;
         private Mantegrid gridReposiciones = new Mantegrid();
         private List<Dictionary<string, object>> listaReposicionesBorradas = new List<Dictionary<string, object>>();
-        private readonly ManteExtReposiciones reposiciones = ((ManteExtReposiciones)DependencyInjection.DependencyInjector.Instance.Retrieve<ManteExtReposiciones>());
+        private readonly ManteExtReposiciones reposiciones = DependencyInjection.DependencyInjector.Instance.Retrieve<ManteExtReposiciones>();
         public ExtensionFrmReposiDesglose(IFormBase _toFormBase)
         {
             if (_toFormBase is frmReposiDesglose)

@@ -26,7 +26,7 @@ namespace gardenix.offline.Visual.Forms
         private Mantegrid gridDesgloseRetiros = new Mantegrid();
 
         private List<Dictionary<string, object>> listaRetirosBorrados = new List<Dictionary<string, object>>();
-        private readonly ManteExtRetiros retiros = ((ManteExtRetiros)DependencyInjection.DependencyInjector.Instance.Retrieve<ManteExtRetiros>());
+        private readonly ManteExtRetiros retiros = DependencyInjection.DependencyInjector.Instance.Retrieve<ManteExtRetiros>();
 
         public ExtensionFrmRetirosDesglose(IFormBase _toFormBase)
         {

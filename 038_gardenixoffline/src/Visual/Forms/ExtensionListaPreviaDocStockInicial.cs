@@ -50,7 +50,7 @@ namespace gardenix.offline.Visual.Forms
         {
             // The button may not exist on the form, so its subscriptions are skipped when the
             // lookup returns null.
-            ewbtBorrar = (ewbutton)(((FormBase)_oFormStockIni)._FindControl("btBorrar"));
+            ewbtBorrar = (ewbutton)(_oFormStockIni._FindControl("btBorrar"));
             if (ewbtBorrar != null)
             {
                 ewbtBorrar.OnClickBefore += EwbtBorrar_OnClickBefore;

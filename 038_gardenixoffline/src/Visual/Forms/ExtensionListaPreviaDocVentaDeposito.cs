@@ -53,7 +53,7 @@ namespace gardenix.offline.Visual.Forms
         /// </summary>
         private void SubscripcionEventosInvalidate()
         {
-            ewbtTraspasar = (ewbutton)(((FormBase)_oFormListaPrevia)._FindControl("btTraspasar"));
+            ewbtTraspasar = (ewbutton)(_oFormListaPrevia._FindControl("btTraspasar"));
 
             // Each handler is removed before it is added, so calling this again never doubles the
             // handlers.

@@ -64,7 +64,7 @@ namespace gardenix.offline.Visual.Forms
             negocioOffline = new AsistenteOffEnvioDatosBizRule();
             // The unit of work comes from the dependency injector. It is passed to the data page
             // and disposed of together with the form.
-            offlineUnitOfWork = (IOfflineUnitOfWork)DependencyInjection.DependencyInjector.Instance.Retrieve<IOfflineUnitOfWork>();
+            offlineUnitOfWork = DependencyInjection.DependencyInjector.Instance.Retrieve<IOfflineUnitOfWork>();
 
             //Se mira si es posible ejecutar el wizard de envío de datos desde este centro de gestion.
             if (!negocioOffline.ComprobacionesConfiguradoCentraloSucursal())

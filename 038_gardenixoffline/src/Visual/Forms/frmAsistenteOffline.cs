@@ -81,7 +81,7 @@ namespace gardenix.offline.Visual.Forms
             {
                 FUNCTIONS._MessageBox($"No se puede ejecutar el asistente de configuración de comunicaciones. {Environment.NewLine}" +
                                         $"Para ejecutarlo debe iniciar {Convert.ToString(EW_GLOBAL._GetVariable("wc_nameproducto"))} como administrador. Botón derecho sobre el icono, Ejecutar como administrador.",
-                                      "Atención", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, (FormBase)null);
+                                      "Atención", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null);
                 Load += (sender, e) => Close();
                 return;
             }

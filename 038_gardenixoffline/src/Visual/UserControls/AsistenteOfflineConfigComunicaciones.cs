@@ -67,7 +67,7 @@ namespace gardenix.offline.Visual.UserControls
         public override void _Binding()
         {
 
-            ((DataGridView)mantegrid_comunicaciones._Grid).Columns[((DataGridView)mantegrid_comunicaciones._Grid).Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            mantegrid_comunicaciones._Grid.Columns[mantegrid_comunicaciones._Grid.Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
         }
 
         public void ReLoad()
@@ -79,7 +79,7 @@ namespace gardenix.offline.Visual.UserControls
                  AsistenteOfflineBizRule.Instance.source = new BindingList<MultiConfDto>(ou.MultconfRepository.GetMultiConf());
             }
 
-            ((DataGridView)mantegrid_comunicaciones._Grid).DataSource = AsistenteOfflineBizRule.Instance.source;
+            mantegrid_comunicaciones._Grid.DataSource = AsistenteOfflineBizRule.Instance.source;
         }
 
         private void ConfigurarGrid()
@@ -88,13 +88,13 @@ namespace gardenix.offline.Visual.UserControls
 
             mantegrid_comunicaciones._MostrarBrowMante = true;
 
-            ((DataGridView)mantegrid_comunicaciones._Grid).AllowUserToAddRows = false;
+            mantegrid_comunicaciones._Grid.AllowUserToAddRows = false;
 
-            ((DataGridView)mantegrid_comunicaciones._Grid).AllowUserToDeleteRows = false;
+            mantegrid_comunicaciones._Grid.AllowUserToDeleteRows = false;
 
-            ((DataGridView)mantegrid_comunicaciones._Grid).AutoGenerateColumns = false;
+            mantegrid_comunicaciones._Grid.AutoGenerateColumns = false;
 
-            ((DataGridView)mantegrid_comunicaciones._Grid).Columns.Clear();
+            mantegrid_comunicaciones._Grid.Columns.Clear();
 
 
 
@@ -111,7 +111,7 @@ namespace gardenix.offline.Visual.UserControls
             toCodigo.ReadOnly = true;
             toCodigo.Width = 70;
             toCodigo.ToolTipText = "Código de la comunicación";
-            ((DataGridView)mantegrid_comunicaciones._Grid).Columns.Add(toCodigo);
+            mantegrid_comunicaciones._Grid.Columns.Add(toCodigo);
 
             //COLUMNA NOMBRE
             Mantegrid.ewDataGridViewTextBoxColumn toNombre = new Mantegrid.ewDataGridViewTextBoxColumn();
@@ -126,7 +126,7 @@ namespace gardenix.offline.Visual.UserControls
             toNombre.Width = 100;
             toNombre.ToolTipText = "Nombre";
             toNombre.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            ((DataGridView)mantegrid_comunicaciones._Grid).Columns.Add(toNombre);
+            mantegrid_comunicaciones._Grid.Columns.Add(toNombre);
 
             //COLUMNA TIPO
             Mantegrid.ewDataGridViewTextBoxColumn toTipo = new Mantegrid.ewDataGridViewTextBoxColumn();
@@ -141,7 +141,7 @@ namespace gardenix.offline.Visual.UserControls
             toTipo.Width = 100;
             toTipo.ToolTipText = "Tipo";
             toTipo.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            ((DataGridView)mantegrid_comunicaciones._Grid).Columns.Add(toTipo);
+            mantegrid_comunicaciones._Grid.Columns.Add(toTipo);
 
             //COLUMNA HORA ENVIO
             Mantegrid.ewDataGridViewTextBoxColumn toHoraEnvio = new Mantegrid.ewDataGridViewTextBoxColumn();
@@ -157,7 +157,7 @@ namespace gardenix.offline.Visual.UserControls
             toHoraEnvio.ToolTipText = "Hora envío";
             toHoraEnvio.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             toHoraEnvio.DefaultCellStyle.Format = "99:99";
-            ((DataGridView)mantegrid_comunicaciones._Grid).Columns.Add(toHoraEnvio);
+            mantegrid_comunicaciones._Grid.Columns.Add(toHoraEnvio);
 
             //COLUMNA HORA RECEPCION
             Mantegrid.ewDataGridViewTextBoxColumn toHoraRecep = new Mantegrid.ewDataGridViewTextBoxColumn();
@@ -173,7 +173,7 @@ namespace gardenix.offline.Visual.UserControls
             toHoraRecep.ToolTipText = "Hora recepción";
             toHoraRecep.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             toHoraRecep.DefaultCellStyle.Format = "99:99";
-            ((DataGridView)mantegrid_comunicaciones._Grid).Columns.Add(toHoraRecep);
+            mantegrid_comunicaciones._Grid.Columns.Add(toHoraRecep);
 
 
 
@@ -204,7 +204,7 @@ namespace gardenix.offline.Visual.UserControls
 
             }
 
-            ((DataGridView)mantegrid_comunicaciones._Grid).DataSource = AsistenteOfflineBizRule.Instance.source;
+            mantegrid_comunicaciones._Grid.DataSource = AsistenteOfflineBizRule.Instance.source;
 
             mantegrid_comunicaciones._DataSource_Row_Delete_Event += new Mantegrid._DataSource_Row_Delete_Event_Handler(Evento_oGridComunicaciones__DataSource_Row_Delete_Event);
 

@@ -315,7 +315,7 @@ namespace gardenix.offline.Visual.UserControls
       this.ewLabelTitulo.TabIndex = 0;
       this.ewLabelConf._Localizacion = LocalizacionOpcion.GeneracionCodigoBarras;
       this.ewLabelConf.AutoSize = true;
-      this.ewLabelConf.Font = new System.Drawing.Font("Segoe UI", 18f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte) 0);
+      this.ewLabelConf.Font = new System.Drawing.Font("Segoe UI", 18f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
       this.ewLabelConf.Location = new System.Drawing.Point(15, 18);
       this.ewLabelConf.Name = nameof (ewLabelConf);
       this.ewLabelConf.Size = new System.Drawing.Size(269, 32);
@@ -343,7 +343,7 @@ namespace gardenix.offline.Visual.UserControls
       this.btProbarConfiguracion.Click += new EventHandler(this.btProbarConfiguracion_Click);
       this.txtServidor._CanChangeStyle = false;
       this.txtServidor._DescripcionError = "";
-      this.txtServidor._DescripcionOpcional = (string) null;
+      this.txtServidor._DescripcionOpcional = null;
       this.txtServidor._EditMode = false;
       this.txtServidor._ErrorValidation = false;
       this.txtServidor._EsOpcionalConfigUser = false;
@@ -373,7 +373,7 @@ namespace gardenix.offline.Visual.UserControls
       this.lblPassword.Text = "Contraseña:";
       this.txtCarpeta._CanChangeStyle = false;
       this.txtCarpeta._DescripcionError = "";
-      this.txtCarpeta._DescripcionOpcional = (string) null;
+      this.txtCarpeta._DescripcionOpcional = null;
       this.txtCarpeta._EditMode = false;
       this.txtCarpeta._ErrorValidation = false;
       this.txtCarpeta._EsOpcionalConfigUser = false;
@@ -395,7 +395,7 @@ namespace gardenix.offline.Visual.UserControls
       this.txtCarpeta.Validating += new CancelEventHandler(this.txtCarpeta_Validating);
       this.txtUsuario._CanChangeStyle = false;
       this.txtUsuario._DescripcionError = "";
-      this.txtUsuario._DescripcionOpcional = (string) null;
+      this.txtUsuario._DescripcionOpcional = null;
       this.txtUsuario._EditMode = false;
       this.txtUsuario._ErrorValidation = false;
       this.txtUsuario._EsOpcionalConfigUser = false;
@@ -416,7 +416,7 @@ namespace gardenix.offline.Visual.UserControls
       this.txtUsuario.TabIndex = 9;
       this.txtPassword._CanChangeStyle = false;
       this.txtPassword._DescripcionError = "";
-      this.txtPassword._DescripcionOpcional = (string) null;
+      this.txtPassword._DescripcionOpcional = null;
       this.txtPassword._EditMode = false;
       this.txtPassword._ErrorValidation = false;
       this.txtPassword._EsOpcionalConfigUser = false;
@@ -438,7 +438,7 @@ namespace gardenix.offline.Visual.UserControls
       this.txtPassword.TabIndex = 11;
       this.txtPassword.UseSystemPasswordChar = true;
       this.ewradiobuttonGroup1._DescripcionError = "";
-      this.ewradiobuttonGroup1._DescripcionOpcional = (string) null;
+      this.ewradiobuttonGroup1._DescripcionOpcional = null;
       this.ewradiobuttonGroup1._EditMode = false;
       this.ewradiobuttonGroup1._EsOpcionalConfigUser = false;
       this.ewradiobuttonGroup1._PermitirConfigUser = true;
@@ -518,7 +518,7 @@ namespace gardenix.offline.Visual.UserControls
       this.ewradiobutton2.UseVisualStyleBackColor = true;
       this.ewradiobutton2.CheckedChanged += new EventHandler(this.ewradiobutton2_CheckedChanged);
       this.nudPuerto._DescripcionError = "";
-      this.nudPuerto._DescripcionOpcional = (string) null;
+      this.nudPuerto._DescripcionOpcional = null;
       this.nudPuerto._EditMode = false;
       this.nudPuerto._ErrorValidation = false;
       this.nudPuerto._EsOpcionalConfigUser = false;
@@ -551,7 +551,7 @@ namespace gardenix.offline.Visual.UserControls
       this.lblProxi.Text = "Proxy:";
       this.txtProxi._CanChangeStyle = false;
       this.txtProxi._DescripcionError = "";
-      this.txtProxi._DescripcionOpcional = (string) null;
+      this.txtProxi._DescripcionOpcional = null;
       this.txtProxi._EditMode = false;
       this.txtProxi._ErrorValidation = false;
       this.txtProxi._EsOpcionalConfigUser = false;
@@ -572,7 +572,7 @@ namespace gardenix.offline.Visual.UserControls
       this.txtProxi.Size = new System.Drawing.Size(204, 24);
       this.txtProxi.TabIndex = 8;
       this.chkUseSSL._DescripcionError = "";
-      this.chkUseSSL._DescripcionOpcional = (string) null;
+      this.chkUseSSL._DescripcionOpcional = null;
       this.chkUseSSL._EditMode = false;
       this.chkUseSSL._EsOpcionalConfigUser = false;
       this.chkUseSSL._GuardarEnSettings = false;
@@ -591,7 +591,7 @@ namespace gardenix.offline.Visual.UserControls
       this.chkUseSSL.UseVisualStyleBackColor = true;
       this.chkUseSSL.CheckedChanged += new EventHandler(this.chkUseSSL_CheckedChanged);
       this.chkValidateFTPSCert._DescripcionError = "";
-      this.chkValidateFTPSCert._DescripcionOpcional = (string) null;
+      this.chkValidateFTPSCert._DescripcionOpcional = null;
       this.chkValidateFTPSCert._EditMode = false;
       this.chkValidateFTPSCert._EsOpcionalConfigUser = false;
       this.chkValidateFTPSCert._GuardarEnSettings = false;
@@ -609,7 +609,7 @@ namespace gardenix.offline.Visual.UserControls
       this.chkValidateFTPSCert.Text = "Validar certificado servidor";
       this.chkValidateFTPSCert.UseVisualStyleBackColor = true;
       this.chkActivo._DescripcionError = "";
-      this.chkActivo._DescripcionOpcional = (string) null;
+      this.chkActivo._DescripcionOpcional = null;
       this.chkActivo._EditMode = false;
       this.chkActivo._EsOpcionalConfigUser = false;
       this.chkActivo._GuardarEnSettings = false;

@@ -102,7 +102,7 @@ namespace gardenix.offline.Visual.UserControls
         public override void _Binding()
         {
             /*Restablece el ancho de la columna de cliente a auto para que el última columna tenga fill.*/
-            ((DataGridView)mantegrid_articulos._Grid).Columns[((DataGridView)mantegrid_articulos._Grid).Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            mantegrid_articulos._Grid.Columns[mantegrid_articulos._Grid.Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
         }
 
         /// <summary>
