@@ -148,13 +148,13 @@ namespace CallaBex.S50.Extensions
                     // 1073741823, which is half of that because each character takes two bytes.
                     // Other types get DBNull.
                     row["character_maximum_length"] = col.MaxLength ?? (col.DataType.ToLower() == "text" ? int.MaxValue : (col.DataType.ToLower() == "ntext" ? 1073741823 : (object)DBNull.Value));
-                    row["column_default"] = !string.IsNullOrEmpty(col.DefaultValue) ? col.DefaultValue : (object)DBNull.Value;
+                    row["column_default"] = !string.IsNullOrEmpty(col.DefaultValue) ? col.DefaultValue : DBNull.Value;
                     row["numeric_precision"] = col.NumericPrecision ?? (object)DBNull.Value;
                     row["numeric_scale"] = col.NumericScale ?? (object)DBNull.Value;
                     // Ordinal position is 1-based and follows the order of the columns in the
                     // script. Skipped constraints do not use up a number.
                     row["ordinal_position"] = ordinalPosition++;
-                    row["collation_name"] = !string.IsNullOrEmpty(col.Collation) ? col.Collation : (object)DBNull.Value;
+                    row["collation_name"] = !string.IsNullOrEmpty(col.Collation) ? col.Collation : DBNull.Value;
 
                     dataTable.Rows.Add(row);
                 }
