@@ -187,7 +187,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.CobrosMetalicos.Resp
                         lineaDomain.PeriodoImpositivo = new PeriodoImpositivo() { Ejercicio = linea.PeriodoImpositivo.Ejercicio, Periodo = linea.PeriodoImpositivo.Periodo } as IPeriodoImpositivo;
                     }
 
-                    respuestaDomain.RespuestaLinea.Add((IRespuestaOperacionTributaria)lineaDomain);
+                    respuestaDomain.RespuestaLinea.Add(lineaDomain);
                 }
             }
             return respuestaDomain;

@@ -127,10 +127,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Intracomunitarias.Re
                                 ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).CodigoPaisSpecified = consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.CodigoPaisSpecified;
                                 if (consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.CodigoPaisSpecified)
                                 {
-                                    ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).CodigoPais = (CountryType2)consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.CodigoPais;   
+                                    ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).CodigoPais = consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.CodigoPais;   
                                 }
                                 ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).ID = consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.ID;
-                                ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).IDType = (PersonaFisicaJuridicaIDTypeType)consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.IDType;
+                                ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).IDType = consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.IDType;
 
                             } 
                             else if (consultaIntracomunitaria.IDFactura.IDEmisorFactura.NIFInstantiated) 
@@ -167,10 +167,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Intracomunitarias.Re
                                 ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).CodigoPaisSpecified = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.CodigoPaisSpecified;
                                 if (consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.CodigoPaisSpecified)
                                 {
-                                    ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).CodigoPais = (CountryType2)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.CodigoPais;   
+                                    ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).CodigoPais = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.CodigoPais;   
                                 }
                                 ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).ID = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.ID;
-                                ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).IDType = (PersonaFisicaJuridicaIDTypeType)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.IDType;
+                                ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).IDType = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.IDType;
                             } 
                             else if (consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.NIFInstantiated) 
                             {
@@ -185,7 +185,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Intracomunitarias.Re
                             registroConsulta.DatosDetOperIntracomunitarias.DetOperIntracomunitarias = new es.gob.agenciatributaria.www.opintracomunitarias.OperacionIntracomunitariaType()
                             {
                                 TipoOperacion = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.TipoOperacion, 
-                                ClaveDeclarado = (OperacionIntracomunitariaTypeClaveDeclarado)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.ClaveDeclarado, 
+                                ClaveDeclarado = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.ClaveDeclarado, 
                                 EstadoMiembro = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.EstadoMiembro, 
                                 PlazoOperacion = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.PlazoOperacion, 
                                 DescripcionBienes = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.DescripcionBienes, 
@@ -211,7 +211,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Intracomunitarias.Re
                             {
                                 // The value is read only when flagged as specified, so a nullable
                                 // domain value that is not specified is never cast.
-                                registroConsulta.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia = (RegPrevioGGEEoREDEMEoCompetenciaType)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia;
+                                registroConsulta.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia;
                             }
                         }
                     }
@@ -235,7 +235,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Intracomunitarias.Re
                             TimestampUltimaModificacion = consultaIntracomunitaria.EstadoFactura.TimestampUltimaModificacion, 
                             CodigoErrorRegistro = consultaIntracomunitaria.EstadoFactura.CodigoErrorRegistro, 
                             DescripcionErrorRegistro = consultaIntracomunitaria.EstadoFactura.DescripcionErrorRegistro, 
-                            EstadoRegistro = (EstadoRegistroSIIType)consultaIntracomunitaria.EstadoFactura.EstadoRegistro
+                            EstadoRegistro = consultaIntracomunitaria.EstadoFactura.EstadoRegistro
                         };
                     }
                         
@@ -358,11 +358,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Intracomunitarias.Re
 
                                 if (registroConsulta.IDFactura.IDEmisorFactura.IDOtro.CodigoPaisSpecified)
                                 {
-                                    ((IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).CodigoPais = (CountryType2)((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)consultaIntracomunitaria.IDFactura.IDEmisorFactura.Item).CodigoPais;   
+                                    ((IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).CodigoPais = ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)consultaIntracomunitaria.IDFactura.IDEmisorFactura.Item).CodigoPais;   
                                 }
 
                                 ((IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).ID = ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)consultaIntracomunitaria.IDFactura.IDEmisorFactura.Item).ID;
-                                ((IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).IDType = (PersonaFisicaJuridicaIDTypeType)((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)consultaIntracomunitaria.IDFactura.IDEmisorFactura.Item).IDType;
+                                ((IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).IDType = ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)consultaIntracomunitaria.IDFactura.IDEmisorFactura.Item).IDType;
 
                             } 
                             else if (registroConsulta.IDFactura.IDEmisorFactura.NIFInstantiated) 
@@ -406,11 +406,11 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Intracomunitarias.Re
 
                                 if (registroConsulta.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.CodigoPaisSpecified)
                                 {
-                                    ((IDOtroType)registroConsulta.DetalleRespuestaIntracomunitaria.Contraparte.Item).CodigoPais = (CountryType2)((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)consultaIntracomunitaria.DatosDetOperIntracomunitarias.Contraparte.Item).CodigoPais;   
+                                    ((IDOtroType)registroConsulta.DetalleRespuestaIntracomunitaria.Contraparte.Item).CodigoPais = ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)consultaIntracomunitaria.DatosDetOperIntracomunitarias.Contraparte.Item).CodigoPais;   
                                 }
 
                                 ((IDOtroType)registroConsulta.DetalleRespuestaIntracomunitaria.Contraparte.Item).ID = ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)consultaIntracomunitaria.DatosDetOperIntracomunitarias.Contraparte.Item).ID;
-                                ((IDOtroType)registroConsulta.DetalleRespuestaIntracomunitaria.Contraparte.Item).IDType = (PersonaFisicaJuridicaIDTypeType)((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)consultaIntracomunitaria.DatosDetOperIntracomunitarias.Contraparte.Item).IDType;
+                                ((IDOtroType)registroConsulta.DetalleRespuestaIntracomunitaria.Contraparte.Item).IDType = ((es.gob.agenciatributaria.www.opintracomunitarias.IDOtroType)consultaIntracomunitaria.DatosDetOperIntracomunitarias.Contraparte.Item).IDType;
                             } 
                             else if (registroConsulta.DetalleRespuestaIntracomunitaria.Contraparte.NIFInstantiated) 
                             {
@@ -428,7 +428,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Intracomunitarias.Re
                             registroConsulta.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias = new DetalleIntracomunitaria()
                             {
                                 TipoOperacion = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.TipoOperacion, 
-                                ClaveDeclarado = (Interfaces.Enum.OperacionIntracomunitariaTypeClaveDeclarado)consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.ClaveDeclarado, 
+                                ClaveDeclarado = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.ClaveDeclarado, 
                                 EstadoMiembro = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.EstadoMiembro, 
                                 PlazoOperacion = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.PlazoOperacion, 
                                 DescripcionBienes = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.DescripcionBienes, 
@@ -458,7 +458,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Intracomunitarias.Re
                             {
                                 // The nullable cast leaves the domain value null when the service
                                 // did not specify it.
-                                registroConsulta.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia = (RegPrevioGGEEoREDEMEoCompetenciaType)consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia;
+                                registroConsulta.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia;
                             }
                         }
                     }
@@ -485,7 +485,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Intracomunitarias.Re
                             TimestampUltimaModificacion = consultaIntracomunitaria.EstadoFactura.TimestampUltimaModificacion, 
                             CodigoErrorRegistro = consultaIntracomunitaria.EstadoFactura.CodigoErrorRegistro, 
                             DescripcionErrorRegistro = consultaIntracomunitaria.EstadoFactura.DescripcionErrorRegistro, 
-                            EstadoRegistro = (Interfaces.Enum.EstadoRegistroSIIType)consultaIntracomunitaria.EstadoFactura.EstadoRegistro
+                            EstadoRegistro = consultaIntracomunitaria.EstadoFactura.EstadoRegistro
                         };
                     }
                         

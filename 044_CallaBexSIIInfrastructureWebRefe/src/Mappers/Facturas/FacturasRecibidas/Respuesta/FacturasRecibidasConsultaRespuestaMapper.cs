@@ -722,7 +722,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Facturas.FacturasRec
                                 };
                                 // The explicit cast to IIDFacturaAR makes the interface element
                                 // type of the list explicit.
-                                regDom.DatosFacturaRecibida.FacturasAgrupadas.Add((IIDFacturaAR)idArDom);
+                                regDom.DatosFacturaRecibida.FacturasAgrupadas.Add(idArDom);
                             }
                         }
 
@@ -739,7 +739,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.Mappers.Facturas.FacturasRec
                                     FechaExpedicionFacturaEmisor = idAr.FechaExpedicionFacturaEmisor,
                                     NumSerieFacturaEmisor = idAr.NumSerieFacturaEmisor
                                 };
-                                regDom.DatosFacturaRecibida.FacturasRectificadas.Add((IIDFacturaAR)idArDom);
+                                regDom.DatosFacturaRecibida.FacturasRectificadas.Add(idArDom);
                             }
                         }
 
