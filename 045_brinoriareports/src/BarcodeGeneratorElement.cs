@@ -34,7 +34,7 @@ namespace brinoria.reports
 			BarcodeElement loBarcode = new BarcodeElement();
 
 			loBarcode.Expression = string.Format("Filtro.{0}", toFilter._Key);
-			loBarcode.TextStyle.Size = (float)_FontSize;
+			loBarcode.TextStyle.Size = _FontSize;
 			loBarcode.TextStyle.FontName = "Verdana";
 			loBarcode.Name = toFilter._Key;
 

@@ -81,7 +81,7 @@ namespace brinoria.reports {
 			string lcTemplateReport, lcPathSource;
 			string lcReport=string.Empty;
 
-				lcTemplateReport = ((int)toTipoVerticalHorizontal==(int)Report.TipoVerticalHorizontal.Vertical?ReportTemplate:ReportTemplateHorizontal);
+				lcTemplateReport = (toTipoVerticalHorizontal==(int)Report.TipoVerticalHorizontal.Vertical?ReportTemplate:ReportTemplateHorizontal);
 				string lcPathFolderCustom = Path.Combine(_PathServer, _IniPamReportStoredPath);
 				lcPathSource = Path.Combine(lcPathFolderCustom, lcTemplateReport);
 				
@@ -90,7 +90,7 @@ namespace brinoria.reports {
 					lcPathSource=Path.Combine(lcPathFolderCustom, lcTemplateReport);
 				}
 			
-				if (File.Exists(Path.Combine(lcPathFolderCustom, ((int)toTipoVerticalHorizontal==(int)Report.TipoVerticalHorizontal.Vertical?ReportTemplate:ReportTemplateHorizontal)))){
+				if (File.Exists(Path.Combine(lcPathFolderCustom, (toTipoVerticalHorizontal==(int)Report.TipoVerticalHorizontal.Vertical?ReportTemplate:ReportTemplateHorizontal)))){
 					// Slashes in the file name become spaces so the temp copy stays directly in
 					// the temp folder.
 					lcReport = Path.Combine(Path.GetTempPath(), tcReportFile).Replace("/", " ");

@@ -54,11 +54,11 @@ namespace brinoria.reports
             {
                 buttonMenu = new brinoria.formul.ButtonTittle.ActiveButton();
                 buttonMenu.Text = "...";
-                menu.ToolTip.SetToolTip((Control)buttonMenu, "Variables globales");
+                menu.ToolTip.SetToolTip(buttonMenu, "Variables globales");
 
                 buttonMenu.Click += new EventHandler(buttonMenu_Click);
 
-                menu.Items.Add((brinoria.formul.ButtonTittle.IActiveItem)buttonMenu);
+                menu.Items.Add(buttonMenu);
 
                 //Comenzamos a ocultar el menu
                 buttonMenu.Visible = false;

@@ -1193,8 +1193,8 @@ namespace brinoria.reports
             bool lbExisteForeColorField = _Report._ReportData.Columns.Contains(lcForecolor) || _Report._ReportData.Columns.Contains(lcForecolorOld);
 
             string lcExpressionOri = (toVariableOri.ConditionalFormatting != null) &&
-                                              (!string.IsNullOrEmpty(((string)toVariableOri.ConditionalFormatting).Trim()))
-                                              ? ((string)toVariableOri.ConditionalFormatting).Trim() : string.Empty;
+                                              (!string.IsNullOrEmpty(toVariableOri.ConditionalFormatting.Trim()))
+                                              ? toVariableOri.ConditionalFormatting.Trim() : string.Empty;
             string lcExpressionFinally = string.Empty;
 
             if (lbExiteBackColorField || lbExisteForeColorField)

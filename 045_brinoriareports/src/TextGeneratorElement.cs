@@ -17,7 +17,7 @@ namespace brinoria.reports
 				loTextbox.Name = toFilter._Key;
 				loTextbox.TextStyle.Bold = _Bold;
 				loTextbox.TextStyle.Alignment = _ToModel(_TextAlign);
-				loTextbox.TextStyle.Size = (float)_FontSize;
+				loTextbox.TextStyle.Size = _FontSize;
 				loTextbox.TextStyle.FontName = "Verdana";
 				// Both Text and Description carry the filter value.
 				loTextbox.Text = loTextbox.Description = toFilter._Value;
@@ -26,7 +26,7 @@ namespace brinoria.reports
 
 				loFormatting.TextStyle.Bold = _Bold;
 				loFormatting.TextStyle.Alignment = _ToModel(_TextAlign);
-				loFormatting.TextStyle.Size = (float)_FontSize;
+				loFormatting.TextStyle.Size = _FontSize;
 				loFormatting.TextStyle.FontName = "Verdana";
 				// One formatting run covers the whole text so the style applies to every
 				// character.

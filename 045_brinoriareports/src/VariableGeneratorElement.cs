@@ -16,7 +16,7 @@ namespace brinoria.reports
 			// The expression reads the filter value at run time by key.
 			loVariable.Expression = string.Format("Filtro.{0}", toFilter._Key);
 			loVariable.TextStyle.Alignment = _ToModel(_TextAlign);
-			loVariable.TextStyle.Size = (float)_FontSize;
+			loVariable.TextStyle.Size = _FontSize;
 			loVariable.TextStyle.FontName = "Verdana";
 			loVariable.Name = toFilter._Key;
 			// Overrides the WordWrap set to true above; the element's setting wins.
