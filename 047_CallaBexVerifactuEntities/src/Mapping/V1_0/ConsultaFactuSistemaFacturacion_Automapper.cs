@@ -128,7 +128,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
         /// <returns></returns>
         private static object ObligadoEmision_Map(object value)
         {
-            object retApiEObj = (object)value;
+            object retApiEObj = value;
 
             try
             {
@@ -177,7 +177,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
         /// <returns></returns>
         private static object IDOtroCom_Map(object value)
         {
-            object retApiEObj = (object)value;
+            object retApiEObj = value;
 
             try
             {
@@ -216,7 +216,7 @@ namespace CallaBex.Verifactu.Entities.Mapping.V1_0
         /// <returns></returns>
         private static object FechaExpedicionConsulta_Map(object value)
         {
-            object retApiEObj = (object)value;
+            object retApiEObj = value;
 
             try
             {
