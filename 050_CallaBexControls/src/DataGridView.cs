@@ -68,8 +68,8 @@ namespace CallaBex.Controls
         }
         else
         {
-          this.ColumnHeadersVisible = (bool) this._propertyHelper.Get("this.ColumnHeadersVisible", (object) true, true);
-          this.RowHeadersVisible = (bool) this._propertyHelper.Get("this.RowHeadersVisible", (object) true, true);
+          this.ColumnHeadersVisible = (bool) this._propertyHelper.Get("this.ColumnHeadersVisible", true, true);
+          this.RowHeadersVisible = (bool) this._propertyHelper.Get("this.RowHeadersVisible", true, true);
         }
       }
     }
@@ -96,7 +96,7 @@ namespace CallaBex.Controls
           {
             // Sort modes are saved by column name, so columns that share or change a name restore
             // the wrong value. Columns added later fall back to NotSortable.
-            this._propertyHelper.Add("this.Columns.SortMode." + column.Name, (object) column.SortMode);
+            this._propertyHelper.Add("this.Columns.SortMode." + column.Name, column.SortMode);
             column.SortMode = DataGridViewColumnSortMode.NotSortable;
           }
           this.SelectionMode = DataGridViewSelectionMode.ColumnHeaderSelect;
@@ -104,13 +104,13 @@ namespace CallaBex.Controls
         else
         {
           // If no selection mode was saved, row header selection is used.
-          this.SelectionMode = (DataGridViewSelectionMode) this._propertyHelper.Get("this.SelectionMode", (object) DataGridViewSelectionMode.RowHeaderSelect, true);
+          this.SelectionMode = (DataGridViewSelectionMode) this._propertyHelper.Get("this.SelectionMode", DataGridViewSelectionMode.RowHeaderSelect, true);
           // If the restored mode is still column selection, the sort modes are left unsortable,
           // because column selection cannot coexist with sortable columns.
           if (this.SelectionMode == DataGridViewSelectionMode.ColumnHeaderSelect)
             return;
           foreach (DataGridViewColumn column in this.Columns)
-            column.SortMode = (DataGridViewColumnSortMode) this._propertyHelper.Get("this.Columns.SortMode." + column.Name, (object) DataGridViewColumnSortMode.NotSortable, true);
+            column.SortMode = (DataGridViewColumnSortMode) this._propertyHelper.Get("this.Columns.SortMode." + column.Name, DataGridViewColumnSortMode.NotSortable, true);
         }
       }
     }
@@ -144,7 +144,7 @@ namespace CallaBex.Controls
           return;
         this._skin = SkinService.Skin(value);
         // Tag is cleared on every skin change, so any per-skin data stored there is rebuilt.
-        this.Tag = (object) null;
+        this.Tag = null;
         this.Invalidate();
       }
     }
@@ -220,7 +220,7 @@ namespace CallaBex.Controls
         // it is raised as DeleteItemClicked.
         int index = skinDataGridView.DoMouseClick(this, e);
         if (index != -1 && this.DeleteItemClicked != null)
-          this.DeleteItemClicked((object) this, new DataGridViewColumnEventArgs(this.Columns[index]));
+          this.DeleteItemClicked(this, new DataGridViewColumnEventArgs(this.Columns[index]));
       }
       base.OnMouseClick(e);
     }
