@@ -826,7 +826,7 @@ namespace gardenix.infconfig.Negocio.Clases
             if (llReturn && Convert.ToInt16(tcModificador) != 0)
             {
                 if (tcTipo == "Meses")
-                    toFecha = toFecha.AddMonths((int)Convert.ToInt16(tcModificador));
+                    toFecha = toFecha.AddMonths(Convert.ToInt16(tcModificador));
                 else
                     toFecha = toFecha.AddDays(Convert.ToInt16(tcModificador));
             }
