@@ -2082,7 +2082,7 @@ namespace Sage.FileDialog
                     ShellTreeNode selectedLibrary = null;
 
                     string selectedSubFolder = null;
-                    foreach (ShellTreeNode subNode in ((System.Windows.Forms.TreeNode)FoldersJam.RootNode).Nodes)
+                    foreach (ShellTreeNode subNode in FoldersJam.RootNode.Nodes)
                     {
                         if (path.StartsWith(subNode.FullPath, StringComparison.InvariantCultureIgnoreCase))
                         {

@@ -2029,7 +2029,7 @@ namespace Sage.FileDialog
             try
             {
                 FoldersDrive.Nodes.Clear();
-                FoldersDrive.Tag = (IDrive)null;
+                FoldersDrive.Tag = null;
                 FileViewDrive.Items.Clear();
                 Application.DoEvents();
 
@@ -2359,7 +2359,7 @@ namespace Sage.FileDialog
                     // no longer moves.
                     ShellTreeNode rootShellTreeNode = null;
                     string sharedPath = null;
-                    var subNodes = ((TreeNode)FoldersJam.RootNode).Nodes;
+                    var subNodes = FoldersJam.RootNode.Nodes;
                     foreach (ShellTreeNode subNode in subNodes)
                     {
                         if (path.StartsWith(subNode.FullPath, StringComparison.InvariantCultureIgnoreCase))
@@ -3593,7 +3593,7 @@ namespace Sage.FileDialog
             else if (FoldersJam.Visible)
             {
                 ShellFolder specialFolder = FoldersJam.RootedAt;
-                var node = (ShellTreeNode)FoldersJam.SelectedNode;
+                var node = FoldersJam.SelectedNode;
                 if (specialFolder == ShellFolder.MyDesktop)
                 {
                     rename = node?.Parent != null;

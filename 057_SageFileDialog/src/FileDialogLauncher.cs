@@ -390,13 +390,13 @@ namespace Sage.FileDialog
                         List<ICredentials> tmpCredentialsList = new List<ICredentials>();
                         foreach (DriveManagement.Credentials item in (object[])Credentials)
                         {
-                            if (item != null) { tmpCredentialsList.Add((ICredentials)item); }
+                            if (item != null) { tmpCredentialsList.Add(item); }
                         }
                         _fileDialogForm.Credentials = tmpCredentialsList;
                     }
                 }
                 _fileDialogForm.ReturnFolder = ReturnFolder;
-                _fileDialogForm.DialogTypesFile = (DialogTypes)DialogType;
+                _fileDialogForm.DialogTypesFile = DialogType;
                 _fileDialogForm.AllowDragAndDrop = AllowDragAndDrop;
                 _fileDialogForm.AllowMultiSelect = AllowMultiSelect;
                 _fileDialogForm.Title = Title;
@@ -596,7 +596,7 @@ namespace Sage.FileDialog
                                             List<IFilterExtensions> tmpFilterExtensions = new List<IFilterExtensions>();
                                             foreach (string item in paramArray)
                                             {
-                                                FilterExtensions fileExtensions = new FilterExtensions((string)item);
+                                                FilterExtensions fileExtensions = new FilterExtensions(item);
                                                 tmpFilterExtensions.Add(fileExtensions);
                                             }
                                             FilterExtensionsArray = tmpFilterExtensions.ToArray();
@@ -922,7 +922,7 @@ namespace Sage.FileDialog
                     list = new List<ICredentials>();
                     foreach (DriveManagement.Credentials item in (object[])credentials)
                     {
-                        if (item != null) { list.Add((ICredentials)item); }
+                        if (item != null) { list.Add(item); }
                     }
                 }
             }
