@@ -326,7 +326,7 @@ namespace gardenix.amortiza
 
         public override void _Menu(ToolStripMenuItem tcMenuItem)
         {
-            bool toModuloAmortiza = EW_GLOBAL._ModuloActivo((string)"AMORTIZA");
+            bool toModuloAmortiza = EW_GLOBAL._ModuloActivo("AMORTIZA");
             bool toProrrata = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_prorrata_aplicar"));
             bool toCierreAmortiza = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_eos"));
             // The book menu is attached only to the visible "&Fiscal" menu whose parent's first

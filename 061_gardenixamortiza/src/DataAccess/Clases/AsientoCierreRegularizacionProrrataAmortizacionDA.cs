@@ -128,7 +128,7 @@ namespace gardenix.amortiza.DataAccess.Clases
         {
             List<IQueryParams> lParamActualizarPartida = new List<IQueryParams>
             {
-                new QueryParams("@porcenPro", this.SQLString((object) tnProrrataDefinitivo, 0, ' ', false), SqlDbType.Decimal),
+                new QueryParams("@porcenPro", this.SQLString(tnProrrataDefinitivo, 0, ' ', false), SqlDbType.Decimal),
                 new QueryParams("@empresa", tcEmpresa, SqlDbType.Char),
                 new QueryParams("@cuenta", tcCuenta, SqlDbType.Char),
                 new QueryParams("@referencia", tcReferencia, SqlDbType.Char),
@@ -266,7 +266,7 @@ namespace gardenix.amortiza.DataAccess.Clases
         {
             List<IQueryParams> lParamActualizarEmpresa = new List<IQueryParams>
             {
-                new QueryParams("@prtprc", this.SQLString((object) tnProrrataDefinitivo, 0, ' ', false), SqlDbType.Decimal),
+                new QueryParams("@prtprc", this.SQLString(tnProrrataDefinitivo, 0, ' ', false), SqlDbType.Decimal),
                 new QueryParams("@empresa", tcEmpresa, SqlDbType.Char)
             };
 

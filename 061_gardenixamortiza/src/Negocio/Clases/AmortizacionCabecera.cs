@@ -94,7 +94,7 @@ namespace gardenix.amortiza.Negocio.Clases
 
         public string GetNombreTablaAmortizacion()
         {
-            return ((Enum)TablaAmortizacion)._GetEnumDescription();
+            return TablaAmortizacion._GetEnumDescription();
         }
 
         public bool GenerarPlanAmortizacion(TablaAmortizacion tabla)

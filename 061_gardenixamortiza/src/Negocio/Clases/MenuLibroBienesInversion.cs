@@ -116,7 +116,7 @@ namespace gardenix.amortiza.Negocio.Clases
             {
                 _NombreListado = "LBIENINV"
             };
-            ((Button)loListados).PerformClick();
+            loListados.PerformClick();
         }
     }
 }

@@ -87,7 +87,7 @@ namespace gardenix.amortiza.Negocio.Clases
             {
                 // A mid-month start charges the first month only for its remaining days, and the
                 // rest of the yearly amount is spread over the following months.
-                mCuotaMensualPrimerAno = _oMascaraImporte.Redondeo(_nCuotaAnual * ((decimal)(DateTime.DaysInMonth(PartidaInventario._Fecha_Inicio_Amortizacion.Year, PartidaInventario._Fecha_Inicio_Amortizacion.Month) - ldDiaIncioAmortiza + 1) / _nDiaFin));
+                mCuotaMensualPrimerAno = _oMascaraImporte.Redondeo(_nCuotaAnual * ((DateTime.DaysInMonth(PartidaInventario._Fecha_Inicio_Amortizacion.Year, PartidaInventario._Fecha_Inicio_Amortizacion.Month) - ldDiaIncioAmortiza + 1) / _nDiaFin));
                 System.Math.DivRem((12 - _nPosicionMesInicial), 12, out int lcAux);
                  lcAux = lcAux == 0 ? 12 : lcAux < 0 ? lcAux + 12 : lcAux;
                 _nCuotaMensual = _oMascaraImporte.Redondeo((_nCuotaAnual - mCuotaMensualPrimerAno) / lcAux);

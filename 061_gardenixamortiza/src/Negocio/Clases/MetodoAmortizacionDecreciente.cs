@@ -458,7 +458,7 @@ namespace gardenix.amortiza.Negocio.Clases
          
 			for (int i = _lisDetalleAmortiza.Count - 1; i >= 0; i--)
 			{
-				if (_lisDetalleAmortiza[i]._ImporteAnual != (decimal)0)
+				if (_lisDetalleAmortiza[i]._ImporteAnual != 0)
 					break;
 
 				_lisDetalleAmortiza.RemoveAt(i);				

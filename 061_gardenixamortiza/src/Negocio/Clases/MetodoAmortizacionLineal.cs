@@ -41,7 +41,7 @@ namespace gardenix.amortiza.Negocio.Clases
     /// The null item is replaced by a new Partidas in the chained constructor, so PartidaInventario
     /// is never null here.
     /// </summary>
-    public MetodoAmortizacionLineal(IMetodoAmortizaDA metodoAmortizaDA):this((Partidas)null,metodoAmortizaDA)
+    public MetodoAmortizacionLineal(IMetodoAmortizaDA metodoAmortizaDA):this(null,metodoAmortizaDA)
     {
       
 
@@ -95,7 +95,7 @@ namespace gardenix.amortiza.Negocio.Clases
         // example, the 11th of a 30-day month gives 20/30 of the monthly quota.
         if (nDiasMesInicial > 1)
         {
-          var nCalculoMes = this._oMascaraImporte.Redondeo((((decimal) (nDiasMesCompletoInicial - nDiasMesInicial + 1) / (decimal) nDiasMesCompletoInicial)) * (this._nCuotaMensual));
+          var nCalculoMes = this._oMascaraImporte.Redondeo((((nDiasMesCompletoInicial - nDiasMesInicial + 1) / (decimal) nDiasMesCompletoInicial)) * (this._nCuotaMensual));
 
           SetPropertiesDecimal(this._nPeriodoIndice, this._nPosicionMesInicial, nCalculoMes);
           nResto = this._oMascaraImporte.Redondeo(this.PartidaInventario._Importe - nCalculoMes);
@@ -124,7 +124,7 @@ namespace gardenix.amortiza.Negocio.Clases
 
       // When the remainder is not an exact multiple of the monthly quota, the leftover cents may
       // need one more instalment.
-      if ((decimal) nResto != this._nCuotasPendientes * (this._nCuotaAnual / 12))
+      if (nResto != this._nCuotasPendientes * (this._nCuotaAnual / 12))
       {
         var nResto1 = _oMascaraImporte.Redondeo((nResto * 100) % ((this._nCuotaAnual / 12) * 100) / 100);
         var nResto2 = _oMascaraImporte.Redondeo((this._nCuotaAnual * 100) % (1200) / 100);

@@ -114,11 +114,11 @@ namespace gardenix.amortiza.Negocio.Clases
         lbResult = base._Load();
 
 
-        var dt = this._configDA.ObtenerConfiguracion(((ewMante)oMante)._Codigo);
+        var dt = this._configDA.ObtenerConfiguracion(oMante._Codigo);
          
-        if(!string.IsNullOrWhiteSpace(((ewMante)oMante)._Codigo))
+        if(!string.IsNullOrWhiteSpace(oMante._Codigo))
         {
-            _cEmpresa = ((ewMante)oMante)._Codigo;
+            _cEmpresa = oMante._Codigo;
         }
 
         // A configuration is used only when exactly one row exists for the company; otherwise the
@@ -159,7 +159,7 @@ namespace gardenix.amortiza.Negocio.Clases
         oEmpresa = (Empresa)this._Mante;
         
           // When the form has no company code, the global current company is used.
-          _cEmpresa = !String.IsNullOrWhiteSpace(((ewMante)oEmpresa)._Codigo) ? ((ewMante)oEmpresa)._Codigo : Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
+          _cEmpresa = !String.IsNullOrWhiteSpace(oEmpresa._Codigo) ? oEmpresa._Codigo : Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
         
 
         var dt = this._configDA.ExisteConfiguracion(this._cEmpresa);

@@ -99,10 +99,10 @@ namespace gardenix.amortiza.Negocio.Listados {
         public override string _NombreFicheroExportar {
             get {
                 string cSufijo = "";
-                string cCif = this.RemoveSpecialCharacters(((Empresa)EW_GLOBAL._Empresa)._Cif).Trim();
-                string cEmpresa = ((Empresa)EW_GLOBAL._Empresa)._Nombre2;
+                string cCif = this.RemoveSpecialCharacters(EW_GLOBAL._Empresa._Cif).Trim();
+                string cEmpresa = EW_GLOBAL._Empresa._Nombre2;
                 if (string.IsNullOrWhiteSpace(cEmpresa)) {
-                    cEmpresa = ((Empresa)EW_GLOBAL._Empresa)._Nombre;
+                    cEmpresa = EW_GLOBAL._Empresa._Nombre;
                 }
                 cEmpresa = this.RemoveSpecialCharacters(cEmpresa).Trim();
 

@@ -35,7 +35,7 @@ namespace gardenix.amortiza.Negocio.Listados
             {
                 lAnalitica = _Opcion_Logico("lIncluirdetalleanal") && trabajaConPlanesAnaliticos;
 
-                if (((CheckBox)loChImprimirDetalle).Checked)
+                if (loChImprimirDetalle.Checked)
                     return "cuadroresumenamortizaciones.report";
                 else if (lAnalitica)
                     return "partidasinventarioanalitica.report";
@@ -114,7 +114,7 @@ namespace gardenix.amortiza.Negocio.Listados
 
             // The yearly schedule ignores the analytic option. lAnalitica is forced off so that
             // the later column, caption and mask code does not expect the analytic columns.
-            if (((CheckBox)loChImprimirDetalle).Checked)
+            if (loChImprimirDetalle.Checked)
             {
                 lAnalitica = false;
                 #region Columnas Informe Detalle
@@ -472,7 +472,7 @@ namespace gardenix.amortiza.Negocio.Listados
                     },
                 };
                 List<string> nListColumnas = new List<string>();
-                if (((CheckBox)loChImprimirDetalle).Checked)
+                if (loChImprimirDetalle.Checked)
                 {
                     nListColumnas.Add("cuenta");
                     nListColumnas.Add("nomcuenta");
@@ -499,7 +499,7 @@ namespace gardenix.amortiza.Negocio.Listados
                     nListColumnas.Add("porfis");
                     // The write-off date column is shown only when the write-off combo is not set
                     // to active items only.
-                    if (((ListControl)loCmbPartidas).SelectedIndex > 0)
+                    if (loCmbPartidas.SelectedIndex > 0)
                         nListColumnas.Add("bajainmo");
                     nListColumnas.Add("amortiza");
                     if (lAnalitica)
@@ -518,7 +518,7 @@ namespace gardenix.amortiza.Negocio.Listados
         public override void _SetColumnCaptions(Dictionary<string, string> tldTranslate = null)
         {
             Dictionary<string, string> nDicTitulo = new Dictionary<string, string>();
-            if (((CheckBox)loChImprimirDetalle).Checked)
+            if (loChImprimirDetalle.Checked)
             {
                 nDicTitulo.Add("cuenta", "Cuenta");
                 nDicTitulo.Add("nomcuenta", "Nombre");
@@ -563,7 +563,7 @@ namespace gardenix.amortiza.Negocio.Listados
         {
             Dictionary<string, int> nDiColumnWidth = new Dictionary<string, int>();
 
-            if (((CheckBox)loChImprimirDetalle).Checked)
+            if (loChImprimirDetalle.Checked)
             {
                 nDiColumnWidth.Add("cuenta", 60);
                 nDiColumnWidth.Add("nomcuenta", 100);
@@ -609,7 +609,7 @@ namespace gardenix.amortiza.Negocio.Listados
         {
             if (_Resultados == null)
                 return;
-            if (((CheckBox)loChImprimirDetalle).Checked)
+            if (loChImprimirDetalle.Checked)
             {
                 // Cumulative and net values use the percentage mask here, while the item list uses
                 // the amount mask for amounts.
@@ -740,7 +740,7 @@ namespace gardenix.amortiza.Negocio.Listados
         {
             int i = 0;
             if (!ldtResult.Columns.Contains("bold")) ldtResult.Columns.Add("bold", typeof(bool));
-            if (((CheckBox)loChImprimirDetalle).Checked)
+            if (loChImprimirDetalle.Checked)
             {
                 #region Imprimir detalle
                 string llcCuenta = string.Empty, lcLastReferencia = string.Empty;
@@ -943,7 +943,7 @@ namespace gardenix.amortiza.Negocio.Listados
         /// </summary>
         public override bool _PrintPersonalize(DataTable tdtDataTableListado)
         {
-            if (((CheckBox)loChImprimirDetalle).Checked)
+            if (loChImprimirDetalle.Checked)
             {
                 ewMascara lomascara = new ewMascara(_Mascara_Importe);
                 ewMascara lomascaraTpc = new ewMascara(_Mascara_TPC);
@@ -1017,7 +1017,7 @@ namespace gardenix.amortiza.Negocio.Listados
                     if (vporcna2 > 0.0M)
                     {
                         DataTable dtTmp_dd = new DataTable();
-                        DB.SQLExec(" SELECT * FROM " + DB.SQLDatabase("AMORTIZA", "PI_SECUN") + " WHERE empresa = " + DB.SQLString(lcEmpresa) + " AND cuenta = " + DB.SQLString((object)row_d["cuenta"].ToString()) + " AND referencia = " + DB.SQLString((object)row_d["referencia"].ToString()) + " AND plancont = " + DB.SQLString((object)row_d["codplan"].ToString()) + " AND secun = " + DB.SQLString((object)row_d["codigona1"].ToString()), ref dtTmp_dd);
+                        DB.SQLExec(" SELECT * FROM " + DB.SQLDatabase("AMORTIZA", "PI_SECUN") + " WHERE empresa = " + DB.SQLString(lcEmpresa) + " AND cuenta = " + DB.SQLString(row_d["cuenta"].ToString()) + " AND referencia = " + DB.SQLString(row_d["referencia"].ToString()) + " AND plancont = " + DB.SQLString(row_d["codplan"].ToString()) + " AND secun = " + DB.SQLString(row_d["codigona1"].ToString()), ref dtTmp_dd);
                         decimal vporcna1 = default;
                         if (dtTmp_dd != null && dtTmp_dd.Rows.Count > 0)
                         {

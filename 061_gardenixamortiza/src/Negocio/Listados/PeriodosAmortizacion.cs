@@ -490,7 +490,7 @@ lcGroupByAnalitico);
                 // not counted. Example: retired on 16 April, a 30-day month, gives (16 - 1) / 30 =
                 // 0.5. A retirement on the last day of the month skips this branch and keeps the
                 // full factor of 1.
-                proporcionMensual = ((Decimal)(Convert.ToDateTime(ldrRow["bajainmo"]).Day - 1)) / ((Decimal)mdim);
+                proporcionMensual = (Convert.ToDateTime(ldrRow["bajainmo"]).Day - 1) / ((Decimal)mdim);
             }
 
             return proporcionMensual;

@@ -1474,7 +1474,7 @@ namespace gardenix.amortiza.Negocio.Listados
 										{
 											if ((Convert.ToInt32(this.cEjercicio) * 100 + i) == this.nAnyBaja)
 											{
-												int n = DateTime.DaysInMonth((int)Convert.ToInt16(this.cEjercicio), i);
+												int n = DateTime.DaysInMonth(Convert.ToInt16(this.cEjercicio), i);
 												cl_A = (n == Convert.ToDateTime(newRow["bajainmo"]).Day) ? 1 : Convert.ToDecimal(Convert.ToDateTime(newRow["bajainmo"]).Day - 1) / n;
 												cl_C += Convert.ToDecimal(lcM_txt) * cl_A;
 											}
@@ -1578,7 +1578,7 @@ namespace gardenix.amortiza.Negocio.Listados
 										{
 											if ((Convert.ToInt32(this.cEjercicio) * 100 + i) == this.nAnyBaja)
 											{
-												int n = DateTime.DaysInMonth((int)Convert.ToInt16(this.cEjercicio), i);
+												int n = DateTime.DaysInMonth(Convert.ToInt16(this.cEjercicio), i);
 												// Example: retired on 31 January gives n = 31, so
 												// the whole instalment counts; retired on 1 January
 												// gives 0 / 31, so none of it counts.

@@ -32,7 +32,7 @@ namespace gardenix.amortiza.Negocio.Mantes
             if (EW_GLOBAL._GetVariable("wc_modulo").ToString() == "AMORTIZACIONES")
             {
                 //Obteniendo el control ewTabcontrolEstandar de la Pestaña del formulario abierto.
-                Control control = (Control)_formMante._FindControl("ewtcPaginas");
+                Control control = _formMante._FindControl("ewtcPaginas");
 
                 if (control != null)
                 {

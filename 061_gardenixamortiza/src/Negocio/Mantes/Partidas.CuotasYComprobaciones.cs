@@ -326,7 +326,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                         // Otherwise the last month counts only as a fraction of a month. For
                         // example, an end date of 15 April in a 30-day month gives a divisor of 3
                         // + 0.5 = 3.5.
-                        fraccionMes = (decimal)diaFinal / (decimal)diasMes;
+                        fraccionMes = diaFinal / (decimal)diasMes;
                         cuotaMensual = _oMascaraImporte.Redondeo(tnCuotaAnual / ((decimal)(mes - 1) + fraccionMes));
                     }
                     ultimoMes = mes;
@@ -378,7 +378,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                         // Otherwise the first month counts only for the days that remain in it,
                         // start day included. For example, a start on the 11th of a 30-day month
                         // gives 20/30, so with i = 4 the divisor is 8 + 0.667.
-                        fraccionMes = (decimal)(diasMes - diaInicio + 1) / (decimal)diasMes;
+                        fraccionMes = (diasMes - diaInicio + 1) / (decimal)diasMes;
                         cuotaMensual = _oMascaraImporte.Redondeo(tnCuotaAnual / ((decimal)(12 - i) + fraccionMes));
                     }
                     primerMes = i;

@@ -585,14 +585,14 @@ namespace gardenix.amortiza.Negocio.Mantes
         /// <summary>
         /// Constructor con el acceso a datos por defecto
         /// </summary>
-        public Partidas() : this((string)null, new PartidasDA())
+        public Partidas() : this(null, new PartidasDA())
         {            
         }
 
         /// <summary>
         /// Constructor con el acceso a datos indicado
         /// </summary>
-        public Partidas(IPartidasDA partidasDA) : this((string)null, partidasDA)
+        public Partidas(IPartidasDA partidasDA) : this(null, partidasDA)
         {
         }
     }

@@ -50,7 +50,7 @@ namespace gardenix.amortiza.Negocio.Mantes
 		            // Calcula el valor base de acuerdo a los items del grupo
 		            decimal valorBase = _oMascaraTPC.Redondeo(100 / (decimal)grupoSinDistribucion.Count());
 		            // Calcula el valor modi si fuera necesario
-		            decimal valorModi = 100 - (decimal)grupoSinDistribucion.Count() * valorBase;
+		            decimal valorModi = 100 - grupoSinDistribucion.Count() * valorBase;
 
 		            int c = 1;
 		            foreach (var lineNivel in grupoSinDistribucion)
@@ -70,8 +70,8 @@ namespace gardenix.amortiza.Negocio.Mantes
 
 		                // Each first-level code's share is split again among all of its rows.
 		                // Example: 33.33 over 3 rows gives 11.11 each, and the remainder is 0.
-		                decimal valorBase1 = _oMascaraTPC.Redondeo(valorTemp / (decimal)nivel2Analiticos.Count);
-		                decimal valorModi1 = valorTemp - (decimal)nivel2Analiticos.Count * valorBase1;
+		                decimal valorBase1 = _oMascaraTPC.Redondeo(valorTemp / nivel2Analiticos.Count);
+		                decimal valorModi1 = valorTemp - nivel2Analiticos.Count * valorBase1;
 
 		                int s = 1;
 		                foreach (var lineNivel1 in nivel2Analiticos)
@@ -117,7 +117,7 @@ namespace gardenix.amortiza.Negocio.Mantes
 
 		        using (var loVistaDatos = new _Vista(cTabla, cVista, filtro))
 		        {
-		            foreach (DataRow line in ((DataTable)loVistaDatos._DataTable).Rows)
+		            foreach (DataRow line in loVistaDatos._DataTable.Rows)
 		            {
 		                var loFila = this._NewItem();
 

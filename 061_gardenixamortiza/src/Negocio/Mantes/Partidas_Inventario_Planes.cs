@@ -181,7 +181,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                     {
                         var loInventarioPlanes = (PartidasInventarioPlanes)_Parent;
 
-                        return loInventarioPlanes._Items.Count > 0 ? loInventarioPlanes._Items.Where(lin => lin._Plancont == this._Plancont && lin._Secundaria.Trim() == this._Secundaria.Trim()).ToList().IndexOf((PartidaInventarioPlan)this) == 0
+                        return loInventarioPlanes._Items.Count > 0 ? loInventarioPlanes._Items.Where(lin => lin._Plancont == this._Plancont && lin._Secundaria.Trim() == this._Secundaria.Trim()).ToList().IndexOf(this) == 0
                                                                     : String.IsNullOrWhiteSpace(_Secundaria) ? true : false;
                     }
                 }
@@ -192,7 +192,7 @@ namespace gardenix.amortiza.Negocio.Mantes
                     {
                         var loInventarioPlanes = (PartidasInventarioPlanes)_Parent;
 
-                        return loInventarioPlanes._Items.Count > 0 ? loInventarioPlanes._Items.Where(lin => lin._Plancont == this._Plancont).ToList().IndexOf((PartidaInventarioPlan)this) == 0
+                        return loInventarioPlanes._Items.Count > 0 ? loInventarioPlanes._Items.Where(lin => lin._Plancont == this._Plancont).ToList().IndexOf(this) == 0
                                                                     : String.IsNullOrWhiteSpace(_Plancont) ? true : false;
                     }
                 }

@@ -176,11 +176,11 @@ namespace gardenix.amortiza.Visual.Forms
             {
                 // The grid's data source must be a BindingList of this interface; any other source
                 // makes the cast throw.
-                loListaAsientosDatosGasto = (BindingList<IAsientosDatosEOS>)((System.Windows.Forms.DataGridView)_mtgGastos._Grid).DataSource;
+                loListaAsientosDatosGasto = (BindingList<IAsientosDatosEOS>)_mtgGastos._Grid.DataSource;
             }
             if (_mtgIngresos != null)
             {
-                loListaAsientosDatosIngreso = (BindingList<IAsientosDatosEOS>)((System.Windows.Forms.DataGridView)_mtgIngresos._Grid).DataSource;
+                loListaAsientosDatosIngreso = (BindingList<IAsientosDatosEOS>)_mtgIngresos._Grid.DataSource;
             }
 
             if (loListaAsientosDatosGasto != null)

@@ -633,7 +633,7 @@ namespace gardenix.amortiza.Visual.Forms
             string lsCodigo = _oPartidasInventario._Codigo;
             _oPartidasInventario._Codigo = String.Empty;
             _oPartidasInventario._Codigo = lsCodigo;
-            ((Partidas)_oPartidasInventario)._Load();
+            _oPartidasInventario._Load();
             _Refresh();
         }
 
@@ -833,9 +833,9 @@ namespace gardenix.amortiza.Visual.Forms
                     // review and account change require no write-off date.
                     loItemContabilizer.Enabled = loItemFiscal.Enabled = _Permitir_edicion_Menu;
 
-                    loItemRevisarTablas.Enabled = loItemCambioCuenta.Enabled = _Permitir_edicion_Menu && ((Partidas)_oPartidasInventario)._Fecha_Baja_Amortizacion == null;
+                    loItemRevisarTablas.Enabled = loItemCambioCuenta.Enabled = _Permitir_edicion_Menu && _oPartidasInventario._Fecha_Baja_Amortizacion == null;
 
-                    loItemDeshacerBaja.Enabled = _Permitir_edicion_Menu && ((Partidas)_oPartidasInventario)._Fecha_Baja_Amortizacion != null;
+                    loItemDeshacerBaja.Enabled = _Permitir_edicion_Menu && _oPartidasInventario._Fecha_Baja_Amortizacion != null;
                 }
                 else
                 {

@@ -20,7 +20,7 @@ namespace gardenix.amortiza.Visual.UserControls
     {
         private bool _lRecursiu = false;
         private List<string> _lisDesplazamientoDefiniciones = AMORTIZA._Get_Objeto_Amortiza().DesplazamientoDefiniciones;
-        private brinoria.ewbase.ewMascara _oMascaraImporte = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara((Diccionarios.KeyDiccionarioMascara)0));
+        private brinoria.ewbase.ewMascara _oMascaraImporte = new brinoria.ewbase.ewMascara(EW_GLOBAL._GetMascara(0));
         private string _lcAny = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
 
         private IContainer components = null;
@@ -120,57 +120,57 @@ namespace gardenix.amortiza.Visual.UserControls
 
             // Index 0 of the period-shift definitions heads the yearly column and indexes 1 to 12
             // head the months, so that list must hold at least 13 entries or this throws.
-            DataGridViewNumericUpDownColumn _ImporteAnual_columna = (DataGridViewNumericUpDownColumn)CrearColumnaImporte("_ImporteAnual", 0);
+            DataGridViewNumericUpDownColumn _ImporteAnual_columna = CrearColumnaImporte("_ImporteAnual", 0);
             _ImporteAnual_columna.Frozen = true;
             this.ewgridTablaFiscal.Columns.Add(_ImporteAnual_columna);
             ewDataGridViewCheckBoxColumn _AsentadoAnual_columna = CrearColumnaAsentado("_AsentadoAnual");
             this.ewgridTablaFiscal.Columns.Add(_AsentadoAnual_columna);
 
-            DataGridViewNumericUpDownColumn _ImporteMes01_columna = (DataGridViewNumericUpDownColumn)CrearColumnaImporte("_ImporteMes01", 1);
+            DataGridViewNumericUpDownColumn _ImporteMes01_columna = CrearColumnaImporte("_ImporteMes01", 1);
             this.ewgridTablaFiscal.Columns.Add(_ImporteMes01_columna);
             ewDataGridViewCheckBoxColumn _AsentadoMes01_columna = CrearColumnaAsentado("_AsentadoMes01");
             this.ewgridTablaFiscal.Columns.Add(_AsentadoMes01_columna);
-            DataGridViewNumericUpDownColumn _ImporteMes02_columna = (DataGridViewNumericUpDownColumn)CrearColumnaImporte("_ImporteMes02", 2);
+            DataGridViewNumericUpDownColumn _ImporteMes02_columna = CrearColumnaImporte("_ImporteMes02", 2);
             this.ewgridTablaFiscal.Columns.Add(_ImporteMes02_columna);
             ewDataGridViewCheckBoxColumn _AsentadoMes02_columna = CrearColumnaAsentado("_AsentadoMes02");
             this.ewgridTablaFiscal.Columns.Add(_AsentadoMes02_columna);
-            DataGridViewNumericUpDownColumn _ImporteMes03_columna = (DataGridViewNumericUpDownColumn)CrearColumnaImporte("_ImporteMes03", 3);
+            DataGridViewNumericUpDownColumn _ImporteMes03_columna = CrearColumnaImporte("_ImporteMes03", 3);
             this.ewgridTablaFiscal.Columns.Add(_ImporteMes03_columna);
             ewDataGridViewCheckBoxColumn _AsentadoMes03_columna = CrearColumnaAsentado("_AsentadoMes03");
             this.ewgridTablaFiscal.Columns.Add(_AsentadoMes03_columna);
-            DataGridViewNumericUpDownColumn _ImporteMes04_columna = (DataGridViewNumericUpDownColumn)CrearColumnaImporte("_ImporteMes04", 4);
+            DataGridViewNumericUpDownColumn _ImporteMes04_columna = CrearColumnaImporte("_ImporteMes04", 4);
             this.ewgridTablaFiscal.Columns.Add(_ImporteMes04_columna);
             ewDataGridViewCheckBoxColumn _AsentadoMes04_columna = CrearColumnaAsentado("_AsentadoMes04");
             this.ewgridTablaFiscal.Columns.Add(_AsentadoMes04_columna);
-            DataGridViewNumericUpDownColumn _ImporteMes05_columna = (DataGridViewNumericUpDownColumn)CrearColumnaImporte("_ImporteMes05", 5);
+            DataGridViewNumericUpDownColumn _ImporteMes05_columna = CrearColumnaImporte("_ImporteMes05", 5);
             this.ewgridTablaFiscal.Columns.Add(_ImporteMes05_columna);
             ewDataGridViewCheckBoxColumn _AsentadoMes05_columna = CrearColumnaAsentado("_AsentadoMes05");
             this.ewgridTablaFiscal.Columns.Add(_AsentadoMes05_columna);
-            DataGridViewNumericUpDownColumn _ImporteMes06_columna = (DataGridViewNumericUpDownColumn)CrearColumnaImporte("_ImporteMes06", 6);
+            DataGridViewNumericUpDownColumn _ImporteMes06_columna = CrearColumnaImporte("_ImporteMes06", 6);
             this.ewgridTablaFiscal.Columns.Add(_ImporteMes06_columna);
             ewDataGridViewCheckBoxColumn _AsentadoMes06_columna = CrearColumnaAsentado("_AsentadoMes06");
             this.ewgridTablaFiscal.Columns.Add(_AsentadoMes06_columna);
-            DataGridViewNumericUpDownColumn _ImporteMes07_columna = (DataGridViewNumericUpDownColumn)CrearColumnaImporte("_ImporteMes07", 7);
+            DataGridViewNumericUpDownColumn _ImporteMes07_columna = CrearColumnaImporte("_ImporteMes07", 7);
             this.ewgridTablaFiscal.Columns.Add(_ImporteMes07_columna);
             ewDataGridViewCheckBoxColumn _AsentadoMes07_columna = CrearColumnaAsentado("_AsentadoMes07");
             this.ewgridTablaFiscal.Columns.Add(_AsentadoMes07_columna);
-            DataGridViewNumericUpDownColumn _ImporteMes08_columna = (DataGridViewNumericUpDownColumn)CrearColumnaImporte("_ImporteMes08", 8);
+            DataGridViewNumericUpDownColumn _ImporteMes08_columna = CrearColumnaImporte("_ImporteMes08", 8);
             this.ewgridTablaFiscal.Columns.Add(_ImporteMes08_columna);
             ewDataGridViewCheckBoxColumn _AsentadoMes08_columna = CrearColumnaAsentado("_AsentadoMes08");
             this.ewgridTablaFiscal.Columns.Add(_AsentadoMes08_columna);
-            DataGridViewNumericUpDownColumn _ImporteMes09_columna = (DataGridViewNumericUpDownColumn)CrearColumnaImporte("_ImporteMes09", 9);
+            DataGridViewNumericUpDownColumn _ImporteMes09_columna = CrearColumnaImporte("_ImporteMes09", 9);
             this.ewgridTablaFiscal.Columns.Add(_ImporteMes09_columna);
             ewDataGridViewCheckBoxColumn _AsentadoMes09_columna = CrearColumnaAsentado("_AsentadoMes09");
             this.ewgridTablaFiscal.Columns.Add(_AsentadoMes09_columna);
-            DataGridViewNumericUpDownColumn _ImporteMes10_columna = (DataGridViewNumericUpDownColumn)CrearColumnaImporte("_ImporteMes10", 10);
+            DataGridViewNumericUpDownColumn _ImporteMes10_columna = CrearColumnaImporte("_ImporteMes10", 10);
             this.ewgridTablaFiscal.Columns.Add(_ImporteMes10_columna);
             ewDataGridViewCheckBoxColumn _AsentadoMes10_columna = CrearColumnaAsentado("_AsentadoMes10");
             this.ewgridTablaFiscal.Columns.Add(_AsentadoMes10_columna);
-            DataGridViewNumericUpDownColumn _ImporteMes11_columna = (DataGridViewNumericUpDownColumn)CrearColumnaImporte("_ImporteMes11", 11);
+            DataGridViewNumericUpDownColumn _ImporteMes11_columna = CrearColumnaImporte("_ImporteMes11", 11);
             this.ewgridTablaFiscal.Columns.Add(_ImporteMes11_columna);
             ewDataGridViewCheckBoxColumn _AsentadoMes11_columna = CrearColumnaAsentado("_AsentadoMes11");
             this.ewgridTablaFiscal.Columns.Add(_AsentadoMes11_columna);
-            DataGridViewNumericUpDownColumn _ImporteMes12_columna = (DataGridViewNumericUpDownColumn)CrearColumnaImporte("_ImporteMes12", 12);
+            DataGridViewNumericUpDownColumn _ImporteMes12_columna = CrearColumnaImporte("_ImporteMes12", 12);
             this.ewgridTablaFiscal.Columns.Add(_ImporteMes12_columna);
             ewDataGridViewCheckBoxColumn _AsentadoMes12_columna = CrearColumnaAsentado("_AsentadoMes12");
             this.ewgridTablaFiscal.Columns.Add(_AsentadoMes12_columna);
