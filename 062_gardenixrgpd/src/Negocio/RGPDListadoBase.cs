@@ -64,7 +64,7 @@ namespace gardenix.rgpd.Negocio
             if (toControlsFiltros.ContainsKey("txtentidad_cDesdeHasta"))
             {
                 txtentidad_cDesdeHasta _orel = (txtentidad_cDesdeHasta)toControlsFiltros["txtentidad_cDesdeHasta"];
-                ((ewFiltro)_orel)._Desde = "00000001";
+                _orel._Desde = "00000001";
                 if (toControlsFiltros.ContainsKey("txtEntidadValorDesdeHasta"))
                 {
                     // Links the entity-value filter to the entity range, so that the value filter

@@ -61,7 +61,7 @@ namespace gardenix.rgpd.Negocio {
                 // The company's RGPD add-on supplies the deleg_* fields. The same values are
                 // copied into every row. If the cast or the lookup gives null, the first row fails
                 // and the catch below reports it.
-                ExtensionMantenimientoEmpresa loAddonEmpresa = (ExtensionMantenimientoEmpresa)((ewMante)(Empresa)EW_GLOBAL._Empresa)?._Addons["RGPD"];
+                ExtensionMantenimientoEmpresa loAddonEmpresa = (ExtensionMantenimientoEmpresa)((ewMante)EW_GLOBAL._Empresa)?._Addons["RGPD"];
                 foreach (ewMante loAddonsEnt in toSolicitudComunicado._Mantenimientos) {
                     datarow = dataTable.NewRow();
 

@@ -223,13 +223,13 @@ namespace gardenix.rgpd.Negocio
             // rows without a request or with one inside the range.
             switch (lnOpcion)
             {
-                case (int)0: //manteniendo valores de filtro , es decir si están informadas los dos parametros
+                case 0: //manteniendo valores de filtro , es decir si están informadas los dos parametros
                     lcCondicion = " And tra.fsolsupr is not NULL " + lcCondicionFecha;
                     break;
-                case (int)1: //No recibida
+                case 1: //No recibida
                     lcCondicion = " And tra.fsolsupr is NULL ";
                     break;
-                case (int)2: //Ambas
+                case 2: //Ambas
                     // lcCondicionFecha starts with " And ", which is why it can be appended after
                     // "is not null" inside the parentheses.
                     lcCondicion = " And (tra.fsolsupr is NULL or (tra.fsolsupr is not null " + lcCondicionFecha + ")) ";
@@ -255,13 +255,13 @@ namespace gardenix.rgpd.Negocio
             string lcCondicion = "";
             switch (lnOpcion)
             {
-                case (int)0: //manteniendo valores de filtro , es decir si están informadas los dos parametros
+                case 0: //manteniendo valores de filtro , es decir si están informadas los dos parametros
                     lcCondicion = " And tra.frecsols is not NULL " + lcCondicionFecha;
                     break;
-                case (int)1: //No emitido
+                case 1: //No emitido
                     lcCondicion = " And tra.frecsols is NULL ";
                     break;
-                case (int)2: //Ambas
+                case 2: //Ambas
                     lcCondicion = " And (tra.frecsols is NULL or (tra.frecsols is not null " + lcCondicionFecha + ")) ";
                     break;
                 default:
@@ -286,13 +286,13 @@ namespace gardenix.rgpd.Negocio
             string lcCondicion = "";
             switch (lnOpcion)
             {
-                case (int)0: //manteniendo valores de filtro , es decir si están informadas los dos parametros
+                case 0: //manteniendo valores de filtro , es decir si están informadas los dos parametros
                     lcCondicion = " And tra.fbloqini is not NULL " + lcCondicionFecha;
                     break;
-                case (int)1: //No bloqueado
+                case 1: //No bloqueado
                     lcCondicion = " And tra.fbloqini is NULL ";
                     break;
-                case (int)2: //Ambas
+                case 2: //Ambas
                     lcCondicion = " And (tra.fbloqini is NULL or (tra.fbloqini is not null " + lcCondicionFecha + ")) ";
                     break;
                 default:

@@ -822,7 +822,7 @@ namespace gardenix.rgpd.Negocio.Mantes
                     // stamped at that point, so it reflects when a new document was attached.
                     if ((int)this._IdFicheroSolicitudConsentimiento != liNewId)
                     {
-                        this._IdFicheroSolicitudConsentimiento = (decimal)liNewId;
+                        this._IdFicheroSolicitudConsentimiento = liNewId;
                         this._FechaSolicitudConsentimiento = DateTime.Now;
                         tlGuardar = this._Save();
                     }
@@ -891,7 +891,7 @@ namespace gardenix.rgpd.Negocio.Mantes
 
                             if ((int)this._IdFicheroComunicadoEmisionPortabilidad != liNewId)
                             {
-                                this._IdFicheroComunicadoEmisionPortabilidad = (decimal)liNewId;
+                                this._IdFicheroComunicadoEmisionPortabilidad = liNewId;
                                 tlGuardar = this._Save();
                             }
                             return tlGuardar;
@@ -924,7 +924,7 @@ namespace gardenix.rgpd.Negocio.Mantes
 
                         if ((int)this._IdFicheroAcuseReciboSolicitudSupresion != liNewId)
                         {
-                            this._IdFicheroAcuseReciboSolicitudSupresion = (decimal)liNewId;
+                            this._IdFicheroAcuseReciboSolicitudSupresion = liNewId;
                             tlGuardar = this._Save();
                         }
 
@@ -957,7 +957,7 @@ namespace gardenix.rgpd.Negocio.Mantes
 
                         if ((int)this._IdFicheroConcesionAcceso != liNewId)
                         {
-                            this._IdFicheroConcesionAcceso = (decimal)liNewId;
+                            this._IdFicheroConcesionAcceso = liNewId;
                             tlGuardar = this._Save();
                         }
 
@@ -1387,7 +1387,7 @@ namespace gardenix.rgpd.Negocio.Mantes
             public string _Nombre { get { return this._cNombre; } set { this._cNombre = value; } }
             public string _Propiedad { get { return this._cPropiedad; } set { this._cPropiedad = value; } }
             public bool _Estado { get { return this._lEstado; } set { this._lEstado = value; } }
-            public DateTime? _Fecha { get { return this._dFecha.HasValue ? this._dFecha.Value : (System.DateTime?)null; } set { this._dFecha = value; } }
+            public DateTime? _Fecha { get { return this._dFecha.HasValue ? this._dFecha.Value : null; } set { this._dFecha = value; } }
             private PropiedadTratamientoEntidad()
             { }
             public PropiedadTratamientoEntidad(string tcNombre, string tcPropiedad, DateTime? toValor, bool? tlEstado)
