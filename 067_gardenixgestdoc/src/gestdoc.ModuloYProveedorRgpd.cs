@@ -433,7 +433,7 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
     {
         try 
         {
-            ManteExtBase_GestDoc lemanteExtBase = ((ManteExtBase_GestDoc)((Dictionary<string,object>)toFormMante._ewMante._Addons)["GESTDOC"]);
+            ManteExtBase_GestDoc lemanteExtBase = ((ManteExtBase_GestDoc)toFormMante._ewMante._Addons["GESTDOC"]);
             if (lemanteExtBase != null)
             {
                 if (lemanteExtBase._FormMante == null)
@@ -701,7 +701,7 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
             lcButtonBounds.Location = loLocation;
             if (lrect.IntersectsWith(lcButtonBounds))
             {
-                lsDictionaryButtonLocationXSorted.Add(lcButton, ((Control)lcButton).Location.X);
+                lsDictionaryButtonLocationXSorted.Add(lcButton, lcButton.Location.X);
             }
         }
         var sortDic = from value in lsDictionaryButtonLocationXSorted orderby value.Value ascending select value;
@@ -735,14 +735,14 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
             }
 
             lnButtonLocationRight = kvp.Value;
-            int lnCurrentRightButtonWidth = ((Control)currentButton).Size.Width;
+            int lnCurrentRightButtonWidth = currentButton.Size.Width;
             // A gap counts when the distance between two left edges, less one width, exceeds one
             // width. For example, with left edges 100 and 300 and width 80, 300 - 100 - 80 = 120 >
             // 80, so the button goes to X = 181.
             if (lnButtonLocationLeft > 0 && (lnButtonLocationRight-lnButtonLocationLeft-lnCurrentRightButtonWidth) > lnCurrentRightButtonWidth)
             {
-                ldimensionControl.Size = ((Control)currentButton).Size; 
-                ldimensionControl.Location = new Point(lnButtonLocationLeft + lnCurrentRightButtonWidth +1, ((Control)currentButton).Location.Y);
+                ldimensionControl.Size = currentButton.Size; 
+                ldimensionControl.Location = new Point(lnButtonLocationLeft + lnCurrentRightButtonWidth +1, currentButton.Location.Y);
                 break;
             }
             else
@@ -756,8 +756,8 @@ public partial class gestdoc : brinoria.nortatro.Modulo, brinoria.interficies.IR
         if (ldimensionControl.Location == new Point(1, 1) && currentButton != null)
         {
             ldimensionControl = DimensionesControlPerfil(listadoPerfil, lbNavegacion);
-            ldimensionControl.Size = ((Control)loButtonCurrentRight).Size;
-            ldimensionControl.Location = new Point(ldimensionControl.Location.X - ((Control)currentButton).Size.Width, ((Control)currentButton).Location.Y);
+            ldimensionControl.Size = loButtonCurrentRight.Size;
+            ldimensionControl.Location = new Point(ldimensionControl.Location.X - currentButton.Size.Width, currentButton.Location.Y);
         }
         return ldimensionControl;
     }

@@ -572,7 +572,7 @@ namespace gardenix.gestdoc.Negocio.Clases
                 } else {
                     IDocumento loNewDocumento = new Documento(lnId);
                     bool llItemOk = loNewDocumento._Id > 0;
-                    llOk = llItemOk && ((IObjetoGestDoc)loNewDocumento)._Delete() && llOk;
+                    llOk = llItemOk && loNewDocumento._Delete() && llOk;
                 }
 
                 _PerformStepProggressbar();    

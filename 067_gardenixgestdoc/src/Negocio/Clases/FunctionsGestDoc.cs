@@ -490,7 +490,7 @@ namespace gardenix.gestdoc.Negocio.Clases
 
             // The unnamed default value of the CLSID key holds the class id that leads to
             // HKCR\CLSID\<id>\DefaultIcon.
-            string cSubKeyDefaultIcon = "CLSID\\" + Convert.ToString(classId.GetValue((string)null)) + "\\DefaultIcon";
+            string cSubKeyDefaultIcon = "CLSID\\" + Convert.ToString(classId.GetValue(null)) + "\\DefaultIcon";
             RegistryKey rkKey = Registry.ClassesRoot.OpenSubKey(cSubKeyDefaultIcon);
 
             if (rkKey == null)
@@ -519,7 +519,7 @@ namespace gardenix.gestdoc.Negocio.Clases
                         {
                             // A candidate ProgId is taken only when it has a DefaultIcon and a
                             // non-empty default value of its own.
-                            string cValue = Convert.ToString(rkProgClass.GetValue((string)null));
+                            string cValue = Convert.ToString(rkProgClass.GetValue(null));
                             if (cValue != null && !string.IsNullOrWhiteSpace(cValue))
                             {
                                 return rkKeyDefaultIcon;
@@ -600,7 +600,7 @@ namespace gardenix.gestdoc.Negocio.Clases
             }
             // The default value of the extension key names the file class, whose own key holds
             // DefaultIcon.
-            string cKeyClass = Convert.ToString(keyForExt.GetValue((string)null));
+            string cKeyClass = Convert.ToString(keyForExt.GetValue(null));
             var keyForClass = Registry.ClassesRoot.OpenSubKey(cKeyClass);
             
             if (keyForClass == null && tcExtension != "txt")
@@ -638,7 +638,7 @@ namespace gardenix.gestdoc.Negocio.Clases
             string[] keyDefaultIcon = null;
             try
             {
-                keyDefaultIcon = Convert.ToString(rkKeyDefaultIcon.GetValue((string)null)).Split(',');
+                keyDefaultIcon = Convert.ToString(rkKeyDefaultIcon.GetValue(null)).Split(',');
             }
             catch (Exception)
             {
@@ -667,7 +667,7 @@ namespace gardenix.gestdoc.Negocio.Clases
                 if (rkDefaultIcon != null)
                 {
                     rkKeyDefaultIcon = rkDefaultIcon;
-                    keyDefaultIcon = Convert.ToString(rkKeyDefaultIcon.GetValue((string)null)).Split(',');
+                    keyDefaultIcon = Convert.ToString(rkKeyDefaultIcon.GetValue(null)).Split(',');
                 }
             }
 

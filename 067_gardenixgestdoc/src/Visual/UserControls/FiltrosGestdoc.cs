@@ -292,7 +292,7 @@ namespace gardenix.gestdoc.Visual.UserControls
             ewPanelTituloFiltros.AllowDrop = true;
             ewPanelTituloFiltros.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             ewPanelTituloFiltros.BackColor = SystemColors.Control;
-            ewPanelTituloFiltros.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            ewPanelTituloFiltros.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 0);
             ewPanelTituloFiltros.Location = new Point(23, 2);
             ewPanelTituloFiltros.Margin = new Padding(0);
             ewPanelTituloFiltros.Name = "ewPanelTituloFiltros";
@@ -368,7 +368,7 @@ namespace gardenix.gestdoc.Visual.UserControls
             ewtxtFiltroNombreDoc._Tactil_Teclat_Numeric = false;
             ewtxtFiltroNombreDoc._Tooltip = "";
             ewtxtFiltroNombreDoc.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            ewtxtFiltroNombreDoc.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            ewtxtFiltroNombreDoc.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 0);
             ewtxtFiltroNombreDoc.Location = new Point(6, 82);
             ewtxtFiltroNombreDoc.Name = "ewtxtFiltroNombreDoc";
             ewtxtFiltroNombreDoc.Size = new Size(212, 25);
@@ -383,7 +383,7 @@ namespace gardenix.gestdoc.Visual.UserControls
             ewtxtFiltroTituloDoc._Tactil_Teclat_Numeric = false;
             ewtxtFiltroTituloDoc._Tooltip = "";
             ewtxtFiltroTituloDoc.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            ewtxtFiltroTituloDoc.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            ewtxtFiltroTituloDoc.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 0);
             ewtxtFiltroTituloDoc.Location = new Point(6, 31);
             ewtxtFiltroTituloDoc.Name = "ewtxtFiltroTituloDoc";
             ewtxtFiltroTituloDoc.Size = new Size(212, 25);
@@ -401,7 +401,7 @@ namespace gardenix.gestdoc.Visual.UserControls
             // 
             AutoScaleMode = AutoScaleMode.None;
             Controls.Add(ewtablelayoutpanelFiltros);
-            Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
             Margin = new Padding(0);
             Name = "FiltrosGestdoc";
             Size = new Size(231, 470);

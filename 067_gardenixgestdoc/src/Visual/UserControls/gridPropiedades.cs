@@ -197,7 +197,7 @@ namespace gardenix.gestdoc.Visual.UserControls
 						tc2.Minimum = decimal.MinValue;
 
 
-						tc2.DecimalPlaces = (int)sNumDecimals.Length;
+						tc2.DecimalPlaces = sNumDecimals.Length;
 						record.Cells["_Valor"] = tc2;
 
 						record.Cells["_Valor"].Value = propiedad._Valor;

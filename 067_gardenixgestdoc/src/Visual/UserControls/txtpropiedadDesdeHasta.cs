@@ -21,7 +21,7 @@ namespace gardenix.gestdoc.Visual.UserControls
         {
             base._Init();
 
-            ((ewFiltro)this)._VariableFiltro = "propiedad";
+            this._VariableFiltro = "propiedad";
 
             _oFiltroDesde = new txtpropiedad();
             _oFiltroHasta = new txtpropiedad();

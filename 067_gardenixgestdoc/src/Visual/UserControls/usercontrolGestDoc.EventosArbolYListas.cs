@@ -174,7 +174,7 @@ namespace gardenix.gestdoc.Visual.UserControls
                 // Hovering a drag over a different node opens that folder, with
                 // tlActualizarSiempre set to true, so the list already shows the target before the
                 // drop.
-                if (!loNodo.Equals(((TreeView)ArbolGestDoc).SelectedNode))
+                if (!loNodo.Equals(ArbolGestDoc.SelectedNode))
                 {
                     this.clickDobleClickEnNodo(loNodo, false, true);
                 }
@@ -202,7 +202,7 @@ namespace gardenix.gestdoc.Visual.UserControls
                 if (e.Label == null)
                 {
                     this.arbolRutaCarpetaEnBarraEstado();
-                    ((TreeView)ArbolGestDoc).LabelEdit = false;
+                    ArbolGestDoc.LabelEdit = false;
 
                     return;
                 }
@@ -216,7 +216,7 @@ namespace gardenix.gestdoc.Visual.UserControls
 
                     e.CancelEdit = true;
                     e.Node.EndEdit(true);
-                    ((TreeView)ArbolGestDoc).LabelEdit = false;
+                    ArbolGestDoc.LabelEdit = false;
 
                     return;
                 }
@@ -242,7 +242,7 @@ namespace gardenix.gestdoc.Visual.UserControls
 
                     e.CancelEdit = true;
                     e.Node.EndEdit(true);
-                    ((TreeView)ArbolGestDoc).LabelEdit = false;
+                    ArbolGestDoc.LabelEdit = false;
 
                     return;
                 }
@@ -256,7 +256,7 @@ namespace gardenix.gestdoc.Visual.UserControls
 
                     e.CancelEdit = true;
                     e.Node.EndEdit(true);
-                    ((TreeView)ArbolGestDoc).LabelEdit = false;
+                    ArbolGestDoc.LabelEdit = false;
 
                     return;
                 }
@@ -272,7 +272,7 @@ namespace gardenix.gestdoc.Visual.UserControls
 
                     e.CancelEdit = true;
                     e.Node.EndEdit(true);
-                    ((TreeView)ArbolGestDoc).LabelEdit = false;
+                    ArbolGestDoc.LabelEdit = false;
 
                     return;
                 }
@@ -282,13 +282,13 @@ namespace gardenix.gestdoc.Visual.UserControls
                 if (loCarpeta._Rename(lsNuevoNombreCarpeta) == false)
                 {
                     FUNCTIONS._MessageBox(
-                        "No se ha podido cambiar el nombre de la carpeta '" + ((TreeView)ArbolGestDoc).SelectedNode.Text + "'." + Environment.NewLine + Environment.NewLine + loCarpeta._Error_message,
+                        "No se ha podido cambiar el nombre de la carpeta '" + ArbolGestDoc.SelectedNode.Text + "'." + Environment.NewLine + Environment.NewLine + loCarpeta._Error_message,
                         "Gestión documental", MessageBoxButtons.OK, MessageBoxIcon.Error
                     );
 
                     e.CancelEdit = true;
                     e.Node.EndEdit(true);
-                    ((TreeView)ArbolGestDoc).LabelEdit = false;
+                    ArbolGestDoc.LabelEdit = false;
 
                     return;
                 }
@@ -307,7 +307,7 @@ namespace gardenix.gestdoc.Visual.UserControls
                 e.Node.EndEdit(true);
             }
 
-            ((TreeView)ArbolGestDoc).LabelEdit = false;
+            ArbolGestDoc.LabelEdit = false;
         }
 
         private void arbolGestDoc_NodeMouseDoubleClick(object sender, System.Windows.Forms.TreeNodeMouseClickEventArgs e)
@@ -344,7 +344,7 @@ namespace gardenix.gestdoc.Visual.UserControls
                     break;
 
                 case Keys.Return:
-                    this.clickDobleClickEnNodo(((TreeView)ArbolGestDoc).SelectedNode, true);
+                    this.clickDobleClickEnNodo(ArbolGestDoc.SelectedNode, true);
                     break;
 
                 case Keys.F11:
@@ -362,7 +362,7 @@ namespace gardenix.gestdoc.Visual.UserControls
         {
             DataTable loRs = new();
 
-            ((TreeView)ArbolGestDoc).SelectedNode = toNodo;
+            ArbolGestDoc.SelectedNode = toNodo;
 
             if (this.idCarpetaActiva == Convert.ToInt32(toNodo.Tag) && ((ListView)this.ewListViewGestDoc).Items.Count != 0 && !tlActualizarSiempre)
             {
@@ -378,9 +378,9 @@ namespace gardenix.gestdoc.Visual.UserControls
             // A node with no children is treated as not loaded yet. arbolAnadirNodos then fills
             // both the child nodes and loRs. A node that already has children only needs its
             // contents read again.
-            if (((TreeView)ArbolGestDoc).SelectedNode.Nodes.Count == 0) // Si no hay hijos los recupero
+            if (ArbolGestDoc.SelectedNode.Nodes.Count == 0) // Si no hay hijos los recupero
             {
-                this.arbolAnadirNodos(((TreeView)ArbolGestDoc).SelectedNode, Convert.ToInt32(((TreeView)ArbolGestDoc).SelectedNode.Tag), tlExpandir, ref loRs);
+                this.arbolAnadirNodos(ArbolGestDoc.SelectedNode, Convert.ToInt32(ArbolGestDoc.SelectedNode.Tag), tlExpandir, ref loRs);
             }
             else
             {
@@ -404,7 +404,7 @@ namespace gardenix.gestdoc.Visual.UserControls
             this._nIndiceNodosVisitados = -1;
             this.lstNodosVisitados.Clear();
 
-            this.lstNodosVisitados.Add(((TreeView)ArbolGestDoc).Nodes[0]);
+            this.lstNodosVisitados.Add(ArbolGestDoc.Nodes[0]);
         }
 
         /// <summary>
@@ -439,7 +439,7 @@ namespace gardenix.gestdoc.Visual.UserControls
                 this.lstNodosVisitados.Remove(toNodoVisitado);
 
                 // When the root has no child folders left, the history is reset to only the root.
-                if (((TreeView)ArbolGestDoc).Nodes[0].Nodes.Count == 0)
+                if (ArbolGestDoc.Nodes[0].Nodes.Count == 0)
                 {
                     this.arbolInicializarListaNodosVisitados();
                     this.barraNavegacionActualizarEstado();
@@ -511,7 +511,7 @@ namespace gardenix.gestdoc.Visual.UserControls
                 lTipoDragDrop = TipoDragAndDrop.WindowsAZonaVaciaListView;
             }
 
-            this.dradAndDrop(lnId, ((TreeView)ArbolGestDoc).SelectedNode, e, lTipoDragDrop);
+            this.dradAndDrop(lnId, ArbolGestDoc.SelectedNode, e, lTipoDragDrop);
         }
 
         private void ewListViewGestDoc_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -546,7 +546,7 @@ namespace gardenix.gestdoc.Visual.UserControls
 
             if (e.Button == MouseButtons.Right)
             {
-                if (((ListView)ewListViewGestDoc).SelectedItems.Count > 1)
+                if (ewListViewGestDoc.SelectedItems.Count > 1)
                 {
                     return;
                 }
@@ -603,11 +603,11 @@ namespace gardenix.gestdoc.Visual.UserControls
 
                     this.arbolSelectNodoCarpetaDesdeListView(lnId);
                     this.idCarpetaActiva = lnId;
-                    this.arbolAnadirNodoVisitado(((TreeView)ArbolGestDoc).SelectedNode);
+                    this.arbolAnadirNodoVisitado(ArbolGestDoc.SelectedNode);
 
-                    if (((TreeView)ArbolGestDoc).SelectedNode.Nodes.Count == 0) // Si no hay hijos los recupero
+                    if (ArbolGestDoc.SelectedNode.Nodes.Count == 0) // Si no hay hijos los recupero
                     {
-                        this.arbolAnadirNodos(((TreeView)ArbolGestDoc).SelectedNode, Convert.ToInt32(((TreeView)ArbolGestDoc).SelectedNode.Tag), true, ref loRs);
+                        this.arbolAnadirNodos(ArbolGestDoc.SelectedNode, Convert.ToInt32(ArbolGestDoc.SelectedNode.Tag), true, ref loRs);
                     }
                     else
                     {
@@ -619,9 +619,9 @@ namespace gardenix.gestdoc.Visual.UserControls
                 }
                 else
                 {
-                    if (((TreeView)ArbolGestDoc).SelectedNode.IsExpanded == false) // Si no está expandido lo expande
+                    if (ArbolGestDoc.SelectedNode.IsExpanded == false) // Si no está expandido lo expande
                     {
-                        ((TreeView)ArbolGestDoc).SelectedNode.Expand();
+                        ArbolGestDoc.SelectedNode.Expand();
                     }
 
                     this.listviewDocsInfoEnBarraEstado(lnId, true);
@@ -693,7 +693,7 @@ namespace gardenix.gestdoc.Visual.UserControls
         /// </summary>
         private void listViewActualizarDesdeBarraNavegacion(TreeNode toNodo)
         {
-            ((TreeView)ArbolGestDoc).SelectedNode = toNodo;
+            ArbolGestDoc.SelectedNode = toNodo;
             DataTable loRs = new();
 
             this.idCarpetaActiva = Convert.ToInt32(toNodo.Tag);
@@ -833,16 +833,16 @@ namespace gardenix.gestdoc.Visual.UserControls
             int lnNumCarpetasEliminar = 0;
             int lnNumDocumentosEliminar = 0;
 
-            int lnNumElementos = (((ListView)toListView).SelectedItems.Count);
+            int lnNumElementos = (toListView.SelectedItems.Count);
 
             if (toTipoListView == usercontrolGestDoc.TipoListView.Documentos)
             {
-                lnNumCarpetasEliminar = ((ListView)toListView).SelectedItems
+                lnNumCarpetasEliminar = toListView.SelectedItems
                     .OfType<ListViewItem>()
                     .Where(x => Convert.ToString(x.Tag).Substring(0, 1) == "C")
                     .Count();
 
-                lnNumDocumentosEliminar = ((ListView)toListView).SelectedItems
+                lnNumDocumentosEliminar = toListView.SelectedItems
                     .OfType<ListViewItem>()
                     .Where(x => Convert.ToString(x.Tag).Substring(0, 1) == "D")
                     .Count();
@@ -869,25 +869,25 @@ namespace gardenix.gestdoc.Visual.UserControls
             if (lnNumElementos > 1)
             {
                 // Inicialización de la barra de progreso
-                this.progressBarInicializar(toTipoListView == TipoListView.Documentos ? tsProgressBarDocs1 : tsProgressBarFiltros, ((ListView)toListView).SelectedItems.Count);
+                this.progressBarInicializar(toTipoListView == TipoListView.Documentos ? tsProgressBarDocs1 : tsProgressBarFiltros, toListView.SelectedItems.Count);
                 this.habilitarInhabilitarControlesEnOperacionesCarpeta(false, toTipoListView, "Eliminando elementos ...");
             }
 
             // Items are only collected during the loop and removed afterwards, because removing
             // them from the ListView here would change SelectedItems while it is being enumerated.
-            foreach (ListViewItem loItem in ((ListView)toListView).SelectedItems)
+            foreach (ListViewItem loItem in toListView.SelectedItems)
             {
                 if (lnNumElementos > 1)
                 {
                     if (toTipoListView == TipoListView.Documentos)
                     {
                         tsProgressBarDocs1.PerformStep();
-                        ((Control)ewstatusstripEstadoDocs).Refresh();
+                        ewstatusstripEstadoDocs.Refresh();
                     }
                     else
                     {
                         tsProgressBarFiltros.PerformStep();
-                        ((Control)ewstatusstripEstadoFiltros).Refresh();
+                        ewstatusstripEstadoFiltros.Refresh();
                     }
 
                     // The pause runs for each selected item when more than one is being deleted,
@@ -970,12 +970,12 @@ namespace gardenix.gestdoc.Visual.UserControls
 
                 this.habilitarInhabilitarControlesEnOperacionesCarpeta(true, toTipoListView, "");
 
-                ((ListView)toListView).BeginUpdate();
+                toListView.BeginUpdate();
                 foreach (ListViewItem loItem in lstElemBorradosListView)
                 {
                     loItem.Remove();
                 }
-                ((ListView)toListView).EndUpdate();
+                toListView.EndUpdate();
 
                 this.barraEstadoVaciar(toTipoListView);
             }
