@@ -124,7 +124,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Cobro
             {
                 // The header copies only TipoComunicacion and the version; the service header's
                 // other members are not carried over.
-                respuestaDomain.Cabecera = (ICabeceraSii)new Domain.Entities.Suministro.CabeceraSii(){TipoComunicacion = respuesta.Cabecera.TipoComunicacion};
+                respuestaDomain.Cabecera = new Domain.Entities.Suministro.CabeceraSii(){TipoComunicacion = respuesta.Cabecera.TipoComunicacion};
                 if (!string.IsNullOrEmpty(_iDVersionSii))
                     respuestaDomain.Cabecera.IDVersionSii = GetCode<Interfaces.Enum.VersionSiiType>(_iDVersionSii);
                 else respuestaDomain.Cabecera.IDVersionSii = (Interfaces.Enum.VersionSiiType)Enum.Parse(typeof(Interfaces.Enum.VersionSiiType), respuesta.Cabecera.IDVersionSii.ToString());
@@ -198,7 +198,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Cobro
                     }
 
                     // The lines keep the order of the service array.
-                    respuestaDomain.RespuestaLinea.Add((IRespuestaOperacionTributaria)lineaDomain);
+                    respuestaDomain.RespuestaLinea.Add(lineaDomain);
                 }
             }
             return respuestaDomain;

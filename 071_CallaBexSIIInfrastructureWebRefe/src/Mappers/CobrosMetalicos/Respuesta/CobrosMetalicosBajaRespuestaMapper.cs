@@ -187,7 +187,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Cobro
                         lineaDomain.PeriodoImpositivo = new PeriodoImpositivo() { Ejercicio = linea.PeriodoLiquidacion.Ejercicio, Periodo = linea.PeriodoLiquidacion.Periodo } as IPeriodoImpositivo;
                     }
 
-                    respuestaDomain.RespuestaLinea.Add((IRespuestaOperacionTributaria)lineaDomain);
+                    respuestaDomain.RespuestaLinea.Add(lineaDomain);
                 }
             }
             return respuestaDomain;

@@ -127,10 +127,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                                 ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).CodigoPaisSpecified = consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.CodigoPaisSpecified;
                                 if (consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.CodigoPaisSpecified)
                                 {
-                                    ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).CodigoPais = (CountryType2)consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.CodigoPais;   
+                                    ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).CodigoPais = consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.CodigoPais;   
                                 }
                                 ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).ID = consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.ID;
-                                ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).IDType = (PersonaFisicaJuridicaIDTypeType)consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.IDType;
+                                ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.IDFactura.IDEmisorFactura.Item).IDType = consultaIntracomunitaria.IDFactura.IDEmisorFactura.IDOtro.IDType;
 
                             } 
                             else if (consultaIntracomunitaria.IDFactura.IDEmisorFactura.NIFInstantiated) 
@@ -167,10 +167,10 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                                 ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).CodigoPaisSpecified = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.CodigoPaisSpecified;
                                 if (consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.CodigoPaisSpecified)
                                 {
-                                    ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).CodigoPais = (CountryType2)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.CodigoPais;   
+                                    ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).CodigoPais = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.CodigoPais;   
                                 }
                                 ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).ID = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.ID;
-                                ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).IDType = (PersonaFisicaJuridicaIDTypeType)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.IDType;
+                                ((V_1_1.Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.IDOtroType)registroConsulta.DatosDetOperIntracomunitarias.Contraparte.Item).IDType = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.IDOtro.IDType;
                             } 
                             else if (consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.Contraparte.NIFInstantiated) 
                             {
@@ -185,7 +185,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                             registroConsulta.DatosDetOperIntracomunitarias.DetOperIntracomunitarias = new Gipuzkoa.eus.gipuzkoa.egoitza.opintracomunitarias.OperacionIntracomunitariaType()
                             {
                                 TipoOperacion = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.TipoOperacion, 
-                                ClaveDeclarado = (OperacionIntracomunitariaTypeClaveDeclarado)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.ClaveDeclarado, 
+                                ClaveDeclarado = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.ClaveDeclarado, 
                                 EstadoMiembro = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.EstadoMiembro, 
                                 PlazoOperacion = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.PlazoOperacion, 
                                 DescripcionBienes = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.DescripcionBienes, 
@@ -211,7 +211,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                             {
                                 // The value is read only when flagged as specified, so a nullable
                                 // domain value that is not specified is never cast.
-                                registroConsulta.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia = (RegPrevioGGEEoREDEMEoCompetenciaType)consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia;
+                                registroConsulta.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia = consultaIntracomunitaria.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia;
                             }
                         }
                     }
@@ -235,7 +235,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                             TimestampUltimaModificacion = consultaIntracomunitaria.EstadoFactura.TimestampUltimaModificacion, 
                             CodigoErrorRegistro = consultaIntracomunitaria.EstadoFactura.CodigoErrorRegistro, 
                             DescripcionErrorRegistro = consultaIntracomunitaria.EstadoFactura.DescripcionErrorRegistro, 
-                            EstadoRegistro = (EstadoRegistroSIIType)consultaIntracomunitaria.EstadoFactura.EstadoRegistro
+                            EstadoRegistro = consultaIntracomunitaria.EstadoFactura.EstadoRegistro
                         };
                     }
                         
@@ -428,7 +428,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                             registroConsulta.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias = new DetalleIntracomunitaria()
                             {
                                 TipoOperacion = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.TipoOperacion, 
-                                ClaveDeclarado = (Interfaces.Enum.OperacionIntracomunitariaTypeClaveDeclarado)consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.ClaveDeclarado, 
+                                ClaveDeclarado = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.ClaveDeclarado, 
                                 EstadoMiembro = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.EstadoMiembro, 
                                 PlazoOperacion = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.PlazoOperacion, 
                                 DescripcionBienes = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.DescripcionBienes, 
@@ -458,7 +458,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                             {
                                 // The nullable cast leaves the domain value null when the service
                                 // did not specify it.
-                                registroConsulta.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia = (RegPrevioGGEEoREDEMEoCompetenciaType)consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia;
+                                registroConsulta.DetalleRespuestaIntracomunitaria.OperacionIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia = consultaIntracomunitaria.DatosDetOperIntracomunitarias.DetOperIntracomunitarias.RegPrevioGGEEoREDEMEoCompetencia;
                             }
                         }
                     }
@@ -485,7 +485,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Intra
                             TimestampUltimaModificacion = consultaIntracomunitaria.EstadoFactura.TimestampUltimaModificacion, 
                             CodigoErrorRegistro = consultaIntracomunitaria.EstadoFactura.CodigoErrorRegistro, 
                             DescripcionErrorRegistro = consultaIntracomunitaria.EstadoFactura.DescripcionErrorRegistro, 
-                            EstadoRegistro = (Interfaces.Enum.EstadoRegistroSIIType)consultaIntracomunitaria.EstadoFactura.EstadoRegistro
+                            EstadoRegistro = consultaIntracomunitaria.EstadoFactura.EstadoRegistro
                         };
                     }
                         

@@ -200,7 +200,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
                                         CodigoPais = ((infra.IDOtroType)row.IDFactura.IDEmisorFactura.Item).CodigoPaisSpecified ? ((infra.IDOtroType)row.IDFactura.IDEmisorFactura.Item).CodigoPais : default,
                                         ID = ((infra.IDOtroType)row.IDFactura.IDEmisorFactura.Item).ID,
                                         IDType = ((infra.IDOtroType)row.IDFactura.IDEmisorFactura.Item).IDType
-                                    } : (object)row.IDFactura.IDEmisorFactura.Item,
+                                    } : row.IDFactura.IDEmisorFactura.Item,
                                     NIF = row.IDFactura.IDEmisorFactura.Item is string ? (string)row.IDFactura.IDEmisorFactura.Item : null
                                 } : null
                             } : null

@@ -752,7 +752,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
                                 };
                                 // The explicit cast to IIDFacturaAR makes the interface element
                                 // type of the list explicit.
-                                regDom.DatosFacturaRecibida.FacturasAgrupadas.Add((IIDFacturaAR)idArDom);
+                                regDom.DatosFacturaRecibida.FacturasAgrupadas.Add(idArDom);
                             }
                         }
 
@@ -769,7 +769,7 @@ namespace CallaBex.SII.Infrastructure.WebReferences.V_1_1.Gipuzkoa.Mappers.Factu
                                     FechaExpedicionFacturaEmisor = idAr.FechaExpedicionFacturaEmisor,
                                     NumSerieFacturaEmisor = idAr.NumSerieFacturaEmisor
                                 };
-                                regDom.DatosFacturaRecibida.FacturasRectificadas.Add((IIDFacturaAR)idArDom);
+                                regDom.DatosFacturaRecibida.FacturasRectificadas.Add(idArDom);
                             }
                         }
 
