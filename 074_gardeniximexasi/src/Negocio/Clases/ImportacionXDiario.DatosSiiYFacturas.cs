@@ -207,7 +207,7 @@ namespace gardenix.imexasi.Negocio.Clases
 
             if (string.IsNullOrWhiteSpace(vc))
             {
-                DB.SQLExec("Insert into " + DB.SQLDatabase("COMUNES", "SIIAUTORIZ") + " (empresa,codigo,territorio,predet) values (" + _lcEmpresa.SQLString() + "," + tcAutoriza.SQLString() + "," + ((int)0).SQLString() + "," + false.SQLString() + ")");
+                DB.SQLExec("Insert into " + DB.SQLDatabase("COMUNES", "SIIAUTORIZ") + " (empresa,codigo,territorio,predet) values (" + _lcEmpresa.SQLString() + "," + tcAutoriza.SQLString() + "," + 0.SQLString() + "," + false.SQLString() + ")");
             }
         }
 

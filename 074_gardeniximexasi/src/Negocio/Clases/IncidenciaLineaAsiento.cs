@@ -37,7 +37,7 @@ namespace gardenix.imexasi.Negocio.Clases
         /// DateTime.MinValue on the line means no operation date, and it is exposed as null so
         /// callers test for absence rather than a sentinel.
         /// </summary>
-        public DateTime? _FechaOperacion => _Linea._FechaOperacion == DateTime.MinValue ? (DateTime?)null : _Linea._FechaOperacion;
+        public DateTime? _FechaOperacion => _Linea._FechaOperacion == DateTime.MinValue ? null : _Linea._FechaOperacion;
         public string _NIFTerceros => _Linea._NIFTerceros;
         public string _NombreRazonSocial => _Linea._NombreRazonSocial;
         public string _FacturaExterna => _Linea._FacturaExterna;
@@ -49,7 +49,7 @@ namespace gardenix.imexasi.Negocio.Clases
         /// <summary>
         /// Same rule as _FechaOperacion: MinValue on the rectified invoice date becomes null.
         /// </summary>
-        public DateTime? _FechaFacturaRectificada => _Linea._FechaFacturaRectificada == DateTime.MinValue ? (DateTime?)null : _Linea._FechaFacturaRectificada;
+        public DateTime? _FechaFacturaRectificada => _Linea._FechaFacturaRectificada == DateTime.MinValue ? null : _Linea._FechaFacturaRectificada;
         public int _TipoRectificacion => _Linea._TipoRectificacion;
         public int _SIIEstado => _Linea._SIIEstado;
         public int _SIITipoClave => _Linea._SIITipoClave;

@@ -272,7 +272,7 @@ namespace gardenix.imexasi.Negocio.Listados
         }
         else
         {
-          brinoria.functions.FUNCTIONS._MessageBox((nNumErroneous > 0) ? $"Se ha{((nNumErroneous > 1) ? "n" : "")} eliminado {nNumErroneous} asiento{((nNumErroneous > 1) ? "s" : "")} correctamente." : "No se han encontrado asientos para su eliminación.", "Resultado del proceso", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, (FormBase)null);
+          brinoria.functions.FUNCTIONS._MessageBox((nNumErroneous > 0) ? $"Se ha{((nNumErroneous > 1) ? "n" : "")} eliminado {nNumErroneous} asiento{((nNumErroneous > 1) ? "s" : "")} correctamente." : "No se han encontrado asientos para su eliminación.", "Resultado del proceso", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, null);
         }
       }
     }
