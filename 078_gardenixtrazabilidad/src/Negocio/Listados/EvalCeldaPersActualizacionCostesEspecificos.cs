@@ -53,7 +53,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
                         // The "_ids50" field is used directly as a row index into the original
                         // result table, so it must stay aligned with that table's row order.
-                        int IDS50 = Convert.ToInt32(((DataRowView)dataRowView)["_ids50"]);
+                        int IDS50 = Convert.ToInt32(dataRowView["_ids50"]);
 
                         // Valores de la X celda
                         decimal celda = 0;

@@ -171,7 +171,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 }
                 else
                 {
-                    ((brinoria.botones.Clases.btOpcionesDefectoCamposAdic)toControlsOpciones["btOpcionesDefectoCamposAdic"])._Negocio = (brinoria.listados.Clases.CamposAdicionalesParaListados)_oCamposAdicionales;
+                    ((brinoria.botones.Clases.btOpcionesDefectoCamposAdic)toControlsOpciones["btOpcionesDefectoCamposAdic"])._Negocio = _oCamposAdicionales;
                 }
             }
             #endregion btOpcionesDefectoCamposAdic
@@ -530,7 +530,7 @@ AND lt.empresa = d.empresa " +
                 var view = dtResult.DefaultView;
                 // Without the purchase option, order 1 sorts by article and every other order
                 // sorts by lot, both descending.
-                if (((ListControl)loCmbProveedorArticulo).SelectedIndex == 1)
+                if (loCmbProveedorArticulo.SelectedIndex == 1)
                 {
                     view.Sort = "articulo desc, lote desc ";
                 }
@@ -659,7 +659,7 @@ AND lt.empresa = d.empresa " +
             List<string> lcDescGrupos = new List<string>();
             bool ldColumna = false;
             // Grouping depends on the order. Index 2 (by lot) is returned flat.
-            switch (((ListControl)loCmbProveedorArticulo).SelectedIndex)
+            switch (loCmbProveedorArticulo.SelectedIndex)
             {
                 case 0:
                     lcGrupos = new List<string> { "proveedor", "articulo" };

@@ -91,7 +91,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
                 _cSql += _cFiltro;  // Filtro general de los terminales de tienda
                 // Adds the user's warehouse filter to the document header's almacen column.
-                _cSql += _Filtro_String((Dictionary<string, object>)_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "c", "almacen");
+                _cSql += _Filtro_String( _Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "c", "almacen");
             }
 
             DB.SQLExec(_cSql, ref _dtTemp);
@@ -221,7 +221,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
                 _cSql += " AND c.traspasado = 0 AND (d.unidades - d.servidas) > 0 ";
 
                 _cSql += _cFiltro;  // Filtro general de los terminales de tienda
-                _cSql += _Filtro_String((Dictionary<string, object>)_Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "c", "almacen");
+                _cSql += _Filtro_String( _Filtros, brinoria.listados.Clases.Listados._Tipo_Filtro_String.Almacen, "c", "almacen");
             }
             
             DB.SQLExec(_cSql, ref _dtTemp);

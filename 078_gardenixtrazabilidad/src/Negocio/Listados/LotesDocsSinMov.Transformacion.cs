@@ -43,9 +43,9 @@ namespace gardenix.trazabilidad.Negocio.Listados
 			else
 			{
 				txt += _cFiltro;
-				txt += _Filtro_String((Dictionary<string, object>)_Filtros,
+				txt += _Filtro_String( _Filtros,
 					(brinoria.listados.Clases.Listados._Tipo_Filtro_String)6, "c", "almacen",
-					(brinoria.listados.Clases.Listados._Operador_Condicional)0, false);
+					0, false);
 			}
 
 			// Filter text may refer to d.articulo, and this rewrites it to this query's alias c.
@@ -151,9 +151,9 @@ namespace gardenix.trazabilidad.Negocio.Listados
 			else
 			{
 				txt += _cFiltro;
-				txt += _Filtro_String((Dictionary<string, object>)_Filtros,
+				txt += _Filtro_String( _Filtros,
 					(brinoria.listados.Clases.Listados._Tipo_Filtro_String)6, "c", "almacen",
-					(brinoria.listados.Clases.Listados._Operador_Condicional)0, false);
+					0, false);
 			}
 
 			txt = txt.Replace("d.articulo", "c.articulo");

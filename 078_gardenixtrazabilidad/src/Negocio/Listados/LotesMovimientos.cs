@@ -231,25 +231,25 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             _cFiltro = string.Empty;
 
-            _cFiltro += _Filtro_Fecha((Dictionary<string, object>)_Filtros, _Tipo_Filtro_Fecha.Fecha, "c", "fecha");
+            _cFiltro += _Filtro_Fecha( _Filtros, _Tipo_Filtro_Fecha.Fecha, "c", "fecha");
 
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Articulo, "c", "articulo");
+            _cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Articulo, "c", "articulo");
 
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Familia, "a", "familia");
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Marca, "a", "marca");
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Subfamilia, "a", "subfamilia");
+            _cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Familia, "a", "familia");
+            _cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Marca, "a", "marca");
+            _cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Subfamilia, "a", "subfamilia");
 
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Lote, "c", "lote");
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Talla, "c", "talla");
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Color, "c", "color");
+            _cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Lote, "c", "lote");
+            _cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Talla, "c", "talla");
+            _cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Color, "c", "color");
 
             // The expiry filter applies only when lots use expiry dates.
             if (!_oLotesConfig._Sin_Caducidad)
             {
-                _cFiltro += _Filtro_Fecha((Dictionary<string, object>)_Filtros, _Tipo_Filtro_Fecha.Caducidad, "c", "caducidad");
+                _cFiltro += _Filtro_Fecha( _Filtros, _Tipo_Filtro_Fecha.Caducidad, "c", "caducidad");
             }
 
-            _cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Almacen, "c", "almacen");
+            _cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Almacen, "c", "almacen");
 
             // This must run before the source queries, because it sets which of them are called.
             EvaluarFiltroPorTipoDocumentos();
@@ -488,7 +488,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
             _todoTipoDeDocumento = false;
             _tiposDeDocumentosPermitidos.Clear();
 
-            List<KeyValuePair<string, object>> filtrosTipoDatos = ((Dictionary<string, object>)_Filtros).Where(f => f.Key.StartsWith("TipoDocumento")).ToList();
+            List<KeyValuePair<string, object>> filtrosTipoDatos = _Filtros.Where(f => f.Key.StartsWith("TipoDocumento")).ToList();
             if (filtrosTipoDatos.Any()) // Si hay filtros especificos sobre tipo documento 
             {
                 if (filtrosTipoDatos.Count.Equals(1)) // solo Hay un filtro
@@ -985,13 +985,13 @@ namespace gardenix.trazabilidad.Negocio.Listados
             {
                 // A single date takes priority over a from date. Without either, the period start
                 // is used.
-                if (((Dictionary<string, object>)_Filtros).ContainsKey("FechaUnico"))
+                if ( _Filtros.ContainsKey("FechaUnico"))
                 {
-                    tdFechaIni = Convert.ToDateTime(((Dictionary<string, object>)_Filtros)["FechaUnico"]);
+                    tdFechaIni = Convert.ToDateTime( _Filtros["FechaUnico"]);
                 }
-                else if (((Dictionary<string, object>)_Filtros).ContainsKey("FechaDesde"))
+                else if ( _Filtros.ContainsKey("FechaDesde"))
                 {
-                    tdFechaIni = Convert.ToDateTime(((Dictionary<string, object>)_Filtros)["FechaDesde"]);
+                    tdFechaIni = Convert.ToDateTime( _Filtros["FechaDesde"]);
                 }
                 else
                 {
@@ -1035,21 +1035,21 @@ namespace gardenix.trazabilidad.Negocio.Listados
             // The cut-off is strict, so movements on the start date itself are not in the opening
             // stock.
             cFiltro += " AND lt.fecha < " + brinoria.db.DB.SQLString(tdFechaIni);
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Almacen, "lt", "almacen");
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Articulo, "lt", "articulo");
+            cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Almacen, "lt", "almacen");
+            cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Articulo, "lt", "articulo");
             // Family, subfamily and brand filter through the article table and pass true as an
             // extra argument, unlike the lot-table fields.
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Familia, "a", "familia", _Operador_Condicional.And, true);
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Subfamilia, "a", "subfamilia", _Operador_Condicional.And, true);
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Marca, "a", "marca", _Operador_Condicional.And, true);
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Lote, "lt", "lote");
+            cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Familia, "a", "familia", _Operador_Condicional.And, true);
+            cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Subfamilia, "a", "subfamilia", _Operador_Condicional.And, true);
+            cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Marca, "a", "marca", _Operador_Condicional.And, true);
+            cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Lote, "lt", "lote");
             if (!_oLotesConfig._Sin_Caducidad)
             {
-                cFiltro += _Filtro_Fecha((Dictionary<string, object>)_Filtros, _Tipo_Filtro_Fecha.Caducidad, "lt", "caducidad");
+                cFiltro += _Filtro_Fecha( _Filtros, _Tipo_Filtro_Fecha.Caducidad, "lt", "caducidad");
             }
 
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Talla, "lt", "talla");
-            cFiltro += _Filtro_String((Dictionary<string, object>)_Filtros, _Tipo_Filtro_String.Color, "lt", "color");
+            cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Talla, "lt", "talla");
+            cFiltro += _Filtro_String( _Filtros, _Tipo_Filtro_String.Color, "lt", "color");
             DataTable dtStockLote = new Lote()._Stocklote(cFiltro);
             // The stock table is sorted only when it has rows. The prior-stock grouping depends on
             // this order.

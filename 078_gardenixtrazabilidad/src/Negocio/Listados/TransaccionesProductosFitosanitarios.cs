@@ -27,7 +27,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
         bool _lTorbetro = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_torbetro"));
         bool _lPeso = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Peso"));
         String _cFiltro = String.Empty;
-        LotesConfig _oLotesConfig = (LotesConfig)(LotesConfig)EW_GLOBAL._GetVariable("wo_lotesconfig");
+        LotesConfig _oLotesConfig = (LotesConfig)EW_GLOBAL._GetVariable("wo_lotesconfig");
         #endregion Variables
 
         #region Constructors
@@ -487,7 +487,7 @@ namespace gardenix.trazabilidad.Negocio.Listados
 
             // ldFechaDesde is nullable, so .Value throws if it is null; the null check guards
             // against that.
-            if (ldFechaDesde != null) ldFechaFinal = (DateTime)ldFechaDesde.Value.AddDays(-1);
+            if (ldFechaDesde != null) ldFechaFinal = ldFechaDesde.Value.AddDays(-1);
             Lote oLote = new Lote();
             oLote._FiltroFechaInicial = " AND lt.fecha >= " + DB.SQLString(ldPeriodoIni.ToString());
             oLote._FiltroFechaFinal = " AND lt.fecha <= " + DB.SQLString(ldFechaFinal.ToString());

@@ -122,7 +122,7 @@ namespace gardenix.trazabilidad.Visual.Forms
 
                         if (this._lOperario)
                         {
-                            loStockAlbRegulari._Operario = (string)EW_GLOBAL._Empresa._CodigoOperarioDefecto;
+                            loStockAlbRegulari._Operario = EW_GLOBAL._Empresa._CodigoOperarioDefecto;
                         }
                     }
 
@@ -149,7 +149,7 @@ namespace gardenix.trazabilidad.Visual.Forms
                         tLotes.Add(new Tuple<string, decimal, decimal, DateTime?>(drRow["lote"].ToString(),
                             Convert.ToDecimal(drRow["unidades"]),
                             Convert.ToDecimal(drRow["peso"]),
-                            drRow["caducidad"] == DBNull.Value ? null : (DateTime?)Convert.ToDateTime(drRow["caducidad"])));
+                            drRow["caducidad"] == DBNull.Value ? null : Convert.ToDateTime(drRow["caducidad"])));
                     }
 
                     var loStockAlbRegulariArticulo = new StockAlbRegulari.ArticuloStockAlbRegulari(loStockAlbRegulari);
