@@ -269,7 +269,7 @@ namespace gardenix.gaped
                 case "frmunidadestallascolores":
 
                     brinoria.formul.Forms.frmUnidadesTallasColores Frm = (brinoria.formul.Forms.frmUnidadesTallasColores)toForm;
-                    new ExtFrmUnidadesTallasColores_GAPed((FormBase)Frm);
+                    new ExtFrmUnidadesTallasColores_GAPed(Frm);
                     break;
           
             }

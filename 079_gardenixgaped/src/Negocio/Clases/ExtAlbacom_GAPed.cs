@@ -26,16 +26,16 @@ namespace gardenix.gaped.Negocio.Clases
 
             // Only lines linked to a document of type 1 with a document number are handled. All
             // other lines are deleted without changes.
-            if (((ewDocCompraLin)toLineaAlbaran)._Doc != 1 || String.IsNullOrWhiteSpace(((ewDocCompraLin)toLineaAlbaran)._Doc_Num))
+            if (toLineaAlbaran._Doc != 1 || String.IsNullOrWhiteSpace(toLineaAlbaran._Doc_Num))
             {
                 return lb_pParams;
             }
 
             ewDocCompraPEDIDO pedidoCompra = null;
-            _Extension_Lin_PC lxeLinPedCompra = GAPED._GetPedCompraExtLin(((ewDocCompraLin)toLineaAlbaran)._Empresa,
-                ((ewDocCompraLin)toLineaAlbaran)._Doc_Num,
-                ((ewDocCompraLin)toLineaAlbaran)._Proveedor,
-                ((ewDocCompraLin)toLineaAlbaran)._Doc_Lin,
+            _Extension_Lin_PC lxeLinPedCompra = GAPED._GetPedCompraExtLin(toLineaAlbaran._Empresa,
+                toLineaAlbaran._Doc_Num,
+                toLineaAlbaran._Proveedor,
+                toLineaAlbaran._Doc_Lin,
                 ref pedidoCompra);
 
             // Each missing link in the purchase-order to sales-order chain ends the work quietly
@@ -57,7 +57,7 @@ namespace gardenix.gaped.Negocio.Clases
             // printed, or to PC if not.
             if (lxeLinPedVenta._Estado.CodigoEstado == "DI" )
             {
-                if (((ewDocCompraCab)pedidoCompra._Cabecera)._Impreso)
+                if (pedidoCompra._Cabecera._Impreso)
                 {
                     lxeLinPedVenta._Estado._SetEstadoPorCodigo("PE");
                 }

@@ -143,7 +143,7 @@ namespace gardenix.gaped.Negocio.Clases
                         var albaran_lineas = row.DataBoundItem as ewDocCompraLinALBARAN;
                         // Checks the row against the same line objects the document holds, so it
                         // locks exactly the lines set aside above.
-                        if (((List<ewDocCompraLinALBARAN>)_obLineasNoTraspasadas).Contains(albaran_lineas))
+                        if (_obLineasNoTraspasadas.Contains(albaran_lineas))
                         {
                             // Sets the selection cell to true and then calls _Desmarcar_Linea on
                             // it, leaving the row unselected before it is made read-only.

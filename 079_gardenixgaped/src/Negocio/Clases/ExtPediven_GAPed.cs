@@ -760,7 +760,7 @@ namespace gardenix.gaped.Negocio.Clases
                     {
                         // Components are the purchase lines whose kit code is the main line's code
                         // plus "LIN"; lines already linked to a sale are kept.
-                        if (((ewDocCompraLinPEDIDO)ltmp)._Escandal.Trim() != escandallo.Trim() + "LIN")
+                        if (ltmp._Escandal.Trim() != escandallo.Trim() + "LIN")
                         {
                             continue;
                         }
@@ -773,7 +773,7 @@ namespace gardenix.gaped.Negocio.Clases
                         {
                             continue;
                         }
-                        lineasEscandallo.Add((ewDocCompraLinPEDIDO)ltmp);
+                        lineasEscandallo.Add(ltmp);
                     }
                     foreach (var lineaEscandallo in lineasEscandallo)
                     {
@@ -943,7 +943,7 @@ namespace gardenix.gaped.Negocio.Clases
             if (linext == null)
             {
                 linext = _Lineas.Where(linia =>
-                ((brinoria.ewbase._ExtensionDocumentoLinea)(_Extension_Lin_PV)linia)._LineaDocumento._Linea == linea).Select(linia => (_Extension_Lin_PV)linia).FirstOrDefault();
+                ((_Extension_Lin_PV)linia)._LineaDocumento._Linea == linea).Select(linia => (_Extension_Lin_PV)linia).FirstOrDefault();
             }
             return linext;
         }

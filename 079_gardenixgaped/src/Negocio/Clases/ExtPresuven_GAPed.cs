@@ -44,19 +44,19 @@ namespace gardenix.gaped.Negocio.Clases
                 {
                     obveVanLinPRESUP lineaprincipal = GetPrincipalEscandallo(loLinia);
 
-                    Escandallo componente = lineaprincipal == null ? null : (Escandallo)lineaprincipal._oArticulo._Escandallos._GetItem("_Componente", loLinia._Articulo, true);
+                    Escandallo componente = lineaprincipal == null ? null : lineaprincipal._oArticulo._Escandallos._GetItem("_Componente", loLinia._Articulo, true);
 
                     if (componente != null)
                     {
                         //Si al multiplicar las unidades de la linea principal por las unidades del componente sobre el que estan modificando no da el 
                         //   mismo valor que las unidades que tiene el componente es xq estan modificando manualmente las unidades del componente, y 
                         //   en ese caso mostramos excepcion, y cancelamos el cambio
-                        if (((obveVanLin)lineaprincipal)._Unidades * componente._Unidades != Convert.ToDecimal(toewCampo._NewVal))
+                        if (lineaprincipal._Unidades * componente._Unidades != Convert.ToDecimal(toewCampo._NewVal))
                         {
                             // The typed value is replaced with the parent units times the
                             // component units per kit before the warning is shown, so the manual
                             // change is discarded.
-                            toewCampo._NewVal = ((obveVanLin)lineaprincipal)._Unidades * componente._Unidades;
+                            toewCampo._NewVal = lineaprincipal._Unidades * componente._Unidades;
 
                             // The add-on module is looked up only to show its name in the message.
                             IModulo loModulo = AddonsController.Instance.AddonsManager.GetAddon(GAPED._NombreAddOn) as IModulo;
@@ -126,7 +126,7 @@ namespace gardenix.gaped.Negocio.Clases
 
                 foreach (obveVanLinPRESUP linea in ((obveVanPRESUP)_Documento)._Lineas)
                 {
-                    ((obveVanLin)linea)._Doc_Unid = ((obveVanLin)linea)._Servidas;
+                    linea._Doc_Unid = linea._Servidas;
                 }
 
                 // The cache time is set to zero for the whole recalculation and saves. It is set
@@ -280,7 +280,7 @@ namespace gardenix.gaped.Negocio.Clases
 
             foreach (obveVanLinPRESUP loLinea in ((obveVanPRESUP)_Documento)._Lineas.Where(e => e._Escandal.Trim() == lcClaveHijo))
             {
-                Escandallo LoEscandalloHj = (Escandallo)liniaprincipal._oArticulo._Escandallos._GetItem("_Componente", loLinea._Articulo, true);
+                Escandallo LoEscandalloHj = liniaprincipal._oArticulo._Escandallos._GetItem("_Componente", loLinea._Articulo, true);
 
                 // Each child must hold the component units times the parent units. For example, 2
                 // per kit with 3 kits gives 6. Components that are not in the article's kit list

@@ -230,7 +230,7 @@ namespace gardenix.gaped.Negocio.Clases
             if (oNEW._oArticulo._Con_Cajas && oNEW._Cajas != 0)
             {               
                 //Se calcula la nueva cajas, en función de unitats                
-                decimal d = Math.Abs((decimal)unitats / oNEW._oArticulo._Unicaja);                
+                decimal d = Math.Abs(unitats / oNEW._oArticulo._Unicaja);                
                 oNEW._Cajas = d;
             }
             // Units are set after boxes so the requested quantity is the final value on the new

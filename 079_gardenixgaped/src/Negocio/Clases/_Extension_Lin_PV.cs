@@ -48,7 +48,7 @@ namespace gardenix.gaped.Negocio.Clases
 
         //Almacenar la variable de Ejercici actual de la tabla D_PEDIVE, sin almacenar en un evento concreto
         //En el Post clone queda todo en blanco excepto este campo
-        private string ejercicio = ((object)EW_GLOBAL._GetVariable("wc_any")).ToString();
+        private string ejercicio = EW_GLOBAL._GetVariable("wc_any").ToString();
         public string _Ejercici_d_pedivees
         {
             get => ejercicio;
@@ -174,7 +174,7 @@ namespace gardenix.gaped.Negocio.Clases
         private bool nodesglosarescandallo;
 
         private obveVanLinPED _ocumentoLineaPEDIDO => (obveVanLinPED)_LineaDocumento;
-        public Articulo _oArticulo => _LineaDocumento == null ? null : ((obveVanLin)_ocumentoLineaPEDIDO)._oArticulo;
+        public Articulo _oArticulo => _LineaDocumento == null ? null : _ocumentoLineaPEDIDO._oArticulo;
         // Líneas añadidas a un pedido desde un escandallo
         public bool _NoExistePrincipalEscandallo()
         {
@@ -194,7 +194,7 @@ namespace gardenix.gaped.Negocio.Clases
 
         public void _Articulo_Change(ewCampo articulo)
         {
-            _Articulo_d_pedivees = ((object)articulo._NewVal).ToString();
+            _Articulo_d_pedivees = articulo._NewVal.ToString();
 
             // The state manager decides the new state from the article, and the code is stored
             // back so the persisted field matches it.
@@ -231,7 +231,7 @@ namespace gardenix.gaped.Negocio.Clases
             }
             else
             {
-                ((obveVanLin)_ocumentoLineaPEDIDO)._Save();
+                _ocumentoLineaPEDIDO._Save();
                 var result = (ResultadoCambioEstado)_Estado._CambiarUnidades(this, valorCampo);
                 if (result.Resultado)
                 {
@@ -259,7 +259,7 @@ namespace gardenix.gaped.Negocio.Clases
                 }
             }
 
-            ((obveVanLin)_ocumentoLineaPEDIDO)._Save();
+            _ocumentoLineaPEDIDO._Save();
 
             // Set by the bundle insertion hook when the line had no bundle code yet; the
             // components are handled once the units are in place.
@@ -278,7 +278,7 @@ namespace gardenix.gaped.Negocio.Clases
             // Articles broken down by Desglose are not handled here.
             if (_oArticulo._TipoEscandallo == Articulo.TipoEscandallo.Desglose) return;
 
-            var escandallo = ((obveVanLin)_ocumentoLineaPEDIDO)._Escandal;
+            var escandallo = _ocumentoLineaPEDIDO._Escandal;
             if (EsEscandalloDeDefinicionAmpliada(escandallo)) return;
 
             // Only a main bundle line goes on; its components carry the same code with "LIN"
@@ -291,7 +291,7 @@ namespace gardenix.gaped.Negocio.Clases
                 {
                     obveVanLinPED lin = (obveVanLinPED)_Parent._Documento._Lineas[i];
 
-                    if (((obveVanLin)lin)._Escandal.Trim() != escandallo.Trim() + "LIN")
+                    if (lin._Escandal.Trim() != escandallo.Trim() + "LIN")
                         continue;
 
                     _Extension_Lin_PV linea = (_Extension_Lin_PV)_Parent._Get_Linea_Ext(lin);
@@ -302,12 +302,12 @@ namespace gardenix.gaped.Negocio.Clases
                         // VAT type and their state so they do not count in stock.
                         if (_oArticulo._TipoDesglose == Articulo.TipoDesglose.NoControlarStock)
                         {
-                            ((obveVanLin)lin)._TipoIva = "";
+                            lin._TipoIva = "";
                             linea._Estado._SetEstadoPorCodigo("");
                             linea._Estado_d_pedivees = linea._Estado.CodigoEstado;
                             ((obveVanLin)linea._LineaDocumento)._Save();
                         }
-                        else if (((obveVanLin)lin)._oArticulo._NoTenerEnCuentaStock)
+                        else if (lin._oArticulo._NoTenerEnCuentaStock)
                         {
                             linea._Estado._SetEstadoPorCodigo("DI");
                             linea._Estado_d_pedivees = linea._Estado.CodigoEstado;
@@ -369,7 +369,7 @@ namespace gardenix.gaped.Negocio.Clases
                 }
             }
 
-            ((obveVanLin)_ocumentoLineaPEDIDO)._Save();
+            _ocumentoLineaPEDIDO._Save();
         }
 
         public void _Traspasar_UnidadesPedido_Change(ewCampo traspaso)
@@ -437,29 +437,29 @@ namespace gardenix.gaped.Negocio.Clases
             obveVanLinPED liniaduplicada = null;
             // Only bundle lines try to reuse an existing matching line; a reused line gets the
             // units added instead of a new line.
-            if (!string.IsNullOrWhiteSpace(((obveVanLin)liniaped)._Escandal)) //if it is produced by popup window it is null
+            if (!string.IsNullOrWhiteSpace(liniaped._Escandal)) //if it is produced by popup window it is null
             {
-                liniaduplicada = ((ExtPediven_GAPed)_Parent)._AprovecharLinea(((obveVanLin)liniaped)._Articulo, ((obveVanLin)liniaped)._Talla, ((obveVanLin)liniaped)._Color,
-                                                                                      ((obveVanLin)liniaped)._Escandal, liniaped, null);
+                liniaduplicada = ((ExtPediven_GAPed)_Parent)._AprovecharLinea(liniaped._Articulo, liniaped._Talla, liniaped._Color,
+                                                                                      liniaped._Escandal, liniaped, null);
             }
             
             if (liniaduplicada == null)
             {
-                int lnNumLin = ((obveVanLin)liniaped)._Linea;
+                int lnNumLin = liniaped._Linea;
 
                 //duplicación de líneas por reparto asiganado a varios almacenes
-                if (!string.IsNullOrWhiteSpace(((obveVanLin)liniaped)._Escandal)
+                if (!string.IsNullOrWhiteSpace(liniaped._Escandal)
                     &&
-                    ((obveVanLin)liniaped)._Escandal.Contains("LIN")
+                    liniaped._Escandal.Contains("LIN")
                     &&
-                    lnNumLin < ((obveVan<obveVanCabPED, obveVanLinPED, obveVanPiePED>)((obveVanLin)liniaped).DocVenta)._Lineas[((obveVan<obveVanCabPED, obveVanLinPED, obveVanPiePED>)((obveVanLin)liniaped).DocVenta)._Lineas.Count - 1]._Linea
+                    lnNumLin < ((obveVan<obveVanCabPED, obveVanLinPED, obveVanPiePED>)liniaped.DocVenta)._Lineas[((obveVan<obveVanCabPED, obveVanLinPED, obveVanPiePED>)liniaped.DocVenta)._Lineas.Count - 1]._Linea
                     )
                 {
-                    liniaduplicada = ((obveVan<obveVanCabPED, obveVanLinPED, obveVanPiePED>)((obveVanLin)liniaped).DocVenta)._InsertLinea(lnNumLin + 1);
+                    liniaduplicada = ((obveVan<obveVanCabPED, obveVanLinPED, obveVanPiePED>)liniaped.DocVenta)._InsertLinea(lnNumLin + 1);
                 }
                 else
                 {
-                    liniaduplicada = ((obveVan<obveVanCabPED, obveVanLinPED, obveVanPiePED>)((obveVanLin)liniaped).DocVenta)._AddLinea();
+                    liniaduplicada = ((obveVan<obveVanCabPED, obveVanLinPED, obveVanPiePED>)liniaped.DocVenta)._AddLinea();
                 }
 
                 liniaduplicadaExt = (_Extension_Lin_PV)_Parent._Get_Linea_Ext(liniaduplicada);
@@ -467,34 +467,34 @@ namespace gardenix.gaped.Negocio.Clases
                 //En el caso de componentes de escandallo en lin/amp no se clonará la línea
                 //solamente cuando lo que sea un AMPLIADO se clonará para duplicar los datos
                 //del artículo principal (y se eliminará el escandallo).
-                if (!string.IsNullOrWhiteSpace(((obveVanLin)liniaped)._Escandal)
+                if (!string.IsNullOrWhiteSpace(liniaped._Escandal)
                     &&
-                    ((obveVanLin)liniaped)._Escandal.Contains("AMP"))
+                    liniaped._Escandal.Contains("AMP"))
                 {
-                    ((obveVanLin)liniaduplicada)._Articulo = ((obveVanLin)liniaped)._Articulo;
-                    ((obveVanLin)liniaduplicada)._Unidades = ((obveVanLin)liniaped)._Unidades;
+                    liniaduplicada._Articulo = liniaped._Articulo;
+                    liniaduplicada._Unidades = liniaped._Unidades;
 
                     // For extended-definition bundles the new line keeps its own bundle code after
                     // cloning, so it is not tied to the source's components.
-                    string loescandal = ((obveVanLin)liniaduplicada)._Escandal;
-                    ((obveVanLin)liniaduplicada)._Clonar(liniaped);
-                    ((obveVanLin)liniaduplicada)._Escandal = loescandal;
+                    string loescandal = liniaduplicada._Escandal;
+                    liniaduplicada._Clonar(liniaped);
+                    liniaduplicada._Escandal = loescandal;
                 }
                 else
                 {
-                    ((obveVanLin)liniaduplicada)._Clonar(liniaped);
+                    liniaduplicada._Clonar(liniaped);
                 }
 
-                ((obveVanLin)liniaduplicada)._Servidas = 0;
+                liniaduplicada._Servidas = 0;
 
                 // Any other bundle code is cleared, so the copy is not taken as a second main
                 // line; "LIN", "AMP" and "REG" codes are kept.
-                if (!string.IsNullOrWhiteSpace(((obveVanLin)liniaduplicada)._Escandal) &&
-                    !((obveVanLin)liniaduplicada)._Escandal.Contains("LIN") &&
-                    !((obveVanLin)liniaduplicada)._Escandal.Contains("AMP") &&
-                    !((obveVanLin)liniaduplicada)._Escandal.EndsWith("REG"))
+                if (!string.IsNullOrWhiteSpace(liniaduplicada._Escandal) &&
+                    !liniaduplicada._Escandal.Contains("LIN") &&
+                    !liniaduplicada._Escandal.Contains("AMP") &&
+                    !liniaduplicada._Escandal.EndsWith("REG"))
                 {
-                    ((obveVanLin)liniaduplicada)._Escandal = "";
+                    liniaduplicada._Escandal = "";
                 }
 
                 // With nocalcularestado the copy is marked "NA" so no state is calculated for it.
@@ -509,17 +509,17 @@ namespace gardenix.gaped.Negocio.Clases
                 liniaduplicadaExt = (_Extension_Lin_PV)_Parent._Get_Linea_Ext(liniaduplicada);
                 // The reused line ends with its old units plus the requested ones: 4 existing + 6
                 // requested = 10.
-                unitats += ((obveVanLin)liniaduplicada)._Unidades;
+                unitats += liniaduplicada._Unidades;
             }
 
             // The copy uses this line's price snapshot, so its prices come out the same as the
             // source.
             liniaduplicadaExt._PreciosLinea = this._PreciosLinea;
-            ((obveVanLin)liniaduplicada)._Traspasando = ((obveVanLin)liniaped)._Traspasando;
+            liniaduplicada._Traspasando = liniaped._Traspasando;
             // Raised while the units are set, so the gift hook does not run its before-step on
             // this copy.
             liniaduplicadaExt._DuplicandoLinea = true;
-            if (_oArticulo._Con_Cajas && ((obveVanLin)liniaped)._Cajas != 0)
+            if (_oArticulo._Con_Cajas && liniaped._Cajas != 0)
             {
                 // Boxes round up: 25 units with 12 per box gives ceiling(2.083) = 3 boxes.
                 decimal lnCajas = Math.Ceiling(unitats / _oArticulo._Unicaja);
@@ -534,22 +534,22 @@ namespace gardenix.gaped.Negocio.Clases
 
             // Link type 3 (the order relation) is copied, and the linked units are set to the
             // copy's own units.
-            if (((obveVanLin)liniaped)._Doc == 3)
+            if (liniaped._Doc == 3)
             {
-                ((obveVanLin)liniaduplicada)._Doc = 3;
-                ((obveVanLin)liniaduplicada)._Doc_Lin = ((obveVanLin)liniaped)._Doc_Lin;
-                ((obveVanLin)liniaduplicada)._Doc_Num = ((obveVanLin)liniaped)._Doc_Num;
-                ((obveVanLin)liniaduplicada)._Doc_Unid = ((obveVanLin)liniaduplicada)._Unidades;
+                liniaduplicada._Doc = 3;
+                liniaduplicada._Doc_Lin = liniaped._Doc_Lin;
+                liniaduplicada._Doc_Num = liniaped._Doc_Num;
+                liniaduplicada._Doc_Unid = liniaduplicada._Unidades;
             }
 
-            ((obveVanLin)liniaduplicada)._Definicion = ((obveVanLin)liniaped)._Definicion;
+            liniaduplicada._Definicion = liniaped._Definicion;
 
             //Generar los componentes del escandallo si la línea que estamos duplicando también es un escandallo
-            if (!string.IsNullOrWhiteSpace(((obveVanLin)liniaped)._Escandal) && !((obveVanLin)liniaped)._Escandal.Contains("LIN") &&
-                !string.IsNullOrWhiteSpace(((obveVanLin)liniaduplicada)._Escandal))
+            if (!string.IsNullOrWhiteSpace(liniaped._Escandal) && !liniaped._Escandal.Contains("LIN") &&
+                !string.IsNullOrWhiteSpace(liniaduplicada._Escandal))
             {
-                string escandallolinped = ((obveVanLin)liniaduplicada)._Escandal.Trim() + "LIN";
-                string escandalcomplinia = ((obveVanLin)liniaped)._Escandal.Trim() + "LIN";
+                string escandallolinped = liniaduplicada._Escandal.Trim() + "LIN";
+                string escandalcomplinia = liniaped._Escandal.Trim() + "LIN";
                 List<obveVanLinPED> lineasAssociatedToNewEscandall = ((ExtPediven_GAPed)_Parent)._GetComponentesEscandallo(escandallolinped);
                 List<obveVanLinPED> toRemoveList = new List<obveVanLinPED>();
 
@@ -558,30 +558,30 @@ namespace gardenix.gaped.Negocio.Clases
                     // When the user declined the breakdown, all components of the new bundle are
                     // removed.
                     if (nodesglosarescandallo) toRemoveList.Add(item);
-                    else if (!((ExtPediven_GAPed)_Parent)._ExisteComponenteEscandallo(((obveVanLin)item)._Articulo, escandalcomplinia))
+                    else if (!((ExtPediven_GAPed)_Parent)._ExisteComponenteEscandallo(item._Articulo, escandalcomplinia))
                         toRemoveList.Add(item);
                     else
                     {
                         // The matching component of the source bundle is found by article, to
                         // carry over its link and prices.
-                        var lines = ((BindingList<obveVanLinPED>)((dynamic)_Documento)._Lineas).Where(lin => ((obveVanLin)lin)._Escandal.Trim() == escandalcomplinia.Trim() && ((obveVanLin)lin)._Articulo.Trim() == ((obveVanLin)item)._Articulo);
+                        var lines = ((BindingList<obveVanLinPED>)((dynamic)_Documento)._Lineas).Where(lin => lin._Escandal.Trim() == escandalcomplinia.Trim() && lin._Articulo.Trim() == item._Articulo);
 
-                        if (lines.Count() > 0 && ((obveVanLin)lines.First())._Doc == 3)
+                        if (lines.Count() > 0 && lines.First()._Doc == 3)
                         {
-                            ((obveVanLin)item)._Doc = 3;
-                            ((obveVanLin)item)._Doc_Num = ((obveVanLin)lines.First())._Doc_Num;
-                            ((obveVanLin)item)._Doc_Lin = ((obveVanLin)lines.First())._Doc_Lin;
-                            ((obveVanLin)item)._Doc_Unid = ((obveVanLin)item)._Unidades;
-                            ((obveVanLin)item)._Doc_Caja = ((obveVanLin)item)._Cajas;
-                            ((obveVanLin)item)._Definicion = ((obveVanLin)lines.First())._Definicion;
-                            ((obveVanLin)item)._Precio = ((obveVanLin)lines.First())._Precio;
-                            ((obveVanLin)item)._PrecioDivisa = ((obveVanLin)lines.First())._PrecioDivisa;
-                            ((obveVanLin)item)._PrecioDivisaIva = ((obveVanLin)lines.First())._PrecioDivisaIva;
-                            ((obveVanLin)item)._PrecioIva = ((obveVanLin)lines.First())._PrecioIva;
-                            ((obveVanLin)item)._Dto1 = ((obveVanLin)lines.First())._Dto1;
-                            ((obveVanLin)item)._Dto2 = ((obveVanLin)lines.First())._Dto2;
-                            ((obveVanLin)item)._PuntoVerde = ((obveVanLin)lines.First())._PuntoVerde;
-                            ((obveVanLin)item)._Coste = ((obveVanLin)lines.First())._Coste;
+                            item._Doc = 3;
+                            item._Doc_Num = lines.First()._Doc_Num;
+                            item._Doc_Lin = lines.First()._Doc_Lin;
+                            item._Doc_Unid = item._Unidades;
+                            item._Doc_Caja = item._Cajas;
+                            item._Definicion = lines.First()._Definicion;
+                            item._Precio = lines.First()._Precio;
+                            item._PrecioDivisa = lines.First()._PrecioDivisa;
+                            item._PrecioDivisaIva = lines.First()._PrecioDivisaIva;
+                            item._PrecioIva = lines.First()._PrecioIva;
+                            item._Dto1 = lines.First()._Dto1;
+                            item._Dto2 = lines.First()._Dto2;
+                            item._PuntoVerde = lines.First()._PuntoVerde;
+                            item._Coste = lines.First()._Coste;
                         }
                     }
                 }
@@ -590,7 +590,7 @@ namespace gardenix.gaped.Negocio.Clases
 
                 foreach (obveVanLinPED item in toRemoveList)
                 {
-                    ((obveVanLin)item)._Delete(false, false, false);
+                    item._Delete(false, false, false);
                 }
             }
             // Actualizar Documento
@@ -645,15 +645,15 @@ namespace gardenix.gaped.Negocio.Clases
 
             obveVanLinPED liniaped = (obveVanLinPED)liniaExtPed._LineaDocumento;
 
-            precioslinea._Precio = ((obveVanLin)liniaped)._Precio;
-            precioslinea._PrecioDivisa = ((obveVanLin)liniaped)._PrecioDivisa;
-            precioslinea._PrecioDivisaIva = ((obveVanLin)liniaped)._PrecioDivisaIva;
-            precioslinea._PrecioIva = ((obveVanLin)liniaped)._PrecioIva;
-            precioslinea._Dto1 = ((obveVanLin)liniaped)._Dto1;
-            precioslinea._Dto2 = ((obveVanLin)liniaped)._Dto2;
-            precioslinea._PuntoVerde = ((obveVanLin)liniaped)._PuntoVerde;
-            precioslinea._Coste = ((obveVanLin)liniaped)._Coste;
-            precioslinea._Unidades = ((obveVanLin)liniaped)._Unidades;
+            precioslinea._Precio = liniaped._Precio;
+            precioslinea._PrecioDivisa = liniaped._PrecioDivisa;
+            precioslinea._PrecioDivisaIva = liniaped._PrecioDivisaIva;
+            precioslinea._PrecioIva = liniaped._PrecioIva;
+            precioslinea._Dto1 = liniaped._Dto1;
+            precioslinea._Dto2 = liniaped._Dto2;
+            precioslinea._PuntoVerde = liniaped._PuntoVerde;
+            precioslinea._Coste = liniaped._Coste;
+            precioslinea._Unidades = liniaped._Unidades;
         }
 
         public void _SetPreciosLinea(_Extension_Lin_PV liniaExtPed)
@@ -665,19 +665,19 @@ namespace gardenix.gaped.Negocio.Clases
 
             obveVanLinPED liniaped = (obveVanLinPED)liniaExtPed._LineaDocumento;
 
-            ((obveVanLin)liniaped)._Precio = precioslinea._Precio;
-            ((obveVanLin)liniaped)._PrecioDivisa = precioslinea._PrecioDivisa;
-            ((obveVanLin)liniaped)._PrecioDivisaIva = precioslinea._PrecioDivisaIva;
-            ((obveVanLin)liniaped)._PrecioIva = precioslinea._PrecioIva;
-            ((obveVanLin)liniaped)._Dto1 = precioslinea._Dto1;
-            ((obveVanLin)liniaped)._Dto2 = precioslinea._Dto2;
+            liniaped._Precio = precioslinea._Precio;
+            liniaped._PrecioDivisa = precioslinea._PrecioDivisa;
+            liniaped._PrecioDivisaIva = precioslinea._PrecioDivisaIva;
+            liniaped._PrecioIva = precioslinea._PrecioIva;
+            liniaped._Dto1 = precioslinea._Dto1;
+            liniaped._Dto2 = precioslinea._Dto2;
             // si pones directamente los puntos verdes
             // va por detrás disminuyéndolos porque cuando llega el cero en unidades borra todos los puntos verdes
-            if (((obveVanLin)liniaped)._Unidades == precioslinea._Unidades)
+            if (liniaped._Unidades == precioslinea._Unidades)
             {
-                ((obveVanLin)liniaped)._PuntoVerde = precioslinea._PuntoVerde;
+                liniaped._PuntoVerde = precioslinea._PuntoVerde;
             }
-            ((obveVanLin)liniaped)._Coste = precioslinea._Coste;
+            liniaped._Coste = precioslinea._Coste;
         }
 
         //asigna unidades a la línea, sin tocar los precios
@@ -874,7 +874,7 @@ namespace gardenix.gaped.Negocio.Clases
                     // "PE", otherwise "PC".
                     if (((ewDocCompraLinPEDIDO)linPdc._LineaDocumento)._Servidas != 0)
                         _Estado._SetEstadoPorCodigo("DI"); //ya ha sido servido
-                    else if (((ewDocCompraCabPEDIDO)pdc._Cabecera)._Impreso) //impreso --> Preparado Compra/Venta
+                    else if (pdc._Cabecera._Impreso) //impreso --> Preparado Compra/Venta
                         _Estado._SetEstadoPorCodigo("PE");
                     else
                         _Estado._SetEstadoPorCodigo("PC"); //Preparado Compra
@@ -903,7 +903,7 @@ namespace gardenix.gaped.Negocio.Clases
             }
             // Whatever state the branches reached is copied into the persisted field.
             _Estado_d_pedivees = _Estado.CodigoEstado;
-            return ((obveVanLin)_ocumentoLineaPEDIDO)._Save();
+            return _ocumentoLineaPEDIDO._Save();
         }
 
         public override bool _Validar_Articulo(Articulo toArticulo, ref decimal tnUnidades, ref decimal tnPeso, ref decimal tnUniCaja, ref bool tlEsCodigoBarras, ref string tcAgrupacion, ref decimal tnUnidAgrup)
@@ -942,21 +942,21 @@ namespace gardenix.gaped.Negocio.Clases
                 respuesta = respuestamodescandall;
                 obveVanLinPED lineapedido = (obveVanLinPED)_LineaDocumento;
 
-                if (componentes.Rows.Count == 0 || string.IsNullOrWhiteSpace(((obveVanLin)lineapedido)._Articulo) || string.IsNullOrWhiteSpace(((obveVanLin)lineapedido)._Escandal))
+                if (componentes.Rows.Count == 0 || string.IsNullOrWhiteSpace(lineapedido._Articulo) || string.IsNullOrWhiteSpace(lineapedido._Escandal))
                 {
                     // A line without a bundle code is flagged, so the unit change handles its
                     // components once its units exist.
-                    NuevaLineaEscandallo = string.IsNullOrWhiteSpace(((obveVanLin)lineapedido)._Escandal);
+                    NuevaLineaEscandallo = string.IsNullOrWhiteSpace(lineapedido._Escandal);
                     return true;
                 }
                 // Gift, extended and component lines are not main bundle lines, so there is
                 // nothing to rebuild.
-                if (((obveVanLin)lineapedido)._Escandal.Contains("REG") || ((obveVanLin)lineapedido)._Escandal.Contains("AMP") || ((obveVanLin)lineapedido)._Escandal.Contains("LIN"))
+                if (lineapedido._Escandal.Contains("REG") || lineapedido._Escandal.Contains("AMP") || lineapedido._Escandal.Contains("LIN"))
                     return true;
 
                 string mensajegestionescandallo;
                 // The answer is kept per bundle code, so the same bundle asks only once.
-                if (((obveVanLin)lineapedido)._Escandal.Equals(lastEscandallId))
+                if (lineapedido._Escandal.Equals(lastEscandallId))
                 {
                     respuesta = lastEscandallResult;
                 }
@@ -965,7 +965,7 @@ namespace gardenix.gaped.Negocio.Clases
                     respuesta = _Parent._Documento._MessageBox(mensajegestionescandallo = "Este producto dispone de desglose en venta." +
                                                                            "\n¿Desea actualizar los productos asociados?", MessageBoxButtons.YesNo,
                                                                            MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.Yes);
-                    lastEscandallId = ((obveVanLin)lineapedido)._Escandal;
+                    lastEscandallId = lineapedido._Escandal;
                     lastEscandallResult = respuesta;
                 }
 
@@ -980,13 +980,13 @@ namespace gardenix.gaped.Negocio.Clases
 
                 if (respuesta == DialogResult.No || nodesglosarescandallo) return false; // process 0 ends here
 
-                string escandalcomplin = ((obveVanLin)lineapedido)._Escandal.Trim() + "LIN";
+                string escandalcomplin = lineapedido._Escandal.Trim() + "LIN";
 
                 foreach (obveVanLinPED lin in _Parent._Documento._Lineas)
                 {
                     string estadolinea = ((_Extension_Lin_PV)_Parent._Get_Linea_Ext(lin)).
                                               _Estado_d_pedivees.Trim();
-                    if (((obveVanLin)lin)._Escandal.Trim() == escandalcomplin)
+                    if (lin._Escandal.Trim() == escandalcomplin)
                     // filtrar por artículo también no... si partimos de un escandallo y ponemos el resto de líneas a 0 pero sin borrarlas
                     {
                         // for safety! (not to touch stock locked lines)
@@ -994,18 +994,18 @@ namespace gardenix.gaped.Negocio.Clases
                         {
                             // The linked units are kept across setting the units to 0, so the link
                             // to the source survives.
-                            decimal loldavailabledata = ((obveVanLin)lin)._Doc_Unid;
+                            decimal loldavailabledata = lin._Doc_Unid;
                             _Extension_Lin_PV.PRECIOSLINEA.PreciosLinea precioslinea = new _Extension_Lin_PV.PRECIOSLINEA.PreciosLinea();
                             _Extension_Lin_PV.PRECIOSLINEA._LetPreciosLinea(lin, precioslinea);
                             precioslinea._MantenerPrecios = true;
                             _SetUnidadesLinea(lin, 0);
-                            ((obveVanLin)lin)._Doc_Unid = loldavailabledata;
+                            lin._Doc_Unid = loldavailabledata;
                             // Components without a linked document take the main line's link.
-                            if (string.IsNullOrEmpty(((obveVanLin)lin)._Doc_Num))
+                            if (string.IsNullOrEmpty(lin._Doc_Num))
                             {
-                                ((obveVanLin)lin)._Doc = ((obveVanLin)lineapedido)._Doc;
-                                ((obveVanLin)lin)._Doc_Lin = ((obveVanLin)lineapedido)._Doc_Lin;
-                                ((obveVanLin)lin)._Doc_Num = ((obveVanLin)lineapedido)._Doc_Num;
+                                lin._Doc = lineapedido._Doc;
+                                lin._Doc_Lin = lineapedido._Doc_Lin;
+                                lin._Doc_Num = lineapedido._Doc_Num;
                             }
                             _Extension_Lin_PV.PRECIOSLINEA._SetPreciosLinea(lin, precioslinea);
                             precioslinea = null;
@@ -1014,7 +1014,7 @@ namespace gardenix.gaped.Negocio.Clases
                 }
 
                 // With zero units on the main line the components stay at zero.
-                if (((obveVanLin)lineapedido)._Unidades != 0)
+                if (lineapedido._Unidades != 0)
                 {
                     foreach (DataRow r in componentes.Rows)
                     {
@@ -1025,12 +1025,12 @@ namespace gardenix.gaped.Negocio.Clases
                         string lcTalla = Convert.ToString(r["talla"]).Trim();
                         string lcColor = Convert.ToString(r["color"]).Trim();
 
-                        var comps = ((BindingList<obveVanLinPED>)((dynamic)_Documento)._Lineas).Where(lin => ((obveVanLin)lin)._Escandal.Trim() == escandalcomplin &&
-                            ((obveVanLin)lin)._Articulo.Trim() == lcArtcomp);
+                        var comps = ((BindingList<obveVanLinPED>)((dynamic)_Documento)._Lineas).Where(lin => lin._Escandal.Trim() == escandalcomplin &&
+                            lin._Articulo.Trim() == lcArtcomp);
 
                         if (comps.Any())
                         {
-                            decimal lnUQ = comps.Sum(lin => ((obveVanLin)lin)._Unidades);
+                            decimal lnUQ = comps.Sum(lin => lin._Unidades);
                             // Target minus current units: a target of 10 with 6 on the lines adds
                             // 4; with 13 on the lines it removes 3.
                             decimal lnDif = lnUnidadesEscandallo - lnUQ;
@@ -1050,7 +1050,7 @@ namespace gardenix.gaped.Negocio.Clases
                                     lineanuevaext._PreciosLinea = new _Extension_Lin_PV.PRECIOSLINEA.PreciosLinea();
                                     _Extension_Lin_PV.PRECIOSLINEA._LetPreciosLinea(lineanueva, lineanuevaext._PreciosLinea);
                                     lineanuevaext._PreciosLinea._MantenerPrecios = true;
-                                    _SetUnidadesLinea(lineanueva, ((obveVanLin)lineanueva)._Unidades + lnDif);
+                                    _SetUnidadesLinea(lineanueva, lineanueva._Unidades + lnDif);
                                     _Extension_Lin_PV.PRECIOSLINEA._SetPreciosLinea(lineanueva, lineanuevaext._PreciosLinea);
                                     lineanuevaext._PreciosLinea = null;
                                 }
@@ -1080,20 +1080,20 @@ namespace gardenix.gaped.Negocio.Clases
                                         // A line smaller than the excess is emptied and the rest
                                         // carries on: excess 5 on a 3-unit line leaves 2 for the
                                         // next one.
-                                        if (((obveVanLin)lineanueva)._Unidades < lnDif)
+                                        if (lineanueva._Unidades < lnDif)
                                         {
-                                            lnDif -= ((obveVanLin)lineanueva)._Unidades;
+                                            lnDif -= lineanueva._Unidades;
                                             _SetUnidadesLinea(lineanueva, 0);
                                         }
                                         else
                                         {
-                                            ((obveVanLin)lineanueva)._Unidades = ((obveVanLin)lineanueva)._Unidades - lnDif;
+                                            lineanueva._Unidades = lineanueva._Unidades - lnDif;
                                             lnDif = 0;
                                         }
                                         lineanuevaext._PreciosLinea = null;
                                         // Lines left at 0 units are deleted.
-                                        if (((obveVanLin)lineanueva)._Unidades == 0)
-                                            ((obveVanLin)lineanueva)._Delete(false, false, false);
+                                        if (lineanueva._Unidades == 0)
+                                            lineanueva._Delete(false, false, false);
                                     }
                                 } while (lineanueva != null && lnDif > 0);
                             }
@@ -1124,21 +1124,21 @@ namespace gardenix.gaped.Negocio.Clases
                 // Marks that the gifts were handled, so the before-step does not run again for
                 // this line.
                 _RegaloAnadido = true;
-                if (componentes.Rows.Count == 0 || string.IsNullOrWhiteSpace(((obveVanLin)lineapedido)._Articulo) || string.IsNullOrWhiteSpace(((obveVanLin)lineapedido)._Escandal))
+                if (componentes.Rows.Count == 0 || string.IsNullOrWhiteSpace(lineapedido._Articulo) || string.IsNullOrWhiteSpace(lineapedido._Escandal))
                 {
-                    NuevaLineaEscandallo = string.IsNullOrWhiteSpace(((obveVanLin)lineapedido)._Escandal);
+                    NuevaLineaEscandallo = string.IsNullOrWhiteSpace(lineapedido._Escandal);
                     return true;
                 }
                 // Only gift lines go on.
-                if (!((obveVanLin)lineapedido)._Escandal.Contains("REG"))
+                if (!lineapedido._Escandal.Contains("REG"))
                     return true;
 
                 // The first three characters are dropped and "REG" is appended; the line contains
                 // "REG", so it has at least three characters.
-                string escandalcomplinoferta = ((obveVanLin)lineapedido)._Escandal.Substring(3).Trim() + "REG";
+                string escandalcomplinoferta = lineapedido._Escandal.Substring(3).Trim() + "REG";
 
                 new List<obveVanLinPED>(_Parent._Documento._Lineas).
-                    Where(loLin => ((obveVanLin)loLin)._Escandal.Trim() == escandalcomplinoferta)
+                    Where(loLin => loLin._Escandal.Trim() == escandalcomplinoferta)
                     .Select(loLin => _Parent._Get_Linea_Ext(loLin) as _Extension_Lin_PV).ToList()
                     .ForEach(f => f?._RecalcularEstado());
             }
@@ -1158,14 +1158,14 @@ namespace gardenix.gaped.Negocio.Clases
 
             if (lin != null)
             {
-                if (!string.IsNullOrWhiteSpace(((obveVanLin)lin)._Escandal))
+                if (!string.IsNullOrWhiteSpace(lin._Escandal))
                 {
                     // An extended-definition bundle is main when its code starts with "AMP"; any
                     // other bundle code is main unless it contains "LIN".
-                    if (EsEscandalloDeDefinicionAmpliada(((obveVanLin)lin)._Escandal))
-                        result = ((obveVanLin)lin)._Escandal.Trim().ToUpper().StartsWith("AMP");
+                    if (EsEscandalloDeDefinicionAmpliada(lin._Escandal))
+                        result = lin._Escandal.Trim().ToUpper().StartsWith("AMP");
                     else
-                        result = !((obveVanLin)lin)._Escandal.Contains("LIN");
+                        result = !lin._Escandal.Contains("LIN");
                 }
 
             }
@@ -1180,14 +1180,14 @@ namespace gardenix.gaped.Negocio.Clases
 
             if (lin != null)
             {
-                if (!string.IsNullOrWhiteSpace(((obveVanLin)lin)._Escandal))
+                if (!string.IsNullOrWhiteSpace(lin._Escandal))
                 {
                     // An extended-definition component ends with "AMP"; other components are
                     // marked by "LIN".
-                    if (EsEscandalloDeDefinicionAmpliada(((obveVanLin)lin)._Escandal))
-                        return ((obveVanLin)lin)._Escandal.TrimEnd().ToUpper().EndsWith("AMP");
+                    if (EsEscandalloDeDefinicionAmpliada(lin._Escandal))
+                        return lin._Escandal.TrimEnd().ToUpper().EndsWith("AMP");
 
-                    return ((obveVanLin)lin)._Escandal.Contains("LIN");
+                    return lin._Escandal.Contains("LIN");
 
                 }
 
@@ -1239,7 +1239,7 @@ namespace gardenix.gaped.Negocio.Clases
                 if (_PreciosLinea._MantenerPrecios)
                     return;
 
-                _LetPreciosLinea(((obveVanLinPED)((obveVanLinPED)liniaExtPed._LineaDocumento)), null);
+                _LetPreciosLinea((obveVanLinPED)liniaExtPed._LineaDocumento, null);
             }
 
             public static void _LetPreciosLinea(obveVanLinPED liniaped, PRECIOSLINEA.PreciosLinea precioslinea = null)
@@ -1250,15 +1250,15 @@ namespace gardenix.gaped.Negocio.Clases
                 if (precioslinea._MantenerPrecios)
                     return;
 
-                precioslinea._Precio = ((obveVanLin)liniaped)._Precio;
-                precioslinea._PrecioDivisa = ((obveVanLin)liniaped)._PrecioDivisa;
-                precioslinea._PrecioDivisaIva = ((obveVanLin)liniaped)._PrecioDivisaIva;
-                precioslinea._PrecioIva = ((obveVanLin)liniaped)._PrecioIva;
-                precioslinea._Dto1 = ((obveVanLin)liniaped)._Dto1;
-                precioslinea._Dto2 = ((obveVanLin)liniaped)._Dto2;
-                precioslinea._PuntoVerde = ((obveVanLin)liniaped)._PuntoVerde;
-                precioslinea._Coste = ((obveVanLin)liniaped)._Coste;
-                precioslinea._Unidades = ((obveVanLin)liniaped)._Unidades;
+                precioslinea._Precio = liniaped._Precio;
+                precioslinea._PrecioDivisa = liniaped._PrecioDivisa;
+                precioslinea._PrecioDivisaIva = liniaped._PrecioDivisaIva;
+                precioslinea._PrecioIva = liniaped._PrecioIva;
+                precioslinea._Dto1 = liniaped._Dto1;
+                precioslinea._Dto2 = liniaped._Dto2;
+                precioslinea._PuntoVerde = liniaped._PuntoVerde;
+                precioslinea._Coste = liniaped._Coste;
+                precioslinea._Unidades = liniaped._Unidades;
             }
 
             public static void _SetPreciosLinea(_Extension_Lin_PV liniaExtPed, _Extension_Lin_PV.PRECIOSLINEA.PreciosLinea precioslinea = null)
@@ -1268,7 +1268,7 @@ namespace gardenix.gaped.Negocio.Clases
                 if (!precioslinea._MantenerPrecios)
                     return;
 
-                _SetPreciosLinea((obveVanLinPED)((obveVanLinPED)liniaExtPed._LineaDocumento), precioslinea);
+                _SetPreciosLinea((obveVanLinPED)liniaExtPed._LineaDocumento, precioslinea);
             }
 
             public static void _SetPreciosLinea(obveVanLinPED liniaped, _Extension_Lin_PV.PRECIOSLINEA.PreciosLinea precioslinea = null)
@@ -1277,14 +1277,14 @@ namespace gardenix.gaped.Negocio.Clases
                 if (!precioslinea._MantenerPrecios)
                     return;
 
-                ((obveVanLin)liniaped)._Precio = precioslinea._Precio;
-                ((obveVanLin)liniaped)._PrecioDivisa = precioslinea._PrecioDivisa;
-                ((obveVanLin)liniaped)._PrecioDivisaIva = precioslinea._PrecioDivisaIva;
-                ((obveVanLin)liniaped)._PrecioIva = precioslinea._PrecioIva;
-                ((obveVanLin)liniaped)._Dto1 = precioslinea._Dto1;
-                ((obveVanLin)liniaped)._Dto2 = precioslinea._Dto2;
-                ((obveVanLin)liniaped)._PuntoVerde = precioslinea._PuntoVerde;
-                ((obveVanLin)liniaped)._Coste = precioslinea._Coste;
+                liniaped._Precio = precioslinea._Precio;
+                liniaped._PrecioDivisa = precioslinea._PrecioDivisa;
+                liniaped._PrecioDivisaIva = precioslinea._PrecioDivisaIva;
+                liniaped._PrecioIva = precioslinea._PrecioIva;
+                liniaped._Dto1 = precioslinea._Dto1;
+                liniaped._Dto2 = precioslinea._Dto2;
+                liniaped._PuntoVerde = precioslinea._PuntoVerde;
+                liniaped._Coste = precioslinea._Coste;
             }
         }
     }

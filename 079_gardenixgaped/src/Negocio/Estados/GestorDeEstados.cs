@@ -354,7 +354,7 @@ namespace gardenix.gaped.Negocio.Estados
                 // The code is written to the line before saving so the stored state matches the
                 // new state.
                 linea._Estado_d_pedivees = this._EstadoActual.Codigo;
-                ((brinoria.docsven.Docsven.obveVanLin)((brinoria.docsven.obveVanLinPED)linea._LineaDocumento))._Save();
+                ((brinoria.docsven.obveVanLinPED)linea._LineaDocumento)._Save();
             }
             return resultado;
         }
@@ -367,7 +367,7 @@ namespace gardenix.gaped.Negocio.Estados
             {
                 this._EstadoActual = newEstado;
                 linea._Estado_d_pedivees = this._EstadoActual.Codigo;
-                ((brinoria.docsven.Docsven.obveVanLin)((brinoria.docsven.obveVanLinPED)linea._LineaDocumento))._Save();
+                ((brinoria.docsven.obveVanLinPED)linea._LineaDocumento)._Save();
             }
             return resultado;
         }

@@ -41,7 +41,7 @@ namespace gardenix.gaped.Negocio.Estados
             if (Convert.ToDecimal(linea._LineaDocumento._Unidades) < 0)
             {
                 resultado.ObjetoResultado = new StockDisponible();
-                return (IResultadoCambioEstado) resultado;
+                return resultado;
             }
 
             if (linea._LineaDocumento._Unidades == 0)
@@ -49,7 +49,7 @@ namespace gardenix.gaped.Negocio.Estados
                 resultado.ObjetoResultado = new SinEstado();
             }
 
-            return (IResultadoCambioEstado) resultado;
+            return resultado;
         }
 
         /// <summary>

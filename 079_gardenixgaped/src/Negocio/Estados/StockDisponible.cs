@@ -90,7 +90,7 @@ namespace gardenix.gaped.Negocio.Estados
       {
         obveVanLinPED NT_DocLin = linea._Duplicar_Linia_Pedido(unidadesDiferencia);
         _Extension_Lin_PV NT_Lin = (_Extension_Lin_PV)linea._Parent._Get_Linea_Ext(NT_DocLin);
-        ((obveVanLin)NT_DocLin)._Save();
+        NT_DocLin._Save();
       }
       return resultado;
     }

@@ -29,7 +29,7 @@ namespace gardenix.gaped.Negocio.Procesos
                 {
                     // Compares the selected item's text exactly with "Pedidos"; other document
                     // types pass.
-                    if (Convert.ToString(((ComboBox)(toOpcionesVisuals["cmbPresupuestosPedid"] as brinoria.objetos.ewcombobox)).SelectedItem)=="Pedidos")
+                    if (Convert.ToString((toOpcionesVisuals["cmbPresupuestosPedid"] as brinoria.objetos.ewcombobox).SelectedItem)=="Pedidos")
                     _cErrorMessage = "Tiene instalado el add-on de "+loAddOnGAPED._Nombre2+". Imposible generar pedidos.";
                 }
             }

@@ -277,7 +277,7 @@ namespace gardenix.gaped.Visual.Forms
 
             // The company's default warehouse is preselected when it has one. Otherwise the combo
             // keeps whatever its own refresh loaded.
-            var codigoAlmacenPorDefecto = ((ew.empresa.Empresa)EW_GLOBAL._Empresa)._AlmacenPorDefecto;
+            var codigoAlmacenPorDefecto = EW_GLOBAL._Empresa._AlmacenPorDefecto;
             if (!string.IsNullOrWhiteSpace(codigoAlmacenPorDefecto))
             {
                 txtAlmacenCmb._Codigo = codigoAlmacenPorDefecto;

@@ -414,7 +414,7 @@ namespace gardenix.gaped.Visual.UserControls
                 // values.
                 foreach (var rel in loRel._OpcionesPermitias())
                 {
-                    lCmbitemsOpcionesProv.Add(((Enum)(object)rel).__GetDescription(), (OpcionesBusquedaProveedor)rel);
+                    lCmbitemsOpcionesProv.Add(((Enum)(object)rel).__GetDescription(), rel);
                 }
                 loComboBoxCell.DataSource = lCmbitemsOpcionesProv.ToList();
             }

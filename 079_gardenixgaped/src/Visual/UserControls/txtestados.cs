@@ -7,7 +7,7 @@ namespace gardenix.gaped.Visual.UserControls {
 
             // Codes are two characters padded with '0', so a typed "5" is completed to "05".
             _Tactil = false; _Codigo = ""; _Relleno = '0';
-            _Clave = "codigo";   _Len = (short)2; _Expandir = false;
+            _Clave = "codigo";   _Len = 2; _Expandir = false;
             // Lookup and upkeep both read the estados table in the GAPED database, keyed by codigo
             // with nombre shown as the label.
             _Database = "GAPED"; _Tabla = "estados"; _Nombre = "nombre"; _Mante = "estados";
