@@ -96,7 +96,7 @@ namespace CallaBex.BankingCloud
                             Settings.ConnectProductID == "callabex.200.accounts" ? "Sage200 ES": 
                             "Sage Despachos", 
                         ProviderHeader = Settings.ConnectProviderID,
-                    WindowHandle = ((IntPtr)settings.ProductAppHandleAppWindow).ToInt32(),
+                    WindowHandle = settings.ProductAppHandleAppWindow.ToInt32(),
                     AccountNumber = cmpcrmid,
                     Language = "es-ES",
                     Country = "ESP",
