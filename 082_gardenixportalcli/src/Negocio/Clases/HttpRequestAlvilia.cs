@@ -204,7 +204,7 @@ namespace gardenix.portalcli.Negocio.Clases
         public bool _InternetOk_Deprecated()
         {
             // Comprobación posible problema con la conectividad
-            InternetConnectionState flags = (InternetConnectionState)0;
+            InternetConnectionState flags = 0;
             bool llInternetOk = InternetGetConnectedState(ref flags, 0);
             if (!llInternetOk) { _Error = "No hay conexión a internet disponible en este momento."; }
             return llInternetOk;

@@ -680,7 +680,7 @@ namespace gardenix.portalcli.Negocio.Listados
             decimal lnBytesFile = 0;
             try
             {
-                lnBytesFile = (decimal)new FileInfo(tcFilePath).Length;
+                lnBytesFile = new FileInfo(tcFilePath).Length;
 
                 string lcBytesConfig = FUNCTIONS.LeerConfigIni("[PORTALCLI_SIZE_BYTES_FICHERO_EXPORTACION]", "", "").Trim();
                 if (!string.IsNullOrWhiteSpace(lcBytesConfig))

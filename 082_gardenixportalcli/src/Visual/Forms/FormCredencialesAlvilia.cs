@@ -56,7 +56,7 @@ namespace gardenix.portalcli.Visual.Forms
             _MostrarAyudaF1 = false;
             _MenuOpcionesBoton = false;
 
-            ((WebView)webView)._OpenLinkDefaultBrowser = false;
+            webView._OpenLinkDefaultBrowser = false;
 
             SuscripcionEventos();
             Navigate();
@@ -78,7 +78,7 @@ namespace gardenix.portalcli.Visual.Forms
             // with no URL escaping.
             string lcUrlParametros = string.IsNullOrWhiteSpace(_cEmail) ? "" : "?email=" + _cEmail;
 
-            ((WebView)webView).Navigate(lcUrl + lcUrlParametros);
+            webView.Navigate(lcUrl + lcUrlParametros);
         }
 
         #endregion
@@ -87,12 +87,12 @@ namespace gardenix.portalcli.Visual.Forms
 
         private void SuscripcionEventos()
         {
-            ((WebView)webView)._NavigationCompleted += new WebView._NavigationCompleted_Handler(WebView__NavigationCompleted);
+            webView._NavigationCompleted += new WebView._NavigationCompleted_Handler(WebView__NavigationCompleted);
         }
 
         private void CancelarSuscripcionEventos()
         {
-            ((WebView)webView)._NavigationCompleted -= new WebView._NavigationCompleted_Handler(WebView__NavigationCompleted);
+            webView._NavigationCompleted -= new WebView._NavigationCompleted_Handler(WebView__NavigationCompleted);
         }
 
         /// <summary>

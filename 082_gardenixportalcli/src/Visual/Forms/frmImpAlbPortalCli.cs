@@ -121,7 +121,7 @@ namespace gardenix.portalcli.Visual.Forms
                         {
                             // Any state other than NoExportada, including modified-exported,
                             // blocks posting.
-                            if (((ExtensionFacturaVenta)((Dictionary<string, object>)documentoFra._Addons)[PORTALCLI._NombreAddOn])._Estado != gardenix.portalcli.Negocio.Mantes.ExtensionAsientos.Estado.SinRegistro)
+                            if (((ExtensionFacturaVenta) documentoFra._Addons[PORTALCLI._NombreAddOn])._Estado != gardenix.portalcli.Negocio.Mantes.ExtensionAsientos.Estado.SinRegistro)
                             {
                                 FUNCTIONS._MessageBox("No se puede contabilizar una factura exportada a Sage Despachos. Para modificar el asiento, desde la factura debes usar la opción de modificar factura exportada y realizar repetición de factura desde el botón Imprimir. ", "Facturar", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
                                 // Setting tlCancel stops the accept, so nothing is invoiced or

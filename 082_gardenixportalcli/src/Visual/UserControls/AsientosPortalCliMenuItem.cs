@@ -41,7 +41,7 @@ namespace gardenix.portalcli.Visual.UserControls
 
         public AsientosPortalCliMenuItem(IFormBase toFormBase)
         {
-            _oForm = (IFormBase)toFormBase;
+            _oForm = toFormBase;
             CargarMenu();
         }
         #endregion
@@ -57,7 +57,7 @@ namespace gardenix.portalcli.Visual.UserControls
             }
             set
             {
-                _oAsiento = (IAsientos)value;
+                _oAsiento = value;
             }
         }
 
