@@ -666,7 +666,7 @@ namespace CallaBex.ERP.SEPA
             }
             set
             {
-                _CreditorAgentOtherBICFI = (IOtherBICFI)value;
+                _CreditorAgentOtherBICFI = value;
             }
         }
 
@@ -1503,7 +1503,7 @@ namespace CallaBex.ERP.SEPA
                     List<CTRegulatoryReporting> _LocalList = new List<CTRegulatoryReporting>();
                     foreach (CTRegulatoryReporting _Object in _CTRegulatoryReportingArray)
                     {
-                        _LocalList.Add((CTRegulatoryReporting)_Object);
+                        _LocalList.Add(_Object);
                     }
 
                     return _LocalList.ToArray();
@@ -1523,7 +1523,7 @@ namespace CallaBex.ERP.SEPA
                     List<ICTRegulatoryReporting> _LocalList = new List<ICTRegulatoryReporting>();
                     foreach (CTRegulatoryReporting _Object in value)
                     {
-                        _LocalList.Add((ICTRegulatoryReporting)_Object);
+                        _LocalList.Add(_Object);
                     }
 
                     CTRegulatoryReportingArray = _LocalList.ToArray();

@@ -428,7 +428,7 @@ namespace CallaBex.ERP.SEPA
                 {
                     foreach (PaymentInformation pmInfo in value)
                     {
-                        PaymentInformationList.Add((IPaymentInformation)pmInfo);
+                        PaymentInformationList.Add(pmInfo);
                     }
                 }
             }

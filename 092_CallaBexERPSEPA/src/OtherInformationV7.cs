@@ -88,13 +88,13 @@ namespace CallaBex.ERP.SEPA
                         // Item is typed as object, and the cast assumes the Cd branch always
                         // carries a string. Any other type throws here and is logged and rethrown
                         // below.
-                        _OtherInformation.Code = (string)_OrganisationIdentificationSchemeName1Choice.Item;
+                        _OtherInformation.Code = _OrganisationIdentificationSchemeName1Choice.Item;
                     }
                     else if (_OrganisationIdentificationSchemeName1Choice.ItemElementName == StatusInformation.ItemChoiceType.Prtry)
                     {
                         // A proprietary scheme name is stored in Owner, so Code and Owner are
                         // never both set from one choice.
-                        _OtherInformation.Owner = (string)_OrganisationIdentificationSchemeName1Choice.Item;
+                        _OtherInformation.Owner = _OrganisationIdentificationSchemeName1Choice.Item;
                     }
                 }
                 // A null choice, or an element name other than Cd or Prtry, returns the object
@@ -130,11 +130,11 @@ namespace CallaBex.ERP.SEPA
                     {
                         // Item is typed as object, and the cast assumes the Cd branch always
                         // carries a string.
-                        _OtherInformation.Code = (string)_PersonIdentificationSchemeName1Choice.Item;
+                        _OtherInformation.Code = _PersonIdentificationSchemeName1Choice.Item;
                     }
                     else if (_PersonIdentificationSchemeName1Choice.ItemElementName == StatusInformation.ItemChoiceType1.Prtry)
                     {
-                        _OtherInformation.Owner = (string)_PersonIdentificationSchemeName1Choice.Item;
+                        _OtherInformation.Owner = _PersonIdentificationSchemeName1Choice.Item;
                     }
                 }
                 return _OtherInformation;
