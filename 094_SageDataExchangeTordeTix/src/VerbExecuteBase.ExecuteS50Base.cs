@@ -208,7 +208,7 @@ namespace Sage.Data.Exchange.TordeTix
 
             // Connection parameters come from the dataset. This assumes the context dataset is a
             // TordeTixDataset, and the as-cast would give null otherwise.
-            return ConnectToSage50WithParams(dataset.S50AppPath, dataset.Server, dataset.Uid, dataset.PwdUnencrypted, dataset.S50CommonDatabase, dataset.Database, ((Dataset)dataset).Identifier);
+            return ConnectToSage50WithParams(dataset.S50AppPath, dataset.Server, dataset.Uid, dataset.PwdUnencrypted, dataset.S50CommonDatabase, dataset.Database, dataset.Identifier);
         }
     }
 }
