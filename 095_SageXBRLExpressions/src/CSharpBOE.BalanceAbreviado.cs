@@ -14,7 +14,7 @@ namespace Sage.XBRL.Expressions
             // CountFicherosOtros is cast to decimal because ToInt's result is compared through
             // decimal here. An empty or unparsable field counts as equal only when no other files
             // are attached, and only if ToInt turns it into zero.
-            return this.ToInt(this.GetValue("8080814")) == (decimal)this.CountFicherosOtros();
+            return this.ToInt(this.GetValue("8080814")) == this.CountFicherosOtros();
         }
 
         /// <summary>
