@@ -1077,7 +1077,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
                     // The id is stored only after the result has been built. If Guid.Parse or the
                     // attachment deserialisation throws, the id stays unset and a later create is
                     // not blocked.
-                    _processingSyncId = (string)(response?.Data?.Id);
+                    _processingSyncId = (response?.Data?.Id);
 
                     return taskCreationResultInfo;
                 }

@@ -172,7 +172,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
                 // The token storage is prepared for the signed-in user's email before the token
                 // request, because the token call reads from and writes to _tokenStorage. Skipping
                 // this step could return a token cached for a different user.
-                PrepareTokenStorage(clientSageIdInfoDTO.UserSageIdEmail, (Guid?)null);
+                PrepareTokenStorage(clientSageIdInfoDTO.UserSageIdEmail, null);
                 // Obtaining the token can open a WebView2 sign-in window with the personalized
                 // title and expiry text. The call awaits until a token is available, and any
                 // failure is caught below and becomes a null result.
@@ -232,7 +232,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
 
                 string endpoint = GetExpensesBaseEndpoint(_sageExpensesEnvironment) + "admin/organizations";
 
-                PrepareTokenStorage(clientSageIdInfoDTO.UserSageIdEmail, (Guid?)null);
+                PrepareTokenStorage(clientSageIdInfoDTO.UserSageIdEmail, null);
                 string bearerToken = await SageIdServiceHelper.GetAccessToken(clientSageIdInfoDTO.UserSageIdAppClientID, GetSageIDClientScope(), GetSageIDClientAudience(),
                                                                             SageIdServiceHelper.GetSageIDBaseURL(_sageExpensesEnvironment, clientSageIdInfoDTO), _tokenStorage,
                                                                             _textPersonalization.GetPersonalizedText(TextStringIDs.SAGEID_WINDOW_TITLE), false, clientSageIdInfoDTO.UserSageIdEmail, "", SageIdServiceHelper.GetContextHintForBusinessTokenIfRequested(clientSageIdInfoDTO),
@@ -290,7 +290,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
 
                 string endpoint = GetExpensesBaseEndpoint(_sageExpensesEnvironment) + "admin/organizations";
 
-                PrepareTokenStorage(clientSageIdInfoDTO.UserSageIdEmail, (Guid?)null);
+                PrepareTokenStorage(clientSageIdInfoDTO.UserSageIdEmail, null);
                 string bearerToken = await SageIdServiceHelper.GetAccessToken(clientSageIdInfoDTO.UserSageIdAppClientID, GetSageIDClientScope(), GetSageIDClientAudience(),
                                                                             SageIdServiceHelper.GetSageIDBaseURL(_sageExpensesEnvironment, clientSageIdInfoDTO), _tokenStorage,
                                                                             _textPersonalization.GetPersonalizedText(TextStringIDs.SAGEID_WINDOW_TITLE), false, clientSageIdInfoDTO.UserSageIdEmail, "", SageIdServiceHelper.GetContextHintForBusinessTokenIfRequested(clientSageIdInfoDTO),
@@ -362,7 +362,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
 
                 string endpoint = GetSageExpensesBaseEndpoint(_sageExpensesEnvironment) + "admin/organizations";
 
-                PrepareTokenStorage(clientSageIdInfoDTO.UserSageIdEmail, (Guid?)null);
+                PrepareTokenStorage(clientSageIdInfoDTO.UserSageIdEmail, null);
                 string bearerToken = await SageIdServiceHelper.GetAccessToken(clientSageIdInfoDTO.UserSageIdAppClientID, GetSageIDClientScope(), GetSageIDClientAudience(),
                                                                             SageIdServiceHelper.GetSageIDBaseURL(_sageExpensesEnvironment, clientSageIdInfoDTO), _tokenStorage,
                                                                             _textPersonalization.GetPersonalizedText(TextStringIDs.SAGEID_WINDOW_TITLE), false, clientSageIdInfoDTO.UserSageIdEmail, "", SageIdServiceHelper.GetContextHintForBusinessTokenIfRequested(clientSageIdInfoDTO),
@@ -432,7 +432,7 @@ namespace Sage.DorneNo.Connector.OnPremise.BizRules
 
                 string endpoint = GetSageExpensesBaseEndpoint(_sageExpensesEnvironment) + "admin/organizations";
 
-                PrepareTokenStorage(clientSageIdInfoDTO.UserSageIdEmail, (Guid?)null);
+                PrepareTokenStorage(clientSageIdInfoDTO.UserSageIdEmail, null);
                 string bearerToken = await SageIdServiceHelper.GetAccessToken(clientSageIdInfoDTO.UserSageIdAppClientID, GetSageIDClientScope(), GetSageIDClientAudience(),
                                                                             SageIdServiceHelper.GetSageIDBaseURL(_sageExpensesEnvironment, clientSageIdInfoDTO), _tokenStorage,
                                                                             _textPersonalization.GetPersonalizedText(TextStringIDs.SAGEID_WINDOW_TITLE), false, clientSageIdInfoDTO.UserSageIdEmail, "", SageIdServiceHelper.GetContextHintForBusinessTokenIfRequested(clientSageIdInfoDTO),

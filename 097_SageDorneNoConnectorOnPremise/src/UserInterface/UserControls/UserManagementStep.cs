@@ -73,7 +73,7 @@ namespace Sage.DorneNo.Connector.OnPremise.UserInterface.UserControls
             {
                 // Rows are matched to DTO entries by user name, so duplicate names all map to the
                 // first matching entry; rows with no match are skipped.
-                UserManagementUserInfoDTO lUserDTO = (UserManagementUserInfoDTO)_wizardBizRule._userManagementInfoDTO.userManagementUserInfo.Where(
+                UserManagementUserInfoDTO lUserDTO = _wizardBizRule._userManagementInfoDTO.userManagementUserInfo.Where(
                     u => u.ProductUserName == Convert.ToString(row.Cells["colUserName"].Value)).FirstOrDefault();
                 if (lUserDTO != null)
                 {
