@@ -176,7 +176,7 @@ namespace Sage.O365Management.Classes
 
                 // The item's eTag is passed along with its id so that the operation targets the
                 // version that was read.
-                return (bool)new O365APIFile(_httpClient, _baseEndpointUri, _accessToken, oFile.eTag, "", "", "", oFile.Id)
+                return new O365APIFile(_httpClient, _baseEndpointUri, _accessToken, oFile.eTag, "", "", "", oFile.Id)
                 {
                     OperationRequest = enumOperationFile.DeleteFile
                 }.processOperation();
@@ -426,7 +426,7 @@ namespace Sage.O365Management.Classes
             try
             {
                 IItem oFolder = (IItem)item;
-                return (bool)new O365APIFolder(_httpClient, _baseEndpointUri, _accessToken, oFolder.eTag, "", "", "", oFolder.Id)
+                return new O365APIFolder(_httpClient, _baseEndpointUri, _accessToken, oFolder.eTag, "", "", "", oFolder.Id)
                 {
                     OperationRequest = enumOperationFolder.DeleteFolder
                 }.processOperation();
@@ -443,7 +443,7 @@ namespace Sage.O365Management.Classes
             try
             {
                 IItem oFolder = (IItem)item;
-                return (bool)new O365APIFolder(_httpClient, _baseEndpointUri, _accessToken, oFolder.eTag, "", "", "", oFolder.Id)
+                return new O365APIFolder(_httpClient, _baseEndpointUri, _accessToken, oFolder.eTag, "", "", "", oFolder.Id)
                 {
                     OperationRequest = enumOperationFolder.UpdateFolderProperties,
                     Parameters = { { "name", NewFolderName } }
@@ -461,7 +461,7 @@ namespace Sage.O365Management.Classes
             try
             {
                 IItem oFile = (IItem)item;
-                return (bool)new O365APIFile(_httpClient, _baseEndpointUri, _accessToken, oFile.eTag, "", "", "", oFile.Id)
+                return new O365APIFile(_httpClient, _baseEndpointUri, _accessToken, oFile.eTag, "", "", "", oFile.Id)
                 {
                     OperationRequest = enumOperationFile.UpdateFileProperties,
                     Parameters = { { "name", NewFileName } }

@@ -1257,7 +1257,7 @@ namespace Sage.O365Management.Classes
             try
             {
                 // The count is fetched under the Calendar capability, not Contact.
-                return ManageRenewToken<int>(() => (int)O365Client.GetTotalContacts(filter), CapabilityType.Calendar);
+                return ManageRenewToken<int>(() => O365Client.GetTotalContacts(filter), CapabilityType.Calendar);
             }
             catch (Exception ex)
             {

@@ -19,11 +19,11 @@ namespace Sage.O365Management.Classes.OData
       // Nothing is sent by this call. It only builds a query that appends the bound action name to
       // the source's URI and keeps the context, so the request goes out when the returned query is
       // executed.
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.chiSq_Dist"), new BodyOperationParameter[3]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.chiSq_Dist"), new BodyOperationParameter[3]
       {
-        new BodyOperationParameter("x", (object) x),
-        new BodyOperationParameter(nameof (degFreedom), (object) degFreedom),
-        new BodyOperationParameter(nameof (cumulative), (object) cumulative)
+        new BodyOperationParameter("x", x),
+        new BodyOperationParameter(nameof (degFreedom), degFreedom),
+        new BodyOperationParameter(nameof (cumulative), cumulative)
       });
     }
 
@@ -39,10 +39,10 @@ namespace Sage.O365Management.Classes.OData
       // The first body key is the literal "x", while the others come from nameof. Renaming the C#
       // parameter x keeps the wire name, but renaming degFreedom changes what the service
       // receives.
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.chiSq_Dist_RT"), new BodyOperationParameter[2]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.chiSq_Dist_RT"), new BodyOperationParameter[2]
       {
-        new BodyOperationParameter("x", (object) x),
-        new BodyOperationParameter(nameof (degFreedom), (object) degFreedom)
+        new BodyOperationParameter("x", x),
+        new BodyOperationParameter(nameof (degFreedom), degFreedom)
       });
     }
 
@@ -54,10 +54,10 @@ namespace Sage.O365Management.Classes.OData
       // Body parameter names come from nameof, so the C# parameter names are the JSON keys in the
       // request body. Renaming probability or degFreedom changes the key sent and the service may
       // no longer match it.
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.chiSq_Inv"), new BodyOperationParameter[2]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.chiSq_Inv"), new BodyOperationParameter[2]
       {
-        new BodyOperationParameter(nameof (probability), (object) probability),
-        new BodyOperationParameter(nameof (degFreedom), (object) degFreedom)
+        new BodyOperationParameter(nameof (probability), probability),
+        new BodyOperationParameter(nameof (degFreedom), degFreedom)
       });
     }
 
@@ -68,10 +68,10 @@ namespace Sage.O365Management.Classes.OData
         throw new NotSupportedException("The previous function is not composable.");
       // Same body shape as ChiSq_Inv, with probability then degFreedom. Only the action name
       // differs, so a copy-paste change here must also change the path string.
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.chiSq_Inv_RT"), new BodyOperationParameter[2]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.chiSq_Inv_RT"), new BodyOperationParameter[2]
       {
-        new BodyOperationParameter(nameof (probability), (object) probability),
-        new BodyOperationParameter(nameof (degFreedom), (object) degFreedom)
+        new BodyOperationParameter(nameof (probability), probability),
+        new BodyOperationParameter(nameof (degFreedom), degFreedom)
       });
     }
 
@@ -82,10 +82,10 @@ namespace Sage.O365Management.Classes.OData
         throw new NotSupportedException("The previous function is not composable.");
       // indexNum and values are both passed as single Json objects. A list of choices must already
       // be packed into values by the caller, because the body has a fixed two slots.
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.choose"), new BodyOperationParameter[2]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.choose"), new BodyOperationParameter[2]
       {
-        new BodyOperationParameter(nameof (indexNum), (object) indexNum),
-        new BodyOperationParameter(nameof (values), (object) values)
+        new BodyOperationParameter(nameof (indexNum), indexNum),
+        new BodyOperationParameter(nameof (values), values)
       });
     }
 
@@ -96,9 +96,9 @@ namespace Sage.O365Management.Classes.OData
         throw new NotSupportedException("The previous function is not composable.");
       // The array length of 1 must equal the number of entries listed. A longer declared size
       // would leave null slots in the parameter array.
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.clean"), new BodyOperationParameter[1]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.clean"), new BodyOperationParameter[1]
       {
-        new BodyOperationParameter(nameof (text), (object) text)
+        new BodyOperationParameter(nameof (text), text)
       });
     }
 
@@ -107,9 +107,9 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.code"), new BodyOperationParameter[1]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.code"), new BodyOperationParameter[1]
       {
-        new BodyOperationParameter(nameof (text), (object) text)
+        new BodyOperationParameter(nameof (text), text)
       });
     }
 
@@ -118,9 +118,9 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.columns"), new BodyOperationParameter[1]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.columns"), new BodyOperationParameter[1]
       {
-        new BodyOperationParameter(nameof (array), (object) array)
+        new BodyOperationParameter(nameof (array), array)
       });
     }
 
@@ -131,10 +131,10 @@ namespace Sage.O365Management.Classes.OData
         throw new NotSupportedException("The previous function is not composable.");
       // Combin and Combina send identical bodies, number then numberChosen, and differ only in the
       // action path. Check the path string when editing either one.
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.combin"), new BodyOperationParameter[2]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.combin"), new BodyOperationParameter[2]
       {
-        new BodyOperationParameter(nameof (number), (object) number),
-        new BodyOperationParameter(nameof (numberChosen), (object) numberChosen)
+        new BodyOperationParameter(nameof (number), number),
+        new BodyOperationParameter(nameof (numberChosen), numberChosen)
       });
     }
 
@@ -143,10 +143,10 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.combina"), new BodyOperationParameter[2]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.combina"), new BodyOperationParameter[2]
       {
-        new BodyOperationParameter(nameof (number), (object) number),
-        new BodyOperationParameter(nameof (numberChosen), (object) numberChosen)
+        new BodyOperationParameter(nameof (number), number),
+        new BodyOperationParameter(nameof (numberChosen), numberChosen)
       });
     }
 
@@ -157,11 +157,11 @@ namespace Sage.O365Management.Classes.OData
         throw new NotSupportedException("The previous function is not composable.");
       // Three parameters are always sent, suffix included. A caller wanting the service default
       // still has to supply a Json value for it.
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.complex"), new BodyOperationParameter[3]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.complex"), new BodyOperationParameter[3]
       {
-        new BodyOperationParameter(nameof (realNum), (object) realNum),
-        new BodyOperationParameter(nameof (iNum), (object) iNum),
-        new BodyOperationParameter(nameof (suffix), (object) suffix)
+        new BodyOperationParameter(nameof (realNum), realNum),
+        new BodyOperationParameter(nameof (iNum), iNum),
+        new BodyOperationParameter(nameof (suffix), suffix)
       });
     }
 
@@ -172,9 +172,9 @@ namespace Sage.O365Management.Classes.OData
         throw new NotSupportedException("The previous function is not composable.");
       // All concatenated items travel inside the one values object. Concatenating three strings
       // means one Json holding three entries, not three parameters.
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.concatenate"), new BodyOperationParameter[1]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.concatenate"), new BodyOperationParameter[1]
       {
-        new BodyOperationParameter(nameof (values), (object) values)
+        new BodyOperationParameter(nameof (values), values)
       });
     }
 
@@ -185,11 +185,11 @@ namespace Sage.O365Management.Classes.OData
         throw new NotSupportedException("The previous function is not composable.");
       // Confidence_Norm and Confidence_T share alpha, standardDev and size in that order. Only the
       // action name selects which calculation runs.
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.confidence_Norm"), new BodyOperationParameter[3]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.confidence_Norm"), new BodyOperationParameter[3]
       {
-        new BodyOperationParameter(nameof (alpha), (object) alpha),
-        new BodyOperationParameter(nameof (standardDev), (object) standardDev),
-        new BodyOperationParameter(nameof (size), (object) size)
+        new BodyOperationParameter(nameof (alpha), alpha),
+        new BodyOperationParameter(nameof (standardDev), standardDev),
+        new BodyOperationParameter(nameof (size), size)
       });
     }
 
@@ -198,11 +198,11 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.confidence_T"), new BodyOperationParameter[3]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.confidence_T"), new BodyOperationParameter[3]
       {
-        new BodyOperationParameter(nameof (alpha), (object) alpha),
-        new BodyOperationParameter(nameof (standardDev), (object) standardDev),
-        new BodyOperationParameter(nameof (size), (object) size)
+        new BodyOperationParameter(nameof (alpha), alpha),
+        new BodyOperationParameter(nameof (standardDev), standardDev),
+        new BodyOperationParameter(nameof (size), size)
       });
     }
 
@@ -213,11 +213,11 @@ namespace Sage.O365Management.Classes.OData
         throw new NotSupportedException("The previous function is not composable.");
       // fromUnit and toUnit are sent as given. This wrapper does no unit checking, so any mismatch
       // surfaces only in the service result.
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.convert"), new BodyOperationParameter[3]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.convert"), new BodyOperationParameter[3]
       {
-        new BodyOperationParameter(nameof (number), (object) number),
-        new BodyOperationParameter(nameof (fromUnit), (object) fromUnit),
-        new BodyOperationParameter(nameof (toUnit), (object) toUnit)
+        new BodyOperationParameter(nameof (number), number),
+        new BodyOperationParameter(nameof (fromUnit), fromUnit),
+        new BodyOperationParameter(nameof (toUnit), toUnit)
       });
     }
 
@@ -231,9 +231,9 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.cos"), new BodyOperationParameter[1]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.cos"), new BodyOperationParameter[1]
       {
-        new BodyOperationParameter(nameof (number), (object) number)
+        new BodyOperationParameter(nameof (number), number)
       });
     }
 
@@ -242,9 +242,9 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.cosh"), new BodyOperationParameter[1]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.cosh"), new BodyOperationParameter[1]
       {
-        new BodyOperationParameter(nameof (number), (object) number)
+        new BodyOperationParameter(nameof (number), number)
       });
     }
 
@@ -253,9 +253,9 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.cot"), new BodyOperationParameter[1]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.cot"), new BodyOperationParameter[1]
       {
-        new BodyOperationParameter(nameof (number), (object) number)
+        new BodyOperationParameter(nameof (number), number)
       });
     }
 
@@ -264,9 +264,9 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.coth"), new BodyOperationParameter[1]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.coth"), new BodyOperationParameter[1]
       {
-        new BodyOperationParameter(nameof (number), (object) number)
+        new BodyOperationParameter(nameof (number), number)
       });
     }
 
@@ -278,9 +278,9 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.count"), new BodyOperationParameter[1]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.count"), new BodyOperationParameter[1]
       {
-        new BodyOperationParameter(nameof (values), (object) values)
+        new BodyOperationParameter(nameof (values), values)
       });
     }
 
@@ -289,9 +289,9 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.countA"), new BodyOperationParameter[1]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.countA"), new BodyOperationParameter[1]
       {
-        new BodyOperationParameter(nameof (values), (object) values)
+        new BodyOperationParameter(nameof (values), values)
       });
     }
 
@@ -300,9 +300,9 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.countBlank"), new BodyOperationParameter[1]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.countBlank"), new BodyOperationParameter[1]
       {
-        new BodyOperationParameter(nameof (range), (object) range)
+        new BodyOperationParameter(nameof (range), range)
       });
     }
 
@@ -314,10 +314,10 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.countIf"), new BodyOperationParameter[2]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.countIf"), new BodyOperationParameter[2]
       {
-        new BodyOperationParameter(nameof (range), (object) range),
-        new BodyOperationParameter(nameof (criteria), (object) criteria)
+        new BodyOperationParameter(nameof (range), range),
+        new BodyOperationParameter(nameof (criteria), criteria)
       });
     }
 
@@ -330,9 +330,9 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.countIfs"), new BodyOperationParameter[1]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.countIfs"), new BodyOperationParameter[1]
       {
-        new BodyOperationParameter(nameof (values), (object) values)
+        new BodyOperationParameter(nameof (values), values)
       });
     }
 
@@ -347,12 +347,12 @@ namespace Sage.O365Management.Classes.OData
         throw new NotSupportedException("The previous function is not composable.");
       // The declared size 4 matches the four entries. Adding a parameter means raising both the
       // array size and the list.
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.coupDayBs"), new BodyOperationParameter[4]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.coupDayBs"), new BodyOperationParameter[4]
       {
-        new BodyOperationParameter(nameof (settlement), (object) settlement),
-        new BodyOperationParameter(nameof (maturity), (object) maturity),
-        new BodyOperationParameter(nameof (frequency), (object) frequency),
-        new BodyOperationParameter(nameof (basis), (object) basis)
+        new BodyOperationParameter(nameof (settlement), settlement),
+        new BodyOperationParameter(nameof (maturity), maturity),
+        new BodyOperationParameter(nameof (frequency), frequency),
+        new BodyOperationParameter(nameof (basis), basis)
       });
     }
 
@@ -361,12 +361,12 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.coupDays"), new BodyOperationParameter[4]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.coupDays"), new BodyOperationParameter[4]
       {
-        new BodyOperationParameter(nameof (settlement), (object) settlement),
-        new BodyOperationParameter(nameof (maturity), (object) maturity),
-        new BodyOperationParameter(nameof (frequency), (object) frequency),
-        new BodyOperationParameter(nameof (basis), (object) basis)
+        new BodyOperationParameter(nameof (settlement), settlement),
+        new BodyOperationParameter(nameof (maturity), maturity),
+        new BodyOperationParameter(nameof (frequency), frequency),
+        new BodyOperationParameter(nameof (basis), basis)
       });
     }
 
@@ -375,12 +375,12 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.coupDaysNc"), new BodyOperationParameter[4]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.coupDaysNc"), new BodyOperationParameter[4]
       {
-        new BodyOperationParameter(nameof (settlement), (object) settlement),
-        new BodyOperationParameter(nameof (maturity), (object) maturity),
-        new BodyOperationParameter(nameof (frequency), (object) frequency),
-        new BodyOperationParameter(nameof (basis), (object) basis)
+        new BodyOperationParameter(nameof (settlement), settlement),
+        new BodyOperationParameter(nameof (maturity), maturity),
+        new BodyOperationParameter(nameof (frequency), frequency),
+        new BodyOperationParameter(nameof (basis), basis)
       });
     }
 
@@ -389,12 +389,12 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.coupNcd"), new BodyOperationParameter[4]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.coupNcd"), new BodyOperationParameter[4]
       {
-        new BodyOperationParameter(nameof (settlement), (object) settlement),
-        new BodyOperationParameter(nameof (maturity), (object) maturity),
-        new BodyOperationParameter(nameof (frequency), (object) frequency),
-        new BodyOperationParameter(nameof (basis), (object) basis)
+        new BodyOperationParameter(nameof (settlement), settlement),
+        new BodyOperationParameter(nameof (maturity), maturity),
+        new BodyOperationParameter(nameof (frequency), frequency),
+        new BodyOperationParameter(nameof (basis), basis)
       });
     }
 
@@ -403,12 +403,12 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.coupNum"), new BodyOperationParameter[4]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.coupNum"), new BodyOperationParameter[4]
       {
-        new BodyOperationParameter(nameof (settlement), (object) settlement),
-        new BodyOperationParameter(nameof (maturity), (object) maturity),
-        new BodyOperationParameter(nameof (frequency), (object) frequency),
-        new BodyOperationParameter(nameof (basis), (object) basis)
+        new BodyOperationParameter(nameof (settlement), settlement),
+        new BodyOperationParameter(nameof (maturity), maturity),
+        new BodyOperationParameter(nameof (frequency), frequency),
+        new BodyOperationParameter(nameof (basis), basis)
       });
     }
 
@@ -417,12 +417,12 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.coupPcd"), new BodyOperationParameter[4]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.coupPcd"), new BodyOperationParameter[4]
       {
-        new BodyOperationParameter(nameof (settlement), (object) settlement),
-        new BodyOperationParameter(nameof (maturity), (object) maturity),
-        new BodyOperationParameter(nameof (frequency), (object) frequency),
-        new BodyOperationParameter(nameof (basis), (object) basis)
+        new BodyOperationParameter(nameof (settlement), settlement),
+        new BodyOperationParameter(nameof (maturity), maturity),
+        new BodyOperationParameter(nameof (frequency), frequency),
+        new BodyOperationParameter(nameof (basis), basis)
       });
     }
 
@@ -431,9 +431,9 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.csc"), new BodyOperationParameter[1]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.csc"), new BodyOperationParameter[1]
       {
-        new BodyOperationParameter(nameof (number), (object) number)
+        new BodyOperationParameter(nameof (number), number)
       });
     }
 
@@ -442,9 +442,9 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.csch"), new BodyOperationParameter[1]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.csch"), new BodyOperationParameter[1]
       {
-        new BodyOperationParameter(nameof (number), (object) number)
+        new BodyOperationParameter(nameof (number), number)
       });
     }
 
@@ -459,14 +459,14 @@ namespace Sage.O365Management.Classes.OData
         throw new NotSupportedException("The previous function is not composable.");
       // The keys are exactly the C# parameter names via nameof, including the short nper and pv,
       // so these names are part of the request contract.
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.cumIPmt"), new BodyOperationParameter[6]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.cumIPmt"), new BodyOperationParameter[6]
       {
-        new BodyOperationParameter(nameof (rate), (object) rate),
-        new BodyOperationParameter(nameof (nper), (object) nper),
-        new BodyOperationParameter(nameof (pv), (object) pv),
-        new BodyOperationParameter(nameof (startPeriod), (object) startPeriod),
-        new BodyOperationParameter(nameof (endPeriod), (object) endPeriod),
-        new BodyOperationParameter(nameof (type), (object) type)
+        new BodyOperationParameter(nameof (rate), rate),
+        new BodyOperationParameter(nameof (nper), nper),
+        new BodyOperationParameter(nameof (pv), pv),
+        new BodyOperationParameter(nameof (startPeriod), startPeriod),
+        new BodyOperationParameter(nameof (endPeriod), endPeriod),
+        new BodyOperationParameter(nameof (type), type)
       });
     }
 
@@ -475,14 +475,14 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.cumPrinc"), new BodyOperationParameter[6]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.cumPrinc"), new BodyOperationParameter[6]
       {
-        new BodyOperationParameter(nameof (rate), (object) rate),
-        new BodyOperationParameter(nameof (nper), (object) nper),
-        new BodyOperationParameter(nameof (pv), (object) pv),
-        new BodyOperationParameter(nameof (startPeriod), (object) startPeriod),
-        new BodyOperationParameter(nameof (endPeriod), (object) endPeriod),
-        new BodyOperationParameter(nameof (type), (object) type)
+        new BodyOperationParameter(nameof (rate), rate),
+        new BodyOperationParameter(nameof (nper), nper),
+        new BodyOperationParameter(nameof (pv), pv),
+        new BodyOperationParameter(nameof (startPeriod), startPeriod),
+        new BodyOperationParameter(nameof (endPeriod), endPeriod),
+        new BodyOperationParameter(nameof (type), type)
       });
     }
 
@@ -495,11 +495,11 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.daverage"), new BodyOperationParameter[3]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.daverage"), new BodyOperationParameter[3]
       {
-        new BodyOperationParameter(nameof (database), (object) database),
-        new BodyOperationParameter(nameof (field), (object) field),
-        new BodyOperationParameter(nameof (criteria), (object) criteria)
+        new BodyOperationParameter(nameof (database), database),
+        new BodyOperationParameter(nameof (field), field),
+        new BodyOperationParameter(nameof (criteria), criteria)
       });
     }
 
@@ -508,11 +508,11 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.dcount"), new BodyOperationParameter[3]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.dcount"), new BodyOperationParameter[3]
       {
-        new BodyOperationParameter(nameof (database), (object) database),
-        new BodyOperationParameter(nameof (field), (object) field),
-        new BodyOperationParameter(nameof (criteria), (object) criteria)
+        new BodyOperationParameter(nameof (database), database),
+        new BodyOperationParameter(nameof (field), field),
+        new BodyOperationParameter(nameof (criteria), criteria)
       });
     }
 
@@ -525,11 +525,11 @@ namespace Sage.O365Management.Classes.OData
     {
       if (!source.IsComposable)
         throw new NotSupportedException("The previous function is not composable.");
-      return new DataServiceActionQuerySingle<WorkbookFunctionResult>((DataServiceContext) source.Context, source.AppendRequestUri("microsoft.graph.dcountA"), new BodyOperationParameter[3]
+      return new DataServiceActionQuerySingle<WorkbookFunctionResult>(source.Context, source.AppendRequestUri("microsoft.graph.dcountA"), new BodyOperationParameter[3]
       {
-        new BodyOperationParameter(nameof (database), (object) database),
-        new BodyOperationParameter(nameof (field), (object) field),
-        new BodyOperationParameter(nameof (criteria), (object) criteria)
+        new BodyOperationParameter(nameof (database), database),
+        new BodyOperationParameter(nameof (field), field),
+        new BodyOperationParameter(nameof (criteria), criteria)
       });
     }
   }
