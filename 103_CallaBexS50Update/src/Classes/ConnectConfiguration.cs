@@ -249,7 +249,7 @@ namespace CallaBex.S50.Update.Classes
         {
             int Tls11 = 768;
             int Tls12 = 3072;
-            ServicePointManager.SecurityProtocol = (SecurityProtocolType)((int)Tls11 | (int)Tls12);
+            ServicePointManager.SecurityProtocol = (SecurityProtocolType)(Tls11 | Tls12);
         }
 
         /// <summary>
