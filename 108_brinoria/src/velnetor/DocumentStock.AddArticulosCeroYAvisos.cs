@@ -94,7 +94,7 @@ namespace velnetor
                         // NewLineAdd0 may supply the line. A null result falls back to the line
                         // type's constructor, which passes size and colour only when _llColor is
                         // set.
-                        var loShare = (_TipoDocumentLinea)this.NewLineAdd0((DataRow)ldrArticulos); 
+                        var loShare = (_TipoDocumentLinea)this.NewLineAdd0(ldrArticulos); 
                         if (loShare == null)
                         {
                             loShare = (_TipoDocumentLinea)Activator.CreateInstance(typeof(_TipoDocumentLinea), new Object[] { this, (String)ldrArticulos["articulo"].ToString(), (String)(_llColor ? ldrArticulos["talla"].ToString() : ""), (String)(_llColor ? ldrArticulos["color"].ToString() : "") });

@@ -99,7 +99,7 @@ namespace velnetor
             foreach (_TipoDocumentLinea loLin in _oDocumentLineas)
             {
                 // creo un objeto interficie de _TipoDocumentLinea para utilizar sus propiedades
-                brinoria.interficies.IDocStockLinea loDocStockLinea = (brinoria.interficies.IDocStockLinea)loLin;
+                brinoria.interficies.IDocStockLinea loDocStockLinea = loLin;
                 existe = true;
                 // The text is built for DataTable.Select and the item code is quoted as it stands.
                 // Size and colour are added only when colour is in use and they are filled in.

@@ -61,7 +61,7 @@ namespace velnetor
             //Buscar detalle si existe
             foreach (_TipoDocumentLinea _oDocumentLinea in this._oDocumentLineas)
             {
-                IDocStockLinea _oDocumentDetailLinea = (IDocStockLinea)_oDocumentLinea;
+                IDocStockLinea _oDocumentDetailLinea = _oDocumentLinea;
                 DataRow _oDataRow = _dtDatos.NewRow();
                 _oDataRow["codigo"] = _oDocumentDetailLinea._Articulo;
                 _oDataRow["descripcion"] = _oDocumentDetailLinea._NombreArticulo.Trim();

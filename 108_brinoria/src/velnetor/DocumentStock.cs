@@ -562,7 +562,7 @@ namespace velnetor
 			while (this._DocumentLineas.Count > 0)
 			{
 				lnProgres2++;
-				lnProgres = System.Convert.ToInt32((decimal)lnProgres2 * num);
+				lnProgres = System.Convert.ToInt32(lnProgres2 * num);
 				this._lisObservadores.ForEach(delegate(IProgresoObserver<ProgresoProceso> loEle)
 				{
 					loEle.OnNext(new ProgresoProceso(this, "", lnProgres, ""));
@@ -825,7 +825,7 @@ namespace velnetor
 			{
 				// Only one trailing line with no article is removed, which is the blank entry row
 				// of the grid. Blank lines in the middle remain.
-				IDocStockLinea loLinFin = (IDocStockLinea)_oDocumentLineas[_oDocumentLineas.Count - 1];
+				IDocStockLinea loLinFin = _oDocumentLineas[_oDocumentLineas.Count - 1];
 				if (loLinFin != null && string.IsNullOrWhiteSpace(loLinFin._Articulo))
 				{
 					_DeleteLinea(_oDocumentLineas.Count - 1);
@@ -834,7 +834,7 @@ namespace velnetor
 
 			if (_oDocumentLineas.Count > 0)
 			{
-				loLin = (IDocStockLinea)_oDocumentLineas[0];
+				loLin = _oDocumentLineas[0];
 			}
 
 

@@ -109,7 +109,7 @@ public static class ExtensionesStocksExt {
                     foreach (System.Data.DataRow dr in dt.Rows) {
                         // stock inicial sin la serie en cuestión
                         var serieExclusion = new BajaStockInicialOp(new Serie(dr["serie"].ToString().TrimEnd()
-                                                                     , (IDocumentLinea)toLinea));
+                                                                     , toLinea));
                         oOpBroker._AddOperacion(serieExclusion);
                     }
                     oOpBroker._EjecutarOperaciones();

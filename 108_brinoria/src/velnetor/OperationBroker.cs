@@ -71,7 +71,7 @@ namespace velnetor
 			int lnRec = 0;
 			int lnTotal = _lisOperaciones.Count;
 			// Each operation is worth 99/count percent, e.g. 4000 operations give 0.02475 each.
-			decimal lnTotalProg = _lisOperaciones.Count > 0 ? 99.0m / (decimal)_lisOperaciones.Count : Decimal.Zero;
+			decimal lnTotalProg = _lisOperaciones.Count > 0 ? 99.0m / _lisOperaciones.Count : Decimal.Zero;
 			_lisObservadores.ForEach(loEle => loEle.OnStart());
 
 			// The connection stays locked for the whole run and is released when the run ends,

@@ -61,7 +61,7 @@ namespace velnetor
                     }
                 }
 
-                Object _lowObjeto = (Object)_dtStaticPendentProduccio;
+                Object _lowObjeto = _dtStaticPendentProduccio;
                 // After the units, weight or boxes swap, add-ons receive the filled table and may
                 // replace it. Whatever they return becomes the cached table.
                 _Addons_ConsultaPendentProduccio(TipoExecute.After, ref _lowObjeto);
@@ -127,7 +127,7 @@ namespace velnetor
                     }
                 }
 
-                Object _lowObjeto = (Object)_dtStaticEnProduccio;
+                Object _lowObjeto = _dtStaticEnProduccio;
                 _Addons_ConsultarEnProduccio(TipoExecute.After, ref _lowObjeto);
                 _dtStaticEnProduccio = (DataTable)_lowObjeto;
             }
@@ -179,7 +179,7 @@ namespace velnetor
                             break;
                     }
                 }
-                Object _lowObjeto = (Object)_dtStaticPendentTransformacion;
+                Object _lowObjeto = _dtStaticPendentTransformacion;
                 _Addons_ConsultaPendentTransformacion(TipoExecute.After, ref _lowObjeto);
                 _dtStaticPendentTransformacion = (DataTable)_lowObjeto;
             }
@@ -231,7 +231,7 @@ namespace velnetor
                             break;
                     }
                 }
-                Object _lowObjeto = (Object)_dtStaticPrevistoTransformacion;
+                Object _lowObjeto = _dtStaticPrevistoTransformacion;
                 _Addons_ConsultaPrevistoTransformacion(TipoExecute.After, ref _lowObjeto);
                 _dtStaticPrevistoTransformacion = (DataTable)_lowObjeto;
             }
@@ -275,7 +275,7 @@ namespace velnetor
                             break;
                     }
                 }
-                Object _lowObjeto = (Object)_dtStaticEnTransformacion;
+                Object _lowObjeto = _dtStaticEnTransformacion;
                 _Addons_ConsultarEnTransformacion(TipoExecute.After, ref _lowObjeto);
                 _dtStaticEnTransformacion = (DataTable)_lowObjeto;
 

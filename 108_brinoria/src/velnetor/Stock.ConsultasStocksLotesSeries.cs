@@ -281,7 +281,7 @@ namespace velnetor
             // sums keep the same column set as the other stock queries. FECHA is the latest
             // purchase date in the group.
             sSql = ("SELECT 'TOTAL' As GRUPTOTAL, C.ALMACEN, C.ARTICULO, C.TALLA, MAX(C.FECHA) AS FECHA, C.COLOR, SUM(1.00) AS FINAL, " + System.Environment.NewLine + "   SUM(0.00) As INICIAL, SUM(0.00) As ENTRADAS, SUM(0.00) As ENTRADA_TRANS, SUM(0.00) As ENTRADA_PROD, SUM(0.00) As TRASP_ENT, " + System.Environment.NewLine + "   SUM(0.00) As TRASP_SAL, SUM(0.00) As SALIDAS, SUM(0.00) As DEPCOM, SUM(0.00) As DEPOSITO, SUM(0.00) As MONTAJES, " + System.Environment.NewLine + "   SUM(0.00) As SALIDA_TRANS, SUM(0.00) As SALIDA_PROD, SUM(0.00) As ALBAREGU, SUM(0.00) As REGULARIZA, SUM(0.00) As DEVOLPRO, " + System.Environment.NewLine + "   SUM(0.00) As COMPRA, SUM(0.00) As PMCOM, SUM(0.00) As VENTA, SUM(0.00) As STOCKCERO, " + System.Environment.NewLine + "SUM(0.00) As PMSTOCK, SUM(0.00) As PMCOMPRA, SUM(0.00) As PMSTOCKUNI, SUM(0.00) As PMCOMPRAUNI, SUM(0.00) As REGULARIZAUNI, MAX(A.COST_ULT1) As COST_ULT " + System.Environment.NewLine + "FROM " + DB.SQLDatabase("COMUNES", "COMPRAS") + " C " + System.Environment.NewLine + "INNER JOIN " + DB.SQLDatabase("GESTION", "ARTICULO") + " A On C.ARTICULO=A.CODIGO " + System.Environment.NewLine + "Where " + _PropertiesWhereSeries("C", "C", "A", true, false, "ALMACEN") + " " + System.Environment.NewLine + "AND C.BAJA <> 'S' " + System.Environment.NewLine + "GROUP BY  C.ALMACEN, C.ARTICULO, C.TALLA, C.COLOR ORDER BY C.ALMACEN, C.ARTICULO, C.TALLA, C.COLOR ");
-            ret = DB.SQLExec(sSql, ref Consulta, (short)0, false);
+            ret = DB.SQLExec(sSql, ref Consulta, 0, false);
             // A failed query yields an empty table, not null.
             if (!ret)
                 return (new DataTable());
@@ -308,10 +308,10 @@ namespace velnetor
 
             // Bounds are padded to the column width and quoted, so they compare as strings in the
             // same form as the stored TALLA and COLOR values.
-            string Talla_Min = DB.SQLString((object)_Talla_Min, (int)_pwn_Talla, ' ', false);
-            string Talla_Max = DB.SQLString((object)_Talla_Max, (int)_pwn_Talla, ' ', false);
-            string Color_Min = DB.SQLString((object)_Color_Min, (int)_pwn_Color, ' ', false);
-            string Color_Max = DB.SQLString((object)_Color_Max, (int)_pwn_Color, ' ', false);
+            string Talla_Min = DB.SQLString(_Talla_Min, _pwn_Talla, ' ', false);
+            string Talla_Max = DB.SQLString(_Talla_Max, _pwn_Talla, ' ', false);
+            string Color_Min = DB.SQLString(_Color_Min, _pwn_Color, ' ', false);
+            string Color_Max = DB.SQLString(_Color_Max, _pwn_Color, ' ', false);
 
             DataRow[] Filtre;
             // A row is removed if either its size or its colour lies outside its range. Select

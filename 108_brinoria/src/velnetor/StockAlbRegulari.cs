@@ -1350,7 +1350,7 @@ namespace velnetor
                         {
                             // Each further size and colour combination becomes its own line. A
                             // line that fails validation is removed again.
-                            loLinea = (ArticuloStockAlbRegulari)_oDocumentStock._AddLinea();
+                            loLinea = _oDocumentStock._AddLinea();
                             loLinea.
                                 _Add(_oArticulo._Codigo,
                                     Convert.ToDecimal(ldrLinea["unidades"]),

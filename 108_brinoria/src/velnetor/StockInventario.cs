@@ -1054,7 +1054,7 @@ namespace velnetor
                         }
                         else
                         {
-                            var oClon = primerClon = (ArticuloStockInventario)this._oDocumentStock._AddLinea(-1);
+                            var oClon = primerClon = this._oDocumentStock._AddLinea(-1);
 
                             oClon._Add(this._oArticulo._Codigo, Convert.ToDecimal(fila["unidades"]), lctalla, lccolor, 0.0m, 0.0m);
 

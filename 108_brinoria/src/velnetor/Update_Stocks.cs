@@ -927,7 +927,7 @@ namespace velnetor
             stock._GetStock();
             DataTable dataTable = stock._dtDetallStock;
 
-            if (object.Equals(dataTable, (object)null) || dataTable.Rows.Count == 0)
+            if (object.Equals(dataTable, null) || dataTable.Rows.Count == 0)
             {
                 DB.SQLExec(" Delete " + " From " + DB.SQLDatabase("GESTION", "STOCKS2") + " Where EMPRESA = " + DB.SQLString(_pwc_Emp_Stock) + " And ALMACEN = " + DB.SQLString(text) + " And ARTICULO = " + DB.SQLString(text2) + " And TALLA = " + DB.SQLString(text3) + " And COLOR = " + DB.SQLString(text4));
                 return true;
@@ -1424,27 +1424,27 @@ namespace velnetor
                         Update_Stocks ustocks = new Update_Stocks();
                         ustocks._Almacen = new ewCampo()
                         {
-                            _NewVal = (object)tcAlmacen,
-                            _OldVal = (object)tcAlmacen
+                            _NewVal = tcAlmacen,
+                            _OldVal = tcAlmacen
                         };
                         ustocks._Articulo = new ewCampo()
                         {
-                            _NewVal = (object)articulo1._Codigo,
-                            _OldVal = (object)articulo1._Codigo
+                            _NewVal = articulo1._Codigo,
+                            _OldVal = articulo1._Codigo
                         };
                         ustocks._Cliente = this._Cliente;
                         ustocks._Coef = this._Coef;
                         ustocks._Color = new ewCampo()
                         {
-                            _NewVal = (object)text5,
-                            _OldVal = (object)text5
+                            _NewVal = text5,
+                            _OldVal = text5
                         };
                         ustocks._Documento = this._Documento;
                         ustocks._Empresa = this._Empresa;
                         ustocks._Fecha = this._Fecha;
                         ustocks._Importe1 = new ewCampo()
                         {
-                            _NewVal = (object)num5,
+                            _NewVal = num5,
                             _OldVal = (object)(num5 * -1M)
                         };
                         ustocks._Importe2 = this._Importe2;
@@ -1455,18 +1455,18 @@ namespace velnetor
                         ustocks._pwd_PeriodoIni = this._pwd_PeriodoIni;
                         ustocks._Talla = new ewCampo()
                         {
-                            _NewVal = (object)text4,
-                            _OldVal = (object)text4
+                            _NewVal = text4,
+                            _OldVal = text4
                         };
                         // The old value is set to the negated quantity, so whichever side is
                         // posted moves the same signed amount that was computed for this call.
                         ustocks._Unidades = new ewCampo()
                         {
-                            _NewVal = (object)num4,
+                            _NewVal = num4,
                             _OldVal = (object)(num4 * -1M)
                         };
                         ustocks._Servidas = new ewCampo();
-                        ustocks._Servidas._OldVal = ustocks._Servidas._NewVal = (object)0;
+                        ustocks._Servidas._OldVal = ustocks._Servidas._NewVal = 0;
                         // On an existing row, UNIDADES and IMPORTE are increased in SQL by the
                         // delta, not set to num7.
                         if (num7 != 0M)

@@ -86,7 +86,7 @@ namespace brinoria.Diagnostico
                 if (DB.SQLExec(" SELECT EMPRESA FROM " + DB.SQLDatabase("FACTUCERT", "CFG_ADDON") + " WHERE ACTIVAR = 1 ", ref lodt) && lodt.Rows.Count > 0)
                 {
                     // One Error result is returned in place of the base results.
-                    var loRes = (IResultadoPruebaDiagnostica)GetResultadoPreconfigurado();
+                    var loRes = GetResultadoPreconfigurado();
                     List<IResultadoPruebaDiagnostica> loReturn = new List<IResultadoPruebaDiagnostica>();
                     loRes.Resultado = TipoResultadoPruebaDiagnostica.Error;
                     loRes.Descripcion = "Imposible ejecutar prueba diagnóstica 'Eliminación de cabeceras y líneas incompletas' para documentos de venta porque tiene activa la facturación certificada en alguna empresa del grupo.";

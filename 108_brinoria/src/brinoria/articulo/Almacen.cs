@@ -1264,7 +1264,7 @@ namespace brinoria.articulo
                     // Clearing level 1 on the first line of a plan that has other lines is refused.
                     if (string.IsNullOrWhiteSpace(tcSecundaria) && this._PrimeraSecundaria && tcNivell == "2" && tcSecundaria.Trim() != Convert.ToString(this._Secundaria).Trim())
                     {
-                        if (((AlmacenPlanes)loParent)._Items.Where(lin => lin._Plancont == this._Plancont && lin._PrimerPlan == false).ToList().Count > 0)
+                        if (loParent._Items.Where(lin => lin._Plancont == this._Plancont && lin._PrimerPlan == false).ToList().Count > 0)
                         {
                             FUNCTIONS._MessageBox("No está permitida la eliminación, existen cuentas de nivel 1, 2 asociadas al mismo plan contable " + _Plancont.Trim(), "Planes analíticos", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return false;

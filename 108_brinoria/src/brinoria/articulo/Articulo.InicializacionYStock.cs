@@ -297,7 +297,7 @@ namespace brinoria.articulo
 
                 if (intLineCount != 0)
                 {
-                    decimal lnCambios = Convert.ToDecimal(ldtb.Compute("sum(cambio)", "cambio<>0")) / (decimal)intLineCount;
+                    decimal lnCambios = Convert.ToDecimal(ldtb.Compute("sum(cambio)", "cambio<>0")) / intLineCount;
                     string lcDecimales = Convert.ToString(DB.SQLValor("MONEDA", "CODIGO", tcDivisa, "PREUVENTA", "GESTION"));
                     Gastos_Adicionales_Articulo = Divisa._Conversion_En_Divisa(Gastos_Adicionales_Articulo, _cMoneda, tcDivisa, lcDecimales, lnCambios);
                 }

@@ -772,17 +772,17 @@ namespace brinoria.articulo
             }
 
             public Referencias()
-                : this((Articulo)null, (brinoria.articulo.DataAccess.Interfaz.IReferenciasProveedorDA)new brinoria.articulo.DataAccess.Clases.ReferenciasProveedorDA())
+                : this(null, new brinoria.articulo.DataAccess.Clases.ReferenciasProveedorDA())
             {
             }
 
             public Referencias(Articulo toArticulo)
-                : this(toArticulo, (brinoria.articulo.DataAccess.Interfaz.IReferenciasProveedorDA)new brinoria.articulo.DataAccess.Clases.ReferenciasProveedorDA())
+                : this(toArticulo, new brinoria.articulo.DataAccess.Clases.ReferenciasProveedorDA())
             {
             }
 
             public Referencias(brinoria.articulo.DataAccess.Interfaz.IReferenciasProveedorDA referenciasProveedorDA)
-                : this((Articulo)null, referenciasProveedorDA)
+                : this(null, referenciasProveedorDA)
             {
             }
         }

@@ -122,7 +122,7 @@ namespace brinoria.articulo
                     Divisa loDivisa;
                     if (string.IsNullOrWhiteSpace(this._Moneda) || this._Moneda == _cMonedaDefecto)
                     {
-                        tdValor = FUNCTIONS._Round(tdValor, Divisa._Decimals_Mascara(((Divisa)EW_GLOBAL._Moneda)._MascaraPrecioVenta._Mascara_Net));
+                        tdValor = FUNCTIONS._Round(tdValor, Divisa._Decimals_Mascara(EW_GLOBAL._Moneda._MascaraPrecioVenta._Mascara_Net));
                     }
                     else if (!string.IsNullOrWhiteSpace(this._Moneda))
                     {

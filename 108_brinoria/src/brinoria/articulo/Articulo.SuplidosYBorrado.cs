@@ -498,7 +498,7 @@ namespace brinoria.articulo
 
                 brinoria.db.DB.SQLExecEjer("SELECT COUNT(*) AS TOTAL " +
                                           "FROM " + brinoria.db.DB.SQLDatabase("", "ARTICULO") +
-                                          " WHERE CODIGO = " + brinoria.db.DB.SQLString((object)_Codigo, 0, ' ', false),
+                                          " WHERE CODIGO = " + brinoria.db.DB.SQLString(_Codigo, 0, ' ', false),
                                           ref dtComprobarRegistros, listEjer.ToArray());
 
                 if (dtComprobarRegistros != null)
@@ -751,7 +751,7 @@ namespace brinoria.articulo
             DataTable tblPesos = new DataTable();
             // The first 7 characters select the weight/price barcode definition in EAN_PESO.
             lcCodBarrasOrigen = tcBarras.Substring(0, 7);
-            if (!brinoria.db.DB.SQLExec("SELECT * FROM " + brinoria.db.DB.SQLDatabase("GESTION", "EAN_PESO") + " Where codigo = " + brinoria.db.DB.SQLString((object)lcCodBarrasOrigen, 0, ' ', false) + " ", ref tblPesos))
+            if (!brinoria.db.DB.SQLExec("SELECT * FROM " + brinoria.db.DB.SQLDatabase("GESTION", "EAN_PESO") + " Where codigo = " + brinoria.db.DB.SQLString(lcCodBarrasOrigen, 0, ' ', false) + " ", ref tblPesos))
             {
                 brinoria.functions.FUNCTIONS._DisposeDatatable(tblPesos);
                 return false;

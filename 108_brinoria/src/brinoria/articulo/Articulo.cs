@@ -493,7 +493,7 @@ namespace brinoria.articulo
             {
                 object ultFecha = this._Campo("ULT_FECHA");
                 // A DBNull date is returned as null rather than throwing in Convert.
-                return ultFecha != DBNull.Value ? Convert.ToDateTime(ultFecha) : (DateTime?)null;
+                return ultFecha != DBNull.Value ? Convert.ToDateTime(ultFecha) : null;
             }
             set
             {
@@ -510,7 +510,7 @@ namespace brinoria.articulo
             get
             {
                 object ultFechaVenta = this._Campo("FECHA_ULT");
-                return ultFechaVenta != DBNull.Value ? Convert.ToDateTime(ultFechaVenta) : (DateTime?)null;
+                return ultFechaVenta != DBNull.Value ? Convert.ToDateTime(ultFechaVenta) : null;
             }
             set
             {

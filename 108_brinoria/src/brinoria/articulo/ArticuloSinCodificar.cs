@@ -50,7 +50,7 @@ namespace brinoria.articulo
 
                 if (string.IsNullOrWhiteSpace(this._oTipoIva))
                 {
-                    this._oTipoIva = ((Empresa)EW_GLOBAL._Empresa)._TipoIVA;
+                    this._oTipoIva = EW_GLOBAL._Empresa._TipoIVA;
 
                     if (string.IsNullOrWhiteSpace(this._oTipoIva))
                         this._oTipoIva = lObraEscogeTipoIVA && !string.IsNullOrWhiteSpace(this._Obra._TipoIVA) ? this._Obra._TipoIVA : oProveedor._TipoIVA;
@@ -68,7 +68,7 @@ namespace brinoria.articulo
                 // customer, then wc_viva_dol.
                 var oCliente = new Cliente(this._oCuenta._Codigo);
 
-                this._oTipoIva = ((Empresa)EW_GLOBAL._Empresa)._TipoIVA;
+                this._oTipoIva = EW_GLOBAL._Empresa._TipoIVA;
 
                 if (string.IsNullOrWhiteSpace(this._oTipoIva))
                     this._oTipoIva = lObraEscogeTipoIVA && !string.IsNullOrWhiteSpace(this._Obra._TipoIVA) ? this._Obra._TipoIVA : oCliente._TipoIVA;

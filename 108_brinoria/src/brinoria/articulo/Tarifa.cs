@@ -292,7 +292,7 @@ namespace brinoria.articulo
                 // left in it carry over between calls. _RecalcularPrecios resets the article list
                 // for this reason.
                 if (_oPVPs == null)
-                    _oPVPs = (IRecalculo)new Recalcular(this);
+                    _oPVPs = new Recalcular(this);
                 return _oPVPs;
             }
         }
@@ -1057,7 +1057,7 @@ namespace brinoria.articulo
                     //Si la moneda que buscamos es la de la empresa, aprovechamos la máscara de la divisa de la empresa
                     if (EW_GLOBAL._Moneda._Codigo.Trim() == tcMoneda.Trim())
                     {
-                        lcMascara = ((Divisa)EW_GLOBAL._Moneda)._MascaraPrecioVenta._Mascara_Net;
+                        lcMascara = EW_GLOBAL._Moneda._MascaraPrecioVenta._Mascara_Net;
                     }
                     //si la moneda que buscamos es diferente a la de la empresa, sacamos la másacara y meterlo en un diccionario
                     else

@@ -87,7 +87,7 @@ namespace brinoria.botones
 
                     bool tlUsaEscandallos = false;
 
-                    decimal ldUnidades = (decimal)0;
+                    decimal ldUnidades = 0;
 
 
                     foreach (dynamic item in frmUltimasComprasProveedor._Lineas)
@@ -129,7 +129,7 @@ namespace brinoria.botones
                             // The negated units and the key of the original line (company, number,
                             // supplier, real line, period) are passed so the return stays linked
                             // to the purchase it reverses.
-                            object unidades = ldUnidades * ((decimal)-1);
+                            object unidades = ldUnidades * -1;
                             Dictionary<string, string> camposValores = new Dictionary<string, string>();
                             camposValores.Add("Empresa", item._Empresa);
                             camposValores.Add("Numero", item._Numero);
@@ -152,7 +152,7 @@ namespace brinoria.botones
                             // otherwise they are set to the negated saved quantity. Example: 5
                             // units becomes -5.
                             if (!Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Cajas")) || item._Cajas == 0)
-                                loLinea._Unidades = ldUnidades * (decimal)-1;
+                                loLinea._Unidades = ldUnidades * -1;
 
                             loLinea._Traspasando = false;
                         }

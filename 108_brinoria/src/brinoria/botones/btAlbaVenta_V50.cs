@@ -190,7 +190,7 @@ namespace brinoria.botones
 
                                     Campos_Extendidos2.Add("Periodo", ((dynamic)Linea).DocVenta._EjercicioDB);
 
-                                    ((IDocVentaLin)Linea_Doc2).__Gestion_Delegada_Ext_Unidades_Abono(Unidades_Negativas, Campos_Extendidos2);
+                                    Linea_Doc2.__Gestion_Delegada_Ext_Unidades_Abono(Unidades_Negativas, Campos_Extendidos2);
 
                                     ((dynamic)Linea_Doc)._Traspasando = true;
 

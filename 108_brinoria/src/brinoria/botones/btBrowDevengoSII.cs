@@ -388,7 +388,7 @@ namespace brinoria.botones
             {
                 if (_Asiento != null)
                 {
-                    return (_Asiento != null && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_divisaconta")) && !String.IsNullOrWhiteSpace(_Asiento._Divisa) && ((String)_Asiento._Divisa != EW_GLOBAL._Moneda._Codigo));
+                    return (_Asiento != null && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_divisaconta")) && !String.IsNullOrWhiteSpace(_Asiento._Divisa) && (_Asiento._Divisa != EW_GLOBAL._Moneda._Codigo));
                 }
                 else if (_Documento != null)
                 {
@@ -410,7 +410,7 @@ namespace brinoria.botones
             {
                 if (_Asiento != null)
                 {
-                    return (String)_Asiento._Empresa;
+                    return _Asiento._Empresa;
                 }
                 else if (_Documento != null)
                 {
@@ -430,7 +430,7 @@ namespace brinoria.botones
             {
                 if (_Asiento != null)
                 {
-                    return (String)_Asiento._Factura;
+                    return _Asiento._Factura;
                 }
                 else if (_Documento != null)
                 {
@@ -449,7 +449,7 @@ namespace brinoria.botones
             {
                 if (_Asiento != null)
                 {
-                    return (String)_Asiento._Divisa;
+                    return _Asiento._Divisa;
                 }
                 else if (_Documento != null)
                 {

@@ -114,7 +114,7 @@ namespace brinoria.botones
             {
                 // Picking the document that is already open returns false, so the form does not
                 // re-navigate to the current record.
-                if(_Documento._Numero == (string)_Codigo)
+                if(_Documento._Numero == _Codigo)
                 {
                     return false;
                 }

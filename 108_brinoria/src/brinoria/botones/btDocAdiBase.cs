@@ -53,7 +53,7 @@ namespace brinoria.botones
 				if ((_Click_After != null))
 				{
 					// llAceptar is never set here, so subscribers always receive false.
-					_Click_After((bool)llAceptar);
+					_Click_After(llAceptar);
 				}
 			}
 

@@ -109,7 +109,7 @@ namespace brinoria.botones {
             if (string.IsNullOrWhiteSpace(_Msg) && String.IsNullOrWhiteSpace(_Documento._Asi)) {
                 if(_Documento is docscompra.ewDocCompraFACTURA) {
                     _Msg = "El documento no ha sido contabilizado.";
-                } else if(this._Documento is docsven.obveVanFRA && !((empresa.Empresa)EW_GLOBAL._Empresa)._Adifactve) {
+                } else if(this._Documento is docsven.obveVanFRA && !EW_GLOBAL._Empresa._Adifactve) {
                     _Msg = "No se puede introducir datos de factura rectificativa hasta que la factura esté contabilizada. " + Environment.NewLine + Environment.NewLine + "Si desea introducir dichos datos antes de contabilizar la factura active la opción 'Solicitar datos adicionales de factura al facturar' en las opciones de facturación del mantenimiento de empresa.";
                 }
 

@@ -95,7 +95,7 @@ namespace brinoria.botones
                         // The legacy form takes the code, the name and the header currency in this
                         // order; the newer form receives only the code.
                         parametrosAlformulario = new object[] { this._Proveedor, lcProveedor, _Documento._Cabecera._Divisa };
-                        netvfp.NETVFP._Abrir_Formulario_VFP("RECIBIR2", parametrosAlformulario, (Form)this.FindForm());
+                        netvfp.NETVFP._Abrir_Formulario_VFP("RECIBIR2", parametrosAlformulario, this.FindForm());
                         break;
                 }
 

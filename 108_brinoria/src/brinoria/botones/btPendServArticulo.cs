@@ -57,7 +57,7 @@ namespace brinoria.botones
 				}
 
 				// Sustituimos las comillas simples de la descripción del artículo.
-				string nombre = ((object)brinoria.db.DB.SQLValor("articulo", "codigo", _Articulo, "nombre", "GESTION")).ToString();
+				string nombre = brinoria.db.DB.SQLValor("articulo", "codigo", _Articulo, "nombre", "GESTION").ToString();
 				// Single quotes in the name are replaced with spaces before the name is passed to
 				// the legacy screen.
 				nombre = nombre.Replace("'", " ");

@@ -621,7 +621,7 @@ namespace brinoria.cliente
                             // assignment below then sees no change. Otherwise the previous value
                             // is restored. Either way, _cActividad is written only by the second
                             // block.
-                            bool llchanged = (bool)loParent.CamposTRel_Validar_Valor("_Actividad", value, this, out lcOldValue);
+                            bool llchanged = loParent.CamposTRel_Validar_Valor("_Actividad", value, this, out lcOldValue);
 
                             if (llchanged)
                                 value = _cActividad;

@@ -551,7 +551,7 @@ namespace brinoria.cliente
                     string tcMensaje;
                     //Caso 1: '(La empresa tiene activada la opción de Trabajar con punto verde -> en configuración del interfaz o en el Administrador-, el cliente se ha definido como nacional y¿ no tiene activado Aplicar artículos de la LIEP?. 
                     //Se desmarcará la casilla de Aplicar Artículos de la LEIP.'
-                    string lctMensaje = "No aplicar " + ((Empresa)EW_GLOBAL._Empresa)._TituloImpuestoArticulo.Trim().ToLower();
+                    string lctMensaje = "No aplicar " + EW_GLOBAL._Empresa._TituloImpuestoArticulo.Trim().ToLower();
                     if (this._NoApli_Impuesto_Artic && 
                         this._Pais == this._cEmpPais && 
                         this._Moneda == this._lcMonedaDefecto &&
@@ -607,7 +607,7 @@ namespace brinoria.cliente
                 tcCodigoDivisa = _lcMonedaDefecto;
             }
             var lcMensaje = string.Empty;
-            var lcTituloLeipPunto = ((Empresa)EW_GLOBAL._Empresa)._TituloImpuestoArticulo.Trim();
+            var lcTituloLeipPunto = EW_GLOBAL._Empresa._TituloImpuestoArticulo.Trim();
             string lctMensaje = "No aplicar " + lcTituloLeipPunto;
 
             // A national customer in a foreign currency cannot have the item tax applied.
@@ -672,7 +672,7 @@ namespace brinoria.cliente
                 {
                     //Se comprueba sólo si el nuevo cliente tiene otra LineaDescuento.
                     var lcMoneda = string.IsNullOrWhiteSpace(this._Moneda) ? _lcMonedaDefecto : this._Moneda;
-                    string lcMonedaEmpresa = ((Empresa)EW_GLOBAL._Empresa)._Moneda;
+                    string lcMonedaEmpresa = EW_GLOBAL._Empresa._Moneda;
                     loLineaDescuento._Load();
                     // The line must have at least one discount in the customer currency (the
                     // default when empty) or the company currency.
@@ -703,7 +703,7 @@ namespace brinoria.cliente
                 return true;
             }
             var lcMonedaTarifa = Tarifa._ObtenerDivisaTarifa(this._TarifaVenta);
-            string lcMonedaEmpresa = ((Empresa)EW_GLOBAL._Empresa)._Moneda;
+            string lcMonedaEmpresa = EW_GLOBAL._Empresa._Moneda;
             // Every segmented discount must use the currency of the customer's tariff or the
             // company currency.
             if (this._oDescuentos._Items.Where(loDto => loDto._Moneda != lcMonedaTarifa && loDto._Moneda != lcMonedaEmpresa).ToList().Any())
@@ -741,7 +741,7 @@ namespace brinoria.cliente
 
             if (string.IsNullOrWhiteSpace(tcDivisaCliente))
             {
-                tcDivisaCliente = ((Empresa)EW_GLOBAL._Empresa)._Moneda;
+                tcDivisaCliente = EW_GLOBAL._Empresa._Moneda;
             }
 
             //Se juzga la divisa del tipo_tarifa, para llevar a cabo la comprobación si coincide con la de la divisa del cliente o la divisa de la empresa.

@@ -473,7 +473,7 @@ namespace brinoria.cliente
 
                 public int _Linia
                 {
-                    get { return (int)_nLinia; }
+                    get { return _nLinia; }
                     set { _nLinia = value; }
                 }
 

@@ -631,7 +631,7 @@ namespace brinoria.cliente
 
 
                 bool[] paBloqueoEmpresa = new bool[5];  //[0]=bloq_ven, [1]=bloqalbvta, [2]=bloqpedvta, [3]=bloqprevta, [4]=bloqdepvta
-                brinoria.empresa.Empresa loEmpresa = (brinoria.empresa.Empresa)EW_GLOBAL._Empresa;
+                brinoria.empresa.Empresa loEmpresa = EW_GLOBAL._Empresa;
 
                 paBloqueoEmpresa[0] = loEmpresa._BloquearLimiteCredito;
                 paBloqueoEmpresa[1] = loEmpresa._BloqAlbVta;

@@ -224,7 +224,7 @@ namespace brinoria.cliente
                             {
                                 // Reference comparison keeps the current item from being cleared
                                 // by its own loop, even if another item compares equal by value.
-                                if ((object)loTelf != (object)this)
+                                if (loTelf != this)
                                 {
                                     // Assigning false re-enters this setter, but the guard on
                                     // _bOrden stops any further loop, so the recursion ends after

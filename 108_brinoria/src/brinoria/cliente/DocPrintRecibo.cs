@@ -186,7 +186,7 @@ namespace brinoria.cliente
 			loReport._Name = _Documento._Nombre;
             loReport._PathServer = Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor"));
             ((ReportPath)loReport._Path)._Empresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
-            ((BaseReportPath)loReport._Path)._Usuario = Convert.ToString(EW_GLOBAL._GetVariable("wc_usuario"));
+            loReport._Path._Usuario = Convert.ToString(EW_GLOBAL._GetVariable("wc_usuario"));
             ((ReportPath)loReport._Path)._Caja = Convert.ToString(EW_GLOBAL._GetVariable("wc_cajatpv"));
 
             if (_Documento != null)
@@ -200,7 +200,7 @@ namespace brinoria.cliente
                 _GetFilters(_Documento, loParametros, ref loFiltros);
 
                 DataTable loTablaDatosInforme = null;
-                loTablaDatosInforme = ((ISageReportsDataProvider)_Documento)._Obtener_Datos_SageReports(loParametros);
+                loTablaDatosInforme = _Documento._Obtener_Datos_SageReports(loParametros);
 
                 // Se concatenan las filas de la tabla obtenida si el Documento es de tipo ISageReportsEditDataProvider
                 if (_Documento is ISageReportsEditDataProvider)
@@ -282,14 +282,14 @@ namespace brinoria.cliente
 
             List<FilterReportBase> loFiltros = new List<FilterReportBase>();
 
-            loReport = new ReportTPV(this._Documento._Nombre, this._GetReportFileName(), (Dictionary<string, object>)null, null, Report.TipoReport.Normal, false);
+            loReport = new ReportTPV(this._Documento._Nombre, this._GetReportFileName(), null, null, Report.TipoReport.Normal, false);
 
             loReport._ReportTitlePreview = this._Documento._ReportTitlePreview; //DocPrint tiene que quedar limpio. No se pueden guardar variables de instancia
 
             loReport._Name = _Documento._Nombre;
             loReport._PathServer = Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor"));
             ((ReportPath)loReport._Path)._Empresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
-            ((BaseReportPath)loReport._Path)._Usuario = Convert.ToString(EW_GLOBAL._GetVariable("wc_usuario"));
+            loReport._Path._Usuario = Convert.ToString(EW_GLOBAL._GetVariable("wc_usuario"));
             ((ReportPath)loReport._Path)._Caja = Convert.ToString(EW_GLOBAL._GetVariable("wc_cajatpv"));
 
             if (_Documento != null)

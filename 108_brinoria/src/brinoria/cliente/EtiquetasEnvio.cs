@@ -279,7 +279,7 @@ namespace brinoria.cliente
             _cEmpresa,
             _Codigo
         };
-        foreach (KeyValuePair<string, object> item in (Dictionary<string, object>)DB.SQLREGValor(_Tabla, tcSelect, tcValue, _DataBase))
+        foreach (KeyValuePair<string, object> item in DB.SQLREGValor(_Tabla, tcSelect, tcValue, _DataBase))
         {
             // Assumes every column returned by SQLREGValor has a matching field in _lisCampos.
             ewCampo tnCampo = _lisCampos[item.Key.ToUpper()];

@@ -758,7 +758,7 @@ namespace brinoria.cliente
 
                     string lcMissatge = string.Format("Cliente {0} => Insertar giro {1} ", tcCliente, oItem._Giro);
                     // Percentage of steps done. For example, the 6th step of 12 gives 50.
-                    a = new EwAsyncProgressChangedEventArgs(tnNumOps, lcMissatge, (int)((float)_Get_NumOp() / (float)tnNumOps * 100), toAsyncOp.UserSuppliedState);
+                    a = new EwAsyncProgressChangedEventArgs(tnNumOps, lcMissatge, (int)(_Get_NumOp() / (float)tnNumOps * 100), toAsyncOp.UserSuppliedState);
                     toAsyncOp.Post(onProgressReportDelegate, a);
                 }
             }
@@ -880,7 +880,7 @@ namespace brinoria.cliente
                         throw new Exception(string.Format("Error al insertar el giro {0} del proveedor {1}", oItem._Giro, tcProveed));
 
                     string lcMissatge = string.Format("Proveedor {0} => Insertar giro {1} ", tcProveed, oItem._Giro);
-                    a = new EwAsyncProgressChangedEventArgs(tnNumOps, lcMissatge, (int)((float)_Get_NumOp() / (float)tnNumOps * 100), toAsyncOp.UserSuppliedState);
+                    a = new EwAsyncProgressChangedEventArgs(tnNumOps, lcMissatge, (int)(_Get_NumOp() / (float)tnNumOps * 100), toAsyncOp.UserSuppliedState);
                     toAsyncOp.Post(onProgressReportDelegate, a);
                 }
             }

@@ -48,14 +48,14 @@ namespace brinoria.cliente
                     case 1:
                         object[] objArray = new object[8]
                         {
-              (object) _Factura,
-              (object) _Cliente,
-              (object) s1,
-              (object) fechaDocumento,
-              (object) flag,
-              (object) flag,
-              (object) flag,
-              (object) _Divisa
+              _Factura,
+              _Cliente,
+              s1,
+              fechaDocumento,
+              flag,
+              flag,
+              flag,
+              _Divisa
                         };
                         netvfp.NETVFP._Abrir_Formulario_VFP("VENCIM", objArray);
                         break;
@@ -74,13 +74,13 @@ namespace brinoria.cliente
             switch (toTipoRecibo)
             {
                 case DocPrintRecibo.TipoRecibo.LetraCanvio:
-                    recibo = (Recibo)new ReciboLetraCnv();
+                    recibo = new ReciboLetraCnv();
                     break;
                 case DocPrintRecibo.TipoRecibo.ReciboEspecial:
-                    recibo = (Recibo)new ReciboEspecial();
+                    recibo = new ReciboEspecial();
                     break;
                 case DocPrintRecibo.TipoRecibo.Cuota:
-                    recibo = (Recibo)new ReciboCuota();
+                    recibo = new ReciboCuota();
                     break;
                 default:
                     recibo = new Recibo();
@@ -239,7 +239,7 @@ namespace brinoria.cliente
                 model._AnadirContrapartida(loPrevisionNueva._ImpagoGastosBancariosCuenta, loPrevisionNueva._ImpagoGastosBancariosImporte);
                 if (contabilidad.CONTABILIDAD._GenerarFacturaCompra(model))
                 {
-                    interficies.IAsientos asientoGenerado = (interficies.IAsientos)model._AsientoGenerado;
+                    interficies.IAsientos asientoGenerado = model._AsientoGenerado;
                     if (asientoGenerado != null)
                     {
                         docscompra.PrevisionPago previsionPago = new docscompra.PrevisionPago(asientoGenerado._Empresa, asientoGenerado._Proveedor, asientoGenerado._Factura, 1, 0, loPrevisionNueva._Ejercicio, "");
@@ -286,7 +286,7 @@ namespace brinoria.cliente
                 _FechaAsiento = tdFechaAsientoImpago,
                 _FechaFactura = tdFechaAsientoImpago,
                 _Cliente = loPrevisionNueva._Cliente,
-                _SerieFra = flag ? (string)brinoria.global.EW_GLOBAL._Empresa._Letra_Defecto(3) : ""
+                _SerieFra = flag ? brinoria.global.EW_GLOBAL._Empresa._Letra_Defecto(3) : ""
             };
             paramGenFactVenta._Factura = "";
             paramGenFactVenta._TipoFactura = 0;
@@ -310,7 +310,7 @@ namespace brinoria.cliente
             paramGenFactVenta._AnadirContrapartida(loPrevisionNueva._ImpagoRepercutirCuenta, loPrevisionNueva._ImpagoRepercutirImporte);
             if (contabilidad.CONTABILIDAD._GenerarFacturaVenta(paramGenFactVenta))
             {
-                interficies.IAsientos asientoGenerado = (interficies.IAsientos)paramGenFactVenta._AsientoGenerado;
+                interficies.IAsientos asientoGenerado = paramGenFactVenta._AsientoGenerado;
                 if (asientoGenerado != null)
                 {
                     PrevisionCobro previsionCobro = new PrevisionCobro(asientoGenerado._Empresa, loPrevisionNueva._Ejercicio, asientoGenerado._Factura, 1, 0, 0);
@@ -375,7 +375,7 @@ namespace brinoria.cliente
             DB.SQLExec("select max(pendiente) as pendiente from " + DB.SQLDatabase("comunes", "previ_cl") + " where empresa = " + DB.SQLString((object)this._Empresa, 0, ' ', false) + " and periodo = " + DB.SQLString((object)this._Ejercicio, 0, ' ', false) + " and factura = " + DB.SQLString((object)this._Factura, 0, ' ', false) + " and orden = " + DB.SQLString((object)this._Orden, 0, ' ', false) + " and impagado = " + DB.SQLString((object)this._Impagado, 0, ' ', false), ref aoDatatable, 0, false);
             if (aoDatatable.Rows.Count > 0 && aoDatatable.Rows[0]["pendiente"] != DBNull.Value)
                 num = Convert.ToInt32(aoDatatable.Rows[0]["pendiente"]) + 1;
-            aoDatatable = (DataTable)null;
+            aoDatatable = null;
             return num;
         }
 
@@ -397,7 +397,7 @@ namespace brinoria.cliente
                 if (string.IsNullOrWhiteSpace(this._Asi))
                 {
                     // Deletion uses the old number, because _Asi is already empty at this point.
-                    flag = criterioCaja._Delete((interficies.IPrevisionRECC)this, oldAsi);
+                    flag = criterioCaja._Delete(this, oldAsi);
                 }
                 else
                 {

@@ -586,10 +586,10 @@ namespace brinoria.cliente
 				loPreviTemp._Concepto = "";
 				loPreviTemp._Banco = Convert.ToString(lotable.Rows[0]["banco"]);
 				loPreviTemp._Asiento = true;
-				loPreviTemp._Fecha_Cobro = lotable.Rows[0]["cobro"] != DBNull.Value ? (DateTime?)Convert.ToDateTime(lotable.Rows[0]["cobro"]) : this._Fecha_Cobro;
+				loPreviTemp._Fecha_Cobro = lotable.Rows[0]["cobro"] != DBNull.Value ? Convert.ToDateTime(lotable.Rows[0]["cobro"]) : this._Fecha_Cobro;
 				loPreviTemp._Asi = Convert.ToString(lotable.Rows[0]["asi"]);
 				loPreviTemp._Remesa = Convert.ToInt32(lotable.Rows[0]["remesa"]);
-				loPreviTemp._Fecha_Remesa = lotable.Rows[0]["fecreme"] != DBNull.Value ? (DateTime?)Convert.ToDateTime(lotable.Rows[0]["fecreme"]) : this._Fecha_Remesa;
+				loPreviTemp._Fecha_Remesa = lotable.Rows[0]["fecreme"] != DBNull.Value ? Convert.ToDateTime(lotable.Rows[0]["fecreme"]) : this._Fecha_Remesa;
 				loPreviTemp._Pagare = Convert.ToString(lotable.Rows[0]["pagare"]);
 				loPreviTemp._Save();
 

@@ -740,7 +740,7 @@ namespace brinoria.cliente
                     _oDocPrint = new DocPrintPrevisionCobro(this);
                     // The copy count is read from the invoicing configuration key "recibos" each
                     // time a print object is created or assigned.
-                    _oDocPrint._Numero_Copias = Convert.ToInt32(((IDiccionario<string, Object>)EW_GLOBAL._diccionarioCfgFact).GetValue("recibos"));
+                    _oDocPrint._Numero_Copias = Convert.ToInt32( EW_GLOBAL._diccionarioCfgFact.GetValue("recibos"));
                 }
                 return _oDocPrint;
             }
@@ -750,7 +750,7 @@ namespace brinoria.cliente
                 if (value is DocPrintPrevisionCobro)
                 {
                     this._oDocPrint = (DocPrintPrevisionCobro)value;
-                    this._oDocPrint._Numero_Copias = Convert.ToInt32(((IDiccionario<string, Object>)EW_GLOBAL._diccionarioCfgFact).GetValue("recibos"));
+                    this._oDocPrint._Numero_Copias = Convert.ToInt32( EW_GLOBAL._diccionarioCfgFact.GetValue("recibos"));
                 }
 
             }

@@ -306,7 +306,7 @@ namespace brinoria.cliente
                 }
                 else
                 {
-                    base._CurrentItem._Moneda = (String)EW_GLOBAL._Moneda._Codigo;
+                    base._CurrentItem._Moneda = EW_GLOBAL._Moneda._Codigo;
                 }
             }
 

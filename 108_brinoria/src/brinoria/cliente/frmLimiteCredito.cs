@@ -378,7 +378,7 @@ namespace brinoria.cliente
         totalNegociacionDivisa = totalNegociacion / _cambioDivisa;
         btFacturasNeg.Enabled = totalNegociacion != 0 || totalNegociacionDivisa != 0;
 
-        contadorImpagos = (decimal)limite._NumImpagos;
+        contadorImpagos = limite._NumImpagos;
         totalImpagos = limite._TotalImpagados;
         totalImpagosDivisa = totalImpagos / _cambioDivisa;
         totalEfectos = limite._TotalEfectos;

@@ -470,7 +470,7 @@ namespace brinoria.cliente
             // Delivered amount and receipt count restart at zero because any selection is lost on
             // reload.
             ewTxtEntrega.Text = new decimal(0).ToString(loMascaraImport._Mascara_Net);
-            ewTxtRecibos.Text = ((int)0).ToString(loMascaraNumRecibos._Mascara_Net);
+            ewTxtRecibos.Text = 0.ToString(loMascaraNumRecibos._Mascara_Net);
 
             btVerFactura.Enabled = (dtPrev.Rows.Count > 0);
             btVerPrevision.Enabled = (dtPrev.Rows.Count > 0);

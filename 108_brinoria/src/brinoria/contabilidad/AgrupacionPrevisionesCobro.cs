@@ -153,7 +153,7 @@ namespace brinoria.contabilidad
         #endregion
 
         #region PROPIEDADES PÚBLICAS SOBREESCRITAS
-        [FieldName("Num_banco"), DisplayName("Número de banco:"), ReportProperty("NumBanco", "", "Número de banco:"), DefaultValue((int)0)]
+        [FieldName("Num_banco"), DisplayName("Número de banco:"), ReportProperty("NumBanco", "", "Número de banco:"), DefaultValue(0)]
         public override int _Num_Banco
         {
             get
@@ -1430,11 +1430,11 @@ namespace brinoria.contabilidad
             try
             {
                 Dictionary<String, Object> ldicClave = new Dictionary<String, Object>();
-                ldicClave.Add("_Periodo", (Int32)0);
+                ldicClave.Add("_Periodo", 0);
                 ldicClave.Add("_Factura", "");
-                ldicClave.Add("_Orden", (Int32)0);
+                ldicClave.Add("_Orden", 0);
                 ldicClave.Add("_Pendiente", (decimal)0);
-                ldicClave.Add("_Impagado", (Int32)0);
+                ldicClave.Add("_Impagado", 0);
 
                 Int32 lnContPrevisionesAñadidas = 0;
                 Boolean llNewLine = false;
@@ -1456,7 +1456,7 @@ namespace brinoria.contabilidad
                     ldicClave["_Factura"] = _Prevision._Factura;
                     ldicClave["_Orden"] = _Prevision._Orden;
                     ldicClave["_Pendiente"] = (Decimal)_Prevision._Pendiente;
-                    ldicClave["_Impagado"] = (Int32)_Prevision._Impagado;
+                    ldicClave["_Impagado"] = _Prevision._Impagado;
 
                     AgrupacionPrevisionesCobro.AgrupacionPrevisionesCobroDetalle.Linea loLinea = this.agrupacionPrevisionesDetalle._GetItem(ldicClave, false);
                     if (loLinea != null)
@@ -2696,7 +2696,7 @@ namespace brinoria.contabilidad
                     this._Cuenta = toPrevisionCobro._Cliente;
                     this._Periodo = toPrevisionCobro._Ejercicio;
                     this._Impagado = toPrevisionCobro._Impagado;
-                    this._Pendiente = (Decimal)toPrevisionCobro._Pendiente;
+                    this._Pendiente = toPrevisionCobro._Pendiente;
                     this._Fpag = toPrevisionCobro._Forma_Pago;
                     this._Fecha_Emision = toPrevisionCobro._Fecha_Emision;
                     this._Fecha_Operacion = toPrevisionCobro._Fecha_Operacion;

@@ -1448,7 +1448,7 @@ namespace brinoria.contabilidad
 
         public override void _Show()
         {
-            _FormMante = new frmAgrupacionPrevisionesPago((IAgrupacionPrevisiones)this);
+            _FormMante = new frmAgrupacionPrevisionesPago(this);
             _FormMante._Show();
 
             // The document is loaded only when a key already exists. Otherwise the form opens
@@ -1819,7 +1819,7 @@ namespace brinoria.contabilidad
 
         public void _ShowDialog()
         {
-            _FormMante = new frmAgrupacionPrevisionesPago((IAgrupacionPrevisiones)this);
+            _FormMante = new frmAgrupacionPrevisionesPago(this);
             if (!string.IsNullOrWhiteSpace(this._Codigo))
             {
                 if (_FormMante != null)

@@ -366,10 +366,10 @@ namespace brinoria.contabilidad
       switch (nTodosExportadosNo)
       {
         case 1:
-          lcFilter += " AND A.ISV = " + DB.SQLString((Object)true, 0, ' ', false);
+          lcFilter += " AND A.ISV = " + DB.SQLString(true, 0, ' ', false);
           break;
         case 2:
-          lcFilter += " AND A.ISV = " + DB.SQLString((Object)false, 0, ' ', false);
+          lcFilter += " AND A.ISV = " + DB.SQLString(false, 0, ' ', false);
           break;
       }
 

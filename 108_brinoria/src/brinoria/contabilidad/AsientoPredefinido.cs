@@ -773,7 +773,7 @@ namespace brinoria.contabilidad
                                 datatableAsinom.Rows[e.RowIndex]["Codigo"].ToString() + ", ya existe. "
                                 + Environment.NewLine +" "+ Environment.NewLine +" ¿Desea modificarlo?", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2, DialogResult.No);
                             // Control para determinar si la llamada al evento ha sido producida por un click en una celda.
-                            if (((DataGridView)lofrm._Grid).CurrentCell != null && ((DataGridView)lofrm._Grid).CurrentCell.ColumnIndex == e.ColumnIndex)
+                            if (lofrm._Grid.CurrentCell != null && lofrm._Grid.CurrentCell.ColumnIndex == e.ColumnIndex)
                             {
                                 bool lbVal = ldrResp == DialogResult.Yes;
                                 datatableAsinom.Rows[e.RowIndex]["Sel"] = lbVal;

@@ -208,14 +208,14 @@ namespace brinoria.contabilidad
         // generators or by invoice repetition.
         if (!new List<eTipoOrigenAsiento>() { eTipoOrigenAsiento.GeneradorCompras, eTipoOrigenAsiento.GeneradorVentas, eTipoOrigenAsiento.RepeticionFactura }.Contains(this._eOrigen))
           return;
-        IEnumerable<IAsientosLinea> source = this._Lineas.Where<IAsientosLinea>((Func<IAsientosLinea, bool>) (l => !string.IsNullOrWhiteSpace(l._ContrapartidaAsiento) || l._EntradaMan));
+        IEnumerable<IAsientosLinea> source = this._Lineas.Where<IAsientosLinea> (l => !string.IsNullOrWhiteSpace(l._ContrapartidaAsiento) || l._EntradaMan);
         // A single line with a counterpart already set or entered by hand leaves all lines as they
         // are.
         if (source == null || source.Count<IAsientosLinea>() != 0)
           return;
         if (this._CuentaContrapartidaAsiento == null)
         {
-          IEnumerable<IAsientosLinea> list = this._Lineas.Where<IAsientosLinea>((Func<IAsientosLinea, bool>) (l => CONTABILIDAD._EsProveedor(l._Cuenta) || CONTABILIDAD._EsCliente(l._Cuenta) || CONTABILIDAD._EsTrabajador(l._Cuenta))).ToList<IAsientosLinea>();
+          IEnumerable<IAsientosLinea> list = this._Lineas.Where<IAsientosLinea> (l => CONTABILIDAD._EsProveedor(l._Cuenta) || CONTABILIDAD._EsCliente(l._Cuenta) || CONTABILIDAD._EsTrabajador(l._Cuenta)).ToList<IAsientosLinea>();
           // The first supplier, customer or employee line in line order becomes the counterpart
           // account.
           if (list != null && list.Count<IAsientosLinea>() != 0)
@@ -225,7 +225,7 @@ namespace brinoria.contabilidad
           return;
         // Every line whose account differs from the counterpart account points to it. Lines on
         // that account itself keep their current value.
-        this._Lineas.Where<IAsientosLinea>((Func<IAsientosLinea, bool>) (l => l._Cuenta != this._CuentaContrapartidaAsiento)).ToList<IAsientosLinea>().ForEach((Action<IAsientosLinea>) (l => l._ContrapartidaAsiento = this._CuentaContrapartidaAsiento));
+        this._Lineas.Where<IAsientosLinea> (l => l._Cuenta != this._CuentaContrapartidaAsiento).ToList<IAsientosLinea>().ForEach (l => l._ContrapartidaAsiento = this._CuentaContrapartidaAsiento);
       }
     }
 
@@ -233,24 +233,24 @@ namespace brinoria.contabilidad
     {
       // Auto-marking applies only to entries keyed in through entry input that still have the
       // Normal movement type in both _Tipo_mov and _Tipo.
-      if (this._OrigenAsiento != eTipoOrigenAsiento.EntradaAsientos || this._Tipo_mov != Convert.ToInt32((object) eTipoMovimientoAsiento.Normal) || !(this._Tipo == Convert.ToInt16((object) eTipoMovimientoAsiento.Normal).ToString()))
+      if (this._OrigenAsiento != eTipoOrigenAsiento.EntradaAsientos || this._Tipo_mov != Convert.ToInt32(eTipoMovimientoAsiento.Normal) || !(this._Tipo == Convert.ToInt16(eTipoMovimientoAsiento.Normal).ToString()))
         return;
       if (Empresa._NewEmpresa(this._Empresa)._AutoMarcadoDiferenciasCambio && this.sePuedeMarcarComoDiferenciaCambio())
       {
         // Lines with no account, with an account shorter than three characters, or whose first
         // three characters are in the exchange-difference account list are ignored. The remaining
         // lines decide the type.
-        IEnumerable<IAsientosLinea> source = this._Lineas.Where<IAsientosLinea>((Func<IAsientosLinea, bool>) (loLin => !string.IsNullOrEmpty(loLin._Cuenta) && loLin._Cuenta.Length >= 3 && !this._ListaCuentasDiferenciasCambio.Contains(loLin._Cuenta.Substring(0, 3))));
+        IEnumerable<IAsientosLinea> source = this._Lineas.Where<IAsientosLinea> (loLin => !string.IsNullOrEmpty(loLin._Cuenta) && loLin._Cuenta.Length >= 3 && !this._ListaCuentasDiferenciasCambio.Contains(loLin._Cuenta.Substring(0, 3)));
         // Checked in priority order: a foreign-currency bank or cash line gives 33, otherwise a
         // customer gives 23, otherwise a supplier gives 24. With none of these the type stays
         // Normal.
-        if (source.Any<IAsientosLinea>((Func<IAsientosLinea, bool>) (f => CONTABILIDAD._EsBancoCajaDivisa(f._Cuenta.Substring(0, 3)))))
+        if (source.Any<IAsientosLinea> (f => CONTABILIDAD._EsBancoCajaDivisa(f._Cuenta.Substring(0, 3))))
           this._Tipo_mov = 33;
-        else if (source.Any<IAsientosLinea>((Func<IAsientosLinea, bool>) (f => CONTABILIDAD._EsCliente(f._Cuenta))))
+        else if (source.Any<IAsientosLinea> (f => CONTABILIDAD._EsCliente(f._Cuenta)))
           this._Tipo_mov = 23;
         else
         {
-          if (!source.Any<IAsientosLinea>((Func<IAsientosLinea, bool>) (f => CONTABILIDAD._EsProveedor(f._Cuenta))))
+          if (!source.Any<IAsientosLinea> (f => CONTABILIDAD._EsProveedor(f._Cuenta)))
             return;
           this._Tipo_mov = 24;
         }
@@ -297,8 +297,8 @@ namespace brinoria.contabilidad
       return flag;
     }
 
-    private bool GenerarPrevisionesCobro(string tcFactura, string tcCuenta) => this.GenerarPrevisiones((IGeneradorPrevisiones) new GeneradorPrevisionesCobro((IAsientos) this), tcFactura, tcCuenta);
+    private bool GenerarPrevisionesCobro(string tcFactura, string tcCuenta) => this.GenerarPrevisiones(new GeneradorPrevisionesCobro(this), tcFactura, tcCuenta);
 
-    private bool GenerarPrevisionesPago(string tcFactura, string tcCuenta) => this.GenerarPrevisiones((IGeneradorPrevisiones) new GeneradorPrevisionesPago((IAsientos) this), tcFactura, tcCuenta);
+    private bool GenerarPrevisionesPago(string tcFactura, string tcCuenta) => this.GenerarPrevisiones(new GeneradorPrevisionesPago(this), tcFactura, tcCuenta);
   }
 }

@@ -107,12 +107,12 @@ namespace brinoria.contabilidad
                 using (ewbase.Divisa oDivisa = new ewbase.Divisa())
                 {
                     oDivisa._Codigo = tdrAsiento["DIVISA"].ToString();
-                    _oDivisa = (ewbase.Divisa)oDivisa._Clonar();
+                    _oDivisa = oDivisa._Clonar();
                 }
             }
             else
             {
-                _oDivisa = ((ewbase.Divisa)global.EW_GLOBAL._Moneda)._Clonar();
+                _oDivisa = global.EW_GLOBAL._Moneda._Clonar();
             }
             // Setting _NewVal and _OldVal to the same value marks the currency and rate as
             // unchanged. The _Update calls on save then start from the loaded state.

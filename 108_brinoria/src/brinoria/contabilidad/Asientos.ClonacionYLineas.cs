@@ -51,7 +51,7 @@ namespace brinoria.contabilidad
             }
             else
             {
-                _oDivisa = ((Divisa)EW_GLOBAL._Moneda)._Clonar();
+                _oDivisa = EW_GLOBAL._Moneda._Clonar();
             }
             // The exchange rate returns to 1 with old and new values equal, for the same reason as
             // the currency.
@@ -150,7 +150,7 @@ namespace brinoria.contabilidad
 
         public IAsientosLinea _AddLinea()
         {
-            return this._AddLinea(new AsientosLinea(this, (DataRow)null));
+            return this._AddLinea(new AsientosLinea(this, null));
         }
 
         /// <summary>
@@ -320,7 +320,7 @@ namespace brinoria.contabilidad
             {
                 (toAsiento as Asientos)._ofrmProgreso?._PerformStep();
                 // Each cloned line is created with this entry as its owner, not the source entry.
-                IAsientosLinea item = new AsientosLinea(this, (DataRow)null);
+                IAsientosLinea item = new AsientosLinea(this, null);
                 item._Clonar(toAsiento._Lineas[i]);
                 bindingList.Add(item);
             }

@@ -55,7 +55,7 @@ namespace brinoria.contabilidad
 
             DataTable resultCesta = new DataTable();
             if (DB.SQLExec("SELECT dif_pos, dif_neg FROM " + DB.SQLDatabase("MONEDA") + " WHERE codigo <> " + 
-                DB.SQLString((string)EW_GLOBAL._Moneda._Codigo.Trim()) + " and (dif_pos<>'' or dif_neg<>'')" , ref resultCesta, 0, false) && resultCesta.Rows.Count > 0)
+                DB.SQLString(EW_GLOBAL._Moneda._Codigo.Trim()) + " and (dif_pos<>'' or dif_neg<>'')" , ref resultCesta, 0, false) && resultCesta.Rows.Count > 0)
             {
                 foreach (DataRow rw in resultCesta.Rows)
                 {

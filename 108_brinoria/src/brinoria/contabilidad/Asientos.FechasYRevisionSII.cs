@@ -33,7 +33,7 @@ namespace brinoria.contabilidad
                 {
                     // An optional entry code narrows the check to one entry within the same
                     // document number; blank checks every entry of the document.
-                    lcCondSql = " and a.asi = " + DB.SQLString((object)tcAsi);
+                    lcCondSql = " and a.asi = " + DB.SQLString(tcAsi);
                 }
 
                 // Output-VAT (tipo 'R') and input-VAT (tipo 'S') cash-basis records are stacked
@@ -42,13 +42,13 @@ namespace brinoria.contabilidad
                 lcSql = "Select a.empresa, a.numero, i.cliente as cuenta, i.factura, i.asirecc, i.asi, i.asi_iva, 'R' as tipo "
                     + " From " + DB.SQLDatabase("Gestion", "asientos") + " a INNER JOIN " + DB.SQLDatabase("Comunes", "ivacjreper")
                     + "  i  ON a.empresa = i.empresa AND a.asi = i.asirecc "
-                    + " Where a.empresa = " + DB.SQLString((object)_Empresa) + " and a.numero = " + DB.SQLString((object)_Numero)
+                    + " Where a.empresa = " + DB.SQLString(_Empresa) + " and a.numero = " + DB.SQLString(_Numero)
                     + " and (i.liquidacio > 0 or i.liq_op > 0) " + lcCondSql
                     + " union all"
                     + " Select a.empresa, a.numero, i.proveedor as cuenta, i.factura, i.asirecc, i.asi, i.asi_iva, 'S' as tipo "
                     + " From " + DB.SQLDatabase("Gestion", "asientos") + " a INNER JOIN " + DB.SQLDatabase("Comunes", "ivacjsopor")
                     + "  i  ON a.empresa = i.empresa AND a.asi = i.asirecc "
-                    + " Where a.empresa = " + DB.SQLString((object)_Empresa) + " and a.numero = " + DB.SQLString((object)_Numero)
+                    + " Where a.empresa = " + DB.SQLString(_Empresa) + " and a.numero = " + DB.SQLString(_Numero)
                     + " and (i.liquidacio > 0 or i.liq_op > 0)" + lcCondSql;
                 DB.SQLExec(lcSql, ref ldtRecIvaCj);
                 if (ldtRecIvaCj.Rows.Count > 0)
@@ -69,7 +69,7 @@ namespace brinoria.contabilidad
                             string lcTablaAnular = Convert.ToString(ldtRecIvaCj.Rows[0]["tipo"]) == "R" ? "ivacjreper" : "ivacjsopor";
                             // Deletion is by company and asirecc only, so every record of that
                             // table linked to the entry goes, not only the settled ones.
-                            DB.SQLExec("Delete From " + DB.SQLDatabase("Comunes", lcTablaAnular) + " Where empresa = " + DB.SQLString((object)_Empresa) + " and asirecc = " + DB.SQLString((object)lcAsiRecc));
+                            DB.SQLExec("Delete From " + DB.SQLDatabase("Comunes", lcTablaAnular) + " Where empresa = " + DB.SQLString(_Empresa) + " and asirecc = " + DB.SQLString(lcAsiRecc));
                             // en caso de regularziación se deberán borrar también los registros del contra tipo en el ejercicio actual por se altas por parejas.
                             if (llRegularizacion)
                             {
@@ -77,7 +77,7 @@ namespace brinoria.contabilidad
                                 // input, so the opposite table is also cleared for the same
                                 // asirecc.
                                 lcTablaAnular = lcTablaAnular == "ivacjreper" ? "ivacjsopor" : "ivacjreper";
-                                DB.SQLExec("Delete From " + DB.SQLDatabase("Comunes", lcTablaAnular) + " Where empresa = " + DB.SQLString((object)_Empresa) + " and asirecc = " + DB.SQLString((object)lcAsiRecc));
+                                DB.SQLExec("Delete From " + DB.SQLDatabase("Comunes", lcTablaAnular) + " Where empresa = " + DB.SQLString(_Empresa) + " and asirecc = " + DB.SQLString(lcAsiRecc));
                                 // se deberá actualizar el campo totcob=.F. en ejercicios anteriores
                                 updatarTotCobIvaReperSopor(ldtRecIvaCj);
                             }

@@ -111,7 +111,7 @@ namespace brinoria.contabilidad
                     // Only gaps strictly between 0 and 0.20 are reported: an exact match and any
                     // larger gap both pass silently, so the check flags small rounding differences
                     // rather than bases that are plainly unrelated.
-                    if (desvios > (decimal)0
+                    if (desvios > 0
                         && desvios < (decimal)0.2)
                     {
                         this._lstIncidNoBloq.Add("El importe de la base en el registro de IVA repercutido"
@@ -191,7 +191,7 @@ namespace brinoria.contabilidad
                         = Math.Abs(
                             compras.Sum(lin => (lin._Debe - lin._Haber))
                             - _LineasIVA.Where(iva => iva._eTipoIVA == eTipoCuenta.IVASoportado).Sum(lin => lin._Bimpo));
-                    if (desvios > (decimal)0
+                    if (desvios > 0
                         && desvios < (decimal)0.2)
                     {
                         this._lstIncidNoBloq.Add("El importe de la base en el registro de IVA soportado"

@@ -543,14 +543,14 @@ namespace brinoria.contabilidad
         protected internal int _Orden_IVA(eTipoCuenta teIVA, int tnLinea, string tcTipoIva, bool tlComunitario, string tcFactura)
         {
             int lnOrden = 0;
-            if (_Tipo == "0" && !_Documento_Vacio() && ((Asientos)this)._LineasIVA != null)
+            if (_Tipo == "0" && !_Documento_Vacio() && this._LineasIVA != null)
             {
 
                 IEnumerable<IAsientosLinea> loLinIVA;
                 IEnumerable<IAsientosLinea> loLinIVABis;
                 if (teIVA == eTipoCuenta.IVASoportado)
                 {    //IVA SOPORTADO
-                    loLinIVA = ((IEnumerable<IAsientosLinea>)_Lineas).Where(lin => lin._EsIva && lin._DatosIva != null && tnLinea != lin._Linea
+                    loLinIVA = _Lineas.Where(lin => lin._EsIva && lin._DatosIva != null && tnLinea != lin._Linea
                                 && lin._DatosIva._eTipoIVA == eTipoCuenta.IVASoportado && !string.IsNullOrWhiteSpace(lin._DatosIva._TipoIva)
                                 && lin._DatosIva._Orden != 0 && lin._DatosIva._Comunitari == tlComunitario
                                 && (!string.IsNullOrWhiteSpace(tcFactura) ? lin._DatosIva._Factura == tcFactura : true));
@@ -565,7 +565,7 @@ namespace brinoria.contabilidad
                         // one order number.
                         if (!string.IsNullOrWhiteSpace(tcFactura))
                         {//LINEAS SIN EL MISMO COMUNITARIO
-                            loLinIVABis = ((IEnumerable<IAsientosLinea>)_Lineas).Where(lin => lin._EsIva && lin._DatosIva != null && tnLinea != lin._Linea
+                            loLinIVABis = _Lineas.Where(lin => lin._EsIva && lin._DatosIva != null && tnLinea != lin._Linea
                                         && lin._DatosIva._eTipoIVA == eTipoCuenta.IVASoportado && !string.IsNullOrWhiteSpace(lin._DatosIva._TipoIva)
                                         && lin._DatosIva._Orden != 0 && lin._DatosIva._Comunitari != tlComunitario
                                         && lin._DatosIva._Factura == tcFactura
@@ -582,7 +582,7 @@ namespace brinoria.contabilidad
                 {        // IVA REPERCUTIDO
                     // The output VAT branch searches input VAT lines of the same VAT type, so an
                     // output line reuses the order of its paired input line.
-                    loLinIVA = ((IEnumerable<IAsientosLinea>)_Lineas).Where(lin => lin._EsIva && lin._DatosIva != null && tnLinea != lin._Linea
+                    loLinIVA = _Lineas.Where(lin => lin._EsIva && lin._DatosIva != null && tnLinea != lin._Linea
                                 && lin._DatosIva._eTipoIVA == eTipoCuenta.IVASoportado && !string.IsNullOrWhiteSpace(lin._DatosIva._TipoIva)
                                 && lin._DatosIva._Orden != 0 && lin._DatosIva._TipoIva == tcTipoIva && lin._DatosIva._Comunitari == tlComunitario
                                 && (!string.IsNullOrWhiteSpace(tcFactura) ? lin._DatosIva._Factura == tcFactura : true));

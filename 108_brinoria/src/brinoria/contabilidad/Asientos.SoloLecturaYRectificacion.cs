@@ -104,11 +104,11 @@ namespace brinoria.contabilidad
                 // The forecasts are deleted only if none of them has a bank, a merge, a
                 // remittance, an unpaid mark or a promissory note. Otherwise nothing is deleted
                 // and no message is shown.
-                if (ldtTemp.AsEnumerable().Where(previcl => ((string)previcl.Field<string>("banco")).Trim() != ""
-                                                        || ((string)previcl.Field<string>("refundir")).Trim() != "" 
-                                                        || ((int)previcl.Field<int>("remesa")) != 0 
-                                                        || ((int)previcl.Field<int>("impagado")) != 0 
-                                                        || ((string)previcl.Field<string>("pagare")).Trim() != "")
+                if (ldtTemp.AsEnumerable().Where(previcl => previcl.Field<string>("banco").Trim() != ""
+                                                        || previcl.Field<string>("refundir").Trim() != "" 
+                                                        || previcl.Field<int>("remesa") != 0 
+                                                        || previcl.Field<int>("impagado") != 0 
+                                                        || previcl.Field<string>("pagare").Trim() != "")
                                .Count() == 0)
                 {
                     // _llOtherLayout deletes without asking. Without a form the default answer is
@@ -192,9 +192,9 @@ namespace brinoria.contabilidad
                 // Paid forecasts, forecasts with a payment number and forecasts in a remittance
                 // block deletion of the whole invoice, not just their own row.
                 if (ldtTemp.AsEnumerable().Where(previcl => 
-                                                    ((string)previcl.Field<string>("pagada")) == "S"
-                                                    || ((string)previcl.Field<string>("num_pag")).Trim() != "" 
-                                                    || ((int)previcl.Field<int>("remesa")) > 0)
+                                                    previcl.Field<string>("pagada") == "S"
+                                                    || previcl.Field<string>("num_pag").Trim() != "" 
+                                                    || previcl.Field<int>("remesa") > 0)
                                .Count() == 0)
                 {
                     if (_llOtherLayout || _MessageBox("¿Desea borrar las previsiones correspondientes a la factura "

@@ -513,7 +513,7 @@ namespace brinoria.contabilidad
                 return;
             }
 
-            string lcOrden = Convert.ToString(((Empresa)EW_GLOBAL._Empresa)._ContadorFracee).Trim();
+            string lcOrden = Convert.ToString(EW_GLOBAL._Empresa._ContadorFracee).Trim();
             string lcTexto = Convert.ToString(tnOrden).Trim();
 
             // The order number counts as intra-community when its first three digits equal those

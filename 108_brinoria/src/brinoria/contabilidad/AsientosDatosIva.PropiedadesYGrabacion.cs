@@ -262,7 +262,7 @@ namespace brinoria.contabilidad
 	            // entry date otherwise. The date is stored on first read.
 	            if (!this._dFechaRegistro.HasValue  && _oAsientoLinea != null && _oAsientoLinea._TipoLinea == eTipoCuenta.IVASoportado)
 	            {
-	                var eTipoFecha = ((Empresa)EW_GLOBAL._Empresa)._TipoFechaRegistro;
+	                var eTipoFecha = EW_GLOBAL._Empresa._TipoFechaRegistro;
 	                if (this._oAsientoLinea._oAsiento == null || eTipoFecha == Empresa.TipoFechaRegistro.FechaGrabacion)
 	                {
 	                    this._dFechaRegistro = DateTime.Today.Date;

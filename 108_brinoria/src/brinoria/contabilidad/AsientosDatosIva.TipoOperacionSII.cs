@@ -44,7 +44,7 @@ namespace brinoria.contabilidad
             var llRECargOn = false;
             if (_oTipoIva != null && _oTipoIva._Tipo == TipoIVA.TipoImpuesto.IGIC)
             {
-                var empresa = (brinoria.empresa.Empresa)EW_GLOBAL._Empresa;
+                var empresa = EW_GLOBAL._Empresa;
                 llRECargOn = empresa._SIIAcogidaRECM && empresa._SIIFFechaAltaRECM != null;
             }
 

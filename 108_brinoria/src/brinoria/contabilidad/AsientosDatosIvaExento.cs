@@ -366,7 +366,7 @@ namespace brinoria.contabilidad
                 // date otherwise. The value is then cached.
                 if (!_dFechaRegistro.HasValue && _Tipo == 1)
                 {
-                    Empresa.TipoFechaRegistro lType = ((Empresa)EW_GLOBAL._Empresa)._TipoFechaRegistro;
+                    Empresa.TipoFechaRegistro lType = EW_GLOBAL._Empresa._TipoFechaRegistro;
                     if (_oAsientoLinea._oAsiento == null || lType == Empresa.TipoFechaRegistro.FechaGrabacion)
                     {
                         _dFechaRegistro = DateTime.Today.Date;

@@ -540,7 +540,7 @@ public class AsientosDatosIvaRECC : IAsientosDatosIvaRECC
 		// Movement type 8, or type 32 on a line of type 0, is read as the customer side. Every
 		// other case is read as the supplier side, so the fields of the other side keep their
 		// defaults.
-		if (_oAsientoLinea._oAsiento._Tipo_mov == 8 || ((int)_oAsientoLinea._TipoLinea == 0 && _oAsientoLinea._oAsiento._Tipo_mov == 32))
+		if (_oAsientoLinea._oAsiento._Tipo_mov == 8 || (_oAsientoLinea._TipoLinea == 0 && _oAsientoLinea._oAsiento._Tipo_mov == 32))
 		{
 			_cCliente = Convert.ToString(tdrRECC["cliente"]);
 			_dFechaCobro = Convert.ToDateTime(tdrRECC["fechacobro"]);

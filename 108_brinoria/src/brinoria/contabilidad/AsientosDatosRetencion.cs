@@ -544,22 +544,22 @@ namespace brinoria.contabilidad {
                     // on the rate recovered from the stored amounts. With base 1000 and retention
                     // 150, 150*100/1000 = 15, so subsclave "04" is returned. The first match
                     // returns at once, and a zero _nBase skips these rules.
-                    if (tcClave == "G" && _dFecha <= ldRetencion && Math.Truncate(_nRetencion * (decimal)100 / _nBase) == 15) {
+                    if (tcClave == "G" && _dFecha <= ldRetencion && Math.Truncate(_nRetencion * 100 / _nBase) == 15) {
                         tcSubClave = "04"; // SOLO RESIDENTE
                         return;
-                    } else if (tcClave == "G" && _dFecha <= ldRetencion && Math.Truncate(_nRetencion * (decimal)100 / _nBase * 10) == 75) {
+                    } else if (tcClave == "G" && _dFecha <= ldRetencion && Math.Truncate(_nRetencion * 100 / _nBase * 10) == 75) {
                         tcSubClave = "04"; // SOLO RESIDENTE
                         return;
-                    } else if (tcClave == "G" && _dFecha <= ldRetencion && Math.Truncate(_nRetencion * (decimal)100 / _nBase) == 9) {
+                    } else if (tcClave == "G" && _dFecha <= ldRetencion && Math.Truncate(_nRetencion * 100 / _nBase) == 9) {
                         tcSubClave = "03"; // SOLO RESIDENTE
                         return;
-                    } else if (tcClave == "G" && _dFecha <= ldRetencion && Math.Truncate(_nRetencion * (decimal)100 / _nBase * 10) == 45) {
+                    } else if (tcClave == "G" && _dFecha <= ldRetencion && Math.Truncate(_nRetencion * 100 / _nBase * 10) == 45) {
                         tcSubClave = "03"; // SOLO RESIDENTE
                         return;
-                    } else if (tcClave == "G" && _dFecha > ldRetencion && Math.Truncate(_nRetencion * (decimal)100 / _nBase * 10) >= 70 && Math.Truncate(_nRetencion * (decimal)100 / _nBase * 10) <= 74) {
+                    } else if (tcClave == "G" && _dFecha > ldRetencion && Math.Truncate(_nRetencion * 100 / _nBase * 10) >= 70 && Math.Truncate(_nRetencion * 100 / _nBase * 10) <= 74) {
                         tcSubClave = "03"; // SOLO RESIDENTE
                         return;
-                    } else if (tcClave == "G" && _dFecha > ldRetencion && Math.Truncate(_nRetencion * (decimal)100 / _nBase * 10) == 35) {
+                    } else if (tcClave == "G" && _dFecha > ldRetencion && Math.Truncate(_nRetencion * 100 / _nBase * 10) == 35) {
                         tcSubClave = "03";
                     }
                 }
@@ -868,7 +868,7 @@ namespace brinoria.contabilidad {
             }
             // The base is derived only when both retention and rate are non-zero, avoiding a
             // division by zero.
-            if (_nRetencion != (decimal)0 && _nPorcenRetencion != (decimal)0) {
+            if (_nRetencion != 0 && _nPorcenRetencion != 0) {
                 CalcularBaseRetencion();
             }
         }

@@ -69,7 +69,7 @@ namespace brinoria.contabilidad
 
         private void ForceRefreshProperty(string tcPropiedad)
         {
-            Delegar_Refresh_Object localInvoker = (Delegar_Refresh_Object)_Refresco_Objecto_Visual;
+            Delegar_Refresh_Object localInvoker = _Refresco_Objecto_Visual;
             if (localInvoker != null)
             {
                 localInvoker(this, tcPropiedad);

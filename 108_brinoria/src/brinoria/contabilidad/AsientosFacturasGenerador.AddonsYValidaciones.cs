@@ -492,7 +492,7 @@ namespace brinoria.contabilidad
             // Lines with no account are skipped even if they carry an amount.
             foreach (var lcr in _ContrapartidasLineas.Where(x => !string.IsNullOrWhiteSpace(x._Cuenta)))
             {
-                if (lcr._Importe != (decimal)0 && lcr._Importe - FUNCTIONS._Round(lcr._Importe, liDecimales) != 0.0m)
+                if (lcr._Importe != 0 && lcr._Importe - FUNCTIONS._Round(lcr._Importe, liDecimales) != 0.0m)
                 {
                     _Error_Message = string.Format("El importe de la contrapartida correspondiente a la cuenta {0} ({1}) no está redondeado a {2} decimales tal como indica la moneda de la empresa.", lcr._Cuenta, lcr._Importe, liDecimales);
                     return false;
@@ -504,13 +504,13 @@ namespace brinoria.contabilidad
                 // Exempt VAT types are skipped, so neither their VAT nor their recargo is checked.
                 if (!tli._IvaExento)
                 {
-                    if (tli._TotalIva != (decimal)0 && tli._TotalIva - FUNCTIONS._Round(tli._TotalIva, liDecimales) != 0.0m)
+                    if (tli._TotalIva != 0 && tli._TotalIva - FUNCTIONS._Round(tli._TotalIva, liDecimales) != 0.0m)
                     {
                         _Error_Message = string.Format("El importe de {0} correspondiente al código de {1} {2} y %{3} {4} no está redondeado a los {5} decimales de la moneda de la empresa ({6}).", _lcIva, _lcIva, tli._Codigo, _lcIva, tli._PrcIva, liDecimales, tli._TotalIva);
                         return false;
                     }
 
-                    if (tli._TotalRecEquiv != (decimal)0 && tli._TotalRecEquiv - FUNCTIONS._Round(tli._TotalRecEquiv, liDecimales) != 0.0m)
+                    if (tli._TotalRecEquiv != 0 && tli._TotalRecEquiv - FUNCTIONS._Round(tli._TotalRecEquiv, liDecimales) != 0.0m)
                     {
                         _Error_Message = string.Format("El importe de recargo equivalencia correspondiente al código de {0} {1} y %recargo {2} no está redondeado a los {3} decimales de la moneda de la empresa ({4}).", _lcIva, tli._Codigo, tli._PrcRecEquiv, liDecimales, tli._TotalRecEquiv);
                         return false;
@@ -518,7 +518,7 @@ namespace brinoria.contabilidad
                 }
             }
 
-            if (_TotalDtoPP != (decimal)0 && _TotalDtoPP - brinoria.functions.FUNCTIONS._Round(_TotalDtoPP, liDecimales) != 0.0m)
+            if (_TotalDtoPP != 0 && _TotalDtoPP - brinoria.functions.FUNCTIONS._Round(_TotalDtoPP, liDecimales) != 0.0m)
             {
                 _Error_Message = string.Format("El importe total del descuento pronto pago no está redondeado a los {0} decimales de la moneda de la empresa ({1}).", liDecimales, _TotalDtoPP);
                 return false;
@@ -575,7 +575,7 @@ namespace brinoria.contabilidad
                         // set. Example: 121 at 21% VAT with no recargo gives 121 / 1.21 = 100.
                         // With 5.2% recargo it gives 126.2 / 1.262 = 100.
                         decimal tnRecargo = (llRecargoIncu) ? (loTipoIVA._Recargo / 100) : 0;
-                        tnBaseSinRecargo = Convert.ToDecimal(dr["importe"]) / ((decimal)1 + (loTipoIVA._IVA / 100) + tnRecargo);
+                        tnBaseSinRecargo = Convert.ToDecimal(dr["importe"]) / (1 + (loTipoIVA._IVA / 100) + tnRecargo);
                     }
 
                     // Each row is rounded to the currency's decimals before it is added, so the

@@ -49,7 +49,7 @@ namespace brinoria.contabilidad
                         }
                         else
                         {
-                            _oAsiento._loDivisa = ((Divisa)EW_GLOBAL._Moneda)._Clonar();
+                            _oAsiento._loDivisa = EW_GLOBAL._Moneda._Clonar();
                         }
                     }
                     return _oAsiento._loDivisa;

@@ -116,7 +116,7 @@ namespace brinoria.contabilidad
             {
                 // Assumes the global company object is an empty.Empresa. Any other implementation
                 // would throw an InvalidCastException here.
-                return ((empresa.Empresa)EW_GLOBAL._Empresa)._PlanAnalitico1;
+                return EW_GLOBAL._Empresa._PlanAnalitico1;
             }
         }
 
@@ -124,7 +124,7 @@ namespace brinoria.contabilidad
         {
             get
             {
-                return ((empresa.Empresa)EW_GLOBAL._Empresa)._PlanAnalitico2;
+                return EW_GLOBAL._Empresa._PlanAnalitico2;
             }
         }
 

@@ -1130,7 +1130,7 @@ namespace brinoria.contabilidad
                                 // Only the magnitude of the imbalance is used, and the sign comes
                                 // from multiplicador. Debe 1,000 and Haber 1,210 give descuadre
                                 // -210 and an amount of 210.
-                                var importeLinea = (decimal)multiplicador * Math.Abs(descuadre);
+                                var importeLinea = multiplicador * Math.Abs(descuadre);
                                 // Formatted with the currency mask so the text goes through the
                                 // same decimal rules as amounts the user types.
                                 string importeTexto = importeLinea.ToString(this._oMascaraImport._Mascara_Net);

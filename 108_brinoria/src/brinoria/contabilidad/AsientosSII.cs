@@ -814,7 +814,7 @@ namespace brinoria.contabilidad
         {
             // The global company object is cast to Empresa directly, so it must be of that type
             // here.
-            Empresa oEmpresa = (Empresa)EW_GLOBAL._Empresa;
+            Empresa oEmpresa = EW_GLOBAL._Empresa;
             if (oEmpresa._SII == false)
             {
                 return false;

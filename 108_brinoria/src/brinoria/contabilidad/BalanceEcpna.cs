@@ -368,7 +368,7 @@ namespace brinoria.contabilidad
                 ldtAnuales.Rows[1]["codigodc"].ToString(),
                 ldtAnuales.Rows[1]["notas"].ToString(),
                 ldtAsientos.Rows[0]["saldo"],
-                ldtAsientosAnterior.Rows.Count > 0 ? ldtAsientosAnterior.Rows[0]["saldo"] : (object)0
+                ldtAsientosAnterior.Rows.Count > 0 ? ldtAsientosAnterior.Rows[0]["saldo"] : 0
                 });
             
             return ldtFormulas;

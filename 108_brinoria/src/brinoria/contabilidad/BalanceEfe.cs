@@ -125,7 +125,7 @@ namespace brinoria.contabilidad
             {
                 // In a consolidated company no column is editable, so manual values can't be typed
                 // in there.
-                if (((Empresa)EW_GLOBAL._Empresa)._EsConsolidada)
+                if (EW_GLOBAL._Empresa._EsConsolidada)
                 {
                     return new Dictionary<string, string>();
                 }
@@ -215,7 +215,7 @@ namespace brinoria.contabilidad
             {
                 // Saving makes sense only for rows computed from the design. Saved official data
                 // and consolidated companies get no save button.
-                if (((Empresa)EW_GLOBAL._Empresa)._EsConsolidada || !llDatosDisenyo)
+                if (EW_GLOBAL._Empresa._EsConsolidada || !llDatosDisenyo)
                 {
                     return new Dictionary<string, string>();
                 }

@@ -264,7 +264,7 @@ namespace brinoria.contabilidad
 
             DB.SQLExec(
                     "select sum(importe) as total from " + DB.SQLDatabase("comunes", "previ_cl") + " p where empresa=" +
-                    DB.SQLString(brinoria.@global.EW_GLOBAL._Empresa._Codigo) + " and remesa=" + DB.SQLString((object)tnNumero),
+                    DB.SQLString(brinoria.@global.EW_GLOBAL._Empresa._Codigo) + " and remesa=" + DB.SQLString(tnNumero),
                     ref dt_previ_cl);
 
             if (dt_previ_cl.Rows.Count > 0 && dt_previ_cl.Rows[0]["total"] != DBNull.Value)
@@ -289,7 +289,7 @@ namespace brinoria.contabilidad
 
             DB.SQLExec(
                     "select sum(importe) as total from " + DB.SQLDatabase("comunes", "previs") + " p where empresa=" +
-                    DB.SQLString(brinoria.@global.EW_GLOBAL._Empresa._Codigo) + " and remesa=" + DB.SQLString((object)tnNumero),
+                    DB.SQLString(brinoria.@global.EW_GLOBAL._Empresa._Codigo) + " and remesa=" + DB.SQLString(tnNumero),
                     ref dt_previ_cl);
 
             if (dt_previ_cl.Rows.Count > 0 && dt_previ_cl.Rows[0]["total"] != DBNull.Value)

@@ -47,7 +47,7 @@ namespace brinoria.contabilidad
 			}
 			else
 			{
-				List<DataRow> list = ((IEnumerable<DataRow>)dataTable.AsEnumerable().Where(y => y.Field<int>("concepto") != 0)).ToList<DataRow>();
+				List<DataRow> list = dataTable.AsEnumerable().Where(y => y.Field<int>("concepto") != 0).ToList<DataRow>();
 				if (list.Count<DataRow>() == 0)
 				{
 					flag = true;

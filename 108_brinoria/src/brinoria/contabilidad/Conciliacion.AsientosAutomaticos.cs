@@ -72,7 +72,7 @@ namespace brinoria.contabilidad
                             var loExtracto = loLineasConciliacionUpd.First();
 
                             lnContador++;
-                            lnProgres = Convert.ToInt32((Decimal)lnContador * lnUnidadesProgres);
+                            lnProgres = Convert.ToInt32(lnContador * lnUnidadesProgres);
                             _lisObservadores.ForEach(t => t.OnNext(new ProgresoProceso(this, "", lnProgres, "")));
 
                             // Rows flagged GenerarAsi always go to a new journal entry, even if

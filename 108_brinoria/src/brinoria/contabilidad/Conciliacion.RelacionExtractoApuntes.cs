@@ -674,8 +674,8 @@ namespace brinoria.contabilidad
                 lnLineas = lsSeleccionadas != null ? lsSeleccionadas.Count() : 0;
                 if (lnLineas > 0)
                 {
-                    tnExtrDebe = (decimal)lsSeleccionadas.Sum(lin => (decimal)lin._Debe);
-                    tnExtrHaber = (decimal)lsSeleccionadas.Sum(lin => (decimal)lin._Haber);
+                    tnExtrDebe = lsSeleccionadas.Sum(lin => lin._Debe);
+                    tnExtrHaber = lsSeleccionadas.Sum(lin => lin._Haber);
                 }
                 // The total is the absolute net amount: Debe 30 and Haber 100 give 70.
                 _nTotalExtracto = Math.Abs(tnExtrDebe - tnExtrHaber);

@@ -1280,7 +1280,7 @@ namespace brinoria.contabilidad
             var lcReferencia = this._lEsVentas ? this._oPrevisionCobro._Referencia : this._oPrevisionPago._Referencia;
             if (!string.IsNullOrWhiteSpace(lcReferencia))
                 loAsientoLinea._Referencia = lcReferencia;
-            this._oAsiento._AddLinea((IAsientosLinea)loAsientoLinea);
+            this._oAsiento._AddLinea(loAsientoLinea);
             return lRet;
         }
 
@@ -1410,7 +1410,7 @@ namespace brinoria.contabilidad
         {
             decimal lnCoeficiente = default(decimal);
             ///Liquido = 0 -> Proactiva
-            if (toRegistroIva._Liquido == (decimal)0)
+            if (toRegistroIva._Liquido == 0)
                 lnCoeficiente = this._nImporte / tnTotalFactura;
             ///Original
             else
@@ -1929,7 +1929,7 @@ namespace brinoria.contabilidad
                 loAsienLinea._Debe = lnImporte > 0 ? lnImporte : 0;
                 loAsienLinea._Haber = lnImporte > 0 ? 0 : -lnImporte;
                 
-                loAsi._AddLinea((IAsientosLinea)loAsienLinea);
+                loAsi._AddLinea(loAsienLinea);
             }
                         
             var lRet = loAsi._Save();

@@ -603,7 +603,7 @@ namespace brinoria.contabilidad
             /// </summary>
             internal void _Save()
             {
-                if (_oEntidad == null || _oEntidad == (object)_oCuenta)
+                if (_oEntidad == null || _oEntidad == _oCuenta)
                     return;
                 ((dynamic)_oEntidad)._VeDeCuentas = true;
                 ((dynamic)_oEntidad)._Save();
@@ -778,7 +778,7 @@ namespace brinoria.contabilidad
                 if (loPropiedad != null)
                     loValor = loPropiedad.GetValue((object)_Entidad);
                 else if (!_dicValores.TryGetValue(tcNombre, out loValor))
-                    loValor = typeof(T) == typeof(string) ? string.Empty : (object)default(T);
+                    loValor = typeof(T) == typeof(string) ? string.Empty : default(T);
                 return (T)loValor;
             }
 

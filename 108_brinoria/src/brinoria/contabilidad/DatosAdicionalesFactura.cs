@@ -615,7 +615,7 @@ namespace brinoria.contabilidad
                 // references before saving, so later edits here do not reach the entry until the
                 // next save.
                 _oAsiento._DatosAdicionalesFactura._Clonar(this);
-                _oAsiento._DatosSII._Clonar((IDatosAdicionalesFactura)this);
+                _oAsiento._DatosSII._Clonar(this);
                 _oAsiento._DatosReferenciaCatastral = _oAsiento._ClonarReferenciaCatastral(_DatosReferenciasCatastrales._Referencias);
 
                 string cmensajeerror;

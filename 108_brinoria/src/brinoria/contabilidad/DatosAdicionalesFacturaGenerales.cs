@@ -74,7 +74,7 @@ namespace brinoria.contabilidad
 			_cSIIFraMod = Convert.ToString(toDatos["siiframod"]).Trim();
 			_nOperacion = Convert.ToInt32(toDatos["operacion"]);
 			// A database null becomes a null date instead of throwing in Convert.ToDateTime.
-			_dFechaOperacion = (toDatos["fecha_oper"] == DBNull.Value) ? null : (DateTime?)Convert.ToDateTime(toDatos["fecha_oper"]);
+			_dFechaOperacion = (toDatos["fecha_oper"] == DBNull.Value) ? null : Convert.ToDateTime(toDatos["fecha_oper"]);
 			_lSIITercero = Convert.ToBoolean(toDatos["siitercero"]);
 			_nTBTercero = Convert.ToInt32(toDatos["tbtercero"]);
 			_lSIIGas = Convert.ToBoolean(toDatos["siigas"]);

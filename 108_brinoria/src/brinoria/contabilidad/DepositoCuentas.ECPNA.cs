@@ -284,7 +284,7 @@ namespace brinoria.contabilidad
       string str = string.Empty;
       string selectSql1 = string.Empty;
       this._lAnterior = false;
-      DB.SQLExec("SELECT [any] AS ejer, anterior FROM " + DB.SQLDatabase("COMUNES", "EJERCICI") + " WHERE [any] = " + DB.SQLString((object)EW_GLOBAL._GetVariable("wc_any"), 0, ' ', false), ref myDataTable, 0, false);
+      DB.SQLExec("SELECT [any] AS ejer, anterior FROM " + DB.SQLDatabase("COMUNES", "EJERCICI") + " WHERE [any] = " + DB.SQLString(EW_GLOBAL._GetVariable("wc_any"), 0, ' ', false), ref myDataTable, 0, false);
       if (myDataTable.Rows.Count > 0)
         str = Convert.ToString(myDataTable.Rows[0]["anterior"]).Trim();
       if (!string.IsNullOrWhiteSpace(str))
@@ -303,7 +303,7 @@ namespace brinoria.contabilidad
           DateTime dateTime1 = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodoini")).AddYears(-1);
           DateTime dateTime2 = Convert.ToDateTime(EW_GLOBAL._GetVariable("wd_periodofin")).AddYears(-1);
           DataTable myDataTable1 = new DataTable();
-          selectSql1 = " SELECT ASIENTOS.cuenta, MAX(CUENTAS.nombre) as nombre, " + " SUM(ASIENTOS.debe) as tdebe, SUM(ASIENTOS.haber) as thaber, SUM(ASIENTOS.debe-ASIENTOS.haber) as pergan " + " FROM " + DB.SQLDatabase("GESTION-1", "ASIENTOS") + "" + " INNER JOIN " + DB.SQLDatabase("GESTION-1", "CUENTAS") + " ON ASIENTOS.cuenta = CUENTAS.codigo " + " WHERE " + EW_GLOBAL._Consolida("ASIENTOS.empresa") + " AND ((ASIENTOS.cierre89 = 0 AND ASIENTOS.tipo != 8) " + "AND asientos.fecha >= " + DB.SQLString((object)dateTime1) + " AND asientos.fecha <= " + DB.SQLString((object)dateTime2) + ") " + " GROUP BY ASIENTOS.cuenta ";
+          selectSql1 = " SELECT ASIENTOS.cuenta, MAX(CUENTAS.nombre) as nombre, " + " SUM(ASIENTOS.debe) as tdebe, SUM(ASIENTOS.haber) as thaber, SUM(ASIENTOS.debe-ASIENTOS.haber) as pergan " + " FROM " + DB.SQLDatabase("GESTION-1", "ASIENTOS") + "" + " INNER JOIN " + DB.SQLDatabase("GESTION-1", "CUENTAS") + " ON ASIENTOS.cuenta = CUENTAS.codigo " + " WHERE " + EW_GLOBAL._Consolida("ASIENTOS.empresa") + " AND ((ASIENTOS.cierre89 = 0 AND ASIENTOS.tipo != 8) " + "AND asientos.fecha >= " + DB.SQLString(dateTime1) + " AND asientos.fecha <= " + DB.SQLString(dateTime2) + ") " + " GROUP BY ASIENTOS.cuenta ";
           DB.SQLExec(selectSql1, ref myDataTable1, 0, false);
           this._dtPerGanAnt = ExtensionesListados.__CopyToDataTable(myDataTable1.AsEnumerable().Where(a => false).GroupBy(a => 1).Select(g => new
           {

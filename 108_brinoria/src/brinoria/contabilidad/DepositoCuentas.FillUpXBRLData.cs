@@ -41,7 +41,7 @@ namespace brinoria.contabilidad
         this.datosXBRL.VersionCOVID = lVersionCOVID;
       }
       if (lGenerarPdf)
-        this.XBRL_AddDatosDeposito("EjerAct", (object) iEjercicio);
+        this.XBRL_AddDatosDeposito("EjerAct", iEjercicio);
       if (this._Ejerant)
       {
         // With no previous year given, it defaults to the current one minus one. For example, 2023
@@ -52,7 +52,7 @@ namespace brinoria.contabilidad
           iEjercicioAnt = Convert.ToInt32(this._lcAnyAnt);
         this.datosXBRL.Ejercicios.Add(iEjercicioAnt, this._Fecha_Ini_A.Value, this._Fecha_Fin_A.Value);
         if (lGenerarPdf)
-          this.XBRL_AddDatosDeposito("EjerAnt1", (object) iEjercicioAnt);
+          this.XBRL_AddDatosDeposito("EjerAnt1", iEjercicioAnt);
       }
       // Any other report type stops here, before any query runs or any data is added.
       switch (this._TipoInforme)
@@ -284,7 +284,7 @@ namespace brinoria.contabilidad
                 {
                   this.datosXBRL.Ejercicios.Add(iEjercicioFila, this._Fecha_Ini_A.Value.AddYears(-1), this._Fecha_Fin_A.Value.AddYears(-1));
                   if (lGenerarPdf)
-                    this.XBRL_AddDatosDeposito("EjerAnt2", (object) iEjercicioFila);
+                    this.XBRL_AddDatosDeposito("EjerAnt2", iEjercicioFila);
                 }
                 if (!lGenerarPdf)
                 {
@@ -320,9 +320,9 @@ namespace brinoria.contabilidad
       }
       // Exactly one of 8099000 or 8099010 is set to 1.
       if (this._DepositoCuentas_InsP._DeclambiS == DepositoCuentas_InsP.DeclambiS.NO)
-        this.XBRL_AddDatosDeposito("8099000", (object) 1);
+        this.XBRL_AddDatosDeposito("8099000", 1);
       else
-        this.XBRL_AddDatosDeposito("8099010", (object) 1);
+        this.XBRL_AddDatosDeposito("8099010", 1);
       if (this._DepositoCuentas_InsP._Modautoc)
       {
         this.XBRL_AddDatosDeposito("8009020", (object) this._DepositoCuentasA1._SaldoA);
@@ -340,14 +340,14 @@ namespace brinoria.contabilidad
         int nA1Saldo = 8008000;
         foreach (DepositoCuentas.DepositoCuentasA1D.HojaA1 hojaA1 in this._DepositoCuentasA1D._Items)
         {
-          this.XBRL_AddDatosDeposito(nA1Fecha.ToString(), (object) hojaA1._Fecha);
+          this.XBRL_AddDatosDeposito(nA1Fecha.ToString(), hojaA1._Fecha);
           this.XBRL_AddDatosDeposito(nA1Concepto.ToString(), hojaA1._Concepto);
-          this.XBRL_AddDatosDeposito(nA1FchAcuerdo.ToString(), (object) hojaA1._Fchacuerdo);
-          this.XBRL_AddDatosDeposito(nA1Acciones.ToString(), (object) hojaA1._Nuacciones);
-          this.XBRL_AddDatosDeposito(nA1Nominal.ToString(), (object) hojaA1._Nominal);
-          this.XBRL_AddDatosDeposito(nA1Capital.ToString(), (object) hojaA1._Capital);
-          this.XBRL_AddDatosDeposito(nA1Precio.ToString(), (object) hojaA1._Precio);
-          this.XBRL_AddDatosDeposito(nA1Saldo.ToString(), (object) hojaA1._Saldo);
+          this.XBRL_AddDatosDeposito(nA1FchAcuerdo.ToString(), hojaA1._Fchacuerdo);
+          this.XBRL_AddDatosDeposito(nA1Acciones.ToString(), hojaA1._Nuacciones);
+          this.XBRL_AddDatosDeposito(nA1Nominal.ToString(), hojaA1._Nominal);
+          this.XBRL_AddDatosDeposito(nA1Capital.ToString(), hojaA1._Capital);
+          this.XBRL_AddDatosDeposito(nA1Precio.ToString(), hojaA1._Precio);
+          this.XBRL_AddDatosDeposito(nA1Saldo.ToString(), hojaA1._Saldo);
           ++nA1Fecha;
           ++nA1Concepto;
           ++nA1FchAcuerdo;
@@ -365,7 +365,7 @@ namespace brinoria.contabilidad
         int nA2Transcripcion = 8022000;
         foreach (DepositoCuentas.DepositoCuentasA2.HojaA2 hojaA2 in this._DepositoCuentasA2._Items)
         {
-          this.XBRL_AddDatosDeposito(nA2Fecha.ToString(), (object) hojaA2._Fecha);
+          this.XBRL_AddDatosDeposito(nA2Fecha.ToString(), hojaA2._Fecha);
           this.XBRL_AddDatosDeposito(nA2Transcripcion.ToString(), hojaA2._Transcripcion);
           ++nA2Fecha;
           ++nA2Transcripcion;
@@ -379,10 +379,10 @@ namespace brinoria.contabilidad
         int nA3Capital = 8034000;
         foreach (DepositoCuentas.DepositoCuentasA3.HojaA3 hojaA3 in this._DepositoCuentasA3._Items)
         {
-          this.XBRL_AddDatosDeposito(nA3Fecha.ToString(), (object) hojaA3._Fecha);
+          this.XBRL_AddDatosDeposito(nA3Fecha.ToString(), hojaA3._Fecha);
           this.XBRL_AddDatosDeposito(nA3Acciones.ToString(), hojaA3._Acciones);
           this.XBRL_AddDatosDeposito(nA3Titulo.ToString(), hojaA3._Titulo);
-          this.XBRL_AddDatosDeposito(nA3Capital.ToString(), (object) hojaA3._Capital);
+          this.XBRL_AddDatosDeposito(nA3Capital.ToString(), hojaA3._Capital);
           ++nA3Fecha;
           ++nA3Acciones;
           ++nA3Titulo;
@@ -396,10 +396,10 @@ namespace brinoria.contabilidad
         int nA4Capital = 8044000;
         foreach (DepositoCuentas.DepositoCuentasA4.HojaA4 hojaA4 in this._DepositoCuentasA4._Items)
         {
-          this.XBRL_AddDatosDeposito(nA4Fecha.ToString(), (object) hojaA4._Fecha);
+          this.XBRL_AddDatosDeposito(nA4Fecha.ToString(), hojaA4._Fecha);
           this.XBRL_AddDatosDeposito(nA4Acciones.ToString(), hojaA4._Acciones);
           this.XBRL_AddDatosDeposito(nA4CausaBaja.ToString(), hojaA4._CausaBaja);
-          this.XBRL_AddDatosDeposito(nA4Capital.ToString(), (object) hojaA4._Capital);
+          this.XBRL_AddDatosDeposito(nA4Capital.ToString(), hojaA4._Capital);
           ++nA4Fecha;
           ++nA4Acciones;
           ++nA4CausaBaja;
@@ -412,9 +412,9 @@ namespace brinoria.contabilidad
         int nA5Acciones = 8053000;
         foreach (DepositoCuentas.DepositoCuentasA5.HojaA5 hojaA5 in this._DepositoCuentasA5._Items)
         {
-          this.XBRL_AddDatosDeposito(nA5Fecha.ToString(), (object) hojaA5._Fecha);
+          this.XBRL_AddDatosDeposito(nA5Fecha.ToString(), hojaA5._Fecha);
           this.XBRL_AddDatosDeposito(nA5Descripcion.ToString(), hojaA5._Descripcion);
-          this.XBRL_AddDatosDeposito(nA5Acciones.ToString(), (object) hojaA5._Acciones);
+          this.XBRL_AddDatosDeposito(nA5Acciones.ToString(), hojaA5._Acciones);
           ++nA5Fecha;
           ++nA5Descripcion;
           ++nA5Acciones;
@@ -426,9 +426,9 @@ namespace brinoria.contabilidad
         int nA6Acciones = 8063000;
         foreach (DepositoCuentas.DepositoCuentasA6.HojaA6 hojaA6 in this._DepositoCuentasA6._Items)
         {
-          this.XBRL_AddDatosDeposito(nA6Fecha.ToString(), (object) hojaA6._Fecha);
+          this.XBRL_AddDatosDeposito(nA6Fecha.ToString(), hojaA6._Fecha);
           this.XBRL_AddDatosDeposito(nA6Descripcion.ToString(), hojaA6._Descripcion);
-          this.XBRL_AddDatosDeposito(nA6Acciones.ToString(), (object) hojaA6._Acciones);
+          this.XBRL_AddDatosDeposito(nA6Acciones.ToString(), hojaA6._Acciones);
           ++nA6Fecha;
           ++nA6Descripcion;
           ++nA6Acciones;
@@ -443,10 +443,10 @@ namespace brinoria.contabilidad
         foreach (DepositoCuentas.DepositoCuentasA7.HojaA7 hojaA7 in this._DepositoCuentasA7._Items)
         {
           this.XBRL_AddDatosDeposito(nA7Sociedad.ToString(), hojaA7._Sociedad);
-          this.XBRL_AddDatosDeposito(nA7FechaCom.ToString(), (object) hojaA7._FechaCom);
-          this.XBRL_AddDatosDeposito(nA7Participa.ToString(), (object) hojaA7._Participa);
-          this.XBRL_AddDatosDeposito(nA7FechaRec.ToString(), (object) hojaA7._FechaRec);
-          this.XBRL_AddDatosDeposito(nA7Posterior.ToString(), (object) hojaA7._Posterior);
+          this.XBRL_AddDatosDeposito(nA7FechaCom.ToString(), hojaA7._FechaCom);
+          this.XBRL_AddDatosDeposito(nA7Participa.ToString(), hojaA7._Participa);
+          this.XBRL_AddDatosDeposito(nA7FechaRec.ToString(), hojaA7._FechaRec);
+          this.XBRL_AddDatosDeposito(nA7Posterior.ToString(), hojaA7._Posterior);
           ++nA7Sociedad;
           ++nA7FechaCom;
           ++nA7Participa;
@@ -460,14 +460,14 @@ namespace brinoria.contabilidad
       // 8080832 is 1 when services were provided and 2 when they were not.
       if (this._DepositoCuentas_InsP._Docservic)
       {
-        this.XBRL_AddDatosDeposito("8080831", (object) 1);
+        this.XBRL_AddDatosDeposito("8080831", 1);
         if (this._DepositoCuentas_ServTerceros._PrestSev)
         {
-          this.XBRL_AddDatosDeposito("8080832", (object) 1);
+          this.XBRL_AddDatosDeposito("8080832", 1);
           // A territory of zero or less is sent as a single space rather than a number. 831004 and
           // 831006 follow the same rule.
           if (this._DepositoCuentas_ServTerceros._Territorio > 0)
-            this.XBRL_AddDatosDeposito("831001", (object) Convert.ToInt16(this._DepositoCuentas_ServTerceros._Territorio));
+            this.XBRL_AddDatosDeposito("831001", Convert.ToInt16(this._DepositoCuentas_ServTerceros._Territorio));
           else
             this.XBRL_AddDatosDeposito("831001", " ");
           if (!string.IsNullOrWhiteSpace(this._DepositoCuentas_ServTerceros._Municipios))
@@ -486,7 +486,7 @@ namespace brinoria.contabilidad
           this.XBRL_AddDatosDeposito("831061", (object) this._DepositoCuentas_ServTerceros._NoPerAcc);
           this.XBRL_AddDatosDeposito("831005", this._DepositoCuentas_ServTerceros._Paises);
           if (this._DepositoCuentas_ServTerceros._ActividadUnica > 0)
-            this.XBRL_AddDatosDeposito("831006", (object) (int) this._DepositoCuentas_ServTerceros._ActividadUnica);
+            this.XBRL_AddDatosDeposito("831006", (int) this._DepositoCuentas_ServTerceros._ActividadUnica);
           else
             this.XBRL_AddDatosDeposito("831006", " ");
           this.XBRL_AddDatosDeposito("831070", (object) this._DepositoCuentas_ServTerceros._VolFraAct);
@@ -494,10 +494,10 @@ namespace brinoria.contabilidad
           this.XBRL_AddDatosDeposito("831071", (object) (this._DepositoCuentas_ServTerceros._VolIncuant ? 1 : 0));
         }
         else
-          this.XBRL_AddDatosDeposito("8080832", (object) 2);
+          this.XBRL_AddDatosDeposito("8080832", 2);
       }
       else
-        this.XBRL_AddDatosDeposito("8080831", (object) 0);
+        this.XBRL_AddDatosDeposito("8080831", 0);
       // Up to ten administrators, each with a fixed key. Blank entries are left out.
       if (!string.IsNullOrWhiteSpace(this._DepositoCuentas_Administradores._Administrador1))
         this.XBRL_AddDatosDeposito("8091001", this._DepositoCuentas_Administradores._Administrador1.Trim());
@@ -522,8 +522,8 @@ namespace brinoria.contabilidad
       this.XBRL_AddDatosDeposito("8081001", this._Registro.Trim());
       // A blank _Tomo or _Folio is sent as 0. Any other text must be numeric or Convert.ToInt32
       // throws.
-      this.XBRL_AddDatosDeposito("8081002", string.IsNullOrWhiteSpace(this._Tomo) ? (object) 0 : (object) Convert.ToInt32(this._Tomo.Trim()));
-      this.XBRL_AddDatosDeposito("8081003", string.IsNullOrWhiteSpace(this._Folio) ? (object) 0 : (object) Convert.ToInt32(this._Folio.Trim()));
+      this.XBRL_AddDatosDeposito("8081002", string.IsNullOrWhiteSpace(this._Tomo) ? 0 : Convert.ToInt32(this._Tomo.Trim()));
+      this.XBRL_AddDatosDeposito("8081003", string.IsNullOrWhiteSpace(this._Folio) ? 0 : Convert.ToInt32(this._Folio.Trim()));
       this.XBRL_AddDatosDeposito("8081004", this._Hoja.Trim());
       this.XBRL_AddDatosDeposito("8080030", (object) this._Fecha_Fin.Value.Day);
       this.XBRL_AddDatosDeposito("8080020", (object) this._Fecha_Fin.Value.Month);
@@ -555,7 +555,7 @@ namespace brinoria.contabilidad
       if (this._TipoInforme == DepositoCuentas.TipoInforme.Normal)
         this.XBRL_AddDatosDeposito("8080856", (object) (this._DepositoCuentas_InsP._EFE ? 1 : 0));
       this.XBRL_AddDatosDeposito("8080800", (object) (this._DepositoCuentas_InsP._Hojaident ? 1 : 0));
-      this.XBRL_AddDatosDeposito("8080819", (object) 1);
+      this.XBRL_AddDatosDeposito("8080819", 1);
       this.XBRL_AddDatosDeposito("8080807", (object) (this._DepositoCuentas_InsP._Infgestion ? 1 : 0));
       this.XBRL_AddDatosDeposito("8080817", (object) (this._DepositoCuentas_InsP._Infauditor ? 1 : 0));
       if (this._DepositoCuentas_InsP._Infauditor)
@@ -564,13 +564,13 @@ namespace brinoria.contabilidad
         // are always opposite.
         if (this._DepositoCuentas_InsP._VoluntarioObligatorio == 2)
         {
-          this.XBRL_AddDatosDeposito("8080836", (object) 1);
-          this.XBRL_AddDatosDeposito("8080837", (object) 0);
+          this.XBRL_AddDatosDeposito("8080836", 1);
+          this.XBRL_AddDatosDeposito("8080837", 0);
         }
         else
         {
-          this.XBRL_AddDatosDeposito("8080836", (object) 0);
-          this.XBRL_AddDatosDeposito("8080837", (object) 1);
+          this.XBRL_AddDatosDeposito("8080836", 0);
+          this.XBRL_AddDatosDeposito("8080837", 1);
         }
         if (!string.IsNullOrWhiteSpace(this._DepositoCuentas_InsP._ROAC2))
           this.XBRL_AddDatosDeposito("8081330", this._DepositoCuentas_InsP._ROAC2.Trim());
@@ -588,20 +588,20 @@ namespace brinoria.contabilidad
       // and 2.
       if (this._DepositoCuentas_InsP._Decltitul)
       {
-        this.XBRL_AddDatosDeposito("8080827", (object) 1);
-        this.XBRL_AddDatosDeposito("8080828", (object) 1);
+        this.XBRL_AddDatosDeposito("8080827", 1);
+        this.XBRL_AddDatosDeposito("8080828", 1);
       }
       else
       {
-        this.XBRL_AddDatosDeposito("8080827", (object) 0);
-        this.XBRL_AddDatosDeposito("8080828", (object) 2);
+        this.XBRL_AddDatosDeposito("8080827", 0);
+        this.XBRL_AddDatosDeposito("8080828", 2);
       }
       // Here "no" is encoded as 2, not 0.
       this.XBRL_AddDatosDeposito("8080829", (object) (this._DepositoCuentas_InsP._DecltitulS ? 1 : 2));
       if (this._TipoInforme == DepositoCuentas.TipoInforme.Normal)
       {
         this.XBRL_AddDatosDeposito("8080838", (object) (this._DepositoCuentas_InsP._ISPXP ? 1 : 0));
-        this.XBRL_AddDatosDeposito("8080839", (object) Convert.ToInt32(this._DepositoCuentas_InsP._PRESISPXP));
+        this.XBRL_AddDatosDeposito("8080839", Convert.ToInt32(this._DepositoCuentas_InsP._PRESISPXP));
       }
       this.XBRL_AddDatosDeposito("8080814", (object) this._DepositoCuentas_InsP._Numero);
       int nFichero = 8081011;
@@ -611,7 +611,7 @@ namespace brinoria.contabilidad
         // An attachment of type Acciones turns _Modautoc on here. This runs after the own-share
         // sheets block above, so it only changes the 8080809 flag written below and this object's
         // state.
-        if (depositoCuentasInstD._Tipo == Convert.ToInt32((object) DepositoCuentas_InstD.tipoFichero.Acciones))
+        if (depositoCuentasInstD._Tipo == Convert.ToInt32(DepositoCuentas_InstD.tipoFichero.Acciones))
           this._DepositoCuentas_InsP._Modautoc = true;
         ++nFichero;
         // Attachment names occupy 8081011 to 8081099, so at most 89 are listed.
@@ -621,9 +621,9 @@ namespace brinoria.contabilidad
       this.XBRL_AddDatosDeposito("8080809", (object) (this._DepositoCuentas_InsP._Modautoc ? 1 : 0));
       // 8009050 is 1 when HayRegistrosEnDCs finds no records.
       if (!this.HayRegistrosEnDCs())
-        this.XBRL_AddDatosDeposito("8009050", (object) 1);
+        this.XBRL_AddDatosDeposito("8009050", 1);
       else
-        this.XBRL_AddDatosDeposito("8009050", (object) 0);
+        this.XBRL_AddDatosDeposito("8009050", 0);
       string lcContacto = this._NombreContactoTC.Trim() + " " + this._ApellidosContactoTC.Trim();
       // The contact name is cut to 50 characters. The street is also cut to 50 and the
       // municipality to 30.
@@ -634,13 +634,13 @@ namespace brinoria.contabilidad
       this.XBRL_AddDatosDeposito("8081203", this._NombreViaContactoTC.Trim().Length > 50 ? this._NombreViaContactoTC.Trim().Substring(0, 50) : this._NombreViaContactoTC.Trim());
       // The postal code is converted to a number, so leading zeros are dropped. For example,
       // "08001" becomes 8001. Phone and fax are converted the same way, and blank values become 0.
-      this.XBRL_AddDatosDeposito("8081205", string.IsNullOrWhiteSpace(this._CodigoPostalContactoTC) ? (object) 0 : (object) Convert.ToInt32(this._CodigoPostalContactoTC));
+      this.XBRL_AddDatosDeposito("8081205", string.IsNullOrWhiteSpace(this._CodigoPostalContactoTC) ? 0 : Convert.ToInt32(this._CodigoPostalContactoTC));
       this.XBRL_AddDatosDeposito("8081204", this._MunicipioContactoTC.Trim().Length > 30 ? this._MunicipioContactoTC.Trim().Substring(0, 30) : this._MunicipioContactoTC.Trim());
       // The contact's province is the first two characters of the postal code, and it keeps its
       // leading zero.
       this.XBRL_AddDatosDeposito("8081206", this._CodigoPostalContactoTC.Trim().Length > 2 ? this._CodigoPostalContactoTC.Trim().Substring(0, 2) : this._CodigoPostalContactoTC.Trim());
-      this.XBRL_AddDatosDeposito("8081208", string.IsNullOrWhiteSpace(this._TelefonoContactoTC) ? (object) 0 : (object) Convert.ToInt32(this._TelefonoContactoTC));
-      this.XBRL_AddDatosDeposito("8081207", string.IsNullOrWhiteSpace(this._FaxContactoTC) ? (object) 0 : (object) Convert.ToInt32(this._FaxContactoTC));
+      this.XBRL_AddDatosDeposito("8081208", string.IsNullOrWhiteSpace(this._TelefonoContactoTC) ? 0 : Convert.ToInt32(this._TelefonoContactoTC));
+      this.XBRL_AddDatosDeposito("8081207", string.IsNullOrWhiteSpace(this._FaxContactoTC) ? 0 : Convert.ToInt32(this._FaxContactoTC));
       this.XBRL_AddDatosDeposito("8081209", this._EmailContactoTC.Trim());
       this.XBRL_AddDatosDeposito("8081320", this._DepositoCuentas_InsP._ROAC.ToString().Trim());
       this.XBRL_AddDatosDeposito("1009", this._LEI.Trim());
@@ -772,13 +772,13 @@ namespace brinoria.contabilidad
           int iAsimilada = 0;
           foreach (DepositoCuentas.DepositoCuentasPFAS.PersonaFisicaAsimilada personaFisicaAsimilada in this._DepositoCuentasPFAS)
           {
-            this.XBRL_AddDatosDeposito((nBaseAsimilada + (long) iAsimilada).ToString(), personaFisicaAsimilada._Nombre.Trim());
-            this.XBRL_AddDatosDeposito((nBaseAsimilada + 1000L + (long) iAsimilada).ToString(), personaFisicaAsimilada._NIF.Trim());
-            this.XBRL_AddDatosDeposito((nBaseAsimilada + 2000L + (long) iAsimilada).ToString(), (object) personaFisicaAsimilada._FechaNacimiento);
-            this.XBRL_AddDatosDeposito((nBaseAsimilada + 3000L + (long) iAsimilada).ToString(), this.GetCodigoISOPais(personaFisicaAsimilada._Nacional.Trim()));
-            this.XBRL_AddDatosDeposito((nBaseAsimilada + 4000L + (long) iAsimilada).ToString(), this.GetCodigoISOPais(personaFisicaAsimilada._PResiden.Trim()));
-            this.XBRL_AddDatosDeposito((nBaseAsimilada + 5000L + (long) iAsimilada).ToString(), this.GetCodigoISOPais(personaFisicaAsimilada._PDocumento.Trim()));
-            this.XBRL_AddDatosDeposito((nBaseAsimilada + 6000L + (long) iAsimilada).ToString(), (object) personaFisicaAsimilada._TipoDoc);
+            this.XBRL_AddDatosDeposito((nBaseAsimilada + iAsimilada).ToString(), personaFisicaAsimilada._Nombre.Trim());
+            this.XBRL_AddDatosDeposito((nBaseAsimilada + 1000L + iAsimilada).ToString(), personaFisicaAsimilada._NIF.Trim());
+            this.XBRL_AddDatosDeposito((nBaseAsimilada + 2000L + iAsimilada).ToString(), personaFisicaAsimilada._FechaNacimiento);
+            this.XBRL_AddDatosDeposito((nBaseAsimilada + 3000L + iAsimilada).ToString(), this.GetCodigoISOPais(personaFisicaAsimilada._Nacional.Trim()));
+            this.XBRL_AddDatosDeposito((nBaseAsimilada + 4000L + iAsimilada).ToString(), this.GetCodigoISOPais(personaFisicaAsimilada._PResiden.Trim()));
+            this.XBRL_AddDatosDeposito((nBaseAsimilada + 5000L + iAsimilada).ToString(), this.GetCodigoISOPais(personaFisicaAsimilada._PDocumento.Trim()));
+            this.XBRL_AddDatosDeposito((nBaseAsimilada + 6000L + iAsimilada).ToString(), personaFisicaAsimilada._TipoDoc);
             ++iAsimilada;
             // After ten people the index jumps to 95. Names then continue at 8210100 rather than
             // running into 8210015. For example, the eleventh person's name goes to 8210100 and
@@ -913,11 +913,11 @@ namespace brinoria.contabilidad
           {
             this.XBRL_AddDatosDeposito(nPF25Nombre.ToString(), personaFisica25._Nombre.Trim());
             this.XBRL_AddDatosDeposito(nPF25NIF.ToString(), personaFisica25._NIF.Trim());
-            this.XBRL_AddDatosDeposito(nPF25FechaNac.ToString(), (object) personaFisica25._FechaNacimiento);
+            this.XBRL_AddDatosDeposito(nPF25FechaNac.ToString(), personaFisica25._FechaNacimiento);
             this.XBRL_AddDatosDeposito(nPF25Nacional.ToString(), this.GetCodigoISOPais(personaFisica25._Nacional.Trim()));
             this.XBRL_AddDatosDeposito(nPF25Residencia.ToString(), this.GetCodigoISOPais(personaFisica25._PResiden.Trim()));
-            this.XBRL_AddDatosDeposito(nPF25Directa.ToString(), (object) personaFisica25._PorcenDirecta);
-            this.XBRL_AddDatosDeposito(nPF25Indirecta.ToString(), (object) personaFisica25._PorcenIndirecta);
+            this.XBRL_AddDatosDeposito(nPF25Directa.ToString(), personaFisica25._PorcenDirecta);
+            this.XBRL_AddDatosDeposito(nPF25Indirecta.ToString(), personaFisica25._PorcenIndirecta);
             ++nPF25Nombre;
             ++nPF25NIF;
             ++nPF25FechaNac;
@@ -951,7 +951,7 @@ namespace brinoria.contabilidad
             }
             this.XBRL_AddDatosDeposito(nPFASNombre.ToString(), personaFisicaAsimilada._Nombre.Trim());
             this.XBRL_AddDatosDeposito(nPFASNIF.ToString(), personaFisicaAsimilada._NIF.Trim());
-            this.XBRL_AddDatosDeposito(nPFASFechaNac.ToString(), (object) personaFisicaAsimilada._FechaNacimiento);
+            this.XBRL_AddDatosDeposito(nPFASFechaNac.ToString(), personaFisicaAsimilada._FechaNacimiento);
             this.XBRL_AddDatosDeposito(nPFASNacional.ToString(), this.GetCodigoISOPais(personaFisicaAsimilada._Nacional.Trim()));
             this.XBRL_AddDatosDeposito(nPFASResidencia.ToString(), this.GetCodigoISOPais(personaFisicaAsimilada._PResiden.Trim()));
             ++nPFASNombre;
@@ -1007,9 +1007,9 @@ namespace brinoria.contabilidad
       // through unchanged.
       foreach (DepositoCuentas_InstD depositoCuentasInstD in this._DepositoCuentas_InstD)
       {
-        if (depositoCuentasInstD._Tipo == Convert.ToInt32((object) DepositoCuentas_InstD.tipoFichero.CertificacionAcuerdo))
+        if (depositoCuentasInstD._Tipo == Convert.ToInt32(DepositoCuentas_InstD.tipoFichero.CertificacionAcuerdo))
           this.XBRL_PathCertificadoAcuerdo(Path.Combine(depositoCuentasInstD._Ruta.Trim(), depositoCuentasInstD._Fichero.Trim()));
-        else if (depositoCuentasInstD._Tipo == Convert.ToInt32((object) DepositoCuentas_InstD.tipoFichero.ISInfoPaises))
+        else if (depositoCuentasInstD._Tipo == Convert.ToInt32(DepositoCuentas_InstD.tipoFichero.ISInfoPaises))
           this.XBRL_AddFile(Path.Combine(depositoCuentasInstD._Ruta.Trim(), depositoCuentasInstD._Fichero.Trim()), 9);
         else
           this.XBRL_AddFile(Path.Combine(depositoCuentasInstD._Ruta.Trim(), depositoCuentasInstD._Fichero.Trim()), depositoCuentasInstD._Tipo);

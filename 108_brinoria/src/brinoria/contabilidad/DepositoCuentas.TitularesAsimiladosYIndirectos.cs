@@ -259,8 +259,8 @@ namespace brinoria.contabilidad
             /// </summary>
             public DepositoCuentasPFIndDe(string tcCodigoEmpresa, int tnTipo)
             {
-                this._Claves._Empresa._Valor = (object)tcCodigoEmpresa;
-                this._Claves._Tipo._Valor = (object)tnTipo;
+                this._Claves._Empresa._Valor = tcCodigoEmpresa;
+                this._Claves._Tipo._Valor = tnTipo;
                 this.tipo = tnTipo;
                 this.CrearEstructura();
             }
@@ -288,32 +288,32 @@ namespace brinoria.contabilidad
                 this._Condicion = "";
                 this._OrdenarPor = " linea ";
                 this._AddCampoTRel("_Empresa", "Codigo", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si,
-                    ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto, (object)null, 0M, (List<object>)null, "");
+                    ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto, null, 0M, null, "");
                 this._AddCampoTRel("_Tipo", "Tipo", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si,
-                    ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto, (object)null, 0M, (List<object>)null, "");
+                    ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto, null, 0M, null, "");
                 this._AddCampoTRel("_Linea", "Linea", ewCampoTRel.Visible.No, ewCampoTRel.Updatable.Si,
-                    ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto, (object)null, 0M, (List<object>)null, "");
+                    ewCampoTRel.Editable.No, "", gridColumnsTypes.Texto, null, 0M, null, "");
 
                 // The three document columns are editable text limited to 10 characters.
                 this._AddCampoTRel("_Nif", "Nif", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si,
-                    ewCampoTRel.Editable.Si, "Documento Pers. física", gridColumnsTypes.Texto, (object)null, 10,
-                    (List<object>)null, "");
+                    ewCampoTRel.Editable.Si, "Documento Pers. física", gridColumnsTypes.Texto, null, 10,
+                    null, "");
                 this._AddCampoTRel("_NifP", "Nifp", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si,
-                    ewCampoTRel.Editable.Si, "Documento participante", gridColumnsTypes.Texto, (object)null, 10,
-                    (List<object>)null, "");
+                    ewCampoTRel.Editable.Si, "Documento participante", gridColumnsTypes.Texto, null, 10,
+                    null, "");
                 this._AddCampoTRel("_NifD", "Nifd", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si,
-                    ewCampoTRel.Editable.Si, "Documento participada", gridColumnsTypes.Texto, (object)null, 10,
-                    (List<object>)null, "");
+                    ewCampoTRel.Editable.Si, "Documento participada", gridColumnsTypes.Texto, null, 10,
+                    null, "");
                 // The mask accepts three integer and two decimal digits, but the range below
                 // narrows the value to 0.0 through 100.0.
                 ewMascara oMascara = new ewMascara("999.99");
                 // Decimal(0, 0, 0, false, 1) is 0 with scale 1, that is 0.0.
-                oMascara._Rango_Min = new Decimal(0, 0, 0, false, (byte)1);
+                oMascara._Rango_Min = new Decimal(0, 0, 0, false, 1);
                 // Decimal(1000, 0, 0, false, 1) is 1000 divided by 10, that is 100.0.
-                oMascara._Rango_Max = new Decimal(1000, 0, 0, false, (byte)1);
+                oMascara._Rango_Max = new Decimal(1000, 0, 0, false, 1);
                 this._AddCampoTRel("_PorcenPart", "Porc_part", ewCampoTRel.Visible.Si, ewCampoTRel.Updatable.Si,
-                    ewCampoTRel.Editable.Si, "% Participación directa", gridColumnsTypes.Número, (object)oMascara, 0.0M,
-                    (List<object>)null, "");
+                    ewCampoTRel.Editable.Si, "% Participación directa", gridColumnsTypes.Número, oMascara, 0.0M,
+                    null, "");
             }
 
             public class Clave : IClaves
@@ -337,9 +337,9 @@ namespace brinoria.contabilidad
                     this._Tipo._EsFiltro = true;
                     this._Linea = new ClaveTRel();
                     this._Linea._EsCampoLinea = true;
-                    this._Empresa._Valor = (object)"";
-                    this._Linea._Valor = (object)0;
-                    this._Tipo._Valor = (object)0;
+                    this._Empresa._Valor = "";
+                    this._Linea._Valor = 0;
+                    this._Tipo._Valor = 0;
                 }
             }
 
@@ -354,7 +354,7 @@ namespace brinoria.contabilidad
                 /// <summary>
                 /// Starts at 0.0 with one decimal place, matching the column's lower bound.
                 /// </summary>
-                private Decimal _dPorcenPart = new Decimal(0, 0, 0, false, (byte)1);
+                private Decimal _dPorcenPart = new Decimal(0, 0, 0, false, 1);
                 private DepositoCuentasPFIndDe loParent;
 
                 public string _Empresa

@@ -159,7 +159,7 @@ namespace brinoria.contabilidad
         private DateTime? _Fecha(string tcCampo)
         {
             object loValor = _Campo(tcCampo);
-            return loValor == null || loValor == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(loValor).Date;
+            return loValor == null || loValor == DBNull.Value ? null : Convert.ToDateTime(loValor).Date;
         }
 
         #region 1. ERTE
@@ -196,13 +196,13 @@ namespace brinoria.contabilidad
         public DateTime? _FechaInicio
         {
             get { return _Fecha("FECHAINI"); }
-            set { _Campo("FECHAINI", value.HasValue ? (object)value.Value.Date : null); }
+            set { _Campo("FECHAINI", value.HasValue ? value.Value.Date : null); }
         }
 
         public DateTime? _FechaFin
         {
             get { return _Fecha("FECHAFIN"); }
-            set { _Campo("FECHAFIN", value.HasValue ? (object)value.Value.Date : null); }
+            set { _Campo("FECHAFIN", value.HasValue ? value.Value.Date : null); }
         }
         #endregion
 

@@ -138,7 +138,7 @@ namespace brinoria.contabilidad
 		}
 		private void redondearDiferenciaDatarow(DataRow tdrRow)
 		{
-			tdrRow["diferencia"] = ((Divisa)EW_GLOBAL._Moneda)._MascaraImporte.Redondeo(tdrRow.Field<decimal>("diferencia"));
+			tdrRow["diferencia"] = EW_GLOBAL._Moneda._MascaraImporte.Redondeo(tdrRow.Field<decimal>("diferencia"));
 		}
 
 		/// <summary>

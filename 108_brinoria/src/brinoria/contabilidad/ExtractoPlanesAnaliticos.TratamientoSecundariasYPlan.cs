@@ -304,7 +304,7 @@ namespace brinoria.contabilidad
                     nDr = ldtResultados.Rows[i];
                     rowTotHoriz.ItemArray = nDr.ItemArray.Clone() as object[];
                     if (rowTotHoriz["codigona1"].ToString() == ""
-                        && Convert.ToDecimal(rowTotHoriz["saldona1"].ToString()) == (decimal)0)
+                        && Convert.ToDecimal(rowTotHoriz["saldona1"].ToString()) == 0)
                     {
                         nDr.Delete();
                         ldtResultados.AcceptChanges();
@@ -325,7 +325,7 @@ namespace brinoria.contabilidad
                     nDr = ldtResultados.Rows[i];
                     rowTotHoriz.ItemArray = nDr.ItemArray.Clone() as object[];
                     if (rowTotHoriz["codigona2"].ToString() == ""
-                        && Convert.ToDecimal(rowTotHoriz["saldona2"].ToString()) == (decimal)0)
+                        && Convert.ToDecimal(rowTotHoriz["saldona2"].ToString()) == 0)
                     {
                         nDr.Delete();
                         ldtResultados.AcceptChanges();

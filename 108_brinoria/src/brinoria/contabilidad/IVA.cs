@@ -973,19 +973,19 @@ namespace brinoria.contabilidad
                         // The lists hold strings, so Contains compares the cell object with each
                         // code through object equality. A code is only found when the cell holds a
                         // string of the same text.
-                        if (((System.Collections.Generic.IEnumerable<object>)lstIVA).Contains(liva["tipo_iva"]))
+                        if (lstIVA.Contains(liva["tipo_iva"]))
                         {
                             lIncluir = true;
                         }
                         break;
                     case TipoIvaIgic.IGIC:
-                        if (((System.Collections.Generic.IEnumerable<object>)lstIGIC).Contains(liva["tipo_iva"]))
+                        if (lstIGIC.Contains(liva["tipo_iva"]))
                         {
                             lIncluir = true;
                         }
                         break;
                     case TipoIvaIgic.IPSI:
-                        if (((System.Collections.Generic.IEnumerable<object>)lstIPSI).Contains(liva["tipo_iva"]))
+                        if (lstIPSI.Contains(liva["tipo_iva"]))
                         {
                             lIncluir = true;
                         }
@@ -3266,14 +3266,14 @@ namespace brinoria.contabilidad
             {
                 foreach (eTipoOperacionEmitidasSII lrTipoOperacion in Enum.GetValues(typeof(eTipoOperacionEmitidasSII)).Cast<eTipoOperacionEmitidasSII>().ToList())
                 {
-                    dicionarioTipoOperacion.Add(((Enum)lrTipoOperacion).__GetDescription(), (int)lrTipoOperacion);
+                    dicionarioTipoOperacion.Add(lrTipoOperacion.__GetDescription(), (int)lrTipoOperacion);
                 }
             }
             else
             {
                 foreach (eTipoOperacionRecibidasSII lrTipoOperacion in Enum.GetValues(typeof(eTipoOperacionRecibidasSII)).Cast<eTipoOperacionRecibidasSII>().ToList())
                 {
-                    dicionarioTipoOperacion.Add(((Enum)lrTipoOperacion).__GetDescription(), (int)lrTipoOperacion);
+                    dicionarioTipoOperacion.Add(lrTipoOperacion.__GetDescription(), (int)lrTipoOperacion);
                 }
             }
             return dicionarioTipoOperacion;

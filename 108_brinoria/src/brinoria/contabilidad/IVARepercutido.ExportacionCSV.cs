@@ -146,16 +146,16 @@ namespace brinoria.contabilidad
         private string GetNombreOficialFicheroComun()
         {
             string ejercicio = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
-            string nif = ((Empresa)EW_GLOBAL._Empresa)._Cif;
+            string nif = EW_GLOBAL._Empresa._Cif;
 
             nif = RemoveSpecialCharacters(nif);
-            string nombre = ((Empresa)EW_GLOBAL._Empresa)._Nombre2;
+            string nombre = EW_GLOBAL._Empresa._Nombre2;
 
             // Nombre2 is preferred. _Nombre is used only when Nombre2 is null, empty or
             // whitespace.
             if (string.IsNullOrWhiteSpace(nombre))
             {
-                nombre = ((Empresa)EW_GLOBAL._Empresa)._Nombre;
+                nombre = EW_GLOBAL._Empresa._Nombre;
             }
             nombre = RemoveSpecialCharacters(nombre);
             // The name is built as fiscal year, then tax ID, then the letter "E", then the company
@@ -296,7 +296,7 @@ namespace brinoria.contabilidad
             // The numerator decimal is 99.0 (unscaled 990 with scale 1), so each step adds 99/n
             // percent. For example, with 200 operations each step is 0.495. With zero or negative
             // operations the step is zero and progress stays at 0.
-            this._progresoTotal = numeroDeOperaciones > 0 ? new Decimal(990, 0, 0, false, (byte)1) / ((decimal)numeroDeOperaciones) : Decimal.Zero;
+            this._progresoTotal = numeroDeOperaciones > 0 ? new Decimal(990, 0, 0, false, 1) / numeroDeOperaciones : Decimal.Zero;
             this._lisObservadores.ForEach(loEle => loEle.OnStart());
         }
     }

@@ -734,7 +734,7 @@ namespace brinoria.contabilidad
 
 		private string TratamientosParaFormatoOficial_PaisPorDefecto()
 		{
-			string pais = ((Empresa)EW_GLOBAL._Empresa)._Pais;
+			string pais = EW_GLOBAL._Empresa._Pais;
 			if (string.IsNullOrWhiteSpace(pais))
 			{
 				// This default applies when the company has no country set.

@@ -200,7 +200,7 @@ namespace brinoria.contabilidad
 
         protected internal override string _CamposExtra()
         {
-            string lcPaisEmpresa = ((Empresa)EW_GLOBAL._Empresa)._Pais;
+            string lcPaisEmpresa = EW_GLOBAL._Empresa._Pais;
 
             // When the supplier has an empty country, the company's own country is used. The
             // country name then comes from the join on pr.pais.

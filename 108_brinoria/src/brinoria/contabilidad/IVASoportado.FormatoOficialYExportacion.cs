@@ -506,7 +506,7 @@ namespace brinoria.contabilidad
 
         private string TratamientosParaFormatoOficial_PaisPorDefecto()
         {
-            string pais = ((Empresa)EW_GLOBAL._Empresa)._Pais;
+            string pais = EW_GLOBAL._Empresa._Pais;
 
             if (string.IsNullOrWhiteSpace(pais))
             {

@@ -122,7 +122,7 @@ namespace brinoria.contabilidad {
         }
 
         protected internal override string _CamposExtra() {
-            var lcPaisActual = ((Empresa)EW_GLOBAL._Empresa)._Pais;
+            var lcPaisActual = EW_GLOBAL._Empresa._Pais;
             const string lcSelect = ", {0} as pais, pa.nombre as nombre_pais ";
             // A supplier with an empty country is listed under the company's own country, so it
             // still appears under a country filter.

@@ -142,12 +142,12 @@ namespace brinoria.contabilidad
         {
             // “Año presentación” + “Ident*” + “LibroX” + “NombreDec*”
             string ano = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
-            string cif = RemoveSpecialCharacters(((Empresa)EW_GLOBAL._Empresa)._Cif);
+            string cif = RemoveSpecialCharacters(EW_GLOBAL._Empresa._Cif);
             // The second name is preferred and the main name is used only when the second one is
             // null, empty or whitespace.
-            string nombre = ((Empresa)EW_GLOBAL._Empresa)._Nombre2;
+            string nombre = EW_GLOBAL._Empresa._Nombre2;
             if (string.IsNullOrWhiteSpace(nombre))
-                nombre = ((Empresa)EW_GLOBAL._Empresa)._Nombre;
+                nombre = EW_GLOBAL._Empresa._Nombre;
             nombre = RemoveSpecialCharacters(nombre);
 
             return $"{ano}{cif}R{nombre}";

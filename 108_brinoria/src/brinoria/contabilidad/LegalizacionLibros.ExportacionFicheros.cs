@@ -635,7 +635,7 @@ namespace brinoria.contabilidad
             xok = null;
             // A _TipoImpresion of 0 prints the request report. Any other value prints the
             // signature report.
-            _ReportBase = ((int)_TipoImpresion == 0 ? "LEGASOLI" : "LEGAFIRM");
+            _ReportBase = (_TipoImpresion == 0 ? "LEGASOLI" : "LEGAFIRM");
             _DocPrint._Print();
         }
         #endregion /*------------- ISageReportsDataProvider and ISageReportsFilterProvider Implementations, Imprimir con componente SageReports DataProvider and Filter -----------*/

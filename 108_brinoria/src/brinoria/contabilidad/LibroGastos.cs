@@ -291,7 +291,7 @@ namespace brinoria.contabilidad
                         // Only non-zero values replace the existing cell. For example, {BASEIMP:
                         // 0, CUOTAIVA: 42} changes CUOTAIVA only.
                         foreach(KeyValuePair<string, decimal> importe in importes)
-                            row[importe.Key] = importe.Value != 0 ? (object)importe.Value : row[importe.Key];
+                            row[importe.Key] = importe.Value != 0 ? importe.Value : row[importe.Key];
                     }
                 }
             }

@@ -36,7 +36,7 @@ namespace brinoria.contabilidad
                 // Every row of that group, the template row included, is removed so that the total
                 // rows can take its place.
                 DataRow[] dataRowArray = ldtLibroMayor.Select(string.Concat("GroupSageReports2 = ", DB.SQLString(item["GroupSageReports2"], brinoria.db.DB.SQLStringType.IfNullIsEmpty, ' ', false)));
-                for (int i = 0; i < (int)dataRowArray.Length; i++)
+                for (int i = 0; i < dataRowArray.Length; i++)
                 {
                     ldtLibroMayor.Rows.Remove(dataRowArray[i]);
                 }

@@ -220,7 +220,7 @@ namespace brinoria.contabilidad
                     {
                         DB.SQLExec(string.Format("INSERT INTO {5} (CODIGO,NOMBRE,OBSERVACIO,IDIOMA,GIRMESCOMP) VALUES ({0},{1},{2},{3},{4})",
                             DB.SQLString(Convert.ToString(ldr["CODIGO"])), DB.SQLString(Convert.ToString(ldr["NOMBRE"])), DB.SQLString(vcObservacion),
-                            DB.SQLString((string)EW_GLOBAL._Moneda._Codigo), DB.SQLString(Convert.ToString(ldr["GIRMESCOMP"])), DB.SQLDatabase("GESTION", _Cliente ? "CLIENTES" : "PROVEED")));
+                            DB.SQLString(EW_GLOBAL._Moneda._Codigo), DB.SQLString(Convert.ToString(ldr["GIRMESCOMP"])), DB.SQLDatabase("GESTION", _Cliente ? "CLIENTES" : "PROVEED")));
                     }
                     else
                     {
@@ -229,7 +229,7 @@ namespace brinoria.contabilidad
                         // unquoted, so they have to be numeric. CSB is written as 1 or 0.
                         DB.SQLExec(string.Format("INSERT INTO {0} (CODIGO,NOMBRE,OBSERVACIO,IDIOMA,CIF,FPAG,DIAPAG,DIAPAG2,CSB,GIRMESCOMP," + (_Cliente ? "BANCO_PREV" : "BANCO") + ") VALUES ({1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11})",
                             DB.SQLDatabase("GESTION", (_Cliente ? "CLIENTES" : "PROVEED")), DB.SQLString(Convert.ToString(ldr["CODIGO"])), DB.SQLString(Convert.ToString(ldr["NOMBRE"])), DB.SQLString(vcObservacion),
-                            DB.SQLString((string)EW_GLOBAL._Moneda._Codigo), DB.SQLString(Convert.ToString(ldr["CIF"])), DB.SQLString(Convert.ToString(ldr["FPAG"])),
+                            DB.SQLString(EW_GLOBAL._Moneda._Codigo), DB.SQLString(Convert.ToString(ldr["CIF"])), DB.SQLString(Convert.ToString(ldr["FPAG"])),
                             ldr["DIAPAG"], ldr["DIAPAG2"], (bool)ldr["CSB"] ? 1 : 0, DB.SQLString(Convert.ToString(ldr["GIRMESCOMP"])), DB.SQLString(Convert.ToString(ldr["BANCO_PREV"]))));
 
                         // Copies the account's bank rows into the customer/supplier bank table.

@@ -29,7 +29,7 @@ namespace brinoria.contabilidad
         private DateTime? _Fecha(string tcCampo)
         {
             object loValor = _Campo(tcCampo);
-            return loValor == null || loValor == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(loValor).Date;
+            return loValor == null || loValor == DBNull.Value ? null : Convert.ToDateTime(loValor).Date;
         }
 
         [DefaultValue("")]
@@ -89,19 +89,19 @@ namespace brinoria.contabilidad
         public DateTime? _Fecha_Vencim
         {
             get { return _Fecha("F_VTO"); }
-            set { _Campo("F_VTO", value.HasValue ? (object)value.Value.Date : null); }
+            set { _Campo("F_VTO", value.HasValue ? value.Value.Date : null); }
         }
 
         public DateTime? _Fecha_Ingreso
         {
             get { return _Fecha("F_INGRESO"); }
-            set { _Campo("F_INGRESO", value.HasValue ? (object)value.Value.Date : null); }
+            set { _Campo("F_INGRESO", value.HasValue ? value.Value.Date : null); }
         }
 
         public DateTime? _Fecha_Remesa
         {
             get { return _Fecha("FECREME"); }
-            set { _Campo("FECREME", value.HasValue ? (object)value.Value.Date : null); }
+            set { _Campo("FECREME", value.HasValue ? value.Value.Date : null); }
         }
 
         /// <summary>Remesa que lleva el pagaré; 0 cuando no está remesado.</summary>

@@ -310,10 +310,10 @@ namespace brinoria.contabilidad
             // after the loop above. Rows without a schedule have an empty codigotipo and may drop
             // out of the result.
             if (!string.IsNullOrWhiteSpace(rowFilterPeriodicidad)) {
-                ((DataView)tdtDatosPredefinidos.DefaultView).RowFilter = rowFilterPeriodicidad;
+                tdtDatosPredefinidos.DefaultView.RowFilter = rowFilterPeriodicidad;
                 // ToTable replaces the caller's table with the filtered copy. This is why the
                 // table is passed by ref.
-                tdtDatosPredefinidos = ((DataView)tdtDatosPredefinidos.DefaultView).ToTable();
+                tdtDatosPredefinidos = tdtDatosPredefinidos.DefaultView.ToTable();
             }
             return true;
         }

@@ -276,7 +276,7 @@ namespace brinoria.contabilidad
           {
             lnValue = (int)TipoDocumentoRemesa.Previsiones;
           }
-          this._Campo(GetFieldName("_nTipoDocumentoRemesa"), (int)lnValue);
+          this._Campo(GetFieldName("_nTipoDocumentoRemesa"), lnValue);
 
           if (lnValue != lnTipoDocumentoActual)
           {
@@ -2001,7 +2001,7 @@ namespace brinoria.contabilidad
         }
 
         //pasar todas las previsiones a vencimiento cterceros 
-        DateTime? ldtFechaVenci = (this._TipoRemesaBancaria == TipoRemesaBancaria.Pago && teFormaContabilRemesaPago == FormaContabilRemesaPago.AsientoPorProveedNoEfecDtoAFechaAsiento) ? (DateTime?)tdFechaAsiento : null;
+        DateTime? ldtFechaVenci = (this._TipoRemesaBancaria == TipoRemesaBancaria.Pago && teFormaContabilRemesaPago == FormaContabilRemesaPago.AsientoPorProveedNoEfecDtoAFechaAsiento) ? tdFechaAsiento : null;
 
 
         llOk = this.generarAsientosPorConcepto(teAsiRemAgruparPor, teAsiRemCtaEfecDesc, lcCuentaContableBanco, lcCuentaContableEfecDescBanco, ldicAsiEfecRemCta, ref lcAsiRemesa, ldtFechaVenci);

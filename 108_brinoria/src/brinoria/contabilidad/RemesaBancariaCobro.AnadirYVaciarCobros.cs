@@ -210,7 +210,7 @@ namespace brinoria.contabilidad
                     loLinea._Impagado = Convert.ToInt32(loDataRow["impagado"]);
                     // Pending is read through Convert.ToInt32 before the cast to decimal, so a
                     // fractional value is rounded to a whole number here.
-                    loLinea._Pendiente = (decimal)Convert.ToInt32(loDataRow["pendiente"]);
+                    loLinea._Pendiente = Convert.ToInt32(loDataRow["pendiente"]);
                     loLinea._Cuenta = Convert.ToString(loDataRow["cliente"]);
                     loLinea._Importe = Convert.ToDecimal(loDataRow["importe"]);
                     loLinea._ImporteDiv = Convert.ToDecimal(loDataRow["importediv"]);
@@ -307,7 +307,7 @@ namespace brinoria.contabilidad
                     loLinea._Factura = item._Factura;
                     loLinea._Orden = item._Orden;
                     loLinea._Impagado = item._Impagado;
-                    loLinea._Pendiente = (decimal)item._Pendiente;
+                    loLinea._Pendiente = item._Pendiente;
                     loLinea._Cuenta = item._Cliente;
                     loLinea._Importe = item._Importe;
                     loLinea._ImporteDiv = item._ImporteDiv;

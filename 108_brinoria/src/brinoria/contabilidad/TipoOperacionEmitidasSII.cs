@@ -609,7 +609,7 @@ namespace brinoria.contabilidad
 
             if (this._lIGIC)
             {
-                Empresa _oEmpresa = (Empresa)EW_GLOBAL._Empresa;
+                Empresa _oEmpresa = EW_GLOBAL._Empresa;
 
                 // Both the company's RECM flag and a RECM start date are required.
                 this._lAcogidoRECM = (_oEmpresa._SIIAcogidaRECM && _oEmpresa._SIIFFechaAltaRECM.HasValue);
@@ -951,7 +951,7 @@ namespace brinoria.contabilidad
             {
                 if (this._oTipos417 == null)
                 {
-                    this._oTipos417 = ((Empresa)EW_GLOBAL._Empresa)._TiposModelo417;
+                    this._oTipos417 = EW_GLOBAL._Empresa._TiposModelo417;
                 }
 
                 return this._oTipos417._TiposModelo.Where(lin => lin._Tipo_Iva == tcCodigoIVA && lin._Tipo == tcTipo303).ToList() is List<ITipoModelo> _lstITipoModelo && _lstITipoModelo != null &&
@@ -961,7 +961,7 @@ namespace brinoria.contabilidad
             {
                 if (this._oTipos303 == null)
                 {
-                    this._oTipos303 = ((Empresa)EW_GLOBAL._Empresa)._TiposModelo303;
+                    this._oTipos303 = EW_GLOBAL._Empresa._TiposModelo303;
                 }
 
 

@@ -370,7 +370,7 @@ namespace brinoria.contabilidad
                 toolTip1.InitialDelay = 1000;
                 toolTip1.ReshowDelay = 500;
                 toolTip1.ShowAlways = true;
-                string lcMensaje = "Mantener conversión automática entre el importe del Debe-Haber en divisa y Debe-Haber en " + ((Divisa)EW_GLOBAL._Moneda)._Nombre;
+                string lcMensaje = "Mantener conversión automática entre el importe del Debe-Haber en divisa y Debe-Haber en " + EW_GLOBAL._Moneda._Nombre;
                 toolTip1.SetToolTip(this.ewchkCuadrar, lcMensaje);
             }
             else

@@ -164,7 +164,7 @@ namespace brinoria.contabilidad
             }
             if (_OpcionesGenerales.Count == 1)
             {
-                _OpcionesGenerales[0]._Opciones = new BindingList<UserGeneralesOpcion>(((IEnumerable<IUserGeneralesOpcion>)xListOpciones).Cast<UserGeneralesOpcion>().ToList());
+                _OpcionesGenerales[0]._Opciones = new BindingList<UserGeneralesOpcion>(xListOpciones.Cast<UserGeneralesOpcion>().ToList());
             }
             return _OpcionesGenerales.Count > 0;
         }

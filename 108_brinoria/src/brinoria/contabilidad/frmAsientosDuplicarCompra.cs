@@ -195,7 +195,7 @@ namespace brinoria.contabilidad
                 if (CONTABILIDAD._EsCompra(oLineas._Cuenta))
                     _nBaseImponibleOriginal += (oLineas._Debe - oLineas._Haber);
 
-                eTipoCuenta oCuenta = (eTipoCuenta)CONTABILIDAD._Tipo_Cuenta(oLineas._Cuenta);
+                eTipoCuenta oCuenta = CONTABILIDAD._Tipo_Cuenta(oLineas._Cuenta);
                 if (oCuenta == eTipoCuenta.IVASoportado)
                     sValorCuenta = oLineas._ContrapartidaAsiento;
             }
@@ -235,7 +235,7 @@ namespace brinoria.contabilidad
                         lBase = true;
                 }
 
-                eTipoCuenta oCuenta = (eTipoCuenta)CONTABILIDAD._Tipo_Cuenta(oLineas._Cuenta);
+                eTipoCuenta oCuenta = CONTABILIDAD._Tipo_Cuenta(oLineas._Cuenta);
                 if (oCuenta == eTipoCuenta.IVASoportado)
                 {
                     if (lImporteA)

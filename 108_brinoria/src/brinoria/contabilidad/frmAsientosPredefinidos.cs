@@ -289,7 +289,7 @@ namespace brinoria.contabilidad
                 if (_oGridLineas._Grid.Columns.Contains("_Tipo_Iva"))
                 {
                     _oGridLineas._MostrarBotonesAdicionales = true;
-                    _oGridLineas._BotonesAdicionales.Add("_Tipo_Iva", new List<ewbutton>((brinoria.botones.Clases.btAsistenteTipoIVA[])new brinoria.botones.Clases.btAsistenteTipoIVA[] { new brinoria.botones.Clases.btAsistenteTipoIVA() }));
+                    _oGridLineas._BotonesAdicionales.Add("_Tipo_Iva", new List<ewbutton>(new brinoria.botones.Clases.btAsistenteTipoIVA[] { new brinoria.botones.Clases.btAsistenteTipoIVA() }));
                 }
 
                 this._oGridLineas._Grid.AllowUserToResizeColumns = true;
@@ -1731,7 +1731,7 @@ namespace brinoria.contabilidad
                             // If the setting is missing it defaults to false. Without the list
                             // preview, or without a list tab, the user is asked whether to open
                             // the copy. Otherwise the copy is selected in the list.
-                            if (!Convert.ToBoolean(EW_GLOBAL._GetVariable("WL_LISTASPREVM", (object)false)) || _BrowserTabMante == null)
+                            if (!Convert.ToBoolean(EW_GLOBAL._GetVariable("WL_LISTASPREVM", false)) || _BrowserTabMante == null)
                             {
                                 lcMsgInfo = lcMsgInfo + System.Environment.NewLine + "¿Desea ver el asiento predefinido duplicado? ";
                                 DialogResult = _MessageBox(lcMsgInfo, System.Windows.Forms.MessageBoxButtons.YesNo,

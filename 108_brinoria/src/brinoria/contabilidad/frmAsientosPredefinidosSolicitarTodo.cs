@@ -1635,7 +1635,7 @@ namespace brinoria.contabilidad
             if (e.PropertyName == "_Error_Message" && _Negocio != null && !String.IsNullOrWhiteSpace(_Negocio._Error_Message))
             {
 
-                FUNCTIONS._MessageBox(_Negocio._Error_Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error, (FormBase)null);
+                FUNCTIONS._MessageBox(_Negocio._Error_Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error, null);
                 _Negocio._Error_Message = "";
             }
         }

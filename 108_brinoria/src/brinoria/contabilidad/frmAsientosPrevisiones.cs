@@ -13,7 +13,7 @@ namespace brinoria.contabilidad
         private brinoria.ewbase.ewMascara _oMascaraImportDivisa = new brinoria.ewbase.ewMascara("9,999,999.99");
         private bool llDivisaConta = Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_divisaconta"));
         private brinoria.interficies.IAsientos oAsiento = null;
-        private string _cEmpresa = (string)Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_empresa"));
+        private string _cEmpresa = Convert.ToString(brinoria.global.EW_GLOBAL._GetVariable("wc_empresa"));
         private DataTable FacturasAsiento = new DataTable();
 
         /// <summary>
@@ -178,9 +178,9 @@ namespace brinoria.contabilidad
 
             DataTable dtControl = new DataTable();
             brinoria.db.DB.SQLExec("Select empresa, periodo, cliente, factura, orden, divisa From " + brinoria.db.DB.SQLDatabase("comunes", "previ_cl") +
-                                  " where empresa =" + brinoria.db.DB.SQLString((object)_cEmpresa) +
-                                  " and cliente =" + brinoria.db.DB.SQLString((object)tcCuenta) +
-                                  " and factura =" + brinoria.db.DB.SQLString((object)tcFactura.Trim().PadLeft(10)) +
+                                  " where empresa =" + brinoria.db.DB.SQLString(_cEmpresa) +
+                                  " and cliente =" + brinoria.db.DB.SQLString(tcCuenta) +
+                                  " and factura =" + brinoria.db.DB.SQLString(tcFactura.Trim().PadLeft(10)) +
                                   " and periodo =" + period, ref dtControl);
 
             if (dtControl.Rows.Count > 0)
@@ -207,9 +207,9 @@ namespace brinoria.contabilidad
 
             DataTable dtControl = new DataTable();
             brinoria.db.DB.SQLExec("Select empresa, periodo, proveedor, factura, numereb, pendiente, divisa From " + brinoria.db.DB.SQLDatabase("comunes", "previs") +
-                                  " where empresa =" + brinoria.db.DB.SQLString((object)_cEmpresa) +
-                                  " and proveedor =" + brinoria.db.DB.SQLString((object)tcCuenta) +
-                                  " and factura =" + brinoria.db.DB.SQLString((object)tcFactura.Trim().PadLeft(lnLen)) +
+                                  " where empresa =" + brinoria.db.DB.SQLString(_cEmpresa) +
+                                  " and proveedor =" + brinoria.db.DB.SQLString(tcCuenta) +
+                                  " and factura =" + brinoria.db.DB.SQLString(tcFactura.Trim().PadLeft(lnLen)) +
                                   " and periodo =" + brinoria.db.DB.SQLString(period), ref dtControl);
 
             if (dtControl.Rows.Count > 0)

@@ -137,14 +137,14 @@ namespace brinoria.contabilidad {
             // The start year comes from the first key of DB._oAliasDBEjer, while day and month
             // come from wd_periodoini. The key must parse as an Int16 year, otherwise Convert
             // throws before the form finishes loading.
-            ldFecIni = new DateTime((int)Convert.ToInt16(DB._oAliasDBEjer.First().Key), ldFecIni.Month, ldFecIni.Day);
+            ldFecIni = new DateTime(Convert.ToInt16(DB._oAliasDBEjer.First().Key), ldFecIni.Month, ldFecIni.Day);
 
             // In a split fiscal year the end date keeps wd_periodofin as it is. Otherwise its year
             // is moved to the last ejercicio alias, so with alias keys 2022 and 2023 and a period
             // of 01/01–31/12 the range becomes 01/01/2022–31/12/2023.
             if (!_bEjercicioPartido)
             {
-                ldFecFin = new DateTime((int)Convert.ToInt16(DB._oAliasDBEjer.Last().Key), ldFecFin.Month, ldFecFin.Day);
+                ldFecFin = new DateTime(Convert.ToInt16(DB._oAliasDBEjer.Last().Key), ldFecFin.Month, ldFecFin.Day);
             }
 
             string lcFechaIni = ldFecIni.ToString(EW_GLOBAL._CustomFormatDate);

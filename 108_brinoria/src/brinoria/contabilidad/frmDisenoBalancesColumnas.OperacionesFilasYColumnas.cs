@@ -135,16 +135,16 @@ namespace brinoria.contabilidad
             // Clearing first keeps a second call from doubling the menu items. The Click handlers
             // above are attached to new items, so they are not duplicated.
             MenuParaFilas.Items.Clear();
-            MenuParaFilas.Items.Add((ToolStripItem)menuItemRenombrar);
-            MenuParaFilas.Items.Add((ToolStripItem)menuItemExpandir);
-            MenuParaFilas.Items.Add((ToolStripItem)menuItemHerencia);
-            MenuParaFilas.Items.Add((ToolStripItem)new ToolStripSeparator());
-            MenuParaFilas.Items.Add((ToolStripItem)menuItemNuevoNodo);
-            MenuParaFilas.Items.Add((ToolStripItem)menuItemNuevoSubnivel);
-            MenuParaFilas.Items.Add((ToolStripItem)new ToolStripSeparator());
-            MenuParaFilas.Items.Add((ToolStripItem)menuItemBorrar);
-            MenuParaFilas.Items.Add((ToolStripItem)menuItemSubir);
-            MenuParaFilas.Items.Add((ToolStripItem)menuItemBajar);
+            MenuParaFilas.Items.Add(menuItemRenombrar);
+            MenuParaFilas.Items.Add(menuItemExpandir);
+            MenuParaFilas.Items.Add(menuItemHerencia);
+            MenuParaFilas.Items.Add(new ToolStripSeparator());
+            MenuParaFilas.Items.Add(menuItemNuevoNodo);
+            MenuParaFilas.Items.Add(menuItemNuevoSubnivel);
+            MenuParaFilas.Items.Add(new ToolStripSeparator());
+            MenuParaFilas.Items.Add(menuItemBorrar);
+            MenuParaFilas.Items.Add(menuItemSubir);
+            MenuParaFilas.Items.Add(menuItemBajar);
 
             // Toolbar buttons
             toolStripButtonNodo.Image = brinoria.images.Properties.Resources.mant_new_16;

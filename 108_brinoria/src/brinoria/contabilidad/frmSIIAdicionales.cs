@@ -16,11 +16,11 @@ namespace brinoria.contabilidad
         /// <summary>
         /// Empresa activa
         /// </summary>
-        protected internal Empresa _oEmpresa = (Empresa)EW_GLOBAL._Empresa;
+        protected internal Empresa _oEmpresa = EW_GLOBAL._Empresa;
         /// <summary>
         /// Instancia de la empresa
         /// </summary>
-        internal protected Empresa loEmp = (Empresa)EW_GLOBAL._Empresa;
+        internal protected Empresa loEmp = EW_GLOBAL._Empresa;
 
         public frmSIIAdicionales()
         {

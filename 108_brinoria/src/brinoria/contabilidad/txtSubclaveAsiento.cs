@@ -49,7 +49,7 @@ namespace brinoria.contabilidad
         private void ewtextboxSubclave_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Backspace (8) is always let through so characters can be deleted.
-            if ((int)e.KeyChar == 8) return;
+            if (e.KeyChar == 8) return;
             
             // Each key is tested on its own. ASCII letters and digits pass, and any other
             // character is swallowed.

@@ -79,7 +79,7 @@ namespace brinoria.docscompra
             }
             else
             {
-                _Divisa = Convert.ToString(((ewbase.Divisa)EW_GLOBAL._Moneda)._Codigo);
+                _Divisa = Convert.ToString(EW_GLOBAL._Moneda._Codigo);
                 _Cambio = 1.0M;
                 _ActualizarCambio = true;
             }

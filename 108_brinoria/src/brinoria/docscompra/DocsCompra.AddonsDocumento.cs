@@ -337,7 +337,7 @@ namespace brinoria.docscompra
                             rowIndex = 0;
                             foreach (_TipoDocCompraLin toLin in this._Lineas)
                             {
-                                IDocumentLinea toLinea = (IDocumentLinea)toLin;
+                                IDocumentLinea toLinea = toLin;
                                 IExtensionDocsDocumentoLinea teExtensionLin = toExtension._SearchLinea(toExtension, toLinea);
 
                                 if (teExtensionLin != null)

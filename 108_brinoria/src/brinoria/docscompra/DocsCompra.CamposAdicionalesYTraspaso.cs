@@ -119,7 +119,7 @@ namespace brinoria.docscompra
             /// Nothing.
             /// </summary>
             protected void _InsertUpdateCabecera() {
-                DataRow tpCabeceraPieNuevo = _DatarowCabecera((object)_Cabecera, (object)_Pie);
+                DataRow tpCabeceraPieNuevo = _DatarowCabecera(_Cabecera, _Pie);
                 if (_drCabeceraPieCopia != null) {
                     // The comparison runs before _Modified is touched, so the timestamp itself
                     // never causes an update; it is then written into the new snapshot so the next

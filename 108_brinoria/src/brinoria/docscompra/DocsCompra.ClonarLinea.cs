@@ -45,11 +45,11 @@ namespace brinoria.docscompra {
                     nUnidades = ((ILineaTraspasable)toLinea)._Traspasar_Unidades;
                     num = ((ILineaTraspasable)toLinea)._Traspasar_Cajas;
                 }
-                this._nUnidades._NewVal = (object)nUnidades;
+                this._nUnidades._NewVal = nUnidades;
                 this._nPeso._NewVal = toLinea._Peso;
                 this._cTalla._NewVal = toLinea._Talla;
                 this._cColor._NewVal = toLinea._Color;
-                this._nCajas._NewVal = (object)num;
+                this._nCajas._NewVal = num;
                 // Cost briefly keeps the source cost as its old value before being cleared with
                 // the other old values.
                 this._nCoste._OldVal = toLinea._Coste;

@@ -54,7 +54,7 @@ namespace brinoria.docscompra
                 }
                 else
                 {
-                    _oDivisa = ((Divisa)EW_GLOBAL._Moneda)._Clonar();
+                    _oDivisa = EW_GLOBAL._Moneda._Clonar();
                     _TipoCambio = eTipoCambio.MonedaEmpresa;
                 }
 

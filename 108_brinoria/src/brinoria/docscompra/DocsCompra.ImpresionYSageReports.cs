@@ -171,7 +171,7 @@ namespace brinoria.docscompra
                 // Only the last line of the document is checked, which is typically the empty
                 // entry row. It goes on the report when it has a description, an item or a VAT
                 // type. Every other line is always loaded.
-                if ((object)toLin == (object)_Lineas.Last())
+                if (toLin == (object)_Lineas.Last())
                 {
                     llCargaLinea = !string.IsNullOrEmpty(lcDescripcion) || !string.IsNullOrEmpty(lcArticulo) || !string.IsNullOrEmpty(lcTipoIva);
                 }

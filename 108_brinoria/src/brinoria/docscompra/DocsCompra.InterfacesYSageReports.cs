@@ -290,7 +290,7 @@ namespace brinoria.docscompra
                 ldicParam.Add("wc_DivisaSimbolo", _Cabecera._oDivisa._Simbolo.Trim());
                 // The symbol position becomes "D" only for DerechaIzquierda.Derecha; every other
                 // value becomes "I".
-                ldicParam.Add("wc_DivisaPosicionSimbolo", (int)_Cabecera._oDivisa._PosicionSimbolo == (int)DerechaIzquierda.Derecha ? "D" : "I");
+                ldicParam.Add("wc_DivisaPosicionSimbolo", _Cabecera._oDivisa._PosicionSimbolo == (int)DerechaIzquierda.Derecha ? "D" : "I");
                 ldicParam.Add("wc_DivisaAbrev", _Cabecera._oDivisa._Abrev);
                 ldicParam.Add("wc_DivisaCambio", Convert.ToString(_Cambio));
                 ldicParam.Add("wl_DivisaActiva", "1");

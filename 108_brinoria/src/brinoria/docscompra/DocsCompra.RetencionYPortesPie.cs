@@ -18,7 +18,7 @@ namespace brinoria.docscompra
                 {
                     if (_oPortes == null)
                         _oPortes = new ewPortesCompra((dynamic)_oDocumentoRef);
-                    return (brinoria.interficies.IPortes)_oPortes;
+                    return _oPortes;
                 }
                 set
                 {

@@ -48,11 +48,11 @@ namespace brinoria.docscompra
                                 string tcTalla = Convert.ToString(loRow["talla"]).Trim().PadRight(_oDocumentoRef._nLongTalla);
                                 string tcColor = Convert.ToString(loRow["color"]).Trim().PadRight(_oDocumentoRef._nLongColor);
 
-                                if (((bool)(llPrimera)) == true)
+                                if (llPrimera == true)
                                 {
                                     // Price is reset only when the line had no size or colour yet,
                                     // so a line already on a size/colour keeps its price.
-                                    if (((bool)(string.IsNullOrWhiteSpace(this._Talla) && string.IsNullOrWhiteSpace(this._Color))) == true)
+                                    if ((string.IsNullOrWhiteSpace(this._Talla) && string.IsNullOrWhiteSpace(this._Color)) == true)
                                     {
                                         // Solo cuando no está asociado a ningún artículo principal, la linea que esta en foco no queda anulada si se crean las lineas de talcol.
 

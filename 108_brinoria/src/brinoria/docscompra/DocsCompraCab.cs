@@ -105,7 +105,7 @@ namespace brinoria.docscompra
                 // takes a clone of the global currency object rather than loading a new one.
                 if (string.IsNullOrWhiteSpace(tcDivisa) || tcDivisa.Trim() == EW_GLOBAL._Moneda._Codigo.Trim())
                 {
-                    _oDivisa = ((Divisa)EW_GLOBAL._Moneda)._Clonar();
+                    _oDivisa = EW_GLOBAL._Moneda._Clonar();
                 }
                 else
                 {

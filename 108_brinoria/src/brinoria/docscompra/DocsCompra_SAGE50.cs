@@ -119,7 +119,7 @@ namespace brinoria.docscompra
                             // then to the global variable wc_civa_dol when both are blank.
                             if (string.IsNullOrWhiteSpace(lcTipoIvaArt))
                             {
-                                lcTipoIvaArt = ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)?._TipoIVA;
+                                lcTipoIvaArt = EW_GLOBAL._Empresa?._TipoIVA;
                                 if (string.IsNullOrWhiteSpace(lcTipoIvaArt))
                                 {
                                     lcTipoIvaArt = Convert.ToString(EW_GLOBAL._GetVariable("wc_civa_dol"));

@@ -34,7 +34,7 @@ namespace brinoria.docscompra
             // differs.
             _upd._Almacen._OldVal = _upd._Almacen._NewVal = Convert.ToString(toLinea._Almacen);
             _upd._Fecha = new ewCampo();
-            _upd._Fecha._OldVal = _upd._Fecha._NewVal = (object)Convert.ToDateTime(toLinea._Fecha);
+            _upd._Fecha._OldVal = _upd._Fecha._NewVal = Convert.ToDateTime(toLinea._Fecha);
             _upd._Articulo = new ewCampo();
             _upd._Articulo._OldVal = _upd._Articulo._NewVal = Convert.ToString(toLinea._Articulo);
             _upd._Talla = new ewCampo();
@@ -42,13 +42,13 @@ namespace brinoria.docscompra
             _upd._Color = new ewCampo();
             _upd._Color._OldVal = _upd._Color._NewVal = Convert.ToString(toLinea._Color);
             _upd._Unidades = new ewCampo();
-            _upd._Unidades._OldVal = _upd._Unidades._NewVal = (object)Convert.ToDecimal(toLinea._Unidades);
+            _upd._Unidades._OldVal = _upd._Unidades._NewVal = Convert.ToDecimal(toLinea._Unidades);
             // Both amounts take the line's cost field, so the valuation is recalculated from the
             // cost after the expenses are applied.
             _upd._Importe1 = toLinea._nCoste;
             _upd._Importe2 = toLinea._nCoste;
             _upd._Coef = new ewCampo();
-            _upd._Coef._OldVal = _upd._Coef._NewVal = (object)1;
+            _upd._Coef._OldVal = _upd._Coef._NewVal = 1;
 
             _upd._Update();
 

@@ -608,7 +608,7 @@ namespace brinoria.docscompra
 
         private void asientoNuevaLinea(Asientos toAsiento, string tcCuenta, string tcDefinicion, decimal tnCambio, string tcDebeHaber, decimal tnImporte)
         {
-            AsientosLinea loLinea = new AsientosLinea(toAsiento, (DataRow)null);
+            AsientosLinea loLinea = new AsientosLinea(toAsiento, null);
             // Lines are numbered after the highest existing number, so each line gets a unique,
             // increasing number in the order added.
             int lnLinea = toAsiento._MaxLinea + 1;
@@ -1269,15 +1269,15 @@ namespace brinoria.docscompra
 
             if (loPrinter.DialogResult == DialogResult.OK)
             {
-                ((DocPrint)loDocPrint)._ErrorMessage = "";
-                ((DocPrint)loDocPrint)._Vista_Preliminar = loPrinter._VistaPreliminar;
-                ((DocPrint)loDocPrint)._Ruta_Fichero = loPrinter._FilePath;
-                ((DocPrint)loDocPrint)._Numero_Copias = loPrinter._PrinterCopies;
-                ((DocPrint)loDocPrint)._Printer = loPrinter._Printer;
-                ((DocPrint)loDocPrint)._Exportar = loPrinter._Exportar;
-                ((DocPrint)loDocPrint)._EditMode = loPrinter._EditMode;
-                ((DocPrint)loDocPrint)._FieldRandomBackColor = loPrinter._FieldRandomBackColor;
-                ((DocPrint)loDocPrint)._Formato_exportacion = loPrinter._FormatoExportacion;
+                loDocPrint._ErrorMessage = "";
+                loDocPrint._Vista_Preliminar = loPrinter._VistaPreliminar;
+                loDocPrint._Ruta_Fichero = loPrinter._FilePath;
+                loDocPrint._Numero_Copias = loPrinter._PrinterCopies;
+                loDocPrint._Printer = loPrinter._Printer;
+                loDocPrint._Exportar = loPrinter._Exportar;
+                loDocPrint._EditMode = loPrinter._EditMode;
+                loDocPrint._FieldRandomBackColor = loPrinter._FieldRandomBackColor;
+                loDocPrint._Formato_exportacion = loPrinter._FormatoExportacion;
                 loDocPrint._ObtenerConfigurarionOpcionesImpresionMultiple();
 
                 // Even after OK, printing goes ahead only if the letter file check passes.
@@ -1377,8 +1377,8 @@ namespace brinoria.docscompra
                 loDic.Add("wc_Pagare", this._Pagare);
                 // A missing due date or issue date prints as an empty string, not as a minimum
                 // date.
-                loDic.Add("wc_FechaVencimiento", this._Fecha_Vencim is DateTime ? ((DateTime?)_Fecha_Vencim)?.ToShortDateString() : "");
-                loDic.Add("wc_FechaExpedicion", ldtFechaEmision is DateTime ? ((DateTime?)ldtFechaEmision)?.ToShortDateString() : "");
+                loDic.Add("wc_FechaVencimiento", this._Fecha_Vencim is DateTime ? _Fecha_Vencim?.ToShortDateString() : "");
+                loDic.Add("wc_FechaExpedicion", ldtFechaEmision is DateTime ? ldtFechaEmision?.ToShortDateString() : "");
 
                 loDic.Add("wc_Importe", loMascTotal.StringFormatNet(this._Importe));
 

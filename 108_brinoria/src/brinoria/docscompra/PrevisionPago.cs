@@ -886,7 +886,7 @@ namespace brinoria.docscompra
 
                 loPrevision = new PrevisionPago();
 
-                DateTime? loFechaOper = this._Fecha_Operacion == null ? (DateTime?)null : this._Fecha_Operacion;
+                DateTime? loFechaOper = this._Fecha_Operacion == null ? null : this._Fecha_Operacion;
                 int lnNum = 0;
                 if (_lPagoParcial)
                 {
@@ -1459,7 +1459,7 @@ namespace brinoria.docscompra
                 loLinAsi._Fecha = tdFecha;
 
                 List<IAsientosPrevisionesGeneradorLinea> loList = new List<IAsientosPrevisionesGeneradorLinea>();
-                AsientosPagosGeneradorLinea loLin = new AsientosPagosGeneradorLinea((AsientosPrevisionesGenerador)loLinAsi);
+                AsientosPagosGeneradorLinea loLin = new AsientosPagosGeneradorLinea(loLinAsi);
 
                 loLin._Automatico = true;
                 loLin._Cuenta = _Proveedor;
@@ -2356,7 +2356,7 @@ namespace brinoria.docscompra
 
 					if (string.IsNullOrWhiteSpace(_Asi))
 					{
-						llReturn = loCriterioCaja._Delete((IPrevisionRECC)this, lcAsi);
+						llReturn = loCriterioCaja._Delete(this, lcAsi);
 					}
 					else
 					{

@@ -84,7 +84,7 @@ namespace brinoria.docscompra
                                 && (value != EW_GLOBAL._Moneda._Codigo))
                             {
                                 (loParent._ewMantePrincipal as Proveedor)._Error_Message = "La divisa no se puede modificar ya que el proveedor tiene la casilla RECC marcada";
-                                _cMoneda = (string)EW_GLOBAL._Moneda._Codigo;
+                                _cMoneda = EW_GLOBAL._Moneda._Codigo;
                             }
                             else
                             {

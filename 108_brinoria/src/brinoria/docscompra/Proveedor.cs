@@ -226,7 +226,7 @@ namespace brinoria.docscompra
             {
                 var lcValue = this._Campo("FBLOQNOEMA");
                 // Both DBNull and null read as a null date.
-                return (lcValue != DBNull.Value && lcValue != null) ? Convert.ToDateTime(lcValue) : (DateTime?)null;
+                return (lcValue != DBNull.Value && lcValue != null) ? Convert.ToDateTime(lcValue) : null;
             }
             set
             {
@@ -244,7 +244,7 @@ namespace brinoria.docscompra
             get
             {
                 var lcValue = this._Campo("FBLOQNOCAR");
-                return (lcValue != DBNull.Value && lcValue != null) ? Convert.ToDateTime(lcValue) : (DateTime?)null;
+                return (lcValue != DBNull.Value && lcValue != null) ? Convert.ToDateTime(lcValue) : null;
             }
             set
             {

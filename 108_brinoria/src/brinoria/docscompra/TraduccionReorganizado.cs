@@ -267,7 +267,7 @@ namespace brinoria.docscompra
                 bool llExcedeUnidades = false;
                 decimal lnServidas = Conversions.ToDecimal(0);
                 decimal lnCantidadSolicitada = Conversions.ToDecimal(0);
-                decimal lnUnidadesOriginal = (decimal)toLinea._Unidades;
+                decimal lnUnidadesOriginal = toLinea._Unidades;
                 // Measured in boxes when both the line's box count and the item's units per box
                 // are non-zero, otherwise in units. Example: 10 boxes with 4 already served leaves
                 // 6, so a request for 7 exceeds the remaining quantity.

@@ -61,7 +61,7 @@ namespace brinoria.docscompra
 
             // The company configuration flag "ef_enabl" must convert to true; otherwise the import
             // is refused.
-            if (!System.Convert.ToBoolean(((IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact).GetValue("ef_enabl")))
+            if (!System.Convert.ToBoolean( EW_GLOBAL._diccionarioCfgFact.GetValue("ef_enabl")))
             {
                 _Documento._MessageBox("Para poder realizar facturas electrónicas debe activar" + Environment.NewLine + "la opción de facturación electrónica. " + Environment.NewLine + Environment.NewLine + "Para poder activar esta opción debe ir al mantenimiento de empresas " + Environment.NewLine + "Opciones - Configuración - página Facturación - Factura Electrónica.", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 return;
@@ -180,7 +180,7 @@ namespace brinoria.docscompra
                 {
 
                     this._oDocumento._Cabecera._Proveedor = cProveedor;
-                    this._oDocumento._Numero = (string)cFactura;
+                    this._oDocumento._Numero = cFactura;
 
                     foreach (DataRow oDataRow in oDatosFichero.Rows)
                     {

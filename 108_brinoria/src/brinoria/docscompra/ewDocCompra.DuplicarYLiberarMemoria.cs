@@ -410,7 +410,7 @@ namespace brinoria.docscompra
 								// Each addon is cast to the sales extension type. Addons of any
 								// other type throw, the exception is swallowed, and they
 								// contribute nothing.
-								_ExtensionDocVentaDocumentoLinea loLineaExt = (_ExtensionDocVentaDocumentoLinea)((_ExtensionDocVentaDocumento)loAddon.Value)._Get_Linea_Ext((IDocumentLinea)loLinea);
+								_ExtensionDocVentaDocumentoLinea loLineaExt = (_ExtensionDocVentaDocumentoLinea)((_ExtensionDocVentaDocumento)loAddon.Value)._Get_Linea_Ext(loLinea);
 								if (loLineaExt != null)
 									loPropiedadesAddons.Add(loAddon.Key, loLineaExt._GetPropiedades());
 							}

@@ -1708,11 +1708,11 @@ namespace brinoria.docscompra
                     loLinRegalo = toDocumento._Lineas[toDocumento._Lineas.Count - 1];
                 }
 
-                Articulo loArticulo = (Articulo)toLineaOrigen._oArticulo._Clonar();
+                Articulo loArticulo = toLineaOrigen._oArticulo._Clonar();
                 loArticulo._TipoIVACuentaRel = toDocumento._Cabecera._oCliente;
                 // With boxes, units are passed as 0 and set afterwards with _Traspasando on, so
                 // that boxes and units are not recalculated from each other during the copy.
-                loLineaVenta = (obveVanLinTPV)toDocumento._AddLinea(loArticulo, -1, toLineaOrigen._Cajas != 0 ? 0 : toLineaOrigen._Unidades, 0, toLineaOrigen._Peso, "", 0, 4);
+                loLineaVenta = toDocumento._AddLinea(loArticulo, -1, toLineaOrigen._Cajas != 0 ? 0 : toLineaOrigen._Unidades, 0, toLineaOrigen._Peso, "", 0, 4);
                 if (toLineaOrigen._Cajas != 0)
                 {//Cajas
                     loLineaVenta._Traspasando = true;
@@ -1741,7 +1741,7 @@ namespace brinoria.docscompra
             }
             else
             {
-                loLineaVenta = (obveVanLinTPV)toDocumento._AddLinea(-1);
+                loLineaVenta = toDocumento._AddLinea(-1);
                 loLineaVenta._Traspasando = true;
                 loLineaVenta._Definicion = toLineaOrigen._Definicion;
                 loLineaVenta._Unidades = toLineaOrigen._Unidades;

@@ -32,7 +32,7 @@ namespace brinoria.docscompra
                 else
                     _oDocumentoRef._Mensaje_Error = "Está activado Albaranes Cerrados en la configuración de empresa.";
 
-                if ((bool)tlPresentarMensaje == true)
+                if (tlPresentarMensaje == true)
                     _oDocumentoRef._MessageBox(_oDocumentoRef._Mensaje_Error, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 tlResultado = true;
             }

@@ -30,7 +30,7 @@ namespace brinoria.docscompra
                 object oFecha = _ewCampoFecha._OldVal;
                 // Drops the time part, so a new value on the same day with another time is treated
                 // as unchanged.
-                DateTime newVal = new DateTime(((DateTime)value).Year, ((DateTime)value).Month, ((DateTime)value).Day);
+                DateTime newVal = new DateTime(value.Year, value.Month, value.Day);
                 if (Convert.ToDateTime(_ewCampoFecha._NewVal) != newVal || _ewCampoFecha._OldVal == null)
                 {
                     // Captures the date before the change, because the last-purchase check
@@ -45,7 +45,7 @@ namespace brinoria.docscompra
                         DateTime dtm = newVal;
                         // The date falls in a closed month, so Asignar_Mes_No_Cerrado replaces it,
                         // using the previous value, before it is stored.
-                        this.Asignar_Mes_No_Cerrado(ref dtm,this._ewCampoFecha._OldVal == null ? (DateTime?)null : Convert.ToDateTime(this._ewCampoFecha._OldVal));
+                        this.Asignar_Mes_No_Cerrado(ref dtm,this._ewCampoFecha._OldVal == null ? null : Convert.ToDateTime(this._ewCampoFecha._OldVal));
                         base._Fecha = dtm;
                         _oDocumentoRef._Refrescar_Form();
                     }
@@ -62,7 +62,7 @@ namespace brinoria.docscompra
                             // Recalculates the item's last purchase date when it has none, when
                             // the note is now later than it, or when it came from this note and
                             // the note moved earlier.
-                            if (!string.IsNullOrWhiteSpace(oLinia._oArticulo._Codigo) && (oLinia._oArticulo._FechaUltimaCompra == null || ((DateTime)dtmDocFecha == oLinia._oArticulo._FechaUltimaCompra && _oDocumentoRef._Cabecera._Fecha < oLinia._oArticulo._FechaUltimaCompra) || _oDocumentoRef._Cabecera._Fecha > oLinia._oArticulo._FechaUltimaCompra))
+                            if (!string.IsNullOrWhiteSpace(oLinia._oArticulo._Codigo) && (oLinia._oArticulo._FechaUltimaCompra == null || (dtmDocFecha == oLinia._oArticulo._FechaUltimaCompra && _oDocumentoRef._Cabecera._Fecha < oLinia._oArticulo._FechaUltimaCompra) || _oDocumentoRef._Cabecera._Fecha > oLinia._oArticulo._FechaUltimaCompra))
                             {
                                 oLinia._oArticulo._ActualizarUltimaFechaCompra();
                             }
@@ -77,7 +77,7 @@ namespace brinoria.docscompra
                 if (oFecha != null)
                 {
                     // Warns only when the year changes; invoices are excluded.
-                    if (Convert.ToDateTime(newVal) != Convert.ToDateTime(oFecha) && newVal.Year != ((DateTime)Convert.ToDateTime(oFecha)).Year) 
+                    if (Convert.ToDateTime(newVal) != Convert.ToDateTime(oFecha) && newVal.Year != Convert.ToDateTime(oFecha).Year) 
                     {                        
                         if (!(this is ewDocCompraCabFACTURA))
                             brinoria.functions.FUNCTIONS._ControlModiFechaDocTraspEjerAnter(this._oDocumentoRef, Convert.ToDateTime(oFecha), newVal);

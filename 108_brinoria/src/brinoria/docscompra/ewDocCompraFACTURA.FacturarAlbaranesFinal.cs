@@ -25,9 +25,9 @@ namespace brinoria.docscompra
             if (string.IsNullOrWhiteSpace(tcNumeroAutoFactura)) return;
             // The global flag is raised only around the counter decrement and lowered right after;
             // if the decrement throws, the flag stays set to true.
-            EW_GLOBAL.ValorEnClave_VarGlob("wl_noutilizarcontadorborrador", (object)true);
+            EW_GLOBAL.ValorEnClave_VarGlob("wl_noutilizarcontadorborrador", true);
             CONTABILIDAD._Resta_Numero_Factura_Venta(EW_GLOBAL._Empresa._Codigo, tcNumeroAutoFactura);
-            EW_GLOBAL.ValorEnClave_VarGlob("wl_noutilizarcontadorborrador", (object)false);
+            EW_GLOBAL.ValorEnClave_VarGlob("wl_noutilizarcontadorborrador", false);
         }
         protected bool FacturarAlbaranes_GenerarPrevisiones()
         {
@@ -368,7 +368,7 @@ namespace brinoria.docscompra
                         toDocumento._Cabecera._ewCampoProveedor._OldVal = toDocumento._Cabecera._ewCampoProveedor._NewVal = _Cabecera._Proveedor;
                         if (_Cabecera._oProveedor != null)
                         {
-                            toDocumento._Cabecera._oProv = (Proveedor)_Cabecera._oProv._Clonar();
+                            toDocumento._Cabecera._oProv = _Cabecera._oProv._Clonar();
                         }
                     }
                     // Fields missing from dicCamposCab are treated as not modifiable and are left
@@ -383,7 +383,7 @@ namespace brinoria.docscompra
                         toDocumento._Cabecera._ewCampoDivisa._OldVal = toDocumento._Cabecera._ewCampoDivisa._NewVal = _Cabecera._Divisa;
                         if (_Cabecera._loDivisa != null)
                         {
-                            toDocumento._Cabecera._loDivisa = (Divisa)_Cabecera._loDivisa._Clonar();
+                            toDocumento._Cabecera._loDivisa = _Cabecera._loDivisa._Clonar();
                         }
                     }
                     if (toDocumento._Cabecera._FormaPago != _Cabecera._FormaPago)
@@ -406,7 +406,7 @@ namespace brinoria.docscompra
                         toDocumento._Cabecera._ewCampoOperario._OldVal = toDocumento._Cabecera._ewCampoOperario._NewVal = _Cabecera._Operario;
                         if (_Cabecera._oOper != null)
                         {
-                            toDocumento._Cabecera._oOper = (Operario)_Cabecera._oOper._Clonar();
+                            toDocumento._Cabecera._oOper = _Cabecera._oOper._Clonar();
                         }
                     }
                     lbExisteCampo = dicCamposCab.ContainsKey("obra") ? dicCamposCab["obra"] : false;

@@ -70,9 +70,9 @@ namespace brinoria.docscompra
                 _oUpdatestock._Unidades = _nUnidades;
 
                 // Both amounts of the stock update share the same amount field of the line.
-                _oUpdatestock._Importe1 = (ewCampo)_nImporte;
-                _oUpdatestock._Importe2 = (ewCampo)_nImporte;
-                _oUpdatestock._Servidas = (ewCampo)_nServidas;
+                _oUpdatestock._Importe1 = _nImporte;
+                _oUpdatestock._Importe2 = _nImporte;
+                _oUpdatestock._Servidas = _nServidas;
 
                 _oUpdatestock._Numero = ((dynamic)_oDocumentoRef)._Numero;
             }
@@ -97,12 +97,12 @@ namespace brinoria.docscompra
             {
                 // Setting old and new values alike marks the discounts as unchanged, so they are
                 // not seen as edits after being applied.
-                _nDto1._NewVal = _nDto1._OldVal = (object)tnDto1;
-                _nDto2._NewVal = _nDto2._OldVal = (object)tnDto2;
-                _nDto3._NewVal = _nDto3._OldVal = (object)tnDto3;
-                _nDto4._NewVal = _nDto4._OldVal = (object)tnDto4;
-                _nDto5._NewVal = _nDto5._OldVal = (object)tnDto5;
-                _nDto6._NewVal = _nDto6._OldVal = (object)tnDto6;
+                _nDto1._NewVal = _nDto1._OldVal = tnDto1;
+                _nDto2._NewVal = _nDto2._OldVal = tnDto2;
+                _nDto3._NewVal = _nDto3._OldVal = tnDto3;
+                _nDto4._NewVal = _nDto4._OldVal = tnDto4;
+                _nDto5._NewVal = _nDto5._OldVal = tnDto5;
+                _nDto6._NewVal = _nDto6._OldVal = tnDto6;
 
                 return true;
             }

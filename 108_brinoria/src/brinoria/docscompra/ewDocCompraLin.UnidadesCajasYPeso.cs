@@ -14,7 +14,7 @@ namespace brinoria.docscompra
                 get
                 {
                     if (!(_nUnidades._NewVal != null))
-                        _nUnidades._NewVal = new decimal(0, (int)0, (int)0, (bool)false, unchecked((byte)1));
+                        _nUnidades._NewVal = new decimal(0, 0, 0, false, unchecked(1));
                     return System.Convert.ToDecimal(_nUnidades._NewVal);
                 }
                 set
@@ -22,7 +22,7 @@ namespace brinoria.docscompra
                     bool bEditar_Talla_Color = false;
 
                     if (!(_nUnidades._NewVal != null))
-                        _nUnidades._NewVal = new decimal(0, (int)0, (int)0, (bool)false, unchecked((byte)1));
+                        _nUnidades._NewVal = new decimal(0, 0, 0, false, unchecked(1));
 
                     // Snapshot taken before the Old/New shift, so its _NewVal is the units before
                     // this change. It is used later to revert when the source document update
@@ -30,7 +30,7 @@ namespace brinoria.docscompra
                     var oCampoLocal = _nUnidades._Clonar();
 
                     _nUnidades._OldVal = _nUnidades._NewVal;
-                    _nUnidades._NewVal = (Object)value;
+                    _nUnidades._NewVal = value;
 
                     if (!_nUnidades._Changed())
                         return;
@@ -180,13 +180,13 @@ namespace brinoria.docscompra
                 get
                 {
                     if (!(_nCajas._NewVal != null))
-                        _nCajas._NewVal = new decimal(0, (int)0, (int)0, (bool)false, unchecked((byte)1));
+                        _nCajas._NewVal = new decimal(0, 0, 0, false, unchecked(1));
                     return System.Convert.ToDecimal(_nCajas._NewVal);
                 }
                 set
                 {
                     if (!(_nCajas._NewVal != null))
-                        _nCajas._NewVal = new decimal(0, (int)0, (int)0, (bool)false, unchecked((byte)1));
+                        _nCajas._NewVal = new decimal(0, 0, 0, false, unchecked(1));
                     // Stored value normalised to decimal before being copied into _OldVal.
                     if (_nCajas._NewVal.GetType() != typeof(decimal))
                         _nCajas._NewVal = System.Convert.ToDecimal(_nCajas._NewVal);
@@ -195,7 +195,7 @@ namespace brinoria.docscompra
                     var oCampoLocal = _nCajas._Clonar();
 
                     _nCajas._OldVal = _nCajas._NewVal;
-                    _nCajas._NewVal = (Object)value;
+                    _nCajas._NewVal = value;
 
                     var oCampoLocalCajas = _nCajas._Clonar();
                     if (_nCajas._Changed())
@@ -257,19 +257,19 @@ namespace brinoria.docscompra
                     // Default is zero with four decimal places. Units and boxes default to zero
                     // with one decimal place.
                     if (!(_nPeso._NewVal != null))
-                        _nPeso._NewVal = new decimal(0, (int)0, (int)0, (bool)false, unchecked((byte)4));
+                        _nPeso._NewVal = new decimal(0, 0, 0, false, unchecked(4));
                     return System.Convert.ToDecimal(_nPeso._NewVal);
                 }
                 set
                 {
                     if (!(_nPeso._NewVal != null))
-                        _nPeso._NewVal = new decimal(0, (int)0, (int)0, (bool)false, unchecked((byte)4));
+                        _nPeso._NewVal = new decimal(0, 0, 0, false, unchecked(4));
                     if (_nPeso._NewVal.GetType() != typeof(decimal))
                         _nPeso._NewVal = System.Convert.ToDecimal(_nPeso._NewVal);
 
                     var oCampoLocal = _nPeso._Clonar();
                     _nPeso._OldVal = _nPeso._NewVal;
-                    _nPeso._NewVal = (Object)value;
+                    _nPeso._NewVal = value;
                     var oCampoLocalPeso = _nPeso._Clonar();
 
                     if (_nPeso._Changed())

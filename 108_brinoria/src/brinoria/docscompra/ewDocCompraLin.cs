@@ -166,7 +166,7 @@ namespace brinoria.docscompra
                     {
                         // The stored value is rotated before the new code is written, so _OldVal
                         // holds the previous item for the checks below.
-                        _ewCampoArticulo._OldVal = (object)_ewCampoArticulo._NewVal;
+                        _ewCampoArticulo._OldVal = _ewCampoArticulo._NewVal;
 
                         _ewCampoArticulo._NewVal = _oArticulo._Codigo;
                         // The clone is taken now so the event later carries the old value together
@@ -223,8 +223,8 @@ namespace brinoria.docscompra
                         // On a failed check the article object goes back to the stored code, size
                         // and colour, so the line stays as it was.
                         _oArticulo._Codigo = (string)_ewCampoArticulo._NewVal;
-                        _oArticulo._Talla = (string)lcTallaAux;
-                        _oArticulo._Color = (string)lcColorAux;
+                        _oArticulo._Talla = lcTallaAux;
+                        _oArticulo._Color = lcColorAux;
                     }
                 }
             }

@@ -13,11 +13,11 @@ namespace brinoria.docscompra
             if (_oArticulo._Tipo_PVP == 2 || _oArticulo._Tipo_PVP == 3)
             {
                 // Zero units leaves the unit expense unchanged rather than zeroing it.
-                if (_Unidades != (decimal)0)
+                if (_Unidades != 0)
                 {
                     // Scales by units per box; with 12 units in 3 boxes a unit expense of 2
                     // becomes 8. Zero boxes counts as one box, so 12 units give 24.
-                    tnGastoUnitario = tnGastoUnitario * (_Unidades / (_Cajas == (decimal)0 ? (decimal)1 : (decimal)_Cajas));
+                    tnGastoUnitario = tnGastoUnitario * (_Unidades / (_Cajas == 0 ? 1 : _Cajas));
                 }
             }
 

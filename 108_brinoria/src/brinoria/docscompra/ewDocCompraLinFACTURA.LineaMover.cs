@@ -83,13 +83,13 @@ namespace brinoria.docscompra
 						// Each matching invoice line whose real number exists in the target note
 						// is given a fresh number past that note's maximum; extensions are
 						// notified with the old and new number before _nLineaReal changes.
-						lineaAnterior = ((ewDocCompraALBARAN)((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran])._FindLinea(l_factura._nLineaReal);
+						lineaAnterior = ((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran]._FindLinea(l_factura._nLineaReal);
 						if (lineaAnterior != null)
 						{
-							Int32 maxLinAlbaran = ((ewDocCompraALBARAN)((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran])._Maximo_Numero_Linea(false) + 1;
+							Int32 maxLinAlbaran = ((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran]._Maximo_Numero_Linea(false) + 1;
 							lineaAnterior._Linea = maxLinAlbaran;
 
-							((ewDocCompraALBARAN)((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran])._Save_Linea(l_factura._nLineaReal, maxLinAlbaran);
+							((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran]._Save_Linea(l_factura._nLineaReal, maxLinAlbaran);
 							_Addons_MoverLinea(TipoExecute.After, l_factura, l_factura._nLineaReal, maxLinAlbaran);
 							l_factura._nLineaReal = maxLinAlbaran;
 						}
@@ -101,19 +101,19 @@ namespace brinoria.docscompra
 
 				// The note's line collection is rebuilt sorted by _Linea so its order follows the
 				// new numbering.
-				var lineas = ((ewDocCompraALBARAN)((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran])._Lineas.OrderBy(l => l._Linea).ToList();
-				((ewDocCompraALBARAN)((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran])._Lineas.Clear();
+				var lineas = ((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran]._Lineas.OrderBy(l => l._Linea).ToList();
+				((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran]._Lineas.Clear();
 
 				foreach (ewDocCompraLinALBARAN linea in lineas)
 				{
-					((ewDocCompraALBARAN)((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran])._Lineas.Add(linea);
+					((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran]._Lineas.Add(linea);
 				}
 
 				// _nLinMax is refreshed so later inserts into this note continue after the current
 				// highest line.
 				if (((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes.ContainsKey(albaran))
 				{
-					((ewDocCompraALBARAN)((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran])._nLinMax = ((ewDocCompraALBARAN)((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran])._Maximo_Numero_Linea(false);
+					((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran]._nLinMax = ((ewDocCompraFACTURA)_oDocumentoRef)._dicAlbaranes[albaran]._Maximo_Numero_Linea(false);
 				}
 
 				if (lin_CreadaPP)

@@ -47,7 +47,7 @@ namespace brinoria.docscompra
                 // The lines at or after the insertion point are captured before the insert, keyed
                 // by their old line number, so the invoice lines pointing at them can be moved to
                 // their new numbers.
-                IEnumerable<ewDocCompraLinALBARAN> loLinAbrGroup = ((IEnumerable<ewDocCompraLinALBARAN>)((ewDocCompraALBARAN)_oDocumentoRef._dicAlbaranes[lcNumero])._Lineas).Where(lin => lin._Linea >= _nLineaReal);
+                IEnumerable<ewDocCompraLinALBARAN> loLinAbrGroup = ((ewDocCompraALBARAN)_oDocumentoRef._dicAlbaranes[lcNumero])._Lineas.Where(lin => lin._Linea >= _nLineaReal);
                 Dictionary<int, ewDocCompraLinALBARAN> nLineasReal = new Dictionary<int, ewDocCompraLinALBARAN>(); // Actualizamos las lineas del documentos que tengan un _nLineaReal y un _cNumeroReal mayor a la linea del batch actual.
                 foreach (ewDocCompraLinALBARAN loLinAlbaran in loLinAbrGroup)
                     if (!nLineasReal.ContainsKey(loLinAlbaran._Linea))
@@ -56,7 +56,7 @@ namespace brinoria.docscompra
                 loLinAbr = _oDocumentoRef._dicAlbaranes[lcNumero]._InsertLinea(_nLineaReal); // Se inserta una linea nueva en medio del albarán
                 // Other inserted lines (type 2) are skipped because they have no delivery-note
                 // line yet.
-                foreach (ewDocCompraLinFACTURA loLinFra in ((IEnumerable<ewDocCompraLinFACTURA>)((ewDocCompraFACTURA)_oDocumentoRef)._Lineas).Where(lin => lin._nTipoLinea != 2 && lin._Numero == this._Numero && lin._nLineaReal >= this._nLineaReal))
+                foreach (ewDocCompraLinFACTURA loLinFra in ((ewDocCompraFACTURA)_oDocumentoRef)._Lineas.Where(lin => lin._nTipoLinea != 2 && lin._Numero == this._Numero && lin._nLineaReal >= this._nLineaReal))
                 {
                     if (nLineasReal.ContainsKey(loLinFra._nLineaReal))
                     {

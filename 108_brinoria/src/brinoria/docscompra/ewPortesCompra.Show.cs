@@ -58,7 +58,7 @@ namespace brinoria.docscompra
         catch (Exception ex)
         {
           // Errors are shown to the user rather than rethrown, and _Error is left unset.
-          FUNCTIONS._MessageBox(ex.Message, (FormBase)null);
+          FUNCTIONS._MessageBox(ex.Message, null);
         }
         return true;
       }

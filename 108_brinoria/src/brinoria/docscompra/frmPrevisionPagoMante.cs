@@ -150,7 +150,7 @@ namespace brinoria.docscompra
             {
                 if (string.IsNullOrEmpty(_cSimboloMonedaEmpresa))
                 {
-                    _cSimboloMonedaEmpresa = ((Divisa)EW_GLOBAL._Moneda)._ObtenerSimboloDivisa();
+                    _cSimboloMonedaEmpresa = EW_GLOBAL._Moneda._ObtenerSimboloDivisa();
                 }
                 return _cSimboloMonedaEmpresa;
             }

@@ -654,7 +654,7 @@ namespace brinoria.docsven
 			}
 			catch (Exception ex)
 			{
-				FUNCTIONS._MessageBox(ex.Message, (FormBase)null);
+				FUNCTIONS._MessageBox(ex.Message, null);
 			}
 			return result;
 		}
@@ -1424,8 +1424,8 @@ namespace brinoria.docsven
 							for (int i = 0; i < array.Length; i++)
 							{
 								DataRow loReg = array[i];
-								DocPedIntLinea docPedIntLinea2 = this._DocPedIntLineas.ToList<DocPedIntLinea>().Find((DocPedIntLinea lnLinea) => (decimal)lnLinea._Linea == Convert.ToDecimal(loReg["lineapedin"]));
-								docPedIntLinea2._DocPedIntLinAlbReg.ToList<DocPedIntLinAlbReg>().Find((DocPedIntLinAlbReg lnLinea) => (decimal)lnLinea._Linea == Convert.ToDecimal(loReg["linea"]))._AlbaranRegularizacion = empty;
+								DocPedIntLinea docPedIntLinea2 = this._DocPedIntLineas.ToList<DocPedIntLinea>().Find((DocPedIntLinea lnLinea) => lnLinea._Linea == Convert.ToDecimal(loReg["lineapedin"]));
+								docPedIntLinea2._DocPedIntLinAlbReg.ToList<DocPedIntLinAlbReg>().Find((DocPedIntLinAlbReg lnLinea) => lnLinea._Linea == Convert.ToDecimal(loReg["linea"]))._AlbaranRegularizacion = empty;
 							}
 							foreach (DocPedIntLinea loLineaPedidoInterno in this._DocPedIntLineas)
 							{
@@ -1764,8 +1764,8 @@ namespace brinoria.docsven
 						for (int i = 0; i < array.Length; i++)
 						{
 							DataRow loReg = array[i];
-							DocPedIntLinea docPedIntLinea2 = this._DocPedIntLineas.ToList<DocPedIntLinea>().Find((DocPedIntLinea lnLinea) => (decimal)lnLinea._Linea == Convert.ToDecimal(loReg["lineapedin"]));
-							docPedIntLinea2._DocPedIntLinAlbReg.ToList<DocPedIntLinAlbReg>().Find((DocPedIntLinAlbReg lnLinea) => (decimal)lnLinea._Linea == Convert.ToDecimal(loReg["linea"]))._AlbaranRegularizacion = empty;
+							DocPedIntLinea docPedIntLinea2 = this._DocPedIntLineas.ToList<DocPedIntLinea>().Find((DocPedIntLinea lnLinea) => lnLinea._Linea == Convert.ToDecimal(loReg["lineapedin"]));
+							docPedIntLinea2._DocPedIntLinAlbReg.ToList<DocPedIntLinAlbReg>().Find((DocPedIntLinAlbReg lnLinea) => lnLinea._Linea == Convert.ToDecimal(loReg["linea"]))._AlbaranRegularizacion = empty;
 						}
 						foreach (DocPedIntLinea loLineaPedidoInterno in this._DocPedIntLineas)
 						{

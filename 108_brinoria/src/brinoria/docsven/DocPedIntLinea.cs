@@ -111,7 +111,7 @@ namespace brinoria.docsven
 			get
 			{
 				if(_oDocPedInt == null)
-					this._oDocPedInt = (DocPedInt)Activator.CreateInstance(typeof(DocPedInt),new object[]{(DocPedIntLinea) this});
+					this._oDocPedInt = (DocPedInt)Activator.CreateInstance(typeof(DocPedInt),new object[]{this});
 				return _oDocPedInt;
 			}
 			set

@@ -230,7 +230,7 @@ namespace brinoria.docsven
                 // company is loaded.
                 if(Empresa._EsLaEmpresaActual(_Documento._Empresa))
                 {
-                    oEmpresa = (Empresa)EW_GLOBAL._Empresa;
+                    oEmpresa = EW_GLOBAL._Empresa;
                 }
                 else
                 {

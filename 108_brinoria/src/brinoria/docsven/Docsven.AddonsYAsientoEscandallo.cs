@@ -549,7 +549,7 @@ namespace brinoria.docsven
                         // so the grid rows must be in the same order as the lines.
                         foreach (_TipoDocLin documentLinea in _Lineas)
                         {
-                            IDocumentLinea oLinea = (IDocumentLinea)documentLinea;
+                            IDocumentLinea oLinea = documentLinea;
                             IExtensionDocsDocumentoLinea oDocsVentaLinea = ExtensionDocVentaDocumento._SearchLinea(ExtensionDocVentaDocumento, oLinea);
 
                             if (oDocsVentaLinea != null)

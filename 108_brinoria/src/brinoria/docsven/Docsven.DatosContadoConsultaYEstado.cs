@@ -93,7 +93,7 @@ namespace brinoria.docsven
                 lcSql.Append(" FROM "); lcSql.Append(string.IsNullOrWhiteSpace(_Ejercicio) ? DB.SQLDatabase("CONTADO") : DB.SQLDatabase(_Ejercicio, "CONTADO"));
                 // The name is passed through DB.SQLString instead of being inserted as it is;
                 // several rows may match, because the name is not unique.
-                lcSql.Append(" WHERE "); lcSql.Append("nombre = "); lcSql.Append(DB.SQLString((object)tcNombre));
+                lcSql.Append(" WHERE "); lcSql.Append("nombre = "); lcSql.Append(DB.SQLString(tcNombre));
 
                 // A failed query returns null, which is different from an empty table when nothing
                 // matches.

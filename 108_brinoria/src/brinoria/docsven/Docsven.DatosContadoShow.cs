@@ -57,7 +57,7 @@ namespace brinoria.docsven
                 {
                     // Any failure while showing or saving is reported to the user rather than
                     // thrown.
-                    FUNCTIONS._MessageBox(ex.Message, (brinoria.formul.FormBase)null);
+                    FUNCTIONS._MessageBox(ex.Message, null);
                 }
             }
         }

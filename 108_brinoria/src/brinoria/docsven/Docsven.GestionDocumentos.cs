@@ -302,7 +302,7 @@ namespace brinoria.docsven {
                             // With no VAT code on the article, the company VAT type is used, and
                             // when that is blank too, the wc_viva_dol global variable.
                             if (string.IsNullOrWhiteSpace(lcTipIva)) {
-                                lcTipIva = ((Empresa)EW_GLOBAL._Empresa)._TipoIVA;
+                                lcTipIva = EW_GLOBAL._Empresa._TipoIVA;
                                 if (string.IsNullOrWhiteSpace(lcTipIva))
                                     lcTipIva = Convert.ToString(EW_GLOBAL._GetVariable("wc_viva_dol"));
                             }

@@ -104,7 +104,7 @@ namespace brinoria.docsven
                             // already keyed to the new number. This runs once for every non-null
                             // add-on, and each run walks all add-ons.
                             _Addons_Cambio_Numero_Linea(TipoExecute.After, tnLineaAnt, tnLineaDestino);
-                            objAdd._LineaMover((IDocumentLinea)toLinAlb, tnLineaAnt, tnLineaDestino);
+                            objAdd._LineaMover(toLinAlb, tnLineaAnt, tnLineaDestino);
                         }
                     }
                 }

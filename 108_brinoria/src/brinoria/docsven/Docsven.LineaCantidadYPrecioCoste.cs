@@ -19,11 +19,11 @@ namespace brinoria.docsven {
             /// <summary>
             /// Comprueba si se salen los mínimos o máximos del artículo.
             /// </summary>
-            protected internal string _ValidaCantidadMinMax(decimal tnUnidades = (decimal)0) {
-                decimal lnCantidadAlmacenMinimo = (decimal)0;
-                decimal lnCantidadAlmacenMaximo = (decimal)0;
-                decimal lnCantidadAlmacenDisponible = (decimal)0;
-                decimal lnCantidadValidar = (decimal)0;
+            protected internal string _ValidaCantidadMinMax(decimal tnUnidades = 0) {
+                decimal lnCantidadAlmacenMinimo = 0;
+                decimal lnCantidadAlmacenMaximo = 0;
+                decimal lnCantidadAlmacenDisponible = 0;
+                decimal lnCantidadValidar = 0;
                 bool ldAviso = false;
                 DataTable ldtArticuloStock;
                 string lcMensaje = string.Empty;
@@ -145,7 +145,7 @@ namespace brinoria.docsven {
                     return;
                 }
                 // A zero amount is never checked.
-                if (_Importe != (decimal)0)
+                if (_Importe != 0)
                 {
                     // Items whose tipo_pvp is 4 get their amount scaled by 1000 before the
                     // per-unit price is taken, so the price is compared with cost on that basis.
@@ -185,7 +185,7 @@ namespace brinoria.docsven {
                     precioVentaDocumentoDivisa = ((dynamic)_oDocVentaRef)._Cabecera._oDivisa._MascaraPrecioVenta.Redondeo(precioVentaDocumentoDivisa);
 
                     // Only items with a code and a non-zero cost are checked.
-                    if (precioVentaDocumentoDivisa < _Coste && _Coste != (decimal)0 && !string.IsNullOrEmpty(_Articulo))
+                    if (precioVentaDocumentoDivisa < _Coste && _Coste != 0 && !string.IsNullOrEmpty(_Articulo))
                     {
                         if (string.IsNullOrEmpty(_Articulo))
                         {

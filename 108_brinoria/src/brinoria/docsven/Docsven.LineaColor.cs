@@ -24,16 +24,16 @@ namespace brinoria.docsven
           // Trailing spaces are trimmed from the stored value before it becomes the old value, so
           // a padded stored colour compares equal to the same unpadded input.
           if (this._cColor._NewVal == null)
-            this._cColor._NewVal = (object) string.Empty;
+            this._cColor._NewVal = string.Empty;
           else
-            this._cColor._NewVal = (object) ((string) this._cColor._NewVal).TrimEnd(new char[0]);
+            this._cColor._NewVal = ((string) this._cColor._NewVal).TrimEnd(new char[0]);
           if (!this._oDocVentaRef._Control_Operario("MOD_LINEAS", "No tiene permiso para modificar el color. (líneas)", this._cColor._NewVal.ToString() != value, this._Linea))
             return;
           if (!this.Validar_Color(value))
             return;
           // The old value is recorded before the overwrite so _Changed can compare the two.
           this._cColor._OldVal = this._cColor._NewVal;
-          this._cColor._NewVal = (object) value;
+          this._cColor._NewVal = value;
           brinoria.ewbase.ewCampo cNewField = this._cColor._Clonar();
           if (this._cColor._Changed())
           {

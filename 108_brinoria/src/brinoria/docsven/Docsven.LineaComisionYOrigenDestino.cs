@@ -224,13 +224,13 @@ namespace brinoria.docsven
 				if (((dynamic)_oDocVentaRef)._llPeso == true)
 				{
 					// An empty item code counts as zero weight, so the line weight is reset below.
-					decimal ldPesoO = string.IsNullOrWhiteSpace(_oArticulo._Codigo) ? (decimal)0.0 : (decimal)_oArticulo._Peso;
+					decimal ldPesoO = string.IsNullOrWhiteSpace(_oArticulo._Codigo) ? (decimal)0.0 : _oArticulo._Peso;
 
 					//Si el peso del articulo no esta a 0
-					if (ldPesoO != (decimal)0)
+					if (ldPesoO != 0)
 					{
 						//Si ademas el peso es igual a cero y no se ha modificado el peso en la pistola
-						if ((tnPeso == (decimal)0) && !_bBarrasPeso)
+						if ((tnPeso == 0) && !_bBarrasPeso)
 						{
 							// For example, 2.5 kg × 4 units gives 10 kg. Setting old and new
 							// values together stops the change from being seen as a user edit.

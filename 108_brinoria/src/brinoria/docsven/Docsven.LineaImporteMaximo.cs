@@ -28,7 +28,7 @@ namespace brinoria.docsven{
                         // the check unless tlDesdeFormTalCol is set or something sets the flag
                         // again.
                         _lPreguntarAviso = false;
-                        decimal lnMaxImporteLin = ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._ConfigTPV._ImporteMaximoLinea;
+                        decimal lnMaxImporteLin = EW_GLOBAL._Empresa._ConfigTPV._ImporteMaximoLinea;
 
                         // A configured maximum of zero means no limit; equal to the limit is
                         // accepted, e.g. max 500 passes 500 and prompts at 500.01.

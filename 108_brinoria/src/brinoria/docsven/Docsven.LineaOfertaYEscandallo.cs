@@ -46,12 +46,12 @@ namespace brinoria.docsven
                                     if (this is obveVanLinPRESUP && ((obveVanLinPRESUP)oLin)._TraspasarLinea == true)
                                     {
                                         ((obveVanLinPRESUP)oLin)._TraspasarLinea = false;
-                                        tlsLinEscan.Add((IDocVentaLin)oLin);
+                                        tlsLinEscan.Add(oLin);
                                     }
                                     else if (this is obveVanLinPED && ((obveVanLinPED)oLin)._TraspasarLinea == true)
                                     {
                                         ((obveVanLinPED)oLin)._TraspasarLinea = false;
-                                        tlsLinEscan.Add((IDocVentaLin)oLin);
+                                        tlsLinEscan.Add(oLin);
                                     }
                                 }
                             }

@@ -45,7 +45,7 @@ namespace brinoria.docsven
 				_nRetencionDocPorcen = 0m;
 				_cRetencionDocTipo = "";
 				_nTotalPuntoVerde = 0m;
-				_nRetencionPorcen = (decimal)0.0M;
+				_nRetencionPorcen = 0.0M;
 				_nRetencionModo = Cliente.TipoRetencion.SinRetencion;
 				_oRetencion._ReleaseQueryCaches();
 				return true;

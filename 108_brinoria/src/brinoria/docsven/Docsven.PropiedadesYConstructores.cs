@@ -393,7 +393,7 @@ namespace brinoria.docsven
                 _lPreguntarPorMaximoImporte = true;
                 // The per-line amount limit is checked only when a company is loaded and its POS
                 // limit is not zero.
-                _lControlMaximoImporteLinia = ((EW_GLOBAL._Empresa != null) && (((Empresa)EW_GLOBAL._Empresa)._ConfigTPV._ImporteMaximoLinea != 0));
+                _lControlMaximoImporteLinia = ((EW_GLOBAL._Empresa != null) && (EW_GLOBAL._Empresa._ConfigTPV._ImporteMaximoLinea != 0));
 
                 _eInsertUpdateCabecera = eTipoActualizacionDocumento.Nothing;
                 _lRefreshForm = true;

@@ -679,7 +679,7 @@ namespace brinoria.docsven
                 {
                     // With no "divisa" the global currency is used at rate 1 and the rate is
                     // refreshed, so a transfer without currency data keeps the base currency.
-                    obj = ((ewbase.Divisa)EW_GLOBAL._Moneda)._Codigo; _Divisa = Convert.ToString(obj);
+                    obj = EW_GLOBAL._Moneda._Codigo; _Divisa = Convert.ToString(obj);
                     _Cambio = 1.0M; _ActualizarCambio = true;
                 }
                 if (toParam.ContainsKey("traspasoportes")) toParam.TryGetValue("traspasoportes", out obj);

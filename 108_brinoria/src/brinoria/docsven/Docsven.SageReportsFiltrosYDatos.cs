@@ -148,7 +148,7 @@ namespace brinoria.docsven
                 DocPrintVenta POPrint = _DocPrint as DocPrintVenta;
                 dicFiltros.Add("wc_DivisaSimbolo", _Cabecera._oDivisa._Simbolo.Trim());
                 // A symbol position of 0 maps to "D". Any other value maps to "I".
-                dicFiltros.Add("wc_DivisaPosicionSimbolo", ((int)_Cabecera._oDivisa._PosicionSimbolo == 0) ? "D" : "I");
+                dicFiltros.Add("wc_DivisaPosicionSimbolo", (_Cabecera._oDivisa._PosicionSimbolo == 0) ? "D" : "I");
                 dicFiltros.Add("wc_DivisaAbrev", _Cabecera._oDivisa._Abrev);
                 dicFiltros.Add("wc_DivisaCambio", Convert.ToString(_Cambio));
                 dicFiltros.Add("wl_DivisaActiva", "1");

@@ -194,7 +194,7 @@ namespace brinoria.docsven
             protected internal bool _Multidivisa => _llDivisa && !string.IsNullOrWhiteSpace(_Cabecera._Divisa) && _Cabecera._Divisa != EW_GLOBAL._Moneda._Codigo;
 
             /// <summary>The company's default series letter for this type of document.</summary>
-            public string _Letra_Defecto => Convert.ToString(((Empresa)EW_GLOBAL._Empresa)._Letra_Defecto(_TipoDoc));
+            public string _Letra_Defecto => Convert.ToString(EW_GLOBAL._Empresa._Letra_Defecto(_TipoDoc));
 
             /// <summary>The screen the document is kept from (its access key), for the automatic answers of its messages.</summary>
             protected string _cPantalla => _cFormAcceso;

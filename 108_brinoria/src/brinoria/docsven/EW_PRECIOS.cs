@@ -213,7 +213,7 @@ int tnActualizar = 0, DateTime? tdFecha = null, string tcTalla = "", string tcCo
             // When no currency is given, the global currency is used, so rounding follows that
             // currency.
             if (toDivisa == null)
-                toDivisa = (Divisa)EW_GLOBAL._Moneda;
+                toDivisa = EW_GLOBAL._Moneda;
 
 
             if (_oPrecios == null)

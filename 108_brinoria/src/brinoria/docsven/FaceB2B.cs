@@ -30,7 +30,7 @@ namespace brinoria.docsven
         public bool _SendInvoice(string tcFichero)
         {
             _Mensaje_Error = string.Empty;
-            string lcCertificado = Convert.ToString(((Empresa)EW_GLOBAL._Empresa)._NomCertFacturae).Trim();
+            string lcCertificado = Convert.ToString(EW_GLOBAL._Empresa._NomCertFacturae).Trim();
             X509Certificate2 loCertificado = FUNCTIONS._GetCertificatesList(new X509Store())
                 .FirstOrDefault(c => string.Equals(c.GetNameInfo(X509NameType.SimpleName, false), lcCertificado, StringComparison.OrdinalIgnoreCase));
             if (loCertificado == null)

@@ -83,7 +83,7 @@ namespace brinoria.docsven
         {
             get
             {
-                return (Empresa)EW_GLOBAL._Empresa;
+                return EW_GLOBAL._Empresa;
             }
         }
 

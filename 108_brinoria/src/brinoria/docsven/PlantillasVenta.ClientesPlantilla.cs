@@ -386,7 +386,7 @@ namespace brinoria.docsven
                 public Clave()
                 {
                     this._Plantilla = new ewbase.ClaveTRel() { _EsFiltro = true, _Valor = "" };
-                    this._Linea = new ewbase.ClaveTRel() { _EsCampoLinea = false, _EsFiltro = false, _EsClave = false, _Valor = (Object)0 };
+                    this._Linea = new ewbase.ClaveTRel() { _EsCampoLinea = false, _EsFiltro = false, _EsClave = false, _Valor = 0 };
                 }
 
                 #endregion

@@ -297,7 +297,7 @@ namespace brinoria.docsven
         protected internal string divisaTarifa(string tcCodigo)
         {
             // An empty code falls back to the global currency code.
-            return !string.IsNullOrWhiteSpace(tcCodigo) ? Convert.ToString(DB.SQLValor("TARIFAS", "CODIGO", tcCodigo, "MONEDA", "GESTION")) : (string)g.EW_GLOBAL._Moneda._Codigo;
+            return !string.IsNullOrWhiteSpace(tcCodigo) ? Convert.ToString(DB.SQLValor("TARIFAS", "CODIGO", tcCodigo, "MONEDA", "GESTION")) : g.EW_GLOBAL._Moneda._Codigo;
         }
         #endregion
 

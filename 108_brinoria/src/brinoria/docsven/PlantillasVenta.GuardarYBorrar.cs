@@ -24,7 +24,7 @@ namespace brinoria.docsven
 			}
 			// No WHERE clause: every row of the COMUNES table gets the new template number and
 			// modified time.
-			result = DB.SQLExec("UPDATE " + DB.SQLDatabase("COMUNES", "CODCOM") + " SET plantillas = " + DB.SQLString((object)numero) + ",  modified=" + DB.SQLString((object)DateTime.Now) + " ");
+			result = DB.SQLExec("UPDATE " + DB.SQLDatabase("COMUNES", "CODCOM") + " SET plantillas = " + DB.SQLString(numero) + ",  modified=" + DB.SQLString(DateTime.Now) + " ");
 			return result;
 		}
 
@@ -112,7 +112,7 @@ namespace brinoria.docsven
 						}
 						else
 						{
-							FUNCTIONS._MessageBox("Existen documentos asociados a las planificaciones que no se pueden eliminar.", (FormBase)null);
+							FUNCTIONS._MessageBox("Existen documentos asociados a las planificaciones que no se pueden eliminar.", null);
 							return true;
 						}
 					}

@@ -238,8 +238,8 @@ namespace brinoria.docsven
                             // Size and colour for the extra lines are padded to the field lengths
                             // in the dictionary. The first row takes the picker's text as it
                             // comes.
-                            string lcTalla = row2["talla"].ToString().Trim().PadRight((int)EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_talla));
-                            string lcColor = row2["color"].ToString().Trim().PadRight((int)EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_color));
+                            string lcTalla = row2["talla"].ToString().Trim().PadRight(EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_talla));
+                            string lcColor = row2["color"].ToString().Trim().PadRight(EW_GLOBAL._GetLenCampo(KeyDiccionarioLenCampos.wn_color));
                             decimal unidades = Convert.ToDecimal(row2["unidades"]);
 
 

@@ -323,7 +323,7 @@ namespace brinoria.docsven
                     {
                         // Yes maps to 6 and anything else to 0, so Respuesta reads the same
                         // whether it was asked or set.
-                        Respuesta = (FUNCTIONS._MessageBox("El " + (tnActualizar == 0 ? "precio" : "descuento") + " introducido es diferente en relación " + "\nal " + (tnActualizar == 0 ? "precio" : "descuento") + " especial de la ficha del cliente." + "\n" + "\n" + "¿Desea actualizar el " + (tnActualizar == 0 ? "precio" : "descuento") + " introducido " + "\nen la ficha de " + (tnActualizar == 0 ? "precios" : "descuentos") + " especiales del cliente? ", tcCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, (FormBase)null) == System.Windows.Forms.DialogResult.Yes ? 6 : 0);
+                        Respuesta = (FUNCTIONS._MessageBox("El " + (tnActualizar == 0 ? "precio" : "descuento") + " introducido es diferente en relación " + "\nal " + (tnActualizar == 0 ? "precio" : "descuento") + " especial de la ficha del cliente." + "\n" + "\n" + "¿Desea actualizar el " + (tnActualizar == 0 ? "precio" : "descuento") + " introducido " + "\nen la ficha de " + (tnActualizar == 0 ? "precios" : "descuentos") + " especiales del cliente? ", tcCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, null) == System.Windows.Forms.DialogResult.Yes ? 6 : 0);
                     }
                 }
                 else

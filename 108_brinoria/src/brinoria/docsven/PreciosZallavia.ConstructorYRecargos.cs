@@ -443,8 +443,8 @@ namespace brinoria.docsven
 				// defaults instead of failing.
 				loFila["nombre"] = ((ldt_Articulo.Rows.Count > 0) ? ldt_Articulo.Rows[0]["nombre"] : "");
 				loFila["tipo_iva"] = ((ldt_Articulo.Rows.Count > 0) ? ldt_Articulo.Rows[0]["tipo_iva"] : "");
-				loFila["aviso"] = ((ldt_Articulo.Rows.Count > 0) ? ldt_Articulo.Rows[0]["aviso"] : ((object)false));
-				loFila["cost_ult1"] = ((ldt_Articulo.Rows.Count > 0) ? ldt_Articulo.Rows[0]["cost_ult1"] : ((object)Convert.ToDecimal(0.0)));
+				loFila["aviso"] = ((ldt_Articulo.Rows.Count > 0) ? ldt_Articulo.Rows[0]["aviso"] : false);
+				loFila["cost_ult1"] = ((ldt_Articulo.Rows.Count > 0) ? ldt_Articulo.Rows[0]["cost_ult1"] : Convert.ToDecimal(0.0));
 				// The gift is given in boxes only when boxes are enabled globally and the offer
 				// also asks for it.
 				loFila["regalo_en_cajas"] = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_cajas")) && Convert.ToBoolean(ldt_Ofertas.Rows[0]["cajas"]);

@@ -45,7 +45,7 @@ namespace brinoria.docsven
                                             {"dto2", "decimal", 0, "Y"},
                                             {"pvp", "decimal", 0, "y"}
                 };
-                ldt_CurDto = (System.Data.DataTable)DBfunctions._Crear_DtTable(ldtpValues);
+                ldt_CurDto = DBfunctions._Crear_DtTable(ldtpValues);
 
                 // Each size and colour row runs its own query in parallel, using that row's unit
                 // count so each one finds its own quantity band.
@@ -410,7 +410,7 @@ namespace brinoria.docsven
                                       {"oferta", "boolean", 0, "Y"},
                                       {"descuen", "int", 0, "y"}
                                    };
-                tdtCurPreu = (System.Data.DataTable)DBfunctions._Crear_DtTable(ldtpValues);
+                tdtCurPreu = DBfunctions._Crear_DtTable(ldtpValues);
 
                 //Si el artículo es de tipo 2 se busca la tarifa indicada en la empresa
                 if (!String.IsNullOrWhiteSpace(tcArticulo) && lntipo == 2)

@@ -42,7 +42,7 @@ namespace brinoria.docsven
             if (!Usuario._This._IsSuperUser && !Usuario._This._Opcesp("5002"))
             {
                 brinoria.functions.FUNCTIONS._MessageBox("Para acceder a la financiación debe tener activado el acceso especial de 'Solicitar financiamiento por Loanbook'.", "Solicita financiamiento",
-                                                        MessageBoxButtons.OK, MessageBoxIcon.Exclamation, (FormBase)null);
+                                                        MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null);
                 return;
             }
 
@@ -57,7 +57,7 @@ namespace brinoria.docsven
             if (string.IsNullOrEmpty(lcContacto) || string.IsNullOrEmpty(lcEmailPersona))
             {
                 brinoria.functions.FUNCTIONS._MessageBox("Para acceder a la financiación deben estar informados la persona de contacto y correo en la ficha del usuario.", "Solicita financiamiento", 
-                                                        MessageBoxButtons.OK, MessageBoxIcon.Exclamation, (FormBase)null);
+                                                        MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null);
                 return;                
             }
 
@@ -119,7 +119,7 @@ namespace brinoria.docsven
         /// </summary>
         private Empresa _EmpresaActual
         {
-            get { return (Empresa)EW_GLOBAL._Empresa; }
+            get { return EW_GLOBAL._Empresa; }
         }
 
         private bool _DeseaContinuar(string tcEmpresa, string tcContacto)

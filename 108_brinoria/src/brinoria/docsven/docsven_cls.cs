@@ -331,7 +331,7 @@ namespace brinoria.docsven
 
         // Reference comparison: only the very last element of _Lineas is checked, so any other
         // blank line passes.
-        if ((object)toLin == (object)_Lineas.Last()) //Es la última línea
+        if (toLin == (object)_Lineas.Last()) //Es la última línea
         {
           string lcDescripcion = Convert.ToString(toLin._Definicion).Trim();
           string lcArticulo = Convert.ToString(toLin._Articulo).Trim();

@@ -61,7 +61,7 @@ namespace brinoria.docsven
             }
             catch (Exception ex)
             {
-                FUNCTIONS._MessageBox(ex.Message, (FormBase)null);
+                FUNCTIONS._MessageBox(ex.Message, null);
             }
             return true;
         }

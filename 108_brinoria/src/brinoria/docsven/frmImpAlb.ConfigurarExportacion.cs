@@ -28,7 +28,7 @@ namespace brinoria.docsven
             }
             // Electronic invoice requires invoice print type, the global "ef_enabl" setting, and
             // the customer's "fraesi" field, and is off when _lTorbetro is set.
-            _Facturae = cmbTipoImpresion.SelectedIndex == 2 && Convert.ToBoolean(((IDiccionario<string, object>)global.EW_GLOBAL._diccionarioCfgFact).GetValue("ef_enabl")) && Convert.ToBoolean(_Documento._Cabecera._oCliente._Campo("fraesi")) && !_lTorbetro;
+            _Facturae = cmbTipoImpresion.SelectedIndex == 2 && Convert.ToBoolean( global.EW_GLOBAL._diccionarioCfgFact.GetValue("ef_enabl")) && Convert.ToBoolean(_Documento._Cabecera._oCliente._Campo("fraesi")) && !_lTorbetro;
             _CodigoCliPro = _Documento._Cabecera._Cliente;
             _LetraDocumento = _LetraDoc;
             _NumeroDocumento = _NumeroDoc;

@@ -58,7 +58,7 @@ namespace brinoria.docsven
       // empty. Each document then uses its customer's language template, or the company default.
       if (_TipoImpresion == ImpresionNormalMultiple.Multiple)
       {
-        UserControl oCtrlAdicionalUsuario = (UserControl)_oDocPrint._UserControlAdicional;
+        UserControl oCtrlAdicionalUsuario = _oDocPrint._UserControlAdicional;
         ewImpresionMasivaMail.Visible = true;
         ewImpresionMasivaMail._RutaExportacion = _RutaExportacion;
 

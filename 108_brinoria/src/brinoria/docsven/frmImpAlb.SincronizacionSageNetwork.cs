@@ -28,7 +28,7 @@ namespace brinoria.docsven
 			SageNetworkClienteBU clienteBU = new SageNetworkClienteBU(EW_GLOBAL._Empresa._Codigo, item);
 			// Any sync state whose integer value is above zero counts as synchronised; zero or
 			// negative values return false.
-			bool result = Convert.ToInt32((TipoEstadoSincronizacion)clienteBU.EstadoCliente(EW_GLOBAL._Empresa._Codigo, clienteCodigo, item._Guid_Id)) > 0;
+			bool result = Convert.ToInt32(clienteBU.EstadoCliente(EW_GLOBAL._Empresa._Codigo, clienteCodigo, item._Guid_Id)) > 0;
 			item = null;
 			clienteBU = null;
 			return result;

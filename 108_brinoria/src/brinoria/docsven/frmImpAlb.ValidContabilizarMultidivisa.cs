@@ -30,7 +30,7 @@ namespace brinoria.docsven
             if (_Documento._Multidivisa &&
                 !String.IsNullOrWhiteSpace(((IDivisaOperable)_Documento)._Divisa) &&
                 !((IDivisaOperable)_Documento)._oDivisa._EsDivisaEmpresa() &&
-                ((IDivisaOperable)_DocumentoVirtual)._Cambio == (Decimal)0.0m)
+                ((IDivisaOperable)_DocumentoVirtual)._Cambio == 0.0m)
             {
                 string _sMessage = "Está facturando en divisa diferente a la divisa de la empresa pero no se ha declarado la tasa de cambio.";
                 _MessageBox(_sMessage, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, DialogResult.OK);

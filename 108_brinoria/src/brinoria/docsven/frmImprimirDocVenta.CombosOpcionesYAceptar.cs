@@ -136,20 +136,20 @@ namespace brinoria.docsven
 					if (cmbTipoImpresion.SelectedIndex == 1)
 					{
 						docPrintVenta._Proforma = true;
-						docPrintVenta._Tipo_Report = (int)Convert.ToByte(2);
+						docPrintVenta._Tipo_Report = Convert.ToByte(2);
 					}
 					else
 					{
 						docPrintVenta._Proforma = false;
-						docPrintVenta._Tipo_Report = (int)Convert.ToByte(2);
+						docPrintVenta._Tipo_Report = Convert.ToByte(2);
 					}
 					break;
 				case eTipoDocumento.DepositoVenta:
-					docPrintVenta._Tipo_Report = (int)Convert.ToByte(2);
+					docPrintVenta._Tipo_Report = Convert.ToByte(2);
 					docPrintVenta._Proforma = false;
 					break;
 				default:
-					docPrintVenta._Tipo_Report = (int)Convert.ToByte(2);
+					docPrintVenta._Tipo_Report = Convert.ToByte(2);
 					docPrintVenta._Proforma = false;
 					break;
 				}

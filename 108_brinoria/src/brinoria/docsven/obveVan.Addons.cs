@@ -484,7 +484,7 @@ namespace brinoria.docsven
                         Extension._eBeforeAfter = teBeforeAfter;
                         // Lets each add-on adjust special totals for a single line. Errors are
                         // reported, and the loop carries on with the next add-on.
-                        Extension._Totales_Especiales_Documento((IDocumentLinea)tolinea);
+                        Extension._Totales_Especiales_Documento(tolinea);
 
                     }
                     catch (Exception ex)

@@ -23,12 +23,12 @@ namespace brinoria.docsven {
                 if (_oDocPrint != null) {
                     ((DocPrint)_oDocPrint)._Clonar(_tdDocDup._DocPrint);
                 }
-                if ((object)_oCabecera != null) {
+                if (_oCabecera != null) {
                     // The header, footer and lines are cloned against the duplicate, so they must
                     // be built after _tdDocDup exists and before its numbering is overwritten.
                     _tdDocDup._oCabecera = _Clonar_Cabecera(_tdDocDup);
                 }
-                if ((object)_oPie != null) {
+                if (_oPie != null) {
                     _tdDocDup._oPie = _Clonar_Pie(_tdDocDup);
                 }
                 if (_oUsuario != null) {
@@ -37,7 +37,7 @@ namespace brinoria.docsven {
                 _tdDocDup._Empresa = toDocumento._Empresa;
                 _tdDocDup._Numero = toDocumento._Numero;
                 _tdDocDup._Letra = toDocumento._Letra;
-                if ((object)_oPie != null) {
+                if (_oPie != null) {
                     // The freight data keeps its own company, number and series, so it has to be
                     // realigned with the duplicate's identity or it would still point at the
                     // source document.

@@ -156,7 +156,7 @@ namespace brinoria.docsven
                 // off.
                 if (!(EW_GLOBAL._Empresa == null))
                 {
-                    _lControlMaximoImporteLinia = ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._ConfigTPV._ImporteMaximoLinea != 0;
+                    _lControlMaximoImporteLinia = EW_GLOBAL._Empresa._ConfigTPV._ImporteMaximoLinea != 0;
                 }
                 else
                 {

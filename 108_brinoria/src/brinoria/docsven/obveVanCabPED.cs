@@ -437,7 +437,7 @@ namespace brinoria.docsven
         public override Boolean _Load(DataRow tdrCab)
         {
             // A database NULL becomes a null delivery date.
-            this._dEntrega = System.DBNull.Value.Equals(tdrCab["entrega"]) ? null : (DateTime?)Convert.ToDateTime(tdrCab["entrega"]);
+            this._dEntrega = System.DBNull.Value.Equals(tdrCab["entrega"]) ? null : Convert.ToDateTime(tdrCab["entrega"]);
             this._cNota = tdrCab["nota"].ToString();
             // The year-transfer flag is loaded before _Traspasado, because showing the transferred
             // stamp depends on it.

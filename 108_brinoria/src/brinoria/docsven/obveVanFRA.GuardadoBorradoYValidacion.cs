@@ -32,7 +32,7 @@ namespace brinoria.docsven
                 MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 return false;
             }
-            if (!Convert.ToBoolean(((IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact).GetValue("ef_enabl")))
+            if (!Convert.ToBoolean( EW_GLOBAL._diccionarioCfgFact.GetValue("ef_enabl")))
             {
                 _MessageBox("Para poder realizar facturas electrónicas debe activar" + Environment.NewLine +
                     "la opción de facturación electrónica. " + Environment.NewLine + Environment.NewLine +

@@ -308,9 +308,9 @@ namespace brinoria.docsven
         {
             // A missing or blank "mensaje" setting returns false and leaves tcResultadoExpresion
             // untouched.
-            if (EW_GLOBAL._diccionarioCfgFact.ContainsKey("mensaje") && !string.IsNullOrWhiteSpace(Convert.ToString(((IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact).GetValue("mensaje")).TrimEnd()))
+            if (EW_GLOBAL._diccionarioCfgFact.ContainsKey("mensaje") && !string.IsNullOrWhiteSpace(Convert.ToString( EW_GLOBAL._diccionarioCfgFact.GetValue("mensaje")).TrimEnd()))
             {
-                var lcExpresion = Convert.ToString(((IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact).GetValue("mensaje"));
+                var lcExpresion = Convert.ToString( EW_GLOBAL._diccionarioCfgFact.GetValue("mensaje"));
                 var larrExpresion = lcExpresion.Split('|');
                 // Exactly three pipe-separated parts mean "dll|class|method". For example,
                 // "Ext.dll|Ns.Msg|Build" calls Ns.Msg.Build(row) from Ext.dll. Any other count,

@@ -227,7 +227,7 @@ namespace brinoria.docsven
                 {
                     DataRow loRow = loDT.NewRow ();
                     
-                    loRow["familia"] = (object) loLin._Familia;
+                    loRow["familia"] = loLin._Familia;
                     // The text for a delivery note is built only when the number changes, so
                     // consecutive lines of the same note share it. For example, letter "A" and
                     // number "15" give "Albarán A-15". With no letter it gives "Albarán 15".
@@ -237,20 +237,20 @@ namespace brinoria.docsven
                         lcObserva = "Albarán " + (string.IsNullOrWhiteSpace(loLin._Letra) ? "" : loLin._Letra + "-") + loLin._Numero;
                     }
                     loRow["numero"] = (object)(llContieneNumerosletra ? _Numero : loLin._Numero);
-                    loRow["descripcionalbaran"] = (object)lcObserva;
+                    loRow["descripcionalbaran"] = lcObserva;
                     string lcArticulo = loLin._Articulo;
                     loRow["codigo"] = (object)(string.IsNullOrEmpty(lcArticulo.Trim()) ? loLin._Articulo : lcArticulo);
-                    loRow["descripcion"] = (object)loLin._Definicion.Trim();
+                    loRow["descripcion"] = loLin._Definicion.Trim();
                     // When a language is given and the line has an item, the translated
                     // description replaces the line's description. An empty translation keeps the
                     // original.
                     if (!string.IsNullOrWhiteSpace(llIdioma) && !string.IsNullOrWhiteSpace(loLin._Articulo)){
                         string lcDef = loLin._oArticulo._Idiomas._ObtenerDefinicion(llIdioma).TrimEnd();
                         if (!string.IsNullOrWhiteSpace(lcDef))
-                            loRow["descripcion"] = (object)lcDef;
+                            loRow["descripcion"] = lcDef;
                     }
-                    loRow["series"] = (object)string.Empty;
-                    loRow["lotes"] = (object)string.Empty;
+                    loRow["series"] = string.Empty;
+                    loRow["lotes"] = string.Empty;
 
                     // Series are only read when the document contains any. They are copied to the
                     // row and the description only when printing series is asked for. When lines
@@ -277,7 +277,7 @@ namespace brinoria.docsven
 
                             if (llContieneSerie)
                             {
-                                loRow["series"] = (object) lcSerie;
+                                loRow["series"] = lcSerie;
 
                                 if (!(llAgruparArticulo | lbRutaAgrupada)){
                                     loRow["descripcion"] = string.Format("{0}{1}SERIES:{2}", loRow["descripcion"], Environment.NewLine, lcSerie);
@@ -352,7 +352,7 @@ namespace brinoria.docsven
                             // description with the lot label from wc_deflote in upper case.
                             if (llContieneLote)
                             {
-                                loRow["lotes"] = (object) lcLote;
+                                loRow["lotes"] = lcLote;
                                 loRow["descripcion"] = string.Format("{0}{1}{2}: {3}"
                                                             , loRow["descripcion"]
                                                             , Environment.NewLine
@@ -369,7 +369,7 @@ namespace brinoria.docsven
                     loRow["peso"] = (object) (llwl_peso ? loLin._Peso : 0);
                     loRow["color"] = (object) (llwl_color ? loLin._Color.Trim () : string.Empty);
                     loRow["talla"] = (object) (llwl_color ? loLin._Talla.Trim () : string.Empty);
-                    loRow["unidades"] = (object) loLin._Unidades;
+                    loRow["unidades"] = loLin._Unidades;
                     loRow["cajas"] = (object) (llwl_cajas ? loLin._Cajas : 0);
                     // With prices that include IVA, the price and amount columns take the values
                     // with IVA. precio and importe use the foreign currency when a currency is
@@ -403,10 +403,10 @@ namespace brinoria.docsven
                     {
                         loDT.Rows.Add(loRow);
                     }
-                    loRow["linia"] = (object) loLin._LineaReal;
+                    loRow["linia"] = loLin._LineaReal;
                     loRow["letra"] = (object)(llContieneNumerosletra ? _Letra : loLin._Letra);
-                    loRow["ubica"] = (object) loLin._oArticulo._Ubicacion;
-                    loRow["escandal"] = (object) loLin._Escandal;
+                    loRow["ubica"] = loLin._oArticulo._Ubicacion;
+                    loRow["escandal"] = loLin._Escandal;
 
                     _AddInfoIVA(loLin, loRow, llValorado);
                 }

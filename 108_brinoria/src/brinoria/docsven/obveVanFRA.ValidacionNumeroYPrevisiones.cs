@@ -241,7 +241,7 @@ namespace brinoria.docsven
             string lsLetra = string.Empty;
 
             //Si la fecha de factura pertenece a un perioido cerrado no se apunta.
-            if (FUNCTIONS._Comprovar_Mes_Cerrado((DateTime)tdFechaFactura))
+            if (FUNCTIONS._Comprovar_Mes_Cerrado(tdFechaFactura))
             {
                 _MessageBox("No se puede facturar en una fecha que pertenece a un período cerrado.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, DialogResult.OK);
                 return false;

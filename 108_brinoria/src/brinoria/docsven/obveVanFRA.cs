@@ -152,7 +152,7 @@ namespace brinoria.docsven
                     EW_GLOBAL._Empresa = new brinoria.empresa.Empresa(Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")));
                 }
 
-                return ((empresa.Empresa)EW_GLOBAL._Empresa)._Adifactve;
+                return EW_GLOBAL._Empresa._Adifactve;
             }
         }
 
@@ -205,7 +205,7 @@ namespace brinoria.docsven
 
                 // The company's default delivery note letter is padded to width 2, so it can be
                 // compared with _LetraAlb.
-                return Convert.ToString(((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._Campo("albfadi")).Trim().PadRight(2);
+                return Convert.ToString(EW_GLOBAL._Empresa._Campo("albfadi")).Trim().PadRight(2);
             }
         }
 

@@ -54,9 +54,9 @@ namespace brinoria.docsven
           updateStocks._CosteExtendido = new ewCampo();
           updateStocks._CosteExtendido._OldVal = updateStocks._CosteExtendido._NewVal = (object) Decimal.Zero;
           updateStocks._Servidas = new ewCampo();
-          updateStocks._Servidas._OldVal = updateStocks._Servidas._NewVal = (object) 0;
+          updateStocks._Servidas._OldVal = updateStocks._Servidas._NewVal = 0;
           updateStocks._Coef = new ewCampo();
-          updateStocks._Coef._OldVal = updateStocks._Coef._NewVal = (object) 1;
+          updateStocks._Coef._OldVal = updateStocks._Coef._NewVal = 1;
           updateStocks._Update();
         }
       }
@@ -98,9 +98,9 @@ namespace brinoria.docsven
         // posts zero cost.
         updateStocks._CosteExtendido._NewVal = (object) (!string.IsNullOrWhiteSpace(this._Articulo) ? this._Coste : Decimal.Zero);
         updateStocks._Servidas = new ewCampo();
-        updateStocks._Servidas._OldVal = updateStocks._Servidas._NewVal = (object) 0;
+        updateStocks._Servidas._OldVal = updateStocks._Servidas._NewVal = 0;
         updateStocks._Coef = new ewCampo();
-        updateStocks._Coef._OldVal = updateStocks._Coef._NewVal = (object) 1;
+        updateStocks._Coef._OldVal = updateStocks._Coef._NewVal = 1;
         updateStocks._Update();
       }
     }

@@ -21,9 +21,9 @@ namespace brinoria.docsven
             {
                 get
                 {
-                    if(this._ewCampoArticulo._NewVal == (object)null)
+                    if(this._ewCampoArticulo._NewVal == null)
                     {
-                        this._ewCampoArticulo._NewVal = (object)string.Empty;
+                        this._ewCampoArticulo._NewVal = string.Empty;
                     }
                     return Conversions.ToString(this._ewCampoArticulo._NewVal).Trim();
                 }
@@ -39,9 +39,9 @@ namespace brinoria.docsven
                     {
                         return;
                     }
-                    if(this._ewCampoArticulo._NewVal == (object)null)
+                    if(this._ewCampoArticulo._NewVal == null)
                     {
-                        this._ewCampoArticulo._NewVal = (object)string.Empty;
+                        this._ewCampoArticulo._NewVal = string.Empty;
                     }
                     dynamic oDocVentaRef = this._oDocVentaRef;
                     dynamic oDocVenta = this.DocVenta;
@@ -78,7 +78,7 @@ namespace brinoria.docsven
                     bool bAgrupar = false;
                     string Agrupacion = string.Empty;
                     eTipoCodigoBarras TipoCodigoBarras = eTipoCodigoBarras.Normal;
-                    if(this._Validar_Articulo(ref Unidades, ref Peso, ref Cajas, ref bAgrupar, ref Agrupacion, ref PrecioTarifa, ref DefLinea, ref TipoCodigoBarras, (Docsven.IDocVentaLin) this, Codigo))
+                    if(this._Validar_Articulo(ref Unidades, ref Peso, ref Cajas, ref bAgrupar, ref Agrupacion, ref PrecioTarifa, ref DefLinea, ref TipoCodigoBarras, this, Codigo))
                     {
                         // A discontinued item is refused and the working item code is reset to the
                         // stored field value.
@@ -137,7 +137,7 @@ namespace brinoria.docsven
                                 {
                                     ewCampo ewCampo2 = this._nPeso;
                                     object obj3;
-                                    this._nPeso._OldVal = obj3 = (object) Peso;
+                                    this._nPeso._OldVal = obj3 = Peso;
                                     ewCampo2._NewVal = obj3;
                                     this._bBarrasPeso = true;
                                 }
@@ -165,7 +165,7 @@ namespace brinoria.docsven
                                 {
                                     ewCampo ewCampo2 = this._nCajas;
                                     object obj3;
-                                    this._nCajas._OldVal = obj3 = (object) Cajas;
+                                    this._nCajas._OldVal = obj3 = Cajas;
                                     ewCampo2._NewVal = obj3;
                                     ewCampo ew = this._nUnidades;
                                     object obj5;
@@ -175,7 +175,7 @@ namespace brinoria.docsven
                                     {
                                         ewCampo ewCampo3 = this._nCajas;
                                         object obj7;
-                                        this._nCajas._OldVal = obj7 = (object) 0;
+                                        this._nCajas._OldVal = obj7 = 0;
                                         ewCampo3._NewVal = obj7;
                                     }
                                 }

@@ -22,7 +22,7 @@ namespace brinoria.docsven
           string cTalla = "";
           int num = 0;
           string str3 = string.Empty;
-          brinoria.formul.Forms.frmDevDep frmDevDep = new brinoria.formul.Forms.frmDevDep((Docsven.obveVanLin) this, tnUnidades);
+          brinoria.formul.Forms.frmDevDep frmDevDep = new brinoria.formul.Forms.frmDevDep(this, tnUnidades);
           frmDevDep._ShowDialog();
           if (frmDevDep.DialogResult == System.Windows.Forms.DialogResult.OK)
           {
@@ -99,18 +99,18 @@ namespace brinoria.docsven
               // _Traspasando stays set while quantities, prices and discounts are loaded and the
               // line recalculated, and is cleared straight after the recalculation.
               this._Traspasando = true;
-              this._nCajas._NewVal = (object) num2;
-              this._nUnidades._NewVal = (object) num3;
+              this._nCajas._NewVal = num2;
+              this._nUnidades._NewVal = num3;
               if (this._llColor)
               {
-                this._cTalla._NewVal = (object) cTalla;
-                this._cColor._NewVal = (object) cColor;
+                this._cTalla._NewVal = cTalla;
+                this._cColor._NewVal = cColor;
               }
               object newVal;
               // Setting OldVal equal to NewVal marks the value as unchanged.
-              this._nPeso._NewVal = newVal = (object) num4;
+              this._nPeso._NewVal = newVal = num4;
               this._nPeso._OldVal = newVal;
-              this._Doc = (short) 2;
+              this._Doc = 2;
               this._Doc_Num = str1 + str2;
               this._Doc_Lin = num;
               // The origin quantities are stored positive, the opposite sign of the line.
@@ -124,9 +124,9 @@ namespace brinoria.docsven
               {
                 this._Precio = System.Convert.ToDecimal(dataTable.Rows[0]["precio"]);
               }
-              this._nDto1._NewVal = newVal = (object) System.Convert.ToDecimal(dataTable.Rows[0]["dto1"]);
+              this._nDto1._NewVal = newVal = System.Convert.ToDecimal(dataTable.Rows[0]["dto1"]);
               this._nDto1._OldVal = newVal;
-              this._nDto2._NewVal = newVal = (object) System.Convert.ToDecimal(dataTable.Rows[0]["dto2"]);
+              this._nDto2._NewVal = newVal = System.Convert.ToDecimal(dataTable.Rows[0]["dto2"]);
               this._nDto2._OldVal = newVal;
               this._Recalcular_Lineas(false);
               this._Traspasando = false;
@@ -136,7 +136,7 @@ namespace brinoria.docsven
               {
                 foreach (string str4 in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Select(selectedRows, loRow => System.Convert.ToString(loRow["SERIE"]).Trim())))
                 {
-                  new brinoria.serie.AbonoDepositoVentaOp(new brinoria.serie.Serie(str4, (brinoria.interficies.IDocumentLinea) null)
+                  new brinoria.serie.AbonoDepositoVentaOp(new brinoria.serie.Serie(str4, null)
                   {
                     _Lineas = this
                   })._Execute();
@@ -167,10 +167,10 @@ namespace brinoria.docsven
                 // reset, and the origin is not updated.
                 if (this._Unidades == 0M)
                 {
-                  this._nCajas._NewVal = (object) 0;
-                  this._nUnidades._NewVal = (object) 0;
-                  this._nPeso._NewVal = (object) 0;
-                  this._Doc = (short) 0;
+                  this._nCajas._NewVal = 0;
+                  this._nUnidades._NewVal = 0;
+                  this._nPeso._NewVal = 0;
+                  this._Doc = 0;
                   this._Doc_Num = string.Empty;
                   this._Doc_Lin = 0;
                   this._Doc_Caja = 0M;
@@ -180,15 +180,15 @@ namespace brinoria.docsven
               }
               // The served amounts on this line mirror the returned quantities so the origin is
               // marked as consumed.
-              this._nServidas._NewVal = (object) num3;
-              this._nCajaserv._NewVal = newVal = (object) num2;
+              this._nServidas._NewVal = num3;
+              this._nCajaserv._NewVal = newVal = num2;
               this._nCajaserv._OldVal = newVal;
               this._oDocVentaRef._Marca_Documento_Traspasado(false);
               this.AcutalizarDevolucionesServidasEnDocumentoOrigen(str1, str2, num, num3, num2);
               // The note header is flagged traspasado only once no line on it still has units
               // above served.
-              if (brinoria.db.DB.SQLExec("select linia From " + brinoria.db.DB.SQLDatabase("gestion", "d_albdep") + " WHERE empresa= " + brinoria.db.DB.SQLString((object) this._oDocVentaRef._Empresa, 0, ' ', false) + " and numero= " + brinoria.db.DB.SQLString((object) str1, 0, ' ', false) + " and letra= " + brinoria.db.DB.SQLString((object) str2, 0, ' ', false) + " and unidades>servidas ", ref dataTable, 0, false) && dataTable.Rows.Count == 0)
-                brinoria.db.DB.SQLExec("Update " + brinoria.db.DB.SQLDatabase("gestion", "c_albdep") + " set traspasado =  " + brinoria.db.DB.SQLString((object) true, 0, ' ', false) + ", MODIFIED = " + brinoria.db.DB.SQLString((object) System.DateTime.Now, 0, ' ', false) + " where empresa=" + brinoria.db.DB.SQLString((object) this._oDocVentaRef._Empresa, 0, ' ', false) + " and numero=" + brinoria.db.DB.SQLString((object) str1, 0, ' ', false) + " and letra = " + brinoria.db.DB.SQLString((object) str2, 0, ' ', false));
+              if (brinoria.db.DB.SQLExec("select linia From " + brinoria.db.DB.SQLDatabase("gestion", "d_albdep") + " WHERE empresa= " + brinoria.db.DB.SQLString((object) this._oDocVentaRef._Empresa, 0, ' ', false) + " and numero= " + brinoria.db.DB.SQLString(str1, 0, ' ', false) + " and letra= " + brinoria.db.DB.SQLString(str2, 0, ' ', false) + " and unidades>servidas ", ref dataTable, 0, false) && dataTable.Rows.Count == 0)
+                brinoria.db.DB.SQLExec("Update " + brinoria.db.DB.SQLDatabase("gestion", "c_albdep") + " set traspasado =  " + brinoria.db.DB.SQLString(true, 0, ' ', false) + ", MODIFIED = " + brinoria.db.DB.SQLString(System.DateTime.Now, 0, ' ', false) + " where empresa=" + brinoria.db.DB.SQLString((object) this._oDocVentaRef._Empresa, 0, ' ', false) + " and numero=" + brinoria.db.DB.SQLString(str1, 0, ' ', false) + " and letra = " + brinoria.db.DB.SQLString(str2, 0, ' ', false));
             }
             brinoria.functions.FUNCTIONS._DisposeDatatable(ref dataTable);
           }
@@ -196,8 +196,8 @@ namespace brinoria.docsven
           {
             // On cancel the quantities are cleared so the negative entry is not kept without an
             // origin.
-            this._nCajas._NewVal = (object) 0;
-            this._nUnidades._NewVal = (object) 0;
+            this._nCajas._NewVal = 0;
+            this._nUnidades._NewVal = 0;
             return false;
           }
         }

@@ -76,7 +76,7 @@ namespace brinoria.docsven
 
                 // Only non-comment invoice lines of the same note at or after the insert point are
                 // relinked and saved.
-                foreach (obveVanLinFRA linTemp in ((obveVanFRA)_oDocVentaRef)._Lineas.Where((Func<obveVanLinFRA, bool>)(lin => lin._nTipoLinea != (int)eTipoLineaVenta.Comentario && lin._Letra == _Letra && lin._Numero == _Numero && lin._nLineaReal >= _nLineaReal)))
+                foreach (obveVanLinFRA linTemp in ((obveVanFRA)_oDocVentaRef)._Lineas.Where (lin => lin._nTipoLinea != (int)eTipoLineaVenta.Comentario && lin._Letra == _Letra && lin._Numero == _Numero && lin._nLineaReal >= _nLineaReal))
                 {
                     if (diccionarioLineasAlb.ContainsKey(linTemp._nLineaReal))
                     {

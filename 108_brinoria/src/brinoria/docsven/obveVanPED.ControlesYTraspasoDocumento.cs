@@ -163,7 +163,7 @@ namespace brinoria.docsven
             // The search is limited to the active company from EW_GLOBAL, not to this document's
             // _Empresa, and the reference is trimmed before comparing.
             DB.SQLExec(
-                (string)string.Format(
+                string.Format(
                     "SELECT LETRA, NUMERO " +
                     " FROM {0}" +
                     " WHERE REFERCLI = {1}" +

@@ -210,7 +210,7 @@ namespace brinoria.docventatpv
                         // Width is measured on _LenDisplay + 1 zeros in a fixed-pitch font, which
                         // leaves a character of slack. Height is twice one measured line.
                         var loSize = _otxtDisplay.CreateGraphics().MeasureString(new string('0', _LenDisplay + 1), _otxtDisplay.Font);
-                        _otxtDisplay.Width = (int)Convert.ToInt16(loSize.Width);
+                        _otxtDisplay.Width = Convert.ToInt16(loSize.Width);
                         _otxtDisplay.Height = Convert.ToInt16(loSize.Height) * 2;
                         _oForm.Controls.Add(_otxtDisplay);
                     }

@@ -456,7 +456,7 @@ namespace brinoria.docventatpv
 
                         // The percentage is the running operation count over the list size. For
                         // example, the 3rd of 4 entries gives (3/4)*100 = 75.
-                        e = new EwAsyncProgressChangedEventArgs(nNumWrits, cOp, (int)(((float)_Get_NumOp() / (float)nNumWrits) * 100), toOperacionAsincrona.UserSuppliedState);
+                        e = new EwAsyncProgressChangedEventArgs(nNumWrits, cOp, (int)((_Get_NumOp() / (float)nNumWrits) * 100), toOperacionAsincrona.UserSuppliedState);
 
                         // Informa del progreso
                         toOperacionAsincrona.Post(onProgressReportDelegate, e);
@@ -691,7 +691,7 @@ namespace brinoria.docventatpv
 
                         // The percentage works as in the save: the 2nd of 5 entries gives
                         // (2/5)*100 = 40.
-                        e = new EwAsyncProgressChangedEventArgs(nNumWrits, cOp, (int)(((float)_Get_NumOp() / (float)nNumWrits) * 100), toOperacionAsincrona.UserSuppliedState);
+                        e = new EwAsyncProgressChangedEventArgs(nNumWrits, cOp, (int)((_Get_NumOp() / (float)nNumWrits) * 100), toOperacionAsincrona.UserSuppliedState);
 
                         // Informa del progreso
                         toOperacionAsincrona.Post(onProgressReportDelegate, e);                      

@@ -264,7 +264,7 @@ namespace brinoria.docventatpv
                     else
                     {
                         DateTime ldFechaAsignada = ldFecha;
-                        DateTime? ldFechaA = _ewCampoFecha._OldVal == null ? (DateTime?)null : Convert.ToDateTime(_ewCampoFecha._OldVal);
+                        DateTime? ldFechaA = _ewCampoFecha._OldVal == null ? null : Convert.ToDateTime(_ewCampoFecha._OldVal);
                         Asignar_Mes_No_Cerrado(ref ldFechaAsignada, ldFechaA);
                         base._Fecha = ldFechaAsignada;
                         // The stored date may differ from what was typed, so the form is refreshed

@@ -37,7 +37,7 @@ namespace brinoria.docventatpv
             _Invita = Convert.ToBoolean(tdrLinea["invita"]);
             _Consumo = Convert.ToBoolean(tdrLinea["consumo"]);
             llExisteTPV = Convert.ToBoolean(tdrLinea["ExisteLINTPV"]);
-            _LineaFacturable = tdrLinea["lineafacturable"] != DBNull.Value ? (bool?)Convert.ToBoolean(tdrLinea["lineafacturable"]) : null;
+            _LineaFacturable = tdrLinea["lineafacturable"] != DBNull.Value ? Convert.ToBoolean(tdrLinea["lineafacturable"]) : null;
             if (this._Tipo == 1)
             {
                 string cNSerie = tdrLinea["serie"].ToString().TrimEnd(Array.Empty<char>());

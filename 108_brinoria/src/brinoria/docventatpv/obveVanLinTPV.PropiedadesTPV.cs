@@ -32,7 +32,7 @@ namespace brinoria.docventatpv
 
                 // The subscription check runs first. The error is always stored on the document,
                 // but the message box is shown only when a form is linked.
-                if (!ExtensionesOperacionesExtendidas.__Suscripcion_Valida((brinoria.docsven.Docsven.IDocVentaLin)this, ref cMensaje))
+                if (!ExtensionesOperacionesExtendidas.__Suscripcion_Valida(this, ref cMensaje))
                 {
                     _oDocVentaRef._Mensaje_Error = cMensaje;
 

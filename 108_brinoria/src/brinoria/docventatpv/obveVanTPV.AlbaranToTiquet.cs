@@ -155,7 +155,7 @@ namespace brinoria.docventatpv
         loDocCopia._Cabecera._Caja = lc_Cliente;
 
       //Cambio de cliente.
-      string CodiCli = ((Object)DB.SQLValor("CAJAS", "CODIGO", lc_Cliente, "CLIENTE", "TPV")).ToString();
+      string CodiCli = DB.SQLValor("CAJAS", "CODIGO", lc_Cliente, "CLIENTE", "TPV").ToString();
 
       // If the till has no customer, the general default customer is used.
       if (string.IsNullOrWhiteSpace(CodiCli))
@@ -167,7 +167,7 @@ namespace brinoria.docventatpv
       if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_puntos")))
       {
         // Points value comes from the chosen customer and is read only when points are on.
-        loDocCopia._Cabecera._Cot_punt = Convert.ToDecimal((Object)DB.SQLValor("CLIENTES", "CODIGO", CodiCli, "VAL_PUNT", "GESTION"));
+        loDocCopia._Cabecera._Cot_punt = Convert.ToDecimal(DB.SQLValor("CLIENTES", "CODIGO", CodiCli, "VAL_PUNT", "GESTION"));
       }
 
       loDocCopia._Cabecera._Cliente = CodiCli;

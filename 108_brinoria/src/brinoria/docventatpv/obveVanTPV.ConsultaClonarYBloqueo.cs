@@ -241,7 +241,7 @@ namespace brinoria.docventatpv
         {
             obveVanLinTPV tnLin = new obveVanLinTPV(toDocumento);
             // The base clone builds the line, and the TPV-specific fields are then copied onto it.
-            tnLin = (obveVanLinTPV)base._Clonar_Linea(toLinea, toDocumento);
+            tnLin = base._Clonar_Linea(toLinea, toDocumento);
             tnLin._nPuntos = toLinea._Puntos;
             // Setting both the old and new salesperson values stops the clone from counting as a
             // salesperson change.

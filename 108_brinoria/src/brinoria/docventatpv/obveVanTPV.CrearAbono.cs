@@ -67,7 +67,7 @@ namespace brinoria.docventatpv
             //
             if (string.IsNullOrEmpty(lcMensajeError))
             {
-                Boolean lbEsRectificativa = ((brinoria.interficies.IDatosRectificativa)new brinoria.contabilidad.DatosRectificativa())._EsRectificativa(this);
+                Boolean lbEsRectificativa = new brinoria.contabilidad.DatosRectificativa()._EsRectificativa(this);
                 // An existing invoice reference means the receipt was already voided into an
                 // invoice.
                 if (!string.IsNullOrWhiteSpace(this._Cabecera._TFactura))

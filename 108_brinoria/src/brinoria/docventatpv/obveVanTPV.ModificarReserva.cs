@@ -213,9 +213,9 @@ namespace brinoria.docventatpv
 				// cleared and serials are handled separately above.
 				foreach (obveVanLinTPV loLocLinea in ((dynamic)loLocVentaAux)._lisLineas)
 				{
-					((obveVanLinTPV)loLocLinea)._UnidadesConSerie = 0;
-					((obveVanLinTPV)loLocLinea)._Unidades = ((obveVanLinTPV)loLocLinea)._Unidades * (-1);
-					((obveVanLinTPV)loLocLinea)._Cajas = ((obveVanLinTPV)loLocLinea)._Cajas * (-1);
+					loLocLinea._UnidadesConSerie = 0;
+					loLocLinea._Unidades = loLocLinea._Unidades * (-1);
+					loLocLinea._Cajas = loLocLinea._Cajas * (-1);
 				}
 
 				((dynamic)loLocVentaAux)._Save();

@@ -328,7 +328,7 @@ namespace brinoria.docventatpv
                             if (llCoste)
                             {
                                 DataTable ldt2 = new DataTable();
-                                if (ExtensionesSerie.__Contiene_Series((obveVanLinTPV)this._Lineas[lnIndex], ref ldt2))
+                                if (ExtensionesSerie.__Contiene_Series(this._Lineas[lnIndex], ref ldt2))
                                 {
                                     decimal lnCoste = 0;
                                     int lnSerie = 0;

@@ -520,9 +520,9 @@ namespace brinoria.empresa
         public static string _GetNombreEmpresa(string tcCodigoEmpresa = "")
         {
             string Retorno = string.Empty;
-            if (string.IsNullOrWhiteSpace(tcCodigoEmpresa) || string.Compare(tcCodigoEmpresa.Trim(), ((Empresa)EW_GLOBAL._Empresa)._Codigo) == 0)
+            if (string.IsNullOrWhiteSpace(tcCodigoEmpresa) || string.Compare(tcCodigoEmpresa.Trim(), EW_GLOBAL._Empresa._Codigo) == 0)
             {
-                Retorno = ((Empresa)EW_GLOBAL._Empresa)._Nombre;
+                Retorno = EW_GLOBAL._Empresa._Nombre;
             }
             else
             {

@@ -88,7 +88,7 @@ namespace brinoria.empresa
 
                     // A database null (DBNull.Value) and a plain null both read as no date, so
                     // callers get null rather than an exception from Convert.ToDateTime.
-                    return ((objFechaAlta == DBNull.Value) || (objFechaAlta == null)) ? null : (DateTime?)System.Convert.ToDateTime(objFechaAlta);
+                    return ((objFechaAlta == DBNull.Value) || (objFechaAlta == null)) ? null : System.Convert.ToDateTime(objFechaAlta);
                 }
                 else return null; }
             set
@@ -124,7 +124,7 @@ namespace brinoria.empresa
                 {
                     object objFechaAlta = _lisCamposMODCONFI["SII_ALTAT2"]._NewVal;
 
-                    return ((objFechaAlta == DBNull.Value) || (objFechaAlta == null)) ? null : (DateTime?)System.Convert.ToDateTime(objFechaAlta);
+                    return ((objFechaAlta == DBNull.Value) || (objFechaAlta == null)) ? null : System.Convert.ToDateTime(objFechaAlta);
                 }
                 else return null;
             }
@@ -197,7 +197,7 @@ namespace brinoria.empresa
 
                     // Null and DBNull both map to null, so _SIIBaja and this getter always agree
                     // on whether a date is present.
-                    return ((objFechaBaja == DBNull.Value) || (objFechaBaja == null)) ? null : (DateTime?)System.Convert.ToDateTime(objFechaBaja);
+                    return ((objFechaBaja == DBNull.Value) || (objFechaBaja == null)) ? null : System.Convert.ToDateTime(objFechaBaja);
                 }
                 else return null;
             }
@@ -220,7 +220,7 @@ namespace brinoria.empresa
 
                     // Same null handling as the first territory, which keeps it consistent with
                     // _SIIBajaTerritorio2.
-                    return ((objFechaBaja == DBNull.Value) || (objFechaBaja == null)) ? null : (DateTime?)System.Convert.ToDateTime(objFechaBaja);
+                    return ((objFechaBaja == DBNull.Value) || (objFechaBaja == null)) ? null : System.Convert.ToDateTime(objFechaBaja);
                 }
                 else return null;
             }
@@ -246,7 +246,7 @@ namespace brinoria.empresa
 
                     // Null or DBNull reads as no date, matching the other date fields in this
                     // region.
-                    return ((objFechaAlta == DBNull.Value) || (objFechaAlta == null)) ? null : (DateTime?)System.Convert.ToDateTime(objFechaAlta);
+                    return ((objFechaAlta == DBNull.Value) || (objFechaAlta == null)) ? null : System.Convert.ToDateTime(objFechaAlta);
                 }
                 else return null;
             }
@@ -281,7 +281,7 @@ namespace brinoria.empresa
                     object objFechaBaja = _lisCamposMODCONFI["RECM_FBAJA"]._NewVal;
 
                     // Same null handling as the other SII dates.
-                    return ((objFechaBaja == DBNull.Value) || (objFechaBaja == null)) ? null : (DateTime?)System.Convert.ToDateTime(objFechaBaja);
+                    return ((objFechaBaja == DBNull.Value) || (objFechaBaja == null)) ? null : System.Convert.ToDateTime(objFechaBaja);
                 }
                 else return null;
             }
@@ -369,7 +369,7 @@ namespace brinoria.empresa
 
                     // The start date follows the same null-to-null mapping, so callers must handle
                     // a missing start date.
-                    return ((objFechaIniEnvio == DBNull.Value) || (objFechaIniEnvio == null)) ? null : (DateTime?)System.Convert.ToDateTime(objFechaIniEnvio);
+                    return ((objFechaIniEnvio == DBNull.Value) || (objFechaIniEnvio == null)) ? null : System.Convert.ToDateTime(objFechaIniEnvio);
                 }
                 else return null;
             }
@@ -390,7 +390,7 @@ namespace brinoria.empresa
                 {
                     object objFechaIniEnvio = _lisCamposMODCONFI["SII_FINIT2"]._NewVal;
                     // Same rule for the second territory's start date.
-                    return ((objFechaIniEnvio == DBNull.Value) || (objFechaIniEnvio == null)) ? null : (DateTime?)System.Convert.ToDateTime(objFechaIniEnvio);
+                    return ((objFechaIniEnvio == DBNull.Value) || (objFechaIniEnvio == null)) ? null : System.Convert.ToDateTime(objFechaIniEnvio);
                 }
                 else return null;
             }

@@ -491,7 +491,7 @@ namespace brinoria.empresa
                             string sValorOldTarifa = _lisCampos["TARIFACF"]._NewVal.ToString();
                             // The currency of the new rate is read from the TARIFAS table in the
                             // GESTION database, matched by its CODIGO.
-                            string sValornew = ((object)DB.SQLValor("TARIFAS", "CODIGO", value, "MONEDA", "GESTION")).ToString();
+                            string sValornew = DB.SQLValor("TARIFAS", "CODIGO", value, "MONEDA", "GESTION").ToString();
                             // A rate whose currency differs from the company currency is rejected.
                             // The old value is put back, the reason is left in _Error_Message, and
                             // no exception is raised. Callers must check _Error_Message to know

@@ -36,7 +36,7 @@ namespace brinoria.empresa
 
 				// The custom captions replace the Yes/No labels, so Yes means "Conectada" and any
 				// other answer falls through to the normal save.
-				var situarYes = FUNCTIONS._MessageBox(txtInfo, txtTitulo, MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, paramsConsentimiento, (FormBase)null);
+				var situarYes = FUNCTIONS._MessageBox(txtInfo, txtTitulo, MessageBoxButtons.YesNo, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, paramsConsentimiento, null);
 
 				if (situarYes.Equals(DialogResult.Yes))
 				{

@@ -102,7 +102,7 @@ namespace brinoria.empresa
                 // and already has a CONFTPV row with a non-blank TPV; otherwise the built-in
                 // defaults below are used.
                 bool tlDefEmpresa = EW_GLOBAL._Empresa != null && EW_GLOBAL._Empresa._Codigo != this._Codigo && !string.IsNullOrWhiteSpace(Convert.ToString(DB.SQLValor("CONFTPV", "EMPRESA", EW_GLOBAL._Empresa._Codigo, "EMPRESA", "TPV")));
-                ValoresPorDefectoTPV(tlDefEmpresa, (Empresa)EW_GLOBAL._Empresa);
+                ValoresPorDefectoTPV(tlDefEmpresa, EW_GLOBAL._Empresa);
             }
             else
             {

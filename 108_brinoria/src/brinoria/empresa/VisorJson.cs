@@ -81,7 +81,7 @@ namespace brinoria.empresa
         public VisorTabla(System.Data.DataRow dtRow)
         {
             // Rows read from the table always start unselected and with an empty update version.
-            ConstructorPrivado(Convert.ToString(dtRow["id"]), Convert.ToString(dtRow["nombre"]), Convert.IsDBNull(dtRow["fechault"]) ? (System.DateTime?)null : Convert.ToDateTime(dtRow["fechault"]), Convert.ToString(dtRow["version"]), "", false);
+            ConstructorPrivado(Convert.ToString(dtRow["id"]), Convert.ToString(dtRow["nombre"]), Convert.IsDBNull(dtRow["fechault"]) ? null : Convert.ToDateTime(dtRow["fechault"]), Convert.ToString(dtRow["version"]), "", false);
         }
 
         private void ConstructorPrivado(string tcId, string tcNombre, System.DateTime? tdFechaUlt, string tcVersion, string tcVersionActua, bool tlSel)

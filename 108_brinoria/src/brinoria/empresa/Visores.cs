@@ -882,7 +882,7 @@ namespace brinoria.empresa
                 return null;
             }
 
-            return !DateTime.TryParse(tcFecha, out ldFecha) ? (DateTime?)null : ldFecha;
+            return !DateTime.TryParse(tcFecha, out ldFecha) ? null : ldFecha;
         }
 
 

@@ -28,7 +28,7 @@ namespace brinoria.empresa
                 // The upper bound depends on the global "wl_torbetro" flag: 200000000 when it is true,
                 // 99999999 otherwise. The lower bound is always 0, so negative counters are
                 // rejected by the mask.
-                mascNumero999999999._Rango_Max = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_torbetro")) ? (decimal)200000000 : (decimal)99999999;
+                mascNumero999999999._Rango_Max = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_torbetro")) ? 200000000 : 99999999;
 
                 // This is the same mask instance under a second name, so clearing _Mascara_Net
                 // also changes mascNumero999999999.

@@ -168,7 +168,7 @@ namespace brinoria.ewbase
                 }
                 else if (bCrearDataTrasp)
                 {
-                    ((brinoria.reports.DataTrasp.ConfigExceptions)oConfigTrasp)._ReportNonVisibleFields = oDoc._ReportNonVisibleFields;
+                    oConfigTrasp._ReportNonVisibleFields = oDoc._ReportNonVisibleFields;
                 }
 
                 // Add-ons get the finished config before it is attached, so any data sources they

@@ -684,10 +684,10 @@ namespace brinoria.ewbase
             base._New(tcCodigo);
             _Decimales = 2;
 
-            _PreuVenta = ((Divisa)EW_GLOBAL._Moneda)._PreuVenta;
-            _GranTotal = ((Divisa)EW_GLOBAL._Moneda)._GranTotal;
-            _Total = ((Divisa)EW_GLOBAL._Moneda)._Total;
-            _SubTotal = ((Divisa)EW_GLOBAL._Moneda)._SubTotal;
+            _PreuVenta = EW_GLOBAL._Moneda._PreuVenta;
+            _GranTotal = EW_GLOBAL._Moneda._GranTotal;
+            _Total = EW_GLOBAL._Moneda._Total;
+            _SubTotal = EW_GLOBAL._Moneda._SubTotal;
         }
 
         // Devuelve el valor de la cotización de la moneda del euro de la última fecha no superior a la fecha del sistema
@@ -1388,8 +1388,8 @@ namespace brinoria.ewbase
             // decimal count found in the table.
             if (listaConUnaUnicaDivisa(tlisDivisas) && _EsDivisaEmpresa(tlisDivisas.First()))
             {
-                lnFormatoPrecio = obtenerParteDecimalMascara(Convert.ToString(((Divisa)EW_GLOBAL._Moneda)._PreuVenta), 0);
-                lnFormatoLinea = obtenerParteDecimalMascara(Convert.ToString(((Divisa)EW_GLOBAL._Moneda)._Total), 0);
+                lnFormatoPrecio = obtenerParteDecimalMascara(Convert.ToString(EW_GLOBAL._Moneda._PreuVenta), 0);
+                lnFormatoLinea = obtenerParteDecimalMascara(Convert.ToString(EW_GLOBAL._Moneda._Total), 0);
             }
             else
             {
@@ -1461,12 +1461,12 @@ namespace brinoria.ewbase
 
         static public bool _EsDivisaEmpresa(string tcCodigoDivisa)
         {
-            return tcCodigoDivisa.Trim() == Convert.ToString(((Divisa)EW_GLOBAL._Moneda)._Codigo).Trim();
+            return tcCodigoDivisa.Trim() == Convert.ToString(EW_GLOBAL._Moneda._Codigo).Trim();
         }
 
         public bool _EsDivisaEmpresa()
         {
-            return _Codigo.Trim() == Convert.ToString(((Divisa)EW_GLOBAL._Moneda)._Codigo).Trim();
+            return _Codigo.Trim() == Convert.ToString(EW_GLOBAL._Moneda._Codigo).Trim();
         }
 
         static public bool _ExisteDivisa(string tcCodigoDivisa)

@@ -69,7 +69,7 @@ namespace brinoria.ewbase
 				var dicFiltros = new System.Collections.Generic.Dictionary<string, object>();
 				_ConfigurarObtencionFiltros(ref dicFiltros);
 				_GetFilters(_Documento, dicFiltros, ref filtros);
-				var dtDatos = ((ISageReportsDataProvider)_Documento)._Obtener_Datos_SageReports(dicFiltros);
+				var dtDatos = _Documento._Obtener_Datos_SageReports(dicFiltros);
 				// Sorting happens before the edit hook, so an ISageReportsEditDataProvider
 				// receives rows already ordered by the selected fields.
 				dtDatos = _OrdenarDatosSageReports(_GetCamposOrdenacion(), dtDatos);

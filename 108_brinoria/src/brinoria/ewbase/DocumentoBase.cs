@@ -289,7 +289,7 @@ namespace brinoria.ewbase
                     _GetFilters(_Documento, ldicParametrosReport, ref llisFiltros);
                     _SetDefaultFilters(_Documento, ldicParametrosReport, ref llisFiltros);
 
-                    oReport._ReportData = ((ISageReportsDataProvider)_Documento)._Obtener_Datos_SageReports(ldicParametrosReport);
+                    oReport._ReportData = _Documento._Obtener_Datos_SageReports(ldicParametrosReport);
                     oReport._WorksWithDivisa = _DivisaActiva;
                 }
 
@@ -302,7 +302,7 @@ namespace brinoria.ewbase
                 // The title falls back to the preview title when the document name is blank.
                 llisFiltros.Add(new FilterReport("wc_Titulo", string.IsNullOrEmpty(_Documento._Nombre.Trim()) ? _Documento._ReportTitlePreview : _Documento._Nombre));
                 llisFiltros.Add(new FilterReport("wc_Ejercicio", DB.Ejercicio_EW));
-                llisFiltros.Add(new FilterReport("wc_Empresa", string.Format("{0} - {1}", ((Empresa)EW_GLOBAL._Empresa)?._Codigo.Trim(), ((Empresa)EW_GLOBAL._Empresa)?._Nombre.Trim())));
+                llisFiltros.Add(new FilterReport("wc_Empresa", string.Format("{0} - {1}", EW_GLOBAL._Empresa?._Codigo.Trim(), EW_GLOBAL._Empresa?._Nombre.Trim())));
                 llisFiltros.Add(new FilterReport("wc_FechaImpresion", DateTime.Now.ToString()));
                 llisFiltros.Add(new FilterReport("wn_NumeroPagina", "1"));
 

@@ -31,7 +31,7 @@ namespace brinoria.ewbase
             this._Lock(iAccion);
             try
             {
-                oReport._ExecuteAction(ref sRutaFichero, iAccion, sPrinter, System.Convert.ToInt16(_Numero_Copias), (short)0, (short)0, true);
+                oReport._ExecuteAction(ref sRutaFichero, iAccion, sPrinter, System.Convert.ToInt16(_Numero_Copias), 0, 0, true);
             }
             finally
             {
@@ -49,14 +49,14 @@ namespace brinoria.ewbase
             string sReportName = "";
             System.Collections.Generic.List<brinoria.reports.FilterReportBase> lstFiltros = new System.Collections.Generic.List<brinoria.reports.FilterReportBase>();
             sReportName = _GetReportName();
-            oReport = new brinoria.reports.Report(string.Format("{0}.report", sReportName.ToLower()), oData, (System.Collections.Generic.Dictionary<string, string>)null, brinoria.reports.Report.TipoReport.Informe, false);
+            oReport = new brinoria.reports.Report(string.Format("{0}.report", sReportName.ToLower()), oData, null, brinoria.reports.Report.TipoReport.Informe, false);
             oReport._ReportTitle = _Documento._ReportBase;
             oReport._Name = this._Documento._Nombre;
             // The report auto-sizes using the "cliente" field.
             oReport._FieldNameOnAutosizeForze = "cliente";
             oReport._PathServer = System.Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_iniservidor"));
             ((brinoria.reports.ReportPath)oReport._Path)._Empresa = System.Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_empresa"));
-            ((brinoria.reports.BaseReportPath)((brinoria.reports.ReportPath)oReport._Path))._Usuario = System.Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario"));
+            ((brinoria.reports.ReportPath)oReport._Path)._Usuario = System.Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario"));
             ((brinoria.reports.ReportPath)oReport._Path)._Caja = System.Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_cajatpv"));
             // Filters and data are only loaded when a document is set; otherwise the report keeps
             // the empty table and filter list.

@@ -889,47 +889,47 @@ namespace brinoria.ewbase
                         switch (lcTypeCode)
                         {
                             case "Char":
-                                lxValue = (object)Convert.ToChar(laValoresClaveCab[n]);
+                                lxValue = Convert.ToChar(laValoresClaveCab[n]);
                                 break;
                             case "String":
-                                lxValue = (object)laValoresClaveCab[n];
+                                lxValue = laValoresClaveCab[n];
                                 break;
                             case "Decimal":
-                                lxValue = (object)Convert.ToDecimal(laValoresClaveCab[n]);
+                                lxValue = Convert.ToDecimal(laValoresClaveCab[n]);
                                 break;
                             case "Int":
                             case "Int32":
-                                lxValue = (object)Convert.ToInt32(laValoresClaveCab[n]);
+                                lxValue = Convert.ToInt32(laValoresClaveCab[n]);
                                 break;
                             case "Int16":
-                                lxValue = (object)Convert.ToInt16(laValoresClaveCab[n]);
+                                lxValue = Convert.ToInt16(laValoresClaveCab[n]);
                                 break;
                             case "Int64":
-                                lxValue = (object)Convert.ToInt64(laValoresClaveCab[n]);
+                                lxValue = Convert.ToInt64(laValoresClaveCab[n]);
                                 break;
                             case "Single":
-                                lxValue = (object)Convert.ToSingle(laValoresClaveCab[n]);
+                                lxValue = Convert.ToSingle(laValoresClaveCab[n]);
                                 break;
                             case "Double":
-                                lxValue = (object)Convert.ToDouble(laValoresClaveCab[n]);
+                                lxValue = Convert.ToDouble(laValoresClaveCab[n]);
                                 break;
                             case "DateTime":
-                                lxValue = (object)Convert.ToDateTime(laValoresClaveCab[n]);
+                                lxValue = Convert.ToDateTime(laValoresClaveCab[n]);
                                 break;
                             case "Boolean":
-                                lxValue = (object)Convert.ToBoolean(laValoresClaveCab[n]);
+                                lxValue = Convert.ToBoolean(laValoresClaveCab[n]);
                                 break;
                             case "Byte":
-                                lxValue = (object)Convert.ToByte(laValoresClaveCab[n]);
+                                lxValue = Convert.ToByte(laValoresClaveCab[n]);
                                 break;
                             case "SByte":
-                                lxValue = (object)Convert.ToSByte(laValoresClaveCab[n]);
+                                lxValue = Convert.ToSByte(laValoresClaveCab[n]);
                                 break;
                             default:
-                                lxValue = (object)laValoresClaveCab[n];
+                                lxValue = laValoresClaveCab[n];
                                 break;
                         }
-                        propertyInfo.SetValue((object) this, lxValue, (object[]) null);
+                        propertyInfo.SetValue(this, lxValue, null);
                         }
                     }
                 }

@@ -341,7 +341,7 @@ namespace brinoria.ewbase
                 if (_lisCampos.ContainsKey("ULT_SYNC"))
                     return
                         (_lisCampos["ULT_SYNC"]._NewVal is DBNull) ?
-                            (DateTime?)null : Convert.ToDateTime(_lisCampos["ULT_SYNC"]._NewVal);
+                            null : Convert.ToDateTime(_lisCampos["ULT_SYNC"]._NewVal);
                 return null;
             }
             set

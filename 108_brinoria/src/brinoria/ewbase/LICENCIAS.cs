@@ -282,7 +282,7 @@ namespace brinoria.ewbase
         {
             DateTime ldFecha;
             string lcFecha = toNodo.SelectSingleNode(tcNodo)?.InnerText.Trim();
-            return DateTime.TryParseExact(lcFecha, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out ldFecha) ? (DateTime?)ldFecha : null;
+            return DateTime.TryParseExact(lcFecha, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out ldFecha) ? ldFecha : null;
         }
 
         /// <summary>

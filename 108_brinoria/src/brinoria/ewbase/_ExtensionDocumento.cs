@@ -1113,7 +1113,7 @@ namespace brinoria.ewbase
             }
             if (toColumna._ColumnaGrid._Width != 0)
               //Los anchos están en twips en el framework, se multiplica por 15 para dejarlo en un equivalente próximo.
-              col.Width = (int)Convert.ToInt16(toColumna._ColumnaGrid._Width * 15);
+              col.Width = Convert.ToInt16(toColumna._ColumnaGrid._Width * 15);
             if (toColumna._ColumnaGrid._Browser != null && _Mantegrid != null)
             {
               _Mantegrid._TeclaF4(tcNombre, toColumna._ColumnaGrid._Browser);
@@ -1146,7 +1146,7 @@ namespace brinoria.ewbase
             }
             if (toColumna._ColumnaGrid._Width != 0)
               //Los anchos están en twips en el framework, se multiplica por 15 para dejarlo en un equivalente próximo.
-              col.Width = (int)Convert.ToInt16(toColumna._ColumnaGrid._Width * 15);
+              col.Width = Convert.ToInt16(toColumna._ColumnaGrid._Width * 15);
             else
               col.Width = Math.Min(Math.Max(10, col.MaxInputLength) * 15, 150);
             if (toColumna._ColumnaGrid._Browser != null && _Mantegrid != null)
@@ -1177,7 +1177,7 @@ namespace brinoria.ewbase
             }
             if (toColumna._ColumnaGrid._Width != 0)
               //Los anchos están en twips en el framework, se multiplica por 15 para dejarlo en un equivalente próximo.
-              col.Width = (int)Convert.ToInt16(toColumna._ColumnaGrid._Width * 15);
+              col.Width = Convert.ToInt16(toColumna._ColumnaGrid._Width * 15);
             else
               col.Width = 120;
 
@@ -1214,7 +1214,7 @@ namespace brinoria.ewbase
             }
             if (toColumna._ColumnaGrid._Width != 0)
               //Los anchos están en twips en el framework, se multiplica por 15 para dejarlo en un equivalente próximo.
-              col.Width = (int)Convert.ToInt16(toColumna._ColumnaGrid._Width * 15);
+              col.Width = Convert.ToInt16(toColumna._ColumnaGrid._Width * 15);
             else
               col.Width = 120;
             oColum.Columns.Add(col);
@@ -1236,7 +1236,7 @@ namespace brinoria.ewbase
             }
             if (toColumna._ColumnaGrid._Width != 0)
               //Los anchos están en twips en el framework, se multiplica por 15 para dejarlo en un equivalente próximo.
-              col.Width = (int)Convert.ToInt16(toColumna._ColumnaGrid._Width * 15);
+              col.Width = Convert.ToInt16(toColumna._ColumnaGrid._Width * 15);
             else
               col.Width = 60;
             oColum.Columns.Add(col);

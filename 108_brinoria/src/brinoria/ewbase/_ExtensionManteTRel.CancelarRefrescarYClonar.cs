@@ -70,7 +70,7 @@ namespace brinoria.ewbase
                             // overwritten.
                             if (this.manteTRelBase._ListDefCampos.ContainsKey(column.DataPropertyName))
                             {
-                                var value = this.manteTRelBase.GetPropertyValue((object)itemTrel,column.DataPropertyName);
+                                var value = this.manteTRelBase.GetPropertyValue(itemTrel,column.DataPropertyName);
                                 this.localgrid.Rows[rowIndex].Cells[column.Index].Value = value;
                             }
                         }

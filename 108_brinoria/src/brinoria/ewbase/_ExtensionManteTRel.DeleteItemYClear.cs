@@ -37,7 +37,7 @@ namespace brinoria.ewbase
 
 
             }
-            _LinTRel oLin = (_LinTRel)manteTRelBase._GetItem(oDict, false);
+            _LinTRel oLin = manteTRelBase._GetItem(oDict, false);
             // No linked line matching the keys is not an error.
             if (oLin != null) { manteTRelBase._DeleteItem(oLin); } else { }
 

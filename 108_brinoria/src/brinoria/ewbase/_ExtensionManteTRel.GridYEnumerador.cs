@@ -264,7 +264,7 @@ namespace brinoria.ewbase
                 {
                     yield break;
                 }
-                yield return (ILinTRel)elem;
+                yield return elem;
             }
         }
         /// <summary>

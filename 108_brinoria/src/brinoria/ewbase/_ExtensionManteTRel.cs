@@ -165,7 +165,7 @@ namespace brinoria.ewbase
             }
         }
 
-        public DataTable _ConsultaInicial => (DataTable)null;
+        public DataTable _ConsultaInicial => null;
 
         public int MinimoNumeroLinea
         {

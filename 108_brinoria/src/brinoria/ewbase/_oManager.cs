@@ -101,7 +101,7 @@ namespace brinoria.ewbase
                 if (_ExecuteAction != null)
                 {
                     // The action receives the key code, letting one handler serve several keys.
-                    _ExecuteAction((int)_idWParam);
+                    _ExecuteAction(_idWParam);
                 }
             }
 

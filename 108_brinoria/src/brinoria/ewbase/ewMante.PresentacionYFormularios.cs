@@ -305,7 +305,7 @@ namespace brinoria.ewbase
                     lvTipo = row["DATA_TYPE"];
                     if ((lvTipo != null))
                     {
-                        vlCampo._Tipo = ((string)lvTipo.ToString()).ToLower();
+                        vlCampo._Tipo = lvTipo.ToString().ToLower();
                     }
                     // Only text, ntext and char take their length from CHARACTER_MAXIMUM_LENGTH,
                     // and int takes it from its numeric precision; any other type gets -1.

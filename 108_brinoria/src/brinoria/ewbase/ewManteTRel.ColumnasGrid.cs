@@ -215,7 +215,7 @@ namespace brinoria.ewbase
                         // the table field, then a fixed default. Convert.ToInt16 throws if the
                         // product goes above 32767.
                         if (toCampoTRel._AnchoColumna != 0)
-                            loCol.Width = (int)Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
+                            loCol.Width = Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
                         else if (toCampoTRel._AutoModeSizeColumna != System.Windows.Forms.DataGridViewAutoSizeColumnMode.None)
                             loCol.AutoSizeMode = toCampoTRel._AutoModeSizeColumna;
                         else if (!String.IsNullOrWhiteSpace(toCampoTRel._CampoTabla))
@@ -248,7 +248,7 @@ namespace brinoria.ewbase
                             loCol.MaxInputLength = this._LenCamp(toCampoTRel._Tabla, toCampoTRel._CampoTabla);
                         }
                         if (toCampoTRel._AnchoColumna != 0)
-                            loCol.Width = (int)Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
+                            loCol.Width = Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
                         else if (toCampoTRel._AutoModeSizeColumna != System.Windows.Forms.DataGridViewAutoSizeColumnMode.None)
                             loCol.AutoSizeMode = toCampoTRel._AutoModeSizeColumna;
                         else if (!String.IsNullOrWhiteSpace(toCampoTRel._CampoTabla))
@@ -273,7 +273,7 @@ namespace brinoria.ewbase
                         loCol.MinimumWidth = toCampoTRel._MinimumWidth;
                         loCol.ReadOnly = !toCampoTRel._Editable;
                         if (toCampoTRel._AnchoColumna != 0)
-                            loCol.Width = (int)Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
+                            loCol.Width = Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
                         else if (toCampoTRel._AutoModeSizeColumna != System.Windows.Forms.DataGridViewAutoSizeColumnMode.None)
                             loCol.AutoSizeMode = toCampoTRel._AutoModeSizeColumna;
                         else
@@ -306,7 +306,7 @@ namespace brinoria.ewbase
                         loCol.MinimumWidth = toCampoTRel._MinimumWidth;
                         loCol.ReadOnly = !toCampoTRel._Editable;
                         if (toCampoTRel._AnchoColumna != 0)
-                            loCol.Width = (int)Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
+                            loCol.Width = Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
                         else if (toCampoTRel._AutoModeSizeColumna != System.Windows.Forms.DataGridViewAutoSizeColumnMode.None)
                             loCol.AutoSizeMode = toCampoTRel._AutoModeSizeColumna;
                         else
@@ -337,7 +337,7 @@ namespace brinoria.ewbase
                         loCol.MinimumWidth = toCampoTRel._MinimumWidth;
                         loCol.ReadOnly = !toCampoTRel._Editable;
                         if (toCampoTRel._AnchoColumna != 0)
-                            loCol.Width = (int)Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
+                            loCol.Width = Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
                         else if (toCampoTRel._AutoModeSizeColumna != System.Windows.Forms.DataGridViewAutoSizeColumnMode.None)
                             loCol.AutoSizeMode = toCampoTRel._AutoModeSizeColumna;
                         else
@@ -355,7 +355,7 @@ namespace brinoria.ewbase
                         loCol.MinimumWidth = toCampoTRel._MinimumWidth;
                         loCol.ReadOnly = !toCampoTRel._Editable;
                         if (toCampoTRel._AnchoColumna != 0)
-                            loCol.Width = (int)Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
+                            loCol.Width = Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
                         else if (toCampoTRel._AutoModeSizeColumna != System.Windows.Forms.DataGridViewAutoSizeColumnMode.None)
                             loCol.AutoSizeMode = toCampoTRel._AutoModeSizeColumna;
                         else
@@ -374,7 +374,7 @@ namespace brinoria.ewbase
                         loCol.ReadOnly = !toCampoTRel._Editable;
                         loCol.MinimumWidth = toCampoTRel._MinimumWidth;
                         if (toCampoTRel._AnchoColumna != 0)
-                            loCol.Width = (int)Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
+                            loCol.Width = Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
                         else if (toCampoTRel._AutoModeSizeColumna != System.Windows.Forms.DataGridViewAutoSizeColumnMode.None)
                             loCol.AutoSizeMode = toCampoTRel._AutoModeSizeColumna;
                         else
@@ -466,7 +466,7 @@ namespace brinoria.ewbase
                         loCol.MinimumWidth = toCampoTRel._MinimumWidth;
                         loCol.ReadOnly = !toCampoTRel._Editable;
                         if (toCampoTRel._AnchoColumna != 0)
-                            loCol.Width = (int)Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
+                            loCol.Width = Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
                         else if (toCampoTRel._AutoModeSizeColumna != System.Windows.Forms.DataGridViewAutoSizeColumnMode.None)
                             loCol.AutoSizeMode = toCampoTRel._AutoModeSizeColumna;
                         else
@@ -484,7 +484,7 @@ namespace brinoria.ewbase
                         loCol.MinimumWidth = toCampoTRel._MinimumWidth;
                         loCol.ReadOnly = !toCampoTRel._Editable;
                         if (toCampoTRel._AnchoColumna != 0)
-                            loCol.Width = (int)Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
+                            loCol.Width = Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
                         else if (toCampoTRel._AutoModeSizeColumna != System.Windows.Forms.DataGridViewAutoSizeColumnMode.None)
                             loCol.AutoSizeMode = toCampoTRel._AutoModeSizeColumna;
                         else
@@ -503,7 +503,7 @@ namespace brinoria.ewbase
                         loCol._ListImages = toCampoTRel._ListImages;
                         loCol.ReadOnly = !toCampoTRel._Editable;
                         if (toCampoTRel._AnchoColumna != 0)
-                            loCol.Width = (int)Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
+                            loCol.Width = Convert.ToInt16(toCampoTRel._AnchoColumna * 15);
                         else if (toCampoTRel._AutoModeSizeColumna != System.Windows.Forms.DataGridViewAutoSizeColumnMode.None)
                             loCol.AutoSizeMode = toCampoTRel._AutoModeSizeColumna;
                         else

@@ -117,7 +117,7 @@ namespace brinoria.ewbase
             //devuelve 1 a 1 el array valores mediante yield return
             foreach (_LinTRel vItem in _Items)
             {
-                ILinTRel vpDoc = (ILinTRel)vItem;
+                ILinTRel vpDoc = vItem;
                 // A null item ends the enumeration, so no later items are returned.
                 if (vpDoc == null) break;
                 yield return vpDoc;

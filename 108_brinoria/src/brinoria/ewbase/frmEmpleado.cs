@@ -18,8 +18,8 @@ namespace brinoria.ewbase
             InitializeComponent();
             // The placeholder is scaled to the picture box so the thumbnail area is filled before
             // any photo is loaded.
-            this.ewImage.Image = (Image)FUNCTIONS._RedimensionarImagen(Resources.picture_no_available, ewImage.Height, ewImage.Width);
-            this.btShowImg.Image = (Image)Resources.search_16;
+            this.ewImage.Image = FUNCTIONS._RedimensionarImagen(Resources.picture_no_available, ewImage.Height, ewImage.Width);
+            this.btShowImg.Image = Resources.search_16;
             // The preview stays disabled until a photo path pointing to an existing file is
             // entered.
             this.btShowImg.Enabled = false;
@@ -36,8 +36,8 @@ namespace brinoria.ewbase
         public frmEmpleado(ewbase.Empleado toEmpleado)
         {
             InitializeComponent();
-            this.ewImage.Image = (Image)FUNCTIONS._RedimensionarImagen(Resources.picture_no_available, ewImage.Height, ewImage.Width);
-            this.btShowImg.Image = (Image)Resources.search_16;
+            this.ewImage.Image = FUNCTIONS._RedimensionarImagen(Resources.picture_no_available, ewImage.Height, ewImage.Width);
+            this.btShowImg.Image = Resources.search_16;
             this._ewMante = toEmpleado;
             this._Relleno = '0';
             this._Pantalla = "EMPLEADO";
@@ -209,13 +209,13 @@ namespace brinoria.ewbase
                 (_ewMante as Empleado)._Foto = this.ewtxtFoto.Text;
                 btShowImg.Enabled = true;
                 // Image.FromFile keeps the file open for as long as the loaded image is alive.
-                this.ewImage.Image = (Image)FUNCTIONS._RedimensionarImagen(Image.FromFile(this.ewtxtFoto.Text), ewImage.Height, ewImage.Width);
+                this.ewImage.Image = FUNCTIONS._RedimensionarImagen(Image.FromFile(this.ewtxtFoto.Text), ewImage.Height, ewImage.Width);
             }
             else
             {
                 (_ewMante as Empleado)._Foto = string.Empty;
                 btShowImg.Enabled = false;
-                this.ewImage.Image = (Image)FUNCTIONS._RedimensionarImagen(Resources.picture_no_available, ewImage.Height, ewImage.Width);
+                this.ewImage.Image = FUNCTIONS._RedimensionarImagen(Resources.picture_no_available, ewImage.Height, ewImage.Width);
             }
 
         }

@@ -510,7 +510,7 @@ namespace brinoria.formul
             // default exists but its query is empty or invalid.
             if (!string.IsNullOrWhiteSpace(lcCodigo))
             {
-                string lcConsulta = ((object)DB.SQLValor("BROWSERS", "CODIGO", lcCodigo, "CONSULTA", "COMUNES")).ToString();
+                string lcConsulta = DB.SQLValor("BROWSERS", "CODIGO", lcCodigo, "CONSULTA", "COMUNES").ToString();
                 if (!string.IsNullOrWhiteSpace(lcConsulta))
                 {
                     this._ComprobarConsulta(ref lcConsulta, out lcMensajeError, ref loTmpResult);
@@ -585,7 +585,7 @@ namespace brinoria.formul
                                                     , "CODIGO", "COMUNES")).ToString();
             if (!string.IsNullOrWhiteSpace(lcCodigo))
             {
-                return ((object)DB.SQLValor("BROWSERS", "CODIGO", lcCodigo, "NOMBRE", "COMUNES")).ToString();
+                return DB.SQLValor("BROWSERS", "CODIGO", lcCodigo, "NOMBRE", "COMUNES").ToString();
             }
 
             return "";
@@ -642,7 +642,7 @@ namespace brinoria.formul
 
             // The code is found by name. If the same name appears under several codes, whichever
             // record the lookup returns is used.
-            string lcCodigo = ((object)DB.SQLValor("BROWSERS", "NOMBRE", tcNombreConsulta, "CODIGO", "COMUNES")).ToString();
+            string lcCodigo = DB.SQLValor("BROWSERS", "NOMBRE", tcNombreConsulta, "CODIGO", "COMUNES").ToString();
             if (!string.IsNullOrWhiteSpace(lcCodigo))
             {
                 this._Codigo = lcCodigo;

@@ -53,9 +53,9 @@ namespace brinoria.formul
 
                 // The company code is resynchronised each time a form is built, because the shared
                 // instance can outlive a change of wc_empresa.
-                if (((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._Codigo != Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")))
+                if (EW_GLOBAL._Empresa._Codigo != Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa")))
                 {
-                    ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._Codigo = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
+                    EW_GLOBAL._Empresa._Codigo = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
                 }
 
                 if (EW_GLOBAL._Terminal == null)

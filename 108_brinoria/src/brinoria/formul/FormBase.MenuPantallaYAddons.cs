@@ -334,7 +334,7 @@ namespace brinoria.formul
             // callers must make sure the form has an Options button.
             if (this is frmGestionPerfil || this is frmAsientos || this is frmListasPrevias || this.Name == "frmPrincipal")
             {
-                if (_GetOpciones != null) _GetOpciones(new EventArgsOpciones((object)sender, this._ToolStripMenuItemsBase));
+                if (_GetOpciones != null) _GetOpciones(new EventArgsOpciones(sender, this._ToolStripMenuItemsBase));
             }
             else
                 throw new Exception("Este formulario no tiene ningún botón de Opciones o no está preparado para acceder a él");
@@ -342,7 +342,7 @@ namespace brinoria.formul
 
         private void GetOpcionesHerramientasInvoke(object sender, List<ToolStripMenuItemBase> tlstToolStripMenuItemsBase)
         {
-            if (this._GetOpcionesHerramientas != null) this._GetOpcionesHerramientas(new EventArgsOpciones((object)sender, tlstToolStripMenuItemsBase));
+            if (this._GetOpcionesHerramientas != null) this._GetOpcionesHerramientas(new EventArgsOpciones(sender, tlstToolStripMenuItemsBase));
         }
 
         /// <summary>

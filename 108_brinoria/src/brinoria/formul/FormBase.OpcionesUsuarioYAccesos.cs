@@ -416,7 +416,7 @@ namespace brinoria.formul
             // throw here.
             var addOnsDictionary = dicUserOptions.Values
                 .Select(loOption => loOption)
-                .ToDictionary(f => f.Key, f => (object)f.Value);
+                .ToDictionary(f => f.Key, f => f.Value);
 
             AddonsController.Instance.Methods.ConfigUserFormLoad(this,  addOnsDictionary);
 
@@ -461,7 +461,7 @@ namespace brinoria.formul
 
             var addOnsDictionary = dicUserOptions.Values
                 .Select(loOption => loOption)
-                .ToDictionary(f => f.Key, f => (object)f.Value);
+                .ToDictionary(f => f.Key, f => f.Value);
 
             AddonsController.Instance.Methods.ConfigUserFormSave(this, addOnsDictionary);
         }

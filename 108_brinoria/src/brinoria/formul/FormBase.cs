@@ -232,11 +232,11 @@ namespace brinoria.formul
 
                 // The acronym is only read when the global company is a concrete Empresa with a
                 // non-empty acronym. In any other case the title gets no prefix.
-                if (EW_GLOBAL._Empresa is empresa.Empresa && !string.IsNullOrEmpty(((empresa.Empresa)EW_GLOBAL._Empresa)._Acronimo))
+                if (EW_GLOBAL._Empresa is empresa.Empresa && !string.IsNullOrEmpty(EW_GLOBAL._Empresa._Acronimo))
                 {
                     // The trailing " |" separates the acronym from the title. _ObtenerText adds
                     // one more space, giving "ABC | Title".
-                    cAcronimo = string.Format("{0} |", ((empresa.Empresa)EW_GLOBAL._Empresa)._Acronimo);
+                    cAcronimo = string.Format("{0} |", EW_GLOBAL._Empresa._Acronimo);
                 }
 
                 return cAcronimo;

@@ -355,7 +355,7 @@ namespace brinoria.formul
             // This runs after lblCotiza.Text has been set, so the company currency name is
             // appended to the rate, e.g. "0.92 Euro". The cast assumes EW_GLOBAL._Moneda is a
             // Divisa.
-            lblCotiza.Text = lblCotiza.Text + " " + ((Divisa)EW_GLOBAL._Moneda)._Nombre;
+            lblCotiza.Text = lblCotiza.Text + " " + EW_GLOBAL._Moneda._Nombre;
 
             // The grid is attached only once. OnClosing sets it back to null so that the Divisa
             // object does not keep a reference to this form's grid.

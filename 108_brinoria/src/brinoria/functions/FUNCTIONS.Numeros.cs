@@ -135,7 +135,7 @@ namespace brinoria.functions
                 ldFecha = (DateTime)toValor;
             else if (!DateTime.TryParse(Convert.ToString(toValor), out ldFecha))
                 return null;
-            return ldFecha.Year <= 1900 ? (DateTime?)null : ldFecha;
+            return ldFecha.Year <= 1900 ? null : ldFecha;
         }
 
         /// <summary>

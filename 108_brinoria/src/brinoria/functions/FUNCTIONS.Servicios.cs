@@ -668,7 +668,7 @@ namespace brinoria.functions
                 int.TryParse(loCfg("tipoconexion"), out lnTipoConexion);
                 if (lnTipoConexion == 1 || lnTipoConexion == 2)
                 {
-                    brinoria.ewbase.Clases.SendMailOAuth2 loOAuth2 = lnTipoConexion == 1 ? (brinoria.ewbase.Clases.SendMailOAuth2)new brinoria.ewbase.Clases.SendMailOAuth2Microsoft() : new brinoria.ewbase.Clases.SendMailOAuth2Google();
+                    brinoria.ewbase.Clases.SendMailOAuth2 loOAuth2 = lnTipoConexion == 1 ? new brinoria.ewbase.Clases.SendMailOAuth2Microsoft() : new brinoria.ewbase.Clases.SendMailOAuth2Google();
                     loOAuth2.Opcion = loCfg("almacentokens");
                     loOAuth2._PersistenciaCredenciales = loOAuth2.Opcion == "CopiaSeg" ? brinoria.ewbase.Clases.SendMailOAuth2.PersistanceCredentials.FicheroIni : brinoria.ewbase.Clases.SendMailOAuth2.PersistanceCredentials.BBDD;
                     loOAuth2.From = Tuple.Create(loCfg("email"), loCfg("nombremail"), System.Text.Encoding.UTF8);

@@ -82,7 +82,7 @@ namespace brinoria.functions
                 return null;
             }
             var loSuscripcionNode = (XmlNode)null;
-            var loSubscriptions = (XmlNodeList)loDoc.GetElementsByTagName("subscription");
+            var loSubscriptions = loDoc.GetElementsByTagName("subscription");
             if (loSubscriptions != null)
             {
                 if (loSubscriptions.Count > 0)

@@ -526,12 +526,12 @@ namespace brinoria.objetos
             {
                 // Rows are filtered again by parent here, so a call made with a table already
                 // filtered to one parent still works.
-                dtMenu = (DataTable)tdtSubmenu.Select("[parent] = " + tcSubmenu.ToString()).CopyToDataTable();
+                dtMenu = tdtSubmenu.Select("[parent] = " + tcSubmenu.ToString()).CopyToDataTable();
             }
 
             if (dtMenu != null && dtMenu.Rows.Count > 0)
             {
-                foreach (DataRow row in ((DataTable)dtMenu).Rows)
+                foreach (DataRow row in dtMenu.Rows)
                 {
                     // A row is kept only if it has no condition or its condition evaluates true,
                     // and its checksum matches its name and condition.
@@ -573,7 +573,7 @@ namespace brinoria.objetos
                                 {
                                     // The children passed are taken from the full table, not from
                                     // dtMenu, which only holds the current level.
-                                    _CargarMenus(lcOpcion, (row["id"].__StrValue()).Trim(), tcModulo, tcNombreDB, (DataTable)_MenuCompleto.Select("[parent] = " + row["id"].__StrValue()).CopyToDataTable());
+                                    _CargarMenus(lcOpcion, (row["id"].__StrValue()).Trim(), tcModulo, tcNombreDB, _MenuCompleto.Select("[parent] = " + row["id"].__StrValue()).CopyToDataTable());
                                 }
                             }
                         }

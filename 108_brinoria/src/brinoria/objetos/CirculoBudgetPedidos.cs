@@ -32,7 +32,7 @@ namespace brinoria.objetos
             }
             PedPdte._Filtros.Add("FechaHasta", tdFechafin);
             PedPdte._Opciones.Add("lAgrupadoporarticul", true);
-            PedPdte._Opciones.Add("nPedidoEntrega", (int)0);
+            PedPdte._Opciones.Add("nPedidoEntrega", 0);
             PedPdte._AplicarIVAIncluido = false;
             PedPdte.EnWidget = true;
             System.Data.DataTable _dt = PedPdte._DataTable();

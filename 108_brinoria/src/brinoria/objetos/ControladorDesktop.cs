@@ -197,7 +197,7 @@ namespace brinoria.objetos
             // With a null type nothing is forwarded and the list comes back empty. Use the
             // parameterless overload to get every widget.
             if (toTipoControl != null)
-                _oFrmPrincipal._AccionControlador(AccionesControlador.GetWidgets, (object)toTipoControl, ref _lstControles);
+                _oFrmPrincipal._AccionControlador(AccionesControlador.GetWidgets, toTipoControl, ref _lstControles);
 
             return _lstControles;
         }

@@ -165,14 +165,14 @@ namespace brinoria.objetos
       switch (FUNCTIONS._GetEnumFromDescription<eTipoCobro>(this._TipoCobro, eTipoCobro.DiferenciaEmisionVencimiento))
       {
         case eTipoCobro.DiferenciaEmisionCobro:
-          this._TotalResultado = (Decimal)FUNCTIONS._MediaDiasCobro(2, tdFechaIni, tdFechaFin, "", false);
+          this._TotalResultado = FUNCTIONS._MediaDiasCobro(2, tdFechaIni, tdFechaFin, "", false);
           break;
         case eTipoCobro.DiferenciaVencimientoCobro:
-          this._TotalResultado = (Decimal)FUNCTIONS._MediaDiasCobro(3, tdFechaIni, tdFechaFin, "", false);
+          this._TotalResultado = FUNCTIONS._MediaDiasCobro(3, tdFechaIni, tdFechaFin, "", false);
           break;
         case eTipoCobro.DiferenciaEmisionVencimiento:
         default:
-          this._TotalResultado = (Decimal)FUNCTIONS._MediaDiasCobro(1, tdFechaIni, tdFechaFin, "", false);
+          this._TotalResultado = FUNCTIONS._MediaDiasCobro(1, tdFechaIni, tdFechaFin, "", false);
           break;
       }
 

@@ -526,7 +526,7 @@ namespace brinoria.objetos
             }
             else if (_ControladorDesktop != null)
             {
-                if (((ControladorDesktop)_ControladorDesktop)._GetWidgets(new Menu50()).Count == 0)
+                if (_ControladorDesktop._GetWidgets(new Menu50()).Count == 0)
                 {
                     this._bMenuUsuarioVisible = true;
                 }

@@ -303,7 +303,7 @@ namespace brinoria.objetos
 
                         // Stops this click from also being handled as a header click on the
                         // column.
-                        ExtensionesFUNCTIONS.__SetValue(vlcolumna, "CancelColumnHeaderMouseClick", (object)true);
+                        ExtensionesFUNCTIONS.__SetValue(vlcolumna, "CancelColumnHeaderMouseClick", true);
 
                         FrameFilter vlfilter;
                         if (this.frameFilters.ContainsKey(this.nameFiltroColumna ))

@@ -487,7 +487,7 @@ namespace brinoria.objetos
         private void DefinirEstilo()
         {
             this.BackColor = Color.Black;
-            this.Font = new Font("Segoe UI", (float)18, FontStyle.Bold, GraphicsUnit.Pixel);
+            this.Font = new Font("Segoe UI", 18, FontStyle.Bold, GraphicsUnit.Pixel);
 
             _StripBase._ColorMenuItemSelectedGradientBegin = Color.FromArgb(0, 126, 69);
             _StripBase._ColorMenuItemSelectedGradientEnd = Color.FromArgb(0, 126, 69);
@@ -547,7 +547,7 @@ namespace brinoria.objetos
             oItem.Padding = toToolStripMenuItem.Padding;
             if (tlPrincipal)
             {
-                oItem.Font = new Font("Segoe UI", (float)20, FontStyle.Bold, GraphicsUnit.Pixel);
+                oItem.Font = new Font("Segoe UI", 20, FontStyle.Bold, GraphicsUnit.Pixel);
                 oItem.ForeColor = Color.White;
                 oItem.BackColor = Color.Black;
                 oItem.ImageAlign = ContentAlignment.MiddleLeft;

@@ -167,7 +167,7 @@ namespace brinoria.objetos
                     // A saved width of 0 means none was loaded, and it also guards the division.
                     if(_nAnchoAutosize > 0 && initialWidth != _nAnchoAutosize)
                     {
-                        float width_scale = (float)initialWidth / (float)_nAnchoAutosize;
+                        float width_scale = initialWidth / (float)_nAnchoAutosize;
                         initialFontSize = initialFontSize * width_scale; // para calcular el tamaño de fuente tomando como referencia el width de este dispositivo a partir del width en el que se guardó el texto por primera vez.
                     }
                     // Each true assignment adds another handler, and the handler itself removes
@@ -340,7 +340,7 @@ namespace brinoria.objetos
                 }
                 // A zero baseline width gives an infinite or NaN scale, which the Font constructor
                 // rejects.
-                float width_scale = (float)Parent.Width / (float)initialWidth;
+                float width_scale = Parent.Width / (float)initialWidth;
                 float nuevoFontSize = initialFontSize * width_scale;
 
                 if(nuevoFontSize > _Fuente.Size)

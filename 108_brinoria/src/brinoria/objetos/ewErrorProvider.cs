@@ -65,7 +65,7 @@ namespace brinoria.objetos
         {
             // For an ewtxtcodlabel shown as a text box, the error is attached to its inner text
             // box.
-            if (control is ewtxtcodlabel _ewtxcodl && (ewtxtcodlabel._Tipos_Visuales)_ewtxcodl._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.Estandar)
+            if (control is ewtxtcodlabel _ewtxcodl && _ewtxcodl._Tipo_Visual == ewtxtcodlabel._Tipos_Visuales.Estandar)
             {
                 control = _ewtxcodl._GetTextBox();
             }

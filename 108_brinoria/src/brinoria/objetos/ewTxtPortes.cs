@@ -325,7 +325,7 @@ namespace brinoria.objetos
       {
         ewLBLImporte.Text = "";
       }
-      else if(oPortes != null && (((brinoria.interficies.IPortes)oPortes)._Incluir_EnFactura || string.IsNullOrWhiteSpace(oPortes._Numero)))
+      else if(oPortes != null && (oPortes._Incluir_EnFactura || string.IsNullOrWhiteSpace(oPortes._Numero)))
 			{
 				// Si la divisa del documento no es la de la empresa y se usan divisas en compras o ventas, se muestra el importe en divisa.
 				if ((_Documento._Cabecera._Divisa != codigoMonedaEmpresa) && ((esUnDocumentoDeCompra() && usarDivisaEnCompras) || (esUnDocumentoDeVenta() && usarDivisaEnVentas)))

@@ -23,9 +23,9 @@ namespace brinoria.perfiles
     /// <summary>Till documents a profile can serve (frmPerfilCargar, frmPerfilDefecto).</summary>
     public enum Devolver_TipoDoc
     {
-        Albaran = (int)_Tipipo_Documento_Perfil.Caja,
-        Pedido = (int)_Tipipo_Documento_Perfil.Pedido,
-        Factura = (int)_Tipipo_Documento_Perfil.Factura
+        Albaran = _Tipipo_Documento_Perfil.Caja,
+        Pedido = _Tipipo_Documento_Perfil.Pedido,
+        Factura = _Tipipo_Documento_Perfil.Factura
     }
 }
 

@@ -580,7 +580,7 @@ namespace brinoria.serie
                 if (string.IsNullOrEmpty((string)_cCodigoSerie._OldVal))
                 {
                     // Añado la serie
-                    lbCorrecto = _oInstacia._Save_NullToValue((string)_Codigo, _oLineaDocumento, (LinVenDetSeries)Clone());
+                    lbCorrecto = _oInstacia._Save_NullToValue(_Codigo, _oLineaDocumento, (LinVenDetSeries)Clone());
                     if(lbCorrecto)
                     {
                         _cCodigoSerie._Update();

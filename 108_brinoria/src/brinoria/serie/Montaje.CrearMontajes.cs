@@ -241,7 +241,7 @@ namespace brinoria.serie
                     lcCode = FUNCTIONS._SumaNumero(lcEmpresa, "MODELO", "CONTADOR", "GESTION", "empresa");
                     
                     // Consultamos el numero de modelo para comprobar que no exista
-                    while (((object)DB.SQLValor("MODELO", "CODIGO", lcCode, "CODIGO", "COMUNES")).ToString() != "")
+                    while (DB.SQLValor("MODELO", "CODIGO", lcCode, "CODIGO", "COMUNES").ToString() != "")
                     {
                         lcCode = FUNCTIONS._SumaNumero(lcEmpresa, "MODELO", "CONTADOR", "GESTION", "empresa");
                         if (lnIntentos > 10)

@@ -75,7 +75,7 @@ namespace brinoria.serie
                 oDetalle._Lineas = toLinea;
                 oDetalle._Load();
                 // The dialog opens read-only: serials are entered there, not by typing units.
-                this._Show(oDetalle, true, (IDocumentLinea)toLinea);
+                this._Show(oDetalle, true, toLinea);
                 decimal vnSeriesAlta = _RecuentoSeriesAltaLinea(toLinea);
                 // After the dialog, units are set to the count of active serials. For example, 5
                 // units with 3 active serials leaves the line at 3.
@@ -110,7 +110,7 @@ namespace brinoria.serie
         /// </summary>
         public bool _Se_Puede_Borrar(IDocStockLinea toLinea)
         {
-            var slProcesosEnCurso = ProcesosLinVen<LinVenDetSeriesMontajes>._NoHayProcesosEnCurso((IDocumentLinea)toLinea);
+            var slProcesosEnCurso = ProcesosLinVen<LinVenDetSeriesMontajes>._NoHayProcesosEnCurso(toLinea);
             
             if (!slProcesosEnCurso)
             {
@@ -494,7 +494,7 @@ namespace brinoria.serie
             {
                 if (loDocVentaLin._UsaSeries)
                 {
-                    var slProcesosEnCurso = ProcesosLinVen<LinVenDetSeries>._NoHayProcesosEnCurso((IDocumentLinea)loDocVentaLin);
+                    var slProcesosEnCurso = ProcesosLinVen<LinVenDetSeries>._NoHayProcesosEnCurso(loDocVentaLin);
 
                     if (!slProcesosEnCurso)
                     {

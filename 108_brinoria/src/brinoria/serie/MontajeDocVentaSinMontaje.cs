@@ -208,7 +208,7 @@ namespace brinoria.serie
                 decimal _Traspasar_Unidades = presup._Traspasar_Unidades;
                 if (_Traspasar_Unidades == decimal.Zero)
                 {
-                    _Traspasar_Unidades = (decimal)presup._UnidadesConSerie;
+                    _Traspasar_Unidades = presup._UnidadesConSerie;
                 }
                 brinoria.docsven.ExtensionesVentasExt.__Obtener_Detalle(presup, ref ldtAux);
                 if (ldtAux.Rows.Count > 0)

@@ -376,7 +376,7 @@ namespace brinoria.serie
             if (disponible != null)
             {
                 tcMensaje = "La serie introducida ya existe."
-                + Environment.NewLine + " Serie: " + (string)tcValor;
+                + Environment.NewLine + " Serie: " + tcValor;
                 return false;
             }
 

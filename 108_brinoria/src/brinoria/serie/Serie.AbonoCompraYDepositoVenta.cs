@@ -42,9 +42,9 @@ namespace brinoria.serie
                     vdDocKeys.Add("_Empresa", ((dynamic)_oDocLin)._Empresa);
                     vdDocKeys.Add("_Numero", ((dynamic)_oDocLin)._Doc_Num);
                     vdDocKeys.Add("_LineaReal", ((dynamic)_oDocLin)._Doc_Lin.ToString());
-                    vcQuery += this.ObtenerQueryCompras(eOperacionesCompras.DEPCOM_Cancelar_Traspaso_ToAlbaran, (object)vdDocKeys);
+                    vcQuery += this.ObtenerQueryCompras(eOperacionesCompras.DEPCOM_Cancelar_Traspaso_ToAlbaran, vdDocKeys);
                     vcQuery += this.ObtenerQueryHisserie(eOperacionesHisserie.DEPCOM_Cancelar_Traspaso_ToAlbaran);
-                    vcQuery += this.ObtenerQueryDepcser(eOperacionesDepcser.Desmarcar_Traspaso, (object)vdDocKeys);
+                    vcQuery += this.ObtenerQueryDepcser(eOperacionesDepcser.Desmarcar_Traspaso, vdDocKeys);
                     vcQuery += this.ObtenerQueryComser(eOperacionesComser.Borrar);
                 }
             }

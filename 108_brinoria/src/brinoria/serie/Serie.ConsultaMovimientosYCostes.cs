@@ -463,7 +463,7 @@ namespace brinoria.serie
             var dtVenser = new System.Data.DataTable();
 
             //INTENTAR RECUPERAR SERIES PARA LA LINEA
-            var _ResultadoVenser = this._ConsultarVenser((brinoria.interficies.IDocumentoLineaExtensiones)toLineaOrigen, ref dtVenser);
+            var _ResultadoVenser = this._ConsultarVenser(toLineaOrigen, ref dtVenser);
 
             //SI LA CONSULTA DE LAS SERIES ES CORRECTA Y HAY REGISTROS ENTONCES
             if (_ResultadoVenser == true && dtVenser.Rows.Count > 0)
@@ -574,7 +574,7 @@ namespace brinoria.serie
                 {
                     // Each serial is loaded with no document line, only so its own cost can be
                     // read.
-                    using (var oSerie = new Serie(serie, (brinoria.interficies.IDocumentLinea)null))
+                    using (var oSerie = new Serie(serie, null))
                     {
                         costeEspecifico += oSerie._Coste();
                     }

@@ -71,7 +71,7 @@ namespace brinoria.serie
                         // blank, an INSERT is built. Otherwise only the BAJA flag and the modified
                         // time are updated, so repeating an insert for the same serial does not
                         // create a duplicate row.
-                        if (string.IsNullOrWhiteSpace(((object)DB.SQLValor("INICIALSER", laCampos, laValores, "SERIE", "GESTION")).ToString()))
+                        if (string.IsNullOrWhiteSpace(DB.SQLValor("INICIALSER", laCampos, laValores, "SERIE", "GESTION").ToString()))
                         {
                             lcQuery = "INSERT INTO " + DB.SQLDatabase("GESTION","INICIALSER") + "  (EMPRESA,ALMACEN, FECHA, ARTICULO,LINEA,SERIE,MODELO, BAJA, DEPOSITO, NUMERO) " + Environment.NewLine +
                                  "Values(" + DB.SQLString(_oDocLin._Empresa.ToString().Trim()) + ", "

@@ -58,7 +58,7 @@ namespace brinoria.serie
                     // A record already exists for this key when the lookup returns a non-blank
                     // SERIE, so the entry or exit only flips BAJA and stamps MODIFIED instead of
                     // inserting a duplicate.
-                    if (string.IsNullOrWhiteSpace(((object)brinoria.db.DB.SQLValor("REGULARISER", laCampos, laValores, "SERIE", "GESTION")).ToString()))
+                    if (string.IsNullOrWhiteSpace(brinoria.db.DB.SQLValor("REGULARISER", laCampos, laValores, "SERIE", "GESTION").ToString()))
                     {
                         // MODELO is always inserted as false; only BAJA and NUMERO vary between
                         // inserts.

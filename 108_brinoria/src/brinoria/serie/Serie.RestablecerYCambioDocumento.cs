@@ -318,7 +318,7 @@ public partial class Serie : ewMante, IOperacionesExtendidas, IArticulosExtendid
         var laResultado = new DataTable();
         // Only the first line is passed to the lookup; it is assumed to identify the whole
         // document, and an empty line list throws here.
-        lfinalconfirmaciondetransaccion = _ConsultarVenser((IDocumentoLineaExtensiones)toDocOrigen._Lineas[0], ref laResultado);
+        lfinalconfirmaciondetransaccion = _ConsultarVenser(toDocOrigen._Lineas[0], ref laResultado);
         if (lfinalconfirmaciondetransaccion && laResultado.Rows.Count > 0)
         {
             for (var x = 0; x < laResultado.Rows.Count; x++)
@@ -368,7 +368,7 @@ public partial class Serie : ewMante, IOperacionesExtendidas, IArticulosExtendid
         ocnNumero2._NewVal = tcNumero2;
 
         var laResultado = new DataTable();
-        lfinalconfirmaciondetransaccion = _ConsultarVenser((IDocumentoLineaExtensiones)toDocOrigen._Lineas[0], ref laResultado);
+        lfinalconfirmaciondetransaccion = _ConsultarVenser(toDocOrigen._Lineas[0], ref laResultado);
         if (lfinalconfirmaciondetransaccion && laResultado.Rows.Count > 0)
         {
             for (var x = 0; x < laResultado.Rows.Count; x++)

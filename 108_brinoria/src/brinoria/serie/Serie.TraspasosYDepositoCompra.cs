@@ -22,7 +22,7 @@ namespace brinoria.serie
             {
                 // A passed line replaces the current _oDocLin; with null the line already set on
                 // the object is used, so callers may set it beforehand and call without arguments.
-                _oDocLin = (object)toLinea;
+                _oDocLin = toLinea;
             }
 
             // Nothing is generated unless both a line and a serial are present, so an empty string
@@ -304,7 +304,7 @@ namespace brinoria.serie
 
             if (toLinea != null)
             {
-                _oDocLin = (object)toLinea;
+                _oDocLin = toLinea;
             }
 
             // Unlike the builders above, cancellation relies on TengoLineaySerie rather than
@@ -338,7 +338,7 @@ namespace brinoria.serie
 
             if (toLinea != null)
             {
-                _oDocLin = (object)toLinea;
+                _oDocLin = toLinea;
             }
 
             // These consignment builders do not check the line or the serial code and always
@@ -363,7 +363,7 @@ namespace brinoria.serie
 
             if (toLinea != null)
             {
-                _oDocLin = (object)toLinea;
+                _oDocLin = toLinea;
             }
 
             // Runs the creation steps in reverse: purchase, history, then the consignment series
@@ -386,7 +386,7 @@ namespace brinoria.serie
 
             if (toLinea != null)
             {
-                _oDocLin = (object)toLinea;
+                _oDocLin = toLinea;
             }
 
             // A credit on a purchase consignment inserts a consignment series entry, the same as

@@ -696,7 +696,7 @@ namespace brinoria.serie
                 {
                     // A true value here means no process is running, despite the variable's name.
                     // Lines that do not use series are skipped.
-                    bool llProcesoActivo = ProcesosLinVen<LinVenDetSeries>._NoHayProcesosEnCurso((IDocumentLinea)loLinea);
+                    bool llProcesoActivo = ProcesosLinVen<LinVenDetSeries>._NoHayProcesosEnCurso(loLinea);
                     if (!llProcesoActivo)
                         tcMensaje = "Hay operaciones de series en curso. " + System.Environment.NewLine +
                                         "Debe esperar a que finalicen para proceder al borrado. ";

@@ -80,7 +80,7 @@ namespace brinoria.serie
                     {
                         var lcampos = new Dictionary<string, object>();
 
-                        decimal lnSerieCount = (decimal)loLinSeries._lisCodigos.Count(loSerie => !string.IsNullOrEmpty(loSerie._Codigo));
+                        decimal lnSerieCount = loLinSeries._lisCodigos.Count(loSerie => !string.IsNullOrEmpty(loSerie._Codigo));
 
                         // The serial count is written to SALIDA silently so later handlers see the
                         // updated quantity without raising line events.
@@ -222,7 +222,7 @@ namespace brinoria.serie
             swCheck.Start();
             // Busy-waits until no line processes are running so the cost read below sees the saved
             // value; after 10 seconds it gives up and continues with whatever is stored.
-            while (!(bool)docventatpv.ProcesosLinVen<LinVenDetSeries>._NoHayProcesosEnCurso(toLinea))
+            while (!docventatpv.ProcesosLinVen<LinVenDetSeries>._NoHayProcesosEnCurso(toLinea))
             {
                 if (swCheck.ElapsedMilliseconds > 10000)
                 {

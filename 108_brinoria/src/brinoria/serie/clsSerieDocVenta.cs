@@ -515,7 +515,7 @@ namespace brinoria.serie
 			// Busy-waits until no series-loading processes remain for the line, so the cost is
 			// read after the serials are in place; after 10 seconds it gives up and computes the
 			// cost from whatever is stored.
-			while (!ProcesosLinVen<LinVenDetSeries>._NoHayProcesosEnCurso((IDocumentLinea)toLinea))
+			while (!ProcesosLinVen<LinVenDetSeries>._NoHayProcesosEnCurso(toLinea))
 			{
 				if (timer.ElapsedMilliseconds > 10000)
 				{
@@ -534,7 +534,7 @@ namespace brinoria.serie
 					.Select(loEle => loEle.Field<string>("SERIE").TrimEnd()).ToList();
 				if (loListaSeries.Any())
 				{
-					loListaSeries.ForEach(lcSerie => { ldCoste += ((Serie)new Serie(lcSerie, (IDocumentLinea)null))._Coste();});
+					loListaSeries.ForEach(lcSerie => { ldCoste += new Serie(lcSerie, null)._Coste();});
 					if (ldCoste != 0.0m)
 					{
 						// The line cost is the mean of the serial costs, e.g. three serials

@@ -723,27 +723,27 @@ namespace brinoria.tpv
             _Vista lVale = new _Vista("TPV", "VALES", ldicCamposClave, false, false);
 
             // Type 4 writes only TICKET2. The other types also write EMPRESA2 and LETRA2.
-            if (Convert.ToInt16(((object[])toParametros)[6]) == 4)
+            if (Convert.ToInt16(toParametros[6]) == 4)
             {
-                lVale._Replace("Ticket2", Convert.ToString(((object[])toParametros)[7]).Trim());
+                lVale._Replace("Ticket2", Convert.ToString(toParametros[7]).Trim());
             }
             else
             {
 
-                lVale._Replace("EMPRESA2", Convert.ToString(((object[])toParametros)[5]));
+                lVale._Replace("EMPRESA2", Convert.ToString(toParametros[5]));
                 // A ticket number containing "/" belongs to a simplified invoice and is trimmed.
                 // Other numbers keep their padding.
                 if (Convert.ToString(toParametros[8]).Contains("/"))
                 {
                     //la "/" para factura simplificada
-                    lVale._Replace("TICKET2", Convert.ToString(((object[])toParametros)[8]).Trim());
+                    lVale._Replace("TICKET2", Convert.ToString(toParametros[8]).Trim());
 
                 }
                 else
                 {
-                    lVale._Replace("TICKET2", Convert.ToString(((object[])toParametros)[8]));
+                    lVale._Replace("TICKET2", Convert.ToString(toParametros[8]));
                 }
-                lVale._Replace("LETRA2", Convert.ToString(((object[])toParametros)[9]));
+                lVale._Replace("LETRA2", Convert.ToString(toParametros[9]));
             }
 
             // The amount is read before TableUpdate and returned to the caller.

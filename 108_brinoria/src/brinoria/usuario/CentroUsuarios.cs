@@ -801,7 +801,7 @@ namespace brinoria.usuario
             {
                 using (Usuario usuario = new Usuario(infoNodo.CodigoUsuario))
                 {
-                    usuario._Show_AccesosEspeciales((IAccesoMultigrupo)infoNodo);
+                    usuario._Show_AccesosEspeciales(infoNodo);
                 }
             }
         }

@@ -397,7 +397,7 @@ namespace brinoria.usuario
             set
             {
                 // The value is written through _SetValueToCampo rather than directly into _NewVal.
-                _SetValueToCampo((int)value, "VALIDEZPWD");
+                _SetValueToCampo(value, "VALIDEZPWD");
             }
         }
 
@@ -643,7 +643,7 @@ namespace brinoria.usuario
                 else
                 {
                     object[] aParams = { this._lisCampos["PREGUNTA"]._NewVal.ToString(), this._Nombre };
-                    return (string)brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Desencriptar_api", aParams);
+                    return brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Desencriptar_api", aParams);
                 }
             }
             set
@@ -660,7 +660,7 @@ namespace brinoria.usuario
                     // in upper case. The encryption depends on _Nombre, so values stored under
                     // another name may not decrypt.
                     object[] aParams = { value.ToUpper(), this._Nombre };
-                    this._Campo("PREGUNTA", (string)brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Encriptar_api", aParams));
+                    this._Campo("PREGUNTA", brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Encriptar_api", aParams));
                 }
             }
         }
@@ -745,7 +745,7 @@ namespace brinoria.usuario
                 else
                 {
                     object[] aParams = { this._lisCampos["CLIENTID"]._NewVal.ToString(), this._Nombre };
-                    return (string)brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Desencriptar_api", aParams);
+                    return brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Desencriptar_api", aParams);
                 }
             }
             set
@@ -759,7 +759,7 @@ namespace brinoria.usuario
                     // Upper-casing here changes the stored identifier. Values that depend on case
                     // only round-trip on the AES path.
                     object[] aParams = { value.ToUpper(), this._Nombre };
-                    this._Campo("CLIENTID", (string)brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Encriptar_api", aParams));
+                    this._Campo("CLIENTID", brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Encriptar_api", aParams));
                 }
             }
         }
@@ -775,7 +775,7 @@ namespace brinoria.usuario
                 else
                 {
                     object[] aParams = { this._lisCampos["REFRESHTOKEN"]._NewVal.ToString(), this._Nombre };
-                    return (string)brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Desencriptar_api", aParams);
+                    return brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Desencriptar_api", aParams);
                 }
             }
             set
@@ -787,7 +787,7 @@ namespace brinoria.usuario
                 else
                 {
                     object[] aParams = { value.ToUpper(), this._Nombre };
-                    this._Campo("REFRESHTOKEN", (string)brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Encriptar_api", aParams));
+                    this._Campo("REFRESHTOKEN", brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Encriptar_api", aParams));
                 }
             }
         }
@@ -803,7 +803,7 @@ namespace brinoria.usuario
                 else
                 {
                     object[] aParams = { this._lisCampos["RESOURCEIDS"]._NewVal.ToString(), this._Nombre };
-                    return (string)brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Desencriptar_api", aParams);
+                    return brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Desencriptar_api", aParams);
                 }
             }
             set
@@ -815,7 +815,7 @@ namespace brinoria.usuario
                 else
                 {
                     object[] aParams = { value.ToUpper(), this._Nombre };
-                    this._Campo("RESOURCEIDS", (string)brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Encriptar_api", aParams));
+                    this._Campo("RESOURCEIDS", brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Encriptar_api", aParams));
                 }
             }
         }
@@ -831,7 +831,7 @@ namespace brinoria.usuario
                 else
                 {
                     object[] aParams = { this._lisCampos["USERCALENDARS"]._NewVal.ToString(), this._Nombre };
-                    return (string)brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Desencriptar_api", aParams);
+                    return brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Desencriptar_api", aParams);
                 }
             }
             set
@@ -843,7 +843,7 @@ namespace brinoria.usuario
                 else
                 {
                     object[] aParams = { value.ToUpper(), this._Nombre };
-                    this._Campo("USERCALENDARS", (string)brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Encriptar_api", aParams));
+                    this._Campo("USERCALENDARS", brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Encriptar_api", aParams));
                 }
             }
         }
@@ -866,7 +866,7 @@ namespace brinoria.usuario
                 else
                 {
                     object[] aParams = { this._lisCampos["RESPUESTA"]._NewVal.ToString(), this._Nombre };
-                    return (string)brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Desencriptar_api", aParams);
+                    return brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Desencriptar_api", aParams);
                 }
             }
             set
@@ -880,7 +880,7 @@ namespace brinoria.usuario
                 else
                 {
                     object[] aParams = { value.ToUpper(), this._Nombre };
-                    this._Campo("RESPUESTA", (string)brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Encriptar_api", aParams));
+                    this._Campo("RESPUESTA", brinoria.netvfp.NETVFP._Ejecutar_Funcion_VFP("Encriptar_api", aParams));
                 }
             }
         }

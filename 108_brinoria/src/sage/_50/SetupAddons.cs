@@ -493,7 +493,7 @@ namespace sage._50
                 }
                 catch (Exception) { }
             }
-            return result.HasValue ? (object)result : DBNull.Value;
+            return result.HasValue ? result : DBNull.Value;
         }
 
         private void RevisarColumnasDataTableAddons()
@@ -1236,8 +1236,8 @@ namespace sage._50
 
             if (EW_GLOBAL._Empresa != null)
             {
-                ((Empresa)EW_GLOBAL._Empresa)._AplicarConfigDefectoTPV(lcSerieFacturacionTickets);
-                cCodigoEmp = ((Empresa)EW_GLOBAL._Empresa)._Codigo;
+                EW_GLOBAL._Empresa._AplicarConfigDefectoTPV(lcSerieFacturacionTickets);
+                cCodigoEmp = EW_GLOBAL._Empresa._Codigo;
             }
             DataTable ldtEmpresas = new DataTable();
             ldtEmpresas = Empresa._GetEmpresas("", "*");
@@ -3033,7 +3033,7 @@ namespace sage._50
         }
         private string ObtenerFicheroLog()
         {
-            string lcRutaServidor = ((object)DB._GetVariable("wc_iniservidor")).ToString();
+            string lcRutaServidor = DB._GetVariable("wc_iniservidor").ToString();
             if (string.IsNullOrEmpty(lcRutaServidor) || !Directory.Exists(lcRutaServidor))
             {
                 lcRutaServidor = Path.GetTempPath();

@@ -2078,7 +2078,7 @@ namespace sage._50
         }
         private string ObtenerFicheroLog()
         {
-            string tcFichero = ((object)DB._GetVariable("wc_iniservidor")).ToString();
+            string tcFichero = DB._GetVariable("wc_iniservidor").ToString();
             if (string.IsNullOrEmpty(tcFichero) || !Directory.Exists(tcFichero))
             {
                 tcFichero = Path.GetTempPath();

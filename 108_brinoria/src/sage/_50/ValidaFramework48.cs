@@ -307,13 +307,13 @@ namespace sage._50
                 // changes what technicians are told to do.
                 State enumStatus = (State)Convert.ToInt32(dr["Valor"]);
                 Action enumAccion = (Action)Convert.ToInt32(dr["Valor"]);
-                dr["EstFramework48"] = ((Enum)enumStatus).__GetDescription();
+                dr["EstFramework48"] = enumStatus.__GetDescription();
 
                 // The Windows build check takes precedence over the runtime state, so a terminal
                 // on an older build is listed with the Windows-version action even if the runtime
                 // is installed.
                 if (SOIncompatibleParam(Convert.ToInt16(dr["SONUMVERSION"])))
-                    dr["EstadoAccion"] = ((Enum)Action.VersionSONoCompatible).__GetDescription();
+                    dr["EstadoAccion"] = Action.VersionSONoCompatible.__GetDescription();
                 else
                 {
                     // Installed terminals are only marked for deletion here; they leave the table
@@ -322,7 +322,7 @@ namespace sage._50
                     if (enumStatus == State.Installed)
                         dr.Delete();
                     else
-                        dr["EstadoAccion"] = ((Enum)enumAccion).__GetDescription();
+                        dr["EstadoAccion"] = enumAccion.__GetDescription();
                 }
             }
 

@@ -57,7 +57,7 @@ namespace velnetor.Clases
 
                 // The document must also implement ISageReportsDataProvider; otherwise this cast
                 // throws at run time.
-                loReport._ReportData = ((ISageReportsDataProvider)_Documento)._Obtener_Datos_SageReports(llFiltrosObtencion);
+                loReport._ReportData = _Documento._Obtener_Datos_SageReports(llFiltrosObtencion);
 
                 loReport._WorksWithDivisa = _DivisaActiva;
             }

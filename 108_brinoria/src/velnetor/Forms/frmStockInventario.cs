@@ -34,7 +34,7 @@ namespace velnetor.Forms
             if (!Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_normal")))
             {
                 FUNCTIONS._MessageBox("En una empresa consolidada no se puede entrar Inventarios de regularización." + Environment.NewLine + Environment.NewLine +
-                "Opción no disponible.", "Inventarios de regularización", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, (FormBase)null);
+                "Opción no disponible.", "Inventarios de regularización", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, null);
                 this.Close();
                 return;
             }

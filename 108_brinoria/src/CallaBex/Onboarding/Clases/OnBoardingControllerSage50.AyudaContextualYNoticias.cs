@@ -520,7 +520,7 @@ namespace CallaBex.Onboarding.Clases
             {
                 using (MemoryStream memoryStream = new MemoryStream())
                 {
-                    toBitmap.Save((Stream)memoryStream, toBitmap.RawFormat);
+                    toBitmap.Save(memoryStream, toBitmap.RawFormat);
                     text = Convert.ToBase64String(memoryStream.ToArray());
                 }
             }

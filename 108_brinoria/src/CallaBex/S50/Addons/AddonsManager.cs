@@ -400,7 +400,7 @@ namespace CallaBex.S50.Addons
                     System.Reflection.MethodInfo miMethodInfo = objType.GetMethod(tcMethod);
                     if (objType.IsSealed && objType.IsAbstract)
                     {
-                        miMethodInfo.Invoke((object)this, (object[])null);
+                        miMethodInfo.Invoke(this, null);
                     }
                     else
                     {
@@ -412,7 +412,7 @@ namespace CallaBex.S50.Addons
                         }
                         else
                         {
-                            miMethodInfo1.Invoke(objeto, (object[])null);
+                            miMethodInfo1.Invoke(objeto, null);
                         }
                     }
                 }

@@ -30,7 +30,7 @@ namespace CallaBex.S50.Addons
                 tdtResultadosVarios = _GetDBInformesDB(nombreConexion);
             }
             // The write back carries the replaced table on to the next module and to the caller.
-            parameters[0] =(DataTable)tdtResultadosVarios;
+            parameters[0] =tdtResultadosVarios;
         }
 
         /// <summary>

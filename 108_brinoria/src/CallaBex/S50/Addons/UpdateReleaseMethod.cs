@@ -28,7 +28,7 @@ namespace CallaBex.S50.Addons
                                                     PathServerLib = _pathLibreries};
             // The three trailing true flags are passed as they stand to _CargarNuevoAddon; the
             // cast means oAddons must be an AddonsManager or this throws.
-            IModulo addon = ((AddonsManager)oAddons)._CargarNuevoAddon(loAddon, ref lcError, true, true, true);
+            IModulo addon = oAddons._CargarNuevoAddon(loAddon, ref lcError, true, true, true);
 
             if (addon != null)
             {

@@ -199,7 +199,7 @@ namespace CallaBex.S50.AddonsVirtuales
         public override bool _Load()
         {
             bool blnReturn = base._Load();
-            SageExpensesEmpresaBU empresaBu = new SageExpensesEmpresaBU((brinoria.empresa.Empresa)brinoria.global.EW_GLOBAL._Empresa);
+            SageExpensesEmpresaBU empresaBu = new SageExpensesEmpresaBU(brinoria.global.EW_GLOBAL._Empresa);
             var sageExpensesEmpresaDa = new SageExpensesEmpresaDA();            
 
             empresaBu.GestionExpiracionLicencia(sageExpensesEmpresaDa);
@@ -221,10 +221,10 @@ namespace CallaBex.S50.AddonsVirtuales
 
             // The connection check runs on a fresh company object loaded from the same code, not
             // on the shared global instance.
-            var empresa = new SageExpensesEmpresaBU(new brinoria.empresa.Empresa(((brinoria.empresa.Empresa)brinoria.global.EW_GLOBAL._Empresa)._Codigo));
+            var empresa = new SageExpensesEmpresaBU(new brinoria.empresa.Empresa(brinoria.global.EW_GLOBAL._Empresa._Codigo));
             if (empresa.EmpresaConectada())
             {
-                var empresaSageExpensesBu = new SageExpensesEmpresaBU((brinoria.empresa.Empresa)brinoria.global.EW_GLOBAL._Empresa);
+                var empresaSageExpensesBu = new SageExpensesEmpresaBU(brinoria.global.EW_GLOBAL._Empresa);
                 var sageExpensesEmpresaDa = new SageExpensesEmpresaDA();
                 var valores = empresaSageExpensesBu.GestionTimerSincroAuto(sageExpensesEmpresaDa);
                                                 
@@ -383,14 +383,14 @@ namespace CallaBex.S50.AddonsVirtuales
                 return true;
             }
             
-            if (((brinoria.empresa.Empresa)(brinoria.global.EW_GLOBAL._Empresa))._EsConsolidada)
+            if (brinoria.global.EW_GLOBAL._Empresa._EsConsolidada)
             {
                 error = "Imposible conectar la empresa. No se pueden conectar empresas consolidadas con Sage Expenses.";
                 return true;
             }
             
             // Companies with this fixed identifier are rejected as demo companies.
-            if (((brinoria.empresa.Empresa)(brinoria.global.EW_GLOBAL._Empresa))._Guid_Id == "A0B4CCCB-E03F-4DA9-8D75-872CC3FB523B")
+            if (brinoria.global.EW_GLOBAL._Empresa._Guid_Id == "A0B4CCCB-E03F-4DA9-8D75-872CC3FB523B")
             {
                 error = "Imposible conectar la empresa. No se puede conectar empresas DEMO con Sage Expenses.";
                 return true;
@@ -481,20 +481,20 @@ namespace CallaBex.S50.AddonsVirtuales
 
         private bool TieneDireccionDeEmpresa()
         {
-            return !String.IsNullOrWhiteSpace(((brinoria.empresa.Empresa)(brinoria.global.EW_GLOBAL._Empresa))._Direccion);
+            return !String.IsNullOrWhiteSpace(brinoria.global.EW_GLOBAL._Empresa._Direccion);
         }
 
         private bool TieneEmailEmpresa()
         {
-            return !String.IsNullOrWhiteSpace(((brinoria.empresa.Empresa)(brinoria.global.EW_GLOBAL._Empresa))._Email);
+            return !String.IsNullOrWhiteSpace(brinoria.global.EW_GLOBAL._Empresa._Email);
         }
         private bool TieneNombreEmpresa()
         {
-            return !String.IsNullOrWhiteSpace(((brinoria.empresa.Empresa)(brinoria.global.EW_GLOBAL._Empresa))._Nombre);
+            return !String.IsNullOrWhiteSpace(brinoria.global.EW_GLOBAL._Empresa._Nombre);
         }
         private bool TienePaisEmpresa()
         {
-            return !String.IsNullOrWhiteSpace(((brinoria.empresa.Empresa)(brinoria.global.EW_GLOBAL._Empresa))._Pais);
+            return !String.IsNullOrWhiteSpace(brinoria.global.EW_GLOBAL._Empresa._Pais);
         }
 
         private void Einvoice_SincroAuto(object sender, EventArgs e)

@@ -222,11 +222,11 @@ namespace CallaBex.S50.AddonsVirtuales
 
             // A fresh Empresa is built from the code of the global one just to check the
             // connection; the timer logic below then uses the global instance itself.
-            SageNetworkEmpresaBU oBusinessUnitCheckEmpresaConectada = new SageNetworkEmpresaBU(new Empresa(((Empresa)EW_GLOBAL._Empresa)._Codigo));
+            SageNetworkEmpresaBU oBusinessUnitCheckEmpresaConectada = new SageNetworkEmpresaBU(new Empresa(EW_GLOBAL._Empresa._Codigo));
 
             if (oBusinessUnitCheckEmpresaConectada.EmpresaConectada())
             {
-                SageNetworkEmpresaBU oBusinessUnitGestionarTimer = new SageNetworkEmpresaBU((Empresa)EW_GLOBAL._Empresa);
+                SageNetworkEmpresaBU oBusinessUnitGestionarTimer = new SageNetworkEmpresaBU(EW_GLOBAL._Empresa);
                 SageNetworkEmpresaDA empresaDA = new SageNetworkEmpresaDA();
                 // A null result means there is nothing to schedule, and the timer field is cleared
                 // in that case.
@@ -339,7 +339,7 @@ namespace CallaBex.S50.AddonsVirtuales
             //Antes de comprobar si la empresa esta conectada o no con la API, comprobamos si la empresa está conectada localmente, y si es así abrimos el formulario de sincronización
             if (this.EsEmpresaConectada())
             {
-                SageNetworkEmpresaBU oBusinessUnitSincronizeEmpresa = new SageNetworkEmpresaBU((Empresa)EW_GLOBAL._Empresa);
+                SageNetworkEmpresaBU oBusinessUnitSincronizeEmpresa = new SageNetworkEmpresaBU(EW_GLOBAL._Empresa);
                 
                 oBusinessUnitSincronizeEmpresa.MostrarFormularioSincronizacion();
             }
@@ -352,7 +352,7 @@ namespace CallaBex.S50.AddonsVirtuales
         {
             error = "";
 
-            SageNetworkEmpresaBU oBusinessUnitCheckEmpresaConectada = new SageNetworkEmpresaBU((Empresa)EW_GLOBAL._Empresa);
+            SageNetworkEmpresaBU oBusinessUnitCheckEmpresaConectada = new SageNetworkEmpresaBU(EW_GLOBAL._Empresa);
 
             #region Validaciones cuentas usuario en addon
 
@@ -381,14 +381,14 @@ namespace CallaBex.S50.AddonsVirtuales
             #region Validaciones aptitud de la empresa para conexion
 
             // Comprobamos que la empresa NO sea una empresa consolidada
-            if (((Empresa)EW_GLOBAL._Empresa)._EsConsolidada)
+            if (EW_GLOBAL._Empresa._EsConsolidada)
             {
                 error = "Imposible conectar la empresa. No se pueden conectar empresas consolidadas con Automatizar cobros.";
                 return true;
             }
 
             //Comprobamos que no sea empresa demo
-            if (((Empresa)EW_GLOBAL._Empresa)._Guid_Id == "A0B4CCCB-E03F-4DA9-8D75-872CC3FB523B")
+            if (EW_GLOBAL._Empresa._Guid_Id == "A0B4CCCB-E03F-4DA9-8D75-872CC3FB523B")
             {
                 error = "Imposible conectar la empresa. No se puede conectar empresas DEMO con Automatizar cobros.";
                 return true;
@@ -493,22 +493,22 @@ namespace CallaBex.S50.AddonsVirtuales
 
         private bool TieneDireccionDeEmpresa()
         {
-            return !String.IsNullOrWhiteSpace(((Empresa)EW_GLOBAL._Empresa)._Direccion);
+            return !String.IsNullOrWhiteSpace(EW_GLOBAL._Empresa._Direccion);
         }
 
         private bool TieneEmailEmpresa()
         {
-            return !String.IsNullOrWhiteSpace(((Empresa)EW_GLOBAL._Empresa)._Email);
+            return !String.IsNullOrWhiteSpace(EW_GLOBAL._Empresa._Email);
         }
 
         private bool TieneNombreEmpresa()
         {
-            return !String.IsNullOrWhiteSpace(((Empresa)EW_GLOBAL._Empresa)._Nombre);
+            return !String.IsNullOrWhiteSpace(EW_GLOBAL._Empresa._Nombre);
         }
 
         private bool TienePaisEmpresa()
         {
-            return !String.IsNullOrWhiteSpace(((Empresa)EW_GLOBAL._Empresa)._Pais);
+            return !String.IsNullOrWhiteSpace(EW_GLOBAL._Empresa._Pais);
         }
 
         [ExcludeFromCodeCoverage]
@@ -543,7 +543,7 @@ namespace CallaBex.S50.AddonsVirtuales
                 _oTimerEinvoiceSincroAuto.Stop();
 
                 var sincroManager = SageNetworkSincroControler.Instance.Methods;
-                sincroManager.SincronizacionAutomatica(((Empresa)EW_GLOBAL._Empresa)._Codigo, TipoSincronizacion.EnvioDatos, null);
+                sincroManager.SincronizacionAutomatica(EW_GLOBAL._Empresa._Codigo, TipoSincronizacion.EnvioDatos, null);
             }
             finally
             {

@@ -156,7 +156,7 @@ namespace CallaBex.S50.Modelos
             // Keys are the boxed enum values and the texts come from each member's description.
             // Two members sharing one underlying number would produce a duplicate key and make
             // ToDictionary throw.
-            loValoresList = Enum.GetValues(typeof(T)).Cast<object>().Where(t => tlsDescartar != null ? !tlsDescartar.Contains(t) : true).ToDictionary(t => (object)t, t => brinoria.functions.FUNCTIONS._GetEnumDescription((Enum)t));
+            loValoresList = Enum.GetValues(typeof(T)).Cast<object>().Where(t => tlsDescartar != null ? !tlsDescartar.Contains(t) : true).ToDictionary(t => t, t => brinoria.functions.FUNCTIONS._GetEnumDescription((Enum)t));
             this._oKey = loValoresList;
         }
 

@@ -568,12 +568,12 @@ namespace CallaBex.S50.Modelos
                 // above 32767.
                 foreach (var _group in toLibro._Filas.AsEnumerable().GroupBy(f => _EjercicioFactura(f)))
                 {
-                    _lstEjercicios.Add((int)Convert.ToInt16(_group.Key));
+                    _lstEjercicios.Add(Convert.ToInt16(_group.Key));
                 }
             }
             else
             {
-                _lstEjercicios.Add(((int)Convert.ToInt16(EW_GLOBAL._GetVariable("wc_any"))));
+                _lstEjercicios.Add(Convert.ToInt16(EW_GLOBAL._GetVariable("wc_any")));
             }
             return _lstEjercicios;
         }

@@ -404,7 +404,7 @@ namespace CallaBex.S50.Modelos
         {
             // Invoices dated before the company's SII start date are painted blue whatever their
             // state.
-            if (toFila._FechaExpedicion < ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._SIIFechaAlta)
+            if (toFila._FechaExpedicion < EW_GLOBAL._Empresa._SIIFechaAlta)
             {
                 toFila._Color = System.Drawing.Color.CadetBlue;
                 return true;

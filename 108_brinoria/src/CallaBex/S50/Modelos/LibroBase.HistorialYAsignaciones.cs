@@ -213,7 +213,7 @@ namespace CallaBex.S50.Modelos
             {
                 if (_dtAutorizaciones != null)
                 {
-                    if ((int)toFila._TipoEnvio == 0 || toFila._TipoEnvio == TipoEnvioModelos.Nada)
+                    if (toFila._TipoEnvio == 0 || toFila._TipoEnvio == TipoEnvioModelos.Nada)
                     {
                         DataRow lrPredet = _dtAutorizaciones.AsEnumerable().Where(c => c.Field<Boolean>("predet") == true).FirstOrDefault();
                         if (lrPredet != null)
@@ -605,17 +605,17 @@ namespace CallaBex.S50.Modelos
 
             // Each rule applies only while no cause is set (0), so the first rule that matches
             // wins and an existing cause is never replaced.
-            if ((int)lCausa == 0 && lstTiposIvaOperacion != null && lstTiposIvaOperacion.Contains(toFila._TipoIVA))
+            if (lCausa == 0 && lstTiposIvaOperacion != null && lstTiposIvaOperacion.Contains(toFila._TipoIVA))
                 lCausa = CausaOperacionSujetaExentaModelos.ExencionesOperacionesAsimiladasExportaciones;
-            if ((lcTipoOperacion == lcNoInteriores) && (int)lCausa == 0 && toFila._Operacion == 17)
+            if ((lcTipoOperacion == lcNoInteriores) && lCausa == 0 && toFila._Operacion == 17)
                 lCausa = CausaOperacionSujetaExentaModelos.ExencionesRelativasZonasFrancas;
-            if ((lcTipoOperacion == lcNoInteriores) && (int)lCausa == 0 && toFila._Operacion == 21 && toFila._CausaOperacionSujetaCanarias != 7)
+            if ((lcTipoOperacion == lcNoInteriores) && lCausa == 0 && toFila._Operacion == 21 && toFila._CausaOperacionSujetaCanarias != 7)
                 lCausa = CausaOperacionSujetaExentaModelos.ExencionesRelativasRegimenes;
-            if ((lcTipoOperacion == lcNoInteriores) && (int)lCausa == 0 && toFila._Operacion == 20 && toFila._CausaOperacionSujetaCanarias != 7)
+            if ((lcTipoOperacion == lcNoInteriores) && lCausa == 0 && toFila._Operacion == 20 && toFila._CausaOperacionSujetaCanarias != 7)
                 lCausa = CausaOperacionSujetaExentaModelos.ExencionesEntregasBienes;
-            if ((lcTipoOperacion == lcNoInteriores) && (int)lCausa == 0 && toFila._CausaOperacionSujetaCanarias == 0)
+            if ((lcTipoOperacion == lcNoInteriores) && lCausa == 0 && toFila._CausaOperacionSujetaCanarias == 0)
                 lCausa = CausaOperacionSujetaExentaModelos.ExencionesOperacionesInteriores;
-            if ((lcTipoOperacion == lcOpInteriores) && (int)lCausa == 0 && toFila._CausaOperacionSujetaCanarias == 0)
+            if ((lcTipoOperacion == lcOpInteriores) && lCausa == 0 && toFila._CausaOperacionSujetaCanarias == 0)
                 lCausa = CausaOperacionSujetaExentaModelos.ExencionesExportacionesBienes;
             return lCausa;
         }

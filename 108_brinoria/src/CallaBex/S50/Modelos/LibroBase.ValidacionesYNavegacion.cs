@@ -76,7 +76,7 @@ namespace CallaBex.S50.Modelos
                     loRespuestaFactura._Libro = this;
                     // When the issue date is not a DateTime, the answer uses the current time
                     // instead.
-                    loRespuestaFactura._FechaExpedicion = ((object)toLibroFila._FechaExpedicion is DateTime) ? Convert.ToDateTime((object)toLibroFila._FechaExpedicion) : DateTime.Now;
+                    loRespuestaFactura._FechaExpedicion = ((object)toLibroFila._FechaExpedicion is DateTime) ? Convert.ToDateTime(toLibroFila._FechaExpedicion) : DateTime.Now;
                     loRespuestaFactura._Factura = toLibroFila._Factura;
 
                     lcCuenta = CONTABILIDAD._EsCliente(toLibroFila._Codigo) ? "cliente" : "proveedor";
@@ -435,7 +435,7 @@ namespace CallaBex.S50.Modelos
                 var loRespuestaFactura = new RespuestaFacturaBase()
                 {
                     _Libro = this,
-                    _FechaExpedicion = (object)loFila._FechaExpedicion is DateTime ? Convert.ToDateTime((object)loFila._FechaExpedicion) : DateTime.Now,
+                    _FechaExpedicion = (object)loFila._FechaExpedicion is DateTime ? Convert.ToDateTime(loFila._FechaExpedicion) : DateTime.Now,
                     _Factura = loFila._Factura
                 };
                 loRespuestaFactura._Error._Descripcion = "El NIF no puede estar vacio.";
@@ -466,7 +466,7 @@ namespace CallaBex.S50.Modelos
             {
                 RespuestaFacturaBase loRespuestaFactura = new RespuestaFacturaBase();
                 loRespuestaFactura._Libro = this;
-                loRespuestaFactura._FechaExpedicion = (object)loFila._FechaExpedicion is DateTime ? Convert.ToDateTime((object)loFila._FechaExpedicion) : DateTime.Now;
+                loRespuestaFactura._FechaExpedicion = (object)loFila._FechaExpedicion is DateTime ? Convert.ToDateTime(loFila._FechaExpedicion) : DateTime.Now;
                 loRespuestaFactura._Factura = loFila._Factura;
                 loRespuestaFactura._Error._Descripcion = "No es posible enviar facturas dadas de baja ya aceptadas.";
                 llstRespuestasReemvio.Add(loRespuestaFactura);

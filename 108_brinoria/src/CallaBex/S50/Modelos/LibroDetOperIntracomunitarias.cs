@@ -283,7 +283,7 @@ namespace CallaBex.S50.Modelos
                     select e).ThenBy((IDatosIVA e) => e._Empresa + e._CuentaBancaria + e._Factura).ToList()
                     .ForEach(delegate(IDatosIVA iva)
                     {
-                        _Filas.Add((ILibroFila)iva);
+                        _Filas.Add(iva);
                     });
             }
             if (lstEmitidas != null && lstEmitidas.Count() > 0)
@@ -293,7 +293,7 @@ namespace CallaBex.S50.Modelos
                     select e).ThenBy((IDatosIVA e) => e._Empresa + e._CuentaBancaria + e._Factura).ToList()
                     .ForEach(delegate(IDatosIVA iva)
                     {
-                        _Filas.Add((ILibroFila)iva);
+                        _Filas.Add(iva);
                     });
             }
             // Both lists are never null at this point, because they are created at the top and

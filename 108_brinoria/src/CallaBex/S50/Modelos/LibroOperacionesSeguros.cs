@@ -99,13 +99,13 @@ namespace CallaBex.S50.Modelos
                 // Received rows are added before issued rows, each ordered by territory descending
                 // and then by company, bank account and invoice. Grouping later keeps the first
                 // row seen for each pair.
-                lstRecibidas.OrderByDescending(e => e._Territorio).ThenBy(e => e._Empresa + e._CuentaBancaria + e._Factura).ToList().ForEach(iva => _Filas.Add((ILibroFila)iva));
+                lstRecibidas.OrderByDescending(e => e._Territorio).ThenBy(e => e._Empresa + e._CuentaBancaria + e._Factura).ToList().ForEach(iva => _Filas.Add(iva));
             }
 
 
             if (lstEmitidas != null && lstEmitidas.Count() > 0)
             {
-                lstEmitidas.OrderByDescending(e => e._Territorio).ThenBy(e => e._Empresa + e._CuentaBancaria + e._Factura).ToList().ForEach(iva => _Filas.Add((ILibroFila)iva));
+                lstEmitidas.OrderByDescending(e => e._Territorio).ThenBy(e => e._Empresa + e._CuentaBancaria + e._Factura).ToList().ForEach(iva => _Filas.Add(iva));
             }
 
             // Grouping must run before merging earlier states. The merge compares each earlier

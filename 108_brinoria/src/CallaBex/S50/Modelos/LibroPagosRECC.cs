@@ -178,7 +178,7 @@ namespace CallaBex.S50.Modelos
                 // order is the row order of the book.
                 foreach (var pago in _PagosRECC.Where(iva=> _FiltrarRegistros(iva)).AsEnumerable().OrderByDescending(e => e._Territorio).ToList())
                 {
-                    _Filas.Add((ILibroFila)pago);
+                    _Filas.Add(pago);
                 }
             }
 

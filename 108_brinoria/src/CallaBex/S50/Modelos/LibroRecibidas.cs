@@ -172,8 +172,8 @@ namespace CallaBex.S50.Modelos
                 // Rows with a non-zero order come first and rows with order zero are appended at
                 // the end. Inside each group the rows are sorted by territory descending, then by
                 // order, invoice and code plus VAT type.
-                lstRecibidas.Where(e => e._Orden != 0).OrderByDescending(e => e._Territorio).ThenBy(e => e._Orden).ThenBy(e => e._Factura).ThenBy(e => (e._Codigo + e._TipoIVA)).ToList().ForEach(iva => this._Filas.Add((ILibroFila)iva));
-                lstRecibidas.Where(e => e._Orden == 0).OrderByDescending(e => e._Territorio).ThenBy(e => e._Orden).ThenBy(e => e._Factura).ThenBy(e => (e._Codigo + e._TipoIVA)).ToList().ForEach(iva => this._Filas.Add((ILibroFila)iva));
+                lstRecibidas.Where(e => e._Orden != 0).OrderByDescending(e => e._Territorio).ThenBy(e => e._Orden).ThenBy(e => e._Factura).ThenBy(e => (e._Codigo + e._TipoIVA)).ToList().ForEach(iva => this._Filas.Add(iva));
+                lstRecibidas.Where(e => e._Orden == 0).OrderByDescending(e => e._Territorio).ThenBy(e => e._Orden).ThenBy(e => e._Factura).ThenBy(e => (e._Codigo + e._TipoIVA)).ToList().ForEach(iva => this._Filas.Add(iva));
             }
 
             lstRecibidas.Clear();

@@ -152,9 +152,9 @@ namespace CallaBex.S50.Modelos
             _lEjercicioPartido = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Parti"));
             _cAny = Convert.ToString(EW_GLOBAL._GetVariable("wc_any"));
             _cEmpresa = Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"));
-            _cPresentadorNif = ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._CifContactoTC;
-            _cPresentadorRazonSocialApellidos = ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._NombreContactoTC.Trim() + " " + ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._ApellidosContactoTC.Trim();
-            _cRutaXML = ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._RutaGeneracionModelos;
+            _cPresentadorNif = EW_GLOBAL._Empresa._CifContactoTC;
+            _cPresentadorRazonSocialApellidos = EW_GLOBAL._Empresa._NombreContactoTC.Trim() + " " + EW_GLOBAL._Empresa._ApellidosContactoTC.Trim();
+            _cRutaXML = EW_GLOBAL._Empresa._RutaGeneracionModelos;
 
             // A missing period set is not fatal here; LoadPeriodos only leaves the error message
             // for the caller.

@@ -81,8 +81,8 @@ namespace CallaBex.S50.Modelos
             DateTime ldFechaInferior = Convert.ToDateTime(brinoria.global.EW_GLOBAL._GetVariable("wd_periodoini"));
             // If the company has a start date, a period beginning earlier is moved up to that
             // date, so records before it are never offered.
-            DateTime ldFechaMin = Convert.ToDateTime(((brinoria.empresa.Empresa)brinoria.global.EW_GLOBAL._Empresa)._SIIFechaIniEnvio);
-            if (((brinoria.empresa.Empresa)brinoria.global.EW_GLOBAL._Empresa)._SIIFechaIniEnvio != null && ldFechaInferior < ldFechaMin)
+            DateTime ldFechaMin = Convert.ToDateTime(brinoria.global.EW_GLOBAL._Empresa._SIIFechaIniEnvio);
+            if (brinoria.global.EW_GLOBAL._Empresa._SIIFechaIniEnvio != null && ldFechaInferior < ldFechaMin)
             {
                 ldFechaInferior = ldFechaMin;
             }

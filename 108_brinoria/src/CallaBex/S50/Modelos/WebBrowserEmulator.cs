@@ -155,7 +155,7 @@ namespace CallaBex.S50.Modelos
         public bool _IsBrowserEmulation()
         {
             // Reading may create the FeatureControl key as a side effect.
-            return (int)_GetBrowserEmulationVersion() != 0;
+            return _GetBrowserEmulationVersion() != 0;
         }
 
         public void Dispose() { }

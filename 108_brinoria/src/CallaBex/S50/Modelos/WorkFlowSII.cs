@@ -33,7 +33,7 @@ namespace CallaBex.S50.Modelos
         bool _lSerFact = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_serfact"));
         string _cTerritorio1 = "";
         string _cTerritorio2 = "";
-        string _cTerritorioCanarias = ((TipoTerritorio)TipoTerritorio.Canarias).__GetDescription();
+        string _cTerritorioCanarias = TipoTerritorio.Canarias.__GetDescription();
         public WorkFlowSII()
         {
             ConstructorPrivado();
@@ -617,7 +617,7 @@ namespace CallaBex.S50.Modelos
             _dtTiposLibros.Columns.Add("nombre", typeof(string));
             foreach (TipoLibros teLibro in Enum.GetValues(typeof(TipoLibros)))
             {
-                AddLibroTiposLibros((int)teLibro, ((TipoLibros)teLibro).__GetDescription());
+                AddLibroTiposLibros((int)teLibro, teLibro.__GetDescription());
             }
         }
 

@@ -691,7 +691,7 @@ namespace CallaBex.S50.Modelos451
         /// </summary>
         private void ReportGenerator_StateChanged(object sender, EventArgs e)
         {
-            this._cState = ((ReportGenerator)((SSTReportGenerator)sender)).ProcesingState.ToString();
+            this._cState = ((SSTReportGenerator)sender).ProcesingState.ToString();
             if (Enum.TryParse(_cState, out eComplianceStates leState))
             {
                 ComunicacionCompliance(leState, null);

@@ -85,9 +85,9 @@ namespace CallaBex.S50.NuevoEjercicio
         /// </summary>
         public enum eContador
         {
-            eInterno = (int)GrupoEmpConfig.Contadores.TiposInicioContador.Comenzar0,
-            eFacturacion = (int)GrupoEmpConfig.Contadores.TiposInicioContador.InicioPeriodo,
-            eFacturacionExterno = (int)GrupoEmpConfig.Contadores.TiposInicioContador.Manual
+            eInterno = GrupoEmpConfig.Contadores.TiposInicioContador.Comenzar0,
+            eFacturacion = GrupoEmpConfig.Contadores.TiposInicioContador.InicioPeriodo,
+            eFacturacionExterno = GrupoEmpConfig.Contadores.TiposInicioContador.Manual
         }
 
         /// <summary>
@@ -886,7 +886,7 @@ namespace CallaBex.S50.NuevoEjercicio
                 }
                 else if (toContador._Contador == 1)
                 {
-                    lcValor = lcEjerOrig + new string('0', (int)toContador._Longitud);
+                    lcValor = lcEjerOrig + new string('0', toContador._Longitud);
                 }
                 else if (toContador._Contador == 3)
                 {

@@ -554,7 +554,7 @@ public partial class frmAsistente : FormWizard
         AsistenteOpciones loPagina = (AsistenteOpciones)_oPagina._ControlPagina;
 
         //16/03/2020 Se bloquea la creación del ejercicio si no se realiza la copia. Cortado y pegado y adaptado.
-        if (Config._Tipo == Config.eModo.Nuevo && !loPagina._CopiaSeguridadChecked && (DialogResult)this.Invoke((Func<DialogResult>)(() => { return _MessageBox("No ha marcado check para realizar copia de seguridad de los datos, en caso de producirse algún problema durante la creación de nuevo ejercicio no podrá volver al estado actual. " + Environment.NewLine + Environment.NewLine + "¿Desea continuar ?", _Titulo, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2); })) == DialogResult.No)
+        if (Config._Tipo == Config.eModo.Nuevo && !loPagina._CopiaSeguridadChecked && (DialogResult)this.Invoke(() => { return _MessageBox("No ha marcado check para realizar copia de seguridad de los datos, en caso de producirse algún problema durante la creación de nuevo ejercicio no podrá volver al estado actual. " + Environment.NewLine + Environment.NewLine + "¿Desea continuar ?", _Titulo, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2); }) == DialogResult.No)
         {
             return false;
         }

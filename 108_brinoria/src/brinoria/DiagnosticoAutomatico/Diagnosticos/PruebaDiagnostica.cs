@@ -71,11 +71,11 @@ namespace brinoria.DiagnosticoAutomatico.Diagnosticos
 
         protected IResultadoPruebaDiagnostica GetResultadoPreconfigurado()
         {
-            return (IResultadoPruebaDiagnostica)new ResultadoPruebaDiagnostica() { Categoria = this.Categoria, Nombre = this.Nombre, Descripcion = this.Descripcion };
+            return new ResultadoPruebaDiagnostica() { Categoria = this.Categoria, Nombre = this.Nombre, Descripcion = this.Descripcion };
         }
         protected IResultadoPruebaDiagnostica GetResultadoPreconfigurado(string query)
         {
-            return (IResultadoPruebaDiagnostica)new ResultadoPruebaDiagnostica() { Categoria = this.Categoria, Nombre = this.Nombre, Descripcion = this.Descripcion, Query = query};
+            return new ResultadoPruebaDiagnostica() { Categoria = this.Categoria, Nombre = this.Nombre, Descripcion = this.Descripcion, Query = query};
         }
         
         /// <summary>

@@ -244,7 +244,7 @@ namespace brinoria.articulo.Clases
                 }
 
                 _Lote = tdrLin["LOTE"].ToString().Trim();
-                _Caducidad = (tdrLin["CADUCIDAD"] != DBNull.Value ? (DateTime?)Convert.ToDateTime(tdrLin["CADUCIDAD"]) : null);
+                _Caducidad = (tdrLin["CADUCIDAD"] != DBNull.Value ? Convert.ToDateTime(tdrLin["CADUCIDAD"]) : null);
                 _Etiquetas = Convert.ToInt32(tdrLin["ETIQUETAS"]);
                 _Unidades = Convert.ToDecimal(tdrLin["UNIDADES"]);
                 _Peso = Convert.ToDecimal(tdrLin["PESO"]);

@@ -60,8 +60,8 @@ namespace brinoria.articulo.Forms
             if (DesignMode == false)
             {
                 var lcEmpresa = EW_GLOBAL._GetVariable("wc_empresa").ToString();
-                this._llAnaliticasPorAlmacen = (bool)EW_GLOBAL._Empresa._GetOpcEmp("30007",lcEmpresa);
-                this._llAnaliticasPorAlmacen = this._llAnaliticasPorAlmacen || (bool)EW_GLOBAL._Empresa._GetOpcEmp("30008", lcEmpresa);
+                this._llAnaliticasPorAlmacen = EW_GLOBAL._Empresa._GetOpcEmp("30007",lcEmpresa);
+                this._llAnaliticasPorAlmacen = this._llAnaliticasPorAlmacen || EW_GLOBAL._Empresa._GetOpcEmp("30008", lcEmpresa);
                 // The analytic plans tab needs both analytics per warehouse and the global
                 // wl_secundar, and OnLoad removes the tab otherwise.
                 _llShowCtaSecundaria = _llAnaliticasPorAlmacen && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_secundar"));

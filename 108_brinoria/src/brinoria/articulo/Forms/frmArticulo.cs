@@ -581,9 +581,9 @@ namespace brinoria.articulo.Forms
                 case ewMante._EstadosMantenimiento.EditandoRegistro:
                     // While entering or editing, articles with weight or with sizes and colours
                     // never have _Juntar_en_Ventas set.
-                    if ((_lPeso && _Articulo._Con_Peso) || (_lColor && ((Articulo)_Articulo)._Con_TallasyColores))
+                    if ((_lPeso && _Articulo._Con_Peso) || (_lColor && _Articulo._Con_TallasyColores))
                     {
-                        ((Articulo)_Articulo)._Juntar_en_Ventas = false;
+                        _Articulo._Juntar_en_Ventas = false;
                     }
                     // Duplicating, costs and kits are disabled during entry or editing. Those
                     // items are looked up by name, so renaming the menu items added in
@@ -702,7 +702,7 @@ namespace brinoria.articulo.Forms
             // Average price update for last costs is on only while the costs tab is showing inside
             // rates. Every other page turns it off.
             if (this.ewtcPaginas.SelectedTab.Name != "tpTarifas")
-                ((Articulo)_Articulo)._ActualizarPreciosMediosEnUltimosCostes = false;
+                _Articulo._ActualizarPreciosMediosEnUltimosCostes = false;
 
             switch (this.ewtcPaginas.SelectedTab.Name)
             {
@@ -713,7 +713,7 @@ namespace brinoria.articulo.Forms
                     lbCreatedDinamicContents = creacionDinamicaContenidoPaginaGeneral();
                     break;
                 case "tpTarifas":
-                    ((Articulo)_Articulo)._ActualizarPreciosMediosEnUltimosCostes = (this.ewtcTarifas.SelectedTab.Name == "tabCostes" ? true : false); // necesita la lista de precios medios de coste actualizada
+                    _Articulo._ActualizarPreciosMediosEnUltimosCostes = (this.ewtcTarifas.SelectedTab.Name == "tabCostes" ? true : false); // necesita la lista de precios medios de coste actualizada
                     if (this.ewtcTarifas.SelectedTab.Controls.Count > 0) { break; }
                     lbCreatedDinamicContents = creacionDinamicaContenidoPaginaTarifas();
                     break;
@@ -785,26 +785,26 @@ namespace brinoria.articulo.Forms
                     lbCreatedDinamicContents = true;
                     ArticulosPaginaGeneralAvanzadas loPestanyaAvanzadas = (ArticulosPaginaGeneralAvanzadas)_oPestanyaAvanzadas;
 
-                    loPestanyaAvanzadas.Subscribe((IObserver<CambioSuplido>)this);
+                    loPestanyaAvanzadas.Subscribe(this);
                     ITabMante _oContenedorPredecesor = null;
                     // Pages that are built later subscribe to pages already created. Each pair of
                     // pages is linked by whichever of them is created second, so the order in
                     // which they are opened does not matter.
                     if (_dicPaginasCargaDinamica.TryGetValue("tabGenerales", out _oContenedorPredecesor))
                     {
-                        ((ArticulosPaginaGeneralGenerales)_oContenedorPredecesor).Subscribe((IObserver<CambioArtSeries>)loPestanyaAvanzadas);
+                        ((ArticulosPaginaGeneralGenerales)_oContenedorPredecesor).Subscribe(loPestanyaAvanzadas);
                     }
                     _oContenedorPredecesor = null;
                     if (_dicPaginasCargaDinamica.TryGetValue("tabPrecios", out _oContenedorPredecesor))
                     {
                         ArticulosPaginaTarifasPrecios loPestanyaPreciosTarifas = (ArticulosPaginaTarifasPrecios)_oContenedorPredecesor;
-                        loPestanyaAvanzadas.Subscribe((IObserver<CambioArtUniCaja>)loPestanyaPreciosTarifas);
+                        loPestanyaAvanzadas.Subscribe(loPestanyaPreciosTarifas);
                     }
                     _oContenedorPredecesor = null;
                     if (_dicPaginasCargaDinamica.TryGetValue("tabModulosTrazabilidad", out _oContenedorPredecesor))
                     {
                         ArticulosPaginaModulosTraza loPestanyaAddons = (ArticulosPaginaModulosTraza)_oContenedorPredecesor;
-                        loPestanyaAvanzadas.Subscribe((IObserver<CambioArtPeso>)loPestanyaAddons);
+                        loPestanyaAvanzadas.Subscribe(loPestanyaAddons);
                     }
                     break;
                 case "tabImagenes":
@@ -879,7 +879,7 @@ namespace brinoria.articulo.Forms
             if (_dicPaginasCargaDinamica.TryGetValue("tabGenerales", out _oContenedorPredecesor))
             {
                 ArticulosPaginaGeneralGenerales loPestanyaGenerales = (ArticulosPaginaGeneralGenerales)_oContenedorPredecesor;
-                loPestanyaGenerales.Subscribe((IObserver<CambioArtTalCol>)loPestanyaBarras);
+                loPestanyaGenerales.Subscribe(loPestanyaBarras);
             }
             return lbCreatedDinamicContents;
         }
@@ -914,7 +914,7 @@ namespace brinoria.articulo.Forms
             ITabMante _oPestanyaEscandallo = crearPagina(tpEscandallos, typeof(ArticulosPaginaEscandallo));
             lbCreatedDinamicContents = true;
             ArticulosPaginaEscandallo loPestanyaEscandallo = (ArticulosPaginaEscandallo)_oPestanyaEscandallo;
-            this.Subscribe((IObserver<CambioOpcArtTrazaEsca>)loPestanyaEscandallo);
+            this.Subscribe(loPestanyaEscandallo);
             return lbCreatedDinamicContents;
         }
         /// <summary>
@@ -932,7 +932,7 @@ namespace brinoria.articulo.Forms
             if (_dicPaginasCargaDinamica.TryGetValue("tabAvanzadas", out _oContenedorPredecesor))
             {
                 ArticulosPaginaGeneralAvanzadas loPestanyaAvanzadas = (ArticulosPaginaGeneralAvanzadas)_oContenedorPredecesor;
-                loPestanyaAvanzadas.Subscribe((IObserver<CambioArtPeso>)loPestanyaAddonsTrazabilidad);
+                loPestanyaAvanzadas.Subscribe(loPestanyaAddonsTrazabilidad);
             }
             return lbCreatedDinamicContents;
         }
@@ -1036,7 +1036,7 @@ namespace brinoria.articulo.Forms
                 {
                     ewtcModulos.TabPages.Remove(tabModulosTyC);
                 }
-                if (((Articulo)_Articulo)._Con_TallasyColores)
+                if (_Articulo._Con_TallasyColores)
                 {
                     ewtcModulos.TabPages.Add(tabModulosTyC);
                 }

@@ -104,8 +104,8 @@ namespace brinoria.articulo.Forms
             {
                 // The percentages are not stored on the item; they are always derived from the
                 // current PVP and the total.
-                row.Cells["_TpcSobreCompra"].Value = (object)_Calcul_Tpc1(Convert.ToDecimal(row.Cells["_Pvp"].Value), Convert.ToString(row.Cells["_Tarifa"].Value));
-                row.Cells["_TpcSobreVenta"].Value = (object)_Calcul_Tpc2(Convert.ToDecimal(row.Cells["_Pvp"].Value), Convert.ToString(row.Cells["_Tarifa"].Value));
+                row.Cells["_TpcSobreCompra"].Value = _Calcul_Tpc1(Convert.ToDecimal(row.Cells["_Pvp"].Value), Convert.ToString(row.Cells["_Tarifa"].Value));
+                row.Cells["_TpcSobreVenta"].Value = _Calcul_Tpc2(Convert.ToDecimal(row.Cells["_Pvp"].Value), Convert.ToString(row.Cells["_Tarifa"].Value));
             }
         }
 
@@ -268,7 +268,7 @@ namespace brinoria.articulo.Forms
                     ThousandsSeparator = false
                 })
             {
-                ewgridPrecios.Columns.Add((DataGridViewColumn)NumericUpDownColumn1);
+                ewgridPrecios.Columns.Add(NumericUpDownColumn1);
             }
             using (DataGridViewNumericUpDownColumn NumericUpDownColumn2 = 
                 new DataGridViewNumericUpDownColumn()
@@ -283,7 +283,7 @@ namespace brinoria.articulo.Forms
                     ThousandsSeparator = false
                 })
             {
-                ewgridPrecios.Columns.Add((DataGridViewColumn)NumericUpDownColumn2);
+                ewgridPrecios.Columns.Add(NumericUpDownColumn2);
             }
         }
 
@@ -334,8 +334,8 @@ namespace brinoria.articulo.Forms
                 // consistent.
                 ewgridPrecios.CellValueChanged -= new DataGridViewCellEventHandler(ewgridPrecios_CellValueChanged);
                 DataGridViewRow dataGridViewRow = ewgridPrecios.Rows[e.RowIndex];
-                dataGridViewRow.Cells["_TpcSobreCompra"].Value = (object)_Calcul_Tpc1(Convert.ToDecimal(dataGridViewRow.Cells["_Pvp"].Value), Convert.ToString(dataGridViewRow.Cells["_Tarifa"].Value));
-                dataGridViewRow.Cells["_TpcSobreVenta"].Value = (object)_Calcul_Tpc2(Convert.ToDecimal(dataGridViewRow.Cells["_Pvp"].Value), Convert.ToString(dataGridViewRow.Cells["_Tarifa"].Value));
+                dataGridViewRow.Cells["_TpcSobreCompra"].Value = _Calcul_Tpc1(Convert.ToDecimal(dataGridViewRow.Cells["_Pvp"].Value), Convert.ToString(dataGridViewRow.Cells["_Tarifa"].Value));
+                dataGridViewRow.Cells["_TpcSobreVenta"].Value = _Calcul_Tpc2(Convert.ToDecimal(dataGridViewRow.Cells["_Pvp"].Value), Convert.ToString(dataGridViewRow.Cells["_Tarifa"].Value));
                 ewgridPrecios.CellValueChanged += new DataGridViewCellEventHandler(ewgridPrecios_CellValueChanged);
             }
             if (ewgridPrecios.Columns[e.ColumnIndex].Name == "_TpcSobreCompra")
@@ -344,8 +344,8 @@ namespace brinoria.articulo.Forms
                 DataGridViewRow dataGridViewRow = ewgridPrecios.Rows[e.RowIndex];
                 // The new PVP must be written before the margin on sale is worked out, because
                 // that margin is derived from the PVP cell.
-                dataGridViewRow.Cells["_Pvp"].Value = (object)_Calcul_Pvp1(Convert.ToDecimal(dataGridViewRow.Cells["_TpcSobreCompra"].Value), Convert.ToString(dataGridViewRow.Cells["_Tarifa"].Value));
-                dataGridViewRow.Cells["_TpcSobreVenta"].Value = (object)_Calcul_Tpc2(Convert.ToDecimal(dataGridViewRow.Cells["_Pvp"].Value), Convert.ToString(dataGridViewRow.Cells["_Tarifa"].Value));
+                dataGridViewRow.Cells["_Pvp"].Value = _Calcul_Pvp1(Convert.ToDecimal(dataGridViewRow.Cells["_TpcSobreCompra"].Value), Convert.ToString(dataGridViewRow.Cells["_Tarifa"].Value));
+                dataGridViewRow.Cells["_TpcSobreVenta"].Value = _Calcul_Tpc2(Convert.ToDecimal(dataGridViewRow.Cells["_Pvp"].Value), Convert.ToString(dataGridViewRow.Cells["_Tarifa"].Value));
                 ewgridPrecios.CellValueChanged += new DataGridViewCellEventHandler(ewgridPrecios_CellValueChanged);
             }
             if (!(ewgridPrecios.Columns[e.ColumnIndex].Name == "_TpcSobreVenta")) return;
@@ -353,8 +353,8 @@ namespace brinoria.articulo.Forms
             DataGridViewRow dataGridViewRow1 = ewgridPrecios.Rows[e.RowIndex];
             // The PVP is rebuilt from the margin on sale, and the markup on cost is then derived
             // from that rounded PVP.
-            dataGridViewRow1.Cells["_Pvp"].Value = (object)_Calcul_Pvp2(Convert.ToDecimal(dataGridViewRow1.Cells["_TpcSobreVenta"].Value), Convert.ToString(dataGridViewRow1.Cells["_Tarifa"].Value));
-            dataGridViewRow1.Cells["_TpcSobreCompra"].Value = (object)_Calcul_Tpc1(Convert.ToDecimal(dataGridViewRow1.Cells["_Pvp"].Value), Convert.ToString(dataGridViewRow1.Cells["_Tarifa"].Value));
+            dataGridViewRow1.Cells["_Pvp"].Value = _Calcul_Pvp2(Convert.ToDecimal(dataGridViewRow1.Cells["_TpcSobreVenta"].Value), Convert.ToString(dataGridViewRow1.Cells["_Tarifa"].Value));
+            dataGridViewRow1.Cells["_TpcSobreCompra"].Value = _Calcul_Tpc1(Convert.ToDecimal(dataGridViewRow1.Cells["_Pvp"].Value), Convert.ToString(dataGridViewRow1.Cells["_Tarifa"].Value));
             ewgridPrecios.CellValueChanged += new DataGridViewCellEventHandler(ewgridPrecios_CellValueChanged);
         }
 
@@ -365,10 +365,10 @@ namespace brinoria.articulo.Forms
             ewPictureBox.SizeMode = PictureBoxSizeMode.CenterImage;
             ewpanel ewPanel = new ewpanel();
             ewPanel.Name = "WorkPanel";
-            ewPanel.Controls.Add((Control)ewPictureBox);
+            ewPanel.Controls.Add(ewPictureBox);
             ewPictureBox.Dock = DockStyle.Fill;
             ewPanel.BackColor = Color.Transparent;
-            this.Controls.Add((Control)ewPanel);
+            this.Controls.Add(ewPanel);
             ewPanel.Dock = DockStyle.Fill;
             ewPanel.BringToFront();
             ewPanel.Visible = true;

@@ -137,7 +137,7 @@ namespace brinoria.articulo.Forms
 
             // The price list is set after the controls are enabled again, so the default comes
             // from the company on every show.
-            txtTarifa._Codigo = ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._TarifaPret;
+            txtTarifa._Codigo = EW_GLOBAL._Empresa._TarifaPret;
             ewFlowLayoutPanelPrincipal.Enabled = true;
         }
         private void _Grid_CellValidated(object sender, DataGridViewCellEventArgs e)

@@ -200,7 +200,7 @@ namespace brinoria.articulo.Forms
             // Rows without lot detail: one row per document line, with ETIQUETAS taken from the
             // line quantity. For example, a line of 12 units asks for 12 labels, each showing 1
             // unit.
-            if ((int)totipoEtiqueta == (int)TipoEtiqueta.Todas || totipoEtiqueta == TipoEtiqueta.PesoArticulo)
+            if (totipoEtiqueta == (int)TipoEtiqueta.Todas || totipoEtiqueta == TipoEtiqueta.PesoArticulo)
             {
                 DataTable mdtArt2 = new DataTable();
                 sConsul = " SELECT A.ARTICULO, SPACE(15) AS LOTE, null AS CADUCIDAD, " + sColUNIDADES + " AS ETIQUETAS, " + Environment.NewLine +

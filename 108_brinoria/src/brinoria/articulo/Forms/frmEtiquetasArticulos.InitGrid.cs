@@ -98,7 +98,7 @@ namespace brinoria.articulo.Forms
                     // The field length sets both the input limit and the width. Width is ten
                     // pixels per character with a floor of 40: length 3 gives max(30, 40) = 40,
                     // and length 6 gives 60.
-                    Int32 lnLen = (Int32)EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_talla);
+                    Int32 lnLen = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_talla);
 
                     loColumnaTalla.Name = "Talla";
                     loColumnaTalla.ValueType = typeof(string);
@@ -123,7 +123,7 @@ namespace brinoria.articulo.Forms
                 {
                     // Same rule as the size column: colour length 2 gives width 40, and length 8
                     // gives 80.
-                    Int32 lnLen = (Int32)EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_color);
+                    Int32 lnLen = EW_GLOBAL._GetLenCampo(Diccionarios.KeyDiccionarioLenCampos.wn_color);
 
                     loColumnaColor.Name = "Color";
                     loColumnaColor.ValueType = typeof(string);

@@ -459,7 +459,7 @@ namespace brinoria.articulo.Forms
             ewPanelTituloEtiquetas._Titulo = "Etiquetas";
             ewPanelTituloEtiquetas.AllowDrop = true;
             ewPanelTituloEtiquetas.BackColor = SystemColors.Control;
-            ewPanelTituloEtiquetas.Font = new Font("Segoe UI", 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            ewPanelTituloEtiquetas.Font = new Font("Segoe UI", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             ewPanelTituloEtiquetas.Location = new Point(0, 0);
             ewPanelTituloEtiquetas.Margin = new Padding(0);
             ewPanelTituloEtiquetas.Name = "ewPanelTituloEtiquetas";

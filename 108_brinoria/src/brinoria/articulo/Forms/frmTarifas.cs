@@ -481,7 +481,7 @@ namespace brinoria.articulo.Forms
                 // sees the change.
                 if (ewnudDecimales.Value > oDivisa._MascaraPrecioVenta._Num_Decimales)
                 {
-                    this.ewnudDecimales.Value = (decimal)oDivisa._MascaraPrecioVenta._Num_Decimales;
+                    this.ewnudDecimales.Value = oDivisa._MascaraPrecioVenta._Num_Decimales;
                     //No tendria sentido tener definido un valor más alto en el campo ewnumeric que el que permite la máscara de decimales de la propia divisa.
                     ((Tarifa)_ewMante)._NumDec = oDivisa._MascaraPrecioVenta._Num_Decimales;
                     this._SetError_OnControl("_NumDec", "No es posible indicar más decimales que los definidos en la máscara de precio de la divisa de la tarifa.");                    

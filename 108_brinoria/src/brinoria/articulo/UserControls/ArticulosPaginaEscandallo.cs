@@ -352,13 +352,13 @@ namespace brinoria.articulo.UserControls
                 // Every other value is always added, keyed by its description.
                 if (tbIncluirSinDesglose && item == 0)
                 {
-                    loLista.Add(((Enum)item).__GetDescription(), item);
+                    loLista.Add(item.__GetDescription(), item);
                     continue;
                 }
                 if (item == 0)
                     continue;
 
-                loLista.Add(((Enum)item).__GetDescription(), item);
+                loLista.Add(item.__GetDescription(), item);
             }
 
             ewcomboTipoDesglose.DisplayMember = "Key";
@@ -373,13 +373,13 @@ namespace brinoria.articulo.UserControls
             {
                 if (tbIncluirSinCoste && item == 0)
                 {
-                    loLista.Add(((Enum)item).__GetDescription(), item);
+                    loLista.Add(item.__GetDescription(), item);
                     continue;
                 }
                 if (item == 0)
                     continue;
 
-                loLista.Add(((Enum)item).__GetDescription(), item);
+                loLista.Add(item.__GetDescription(), item);
             }
 
             ewcomboCosteEscandallo.DisplayMember = "Key";
@@ -393,7 +393,7 @@ namespace brinoria.articulo.UserControls
             bool lProtran = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_protran"));
             foreach (Articulo.TipoEscandallo item in Enum.GetValues(typeof(Articulo.TipoEscandallo)))
             {
-                String strDesc = ((Enum)item).__GetDescription();
+                String strDesc = item.__GetDescription();
 
                 // Without the setting wl_protran, production is hidden. The production-only type
                 // is dropped and the combined types are relabelled without the production part;
@@ -402,7 +402,7 @@ namespace brinoria.articulo.UserControls
                 {
                     // These labels must match the enum descriptions exactly, or the entry keeps
                     // its full text.
-                    switch (((Enum)item).__GetDescription())
+                    switch (item.__GetDescription())
                     {
                         case "Solo producción":
                             continue;

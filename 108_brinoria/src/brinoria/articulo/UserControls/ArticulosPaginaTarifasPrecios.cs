@@ -185,7 +185,7 @@ namespace brinoria.articulo.UserControls
             {
                 // The company is read from the global once and cached for the life of the page.
                 if (_oEmpresa == null)
-                    _oEmpresa = (brinoria.empresa.Empresa)EW_GLOBAL._Empresa;
+                    _oEmpresa = EW_GLOBAL._Empresa;
 
                 return _oEmpresa;
             }

@@ -54,7 +54,7 @@ namespace brinoria.articulo.UserControls
                 // must happen before the worker starts.
                 _oDatos._BackgroundWorker = ewWorker;
                 // A _Tipo with int value 0 maps to kind 0, and any other value maps to kind 1.
-                _TipoImpuesto = (DatosIva.TipoImpuesto)((int)_oDatos._Tipo == 0 ? 0 : 1);
+                _TipoImpuesto = (DatosIva.TipoImpuesto)(_oDatos._Tipo == 0 ? 0 : 1);
             }
         }
 

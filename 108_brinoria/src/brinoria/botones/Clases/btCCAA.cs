@@ -92,7 +92,7 @@ namespace brinoria.botones.Clases
                 return;
             }
 
-            IDiccionario<string, object> loDiccionario = (IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact;
+            IDiccionario<string, object> loDiccionario = EW_GLOBAL._diccionarioCfgFact;
             // The electronic-invoice flag and format come from the company's invoice
             // configuration. Any format below 3 is rejected, for example 2 fails and 3 passes.
             if (!System.Convert.ToBoolean(loDiccionario.GetValue("ef_enabl")) || Convert.ToInt16(loDiccionario.GetValue("ef_format")) < 3)

@@ -58,7 +58,7 @@ namespace brinoria.botones.Clases
             }
             if (lb_Click_OK == true)
             {
-                ((Empresa)EW_GLOBAL._Empresa)?._ShowConfig();
+                EW_GLOBAL._Empresa?._ShowConfig();
 
                 // _Click_After is raised only when the click was not cancelled, and it always
                 // receives true.

@@ -520,7 +520,7 @@ namespace brinoria.botones.Clases
                 toReport._Filtros.Add(new brinoria.reports.FilterReport("Ejercicio", brinoria.db.DB.Ejercicio_EW, brinoria.reports.FilterReportBase.TypeFilter.Query));
 
             if (!this._loFiltrosEspeciales.ContainsKey("Empresa"))
-                toReport._Filtros.Add(new brinoria.reports.FilterReport("Empresa", String.Format("{0} - {1}", ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._Codigo.Trim(), ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._Nombre.Trim()), brinoria.reports.FilterReportBase.TypeFilter.Query));
+                toReport._Filtros.Add(new brinoria.reports.FilterReport("Empresa", String.Format("{0} - {1}", EW_GLOBAL._Empresa._Codigo.Trim(), EW_GLOBAL._Empresa._Nombre.Trim()), brinoria.reports.FilterReportBase.TypeFilter.Query));
         }
     }
 

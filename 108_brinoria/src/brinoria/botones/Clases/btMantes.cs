@@ -261,7 +261,7 @@ namespace brinoria.botones.Clases
             }
             else
                 if (toEwMante is IManteAsistente && ((IManteAsistente)toEwMante)._UtilizarAsistenteListasPrevias && string.IsNullOrWhiteSpace(toEwMante._Codigo))
-                    ((IAsistente)(IManteAsistente)toEwMante)._ShowAsistente();
+                    ((IManteAsistente)toEwMante)._ShowAsistente();
                 else
                     toEwMante._Show(lfrmForm);
         }

@@ -54,7 +54,7 @@ namespace brinoria.botones.Clases
             // is shown either way, because tlOk does not gate _Show.
             if ((tlOk && this._Click_After != null))
             {
-                this._Click_After((Boolean)tlOk);
+                this._Click_After(tlOk);
             }
 
 
@@ -131,7 +131,7 @@ namespace brinoria.botones.Clases
             // _Click_After depends on it.
             if ((tlOk && this._Click_After != null))
             {
-                this._Click_After((Boolean)tlOk);
+                this._Click_After(tlOk);
             }
 
 

@@ -35,12 +35,12 @@ namespace brinoria.botones.UserControls
         /// </summary>
         private void btAccentTancat_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty((string)btAccentTancat.Text))
+            if (string.IsNullOrEmpty(btAccentTancat.Text))
                 return;
 
             if (ShiftControlAlt == enumShiftControlAlt.AltGr)
             {
-                AfegirCaracter((string)btAccentTancat.Text);
+                AfegirCaracter(btAccentTancat.Text);
                 SeleccionaSpecialChar(enumSpecialChars.None);
             }
             else

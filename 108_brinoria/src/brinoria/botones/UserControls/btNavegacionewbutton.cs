@@ -25,7 +25,7 @@ namespace brinoria.botones.UserControls
             else
             {
                 if ((object)this.Image == null)
-                    this.Image = (Image)Resources.move_previous;
+                    this.Image = Resources.move_previous;
             }
             base.OnPaint(e);
             // This is the negation of the condition above. Drawing happens only when styles apply
@@ -34,7 +34,7 @@ namespace brinoria.botones.UserControls
                 return;
             Rectangle clipRectangle = e.ClipRectangle;
             Graphics graphics = e.Graphics;
-            DrawImage.FltexaEsquerra((btNavegacionewbutton)this, e, 0);
+            DrawImage.FltexaEsquerra(this, e, 0);
         }
     }
     public class btNavegacionewbuttonSeguent : btNavegacionewbutton
@@ -52,14 +52,14 @@ namespace brinoria.botones.UserControls
             else
             {
                 if ((object)this.Image == null)
-                    this.Image = (Image)Resources.move_next;
+                    this.Image = Resources.move_next;
             }
             base.OnPaint(e);
             if (!EW_GLOBAL._EsEjecutable || ((btNavegacionEstilosBase)this._PropiedadesDeEstilos)._MostrarImagen || !((btNavegacionEstilosBase)this._PropiedadesDeEstilos)._AplicarEstilos)
                 return;
             Rectangle clipRectangle = e.ClipRectangle;
             Graphics graphics = e.Graphics;
-            DrawImage.FletxaDreta((btNavegacionewbutton)this, e, 0);
+            DrawImage.FletxaDreta(this, e, 0);
         }
     }
     public class btNavegacionewbuttonPrimer : btNavegacionewbutton
@@ -72,12 +72,12 @@ namespace brinoria.botones.UserControls
             if (EW_GLOBAL._EsEjecutable && ((btNavegacionEstilosBase)this._PropiedadesDeEstilos)._AplicarEstilos && !((btNavegacionEstilosBase)this._PropiedadesDeEstilos)._MostrarImagen)
             {
                 if (this.Image != null)
-                    this.Image = (Image)null;
+                    this.Image = null;
             }
             else
             {
                 if ((object)this.Image == null)
-                    this.Image = (Image)Resources.move_first;
+                    this.Image = Resources.move_first;
             }
             base.OnPaint(e);
             if (!EW_GLOBAL._EsEjecutable || ((btNavegacionEstilosBase)this._PropiedadesDeEstilos)._MostrarImagen || !((btNavegacionEstilosBase)this._PropiedadesDeEstilos)._AplicarEstilos)
@@ -86,8 +86,8 @@ namespace brinoria.botones.UserControls
             Graphics graphics = e.Graphics;
             // The arrow is shifted by 5 and the bar by -19 so the two sit side by side as "bar
             // then arrow". The single-arrow buttons pass 0.
-            DrawImage.FltexaEsquerra((btNavegacionewbutton)this, e, 5);
-            DrawImage.BarraVertical((btNavegacionewbutton)this, e, -19);
+            DrawImage.FltexaEsquerra(this, e, 5);
+            DrawImage.BarraVertical(this, e, -19);
         }
     }
     public class btNavegacionewbuttonUltim : btNavegacionewbutton
@@ -105,7 +105,7 @@ namespace brinoria.botones.UserControls
             else
             {
                 if ((object)this.Image == null)
-                    this.Image = (Image)Resources.move_last;
+                    this.Image = Resources.move_last;
             }
             base.OnPaint(e);
             if (!EW_GLOBAL._EsEjecutable || ((btNavegacionEstilosBase)this._PropiedadesDeEstilos)._MostrarImagen || !((btNavegacionEstilosBase)this._PropiedadesDeEstilos)._AplicarEstilos)
@@ -114,8 +114,8 @@ namespace brinoria.botones.UserControls
             Graphics graphics = e.Graphics;
             // The mirror of the first-record button: the arrow is shifted -3 and the bar stays at
             // 0, giving "arrow then bar".
-            DrawImage.FletxaDreta((btNavegacionewbutton)this, e, -3);
-            DrawImage.BarraVertical((btNavegacionewbutton)this, e, 0);
+            DrawImage.FletxaDreta(this, e, -3);
+            DrawImage.BarraVertical(this, e, 0);
         }
     }
     /// <summary>

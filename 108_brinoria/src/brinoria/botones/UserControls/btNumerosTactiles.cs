@@ -195,7 +195,7 @@ namespace brinoria.botones.UserControls
             {
                 _nDecimals = value;
                 // Redisplays so the padding follows the new decimal count.
-                this.AfegeixCaracter((string)"");
+                this.AfegeixCaracter("");
             }
             get
             {
@@ -252,7 +252,7 @@ namespace brinoria.botones.UserControls
 
                 }
 
-                AfegeixCaracter((string)"");
+                AfegeixCaracter("");
             }
             get
             {
@@ -360,7 +360,7 @@ namespace brinoria.botones.UserControls
                 // Prevents the next digit from clearing the value just marked as decimal.
                 lbSelectOnEntry = false;
                 _cDecimals = "";
-                AfegeixCaracter((string)"");
+                AfegeixCaracter("");
             }
         }
 
@@ -462,16 +462,16 @@ namespace brinoria.botones.UserControls
 
             if (_bNumerico)
             {
-                VisorSetValue((object)"0");
+                VisorSetValue("0");
                 if (_nDecimals > 0)
                 {
                     String lcDecimal = "0" + _SeparadorDecimal + _cDecimals.PadRight(_nDecimals, '0');
-                    VisorSetValue((object)lcDecimal);
+                    VisorSetValue(lcDecimal);
                 }
             }
             else
             {
-                VisorSetValue((object)"");
+                VisorSetValue("");
             }
 
 
@@ -533,7 +533,7 @@ namespace brinoria.botones.UserControls
         {
             // Toggles the sign and redisplays. The sign survives further digits until cleared.
             _cMasMenos = (_cMasMenos == "") ? "-" : "";
-            AfegeixCaracter((string)"");
+            AfegeixCaracter("");
         }
 
         private void btNumerosTactiles_SizeChanged(object sender, EventArgs e)

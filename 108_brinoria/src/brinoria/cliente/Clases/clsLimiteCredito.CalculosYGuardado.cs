@@ -71,7 +71,7 @@ namespace brinoria.cliente.Clases {
                 decimal total = 0;
                 // When the company is set to leave orders out of the credit limit, pending orders
                 // add nothing to the total.
-                if (!((empresa.Empresa)EW_GLOBAL._Empresa)._NoPedidosLimiteCredito)
+                if (!EW_GLOBAL._Empresa._NoPedidosLimiteCredito)
                     total = _TotalPedidosPendiente;
                 return total + _TotalAlbaranesPendiente + _TotalRemesas + _TotalPrevisiones + _TotalFacturasNegociacionCobros + _TotalFacturasPendientesContabilizar;
             }
@@ -80,7 +80,7 @@ namespace brinoria.cliente.Clases {
         public decimal _TotalDiv {
             get {
                 decimal total = 0;
-                if (!((empresa.Empresa)EW_GLOBAL._Empresa)._NoPedidosLimiteCredito)
+                if (!EW_GLOBAL._Empresa._NoPedidosLimiteCredito)
                     total = _TotalPedidosPendienteDivisa;
                 return total + _TotalAlbaranesPendienteDivisa + _TotalPrevisionesDivisa + _TotalRemesasDivisa + _TotalFacturasNegociacionCobrosDivisa + _TotalFacturasPendientesContabilizarDivisa;
             }

@@ -294,7 +294,7 @@ namespace brinoria.cliente.Clases
         private string _ObtenerSimboloDivisaEmpresa()
         {
             string result = "(";
-            return result + ((Divisa)EW_GLOBAL._Moneda)._ObtenerSimboloDivisa() + ")";
+            return result + EW_GLOBAL._Moneda._ObtenerSimboloDivisa() + ")";
         }
         /// <summary> Devuelve un Datatable con los datos para imprimir </summary>
         public DataTable ObtenerDatosParaImpresion()
@@ -401,9 +401,9 @@ namespace brinoria.cliente.Clases
                     DataRowExtensions.SetField<DateTime>(drFacturasPendientesCobrosRemesas, "fvencim", r.Field<DateTime>("vencim"));
                     DataRowExtensions.SetField<string>(drFacturasPendientesCobrosRemesas, "Banco", r.Field<string>("nombanc"));
                     //El cobro sólo se cargará si tiene valor (en caso de ser nulo posibles problemas con la coversión)
-                    object data = (DateTime?)r.Field<DateTime?>("fechades");
+                    object data = r.Field<DateTime?>("fechades");
                     if (data != null && data != DBNull.Value) { DataRowExtensions.SetField<DateTime>(drFacturasPendientesCobrosRemesas, "fdescuen", r.Field<DateTime>("fechades")); }
-                    data = (DateTime?)r.Field<DateTime?>("cobro");
+                    data = r.Field<DateTime?>("cobro");
                     if (data != null && data != DBNull.Value) { DataRowExtensions.SetField<DateTime>(drFacturasPendientesCobrosRemesas, "fcobro", r.Field<DateTime>("cobro")); }
                     datos.Rows.Add(drFacturasPendientesCobrosRemesas);
                 });

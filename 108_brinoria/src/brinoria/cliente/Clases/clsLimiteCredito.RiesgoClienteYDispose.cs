@@ -342,8 +342,8 @@ namespace brinoria.cliente.Clases
                                                        importeivavenc = (decimal)0,
                                                        importedivvenc = ven.ImporteDivVenc,
                                                        importedivivavenc = (decimal)0,
-                                                       importecobro = (cob != null ? cob.ImporteCob : (decimal)0),
-                                                       importedivcobro = (cob != null ? cob.ImporteDivCob : (decimal)0),
+                                                       importecobro = (cob != null ? cob.ImporteCob : 0),
+                                                       importedivcobro = (cob != null ? cob.ImporteDivCob : 0),
                                                        lrCliente = ven.cliente,
                                                        lrCliFinal = ven.cliente,
                                                        lrDivisa = ven.divisa

@@ -2802,9 +2802,9 @@ namespace brinoria.cliente.Forms
                     if (_dicPaginasCargaDinamica.TryGetValue("tabDatosContacto", out idcContacto))
                     {
                         ClientesPaginaGeneralDatosContacto lclientesPaginaGeneralDatosContacto = (ClientesPaginaGeneralDatosContacto)idcContacto;
-                        idiCAux.Subscribe((IObserver<CambioDatosContactosCliente>)lclientesPaginaGeneralDatosContacto);
+                        idiCAux.Subscribe(lclientesPaginaGeneralDatosContacto);
                     }
-                    idiCAux.Subscribe((IObserver<CambioDatosSocialMediaCliente>)this);
+                    idiCAux.Subscribe(this);
                     break;
                 case "tabOtrosDatos":
                     ITabMante idpOtrosDatos = crearPagina(tabOtrosDatos, typeof(ClientesPaginaGeneralOtrosDatos), false);

@@ -200,7 +200,7 @@ namespace brinoria.cliente.Forms
                 // Row index -1 is the header. The grid's order can differ from _oDatos, so the row
                 // is read from the bound item rather than by index.
                 DataRowView rowView = (DataRowView)ewGrid.Rows[e.RowIndex].DataBoundItem;
-                _oSelecteRow = (DataRow)rowView.Row;
+                _oSelecteRow = rowView.Row;
             }
         }
 

@@ -522,7 +522,7 @@ namespace brinoria.cliente.Forms
 
             // Conversion also sets the prospect to the waiting-for-code state. A null result means
             // no customer was created, and the form is then left unchanged.
-            Cliente liCliente = (Cliente)((FuturoCliente)this._ewMante)._Convertir_a_Cliente();
+            Cliente liCliente = ((FuturoCliente)this._ewMante)._Convertir_a_Cliente();
             if (liCliente != null)
             {
                 this._ewMante._Estado = ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo;

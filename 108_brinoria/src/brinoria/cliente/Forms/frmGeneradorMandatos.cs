@@ -803,7 +803,7 @@ namespace brinoria.cliente.Forms
                 lcConceptoReg = Convert.ToString(loRow.Cells["_MandatoConcepto"].Value);
                 lcPlantillaReg = Convert.ToString(loRow.Cells["_Plantilla"].Value);
                 // A null cell counts as no end date. So does MinDate, through the check below.
-                ldFMandatoFechaFin = loRow.Cells["_MandatoFechaFin"].Value is null ? (DateTime?)null : Convert.ToDateTime(loRow.Cells["_MandatoFechaFin"].Value);
+                ldFMandatoFechaFin = loRow.Cells["_MandatoFechaFin"].Value is null ? null : Convert.ToDateTime(loRow.Cells["_MandatoFechaFin"].Value);
                 _lNoCellValueChanged = true;
                 if (!string.IsNullOrWhiteSpace(txtConceptoMandato._Codigo) && string.IsNullOrWhiteSpace(lcConceptoReg))
                 {

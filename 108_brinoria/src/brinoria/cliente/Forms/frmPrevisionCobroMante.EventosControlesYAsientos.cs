@@ -137,7 +137,7 @@ namespace brinoria.cliente.Forms
             var lcImporte = ((NumericUpDown)sender).Value;
             // The model is written only while the form is entering or editing. While a record is
             // shown or the state is 0, the value only refreshes the amount label.
-            if (_ewMante._Estado != _EstadosMantenimiento.MostrandoRegistro && (int)_ewMante._Estado != 0)
+            if (_ewMante._Estado != _EstadosMantenimiento.MostrandoRegistro && _ewMante._Estado != 0)
             {
                 _oPrevisionCobro._Importe = lcImporte;
             }
@@ -336,7 +336,7 @@ namespace brinoria.cliente.Forms
         {
             // If the operation date is empty when the value changes, it defaults to the issue
             // date. The format is set first, so the date is shown instead of a blank.
-            if ((int)_ewMante._Estado != 0)
+            if (_ewMante._Estado != 0)
             {
                 //FLP00894:Control de envío a pagare cambia banco dejando la fecha sin emitir
                 if (!_oPrevisionCobro._Fecha_Operacion.HasValue)

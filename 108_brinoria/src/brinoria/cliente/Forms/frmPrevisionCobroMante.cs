@@ -190,7 +190,7 @@ namespace brinoria.cliente.Forms
                 // The currency symbol is looked up once and then cached. An empty result is looked
                 // up again on the next access.
                 if (string.IsNullOrEmpty(_cSimboloMonedaEmpresa))
-                    _cSimboloMonedaEmpresa = ((brinoria.ewbase.Divisa)EW_GLOBAL._Moneda)._ObtenerSimboloDivisa();
+                    _cSimboloMonedaEmpresa = EW_GLOBAL._Moneda._ObtenerSimboloDivisa();
                 return _cSimboloMonedaEmpresa;
             }
         }

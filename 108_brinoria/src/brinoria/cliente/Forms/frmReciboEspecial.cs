@@ -202,9 +202,9 @@ namespace brinoria.cliente.Forms
             // stops printing and marks that same control.
             if (string.IsNullOrWhiteSpace((_UsarFactura ? txtFacturaDoc._Numero : txtRecibo.Text).Trim()))
             {
-                _oErrorProvider.SetError((_UsarFactura ? txtFacturaDoc : (Control)txtRecibo),
+                _oErrorProvider.SetError((_UsarFactura ? txtFacturaDoc : txtRecibo),
                    "Debe indicar un número de recibo");
-                _oErrorProvider.SetIconAlignment((_UsarFactura ? txtFacturaDoc : (Control)txtRecibo), ErrorIconAlignment.MiddleLeft);
+                _oErrorProvider.SetIconAlignment((_UsarFactura ? txtFacturaDoc : txtRecibo), ErrorIconAlignment.MiddleLeft);
                 return;
             }
 

@@ -28,8 +28,8 @@ namespace brinoria.cliente.Forms
         public frmVendedor()
         {
             InitializeComponent();
-            ewImage.Image = (System.Drawing.Image)FUNCTIONS._RedimensionarImagen(Resources.picture_no_available, (int)ewImage.Height, (int)ewImage.Width);
-            btShowImg.Image = (System.Drawing.Image)Resources.search_16;
+            ewImage.Image = FUNCTIONS._RedimensionarImagen(Resources.picture_no_available, ewImage.Height, ewImage.Width);
+            btShowImg.Image = Resources.search_16;
             // This constructor starts with the viewer button disabled. The one that takes a
             // representative leaves it enabled until txtFoto's text sets it.
             btShowImg.Enabled = false;
@@ -41,8 +41,8 @@ namespace brinoria.cliente.Forms
         public frmVendedor(Vendedor toVendedor)
         {
             InitializeComponent();
-            ewImage.Image = (System.Drawing.Image)FUNCTIONS._RedimensionarImagen(Resources.picture_no_available, (int)ewImage.Height, (int)ewImage.Width);
-            btShowImg.Image = (System.Drawing.Image)Resources.search_16;
+            ewImage.Image = FUNCTIONS._RedimensionarImagen(Resources.picture_no_available, ewImage.Height, ewImage.Width);
+            btShowImg.Image = Resources.search_16;
             _ewMante = toVendedor;
             this._Relleno = '0';
             btBrowVendedor1._Seleccion_Multiple = true;
@@ -312,13 +312,13 @@ namespace brinoria.cliente.Forms
             {
                 ((Vendedor)_ewMante)._Foto = lcFotoPath;
                 btShowImg.Enabled = true;
-                ewImage.Image = (Image)FUNCTIONS._RedimensionarImagen(Image.FromFile(lcFotoPath), (int)ewImage.Height, (int)ewImage.Width);
+                ewImage.Image = FUNCTIONS._RedimensionarImagen(Image.FromFile(lcFotoPath), ewImage.Height, ewImage.Width);
             }
             else
             {
                 ((Vendedor)_ewMante)._Foto = string.Empty;
                 btShowImg.Enabled = false;
-                ewImage.Image = (Image)FUNCTIONS._RedimensionarImagen(Resources.picture_no_available, (int)ewImage.Height, (int)ewImage.Width);
+                ewImage.Image = FUNCTIONS._RedimensionarImagen(Resources.picture_no_available, ewImage.Height, ewImage.Width);
             }
         }
 

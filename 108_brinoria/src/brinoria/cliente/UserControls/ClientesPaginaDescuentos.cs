@@ -57,11 +57,11 @@ namespace brinoria.cliente.UserControls
             // These limits replace the ±999 that the designer sets. The three general percentages
             // may be negative down to -100, but the ERP prompt-payment field cannot go below 0.
             ewnuDto1.Maximum = 100;
-            ewnuDto1.Minimum = (decimal)-100;
+            ewnuDto1.Minimum = -100;
             ewnuDto2.Maximum = 100;
-            ewnuDto2.Minimum = (decimal)-100;
+            ewnuDto2.Minimum = -100;
             ewnuDtoPP.Maximum = 100;
-            ewnuDtoPP.Minimum = (decimal)-100;
+            ewnuDtoPP.Minimum = -100;
             ewnuDtoPPERP.Maximum = 100;
             ewnuDtoPPERP.Minimum = 0;
 

@@ -40,7 +40,7 @@ namespace brinoria.cliente.UserControls {
 
     public override void _Initialize() {
       base._Initialize();
-      var _Emp = (Empresa)EW_GLOBAL._Empresa;
+      var _Emp = EW_GLOBAL._Empresa;
       txtCopias.ValueChanged += TxtCopias_ValueChanged;
 
       txtReportSelectorEtiqueta._ReportTemplates = _Emp._ReportTemplates;
@@ -71,7 +71,7 @@ namespace brinoria.cliente.UserControls {
     private void TxtCopias_ValueChanged(object sender, EventArgs e) {
       // The printer copy count is only pushed when the control is hosted in a frmReportAction.
       if (_Parent != null)
-        _Parent._PrinterCopies = (short)Convert.ToInt16(txtCopias.Value);
+        _Parent._PrinterCopies = Convert.ToInt16(txtCopias.Value);
 
       _DocPrint._Numero_Copias = Convert.ToInt32(txtCopias.Value);
     }

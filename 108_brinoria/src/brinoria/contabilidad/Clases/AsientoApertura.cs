@@ -1047,7 +1047,7 @@ namespace brinoria.contabilidad.Clases
       _cErrorMessage = "";
       // Each check runs only while no earlier error is set. The error text is a sentence tail that
       // gets a prefix at the end.
-      if (((Empresa)EW_GLOBAL._Empresa)._EsConsolidada) _cErrorMessage = " en empresas consolidadas.";
+      if (EW_GLOBAL._Empresa._EsConsolidada) _cErrorMessage = " en empresas consolidadas.";
       else if (!_ExisteEjercicioAnterior()) _cErrorMessage = ". No existe ningún ejercicio anterior del que recuperar los datos.";
       else
       {

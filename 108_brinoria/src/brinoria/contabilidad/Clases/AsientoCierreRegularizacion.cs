@@ -907,7 +907,7 @@ namespace brinoria.contabilidad.Clases
                 return false;
             }
 
-            if (((Empresa)EW_GLOBAL._Empresa)._EsConsolidada)
+            if (EW_GLOBAL._Empresa._EsConsolidada)
             {
                 _MensajeError = "No se permite la generación de asientos de cierre desde empresas consolidadas.";
                 return false;

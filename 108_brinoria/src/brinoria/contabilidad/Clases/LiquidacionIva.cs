@@ -1052,7 +1052,7 @@ namespace brinoria.contabilidad.Clases
                {
                     foreach(DataRow row in tdtDatos.Rows)
                     {
-                         if(((IEnumerable<Object>)tlstTpIvaExclu).Contains(row["tipo_iva"]))
+                         if(tlstTpIvaExclu.Contains(row["tipo_iva"]))
                          {
                               row.Delete();
                          }

@@ -338,7 +338,7 @@ namespace brinoria.contabilidad.Clases
             {
                 // Every stored row of a breakdown shares empresa, asi and guid, so the first row
                 // is enough to set the keys.
-                DataRow drFilaDesglose = (DataRow)tdtDesglose.Rows[0];
+                DataRow drFilaDesglose = tdtDesglose.Rows[0];
 
                 _cEmpresa = Convert.ToString(drFilaDesglose["empresa"]);
                 _cAsi = Convert.ToString(drFilaDesglose["asi"]);

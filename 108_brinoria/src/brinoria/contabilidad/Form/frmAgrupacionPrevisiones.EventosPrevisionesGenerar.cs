@@ -46,7 +46,7 @@ namespace brinoria.contabilidad.Form
             {
                 // Establecer valores en la nueva línea añadida a partir de la última del grid
 
-                DateTime ldFechaUltimaLinea = (DateTime)_oAgrupacion._PrevisionesGenerar[_oAgrupacion._PrevisionesGenerar.Count - 1]._Fecha_Vencim;
+                DateTime ldFechaUltimaLinea = _oAgrupacion._PrevisionesGenerar[_oAgrupacion._PrevisionesGenerar.Count - 1]._Fecha_Vencim;
                 // Each added row starts from the day after the last row's due date. That date is
                 // then moved by _Donar_Vencim for the account and by _RevisarVacaciones for
                 // holidays and the payment days. The new row can therefore land later than one day
@@ -452,7 +452,7 @@ namespace brinoria.contabilidad.Form
                 }
                 else
                 {
-                    if(!numeroAgrupacionValido(((ewtextbox)ewtextboxNumero).Text))
+                    if(!numeroAgrupacionValido(ewtextboxNumero.Text))
                     {
                         FUNCTIONS._MessageBox("El número de agrupación debe comenzar obligatoriamente por 'A0' y tener " + _nLenNumfactura.ToString().Trim() +
                                               " dígitos.", "Agrupación de previsiones", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
@@ -500,7 +500,7 @@ namespace brinoria.contabilidad.Form
                     return;
                 }
 
-                if (!numeroAgrupacionValido(((ewtextbox)ewtextboxNumero).Text))
+                if (!numeroAgrupacionValido(ewtextboxNumero.Text))
                 {
                     FUNCTIONS._MessageBox("El número de agrupación debe comenzar obligatoriamente por 'A0' y tener " + _nLenNumfactura.ToString().Trim() +
                                               " dígitos.", "Agrupación de previsiones", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);

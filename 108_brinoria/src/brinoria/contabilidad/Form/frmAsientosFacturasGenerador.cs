@@ -192,7 +192,7 @@ namespace brinoria.contabilidad.Form
                 // The company currency is cloned so that changes made in this dialog do not alter
                 // the shared _Moneda instance. This is skipped in the designer, where the global
                 // state is not available.
-                _oDivisaEmpresa = ((Divisa)_Moneda)._Clonar();
+                _oDivisaEmpresa = _Moneda._Clonar();
             }
 
             _messageBoxAutomatic = true;

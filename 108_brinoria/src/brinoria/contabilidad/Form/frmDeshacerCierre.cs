@@ -57,7 +57,7 @@ namespace brinoria.contabilidad.Form
             // its screen settings are applied.
             if (!Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_normal"))) 
             {
-                FUNCTIONS._MessageBox("Una empresa consolidada no puede deshacer cierres.", "Deshacer cierre", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, (FormBase)null);
+                FUNCTIONS._MessageBox("Una empresa consolidada no puede deshacer cierres.", "Deshacer cierre", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, null);
                 this.Close();
                 return false;
             }
@@ -157,7 +157,7 @@ namespace brinoria.contabilidad.Form
                 ewdatagridviewcheckboxcolumn._NoParar = true;
                 ewdatagridviewcheckboxcolumn.ReadOnly = false;
                 ewdatagridviewcheckboxcolumn.DisplayIndex = 1;
-                this.ewgriddetalle.Columns.Add((DataGridViewColumn)ewdatagridviewcheckboxcolumn);
+                this.ewgriddetalle.Columns.Add(ewdatagridviewcheckboxcolumn);
             }
             using (ewDataGridViewTextBoxColumn ewdatagridviewtextboxcolumn = new ewDataGridViewTextBoxColumn()) 
             {
@@ -172,7 +172,7 @@ namespace brinoria.contabilidad.Form
                 ewdatagridviewtextboxcolumn._NoParar = true;
                 ewdatagridviewtextboxcolumn.ReadOnly = true;
                 ewdatagridviewtextboxcolumn.DisplayIndex = 2;
-                this.ewgriddetalle.Columns.Add((DataGridViewColumn)ewdatagridviewtextboxcolumn);
+                this.ewgriddetalle.Columns.Add(ewdatagridviewtextboxcolumn);
             }
             using (ewDataGridViewTextBoxColumn ewdatagridviewtextboxcolumn2 = new ewDataGridViewTextBoxColumn()) 
             {
@@ -186,7 +186,7 @@ namespace brinoria.contabilidad.Form
                 ewdatagridviewtextboxcolumn2._NoParar = true;
                 ewdatagridviewtextboxcolumn2.ReadOnly = true;
                 ewdatagridviewtextboxcolumn2.DisplayIndex = 3;
-                this.ewgriddetalle.Columns.Add((DataGridViewColumn)ewdatagridviewtextboxcolumn2);
+                this.ewgriddetalle.Columns.Add(ewdatagridviewtextboxcolumn2);
             }
             using (ewDataGridViewTextBoxColumn ewdatagridviewtextboxcolumn3 = new ewDataGridViewTextBoxColumn()) 
             {
@@ -200,7 +200,7 @@ namespace brinoria.contabilidad.Form
                 ewdatagridviewtextboxcolumn3._NoParar = true;
                 ewdatagridviewtextboxcolumn3.ReadOnly = true;
                 ewdatagridviewtextboxcolumn3.DisplayIndex = 4;
-                this.ewgriddetalle.Columns.Add((DataGridViewColumn)ewdatagridviewtextboxcolumn3);
+                this.ewgriddetalle.Columns.Add(ewdatagridviewtextboxcolumn3);
             }
             this.ewgriddetalle.AutoGenerateColumns = false;
             // Columns are added before binding and AutoGenerateColumns is off, so only these four

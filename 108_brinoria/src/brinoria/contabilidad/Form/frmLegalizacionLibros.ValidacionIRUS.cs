@@ -21,7 +21,7 @@ namespace brinoria.contabilidad.Form
                 && !(Regex.IsMatch(txtIRUS.Text, @"^\d*$")))
             {
                 // Non-digits cannot be kept: the value always reverts, with no Yes/No choice.
-                FUNCTIONS._MessageBox("El campo 'IRUS' sólo admite números y no letras.", "Validaciones de IRUS", MessageBoxButtons.OK, MessageBoxIcon.Hand, (FormBase)null);
+                FUNCTIONS._MessageBox("El campo 'IRUS' sólo admite números y no letras.", "Validaciones de IRUS", MessageBoxButtons.OK, MessageBoxIcon.Hand, null);
                 txtIRUS.Text = (string)txtIRUS.Tag;
                 _oLegalizacionLibros._IRUS = (string)txtIRUS.Tag;
                 return;

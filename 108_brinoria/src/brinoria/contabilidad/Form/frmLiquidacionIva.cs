@@ -303,7 +303,7 @@ namespace brinoria.contabilidad.Form
         private void visibilidadControles()
         {
             //Selecciona la moneda local de la empresa (Aunque siempre se liquida en la divisa de funcionamiento)
-            _MascaraImporte = ((Divisa)EW_GLOBAL._Moneda)._MascaraImporte;
+            _MascaraImporte = EW_GLOBAL._Moneda._MascaraImporte;
 
             // Events are already wired by the constructor, so selecting index 0 here runs the
             // compensation handler. That handler zeroes and disables both amounts.

@@ -222,7 +222,7 @@ namespace brinoria.contabilidad.Form
             if (string.IsNullOrWhiteSpace(ewtextboxNumero.Text)) return;
             // Nothing is checked while no record is loaded or while the state is still zero during
             // loading.
-            if (_oRemesa._Estado == ewMante._EstadosMantenimiento.SinRegistro || (int)_oRemesa._Estado == 0) return;
+            if (_oRemesa._Estado == ewMante._EstadosMantenimiento.SinRegistro || _oRemesa._Estado == 0) return;
 
             ewdate ltxtFecha = (ewdate)sender;
             // COR-1 remittances with a presentation date after 19/11/2016 are rejected, and the
@@ -834,7 +834,7 @@ namespace brinoria.contabilidad.Form
             if (DesignMode) return;
 
             // Comprobamos que si haga el cambio o no tiene que hacer nada
-            if (!ewcomboboxTipoEsquemaSepa.Enabled || (int)_oRemesa._Estado == 0 || mantegridLinies._Grid.RowCount > 0) return;
+            if (!ewcomboboxTipoEsquemaSepa.Enabled || _oRemesa._Estado == 0 || mantegridLinies._Grid.RowCount > 0) return;
 
             if (ewcomboboxTipoEsquemaSepa.SelectedItem != null)
             {

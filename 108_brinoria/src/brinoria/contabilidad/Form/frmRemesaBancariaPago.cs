@@ -284,7 +284,7 @@ namespace brinoria.contabilidad.Form
                     List<PrevisionPago> lstPrevisiones = loForm.lstSeleccionadas;
                     // Si el tipo de esquema SEPA no es '0' y nos entra alguna seleccionada que sea de menos, damos un error:
                     // no se pueden añadir previsiones de menos con este tipo de esquema.
-                    if (((int)_oRemesa._EsquemaSepa != 0) && lstPrevisiones.Where(x => x._Importe < 0).Count() > 0)
+                    if ((_oRemesa._EsquemaSepa != 0) && lstPrevisiones.Where(x => x._Importe < 0).Count() > 0)
                     {
                         FUNCTIONS._MessageBox("No es posible incluir previsiones con signo negativo en los ficheros SEPA, utilice el tipo " +
                             "de esquema 'Ninguno' para gestionar remesas sin fichero para gestión interna.", "Remesa bancaria", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, null);

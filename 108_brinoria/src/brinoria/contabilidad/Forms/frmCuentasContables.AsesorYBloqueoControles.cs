@@ -158,7 +158,7 @@ namespace brinoria.contabilidad.Forms
             // Every related giro line must also implement ILineaGiro; a line that does not throws
             // InvalidCastException here. The grid gets a new list holding the same line objects,
             // so adding or removing rows in the grid does not change the entity's own collection.
-            lineaGiros = new BindingList<ILineaGiro>(((IEnumerable<ILinTRel>)((Cliente)_Cuenta._DatosRelacionados._Entidad)._TRelGiros).ToList<ILinTRel>().ConvertAll(
+            lineaGiros = new BindingList<ILineaGiro>(((Cliente)_Cuenta._DatosRelacionados._Entidad)._TRelGiros.ToList<ILinTRel>().ConvertAll(
                 new Converter<ILinTRel, ILineaGiro>(lin => {
                      return (ILineaGiro)lin;
                 })
@@ -175,7 +175,7 @@ namespace brinoria.contabilidad.Forms
             // This follows the same rule as the client version: each line must implement
             // ILineaGiro, and the grid list is a separate list over the same line objects.
             BindingList<ILineaGiro> lineaGiros =
-                new BindingList<ILineaGiro>(((IEnumerable<ILinTRel>)((Proveedor)_Cuenta._DatosRelacionados._Entidad)._TRelGiros).ToList<ILinTRel>().ConvertAll(
+                new BindingList<ILineaGiro>(((Proveedor)_Cuenta._DatosRelacionados._Entidad)._TRelGiros.ToList<ILinTRel>().ConvertAll(
                 new Converter<ILinTRel, ILineaGiro>(lin => {
                     return (ILineaGiro)lin;
                 })

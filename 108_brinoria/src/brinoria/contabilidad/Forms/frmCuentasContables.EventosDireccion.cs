@@ -88,17 +88,17 @@ namespace brinoria.@contabilidad.Forms
         {
             // While a record is only being shown, or the state is 0, dictionary values must not be
             // written into the account. Otherwise loading a record would mark it as changed.
-            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || (int)_ewMante._Estado == 0)
+            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _ewMante._Estado == 0)
                 return;
 
             // The postal code is written only when it differs, so an unchanged value does not
             // raise another change.
-            if (this.txtCodPos._CodigosDiccionario.ContainsKey("CODIGO") && this._Cuenta._DatosRelacionados._Domicilio._CodigoPostal.Trim() != this.txtCodPos._CodigosDiccionario["CODIGO"].ToString().Trim() && this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro && (int)_ewMante._Estado != 0)
+            if (this.txtCodPos._CodigosDiccionario.ContainsKey("CODIGO") && this._Cuenta._DatosRelacionados._Domicilio._CodigoPostal.Trim() != this.txtCodPos._CodigosDiccionario["CODIGO"].ToString().Trim() && this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro && _ewMante._Estado != 0)
                 this._Cuenta._DatosRelacionados._Domicilio._CodigoPostal = this.txtCodPos._CodigosDiccionario["CODIGO"].ToString();
 
             if (this.txtCodPos._CodigosDiccionario.ContainsKey("POBLACION"))
             {
-                if (this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro && (int)_ewMante._Estado != 0)
+                if (this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro && _ewMante._Estado != 0)
                 {
                     // Employee accounts keep town and province on the account itself. Customer and
                     // supplier accounts keep them on the related domicile.
@@ -115,7 +115,7 @@ namespace brinoria.@contabilidad.Forms
 
             if (this.txtCodPos._CodigosDiccionario.ContainsKey("PROVINCIA"))
             {
-                if (this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro && (int)_ewMante._Estado != 0)
+                if (this._ewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro && _ewMante._Estado != 0)
                 {
                     if (_EsTrabajador)
                         _Cuenta._Provincia = this.txtCodPos._CodigosDiccionario["PROVINCIA"].ToString();
@@ -129,7 +129,7 @@ namespace brinoria.@contabilidad.Forms
 
         private void TxtCodPos__Codigo_Cambiado()
         {
-            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || (int)_ewMante._Estado == 0)
+            if (this._ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _ewMante._Estado == 0)
                 return;
 
             string lcCodigo = this.txtCodPos._Codigo;

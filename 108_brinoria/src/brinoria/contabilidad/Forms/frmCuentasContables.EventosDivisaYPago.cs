@@ -278,7 +278,7 @@ namespace brinoria.contabilidad.Forms
                 if (HasDiacritics(codigo))
                 {
                     tlOk = false;
-                    FUNCTIONS._MessageBox("No se permiten acentos en el código de la divisa", "Divisa", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, (FormBase)null);
+                    FUNCTIONS._MessageBox("No se permiten acentos en el código de la divisa", "Divisa", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null);
                 }
             }
         }

@@ -260,13 +260,13 @@ namespace brinoria.contabilidad.Forms
             toMenuStrip.Items.Add("Duplicar memoria");
             toMenuStrip.Items[toMenuStrip.Items.Count - 1].Name = "Duplicar";
             toMenuStrip.Items[toMenuStrip.Items.Count - 1].Click += new EventHandler(Evento_Duplicar_Click);
-            toolStripItemDuplicar = (ToolStripItem)toMenuStrip.Items[toMenuStrip.Items.Count - 1];
+            toolStripItemDuplicar = toMenuStrip.Items[toMenuStrip.Items.Count - 1];
 
 
             toMenuStrip.Items.Add("Generar memoria");
             toMenuStrip.Items[toMenuStrip.Items.Count - 1].Name = "Generar";
             toMenuStrip.Items[toMenuStrip.Items.Count - 1].Click += new EventHandler(Evento_Generar_Click);
-            toolStripItemGenerar = (ToolStripItem)toMenuStrip.Items[toMenuStrip.Items.Count - 1];
+            toolStripItemGenerar = toMenuStrip.Items[toMenuStrip.Items.Count - 1];
 
             toMenuStrip.Items.Add("Exportar memoria a otros grupos de empresa");
             toMenuStrip.Items[toMenuStrip.Items.Count - 1].Name = "Exportar";
@@ -280,13 +280,13 @@ namespace brinoria.contabilidad.Forms
             // _BloquearControles only changes Enabled, never Visible.
             toMenuStrip.Items[toMenuStrip.Items.Count - 1].Enabled = false;
             toMenuStrip.Items[toMenuStrip.Items.Count - 1].Visible = false;
-            toolStripItemEditarOrigen = (ToolStripItem)toMenuStrip.Items[toMenuStrip.Items.Count - 1];
+            toolStripItemEditarOrigen = toMenuStrip.Items[toMenuStrip.Items.Count - 1];
 
             toMenuStrip.Items.Add("Editar memoria destino");
             toMenuStrip.Items[toMenuStrip.Items.Count - 1].Name = "EditarMemoriaDestino";
             toMenuStrip.Items[toMenuStrip.Items.Count - 1].Enabled = false;
             toMenuStrip.Items[toMenuStrip.Items.Count - 1].Visible = false;
-            toolStripItemEditarDestino = (ToolStripItem)toMenuStrip.Items[toMenuStrip.Items.Count - 1];
+            toolStripItemEditarDestino = toMenuStrip.Items[toMenuStrip.Items.Count - 1];
 
             #endregion
         }

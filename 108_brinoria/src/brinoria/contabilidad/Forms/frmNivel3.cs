@@ -257,12 +257,12 @@ namespace brinoria.contabilidad.Forms
             // The handlers are detached and _lChange is raised while clearing the other box, so
             // its CheckedChanged handler does not run and re-enter this method or repeat the
             // in-use checks.
-            if (!_lChange & ((ewcheckbox)toCkSel).Checked & ((ewcheckbox)toCk).Checked)
+            if (!_lChange & toCkSel.Checked & toCk.Checked)
             {
                 _lChange = true;
                 CancelarSubscripcionEventos();
 
-                ((ewcheckbox)toCk).Checked = false;
+                toCk.Checked = false;
 
                 SubscripcionEventos();
                 _lChange = false;

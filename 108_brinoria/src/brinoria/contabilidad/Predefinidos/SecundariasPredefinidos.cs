@@ -505,7 +505,7 @@ namespace brinoria.contabilidad.Predefinidos
                     && this._parent._Items.Where(lin => lin._Plancont == this._Plancont && !lin._PrimerPlan).ToList().Count > 0)
                 {
                     FUNCTIONS._MessageBox("No está permitida la eliminación, existen cuentas de nivel 1, 2 asociadas al mismo plan contable " 
-                        + _Plancont.Trim(), "Planes analíticos", MessageBoxButtons.OK, MessageBoxIcon.Error, (FormBase)null);
+                        + _Plancont.Trim(), "Planes analíticos", MessageBoxButtons.OK, MessageBoxIcon.Error, null);
                     return false;
                 }
 
@@ -745,7 +745,7 @@ namespace brinoria.contabilidad.Predefinidos
                     int liIndice = this._parent._Items.IndexOf(this);
                     if (liIndice > 0)
                     {
-                        Secundaria lineaPlanPrevio = (Secundaria)this._parent._Items[liIndice - 1];
+                        Secundaria lineaPlanPrevio = this._parent._Items[liIndice - 1];
                         if (!string.IsNullOrWhiteSpace(lineaPlanPrevio._cSecundaria))
                         {
                             this._cPlancont = lineaPlanPrevio._Plancont;
@@ -764,7 +764,7 @@ namespace brinoria.contabilidad.Predefinidos
                     int liIndice = this._parent._Items.IndexOf(this);
                     if (liIndice > 0)
                     {
-                        Secundaria lineaPlanPrevio = (Secundaria)this._parent._Items[liIndice - 1];
+                        Secundaria lineaPlanPrevio = this._parent._Items[liIndice - 1];
                         if (!string.IsNullOrWhiteSpace(lineaPlanPrevio._cSecundaria) && !string.IsNullOrWhiteSpace(lineaPlanPrevio._cSecnivel2))
                         {
                             this._cPlancont = lineaPlanPrevio._Plancont;
@@ -1314,11 +1314,11 @@ namespace brinoria.contabilidad.Predefinidos
                 {
                     lbExisteRelacionAnaliticaEnOtrasCuentas = true;
                     // Outside editing the account's rows for the plan are loaded without asking.
-                    resDialog = this._parent != null && this._parent.ElMantenimientoEstaEnEdicion() ? brinoria.functions.FUNCTIONS._MessageBox("¿Desea añadir los registros del plan analítico de esta cuenta?", "Plan analítico", MessageBoxButtons.YesNo, MessageBoxIcon.Question, (FormBase)null) : DialogResult.Yes;
+                    resDialog = this._parent != null && this._parent.ElMantenimientoEstaEnEdicion() ? brinoria.functions.FUNCTIONS._MessageBox("¿Desea añadir los registros del plan analítico de esta cuenta?", "Plan analítico", MessageBoxButtons.YesNo, MessageBoxIcon.Question, null) : DialogResult.Yes;
                 }
                 else if (this._parent != null && this._parent.ElMantenimientoEstaEnEdicion())
                 {
-                    resDialog = brinoria.functions.FUNCTIONS._MessageBox("¿Desea añadir los registros de este plan analítico?", "Plan analítico", MessageBoxButtons.YesNo, MessageBoxIcon.Question, (FormBase)null);
+                    resDialog = brinoria.functions.FUNCTIONS._MessageBox("¿Desea añadir los registros de este plan analítico?", "Plan analítico", MessageBoxButtons.YesNo, MessageBoxIcon.Question, null);
                 }
                 lbEditandoAsientos = resDialog == DialogResult.Yes;
             }

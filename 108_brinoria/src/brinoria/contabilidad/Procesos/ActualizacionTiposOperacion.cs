@@ -754,7 +754,7 @@ namespace brinoria.contabilidad.Procesos
             // The certification add-on is only looked up when it is installed.
             if (CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FACTUCERT") != null) //si existe el addon de certificacion
             {
-                var oEmpresa = (Empresa)EW_GLOBAL._Empresa;
+                var oEmpresa = EW_GLOBAL._Empresa;
                 doAddon = oEmpresa._Addons["FACTUCERT"];
                 bool llActivo = doAddon._Activar;
             }

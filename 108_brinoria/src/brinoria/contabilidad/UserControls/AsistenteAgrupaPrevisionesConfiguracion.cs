@@ -216,7 +216,7 @@ namespace brinoria.contabilidad.UserControls
         /// </summary>
         private void EwFechaEmision_ValueChanged(object sender, EventArgs e)
         {
-            if ((int)(TipoCalculoVencim)ewCmbVencimientos.SelectedValue == (int)TipoCalculoVencim.Emision)
+            if ((TipoCalculoVencim)ewCmbVencimientos.SelectedValue == (int)TipoCalculoVencim.Emision)
             {
                 _oDatosAgrupa._FiltroFechaEmision = ewFechaEmision.Value;
                 _oDatosAgrupa._InsertarVencimientosFPago();

@@ -286,7 +286,7 @@ namespace brinoria.contabilidad.UserControls
             // A zero operation with a start number is inferred from the numbering. A different end
             // number means a ticket summary (30), and a missing or equal end number means a single
             // simplified invoice (31). The caller's operation changes through ref.
-            if ((int)toTipoOper == 0 && !string.IsNullOrWhiteSpace(_DatosAdicionalesFactura._SIINumIni))
+            if (toTipoOper == 0 && !string.IsNullOrWhiteSpace(_DatosAdicionalesFactura._SIINumIni))
             {
                 if (!string.IsNullOrWhiteSpace(_DatosAdicionalesFactura._SIINumFin) && _DatosAdicionalesFactura._SIINumIni != _DatosAdicionalesFactura._SIINumFin)
                 {

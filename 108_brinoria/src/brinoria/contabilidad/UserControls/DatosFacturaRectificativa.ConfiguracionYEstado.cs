@@ -19,7 +19,7 @@ namespace brinoria.contabilidad.UserControls
             // ewInfoFra
             //
 
-            this.ewInfoFra.Image = (System.Drawing.Image)Resources.info_16;
+            this.ewInfoFra.Image = Resources.info_16;
 
             //
             // ewToolTipDatos

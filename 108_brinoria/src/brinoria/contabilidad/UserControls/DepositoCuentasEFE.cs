@@ -245,7 +245,7 @@ namespace brinoria.contabilidad.UserControls
             ewcmdGenerar.Image = brinoria.images.Properties.Resources._16_data_management;
             ewcmdPDF.Image = brinoria.images.Properties.Resources._16_doc_pdf;
 
-            ((frmDepositoCuentas)_oForm).Subscribe((IObserver<CambioTipoInforme> )this);
+            ((frmDepositoCuentas)_oForm).Subscribe( this);
         }
 
         private void TxtFiltroBalance__Codigo_Cambiado()

@@ -351,7 +351,7 @@ namespace brinoria.contabilidad.UserControls
             if (ewcheckCertificadoAcuerdo.Checked && ewcheckCertificadoAcuerdo.Enabled && !ExistenRegistrosTipo9())
             {
                 FUNCTIONS._MessageBox("No existen ficheros de tipo: CertificacionAcuerdo, no podrá seleccionar este campo"
-                            , "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning, (brinoria.formul.FormBase)null);
+                            , "Atención", MessageBoxButtons.OK, MessageBoxIcon.Warning, null);
                 ewcheckCertificadoAcuerdo.Checked = false;
                 depositoCuentas._AcuerFirm = false;
                 return;

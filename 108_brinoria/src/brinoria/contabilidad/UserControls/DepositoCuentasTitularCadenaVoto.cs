@@ -131,7 +131,7 @@ namespace brinoria.contabilidad.UserControls
             // allowed, which makes 40 the ceiling.
             if (tlNumFilas > 39)
             {
-                FUNCTIONS._MessageBox("No se pueden añadir más de 40 registros en este apartado.", "Cadena de control", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, (brinoria.formul.FormBase)null);
+                FUNCTIONS._MessageBox("No se pueden añadir más de 40 registros en este apartado.", "Cadena de control", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null);
                 tlOk = false;
                 return;
             }
@@ -154,7 +154,7 @@ namespace brinoria.contabilidad.UserControls
             // participated list only.
             if (tlNumFilas > 39)
             {
-                FUNCTIONS._MessageBox("No se pueden añadir más de 40 registros en este apartado.", "Cadena de control", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, (brinoria.formul.FormBase)null);
+                FUNCTIONS._MessageBox("No se pueden añadir más de 40 registros en este apartado.", "Cadena de control", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null);
                 tlOk = false;
                 return;
             }

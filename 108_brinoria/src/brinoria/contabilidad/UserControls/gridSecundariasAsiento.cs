@@ -1992,7 +1992,7 @@ namespace brinoria.contabilidad.UserControls
                 // distribution will not be done in the company currency.
                 if (_lAsientoMultidivisa && !((AsientosLinea)_oAsientoLinea)._oAsiento._Conversion)
                 {
-                    Divisa loDivisa = (Divisa)EW_GLOBAL._Moneda;
+                    Divisa loDivisa = EW_GLOBAL._Moneda;
                     lcMsgBoxTxt = "La opción de 'Conversión automática entre divisas' está desmarcada y no se va a realizar el reparto proporcional " +
                                   "en la moneda " + loDivisa._Nombre.Trim() + "." + System.Environment.NewLine + System.Environment.NewLine;
                 }

@@ -10,7 +10,7 @@ namespace brinoria.docscompra.Forms
             // Returns the first line whose _Linea equals the number, or null when none matches.
             foreach (dynamic linea in documento._Lineas)
             {
-                if (linea._Linea == numero) return (object)linea;
+                if (linea._Linea == numero) return linea;
             }
             return null;
         }

@@ -184,7 +184,7 @@ namespace brinoria.docscompra.Forms
             bool nuevoValor = false;
             foreach (DataGridViewRow fila in this.ewgridDetalle.Rows)
             {
-                if ((bool)Convert.ToBoolean(fila.Cells[_cNomColSeleccionar].Value))
+                if (Convert.ToBoolean(fila.Cells[_cNomColSeleccionar].Value))
                 {
                     nuevoValor = true;
                     break;

@@ -34,7 +34,7 @@ namespace brinoria.docscompra.Forms
 			if (((brinoria.objetos.ewcheckbox)sender).Checked)
 			{
 				txtSerieAutoFactura.Enabled = true;
-				txtSerieAutoFactura._Codigo = (string)EW_GLOBAL._Empresa._AutoFacturaComprasSerie;
+				txtSerieAutoFactura._Codigo = EW_GLOBAL._Empresa._AutoFacturaComprasSerie;
 				ewcmbSistemaCertificacionProveedor.Enabled = true;
 			}
 			else

@@ -850,10 +850,10 @@ namespace brinoria.docscompra.Forms
                     if (_dicPaginasCargaDinamica.TryGetValue("tabDatosContacto", out oPaginaAux))
                     {
                         ProveedorPaginaGeneralDatosContacto auxPagina = (ProveedorPaginaGeneralDatosContacto)oPaginaAux;
-                        oPaginaGeneralContactos.Subscribe((IObserver<CambioDatosContactosProveedor>)auxPagina);
+                        oPaginaGeneralContactos.Subscribe(auxPagina);
                     }
 
-                    oPaginaGeneralContactos.Subscribe((IObserver<CambioDatosSocialMediaProveedor>)this);
+                    oPaginaGeneralContactos.Subscribe(this);
                     break;
 
                 case "tabOtrosDatos":
@@ -875,7 +875,7 @@ namespace brinoria.docscompra.Forms
                     if (_dicPaginasCargaDinamica.TryGetValue("tabDatosContacto", out oPaginaAux2))
                     {
                         ProveedorPaginaGeneralDatosContacto _oProveedorPaginaGeneralDatosContacto = (ProveedorPaginaGeneralDatosContacto)oPaginaAux2;
-                        oPaginaGeneralClasificacion.Subscribe((IObserver<RealizarAccionEnPagina>)_oProveedorPaginaGeneralDatosContacto);
+                        oPaginaGeneralClasificacion.Subscribe(_oProveedorPaginaGeneralDatosContacto);
                     }
                     // Classification changes the supplier type, which the billing page needs to
                     // show the matching tax fields.
@@ -919,7 +919,7 @@ namespace brinoria.docscompra.Forms
                     var oPaginaFacturacionObservable = ((ProveedorPaginaCondiPagoFacturacion)oPaginaFacturacion);
                     // The form can ask the billing page to focus fields; _Guardar uses this for
                     // txtTipoIva and ewchCrearAutofactura.
-                    Subscribe((IObserver<RealizarAccionEnPagina>)oPaginaFacturacionObservable);
+                    Subscribe(oPaginaFacturacionObservable);
                     ITabMante oPaginaAux = null;
                     // necesito ejecutar el binding en la página de clasificación, pq modifica las propiedades _Tipo... de la página de Facturación
                     if (_dicPaginasCargaDinamica.TryGetValue("tabClasificacion", out oPaginaAux))
@@ -931,7 +931,7 @@ namespace brinoria.docscompra.Forms
                     oPaginaAux = null;
                     if (_dicPaginasCargaDinamica.TryGetValue("tabDatosContacto", out oPaginaAux))
                     {
-                        ((ProveedorPaginaGeneralDatosContacto)oPaginaAux).Subscribe((IObserver<CambioPaisProveedor>)oPaginaFacturacionObservable);
+                        ((ProveedorPaginaGeneralDatosContacto)oPaginaAux).Subscribe(oPaginaFacturacionObservable);
                     }
                     break;
 
@@ -949,7 +949,7 @@ namespace brinoria.docscompra.Forms
                     if (_dicPaginasCargaDinamica.TryGetValue("tabDatosContacto", out oPagina))
                     {
                         ProveedorPaginaGeneralDatosContacto _oProveedorPaginaGeneralDatosContacto = (ProveedorPaginaGeneralDatosContacto)oPagina;
-                        ((ProveedorPaginaCondipagoDatosBancarios)oPaginaDatosBancarios).Subscribe((ProveedorPaginaGeneralDatosContacto)_oProveedorPaginaGeneralDatosContacto);
+                        ((ProveedorPaginaCondipagoDatosBancarios)oPaginaDatosBancarios).Subscribe(_oProveedorPaginaGeneralDatosContacto);
                     }
                     break;
                 case "tabCaracteristicas":
@@ -1764,7 +1764,7 @@ namespace brinoria.docscompra.Forms
             bool llCaption = !string.IsNullOrWhiteSpace(tcCaption);
             Int32 lnRegistros = 0;
 
-            _Vista d_Vista = new _Vista("GESTION", "PROVEED", (Dictionary<string, object>)null, true, true);
+            _Vista d_Vista = new _Vista("GESTION", "PROVEED", null, true, true);
 
             DataTable ldtInfo;
             if (tdtSeleccionar != null)
@@ -1978,7 +1978,7 @@ namespace brinoria.docscompra.Forms
             }
             if (_ewMante._Estado == ewMante._EstadosMantenimiento.EntrandoNuevo)
             {
-                FUNCTIONS._MessageBox("El código de proveedor origen no existe. Para poder duplicar un proveedor debe existir el proveedor origen", "Duplicar proveedores", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, (FormBase)null);
+                FUNCTIONS._MessageBox("El código de proveedor origen no existe. Para poder duplicar un proveedor debe existir el proveedor origen", "Duplicar proveedores", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null);
                 DialogResult = DialogResult.None;
                 return;
             }

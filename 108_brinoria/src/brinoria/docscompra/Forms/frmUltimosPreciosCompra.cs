@@ -139,7 +139,7 @@ namespace brinoria.docscompra.Forms
                 btImprimir1._Filtros.Add("SimboloDivisa", _FiltrarDivisa ? _ObtenerSimboloDivisa() : "");
                 // The company currency symbol is wrapped in brackets, and it is only sent when
                 // filtering by currency.
-                btImprimir1._Filtros.Add("SimboloDivisaEmpresa", _FiltrarDivisa ? "(" + ((Divisa)EW_GLOBAL._Moneda)._ObtenerSimboloDivisa() + ")" : "");
+                btImprimir1._Filtros.Add("SimboloDivisaEmpresa", _FiltrarDivisa ? "(" + EW_GLOBAL._Moneda._ObtenerSimboloDivisa() + ")" : "");
                 btImprimir1._Filtros.Add("TituloCajas", "Cajas");
                 // The report gets a copy of the grid's current view, passed through
                 // _SuprimirColumnas with this listing.

@@ -133,10 +133,10 @@ namespace brinoria.docscompra.UserControls
             tlOk = true;
 
             // Comprobamos si tiene la divisa activada y además si tiene la divisa puesta
-            if (_lDivisaCompras && !string.IsNullOrWhiteSpace(((Proveedor)_ewMante)._Moneda) && ((Divisa)EW_GLOBAL._Moneda)._Codigo != ((Proveedor)_ewMante)._Moneda)
+            if (_lDivisaCompras && !string.IsNullOrWhiteSpace(((Proveedor)_ewMante)._Moneda) && EW_GLOBAL._Moneda._Codigo != ((Proveedor)_ewMante)._Moneda)
             {
                 DialogResult ol = FUNCTIONS._MessageBox("El proveedor tiene marcado la divisa " + Divisa._ObtenerNombreDivisa(((Proveedor)_ewMante)._Moneda)
-                                                        + " y está realizando una entrega a cuenta. El importe de esta entrega a cuenta es en " + ((Divisa)EW_GLOBAL._Moneda)._Nombre + " (moneda de la empresa). ¿Desea continuar añadiendo la entrega a cuenta?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.Yes);
+                                                        + " y está realizando una entrega a cuenta. El importe de esta entrega a cuenta es en " + EW_GLOBAL._Moneda._Nombre + " (moneda de la empresa). ¿Desea continuar añadiendo la entrega a cuenta?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.Yes);
                 tlOk = (ol == DialogResult.Yes);
             }
         }

@@ -102,10 +102,10 @@ namespace brinoria.docscompra.UserControls
             // Keys are the enum descriptions. Two members with the same description would make Add
             // throw.
             foreach (Proveedor.ContacTelefs.Tipo obj in Enum.GetValues(typeof(Proveedor.ContacTelefs.Tipo)))
-                source.Add(((Enum)obj).__GetDescription(), obj);
+                source.Add(obj.__GetDescription(), obj);
             this.ewComboTipo.DisplayMember = "Key";
             this.ewComboTipo.ValueMember = "Value";
-            this.ewComboTipo.DataSource = (object)source.ToList<KeyValuePair<string, Proveedor.ContacTelefs.Tipo>>();
+            this.ewComboTipo.DataSource = source.ToList<KeyValuePair<string, Proveedor.ContacTelefs.Tipo>>();
             // The sync checkbox stays visible only when the current company has contact sync
             // enabled.
             if (FUNCTIONS._EmpresaContact(Convert.ToString(EW_GLOBAL._GetVariable("wc_empresa"))))
@@ -157,14 +157,14 @@ namespace brinoria.docscompra.UserControls
             Proveedor.ContacTelefs.Tipo selectedValue = (Proveedor.ContacTelefs.Tipo)ewComboTipo.SelectedValue;
             // The grid can't hide the row holding the current cell, so the current cell is cleared
             // before any row is hidden.
-            mtgContactos._Grid.CurrentCell = (DataGridViewCell)null;
+            mtgContactos._Grid.CurrentCell = null;
             Proveedor.ContacTelefs.ContacTelef contacTelef;
-            foreach (DataGridViewRow row in (IEnumerable)mtgContactos._Grid.Rows)
+            foreach (DataGridViewRow row in mtgContactos._Grid.Rows)
             {
                 contacTelef = (Proveedor.ContacTelefs.ContacTelef)row.DataBoundItem;
                 // The filter compares the contact's integer type with the enum's numeric value.
                 // Todos shows every row, including those of unknown type.
-                row.Visible = selectedValue == Proveedor.ContacTelefs.Tipo.Todos || contacTelef._Tipo == Convert.ToInt32((object)selectedValue);
+                row.Visible = selectedValue == Proveedor.ContacTelefs.Tipo.Todos || contacTelef._Tipo == Convert.ToInt32(selectedValue);
             }
         }
 
@@ -252,14 +252,14 @@ namespace brinoria.docscompra.UserControls
 
         private void refreshSocialIconsContactos()
         {
-            foreach (DataGridViewRow row in (IEnumerable)mtgContactos._Grid.Rows)
+            foreach (DataGridViewRow row in mtgContactos._Grid.Rows)
             {
                 // Each row's social cells are swapped for text-and-image cells that show the
                 // network icon. Because this runs on every _Binding, rows added later get plain
                 // cells until the next binding.
-                row.Cells["_Twitter"] = (DataGridViewCell)new Mantegrid.ewDataGridViewTextAndImageCell();
+                row.Cells["_Twitter"] = new Mantegrid.ewDataGridViewTextAndImageCell();
                 ((Mantegrid.ewDataGridViewTextAndImageCell)row.Cells["_Twitter"]).Image = brinoria.images.Properties.Resources.twitter_16;
-                row.Cells["_Facebook"] = (DataGridViewCell)new Mantegrid.ewDataGridViewTextAndImageCell();
+                row.Cells["_Facebook"] = new Mantegrid.ewDataGridViewTextAndImageCell();
                 ((Mantegrid.ewDataGridViewTextAndImageCell)row.Cells["_Facebook"]).Image = brinoria.images.Properties.Resources.facebook_16;
             }
             // Pumps pending messages so the new cells are painted before control returns.
@@ -311,7 +311,7 @@ namespace brinoria.docscompra.UserControls
         /// </summary>
         public override object _ObtenerDato(string tcNombreDato)
         {
-            return (object)null;
+            return null;
         }
     }
 }

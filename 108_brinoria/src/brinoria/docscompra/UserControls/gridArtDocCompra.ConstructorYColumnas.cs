@@ -70,7 +70,7 @@ namespace brinoria.docscompra.UserControls
                 _lTorbetro = Convert.ToBoolean(global.EW_GLOBAL._GetVariable("wl_torbetro"));
                 _lSeries = Convert.ToBoolean(global.EW_GLOBAL._GetVariable("wl_series"));
                 _lClienteLinea = Convert.ToBoolean(global.EW_GLOBAL._GetVariable("WL_LINCOCL"));
-                eJawDivisa = (ewbase.Divisa)global.EW_GLOBAL._Moneda;
+                eJawDivisa = global.EW_GLOBAL._Moneda;
                 _Mascara_Unidades._Mascara_VFP = Convert.ToString(global.EW_GLOBAL._GetMascara(global.Diccionarios.KeyDiccionarioMascara.wc_unidades));
                 _Mascara_Porcentaje._Mascara_VFP = Convert.ToString(global.EW_GLOBAL._GetMascara(global.Diccionarios.KeyDiccionarioMascara.wc_tpc));
                 // Price and amount masks come from the company currency, so decimals follow that

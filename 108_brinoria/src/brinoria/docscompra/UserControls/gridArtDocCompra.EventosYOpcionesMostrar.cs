@@ -98,7 +98,7 @@ namespace brinoria.docscompra.UserControls
             // The line style dictionary is emptied and released so it holds no references after
             // disposal.
             this._oLineasCompra?.Clear();
-            this._oLineasCompra = (Dictionary<string, ewEstiloLineaVenta>) null;
+            this._oLineasCompra = null;
             // The document reference on the lookup buttons is cleared before they are disposed, so
             // they no longer point back to the document.
             if (_btBrowArticulo != null) _btBrowArticulo._Documento = null;
@@ -106,25 +106,25 @@ namespace brinoria.docscompra.UserControls
             if (_btBrowColor != null) _btBrowColor._Documento = null;
             if (_btBrowCliente != null) _btBrowCliente._Documento = null;
             FUNCTIONS._DisposeControl(this._obtNumerosTactiles);
-            this._obtNumerosTactiles = (btNumerosTactiles) null;
+            this._obtNumerosTactiles = null;
             FUNCTIONS._DisposeControl(this._btBrowArticulo);
-            this._btBrowArticulo = (btBrowArticulo) null;
+            this._btBrowArticulo = null;
             FUNCTIONS._DisposeControl(this._btBrowTalla);
-            this._btBrowTalla = (btBrowser) null;
+            this._btBrowTalla = null;
             FUNCTIONS._DisposeControl(this._btBrowColor);
-            this._btBrowColor = (btBrowser) null;
+            this._btBrowColor = null;
             FUNCTIONS._DisposeControl(this._btBrowCliente);
-            this._btBrowCliente = (btBrowCliente) null;
+            this._btBrowCliente = null;
             FUNCTIONS._DisposeControl(this._btManteArticulo);
-            this._btManteArticulo = (btManteArticulos) null;
+            this._btManteArticulo = null;
             FUNCTIONS._DisposeControl(this._btManteTalla);
-            this._btManteTalla = (btMante) null;
+            this._btManteTalla = null;
             FUNCTIONS._DisposeControl(this._btManteColor);
-            this._btManteColor = (btMante) null;
+            this._btManteColor = null;
             FUNCTIONS._DisposeControl(this._btManteClientes);
-            this._btManteClientes = (btManteClientes) null;
+            this._btManteClientes = null;
             FUNCTIONS._DisposeControl(this._btManteCompraSeries);
-            this._btManteCompraSeries = (btDocCompraSeries) null; 
+            this._btManteCompraSeries = null; 
             if (this.components != null)
                 this.components.Dispose();
         }

@@ -200,7 +200,7 @@ namespace brinoria.docscompra.UserControls
 
         private void Pasar_Foco_Proveedor()
         {
-            Form oForm = (Form)this.FindForm();
+            Form oForm = this.FindForm();
             bool bForm = false;
 
             if (oForm != null)

@@ -353,7 +353,7 @@ namespace brinoria.docsven.Clases
                 tcTarifa = (string)this._oDocumento._Cabecera._oCliente._TarifaVenta;
                 if (string.IsNullOrWhiteSpace(tcTarifa))
                 { // Secundario: cliente.
-                    tcTarifa = (string)EW_GLOBAL._Empresa._TarifaPret;
+                    tcTarifa = EW_GLOBAL._Empresa._TarifaPret;
                 }
             }
 

@@ -30,7 +30,7 @@ public class btImprimirFactura : ewbutton, IObjetoDocumento
     this.InitializeComponent();
     this.Text = "Imprimir factura";
     // These replace the image and empty text that InitializeComponent set.
-    this.Image = (Image) Resources.Form_Print_32x32;
+    this.Image = Resources.Form_Print_32x32;
     this.Click += new EventHandler(this.btImprimirFactura_Click);
   }
 
@@ -59,7 +59,7 @@ public class btImprimirFactura : ewbutton, IObjetoDocumento
     // Paint can run before a document or header is assigned, so each link is checked for null
     // before reading _Impreso.
     if (this._oDocumento != null && this._oDocumento._Cabecera != null && this._oDocumento._Cabecera._Impreso)
-      graphics.DrawImage((Image) Resources.check, this.ClientRectangle.Width - Resources.check.Width - 5, this.ClientRectangle.Y + 5);
+      graphics.DrawImage(Resources.check, this.ClientRectangle.Width - Resources.check.Width - 5, this.ClientRectangle.Y + 5);
   }
 
   public void _Refresh() => this.Refresh();
@@ -76,7 +76,7 @@ public class btImprimirFactura : ewbutton, IObjetoDocumento
     this.SuspendLayout();
     this._TeclaRapida = TeclasRapidas.ninguna;
     this.ResumeLayout(false);
-    this.Image = (Image) Resources.doc_print;
+    this.Image = Resources.doc_print;
     this.Text = "";
     this.Size = new Size(75, 40);
   }

@@ -26,7 +26,7 @@ namespace brinoria.docsven.Forms
         }
 
         public frmDocVentaAlbaran(obveVanTPV toDocumento)
-            : base((object)toDocumento)
+            : base(toDocumento)
         {
         }
 

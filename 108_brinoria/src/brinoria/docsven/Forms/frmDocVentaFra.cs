@@ -37,7 +37,7 @@ namespace brinoria.docsven.Forms
         {
         }
 
-        public frmDocVentaFra(obveVanFRA toobveVanFRA) : base((object)toobveVanFRA)
+        public frmDocVentaFra(obveVanFRA toobveVanFRA) : base(toobveVanFRA)
         {
         }
 

@@ -20,7 +20,7 @@ private bool clienteSincronizadoSageNetwork()
             var seNetCliente = new CallaBex.S50.SageNetwork.Negocio.SageNetworkClienteBU(EW_GLOBAL._Empresa._Codigo, cliente);
             // The enum state is cast to an integer; any value above zero counts as synchronised,
             // zero or negative as not.
-            bool sincronziadoSagenetwork = Convert.ToInt32((CallaBex.S50.SageNetwork.Negocio.TipoEstadoSincronizacion)seNetCliente.EstadoCliente(EW_GLOBAL._Empresa._Codigo, codigoCliente, cliente._Guid_Id)) > 0;
+            bool sincronziadoSagenetwork = Convert.ToInt32(seNetCliente.EstadoCliente(EW_GLOBAL._Empresa._Codigo, codigoCliente, cliente._Guid_Id)) > 0;
             cliente = null;
             seNetCliente = null;
             return sincronziadoSagenetwork;

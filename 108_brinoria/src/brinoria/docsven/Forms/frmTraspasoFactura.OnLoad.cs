@@ -45,7 +45,7 @@ namespace brinoria.docsven.Forms
                 Text = "Facturar " + (_oDocumento._TipoDocumento == eTipoDocumento.PedidoVenta ? "pedido" : "presupuesto");
             }
 
-            var oEmpresa = (brinoria.empresa.Empresa)EW_GLOBAL._Empresa;
+            var oEmpresa = EW_GLOBAL._Empresa;
             ewchkContabilizarFactura.Checked = oEmpresa._Contave;
             chVencimPorOperacion.Checked = oEmpresa._CalcularVencimientosFechaOperacion;
             ewchkCrearFacturaElectronica.Visible = oEmpresa._EFactura;

@@ -141,7 +141,7 @@ namespace brinoria.docsven.Forms {
             // electronic invoices; unticking posting does not disable it here.
             if (_Documento != null && ewchkContabilizarFactura.Checked && ((Cliente)_Documento._Cabecera._oCliente)._ImprimirFacturaElectronica)
             {
-                ewchkCrearFacturaElectronica._Activado = ((Empresa)EW_GLOBAL._Empresa)._EFactura;
+                ewchkCrearFacturaElectronica._Activado = EW_GLOBAL._Empresa._EFactura;
             }
 
             // The send choice is reset whenever posting is unticked or the company or customer is

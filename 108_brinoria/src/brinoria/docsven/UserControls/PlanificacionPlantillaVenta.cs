@@ -433,7 +433,7 @@ namespace brinoria.docsven.UserControls
 
                 //Datos de la planificacion
                 int Linea = Convert.ToInt32(mantePlanificacion._Grid.Rows[indexRowFilaSelec].Cells[indexColLinea].Value.ToString().Trim());
-                DateTime? Fecha = mantePlanificacion._Grid.Rows[indexRowFilaSelec].Cells[indexColFechaPlanif].Value != null ? Convert.ToDateTime(mantePlanificacion._Grid.Rows[indexRowFilaSelec].Cells[indexColFechaPlanif].Value.ToString().Trim()) : (DateTime?)null;
+                DateTime? Fecha = mantePlanificacion._Grid.Rows[indexRowFilaSelec].Cells[indexColFechaPlanif].Value != null ? Convert.ToDateTime(mantePlanificacion._Grid.Rows[indexRowFilaSelec].Cells[indexColFechaPlanif].Value.ToString().Trim()) : null;
                 string strDocumento = mantePlanificacion._Grid.Rows[indexRowFilaSelec].Cells[indexColVerDocumentosImagen].Value != null ? Convert.ToString(mantePlanificacion._Grid.Rows[indexRowFilaSelec].Cells[indexColVerDocumentosImagen].Value.ToString().Trim()) : null;
                 string strAvisos = mantePlanificacion._Grid.Rows[indexRowFilaSelec].Cells[indexColVerAvisosImagen].Value != null ? Convert.ToString(mantePlanificacion._Grid.Rows[indexRowFilaSelec].Cells[indexColVerAvisosImagen].Value.ToString().Trim()) : null;
 

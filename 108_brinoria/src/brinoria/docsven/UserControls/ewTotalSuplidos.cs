@@ -126,7 +126,7 @@ namespace brinoria.docsven.UserControls
                 {
                     // Reuses the cached global currency when present and only builds a new one
                     // from the code otherwise.
-                    Divisa oDivisa = EW_GLOBAL._Moneda != null ? (Divisa)EW_GLOBAL._Moneda : new Divisa(cMoneda);
+                    Divisa oDivisa = EW_GLOBAL._Moneda != null ? EW_GLOBAL._Moneda : new Divisa(cMoneda);
 
                     _cDivisa = oDivisa._Simbolo.Trim();
                     if (string.IsNullOrWhiteSpace(_cDivisa))

@@ -183,8 +183,8 @@ namespace brinoria.docsven.UserControls
 			// the currency price columns are editable there.
 			this._Col_ReadOnly(NomColsArtDocVenta.Precio, (bool)(lbReadOnly || _GridMultidivisa));
 			this._Col_ReadOnly(NomColsArtDocVenta.PrecioIVA, (bool)(lbReadOnly || _GridMultidivisa));
-			this._Col_ReadOnly(NomColsArtDocVenta.PrecioDivisa, (bool)lbReadOnly );
-			this._Col_ReadOnly(NomColsArtDocVenta.PrecioDivisaIVA, (bool)lbReadOnly);
+			this._Col_ReadOnly(NomColsArtDocVenta.PrecioDivisa, lbReadOnly );
+			this._Col_ReadOnly(NomColsArtDocVenta.PrecioDivisaIVA, lbReadOnly);
 			this._Col_ReadOnly(NomColsArtDocVenta.PuntoVerde, lbReadOnly);
 			// Orders, quotes and deposits lock the served quantity columns; the "cajaserv" column
 			// exists only in some layouts, so it is checked before locking.

@@ -113,7 +113,7 @@ namespace brinoria.docsven.UserControls
                 _lPuntoVerde = _lPuntoVerde || Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_verinf"));
                 _lTorbetro = Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_torbetro"));
 
-                Divisa dys = (Divisa)EW_GLOBAL._Moneda;
+                Divisa dys = EW_GLOBAL._Moneda;
 
                 //Obtenemos las mascaras
                 oMascCant._Mascara_VFP = Convert.ToString(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_unidades));

@@ -26,7 +26,7 @@ namespace brinoria.docsven.UserControls
                     _Documento._AddLinea();
                     // Passing null asks for the first visible column, so the cursor lands on an
                     // editable place in the new line rather than a hidden one.
-                    System.Windows.Forms.DataGridViewColumn oDataGridViewColumn = this._ProperaColumnaVisible((System.Windows.Forms.DataGridViewColumn)null);
+                    System.Windows.Forms.DataGridViewColumn oDataGridViewColumn = this._ProperaColumnaVisible(null);
                     _Grid.CurrentCell = _Grid.CurrentRow.Cells[oDataGridViewColumn.Name];              
                 }
             }

@@ -43,10 +43,10 @@ namespace brinoria.docsven.UserControls
                 // on each read until a form is found, and only then cached.
                 if (_oForm == null)
                 {
-                    _oForm = (Form)FindForm();
+                    _oForm = FindForm();
                 }
 
-                return (Form)_oForm;
+                return _oForm;
             }
         }
 

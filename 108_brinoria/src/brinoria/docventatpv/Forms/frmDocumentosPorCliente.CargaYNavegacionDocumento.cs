@@ -32,7 +32,7 @@ namespace brinoria.docventatpv.Forms
             {
                 return _DocumentoOrigen._Cabecera._Divisa;
             }
-            return ((Divisa)EW_GLOBAL._Moneda)._Codigo;
+            return EW_GLOBAL._Moneda._Codigo;
         }
 
         private bool TrabajarTraspasoConDivisa()
@@ -51,7 +51,7 @@ namespace brinoria.docventatpv.Forms
                             : "wl_divisacompra", false)))
             {
                 string divisaDocumento = DivisaDocumento();
-                return divisaDocumento != ((Divisa)EW_GLOBAL._Moneda)._Codigo;
+                return divisaDocumento != EW_GLOBAL._Moneda._Codigo;
             }
             return false;
         }

@@ -695,7 +695,7 @@ namespace brinoria.docventatpv.Forms
         /// </summary>
         private void MarcarFilaDeDetalle(int colIndex, int rowIndex, bool valor)
         {
-            if (EsUnEscandallo((DataGridViewRow)ewgridViewListDatos.Rows[rowIndex]))
+            if (EsUnEscandallo(ewgridViewListDatos.Rows[rowIndex]))
             {
                 string escandal = Convert.ToString(ewgridViewListDatos[ewgridViewListDatos.Columns["escandal"].Index, rowIndex].Value).TrimEnd();
                 if (!escandal.EndsWith("LIN"))

@@ -922,7 +922,7 @@ namespace brinoria.empresa.Forms
                         // the one loaded globally. This makes the second assignment a change from
                         // the current value, so the global company takes the saved settings
                         // instead of seeing the same code twice.
-                        if (((Empresa)EW_GLOBAL._Empresa)._Codigo == _Empresa._Codigo)
+                        if (EW_GLOBAL._Empresa._Codigo == _Empresa._Codigo)
                         {
                             EW_GLOBAL._Empresa._Codigo = "";
                             EW_GLOBAL._Empresa._Codigo = _Empresa._Codigo;
@@ -1150,7 +1150,7 @@ namespace brinoria.empresa.Forms
             bool lbBloquear = false;
             // State 0 and MostrandoRegistro are read-only states, as is every state when wl_torbetro
             // is set. Only editing or entering a new record unlocks the pages.
-            lbBloquear = (int)_ewMante._Estado == 0 || _ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _lTorbetro;
+            lbBloquear = _ewMante._Estado == 0 || _ewMante._Estado == ewMante._EstadosMantenimiento.MostrandoRegistro || _lTorbetro;
 
             ewtextboxNombre.ReadOnly = lbBloquear;
 

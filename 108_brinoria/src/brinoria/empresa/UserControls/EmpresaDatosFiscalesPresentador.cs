@@ -189,19 +189,19 @@ namespace brinoria.empresa.UserControls
                 // then pulls it back into the bound control so the screen shows it.
                 _oEmpresa._MunicipioTC = DatosDireccion._CodigoPostal._CodigosDiccionario["POBLACION"].ToString();
                 if (DatosDireccion._Municipio.DataBindings.Count > 0)
-                    ((System.Windows.Forms.Binding)DatosDireccion._Municipio.DataBindings[0]).ReadValue();
+                    DatosDireccion._Municipio.DataBindings[0].ReadValue();
             }
             if (DatosDireccion._CodigoPostal._CodigosDiccionario.ContainsKey("PROVINCIA"))
             {
                 _oEmpresa._ProvinciaTC = DatosDireccion._CodigoPostal._CodigosDiccionario["PROVINCIA"].ToString();
                 if (DatosDireccion._Provincia.DataBindings.Count > 0)
-                    ((System.Windows.Forms.Binding)DatosDireccion._Provincia.DataBindings[0]).ReadValue();
+                    DatosDireccion._Provincia.DataBindings[0].ReadValue();
             }
             if (DatosDireccion._CodigoPostal._CodigosDiccionario.ContainsKey("CPOSTALM"))
             {
                 _oEmpresa._CodigoMunicipioTC = DatosDireccion._CodigoPostal._CodigosDiccionario["CPOSTALM"].ToString();
                 if (DatosDireccion._CodigoMunicipio.DataBindings.Count > 0)
-                    ((System.Windows.Forms.Binding)DatosDireccion._CodigoMunicipio.DataBindings[0]).ReadValue();
+                    DatosDireccion._CodigoMunicipio.DataBindings[0].ReadValue();
             }
         }
 
@@ -217,19 +217,19 @@ namespace brinoria.empresa.UserControls
                 // fields untouched.
                 _oEmpresa._MunicipioContactoTC = DatosPersona._CodigoPostal._CodigosDiccionario["POBLACION"].ToString();
                 if (DatosPersona._Municipio.DataBindings.Count > 0)
-                    ((System.Windows.Forms.Binding)DatosPersona._Municipio.DataBindings[0]).ReadValue();
+                    DatosPersona._Municipio.DataBindings[0].ReadValue();
             }
             if (DatosPersona._CodigoPostal._CodigosDiccionario.ContainsKey("PROVINCIA"))
             {
                 _oEmpresa._ProvinciaContactoTC = DatosPersona._CodigoPostal._CodigosDiccionario["PROVINCIA"].ToString();
                 if (DatosPersona._Provincia.DataBindings.Count > 0)
-                    ((System.Windows.Forms.Binding)DatosPersona._Provincia.DataBindings[0]).ReadValue();
+                    DatosPersona._Provincia.DataBindings[0].ReadValue();
             }
             if (DatosPersona._CodigoPostal._CodigosDiccionario.ContainsKey("CPOSTALM"))
             {
                 _oEmpresa._CodigoMunicipioContactoTC = DatosPersona._CodigoPostal._CodigosDiccionario["CPOSTALM"].ToString();
                 if (DatosPersona._CodigoMunicipio.DataBindings.Count > 0)
-                    ((System.Windows.Forms.Binding)DatosPersona._CodigoMunicipio.DataBindings[0]).ReadValue();
+                    DatosPersona._CodigoMunicipio.DataBindings[0].ReadValue();
             }
         }
 
@@ -248,13 +248,13 @@ namespace brinoria.empresa.UserControls
             _oEmpresa._ProvinciaContactoTC = DatosPersona._CodigoPostal._CodigosDiccionario["PROVINCIA"].ToString();
             _oEmpresa._CodigoMunicipioContactoTC = DatosPersona._CodigoPostal._CodigosDiccionario["CPOSTALM"].ToString();
             if (DatosPersona._Municipio.DataBindings.Count > 0)
-                ((Binding)DatosPersona._Municipio.DataBindings[0]).ReadValue();
+                DatosPersona._Municipio.DataBindings[0].ReadValue();
 
             if (DatosPersona._Provincia.DataBindings.Count > 0)
-                ((Binding)DatosPersona._Provincia.DataBindings[0]).ReadValue();
+                DatosPersona._Provincia.DataBindings[0].ReadValue();
 
             if (DatosPersona._CodigoMunicipio.DataBindings.Count > 0)
-                ((Binding)DatosPersona._CodigoMunicipio.DataBindings[0]).ReadValue();
+                DatosPersona._CodigoMunicipio.DataBindings[0].ReadValue();
         }
 
         private void DatosDireccionCodigoPostal__Browser_Click_After(bool tlAceptar)
@@ -272,13 +272,13 @@ namespace brinoria.empresa.UserControls
             _oEmpresa._CodigoMunicipioTC = DatosDireccion._CodigoPostal._CodigosDiccionario["CPOSTALM"].ToString();
 
             if (DatosDireccion._Municipio.DataBindings.Count > 0)
-                ((Binding)DatosDireccion._Municipio.DataBindings[0]).ReadValue();
+                DatosDireccion._Municipio.DataBindings[0].ReadValue();
 
             if (DatosDireccion._Provincia.DataBindings.Count > 0)
-                ((Binding)DatosDireccion._Provincia.DataBindings[0]).ReadValue();
+                DatosDireccion._Provincia.DataBindings[0].ReadValue();
 
             if (DatosDireccion._CodigoMunicipio.DataBindings.Count > 0)
-                ((Binding)DatosDireccion._CodigoMunicipio.DataBindings[0]).ReadValue();
+                DatosDireccion._CodigoMunicipio.DataBindings[0].ReadValue();
         }
 
         /// <summary>
@@ -324,13 +324,13 @@ namespace brinoria.empresa.UserControls
             }
 
             if (DatosPersona._Municipio.DataBindings.Count > 0)
-                ((Binding)DatosPersona._Municipio.DataBindings[0]).ReadValue();
+                DatosPersona._Municipio.DataBindings[0].ReadValue();
 
             if (DatosPersona._Provincia.DataBindings.Count > 0)
-                ((Binding)DatosPersona._Provincia.DataBindings[0]).ReadValue();
+                DatosPersona._Provincia.DataBindings[0].ReadValue();
 
             if (DatosPersona._CodigoMunicipio.DataBindings.Count > 0)
-                ((Binding)DatosPersona._CodigoMunicipio.DataBindings[0]).ReadValue();
+                DatosPersona._CodigoMunicipio.DataBindings[0].ReadValue();
 
             // Turned back on so that the next code typed by hand runs the lookup again. It is only
             // turned off for a load or a browser pick.
@@ -373,13 +373,13 @@ namespace brinoria.empresa.UserControls
             }
 
             if (DatosPersona._Municipio.DataBindings.Count > 0)
-                ((Binding)DatosDireccion._Municipio.DataBindings[0]).ReadValue();
+                DatosDireccion._Municipio.DataBindings[0].ReadValue();
 
             if (DatosPersona._Provincia.DataBindings.Count > 0)
-                ((Binding)DatosDireccion._Provincia.DataBindings[0]).ReadValue();
+                DatosDireccion._Provincia.DataBindings[0].ReadValue();
 
             if (DatosDireccion._CodigoMunicipio.DataBindings.Count > 0)
-                ((Binding)DatosDireccion._CodigoMunicipio.DataBindings[0]).ReadValue();
+                DatosDireccion._CodigoMunicipio.DataBindings[0].ReadValue();
 
             // Turned back on so that the next code typed by hand runs the lookup again.
             DatosDireccion._CodigoPostal._MostrarMenuContextual = true;
@@ -449,7 +449,7 @@ namespace brinoria.empresa.UserControls
             // _Binding repeatedly stays possible.
             if (toControl.DataBindings[tcNombrePropiedadControl] != null)
             {
-                ((Binding)toControl.DataBindings[0]).ReadValue();
+                toControl.DataBindings[0].ReadValue();
                 return;
             }
 

@@ -371,7 +371,7 @@ namespace brinoria.empresa.UserControls {
         public void OnNext(CambiosPgOpciones toCambiosPgOpciones) {
             // Only "Igic" changes are handled; any other change type from the options page is
             // ignored.
-            if ((string)toCambiosPgOpciones._TipoCambio == "Igic") {
+            if (toCambiosPgOpciones._TipoCambio == "Igic") {
                 ActualizarLabelsIva((string)toCambiosPgOpciones._Valores);
             }
         }

@@ -50,8 +50,8 @@ namespace brinoria.empresa.UserControls
             if (!DesignMode)     //No se muestre en modo diseño
             {
                 this.eventosControles();
-                this._ewMante = (ewbase.ewMante)toEmpresa;
-                this._oForm = (brinoria.formul.FormBase)loForm;
+                this._ewMante = toEmpresa;
+                this._oForm = loForm;
                 this.constructorVarios();
             }
         }

@@ -50,7 +50,7 @@ namespace brinoria.empresa.UserControls
             int TnAsesorContable = Convert.ToInt32(EW_GLOBAL._GetVariable("wn_AsesorContable"));
             // A nonzero accounting-advisor variable counts as accounting-only, the same as the
             // accounting-only solution.
-            _lSoloContabilidad = EW_GLOBAL._Solucion == (int)Solucion.SageConta || TnAsesorContable > 0;
+            _lSoloContabilidad = EW_GLOBAL._Solucion == Solucion.SageConta || TnAsesorContable > 0;
             if (_lTorbetro || _lSoloContabilidad)
             {
                 ewPanelContadorAlbProduccion.Visible = false;

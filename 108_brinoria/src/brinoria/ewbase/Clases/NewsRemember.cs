@@ -959,7 +959,7 @@ namespace brinoria.ewbase.Clases
                 _oOnBoardingControllerSage50._Mensaje_Error = tcMsg;
             }
 
-            _oOnBoardingControllerSage50._LaunchEventRememberLaterResult((INoticiaParam)loNoticiaParam);
+            _oOnBoardingControllerSage50._LaunchEventRememberLaterResult(loNoticiaParam);
         }
     }
 }

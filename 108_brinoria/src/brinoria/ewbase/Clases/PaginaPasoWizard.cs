@@ -190,7 +190,7 @@ namespace brinoria.ewbase.Clases
             }
             set
             {
-                if ((object)value != _oControlPagina)
+                if (value != _oControlPagina)
                     _oControlPagina = value;
             }
         }
@@ -220,7 +220,7 @@ namespace brinoria.ewbase.Clases
             }
             set
             {
-                if ((object)value != _oPaso)
+                if (value != _oPaso)
                 {
                     _oPaso = value;
                     // The step takes the page's current summary flag when attached; later changes

@@ -103,7 +103,7 @@ namespace brinoria.ewbase.Clases
             // A "Titulo" entry in the conventional filters wins over the report title; both are
             // upper-cased.
             _Filtros.Add(new FilterReport("Titulo", tdFiltros != null && tdFiltros.ContainsKey("Titulo") ? Convert.ToString(tdFiltros["Titulo"]).ToUpper() : this._ReportTitle.ToUpper(), FilterReport.TypeFilter.Especial));
-            _Filtros.Add(new FilterReport("Empresa", string.Format("{0} - {1}", ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)?._Codigo.Trim(), ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)?._Nombre.Trim()), FilterReport.TypeFilter.Especial));
+            _Filtros.Add(new FilterReport("Empresa", string.Format("{0} - {1}", EW_GLOBAL._Empresa?._Codigo.Trim(), EW_GLOBAL._Empresa?._Nombre.Trim()), FilterReport.TypeFilter.Especial));
 
             foreach (KeyValuePair<string, object> loKeyPair in loFiltrosDefecto)
             {
@@ -133,7 +133,7 @@ namespace brinoria.ewbase.Clases
         public static Dictionary<string, object> _ObtenerFiltrosDefecto()
         {
             Dictionary<string, object> loFiltros = new Dictionary<string, object>();
-            var loEmpresa = ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa);
+            var loEmpresa = EW_GLOBAL._Empresa;
 
             loFiltros.Add("Titulo", "");
             loFiltros.Add("Ejercicio", brinoria.db.DB.Ejercicio_EW);

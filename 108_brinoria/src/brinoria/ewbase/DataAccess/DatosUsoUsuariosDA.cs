@@ -53,7 +53,7 @@ namespace brinoria.ewbase.DataAccess
                         IdUsuario = Convert.ToString(dr["IDUSUARIO"]).TrimEnd(),
                         CloudId = Convert.ToBoolean(dr["CLOUDID"]),
                         SinCuenta = Convert.ToBoolean(dr["SINCUENTA"]),
-                        UltFecha = dr["ULT_FECHA"] == DBNull.Value || dr["ULT_FECHA"] == null ? (DateTime?)null : Convert.ToDateTime(dr["ULT_FECHA"]),
+                        UltFecha = dr["ULT_FECHA"] == DBNull.Value || dr["ULT_FECHA"] == null ? null : Convert.ToDateTime(dr["ULT_FECHA"]),
                         Email = Convert.ToString(dr["EMAIL"]).TrimEnd(),
                     };
                     lst.Add(dto);

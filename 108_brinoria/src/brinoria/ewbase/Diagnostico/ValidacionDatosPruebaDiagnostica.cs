@@ -71,39 +71,39 @@ namespace brinoria.ewbase.Diagnostico
             _Resultados = new List<IResultadoPruebaDiagnostica>();
 
             _NombreResult = "Comprobación de la ruta de legalización de libros";
-            Comprobar(((Empresa)EW_GLOBAL._Empresa)._RutaLibros);
+            Comprobar(EW_GLOBAL._Empresa._RutaLibros);
 
             _NombreResult = "Comprobación de la ruta de exportación de documentos";
-            Comprobar(((Empresa)EW_GLOBAL._Empresa)._RutaExp);
+            Comprobar(EW_GLOBAL._Empresa._RutaExp);
 
             if (EmpresaActivadoEfactura())
             {
                 _NombreResult = "Comprobación de la ruta de las facturas electrónicas de venta";
-                Comprobar(((Empresa)EW_GLOBAL._Empresa)._EFactVenta);
+                Comprobar(EW_GLOBAL._Empresa._EFactVenta);
 
                 _NombreResult = "Comprobación de la ruta de las facturas electrónicas de compra";
-                Comprobar(((Empresa)EW_GLOBAL._Empresa)._EFactCompra);
+                Comprobar(EW_GLOBAL._Empresa._EFactCompra);
             }
 
             _NombreResult = "Comprobación de la ruta de informe de cartas";
-            Comprobar(((Empresa)EW_GLOBAL._Empresa)._ContabilidadRutaCartas);
+            Comprobar(EW_GLOBAL._Empresa._ContabilidadRutaCartas);
 
             _NombreResult = "Comprobación de la ruta de informe de pagarés";
-            Comprobar(((Empresa)EW_GLOBAL._Empresa)._ContabilidadRutaPagares);
+            Comprobar(EW_GLOBAL._Empresa._ContabilidadRutaPagares);
 
             if (_TrabajaSepa)
             {
                 _NombreResult = "Comprobación de la ruta de los ficheros SEPA en remesas";
-                Comprobar(((Empresa)EW_GLOBAL._Empresa)._Ruta_SEPA);
+                Comprobar(EW_GLOBAL._Empresa._Ruta_SEPA);
             }
 
             _NombreResult = "Comprobación de la ruta del directorio IDEP de Intrastat";
-            Comprobar(((Empresa)EW_GLOBAL._Empresa)._Rutaidep);
+            Comprobar(EW_GLOBAL._Empresa._Rutaidep);
 
             if (EmpresaActivadoSII())
             {
                 _NombreResult = "Comprobación del la ruta de generación de ficheros del SII";
-                Comprobar(((Empresa)EW_GLOBAL._Empresa)._SIIRutaExportacion);
+                Comprobar(EW_GLOBAL._Empresa._SIIRutaExportacion);
             }
 
             _NombreResult = "Comprobación proceso de nuevo ejercicio";
@@ -388,7 +388,7 @@ namespace brinoria.ewbase.Diagnostico
         /// </summary>
         private bool EmpresaActivadoSII()
         {
-            return ((Empresa)EW_GLOBAL._Empresa)._SII;
+            return EW_GLOBAL._Empresa._SII;
         }
 
         /// <summary>
@@ -415,10 +415,10 @@ namespace brinoria.ewbase.Diagnostico
             DataTable ldtTabla = new DataTable();
 
             string lcQuery = @"select top 1 empresa from " + DB.SQLDatabase("gestion", "remesa") + @" 
-                              where empresa= " + DB.SQLString(((Empresa)EW_GLOBAL._Empresa)._Codigo) + @" and tipo='D'
+                              where empresa= " + DB.SQLString(EW_GLOBAL._Empresa._Codigo) + @" and tipo='D'
                               union
                               select top 1 empresa from " + DB.SQLDatabase("gestion", "remesapa") + @"
-                              where empresa = " + DB.SQLString(((Empresa)EW_GLOBAL._Empresa)._Codigo) + " and tipo = 'D'";
+                              where empresa = " + DB.SQLString(EW_GLOBAL._Empresa._Codigo) + " and tipo = 'D'";
 
             bool lbUsaSepa = DB.SQLExec(lcQuery, ref ldtTabla) && ldtTabla != null && ldtTabla.Rows.Count > 0;
             FUNCTIONS._DisposeDatatable(ldtTabla);

@@ -68,7 +68,7 @@ namespace brinoria.ewbase.Forms
 
                 if (String.IsNullOrWhiteSpace(lcCodigo))
                 {
-                    lcCodigo = ((Empresa)EW_GLOBAL._Empresa)._Codigo;
+                    lcCodigo = EW_GLOBAL._Empresa._Codigo;
                 }
 
                 var loEmpresa = new Empresa();
@@ -258,7 +258,7 @@ namespace brinoria.ewbase.Forms
                 {
                     // Both a working instance and an untouched copy are kept; the copy is what
                     // _CancelWizard saves back to undo changes made during the wizard.
-                    _oEmpresa = (Empresa)CrearCopiaEmpresa(EW_GLOBAL._Empresa._Codigo);
+                    _oEmpresa = CrearCopiaEmpresa(EW_GLOBAL._Empresa._Codigo);
                     _oEmpresaCopia = CrearCopiaEmpresa(_oEmpresa._Codigo);
                 }
 
@@ -836,7 +836,7 @@ namespace brinoria.ewbase.Forms
         /// </summary>
         protected internal Empresa CrearCopiaEmpresa(String tcCodigo)
         {
-            Empresa loEmpresaCopia = (Empresa)new Empresa()
+            Empresa loEmpresaCopia = new Empresa()
             {
                 _Codigo = tcCodigo
             };

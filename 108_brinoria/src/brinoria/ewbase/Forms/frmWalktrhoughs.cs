@@ -53,7 +53,7 @@ namespace brinoria.ewbase.Forms
             ewButtonSiguiente._Tooltip = "Paso siguiente";
             ewButtonSalir._Tooltip = "Salir";
             ewToolTip toolTip = new ewToolTip();
-            toolTip.SetToolTip((Control)ewImagenSiguiente, "Avanzar al siguiente paso");
+            toolTip.SetToolTip(ewImagenSiguiente, "Avanzar al siguiente paso");
             toolTip.SetToolTip(ewImagenAnterior, "Volver al paso anterior");
         }
 
@@ -66,8 +66,8 @@ namespace brinoria.ewbase.Forms
             // step is selected. Later calls only change visibility.
             if (_oUserControlSeleccionado._NumeroPasos > 1 && ewImagenAnterior.Image == null)
             {
-                ewImagenAnterior.Image = (Image)Resources.desplazar_izquierda;
-                ewImagenSiguiente.Image = (Image)Resources.desplazar_derecha;
+                ewImagenAnterior.Image = Resources.desplazar_izquierda;
+                ewImagenSiguiente.Image = Resources.desplazar_derecha;
             }
             VisibilidadImagenes();
         }
@@ -279,7 +279,7 @@ namespace brinoria.ewbase.Forms
 
                         ewTabGeneral.TabPages.Add(tab); // Agregar la pestaña al control de pestañas.
 
-                        SubscripcionEventoClickNoticia((IUserControlWalktrhoughs)oUserControl);
+                        SubscripcionEventoClickNoticia(oUserControl);
                         lNoticiasConPasos = lNoticiasConPasos || oUserControl._NumeroPasos > 1;
                     }
                     i++;

@@ -72,7 +72,7 @@ namespace brinoria.ewbase.UserControls
             {
                 // Only runs when a current company exists. The designer text stays in place when
                 // there is none.
-                string nombreActual = ((Empresa) EW_GLOBAL._Empresa)._Nombre.Trim();
+                string nombreActual = EW_GLOBAL._Empresa._Nombre.Trim();
                 this.ewLabelDescModifEmp.Text = $"Modificar la configuración de la empresa en la que estás trabajando ({nombreActual.Trim()}).";
             }
 

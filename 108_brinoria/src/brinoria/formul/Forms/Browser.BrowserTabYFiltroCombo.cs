@@ -508,7 +508,7 @@ namespace brinoria.formul.Forms
 
         private void barraSuperiorEdicion1_EventoSalir()
         {
-            ((FormTabs)FormTabs._This).CloseForm();
+            FormTabs._This.CloseForm();
         }
 
         private void ewdataGridViewDades_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)

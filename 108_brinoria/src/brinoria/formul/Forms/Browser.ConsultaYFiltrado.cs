@@ -455,7 +455,7 @@ namespace brinoria.formul.Forms
                 datatableAsincronAsignado = true;
                 // _TipoFormulario 0 shows data in the grid. Any other value shows it in the data
                 // repeater.
-                if ((int)_TipoFormulario == 0)
+                if (_TipoFormulario == 0)
                 {
                     AsignarDataSourceGrid(_dtGrid);
                     Filtrar(-1);
@@ -624,7 +624,7 @@ namespace brinoria.formul.Forms
                     // sort direction.
                     _dtGrid = ExecutaConsulta(false, lcFiltro, force, sortcolumn, false, false);
 
-                    if ((int)_TipoFormulario == 0)
+                    if (_TipoFormulario == 0)
                     {
                         AsignarDataSourceGrid(_dtGrid);
                     }
@@ -939,7 +939,7 @@ namespace brinoria.formul.Forms
            
             if (!buttonPlegar.Visible || !ExtensionFilters)
             {
-                if ((int)_TipoFormulario == 0)
+                if (_TipoFormulario == 0)
                 {
                     ewdataGridViewDades.Focus();
                 }
@@ -984,7 +984,7 @@ namespace brinoria.formul.Forms
             // seleccionados y no hay que añadirlos
             int numeroTotalRegistrosSeleccionadosRepetidos = 0;
 
-            if ((int)_TipoFormulario == 0)
+            if (_TipoFormulario == 0)
             {
                 DataTable dt = (DataTable)ewdataGridViewDades.DataSource;
                 string[] lnDisplayMember = _Campo_Predet.Split(',');

@@ -647,7 +647,7 @@ namespace brinoria.formul.Forms
             ewbuttonResetCabecera.Click -= ewbutton1_Click_1;
             ewlabel2.Click -= ewlabel2_Click;
             ewlabelMostrando.Click -= ewlabelMostrando_Click;
-            ((Control)dataRepeater1.ItemTemplate).Click -= dataRepeater1_ItemTemplate_Click;
+            dataRepeater1.ItemTemplate.Click -= dataRepeater1_ItemTemplate_Click;
             dataRepeater1.DrawItem -= dataRepeater1_DrawItem;
             btImprimir1._Click_Before -= btImprimir1__Click_Before;
             ewbuttonRefrescar.Click -= ewbuttonRefrescar_Click;

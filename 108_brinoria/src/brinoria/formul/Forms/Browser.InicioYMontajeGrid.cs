@@ -112,7 +112,7 @@ namespace brinoria.formul.Forms
                         loframefiltrecap._Campo = loCamp.ColumnName;
                         loframefiltrecap._Alias = loCamp.ColumnName;
                         loframefiltrecap._Tipo = loCamp.DataType.Name;
-                        loframefiltrecap._FormParent = (Browser)this;
+                        loframefiltrecap._FormParent = this;
 
                         loframefiltrecap._ColorFondo = loewpancol._ColorFondoDisabled;
                         loframefiltrecap._ColorFondoSel = loewpancol._ColorFondo;
@@ -267,7 +267,7 @@ namespace brinoria.formul.Forms
                 loframefiltrecap._CamposCombo = filtroComboBox._CamposCombo;
                 loframefiltrecap._Tabla = filtroComboBox._Tabla;
                 loframefiltrecap._DataBase = filtroComboBox._DataBase;
-                loframefiltrecap._FormParent = (Browser)this;
+                loframefiltrecap._FormParent = this;
                 loframefiltrecap._Titulo = "&" + tnTitols + ".- " + filtroComboBox._Titulo;
                 loframefiltrecap._Tactil = this._TipoFormulario == _TiposFormulario.Tactil;
                 loframefiltrecap._FiltroAutomatico = _bFiltroAutomatico;
@@ -735,7 +735,7 @@ namespace brinoria.formul.Forms
                             loPicture.Height = dataRepeater1.ItemTemplate.Height;
 
                             loPicture.SizeMode = PictureBoxSizeMode.StretchImage;
-                            loPicture.DataBindings.Add("Tag", ((DataTable)_dtGrid), toColumn.ColumnName);
+                            loPicture.DataBindings.Add("Tag", _dtGrid, toColumn.ColumnName);
                             loPicture.Name = "loPictureBox_imagen";
                             dataRepeater1.ItemTemplate.Controls.Add(loPicture);
                             nml = dataRepeater1.ItemTemplate.Height;
@@ -774,7 +774,7 @@ namespace brinoria.formul.Forms
                                 loCheck.Left = 180;
                                 loCheck.Enabled = false;
                                 loCheck.AutoSize = true;
-                                loCheck.DataBindings.Add("Checked", ((DataTable)_dtGrid), toColumn.ColumnName);
+                                loCheck.DataBindings.Add("Checked", _dtGrid, toColumn.ColumnName);
                                 loCheck.Name = "loCheckBoxCamp_" + toColumn.ColumnName.Trim().ToLower();
                                 loCheck.Enabled = true;
 
@@ -798,7 +798,7 @@ namespace brinoria.formul.Forms
 
                                 loLabelCamp.Top = nTop;
                                 loLabelCamp.Left = 180;
-                                loLabelCamp.DataBindings.Add("Text", ((DataTable)_dtGrid), toColumn.ColumnName);
+                                loLabelCamp.DataBindings.Add("Text", _dtGrid, toColumn.ColumnName);
                                 loLabelCamp.Name = "loLabelCamp_" + toColumn.ColumnName.Trim().ToLower();
                                 dataRepeater1.ItemTemplate.Controls.Add(loLabelCamp);
                                 if (this._cCampo_Predet.ToLower() == toColumn.ColumnName.ToLower())
@@ -914,7 +914,7 @@ namespace brinoria.formul.Forms
             {
                 // The last visible column is never narrower than its header text, and never
                 // narrower than 60. A header that measures 45 pixels gives 60.
-                var fontsize = (int)TextRenderer.MeasureText(toLaltraUltimaColumna.HeaderText, toLaltraUltimaColumna.DefaultCellStyle.Font).Width;
+                var fontsize = TextRenderer.MeasureText(toLaltraUltimaColumna.HeaderText, toLaltraUltimaColumna.DefaultCellStyle.Font).Width;
                 if (fontsize < 60)
                 {
                     fontsize = 60;

@@ -476,8 +476,8 @@ namespace brinoria.formul.Forms
             btImprimir1._PropiedadesDeEstilos._EstiloDeBorde = ewbuttonReset._PropiedadesDeEstilos._EstiloDeBorde;
             btImprimir1._PropiedadesDeEstilos._EstiloDeBoton = ewbuttonReset._PropiedadesDeEstilos._EstiloDeBoton;
 
-            ((Control)dataRepeater1).BackColor = ewdataGridViewDades.BackgroundColor;
-            ((Control)dataRepeater1).ForeColor = ewdataGridViewDades._ColorFuenteCelda;
+            dataRepeater1.BackColor = ewdataGridViewDades.BackgroundColor;
+            dataRepeater1.ForeColor = ewdataGridViewDades._ColorFuenteCelda;
             dataRepeater1.SelectionColor = ewdataGridViewDades._ColorFondoSelCelda;
 
             btManteConsultas.Image = global::brinoria.images.Properties.Resources.maintenance_16;
@@ -628,7 +628,7 @@ namespace brinoria.formul.Forms
         {
             // Only Normal forms with columns resize them. Touch forms keep their own column
             // widths.
-            if ((int)_TipoFormulario == (int)_TiposFormulario.Normal && ewdataGridViewDades.Columns.Count > 0)
+            if (_TipoFormulario == (int)_TiposFormulario.Normal && ewdataGridViewDades.Columns.Count > 0)
             {
                 _ResizeColumns();
             }
@@ -680,11 +680,11 @@ namespace brinoria.formul.Forms
             
             // The 48 px icons are scaled into new 22 x 22 bitmaps to fit the toolbar.
             Bitmap lupapeq = new Bitmap((Image)global::brinoria.images.Properties.Resources.lupa_48x48, new System.Drawing.Size(22, 22));
-            ewpictureboxLupa.Image = (Image)lupapeq;
+            ewpictureboxLupa.Image = lupapeq;
             lupapeq = new Bitmap((Image)global::brinoria.images.Properties.Resources.diseny_perfil1, new System.Drawing.Size(22, 22));
-            ewpictureboxOpciones.Image = (Image)lupapeq;
+            ewpictureboxOpciones.Image = lupapeq;
             lupapeq = new Bitmap((Image)global::brinoria.images.Properties.Resources.undo_filter, new System.Drawing.Size(22, 22));
-            ewbuttonResetCabecera.Image = (Image)lupapeq;
+            ewbuttonResetCabecera.Image = lupapeq;
 
             string _cPathImages = Convert.ToString(EW_GLOBAL._GetVariable("wc_iniservidor"));
 
@@ -716,7 +716,7 @@ namespace brinoria.formul.Forms
             ewbuttonEditar.Image = global::brinoria.images.Properties.Resources.mant_edit;
             ewbuttonVer.Image = global::brinoria.images.Properties.Resources.zoom;
 
-            ewbuttonImagen.Visible = ((int)_TipoFormulario == (int)_TiposFormulario.Normal && !String.IsNullOrWhiteSpace(_Campo_Imagen)) ? true : false;
+            ewbuttonImagen.Visible = (_TipoFormulario == (int)_TiposFormulario.Normal && !String.IsNullOrWhiteSpace(_Campo_Imagen)) ? true : false;
 
             // The query object must exist before _ConsultaPredeterminada uses _oConsultasBrowsers.
             CargarObjetoConsultasBrowser();

@@ -830,7 +830,7 @@ namespace brinoria.formul.Forms
                             // the record through it instead of the normal form.
                             if (loMante is IManteAsistente && ((IManteAsistente)loMante)._UtilizarAsistenteListasPrevias)
                             {
-                                ((IAsistente)((IManteAsistente)loMante))._ShowAsistente("");
+                                ((IManteAsistente)loMante)._ShowAsistente("");
                             }
                             else
                             {

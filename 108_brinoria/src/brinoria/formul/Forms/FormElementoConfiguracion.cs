@@ -254,7 +254,7 @@ namespace brinoria.formul.Forms
                     // The check runs only when the element's current font is the same reference
                     // the grid reports as the new value, which means the change really reached the
                     // element.
-                    if ((object)foFont == e.ChangedItem.Value)
+                    if (foFont == e.ChangedItem.Value)
                     {
                         if (foFont.Size < 6)
                             lcMensage = "No se puede indicar una fuente tan pequeña para configurar el título.";

@@ -2685,7 +2685,7 @@ public class FormListado : FormFiltro, IProgresoObserver<ProgresoProceso>
         int num2 = 15;
         // The title label is centred vertically against the icon and moved 2 pixels down. For
         // example, a 48-pixel icon and a 20-pixel label give an offset of 16.
-        int num3 = Convert.ToInt32(Math.Round((decimal)(_oPictureBoxFiltros.Height - _oLabelListado.Height) / 2m, 0, MidpointRounding.AwayFromZero) + 2m);
+        int num3 = Convert.ToInt32(Math.Round((_oPictureBoxFiltros.Height - _oLabelListado.Height) / 2m, 0, MidpointRounding.AwayFromZero) + 2m);
         _oPictureBoxFiltros.Location = new Point(num2, num2);
         _oPictureBoxFiltros.Padding = new Padding(0, 0, 0, num2);
         ewpanel.Height = _oPictureBoxFiltros.Location.Y + _oPictureBoxFiltros.Height + num2;
@@ -2919,7 +2919,7 @@ public class FormListado : FormFiltro, IProgresoObserver<ProgresoProceso>
 
         ewpanel.MinimumSize = new Size(_nAnchoPanelOpciones, 0);
         ewpanel.Dock = DockStyle.Top;
-        int num2 = Convert.ToInt32(Math.Round((decimal)(ewpicturebox.Height - _oLabelOpciones.Height) / 2m, 0, MidpointRounding.AwayFromZero) + 2m);
+        int num2 = Convert.ToInt32(Math.Round((ewpicturebox.Height - _oLabelOpciones.Height) / 2m, 0, MidpointRounding.AwayFromZero) + 2m);
         ewlabel oLabelOpciones = _oLabelOpciones;
         Point location = ewpicturebox.Location;
         int num3 = location.X + ewpicturebox.Width;

@@ -686,7 +686,7 @@ namespace brinoria.formul.Forms
     private void _oewMante_OnErrorValidation(object sender, EventValidation e)
     {
       // The list from the event is cast to List, so the event must supply one.
-      Validations = (List<ValidationResult>)e.Validations;
+      Validations = e.Validations;
       bool focus = true;
       foreach (var validation in e.Validations)
       {
@@ -2734,7 +2734,7 @@ namespace brinoria.formul.Forms
         {
           // Any exception, such as a missing property, is reported with the field name instead of
           // propagating.
-          FUNCTIONS._MessageBox("Se produjo un error al intentar validar " + lcCampo, (FormBase)null);
+          FUNCTIONS._MessageBox("Se produjo un error al intentar validar " + lcCampo, null);
         }
       }
     }

@@ -41,7 +41,7 @@ public class FormPrompt : FormDialog
                     // Line count is the measured width over the label width, rounded up. For
                     // example, 1300 px on a 620 px label gives ceil(2.1) = 3, so the height
                     // triples.
-                    ewlabel1.Height *= System.Convert.ToInt32(System.Math.Ceiling(System.Convert.ToDecimal((decimal)size / System.Convert.ToDecimal(ewlabel1.Width))));
+                    ewlabel1.Height *= System.Convert.ToInt32(System.Math.Ceiling(System.Convert.ToDecimal(size / System.Convert.ToDecimal(ewlabel1.Width))));
                     ewlabel1.Text = value;
 
                     Height += ewlabel1.Height;

@@ -1019,7 +1019,7 @@ namespace brinoria.formul.Forms
 
             brinoria.ewbase.Divisa loDivisa = new brinoria.ewbase.Divisa(_Divisa);
             // A symbol position of 0 is sent as "D" and any other value as "I".
-            btImprimir1._Filtros.Add("wc_DivisaPosicionSimbolo", (int)loDivisa._PosicionSimbolo == 0 ? "D" : "I");
+            btImprimir1._Filtros.Add("wc_DivisaPosicionSimbolo", loDivisa._PosicionSimbolo == 0 ? "D" : "I");
             btImprimir1._Filtros.Add("wc_DivisaSimbolo", loDivisa._Simbolo.Trim());
             btImprimir1._Filtros.Add("wc_DivisaAbrev", loDivisa._Abrev);
 

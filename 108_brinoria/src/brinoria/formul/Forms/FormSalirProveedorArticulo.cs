@@ -501,7 +501,7 @@ namespace brinoria.formul.Forms
             // The company symbol is given only when a specific currency is chosen.
             if (string.IsNullOrWhiteSpace(cmbDivisa._Codigo)) { return ""; }
 
-            return "(" + ((Divisa)EW_GLOBAL._Moneda)._ObtenerSimboloDivisa() + ")";
+            return "(" + EW_GLOBAL._Moneda._ObtenerSimboloDivisa() + ")";
         }
 
         protected virtual void _InicializarGrids()
@@ -680,7 +680,7 @@ namespace brinoria.formul.Forms
 
             Divisa lDivisa = new Divisa(_Divisa);
             // A symbol position of 0 is sent as "D", and any other value as "I".
-            btImprimir1._Filtros.Add("wc_DivisaPosicionSimbolo", (int)lDivisa._PosicionSimbolo == 0 ? "D" : "I");
+            btImprimir1._Filtros.Add("wc_DivisaPosicionSimbolo", lDivisa._PosicionSimbolo == 0 ? "D" : "I");
             btImprimir1._Filtros.Add("wc_DivisaSimbolo", lDivisa._Simbolo.Trim());
             btImprimir1._Filtros.Add("wc_DivisaAbrev", lDivisa._Abrev);
             btImprimir1._Filtros.Add("wl_DivisaActiva", _FiltrarDivisa ? "1" : "0");

@@ -156,7 +156,7 @@ namespace brinoria.formul.Forms
 			}
 
 			string dia = this.divisaDocumento();
-			string diaSistema = ((ewbase.Divisa)EW_GLOBAL._Moneda)._Codigo;
+			string diaSistema = EW_GLOBAL._Moneda._Codigo;
 			if (dia == diaSistema)
 			{
 				return functionReturnValue;

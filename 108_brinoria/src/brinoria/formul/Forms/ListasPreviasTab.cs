@@ -395,7 +395,7 @@ namespace brinoria.formul.Forms
                 (browser._ListasPrevias as System.Windows.Forms.UserControl).Parent = tabPage;
                 if (browser is brinoria.interficies.IListasPreviasPage)
                     ((brinoria.interficies.IListasPreviasPage)browser).Refresco();
-                ((Clases.Browser)browser)._BrowserUI._SetFocusBusqueda();                
+                browser._BrowserUI._SetFocusBusqueda();                
                 // When the top of the open-forms stack is a list page and more than one form is
                 // open, that entry is popped.
                 if (brinoria.global.EW_GLOBAL._OpenForms.Count > 1)

@@ -216,7 +216,7 @@ namespace brinoria.formul.Forms
 			// becomes 340, the increase is 233, and the form grows by 243.
 			float fAltura = TextRenderer.MeasureText(lblMensaje.Text, lblMensaje.Font, lblMensaje.Size, TextFormatFlags.WordBreak | TextFormatFlags.TextBoxControl).Height;
 			int iHeightPredeterminado = lblMensaje.Height;
-			if ((float)lblMensaje.Height < fAltura)
+			if (lblMensaje.Height < fAltura)
 			{
 				lblMensaje.Height = Convert.ToInt32(fAltura) + 40;
 			}

@@ -775,7 +775,7 @@ namespace brinoria.formul.Forms
                         {
                             dataGridViewDades.Columns[i].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                             // Convert.ToInt16 rounds and throws if a scaled width is above 32767.
-                            dataGridViewDades.Columns[i].Width = (int)Convert.ToInt16(lsWidthColumn[i] * dfMultiply);
+                            dataGridViewDades.Columns[i].Width = Convert.ToInt16(lsWidthColumn[i] * dfMultiply);
                         }
                     }
                 }

@@ -59,21 +59,21 @@ namespace brinoria.formul.Forms
             Object _NodeField = _Main.SelectSingleNode("brinoria.formul.FormBase");
             if (_NodeField != null)
             {
-                ((XmlNode)_Main).RemoveChild((XmlNode)_NodeField);
+                _Main.RemoveChild((XmlNode)_NodeField);
             }
 
             _NodeField = _xmlConfiguracion.CreateElement("brinoria.formul.FormBase");
-            ((XmlNode)_Main).AppendChild((XmlNode)_NodeField);
+            _Main.AppendChild((XmlNode)_NodeField);
 
             _Element = _xmlConfiguracion.CreateElement("_AplicarEstilos");
             _Element.InnerText = _oFormBase._AplicarEstilos.ToString().ToLower();
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             // Values go into the hash exactly as written, so the booleans are lower-cased ("true"
             // or "false") both here and in the XML.
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_BackColor");
             _Element.InnerText = this.Color_To_Name(_oFormBase._BackColor);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
 
             String lcControl = textBoxLicencia.Text;
@@ -81,7 +81,7 @@ namespace brinoria.formul.Forms
             _Control = FUNCTIONS._Md5(_Control);
             _Element = _xmlConfiguracion.CreateElement("_Control");
             _Element.InnerText = _Control;
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
         }
 
         private void Save_ewlabel()
@@ -92,19 +92,19 @@ namespace brinoria.formul.Forms
             Object _NodeField = _Main.SelectSingleNode("brinoria.objetos.ewlabel");
             if (_NodeField != null)
             {
-                ((XmlNode)_Main).RemoveChild((XmlNode)_NodeField);
+                _Main.RemoveChild((XmlNode)_NodeField);
             }
 
             _NodeField = _xmlConfiguracion.CreateElement("brinoria.objetos.ewlabel");
-            ((XmlNode)_Main).AppendChild((XmlNode)_NodeField);
+            _Main.AppendChild((XmlNode)_NodeField);
 
             _Element = _xmlConfiguracion.CreateElement("_AplicarEstilos");
             _Element.InnerText = ewlabelEstilosBase._PropiedadesDeEstilos._AplicarEstilos.ToString().ToLower();
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFuente");
             _Element.InnerText = this.Color_To_Name(ewlabelEstilosBase._PropiedadesDeEstilos._ColorFuente);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
 
             String lcControl = textBoxLicencia.Text;
@@ -112,7 +112,7 @@ namespace brinoria.formul.Forms
             _Control = FUNCTIONS._Md5(_Control);
             _Element = _xmlConfiguracion.CreateElement("_Control");
             _Element.InnerText = _Control;
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
         }
 
         private void Save_ewStripsBase()
@@ -124,15 +124,15 @@ namespace brinoria.formul.Forms
             Object _NodeField = _Main.SelectSingleNode("brinoria.objetos.ewStripsBase");
             if (_NodeField != null)
             {
-                ((XmlNode)_Main).RemoveChild((XmlNode)_NodeField);
+                _Main.RemoveChild((XmlNode)_NodeField);
             }
 
             _NodeField = _xmlConfiguracion.CreateElement("brinoria.objetos.ewStripsBase");
-            ((XmlNode)_Main).AppendChild((XmlNode)_NodeField);
+            _Main.AppendChild((XmlNode)_NodeField);
 
             _Element = _xmlConfiguracion.CreateElement("_AplicarEstilos");
             _Element.InnerText = _oewStripsBase._AplicarEstilos.ToString().ToLower();
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
 
             // Every public property other than _AplicarEstilos is cast to Color. Adding a property
@@ -144,7 +144,7 @@ namespace brinoria.formul.Forms
                 {
                     _Element = _xmlConfiguracion.CreateElement(_oPropertyInfo.Name);
                     _Element.InnerText = this.Color_To_Name((Color)_oPropertyInfo.GetValue(_oewStripsBase, null));
-                    ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+                    ((XmlNode)_NodeField).AppendChild(_Element);
                     _Control += _Element.Name + _Element.InnerText;
                 }
             }
@@ -155,7 +155,7 @@ namespace brinoria.formul.Forms
 
             _Element = _xmlConfiguracion.CreateElement("_Control");
             _Element.InnerText = _Control;
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
         }
 
         private void Save_ewgrid()
@@ -167,98 +167,98 @@ namespace brinoria.formul.Forms
             Object _NodeField =_Main.SelectSingleNode("brinoria.objetos.ewgrid");
             if (_NodeField != null)
             {
-                ((XmlNode)_Main).RemoveChild((XmlNode)_NodeField);
+                _Main.RemoveChild((XmlNode)_NodeField);
             }
 
             _NodeField = _xmlConfiguracion.CreateElement("brinoria.objetos.ewgrid");
-            ((XmlNode)_Main).AppendChild((XmlNode)_NodeField);
+            _Main.AppendChild((XmlNode)_NodeField);
 
             _Element = _xmlConfiguracion.CreateElement("_AplicarEstilos");
             _Element.InnerText = ewgridXMLMaster._AplicarEstilos.ToString().ToLower();
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_BackgroundColor");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._BackgroundColor);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFondoCelda");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorFondoCelda);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFuenteCelda");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorFuenteCelda);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFondoSelCelda");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorFondoSelCelda);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFuenteSelCelda");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorFuenteSelCelda);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_TamañoFuenteCelda");
             // The font size is written with "." in place of the configured decimal separator
             // ("wc_point"). For example, 8,25 becomes "8.25", so the text does not depend on the
             // locale.
             _Element.InnerText = ewgridXMLMaster._TamañoFuenteCelda.ToString().Replace(EW_GLOBAL._GetVariable("wc_point").ToString(), ".");
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_AlturaFila");
             _Element.InnerText = ewgridXMLMaster._AlturaFila.ToString();
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_EstiloDeBoton");
             _Element.InnerText = ewgridXMLMaster._EstiloDeBoton.ToString();
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorBorde");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorBorde);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorResalte");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorResalte);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFondoClaro");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorFondoClaro);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFondoOscuro");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorFondoOscuro);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFondoClaroMouseMove");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorFondoClaroMouseMove);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFondoOscuroMouseMove");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorFondoOscuroMouseMove);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFondoClaroMouseDown");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorFondoClaroMouseDown);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFondoOscuroMouseDown");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorFondoOscuroMouseDown);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorTransparenteImagen");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorTransparenteImagen);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFuente");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorFuente);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorDisabled");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorDisabled);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFuenteDisabled");
             _Element.InnerText = this.Color_To_Name(ewgridXMLMaster._ColorFuenteDisabled);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
 
             String lcControl = textBoxLicencia.Text;
@@ -266,7 +266,7 @@ namespace brinoria.formul.Forms
             _Control = FUNCTIONS._Md5(_Control);
             _Element = _xmlConfiguracion.CreateElement("_Control");
             _Element.InnerText = _Control;
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
         }
 
         private void Save_ewtextbox()
@@ -277,31 +277,31 @@ namespace brinoria.formul.Forms
             Object _NodeField = _Main.SelectSingleNode("brinoria.objetos.ewtextbox");
             if (_NodeField != null)
             {
-                ((XmlNode)_Main).RemoveChild((XmlNode)_NodeField);
+                _Main.RemoveChild((XmlNode)_NodeField);
             }
 
             _NodeField = _xmlConfiguracion.CreateElement("brinoria.objetos.ewtextbox");
-            ((XmlNode)_Main).AppendChild((XmlNode)_NodeField);
+            _Main.AppendChild((XmlNode)_NodeField);
 
             _Element = _xmlConfiguracion.CreateElement("_AplicarEstilos");
             _Element.InnerText = ewtextboxEstilosBase._PropiedadesDeEstilos._AplicarEstilos.ToString().ToLower();
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFuente");
             _Element.InnerText = this.Color_To_Name(ewtextboxEstilosBase._PropiedadesDeEstilos._ColorFuente);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFondo");
             _Element.InnerText = this.Color_To_Name(ewtextboxEstilosBase._PropiedadesDeEstilos._ColorFondo);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFuenteBloqueado");
             _Element.InnerText = this.Color_To_Name(ewtextboxEstilosBase._PropiedadesDeEstilos._ColorFuenteBloqueado);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
             _Element = _xmlConfiguracion.CreateElement("_ColorFondoBloqueado");
             _Element.InnerText = this.Color_To_Name(ewtextboxEstilosBase._PropiedadesDeEstilos._ColorFondoBloqueado);
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
             _Control += _Element.Name + _Element.InnerText;
 
             String lcControl = textBoxLicencia.Text;
@@ -309,7 +309,7 @@ namespace brinoria.formul.Forms
             _Control = FUNCTIONS._Md5(_Control);
             _Element = _xmlConfiguracion.CreateElement("_Control");
             _Element.InnerText = _Control;
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
         }
 
         private void Save_ewEstiloLineaVenta()
@@ -321,11 +321,11 @@ namespace brinoria.formul.Forms
             Object _NodeField = _Main.SelectSingleNode("brinoria.objetos.ewEstiloLineaVenta");
             if (_NodeField != null)
             {
-                ((XmlNode)_Main).RemoveChild((XmlNode)_NodeField);
+                _Main.RemoveChild((XmlNode)_NodeField);
             }
 
             _NodeField = _xmlConfiguracion.CreateElement("brinoria.objetos.ewEstiloLineaVenta");
-            ((XmlNode)_Main).AppendChild((XmlNode)_NodeField);
+            _Main.AppendChild((XmlNode)_NodeField);
 
            
             // Entries with a blank description are skipped entirely. Each kept entry adds two
@@ -337,12 +337,12 @@ namespace brinoria.formul.Forms
                 {
                     _Element = _xmlConfiguracion.CreateElement(xGuardar.Value._Nombre + "_ColorFuente");
                     _Element.InnerText = this.Color_To_Name(xGuardar.Value._ColorFuente);
-                    ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+                    ((XmlNode)_NodeField).AppendChild(_Element);
                     _Control += _Element.Name + _Element.InnerText;
 
                     _Element = _xmlConfiguracion.CreateElement(xGuardar.Value._Nombre + "_ColorFondo");
                     _Element.InnerText = this.Color_To_Name(xGuardar.Value._ColorFondo);
-                    ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+                    ((XmlNode)_NodeField).AppendChild(_Element);
                     _Control += _Element.Name + _Element.InnerText;
                 }
             }
@@ -355,7 +355,7 @@ namespace brinoria.formul.Forms
 
             _Element = _xmlConfiguracion.CreateElement("_Control");
             _Element.InnerText = _Control;
-            ((XmlNode)_NodeField).AppendChild((XmlNode)_Element);
+            ((XmlNode)_NodeField).AppendChild(_Element);
         }
 
         #endregion

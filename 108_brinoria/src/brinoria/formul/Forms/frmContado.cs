@@ -333,7 +333,7 @@ namespace brinoria.formul.Forms
             // from it. Otherwise the global salesperson and currency and the company's quota
             // payment method are used.
             string tcVende = toTipoDoc.GetProperty("_Cabecera") != null ? _Documento._Cabecera._Vendedor : Convert.ToString(EW_GLOBAL._GetVariable("wc_vendedor"));
-            string tcFpago = toTipoDoc.GetProperty("_Cabecera") != null ? _Documento._Cabecera._FormaPago : ((Empresa)EW_GLOBAL._Empresa)._FormaPagoCuota;
+            string tcFpago = toTipoDoc.GetProperty("_Cabecera") != null ? _Documento._Cabecera._FormaPago : EW_GLOBAL._Empresa._FormaPagoCuota;
             string tcDivisa = toTipoDoc.GetProperty("_Cabecera") != null ? _Documento._Cabecera._Divisa : EW_GLOBAL._GetVariable("wc_moneda").ToString();
 
             if (!t_cliente._New(Cliente._Tipo_Cliente_New.ConFormulario, tcCodOld, _Contado._Cif, _Contado._Nombre, _Contado._Direccion, _Contado._CodPost, "", _Contado._Telefono, tcVende, tcFpago, tcTarifa, "", "", tcDivisa, _Contado._Poblacion, _Contado._Provincia, _Contado._Pais, _Contado._Email, "", "", "", "", "", "", "", ""))

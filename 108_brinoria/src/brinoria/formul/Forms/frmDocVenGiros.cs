@@ -321,7 +321,7 @@ namespace brinoria.formul.Forms
 				{
 					_NumGiro = registro._NumGiro,
 					_Giro = registro._Giro,
-					_Porcentaje = (decimal)registro._Porcentaje
+					_Porcentaje = registro._Porcentaje
 				});
 				girosEntrega.Add(registro._Giro);
 			}

@@ -53,7 +53,7 @@ namespace brinoria.formul.Forms
         /// again on the next read.
         /// </summary>
         private string _SimboloMonedaEmpresa => string.IsNullOrEmpty(_cSimboloMonedaEmpresa)
-        ? (_cSimboloMonedaEmpresa = ((Divisa)EW_GLOBAL._Moneda)._ObtenerSimboloDivisa())
+        ? (_cSimboloMonedaEmpresa = EW_GLOBAL._Moneda._ObtenerSimboloDivisa())
         : _cSimboloMonedaEmpresa;
         private string _cSimboloMonedaEmpresa = string.Empty;
 

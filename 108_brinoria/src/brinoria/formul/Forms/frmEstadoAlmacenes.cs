@@ -137,7 +137,7 @@ namespace brinoria.formul.Forms
             btImprimir1._Filtros.Add("Titulo", this.Text.ToUpper());
             btImprimir1._Filtros.Add("Ejercicio", DB.Ejercicio_EW);
             btImprimir1._Filtros.Add("Articulo", string.Format("{0} - {1}", _Articulo, lArticulo._Nombre   ));
-            btImprimir1._Filtros.Add("Empresa", string.Format("{0} - {1}", ((Empresa)EW_GLOBAL._Empresa)?._Codigo, ((Empresa)EW_GLOBAL._Empresa)?._Nombre));
+            btImprimir1._Filtros.Add("Empresa", string.Format("{0} - {1}", EW_GLOBAL._Empresa?._Codigo, EW_GLOBAL._Empresa?._Nombre));
             // Maximum and minimum are formatted with the units mask. The total uses the wc_total
             // mask instead.
             btImprimir1._Filtros.Add("StockMaximo", string.Format("{0:" + loMascara._Mascara_Net + "}", ldStockMaximo));

@@ -258,7 +258,7 @@ namespace brinoria.formul.Forms
                     }
                     catch (Exception loEx)
                     {
-                        brinoria.functions.FUNCTIONS._MessageBox("Se ha producido un error ejecutando el proceso \"" + lcProcessEjecucion.StartInfo.FileName.Trim() + "\"." + Environment.NewLine + loEx.Message, "Visor", MessageBoxButtons.OK, MessageBoxIcon.Error, (FormBase)null);
+                        brinoria.functions.FUNCTIONS._MessageBox("Se ha producido un error ejecutando el proceso \"" + lcProcessEjecucion.StartInfo.FileName.Trim() + "\"." + Environment.NewLine + loEx.Message, "Visor", MessageBoxButtons.OK, MessageBoxIcon.Error, null);
                     }
                 }
             }

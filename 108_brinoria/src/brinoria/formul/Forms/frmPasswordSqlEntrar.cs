@@ -57,7 +57,7 @@ namespace brinoria.formul.Forms
             btDocCancelar1.FlatAppearance.BorderSize = 0;
             btDocCancelar1.TextAlign = ContentAlignment.MiddleCenter;
 
-            btPasswordSage50.Image = (Image)Resources.icon_eye16;
+            btPasswordSage50.Image = Resources.icon_eye16;
             btPasswordSage50.Focus();
             Eventos();
         }

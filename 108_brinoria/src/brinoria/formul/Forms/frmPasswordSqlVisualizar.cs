@@ -35,7 +35,7 @@ namespace brinoria.formul.Forms
 
             base.OnCreateControl();
 
-            btPasswordSage50.Image = (Image)Resources.icon_eye16;
+            btPasswordSage50.Image = Resources.icon_eye16;
             txtPassword.Text = _oPasswordSql._PasswordSql;
 
             txtPassword.ReadOnly = true;

@@ -341,7 +341,7 @@ namespace brinoria.formul.Forms
                         // The user kept the custom file, so put back the previous base. The guard
                         // stops this handler from running again on its own change.
                         _bLoading = true;
-                        ewComboTemplates.SelectedValue = _oReportTemplateBase != null ? (object)_oReportTemplateBase._Codigo : ((DataTable)ewComboTemplates.DataSource).Rows[0]["ID"];
+                        ewComboTemplates.SelectedValue = _oReportTemplateBase != null ? _oReportTemplateBase._Codigo : ((DataTable)ewComboTemplates.DataSource).Rows[0]["ID"];
                         _bLoading = false;
                     }
                 }

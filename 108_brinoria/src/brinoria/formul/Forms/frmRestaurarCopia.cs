@@ -797,7 +797,7 @@ namespace brinoria.formul.Forms
                 {
                     // New codes: a free code is requested for each file. If none is available the
                     // run stops.
-                    lcGrupo = (string)GrupoempTools._Obtener_CodigoGrupo_Inexistente();
+                    lcGrupo = GrupoempTools._Obtener_CodigoGrupo_Inexistente();
                     if (!string.IsNullOrWhiteSpace(lcGrupo))
                     {
                         // Lo creo siempre. Si ya existe internamente lo que hago es cambiar el nombre del grupo por defecto del fichero

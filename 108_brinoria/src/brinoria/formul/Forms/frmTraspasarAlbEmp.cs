@@ -768,13 +768,13 @@ namespace brinoria.formul.Forms
         private object GetUnidades(DataGridViewRow row)
         {
             string loValue = row.Cells[NomColsLinea._Unidades.ToString()].Value.ToString();
-            return string.IsNullOrWhiteSpace(loValue) ? 0M : (object)Convert.ToDecimal(loValue);
+            return string.IsNullOrWhiteSpace(loValue) ? 0M : Convert.ToDecimal(loValue);
         }
 
         private object GetCajas(DataGridViewRow row)
         {
             string loValue = row.Cells[NomColsLinea._Cajas.ToString()].Value.ToString();
-            return string.IsNullOrWhiteSpace(loValue) ? 0M : (object)Convert.ToDecimal(loValue);
+            return string.IsNullOrWhiteSpace(loValue) ? 0M : Convert.ToDecimal(loValue);
         }
 
         private object GetPeso(DataGridViewRow row)
@@ -785,7 +785,7 @@ namespace brinoria.formul.Forms
         private object GetUnidadesTraspaso(DataGridViewRow row)
         {
             string loValue = row.Cells[NomColsLinea._Traspasar_Unidades.ToString()].Value.ToString();
-            return string.IsNullOrWhiteSpace(loValue) ? 0M : (object)Convert.ToDecimal(loValue);
+            return string.IsNullOrWhiteSpace(loValue) ? 0M : Convert.ToDecimal(loValue);
         }
 
         private void SetUnidadesTraspaso(DataGridViewRow row, object value)
@@ -796,7 +796,7 @@ namespace brinoria.formul.Forms
         private object GetPesoTraspaso(DataGridViewRow row)
         {
             string loValue = row.Cells[NomColsLinea._Traspasar_Peso.ToString()].Value.ToString();
-            return string.IsNullOrWhiteSpace(loValue) ? 0M : (object)Convert.ToDecimal(loValue);
+            return string.IsNullOrWhiteSpace(loValue) ? 0M : Convert.ToDecimal(loValue);
         }
 
         private void SetPesoTraspaso(DataGridViewRow row, object value)

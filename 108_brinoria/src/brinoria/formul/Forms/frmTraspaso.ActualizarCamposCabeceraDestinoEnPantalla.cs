@@ -49,7 +49,7 @@ namespace brinoria.formul.Forms
                     // has a public member with that name; reading an absent member through dynamic
                     // would throw. A missing or blank value becomes spaces as long as the field's
                     // code length.
-                    this.txtVendedor1._Codigo = ((String)(((Boolean)lFinde && (!String.IsNullOrWhiteSpace((toDocDestino._Cabecera._Vendedor)))) ? toDocDestino._Cabecera._Vendedor : new String(' ', this._lnLenVendedor)));
+                    this.txtVendedor1._Codigo = ((String)((lFinde && (!String.IsNullOrWhiteSpace((toDocDestino._Cabecera._Vendedor)))) ? toDocDestino._Cabecera._Vendedor : new String(' ', this._lnLenVendedor)));
 
                     #endregion
                 }
@@ -57,7 +57,7 @@ namespace brinoria.formul.Forms
                 #region FormaPago
 
                 lFinde = (oTipoObjetoCabecera.GetMember("_FormaPago").Length != 0);
-                this.txtFormaPago1._Codigo = ((String)(((Boolean)lFinde && (!String.IsNullOrWhiteSpace((toDocDestino._Cabecera._FormaPago)))) ? toDocDestino._Cabecera._FormaPago : new String(' ', this._lnLenFpago)));
+                this.txtFormaPago1._Codigo = ((String)((lFinde && (!String.IsNullOrWhiteSpace((toDocDestino._Cabecera._FormaPago)))) ? toDocDestino._Cabecera._FormaPago : new String(' ', this._lnLenFpago)));
 
                 #endregion
 
@@ -66,7 +66,7 @@ namespace brinoria.formul.Forms
                     #region Obra
 
                     lFinde = (oTipoObjetoCabecera.GetMember("_Obra").Length != 0);
-                    this.txtObra1._Codigo = ((String)(((Boolean)lFinde && (!String.IsNullOrWhiteSpace((toDocDestino._Cabecera._Obra)))) ? toDocDestino._Cabecera._Obra : new String(' ', this._lnLenObra)));
+                    this.txtObra1._Codigo = ((String)((lFinde && (!String.IsNullOrWhiteSpace((toDocDestino._Cabecera._Obra)))) ? toDocDestino._Cabecera._Obra : new String(' ', this._lnLenObra)));
 
                     #endregion
                 }
@@ -80,7 +80,7 @@ namespace brinoria.formul.Forms
                 lFinde = (oTipoObjetoCabecera.GetMember("_Operario").Length != 0);
                 // Unlike the other fields, the operator's blank code has a fixed width of 2 spaces
                 // rather than a stored field length.
-                this.txtOperario1._Codigo = ((String)(((Boolean)lFinde && (!String.IsNullOrWhiteSpace((toDocDestino._Cabecera._Operario)))) ? toDocDestino._Cabecera._Operario : new String(' ', 2)));
+                this.txtOperario1._Codigo = ((String)((lFinde && (!String.IsNullOrWhiteSpace((toDocDestino._Cabecera._Operario)))) ? toDocDestino._Cabecera._Operario : new String(' ', 2)));
 
                 #endregion
             }
@@ -89,7 +89,7 @@ namespace brinoria.formul.Forms
 
             lFinde = (oTipoObjetoCabecera.GetMember("_Almacen").Length != 0);
             // The warehouse is filled for every destination type and every conversion direction.
-            this.txtAlmacen1._Codigo = ((String)(((Boolean)lFinde && (!String.IsNullOrWhiteSpace((toDocDestino._Cabecera._Almacen)))) ? toDocDestino._Cabecera._Almacen : new String(' ', this._lnLenAlmacen)));
+            this.txtAlmacen1._Codigo = ((String)((lFinde && (!String.IsNullOrWhiteSpace((toDocDestino._Cabecera._Almacen)))) ? toDocDestino._Cabecera._Almacen : new String(' ', this._lnLenAlmacen)));
 
             #endregion
             #endregion

@@ -462,9 +462,9 @@ namespace brinoria.formul.Forms
                 // A purchase note converted into a sale uses the company currency when
                 // _lDivisaCliente is set; otherwise it keeps the document's own currency. With no
                 // document, the company currency is used.
-                return _lConvertirEnVenta && _lDivisaCliente ? ((Divisa)EW_GLOBAL._Moneda)._Codigo : (string)_Documento._Cabecera._Divisa;
+                return _lConvertirEnVenta && _lDivisaCliente ? EW_GLOBAL._Moneda._Codigo : (string)_Documento._Cabecera._Divisa;
             }
-            return ((Divisa)EW_GLOBAL._Moneda)._Codigo;
+            return EW_GLOBAL._Moneda._Codigo;
         }
 
         private void ConfigurarControlesDivisa()

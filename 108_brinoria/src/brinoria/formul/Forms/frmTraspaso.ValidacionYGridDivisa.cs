@@ -25,9 +25,9 @@ public partial class frmTraspaso : FormDialog, IProgresoObserver<ProgresoProceso
 
         // A blank customer currency counts as the company currency, so such customers take the
         // same path as company-currency ones.
-        bool lClienteDivisaEuros = string.IsNullOrWhiteSpace(toCliente._Moneda) || toCliente._Moneda == ((Divisa)EW_GLOBAL._Moneda)._Codigo;
+        bool lClienteDivisaEuros = string.IsNullOrWhiteSpace(toCliente._Moneda) || toCliente._Moneda == EW_GLOBAL._Moneda._Codigo;
 
-        if (_Documento != null && _Documento._Cabecera._Divisa != ((Divisa)EW_GLOBAL._Moneda)._Codigo)
+        if (_Documento != null && _Documento._Cabecera._Divisa != EW_GLOBAL._Moneda._Codigo)
         {
             if (lClienteDivisaEuros) //La empresa tiene la divisa en euros y el documento en entrada esta en divisa
             {

@@ -524,16 +524,16 @@ namespace brinoria.formul.Forms
                     {
                         lock (lockObject)
                         {
-                            if (_Resultados.Rows[(int)i]["vale"].ToString() == "0")
+                            if (_Resultados.Rows[i]["vale"].ToString() == "0")
                             {
                                 // && binds tighter than ||. The test passes when payment-method
                                 // validation is off, or when it is on and the row has a payment
                                 // method.
-                                if (_lValfpag && !string.IsNullOrWhiteSpace(Convert.ToString(ewgridResultados.Rows[(int)i].Cells["fpag"].Value)) || !_lValfpag)
+                                if (_lValfpag && !string.IsNullOrWhiteSpace(Convert.ToString(ewgridResultados.Rows[i].Cells["fpag"].Value)) || !_lValfpag)
                                 {
-                                    if (!_IsDocSoloLectura(_Resultados.Rows[(int)i]["NUMERO"].ToString(), _Resultados.Rows[(int)i]["LETRA"].ToString()))
+                                    if (!_IsDocSoloLectura(_Resultados.Rows[i]["NUMERO"].ToString(), _Resultados.Rows[i]["LETRA"].ToString()))
                                     {
-                                        _Resultados.Rows[(int)i]["SEL"] = true;
+                                        _Resultados.Rows[i]["SEL"] = true;
                                         llPaso = true;
                                     }
                                 }

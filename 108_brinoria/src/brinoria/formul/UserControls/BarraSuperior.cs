@@ -49,7 +49,7 @@ namespace brinoria.formul.UserControls
             if (!base.DesignMode)
             {
                 this.btSalir.BackgroundImageLayout = ImageLayout.Zoom;
-                this.btSalir.Image = (Image)Resources.salir;
+                this.btSalir.Image = Resources.salir;
                 this.VerBotonSalir = true;
                 this.btSalir.Click += this.Salir;
             }

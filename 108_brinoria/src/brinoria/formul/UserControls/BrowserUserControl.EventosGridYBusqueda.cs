@@ -127,7 +127,7 @@ namespace brinoria.formul.UserControls
             }
 
             // Realizamos la ordenacion de las columnas segun el indice del elemento en la lista
-            List<BrowserColumnsProperties> l = this.browserColumnsPropertiesList.OrderBy(o => (int)o.DisplayIndex) // Ordenamos la lista por display index
+            List<BrowserColumnsProperties> l = this.browserColumnsPropertiesList.OrderBy(o => o.DisplayIndex) // Ordenamos la lista por display index
                                                                            .ToList<BrowserColumnsProperties>();
 
             //Loop para mostrar las columnas seleccionadas y ocultar las no seleccionadas

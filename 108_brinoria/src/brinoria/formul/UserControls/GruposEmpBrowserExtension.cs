@@ -160,7 +160,7 @@ namespace brinoria.formul.UserControls
             if (vcurrentDrv != null)
             {
                // Verifica si la fila actual es diferente de la última procesada
-                if (lastRow == null ||   (object)lastRow != (object)vcurrentDrv)
+                if (lastRow == null ||   lastRow != vcurrentDrv)
                 {
                     lastRow = vcurrentDrv;  // Actualiza la última fila procesada
                     string vEmpresa = "";
@@ -204,7 +204,7 @@ namespace brinoria.formul.UserControls
                 if( _CurrentRow != null)
                 { 
                     // Actualizar el campo EwLabelGrupo
-                    if (previousRow == null || (object)previousRow != (object)_CurrentRow)
+                    if (previousRow == null || previousRow != _CurrentRow)
                     {
                         codiGrupSel = "";
                         if (_CurrentRow.Table.Columns.Contains( _Clave))

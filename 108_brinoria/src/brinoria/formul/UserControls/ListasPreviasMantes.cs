@@ -718,7 +718,7 @@ namespace brinoria.formul.UserControls
                 {
                     case AccionesBrowserTab.Nuevo:
                         if (addMantenimiento is IManteAsistente && ((IManteAsistente)addMantenimiento)._UtilizarAsistenteListasPrevias == true)
-                            ((IAsistente)(IManteAsistente)addMantenimiento)._ShowAsistente("");
+                            ((IManteAsistente)addMantenimiento)._ShowAsistente("");
                         else
                         {
                             addMantenimiento._Show();

@@ -120,7 +120,7 @@ namespace brinoria.formul.UserControls
                 }
                 else
                 {
-                    _cMascaraSubTotal = new ewMascara(((Divisa)EW_GLOBAL._Moneda)._Campo("SUBTOTAL").ToString())._Mascara_Net;
+                    _cMascaraSubTotal = new ewMascara(EW_GLOBAL._Moneda._Campo("SUBTOTAL").ToString())._Mascara_Net;
                 }
             }
 
@@ -132,7 +132,7 @@ namespace brinoria.formul.UserControls
                 }
                 else
                 {
-                    _cMascaraPrecio = new ewMascara(((Divisa)EW_GLOBAL._Moneda)._Campo("PREUVENTA").ToString())._Mascara_Net;
+                    _cMascaraPrecio = new ewMascara(EW_GLOBAL._Moneda._Campo("PREUVENTA").ToString())._Mascara_Net;
                 }
             }
 

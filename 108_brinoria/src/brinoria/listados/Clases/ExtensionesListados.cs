@@ -1405,7 +1405,7 @@ namespace brinoria.listados.Clases
                                     // inner check against today can never be true inside a loop
                                     // that runs only while the date is before today, so past dates
                                     // only decrement.
-                                    if (ldtFechaLimite.DayOfWeek != DayOfWeek.Saturday && (int)ldtFechaLimite.DayOfWeek != 0)
+                                    if (ldtFechaLimite.DayOfWeek != DayOfWeek.Saturday && ldtFechaLimite.DayOfWeek != 0)
                                     {
                                         if (ldtFechaLimite >= DateTime.Now.Date)
                                         {
@@ -1423,7 +1423,7 @@ namespace brinoria.listados.Clases
                                 // Factura pendiente
                                 for (; ldtFechaLimite > DateTime.Now.Date; ldtFechaLimite = ldtFechaLimite.AddDays(-1))
                                 {
-                                    if (ldtFechaLimite.DayOfWeek != DayOfWeek.Saturday && (int)ldtFechaLimite.DayOfWeek != 0)
+                                    if (ldtFechaLimite.DayOfWeek != DayOfWeek.Saturday && ldtFechaLimite.DayOfWeek != 0)
                                     {
                                         lnDiasDif++;
                                     }

@@ -787,7 +787,7 @@ namespace brinoria.listados.Clases
                 string lcDivisa = new brinoria.contabilidad.Cuenta(((Ew.interficies.IEwFiltro)this.diccionarioControlesFiltros[tcNombreFiltro])._Desde)._Divisa;
                 Ew.txtbox.txtDivisaBase ctrl = (Ew.txtbox.txtDivisaBase)this.diccionarioControlesOpciones["cmbdivisa"];
                 ctrl._Codigo = string.IsNullOrWhiteSpace(lcDivisa)
-                        ? ((brinoria.ewbase.Divisa)EW_GLOBAL._Moneda)._Codigo //Divisa base de la empresa
+                        ? EW_GLOBAL._Moneda._Codigo //Divisa base de la empresa
                         : lcDivisa;
             }
         }

@@ -206,7 +206,7 @@ namespace brinoria.listados.Clases
                         }
                     }
 
-                    List<Ewformul.Clases.ColumnDefinition> ltColsCalculated = _AddedColumns.Where(loCol => (Ewformul.Clases.ColumnDefinition.Accion)loCol._Accion != Ewformul.Clases.ColumnDefinition.Accion.Ninguna).ToList();
+                    List<Ewformul.Clases.ColumnDefinition> ltColsCalculated = _AddedColumns.Where(loCol => loCol._Accion != Ewformul.Clases.ColumnDefinition.Accion.Ninguna).ToList();
                     if (ltColsCalculated.Count > 0)
                     {
                         _AplicarAcciones(ltColsCalculated, ref ldCombined);
@@ -377,12 +377,12 @@ namespace brinoria.listados.Clases
 
             // Columns are grouped by calculation operation so each operation is applied once over
             // all of its columns.
-            var loGrouped = from loColAgru in loList.Where(loColAgru => (Ewformul.Clases.ColumnDefinition.Accion)loColAgru._Accion != Ewformul.Clases.ColumnDefinition.Accion.Ninguna)
+            var loGrouped = from loColAgru in loList.Where(loColAgru => loColAgru._Accion != Ewformul.Clases.ColumnDefinition.Accion.Ninguna)
                             group loColAgru by loColAgru._OperacionCalculo
                                 into loGroup
                                 select new { Accion = loGroup.Key, Cols = loGroup };
 
-            var lcListcol = from loColAgru in loList.Where(loColAgru => (Ewformul.Clases.ColumnDefinition.Accion)loColAgru._Accion != Ewformul.Clases.ColumnDefinition.Accion.Ninguna) select loColAgru._Codigo;
+            var lcListcol = from loColAgru in loList.Where(loColAgru => loColAgru._Accion != Ewformul.Clases.ColumnDefinition.Accion.Ninguna) select loColAgru._Codigo;
 
             if (toCombined.Columns.Contains("bold"))
             {
@@ -475,7 +475,7 @@ namespace brinoria.listados.Clases
         public string _GetToolTipTextAcciones(string tcColumnName)
         {
             string lcToolTip = "";
-            Ewformul.Clases.ColumnDefinition _loColAdd = _AddedColumns.Where(loColAdded => loColAdded._Codigo == tcColumnName && (Ewformul.Clases.ColumnDefinition.Accion)loColAdded._Accion != Ewformul.Clases.ColumnDefinition.Accion.Ninguna).FirstOrDefault();           
+            Ewformul.Clases.ColumnDefinition _loColAdd = _AddedColumns.Where(loColAdded => loColAdded._Codigo == tcColumnName && loColAdded._Accion != Ewformul.Clases.ColumnDefinition.Accion.Ninguna).FirstOrDefault();           
 
             if (_loColAdd != null)
             {

@@ -840,7 +840,7 @@ namespace brinoria.listados.Clases
                         string vdup = tlParamList[0];
                         // An empty second parameter means no date filter, and null is passed
                         // instead of a parsed date.
-                        DateTime? vdude = string.IsNullOrEmpty(tlParamList[1]) ? (DateTime?)null : Convert.ToDateTime(tlParamList[1]);
+                        DateTime? vdude = string.IsNullOrEmpty(tlParamList[1]) ? null : Convert.ToDateTime(tlParamList[1]);
                         // Index 2 must be an integer and index 3 must be "True" or "False", or the
                         // conversions throw.
                         int vorden = Convert.ToInt32(tlParamList[2]);

@@ -1080,7 +1080,7 @@ namespace brinoria.listados.Clases
             // This throws KeyNotFoundException if no chart is registered under the key. The chart
             // is bound to this report only when it has no report yet, so an existing binding is
             // kept.
-            Grafica eGrafica = (Grafica)this._Graficas[tcKeyGrafica]; if (eGrafica._Listado == null) { eGrafica._Listado = this; } eGrafica._Show();
+            Grafica eGrafica = this._Graficas[tcKeyGrafica]; if (eGrafica._Listado == null) { eGrafica._Listado = this; } eGrafica._Show();
         }
 
         /// <summary>

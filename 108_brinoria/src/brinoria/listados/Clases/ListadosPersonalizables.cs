@@ -1006,19 +1006,19 @@ namespace brinoria.listados.Clases
                         _caption = _FiltroDatos.Titulo;
                     }
 
-                    bool _interv = (bool)_FiltroDatos.Intervalo;
+                    bool _interv = _FiltroDatos.Intervalo;
                     
                     if (_Key == "filtrofechas" || _Key == "filtro_fechas")
                     {
-                        _XmlGenerado += _FiltroFecha(_caption, (bool)_interv, _FiltroDatos.Desde, _FiltroDatos.Hasta);
+                        _XmlGenerado += _FiltroFecha(_caption, _interv, _FiltroDatos.Desde, _FiltroDatos.Hasta);
                     }                    
                     else if (_Key.IndexOf("|") >= 0)
                     {
-                        _XmlGenerado += _FiltroIntervaloPersonalizado(_caption, _Key.ToString(), (bool)_interv, _FiltroDatos.Desde, _FiltroDatos.Hasta);
+                        _XmlGenerado += _FiltroIntervaloPersonalizado(_caption, _Key.ToString(), _interv, _FiltroDatos.Desde, _FiltroDatos.Hasta);
                     }
                     else
                     {
-                        _XmlGenerado += _FiltroIntervalo(_caption, _Key.ToString(), (bool)_interv, _FiltroDatos.Desde, _FiltroDatos.Hasta);
+                        _XmlGenerado += _FiltroIntervalo(_caption, _Key.ToString(), _interv, _FiltroDatos.Desde, _FiltroDatos.Hasta);
                     }
                 }
             }
@@ -2106,7 +2106,7 @@ namespace brinoria.listados.Clases
                     }
                     break;
                 case "ewdate":
-                    _AddOpcion("fecha", _lcCaption, string.IsNullOrWhiteSpace(_lcValue) ? (object)DateTime.Now : _lcValue, _lnTop);                    
+                    _AddOpcion("fecha", _lcCaption, string.IsNullOrWhiteSpace(_lcValue) ? DateTime.Now : _lcValue, _lnTop);                    
                     break;
                 case "opgopciones":
                     int Z = Convert.ToInt32(_lcLabel);

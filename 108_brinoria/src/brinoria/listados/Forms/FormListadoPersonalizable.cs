@@ -1762,7 +1762,7 @@ namespace brinoria.listados.Forms
                 using (var g = Graphics.FromHdc(hdcWindow))
                 {
                     Rectangle borderRectangle = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
-                    using (Pen borderStyle = new Pen(Color.FromArgb((int)255, (int)160, (int)160, (int)160), 1))
+                    using (Pen borderStyle = new Pen(Color.FromArgb(255, 160, 160, 160), 1))
                     {
                         g.DrawRectangle(borderStyle, borderRectangle);
                     }

@@ -236,9 +236,9 @@ namespace brinoria.listados.Listados {
                 // property converts null to false and is skipped.
                 foreach (DataColumn ldtDataColumn in tdtDataTableListado.Columns.Cast<DataColumn>().Where(loCol => Convert.ToBoolean(loCol.ExtendedProperties["personalizada"]))) {
                     if (!(ldtDataColumn.ExtendedProperties.ContainsKey("NoBuild")))
-                        ldtDataColumn.ExtendedProperties.Add("NoBuild", (object)true);
+                        ldtDataColumn.ExtendedProperties.Add("NoBuild", true);
                     else
-                        ldtDataColumn.ExtendedProperties["NoBuild"] = (object)true;
+                        ldtDataColumn.ExtendedProperties["NoBuild"] = true;
                 }
 
                 if (loDatacolumnsCamposParsonalizados.Count() > MAXCAMPOSADICIONALES) {

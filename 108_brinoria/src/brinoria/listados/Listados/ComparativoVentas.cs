@@ -798,8 +798,8 @@ namespace brinoria.listados.Listados
                             }
                             else
                             {
-                                row["nombre"] = (string)DB.SQLValor("CLIENTES", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
-                                lcNombreAuxiliar = (string)DB.SQLValor("CLIENTES", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
+                                row["nombre"] = DB.SQLValor("CLIENTES", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
+                                lcNombreAuxiliar = DB.SQLValor("CLIENTES", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
                                 row["bold"] = true;
                             }
 
@@ -815,8 +815,8 @@ namespace brinoria.listados.Listados
                                 }
                                 else
                                 {
-                                    row["nombre"] = (string)DB.SQLValor("FAMILIAS", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
-                                    lcNombre = (string)DB.SQLValor("FAMILIAS", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
+                                    row["nombre"] = DB.SQLValor("FAMILIAS", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
+                                    lcNombre = DB.SQLValor("FAMILIAS", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
                                 }
                                 lcCodigo = _lcCodigo;
                                 // A family heading row is suppressed unless the customer block
@@ -900,8 +900,8 @@ namespace brinoria.listados.Listados
                         /*Asignacion del titulo*/
                         if (_lDesgloseClientes && (string.IsNullOrEmpty(lcNombre) && string.IsNullOrEmpty(lcNombreAuxiliar)))
                         {
-                            row["nombre"] = (string)DB.SQLValor("CLIENTES", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
-                            lcNombreAuxiliar = (string)DB.SQLValor("CLIENTES", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
+                            row["nombre"] = DB.SQLValor("CLIENTES", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
+                            lcNombreAuxiliar = DB.SQLValor("CLIENTES", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
                         }
                         else
                         {
@@ -912,8 +912,8 @@ namespace brinoria.listados.Listados
                             }
                             else
                             {
-                                row["nombre"] = (string)DB.SQLValor("FAMILIAS", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
-                                lcNombre = (string)DB.SQLValor("FAMILIAS", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
+                                row["nombre"] = DB.SQLValor("FAMILIAS", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
+                                lcNombre = DB.SQLValor("FAMILIAS", "CODIGO", _lcCodigo, "NOMBRE", "GESTION").ToString();
                             }
                             _lbDesgloseClientesAntiguo = false;
                         }

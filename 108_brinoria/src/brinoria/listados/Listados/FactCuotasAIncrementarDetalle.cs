@@ -117,18 +117,18 @@ namespace brinoria.listados.Listados
             // With no dates given the start condition is left out, so fees starting after the
             // period still show; the end condition below always applies.
             if (!(lbVacio && ldFechaDesde == oDtPeriodoIni && ldFechaHasta == oDtPeriodoFin))
-                tcFiltroFechaIni = " and cuo.fecha_ini <= " + DB.SQLString((object)ldFechaHasta, 0, ' ', false);
+                tcFiltroFechaIni = " and cuo.fecha_ini <= " + DB.SQLString(ldFechaHasta, 0, ' ', false);
 
             // A fee overlaps the range when it starts by the range end and has no end date or ends
             // on or after the range start.
-            tcFiltroFechaFin = " and (cuo.fecha_fin is null or cuo.fecha_fin >= " + DB.SQLString((object)ldFechaDesde, 0, ' ', false) + ") ";
+            tcFiltroFechaFin = " and (cuo.fecha_fin is null or cuo.fecha_fin >= " + DB.SQLString(ldFechaDesde, 0, ' ', false) + ") ";
 
             // Months run from the fee start month, or 1 if it started in an earlier year, up to
             // the fee end month, or 12 if it ends in a later year, intersected with the month
             // range.
-            tcFiltroMes = " and cuomes.mes >= " + DB.SQLString((object)lnMesDesde, 0, ' ', false) + " and cuomes.mes <= " + DB.SQLString((object)lnMesHasta, 0, ' ', false)
-                            + " and " + DB.SQLIif("year(coalesce(cuo.fecha_ini," + DB.SQLString((object)ldFechaDesde, 0, ' ', false) + ")) < year(" + DB.SQLString((object)ldFechaDesde, 0, ' ', false) + ")", "1", "month(coalesce(cuo.fecha_ini," + DB.SQLString((object)ldFechaDesde, 0, ' ', false) + ")) ")
-                            + " <= cuomes.mes  and cuomes.mes <= " + DB.SQLIif("year(coalesce(cuo.fecha_fin," + DB.SQLString((object)ldFechaHasta, 0, ' ', false) + ")) > year(" + DB.SQLString((object)ldFechaHasta, 0, ' ', false) + ")", "12", "month(coalesce(cuo.fecha_fin," + DB.SQLString((object)ldFechaHasta, 0, ' ', false) + ")) ") + " ";
+            tcFiltroMes = " and cuomes.mes >= " + DB.SQLString(lnMesDesde, 0, ' ', false) + " and cuomes.mes <= " + DB.SQLString(lnMesHasta, 0, ' ', false)
+                            + " and " + DB.SQLIif("year(coalesce(cuo.fecha_ini," + DB.SQLString(ldFechaDesde, 0, ' ', false) + ")) < year(" + DB.SQLString(ldFechaDesde, 0, ' ', false) + ")", "1", "month(coalesce(cuo.fecha_ini," + DB.SQLString(ldFechaDesde, 0, ' ', false) + ")) ")
+                            + " <= cuomes.mes  and cuomes.mes <= " + DB.SQLIif("year(coalesce(cuo.fecha_fin," + DB.SQLString(ldFechaHasta, 0, ' ', false) + ")) > year(" + DB.SQLString(ldFechaHasta, 0, ' ', false) + ")", "12", "month(coalesce(cuo.fecha_fin," + DB.SQLString(ldFechaHasta, 0, ' ', false) + ")) ") + " ";
         }
     }
 }

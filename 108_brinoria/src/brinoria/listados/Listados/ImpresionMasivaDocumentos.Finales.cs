@@ -221,7 +221,7 @@ namespace brinoria.listados.Listados
             switch (toDocPrintFra._CopiasImprimir)
             {
                 case 0:
-                    return ((int)toDocPrintFra._NumeroCopiasEmpresa + toDoc._Cabecera._oCliente._ImprimirCopiasFRA + toDocPrintFra._NumeroCopiasActual);
+                    return (toDocPrintFra._NumeroCopiasEmpresa + toDoc._Cabecera._oCliente._ImprimirCopiasFRA + toDocPrintFra._NumeroCopiasActual);
                 case 1:
                     return toDocPrintFra._NumeroCopiasEmpresa;
                 case 2:

@@ -1276,7 +1276,7 @@ namespace brinoria.listados.Listados {
 
                     // Centres the 15-pixel swatch, offset by 5, on the exit button; everything
                     // moves 230 pixels right when the pending-changes button is shown.
-                    int lnAlturaTopY = (int) cmdBtSalir.Top + ((int) cmdBtSalir.Height / 2) - (5);
+                    int lnAlturaTopY = cmdBtSalir.Top + (cmdBtSalir.Height / 2) - (5);
 
                     ewpanel nuevoPanel = new ewpanel();
                     nuevoPanel.Visible = true;

@@ -137,7 +137,7 @@ namespace brinoria.listados.Listados
             {
                 // When nPedidoEntrega is non-zero, the date filter applies to the delivery date
                 // instead of the order date.
-                lnPedidoEntrega = (int)_Opcion_Entero("nPedidoEntrega", 0);
+                lnPedidoEntrega = _Opcion_Entero("nPedidoEntrega", 0);
             }
 
             int lnTipo = 0;

@@ -835,17 +835,17 @@ namespace brinoria.listados.Listados
 
                     // Appended pass-through rows carry zero tax amounts so they do not alter the
                     // tax totals. Their "total" is the breakdown's non-pass-through "importe".
-                    wFila["importebase"] = (decimal)0.00M;
-                    wFila["divisa_importebase"] = (decimal)0.00M;
-                    wFila["ivatpc"] = (decimal)0.00M;
-                    wFila["importeiva"] = (decimal)0.00M;
-                    wFila["divisa_importeiva"] = (decimal)0.00M;
-                    wFila["recargotpc"] = (decimal)0.00M;
-                    wFila["importerecargo"] = (decimal)0.00M;
-                    wFila["divisa_importerecargo"] = (decimal)0.00M;
-                    wFila["retenciontpc"] = (decimal)0.00M;
-                    wFila["importeretencion"] = (decimal)0.00M;
-                    wFila["divisa_importeretencion"] = (decimal)0.00M;
+                    wFila["importebase"] = 0.00M;
+                    wFila["divisa_importebase"] = 0.00M;
+                    wFila["ivatpc"] = 0.00M;
+                    wFila["importeiva"] = 0.00M;
+                    wFila["divisa_importeiva"] = 0.00M;
+                    wFila["recargotpc"] = 0.00M;
+                    wFila["importerecargo"] = 0.00M;
+                    wFila["divisa_importerecargo"] = 0.00M;
+                    wFila["retenciontpc"] = 0.00M;
+                    wFila["importeretencion"] = 0.00M;
+                    wFila["divisa_importeretencion"] = 0.00M;
                     wFila["total"] = wFilaSuplidos["importe"];
 
                     wFila["orden"] = _nOrden;

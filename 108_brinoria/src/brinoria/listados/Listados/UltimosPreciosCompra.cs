@@ -18,7 +18,7 @@ namespace brinoria.listados.Listados
             string lcEjercicio = "";
             // Looks up the "anterior" value of the current year wc_any in ejercici (COMUNES);
             // empty means no previous year, and the base then keeps its own year set.
-            lcEjercicio = ((object)brinoria.db.DB.SQLValor("ejercici", "[any]", Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_any")), "anterior", "COMUNES")).ToString().Trim();
+            lcEjercicio = brinoria.db.DB.SQLValor("ejercici", "[any]", Convert.ToString(brinoria.@global.EW_GLOBAL._GetVariable("wc_any")), "anterior", "COMUNES").ToString().Trim();
 
             if (lcEjercicio != "")
             {

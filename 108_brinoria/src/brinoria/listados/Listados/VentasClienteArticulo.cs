@@ -749,7 +749,7 @@ namespace brinoria.listados.Listados
                 // This is a left join on trimmed codes: codes not found in the table get empty
                 // lati/longi and are reported below instead of plotted.
                 DataTable dt = (from v in dtAgrupado.AsEnumerable().AsParallel()
-                                join cp in dtLatiLongi.AsEnumerable().AsParallel() on ((String)v.Field<string>("codpos")).Trim() equals ((String)cp.Field<string>("codigo")).Trim() into cpostales
+                                join cp in dtLatiLongi.AsEnumerable().AsParallel() on v.Field<string>("codpos").Trim() equals cp.Field<string>("codigo").Trim() into cpostales
                                 from itemcpostal in cpostales.DefaultIfEmpty()
                                 select new
                                 {
@@ -1252,9 +1252,9 @@ namespace brinoria.listados.Listados
             // whose client has no rate.
             dtDatosTemp = (from c in tdtVentasDetalle.AsEnumerable().AsParallel()
                            join tarifa in dtTarifas.AsEnumerable().AsParallel()
-                           on new { ejercicio = ((String)c.Field<string>("EJERCICIO")), articulo = ((String)c.Field<string>("articulo")), clitarifa = ((String)c.Field<string>("clitarifa")), codagrup = ((String)c.Field<string>("codagrup")) } equals new { ejercicio = ((String)tarifa.Field<string>("EJERCICIO")), articulo = ((String)tarifa.Field<string>("articulo")), clitarifa = ((String)tarifa.Field<string>("tarifa")), codagrup = ((String)tarifa.Field<string>("codagrup")) } into tarifas
+                           on new { ejercicio = c.Field<string>("EJERCICIO"), articulo = c.Field<string>("articulo"), clitarifa = c.Field<string>("clitarifa"), codagrup = c.Field<string>("codagrup") } equals new { ejercicio = tarifa.Field<string>("EJERCICIO"), articulo = tarifa.Field<string>("articulo"), clitarifa = tarifa.Field<string>("tarifa"), codagrup = tarifa.Field<string>("codagrup") } into tarifas
                            from itemtarifa in tarifas.DefaultIfEmpty()
-                           where ((String)c.Field<string>("articulo")).Trim() != "" && ((String)c.Field<string>("clitarifa")).Trim() != ""
+                           where c.Field<string>("articulo").Trim() != "" && c.Field<string>("clitarifa").Trim() != ""
                            select
                               new
                               {
@@ -1288,9 +1288,9 @@ namespace brinoria.listados.Listados
 
             dtDatosTemp1 = (from c in tdtVentasDetalle.AsEnumerable().AsParallel()
                             join tarifa in dtTarifas.AsEnumerable().AsParallel()
-                            on new { empresa = ((String)c.Field<string>("empresa")), articulo = ((String)c.Field<string>("articulo")), ejercicio = ((String)c.Field<string>("EJERCICIO")), codagrup = ((String)c.Field<string>("codagrup")) } equals new { empresa = ((String)tarifa.Field<string>("empresa")), articulo = ((String)tarifa.Field<string>("articulo")), ejercicio = ((String)tarifa.Field<string>("EJERCICIO")), codagrup = ((String)tarifa.Field<string>("codagrup")) } into tarifas
+                            on new { empresa = c.Field<string>("empresa"), articulo = c.Field<string>("articulo"), ejercicio = c.Field<string>("EJERCICIO"), codagrup = c.Field<string>("codagrup") } equals new { empresa = tarifa.Field<string>("empresa"), articulo = tarifa.Field<string>("articulo"), ejercicio = tarifa.Field<string>("EJERCICIO"), codagrup = tarifa.Field<string>("codagrup") } into tarifas
                             from itemtarifa in tarifas.DefaultIfEmpty()
-                            where ((String)c.Field<string>("articulo")).Trim() != "" && ((String)c.Field<string>("clitarifa")).Trim() == ""
+                            where c.Field<string>("articulo").Trim() != "" && c.Field<string>("clitarifa").Trim() == ""
                             select
                                new
                                {

@@ -210,8 +210,8 @@ namespace brinoria.listados.Listados
                 // If the column tag is unset or "unchecked", every row takes the customer's
                 // permission from FRAESIORI, so rows that are not allowed stay false. Otherwise
                 // every row is cleared. Both tables are updated so they stay in step.
-                this._Resultados.AsEnumerable().ToList().ForEach(f => f["FRAESI"] = (lbEfacturaCheck ? f["FRAESIORI"] : (object)false));
-                this._ResultadoOriginal.AsEnumerable().ToList().ForEach(f => f["FRAESI"] = (lbEfacturaCheck ? f["FRAESIORI"] : (object)false));
+                this._Resultados.AsEnumerable().ToList().ForEach(f => f["FRAESI"] = (lbEfacturaCheck ? f["FRAESIORI"] : false));
+                this._ResultadoOriginal.AsEnumerable().ToList().ForEach(f => f["FRAESI"] = (lbEfacturaCheck ? f["FRAESIORI"] : false));
                 // The header tag is recalculated from the data so the next toggle goes the other
                 // way.
                 this.CheckFacturaEStatusColumn();

@@ -453,7 +453,7 @@ namespace brinoria.listados.Procesos
             {
                 // Progress is spread over 99 points so it stays below 100 until OnCompleted; for
                 // example 4 rows give 24.75 per row, reported as 25, 50, 74 and 99.
-                InicializarProgreso(tdtDatos.Rows.Count > 0 ? (decimal)(99.0) / tdtDatos.Rows.Count : (decimal)0);
+                InicializarProgreso(tdtDatos.Rows.Count > 0 ? (decimal)(99.0) / tdtDatos.Rows.Count : 0);
 
                 if (loRowsFIndicadoCuota.Any())
                 {
@@ -719,7 +719,7 @@ namespace brinoria.listados.Procesos
         {
             // The fee counter is decremented only when it still equals the invoice just deleted,
             // so deleting anything other than the last number leaves it unchanged.
-            if (((Empresa)EW_GLOBAL._Empresa)._UtilizarContadorCuota)
+            if (EW_GLOBAL._Empresa._UtilizarContadorCuota)
             {
                 DataTable ldtCuotas = new DataTable();
                 if (DB.SQLExec("SELECT CUOTAS FROM " + DB.SQLDatabase("GESTION", "CONTADOR") + " WHERE EMPRESA = " + DB.SQLString(codigoEmpresa) + " ", ref ldtCuotas))

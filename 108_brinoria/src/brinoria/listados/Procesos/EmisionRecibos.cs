@@ -41,7 +41,7 @@ namespace brinoria.listados.Procesos {
             nup.Size = new Size(72, 22);
             // The default number of copies comes from the "recibos" billing configuration value,
             // within the 0–100 range set above.
-            nup.Value = Convert.ToInt32(((IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact).GetValue("recibos"));
+            nup.Value = Convert.ToInt32( EW_GLOBAL._diccionarioCfgFact.GetValue("recibos"));
         }
 
         // Método a ejecutar 

@@ -1643,7 +1643,7 @@ namespace brinoria.listados.Procesos
                     loCbAgrupFact.Width = 260;
                 }
 
-                loCbAgrupFact.Checked = Convert.ToBoolean(((IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact).GetValue("agruobra2"));
+                loCbAgrupFact.Checked = Convert.ToBoolean( EW_GLOBAL._diccionarioCfgFact.GetValue("agruobra2"));
 
                 loCbAgrupFact = (ewcheckbox)toControlsOpciones["chFacturarsoloobrast"];
                 if (!string.IsNullOrWhiteSpace(lcDescripcionObra) && lcDescripcionObra != "obra")
@@ -1667,17 +1667,17 @@ namespace brinoria.listados.Procesos
                 loChSolFra.Visible = Usuario._This._Codigo == "SUPERVISOR" || Usuario._This._Opcesp("0019");
 
                 ewcheckbox loChPresentarAlbaranes = (ewcheckbox)toControlsOpciones["chPresentaralbaranes"];
-                loChPresentarAlbaranes.Checked = Convert.ToBoolean(((IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact).GetValue("presalb2")) && _EjecucionTareaProgramada == false;
+                loChPresentarAlbaranes.Checked = Convert.ToBoolean( EW_GLOBAL._diccionarioCfgFact.GetValue("presalb2")) && _EjecucionTareaProgramada == false;
             }
 
             ewcheckbox loChFacAlb = (ewcheckbox)toControlsOpciones["chUnafacturaporalbar"];
             loChFacAlb.CheckedChanged += (sender, e) => lchUnaFacturaAlbaran_CheckedChanged(sender, e, toControlsOpciones);
-            loChFacAlb.Checked = Convert.ToBoolean(((IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact).GetValue("factalb2"));
+            loChFacAlb.Checked = Convert.ToBoolean( EW_GLOBAL._diccionarioCfgFact.GetValue("factalb2"));
 
             if (_llFactSer && _llSerFact == false)
             {
                 ewcheckbox loChFacSer = (ewcheckbox)toControlsOpciones["chFacturasporseriesd"];
-                loChFacSer.Checked = Convert.ToBoolean(((IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact).GetValue("agrupser2"));
+                loChFacSer.Checked = Convert.ToBoolean( EW_GLOBAL._diccionarioCfgFact.GetValue("agrupser2"));
             }
             else
             {
@@ -1692,7 +1692,7 @@ namespace brinoria.listados.Procesos
 
             ewcheckbox loChkContabilizarFactura = (ewcheckbox)toControlsOpciones["chContabilizarfactur"];
             loChkContabilizarFactura.CheckedChanged += (sender, e) => lchContabilizarFactura_CheckedChanged(sender, e, toControlsOpciones);
-            loChkContabilizarFactura.Checked = ((Empresa)EW_GLOBAL._Empresa)._Contave;
+            loChkContabilizarFactura.Checked = EW_GLOBAL._Empresa._Contave;
 
             if (toControlsOpciones.ContainsKey("ewlabelEnvioaAutomat"))
             {
@@ -1758,7 +1758,7 @@ namespace brinoria.listados.Procesos
             if (_llFactSer && _llSerFact)
             {
                 loChUtilizarSerieCliente.Visible = true;
-                loChUtilizarSerieCliente.Checked = Convert.ToBoolean(((IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact).GetValue("usaseriecli"));
+                loChUtilizarSerieCliente.Checked = Convert.ToBoolean( EW_GLOBAL._diccionarioCfgFact.GetValue("usaseriecli"));
             }
             else
             {

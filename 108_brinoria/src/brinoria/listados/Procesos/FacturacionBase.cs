@@ -1326,15 +1326,15 @@ namespace brinoria.listados.Procesos
             {
                 ewcheckbox loChekItemPrint = (ewcheckbox)toControlsOpciones["chImprimirfacturas"];
                 loChekItemPrint.CheckedChanged += new EventHandler((sender, e) => lchImprimirFRA_CheckedChanged(sender, e, toControlsOpciones));
-                loChekItemPrint.Checked = Convert.ToBoolean(((IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact).GetValue("impfact2"));
+                loChekItemPrint.Checked = Convert.ToBoolean( EW_GLOBAL._diccionarioCfgFact.GetValue("impfact2"));
             }
             if (toControlsOpciones.ContainsKey("chPresentarprevision"))
             {
-                ((ewcheckbox)toControlsOpciones["chPresentarprevision"]).Checked = Convert.ToBoolean(((IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact).GetValue("presprev2"));
+                ((ewcheckbox)toControlsOpciones["chPresentarprevision"]).Checked = Convert.ToBoolean( EW_GLOBAL._diccionarioCfgFact.GetValue("presprev2"));
             }
             if (toControlsOpciones.ContainsKey("chVencimientosporfec"))
             {
-                ((ewcheckbox)toControlsOpciones["chVencimientosporfec"]).Checked = Convert.ToBoolean(((IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact).GetValue("fechaoper"));
+                ((ewcheckbox)toControlsOpciones["chVencimientosporfec"]).Checked = Convert.ToBoolean( EW_GLOBAL._diccionarioCfgFact.GetValue("fechaoper"));
             }
             if (toControlsFiltros.ContainsKey("txtFechaDesdeHasta"))
             {

@@ -64,7 +64,7 @@ namespace brinoria.listados.Procesos
             foreach (DataRow lin in tdtDetalle.Select("Sel"))
             {
                 n++;
-                lnProgres = Convert.ToInt32(((decimal)n) * lnCont);
+                lnProgres = Convert.ToInt32(n * lnCont);
                 _lisObservadores.ForEach(loEle => loEle.OnNext(new ProgresoProceso(this, "", lnProgres, "")));
 
                 //Reseteamos el concepto
@@ -118,7 +118,7 @@ namespace brinoria.listados.Procesos
                     }
                     else
                     {
-                        lcCodigoIva = ((Empresa)EW_GLOBAL._Empresa)._TipoIVA;
+                        lcCodigoIva = EW_GLOBAL._Empresa._TipoIVA;
                         if (string.IsNullOrWhiteSpace(lcCodigoIva))
                         {
                             lcCodigoIva = lin["tipo_iva"].ToString();

@@ -145,7 +145,7 @@ namespace brinoria.listados.Procesos
                     return;
                 }
                 // Turning Albarán on resets the per-concept default to the company's fee setting.
-                this._ValorDefecto._AlbaranConcepto = Convert.ToBoolean(((Empresa)EW_GLOBAL._Empresa)._UnAlbaranConceptoCuota);
+                this._ValorDefecto._AlbaranConcepto = Convert.ToBoolean(EW_GLOBAL._Empresa._UnAlbaranConceptoCuota);
             }
             this._ValorDefecto._GenerarAlbaran = ejecucionTareaProgramada;
             this.OpcionesImpresion(toControlsOpciones);
@@ -168,13 +168,13 @@ namespace brinoria.listados.Procesos
             {
                 ((ewDocPrintFraProcesosFacturacionCuotas)this._PrintOpciones)._ImprimirFactura = false;
                 ((ewDocPrintFraProcesosFacturacionCuotas)this._PrintOpciones)._ImprimirAlbaran = false;
-                ((ewDocPrintFraProcesosFacturacionCuotas)this._PrintOpciones)._ImprimirRecibo = ((Empresa)EW_GLOBAL._Empresa)._ImprimirReciboCuota;
+                ((ewDocPrintFraProcesosFacturacionCuotas)this._PrintOpciones)._ImprimirRecibo = EW_GLOBAL._Empresa._ImprimirReciboCuota;
             }
             else if (flag)
             {
                 ((ewDocPrintFraProcesosFacturacionCuotas)this._PrintOpciones)._ImprimirAlbaran = false;
-                ((ewDocPrintFraProcesosFacturacionCuotas)this._PrintOpciones)._ImprimirFactura = ((Empresa)EW_GLOBAL._Empresa)._ImprimirFacturaCuota;
-                ((ewDocPrintFraProcesosFacturacionCuotas)this._PrintOpciones)._ImprimirRecibo = ((Empresa)EW_GLOBAL._Empresa)._ImprimirReciboCuota;
+                ((ewDocPrintFraProcesosFacturacionCuotas)this._PrintOpciones)._ImprimirFactura = EW_GLOBAL._Empresa._ImprimirFacturaCuota;
+                ((ewDocPrintFraProcesosFacturacionCuotas)this._PrintOpciones)._ImprimirRecibo = EW_GLOBAL._Empresa._ImprimirReciboCuota;
             }
             else
             {
@@ -205,8 +205,8 @@ namespace brinoria.listados.Procesos
                 facturacionCuotas._GenerarAlbaran = ewcheckbox.Checked;
                 ewcheckbox = (ewcheckbox)toControlsOpciones["chFactura"];
                 facturacionCuotas._FacturaAutomatica = ewcheckbox.Checked;
-                facturacionCuotas._ImprimirRecibo = ((Empresa)EW_GLOBAL._Empresa)._ImprimirReciboCuota;
-                facturacionCuotas._ImprimirFactura = ((Empresa)EW_GLOBAL._Empresa)._ImprimirFacturaCuota;
+                facturacionCuotas._ImprimirRecibo = EW_GLOBAL._Empresa._ImprimirReciboCuota;
+                facturacionCuotas._ImprimirFactura = EW_GLOBAL._Empresa._ImprimirFacturaCuota;
                 facturacionCuotas._Imprimir_Agrupado = false;
                 this._PrintOpciones = facturacionCuotas;
                 toControlsOpciones1._PrintFra = this._PrintOpciones;

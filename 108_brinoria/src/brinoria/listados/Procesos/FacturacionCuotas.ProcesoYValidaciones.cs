@@ -501,11 +501,11 @@ namespace brinoria.listados.Procesos
             // come from the company, while the generation flags come from the option controls
             // passed in.
             _ValorDefecto = new ValoresFacturacionCuotas();
-            _ValorDefecto._Operario = ((empresa.Empresa)EW_GLOBAL._Empresa)._OperarioCuota;
-            _ValorDefecto._VendedorCliente = ((empresa.Empresa)EW_GLOBAL._Empresa)._TrabajaVendedorCuota;
-            _ValorDefecto._Vendedor = ((empresa.Empresa)EW_GLOBAL._Empresa)._VendedorCuota;
-            _ValorDefecto._FormaPagorCliente =((empresa.Empresa)EW_GLOBAL._Empresa)._TrabajaFormaPagoCuota;
-            _ValorDefecto._FormaPago = ((empresa.Empresa)EW_GLOBAL._Empresa)._FormaPagoCuota;
+            _ValorDefecto._Operario = EW_GLOBAL._Empresa._OperarioCuota;
+            _ValorDefecto._VendedorCliente = EW_GLOBAL._Empresa._TrabajaVendedorCuota;
+            _ValorDefecto._Vendedor = EW_GLOBAL._Empresa._VendedorCuota;
+            _ValorDefecto._FormaPagorCliente =EW_GLOBAL._Empresa._TrabajaFormaPagoCuota;
+            _ValorDefecto._FormaPago = EW_GLOBAL._Empresa._FormaPagoCuota;
             // The concept option is read only if that control exists, while the other keys are
             // expected to be present always.
             if (toControlsOpciones.ContainsKey(_OpcionAlbFacConcepto))
@@ -711,7 +711,7 @@ namespace brinoria.listados.Procesos
             lotxtCuentaBanco.Enabled = lochRemesa.Checked;
             if (lochRemesa.Checked)
             {
-                lotxtCuentaBanco._Codigo = ((empresa.Empresa)EW_GLOBAL._Empresa)._BancoCuota;
+                lotxtCuentaBanco._Codigo = EW_GLOBAL._Empresa._BancoCuota;
             }
             else
             {

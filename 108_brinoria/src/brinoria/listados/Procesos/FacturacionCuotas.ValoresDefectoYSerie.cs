@@ -161,11 +161,11 @@ namespace brinoria.listados.Procesos
                     // selected, so the third option only exists outside the default year.
                     if (_cEjercicioActivo != _cEjercicioPredeterminado)
                     {
-                        ((ComboBox)cmbAutomatico).SelectedIndex = 2;
+                        cmbAutomatico.SelectedIndex = 2;
                     } else
                     {
-                        ((ComboBox)cmbAutomatico).Items.RemoveAt(2);
-                        ((ComboBox)cmbAutomatico).SelectedIndex = 0;
+                        cmbAutomatico.Items.RemoveAt(2);
+                        cmbAutomatico.SelectedIndex = 0;
                     }
                     cmbAutomatico.Visible = _lEmpresaConectadaSageNetwork;
                 }
@@ -212,7 +212,7 @@ namespace brinoria.listados.Procesos
             if (Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Factser")) && Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_Serfact")))
             {
                 lochUtilizarserieCl.Visible = true;
-                lochUtilizarserieCl.Checked = Convert.ToBoolean(((interficies.Diccionario.IDiccionario<string, object>)EW_GLOBAL._diccionarioCfgFact).GetValue("usaseriecli"));
+                lochUtilizarserieCl.Checked = Convert.ToBoolean( EW_GLOBAL._diccionarioCfgFact.GetValue("usaseriecli"));
             }
             else
             {

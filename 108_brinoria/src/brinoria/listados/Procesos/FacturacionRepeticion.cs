@@ -878,7 +878,7 @@ namespace brinoria.listados.Procesos
                         // untouched.
                         if (lNuevafechaoperacio && string.IsNullOrWhiteSpace(lofratemp._Asi))
                         {
-                            ldFechaOperac = ldFechaOperac != null ? ldFechaOperac.Value.Date : (DateTime?)null;
+                            ldFechaOperac = ldFechaOperac != null ? ldFechaOperac.Value.Date : null;
                             if (ldFechaOperac != null)
                                 lofratemp._DatosAdicionalesFactura._DatosGenerales._FechaOperacion = ldFechaOperac.Value;
                         }

@@ -206,7 +206,7 @@ namespace brinoria.listados.Procesos
                     this._MostrarAviso = !loFormGenerador._Imprimir;
                     // Progress is spread over 99 points across all reviewed rows. With 4 rows each
                     // step is 24.75, so the third step reports 74.
-                    var lnCantPagares = this._oPagares.Count() > 0 ? (99.0m) / ((decimal)this._oPagares.Count()) : 0;
+                    var lnCantPagares = this._oPagares.Count() > 0 ? (99.0m) / this._oPagares.Count() : 0;
 
                     this._lisObservadores.ForEach(loEle => loEle.OnStart());
 
@@ -215,7 +215,7 @@ namespace brinoria.listados.Procesos
                     this._oPagares = this._oPagares.Where(f => f._Seleccionado).ToList();
                     foreach (var loPagare in this._oPagares)
                     {
-                        lnProgres = Convert.ToInt32(((decimal)lnActual++) * lnCantPagares);
+                        lnProgres = Convert.ToInt32(lnActual++ * lnCantPagares);
                         this._lisObservadores.ForEach(loEle => loEle.OnNext(new ProgresoProceso(this, "", lnProgres, "")));
                         // The user may have edited numbers in the form, and earlier saves in this
                         // loop add new ones, so every number is rechecked against the database. A

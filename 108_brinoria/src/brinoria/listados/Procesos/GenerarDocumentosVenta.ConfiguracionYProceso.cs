@@ -85,7 +85,7 @@ namespace brinoria.listados.Procesos
                 {
                     object fecha = null;
                     _Opciones?.TryGetValue("dewdatefecha", out fecha);
-                    return fecha != null ? Convert.ToDateTime(fecha).Date : (DateTime?)null;
+                    return fecha != null ? Convert.ToDateTime(fecha).Date : null;
 
                 }
                 else
@@ -101,7 +101,7 @@ namespace brinoria.listados.Procesos
                 {
                     object fecha = null;
                     _Opciones?.TryGetValue("dewdatefecha1", out fecha);
-                    return fecha != null ? Convert.ToDateTime(fecha).Date : (DateTime?)null;
+                    return fecha != null ? Convert.ToDateTime(fecha).Date : null;
 
                 }
                 else

@@ -61,7 +61,7 @@ namespace brinoria.listados.Procesos
                                     "Tiene que seleccionar la opción 'Fecha documento'.");
             }
             // Solo con planificaciones
-            else if ((int)_TipoPlantillasGenDoc == 0 && !_Opcion_Logico("lFechadocumento",false) && !_Opcion_Logico("lFechadocigualafech",false))
+            else if (_TipoPlantillasGenDoc == 0 && !_Opcion_Logico("lFechadocumento",false) && !_Opcion_Logico("lFechadocigualafech",false))
             {
                 _Error_Message = ("Tiene seleccionado el campo 'Crear documentos de plantillas con planificaciones'." + Environment.NewLine + Environment.NewLine +
                                     "Tiene que seleccionar la opción 'Fecha documento' o la opción 'Fecha documento igual a fecha de planificación'.");

@@ -93,7 +93,7 @@ namespace brinoria.listados.Procesos
         return;
       tlErrorDocumento = true;
       // Each incident after the first is set off by a blank line.
-      tcIncidenciasDocumento = tcIncidenciasDocumento + (!string.IsNullOrWhiteSpace(tcIncidenciasDocumento) ? Environment.NewLine + Environment.NewLine : "") + string.Format("Linea {0} correspondiente al artículo '{1}': ", (object) tnLineaActual, (object) toLineaArtPlt._Articulo) + "No se pudieron borrar las lineas de componentes de escandallo insertadas automáticamente antes de añadir los componentes existentes en la plantilla.";
+      tcIncidenciasDocumento = tcIncidenciasDocumento + (!string.IsNullOrWhiteSpace(tcIncidenciasDocumento) ? Environment.NewLine + Environment.NewLine : "") + string.Format("Linea {0} correspondiente al artículo '{1}': ", tnLineaActual, toLineaArtPlt._Articulo) + "No se pudieron borrar las lineas de componentes de escandallo insertadas automáticamente antes de añadir los componentes existentes en la plantilla.";
     }
   }
 }

@@ -82,7 +82,7 @@ namespace brinoria.listados.Procesos
         /// </summary>
         void oFrm_ProcesoTraspaso(ref bool tlOk, ref DataTable tdTraspasar, Boolean tlGenerarFacturas, DateTime tcFechaFacturacion, ref bool tlPresentarMsg)
         {
-            tlOk = this._Traspasar(ref tdTraspasar, (bool)tlGenerarFacturas, tcFechaFacturacion, ref tlPresentarMsg);
+            tlOk = this._Traspasar(ref tdTraspasar, tlGenerarFacturas, tcFechaFacturacion, ref tlPresentarMsg);
         }
 
         public bool _Traspasar(ref DataTable tdTraspasar, bool tlGenerarFacturas, DateTime tcFechaFacturacion, ref bool tlPresentarMsg)

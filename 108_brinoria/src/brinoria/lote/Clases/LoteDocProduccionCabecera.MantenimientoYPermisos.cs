@@ -27,8 +27,8 @@ namespace brinoria.lote.Clases
                                                                           + (lLote_Campos_adicionales ? ", LOTE" : "")
                                                                           + " FROM " + DB.SQLDatabase("LOTES", "LTCPROD")
                                                                           + "   WHERE PERIODO = " + DB.SQLString((object)this._cPeriodo)
-                                                                          + "  AND EMPRESA = " + DB.SQLString((object)toLinea._Empresa)
-                                                                          + "  AND NUMERO = " + DB.SQLString((object)toLinea._Numero), ref ldtLotes))
+                                                                          + "  AND EMPRESA = " + DB.SQLString(toLinea._Empresa)
+                                                                          + "  AND NUMERO = " + DB.SQLString(toLinea._Numero), ref ldtLotes))
             {
                 return false;
             }
@@ -38,8 +38,8 @@ namespace brinoria.lote.Clases
             // The lots are read first and deleted after, because the loop below still needs the
             // item, warehouse, size, colour and ASI of the removed rows.
             if (!DB.SQLExec("Delete From " + DB.SQLDatabase("LOTES", "LTCPROD") +
-                                                                  " Where empresa = " + DB.SQLString((object)toLinea._Empresa) +
-                                                                  " And numero = " + DB.SQLString((object)toLinea._Numero) +
+                                                                  " Where empresa = " + DB.SQLString(toLinea._Empresa) +
+                                                                  " And numero = " + DB.SQLString(toLinea._Numero) +
                                                                   " And periodo = " + DB.SQLString((object)this._cPeriodo)))
                 return false;
             #endregion
@@ -141,19 +141,19 @@ namespace brinoria.lote.Clases
 
         public bool _Update(brinoria.interficies.IDocLineaFabricacion toLinea)
         {
-            string lcSet = " Set acabado = " + DB.SQLString((object)toLinea._Acabado);
+            string lcSet = " Set acabado = " + DB.SQLString(toLinea._Acabado);
             // A finished order stores its finish date; an unfinished one falls back to the order
             // date, so the date column is always written.
             if (toLinea._Acabado)
-                lcSet = lcSet + ", fecha = " + DB.SQLString((object)toLinea._Fecha_Acabado);
+                lcSet = lcSet + ", fecha = " + DB.SQLString(toLinea._Fecha_Acabado);
             else
-                lcSet = lcSet + ", fecha = " + DB.SQLString((object)toLinea._Fecha);
+                lcSet = lcSet + ", fecha = " + DB.SQLString(toLinea._Fecha);
 
             // The result of the update is not checked, and the method returns true whatever
             // happens.
             DB.SQLExec("Update " + DB.SQLDatabase("LOTES", "LTCPROD") + lcSet
-                                                      + " Where empresa = " + DB.SQLString((object)toLinea._Empresa)
-                                                      + " And numero = " + DB.SQLString((object)toLinea._Numero)
+                                                      + " Where empresa = " + DB.SQLString(toLinea._Empresa)
+                                                      + " And numero = " + DB.SQLString(toLinea._Numero)
                                                       + " And periodo = " + DB.SQLString((object)this._cPeriodo));
 
             //refrescamos el stock
@@ -166,9 +166,9 @@ namespace brinoria.lote.Clases
             var lcSql = string.Empty;
 
             //SQL para sacar los lotes que tienen unidades amortizadas para el documento.
-            lcSql = "SELECT LOTE AS CODIGO, UNIDADES, PESO FROM " + DB.SQLDatabase("LOTES", "LTCPROD") + " WHERE EMPRESA = " + DB.SQLString((object)toLinea._Empresa) +
-                    " AND NUMERO  = " + DB.SQLString((object)toLinea._Numero) +
-                    " AND PERIODO = " + DB.SQLString((object)_cPeriodo);
+            lcSql = "SELECT LOTE AS CODIGO, UNIDADES, PESO FROM " + DB.SQLDatabase("LOTES", "LTCPROD") + " WHERE EMPRESA = " + DB.SQLString(toLinea._Empresa) +
+                    " AND NUMERO  = " + DB.SQLString(toLinea._Numero) +
+                    " AND PERIODO = " + DB.SQLString(_cPeriodo);
 
             
             // Rows are filtered by order, company and period only, so every lot assigned to the

@@ -48,8 +48,8 @@ namespace brinoria.lote.Clases
             {
                 // Keeping or raising units on a non-negative line adds stock to the destination,
                 // so no lot check is needed.
-                if (toLinea._Unidades >= (decimal)0
-                    && (decimal)toValue >= (decimal)toLinea._Unidades)
+                if (toLinea._Unidades >= 0
+                    && (decimal)toValue >= toLinea._Unidades)
                 {
                     return true;
                 }

@@ -46,13 +46,13 @@ namespace brinoria.lote.Clases
                 + " AND a.UBICA = b.UBICA "
                 + " AND a.TALLA = b.TALLA "
                 + " AND a.COLOR = b.COLOR "
-                + " AND b.NUMERO = " + DB.SQLString(_oDocLin._Numero) + " AND b.LINIA = " + DB.SQLString((object)_LineaReal, 0, ' ', false) + " WHERE " + _Signoconsolida
+                + " AND b.NUMERO = " + DB.SQLString(_oDocLin._Numero) + " AND b.LINIA = " + DB.SQLString(_LineaReal, 0, ' ', false) + " WHERE " + _Signoconsolida
                 + " AND a.TALLA = " + DB.SQLString(_oDocLin._Talla) + " AND a.COLOR = " + DB.SQLString(_oDocLin._Color) + " AND a.ARTICULO  = " + DB.SQLString(_oDocLin._Articulo)
                 + " AND a.ALMACEN = " + DB.SQLString(_oDocLin._Almacen)
                 + " AND b.LOTE = null "
                 + " AND b.UBICA = null ";
 
-            DB.SQLExec((string)_SQL, ref tdtStockLote, 0, false);
+            DB.SQLExec(_SQL, ref tdtStockLote, 0, false);
         }
     }
 

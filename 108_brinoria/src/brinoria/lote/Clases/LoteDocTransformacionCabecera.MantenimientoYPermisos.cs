@@ -28,9 +28,9 @@ namespace brinoria.lote.Clases
                 "   WHERE PERIODO = ",
                 DB.SQLString((object)this._cPeriodo),
                 "  AND EMPRESA = ",
-                DB.SQLString((object)toLinea._Empresa),
+                DB.SQLString(toLinea._Empresa),
                 "  AND NUMERO = ",
-                DB.SQLString((object)toLinea._Numero)
+                DB.SQLString(toLinea._Numero)
             }), ref dtCompleta, 0, false))
             {
                 // If the read fails, nothing is deleted and the caller gets false.
@@ -43,9 +43,9 @@ namespace brinoria.lote.Clases
                 "Delete From ",
                 brinoria.db.DB.SQLDatabase("LOTES", "LTCTRAN"),
                 " Where empresa = ",
-                brinoria.db.DB.SQLString((object)toLinea._Empresa),
+                brinoria.db.DB.SQLString(toLinea._Empresa),
                 " And numero = ",
-                brinoria.db.DB.SQLString((object)toLinea._Numero),
+                brinoria.db.DB.SQLString(toLinea._Numero),
                 " And periodo = ",
                 brinoria.db.DB.SQLString((object)this._cPeriodo)
             })))
@@ -164,13 +164,13 @@ namespace brinoria.lote.Clases
                 "Update ",
                 brinoria.db.DB.SQLDatabase("LOTES", "LTCTRAN"),
                 " Set acabado = ",
-                brinoria.db.DB.SQLString((object)toLinea._Acabado),
+                brinoria.db.DB.SQLString(toLinea._Acabado),
                 ", fecha = ",
-                brinoria.db.DB.SQLString((object)toLinea._Fecha),
+                brinoria.db.DB.SQLString(toLinea._Fecha),
                 " Where empresa = ",
-                brinoria.db.DB.SQLString((object)toLinea._Empresa),
+                brinoria.db.DB.SQLString(toLinea._Empresa),
                 " And numero = ",
-                brinoria.db.DB.SQLString((object)toLinea._Numero),
+                brinoria.db.DB.SQLString(toLinea._Numero),
                 " And periodo = ",
                 brinoria.db.DB.SQLString((object)this._cPeriodo)
             }));
@@ -190,9 +190,9 @@ namespace brinoria.lote.Clases
                 "SELECT LOTE AS CODIGO, UNIDADES, PESO FROM ",
                 brinoria.db.DB.SQLDatabase("LOTES", "LTCTRAN"),
                 " WHERE EMPRESA = ",
-                brinoria.db.DB.SQLString((object)toLinea._Empresa),
+                brinoria.db.DB.SQLString(toLinea._Empresa),
                 " AND NUMERO  = ",
-                brinoria.db.DB.SQLString((object)toLinea._Numero),
+                brinoria.db.DB.SQLString(toLinea._Numero),
                 " AND PERIODO = ",
                 brinoria.db.DB.SQLString((object)this._cPeriodo)
             }), ref tdtResultados, 0, false);

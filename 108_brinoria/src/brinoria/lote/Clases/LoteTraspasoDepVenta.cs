@@ -59,8 +59,8 @@ namespace brinoria.lote.Clases
 
 			nUnidadesLote = oTraspaso.AsEnumerable().Sum(lin => lin.Field<decimal>("unidades"));
 			nPesoLote = oTraspaso.AsEnumerable().Sum(lin => lin.Field<decimal>("peso"));
-			decimal nUnidadesResto = (decimal)toLoteTraspaso._Unidades;
-			decimal nPesoResto = (decimal)toLoteTraspaso._Peso;
+			decimal nUnidadesResto = toLoteTraspaso._Unidades;
+			decimal nPesoResto = toLoteTraspaso._Peso;
 			bool lRepartido = false;
 
 

@@ -49,7 +49,7 @@ namespace brinoria.lote.Clases
                     loLote._Unidades = loRow.Field<decimal>("unidades");
                     // Weight is copied only when the global wl_peso setting is on. Otherwise Peso
                     // keeps its default.
-                    if ((bool)(Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_peso"))))
+                    if (Convert.ToBoolean(brinoria.global.EW_GLOBAL._GetVariable("wl_peso")))
                         loLote._Peso = loRow.Field<decimal>("peso");
                     loRetorno.Add(loLote);
                 }

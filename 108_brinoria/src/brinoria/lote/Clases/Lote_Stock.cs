@@ -36,7 +36,7 @@ namespace brinoria.lote.Clases
             // Rows are grouped per warehouse, date, article, size, colour and batch, and units and
             // weight are summed. For example, two rows of 5 and 3 units on the same day give one
             // row of 8. The latest expiry date and the latest fecha2 of each group are kept.
-            return ((IEnumerable<DataRow>)ldtDataSession.AsEnumerable()).GroupBy(item => new { almacen = item.Field<string>("almacen"), fecha = item.Field<DateTime>("fecha"), articulo = item.Field<string>("articulo"), talla = item.Field<string>("talla"), color = item.Field<string>("color"), lote = item.Field<string>("lote") })
+            return ldtDataSession.AsEnumerable().GroupBy(item => new { almacen = item.Field<string>("almacen"), fecha = item.Field<DateTime>("fecha"), articulo = item.Field<string>("articulo"), talla = item.Field<string>("talla"), color = item.Field<string>("color"), lote = item.Field<string>("lote") })
           .Select(g => new
           {
               almacen = g.Key.almacen,
@@ -646,7 +646,7 @@ namespace brinoria.lote.Clases
             // Rows from every source are merged per warehouse, article, size, colour and batch,
             // with no date in the key. Units and weight are summed, the latest date and expiry
             // date are kept, and the highest cost is taken.
-            DataTable dtCopia = ((IEnumerable<DataRow>)_oDataTable.AsEnumerable()).GroupBy(item => new
+            DataTable dtCopia = _oDataTable.AsEnumerable().GroupBy(item => new
             {
                 almacen = item.Field<string>("almacen"),
                 articulo = item.Field<string>("articulo"),

@@ -28,7 +28,7 @@ namespace brinoria.lote.Forms
 				//Es un documento automático?
 				if(_oLinea is ArticuloStockINI && ((ArticuloStockINI)_oLinea)._Automatico)
 				{
-					decimal _DecimalTotal = (decimal)0;
+					decimal _DecimalTotal = 0;
 					// With no batch codes assigned the total stays 0, so an automatic line with
 					// nonzero units is read-only. For example, 5 units against no codes gives 5 !=
 					// 0.

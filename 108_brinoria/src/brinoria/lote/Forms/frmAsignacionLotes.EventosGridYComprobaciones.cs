@@ -127,7 +127,7 @@ namespace brinoria.lote.Forms
         private void _Comprobacion_Columna_Caducidad()
         {
             _lRecursiu = true; 
-            string sCodigo = Convert.ToString((object)ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._Codigo.ToString()].Value);
+            string sCodigo = Convert.ToString(ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._Codigo.ToString()].Value);
             string sArticulo = _LinVenDetLotes._Lineas._Articulo;
             DateTime? fCaducidad = null;
             DateTime fFecha = Convert.ToDateTime(ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._Caducidad.ToString()].Value);
@@ -163,7 +163,7 @@ namespace brinoria.lote.Forms
         private void _Comprobacion_Columna_Lote()
         {
             _lRecursiu = true;
-            string codigo = Convert.ToString((object)ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._Codigo.ToString()].Value);
+            string codigo = Convert.ToString(ewgridLotes._Grid.Rows[ewgridLotes._Grid.CurrentCell.RowIndex].Cells[NomColsLotes._Codigo.ToString()].Value);
             foreach (Clases.LinVenDetLotes oLote in _oLinVenDetLotes._lisCodigos)
             {
                 // Null codes are turned into empty strings so Trim can be called on every entry.

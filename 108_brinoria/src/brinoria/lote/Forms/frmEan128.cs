@@ -52,7 +52,7 @@ namespace brinoria.lote.Forms
         private void btDocAceptar1_Click(object sender, EventArgs e)
         {
             _Event_Aceptar?.Invoke(txtArticulo.Text.Trim(), txtLote.Text.Trim(), Convert.ToInt32(nudUnidades.Value), nudPeso.Value,
-                dtpCaducidad.Checked ? dtpCaducidad.Value.Date : (DateTime?)null);
+                dtpCaducidad.Checked ? dtpCaducidad.Value.Date : null);
             DialogResult = DialogResult.OK;
         }
 

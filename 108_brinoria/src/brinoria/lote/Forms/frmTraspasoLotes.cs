@@ -42,8 +42,8 @@ namespace brinoria.lote.Forms
             }
         }
 
-        private brinoria.ewbase.ewMascara loMascaraUnidades = new ewMascara((string)brinoria.@global.EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_unidades));
-        private brinoria.ewbase.ewMascara loMascaraImport = new ewMascara((string)EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_total));
+        private brinoria.ewbase.ewMascara loMascaraUnidades = new ewMascara(brinoria.@global.EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_unidades));
+        private brinoria.ewbase.ewMascara loMascaraImport = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_total));
         private brinoria.ewbase.ewMascara loMascaraPeso = new ewMascara(EW_GLOBAL._GetMascara(Diccionarios.KeyDiccionarioMascara.wc_mascarapeso));
 
         public decimal _UnidadesSeleccionadas = 0;

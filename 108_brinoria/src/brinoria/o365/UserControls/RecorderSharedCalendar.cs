@@ -120,7 +120,7 @@ namespace brinoria.o365.UserControls
             // from the calendar after a register or unregister.
             if (txtboxEmail.DataBindings["Text"] != null)
             {
-                var _Binding = (Binding)txtboxEmail.DataBindings["Text"];
+                var _Binding = txtboxEmail.DataBindings["Text"];
                 _Binding.ReadValue();
             }
             else

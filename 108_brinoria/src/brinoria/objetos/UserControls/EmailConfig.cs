@@ -35,10 +35,10 @@ namespace brinoria.objetos.UserControls
 
         #region Variables Locales
         public string _SubRutaFirmas { get; set; } = "inforaut\\";
-        private string _cUsuarioOrigen = (string)(EW_GLOBAL._GetVariable("wc_usuario") + "").Trim();
+        private string _cUsuarioOrigen = (EW_GLOBAL._GetVariable("wc_usuario") + "").Trim();
         public string _Grupo { get; set; } = "";
         public string _Opcion { get; set; } = "";
-        private string _cRutaFirmas = Path.Combine((string)(EW_GLOBAL._GetVariable("wc_iniservidor") + ""), @"email\");
+        private string _cRutaFirmas = Path.Combine(EW_GLOBAL._GetVariable("wc_iniservidor") + "", @"email\");
         private string _cEmail = "";
         private string _cNombre = "";
         private string _cServidor_SMTP = "";
@@ -325,7 +325,7 @@ namespace brinoria.objetos.UserControls
         /// </summary>
         private void txtSmtpPassword_GotFocus(object sender, EventArgs e)
         {
-            if ((int)MouseButtons == (int)MouseButtons.None)
+            if (MouseButtons == (int)MouseButtons.None)
             {
                 txtSmtpPassword.SelectAll();
                 _lPwdSelecionado = true;

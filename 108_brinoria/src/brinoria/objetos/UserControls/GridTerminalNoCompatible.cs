@@ -64,7 +64,7 @@ namespace brinoria.objetos.UserControls
             {
                 // The key is the trimmed text of the Terminal cell; a null cell value throws here
                 // before any SQL is sent.
-                String lcTerminal = (string)tdgvRowDelete.Cells["Terminal"].Value.ToString().Trim();
+                String lcTerminal = tdgvRowDelete.Cells["Terminal"].Value.ToString().Trim();
                 // Single quotes are doubled inside the literal, so a name like O'Neil is sent as
                 // 'O''Neil'.
                 DB.SQLExec(string.Format("DELETE FROM {0} WHERE TERMINAL = '{1}' ;", DB.SQLDatabase("ZALLAVIASYS", "FWORK"), lcTerminal.Replace("'", "''")));

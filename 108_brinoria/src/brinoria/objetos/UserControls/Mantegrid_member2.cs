@@ -256,7 +256,7 @@ namespace brinoria.objetos.UserControls
 
 				if (_ObjectType == "Cell")
 				{
-					var tdgvCell = (DataGridViewCell)((DataGridView)_ObjectParent).CurrentRow.Cells[_ObjectName];
+					var tdgvCell = ((DataGridView)_ObjectParent).CurrentRow.Cells[_ObjectName];
 					var tPropertyInfo = tdgvCell.GetType().GetProperty(_Property);
 					// For cells, only the Value property is evaluated. Any other _Property falls
 					// through to false.

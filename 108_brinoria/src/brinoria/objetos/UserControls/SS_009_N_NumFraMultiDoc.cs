@@ -90,7 +90,7 @@ namespace brinoria.objetos.UserControls
                 evaluarUsoSeries();
                 // The purchase length comes from the field-length dictionary; every other mode
                 // uses 10.
-                _nLongitudNumero = _lModoCompras == true ? Convert.ToInt32(((brinoria.interficies.Diccionario.IDiccionario<global.Diccionarios.KeyDiccionarioLenCampos, int>)global.Diccionarios.DiccionarioFactory.GetDiccionarioLenCampos()).GetValue(global.Diccionarios.KeyDiccionarioLenCampos.wn_factcompra)) : 10;
+                _nLongitudNumero = _lModoCompras == true ? Convert.ToInt32( global.Diccionarios.DiccionarioFactory.GetDiccionarioLenCampos().GetValue(global.Diccionarios.KeyDiccionarioLenCampos.wn_factcompra)) : 10;
                 if (_ModoCompras)
                 {
                     // The validator follows the mode, so a new one is created on each change of

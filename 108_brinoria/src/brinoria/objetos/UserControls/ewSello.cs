@@ -400,7 +400,7 @@ namespace brinoria.objetos.UserControls
 
                 for (int controlindex = this.Parent.Controls.Count - 1; controlindex > indexsello; controlindex--)
                 {
-                    Control control = this.Parent.Controls[(int)controlindex];
+                    Control control = this.Parent.Controls[controlindex];
                     // Only siblings that overlap this control's bounds are copied; the rest cannot
                     // show through.
                     if (control.Bounds.IntersectsWith(this.Bounds))

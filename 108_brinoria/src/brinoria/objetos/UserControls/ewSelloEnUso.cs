@@ -216,7 +216,7 @@ namespace brinoria.objetos.UserControls
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.Font = new Font("Arial", 9.5f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+            this.Font = new Font("Arial", 9.5f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.Name = "ewSelloEnUso";
             this.Size = new Size(97, 27);
             this.MouseClick += new MouseEventHandler(this.ewSelloEnUso_MouseClick);

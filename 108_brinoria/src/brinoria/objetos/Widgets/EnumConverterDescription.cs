@@ -31,7 +31,7 @@ namespace brinoria.objetos.Widgets
 
         public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType) {
             // Parses the member name first, then returns its description text for display.
-            return ((System.Enum)((eContentAlignment)Enum.Parse(typeof(eContentAlignment), value.ToString()))).__GetDescription();
+            return ((eContentAlignment)Enum.Parse(typeof(eContentAlignment), value.ToString())).__GetDescription();
         }
 
         private T ValueFromDescription<T>(string description) {

@@ -507,7 +507,7 @@ namespace brinoria.objetos.Widgets
             }
             else
             { 
-                lcReturnValue = (string)@global.EW_GLOBAL._Str(tcExpresion);
+                lcReturnValue = @global.EW_GLOBAL._Str(tcExpresion);
             }
 
             return lcReturnValue;

@@ -99,10 +99,10 @@ namespace brinoria.perfiles.Forms
             _dtPerfil.Columns.Add(new DataColumn("Paginas", System.Type.GetType("System.Int32")));
             // Numeric and flag columns with defaults let rows added without these values serialize
             // with 0 or false instead of being left empty.
-            _dtPerfil.Columns["Paginas"].DefaultValue = (int)0;
+            _dtPerfil.Columns["Paginas"].DefaultValue = 0;
             _dtPerfil.Columns.Add(new DataColumn("Padre", System.Type.GetType("System.String")));
             _dtPerfil.Columns.Add(new DataColumn("Grid_Columnas", System.Type.GetType("System.Int32")));
-            _dtPerfil.Columns["Grid_Columnas"].DefaultValue = (int)0;
+            _dtPerfil.Columns["Grid_Columnas"].DefaultValue = 0;
             _dtPerfil.Columns.Add(new DataColumn("Tipo_Visual", System.Type.GetType("System.String")));
             _dtPerfil.Columns.Add(new DataColumn("Defecto", System.Type.GetType("System.String")));
             _dtPerfil.Columns.Add(new DataColumn("Filtrar", System.Type.GetType("System.String")));

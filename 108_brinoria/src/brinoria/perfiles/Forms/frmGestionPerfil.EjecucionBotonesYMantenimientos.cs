@@ -281,7 +281,7 @@ namespace brinoria.perfiles.Forms
                                             // with commas. Example: items A1 and B2 give
                                             // 'A1','B2', with the exact quoting as DB.SQLString
                                             // produces it.
-                                            lcSQL += DB.SQLString((object)loArticulos._Articulo);
+                                            lcSQL += DB.SQLString(loArticulos._Articulo);
                                         }
 
                                         if (!string.IsNullOrWhiteSpace(lcSQL))
@@ -311,7 +311,7 @@ namespace brinoria.perfiles.Forms
                                             {
                                                 lcCondicion += " AND ";
                                             }
-                                            lcCondicion += txtArtfiltrar._Browser_Alias + "familia = " + DB.SQLString((object)lcFamilia_SubFamilia_Codigo) + " ";
+                                            lcCondicion += txtArtfiltrar._Browser_Alias + "familia = " + DB.SQLString(lcFamilia_SubFamilia_Codigo) + " ";
                                         }
 
                                         if (!string.IsNullOrWhiteSpace(lcSubFamilia_Codigo))
@@ -320,7 +320,7 @@ namespace brinoria.perfiles.Forms
                                             {
                                                 lcCondicion += " AND ";
                                             }
-                                            lcCondicion += txtArtfiltrar._Browser_Alias + "subfamilia = " + DB.SQLString((object)lcSubFamilia_Codigo) + " ";
+                                            lcCondicion += txtArtfiltrar._Browser_Alias + "subfamilia = " + DB.SQLString(lcSubFamilia_Codigo) + " ";
                                         }
 
                                         if (!string.IsNullOrWhiteSpace(lcMarca_Codigo))
@@ -329,7 +329,7 @@ namespace brinoria.perfiles.Forms
                                             {
                                                 lcCondicion += " AND ";
                                             }
-                                            lcCondicion += txtArtfiltrar._Browser_Alias + "marca = " + DB.SQLString((object)lcMarca_Codigo) + " ";
+                                            lcCondicion += txtArtfiltrar._Browser_Alias + "marca = " + DB.SQLString(lcMarca_Codigo) + " ";
                                         }
 
                                         if (!string.IsNullOrWhiteSpace(lcCaracteristica_Codigo))
@@ -338,7 +338,7 @@ namespace brinoria.perfiles.Forms
                                             {
                                                 lcCondicion += " AND ";
                                             }
-                                            lcCondicion += txtArtfiltrar._Browser_Alias + "carac = " + DB.SQLString((object)lcCaracteristica_Codigo) + " ";
+                                            lcCondicion += txtArtfiltrar._Browser_Alias + "carac = " + DB.SQLString(lcCaracteristica_Codigo) + " ";
                                         }
                                     }
 
@@ -377,7 +377,7 @@ namespace brinoria.perfiles.Forms
                                     {
                                         lcCondicion += " OR ";
                                     }
-                                    lcCondicion += "familia = " + DB.SQLString((object)txtFam._Codigo) + " ";
+                                    lcCondicion += "familia = " + DB.SQLString(txtFam._Codigo) + " ";
 
                                     // For "Filtrar_Subfamilia" the lookup is refreshed after every
                                     // family row. Each refresh then uses the OR condition built so

@@ -73,7 +73,7 @@ namespace brinoria.perfiles.Forms
             // Every menu lambda below captures this name. Each option acts on the resolved
             // control, not on the control that was clicked.
             lcNombre_Elemento = loControl.Name.ToString();
-            llControl_Seleccionado = Control_Seleccionado((Control)loControl);
+            llControl_Seleccionado = Control_Seleccionado(loControl);
 
             //'Definir el control a mostrar en la ventana de propiedades
             _ctrObjeto_Propiedades = loControl;

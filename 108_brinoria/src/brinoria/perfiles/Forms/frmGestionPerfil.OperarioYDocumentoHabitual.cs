@@ -64,7 +64,7 @@ namespace brinoria.perfiles.Forms
 
                     // Records whether a default operator has been set, so the header operator can
                     // be replaced only when one exists.
-                    Boolean oPerfil = (Boolean)_DicDefecto.ContainsKey("_Operario");
+                    Boolean oPerfil = _DicDefecto.ContainsKey("_Operario");
 
                     //Se coge la cabecera del documento para ver si el operario introducido por el usuario al cargar la factura tiene permiso para
                     // modificar el tipo de factura

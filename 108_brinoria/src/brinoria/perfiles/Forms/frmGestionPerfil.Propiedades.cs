@@ -231,7 +231,7 @@ namespace brinoria.perfiles.Forms
 						}
 						// The touch filter applies only when _TipoFormulario is 0 and the class is
 						// not one of the touch-only code-label classes.
-						bool lFiltrarTactil = (int)_TipoFormulario == 0 && !Es_Clase_txtCodlabel_Solo_Tactil(cClase);
+						bool lFiltrarTactil = _TipoFormulario == 0 && !Es_Clase_txtCodlabel_Solo_Tactil(cClase);
 						Ver_Propiedades_Filtrar(ref oPropiedades, false, lFiltrarTactil);
 						lAceptar = ewpropiedades.Show((dynamic)oPropiedades);
 						Ver_Propiedades_Filtrar(ref oPropiedades, true, lFiltrarTactil);
@@ -519,7 +519,7 @@ namespace brinoria.perfiles.Forms
 							Ver_Propiedades_Actualizar_TabControl("ewTabPage", ewpropiedades_Perfil_TabControl, oTabControl, nIndice, cPagina);
 							if (aTabControl.Count() > 0)
 							{
-								aTabControl[0]["Estilo_Paginas"] = Convert.ToString((object)ewpropiedades_Perfil_TabControl._Estilo_Paginas);
+								aTabControl[0]["Estilo_Paginas"] = Convert.ToString(ewpropiedades_Perfil_TabControl._Estilo_Paginas);
 								// AplicarEstilos is stored as a boolean: true only when the dialog
 								// value is Si.
 								aTabControl[0]["AplicarEstilos"] = Convert.ToBoolean(ewpropiedades_Perfil_TabControl._AplicarEstilos == _Tipos_Si_No.Si);
@@ -660,7 +660,7 @@ namespace brinoria.perfiles.Forms
 								oImagenArticulo._Orientacion = oPropiedadesObjeto._Orientacion;
 								aFilas[0]["Zoom"] = Convert.ToBoolean(oImagenArticulo._Zoom);
 								aFilas[0]["Galeria"] = Convert.ToBoolean(oImagenArticulo._Galeria);
-								aFilas[0]["Orientacion"] = Convert.ToString((object)oImagenArticulo._Orientacion);
+								aFilas[0]["Orientacion"] = Convert.ToString(oImagenArticulo._Orientacion);
 							}
 							if (cTipoClase == "btNavegacion")
 							{

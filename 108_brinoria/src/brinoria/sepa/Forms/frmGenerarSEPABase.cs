@@ -47,7 +47,7 @@ namespace brinoria.sepa.Forms
 
         private string GetRutaSepa()
         {
-            string strReturn = ((Empresa)EW_GLOBAL._Empresa)._Ruta_SEPA.Trim();
+            string strReturn = EW_GLOBAL._Empresa._Ruta_SEPA.Trim();
             
             // If the company has no SEPA folder, files go to "Temp" under the startup path.
             if (string.IsNullOrWhiteSpace(strReturn))
@@ -86,7 +86,7 @@ namespace brinoria.sepa.Forms
             {
                 // This default uses the company SEPA folder only, without the Temp fallback that
                 // GetRutaSepa applies.
-                txtSelFicheroSEPA._FileName = System.IO.Path.Combine(((Empresa)EW_GLOBAL._Empresa)._Ruta_SEPA.Trim(), _GetXMLFileName());
+                txtSelFicheroSEPA._FileName = System.IO.Path.Combine(EW_GLOBAL._Empresa._Ruta_SEPA.Trim(), _GetXMLFileName());
             }
             
             return true;

@@ -299,7 +299,7 @@ namespace brinoria.sepa.Forms
 			}
 			// With no lines, the error text is set, and every later check is skipped because each
 			// one requires the text to be empty.
-			if (_oPrevisiones == null || ((IEnumerable<ILinTRel>)_oPrevisiones).Count() <= 0)
+			if (_oPrevisiones == null || _oPrevisiones.Count() <= 0)
 			{
 				text = "No existen previsiones relacionadas";
 			}

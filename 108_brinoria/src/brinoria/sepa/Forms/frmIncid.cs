@@ -322,7 +322,7 @@ namespace brinoria.sepa.Forms
                 var lcMandato = "";
                 // _Consultar_Mandato_Vigente must run against the forecast's bank, so it follows
                 // _Load, which fills _Num_Banco and _oCliente.
-                lcMandato = (string)frmPrevi._oCliente._Consultar_Mandato_Vigente(frmPrevi._Num_Banco, ref tlMandatoMostrado);
+                lcMandato = frmPrevi._oCliente._Consultar_Mandato_Vigente(frmPrevi._Num_Banco, ref tlMandatoMostrado);
                 if (string.IsNullOrWhiteSpace(lcMandato)) this._MessageBox("No se ha asignado ningún mandato.", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1, DialogResult.OK);  
                 if (!string.IsNullOrWhiteSpace(lcMandato))
                 {

@@ -178,9 +178,9 @@ namespace brinoria.serie.Forms
 				{
 					// The existing serial is passed to the maintenance form only when _Disponible
 					// returns a value; otherwise the form opens empty.
-					if (new Serie(lcSerie, (IDocumentLinea)null)._Disponible("").HasValue)
+					if (new Serie(lcSerie, null)._Disponible("").HasValue)
 					{
-						loSerie._Serie = new Serie(lcSerie, (IDocumentLinea)null);
+						loSerie._Serie = new Serie(lcSerie, null);
 					}
 				}
 			}
@@ -195,7 +195,7 @@ namespace brinoria.serie.Forms
 				string lcSerie = ((LinVenDetSeries)_oManteGrid._Grid.CurrentRow.DataBoundItem)._Codigo;
 				if (!string.IsNullOrWhiteSpace(lcSerie))
 				{
-					frmSustitucionSerie loSustitucion = new frmSustitucionSerie(new Serie(lcSerie, (IDocumentLinea)null), false);
+					frmSustitucionSerie loSustitucion = new frmSustitucionSerie(new Serie(lcSerie, null), false);
 					loSustitucion._ShowDialog();
 
 					if (loSustitucion.DialogResult == DialogResult.OK)

@@ -138,7 +138,7 @@ namespace brinoria.serie.Forms
 						// The default warranty is the line date plus the item's warranty days,
 						// computed once and then cached. For example, a line dated 1 March with a
 						// 30-day warranty gives 31 March.
-						this._dGarantiaDefecto = ((DateTime)Convert.ToDateTime(this._LinVenDetSeries._Lineas._Fecha)).AddDays((double)oArticulo._Garantia);
+						this._dGarantiaDefecto = ((DateTime)Convert.ToDateTime(this._LinVenDetSeries._Lineas._Fecha)).AddDays(oArticulo._Garantia);
 					}
 				}
 				return this._dGarantiaDefecto.Value;
@@ -196,7 +196,7 @@ namespace brinoria.serie.Forms
 				{
 					nAltas = list.Count();
 				}
-				if (((StockINI.ArticuloStockINI)this._LinVenDetSeries._Lineas)._Unidades != (decimal)nAltas)
+				if (((StockINI.ArticuloStockINI)this._LinVenDetSeries._Lineas)._Unidades != nAltas)
 				{
 					result = true;
 				}

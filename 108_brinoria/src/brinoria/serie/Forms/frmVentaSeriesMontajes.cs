@@ -433,7 +433,7 @@ namespace brinoria.serie.Forms
 			// shows 2.
 			if (_nUnidadesDeseadas - _LinVenDetSeries._lisCodigos.Count == 0)
 			{
-				ewTxtPendientes.Value = (decimal)_LinVenDetSeries._lisCodigos.Where(loEle => String.IsNullOrEmpty(loEle._Codigo)).Count();
+				ewTxtPendientes.Value = _LinVenDetSeries._lisCodigos.Where(loEle => String.IsNullOrEmpty(loEle._Codigo)).Count();
 			}
 			else
 			{
@@ -446,7 +446,7 @@ namespace brinoria.serie.Forms
             {
                 ewbtautomaticas.Visible = false;
             }
-            toolTip1.SetToolTip((Control)ewbtborrar, "Elimina la línea seleccionada. Solo en caso de excedente de montajes");
+            toolTip1.SetToolTip(ewbtborrar, "Elimina la línea seleccionada. Solo en caso de excedente de montajes");
 			lblSerieIni.Text = "Montaje &Inicial";
 			lblSerieFin.Text = "Montaje Fi&nal";
 			ewchkCerrar.Text = "Cerrar el formulario al completar los montajes";

@@ -81,19 +81,19 @@ namespace brinoria.serie.PoC
             this.Familia = Convert.ToString(row["Familia"]).TrimEnd();
             // The cast to DateTime? is required so both branches of the conditional share one
             // type.
-            this.Garantia = row["Garantia"] is DBNull ? (DateTime?)null :Convert.ToDateTime( row["Garantia"]);
+            this.Garantia = row["Garantia"] is DBNull ? null :Convert.ToDateTime( row["Garantia"]);
             this.Venta = Convert.ToDecimal(row["Venta"]);
             this.Modelo = Convert.ToString(row["Modelo"]).TrimEnd();
             this.Fecha = Convert.ToDateTime(row["Fecha"]);
             this.Albaran = Convert.ToString(row["Albaran"]).TrimEnd();
             this.Proveedor = Convert.ToString(row["Proveedor"]).TrimEnd();
             this.Alb_venta = Convert.ToString(row["Alb_venta"]).TrimEnd();
-            this.Fec_venta = row["Fec_venta"] is DBNull ? (DateTime?)null : Convert.ToDateTime(row["Fec_venta"]);
+            this.Fec_venta = row["Fec_venta"] is DBNull ? null : Convert.ToDateTime(row["Fec_venta"]);
             this.Devolucion = Convert.ToString(row["Devolucion"]).TrimEnd();
             this.Tecnico = Convert.ToString(row["Tecnico"]).TrimEnd();
             this.Any = Convert.ToString(row["Any"]).TrimEnd();
             this.Alb_depo = Convert.ToString(row["Alb_depo"]).TrimEnd();
-            this.Fec_depo = row["Fec_depo"] is DBNull ? (DateTime?)null : Convert.ToDateTime(row["Fec_depo"]);
+            this.Fec_depo = row["Fec_depo"] is DBNull ? null : Convert.ToDateTime(row["Fec_depo"]);
             this.Empresa = Convert.ToString(row["Empresa"]).TrimEnd();
             this.Linea = Convert.ToInt32(row["Linea"]);
             // Convert.ToBoolean accepts a bit column or a number, where nonzero is true, but
@@ -104,7 +104,7 @@ namespace brinoria.serie.PoC
             this.Codempcom = Convert.ToString(row["Codempcom"]).TrimEnd();
             this.Talla = Convert.ToString(row["Talla"]).TrimEnd();
             this.Color = Convert.ToString(row["Color"]).TrimEnd();
-            this.Fbaja = row["Fbaja"] is DBNull ? (DateTime?)null : Convert.ToDateTime(row["Fbaja"]);
+            this.Fbaja = row["Fbaja"] is DBNull ? null : Convert.ToDateTime(row["Fbaja"]);
             this.Deposito = Convert.ToString(row["Deposito"]).TrimEnd();
             this.Almaini = Convert.ToString(row["Almaini"]).TrimEnd();
             this.Tipo = Convert.ToInt32(row["Tipo"]);
@@ -117,7 +117,7 @@ namespace brinoria.serie.PoC
             this.Linord = Convert.ToInt32(row["Linord"]);
             this.Ubica = Convert.ToString(row["Ubica"]).TrimEnd();
             this.Lote = Convert.ToString(row["Lote"]).TrimEnd();
-            this.Exportar = row["Exportar"] is DBNull ? (DateTime?)null : Convert.ToDateTime(row["Exportar"]);
+            this.Exportar = row["Exportar"] is DBNull ? null : Convert.ToDateTime(row["Exportar"]);
             // The lowercase names match the columns case-insensitively through DataRow, since
             // DataTable compares column names without case by default.
             this.Guid_exp = Convert.ToString(row["guid_exp"]).TrimEnd();

@@ -51,7 +51,7 @@ namespace brinoria.serie.PoC
             this.Letra = Convert.ToString(row["Letra"]).TrimEnd();
             this.Ubica = Convert.ToString(row["Ubica"]).TrimEnd();
             this.Lote = Convert.ToString(row["Lote"]).TrimEnd();
-            this.Fechalog = row["Fechalog"] is DBNull ? (DateTime?)null : Convert.ToDateTime(row["Fechalog"]);
+            this.Fechalog = row["Fechalog"] is DBNull ? null : Convert.ToDateTime(row["Fechalog"]);
             this.Guid_id = Convert.ToString(row["guid_id"]).TrimEnd();
             this.Created = Convert.ToDateTime(row["Created"]);
             this.Modified = Convert.ToDateTime(row["Modified"]);

@@ -49,7 +49,7 @@ namespace brinoria.serie.PoC
             // Empty strings stand for both DBNull and blank padding, so a missing Lote and a blank
             // Lote cannot be told apart afterwards.
             this.Lote = Convert.ToString(row["Lote"]).TrimEnd();
-            this.Fechalog = row["Fechalog"] is DBNull ? (DateTime?)null : Convert.ToDateTime(row["Fechalog"]);
+            this.Fechalog = row["Fechalog"] is DBNull ? null : Convert.ToDateTime(row["Fechalog"]);
             this.Compra = Convert.ToBoolean(row["Compra"]);
             this.Vista = Convert.ToBoolean(row["Vista"]);
             this.Guid_id = Convert.ToString(row["guid_id"]).TrimEnd();

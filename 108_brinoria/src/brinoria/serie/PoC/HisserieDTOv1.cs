@@ -69,14 +69,14 @@ namespace brinoria.serie.PoC
             this.Empresa = Convert.ToString(row["Empresa"]).TrimEnd();
             this.Ubica = Convert.ToString(row["Ubica"]).TrimEnd();
             this.Lote = Convert.ToString(row["Lote"]).TrimEnd();
-            this.Movant = row["Movant"] is DBNull ? (DateTime?)null : Convert.ToDateTime(row["Movant"]);
-            this.Movant2 = row["Movant2"] is DBNull ? (DateTime?)null : Convert.ToDateTime(row["Movant2"]);
+            this.Movant = row["Movant"] is DBNull ? null : Convert.ToDateTime(row["Movant"]);
+            this.Movant2 = row["Movant2"] is DBNull ? null : Convert.ToDateTime(row["Movant2"]);
             this.guid_id = Convert.ToString(row["guid_id"]).TrimEnd();
             this.Created = Convert.ToDateTime(row["Created"]);
             this.Modified = Convert.ToDateTime(row["Modified"]);
             this.Almacen = Convert.ToString(row["Almacen"]).TrimEnd();
             this.Ignorar = Convert.ToBoolean(row["Ignorar"]);
-            this.FechaDoc = row["FechaDoc"] is DBNull ? (DateTime?)null : Convert.ToDateTime(row["FechaDoc"]);
+            this.FechaDoc = row["FechaDoc"] is DBNull ? null : Convert.ToDateTime(row["FechaDoc"]);
 
         }
     }

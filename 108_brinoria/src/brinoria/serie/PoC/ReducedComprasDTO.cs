@@ -41,14 +41,14 @@ namespace brinoria.serie.PoC
             // Coste and Venta throw on DBNull; only Garantia and Fec_venta accept null.
             this.Coste = Convert.ToDecimal(row["Coste"]);
             this.Baja = Convert.ToString(row["Baja"]).TrimEnd();
-            this.Garantia = row["Garantia"] is DBNull ? (DateTime?)null : Convert.ToDateTime(row["Garantia"]);
+            this.Garantia = row["Garantia"] is DBNull ? null : Convert.ToDateTime(row["Garantia"]);
             this.Venta = Convert.ToDecimal(row["Venta"]);
             this.Modelo = Convert.ToString(row["Modelo"]).TrimEnd();
             this.Fecha = Convert.ToDateTime(row["Fecha"]);
             this.Albaran = Convert.ToString(row["Albaran"]).TrimEnd();
             this.Proveedor = Convert.ToString(row["Proveedor"]).TrimEnd();
             this.Alb_venta = Convert.ToString(row["Alb_venta"]).TrimEnd();
-            this.Fec_venta = row["Fec_venta"] is DBNull ? (DateTime?)null : Convert.ToDateTime(row["Fec_venta"]);
+            this.Fec_venta = row["Fec_venta"] is DBNull ? null : Convert.ToDateTime(row["Fec_venta"]);
             this.Devolucion = Convert.ToString(row["Devolucion"]).TrimEnd();
             this.Tecnico = Convert.ToString(row["Tecnico"]).TrimEnd();
             this.Empresa = Convert.ToString(row["Empresa"]).TrimEnd();

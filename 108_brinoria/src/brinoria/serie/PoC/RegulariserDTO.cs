@@ -53,7 +53,7 @@ namespace brinoria.serie.PoC
             this.Vista = Convert.ToBoolean(row["Vista"]);
             this.Numero = Convert.ToString(row["Numero"]).TrimEnd();
             this.Modelo = Convert.ToBoolean(row["Modelo"]);
-            this.Fechalog = row["Fechalog"] is DBNull ? (DateTime?)null : Convert.ToDateTime(row["Fechalog"]);
+            this.Fechalog = row["Fechalog"] is DBNull ? null : Convert.ToDateTime(row["Fechalog"]);
             this.Guid_id = Convert.ToString(row["guid_id"]).TrimEnd();
             this.Created = Convert.ToDateTime(row["Created"]);
             this.Modified = Convert.ToDateTime(row["Modified"]);

@@ -29,7 +29,7 @@ namespace brinoria.serie.PoC
             Modelo = Convert.ToBoolean(row["Modelo"]);
             // Only Fechalog may be DBNull; Linea, the flags, Created and Modified throw on DBNull
             // through Convert.
-            Fechalog = row["Fechalog"] is DBNull ? null : (DateTime?)Convert.ToDateTime(row["Fechalog"]);
+            Fechalog = row["Fechalog"] is DBNull ? null : Convert.ToDateTime(row["Fechalog"]);
             Guid_id = Convert.ToString(row["guid_id"]).TrimEnd();
             Created = Convert.ToDateTime(row["Created"]);
             Modified = Convert.ToDateTime(row["Modified"]);

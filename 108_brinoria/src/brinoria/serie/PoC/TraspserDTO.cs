@@ -31,7 +31,7 @@ namespace brinoria.serie.PoC
             Ubidest = Convert.ToString(row["Ubidest"]).TrimEnd();
             // Fechalog is the only column allowed to be DBNull; Linea, Modelo, Vista, Created and
             // Modified throw on DBNull.
-            Fechalog = row["Fechalog"] is DBNull ? null : (DateTime?)Convert.ToDateTime(row["Fechalog"]);
+            Fechalog = row["Fechalog"] is DBNull ? null : Convert.ToDateTime(row["Fechalog"]);
             Guid_id = Convert.ToString(row["guid_id"]).TrimEnd();
             Created = Convert.ToDateTime(row["Created"]);
             Modified = Convert.ToDateTime(row["Modified"]);

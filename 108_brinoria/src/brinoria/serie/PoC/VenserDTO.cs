@@ -32,7 +32,7 @@ namespace brinoria.serie.PoC
             Lote = Convert.ToString(row["Lote"]).TrimEnd();
             // Only Fechalog keeps a null; the other non-text columns throw if the database returns
             // DBNull.
-            Fechalog = row["Fechalog"] is DBNull ? null : (DateTime?)Convert.ToDateTime(row["Fechalog"]);
+            Fechalog = row["Fechalog"] is DBNull ? null : Convert.ToDateTime(row["Fechalog"]);
             Guid_id = Convert.ToString(row["guid_id"]).TrimEnd();
             Created = Convert.ToDateTime(row["Created"]);
             Modified = Convert.ToDateTime(row["Modified"]);

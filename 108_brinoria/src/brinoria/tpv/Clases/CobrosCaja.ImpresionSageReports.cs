@@ -66,7 +66,7 @@ namespace brinoria.tpv.Clases
                 if (this._oDocPrintTPV == null)
                 {
                     this._oDocPrintTPV = new DocPrintTPVEntrega(this);
-                    this._oDocPrintTPV._Numero_Copias = (int)EW_GLOBAL._Empresa._ConfigTPV._NumImpresionEntregasCta;
+                    this._oDocPrintTPV._Numero_Copias = EW_GLOBAL._Empresa._ConfigTPV._NumImpresionEntregasCta;
                 }
                 return this._oDocPrintTPV;
             }

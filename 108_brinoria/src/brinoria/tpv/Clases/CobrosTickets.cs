@@ -595,7 +595,7 @@ namespace brinoria.tpv.Clases
             lcDescripcion = "ENTREGA A CUENTA ALB. " + lcTextoSerie + (_llFactSer ? "/" : "") + tcNumero.Trim() + " ";
             Asientos oAsiento = new Asientos();
             oAsiento._Fecha = tdFecha;
-            oAsiento._Divisa = (string)_lcDivisa;
+            oAsiento._Divisa = _lcDivisa;
             if (lllDivisa)
             {
                 Divisa._Ultima_Cotizacion(_lcDivisa, tdFecha);
@@ -614,7 +614,7 @@ namespace brinoria.tpv.Clases
             }
             var _lineaAsientoCliente = oAsiento._AddLinea();
             _lineaAsientoCliente._Cuenta = _cCliente;
-            _lineaAsientoCliente._Definicion = (string)lcDescripcion;
+            _lineaAsientoCliente._Definicion = lcDescripcion;
             if (lllDivisa)
             {
                 _lineaAsientoCliente._HaberDiv = tnEntrega;

@@ -570,7 +570,7 @@ namespace brinoria.tpv.Clases
 
 		public class DatafonoPayTefFormaCob
 		{
-			[DefaultValue((string)null)]
+			[DefaultValue(null)]
 			public DatafonoPayTef _DatafonoPayTef
 			{
 				get;
@@ -649,7 +649,7 @@ namespace brinoria.tpv.Clases
 				set;
 			}
 
-			[DefaultValue((string)null)]
+			[DefaultValue(null)]
 			public IMovCajaLinea _MovCajaLinea
 			{
 				get;

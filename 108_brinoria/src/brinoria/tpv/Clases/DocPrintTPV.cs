@@ -100,7 +100,7 @@ namespace brinoria.tpv.Clases
         {
             // The report engine is used when the global flag is on together with _lTorbetro, or when
             // _lSage50 is set; otherwise the subclass's legacy routine runs.
-            bool lImprimirSage50 = _lTorbetro && (bool)EW_GLOBAL._Empresa._ImprimirSageReports;
+            bool lImprimirSage50 = _lTorbetro && EW_GLOBAL._Empresa._ImprimirSageReports;
 
             if (lImprimirSage50 || this._lSage50 )
             {

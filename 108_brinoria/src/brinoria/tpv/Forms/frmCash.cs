@@ -113,7 +113,7 @@ namespace brinoria.tpv.Forms
             txtFormaCobro.DataBindings.Clear();
             // Changes to the payment method go straight into _oCash through this binding, not
             // through an event.
-            txtFormaCobro.DataBindings.Add("_Codigo", (Object)_oCash, "_CodigoFormaCobro", true);
+            txtFormaCobro.DataBindings.Add("_Codigo", _oCash, "_CodigoFormaCobro", true);
             // Only payment methods marked as cash can be chosen.
             txtFormaCobro._Browser_Condicion = "efectivo = " + DB.SQLTrue();
 

@@ -61,7 +61,7 @@ namespace brinoria.tpv.Forms
 
             // The currency panel shows only when wl_torbetro is off, wl_divisaventa is on, and the
             // sale currency differs from the company currency.
-            this.ewPanelDivisa.Visible = !Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("wl_torbetro")) && Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("wl_divisaventa")) && ((string)cDivisa != EW_GLOBAL._Empresa._Moneda);
+            this.ewPanelDivisa.Visible = !Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("wl_torbetro")) && Convert.ToBoolean(brinoria.@global.EW_GLOBAL._GetVariable("wl_divisaventa")) && (cDivisa != EW_GLOBAL._Empresa._Moneda);
 
             this.cmbDivisaVenta.Enabled = false;
             // The payment-method browser lists only methods in the sale currency. The quotes

@@ -37,7 +37,7 @@ namespace brinoria.txtbox.Clases
             ewTxtCIF._Cif_Incorrecto_Handler cIfIncorrecto = this._Cif_Incorrecto;
             if (cIfIncorrecto == null)
                 return;
-            cIfIncorrecto((object)this, (EventArgs)null);
+            cIfIncorrecto(this, null);
         }
 
         public ewTxtCIF()
@@ -80,7 +80,7 @@ namespace brinoria.txtbox.Clases
             ch1 = Convert.ToChar(str.Substring(0, 1));
             // A leading letter other than X, Y or Z (codes 88 to 90) takes the company rule; a
             // digit or X/Y/Z takes the personal rule.
-            if (char.IsLetter(ch1) && (int)ch1 != 88 && (int)ch1 != 89 && (int)ch1 != 90)
+            if (char.IsLetter(ch1) && ch1 != 88 && ch1 != 89 && ch1 != 90)
             {
                 if (str.Length == 9)
                 {
@@ -126,13 +126,13 @@ namespace brinoria.txtbox.Clases
                         flag = true;
                         // The Tag keeps the error text unless the user accepts the computed
                         // letter.
-                        this.Tag = (object)"Se ha introducido un CIF incorrecto.";
+                        this.Tag = "Se ha introducido un CIF incorrecto.";
                         if (this._frmMessagebox != null)
                         {
                             if (DialogResult.Yes == this._frmMessagebox._MessageBox("¿ Desea calcular el dígito de control del CIF ?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, DialogResult.Yes))
                             {
                                 this.Text = this.Text.Trim() + tcLetra;
-                                this.Tag = (object)"";
+                                this.Tag = "";
                             }
                             SendKeys.Send("{TAB}");
                         }
@@ -164,7 +164,7 @@ namespace brinoria.txtbox.Clases
                 this._cOldValue = this.Text;
                 return true;
             }
-            this.Tag = (object)"Se ha introducido un CIF incorrecto.";
+            this.Tag = "Se ha introducido un CIF incorrecto.";
             return false;
         }
 
@@ -265,7 +265,7 @@ namespace brinoria.txtbox.Clases
             // non-digit there counts as 0.
             char ch1 = Convert.ToChar(tcCodigo1.Substring(6, 1));
             int num5 = 0;
-            if ((int)ch1 >= 48 && (int)ch1 <= 57)
+            if (ch1 >= 48 && ch1 <= 57)
                 num5 = Convert.ToInt32(ch1.ToString());
             int num6 = num2 + 2 * num5 % 10 + 2 * num5 / 10;
             // Example: A5881850 gives sums 22 + 19 = 41, and (10 - 1) % 10 = 9.

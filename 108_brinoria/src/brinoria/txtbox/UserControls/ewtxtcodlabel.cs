@@ -3269,8 +3269,8 @@ namespace brinoria.txtbox.UserControls
             Int32 _nAltoOriginal = toImagen.Height;
             // Each axis is scaled on its own, so the result is exactly tnAncho × tnAlto and the
             // aspect ratio is not kept.
-            float _fRatioAnchura = ((float)tnAncho) / ((float)_nAnchoOriginal);
-            float _fRatioAltura = ((float)tnAlto) / ((float)_nAltoOriginal);
+            float _fRatioAnchura = tnAncho / ((float)_nAnchoOriginal);
+            float _fRatioAltura = tnAlto / ((float)_nAltoOriginal);
             Int32 _nAnchoNuevo = ((int)(_nAnchoOriginal * _fRatioAnchura));
             Int32 _nAltoNuevo = ((int)(_nAltoOriginal * _fRatioAltura));
             Bitmap _oImagen = new Bitmap(_nAnchoNuevo, _nAltoNuevo);

@@ -149,7 +149,7 @@ namespace brinoria.txtbox.UserControls
                 // null when there is no company.
                 if(string.IsNullOrWhiteSpace(_cLetraRectificativas))
                 {
-                    empresa.Empresa _Empresa = (empresa.Empresa)EW_GLOBAL._Empresa;
+                    empresa.Empresa _Empresa = EW_GLOBAL._Empresa;
                     _cLetraRectificativas = _Empresa?._LetraRect;
                 }
             }

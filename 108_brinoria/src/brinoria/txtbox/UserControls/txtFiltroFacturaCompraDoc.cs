@@ -398,8 +398,8 @@ namespace brinoria.txtbox.UserControls
                         this.ewRecuadro1.Visible = false;
                         // The title and checkbox move into the title strip: title docked left and
                         // right-aligned, checkbox docked right.
-                        this.oPanelTitulos.Controls.Add((Control)ewlabelTitulo);
-                        this.oPanelTitulos.Controls.Add((Control)ewchkboxTodos);
+                        this.oPanelTitulos.Controls.Add(ewlabelTitulo);
+                        this.oPanelTitulos.Controls.Add(ewchkboxTodos);
 
                         ewlabelTitulo.Dock = DockStyle.Left;
                         ewlabelTitulo.Text = _TituloFiltro.Trim();
@@ -414,7 +414,7 @@ namespace brinoria.txtbox.UserControls
                         this.oPanelTitulos.Width = this.Width;
                         this.Controls.Add((Control)this.oPanelTitulos);
 
-                        this.oPanelControles.Controls.Add((Control)ewlabelDesde);
+                        this.oPanelControles.Controls.Add(ewlabelDesde);
                         this.oPanelControles.Controls.Add((Control)this.ewlabelHasta);
                         this.oPanelControles.Controls.Add((Control)this._oFiltroDesde);
                         this.oPanelControles.Controls.Add((Control)this._oFiltroHasta);

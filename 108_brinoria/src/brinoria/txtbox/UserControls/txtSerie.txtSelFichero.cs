@@ -595,7 +595,7 @@ namespace brinoria.txtbox.UserControls
 			// is accepted and clears the selection below.
 			if (ewtxtFile.Text != "" && ewtxtFile.Tag.ToString() != ewtxtFile.Text && TipoDialog == eTiposDialog.Open && !System.IO.File.Exists(ewtxtFile.Text))
 			{
-				brinoria.functions.FUNCTIONS._MessageBox("El fichero indicado no existe.", "Indicar fichero", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, (brinoria.formul.FormBase)null);
+				brinoria.functions.FUNCTIONS._MessageBox("El fichero indicado no existe.", "Indicar fichero", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, null);
 				ewtxtFile.Text = ewtxtFile.Tag.ToString();
 				e.Cancel = true;
 				return;

@@ -136,11 +136,11 @@ namespace brinoria.txtbox.UserControls
 
         private bool EsTerritorioCanarias()
         {
-            if (((Empresa)EW_GLOBAL._Empresa)._SIITerri == 5)
+            if (EW_GLOBAL._Empresa._SIITerri == 5)
             {
                 return true;
             }
-            else if (((Empresa)EW_GLOBAL._Empresa)._SIIGestionTerritorios && ((Empresa)EW_GLOBAL._Empresa)._SIITerriTerritorio2 == 5)
+            else if (EW_GLOBAL._Empresa._SIIGestionTerritorios && EW_GLOBAL._Empresa._SIITerriTerritorio2 == 5)
             {
                 return true;
             }

@@ -120,7 +120,7 @@ namespace brinoria.usuario.Clases
                     CloudId = CampoBool(loRow, "CLOUDID", false),
                     SinCuenta = CampoBool(loRow, "SINCUENTA", false),
                     Dashboard = CampoBool(loRow, "DASHBOARD", true),
-                    FechaUltimaConexion = ldtUsuarios.Columns.Contains("ULT_FECHA") && loRow["ULT_FECHA"] != DBNull.Value ? Convert.ToDateTime(loRow["ULT_FECHA"]) : (DateTime?)null,
+                    FechaUltimaConexion = ldtUsuarios.Columns.Contains("ULT_FECHA") && loRow["ULT_FECHA"] != DBNull.Value ? Convert.ToDateTime(loRow["ULT_FECHA"]) : null,
                     Empresa = Campo(loRow, "EMPRESA_ITEM"),
                     Nivel = Convert.ToInt32(loRow["NIVEL_ITEM"])
                 });

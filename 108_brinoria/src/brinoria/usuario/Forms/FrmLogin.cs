@@ -344,7 +344,7 @@ namespace brinoria.usuario.Forms
                             dynamic objFactuCert = AddonsController.Instance.AddonsManager.GetAddon("FACTUCERT");
                             if (objFactuCert != null)
                             {
-                                _ = ((Empresa)EW_GLOBAL._Empresa)._Addons["FACTUCERT"];
+                                _ = EW_GLOBAL._Empresa._Addons["FACTUCERT"];
                                 objFactuCert.InicializarTimerEventTen(true);
                             }
                         }
@@ -400,7 +400,7 @@ namespace brinoria.usuario.Forms
                     if (!_LoginInicial)
                         FUNCTIONS._MessageBox("El usuario " + cCodigoUsuario + " no tiene permiso para acceder a ninguna empresa." +
                             Environment.NewLine + "Consulte con el usuario SUPERVISOR.", Text, MessageBoxButtons.OK,
-                            MessageBoxIcon.Error, (FormBase)null);
+                            MessageBoxIcon.Error, null);
                     return false;
                 }
                 // Without the SEL_EMP screen access at full or read-only level, the user is moved

@@ -383,7 +383,7 @@ namespace brinoria.usuario.Forms
             this.txtUsrOrigen._Consultar_Usuario_Seleccion_Multiple = true;
             this.txtUsrOrigen._Database = "comunes";
             this.txtUsrOrigen._Font = new System.Drawing.Font("Segoe UI", 9.5F);
-            this.txtUsrOrigen._Len = ((short)15);
+            this.txtUsrOrigen._Len = 15;
             this.txtUsrOrigen._ListaTodosCodigos = ((System.Collections.Generic.List<string>)(resources.GetObject("txtUsrOrigen._ListaTodosCodigos")));
             this.txtUsrOrigen._Mensaje_No_Existe = "El usuario no existe";
             this.txtUsrOrigen._Mostrar_Mensaje = true;
@@ -416,7 +416,7 @@ namespace brinoria.usuario.Forms
             this.txtUsrDestino._Consultar_Usuario_Seleccion_Multiple = true;
             this.txtUsrDestino._Database = "comunes";
             this.txtUsrDestino._Font = new System.Drawing.Font("Segoe UI", 9.5F);
-            this.txtUsrDestino._Len = ((short)15);
+            this.txtUsrDestino._Len = 15;
             this.txtUsrDestino._ListaTodosCodigos = ((System.Collections.Generic.List<string>)(resources.GetObject("txtUsrDestino._ListaTodosCodigos")));
             this.txtUsrDestino._Mensaje_No_Existe = "El usuario no existe";
             this.txtUsrDestino._Mostrar_Mensaje = true;

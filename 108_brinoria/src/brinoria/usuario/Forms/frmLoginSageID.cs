@@ -515,7 +515,7 @@ namespace brinoria.usuario.Forms
                     dynamic factucert = CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FACTUCERT");
                     if (factucert != null)
                     {
-                        _ = ((Empresa)EW_GLOBAL._Empresa)._Addons["FACTUCERT"];
+                        _ = EW_GLOBAL._Empresa._Addons["FACTUCERT"];
                         //Marcamos que comprueba que está instalado de nuevo para marcarlo como visualmente activo
                         factucert.InicializarTimerEventTen(true);
                     }

@@ -574,7 +574,7 @@ namespace brinoria.usuario.UserControls
         private ContextMenuStrip AsignarMenuContextual(MenuContextualInfo infoMenu)
         {
             // A TipoMenu that matches none of the cases gives the node no context menu at all.
-            CentroUsuarios.MenuContextual teInfoMenu = (CentroUsuarios.MenuContextual)infoMenu.TipoMenu;
+            CentroUsuarios.MenuContextual teInfoMenu = infoMenu.TipoMenu;
 
             switch (teInfoMenu)
             {

@@ -441,7 +441,7 @@ namespace sage._50.Forms
                     // icon replaces the text with a generic failure message, while the original
                     // icon is kept.
                     string mensajeMostrar = icono == MessageBoxIcon.Asterisk ? mensaje : "No se ha podido reconectar la empresa, vuelve a intentarlo más tarde.";
-                    FUNCTIONS._MessageBox(mensajeMostrar, "Reconexión empresa", MessageBoxButtons.OK, icono, (FormBase)null);
+                    FUNCTIONS._MessageBox(mensajeMostrar, "Reconexión empresa", MessageBoxButtons.OK, icono, null);
                 };
                 
 

@@ -61,7 +61,7 @@ namespace sage._50.Forms
 
 			//Se comprueba si hay que lanzar el aviso de obligatoriedad de certificación VERI*FACTU
 			object factucert = CallaBex.S50.Addons.AddonsController.Instance.AddonsManager.GetAddon("FACTUCERT");
-			Empresa empresa = (Empresa)EW_GLOBAL._Empresa;
+			Empresa empresa = EW_GLOBAL._Empresa;
 			// Early returns leave loAviso exactly as the caller passed it in. Callers must rely on
 			// the return value, not on loAviso being reset.
 			if (EW_GLOBAL._Solucion == 1 && liBaseIvaSII == 0)
@@ -76,7 +76,7 @@ namespace sage._50.Forms
 
 			if (factucert != null)
 			{
-				dynamic factucertUsu = ((Empresa)EW_GLOBAL._Empresa)._Addons["FACTUCERT"];
+				dynamic factucertUsu = EW_GLOBAL._Empresa._Addons["FACTUCERT"];
 
 				if (FunctionsExtraidasAddons._ObligadoEnvioAPROenVerifactu())//Comprueba todas las fechas de comprobación en Verifactu
 				{

@@ -778,7 +778,7 @@ namespace sage._50.Forms
                 if (this.ewtablelayoutpanelLogoMenu.ColumnStyles[2].Width != _nWidthColumnTrial)
                 {
                     loSize = new System.Drawing.Size(this.ewtablelayoutpanelLogoMenu.Width + _nWidthColumnTrial, this.ewtablelayoutpanelLogoMenu.Height);
-                    this.ewtablelayoutpanelLogoMenu.ColumnStyles[2].Width = (float)_nWidthColumnTrial;
+                    this.ewtablelayoutpanelLogoMenu.ColumnStyles[2].Width = _nWidthColumnTrial;
                 }
             }
             else

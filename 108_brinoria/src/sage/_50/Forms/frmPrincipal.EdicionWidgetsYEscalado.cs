@@ -701,7 +701,7 @@ namespace sage._50.Forms
 
             // The panel is 350 pixels wide at a form width of 1552 and scales linearly with the
             // form. At 1920 the result is 432. When collapsed, a fixed width is used instead.
-            return (int)(350f * ((float)Size.Width / 1552f));
+            return (int)(350f * (Size.Width / 1552f));
         }
 
         /// <summary>
@@ -751,8 +751,8 @@ namespace sage._50.Forms
             }
             else
             {
-                _flScaleHeight = (float)loScreen.Height / (float)loSize.Height;
-                _flScaleWidth = (float)loScreen.Width / (float)loSize.Width;
+                _flScaleHeight = loScreen.Height / (float)loSize.Height;
+                _flScaleWidth = loScreen.Width / (float)loSize.Width;
             }
 
             // The reference resolution is updated after each call, so the next call compares
@@ -818,8 +818,8 @@ namespace sage._50.Forms
             toDefElementoDesktop._X = toUserElementoDesktop.Location.X;
             toDefElementoDesktop._Y = toUserElementoDesktop.Location.Y;
             // Stores the unscaled position, so 240 at a scale of 1.2 is kept as 200.
-            toUserElementoDesktop._PointScaleX = Convert.ToInt32((float)toUserElementoDesktop.Location.X / _flScaleWidth);
-            toUserElementoDesktop._PointScaleY = Convert.ToInt32((float)toUserElementoDesktop.Location.Y / _flScaleHeight);
+            toUserElementoDesktop._PointScaleX = Convert.ToInt32(toUserElementoDesktop.Location.X / _flScaleWidth);
+            toUserElementoDesktop._PointScaleY = Convert.ToInt32(toUserElementoDesktop.Location.Y / _flScaleHeight);
             toDefElementoDesktop._Ancho = toUserElementoDesktop.Size.Width;
             toDefElementoDesktop._Alto = toUserElementoDesktop.Size.Height;
         }

@@ -199,7 +199,7 @@ namespace sage._50.Forms
 
                 if (EW_GLOBAL._ModuloActivo("TPV"))
                 {
-                    if (((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._ConfigTPV._PreguntarCajaEntrar)
+                    if (EW_GLOBAL._Empresa._ConfigTPV._PreguntarCajaEntrar)
                     {
                         frmActivarCaja loActivarCaja = new frmActivarCaja();
                         loActivarCaja._ShowDialog();

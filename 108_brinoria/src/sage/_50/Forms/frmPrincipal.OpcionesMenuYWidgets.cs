@@ -100,7 +100,7 @@ namespace sage._50.Forms
             if (_lEdicion)
             {
                 // 27 is the Escape key. Escape cancels desktop editing only while in edit mode.
-                if ((int) e.KeyChar == 27)
+                if (e.KeyChar == 27)
                     _AccionControlador(brinoria.objetos.AccionesControlador.CancelDesktop);
             }
         }

@@ -62,7 +62,7 @@ namespace CallaBex.S50.Features.Features
 
         public override bool _Install()
         {
-            EW_GLOBAL.ValorEnClave_VarGlob("wl_cloudid", (object)true);
+            EW_GLOBAL.ValorEnClave_VarGlob("wl_cloudid", true);
 
             if (EW_GLOBAL._Empresa != null) {
                 EW_GLOBAL._Empresa._ReloadMenu50();

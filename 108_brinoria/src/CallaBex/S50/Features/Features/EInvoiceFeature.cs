@@ -66,7 +66,7 @@ namespace CallaBex.S50.Features.Features
         {
             // The flag is set before the menus are rebuilt so the reload sees it; with no open
             // company only the flag changes.
-            EW_GLOBAL.ValorEnClave_VarGlob("wl_einvoice", (object)true);
+            EW_GLOBAL.ValorEnClave_VarGlob("wl_einvoice", true);
 
             if (EW_GLOBAL._Empresa != null) {
                 EW_GLOBAL._Empresa._ReloadMenu50();

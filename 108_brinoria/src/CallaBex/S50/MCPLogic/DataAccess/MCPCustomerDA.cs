@@ -140,7 +140,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                         CustomerType = Convert.ToString(row["CustomerType"]),
                         
                         CreatedAt = row["CreatedAt"] != DBNull.Value
-                            ? (DateTime?)Convert.ToDateTime(row["CreatedAt"])
+                            ? Convert.ToDateTime(row["CreatedAt"])
                             : null
                     };
                     
@@ -258,7 +258,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                     CustomerType = Convert.ToString(row["CustomerType"]),
                     Notes = Convert.ToString(row["Notes"]).Trim(),
                     CreatedAt = row["CreatedAt"] != DBNull.Value
-                        ? (DateTime?)Convert.ToDateTime(row["CreatedAt"])
+                        ? Convert.ToDateTime(row["CreatedAt"])
                         : null
                 };
             }

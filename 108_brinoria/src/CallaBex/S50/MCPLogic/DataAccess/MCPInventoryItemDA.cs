@@ -116,7 +116,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
                     Category = Convert.ToString(row["Category"]).Trim(),
                     UnitPrice = row["UnitPrice"] != DBNull.Value ? Convert.ToDecimal(row["UnitPrice"]) : 0m,
                     CostPrice = row["CostPrice"] != DBNull.Value ? Convert.ToDecimal(row["CostPrice"]) : 0m,
-                    CreatedAt = row["CreatedAt"] != DBNull.Value ? (DateTime?)Convert.ToDateTime(row["CreatedAt"]) : null
+                    CreatedAt = row["CreatedAt"] != DBNull.Value ? Convert.ToDateTime(row["CreatedAt"]) : null
                 };
 
                 result.Items.Add(item);

@@ -120,7 +120,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
 						PrimaryEmailAddress = Convert.ToString(row["PrimaryEmailAddress"]).Trim(),
 						PrimaryPhoneNumber = Convert.ToString(row["PrimaryPhoneNumber"]).Trim(),
 						SupplierType = Convert.ToString(row["SupplierType"]),
-						CreatedAt = row["CreatedAt"] != DBNull.Value ? Convert.ToDateTime(row["CreatedAt"]) : (DateTime?)null
+						CreatedAt = row["CreatedAt"] != DBNull.Value ? Convert.ToDateTime(row["CreatedAt"]) : null
 					};
 					// Rows are added in the order the database returned them, so the requested
 					// sort is kept.
@@ -246,7 +246,7 @@ namespace CallaBex.S50.MCPLogic.DataAccess
 						PostCode = Convert.ToString(row["PostCode"]).Trim(),
 						Country = Convert.ToString(row["Country"]).Trim(),
 						SupplierType = Convert.ToString(row["SupplierType"]),
-						CreatedAt = row["CreatedAt"] != DBNull.Value ? Convert.ToDateTime(row["CreatedAt"]) : (DateTime?)null
+						CreatedAt = row["CreatedAt"] != DBNull.Value ? Convert.ToDateTime(row["CreatedAt"]) : null
 					};
 					// Returned as soon as the first row is mapped.
 					return supplier;

@@ -246,7 +246,7 @@ namespace CallaBex.S50.Modelos.Forms
                     if (show)
                         windowLong |= WS_EX_CLIENTEDGE;
                     else
-                        windowLong &= ~(int)WS_EX_CLIENTEDGE;
+                        windowLong &= ~WS_EX_CLIENTEDGE;
 
                     SetWindowLong(c.Handle, GWL_EXSTYLE, windowLong);
                     SetWindowPos(mdiClient.Handle, IntPtr.Zero, 0, 0, 0, 0,

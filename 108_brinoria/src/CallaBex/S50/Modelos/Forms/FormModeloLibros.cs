@@ -818,9 +818,9 @@ namespace CallaBex.S50.Modelos.Forms
 					bool lbTipoEntregaBienesInversion = false;
 					if (item is DatosIVABase l)
 					{
-						bool AdquiParaBienesInversion = ((DatosIVABase)l)._Operacion == 2;
-						bool IVAServicios = ((DatosIVABase)l)._IVAServ;
-						bool ComunitarioCliente = ((DatosIVABase)l)._ComunitarioCliente > 1;
+						bool AdquiParaBienesInversion = l._Operacion == 2;
+						bool IVAServicios = l._IVAServ;
+						bool ComunitarioCliente = l._ComunitarioCliente > 1;
 						lbTipoEntregaBienesInversion = AdquiParaBienesInversion && IVAServicios != true && ComunitarioCliente;
 					}
 					

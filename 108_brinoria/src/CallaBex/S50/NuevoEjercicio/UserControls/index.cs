@@ -437,7 +437,7 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
                                 // + "000000" = 24000000, so the number starts at the year digits
                                 // followed by zeros.
                                 string tvValorContador = Config._oDatos._EjerDestino.Substring(2, 2) +
-                                        new string('0', (int)toContador._Longitud);
+                                        new string('0', toContador._Longitud);
                                         
                                 Int64 tnValorContador = 0;
                                 Convertir(tvValorContador, out tnValorContador);
@@ -606,7 +606,7 @@ namespace CallaBex.S50.NuevoEjercicio.UserControls
                 // The seed has the form year digits then _Longitud zeros, for example "2025" with
                 // _Longitud 5 gives 2500000. Substring(2, 2) requires _EjerDestino to have at
                 // least four characters.
-                lcContador = Config._oDatos._EjerDestino.Substring(2, 2) + new string('0', (int)toContador._Longitud);
+                lcContador = Config._oDatos._EjerDestino.Substring(2, 2) + new string('0', toContador._Longitud);
                 Convertir(lcContador, out tnValor);
             }
 

@@ -120,7 +120,7 @@ namespace CallaBex.S50.SageExpenses.DataAccess
             // FECHASINC and ULTSINCAUT are the only columns checked for DBNull. A null in
             // ESTADOSINC, DELETED, FREQSINC or FECHAENV makes Convert throw InvalidCastException,
             // and a DBNull string column becomes an empty string.
-            this.FechaSinc = Convert.IsDBNull(row["FECHASINC"]) ? (DateTime?)null : Convert.ToDateTime(row["FECHASINC"]);
+            this.FechaSinc = Convert.IsDBNull(row["FECHASINC"]) ? null : Convert.ToDateTime(row["FECHASINC"]);
             this.Guid_id = Convert.ToString(row["GUID_ID"]).TrimEnd();
             this.DatasetId = Convert.ToString(row["DATASETID"]).TrimEnd();
             this.InstanceId = Convert.ToString(row["INSTANCEID"]).TrimEnd();
@@ -129,7 +129,7 @@ namespace CallaBex.S50.SageExpenses.DataAccess
             this.FechaEnv = Convert.ToDateTime(row["FECHAENV"]);
             // UltFechaSinc is read from the ULTSINCAUT column, not from a column matching the
             // property name.
-            this.UltFechaSinc = Convert.IsDBNull(row["ULTSINCAUT"]) ? (DateTime?)null : Convert.ToDateTime(row["ULTSINCAUT"]);
+            this.UltFechaSinc = Convert.IsDBNull(row["ULTSINCAUT"]) ? null : Convert.ToDateTime(row["ULTSINCAUT"]);
         }
     }
     /// <summary>

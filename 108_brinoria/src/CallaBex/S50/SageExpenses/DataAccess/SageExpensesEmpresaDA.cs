@@ -477,7 +477,7 @@ namespace CallaBex.S50.SageExpenses.DataAccess
                 {
                     return new SageExpensesResultadoSincro
                     {
-                        FecUltSinc = loDatos.Rows[0]["ULTSINCAUT"] != DBNull.Value ? Convert.ToDateTime(loDatos.Rows[0]["ULTSINCAUT"]) : (DateTime?)null,
+                        FecUltSinc = loDatos.Rows[0]["ULTSINCAUT"] != DBNull.Value ? Convert.ToDateTime(loDatos.Rows[0]["ULTSINCAUT"]) : null,
                         FreqSinc = Convert.ToInt32(loDatos.Rows[0]["FREQSINC"]),
                         AutoBaja = Convert.ToBoolean(loDatos.Rows[0]["AUTOBAJA"])
                     };

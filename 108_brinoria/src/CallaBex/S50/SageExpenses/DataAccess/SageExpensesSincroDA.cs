@@ -250,7 +250,7 @@ namespace CallaBex.S50.SageExpenses.DataAccess
                     new QueryParams("@codigoCuenta", lcCuenta, SqlDbType.Char),
                     new QueryParams("@nombre", "IVA SOPORTADO SAGE EXPENSES", SqlDbType.Char),
                     new QueryParams("@descrip", "EXPENSES", SqlDbType.Char),
-                    new QueryParams("@divisa", ((Empresa)EW_GLOBAL._Empresa)._Moneda, SqlDbType.Char)
+                    new QueryParams("@divisa", EW_GLOBAL._Empresa._Moneda, SqlDbType.Char)
                 };
                 SQLExecParams(queryInsert, queryParams);
             }

@@ -659,7 +659,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
         /// The country is read from the global active company in EW_GLOBAL, not from _oEmpresa. The
         /// other field checks read _oEmpresa.
         /// </summary>
-        private bool TienePaisEmpresa() => (!string.IsNullOrWhiteSpace(((brinoria.empresa.Empresa)brinoria.@global.EW_GLOBAL._Empresa)._Pais));
+        private bool TienePaisEmpresa() => (!string.IsNullOrWhiteSpace(brinoria.@global.EW_GLOBAL._Empresa._Pais));
 
         private bool TieneNombreEmpresa() => !string.IsNullOrWhiteSpace(_oEmpresa._Nombre);
         private bool ErroresValidacionSincronizacion(out string error)

@@ -368,7 +368,7 @@ namespace CallaBex.S50.SageExpenses.Negocio
 
 			var options = new Auth0CalleVanlientOptions(environment);
 			// The cast reads ClientId through the base options type.
-			string clientId = ((Auth0ClientOptions)options).ClientId;
+			string clientId = options.ClientId;
 
 			return clientId.Trim();
 		}

@@ -40,7 +40,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
                 this.EstadoSinc = row["ESTADOSINC"] == DBNull.Value ? 0 : Convert.ToInt32(row["ESTADOSINC"]);
                 // DBNull counts as not deleted.
                 this.Deleted = row["DELETED"] != DBNull.Value && Convert.ToBoolean(row["DELETED"]);
-                this.FechaSinc = row["FECHASINC"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(row["FECHASINC"]);
+                this.FechaSinc = row["FECHASINC"] == DBNull.Value ? null : Convert.ToDateTime(row["FECHASINC"]);
                 this.Comperpkey = row["COMPERPKEY"] == DBNull.Value ? string.Empty : Convert.ToString(row["COMPERPKEY"]).TrimEnd();
                 // A missing rate becomes 0, so a division by Currenrate must check for zero first.
                 this.Currenrate = row["CURRENRATE"] == DBNull.Value ? 0m : Convert.ToDecimal(row["CURRENRATE"]);

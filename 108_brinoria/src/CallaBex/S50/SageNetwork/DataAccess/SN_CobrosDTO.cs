@@ -54,7 +54,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
                 this.EstadoSinc = row["ESTADOSINC"] == DBNull.Value ? 0 : Convert.ToInt32(row["ESTADOSINC"]);
                 // DBNull counts as not deleted.
                 this.Deleted = row["DELETED"] != DBNull.Value && Convert.ToBoolean(row["DELETED"]);
-                this.FechaSinc = row["FECHASINC"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(row["FECHASINC"]);
+                this.FechaSinc = row["FECHASINC"] == DBNull.Value ? null : Convert.ToDateTime(row["FECHASINC"]);
                 this.Guid_Id = row["GUID_ID"] == DBNull.Value ? string.Empty : Convert.ToString(row["GUID_ID"]).TrimEnd();
                 // MinValue marks a missing date instead of null.
                 this.Created = row["CREATED"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row["CREATED"]);

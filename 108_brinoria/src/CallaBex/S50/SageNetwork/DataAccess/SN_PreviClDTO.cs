@@ -50,7 +50,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
                 Deleted = row["DELETED"] != DBNull.Value && Convert.ToBoolean(row["DELETED"]);
                 // DBNull counts as not grouped, just as DELETED counts as not deleted.
                 Grouped = row["GROUPED"] != DBNull.Value && Convert.ToBoolean(row["GROUPED"]);
-                FechaSinc = row["FECHASINC"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(row["FECHASINC"]);
+                FechaSinc = row["FECHASINC"] == DBNull.Value ? null : Convert.ToDateTime(row["FECHASINC"]);
                 CompErpKey = row["COMPERPKEY"] == DBNull.Value ? string.Empty : Convert.ToString(row["COMPERPKEY"]).TrimEnd();
                 // A missing rate becomes 0, so a division by CurrenRate must check for zero first.
                 CurrenRate = row["CURRENRATE"] == DBNull.Value ? 0m : Convert.ToDecimal(row["CURRENRATE"]);

@@ -57,7 +57,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
             { 
                 this._EstadoSinc = (TipoEstadoSincronizacion)Convert.ToInt32(row["ESTADOSINC"]);
             }
-            this._FechaSinc = Convert.IsDBNull(row["FECHASINC"]) ? (DateTime?)null : Convert.ToDateTime(row["FECHASINC"]);
+            this._FechaSinc = Convert.IsDBNull(row["FECHASINC"]) ? null : Convert.ToDateTime(row["FECHASINC"]);
             this._NetworkId = Convert.ToString(row["NETWORKID"]).Trim();
             // The ERP key comes from the guid_id column, not from an ERPKEY column as in the other
             // DTOs.

@@ -82,7 +82,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
             }
             // DELETED must not be DBNull, since Convert.ToBoolean throws on it.
             this._Deleted = Convert.ToBoolean(row["DELETED"]);
-            this._FechaSinc = Convert.IsDBNull(row["FECHASINC"]) ? (DateTime?)null : Convert.ToDateTime(row["FECHASINC"]);
+            this._FechaSinc = Convert.IsDBNull(row["FECHASINC"]) ? null : Convert.ToDateTime(row["FECHASINC"]);
 
             this._LineNumber = Convert.ToString(row["LINENUMBER"]).Trim();
             this._NetworkId = Convert.ToString(row["NETWORKID"]).Trim();

@@ -32,7 +32,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
     {
       // A blank code returns null, while a valid code with no rows or a failed query returns an
       // empty list, so callers must handle both.
-      if (string.IsNullOrWhiteSpace((string)codigoEmpresa)) return null;
+      if (string.IsNullOrWhiteSpace(codigoEmpresa)) return null;
 
       List<SageNetworkEmpresaDTO> returnList = new List<SageNetworkEmpresaDTO>();
 
@@ -92,7 +92,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
     {
       // Only rows whose code, service and ERPKEY all match are flagged. Nothing is deleted, and
       // the method returns the result of the statement.
-      if (string.IsNullOrWhiteSpace((string)codigoEmpresa) || string.IsNullOrWhiteSpace((string)erpKey)) return false;
+      if (string.IsNullOrWhiteSpace(codigoEmpresa) || string.IsNullOrWhiteSpace(erpKey)) return false;
 
       string lcSQL = "UPDATE " + SQLDatabase("GESTION", "SN_EMPRESA") +
                         " SET DELETED = 1" +
@@ -115,7 +115,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
     public bool GuardarDatosSincronizacion(string codigoEmpresa, string erpKey, DateTime? FechaSincro, int FrecSincroDatos)
     {
       bool lcResultado = true;
-      if (string.IsNullOrWhiteSpace((string)codigoEmpresa) || string.IsNullOrWhiteSpace((string)erpKey)) return false;
+      if (string.IsNullOrWhiteSpace(codigoEmpresa) || string.IsNullOrWhiteSpace(erpKey)) return false;
       DateTime? ldFechaEnv = null;
       // The defaults are overwritten only when a row exists. With no row the method returns the
       // SELECT result and stores nothing.
@@ -173,7 +173,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
     //-----------------------------------------------------------
     public bool Desconectar(string codigoEmpresa, int tipoDesconexion = (int)enumTipoDesconexion.Suscripcion)  // default tipoDesconexion Suscripción
     {
-      if (string.IsNullOrWhiteSpace((string)codigoEmpresa)) return false;
+      if (string.IsNullOrWhiteSpace(codigoEmpresa)) return false;
 
       // Hemos implementado Tipo_Desconexion, 0 = Network, 1 = Inventario, 2 = Facturas Emitidas, 3 = Facturas Recibidas, 4 = Suscripción                           
       string[] laEjercicios = _GetEjercicios().ToArray();  // 15/09/23
@@ -263,11 +263,11 @@ namespace CallaBex.S50.SageNetwork.DataAccess
       // sea network o sageconnect
 
       bool lbEncontrada = false;
-      if (string.IsNullOrWhiteSpace((string)codigoEmpresa)) return lbEncontrada;
+      if (string.IsNullOrWhiteSpace(codigoEmpresa)) return lbEncontrada;
 
-      string lcGuidId = GuidEmpresa((string)codigoEmpresa);
+      string lcGuidId = GuidEmpresa(codigoEmpresa);
       // A company without GUID_ID can never count as connected, because ERPKEY must equal it.
-      if (string.IsNullOrWhiteSpace((string)lcGuidId)) return lbEncontrada;
+      if (string.IsNullOrWhiteSpace(lcGuidId)) return lbEncontrada;
 
       string lcSQL = "SELECT CODIGO\r\n" +
                         " FROM " + SQLDatabase("GESTION", "SN_EMPRESA") +
@@ -289,7 +289,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
     //-----------------------------------------------------------
     public SageNetworkResultadoSincro ValoresSincroAuto(string codigoEmpresa)
     {
-      if (string.IsNullOrWhiteSpace((string)codigoEmpresa)) return null;
+      if (string.IsNullOrWhiteSpace(codigoEmpresa)) return null;
 
       string lcSQL = "SELECT CODIGO, ULTSINCAUT, FREQSINC, AUTOBAJA\r\n" +
                         " FROM " + SQLDatabase("GESTION", "SN_EMPRESA") +
@@ -310,7 +310,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
             SageNetworkResultadoSincro lo_signos = new SageNetworkResultadoSincro()
             {
               FecUltSinc = (loTable.Rows[0]["ULTSINCAUT"] != DBNull.Value ?
-                                             (DateTime?)Convert.ToDateTime(loTable.Rows[0]["ULTSINCAUT"]) : null),
+                                             Convert.ToDateTime(loTable.Rows[0]["ULTSINCAUT"]) : null),
               FreqSinc = Convert.ToInt32(loTable.Rows[0]["FREQSINC"]),
               AutoBaja = Convert.ToBoolean(loTable.Rows[0]["AUTOBAJA"]),
             };
@@ -399,7 +399,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
     public string ObtenerDatasetIdPorEmpresaYServicio(string codigoEmpresa, int tipoServicio)
     {
       string lcDatasetResult = string.Empty;
-      if (string.IsNullOrWhiteSpace((string)codigoEmpresa)) return lcDatasetResult;
+      if (string.IsNullOrWhiteSpace(codigoEmpresa)) return lcDatasetResult;
 
       string lcSQL = "SELECT DATASETID " +
                         " FROM " + SQLDatabase("GESTION", "SN_EMPRESA") +
@@ -503,7 +503,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
       Deleted = Convert.ToBoolean(row["DELETED"]);
       // FECHASINC and ULTSINCAUT may be NULL. Every other column is converted directly and throws
       // if it is NULL or missing from the SELECT, which is why Get uses SELECT *.
-      FechaSinc = !Convert.IsDBNull(row["FECHASINC"]) ? (DateTime?)Convert.ToDateTime(row["FECHASINC"]) : null;
+      FechaSinc = !Convert.IsDBNull(row["FECHASINC"]) ? Convert.ToDateTime(row["FECHASINC"]) : null;
       Guid_id = Convert.ToString(row["GUID_ID"]).TrimEnd();
       DatasetId = Convert.ToString(row["DATASETID"]).TrimEnd();
       InstanceId = Convert.ToString(row["INSTANCEID"]).TrimEnd();
@@ -511,7 +511,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
 
       FreqSinc = Convert.ToInt32(row["FREQSINC"]);
       FechaEnv = Convert.ToDateTime(row["FECHAENV"]);
-      UltFechaSinc = !Convert.IsDBNull(row["ULTSINCAUT"]) ? (DateTime?)Convert.ToDateTime(row["ULTSINCAUT"]) : null;
+      UltFechaSinc = !Convert.IsDBNull(row["ULTSINCAUT"]) ? Convert.ToDateTime(row["ULTSINCAUT"]) : null;
 
       // 26/06/23
       Servicio = Convert.ToInt32(row["SERVICIO"]);

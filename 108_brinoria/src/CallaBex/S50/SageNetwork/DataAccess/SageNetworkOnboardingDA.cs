@@ -589,7 +589,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
         public string GetBusinessIdByEmpresa(string empresa)
         {
             // Shortcut for the cloud service code.
-            return GetBusinessIdByEmpresa(empresa, (int)TIPO_SERVICIO_CLOUD);
+            return GetBusinessIdByEmpresa(empresa, TIPO_SERVICIO_CLOUD);
         }
         #region No customizable calls. Por el momento no es posible evitar el uso de estas calls.
 

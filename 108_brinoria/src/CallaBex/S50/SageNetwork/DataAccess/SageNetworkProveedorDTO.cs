@@ -34,7 +34,7 @@ namespace CallaBex.S50.SageNetwork.DataAccess
             this.EstadoSinc = Convert.ToInt32(row["ESTADOSINC"]);
             this.Deleted = Convert.ToBoolean(row["DELETED"]);
             // Only FECHASINC may be DBNull, and it maps to null.
-            this.FechaSinc = Convert.IsDBNull(row["FECHASINC"]) ? (DateTime?)null : Convert.ToDateTime(row["FECHASINC"]);
+            this.FechaSinc = Convert.IsDBNull(row["FECHASINC"]) ? null : Convert.ToDateTime(row["FECHASINC"]);
         }               
     }
 }

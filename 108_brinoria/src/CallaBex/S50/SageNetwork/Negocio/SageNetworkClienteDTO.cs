@@ -42,7 +42,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
             EstadoSinc = Convert.ToInt32(row["ESTADOSINC"]);
             Deleted = Convert.ToBoolean(row["DELETED"]);
             // FECHASINC may be NULL for rows never synced; it maps to null instead of throwing.
-            FechaSinc = Convert.IsDBNull(row["FECHASINC"]) ? null : (DateTime?)Convert.ToDateTime(row["FECHASINC"]);
+            FechaSinc = Convert.IsDBNull(row["FECHASINC"]) ? null : Convert.ToDateTime(row["FECHASINC"]);
             Avisar = Convert.ToBoolean(row["AVISAR"]);
         }
     }

@@ -237,17 +237,17 @@ namespace CallaBex.S50.SageNetwork.Negocio
                 if (frmConecta.DialogResult == DialogResult.OK)
                 {
                     //Registrar la empresa como conectada desde el wizard
-                    createdDatasetIDAdditionalProduct = (Guid)frmConecta.GetCreatedDatasetIDAdditionalProduct();
-                    createdTenantIDBaseProduct = (Guid)frmConecta.GetCreatedTenantIDBaseProduct();
-                    createdBusinessID = (Guid)frmConecta.GetCreatedBusinessID();
-                    createdInstanceIDAdditionalProduct = (Guid)frmConecta.GetCreatedInstanceIDAdditionalProduct();
-                    createdInstanceIDBaseProduct = (Guid)frmConecta.GetCreatedInstanceIDBaseProduct();
+                    createdDatasetIDAdditionalProduct = frmConecta.GetCreatedDatasetIDAdditionalProduct();
+                    createdTenantIDBaseProduct = frmConecta.GetCreatedTenantIDBaseProduct();
+                    createdBusinessID = frmConecta.GetCreatedBusinessID();
+                    createdInstanceIDAdditionalProduct = frmConecta.GetCreatedInstanceIDAdditionalProduct();
+                    createdInstanceIDBaseProduct = frmConecta.GetCreatedInstanceIDBaseProduct();
                     createdRawResponse = frmConecta.GetCreatedRawResponse();
-                    createdAccountID = (Guid)frmConecta.GetCreatedAccountID();
-                    createdOrganizationID = (Guid?)frmConecta.GetCreatedOrganizationID();
+                    createdAccountID = frmConecta.GetCreatedAccountID();
+                    createdOrganizationID = frmConecta.GetCreatedOrganizationID();
                     createdUserID = (Guid?)frmConecta.GetCreatedUserID();
                     Guid? createdProductSubscriptionID = (Guid?)frmConecta.GetCreatedProductSubscriptionID();
-                    createdCompanyID = (Guid?)frmConecta.GetCreatedCompanyID();
+                    createdCompanyID = frmConecta.GetCreatedCompanyID();
                     userManagementInfoDTO = frmConecta.GetUserManagementInfoDTO();
                     string userManagementCompanyID = (createdCompanyID.HasValue) ? ((Guid)createdCompanyID).ToString() : string.Empty;
                     string userManagementOrganizationID = (createdOrganizationID.HasValue) ? ((Guid)createdOrganizationID).ToString() : string.Empty;

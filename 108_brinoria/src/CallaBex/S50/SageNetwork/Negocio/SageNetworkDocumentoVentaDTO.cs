@@ -74,7 +74,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
             // A NULL ESTADOSINC stays null instead of becoming a state.
             _EstadoSinc = row["ESTADOSINC"] is null || row["ESTADOSINC"] == DBNull.Value ? null : (TipoEstadoSincronizacion?)Convert.ToInt32(row["ESTADOSINC"]);
             _Deleted = Convert.ToBoolean(row["DELETED"]);
-            _FechaSinc = Convert.IsDBNull(row["FECHASINC"]) ? null : (DateTime?)Convert.ToDateTime(row["FECHASINC"]);
+            _FechaSinc = Convert.IsDBNull(row["FECHASINC"]) ? null : Convert.ToDateTime(row["FECHASINC"]);
             _CompErpKey = Convert.ToString(row["COMPERPKEY"]).Trim();
             _CurrenRate = Convert.ToDecimal(row["CURRENRATE"]);
             _NetworkId = Convert.ToString(row["NETWORKID"]).Trim();

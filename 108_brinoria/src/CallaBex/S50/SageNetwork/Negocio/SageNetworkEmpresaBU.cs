@@ -607,7 +607,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
         {
             // Country is read from the global active company, not from _oEmpresa, unlike the other
             // mandatory fields.
-            return !string.IsNullOrWhiteSpace(((Empresa)EW_GLOBAL._Empresa)._Pais);
+            return !string.IsNullOrWhiteSpace(EW_GLOBAL._Empresa._Pais);
         }
 
         private bool TieneNombreEmpresa()

@@ -705,9 +705,9 @@ namespace CallaBex.S50.SageNetwork.Negocio
             oInvoiceSync.OnMatchAction = WelreVo.NetStandard20.Models.MatchAction.CREATE_UPDATE;
             // new Guid throws FormatException if a stored network ID is not empty but is not a
             // valid GUID. Empty values become null.
-            oInvoiceSync.NetworkId = (string.IsNullOrWhiteSpace(_NetworkId)) ? (Guid?)null : new Guid(_NetworkId.Trim());
-            oInvoiceSync.CompanyNetworkId = (string.IsNullOrWhiteSpace(lcCiaNetworkID)) ? (Guid?)null : new Guid(lcCiaNetworkID);
-            oInvoiceSync.CustomerNetworkId = (string.IsNullOrWhiteSpace(lcCliNetworkID)) ? (Guid?)null : new Guid(lcCliNetworkID);
+            oInvoiceSync.NetworkId = (string.IsNullOrWhiteSpace(_NetworkId)) ? null : new Guid(_NetworkId.Trim());
+            oInvoiceSync.CompanyNetworkId = (string.IsNullOrWhiteSpace(lcCiaNetworkID)) ? null : new Guid(lcCiaNetworkID);
+            oInvoiceSync.CustomerNetworkId = (string.IsNullOrWhiteSpace(lcCliNetworkID)) ? null : new Guid(lcCliNetworkID);
 
             oInvoiceSync.SalespersonName = (!string.IsNullOrWhiteSpace(oVendedor._Codigo)) ? oVendedor._Nombre.Trim() : null;
             lcPONumber = FUNCTIONS._ReferenciaCliente(toFactura._Empresa, lcNumeroRefe);
@@ -724,7 +724,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
             oInvoiceSync.CurrencyCode = (!string.IsNullOrWhiteSpace(oDivisa._ISO)) ? oDivisa._ISO.Trim() : null;
             // A zero total is sent as null rather than 0. The same rule applies to the other
             // nullable amounts below.
-            oInvoiceSync.TotalAmount = (toFactura._Pie._TotalImporteDivisa != decimal.Zero) ? toFactura._Pie._TotalImporteDivisa : (decimal?)null;
+            oInvoiceSync.TotalAmount = (toFactura._Pie._TotalImporteDivisa != decimal.Zero) ? toFactura._Pie._TotalImporteDivisa : null;
 
             if (toFactura._Pie._Iva != null)
             {
@@ -738,21 +738,21 @@ namespace CallaBex.S50.SageNetwork.Negocio
             lnTotalImpuestos = lnTotalIva + lnTotalRecargo;
 
             // 27/05/2021 Inicio.
-            oInvoiceSync.SalesTaxAmount = (lnTotalImpuestos != decimal.Zero) ? lnTotalImpuestos : (decimal?)null;
+            oInvoiceSync.SalesTaxAmount = (lnTotalImpuestos != decimal.Zero) ? lnTotalImpuestos : null;
             // 27/05/2021 Fin.
 
             lnImportePortesPesetas = toFactura._Pie._TotalPP;
 
-            oInvoiceSync.DiscountAmount = (lnImportePortesPesetas != decimal.Zero) ? lnImportePortesPesetas : (decimal?)null;
+            oInvoiceSync.DiscountAmount = (lnImportePortesPesetas != decimal.Zero) ? lnImportePortesPesetas : null;
             // Unlike the nullable amounts, the outstanding balance is always sent, including 0.
             oInvoiceSync.OutstandingBalanceAmount = lnImportePendienteCobroDiv;
 
             oInvoiceSync.InvoiceDate = toFactura._Cabecera._FechaFac;
             oInvoiceSync.DiscountDate = null;
-            oInvoiceSync.PostedDate = (oAsiento != null) ? (DateTime?)oAsiento._Fecha : null;
+            oInvoiceSync.PostedDate = (oAsiento != null) ? oAsiento._Fecha : null;
             // The closed date is the latest collection date, and only when the invoice is fully
             // collected.
-            oInvoiceSync.InvoiceClosedDate = (llCobrada) ? ldFechaMaxCobro : (DateTime?)null;
+            oInvoiceSync.InvoiceClosedDate = (llCobrada) ? ldFechaMaxCobro : null;
             oInvoiceSync.PaymentDueDate = ldFechaMaxVencim;
             oInvoiceSync.ImportedDate = System.DateTime.Now;
 
@@ -787,8 +787,8 @@ namespace CallaBex.S50.SageNetwork.Negocio
                 }
             }
 
-            oInvoiceSync.OriginAddressLatitude = (!llOriLatitudDefinida) ? (decimal?)null : lnOriLatitud;
-            oInvoiceSync.OriginAddressLongitude = (!llOriLongitudDefinida) ? (decimal?)null : lnOriLongitud;
+            oInvoiceSync.OriginAddressLatitude = (!llOriLatitudDefinida) ? null : lnOriLatitud;
+            oInvoiceSync.OriginAddressLongitude = (!llOriLongitudDefinida) ? null : lnOriLongitud;
 
 
             // A missing billing address becomes an empty dictionary, so each field below falls
@@ -857,13 +857,13 @@ namespace CallaBex.S50.SageNetwork.Negocio
                 }
             }
 
-            oInvoiceSync.BillToAddressLatitude = (!llFacLatitudDefinida) ? (decimal?)null : lnFacLatitud;
+            oInvoiceSync.BillToAddressLatitude = (!llFacLatitudDefinida) ? null : lnFacLatitud;
             if (oInvoiceSync.BillToAddressLatitude == null)
             {
                 oInvoiceSync.BillToAddressLatitude = oInvoiceSync.OriginAddressLatitude;
             }
 
-            oInvoiceSync.BillToAddressLongitude = (!llFacLongitudDefinida) ? (decimal?)null : lnFacLongitud;
+            oInvoiceSync.BillToAddressLongitude = (!llFacLongitudDefinida) ? null : lnFacLongitud;
             if (oInvoiceSync.BillToAddressLongitude == null)
             {
                 oInvoiceSync.BillToAddressLongitude = oInvoiceSync.OriginAddressLongitude;
@@ -932,13 +932,13 @@ namespace CallaBex.S50.SageNetwork.Negocio
                 }
             }
 
-            oInvoiceSync.ShipToAddressLatitude = (!llEnvLatitudDefinida) ? (decimal?)null : lnEnvLatitud;
+            oInvoiceSync.ShipToAddressLatitude = (!llEnvLatitudDefinida) ? null : lnEnvLatitud;
             if (oInvoiceSync.ShipToAddressLatitude == null)
             {
                 oInvoiceSync.ShipToAddressLatitude = oInvoiceSync.OriginAddressLatitude;
             }
 
-            oInvoiceSync.ShipToAddressLongitude = (!llEnvLongitudDefinida) ? (decimal?)null : lnEnvLongitud;
+            oInvoiceSync.ShipToAddressLongitude = (!llEnvLongitudDefinida) ? null : lnEnvLongitud;
             if (oInvoiceSync.ShipToAddressLongitude == null)
             {
                 oInvoiceSync.ShipToAddressLongitude = oInvoiceSync.OriginAddressLongitude;
@@ -952,7 +952,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
             oInvoiceSync.IsVoided = _Deleted == true ? true : _Deleted.HasValue && !_Deleted.Value ? false : false;
             oInvoiceSync.InDispute = false;
             oInvoiceSync.PreferredDeliveryMethod = null;
-            oInvoiceSync.BaseCurrencyTotalAmount = (toFactura._Pie._TotalImporte != decimal.Zero) ? toFactura._Pie._TotalImporte : (decimal?)null;
+            oInvoiceSync.BaseCurrencyTotalAmount = (toFactura._Pie._TotalImporte != decimal.Zero) ? toFactura._Pie._TotalImporte : null;
 
             // 20/09/2021 Inicio. Error conversión divisas.
             //qa-7576
@@ -963,14 +963,14 @@ namespace CallaBex.S50.SageNetwork.Negocio
             {
                 lnTotalBaseImpuestos = Divisa._Conversion_En_Divisa(lnTotalImpuestos, toFactura._Cabecera._Divisa, _cMoneda, String.Empty, toFactura._Cabecera._Cambio);
             }
-            oInvoiceSync.BaseCurrencySalesTaxAmount = (lnTotalBaseImpuestos != decimal.Zero) ? lnTotalBaseImpuestos : (decimal?)null;
+            oInvoiceSync.BaseCurrencySalesTaxAmount = (lnTotalBaseImpuestos != decimal.Zero) ? lnTotalBaseImpuestos : null;
 
             decimal lnTotalBaseDto = lnImportePortesPesetas;
             if (toFactura._Cabecera._Divisa != _cMoneda)
             {
                 lnTotalBaseDto = Divisa._Conversion_En_Divisa(lnImportePortesPesetas, toFactura._Cabecera._Divisa, _cMoneda, String.Empty, toFactura._Cabecera._Cambio);
             }
-            oInvoiceSync.BaseCurrencyDiscountAmount = (lnTotalBaseDto != decimal.Zero) ? lnTotalBaseDto : (decimal?)null;
+            oInvoiceSync.BaseCurrencyDiscountAmount = (lnTotalBaseDto != decimal.Zero) ? lnTotalBaseDto : null;
 
             decimal lnTotalBaseRestCobro = lnImportePendienteCobroDiv;
             if (toFactura._Cabecera._Divisa != _cMoneda)
@@ -980,7 +980,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
             oInvoiceSync.BaseCurrencyOutstandingBalanceAmount = lnTotalBaseRestCobro;
             // 20/09/2021 Fin.
 
-            oInvoiceSync.IsEInvoice = (!string.IsNullOrWhiteSpace(toFactura._Asi)) ? esFrae(toFactura._Empresa, toFactura._Asi) : (bool?)null;
+            oInvoiceSync.IsEInvoice = (!string.IsNullOrWhiteSpace(toFactura._Asi)) ? esFrae(toFactura._Empresa, toFactura._Asi) : null;
             oInvoiceSync.SendImmediately = oClienteSN.Avisar();
             oInvoiceSync.WorkflowStatusId = null;
             oInvoiceSync.WorkflowStatusNotes = null;
@@ -1093,8 +1093,8 @@ namespace CallaBex.S50.SageNetwork.Negocio
             oInvoiceLineSync.OnMatchAction = WelreVo.NetStandard20.Models.MatchAction.CREATE_UPDATE;
             // The line network ID is looked up by the line's ErpKey.
             string lcLinNetworkId = oDatosSincSageNetwork._GetNetworkIdLin(oInvoiceLineSync.ErpKey);
-            oInvoiceLineSync.NetworkId = (string.IsNullOrWhiteSpace(lcLinNetworkId)) ? (Guid?)null : new Guid(lcLinNetworkId);
-            oInvoiceLineSync.InvoiceNetworkId = (string.IsNullOrWhiteSpace(_NetworkId)) ? (Guid?)null : new Guid(_NetworkId.Trim());
+            oInvoiceLineSync.NetworkId = (string.IsNullOrWhiteSpace(lcLinNetworkId)) ? null : new Guid(lcLinNetworkId);
+            oInvoiceLineSync.InvoiceNetworkId = (string.IsNullOrWhiteSpace(_NetworkId)) ? null : new Guid(_NetworkId.Trim());
             oInvoiceLineSync.ProductCode = toLiniaFra._Articulo.Trim();
             oInvoiceLineSync.Description = toLiniaFra._Definicion.Trim();
 

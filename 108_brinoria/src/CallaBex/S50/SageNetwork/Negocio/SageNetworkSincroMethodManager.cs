@@ -840,7 +840,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
                             SageNetworkClienteBU snClienteBU = new SageNetworkClienteBU(EW_GLOBAL._Empresa._Codigo, oClie);
                             // Any sync state above zero counts as already known to the network, so
                             // the customer is not resent with the invoice.
-                            clienteContabilizado = Convert.ToInt32((TipoEstadoSincronizacion)snClienteBU.EstadoCliente(EW_GLOBAL._Empresa._Codigo, cliente, oClie._Guid_Id)) > 0;
+                            clienteContabilizado = Convert.ToInt32(snClienteBU.EstadoCliente(EW_GLOBAL._Empresa._Codigo, cliente, oClie._Guid_Id)) > 0;
                             // Sólo si NO está contabilizado, hago la comprobación si existe
                             if (!clienteContabilizado)
                             {
@@ -905,7 +905,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
                                 // Reread after the send preparation. The description below only
                                 // lists "Clientes" when this state is positive and the pre-check
                                 // was not.
-                                hayCliente = Convert.ToInt32((TipoEstadoSincronizacion)snClienteBU.EstadoCliente(EW_GLOBAL._Empresa._Codigo, cliente, oClie._Guid_Id)) > 0;
+                                hayCliente = Convert.ToInt32(snClienteBU.EstadoCliente(EW_GLOBAL._Empresa._Codigo, cliente, oClie._Guid_Id)) > 0;
                             }
                         }
                         snFacturaVentaBU = null;
@@ -1060,7 +1060,7 @@ namespace CallaBex.S50.SageNetwork.Negocio
 
                 // Comprobar anulación de cuenta previa del cliente.
                 SageNetworkClienteBU snClienteBU = new SageNetworkClienteBU(EW_GLOBAL._Empresa._Codigo, oClie);
-                bool clienteContabilizado = Convert.ToInt32((TipoEstadoSincronizacion)snClienteBU.EstadoCliente(EW_GLOBAL._Empresa._Codigo, cliente, oClie._Guid_Id)) > 0;
+                bool clienteContabilizado = Convert.ToInt32(snClienteBU.EstadoCliente(EW_GLOBAL._Empresa._Codigo, cliente, oClie._Guid_Id)) > 0;
                 // Sólo si NO está contabilizado, hago la comprobación si existe
                 if (!clienteContabilizado)
                 {

@@ -228,7 +228,7 @@ namespace CallaBex.S50.TalteTix.Negocio
             if (conectarEmpresa)
             {
                 var wizard = new SXPConnectorWizard { IsNCAactivation = true };
-                string codigoEmpresa = ((Empresa)EW_GLOBAL._Empresa)._Codigo;
+                string codigoEmpresa = EW_GLOBAL._Empresa._Codigo;
                 Exception errorTecnico;
                 // An empty application GUID is passed here, unlike in ReconectarEmpresa.
                 if(!wizard.Connect(codigoEmpresa, false, "", out errorTecnico))

@@ -466,7 +466,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
         /// </summary>
         private void ConstructorPrivado()
         {
-            _EmpresaCodigo = ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa)._Codigo;
+            _EmpresaCodigo = EW_GLOBAL._Empresa._Codigo;
             _TipoDestinatariosDocumento = 0;
 
             _oResultado = new _ComunicadoResultado();
@@ -1125,7 +1125,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
 
         private void GetDatosEmpresa()
         {
-            _propsEmpresa = ((brinoria.empresa.Empresa)EW_GLOBAL._Empresa).GetType().GetProperties();
+            _propsEmpresa = EW_GLOBAL._Empresa.GetType().GetProperties();
         }
 
         /// <summary>
@@ -1747,7 +1747,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
             FunctionsComu._SaveLog(_LogFile, "Cambiar etiqueta " + lcCampoLabel, false, true);
 
             if (loComunica._Tabla == "EMPRESA")
-                GetValorProperty(loComunica, _propsEmpresa, (brinoria.empresa.Empresa)EW_GLOBAL._Empresa, lcCampoProp);
+                GetValorProperty(loComunica, _propsEmpresa, EW_GLOBAL._Empresa, lcCampoProp);
             else if (ComunicadoDestExterno() && _oDestinatario is _ComunicadoExterno)
             {
                 // Si el tipo es fichero excterno

@@ -432,7 +432,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
                                 else if (loComunicados._DestinoEnvio1 == (Int32)DestinosEnvios.EmailPorCargo &&
                                             !String.IsNullOrWhiteSpace(loComunicados._DestinoEnvio2))
                                 {
-                                    ((brinoria.interficies.IManteTRelDestinatarios)loComunicados._ManteTRelDestinatarios)._RellenarColumnaEmailPorCargo(loComunicados._DestinoEnvio2, false, this, this._Codigo);
+                                    loComunicados._ManteTRelDestinatarios._RellenarColumnaEmailPorCargo(loComunicados._DestinoEnvio2, false, this, this._Codigo);
                                     this._Email = this._Destino;
                                 }
                                 else
@@ -461,7 +461,7 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
                                 else if (loComunicados._DestinoEnvio1 == (Int32)DestinosEnvios.PostalPorTipo &&
                                             !String.IsNullOrWhiteSpace(loComunicados._DestinoEnvio2))
                                 {
-                                    ((brinoria.interficies.IManteTRelDestinatarios)loComunicados._ManteTRelDestinatarios)._RellenarColumnaDirPostalPorTipo(loComunicados._DestinoEnvio2, false, this, this._Codigo);
+                                    loComunicados._ManteTRelDestinatarios._RellenarColumnaDirPostalPorTipo(loComunicados._DestinoEnvio2, false, this, this._Codigo);
                                 }
                                 else
                                 {

@@ -31,9 +31,9 @@ namespace CallaBex.S50.Comunicados.Negocio.Clases
             this.destino = Convert.ToString(dtRow["destino"]);
             this.linia = Convert.ToInt32(dtRow["linia"]);
             this.estado = Convert.ToInt32(dtRow["estado"]);
-            this.fecha = dtRow["fecha"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(dtRow["fecha"]);
-            this.inicio = dtRow["inicio"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(dtRow["inicio"]);
-            this.final = dtRow["final"] == DBNull.Value ? (DateTime?)null : Convert.ToDateTime(dtRow["final"]);
+            this.fecha = dtRow["fecha"] == DBNull.Value ? null : Convert.ToDateTime(dtRow["fecha"]);
+            this.inicio = dtRow["inicio"] == DBNull.Value ? null : Convert.ToDateTime(dtRow["inicio"]);
+            this.final = dtRow["final"] == DBNull.Value ? null : Convert.ToDateTime(dtRow["final"]);
             this.incidencia = Convert.ToString(dtRow["incidencia"]);
             this.asunto = Convert.ToString(dtRow["asunto"]);
             this.manual = Convert.ToBoolean(dtRow["manual"]);

@@ -417,7 +417,7 @@ namespace CallaBex.S50.Comunicados.Visual.Forms
                 return;
             }
 
-            frmDuplicarMante laDupli = new frmDuplicarMante((ewMante)_oPlantilla, "Plantilla", typeof(txtPlantillasComunicados), _oPlantilla._Codigo, true);
+            frmDuplicarMante laDupli = new frmDuplicarMante(_oPlantilla, "Plantilla", typeof(txtPlantillasComunicados), _oPlantilla._Codigo, true);
             laDupli._ShowDialog();
 
             if (DialogResult.Yes == laDupli.DialogResult)

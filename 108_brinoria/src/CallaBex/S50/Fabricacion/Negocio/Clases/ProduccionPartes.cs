@@ -957,7 +957,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
     {
       // The total is reset first so that each call rebuilds it from scratch. With no lines it
       // stays at zero, and the note's totals are only recalculated when the list exists.
-      ((AlbaranProduccion)this._ewMantePrincipal)._Total_Coste_Partes = (decimal)0;
+      ((AlbaranProduccion)this._ewMantePrincipal)._Total_Coste_Partes = 0;
       if (this._Lineas != null)
       {
         for (int i = 0; i < this._Lineas.Count; i++)

@@ -278,10 +278,10 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
                         // is.
                         _Horas_old = _Horas;
                         _privateHoras = value;
-                        ((TransformacionPartes)loParent)._Exportar_Null();
+                        loParent._Exportar_Null();
                         // While lines are being loaded the end time read from the table must not
                         // be overwritten from the hours.
-                        if (((TransformacionPartes)loParent)._bIsLoading == false)
+                        if (loParent._bIsLoading == false)
                         {
                             if (!string.IsNullOrEmpty(_Hora_Ini) && !string.IsNullOrEmpty(_Horas))
                             {
@@ -330,7 +330,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
                         }
 
                         _privateHora_Ini = value;
-                        ((TransformacionPartes)loParent)._Exportar_Null();
+                        loParent._Exportar_Null();
 
                         // Units are recalculated only once both times exist; an empty end keeps
                         // the current units.
@@ -365,7 +365,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
                         }
 
                         _privateHora_Fin = value;
-                        ((TransformacionPartes)loParent)._Exportar_Null();
+                        loParent._Exportar_Null();
 
                         RecalcularUnidadesHoras(_Hora_Ini, _Hora_Fin);
                     }
@@ -480,14 +480,14 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
             {
                 bool llResul = false;
 
-                if (((TransformacionPartes)loParent)._dicCacheTipoCoste.ContainsKey(lcCodigo))
+                if (loParent._dicCacheTipoCoste.ContainsKey(lcCodigo))
                 {
-                    ((TransformacionPartes)loParent)._dicCacheTipoCoste.TryGetValue(lcCodigo, out llResul);
+                    loParent._dicCacheTipoCoste.TryGetValue(lcCodigo, out llResul);
                 }
                 else
                 {
-                    llResul = ((TransformacionPartes)loParent)._transformacionPartesDA.ObtenerTipoCalculoCoste(lcCodigo);
-                    ((TransformacionPartes)loParent)._dicCacheTipoCoste.Add(lcCodigo, llResul);
+                    llResul = loParent._transformacionPartesDA.ObtenerTipoCalculoCoste(lcCodigo);
+                    loParent._dicCacheTipoCoste.Add(lcCodigo, llResul);
                 }
                 return llResul;
             }
@@ -502,9 +502,9 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
                 string lcTipoCoste = string.Empty;
                 string lcConcepto = string.Empty;
 
-                if (((TransformacionPartes)loParent)._dicCachePartes.ContainsKey(numero))
+                if (loParent._dicCachePartes.ContainsKey(numero))
                 {
-                    var ldcache = ((TransformacionPartes)loParent)._dicCachePartes.Where(p => p.Key == numero).FirstOrDefault().Value;
+                    var ldcache = loParent._dicCachePartes.Where(p => p.Key == numero).FirstOrDefault().Value;
                     lcTipoCoste = ldcache.Item1;
                     lcConcepto = ldcache.Item2;
                 }
@@ -513,10 +513,10 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
                 // asked again and the result replaces any entry under the same key.
                 if (string.IsNullOrWhiteSpace(lcTipoCoste))
                 {
-                    var ldTipoCoste = ((TransformacionPartes)loParent)._transformacionPartesDA.ObtenerTipoCosteParte(numero);
+                    var ldTipoCoste = loParent._transformacionPartesDA.ObtenerTipoCosteParte(numero);
                     lcTipoCoste = ldTipoCoste.Item1;
                     lcConcepto = ldTipoCoste.Item2;
-                    ((TransformacionPartes)loParent)._dicCachePartes[numero] = new Tuple<string, string>(lcTipoCoste, lcConcepto);
+                    loParent._dicCachePartes[numero] = new Tuple<string, string>(lcTipoCoste, lcConcepto);
                 }
 
                 _TipoCoste = lcTipoCoste;
@@ -530,12 +530,12 @@ namespace CallaBex.S50.Fabricacion.Negocio.Clases
             private void _AsignarNombreOperacion(string lcOperacion)
             {
                 string lcNombre;
-                ((TransformacionPartes)loParent)._dicCacheOperacion.TryGetValue(lcOperacion, out lcNombre);
+                loParent._dicCacheOperacion.TryGetValue(lcOperacion, out lcNombre);
 
                 if (string.IsNullOrEmpty(lcNombre))
                 {
-                    lcNombre = ((TransformacionPartes)loParent)._transformacionPartesDA.ObtenerNombreOperacion(lcOperacion);
-                    ((TransformacionPartes)loParent)._dicCacheOperacion[lcOperacion] = lcNombre;
+                    lcNombre = loParent._transformacionPartesDA.ObtenerNombreOperacion(lcOperacion);
+                    loParent._dicCacheOperacion[lcOperacion] = lcNombre;
                 }
 
                 _Nombre = lcNombre;

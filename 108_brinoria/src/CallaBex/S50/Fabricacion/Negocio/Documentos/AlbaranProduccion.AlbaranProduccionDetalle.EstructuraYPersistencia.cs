@@ -63,7 +63,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 
                 #region "_Empresa"
 
-                ewCampoTRel loEmpresa = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loEmpresa = _AddCampoTRel
                 (
                   "_Empresa",
                   "Empresa",
@@ -95,7 +95,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "_Numero"
-                ewCampoTRel loNumero = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loNumero = _AddCampoTRel
                 (
                     "_Numero",
                     "Numero",
@@ -127,7 +127,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "Linia"
-                ewCampoTRel loLinia = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loLinia = _AddCampoTRel
                 (
                   "_Linea",
                   "Linea",
@@ -158,7 +158,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "_Articulo"
-                ewCampoTRel loArticulo = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loArticulo = _AddCampoTRel
                 (
                     "_Articulo",
                     "Articulo",
@@ -193,7 +193,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "_Nombre"
-                ewCampoTRel loNombre = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loNombre = _AddCampoTRel
                 (
                     "_Nombre",
                     "Nombre",
@@ -223,7 +223,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "_Talla"
-                ewCampoTRel loTalla = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loTalla = _AddCampoTRel
                 (
                     "_Talla",
                     "Talla",
@@ -259,7 +259,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "_Color"
-                ewCampoTRel loColor = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loColor = _AddCampoTRel
                 (
                     "_Color",
                     "Color",
@@ -293,7 +293,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "_Almacen"
-                ewCampoTRel loAlmacen = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loAlmacen = _AddCampoTRel
                 (
                   "_Almacen",
                   "Almacen",
@@ -334,7 +334,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "_Prevision"
-                ewCampoTRel loPrevision = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loPrevision = _AddCampoTRel
                 (
                     "_Prevision",
                     "Prevision",
@@ -368,7 +368,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "_Unidades"
-                ewCampoTRel loUnidades = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loUnidades = _AddCampoTRel
                 (
                     "_Unidades",
                     "Salida",
@@ -400,7 +400,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "_Peso"
-                ewCampoTRel loPeso = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loPeso = _AddCampoTRel
                 (
                     "_Peso",
                     "Peso",
@@ -433,7 +433,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "_Coste"
-                ewCampoTRel loCoste = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loCoste = _AddCampoTRel
                 (
                     "_Coste",
                     "Coste",
@@ -465,7 +465,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "_Importe"
-                ewCampoTRel loImporte = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loImporte = _AddCampoTRel
                 (
                     "_Importe",
                     "",
@@ -500,7 +500,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "_Fecha"
-                ewCampoTRel loFecha = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loFecha = _AddCampoTRel
                 (
                     "_Fecha",
                     "Fecha",
@@ -531,7 +531,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "_Acabado"
-                ewCampoTRel loAcabado = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loAcabado = _AddCampoTRel
                 (
                     "_Acabado",
                     "Acabado",
@@ -564,7 +564,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                 #endregion
 
                 #region "_Asi"
-                ewCampoTRel loAsi = (ewCampoTRel)_AddCampoTRel
+                ewCampoTRel loAsi = _AddCampoTRel
                 (
                   "_Asi",
                   "Asi",

@@ -972,7 +972,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                         this._oArticulo._Codigo = tcCodigoCandidato;
                     
 
-                    lcMessage = this._oArticulo._Buscar_Articulo(ref tnUnidades, ref tnPeso, ref tnUniCaja, ref tlEsCodigoBarras, ref tcNombreArticulo, (IDocumentLinea)toLinea, tcCodigoCandidato);
+                    lcMessage = this._oArticulo._Buscar_Articulo(ref tnUnidades, ref tnPeso, ref tnUniCaja, ref tlEsCodigoBarras, ref tcNombreArticulo, toLinea, tcCodigoCandidato);
                  
                     // A non-empty lookup message only rejects the article when the document is not
                     // finished and not loading. Otherwise the message is ignored.

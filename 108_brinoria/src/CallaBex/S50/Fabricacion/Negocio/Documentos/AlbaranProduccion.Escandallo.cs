@@ -44,7 +44,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 
                 if (PreguntarSiMantenerComponentes != null)
                 {
-                    llMantenerComponentes = (bool)PreguntarSiMantenerComponentes(messageBox, "Albarán de producción");
+                    llMantenerComponentes = PreguntarSiMantenerComponentes(messageBox, "Albarán de producción");
                 }
             }
             if (!llMantenerComponentes)
@@ -84,12 +84,12 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                                        + "¿ Quiere volverlo a dar de alta ?";
                         if (PreguntarSiVolverDarDeAltaArticulo != null)
                         {
-                            llOk = (bool)PreguntarSiVolverDarDeAltaArticulo(messageBox, "Albarán de producción");
+                            llOk = PreguntarSiVolverDarDeAltaArticulo(messageBox, "Albarán de producción");
                         }
 
                         if (llOk)
                         {
-                            llOk = (bool)PreguntarSiVolverDarDeAltaArticulo(messageBox, "Albarán de producción");
+                            llOk = PreguntarSiVolverDarDeAltaArticulo(messageBox, "Albarán de producción");
                         }
 
                         if (llOk)
@@ -145,7 +145,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                         var lvnPeso = _produccionDA.SQLValor("ARTICULO", "CODIGO", lrRegistros.Field<string>("componente"), "PESO", "GESTION");
                         if (!string.IsNullOrWhiteSpace(Convert.ToString(lvnPeso)))
                         {
-                            _ = this._Unidades * (decimal)Convert.ToDecimal(lvnPeso);
+                            _ = this._Unidades * Convert.ToDecimal(lvnPeso);
                         }
                     }
 
@@ -256,7 +256,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                                        + "¿ Quiere volverlo a dar de alta ?";
                         if (PreguntarSiVolverDarDeAltaArticulo != null)
                         {
-                            llOk = (bool)PreguntarSiVolverDarDeAltaArticulo(messageBox, "Albarán de producción");
+                            llOk = PreguntarSiVolverDarDeAltaArticulo(messageBox, "Albarán de producción");
                         }
 
                         if (llOk)
@@ -369,7 +369,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                         lvnPeso = this._produccionDA.SQLValor("ARTICULO", "CODIGO", row[0].Field<string>("componente"), "PESO", "GESTION");
                         if (!string.IsNullOrWhiteSpace(Convert.ToString(lvnPeso)))
                         {
-                            _ = lnValue * (decimal)Convert.ToDecimal(lvnPeso);
+                            _ = lnValue * Convert.ToDecimal(lvnPeso);
                         }
                     }
 

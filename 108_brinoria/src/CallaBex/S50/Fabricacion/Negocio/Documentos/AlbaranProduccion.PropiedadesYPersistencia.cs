@@ -26,7 +26,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
         public Decimal _Total_Coste
         {
             get { return Convert.ToDecimal(this._Campo(GetFieldName("_Total_Coste"))); }
-            set { this._Campo(GetFieldName("_Total_Coste"), (object)value); }
+            set { this._Campo(GetFieldName("_Total_Coste"), value); }
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
         public Decimal _Total_Componentes
         {
             get { return Convert.ToDecimal(this._Campo(GetFieldName("_Total_Componentes"))); }
-            set { this._Campo(GetFieldName("_Total_Componentes"), (object)value); }
+            set { this._Campo(GetFieldName("_Total_Componentes"), value); }
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
         public Decimal _Total_Coste_Partes
         {
             get { return Convert.ToDecimal(this._Campo(GetFieldName("_Total_Coste_Partes"))); }
-            set { this._Campo(GetFieldName("_Total_Coste_Partes"), (object)value); }
+            set { this._Campo(GetFieldName("_Total_Coste_Partes"), value); }
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
         public Decimal _Total_Coste_Estructural
         {
             get { return Convert.ToDecimal(this._Campo(GetFieldName("_Total_Coste_Estructural"))); }
-            set { this._Campo(GetFieldName("_Total_Coste_Estructural"), (object)value); }
+            set { this._Campo(GetFieldName("_Total_Coste_Estructural"), value); }
         }
 		
 		#endregion
@@ -316,7 +316,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 		public String _Asi
 		{
 			get { return Convert.ToString(this._Campo(GetFieldName("_Asi"))); }
-			set { this._Campo(GetFieldName("_Asi"), (object)value); }
+			set { this._Campo(GetFieldName("_Asi"), value); }
 		}
 
 		public bool _UsaLotes

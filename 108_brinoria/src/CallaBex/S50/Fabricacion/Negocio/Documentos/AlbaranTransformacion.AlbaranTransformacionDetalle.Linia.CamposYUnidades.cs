@@ -867,7 +867,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos {
                         // search.
                         _oArticulo._Codigo = tcCodigoCandidato;
                     }
-                    lcError = _oArticulo._Buscar_Articulo(ref tnUnidades, ref tnPeso, ref tnUniCaja, ref tlEsCodigoBarras, ref tcNombreArticulo, (brinoria.interficies.IDocumentLinea)toLinea, tcCodigoCandidato);
+                    lcError = _oArticulo._Buscar_Articulo(ref tnUnidades, ref tnPeso, ref tnUniCaja, ref tlEsCodigoBarras, ref tcNombreArticulo, toLinea, tcCodigoCandidato);
                     // Lookup errors block the change only when the document is not finished and
                     // not loading. Otherwise the error text is ignored and the article is
                     // accepted.

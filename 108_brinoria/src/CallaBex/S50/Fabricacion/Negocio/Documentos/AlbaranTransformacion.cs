@@ -250,7 +250,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
             {
                 var valor = _Campo(GetFieldName("_Fecha_Acabado"));
                 // A non-date value, such as a database null, reads back as null.
-                return valor is DateTime ? Convert.ToDateTime(valor) : (DateTime?)null;
+                return valor is DateTime ? Convert.ToDateTime(valor) : null;
             }
             set
             {

@@ -1671,7 +1671,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
             {
                 tcTitulo = this._TituloMantenimiento;
             }
-            return FUNCTIONS._MessageBox(tcMensaje, tcTitulo, toButtons, toIcon, toDefaultButton, (FormBase)_oForm);
+            return FUNCTIONS._MessageBox(tcMensaje, tcTitulo, toButtons, toIcon, toDefaultButton, _oForm);
         }
 
         /// <summary>

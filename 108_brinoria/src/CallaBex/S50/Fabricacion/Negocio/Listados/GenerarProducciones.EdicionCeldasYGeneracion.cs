@@ -46,11 +46,11 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
 
                         if (System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(lcCampo).Trim() == "Moneda")
                         {
-                            FUNCTIONS._MessageBox("Divisa no válido", _FormListadoResultados.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, (brinoria.formul.FormBase)null);
+                            FUNCTIONS._MessageBox("Divisa no válido", _FormListadoResultados.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null);
                             return;
                         }
 
-                        FUNCTIONS._MessageBox("Proveedor no válido", _FormListadoResultados.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, (brinoria.formul.FormBase)null);
+                        FUNCTIONS._MessageBox("Proveedor no válido", _FormListadoResultados.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null);
                         return;
                     }
                 }
@@ -71,7 +71,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                         if (!decimal.TryParse(lcValorActual, out decimal lnPeso))
                         {
                             loGrid.Rows[editColum._RowIndex].Cells[lnColumna].Value = loRowOriginal[lcCampo];
-                            FUNCTIONS._MessageBox("Peso no válido", _FormListadoResultados.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, (brinoria.formul.FormBase)null);
+                            FUNCTIONS._MessageBox("Peso no válido", _FormListadoResultados.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null);
                             return;
                         }
                         loGrid.Rows[editColum._RowIndex].Cells[lnColumna].Value = lnPeso;
@@ -176,7 +176,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
             if (!string.IsNullOrWhiteSpace(tcMensaje))
             {
                 gridViewList loGrid = (gridViewList)sender;
-                FUNCTIONS._MessageBox(tcMensaje, _FormListadoResultados.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, (brinoria.formul.FormBase)null);
+                FUNCTIONS._MessageBox(tcMensaje, _FormListadoResultados.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, null);
                 editColum._Cancel = true;
                 loGrid.EditingControl.Text = tcOldValue;
             }
@@ -302,7 +302,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                             "Tallas/Colores, Lotes o Series de los componentes para producir " + Environment.NewLine +
                             "unidades: " + lnUnidades.ToString().Trim() + Environment.NewLine +
                             "artículo " + lcCodigo + " - " + lcNombre,
-                            "Generar producción", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, (brinoria.formul.FormBase)null);
+                            "Generar producción", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, null);
                     }
 
                     if (loAlbaran._Produccion_Generar(loRow, loCmbAlmacen._Codigo))
@@ -352,7 +352,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                 }
 
                 loMensaje.AppendLine("porque no hay stock suficiente para alguno de sus componentes.");
-                FUNCTIONS._MessageBox(loMensaje.ToString(), "Información", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, (brinoria.formul.FormBase)null);
+                FUNCTIONS._MessageBox(loMensaje.ToString(), "Información", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, null);
             }
 
             return lnGenerados;

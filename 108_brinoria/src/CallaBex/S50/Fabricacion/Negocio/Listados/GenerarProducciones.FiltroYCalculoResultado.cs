@@ -82,7 +82,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
       // The flag column is temporary and is removed at the end. Its default of false means a row
       // counts as unmarked until some lookup finds it.
       if (!this.ldtResult.Columns.Contains("escandallo"))
-        this.ldtResult.Columns.Add("escandallo", typeof(bool)).DefaultValue = (object) false;
+        this.ldtResult.Columns.Add("escandallo", typeof(bool)).DefaultValue = false;
       foreach (DataRow row in (InternalDataCollectionBase) this.ldtResult.Rows)
       {
         DataTable lodtData = new DataTable();
@@ -92,7 +92,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
         if (this._llUtilizarFormulas)
           DB.SQLExec(" SELECT a.Empresa, a.Formula as Articulo, a.Articulo as Componente, a.Nombre, a.Cantidad as Unidades, a.Tipo, a.Linia " + " FROM " + DB.SQLDatabase("Lotes", "D_Formul") + " a " + " WHERE a.Empresa = " + DB.SQLString((object) this._cEmpresa, 0, ' ', false) + " AND a.Formula = " + DB.SQLString((object) lcArticulo, 0, ' ', false) + " ORDER BY LINIA ", ref lodtData, 0, false);
         if (lodtData.Rows.Count == 0)
-          DB.SQLExec(" SELECT *, '*' as Tipo FROM " + DB.SQLDatabase("GESTION", "ESCANDAL") + " WHERE ARTICULO = " + DB.SQLString((object) lcArticulo, 0, ' ', false) + " ORDER BY LINIA ", ref lodtData, 0, false);
+          DB.SQLExec(" SELECT *, '*' as Tipo FROM " + DB.SQLDatabase("GESTION", "ESCANDAL") + " WHERE ARTICULO = " + DB.SQLString(lcArticulo, 0, ' ', false) + " ORDER BY LINIA ", ref lodtData, 0, false);
         if (lodtData != null && lodtData.Rows.Count > 0)
         {
           foreach (DataRow dataRow in (InternalDataCollectionBase) lodtData.Rows)
@@ -103,7 +103,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
             if (dataRowArray.Length != 0)
             {
               for (int index = 0; index < dataRowArray.Length; ++index)
-                dataRowArray[index]["escandallo"] = (object) true;
+                dataRowArray[index]["escandallo"] = true;
             }
           }
           // AcceptChanges is called inside the row loop. It only commits the flag edits, so the
@@ -236,9 +236,9 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
         // overwrites the units-per-box value already read for this row.
         if (this._lCajas && num17 > 0M && num3 > 0M)
           row["unicaja"] = (object) (num17 / num3);
-        row["pedido"] = (object) num17;
-        row["sv"] = (object) num19;
-        row["filtro"] = (object) num18;
+        row["pedido"] = num17;
+        row["sv"] = num19;
+        row["filtro"] = num18;
         if (num17 > 0M && this. loCmbAsignarPro.SelectedIndex != 1)
         {
           // Convert.ToString returns an empty string for DBNull, not null. A DBNull currency is
@@ -248,15 +248,15 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
           EW_PRECIOS._PrecioCompra(Convert.ToString(row["proveedor"]), Convert.ToString(row["codigo"]), DateTime.Today, lcMoneda, ref precios, Convert.ToString(row["talla"]), Convert.ToString(row["color"]), 0M);
           if (precios.Rows.Count > 0)
           {
-            row["pcompra"] = (object) Convert.ToDecimal(precios.Rows[0]["precio"]);
-            row["dto1"] = (object) Convert.ToDecimal(precios.Rows[0]["dto1"]);
-            row["dto2"] = (object) Convert.ToDecimal(precios.Rows[0]["dto2"]);
+            row["pcompra"] = Convert.ToDecimal(precios.Rows[0]["precio"]);
+            row["dto1"] = Convert.ToDecimal(precios.Rows[0]["dto1"]);
+            row["dto2"] = Convert.ToDecimal(precios.Rows[0]["dto2"]);
             // Supplier discounts 3 to 6 are written into dto4 to dto7, so dto3 is never filled
             // here.
-            row["dto4"] = (object) Convert.ToDecimal(precios.Rows[0]["dto3"]);
-            row["dto5"] = (object) Convert.ToDecimal(precios.Rows[0]["dto4"]);
-            row["dto6"] = (object) Convert.ToDecimal(precios.Rows[0]["dto5"]);
-            row["dto7"] = (object) Convert.ToDecimal(precios.Rows[0]["dto6"]);
+            row["dto4"] = Convert.ToDecimal(precios.Rows[0]["dto3"]);
+            row["dto5"] = Convert.ToDecimal(precios.Rows[0]["dto4"]);
+            row["dto6"] = Convert.ToDecimal(precios.Rows[0]["dto5"]);
+            row["dto7"] = Convert.ToDecimal(precios.Rows[0]["dto6"]);
           }
         }
       }

@@ -113,7 +113,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                              marca = c.Field<string>("marca"),
                              familia = c.Field<string>("familia"),
                              subfamilia = c.Field<string>("subfamilia"),
-                             stocktotal = itemModelo == null ? 0.0M : (decimal)itemModelo.Field<int>("total"),
+                             stocktotal = itemModelo == null ? 0.0M : itemModelo.Field<int>("total"),
 
                              unicaja = c == null ? 0.0M : c.Field<decimal>("unicaja"),
                              peso = c == null || string.IsNullOrEmpty(c.Field<string>("peso")?.Trim()) ? 0M : decimal.TryParse(c.Field<string>("peso").Replace(".", ","), out decimal _dWeight) ? _dWeight : 0M,

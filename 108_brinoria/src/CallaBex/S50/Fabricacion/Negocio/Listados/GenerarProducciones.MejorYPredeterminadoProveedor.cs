@@ -97,21 +97,21 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                             .GroupJoin(ldtRef2.AsEnumerable(),
                                                 a => new
                                                 {
-                                                    articulo = (string)a.Field<string>("articulo").Trim(),
-                                                    talla = (string)a.Field<string>("talla").Trim(),
-                                                    color = (string)a.Field<string>("color").Trim(),
-                                                    proveedor = (string)a.Field<string>("proveedor"),
-                                                    moneda = (string)a.Field<string>("moneda"),
-                                                    coste = (decimal)a.Field<decimal>("coste")
+                                                    articulo = a.Field<string>("articulo").Trim(),
+                                                    talla = a.Field<string>("talla").Trim(),
+                                                    color = a.Field<string>("color").Trim(),
+                                                    proveedor = a.Field<string>("proveedor"),
+                                                    moneda = a.Field<string>("moneda"),
+                                                    coste = a.Field<decimal>("coste")
                                                 },
                                                 b => new
                                                 {
-                                                    articulo = (string)b.Field<string>("articulo").Trim(),
-                                                    talla = (string)b.Field<string>("talla").Trim(),
-                                                    color = (string)b.Field<string>("color").Trim(),
-                                                    proveedor =(string)b.Field<string>("proveedor"),
-                                                    moneda = (string)b.Field<string>("moneda"),
-                                                    coste = (decimal)b.Field<decimal>("coste")
+                                                    articulo = b.Field<string>("articulo").Trim(),
+                                                    talla = b.Field<string>("talla").Trim(),
+                                                    color = b.Field<string>("color").Trim(),
+                                                    proveedor =b.Field<string>("proveedor"),
+                                                    moneda = b.Field<string>("moneda"),
+                                                    coste = b.Field<decimal>("coste")
                                                     },
                                                 (a, leftJoin) => new { a, leftJoin })
                             .SelectMany(a => a.leftJoin.DefaultIfEmpty(), (a, c) => new
@@ -159,15 +159,15 @@ namespace CallaBex.S50.Fabricacion.Negocio.Listados
                             .GroupJoin(ldtRef2.AsEnumerable(),
                                                 a => new
                                                 {
-                                                    articulo = (string)a.Field<string>("articulo").Trim(),
-                                                    talla = (string)a.Field<string>("talla").Trim(),
-                                                    color = (string)a.Field<string>("color").Trim(),
+                                                    articulo = a.Field<string>("articulo").Trim(),
+                                                    talla = a.Field<string>("talla").Trim(),
+                                                    color = a.Field<string>("color").Trim(),
                                                 },
                                                 b => new
                                                 {
-                                                    articulo = (string)b.Field<string>("articulo").Trim(),
-                                                    talla = (string)b.Field<string>("talla").Trim(),
-                                                    color = (string)b.Field<string>("color").Trim(),
+                                                    articulo = b.Field<string>("articulo").Trim(),
+                                                    talla = b.Field<string>("talla").Trim(),
+                                                    color = b.Field<string>("color").Trim(),
                                                     },
                                                 (a, leftJoin) => new { a, leftJoin })
                             .SelectMany(a => a.leftJoin.DefaultIfEmpty(), (a, c) => new

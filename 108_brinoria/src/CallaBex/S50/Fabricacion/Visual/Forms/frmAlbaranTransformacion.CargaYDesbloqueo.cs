@@ -104,7 +104,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
         {
             Boolean lbCondicion = _abandonar == 1;
             
-            if (lbCondicion && (Int32)_EstadoDocumento != 0 && !(Boolean)_oDocumento._Abandonar_Documento())
+            if (lbCondicion && _EstadoDocumento != 0 && !(Boolean)_oDocumento._Abandonar_Documento())
                 return;
             
             _EstadoDocumento = EstadosDocumento.HayDocumento;

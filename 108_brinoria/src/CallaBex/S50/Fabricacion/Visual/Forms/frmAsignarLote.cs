@@ -32,7 +32,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
 
         public DateTime? _Caducidad
         {
-            get { return ewchkCaducidad.Checked ? (DateTime?)dtpCaducidad.Value.Date : null; }
+            get { return ewchkCaducidad.Checked ? dtpCaducidad.Value.Date : null; }
         }
 
         private void btDocAceptar1_Click(object sender, EventArgs e)

@@ -105,7 +105,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms {
             InitializeComponent();
             if (!Convert.ToBoolean(EW_GLOBAL._GetVariable("wl_normal"))) {
                 FUNCTIONS._MessageBox("En una empresa consolidada no se puede entrar partes de costes." + Environment.NewLine + Environment.NewLine + "Opción no disponible.", "Partes de costes",
-                                MessageBoxButtons.OK, MessageBoxIcon.Asterisk, (FormBase)null);
+                                MessageBoxButtons.OK, MessageBoxIcon.Asterisk, null);
                 this.Close();
                 return;
             }

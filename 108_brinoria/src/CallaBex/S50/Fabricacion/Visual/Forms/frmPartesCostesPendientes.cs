@@ -56,9 +56,9 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
 
             this.ewPanelPartesCostes.BackColor = this.BackColor;
 
-            this.btVerParteCoste.Image = (Image)brinoria.images.Properties.Resources.doc_navigate;
+            this.btVerParteCoste.Image = brinoria.images.Properties.Resources.doc_navigate;
 
-            this.btRefrescar.Image = (Image)brinoria.images.Properties.Resources.refresh;
+            this.btRefrescar.Image = brinoria.images.Properties.Resources.refresh;
             this.btRefrescar.ImageAlign = ContentAlignment.MiddleCenter;
             this.btRefrescar.Text = "&Refrescar";
             this.btRefrescar.TextAlign = ContentAlignment.MiddleRight;

@@ -391,7 +391,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
         {
             // A next-send value of 0 is treated as a first submission, so rows with no send type
             // set go out as Alta (A0); any other value other than Alta becomes a modification (A1).
-            if (toFila._ProximoEnvio == Clases.TipoEnvioModelos.Alta || (int)toFila._ProximoEnvio == 0)
+            if (toFila._ProximoEnvio == Clases.TipoEnvioModelos.Alta || toFila._ProximoEnvio == 0)
             {
                 toAltasBien.Cabecera.TipoComunicacion = CallaBex.SII.Interfaces.Enum.ClaveTipoComunicacionType.A0;
             }

@@ -260,7 +260,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
                 // The tax period comes from the accounting entry date. Cancellations of issued
                 // invoices use the issue date or the operation date instead.
                 lSIIFRDetalle.PeriodoImpositivo.Ejercicio = Convert.ToDateTime(loFactura._FechaAsiento).Year.ToString().Trim();
-                lSIIFRDetalle.PeriodoImpositivo.Periodo = ObtenerPeriodo((DateTime)Convert.ToDateTime(loFactura._FechaAsiento), loFactura._PeriodoFactura);
+                lSIIFRDetalle.PeriodoImpositivo.Periodo = ObtenerPeriodo(Convert.ToDateTime(loFactura._FechaAsiento), loFactura._PeriodoFactura);
 
                 //...Generar identificación de la factura
                 GenerarRecibidasDetalleIdentificacionFactura(ref lSIIFRDetalle, loFactura, lteIdFiscal, lcFactura, lcNIF, lcNombre);

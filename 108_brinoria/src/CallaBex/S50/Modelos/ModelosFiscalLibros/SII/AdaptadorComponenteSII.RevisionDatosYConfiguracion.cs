@@ -134,7 +134,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
             // Seleccionados
             IEnumerable<ILibroFila> liseleccionados = _Libro._Filas.Where(f => f._Seleccion && f._Territorio == _Libro._TerritorioGeneracion
                                                                   && f._EstadoAEAT == EstadoAEATModelos.Generada
-                                                                  && (((int)f._ProximoEnvio) == ((int)0) || f._ProximoEnvio == TipoEnvioModelos.Nada));
+                                                                  && (f._ProximoEnvio == 0 || f._ProximoEnvio == TipoEnvioModelos.Nada));
             // Pone los pendientes en Alta
             if (liseleccionados != null && liseleccionados.Count() > 0)
             {

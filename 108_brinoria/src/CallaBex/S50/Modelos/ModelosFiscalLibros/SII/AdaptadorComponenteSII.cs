@@ -69,7 +69,7 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros.SII
 
         #region Properties
 
-        private brinoria.empresa.Empresa _oEmpresa { get { return (brinoria.empresa.Empresa)EW_GLOBAL._Empresa; } }
+        private brinoria.empresa.Empresa _oEmpresa { get { return EW_GLOBAL._Empresa; } }
 
         /// <summary>
         /// These values are read when the object is created. If the company or year changes later,
