@@ -88,7 +88,7 @@ namespace EPADINKCTRLLib
             // The ComTypes interface reports a failing lookup as an exception, so nothing below
             // runs when the point is not found.
             m_ConnectionPointContainer.FindConnectionPoint(ref g, out pp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pp;
+            m_ConnectionPoint = pp;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
