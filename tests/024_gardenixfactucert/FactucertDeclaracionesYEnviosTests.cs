@@ -137,8 +137,8 @@ namespace Tests.GardenixFactucert
             for (int i = 0; i < laColumnas.Length; i++)
                 ldt.Columns.Add(laColumnas[i], loValores[i].GetType());
             IDatosIVA loFila = toLibro._AddDatosIVABase(InformacionModelos.IVASoportado, ldt.Rows.Add(loValores.ToArray()));
-            ((ILibroFila)loFila)._Seleccion = true;
-            toLibro._Filas.Add((ILibroFila)loFila);
+            loFila._Seleccion = true;
+            toLibro._Filas.Add(loFila);
             return loFila;
         }
 
@@ -168,7 +168,7 @@ namespace Tests.GardenixFactucert
             var loLibro = new CallaBex.S50.Modelos._240.LibroRecibidas(loModelo);
             // (An invoice with no supplier account: the book's total per invoice, "TotalFactura", is a column
             // its totals table lacks, so a total is only read as 0.)
-            ((ILibroFila)Fila(loLibro, "modclave", ((int)TipoCompraClave.AdquisicionBienesInversion).ToString()))._Codigo = "";
+            Fila(loLibro, "modclave", ((int)TipoCompraClave.AdquisicionBienesInversion).ToString())._Codigo = "";
             loLibro._TerritorioGeneracion = "AEAT";
 
             Assert.True(loLibro._CreateXML());
@@ -184,7 +184,7 @@ namespace Tests.GardenixFactucert
             Generador loGenerador = ConGenerador(loModelo);
             var loLibro = new CallaBex.S50.Modelos._240.LibroEmitidasNoCertificadas(loModelo);
             // An ordinary 21% sale (no surcharge) to a customer without a tax ID.
-            ((ILibroFila)Fila(loLibro, "porcen_iva,bimpo,iva,cif", 21m, 100m, 21m, ""))._Codigo = "43000001";
+            Fila(loLibro, "porcen_iva,bimpo,iva,cif", 21m, 100m, 21m, "")._Codigo = "43000001";
             loLibro._TerritorioGeneracion = "AEAT";
 
             Assert.True(loLibro._CreateXML());
@@ -334,8 +334,8 @@ namespace Tests.GardenixFactucert
             EW_GLOBAL.ValorEnClave_VarGlob("wc_separator", ".");
             // The company's period and its customer for self-billed invoices (Empresa/Documentos/Compras).
             var loCampos = (Dictionary<string, brinoria.ewbase.ewCampo>)Tests.Brinoria.VentanaPrograma.Campo(EW_GLOBAL._Empresa, "_lisCampos");
-            loCampos["PERIODOINI"] = new brinoria.ewbase.ewCampo((object)new DateTime(2024, 1, 1));
-            loCampos["PERIODOFIN"] = new brinoria.ewbase.ewCampo((object)DateTime.Today);
+            loCampos["PERIODOINI"] = new brinoria.ewbase.ewCampo(new DateTime(2024, 1, 1));
+            loCampos["PERIODOFIN"] = new brinoria.ewbase.ewCampo(DateTime.Today);
             ((Dictionary<string, brinoria.ewbase.ewCampo>)Tests.Brinoria.VentanaPrograma.Campo(EW_GLOBAL._Empresa, "_lisCamposFACTUCNF"))["CLIENTEAUT"] = new brinoria.ewbase.ewCampo((object)"43000001");
 
             var loResultado = Tests.Brinoria.VentanaPrograma.Abrir(() =>

@@ -196,8 +196,8 @@ namespace Tests.GardenixFactucert
             Responder("fcletras", "no_cert", new object[] { true });
             // The company's period and its customer for self-billed invoices (Empresa/Documentos/Compras).
             var loCampos = (Dictionary<string, brinoria.ewbase.ewCampo>)VentanaPrograma.Campo(EW_GLOBAL._Empresa, "_lisCampos");
-            loCampos["PERIODOINI"] = new brinoria.ewbase.ewCampo((object)new DateTime(2024, 1, 1));
-            loCampos["PERIODOFIN"] = new brinoria.ewbase.ewCampo((object)DateTime.Today);
+            loCampos["PERIODOINI"] = new brinoria.ewbase.ewCampo(new DateTime(2024, 1, 1));
+            loCampos["PERIODOFIN"] = new brinoria.ewbase.ewCampo(DateTime.Today);
             ((Dictionary<string, brinoria.ewbase.ewCampo>)VentanaPrograma.Campo(EW_GLOBAL._Empresa, "_lisCamposFACTUCNF"))["CLIENTEAUT"] = new brinoria.ewbase.ewCampo((object)"43000001");
             var loFactura = new brinoria.docscompra.ewDocCompraFACTURA();
             loFactura._Cabecera._FechaFac = new DateTime(2024, 3, 1);

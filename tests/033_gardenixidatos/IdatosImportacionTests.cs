@@ -123,7 +123,7 @@ namespace Tests.GardenixIdatos
             Responder("INFORMATION_SCHEMA.COLUMNS", "TABLE_NAME = '" + tcTabla + "'", Tabla("COLUMN_NAME,DATA_TYPE,CHARACTER_MAXIMUM_LENGTH,NUMERIC_PRECISION,NUMERIC_SCALE,COLUMN_DEFAULT,IS_NULLABLE",
                 taColumnas.Select(c => c.Split(':')).Select(c => c.Length == 1
                     ? new object[] { c[0], "char", 40, DBNull.Value, DBNull.Value, DBNull.Value, "NO" }
-                    : new object[] { c[0], c[1], DBNull.Value, c[1] == "numeric" ? (object)5 : DBNull.Value, c[1] == "numeric" ? (object)2 : DBNull.Value, DBNull.Value, "NO" }).ToArray()));
+                    : new object[] { c[0], c[1], DBNull.Value, c[1] == "numeric" ? 5 : DBNull.Value, c[1] == "numeric" ? 2 : DBNull.Value, DBNull.Value, "NO" }).ToArray()));
         }
 
         // A file of one row read through CargarDatos's layout: its cells, then the row number.

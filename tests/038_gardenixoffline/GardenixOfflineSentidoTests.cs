@@ -69,7 +69,7 @@ namespace Tests.GardenixOffline
                 var loLlamada = (IMethodCallMessage)toMensaje;
                 if (loLlamada.MethodName == "Descargar_Fichero")
                     Descargas.Add(loLlamada.Args[1] + " " + loLlamada.Args[4]);
-                object loRetorno = ((MethodInfo)loLlamada.MethodBase).ReturnType == typeof(bool) ? (object)false : null;
+                object loRetorno = ((MethodInfo)loLlamada.MethodBase).ReturnType == typeof(bool) ? false : null;
                 return new ReturnMessage(loRetorno, null, 0, loLlamada.LogicalCallContext, loLlamada);
             }
         }

@@ -91,7 +91,7 @@ namespace Tests.CallaBexAutoUpdateClientConfiguration
                     {
                         // Each application's own dialog, accepted as it opens; it shows modally, so after this step.
                         Form page = Single<WizardConfigurationMainForm>().GetCurrentStepForm();
-                        page.BeginInvoke((Action)Find<Button>(page, "btnModify").PerformClick);
+                        page.BeginInvoke(Find<Button>(page, "btnModify").PerformClick);
                     },
                     () => Find<Button>(Single<FrmApplicationConfiguration>(), "btnAccept").PerformClick(),
                     () => Wizard("btnNext").PerformClick(),

@@ -96,7 +96,7 @@ namespace Tests.SageCoreBrowser
             control.NavigateError += e => error = e;
 
             Raise(control, "CoreWebView2_NavigationStarting", Args<CoreWebView2NavigationStartingEventArgs>(
-                "ICoreWebView2NavigationStartingEventArgs", member => member == "get_uri" ? (object)"https://mail.test/login" : 0));
+                "ICoreWebView2NavigationStartingEventArgs", member => member == "get_uri" ? "https://mail.test/login" : 0));
             Assert.Equal("https://mail.test/login", before);
             Assert.True(control.IsBusy());
 

@@ -116,7 +116,7 @@ namespace Tests.brinoriadb
             CallaBex.S50.NuevoEjercicio.Config._oDatos = new CallaBex.S50.NuevoEjercicio._Ejercicio { _BdOrigen = "2024AB", _BdDestino = "2025AB" };
             try
             {
-                Llamar(typeof(CallaBex.S50.NuevoEjercicio.Clases.NuevoEjercicio), new CallaBex.S50.NuevoEjercicio.Clases.NuevoEjercicio((CallaBex.S50.NuevoEjercicio.Interficies.IEjercicioDA)null), "CrearEjercicio_RevisarBd");
+                Llamar(typeof(CallaBex.S50.NuevoEjercicio.Clases.NuevoEjercicio), new CallaBex.S50.NuevoEjercicio.Clases.NuevoEjercicio(null), "CrearEjercicio_RevisarBd");
             }
             finally
             {

@@ -395,7 +395,7 @@ namespace Tests.GardenixTrazabilidad
             var ldtEntrada = TablaMovimientos(laColumnas);
             System.Data.DataRow ldr = ldtEntrada.NewRow();
             foreach (System.Data.DataColumn ldc in ldtEntrada.Columns)
-                ldr[ldc] = ldc.DataType == typeof(decimal) ? (object)0m : ldc.DataType == typeof(DateTime) ? (object)new DateTime(2024, 3, 1) : "";
+                ldr[ldc] = ldc.DataType == typeof(decimal) ? 0m : ldc.DataType == typeof(DateTime) ? new DateTime(2024, 3, 1) : "";
             ldr["empresa"] = "01";
             ldr["numero"] = "1";
             ldr["articulo"] = "PAN";

@@ -188,7 +188,7 @@ namespace Tests.SageDataExchangeTordeTix
 			source.ServerUserName = "sa";
 			var dataset = (TordeTixDataset)TordeTixAppAdapter.GetDataset(source);
 
-			Assert.Equal(@"C:\SAGE50", ((Sage.Data.Exchange.Model.Dataset)dataset).InstallLocation);
+			Assert.Equal(@"C:\SAGE50", dataset.InstallLocation);
 			Assert.Equal("COMU0001", dataset.S50CommonDatabase);
 			// The password is decoded by the product's own library under the install path, which this machine lacks.
 			Assert.ThrowsAny<Exception>(() => dataset.ConnectionString);

@@ -37,7 +37,7 @@ namespace Tests.SageDataExchangeTordeTix
 			object sage50 = brinoria.@global.EW_GLOBAL._GetVariable("wl_sage50"), usuario = brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario");
 			brinoria.db.DB._SQLEXEC_Before_Delegate cancel = (ref string sql, ref bool ok) => ok = false;
 			connected.SetValue(null, true);
-			parameters.SetValue(null, Tuple.Create(dataset.S50CommonDatabase, dataset.Database, ((Dataset)dataset).Identifier));
+			parameters.SetValue(null, Tuple.Create(dataset.S50CommonDatabase, dataset.Database, dataset.Identifier));
 			brinoria.db.DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024EMP01].dbo." }, { "COMUNES", "[COMU0001].dbo." } };
 			// What the program registers at start (main_s50); the notifications read it.
 			sage._50.main_s50.RegisterTypesDependencyInjector();

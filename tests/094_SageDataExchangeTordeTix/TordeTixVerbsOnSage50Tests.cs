@@ -36,7 +36,7 @@ namespace Tests.SageDataExchangeTordeTix
 			var alias = brinoria.db.DB._oAliasDB;
 			object usuario = brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario");
 			connected.SetValue(null, true);
-			parameters.SetValue(null, Tuple.Create(dataset.S50CommonDatabase, dataset.Database, ((Dataset)dataset).Identifier));
+			parameters.SetValue(null, Tuple.Create(dataset.S50CommonDatabase, dataset.Database, dataset.Identifier));
 			brinoria.db.DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024EMP01].dbo." }, { "COMUNES", "[COMU0001].dbo." } };
 			brinoria.db.DB._SQLEXEC_Before += hook;
 			try

@@ -81,7 +81,7 @@ namespace Tests.Brinoria
         private void Longitud(KeyDiccionarioLenCampos teCampo, int tnLongitud)
         {
             if (!_dicLongitudes.ContainsKey(teCampo))
-                _dicLongitudes[teCampo] = DiccionarioFactory.GetDiccionarioLenCampos().TryGetValue(teCampo, out int lnLongitud) ? lnLongitud : (int?)null;
+                _dicLongitudes[teCampo] = DiccionarioFactory.GetDiccionarioLenCampos().TryGetValue(teCampo, out int lnLongitud) ? lnLongitud : null;
             DiccionarioFactory.GetDiccionarioLenCampos().SetValue(teCampo, tnLongitud);
         }
 

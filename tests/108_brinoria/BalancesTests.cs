@@ -118,7 +118,7 @@ namespace Tests.Brinoria
 
             Llamar(loBalance, "CalcularFormula", laArgs);
 
-            Assert.Equal((decimal)tnEsperado, (decimal)laArgs[2]);
+            Assert.Equal(tnEsperado, (decimal)laArgs[2]);
         }
 
         // The ratio column: bracketed account groups are summed over their own accounts (with

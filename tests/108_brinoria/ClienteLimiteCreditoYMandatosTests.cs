@@ -52,7 +52,7 @@ namespace Tests.Brinoria
             Global("wc_usuario", "SAGESYSTEM");
             Global("wc_moneda", "000");
             Global("wa_consolid", new[] { "01" });
-            _nDigitos = DiccionarioFactory.GetDiccionarioLenCampos().TryGetValue(KeyDiccionarioLenCampos.wn_digitos, out int lnAncho) ? lnAncho : (int?)null;
+            _nDigitos = DiccionarioFactory.GetDiccionarioLenCampos().TryGetValue(KeyDiccionarioLenCampos.wn_digitos, out int lnAncho) ? lnAncho : null;
             DiccionarioFactory.GetDiccionarioLenCampos().SetValue(KeyDiccionarioLenCampos.wn_digitos, 8);
             brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario();
             EW_GLOBAL._Empresa = new brinoria.empresa.Empresa("01");

@@ -283,7 +283,7 @@ namespace Tests.Brinoria
             string lcApartada = lcCarpeta + "_" + Guid.NewGuid().ToString("N");
             bool llApartada = System.IO.Directory.Exists(lcCarpeta);
             Global("wc_iniservidor", lcFichero);
-            var loNuevo = new CallaBex.S50.NuevoEjercicio.Clases.NuevoEjercicio((CallaBex.S50.NuevoEjercicio.Interficies.IEjercicioDA)null);
+            var loNuevo = new CallaBex.S50.NuevoEjercicio.Clases.NuevoEjercicio(null);
             string lcMensajeAnterior = CallaBex.S50.NuevoEjercicio.Clases.Functions._Error_Message;
             object llOk;
             try
@@ -480,7 +480,7 @@ namespace Tests.Brinoria
             foreach (var loAncho in new[] { Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_digitos, 9), Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo, 15),
                                             Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_nombrearticulo, 50), Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_barras, 13) })
             {
-                ldicAnteriores[loAncho.Item1] = loAnchos.TryGetValue(loAncho.Item1, out int lnAncho) ? lnAncho : (int?)null;
+                ldicAnteriores[loAncho.Item1] = loAnchos.TryGetValue(loAncho.Item1, out int lnAncho) ? lnAncho : null;
                 loAnchos.SetValue(loAncho.Item1, loAncho.Item2);
             }
             VentanaPrograma.Resultado loResultado;
@@ -606,7 +606,7 @@ namespace Tests.Brinoria
             foreach (var loAncho in new[] { Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo, 15), Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_almacen, 2),
                                             Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_talla, 3), Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_color, 3) })
             {
-                ldicAnteriores[loAncho.Item1] = loAnchos.TryGetValue(loAncho.Item1, out int lnAncho) ? lnAncho : (int?)null;
+                ldicAnteriores[loAncho.Item1] = loAnchos.TryGetValue(loAncho.Item1, out int lnAncho) ? lnAncho : null;
                 loAnchos.SetValue(loAncho.Item1, loAncho.Item2);
             }
             VentanaPrograma.Resultado loResultado;
@@ -740,7 +740,7 @@ namespace Tests.Brinoria
             foreach (var loAncho in new[] { Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_articulo, 15), Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_almacen, 2),
                                             Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_talla, 3), Tuple.Create(brinoria.@global.Diccionarios.KeyDiccionarioLenCampos.wn_color, 3) })
             {
-                ldicAnteriores[loAncho.Item1] = loAnchos.TryGetValue(loAncho.Item1, out int lnAncho) ? lnAncho : (int?)null;
+                ldicAnteriores[loAncho.Item1] = loAnchos.TryGetValue(loAncho.Item1, out int lnAncho) ? lnAncho : null;
                 loAnchos.SetValue(loAncho.Item1, loAncho.Item2);
             }
             try

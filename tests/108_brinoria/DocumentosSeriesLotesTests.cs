@@ -87,7 +87,7 @@ namespace Tests.Brinoria
         {
             var loAnchos = DiccionarioFactory.GetDiccionarioLenCampos();
             if (!_dicAnchos.ContainsKey(teCampo))
-                _dicAnchos[teCampo] = loAnchos.TryGetValue(teCampo, out int lnAnterior) ? lnAnterior : (int?)null;
+                _dicAnchos[teCampo] = loAnchos.TryGetValue(teCampo, out int lnAnterior) ? lnAnterior : null;
             loAnchos.SetValue(teCampo, tnAncho);
         }
 

@@ -101,7 +101,7 @@ namespace Tests.Brinoria
         {
             var loAnchos = DiccionarioFactory.GetDiccionarioLenCampos();
             if (!_dicAnchos.ContainsKey(teCampo))
-                _dicAnchos[teCampo] = loAnchos.TryGetValue(teCampo, out int lnAnterior) ? lnAnterior : (int?)null;
+                _dicAnchos[teCampo] = loAnchos.TryGetValue(teCampo, out int lnAnterior) ? lnAnterior : null;
             loAnchos.SetValue(teCampo, tnAncho);
         }
 
@@ -243,7 +243,7 @@ namespace Tests.Brinoria
                 using (var loAvanzadas = new brinoria.articulo.UserControls.ArticulosPaginaGeneralAvanzadas(loArticulo))
                 using (var loTraza = new brinoria.articulo.UserControls.ArticulosPaginaModulosTraza(loArticulo))
                 {
-                    loAvanzadas.Subscribe((IObserver<brinoria.articulo.Forms.CambioArtPeso>)loTraza);
+                    loAvanzadas.Subscribe(loTraza);
                     // An article without weight: the box is off.
                     loTraza._BloquearControles(false);
                     ((NumericUpDown)VentanaPrograma.Campo(loAvanzadas, "ewTxtPeso")).Value = 5;

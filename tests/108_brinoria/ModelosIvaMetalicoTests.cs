@@ -150,7 +150,7 @@ namespace Tests.Brinoria
             {
                 DataRow ldr = ldt.NewRow();
                 foreach (DataColumn loColumna in ldt.Columns)
-                    ldr[loColumna] = loColumna.DataType == typeof(string) ? (object)"" : loColumna.DataType == typeof(DateTime) ? (object)new DateTime(2022 + i, 1, 1) : loColumna.DataType == typeof(bool) ? (object)false : Convert.ChangeType(0, loColumna.DataType);
+                    ldr[loColumna] = loColumna.DataType == typeof(string) ? "" : loColumna.DataType == typeof(DateTime) ? new DateTime(2022 + i, 1, 1) : loColumna.DataType == typeof(bool) ? false : Convert.ChangeType(0, loColumna.DataType);
                 ldr["Empresa"] = "01";
                 ldr["Modelo"] = "111";
                 ldr["EjercicioNatural"] = (2022 + i).ToString();
@@ -211,8 +211,8 @@ namespace Tests.Brinoria
             var loLibro = new CallaBex.S50.Modelos.LibroEmitidas(loModelo);
             var ldt = Tabla("factura,cuenta,ejercicio,fecha,guid_id,siidescope", new object[] { "F1", "4300001", 2024, new DateTime(2024, 3, 1), "G1", "Venta; portes incluidos" });
             var loFila = loLibro._AddDatosIVABase(CallaBex.S50.Modelos.Clases.InformacionModelos.IVARepercutido, ldt.Rows[0]);
-            ((CallaBex.S50.Modelos.Interficies.ILibroFila)loFila)._Seleccion = true;
-            loLibro._Filas.Add((CallaBex.S50.Modelos.Interficies.ILibroFila)loFila);
+            loFila._Seleccion = true;
+            loLibro._Filas.Add(loFila);
 
             // _Save: the book's statements for the row, then (once the batch ran) the previous year's review.
             var loSql = new StringBuilder();

@@ -187,7 +187,7 @@ namespace Tests.Brinoria
         {
             var loLibro = new LibroPagosRECC(Modelo(new DataTable()));
             var ldt = Tabla("factura,cuenta,guid_id", new object[] { "F1", "4000001", "G1" });
-            loLibro._Filas.Add((ILibroFila)loLibro._AddDatosIVABase(InformacionModelos.PagosRECC, ldt.Rows[0]));
+            loLibro._Filas.Add(loLibro._AddDatosIVABase(InformacionModelos.PagosRECC, ldt.Rows[0]));
 
             loLibro._BorrarEstado(new CallaBex.S50.Modelos.ModelosFiscalLibros.RespuestaFacturaBase { _Libro = loLibro, _IdentificacionFactura = "G1" });
 

@@ -157,7 +157,7 @@ namespace Tests.Brinoria
                 + "Id_Perfil:int Tipodoc_Perfil:int Separacion:int OrdenZ:int Tabulacion:bool Tabulable:bool Obligatorio:bool Imagen_y_Texto:bool Zoom:bool Galeria:bool "
                 + "InformacionContextual:bool");
             foreach (DataColumn loColumna in ldtDet.Columns)
-                loColumna.DefaultValue = loColumna.DataType == typeof(string) ? (object)"" : loColumna.DataType == typeof(int) ? (object)0 : false;
+                loColumna.DefaultValue = loColumna.DataType == typeof(string) ? "" : loColumna.DataType == typeof(int) ? 0 : false;
             ldtDet.Columns["Tipo_Visual"].DefaultValue = "Estandar";
             ldtDet.Columns["TipoScrollBars"].DefaultValue = "Normal";
             ldtDet.Columns["AplicarEstilos"].DefaultValue = ldtDet.Columns["Contorno"].DefaultValue = "True";

@@ -39,7 +39,7 @@ namespace Tests.Brinoria
             Global("wa_consolid", new[] { "01" });
             DB._SQLEXEC_Before += Capturar;
             DB._SetTimeCacheTo(1);
-            _nDigitos = DiccionarioFactory.GetDiccionarioLenCampos().TryGetValue(KeyDiccionarioLenCampos.wn_digitos, out int lnDigitos) ? lnDigitos : (int?)null;
+            _nDigitos = DiccionarioFactory.GetDiccionarioLenCampos().TryGetValue(KeyDiccionarioLenCampos.wn_digitos, out int lnDigitos) ? lnDigitos : null;
             DiccionarioFactory.GetDiccionarioLenCampos().SetValue(KeyDiccionarioLenCampos.wn_digitos, 8);
             EW_GLOBAL._Empresa = new brinoria.empresa.Empresa("01");
         }

@@ -57,7 +57,7 @@ namespace Tests.Brinoria
             Global("wc_remupenpag", "4650000");
             Global("wc_point", NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
             Global("wc_separator", NumberFormatInfo.CurrentInfo.NumberGroupSeparator);
-            _nDigitos = DiccionarioFactory.GetDiccionarioLenCampos().TryGetValue(KeyDiccionarioLenCampos.wn_digitos, out int lnAncho) ? lnAncho : (int?)null;
+            _nDigitos = DiccionarioFactory.GetDiccionarioLenCampos().TryGetValue(KeyDiccionarioLenCampos.wn_digitos, out int lnAncho) ? lnAncho : null;
             DiccionarioFactory.GetDiccionarioLenCampos().SetValue(KeyDiccionarioLenCampos.wn_digitos, 8);
             brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario();
             EW_GLOBAL._Empresa = new brinoria.empresa.Empresa("01");

@@ -29,7 +29,7 @@ namespace Tests.Brinoria
         private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
         private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
         private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
-        private readonly int? _nAnchoFactCompra = DiccionarioFactory.GetDiccionarioLenCampos().TryGetValue(KeyDiccionarioLenCampos.wn_factcompra, out int lnAncho) ? lnAncho : (int?)null;
+        private readonly int? _nAnchoFactCompra = DiccionarioFactory.GetDiccionarioLenCampos().TryGetValue(KeyDiccionarioLenCampos.wn_factcompra, out int lnAncho) ? lnAncho : null;
         private readonly Dictionary<string, Tuple<bool, object>> _dicGlobales = new Dictionary<string, Tuple<bool, object>>();
 
         public RemesasRevisionesYLibrosTests()

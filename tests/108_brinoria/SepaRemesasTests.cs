@@ -47,7 +47,7 @@ namespace Tests.Brinoria
             Global("wc_remupenpag", "4650000");
             brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario(true);
             // The purchase invoices' width, which the company's load sets (a payment line pads its invoice to it).
-            _nAnchoFactCompra = DiccionarioFactory.GetDiccionarioLenCampos().TryGetValue(KeyDiccionarioLenCampos.wn_factcompra, out int lnAncho) ? lnAncho : (int?)null;
+            _nAnchoFactCompra = DiccionarioFactory.GetDiccionarioLenCampos().TryGetValue(KeyDiccionarioLenCampos.wn_factcompra, out int lnAncho) ? lnAncho : null;
             DiccionarioFactory.GetDiccionarioLenCampos().SetValue(KeyDiccionarioLenCampos.wn_factcompra, 10);
             // The screens take their default file's folder from the company.
             EW_GLOBAL._Empresa = new brinoria.empresa.Empresa("01");

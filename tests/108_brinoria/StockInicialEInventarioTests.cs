@@ -47,7 +47,7 @@ namespace Tests.Brinoria
             // The code widths the start reads from the database (the stock summary pads its keys to them).
             foreach (var leCampo in new[] { KeyDiccionarioLenCampos.wn_almacen, KeyDiccionarioLenCampos.wn_articulo, KeyDiccionarioLenCampos.wn_talla, KeyDiccionarioLenCampos.wn_color })
             {
-                _dicLongitudes[leCampo] = DiccionarioFactory.GetDiccionarioLenCampos().TryGetValue(leCampo, out int lnLongitud) ? lnLongitud : (int?)null;
+                _dicLongitudes[leCampo] = DiccionarioFactory.GetDiccionarioLenCampos().TryGetValue(leCampo, out int lnLongitud) ? lnLongitud : null;
                 DiccionarioFactory.GetDiccionarioLenCampos().SetValue(leCampo, 8);
             }
         }
