@@ -20,9 +20,9 @@ namespace gardenix.fideliza.Negocio.Clases
             _Send_Before += new _Before_Send_Handler(FidelizaWS__Send_Before);
             _Send_After += new _After_Send_Handler(FidelizaWS__Send_After);
 
-            /* Establecemos que se puedan validar los certificados autofirmados y establecemos el protocolo de seguridad TLS1.2 */
+            /* Establecemos que sólo se acepten certificados sin errores y establecemos el protocolo de seguridad TLS1.2 */
             FUNCTIONS.EstablecerProtocoloTLS();
-            ServicePointManager.ServerCertificateValidationCallback = delegate (object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors sslPolicyErrors) { return sslPolicyErrors == SslPolicyErrors.None || sslPolicyErrors == SslPolicyErrors.RemoteCertificateChainErrors; };
+            ServicePointManager.ServerCertificateValidationCallback = delegate (object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors sslPolicyErrors) { return sslPolicyErrors == SslPolicyErrors.None; };
         }
 
         public FidelizaWS(string tcURL, string tcUsuario, string tcEjercicio, string tcEmpresa, string tcLicencia, string tcOperario)
@@ -36,9 +36,9 @@ namespace gardenix.fideliza.Negocio.Clases
             _cMensajeError = string.Empty;
             _nNumeroIntentos = 0;
 
-            /* Establecemos que se puedan validar los certificados autofirmados y establecemos el protocolo de seguridad TLS1.2 */
+            /* Establecemos que sólo se acepten certificados sin errores y establecemos el protocolo de seguridad TLS1.2 */
             FUNCTIONS.EstablecerProtocoloTLS();
-            ServicePointManager.ServerCertificateValidationCallback = delegate (object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors sslPolicyErrors) { return sslPolicyErrors == SslPolicyErrors.None || sslPolicyErrors == SslPolicyErrors.RemoteCertificateChainErrors; };
+            ServicePointManager.ServerCertificateValidationCallback = delegate (object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors sslPolicyErrors) { return sslPolicyErrors == SslPolicyErrors.None; };
         }
 
         private string _cURL = string.Empty;
