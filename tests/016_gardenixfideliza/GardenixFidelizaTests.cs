@@ -95,5 +95,14 @@ namespace Tests.GardenixFideliza
             Assert.IsType<gardenix.fideliza.Negocio.Clases.ManteExtEmpresa_Fideliza>(loFideliza._Extension(" Empresa "));
             Assert.Null(loFideliza._Extension("rutas"));
         }
+
+        [Fact]
+        public void TraspasarUnPedidoSinAlbaranDestino_SeRechazaConSuMensaje()
+        {
+            var loExtension = new gardenix.fideliza.Negocio.Clases.ExtPediven_Fideliza();
+
+            Assert.False(loExtension._To_Documento(new System.Collections.Generic.Dictionary<string, object>(), null, false));
+            Assert.Equal("Debe estar situado en un documento.", loExtension._Error_Message);
+        }
     }
 }

@@ -29,7 +29,7 @@ namespace gardenix.fideliza.Negocio.Clases
     public override bool _To_Documento(Dictionary<string, object> toParams, dynamic toDocumentoDestino, bool tbEsNou)
     {
       // Targets other than delivery notes are always accepted without checks.
-      if (toDocumentoDestino._TipoDocumento != ew.docsven.eTipoDocumento.AlbaranVenta) return true;
+      if (toDocumentoDestino != null && toDocumentoDestino._TipoDocumento != ew.docsven.eTipoDocumento.AlbaranVenta) return true;
 
       _Error_Message = "";
       if (toDocumentoDestino == null)
