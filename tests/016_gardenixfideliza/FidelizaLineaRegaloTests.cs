@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using brinoria.db;
 using brinoria.@global;
@@ -131,6 +133,88 @@ namespace Tests.GardenixFideliza
 
             Assert.Null(loError);
             Assert.Contains(_lstSql, s => s.Contains("ART_REG.ARTICULO = 'REGALO'"));
+        }
+
+        [Fact]
+        public void DarDeAltaUnaTarjetaDesdeUnAlbaran_GuardaElClienteNuevoEnElAlbaran()
+        {
+            // The loyalty service on 127.0.0.1: it accepts every request.
+            var loPuerto = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            loPuerto.Start();
+            string lcUrl = "http://127.0.0.1:" + ((IPEndPoint)loPuerto.LocalEndpoint).Port + "/";
+            loPuerto.Stop();
+            var loServidor = new HttpListener();
+            loServidor.Prefixes.Add(lcUrl);
+            loServidor.Start();
+            var loAtender = new Thread(() =>
+            {
+                while (loServidor.IsListening)
+                {
+                    HttpListenerContext loContexto;
+                    try { loContexto = loServidor.GetContext(); } catch (Exception) { return; }
+                    byte[] laRespuesta = Encoding.UTF8.GetBytes("<VFPData><estado><Ok>1</Ok><Error>0</Error><MsgError>OK</MsgError></estado></VFPData>");
+                    loContexto.Response.OutputStream.Write(laRespuesta, 0, laRespuesta.Length);
+                    loContexto.Response.Close();
+                }
+            }) { IsBackground = true };
+            loAtender.Start();
+            // The session's token for the service, as its login leaves it.
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_" + lcUrl, "token");
+            // The note has no occasional-customer row yet (SQL Server answers through the query cache).
+            DB._SQLEXEC_Before_Delegate loContadoVacio = (ref string tcSql, ref bool tlOk) =>
+            {
+                if (!tcSql.StartsWith("SELECT * FROM") || !tcSql.Contains("CONTADO")) return;
+                var ldtContado = new System.Data.DataTable();
+                ldtContado.Columns.Add("nombre", typeof(string));
+                QueryCache.GetObjectFromCache(tcSql, 2, () => ldtContado);
+                tlOk = true;
+            };
+            bool llEsEjecutable = EW_GLOBAL._EsEjecutable;
+            Exception loError = null;
+            DB._SetTimeCacheTo(2);
+            DB._SQLEXEC_Before += loContadoVacio;
+            try
+            {
+                var loFideliza = (gardenix.fideliza.fideliza)_dicAddons["TUEFID"];
+                typeof(gardenix.fideliza.fideliza).GetField("_oFidelizaWS", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .SetValue(loFideliza, new gardenix.fideliza.Negocio.Clases.FidelizaWS(lcUrl, "", "", "", "", ""));
+                var loHilo = new Thread(() =>
+                {
+                    try
+                    {
+                        // The card window of a delivery note whose occasional customer has no data yet.
+                        var loTarjeta = new gardenix.fideliza.Negocio.Clases.TarjetasFideliza { _Documento = new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "1" } };
+                        // The screen's access level is read from the session's user, which the login loads from SQL Server.
+                        EW_GLOBAL._EsEjecutable = false;
+                        var loForm = new gardenix.fideliza.Visual.Forms.frmTarjetasFideliza(loTarjeta);
+                        EW_GLOBAL._EsEjecutable = llEsEjecutable;
+                        using (loForm)
+                        {
+                            ((System.Windows.Forms.Control)typeof(gardenix.fideliza.Visual.Forms.frmTarjetasFideliza).GetField("ewtxtCodigo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loForm)).Text = "1234";
+                            ((System.Windows.Forms.Control)typeof(gardenix.fideliza.Visual.Forms.frmTarjetasFideliza).GetField("ewtxtCif", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loForm)).Text = "12345678Z";
+                            ((System.Windows.Forms.Control)typeof(gardenix.fideliza.Visual.Forms.frmTarjetasFideliza).GetField("ewtxtNombre", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loForm)).Text = "ANA";
+                            _lstSql.Clear();
+                            typeof(gardenix.fideliza.Visual.Forms.frmTarjetasFideliza).GetMethod("cmdAlta_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loForm, new object[] { null, EventArgs.Empty });
+                        }
+                    }
+                    catch (Exception ex) { loError = ex; }
+                });
+                loHilo.SetApartmentState(ApartmentState.STA);
+                loHilo.Start();
+                Assert.True(loHilo.Join(60000));
+            }
+            finally
+            {
+                DB._SQLEXEC_Before -= loContadoVacio;
+                DB._SetTimeCacheTo(0);
+                EW_GLOBAL._EsEjecutable = llEsEjecutable;
+                EW_GLOBAL.ValorEnClave_VarGlob("wc_" + lcUrl, "");
+                loServidor.Close();
+            }
+
+            Assert.Null(loError);
+            // The new holder is written as the note's occasional customer.
+            Assert.Contains(_lstSql, s => s.StartsWith("INSERT INTO") && s.Contains("CONTADO") && s.Contains("'ANA'"));
         }
     }
 }

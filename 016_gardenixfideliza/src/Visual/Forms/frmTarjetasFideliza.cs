@@ -194,12 +194,16 @@ namespace gardenix.fideliza.Visual.Forms
             }
             _TarjetaFideliza._Hijos = Convert.ToInt32(this.spHijos.Value);
 
-            // A separate TarjetasFideliza is built from the form and sent to the service.
-            // _oTarjetasFideliza is saved only when the service reports success. On failure the
-            // fields are kept so the entry can be corrected.
+            // A separate TarjetasFideliza is built from the form and sent to the service. Only when
+            // the service reports success is it saved for _oTarjetasFideliza's document, with the
+            // province and country as the form shows them. On failure the fields are kept so the
+            // entry can be corrected.
             if (this._oTarjetasFideliza._ofideliza._FidelizaWS._AltaClienteTarjeta(_Codigo_Tienda, _TarjetaFideliza, _TarjetaFideliza._Codigo, 0, this._oTarjetasFideliza._TPrincipal))
             {
-                this._oTarjetasFideliza._Save();
+                _TarjetaFideliza._Documento = this._oTarjetasFideliza._Documento;
+                _TarjetaFideliza._Provincia = this.ewtxtProvincia.Text;
+                _TarjetaFideliza._Pais = this.txtPaises._Codigo;
+                _TarjetaFideliza._Save();
                 brinoria.functions.FUNCTIONS._MessageBox("Se ha creado el cliente y su tarjeta asociada correctamente.", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 //Limpiamos campos.
                 this.ewtxtNombre.Text = "";
