@@ -17,7 +17,7 @@ namespace Tests.GardenixFideliza
     /// </summary>
     public class FidelizaLineaRegaloTests : IDisposable
     {
-        private static readonly string[] _aGlobales = { "wo_lotesconfig", "wc_point", "wc_separator", "wl_puntos", "wd_periodoini" };
+        private static readonly string[] _aGlobales = { "wo_lotesconfig", "wc_point", "wc_separator", "wl_puntos", "wd_periodoini", "wc_any", "wc_empresa" };
         private static readonly KeyDiccionarioLenCampos[] _aLongitudes = { KeyDiccionarioLenCampos.wn_color, KeyDiccionarioLenCampos.wn_talla, KeyDiccionarioLenCampos.wn_articulo,
             KeyDiccionarioLenCampos.wn_barras, KeyDiccionarioLenCampos.wn_nombrearticulo, KeyDiccionarioLenCampos.wn_vendedor };
         private readonly Dictionary<string, object> _dicGlobales = new Dictionary<string, object>();
@@ -133,6 +133,37 @@ namespace Tests.GardenixFideliza
 
             Assert.Null(loError);
             Assert.Contains(_lstSql, s => s.Contains("ART_REG.ARTICULO = 'REGALO'"));
+        }
+
+        [Fact]
+        public void ElAvisoDeUnAlbaranFacturado_BuscaLosCobrosDeRegaloYValesDeSuFacturaEntreLosDeRegalo()
+        {
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_empresa", "01");
+            Exception loError = null;
+            var loHilo = new Thread(() =>
+            {
+                try
+                {
+                    var loAlbaran = new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "1" };
+                    // The note as loaded once invoiced (setting the invoice marks the document modified).
+                    typeof(brinoria.docsven.Docsven.obveVanCab).GetField("_cFactura", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loAlbaran._Cabecera, "7");
+                    using (var loTarjeta = new gardenix.fideliza.Visual.UserControls.TarjetaFidelizacion { _Documento = loAlbaran })
+                    {
+                        _lstSql.Clear();
+                        loTarjeta._Refresh();
+                    }
+                }
+                catch (Exception ex) { loError = ex; }
+            });
+            loHilo.SetApartmentState(ApartmentState.STA);
+            loHilo.Start();
+            Assert.True(loHilo.Join(60000));
+
+            Assert.Null(loError);
+            // The note has no payments of its own, so the invoice's gift-card and voucher collections are read.
+            Assert.Contains(_lstSql, s => s.Contains("COBTARJREG") && s.Contains("TIPO = 4") && s.Contains("TIPOTARJ = 0"));
+            Assert.Contains(_lstSql, s => s.Contains("COBTARJREG") && s.Contains("TIPO = 4") && s.Contains("TIPOTARJ = 1"));
         }
 
         [Fact]

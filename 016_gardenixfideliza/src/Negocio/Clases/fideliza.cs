@@ -481,9 +481,10 @@ namespace gardenix.fideliza.Negocio.Clases
 		/// <summary>
 		/// Counts the card payments of type 4 in this year and company whose number, cut before the
 		/// "/", matches tcFactura. "123/A" becomes "123". Without a slash, the cut takes len-1
-		/// characters, so "1234" becomes "123".
+		/// characters, so "1234" becomes "123". They are read from tcTablaCobros (loyalty cards by
+		/// default) and lcCondicion, when given, is appended as raw SQL.
 		/// </summary>
-		public int _Cobros_Facturas_CobTarFid(string tcFactura)
+		public int _Cobros_Facturas_CobTarFid(string tcFactura, string tcTablaCobros = "COBTARJFID", string lcCondicion = "")
 		{
 			int _Retorno = 0;
 
@@ -494,10 +495,10 @@ namespace gardenix.fideliza.Negocio.Clases
 
 			_dtCobTarFid = new DataTable();
 			if (DB.SQLExec("Select left(numero, (CASE WHEN charindex('/',numero) > 0 THEN charindex('/',numero) ELSE len(numero) END) - 1) As NUMERO " +
-						" From " + DB.SQLDatabase(_ofideliza._AliasDB, "COBTARJFID") +
+						" From " + DB.SQLDatabase(_ofideliza._AliasDB, tcTablaCobros) +
 						" Where EJERCICIO = " + DB.SQLString(_Ejercicio, 0, ' ', false) +
 						" And EMPRESA = " + DB.SQLString(_Empresa, 0, ' ', false) +
-						" And NUMERO <> '' And TIPO = 4", ref _dtCobTarFid) == true)
+						" And NUMERO <> '' And TIPO = 4" + (string.IsNullOrWhiteSpace(lcCondicion) ? "" : " And " + lcCondicion), ref _dtCobTarFid) == true)
 			{
 				if (_dtCobTarFid.Rows.Count > 0)
 				{
@@ -564,8 +565,8 @@ namespace gardenix.fideliza.Negocio.Clases
 
 		/// <summary>
 		/// Each kind of card payment is looked up by document number and letter first. Only when
-		/// that finds nothing and an invoice is given does it fall back to the invoice lookup. All
-		/// three kinds use the same loyalty-card fallback query.
+		/// that finds nothing and an invoice is given does it fall back to the invoice's payments of
+		/// the same kind.
 		/// </summary>
 		public Cobros_Con_Tarjeta _Comprobar_Cobros_Con_Tarjeta(string tcFactura, string tcNumero, string tcLetra)
 		{
@@ -587,7 +588,7 @@ namespace gardenix.fideliza.Negocio.Clases
 			{
 				if (!string.IsNullOrWhiteSpace(tcFactura))
 				{
-					_ConTarjetaRegalo = _Cobros_Facturas_CobTarFid(tcFactura);
+					_ConTarjetaRegalo = _Cobros_Facturas_CobTarFid(tcFactura, "COBTARJREG", "TIPOTARJ = 0");
 				}
 			}
 
@@ -597,7 +598,7 @@ namespace gardenix.fideliza.Negocio.Clases
 			{
 				if (!string.IsNullOrWhiteSpace(tcFactura))
 				{
-					_ConTarjetaVales = _Cobros_Facturas_CobTarFid(tcFactura);
+					_ConTarjetaVales = _Cobros_Facturas_CobTarFid(tcFactura, "COBTARJREG", "TIPOTARJ = 1");
 				}
 			}
 

@@ -87,11 +87,11 @@ namespace gardenix.fideliza.Visual.UserControls
 
             int _nRegTarjeta = _ofideliza._FidelizaFuncs._CobrosTarjeta("COBTARJREG", _Documento._Numero, _Documento._Letra, "TIPOTARJ = 0");
             if (_nRegTarjeta == 0 && !String.IsNullOrWhiteSpace(lIFactura))
-                _nRegTarjeta = _ofideliza._FidelizaFuncs._Cobros_Facturas_CobTarFid(lIFactura);
+                _nRegTarjeta = _ofideliza._FidelizaFuncs._Cobros_Facturas_CobTarFid(lIFactura, "COBTARJREG", "TIPOTARJ = 0");
 
             int _nRegVale = _ofideliza._FidelizaFuncs._CobrosTarjeta("COBTARJREG", _Documento._Numero, _Documento._Letra, "TIPOTARJ = 1");
             if (_nRegVale == 0 && !String.IsNullOrWhiteSpace(lIFactura))
-                _nRegVale = _ofideliza._FidelizaFuncs._Cobros_Facturas_CobTarFid(lIFactura);
+                _nRegVale = _ofideliza._FidelizaFuncs._Cobros_Facturas_CobTarFid(lIFactura, "COBTARJREG", "TIPOTARJ = 1");
 
             string lcComentario = "";
 
