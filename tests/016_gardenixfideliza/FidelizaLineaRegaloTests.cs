@@ -247,5 +247,54 @@ namespace Tests.GardenixFideliza
             // The new holder is written as the note's occasional customer.
             Assert.Contains(_lstSql, s => s.StartsWith("INSERT INTO") && s.Contains("CONTADO") && s.Contains("'ANA'"));
         }
+
+        [Fact]
+        public void ElAvisoDeUnAlbaranCuyaFacturaSeCobroConTarjetaDeFidelizacion_LoDice()
+        {
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_empresa", "01");
+            // The year's invoice collections by loyalty card: one of invoice 7 (SQL Server answers through the query cache).
+            DB._SQLEXEC_Before_Delegate loCobrosFacturas = (ref string tcSql, ref bool tlOk) =>
+            {
+                if (!tcSql.Contains("COBTARJFID") || !tcSql.Contains("TIPO = 4")) return;
+                var ldtCobros = new System.Data.DataTable();
+                ldtCobros.Columns.Add("NUMERO", typeof(string));
+                ldtCobros.Rows.Add("         7");
+                QueryCache.GetObjectFromCache(tcSql, 2, () => ldtCobros);
+                tlOk = true;
+            };
+            string lcComentario = null;
+            Exception loError = null;
+            DB._SetTimeCacheTo(2);
+            DB._SQLEXEC_Before += loCobrosFacturas;
+            try
+            {
+                var loHilo = new Thread(() =>
+                {
+                    try
+                    {
+                        var loAlbaran = new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "1" };
+                        typeof(brinoria.docsven.Docsven.obveVanCab).GetField("_cFactura", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loAlbaran._Cabecera, "7");
+                        using (var loTarjeta = new gardenix.fideliza.Visual.UserControls.TarjetaFidelizacion { _Documento = loAlbaran })
+                        {
+                            loTarjeta._Refresh();
+                            lcComentario = ((System.Windows.Forms.Control)typeof(gardenix.fideliza.Visual.UserControls.TarjetaFidelizacion).GetField("lblComentario", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loTarjeta)).Text;
+                        }
+                    }
+                    catch (Exception ex) { loError = ex; }
+                });
+                loHilo.SetApartmentState(ApartmentState.STA);
+                loHilo.Start();
+                Assert.True(loHilo.Join(60000));
+            }
+            finally
+            {
+                DB._SQLEXEC_Before -= loCobrosFacturas;
+                DB._SetTimeCacheTo(0);
+            }
+
+            Assert.Null(loError);
+            Assert.Equal("Albarán con cobros de tarjetas de fidelización.", lcComentario);
+        }
     }
 }

@@ -503,7 +503,7 @@ namespace gardenix.fideliza.Negocio.Clases
 				if (_dtCobTarFid.Rows.Count > 0)
 				{
 					// The filter is built by concatenating tcFactura into a DataTable expression.
-					_Retorno = _dtCobTarFid.Select("LTrim(NUMERO) = LTrim('" + tcFactura + "') AND NUMERO != ''").Count();
+					_Retorno = _dtCobTarFid.Select("Trim(NUMERO) = Trim('" + tcFactura + "') AND NUMERO <> ''").Count();
 				}
 
 			}
