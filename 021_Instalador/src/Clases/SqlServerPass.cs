@@ -390,8 +390,8 @@ namespace Instalador.Clases
 				{
 					_MsgError = "No se ha podido eliminar el fichero " + lcFileElim;
 					Functions._SaveLog( Params._LogFile, _MsgError, false, true );
-					// This return skips the restore below, so the new XML stays in place even
-					// though the change is reported as failed.
+					// The previous XML is restored here too, as this return skips the restore below.
+					Functions._CopyFile( lcFileSave, lcFile );
 					return false;
 				}
 			}
