@@ -1431,7 +1431,7 @@ namespace gardenix.offline.Negocio.Clases
             try
             {
                 #region Darles permisos
-                SecurityIdentifier securityIdentifier = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
+                SecurityIdentifier securityIdentifier = new SecurityIdentifier(WellKnownSidType.NetworkServiceSid, null);
 
                 DirectorySecurity ds = Directory.GetAccessControl(sFichero);
                 FileSystemAccessRule fsa = new FileSystemAccessRule(securityIdentifier, FileSystemRights.FullControl,
