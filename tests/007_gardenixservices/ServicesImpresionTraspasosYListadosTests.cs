@@ -200,6 +200,16 @@ namespace Tests.GardenixServices
             Assert.IsType<brinoria.objetos.UserControls.Mantegrid.ewDataGridViewMaskedTextColumn>(loResultado.Estado);
         }
 
+        // A service's additional fields (Services' list of them) are the fields of its service type flagged for
+        // clients (CLIENTE), the flag the service type's screen sets and the stored values are read by.
+        [Fact]
+        public void LosCamposAdicionalesDeUnServicio_SonLosMarcadosParaClientes()
+        {
+            new gardenix.services.Negocio.Clases.ListCamposAdicionalesServicio("01", "2024", "01", "A", "         1")._Load();
+
+            Assert.Contains(_lstSql, s => s.Contains("FROM [SERV0001].dbo.MCAMPOS C LEFT JOIN") && s.Contains("WHERE C.CLIENTE = 1 AND C.FAMILIA = '01'"));
+        }
+
         // The materials listing grouped by material (nMaterialNdeservic 0) gives one group per article, whatever
         // the order of the services its lines belong to: article B1 used in services 1 and 3, A1 in service 2.
         [Fact]

@@ -53,11 +53,12 @@ namespace gardenix.services.Negocio.Clases
                     "FROM {2} C " +
                     "LEFT JOIN {0} M " +
                     "ON M.CAMPO = C.CODIGO AND {1} " +
-                    "WHERE C.FICHERO = 1 AND C.FAMILIA = {3}",
+                    "WHERE C.{4} = 1 AND C.FAMILIA = {3}",
                         DB.SQLDatabase(_DB, _Tabla),
                         _Where("M"),
                         DB.SQLDatabase(_DB, "MCAMPOS"),
-                        DB.SQLString(_cClienteProveedor));
+                        DB.SQLString(_cClienteProveedor),
+                        _Campo);
         }
 
         protected override bool _LoadValores()
