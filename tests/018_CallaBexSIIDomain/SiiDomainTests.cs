@@ -187,6 +187,12 @@ namespace Tests.CallaBexSIIDomain
             Assert.Equal(valid, new ValidateNIFAttribute().IsValid(nif));
         }
 
+        [Fact]
+        public void ValidateDecimalAttribute_WithDefaultArguments_ValidatesADecimal()
+        {
+            Assert.True(new ValidateDecimalAttribute().IsValid("1234.5"));
+        }
+
         private sealed class NifToArrayMapper : MapperBase<INIF, string[]>
         {
             public NifToArrayMapper(ISiiConfig config) : base(config)

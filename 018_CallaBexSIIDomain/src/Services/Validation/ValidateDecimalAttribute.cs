@@ -11,8 +11,7 @@ namespace CallaBex.SII.Domain.Services.Validation
     public sealed class ValidateDecimalAttribute : ValidateRegexAttribute
     {
         /// <summary>
-        /// This must be at least 1, because RegexRangeParam(0, 0) throws ArgumentException during
-        /// validation.
+        /// A value of 0 leaves the integer part at any length.
         /// </summary>
         private readonly int _digits;
         /// <summary>
@@ -64,7 +63,7 @@ namespace CallaBex.SII.Domain.Services.Validation
         protected override bool Validation(object value, params string[] args)
         {
             //añadimos el parametro que controla los digitos y lo pasamos con los argumentos
-            return base.Validation(value, RegexRangeParam(0, _digits), RegexDigitsParam(_precision));
+            return base.Validation(value, _digits > 0 ? RegexRangeParam(0, _digits) : RegexDigitsParam(_digits), RegexDigitsParam(_precision));
         }
     }
 }
