@@ -126,7 +126,7 @@ public class torvitix
         //Aunque el ensamblado se establezca la "WITH PERMISSION_SET = SAFE" el 
         //acceso a archivos internos está permitido, por la tanto es necesaria una validación.
 
-        if (filePath.StartsWith("\\\\"))
+        if (filePath.Replace('/', '\\').StartsWith("\\\\"))
         {
             throw new System.Security.SecurityException("Esta función no permite procesar rutas de red.");
         }

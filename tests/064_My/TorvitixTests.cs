@@ -25,5 +25,11 @@ namespace Tests.My
             Assert.True(torvitix._Empty(new SqlInt32(0)).Value);
             Assert.False(torvitix._Empty(new SqlDecimal(3.2m)).Value);
         }
+
+        [Fact]
+        public void FileToBase64RefusesANetworkPathWrittenWithForwardSlashes()
+        {
+            Assert.Throws<System.Security.SecurityException>(() => torvitix._FileToBase64("//servidor/imagenes/articulo.jpg"));
+        }
     }
 }
