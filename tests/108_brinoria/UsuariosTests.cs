@@ -74,6 +74,21 @@ namespace Tests.Brinoria
             Assert.Equal("", loUsuario._Password);
         }
 
+        // Under the strong password policy, setting again the password the user already has is
+        // refused as one used before: the stored form of the new one is what the check compares.
+        [Fact]
+        public void PasswordActual_ConPoliticaFuerte_SeRechazaComoRepetido()
+        {
+            Global("WL_STRONGPWD", true);
+            var loUsuario = new brinoria.usuario.Usuario();
+            loUsuario._Campo("CODIGO", "PEPE");
+            loUsuario._Campo("VISIBLE", true);
+            loUsuario._Campo("FECHAPWD", DateTime.Today);
+            loUsuario._Campo("CLAVE", loUsuario.TrataPassword("Verano2024!"));
+
+            Assert.True(loUsuario._Valida_Password_Repetido("Verano2024!"));
+        }
+
         // The user centre's "deny entry" on a user updates that user's row, found by its code.
         [Fact]
         public void DenegarEntrada_ActualizaLaFilaDelUsuarioPorSuCodigo()

@@ -272,7 +272,7 @@ namespace brinoria.usuario
             string lcPasswordCandidato = TrataPassword(tcPassword);
             // Comprobamos si la contraseña se ha usado antes por el usuario.
             bool usadoAnteriormente = _oOldPasswords.Any(loOldPwd => string.Compare(loOldPwd.TrimEnd(), lcPasswordCandidato.TrimEnd()) == 0);
-            bool lbOkActual = string.Compare(_Password, tcPassword) == 0;
+            bool lbOkActual = string.Compare(_Password.TrimEnd(), lcPasswordCandidato.TrimEnd()) == 0;
 
             return usadoAnteriormente | lbOkActual;
         }
