@@ -93,6 +93,15 @@ namespace Tests.GardenixFactucert
         {
             public TipoRegistroCertif Ajustar(bool tlAnulacion, TipoRegistroCertif teTipo) => AjustarTipoRegistroParaAnulaciones(tlAnulacion, teTipo);
             public List<string> BasesExentas(List<string> taBases, AsientosFacturasGenerador toFactura, EntregasEnFactura toEntregas) => CalcularBasesExentasAplicandoEntregas(taBases, toFactura, toEntregas);
+            public static gardenix.factucert.DataAccess.Interfaz.ICertificationDA Datos { get => DataAccess; set => DataAccess = value; }
+        }
+
+        /// <summary>Company data for an online send: territory 4 (VERI*FACTU), chaining type 1, a terminal certificate.</summary>
+        private sealed class DatosEnvio : gardenix.factucert.DataAccess.Clases.CertificationDA, gardenix.factucert.DataAccess.Interfaz.ICertificationDA
+        {
+            public new int ObtenerTerritorio(string codigoEmpresa) => 4;
+            public new int ObtenerTipoEncadenamiento() => 1;
+            public new gardenix.factucert.DataAccess.CertificadoInfoDTO ObtenerDatosCertificado(string nombreTerminal, string codigoEmpresa) => new gardenix.factucert.DataAccess.CertificadoInfoDTO();
         }
 
         [Fact]
@@ -116,6 +125,36 @@ namespace Tests.GardenixFactucert
             List<string> laBases = new Adaptador().BasesExentas(new List<string> { "100.00", "300.00" }, loFactura, loEntregas);
 
             Assert.Equal(new[] { "90.00", "270.00" }, laBases);
+        }
+
+        [Fact]
+        public void SegundoEnvioEscogido_EnviaLosDocumentosDeEseEnvio()
+        {
+            // Two sends of hand-picked documents in the background, one after the other; the second counts how often it is read.
+            int lnLecturasSegundo = 0;
+            IEnumerable<EnvioPendiente> Documentos(Action toLeido) { toLeido(); yield return null; }
+            var loDatos = Adaptador.Datos;
+            var loContexto = SynchronizationContext.Current;
+            Adaptador.Datos = new DatosEnvio();
+            // The worker's end is posted to the thread pool, not to a screen's message loop that nothing pumps here.
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            try
+            {
+                var loAdaptador = new Adaptador();
+                foreach (IEnumerable<EnvioPendiente> laDocumentos in new[] { Documentos(() => { }), Documentos(() => lnLecturasSegundo++) })
+                {
+                    Assert.True(loAdaptador.ExecuteCustomSend(laDocumentos, null));
+                    Assert.True(SpinWait.SpinUntil(() => !loAdaptador.IsMassiveSendAsyncProcessRunning(), 10000));
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(loContexto);
+                Adaptador.Datos = loDatos;
+            }
+
+            // Beyond the count that starts it, the second send reads its own documents.
+            Assert.True(lnLecturasSegundo > 1);
         }
     }
 

@@ -815,19 +815,18 @@ namespace gardenix.factucert.Negocio.Clases
 
             if (useAsyncWorker)
             {
-                // The worker and its handlers are created once. The DoWork lambda captures the
-                // terminal from that first call, so later calls reuse it. The worker is shared
-                // with ExecuteCustomSend, so whichever method creates it first fixes the work it
-                // runs.
+                // The worker and its handlers are created once. The worker is shared with
+                // ExecuteCustomSend, so each call hands its own work to RunWorkerAsync and DoWork
+                // runs the work of the call that started it.
                 if (_workerEnvios == null)
                 {
                     _workerEnvios = new BackgroundWorker();
-                    _workerEnvios.DoWork += new DoWorkEventHandler((sender, e) => WorkerEnvios_DoWork(sender, e, terminal));
+                    _workerEnvios.DoWork += new DoWorkEventHandler((sender, e) => ((DoWorkEventHandler)e.Argument)(sender, e));
                     _workerEnvios.RunWorkerCompleted += new RunWorkerCompletedEventHandler(WorkerEnvios_RunWorkerCompleted);
                 }
                 // RunWorkerAsync throws InvalidOperationException if the worker is busy; the
                 // running check above guards against that.
-                _workerEnvios.RunWorkerAsync();
+                _workerEnvios.RunWorkerAsync(new DoWorkEventHandler((sender, e) => WorkerEnvios_DoWork(sender, e, terminal)));
             }
             else
             {
@@ -878,12 +877,11 @@ namespace gardenix.factucert.Negocio.Clases
                 if (_workerEnvios == null)
                 {
                     _workerEnvios = new BackgroundWorker();
-                    // This lambda captures the documents and Envios of the call that created the
-                    // worker.
-                    _workerEnvios.DoWork += new DoWorkEventHandler((sender, e) => WorkerEnviosCustom_DoWork(documentosRequeridos, oEnvios));
+                    // DoWork runs the work that each call hands to RunWorkerAsync.
+                    _workerEnvios.DoWork += new DoWorkEventHandler((sender, e) => ((DoWorkEventHandler)e.Argument)(sender, e));
                     _workerEnvios.RunWorkerCompleted += new RunWorkerCompletedEventHandler(WorkerEnvios_RunWorkerCompleted);
                 }
-                _workerEnvios.RunWorkerAsync();
+                _workerEnvios.RunWorkerAsync(new DoWorkEventHandler((sender, e) => WorkerEnviosCustom_DoWork(documentosRequeridos, oEnvios)));
             }
             else
             {
