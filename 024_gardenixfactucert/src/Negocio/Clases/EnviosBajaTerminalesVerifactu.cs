@@ -217,10 +217,10 @@ namespace gardenix.factucert.Negocio.Clases
 							CertificationAdapterVerifactu oAdaptadorVerifactu = new CertificationAdapterVerifactu();
 							// Sends only this terminal's pending records, which include the
 							// correction just generated, before the result is logged.
-							oAdaptadorVerifactu.ExecuteMassiveSend(false,terminal);
+							bool llEnviada = oAdaptadorVerifactu.ExecuteMassiveSend(false,terminal);
 							// On success the row stores codes 1 and 1 and the company's withdrawal
-							// date from ObtenerFecBajave.
-							_accesoDatos.InsertarRegistroEnviosBaja(brinoria.usuario.Usuario._This._Codigo, EW_GLOBAL._Empresa._Codigo, terminal,1,1, DateTime.Now, _accesoDatos.ObtenerFecBajave(EW_GLOBAL._Empresa._Codigo));
+							// date from ObtenerFecBajave; a send that did not start stores the 2 and 3 row.
+							_accesoDatos.InsertarRegistroEnviosBaja(brinoria.usuario.Usuario._This._Codigo, EW_GLOBAL._Empresa._Codigo, terminal, llEnviada ? 1 : 2, llEnviada ? 1 : 3, DateTime.Now, llEnviada ? _accesoDatos.ObtenerFecBajave(EW_GLOBAL._Empresa._Codigo) : null);
 						}
                         else
                         {
