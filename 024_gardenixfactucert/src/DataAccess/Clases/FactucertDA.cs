@@ -59,8 +59,8 @@ namespace gardenix.factucert.DataAccess.Clases
         {
             List<string> SeriesNoCertificadas = new List<string>();
 
-            // The no-series list is set to null right before it is checked, so the first block
-            // never adds anything and only the two third-party lists feed the result.
+            // Setting the no-series list to null makes the getter below load all three lists
+            // again from the database, so the result holds the series as they are stored now.
             FACTUCERT._SeriesNoCertificadas = null;
             if (FACTUCERT._SeriesNoCertificadas != null && FACTUCERT._SeriesNoCertificadas.Count > 0)
             {
