@@ -202,5 +202,36 @@ namespace Tests.GardenixFactucert
             _oSalida.WriteLine("Mensaje: " + loFactura._Mensaje_Error);
             Assert.DoesNotContain("del addon FACTUCERT", loFactura._Mensaje_Error);
         }
+
+        // btBrowBorrador (the add-on's tab of a till sale): the user sets the type selector to
+        // ticket and then back to delivery note: the drafts lookup lists draft invoices again.
+        [Fact]
+        public void BorradoresDelTpv_AlVolverDeTicketAAlbaran_SeBuscanFacturas()
+        {
+            EW_GLOBAL._Empresa = null;
+            var loAlbaran = new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "1" };
+            var loResultado = Tests.Brinoria.VentanaPrograma.Abrir(() =>
+            {
+                using (var loPantalla = new brinoria.formul.FormBase())
+                {
+                    var loSelector = new brinoria.tpv.txtSelTipoDoc { Name = "txtSelTipoDoc" };
+                    var loBoton = new gardenix.factucert.Visual.UserControls.btBrowBorrador { _Documento = loAlbaran };
+                    loPantalla.Controls.Add(loSelector);
+                    loPantalla.Controls.Add(loBoton);
+                    loAlbaran._Cabecera._Tipo_Doc = 1;
+                    loSelector._Codigo = "1";
+                    loBoton._Refresh();
+                    string lcTabla = loBoton._Tabla;
+                    loAlbaran._Cabecera._Tipo_Doc = 2;
+                    loSelector._Codigo = "2";
+                    loBoton._Refresh();
+                    return new[] { lcTabla, loBoton._Tabla };
+                }
+            });
+            Tests.Brinoria.VentanaPrograma.Escribir(_oSalida, loResultado);
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal(new[] { "FCTICKETS", "FCFACTUVEN" }, (string[])loResultado.Estado);
+        }
     }
 }

@@ -128,7 +128,7 @@ namespace gardenix.factucert.Visual.UserControls
 
         private bool DocumentoTicket()
         {
-            bool lbTicket = (_eTipoDocumento == eTipoDocumento.Ticket);
+            bool lbTicket = (_Documento != null && _Documento._TipoDocumento == eTipoDocumento.Ticket);
 
             if (!lbTicket)
             {
