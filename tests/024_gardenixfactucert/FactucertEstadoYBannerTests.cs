@@ -203,6 +203,42 @@ namespace Tests.GardenixFactucert
             Assert.DoesNotContain("del addon FACTUCERT", loFactura._Mensaje_Error);
         }
 
+        // frmEntregasCuentaFactuCert: the payments on account of a till delivery note certified as a
+        // ticket, with no invoice number yet, opened with full access: the grid and the delete
+        // button, which the screen locks, are unlocked so the payments can be removed.
+        [Fact]
+        public void EntregasDeUnAlbaranTpvCertificadoSinFactura_SePuedenBorrar()
+        {
+            EW_GLOBAL._Empresa = null;
+            var loAlbaran = new brinoria.docventatpv.obveVanTPV { _Empresa = "01", _Numero = "1" };
+            loAlbaran._Cabecera._Tipo_Doc = 2;
+            var loExtension = new ExtensionAlbaranVenta { _Documento = loAlbaran };
+            loAlbaran._Addons["FACTUCERT"] = loExtension;
+            EmpresaCertificada();
+            loExtension._DatosAdicionales._TipoCert = gardenix.factucert.Negocio.Enums.TipoDocCrearFactura.Certificada;
+            var loResultado = Tests.Brinoria.VentanaPrograma.Abrir(() =>
+            {
+                using (var loPantalla = new brinoria.formul.Forms.frmEntregasCuenta { _Documento = loAlbaran })
+                {
+                    // A user with full access to the screen.
+                    loPantalla._NivelAcceso = brinoria.formul._TiposAccesosPantalla.Completo;
+                    new gardenix.factucert.Visual.Forms.frmEntregasCuentaFactuCert(loPantalla)._Init();
+                    var loBoton = loPantalla._FindControl("ewbuttonBorrarEntregas");
+                    var loGrid = (DataGridView)loPantalla._FindControl("ewgridEntregas");
+                    // Locked as the screen locks a read-only document (Form_BloquearControles).
+                    loBoton.Enabled = false;
+                    loGrid.ReadOnly = true;
+                    // The screen is shown (its access, read from SQL Server, is the one set above).
+                    typeof(Form).GetMethod("OnShown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(loPantalla, new object[] { EventArgs.Empty });
+                    return new[] { loBoton.Enabled, loGrid.ReadOnly };
+                }
+            });
+            Tests.Brinoria.VentanaPrograma.Escribir(_oSalida, loResultado);
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal(new[] { true, false }, (bool[])loResultado.Estado);
+        }
+
         // btBrowBorrador (the add-on's tab of a till sale): the user sets the type selector to
         // ticket and then back to delivery note: the drafts lookup lists draft invoices again.
         [Fact]

@@ -90,9 +90,9 @@ namespace gardenix.factucert.Visual.Forms
             if (oExtensionBase is ExtensionAlbaranVenta && toDocumento is obveVanTPV && 
                 String.IsNullOrWhiteSpace(toDocumento._Cabecera._Factura))
             {
-                // The certified check applies only when the document type is Factura, even though
-                // the extension must be the delivery-note kind.
-                if (toDocumento._TipoDocumento == eTipoDocumento.Factura)
+                // The certified check applies only to a till document of the delivery-note type,
+                // the only one whose extension is the delivery-note kind.
+                if (toDocumento._TipoDocumento == eTipoDocumento.AlbaranVenta)
                     bRet = ((ExtensionAlbaranVenta)oExtensionBase)._IsTicketCERTIFICADO();
             }
 
