@@ -242,6 +242,39 @@ namespace Tests.CallaBexTicketBAI
             Assert.False(string.IsNullOrEmpty(process.SignatureString));
         }
 
+        // Annulments mapped at once on several threads: one call reset the process-wide mapper
+        // while another mapped, and that mapping came back empty.
+        [Fact]
+        public void AnnulmentsMappedAtOnceOnSeveralThreadsAllMap()
+        {
+            var anula = new AnulaTicketBaiCom
+            {
+                Cabecera = new CommonCabeceraCom { IDVersionTBAI = "1.2" },
+                IDFactura = new CallaBex.TicketBAI.Entities.ComModel.Annulation.V1_0.IDFacturaCom
+                {
+                    Emisor = new EmisorCom { NIF = Emisor, ApellidosNombreRazonSocial = "Empresa Prueba SL", Territorio = "4" },
+                    CabeceraFactura = new AnnulationCabeceraFacturaTypeCom { SerieFactura = "A", NumFactura = "1", FechaExpedicionFactura = "01-05-2024" }
+                },
+                HuellaTBAI = new AnnulationHuellaTBAICom { Software = Software() }
+            };
+            int vacias = 0;
+            var hilos = new Thread[4];
+            for (int h = 0; h < hilos.Length; h++)
+            {
+                hilos[h] = new Thread(() =>
+                {
+                    for (int i = 0; i < 250; i++)
+                        if (CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_2.AnulaTicketBaiAutomapper.EntitiesAutoMapping(anula) == null)
+                            Interlocked.Increment(ref vacias);
+                });
+                hilos[h].Start();
+            }
+            foreach (Thread hilo in hilos)
+                hilo.Join();
+
+            Assert.Equal(0, vacias);
+        }
+
         [Fact]
         public void WritesTheOsatuDataOfAnInvoiceUnsigned()
         {

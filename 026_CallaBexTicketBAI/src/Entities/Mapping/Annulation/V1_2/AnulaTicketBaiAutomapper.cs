@@ -24,6 +24,10 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_2
         /// </summary>
         private static string _msgError;
         /// <summary>
+        /// Mapper propio de esta clase, independiente de la configuracion estatica global
+        /// </summary>
+        private static IMapper _mapper;
+        /// <summary>
         /// The message is shared static state: every call overwrites it, and concurrent calls can
         /// see each other's text.
         /// </summary>
@@ -44,12 +48,12 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_2
                 // earlier call stays readable.
                 if (comEntity != null)
                 {
-                    // The mapping is rebuilt on every call because the global AutoMapper
-                    // configuration may have been replaced by another mapper since the last call.
+                    // The mapping is rebuilt on every call into a mapper owned by this class, so the
+                    // global AutoMapper configuration used by the other mappers is not touched.
                     InitializeAutomapper();
                     // Member failures from the resolvers below surface here wrapped by AutoMapper
                     // and end in the catch.
-                    retVal = AutoMapper.Mapper.Map<IAnulaTicketBaiCom_V1_0, AnulaTicketBai>(comEntity);
+                    retVal = _mapper.Map<IAnulaTicketBaiCom_V1_0, AnulaTicketBai>(comEntity);
                 }
             }
             catch (Exception ex)
@@ -76,13 +80,12 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_2
             // Inicializa el object reflection y guarda el mapeo en internal configuration store
             try
             {
-                // Reset is needed before Initialize because the static Mapper is process-wide and
-                // the other annulation mappers use it with their own maps.
-                Mapper.Reset();
+                // A private configuration is used instead of the static Mapper, which is process-wide and
+                // shared with the other mappers.
 
-                // Initialize runs the lambda immediately, so retVal is true only if every map
+                // The lambda runs immediately, so retVal is true only if every map
                 // registers without throwing.
-                Mapper.Initialize(cfg =>
+                _mapper = new MapperConfiguration(cfg =>
                 {
                     // EntidadDesarrolladoraType
                     cfg.CreateMap<IEntidadDesarrolladoraTypeCom_V1_0, EntidadDesarrolladoraType>()
@@ -98,7 +101,7 @@ namespace CallaBex.TicketBAI.Entities.Mapping.Annulation.V1_2
                     .ForMember(dest => dest.Cabecera, act => act.MapFrom((scr, dest) => Cabecera_Map(scr.Cabecera)));
 
                     retVal = true;
-                });
+                }).CreateMapper();
             }
             catch (Exception ex)
             {
