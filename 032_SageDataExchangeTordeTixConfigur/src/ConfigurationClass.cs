@@ -132,15 +132,15 @@ namespace Sage.Data.Exchange.TordeTix.Configuration
                         _appAdapter = iAdapter as TordeTixAppAdapter;
                         _appConfig = _appAdapter.GetConfig();
 
-                        // DataSources is initialised only for a newly created config; a loaded
-                        // config with null DataSources makes the lookups throw.
+                        // DataSources is initialised for a newly created config and for a loaded
+                        // one without it, so the lookups never meet a null list.
                         if (_appConfig == null)
                         {
                             _appConfig = new Config();
-                            if (_appConfig.DataSources == null)
-                            {
-                                _appConfig.DataSources = new DataSource[0];
-                            }
+                        }
+                        if (_appConfig.DataSources == null)
+                        {
+                            _appConfig.DataSources = new DataSource[0];
                         }
                     }
                 }

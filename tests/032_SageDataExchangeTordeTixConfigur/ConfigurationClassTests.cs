@@ -103,6 +103,16 @@ namespace Tests.SageDataExchangeTordeTixConfigur
 		}
 
 		[Fact]
+		public void GetInstalledDatasets_OfASavedConfigWithoutDatasets_IsEmpty()
+		{
+			Directory.CreateDirectory(Path.Combine(_dataFolder, "TordeTixAppAdapter"));
+			File.WriteAllText(Path.Combine(_dataFolder, "TordeTixAppAdapter", "Config.json"), "{ }");
+
+			using (var configuration = new ConfigurationClass())
+				Assert.Empty(configuration.GetInstalledDatasets());
+		}
+
+		[Fact]
 		public void GetUploadedBackups_ListsTheDatasetBackupsByDate()
 		{
 			_host.Answers["ListBackup"] = "{ \"result\": [ { \"backupDate\": \"2024-03-02T10:00:00\", \"files\": [ \"b.zip\" ] }, { \"backupDate\": \"2024-03-01T10:00:00\", \"files\": [ \"a.zip\", \"a2.zip\" ] } ] }";
