@@ -199,8 +199,7 @@ namespace Sage.OneDriveManagement
                 }
                 else
                 {
-					// With an id, the onlyFolders flag is not passed on.
-					return OneDriveConnector.GetStructure(FolderOrID);
+					return OneDriveConnector.GetStructure(FolderOrID, onlyFolders);
                 }
             }
             catch (Exception e)

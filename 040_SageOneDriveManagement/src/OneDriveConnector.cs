@@ -353,8 +353,9 @@ namespace Sage.OneDriveManagement
         /// Return an structure object from a given id folder.
         /// </summary>
         /// <param name="FolderId">Id of the folder.</param>
+        /// <param name="onlyFolders">Display only folders.</param>
         /// <returns>Structure object.</returns>
-        public IFileDialogStructure GetStructure(string FolderId)
+        public IFileDialogStructure GetStructure(string FolderId, bool onlyFolders = false)
         {
             try
             {
@@ -383,7 +384,9 @@ namespace Sage.OneDriveManagement
                                 FileDialogStructureOBJ2.Type = i.Type;
                             }
 
-                            FileDialogStructureObj.FileDialogStructureList.Add(FileDialogStructureOBJ2);
+                            // Files are left out when onlyFolders is set.
+                            if (!onlyFolders || FileDialogStructureOBJ2.Type.ToLower() == "folder")
+                                FileDialogStructureObj.FileDialogStructureList.Add(FileDialogStructureOBJ2);
                         }
                     }
                 }

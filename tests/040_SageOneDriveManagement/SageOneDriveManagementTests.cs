@@ -153,6 +153,26 @@ namespace Tests.SageOneDriveManagement
         }
 
         [Fact]
+        public void GetStructureOnlyFolders_of_a_folder_id_lists_only_its_folders()
+        {
+            using (var server = new SageOneDriveApiServer((key, body) =>
+                key == "POST /token" ? Tuple.Create(200, Token)
+                : Tuple.Create(200, "{\"value\":[{\"id\":\"f2\",\"name\":\"2024\",\"type\":\"folder\"},{\"id\":\"x\",\"name\":\"Factura.pdf\",\"type\":\"file\"}]}")))
+            {
+                var management = new OneDriveManagement { ClientId = "client-1", RefreshToken = "refresh-1" };
+                typeof(OneDriveManagement).GetField("_OneDriveClient", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(management, SignedInClient(server));
+                var connector = new OneDriveConnector();
+                typeof(OneDriveConnector).GetField("_OneDriveManagement", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(connector, management);
+                var drive = new DriveFromOneDrive(new Sage.FileDialog.MapDrive("OneDrive", "OneDrive", "O:", "O", typeof(DriveFromOneDrive)));
+                typeof(DriveFromOneDrive).GetField("_OneDriveConnector", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(drive, connector);
+
+                IFileDialogStructure structure = drive.GetStructureOnlyFolders("f1", true);
+
+                Assert.Equal("2024", Assert.Single(structure.FileDialogStructureList).Name);
+            }
+        }
+
+        [Fact]
         public void The_management_finds_a_folder_after_renewing_an_expired_token_and_not_one_under_a_missing_folder()
         {
             int listings = 0;
