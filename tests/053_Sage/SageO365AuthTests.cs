@@ -42,6 +42,7 @@ namespace Tests.Sage053
                 ["OrganizationalAccountClientSecret"] = Encrypt("secret-1"),
                 ["OrganizationalAccountRedirectUri"] = Encrypt("https://localhost/redirect"),
                 ["UrlTokenService"] = Encrypt(Url + "token"),
+                ["UrlTokenLogOut"] = Encrypt(Url + "logout"),
                 ["UrlTokenService_comment"] = "plain text",
             };
             File.WriteAllText(file, config.ToString(), Encoding.UTF8);
@@ -134,6 +135,22 @@ namespace Tests.Sage053
             Assert.NotNull(client.GetDiscoveryByCapability(null));
             Assert.True(client.Clear());
             Assert.Null(client.Token);
+        }
+
+        // Under Mono the hidden browser never completes a page, as with a logout page that never
+        // loads: Logout once waited for it for ever.
+        [Fact]
+        public void Logout_returns_when_the_logout_page_never_loads()
+        {
+            _service.Answer = body => Tuple.Create(200, "");
+            var client = new O365AuthTokenClient();
+            bool? cerrada = null;
+            var hilo = new Thread(() => { try { cerrada = client.Logout(); } catch (Exception) { } }) { IsBackground = true };
+            hilo.SetApartmentState(ApartmentState.STA);
+            hilo.Start();
+
+            Assert.True(hilo.Join(TimeSpan.FromSeconds(90)));
+            Assert.True(cerrada);
         }
 
         [Fact]

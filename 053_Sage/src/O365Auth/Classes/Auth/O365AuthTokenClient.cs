@@ -123,9 +123,9 @@ namespace Sage.O365Auth.Classes.Auth
         }
 
         /// <summary>
-        /// Blocks the calling thread until the hidden browser has loaded the logout page, pumping
-        /// messages so navigation can advance. The session is cleared only after that, and the
-        /// result is always true.
+        /// Blocks the calling thread until the hidden browser has loaded the logout page or 30
+        /// seconds have passed, pumping messages so navigation can advance. The session is cleared
+        /// only after that, and the result is always true.
         /// </summary>
         public bool Logout()
         {
@@ -137,8 +137,9 @@ namespace Sage.O365Auth.Classes.Auth
                     System.Web.HttpUtility.UrlDecode(Config.OrganizationalAccountRedirectUri))));
 
             _webBrowserHiddenLogout.Visible = false;
-            // If the page never reaches Complete, this loop does not end.
-            while (_webBrowserHiddenLogout.ReadyState != System.Windows.Forms.WebBrowserReadyState.Complete)
+            // A page that never reaches Complete (offline, or never finishing) stops the wait at the limit.
+            DateTime limite = DateTime.Now.AddSeconds(30);
+            while (_webBrowserHiddenLogout.ReadyState != System.Windows.Forms.WebBrowserReadyState.Complete && DateTime.Now < limite)
             {
                 System.Windows.Forms.Application.DoEvents();
             }
