@@ -560,7 +560,7 @@ namespace gardenix.idatos.Negocio.Clases
             articulo._Load();
             articulo._Codigo = lcCodigo;
             articulo._Con_TallasyColores = !string.IsNullOrWhiteSpace(lcTalla) || !string.IsNullOrWhiteSpace(lcColor);
-            articulo._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo;
+            articulo._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro;
             articulo._Save();
             EW_GLOBAL._Empresa._SetOpcEmp("9004", true, "");
             EW_GLOBAL._SetVariable("wl_color", true);
