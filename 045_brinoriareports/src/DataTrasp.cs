@@ -155,10 +155,9 @@ namespace brinoria.reports
                 get
                 {
                     // The setter stores its text unchanged, while _GetConnectionString decodes the
-                    // stored text from Base64. So the value assigned must already be Base64.
-                    // Reading this property encodes it once more: stored "abc" reads back as
-                    // "YWJj". Copying the getter into the setter therefore does not round-trip.
-                    return Convert.ToBase64String(Encoding.Default.GetBytes(_cConnection));
+                    // stored text from Base64. So the value assigned must already be Base64, and
+                    // it reads back as assigned, so the report file round-trips it.
+                    return _cConnection;
                 }
                 set
                 {

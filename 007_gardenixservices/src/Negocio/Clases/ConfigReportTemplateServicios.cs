@@ -103,7 +103,7 @@ namespace gardenix.services.Negocio.Clases
                 DataTrasp.Config _Config = new DataTrasp.Config(_TipoDoc,
                                     EW_GLOBAL._Empresa._CamposAdicionalesDocumentos && _createReport
                                    );
-                _Config._ConnectionString = brinoria.db.DB.Conexion;
+                _Config._ConnectionString = Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(brinoria.db.DB.Conexion));
                 _Config._Comunes = DB.DbComunes;
                 // The extra-fields table is looked up in this add-on's own database, the same name
                 // returned by _DB.

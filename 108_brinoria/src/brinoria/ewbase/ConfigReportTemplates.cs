@@ -154,7 +154,7 @@ namespace brinoria.ewbase
                 // the flag is still true. Invoices, labels and shipping sheets clear the flag, so
                 // for them this is always false.
                 brinoria.reports.DataTrasp.Config oConfigTrasp = new brinoria.reports.DataTrasp.Config(oTipoDoc, EW_GLOBAL._Empresa._CamposAdicionalesDocumentos && bTipoDocumentoEsFactura);
-                oConfigTrasp._ConnectionString = brinoria.db.DB.Conexion;
+                oConfigTrasp._ConnectionString = System.Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(brinoria.db.DB.Conexion));
                 oConfigTrasp._Comunes = brinoria.db.DB.DbComunes;
                 oConfigTrasp._TablaCamposAdicionales = brinoria.db.DB.SQLDatabase("GESTION", "MCAMPOS");
 
