@@ -28,6 +28,8 @@ namespace Tests.GardenixIdatos
         private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
         private readonly string _cGuiaValidaciones = Validaciones.codigoGuia;
         private readonly DataRow _oFilaValidaciones = Validaciones.dataRowEnImportacion;
+        private readonly List<CargarDatos.stInfoFields> _lstCamposValidaciones = Validaciones.InfoFields;
+        private readonly DataTable _dtFicheroValidaciones = Validaciones.dtCSV;
         private readonly string _cCarpeta = Path.Combine(Path.GetTempPath(), "t033_" + Guid.NewGuid().ToString("N"));
 
         public IdatosCreacionYValidacionTests()
@@ -50,6 +52,8 @@ namespace Tests.GardenixIdatos
             DB._oAliasDB = _oAliasDB;
             new ValidarIVA(_cGuiaValidaciones);
             Validaciones.dataRowEnImportacion = _oFilaValidaciones;
+            Validaciones.InfoFields = _lstCamposValidaciones;
+            Validaciones.dtCSV = _dtFicheroValidaciones;
             try { Directory.Delete(_cCarpeta, true); } catch (IOException) { }
         }
 
@@ -174,6 +178,20 @@ namespace Tests.GardenixIdatos
             Assert.False(loSinRecargo.result);
             Assert.Contains(_lstSql, s => s.Contains(".TIPO_IVA WHERE IVA = '21' AND RECARG = 0"));
             Assert.False(loTexto.result);
+        }
+
+        // A four-digit account of the file, shorter than the field, gets its zeros after the
+        // three-digit prefix, as the method's example says: 4301 becomes 43000001
+        // (ValidarCuentaContable.Normalizar).
+        [Fact]
+        public void UnaCuentaDeCuatroDigitos_SeRellenaTrasElPrefijo()
+        {
+            var ldtFichero = new DataTable();
+            ldtFichero.Columns.Add("A");
+            ldtFichero.Rows.Add("4301");
+            var loValidar = new ValidarCuentaContable("G141", new List<CargarDatos.stInfoFields> { new CargarDatos.stInfoFields(287, 0, "char", 8, false, "", "") }, ldtFichero);
+
+            Assert.Equal("43000001", loValidar.Normalizar("4301", 0));
         }
     }
 }

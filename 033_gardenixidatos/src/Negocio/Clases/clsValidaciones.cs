@@ -510,10 +510,10 @@ namespace gardenix.idatos.Negocio.Clases
             }
             else
             {
-                // With no special characters, padding goes after the fourth character, or at the
+                // With no special characters, padding goes after the third character, or at the
                 // end of a shorter value. For example, 4301 with a field length of 8 becomes
                 // 43000001.
-                return Math.Min(candidato.Length + 1, 5);
+                return Math.Min(candidato.Length + 1, 4);
             }
         }
 
