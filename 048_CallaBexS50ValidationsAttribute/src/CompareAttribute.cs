@@ -44,12 +44,11 @@ namespace CallaBex.S50.ValidationsAttribute
             {
                 throw new ArgumentException("Comparison property with this name not found");
             }
-            // A null comparison value makes GetType below throw NullReferenceException.
             var comparisonValue = comparisonProperty.GetValue(validationContext.ObjectInstance, null);
 
-            // An empty value compared with a DateTime passes, so an unset optional date is not
-            // rejected.
-            if (comparisonValue.GetType() == (typeof(System.DateTime)) && value == null)
+            // An empty value compared with a DateTime passes, and so does any value compared with
+            // an unset property, so an unset optional date is not rejected.
+            if (comparisonValue == null || comparisonValue.GetType() == (typeof(System.DateTime)) && value == null)
             {
                 return ValidationResult.Success;
             }

@@ -20,6 +20,13 @@ namespace Tests.CallaBexS50ValidationsAttribute
             public string Email { get; set; }
         }
 
+        class Plazo
+        {
+            public DateTime? Desde { get; set; }
+            [Compare(Compare.OperatorType.GreatherOrEqualThan, nameof(Desde), ErrorMessage = "hasta < desde")]
+            public DateTime Hasta { get; set; }
+        }
+
         public static class Mensajes
         {
             public static string HastaAntesDeDesde { get { return "hasta < desde"; } }
@@ -51,6 +58,14 @@ namespace Tests.CallaBexS50ValidationsAttribute
         {
             var d = new Documento { Serie = 0, Desde = new DateTime(2026, 2, 1), Hasta = new DateTime(2026, 1, 1), Email = "a@b.es;" };
             Assert.Equal(new[] { "sin serie", "hasta < desde", "email" }, Errores(d).ToArray());
+        }
+
+        // A period whose optional start is left empty has nothing to compare its end with, and
+        // passes instead of failing the validation.
+        [Fact]
+        public void UnInicioSinFecha_NoSeCompara()
+        {
+            Assert.Empty(Errores(new Plazo { Hasta = new DateTime(2026, 1, 1) }));
         }
 
         // The attribute is one instance per property, so the second validation meets what the
