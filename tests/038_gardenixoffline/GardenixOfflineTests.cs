@@ -457,5 +457,39 @@ namespace Tests.GardenixOffline
                 brinoria.global.DependencyInjection.DependencyInjector.Instance.Register<gardenix.offline.DataAccess.IExtensionDocLineaDA, gardenix.offline.DataAccess.ExtensionDocLineaDA>();
             }
         }
+
+        // Two offers taken off an article: each offer's CTRL_OFER row is removed by its own key
+        // columns and year alone (three columns and the year).
+        [Fact]
+        public void AlQuitarDosOfertasDeUnArticulo_CadaFilaDeControlSeQuitaConSuFiltro()
+        {
+            object loLotesConfig = brinoria.global.EW_GLOBAL._GetVariable("wo_lotesconfig");
+            brinoria.global.EW_GLOBAL.ValorEnClave_VarGlob("wo_lotesconfig", new brinoria.global.LotesConfig());
+            try
+            {
+                var loOfertas = new System.Data.DataTable();
+                loOfertas.Columns.Add("articulo");
+                loOfertas.Columns.Add("cliente");
+                loOfertas.Columns.Add("linea", typeof(int));
+                loOfertas.Rows.Add("ART1", "CLI1", 1);
+                loOfertas.Rows.Add("ART1", "CLI2", 2);
+                var loArticulo = new brinoria.articulo.Articulo { _Codigo = "ART1" };
+                var loCampos = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                // The article's offers as the user left them: none.
+                typeof(brinoria.articulo.Articulo).GetField("_oOfertas", loCampos).SetValue(loArticulo, new brinoria.articulo.Articulo.Ofertas(loArticulo));
+                var loConf = new gardenix.offline.Negocio.Clases.ConfManteArticulos(loArticulo);
+                ((System.Collections.Generic.Dictionary<string, System.Data.DataTable>)typeof(gardenix.offline.Negocio.Clases.ConfManteArticulos)
+                    .GetField("originales", loCampos).GetValue(loConf)).Add("OFERTAS", loOfertas);
+                typeof(gardenix.offline.Negocio.Clases.ConfManteArticulos).GetField("_ControlBorrados", loCampos).SetValue(loConf, true);
+
+                loConf.ComprobacionesEliminacionDetalles();
+
+                Assert.Equal(new[] { "CTRL_OFER|4", "CTRL_OFER|4" }, _oConfiguracion.ControlesQuitados);
+            }
+            finally
+            {
+                brinoria.global.EW_GLOBAL.ValorEnClave_VarGlob("wo_lotesconfig", loLotesConfig);
+            }
+        }
     }
 }

@@ -277,9 +277,9 @@ namespace gardenix.offline.Negocio.Clases
                 var _originalsToDelete = _offlineConfig.Deletes(originales[_nombreTabla], _currentData);
                 if (_originalsToDelete.Count > 0)
                 {
-                    List<OfflineConfig.CamposFiltro> _camposAuxControlOfertas = new List<OfflineConfig.CamposFiltro>();
                     foreach (DataRow _originalDelete in _originalsToDelete)
                     {
+                        List<OfflineConfig.CamposFiltro> _camposAuxControlOfertas = new List<OfflineConfig.CamposFiltro>();
                         string _unionClave = " WHERE ";
                         // The first entry of campos is always "articulo" in every call, so this is
                         // the article code whatever the table. The check against the extension
