@@ -106,5 +106,52 @@ namespace Tests.GardenixOffline
             });
             Assert.Null(loError);
         }
+
+        private class PaginaDePrueba : brinoria.formul.UserControls.PaginaManteBase
+        {
+            public bool? Bloqueada;
+            public override void _BloquearControles(bool llReadOnlyPaginas) => Bloqueada = llReadOnlyPaginas;
+        }
+
+        // The branches' screen leaves its pages editable while a new branch is entered, and locks
+        // them while it waits for a code, as every maintenance screen does.
+        [Fact]
+        public void SucursalNueva_SusPaginasSeEditan_YEsperandoCodigoSeBloquean()
+        {
+            bool? llNueva = null, llEsperando = null;
+            var loUsuario = brinoria.usuario.Usuario._This;
+            var loGlobales = brinoria.@global.Diccionarios.DiccionarioFactory.GetDiccionarioGlobal();
+            bool llHabia = loGlobales.ContainsKey("wc_usuario");
+            object loCodigo = brinoria.@global.EW_GLOBAL._GetVariable("wc_usuario");
+            // The session's user as the start builds it (SAGESYSTEM is taken without reading its
+            // row), which the screen asks for its access.
+            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", "SAGESYSTEM");
+            brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario(true);
+            Exception loError = EnHiloUI(() =>
+            {
+                // A plain record stands in for the branch, whose series, warehouses and tills only
+                // the database holds.
+                using (var loForm = new gardenix.offline.Visual.Forms.frmSucursales(null) { _ewMante = new brinoria.ewbase.ewMante() })
+                {
+                    var loPagina = new PaginaDePrueba();
+                    loForm.tpGeneral.Controls.Add(loPagina);
+                    var loBloquear = typeof(gardenix.offline.Visual.Forms.frmSucursales).GetMethod("_BloquearControles", BindingFlags.Instance | BindingFlags.NonPublic);
+                    loForm._ewMante._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EntrandoNuevo;
+                    loBloquear.Invoke(loForm, null);
+                    llNueva = loPagina.Bloqueada;
+                    loForm._ewMante._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EsperandoCodigo;
+                    loBloquear.Invoke(loForm, null);
+                    llEsperando = loPagina.Bloqueada;
+                }
+            });
+            brinoria.usuario.Usuario._This = loUsuario;
+            if (llHabia)
+                brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", loCodigo);
+            else
+                loGlobales.Remove("wc_usuario");
+            Assert.Null(loError);
+            Assert.False(llNueva);
+            Assert.True(llEsperando);
+        }
     }
 }

@@ -218,12 +218,12 @@ namespace gardenix.offline.Visual.Forms
         protected override void _BloquearControles()
         {
             base._BloquearControles();
-            // Eliminar and Modificar leave pages unlocked, Navegar and Nuevo lock them; any other
-            // state keeps the default false.
+            // Nuevo and Modificar leave pages unlocked, Navegar and waiting for a code lock them;
+            // any other state keeps the default false.
             bool llBloquear = false;
             switch (_ewMante._Estado)
             {
-                case ewMante._EstadosMantenimiento.EsperandoCodigo:
+                case ewMante._EstadosMantenimiento.EntrandoNuevo:
                 case ewMante._EstadosMantenimiento.EditandoRegistro:
                     llBloquear = false;
                     break;
@@ -232,7 +232,7 @@ namespace gardenix.offline.Visual.Forms
                     llBloquear = true;
                     break;
 
-                case ewMante._EstadosMantenimiento.EntrandoNuevo:
+                case ewMante._EstadosMantenimiento.EsperandoCodigo:
                     llBloquear = true;
                     break;
             }
