@@ -89,10 +89,10 @@ namespace gardenix.offline.Visual.UserControls
         {
             bool lbResult = true;
             var lewMante = (ewMante)extensionMante._Mante;
-            // Saving happens only when the record is in neither Consulta nor Modificacion state.
-            // In those two states nothing is written and the method returns true.
+            // Saving happens only when the record is neither shown nor waiting for a code. In
+            // those two states nothing is written and the method returns true.
             if ((lewMante._Estado != ewMante._EstadosMantenimiento.MostrandoRegistro) &&
-                (lewMante._Estado != ewMante._EstadosMantenimiento.EditandoRegistro))
+                (lewMante._Estado != ewMante._EstadosMantenimiento.EsperandoCodigo))
             {
                 // When TIPOOFFLINE is neither CENTRAL nor SUCURSAL, both flags are false and this
                 // goes to the branch panel.
