@@ -264,5 +264,45 @@ namespace Tests.GardenixPortalcli
             loHilo.Join();
             Assert.Null(loError);
         }
+
+        /// <summary>
+        /// The entries window bound by the add-on (portalcli._BindForm "frmasientos"), whose entry
+        /// carries no extension of the add-on: its options menu opens without the advisory-firm
+        /// submenu instead of failing. The window is taken unbuilt (its grid lays out its totals
+        /// before their columns exist under Mono), holding the entry it is given.
+        /// </summary>
+        [Fact]
+        public void ElMenuDeOpcionesDeUnAsientoSinExtensionDelAddonSeAbreSinMiAsesoria()
+        {
+            var loEmpresa = brinoria.@global.EW_GLOBAL._Empresa;
+            object lcAny = brinoria.@global.EW_GLOBAL._GetVariable("wc_any");
+            brinoria.@global.EW_GLOBAL._Empresa = new brinoria.empresa.Empresa();
+            brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
+            try
+            {
+                var loResultado = Tests.Brinoria.VentanaPrograma.Abrir(() =>
+                {
+                    var loForm = (brinoria.contabilidad.frmAsientos)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(brinoria.contabilidad.frmAsientos));
+                    GC.SuppressFinalize(loForm);
+                    typeof(brinoria.formul.FormBase).GetField("_dictBindForm", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loForm, new System.Collections.Generic.Dictionary<string, IDisposable>());
+                    typeof(brinoria.formul.FormBaseDocumento).GetField("_oDocumento", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loForm, new brinoria.contabilidad.Asientos());
+                    using (var loMenu = new brinoria.objetos.ewcontextmenustrip())
+                    {
+                        new gardenix.portalcli.portalcli()._BindForm("frmasientos", (IFormBase)loForm);
+                        // As the options button asks for the menu (frmAsientos.PresentarOpciones).
+                        typeof(brinoria.contabilidad.frmAsientos).GetMethod("GetOpcionesInvoke", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loForm, new object[] { loMenu });
+                        return loMenu.Items.Count;
+                    }
+                });
+
+                Assert.Empty(loResultado.Errores);
+                Assert.Equal(0, loResultado.Estado);
+            }
+            finally
+            {
+                brinoria.@global.EW_GLOBAL._Empresa = loEmpresa;
+                brinoria.@global.EW_GLOBAL.ValorEnClave_VarGlob("wc_any", lcAny);
+            }
+        }
     }
 }

@@ -32,8 +32,8 @@ namespace gardenix.portalcli.Visual.Forms
         private void _Form__GetOpciones(EventArgsOpciones toEnventArgOpciones)
         {
             // Only context menu strips get the submenu, and nothing is added while the entries are
-            // in the noPortal state.
-            if (toEnventArgOpciones.Sender is ewcontextmenustrip _boton && _Extension._Estado != ExtensionAsientos.Estado.SinRegistro)
+            // in the noPortal state or carry no extension of this add-on.
+            if (toEnventArgOpciones.Sender is ewcontextmenustrip _boton && _Extension != null && _Extension._Estado != ExtensionAsientos.Estado.SinRegistro)
             {
                 // The separator keeps the advisory-firm options apart from the existing items.
                 _boton.Items.Add("-");
