@@ -345,8 +345,8 @@ namespace CallaBex.SII.Locators
                             .XmlNsPath),
                     "SuministroLRPagosRecibidas"));
 
-            // This payments query looks up ConsultaCobrosType from the web references plugin and
-            // uses ConsultaPagos as the element name.
+            // The type looked up for the payments query is ConsultaPagosType and the element is
+            // ConsultaPagos.
             _unitySerializersSoapLocator.RegisterSerializer<IConsultaPagosRecibidasXmlSerializer>(
                 "ConsultaPagosRecibidasXmlSerializer",
                 new SerializeToXmlSoapService(
@@ -354,7 +354,7 @@ namespace CallaBex.SII.Locators
                         _pluginManager
                              .WebReferencesPlugin
                              .GetType
-                             ("ConsultaCobrosType"),
+                             ("ConsultaPagosType"),
                         _pluginManager
                             .XmlNsPath),
                     "ConsultaPagos"));
