@@ -39,12 +39,11 @@ namespace CallaBex.ERP.SEPA
                 // below gives 98 minus the check value.
                 cleanedReference += "00";
 
-                long temp = 0;
-                // A long holds at most 18 full digits. Longer references fail to parse, and the
-                // input is returned unchanged without "RF".
-                if (long.TryParse(cleanedReference, out temp))
+                System.Numerics.BigInteger temp = 0;
+                // A BigInteger holds the whole numeric string, however long the reference.
+                if (System.Numerics.BigInteger.TryParse(cleanedReference, out temp))
                 {
-                    long CheckCode = (98 - (temp % 97));
+                    long CheckCode = (long)(98 - (temp % 97));
                     // Check digits are always two characters. For example a remainder of 90 gives
                     // 8, written as "08".
                     if (CheckCode < 10)

@@ -301,6 +301,24 @@ namespace Tests.CallaBexERPSEPA
             Assert.Equal("CUENTA-123", xml.SelectSingleNode("//p:CdtTrfTxInf/p:CdtrAcct/p:Id/p:Othr/p:Id", ns)?.InnerText);
         }
 
+        [Theory]
+        [InlineData("539007547034", "RF18539007547034")]
+        [InlineData("FACTURA2024A", "RF21FACTURA2024A")]
+        public void CreditTransfer_structured_reference_gets_its_RF_check_digits(string reference, string expected)
+        {
+            string file = Path.Combine(_dir, "rf.xml");
+            var header = CreditTransferHeader();
+            header.CTPaymentInformationList[0].CreditorTransferInformationList[0].CTRemmittanceInformation =
+                new CTRemmittanceInformation { RemittanceInformation = "EST", RemittanceInfStructuredReference = reference };
+            var doc = new Document { DocumentType = DocumentTypeEnum.CreditTransfer_SEPA, Version = "9", UriXML = file, CTHeader = header };
+
+            Assert.True(doc.GenerateFile(), string.Join("\n", doc.GetLoggingArray()));
+
+            var xml = new XmlDocument();
+            xml.Load(file);
+            Assert.Equal(expected, xml.SelectSingleNode("//p:CdtTrfTxInf/p:RmtInf/p:Strd/p:CdtrRefInf/p:Ref", Ns(xml))?.InnerText);
+        }
+
         [Fact]
         public void DirectDebit_text_record_003_keeps_its_layout_for_each_debtor_identification()
         {
