@@ -53,13 +53,14 @@ namespace CallaBex.ERP.SEPA
             try
             {
                 Logging.Info(new StringBuilder(Resources.LogStartFunction).Append("Process").ToString(), "SEPA");
+                ReFormatNodesV9 oR09 = new ReFormatNodesV9();
+                // This runs before the document is filled and before both output branches, so the
+                // XML and the text writer below read the header after its BIC values have been
+                // reformatted.
+                oR09.ReformatBIC(_Header);
+
                 _Document = new Credit.Tansfer.Transaction.InformationV09.Document();
                 _Document.CstmrCdtTrfInitn = FillToCustomerCreditTransferInitiationV09(_Document.CstmrCdtTrfInitn);
-
-                ReFormatNodesV9 oR09 = new ReFormatNodesV9();
-                // This runs before both output branches, so the text writer below reads the header
-                // after its BIC values have been reformatted.
-                oR09.ReformatBIC(_Header);
 
                 if (!_IsTxt)
                 {

@@ -302,6 +302,32 @@ namespace Tests.CallaBexERPSEPA
         }
 
         [Theory]
+        [InlineData(DocumentTypeEnum.CreditTransfer_SEPA, "9", "//p:PmtInf/p:DbtrAgt/p:FinInstnId")]
+        public void Spanish_agent_without_a_BIC_is_written_as_not_provided(DocumentTypeEnum type, string version, string agent)
+        {
+            string file = Path.Combine(_dir, "nobic" + version + ".xml");
+            var doc = new Document { DocumentType = type, Version = version, UriXML = file };
+            if (type == DocumentTypeEnum.DirectDebit_SEPA)
+            {
+                doc.Header = DirectDebitHeader("DE89370400440532013000");
+                doc.Header.PaymentInformationList[0].CreditorAgentBICFI = " ";
+            }
+            else
+            {
+                doc.CTHeader = CreditTransferHeader();
+                doc.CTHeader.CTPaymentInformationList[0].DebtorAgentBICFI = " ";
+            }
+
+            Assert.True(doc.GenerateFile(), string.Join("\n", doc.GetLoggingArray()));
+
+            var xml = new XmlDocument();
+            xml.Load(file);
+            var ns = Ns(xml);
+            Assert.Equal("NOTPROVIDED", xml.SelectSingleNode(agent + "/p:Othr/p:Id", ns)?.InnerText);
+            Assert.Null(xml.SelectSingleNode(agent + "/p:BIC | " + agent + "/p:BICFI", ns));
+        }
+
+        [Theory]
         [InlineData("539007547034", "RF18539007547034")]
         [InlineData("FACTURA2024A", "RF21FACTURA2024A")]
         public void CreditTransfer_structured_reference_gets_its_RF_check_digits(string reference, string expected)
