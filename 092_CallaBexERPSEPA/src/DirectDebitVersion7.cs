@@ -52,16 +52,15 @@ namespace CallaBex.ERP.SEPA
             try
             {
                 Logging.Info(new StringBuilder(Resources.LogStartFunction).Append("Process").ToString(), "SEPA");
+                ReFormatNodesV7 _Nodes = new ReFormatNodesV7();
+
+                // The BIC reformatting acts on the header. It runs before the document is
+                // filled, so both the XML and the text writer below see the reformatted header.
+                _Nodes.ReformatBIC(this._Header);
+
                 _Document = new Direct.Debit.Transaction.InformationV02.Document();
 
                 _Document.CstmrDrctDbtInitn = FillToCustomerDirectDebitInitiationV02(_Document.CstmrDrctDbtInitn);
-
-                ReFormatNodesV7 _Nodes = new ReFormatNodesV7();
-
-                // The BIC reformatting acts on the header. It runs after the document has been
-                // filled, so what is written to XML is the data as read before reformatting, and
-                // only the text writer below sees the reformatted header.
-                _Nodes.ReformatBIC(this._Header);
 
                 if (!this._IsTxt)
                 {
