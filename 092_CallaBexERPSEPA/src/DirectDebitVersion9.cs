@@ -61,15 +61,14 @@ namespace CallaBex.ERP.SEPA
             try
             {
                 Logging.Info(new StringBuilder(Properties.Resources.LogStartFunction).Append("Process").ToString(), "SEPA");
+                ReFormatNodesV9 _Re = new ReFormatNodesV9();
+                // Runs before the document is filled, so the document and the text writer below
+                // both read the header after this call.
+                _Re.ReformatBIC(_Header);
+
                 // A new document is built on every call. Any document read by Load is replaced.
                 _Document = new Direct.Debit.Transaction.InformationV08.Document();
                 _Document.CstmrDrctDbtInitn = FillToCustomerDirectDebitInitiationV08(_Document.CstmrDrctDbtInitn);
-
-                ReFormatNodesV9 _Re = new ReFormatNodesV9();
-                // Runs after the document has been filled. Header strings that ReformatBIC
-                // replaces afterwards do not reach the document, which already holds the earlier
-                // references. The text writer at 67 reads the header after this call.
-                _Re.ReformatBIC(_Header);
 
                 if (!_IsTxt)
                 {
