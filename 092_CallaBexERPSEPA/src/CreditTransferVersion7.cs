@@ -79,14 +79,15 @@ namespace CallaBex.ERP.SEPA
 
                 // A new Document is built on every call, so a second Process call never reuses
                 // nodes from a previous run or from Load.
+                ReFormatNodesV7 _ReForma = new ReFormatNodesV7();
+                // ReformatBIC works on the header object, not on _Document, so it runs before the
+                // document is filled from the header.
+                _ReForma.ReformatBIC(_Header);
+
                 this._Document = new Credit.Tansfer.Transaction.InformationV03.Document();
                 // The document tree is filled before the text/XML branch. Both output paths
                 // therefore pay for building it, and any mapping exception aborts either path.
                 this._Document.CstmrCdtTrfInitn = FillToCustomerCreditTransferInitiationV03(this._Document.CstmrCdtTrfInitn);
-
-                ReFormatNodesV7 _ReForma = new ReFormatNodesV7();
-                // ReformatBIC works on the header object, not on _Document.
-                _ReForma.ReformatBIC(_Header);
 
                 if (!_IsTxt)
                 {

@@ -304,6 +304,7 @@ namespace Tests.CallaBexERPSEPA
         [Theory]
         [InlineData(DocumentTypeEnum.DirectDebit_SEPA, "7", "//p:PmtInf/p:CdtrAgt/p:FinInstnId")]
         [InlineData(DocumentTypeEnum.DirectDebit_SEPA, "9", "//p:PmtInf/p:CdtrAgt/p:FinInstnId")]
+        [InlineData(DocumentTypeEnum.CreditTransfer_SEPA, "7", "//p:PmtInf/p:DbtrAgt/p:FinInstnId")]
         [InlineData(DocumentTypeEnum.CreditTransfer_SEPA, "9", "//p:PmtInf/p:DbtrAgt/p:FinInstnId")]
         public void Spanish_agent_without_a_BIC_is_written_as_not_provided(DocumentTypeEnum type, string version, string agent)
         {
