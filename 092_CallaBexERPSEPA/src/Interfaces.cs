@@ -380,6 +380,7 @@ namespace CallaBex.ERP.SEPA
         string StructuredIssuer { get; set; }
         decimal TransactionInstructedAmount { get; set; }
         IDateAndPlaceOfBirth UltCreditorDtAndPlOfBirth { get; set; }
+        string UltimateCreditorBIC { get; set; }
         string UltimateCreditorIdentification { get; set; }
         string UltimateCreditorName { get; set; }
         IOtherInformation UltimateCreditorOrgOtherInfo { get; set; }

@@ -1620,7 +1620,7 @@ namespace CallaBex.ERP.SEPA
 					{
 						OrganisationIdentification4 organisationIdentification = (OrganisationIdentification4)_Party6Choice.Item;
 						_OriginalTransactionReference.UltimateCreditorIdentification = "PJ";
-						_OriginalTransactionReference.UltimateCreditorIdentification = organisationIdentification.BICOrBEI;
+						_OriginalTransactionReference.UltimateCreditorBIC = organisationIdentification.BICOrBEI;
 						_OriginalTransactionReference.UltimateCreditorOrgOtherInfo = OtherInformationV7.FillFromGenericOrganisationIdentification1List(organisationIdentification.Othr);
 					}
 					else if (_Party6Choice.Item.GetType() == typeof(PersonIdentification5))

@@ -252,7 +252,8 @@ namespace Tests.CallaBexERPSEPA
       <TxInfAndSts><StsId>ST-1</StsId><OrgnlEndToEndId>FRA2024/0001</OrgnlEndToEndId><TxSts>RJCT</TxSts>
         <StsRsnInf><Rsn><Cd>AC04</Cd></Rsn></StsRsnInf>
         <OrgnlTxRef><Amt><InstdAmt Ccy=""EUR"">150.50</InstdAmt></Amt><ReqdColltnDt>2024-03-15</ReqdColltnDt>
-          <Dbtr><Nm>Cliente Ejemplo SL</Nm></Dbtr><DbtrAcct><Id><IBAN>DE89370400440532013000</IBAN></Id></DbtrAcct></OrgnlTxRef>
+          <Dbtr><Nm>Cliente Ejemplo SL</Nm></Dbtr><DbtrAcct><Id><IBAN>DE89370400440532013000</IBAN></Id></DbtrAcct>
+          <UltmtCdtr><Nm>Acreedor Final SA</Nm><Id><OrgId><BICOrBEI>BSCHESMMXXX</BICOrBEI></OrgId></Id></UltmtCdtr></OrgnlTxRef>
       </TxInfAndSts>
     </OrgnlPmtInfAndSts>
   </CstmrPmtStsRpt>
@@ -271,6 +272,9 @@ namespace Tests.CallaBexERPSEPA
             Assert.Equal("RJCT", transaction.TransactionStatus);
             Assert.Equal("FRA2024/0001", transaction.InformationEndToEndIdentification);
             Assert.Equal("AC04", transaction.ReturnStatusReasonList.Single().ReasonCode);
+            // An ultimate creditor identified as an organisation keeps both its kind and its BIC.
+            Assert.Equal("PJ", transaction.OriginalTransactionReference.UltimateCreditorIdentification);
+            Assert.Equal("BSCHESMMXXX", transaction.OriginalTransactionReference.UltimateCreditorBIC);
         }
 
         [Theory]
