@@ -2518,11 +2518,9 @@ namespace CallaBex.ERP.SEPA
                     if (_Iban != null)
                     {
                         _Iban = _Iban.Trim();
-                        // Substring(0, 2) needs at least two characters. A trimmed reference of
-                        // exactly one character throws ArgumentOutOfRangeException, which is
-                        // rethrown. A reference that is only whitespace trims to empty and is
-                        // stored as an empty Ref.
-                        if (_Iban.Length > 0 && _Iban.Substring(0, 2).ToUpper() != "RF")
+                        // A reference that is only whitespace trims to empty and is stored as an
+                        // empty Ref.
+                        if (_Iban.Length > 0 && !_Iban.ToUpper().StartsWith("RF", StringComparison.Ordinal))
                         {
                             _Iban = CreditorReference.GetCreditorReference(_Iban);
                         }

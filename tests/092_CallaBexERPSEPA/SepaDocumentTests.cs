@@ -353,6 +353,22 @@ namespace Tests.CallaBexERPSEPA
         }
 
         [Fact]
+        public void DirectDebit_structured_reference_of_one_character_gets_its_RF_check_digits()
+        {
+            string file = Path.Combine(_dir, "rfdd.xml");
+            var header = DirectDebitHeader("DE89370400440532013000");
+            header.PaymentInformationList[0].DirectDebitTransactionInformationList[0].RemmittanceInformation =
+                new RemmittanceInformation { RemittanceInformation = "EST", RemittanceInfStructuredReference = "7" };
+            var doc = new Document { DocumentType = DocumentTypeEnum.DirectDebit_SEPA, Version = "9", UriXML = file, Header = header };
+
+            Assert.True(doc.GenerateFile(), string.Join("\n", doc.GetLoggingArray()));
+
+            var xml = new XmlDocument();
+            xml.Load(file);
+            Assert.Equal("RF097", xml.SelectSingleNode("//p:DrctDbtTxInf/p:RmtInf/p:Strd/p:CdtrRefInf/p:Ref", Ns(xml))?.InnerText);
+        }
+
+        [Fact]
         public void DirectDebit_text_record_003_keeps_its_layout_for_each_debtor_identification()
         {
             string file = Path.Combine(_dir, "dd003.txt");
