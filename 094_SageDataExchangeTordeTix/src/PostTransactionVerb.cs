@@ -22,6 +22,8 @@ namespace Sage.Data.Exchange.TordeTix
 
         protected const string fileNameLibreriaCapture = @"librerias\brinoria.contabilidad.dll";
 
+        private static readonly object _bloqueoContadorTransac = new object();
+
         #endregion
 
         // Aquí es donde se crea una transacción o se consulta el estado de una ya existente.
@@ -43,8 +45,13 @@ namespace Sage.Data.Exchange.TordeTix
                 if (string.IsNullOrEmpty(transactionID)) // Entonces es verbo nuevo
                 {
                     TordeTixDebugWritter.WriteDebugLine("Procesando nuevo verbo");
-                    string insertClause = BuildInsertClause(S50AppPath, data);
-                    ExecuteDBCommand(S50AppPath, insertClause);
+                    // The next ID is read and its row inserted under one lock, so two posts running
+                    // at the same time do not take the same ID and image file name.
+                    lock (_bloqueoContadorTransac)
+                    {
+                        string insertClause = BuildInsertClause(S50AppPath, data);
+                        ExecuteDBCommand(S50AppPath, insertClause);
+                    }
                     
                     // The import is run for the whole company, not just for this row. Its outcome
                     // is not returned here and is read later through the RECEP state.
@@ -198,10 +205,9 @@ namespace Sage.Data.Exchange.TordeTix
 
             var rutaImagenCaptureConver = GetRutaImagenCapture(data, S50AppPath);
 
-            // The next ID is MAX(ID)+1, read before the insert. Two posts running at the same time
-            // can both read the same maximum and build rows with the same ID. The same counter is
-            // passed to DescargaImagenCaptureSiProcede, so the stored file name and the row ID
-            // must stay the same value.
+            // The next ID is MAX(ID)+1, read before the insert; the caller holds a lock until the
+            // row is inserted. The same counter is passed to DescargaImagenCaptureSiProcede, so the
+            // stored file name and the row ID must stay the same value.
             var ContadorTransacS50 = GetNextContadorTransacS50(S50AppPath);
 
             // Each case writes the same 37 columns in the same order as the column list above. A

@@ -16,8 +16,9 @@ namespace Tests.SageDataExchangeTordeTix
 	{
 		// Runs a verb through the engine's entry with the program folder laid out (librerias\sage.50.exe and
 		// brinoria.db.dll). The connector's sign-in is taken as done, as VerbBase keeps it between verbs; every
-		// statement goes through the hook (SQL Server is absent). Returns what the verb threw.
-		private static AggregateException Run(string verb, string payload, brinoria.db.DB._SQLEXEC_Before_Delegate hook)
+		// statement goes through the hook (SQL Server is absent). Returns what the verb threw. A second payload,
+		// when given, is applied by another verb of the same type at the same time.
+		private static AggregateException Run(string verb, string payload, brinoria.db.DB._SQLEXEC_Before_Delegate hook, string alongside = null)
 		{
 			var engine = new TordeTixTestEngine();
 			var source = TordeTixAdapterTests.Source("EMP01");
@@ -41,7 +42,15 @@ namespace Tests.SageDataExchangeTordeTix
 			brinoria.db.DB._SQLEXEC_Before += hook;
 			try
 			{
-				return Assert.Throws<AggregateException>(() => verbType.CreateImplementation().ApplyVerb(null, context, payload));
+				var other = alongside == null ? null : System.Threading.Tasks.Task.Run(() => Assert.Throws<AggregateException>(() => verbType.CreateImplementation().ApplyVerb(null, context, alongside)));
+				try
+				{
+					return Assert.Throws<AggregateException>(() => verbType.CreateImplementation().ApplyVerb(null, context, payload));
+				}
+				finally
+				{
+					other?.Wait();
+				}
 			}
 			finally
 			{
@@ -69,6 +78,39 @@ namespace Tests.SageDataExchangeTordeTix
 			while (e != null && !(e is OperationCanceledException))
 				e = e.InnerException;
 			Assert.True(e != null, stopped.ToString());
+		}
+
+		// Two transactions posted at the same time: the second reads the highest ID only once the first has
+		// inserted its row, so the two rows do not take the same ID (the reads are held up to 3 s for each other).
+		[Fact]
+		public void Transactions_PostedAtTheSameTime_ReadTheNextIdOneAfterTheOthersInsert()
+		{
+			const string invoice = "\"type\": \"SalesInvoice\", \"linkType\": \"customer\", \"linkId\": \"C1\", \"accountId\": \"A1\", \"date\": \"2024-03-01T10:00:00\", " +
+				"\"reference\": \"A-1\", \"description\": \"Venta\", \"currency\": \"EUR\", \"netAmount\": 100, \"taxAmounts\": [], " +
+				"\"lastModified\": \"2024-03-01T10:00:00\", \"created\": \"2024-03-01T10:00:00\" }";
+			var steps = new List<string>();
+			int reads = 0;
+			using (var secondRead = new System.Threading.ManualResetEventSlim())
+			{
+				Run("PostTransaction", "{ \"id\": \"T1\", " + invoice,
+					(ref string sql, ref bool ok) =>
+					{
+						if (sql.StartsWith("SELECT MAX([ID]) FROM [COMU0001].dbo.transac"))
+						{
+							lock (steps) steps.Add("MAX");
+							if (System.Threading.Interlocked.Increment(ref reads) == 2) secondRead.Set(); else secondRead.Wait(3000);
+						}
+						else if (sql.StartsWith("INSERT INTO [COMU0001].dbo.transac"))
+						{
+							lock (steps) steps.Add("INSERT");
+							throw new OperationCanceledException(sql);
+						}
+						ok = false;
+					},
+					"{ \"id\": \"T2\", " + invoice);
+			}
+
+			Assert.Equal(new[] { "MAX", "INSERT", "MAX", "INSERT" }, steps);
 		}
 
 		// A contact patch without linkType is handled as a supplier's contact: the supplier is looked up
