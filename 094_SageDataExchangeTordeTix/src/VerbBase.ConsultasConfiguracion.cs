@@ -30,7 +30,7 @@ namespace Sage.Data.Exchange.TordeTix
             {
                 // Any failure while setting the rate is rethrown as a VerbExecutionException whose
                 // message carries the rate, the currency code and the inner message.
-                instanceDivisa._EstablecerCotizacionDelDia(cambio, instanceDivisa._TRelCotizaciones, fechaDoc);
+                instanceDivisa._TRelCotizaciones._EstablecerCotizacionDelDia(cambio, fechaDoc);
             }
             catch (Exception ex) //Si falla la inserción de la cotización se notifica.
             {

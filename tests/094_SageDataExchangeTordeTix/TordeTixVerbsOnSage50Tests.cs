@@ -113,6 +113,71 @@ namespace Tests.SageDataExchangeTordeTix
 			Assert.Equal(new[] { "MAX", "INSERT", "MAX", "INSERT" }, steps);
 		}
 
+		// The day's rate of a currency that stands in Sage 50 is set on the currency's rates, as 108's
+		// documents set it (DivisaDocumentos), and saved to the rates table.
+		[Fact]
+		public void RateOfAnExistingCurrency_IsSavedToItsRates()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "tordetix-s50-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Path.Combine(folder, "librerias"));
+			File.Copy(typeof(brinoria.functions.FUNCTIONS).Assembly.Location, Path.Combine(folder, "librerias", "sage.50.exe"));
+			var sent = new List<string>();
+			var answered = new List<string>();
+			// The currency's rates are read as an empty table of the rates' columns (through the program's
+			// query cache); every other statement is cancelled.
+			brinoria.db.DB._SQLEXEC_Before_Delegate hook = (ref string sql, ref bool ok) =>
+			{
+				sent.Add(sql);
+				ok = sql.ToUpper().StartsWith("SELECT") && sql.ToUpper().Contains(".COTIZA");
+				if (ok)
+				{
+					var rates = new System.Data.DataTable();
+					foreach (string column in new[] { "MEMPRESA", "CODIGO", "FECHA", "COTIZA", "COTEUROS" })
+						rates.Columns.Add(column);
+					System.Runtime.Caching.MemoryCache.Default.Set(sql, rates, DateTimeOffset.Now.AddMinutes(1));
+					answered.Add(sql);
+				}
+			};
+			var alias = brinoria.db.DB._oAliasDB;
+			var moneda = brinoria.@global.EW_GLOBAL._Moneda;
+			brinoria.db.DB._oAliasDB = new Dictionary<string, string> { { "GESTION", "[2024EMP01].dbo." }, { "COMUNES", "[COMU0001].dbo." } };
+			brinoria.@global.EW_GLOBAL._Moneda = new brinoria.ewbase.Divisa();
+			// The columns of the rates table, as INFORMATION_SCHEMA gives them.
+			brinoria.db.DB._TableInformationSchema schema;
+			bool hadSchema = brinoria.db.DB._dicCacheSchema.TryGetValue("GESTIONCOTIZA", out schema);
+			var columns = new System.Data.DataTable();
+			foreach (string column in new[] { "COLUMN_NAME", "DATA_TYPE", "CHARACTER_MAXIMUM_LENGTH", "NUMERIC_PRECISION", "COLUMN_DEFAULT" })
+				columns.Columns.Add(column);
+			columns.Rows.Add("MEMPRESA", "char", "3", "3", "('')");
+			columns.Rows.Add("CODIGO", "char", "3", "3", "('')");
+			columns.Rows.Add("FECHA", "datetime", null, null, null);
+			columns.Rows.Add("COTIZA", "numeric", null, "15", "((0))");
+			columns.Rows.Add("COTEUROS", "numeric", null, "15", "((0))");
+			brinoria.db.DB._dicCacheSchema["GESTIONCOTIZA"] = new brinoria.db.DB._TableInformationSchema("GESTION", "COTIZA") { _INFORMATION_SCHEMA = columns };
+			brinoria.db.DB._SetTimeCacheTo(1);
+			brinoria.db.DB._SQLEXEC_Before += hook;
+			try
+			{
+				typeof(VerbBase).GetMethod("CrearNewCambioDivisaS50", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(new PostTransactionVerb(), new object[] { folder, "USD", 1.25m, new DateTime(2024, 3, 1) });
+			}
+			finally
+			{
+				brinoria.db.DB._SQLEXEC_Before -= hook;
+				brinoria.db.DB._SetTimeCacheTo(0);
+				answered.ForEach(sql => System.Runtime.Caching.MemoryCache.Default.Remove(sql));
+				brinoria.db.DB._oAliasDB = alias;
+				brinoria.@global.EW_GLOBAL._Moneda = moneda;
+				if (hadSchema)
+					brinoria.db.DB._dicCacheSchema["GESTIONCOTIZA"] = schema;
+				else
+					brinoria.db.DB._dicCacheSchema.Remove("GESTIONCOTIZA");
+				Directory.Delete(folder, true);
+			}
+
+			Assert.Contains(sent, sql => sql.StartsWith("Insert Into [2024EMP01].dbo.COTIZA") && sql.Contains("'USD', '2024-03-01T00:00:00', 1.25,"));
+		}
+
 		// A contact patch without linkType is handled as a supplier's contact: the supplier is looked up
 		// (and, with its statements cancelled, not found) instead of the verb failing on the missing key.
 		[Fact]
