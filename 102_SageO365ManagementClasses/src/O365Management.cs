@@ -295,8 +295,7 @@ namespace Sage.O365Management.Classes
             try
             {
                 // Unlike NewFolder, empty segments stay in the array and are skipped inside the
-                // loop. A missing level gives a null parent, and the next lookup then starts at
-                // the root.
+                // loop. A missing level ends the walk with a null result.
                 var folderPathElements = folderPath.Split('\\');
 
                 parentFolder = null;
@@ -308,6 +307,8 @@ namespace Sage.O365Management.Classes
                     {
                         parentFolder = ManageRenewToken<IItem>(() => (IItem)O365Client.GetFolderId(folder, parentFolder != null ? parentFolder.Id : ""));
                         bFolderFound = true;
+                        if (parentFolder == null)
+                            break;
                     }
                 }
 

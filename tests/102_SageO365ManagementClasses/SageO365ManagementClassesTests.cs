@@ -135,6 +135,16 @@ namespace Tests.SageO365ManagementClasses
         }
 
         [Fact]
+        public void GetFolderId_of_a_path_whose_first_level_is_missing_is_null_despite_a_root_folder_of_its_last_name()
+        {
+            _answer = r =>
+                r.Path == "/me/drive/items/root/children" ? Ok("{\"value\":[{\"id\":\"r24\",\"name\":\"2024\",\"folder\":{}}]}")
+                : Ok("{\"value\":[]}");
+
+            Assert.Null(new SignedInManagement(Endpoint).GetFolderId(@"Docs\2024"));
+        }
+
+        [Fact]
         public void DownloadFile_writes_the_content_of_the_named_file_of_the_folder()
         {
             _answer = r =>
