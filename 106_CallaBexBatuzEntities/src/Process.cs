@@ -363,8 +363,8 @@ namespace CallaBex.Batuz.Entities
                     ISignXAdES signXAdES = new SignXAdES();
                     if (_config.CertificateStore == CertificateStore.Local)
                     {
-                        // The part after the underscore in the enum name becomes the store name.
-                        signXAdES.CertificateStore = CertificateStore.Local.ToString().Split('_')[1];
+                        // The local store is the user's personal store, named "MY" by SignXAdES.
+                        signXAdES.CertificateStore = "MY";
                     }
                     if (_config.CertificateThumbprint == "" || _config.CertificateThumbprint == null)
                     {

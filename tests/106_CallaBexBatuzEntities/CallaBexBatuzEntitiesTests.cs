@@ -116,6 +116,25 @@ namespace Tests.CallaBexBatuzEntities
             Assert.Contains("VElDS0VUQkFJ", root.ToString());
         }
 
+        // With no certificate file the certificate is taken by name from the local store, as 024's
+        // model generation configures it; the book is generated.
+        [Fact]
+        public void Book140_WithTheCertificateOfTheLocalStore_IsGenerated()
+        {
+            string xml = Path.Combine(_dir, "local140.xml");
+            Config config = NewConfig("http://127.0.0.1:1/");
+            config.CertificateFileName = null;
+            config.Certificate = "ANA RUIZ SOTO";
+            config.CertificateThumbprint = "";
+            config.CertificateStore = CertificateStore.Local;
+            var process = new Process { Model = ModeloEnum._140, Config = config };
+            process.TypeBook = Book140();
+            process.OutputFileName = xml;
+
+            Assert.True(process.GenerateCom(), process.MsgError);
+            Assert.True(File.Exists(xml));
+        }
+
         [Fact]
         public void Book140_WithoutItsTaxpayersNif_IsRefusedByTheAgencySchema()
         {
