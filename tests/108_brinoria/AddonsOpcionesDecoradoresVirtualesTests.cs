@@ -163,5 +163,19 @@ namespace Tests.Brinoria
             Assert.Null(loError);
             Assert.IsNotType<CallaBex.S50.Fabricacion.Negocio.Mantes.ExtensionProduccionPartes>(loExtension);
         }
+
+        // The size and colour, communications and manufacturing add-ons, switched on in group
+        // 0002 only (not in the session's COMU0001), are active when asked about group 0002.
+        [Theory]
+        [InlineData(typeof(CallaBex.S50.AddonsVirtuales.TallasColores))]
+        public void ActivoEnOtroGrupo_LeeLasOpcionesDeEseGrupo(Type toAddon)
+        {
+            Global("wl_PCostes", false);
+            _dicRespuestas["pcostes"] = Valor("pcostes", false);
+            _dicRespuestas["[COMU0002].dbo.OPCFLAG"] = Valor("codigo", 1);
+            var loAddon = (CallaBex.S50.AddonsVirtuales.Clases.AddonVirtual)Activator.CreateInstance(toAddon);
+
+            Assert.True(loAddon.GetActivoGrupos(new List<string> { "0002" }));
+        }
     }
 }

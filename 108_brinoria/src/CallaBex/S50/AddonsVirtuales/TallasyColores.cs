@@ -68,7 +68,7 @@ namespace CallaBex.S50.AddonsVirtuales
         }
 
         /// <summary>
-        /// Reports whether the size and color option is switched on in the shared settings tables.
+        /// Reports whether the size and color option is switched on in any of the given groups.
         /// </summary>
         public override bool GetActivoGrupos(List<string> tlstGrupos)
         {
@@ -76,12 +76,12 @@ namespace CallaBex.S50.AddonsVirtuales
             String lcBaseDatos = "";
             foreach (String lcGrupo in tlstGrupos)
             {
-                // Each group adds one SELECT, joined with UNION. An empty list builds no query,
-                // nothing runs, and the method returns false.
+                // Each group adds one SELECT on its own COMU database, joined with UNION. An empty
+                // list builds no query, nothing runs, and the method returns false.
                 lcBaseDatos += ((!string.IsNullOrWhiteSpace(lcBaseDatos)) ? " UNION " : "");
                 lcBaseDatos += $@"
-                         SELECT codigo FROM {DB.SQLDatabase("COMUNES", "OPCFLAG")} o 
-                            LEFT JOIN {DB.SQLDatabase("COMUNES", "OPCEMP")} c ON o.codigo = c.tipo_opc
+                         SELECT codigo FROM {DB.SQLDatabaseReal("COMU" + lcGrupo, "OPCFLAG")} o 
+                            LEFT JOIN {DB.SQLDatabaseReal("COMU" + lcGrupo, "OPCEMP")} c ON o.codigo = c.tipo_opc
                             WHERE lower(o.VARIABLE) = {DB.SQLString(_NombreVariable.ToLower())} and c.estado = {DB.SQLTrue()} ";
             }
             if (!string.IsNullOrWhiteSpace(lcBaseDatos)) DB.SQLExec(lcBaseDatos, ref ldtbDatos);
