@@ -168,6 +168,7 @@ namespace Tests.Brinoria
         // 0002 only (not in the session's COMU0001), are active when asked about group 0002.
         [Theory]
         [InlineData(typeof(CallaBex.S50.AddonsVirtuales.TallasColores))]
+        [InlineData(typeof(CallaBex.S50.AddonsVirtuales.Comunicados))]
         public void ActivoEnOtroGrupo_LeeLasOpcionesDeEseGrupo(Type toAddon)
         {
             Global("wl_PCostes", false);

@@ -221,8 +221,8 @@ namespace CallaBex.S50.AddonsVirtuales
             var loGrupo = false;
             DataTable _dt = new DataTable();
             String lcComando = "";
-            // Every group produces the same query, so the UNION does not depend on the group; with
-            // an empty list no query runs and the result is false.
+            // Each group adds one query on its own COMU database, joined by UNION; with an empty
+            // list no query runs and the result is false.
             foreach (var grupo in tlstGrupos)
             {
                 string lcOpcflag = "COMU" + grupo;
@@ -231,9 +231,9 @@ namespace CallaBex.S50.AddonsVirtuales
                     lcComando += " UNION ";
 
                 lcComando += @"
-                         SELECT codigo FROM " + DB.SQLDatabase("COMUNES", "OPCFLAG") +
+                         SELECT codigo FROM " + DB.SQLDatabaseReal(lcOpcflag, "OPCFLAG") +
                          " o " +
-                         "LEFT JOIN " + DB.SQLDatabase("COMUNES", "OPCEMP") +
+                         "LEFT JOIN " + DB.SQLDatabaseReal(lcOpcflag, "OPCEMP") +
                          " c ON o.codigo = c.tipo_opc" +
                          @" WHERE lower(o.VARIABLE) = " + DB.SQLString(this._NombreVariable.ToLower()) + " and c.estado = " + DB.SQLTrue() + " ";
             }
