@@ -169,6 +169,7 @@ namespace Tests.Brinoria
         [Theory]
         [InlineData(typeof(CallaBex.S50.AddonsVirtuales.TallasColores))]
         [InlineData(typeof(CallaBex.S50.AddonsVirtuales.Comunicados))]
+        [InlineData(typeof(CallaBex.S50.AddonsVirtuales.Fabricacion))]
         public void ActivoEnOtroGrupo_LeeLasOpcionesDeEseGrupo(Type toAddon)
         {
             Global("wl_PCostes", false);

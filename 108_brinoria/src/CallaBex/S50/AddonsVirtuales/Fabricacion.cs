@@ -276,16 +276,16 @@ namespace CallaBex.S50.AddonsVirtuales
             DataTable lTb = new DataTable();
 
             string cSql = "";
-            // Each group adds an identical query joined by UNION, so the group names do not affect
-            // the result. With no groups, no query runs and false is returned.
+            // Each group adds one query on its own COMU database, joined by UNION. With no groups,
+            // no query runs and false is returned.
             foreach (string GrupoActivoAddon in tlstGrupos)
             {
                 // UNION also removes duplicate codes, so the result holds at most one row per
                 // option code.
                 cSql += (!string.IsNullOrWhiteSpace(cSql) ? " UNION " : "");
                 cSql += @"
-                         SELECT codigo FROM " + DB.SQLDatabase("COMUNES", "OPCFLAG") + @" o 
-                            LEFT JOIN " + DB.SQLDatabase("COMUNES", "OPCEMP") + @" c ON o.codigo = c.tipo_opc
+                         SELECT codigo FROM " + DB.SQLDatabaseReal("COMU" + GrupoActivoAddon, "OPCFLAG") + @" o 
+                            LEFT JOIN " + DB.SQLDatabaseReal("COMU" + GrupoActivoAddon, "OPCEMP") + @" c ON o.codigo = c.tipo_opc
                             WHERE lower(o.VARIABLE) = " + DB.SQLString(_NombreVariable.ToLower()) + @" and c.estado = " + DB.SQLTrue() + @" ";
             }
 
