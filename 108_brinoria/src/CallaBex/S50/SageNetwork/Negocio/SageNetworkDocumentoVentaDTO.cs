@@ -50,11 +50,10 @@ namespace CallaBex.S50.SageNetwork.Negocio
 
         public SageNetworkDocumentoVentaDTO(eTipoDocumento tipoDocumento, DataRow row) : this()
         {
-            // Number and series are only split for sales invoices; other types keep _Numero empty
-            // and _TipoDocumento at its default.
+            _TipoDocumento = tipoDocumento;
+            // Number and series are only split for sales invoices; other types keep _Numero empty.
             if (tipoDocumento == eTipoDocumento.FacturaVenta)
             {
-                _TipoDocumento = tipoDocumento;
                 if (_llSer_Fact)
                 {
                     // With series on, "A 000123" gives series "A " and number "000123"; a FACTURA
