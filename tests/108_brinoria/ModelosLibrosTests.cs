@@ -222,5 +222,59 @@ namespace Tests.Brinoria
             Assert.Empty(loResultado.Errores);
             Assert.True(lnAlto > 0, "message row height " + lnAlto);
         }
+
+        // 8. Fields, joins and conditions given to the model's input VAT query as prepared lists
+        // (the setters of IDatosAddCampos): the query that loads the quarter's input VAT carries them.
+        [Fact]
+        public void Modelo_PersonalizacionAsignadaComoListas_EntraEnLaConsultaDelSoportado()
+        {
+            // The program's years (COMUNES.EJERCICI), answered through the query cache, and the
+            // 2024 database they name.
+            var ldtEjercicios = new DataTable();
+            ldtEjercicios.Columns.Add("ejer", typeof(string));
+            ldtEjercicios.Columns.Add("periodoini", typeof(DateTime));
+            ldtEjercicios.Columns.Add("periodofin", typeof(DateTime));
+            ldtEjercicios.Columns.Add("anterior", typeof(string));
+            ldtEjercicios.Rows.Add("2024", new DateTime(2024, 1, 1), new DateTime(2024, 12, 31), "2023");
+            var lstCacheadas = new List<string>();
+            DB._SQLEXEC_Before_Delegate loEjercicios = (ref string tcSql, ref bool tlOk) =>
+            {
+                if (!tcSql.Contains("FROM [COMU0001].dbo.EJERCICI"))
+                    return;
+                System.Runtime.Caching.MemoryCache.Default.Set(tcSql, ldtEjercicios.Copy(), DateTimeOffset.Now.AddMinutes(1));
+                lstCacheadas.Add(tcSql);
+                tlOk = true;
+            };
+            Dictionary<string, string> loAliasEjer = DB._oAliasDBEjer;
+            DB._oAliasDBEjer = new Dictionary<string, string> { { "2024", "[2024AB].dbo." } };
+            DB._SetTimeCacheTo(1);
+            DB._SQLEXEC_Before += loEjercicios;
+            brinoria.ewbase.Periodos._Refresh();
+            try
+            {
+                var loModelo = new ModeloFiscalLibrosBase(new ConfiguracionFiltros { _FechaMin = new DateTime(2024, 1, 1), _FechaMax = new DateTime(2024, 3, 31) });
+                loModelo._PersonalizacionDatos[InformacionModelos.IVASoportado] = new CallaBex.S50.Modelos.ModelosFiscalLibros.DatosAddCamposBase
+                {
+                    _Campos = new List<string> { "max(ext.marca) AS marca_ext" },
+                    _TablaJoins = new List<string> { "LEFT JOIN [2024AB].dbo.ivaext ext ON ext.numfra = iva.numfra" },
+                    _Where = new List<string> { "AND ext.marca = 1" }
+                };
+
+                _ = loModelo._DatosIVASopor;
+            }
+            finally
+            {
+                DB._SQLEXEC_Before -= loEjercicios;
+                DB._SetTimeCacheTo(0);
+                lstCacheadas.ForEach(q => System.Runtime.Caching.MemoryCache.Default.Remove(q));
+                brinoria.ewbase.Periodos._Refresh();
+                DB._oAliasDBEjer = loAliasEjer;
+            }
+
+            string lcSql = _lstSql.Single(s => s.Contains("AS fact_iva"));
+            Assert.Contains("max(ext.marca) AS marca_ext", lcSql);
+            Assert.Contains("LEFT JOIN [2024AB].dbo.ivaext ext", lcSql);
+            Assert.Contains("AND ext.marca = 1", lcSql);
+        }
     }
 }

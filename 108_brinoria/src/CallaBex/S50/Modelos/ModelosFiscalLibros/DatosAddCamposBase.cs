@@ -35,14 +35,9 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros
                 return lstCampos;
             }
 
-            // The assigned value is ignored: the setter only makes sure an empty list exists, so
-            // callers must add to the list returned by the getter rather than assign a new one.
             set
             {
-                if (lstCampos == null)
-                {
-                    lstCampos = new List<string>();
-                }
+                lstCampos = value;
             }
         }
 
@@ -60,14 +55,9 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros
                 return lstTablaJoins;
             }
 
-            // Assigning a list is ignored here as well; only items added through the getter are
-            // kept.
             set
             {
-                if (lstTablaJoins == null)
-                {
-                    lstTablaJoins = new List<string>();
-                }
+                lstTablaJoins = value;
             }
         }
         /// <summary>
@@ -84,14 +74,9 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros
                 return lstWhere;
             }
 
-            // The assigned value is ignored; conditions must be added to the list the getter
-            // returns.
             set
             {
-                if (lstWhere == null)
-                {
-                    lstWhere = new List<string>();
-                }
+                lstWhere = value;
             }
         }
         /// <summary>
@@ -108,14 +93,9 @@ namespace CallaBex.S50.Modelos.ModelosFiscalLibros
                 return lstGroup;
             }
 
-            // The assigned value is ignored; group entries must be added to the list the getter
-            // returns.
             set
             {
-                if (lstGroup == null)
-                {
-                    lstGroup = new List<string>();
-                }
+                lstGroup = value;
             }
         }
 
