@@ -227,15 +227,15 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 							}
 							else
 							{
-								// Each extra line is added to the collection with the same article
-								// object, so size and colour set on it below also change this
-								// line's article.
+								// Each extra line is added to the collection with an article object
+								// of its own, so the size and colour set on it below leave this
+								// line's article as it is.
 								llin = loParent._NewItem(-1);
 								//
 								llin._cArticulo._OldVal = string.Empty;
 								llin._cArticulo._NewVal = _oArticulo._Codigo;
 								llin._privateArticulo = _oArticulo._Codigo;
-								llin._oArticulo = _oArticulo;
+								llin._oArticulo = new brinoria.articulo.Articulo(_oArticulo._Codigo, "", "");
 								//
 								llin._cTalla._OldVal = string.Empty;
 								llin._cTalla._NewVal = lcTalla;
@@ -268,7 +268,7 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
 								//
 								llin._Acabado = true;
 								//
-								llin._Coste = _oArticulo._Coste(lcAlmacen, llin._Fecha);
+								llin._Coste = llin._oArticulo._Coste(lcAlmacen, llin._Fecha);
 								//
 								loParent._llIsEscandallo = true;
 								//

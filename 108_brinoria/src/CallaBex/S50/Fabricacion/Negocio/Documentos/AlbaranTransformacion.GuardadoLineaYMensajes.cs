@@ -119,8 +119,9 @@ namespace CallaBex.S50.Fabricacion.Negocio.Documentos
                                 lineaTemporal._cArticulo._OldVal = string.Empty;
                                 lineaTemporal._cArticulo._NewVal = this._oArticulo._Codigo;
                                 lineaTemporal._privateArticulo = this._oArticulo._Codigo;
-                                // MAE_ART
-                                lineaTemporal._oArticulo = this._oArticulo;
+                                // MAE_ART: an article object of its own, so the size and colour set
+                                // below do not change this line's article.
+                                lineaTemporal._oArticulo = new Articulo(this._oArticulo._Codigo, "", "");
                                 // Talla
                                 lineaTemporal._cTalla._OldVal = string.Empty;
                                 lineaTemporal._cTalla._NewVal = lcTalla;
