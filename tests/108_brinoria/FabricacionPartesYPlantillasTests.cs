@@ -25,6 +25,8 @@ namespace Tests.Brinoria
         private readonly ITestOutputHelper _oSalida;
         private readonly List<string> _lstSql = new List<string>();
         private readonly List<string> _lstRespuestas = new List<string>();
+        // Statement fragment -> the rows that answer it.
+        private readonly Dictionary<string, DataTable> _dicRespuestas = new Dictionary<string, DataTable>();
         private readonly Dictionary<string, string> _oAliasDB = DB._oAliasDB;
         private readonly string _cComunes = DB.DbComunes;
         private readonly object _cEmpresa = EW_GLOBAL._GetVariable("wc_empresa");
@@ -67,6 +69,13 @@ namespace Tests.Brinoria
                     ldt.Columns.Add(lcColumna);
                 ldt.Rows.Add(loCodigo.Groups[1].Value, "", "", _dicTiposOperacion[loCodigo.Groups[1].Value]);
                 MemoryCache.Default.Set(tcSql, ldt, DateTimeOffset.Now.AddMinutes(1));
+                _lstRespuestas.Add(tcSql);
+            }
+            string lcSql = tcSql;
+            KeyValuePair<string, DataTable> loRespuesta = _dicRespuestas.FirstOrDefault(r => lcSql.Contains(r.Key));
+            if (loRespuesta.Value != null)
+            {
+                MemoryCache.Default.Set(tcSql, loRespuesta.Value.Copy(), DateTimeOffset.Now.AddMinutes(1));
                 _lstRespuestas.Add(tcSql);
             }
             tlOk = MemoryCache.Default.Contains(tcSql);
@@ -128,6 +137,103 @@ namespace Tests.Brinoria
 
             Assert.Equal(new Dictionary<string, decimal> { { "Corte", 70m }, { "Pintura", 80m } }, laPaso1);
             Assert.Equal(new Dictionary<string, decimal> { { "Corte", 70m }, { "Pintura", 50m }, { "Montaje", 20m } }, Totales(loParte));
+        }
+
+        /// <summary>
+        /// Runs a step on the program's UI thread in company 01 of 2024 as the start leaves it
+        /// (its user, company, lot settings and data access), putting everything back afterwards.
+        /// </summary>
+        private VentanaPrograma.Resultado EnLaEmpresa(Func<object> toPaso)
+        {
+            var loGlobales = new[] { "wl_normal", "wo_lotesconfig", "wc_usuario", "wc_any", "wc_point", "wc_separator" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
+            var loSesion = brinoria.usuario.Usuario._This;
+            var loEmpresa = EW_GLOBAL._Empresa;
+            var loEsquemas = DB._dicCacheSchema;
+            try
+            {
+                DB._dicCacheSchema = new Dictionary<string, DB._TableInformationSchema>();
+                sage._50.main_s50.RegisterTypesDependencyInjector();
+                new CallaBex.S50.AddonsVirtuales.RegisterTypesAddon().RegisterTypes();
+                EW_GLOBAL.ValorEnClave_VarGlob("wl_normal", true);
+                EW_GLOBAL.ValorEnClave_VarGlob("wo_lotesconfig", new LotesConfig());
+                EW_GLOBAL.ValorEnClave_VarGlob("wc_usuario", "SAGESYSTEM");
+                EW_GLOBAL.ValorEnClave_VarGlob("wc_any", "2024");
+                EW_GLOBAL.ValorEnClave_VarGlob("wc_point", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+                EW_GLOBAL.ValorEnClave_VarGlob("wc_separator", System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator);
+                brinoria.usuario.Usuario._This = new brinoria.usuario.Usuario(true);
+                EW_GLOBAL._Empresa = new brinoria.empresa.Empresa("01");
+                var loResultado = VentanaPrograma.Abrir(toPaso);
+                VentanaPrograma.Escribir(_oSalida, loResultado);
+                return loResultado;
+            }
+            finally
+            {
+                brinoria.usuario.Usuario._This = loSesion;
+                EW_GLOBAL._Empresa = loEmpresa;
+                DB._dicCacheSchema = loEsquemas;
+                foreach (KeyValuePair<string, object> loGlobal in loGlobales)
+                    EW_GLOBAL.ValorEnClave_VarGlob(loGlobal.Key, loGlobal.Value);
+            }
+        }
+
+        // A production note's screen rebound after its note was replaced by another (the note
+        // refreshes its screen through _Refresh) shows the new note's reference and total cost,
+        // not the previous note's.
+        [Fact]
+        public void AlbaranDeProduccion_OtraNotaEnLaPantalla_MuestraSusDatos()
+        {
+            var laMostrado = new List<string>();
+            // The columns of the note's header (C_PROD) that the screen shows, and the company's
+            // production defaults.
+            var ldtEsquema = new DataTable();
+            foreach (string lcColumna in new[] { "COLUMN_NAME", "DATA_TYPE", "CHARACTER_MAXIMUM_LENGTH", "NUMERIC_PRECISION", "COLUMN_DEFAULT" })
+                ldtEsquema.Columns.Add(lcColumna);
+            foreach (string lcColumna in new[] { "EMPRESA", "NUMERO", "ALMACEN", "OPERARIO", "OBRA", "ARTICULO", "TALLA", "COLOR", "OBSERVA", "REFERENCIA", "ASI" })
+                ldtEsquema.Rows.Add(lcColumna, "char", "10", null, null);
+            foreach (string lcColumna in new[] { "FECHA", "F_ACABADO" })
+                ldtEsquema.Rows.Add(lcColumna, "smalldatetime", null, null, null);
+            foreach (string lcColumna in new[] { "ACABADO", "TRASPASADO", "ACTCOSTPRI" })
+                ldtEsquema.Rows.Add(lcColumna, "bit", null, null, null);
+            foreach (string lcColumna in new[] { "ENTRADA", "PESO", "PORC_ESTRU", "PMCOM", "COMPONUNIT", "PARTEUNIT", "ESTRUCUNIT", "TOTALCOSTE", "TOTALCOMPO", "TOTALPARTE", "TOTALESTRU" })
+                ldtEsquema.Rows.Add(lcColumna, "numeric", null, "15", null);
+            _dicRespuestas["INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'C_PROD'"] = ldtEsquema;
+            foreach (string lcCampo in new[] { "PORESTRUP", "ACTCOSTPRI", "STOCK" })
+            {
+                var ldtValor = new DataTable();
+                ldtValor.Columns.Add(lcCampo, lcCampo == "PORESTRUP" ? typeof(decimal) : typeof(bool));
+                ldtValor.Rows.Add(lcCampo == "PORESTRUP" ? (object)0m : false);
+                _dicRespuestas["SELECT TOP 1 " + lcCampo + " FROM"] = ldtValor;
+            }
+            var loResultado = EnLaEmpresa(() =>
+            {
+                var loForm = new frmAlbaranProduccion();
+                try
+                {
+                    // The screen's note is set as the Documento setter sets it (that setter's
+                    // _RemoveEvent looks up Control's field EventMouseClick, which Mono's Control
+                    // lacks, so Mono stops there).
+                    var loDocumento = typeof(brinoria.formul.FormBaseDocumento).GetField("_oDocumento", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    foreach (int lnNota in new[] { 1, 2 })
+                    {
+                        var loNota = new AlbaranProduccion { _Referencia = "REF" + lnNota, _Total_Coste = 100m * lnNota };
+                        loDocumento.SetValue(loForm, loNota);
+                        loForm._Refresh();
+                    }
+                    laMostrado.Add(((System.Windows.Forms.Control)VentanaPrograma.Campo(loForm, "ewtextboxReferencia")).Text.Trim());
+                    laMostrado.Add(((System.Windows.Forms.Control)VentanaPrograma.Campo(loForm, "ewlabelTotalCosteValor")).Text.Trim());
+                }
+                finally
+                {
+                    loForm.Close();
+                    loForm.Dispose();
+                }
+                return null;
+            });
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal(2, laMostrado.Count);
+            Assert.Equal("REF2", laMostrado[0]);
+            Assert.StartsWith("200", laMostrado[1]);
         }
 
         private static Dictionary<string, decimal> Totales(PartesCostes toParte)

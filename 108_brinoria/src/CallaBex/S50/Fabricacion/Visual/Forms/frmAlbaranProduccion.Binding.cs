@@ -38,26 +38,18 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms {
             else
                 txtFecha.DataBindings.Add("Value", Documento, "_Fecha", true);
 
-            if (ewdatetimeF_Acabado.DataBindings["Value"] != null)
-                ewdatetimeF_Acabado.DataBindings[0].ReadValue();
-            else
-                ewdatetimeF_Acabado.DataBindings.Add("Value", Documento, "_Fecha_Acabado", true);
+            // Finish date, operator, project, item and reference go through
+            // BindearControlPropiedad: a binding to the same document is refreshed with ReadValue
+            // instead of being added again, and one to another document is replaced.
+            BindearControlPropiedad(ewdatetimeF_Acabado, "Value", "_Fecha_Acabado");
 
             txtAlmacen.DataBindings.Clear();
             txtAlmacen.DataBindings.Add("_Codigo", Documento, "_Almacen", true);
 
-            if (txtOperario.DataBindings["_Codigo"] != null)
-                txtOperario.DataBindings[0].ReadValue();
-            else
-                txtOperario.DataBindings.Add("_Codigo", Documento, "_Operario", true);
+            BindearControlPropiedad(txtOperario, "_Codigo", "_Operario");
 
-            if (txtObra.DataBindings["_Codigo"] != null)
-                txtObra.DataBindings[0].ReadValue();
-            else
-                txtObra.DataBindings.Add("_Codigo", Documento, "_Obra", true);
+            BindearControlPropiedad(txtObra, "_Codigo", "_Obra");
 
-            // The item goes through BindearControlPropiedad rather than the clear or refresh
-            // patterns used for the other fields.
             BindearControlPropiedad(txtArticulo, "_Codigo", "_Articulo");
 
             ewnumericupdownEntrada.DataBindings.Clear();
@@ -71,10 +63,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms {
             txtColor.DataBindings.Clear();
             txtColor.DataBindings.Add("_Codigo", Documento, "_Color", true);
 
-            if (ewtextboxReferencia.DataBindings["Text"] != null)
-                ewtextboxReferencia.DataBindings[0].ReadValue();
-            else
-                ewtextboxReferencia.DataBindings.Add("Text", Documento, "_Referencia", true);
+            BindearControlPropiedad(ewtextboxReferencia, "Text", "_Referencia");
 
             // The footer and yield sections are bound last, after every header field already
             // reflects the document.

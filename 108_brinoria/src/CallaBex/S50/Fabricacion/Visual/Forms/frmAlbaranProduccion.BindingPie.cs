@@ -36,8 +36,14 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
                 ewTxtCosteEstructura.DataBindings.Add("Value", this.Documento, "_Porcentaje_Coste_Estructural", true);
             }
 
-            // Each label is bound only once. On later calls the existing binding is re-read so the
-            // label shows the document's current cost without being rebound.
+            // A label still bound to another note (the form's document was replaced) is unbound
+            // first, so it is bound to this one below.
+            foreach (Control loEtiqueta in new Control[] { ewlabelUnitarioEstructuraValor, ewlabelUnitarioComponentesValor, ewlabelUnitarioPartesValor, ewlabelUnitarioCosteValor, ewlabelTotalEstructuraValor, ewlabelTotalComponentesValor, ewlabelTotalPartesValor, ewlabelTotalCosteValor })
+                if (loEtiqueta.DataBindings["Text"] != null && !ReferenceEquals(loEtiqueta.DataBindings["Text"].DataSource, this.Documento))
+                    loEtiqueta.DataBindings.Clear();
+
+            // Each label is bound once per note. On later calls the existing binding is re-read so
+            // the label shows the document's current cost without being rebound.
             if (ewlabelUnitarioEstructuraValor.DataBindings["Text"] == null)
                 ewlabelUnitarioEstructuraValor.DataBindings.Add("Text", this.Documento, "_Coste_Unitario_Estructural", true, DataSourceUpdateMode.OnPropertyChanged, 0, _oMascaraCoste._Mascara_Net);
             else ewlabelUnitarioEstructuraValor.DataBindings[0].ReadValue();

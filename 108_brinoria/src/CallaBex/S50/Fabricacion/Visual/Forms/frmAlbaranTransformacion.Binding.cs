@@ -27,23 +27,16 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
             else
                 txtFecha.DataBindings.Add("Value", Documento, "_Fecha", true);
 
-            if (ewdatetimeF_Acabado.DataBindings["Value"] != null)
-                ewdatetimeF_Acabado.DataBindings[0].ReadValue();
-            else
-                ewdatetimeF_Acabado.DataBindings.Add("Value", Documento, "_Fecha_Acabado", true);
+            // The other header fields go through BindearControlPropiedad: a binding to the same
+            // Documento is re-read, one to another document is replaced.
+            BindearControlPropiedad(ewdatetimeF_Acabado, "Value", "_Fecha_Acabado");
 
             txtAlmacen.DataBindings.Clear();
             txtAlmacen.DataBindings.Add("_Codigo", Documento, "_Almacen", true);
 
-            if (txtOperario.DataBindings["_Codigo"] != null)
-                txtOperario.DataBindings[0].ReadValue();
-            else
-                txtOperario.DataBindings.Add("_Codigo", Documento, "_Operario", true);
+            BindearControlPropiedad(txtOperario, "_Codigo", "_Operario");
 
-            if (txtObra.DataBindings["_Codigo"] != null)
-                txtObra.DataBindings[0].ReadValue();
-            else
-                txtObra.DataBindings.Add("_Codigo", Documento, "_Obra", true);
+            BindearControlPropiedad(txtObra, "_Codigo", "_Obra");
 
             BindearControlPropiedad(txtArticulo, "_Codigo", "_Articulo");
             ewnumericupdownEntrada.DataBindings.Clear();
@@ -56,10 +49,7 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
             txtColor.DataBindings.Clear();
             txtColor.DataBindings.Add("_Codigo", Documento, "_Color", true);
 
-            if (ewtextboxReferencia.DataBindings["Text"] != null)
-                ewtextboxReferencia.DataBindings[0].ReadValue();
-            else
-                ewtextboxReferencia.DataBindings.Add("Text", Documento, "_Referencia", true);
+            BindearControlPropiedad(ewtextboxReferencia, "Text", "_Referencia");
 
             ewnumericupdownCosteUnitario.DataBindings.Clear();
             ewnumericupdownCosteUnitario.DataBindings.Add("Value", Documento, "_Coste_Unitario", true);

@@ -35,8 +35,13 @@ namespace CallaBex.S50.Fabricacion.Visual.Forms
                 ewTxtCosteEstructura.DataBindings.Clear();
                 ewTxtCosteEstructura.DataBindings.Add("Value", Documento, "_Porcentaje_Coste_Estructural", true);
             }
-            // When a binding already exists it is only re-read, so calling this again refreshes
-            // the totals without adding a duplicate Text binding, which would throw.
+            // A label still bound to another note (the form's document was replaced) is unbound
+            // first, so it is bound to this one below.
+            foreach (Control loEtiqueta in new Control[] { ewlabelTotalEstructuraValor, ewlabelTotalArticuloTransformarValor, ewlabelTotalPartesValor, ewlabelTotalCosteValor })
+                if (loEtiqueta.DataBindings["Text"] != null && !ReferenceEquals(loEtiqueta.DataBindings["Text"].DataSource, Documento))
+                    loEtiqueta.DataBindings.Clear();
+            // When a binding to this note already exists it is only re-read, so calling this again
+            // refreshes the totals without adding a duplicate Text binding, which would throw.
             if (ewlabelTotalEstructuraValor.DataBindings["Text"] != null)
                 ewlabelTotalEstructuraValor.DataBindings[0].ReadValue();
             else
