@@ -220,6 +220,42 @@ namespace Tests.Brinoria
             Assert.Equal(new[] { "gridIncidencias:12", "gridDetalleIncidencias:12" }, laFilas);
         }
 
+        // The incidences panel given another model (after a first one) lists that model's
+        // incidences, not the first model's.
+        [Fact]
+        public void IncidenciasDelModelo_OtroModelo_MuestraLasSuyas()
+        {
+            var laAsientos = new List<int>();
+            var loResultado = VentanaPrograma.Abrir(() =>
+            {
+                var loForm = new Form();
+                try
+                {
+                    var loIncidencias = new CallaBex.S50.Modelos.UserControls.UserIncidencias();
+                    loForm.Controls.Add(loIncidencias);
+                    loForm.Show();
+                    foreach (int lnAsiento in new[] { 12, 34 })
+                    {
+                        var loModelo = new CallaBex.S50.Modelos.Modelo420();
+                        loModelo._Errores.Add(new ValidacionRegistro { _Asiento = lnAsiento, _Ejercicio = "2024", _TipoValidacion = brinoria.enumerations.TipoValidacion.Error, _Descripcion = "Cuenta sin NIF", _ParametrosAdicionales = "4300001" });
+                        loIncidencias._Modelo = loModelo;
+                    }
+                    foreach (DataGridViewRow loFila in ((DataGridView)VentanaPrograma.Campo(loIncidencias, "gridIncidencias")).Rows)
+                        laAsientos.Add(((CallaBex.S50.Modelos.Interficies.IValidacionRegistroModelo)loFila.DataBoundItem)._Asiento);
+                }
+                finally
+                {
+                    loForm.Close();
+                    loForm.Dispose();
+                }
+                return null;
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal(new[] { 34 }, laAsientos);
+        }
+
         // Item 5: an operation's type and a cost type's section are looked up as codes (tipooperac,
         // SECCIONES), the way the first commit's boxes txtTipoOperacionFab and txtSeccionFab do.
         [Theory]

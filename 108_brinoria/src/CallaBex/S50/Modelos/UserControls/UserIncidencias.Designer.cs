@@ -71,10 +71,11 @@ namespace CallaBex.S50.Modelos.UserControls
 
         private void ConfigurarGridPrincipal()
         {
-            if (this.gridIncidencias.Columns.Contains("_TipoValidacion")) { return; }
-
             this.gridIncidencias.AutoGenerateColumns = false;
             this.gridIncidencias.DataSource = ((ModeloFiscal)this._oModelo)._ErroresAgrupados();
+
+            if (this.gridIncidencias.Columns.Contains("_TipoValidacion")) { return; }
+
             this.gridIncidencias._FiltrarPorColumna = true;
             this.gridIncidencias.CurrentCellChanged += GridIncidencias_CurrentCellChanged;
 
