@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -119,6 +120,28 @@ namespace Tests.Brinoria
 
             Assert.False(lbGuardado);
             Assert.Contains("[C]" + Environment.NewLine + "nuevo", File.ReadAllText(lcFichero));
+        }
+
+        // Of two listed delivery notes the user ticks only the first: the in-use lock of the
+        // other, which is not deleted, stays.
+        [Fact]
+        public void DocumentosIncompletos_SoloBorraLosBloqueosDeLosMarcados()
+        {
+            var loDocumento = new brinoria.Diagnostico.TipoDocumentoAlbaranVenta();
+            var ldt = new DataTable();
+            foreach (string lcColumna in new[] { "TIPO", "TABLA", "CLAVE", "Key" })
+                ldt.Columns.Add(lcColumna);
+            ldt.Rows.Add("C_ALBVEN", "C_ALBVEN", "202401MARCADO", "k1");
+            ldt.Rows.Add("C_ALBVEN", "C_ALBVEN", "202401NOMARCADO", "k2");
+            typeof(brinoria.Diagnostico.TipoDocumento).GetField("_oData", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loDocumento, ldt);
+            loDocumento._Keys = new List<string> { "k1" };
+
+            typeof(brinoria.Diagnostico.EliminarDocumentosIncompletos).GetMethod("DeleteEnUso", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(new brinoria.Diagnostico.EliminarDocumentosIncompletosVentas(), new object[] { new List<brinoria.Diagnostico.TipoDocumento> { loDocumento } });
+
+            string lcSql = Assert.Single(_lstSql, s => s.Contains("EN_USO"));
+            Assert.Contains("202401MARCADO", lcSql);
+            Assert.DoesNotContain("NOMARCADO", lcSql);
         }
 
         private S50UpdateLibrary Servidor(string tcCopiaEnCurso, out string tcCopiaAnterior)

@@ -102,8 +102,8 @@ namespace brinoria.Diagnostico
 			StringBuilder loSQL = new StringBuilder();
 			toDocumentos.ForEach((f) =>
 			{
-				// Only header rows carry a non-empty CLAVE; line rows are skipped.
-				f._Data.AsEnumerable().ToList().Where((z) => !string.IsNullOrEmpty(Convert.ToString(z["CLAVE"]).Trim())).ToList().ForEach((z) =>
+				// Only header rows carry a non-empty CLAVE; line rows and rows the user did not tick are skipped.
+				f._Data.AsEnumerable().ToList().Where((z) => !string.IsNullOrEmpty(Convert.ToString(z["CLAVE"]).Trim()) && f._Keys.Contains(Convert.ToString(z["KEY"]))).ToList().ForEach((z) =>
 				{
 					loSQL.AppendLine("DELETE FROM " + DB.SQLDatabase("COMUNES", "EN_USO") + " WHERE TIPO = " + DB.SQLString(z["TIPO"]) + " AND CLAVE = " + DB.SQLString(z["CLAVE"]) + ";");
 				});
