@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
 using System.Runtime.Caching;
 using brinoria.db;
 using brinoria.docsven;
@@ -64,6 +65,22 @@ namespace Tests.Brinoria
             string lcInsert = Assert.Single(_lstSql, s => s.StartsWith("INSERT INTO [2024AB].dbo.D_PRESUV"));
             Assert.Contains("codagrup", lcInsert);
             Assert.Contains("uniagrup", lcInsert);
+        }
+
+        // An invoice line cloned into its note without stock checking (SaveLineaAlbaran) keeps
+        // the source's stock calculation type, not the one its new article started with.
+        [Fact]
+        public void ClonarSinStock_ConservaElTipoDeCalculoDelOrigen()
+        {
+            var loPresupuesto = new obveVanPRESUP { _Empresa = "01", _Numero = "1" };
+            loPresupuesto.GetType().BaseType.GetField("_llSinControlStockClonar", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(loPresupuesto, true);
+            var loOrigen = new obveVanLinPRESUP(loPresupuesto);
+            loOrigen._oArticulo._Stock._TipoCalculo = velnetor.Stock.TipoCalculo.Series;
+            var loLinea = new obveVanLinPRESUP(loPresupuesto);
+
+            typeof(Docsven.obveVanLin).GetMethod("_Clonar", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loLinea, new object[] { loOrigen, false });
+
+            Assert.Equal(velnetor.Stock.TipoCalculo.Series, loLinea._oArticulo._Stock._TipoCalculo);
         }
     }
 }

@@ -46,10 +46,10 @@ namespace brinoria
                         // Without stock checking, the existing article is reused or created, and
                         // its stock object is copied from the source rather than recalculated.
                         _oArti._Clonar(toLinea._oArticulo);
-                        // The type is read before the stock object is replaced, so the value
-                        // restored at the end is this article's own.
-                        lsCalculo = _oArti._Stock._TipoCalculo;
+                        // The type is read after the stock object is replaced, so the value
+                        // restored at the end is the source's own.
                         _oArti._Stock = toLinea._oArticulo._Stock._Clonar();
+                        lsCalculo = _oArti._Stock._TipoCalculo;
                     }
                     _nComision = toLinea._Comision;
                     _nCoste = toLinea._Coste;
