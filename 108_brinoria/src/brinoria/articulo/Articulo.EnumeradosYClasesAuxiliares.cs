@@ -255,8 +255,8 @@ namespace brinoria.articulo
 
         public ReferenciaArticulo(DataRow tdrReferencia, bool tlColDtosFrom3)
         {
-            // This passes true, so the row is read with the dto3..dto6 layout.
-            camposReferencia(tdrReferencia, true);
+            // The flag chooses the layout: true reads dto3..dto6, false dto4..dto7.
+            camposReferencia(tdrReferencia, tlColDtosFrom3);
         }
 
         private void camposReferencia(DataRow tdrReferencia, bool tlColDtosFrom3)
