@@ -236,5 +236,30 @@ namespace Tests.Brinoria
             Assert.Empty(loResultado.Errores);
             Assert.Single(_lstSql, s => s.StartsWith("UPDATE [2024AB].dbo.EMPRESA SET  factucom = factucom - 1"));
         }
+
+        // 5. Editing a forecast that has a mandate: its currency box (DivisaDocumentos asks
+        // PrevisionCobro._PermitirCambioValor) refuses to leave the company's currency for another.
+        [Fact]
+        public void EditandoConMandato_NoDejaLaDivisaDeLaEmpresa()
+        {
+            EW_GLOBAL._Moneda = new brinoria.ewbase.Divisa();
+            EW_GLOBAL._Moneda._Codigo = "000";
+            bool? llPermitido = null;
+            var loResultado = Abrir(() =>
+            {
+                var loPrevision = Prevision();
+                loPrevision._Mandato = "M1";
+                loPrevision._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.EditandoRegistro;
+                using (var loDivisa = new brinoria.txtbox.UserControls.cmbDivisa())
+                {
+                    loDivisa._Codigo = "000";
+                    llPermitido = loPrevision._PermitirCambioValor(loDivisa, "001", out string lcMensaje);
+                }
+                return null;
+            });
+
+            Assert.Empty(loResultado.Errores);
+            Assert.False(llPermitido);
+        }
     }
 }

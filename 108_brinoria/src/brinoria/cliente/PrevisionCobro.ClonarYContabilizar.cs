@@ -22,9 +22,9 @@ namespace brinoria.cliente
         {
             tcMensaje = "";
 
-            // Only checked while the record is being added or otherwise edited outside the normal
-            // edit/show/idle states; in those three states any currency change is allowed here.
-            if (_Estado != _EstadosMantenimiento.EditandoRegistro && _Estado != _EstadosMantenimiento.MostrandoRegistro && _Estado != _EstadosMantenimiento.EsperandoCodigo)
+            // Only checked while the record is being added or edited; while it is shown or a code
+            // is awaited, any currency change is allowed here.
+            if (_Estado != _EstadosMantenimiento.MostrandoRegistro && _Estado != _EstadosMantenimiento.EsperandoCodigo)
             {
                 // The sender is assumed to be the currency combo; any other control type throws an
                 // invalid cast here.
