@@ -126,5 +126,28 @@ namespace Tests.Brinoria
             DataRow loFilaA = ldtInforme.Rows.Cast<DataRow>().Single(r => Convert.ToString(r["codigo"]) == "A");
             Assert.Equal(brinoria.functions.FUNCTIONS.Color_To_Rgb(Color.Red), loFilaA["codigo_forecolor"]);
         }
+
+        // A maintenance screen's toolbar in read-only mode (an add-on's read-only record) showing a
+        // record: Delete stays off, as Edit does.
+        [Fact]
+        public void LaBarraDeSoloLecturaNoHabilitaBorrarElRegistroMostrado()
+        {
+            bool llBorrar = true;
+            Assert.Null(Crear(() =>
+            {
+                using (var loForm = new Form())
+                {
+                    var loBarra = new brinoria.botones.UserControls.btToolStripMantenimientos();
+                    loForm.Controls.Add(loBarra);
+                    loForm.Show();
+                    loBarra._ReadOnly = true;
+                    loBarra._Estado = brinoria.ewbase.ewMante._EstadosMantenimiento.MostrandoRegistro;
+                    llBorrar = ((ToolStripItem)VentanaPrograma.Campo(loBarra, "tsbEliminar")).Enabled;
+                    loForm.Close();
+                }
+                return null;
+            }));
+            Assert.False(llBorrar);
+        }
     }
 }

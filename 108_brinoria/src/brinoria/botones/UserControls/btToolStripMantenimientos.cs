@@ -328,9 +328,8 @@ namespace brinoria.botones.UserControls
                         tsbGrafica.Enabled = true;
                     if (_MostrarOpciones)
                         tsbOpcProc.Enabled = true;
-                    // Delete is re-enabled here from _Permitir_borrado even in read-only mode,
-                    // while Edit stays disabled.
-                    tsbEliminar.Enabled = _Permitir_borrado;
+                    // Read-only mode keeps Delete disabled, as it does Edit.
+                    tsbEliminar.Enabled = false;
                     break;
             }
         }
