@@ -32,6 +32,7 @@ namespace Tests.Brinoria
         private readonly string _cComunes = DB.DbComunes;
         private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
         private readonly brinoria.usuario.Usuario _oUsuario = brinoria.usuario.Usuario._This;
+        private readonly brinoria.ewbase.Divisa _oMoneda = EW_GLOBAL._Moneda;
         private readonly bool _lMostrarMensajes = EW_GLOBAL._lMostrarMensajes;
         private readonly Dictionary<string, Tuple<bool, object>> _dicGlobales = new Dictionary<string, Tuple<bool, object>>();
         private readonly Dictionary<KeyDiccionarioLenCampos, int?> _dicAnchos = new Dictionary<KeyDiccionarioLenCampos, int?>();
@@ -65,6 +66,7 @@ namespace Tests.Brinoria
             DB.DbComunes = _cComunes;
             EW_GLOBAL._Empresa = _oEmpresa;
             brinoria.usuario.Usuario._This = _oUsuario;
+            EW_GLOBAL._Moneda = _oMoneda;
             EW_GLOBAL._lMostrarMensajes = _lMostrarMensajes;
             foreach (KeyValuePair<KeyDiccionarioLenCampos, int?> loAncho in _dicAnchos)
             {
@@ -288,5 +290,31 @@ namespace Tests.Brinoria
             Assert.False(llAlEntrar);
             Assert.True(llAlMostrar);
         }
+
+        // 7. An article's prices and costs page (frmArticulo) with the wl_torbetro option, stock
+        // valued (configerp ValorarStock 1) at the average stock price (CalculoPrecioMedio 0): the
+        // last-cost label reads "P.M. stock:", from the options' stored values.
+        [Fact]
+        public void TarifasCostes_ConStockValorado_RenombraElUltimoCoste()
+        {
+            Global("wl_torbetro", true);
+            // The screen's access level and the company's currency, which the login loads.
+            Responder(s => s.Contains("dbo.FORMULS"), Tabla("NIVEL", "3"));
+            EW_GLOBAL._Moneda = new brinoria.ewbase.Divisa();
+            Responder(s => s.Contains("configerp") && s.Contains("'ValorarStock'"), Tabla("OPCION,VALOR", "ValorarStock", "1"));
+            Responder(s => s.Contains("configerp") && s.Contains("'CalculoPrecioMedio'"), Tabla("OPCION,VALOR", "CalculoPrecioMedio", "0"));
+            string lcEtiqueta = null;
+            VentanaPrograma.Resultado loResultado = VentanaPrograma.Abrir(() =>
+            {
+                using (var loPagina = new brinoria.articulo.UserControls.ArticulosPaginaTarifasCostes(new brinoria.articulo.Articulo()))
+                    lcEtiqueta = ((Control)VentanaPrograma.Campo(loPagina, "ewlblUltimoCoste")).Text;
+                return null;
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal("P.M. stock:", lcEtiqueta);
+        }
+
     }
 }

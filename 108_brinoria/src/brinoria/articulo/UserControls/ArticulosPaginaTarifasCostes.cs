@@ -79,18 +79,18 @@ namespace brinoria.articulo.UserControls
                 this.ewlblPMS.Visible = false;
                 DataTable dtParametro1 = new DataTable();
                 if (DB.SQLExec(
-                    $"Select OPCION  From {DB.SQLDatabase("TPV", "configerp")} Where OPCION = 'ValorarStock'",
+                    $"Select VALOR  From {DB.SQLDatabase("TPV", "configerp")} Where OPCION = 'ValorarStock'",
                     ref dtParametro1) && dtParametro1.Rows.Count > 0)
                 {
-                    if (dtParametro1.Rows[0].Field<string>("Opcion").Trim() == "1")
+                    if (dtParametro1.Rows[0].Field<string>("Valor").Trim() == "1")
                     {
                         DataTable dtParametro2 = new DataTable();
                         if (DB.SQLExec(
-                                $"Select OPCION  From {DB.SQLDatabase("TPV", "configerp")} Where OPCION = 'CalculoPrecioMedio'",
+                                $"Select VALOR  From {DB.SQLDatabase("TPV", "configerp")} Where OPCION = 'CalculoPrecioMedio'",
                                 ref dtParametro2) &&
                             dtParametro2.Rows.Count > 0)
                         {
-                            if (dtParametro2.Rows[0].Field<string>("Opcion").Trim() == "0")
+                            if (dtParametro2.Rows[0].Field<string>("Valor").Trim() == "0")
                             {
                                 this.ewlblUltimoCoste.Text = "P.M. stock:";
                             }
