@@ -316,5 +316,33 @@ namespace Tests.Brinoria
             Assert.Equal("P.M. stock:", lcEtiqueta);
         }
 
+        // 8. The tax-type wizard's data page: a 21% type with its "0% sujeto" box ticked is refused
+        // when moving on, for VAT as for IGIC.
+        [Theory]
+        [InlineData(brinoria.articulo.TipoIVA.TipoImpuesto.IVA)]
+        [InlineData(brinoria.articulo.TipoIVA.TipoImpuesto.IGIC)]
+        public void AsistenteTiposIva_CeroSujetoConPorcentaje_NoPasa(brinoria.articulo.TipoIVA.TipoImpuesto teTipo)
+        {
+            bool? llSigue = null;
+            VentanaPrograma.Resultado loResultado = VentanaPrograma.Abrir(() =>
+            {
+                using (var loForm = new Form())
+                {
+                    var loPagina = new brinoria.articulo.UserControls.TipoIvaAsistenteResumenDatos();
+                    loForm.Controls.Add(loPagina);
+                    loForm.Show();
+                    loPagina._DatosIva = new brinoria.articulo.Clases.DatosIva { _Tipo = teTipo, _Codigo = "T9", _Nombre = "TIPO 21%", _Porcentaje = 21m };
+                    ((CheckBox)VentanaPrograma.Campo(loPagina, "ewCkIGIC0")).Checked = true;
+                    loPagina.ValidateChildren();
+                    llSigue = loPagina._ValidaSiguiente();
+                    loForm.Close();
+                }
+                return null;
+            });
+            VentanaPrograma.Escribir(_oSalida, loResultado);
+
+            Assert.Empty(loResultado.Errores);
+            Assert.False(llSigue);
+        }
     }
 }

@@ -187,9 +187,9 @@ namespace brinoria.articulo.Clases
                 _NoSujeto = Convert.ToBoolean(ldrTipo["NOSUJETO"]);
                 _IGICImplicito = Convert.ToBoolean(ldrTipo["IGIC_IMPLI"]);
                 if (_Tipo == TipoIVA.TipoImpuesto.IGIC)
-                    _IVA0 = Convert.ToBoolean(ldrTipo["CERO"]);
-                else
                     _IGIC0 = Convert.ToBoolean(ldrTipo["CERO"]);
+                else
+                    _IVA0 = Convert.ToBoolean(ldrTipo["CERO"]);
             }
         }
 
@@ -347,7 +347,7 @@ namespace brinoria.articulo.Clases
             loTipoIva._IVA_Deducible = _Deducible;
             loTipoIva._IVA_Servicios = _Servicios;
             loTipoIva._IVA_Exento = _NoSujeto;
-            loTipoIva._IGIC_Sujeto0 = _Tipo == TipoIVA.TipoImpuesto.IGIC ? _IVA0 : _IGIC0;
+            loTipoIva._IGIC_Sujeto0 = _Tipo == TipoIVA.TipoImpuesto.IGIC ? _IGIC0 : _IVA0;
             loTipoIva._IVA_BienesInversion = _BienesInversion;
             loTipoIva._IGICImplicito = _IGICImplicito;
             if (!_IsPersonalizado && !string.IsNullOrWhiteSpace(_CodigoTipoImp))

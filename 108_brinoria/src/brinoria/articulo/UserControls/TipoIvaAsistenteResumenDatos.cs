@@ -42,11 +42,11 @@ namespace brinoria.articulo.UserControls
                 ewCkNoGenerar.DataBindings.Add("Checked", _oDatos, "_NoSujeto");
                 if (_oDatos._Tipo == TipoIVA.TipoImpuesto.IVA || _oDatos._Tipo == TipoIVA.TipoImpuesto.IPSI)
                 {
-                    ewCkIGIC0.DataBindings.Add("Checked", _oDatos, "_IGIC0");
+                    ewCkIGIC0.DataBindings.Add("Checked", _oDatos, "_IVA0");
                 }
                 else
                 {
-                    ewCkIGIC0.DataBindings.Add("Checked", _oDatos, "_IVA0");
+                    ewCkIGIC0.DataBindings.Add("Checked", _oDatos, "_IGIC0");
                 }
                 ewCkIGICInversion.DataBindings.Add("Checked", _oDatos, "_BienesInversion");
                 ewCodigo.DataBindings.Add("Text", _oDatos, "_Codigo");
