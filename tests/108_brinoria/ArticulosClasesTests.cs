@@ -130,6 +130,19 @@ namespace Tests.Brinoria
             Assert.DoesNotContain(_lstSql, s => s.Contains("STOALMMM"));
         }
 
+        // An article free of movements whose own row is not deleted (SQL Server gives no answer)
+        // keeps its last costs.
+        [Fact]
+        public void ArticuloQueNoSeBorra_ConservaSusUltimosCostes()
+        {
+            var loArticulo = new brinoria.articulo.Articulo();
+            loArticulo._Codigo = "ART1";
+
+            Assert.False(loArticulo._Delete());
+
+            Assert.DoesNotContain(_lstSql, s => s.ToLower().Contains("delete from [2024ab].dbo.art_ultcos"));
+        }
+
         // An offer's hours stored with the hours option on are read back, so saving it again
         // writes the same hours instead of blanks.
         [Fact]

@@ -402,9 +402,8 @@ namespace brinoria.articulo
                 if (lbCorrecto)
                 {
                     deleteManteTRels();
+                    _UltimosCostes._UltimosCostesDA.EliminarUltimoCoste(_Codigo);
                 }
-
-                _UltimosCostes._UltimosCostesDA.EliminarUltimoCoste(_Codigo);
             }
             else
                 // mensaje de error
