@@ -242,10 +242,6 @@ namespace CallaBex.S50.TalteTix.DataAccess
 
         public void UpdateLoginSxpVariable()
         {
-            // The offset comes from the admin interval, not the login interval, so the stored date
-            // is today plus DIASADMINSXP days.
-            int diasLogin = ValorDiasAdminSXP();
-
             // Añadimos la variable LOGINSXP_<codigo usuario>
             List<string> grupos = new List<string>();
             string codigoGrupoActual = string.Empty;
@@ -253,9 +249,8 @@ namespace CallaBex.S50.TalteTix.DataAccess
             GrupoempTools._Obtener_Numero_Grupos( out codigoGrupoActual , out nombreGrupoActual , out grupos );
 
             DateTime fechaHoy = DateTime.Today;
-            // With today at 1 March and 10 days, the stored value is 11 March formatted with the
-            // product's custom date format.
-            fechaHoy = fechaHoy.AddDays( diasLogin );
+            // The stored value is today's date formatted with the product's custom date format; the
+            // days criteria count their intervals from it, as from the date CreateLoginSxpVariable stores.
             string valor = fechaHoy.ToString( EW_GLOBAL._CustomFormatDate );
 
             List<IQueryParams> parametros = new List<IQueryParams>
