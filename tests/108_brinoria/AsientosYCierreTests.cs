@@ -223,6 +223,42 @@ namespace Tests.Brinoria
             Assert.Equal(eTipoMovimientoAsiento.Normal, loAsiento._TipoMovimientoAsiento);
         }
 
+        // An invoice entry (customer, income and output-VAT lines) loaded as a whole or line by
+        // line asks for the output-VAT line's record in IVAREPER, and for no VAT record of the
+        // other lines (whose query had no table and failed the whole batch).
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void CargarAsientoDeFactura_PideElIvaDeLaLineaDeIvaRepercutido(bool tlAsientoEntero)
+        {
+            Global("wc_IvaRep", "47700000");
+            Global("wc_IvaSop", "47200000");
+            foreach (string lcCuenta in "wc_retreper wc_retsopor wc_recrep wc_recsop wc_prtivsopnd wc_prtivsndpd wc_ctasuplidos".Split(' '))
+                Global(lcCuenta, "");
+            var ldtTipo = new DataTable();
+            ldtTipo.Columns.Add("codigo");
+            ldtTipo.Rows.Add("03");
+            Responder(s => s.Contains("tipo_iva where  (cta_iv_rep"), ldtTipo);
+            var loAsiento = new Asientos { _Numero = 7 };
+            var ldtLineas = new DataTable();
+            foreach (string lcColumna in "CUENTA DEFINICION DEBE HABER PUNTEO ASI LINEA DEBEDIV HABERDIV CAMBIO OBSERVACION PROVEEDOR CONTRAPAR FACTURA CONCICONCEP SUPLIDO MANUAL ENTRADAMAN DIVISA REFERENCIA SECUNDARIA FACTURA_EXEN HaySecund".Split(' '))
+                ldtLineas.Columns.Add(lcColumna);
+            ldtLineas.Rows.Add("43000001", "Factura", "121", "0", "False", "ASI1", "1", "0", "0", "1", "", "", "", "F1", "", "False", "False", "False", "000", "", "False", DBNull.Value, "False");
+            ldtLineas.Rows.Add("70000000", "Factura", "0", "100", "False", "ASI2", "2", "0", "0", "1", "", "", "", "F1", "", "False", "False", "False", "000", "", "False", DBNull.Value, "False");
+            ldtLineas.Rows.Add("47700021", "Factura", "0", "21", "False", "ASI3", "3", "0", "0", "1", "", "", "", "F1", "", "False", "False", "False", "000", "", "False", DBNull.Value, "False");
+
+            if (tlAsientoEntero)
+                typeof(Asientos).GetMethod("Load_Asiento_Lineas", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(loAsiento, new object[] { ldtLineas });
+            else
+                foreach (DataRow ldr in ldtLineas.Rows)
+                    loAsiento._Lineas.Add(new AsientosLinea(loAsiento, ldr));
+
+            string lcIva = Assert.Single(_lstSql.Where(s => s.Contains("i.siicuotaaiem")));
+            Assert.Contains("FROM [2024AB].dbo.Ivareper", lcIva);
+            Assert.Contains("i.asi = 'ASI3'", lcIva);
+            Assert.Equal(1, lcIva.Split(new[] { "Select i.empresa" }, StringSplitOptions.None).Length - 1);
+        }
+
         // Emptying an entry while the session has no currency object (the case the reset itself
         // handles for the entry's currency field) resets it to the session's currency.
         [Fact]

@@ -238,10 +238,10 @@ namespace brinoria.contabilidad
                 {
                     if (ldtLineasIva.Rows.Count > 0)
                     {
-                        // Only lines with both an invoice and an ASI key, on a customer/supplier
-                        // or input-VAT account, take VAT data. Each such line takes the first row
+                        // Only lines with both an invoice and an ASI key, on an output- or
+                        // input-VAT account, take VAT data. Each such line takes the first row
                         // whose trimmed Asi matches.
-                        List<IAsientosLinea> l = _Lineas.Where(l => !String.IsNullOrWhiteSpace(l._Factura) && !String.IsNullOrWhiteSpace(l._Asi) && (((AsientosLinea)l)._eTipoLinea == eTipoCuenta.Defecto || ((AsientosLinea)l)._eTipoLinea == eTipoCuenta.IVASoportado)).ToList();
+                        List<IAsientosLinea> l = _Lineas.Where(l => !String.IsNullOrWhiteSpace(l._Factura) && !String.IsNullOrWhiteSpace(l._Asi) && (((AsientosLinea)l)._eTipoLinea == eTipoCuenta.IVARepercutido || ((AsientosLinea)l)._eTipoLinea == eTipoCuenta.IVASoportado)).ToList();
                         foreach (AsientosLinea loLin in l)
                         {
                             DataRow ldrIVA = ldtLineasIva.AsEnumerable().Where(l => Convert.ToString(l["Asi"]).Trim() == loLin._Asi).FirstOrDefault();

@@ -333,7 +333,7 @@ namespace brinoria.contabilidad
         [ExcludeFromCodeCoverage]
         private void ConsultaLoadIVA(ref List<StringBuilder> tlstIVA)
         {
-            if (_eTipoLinea == eTipoCuenta.Defecto || _eTipoLinea == eTipoCuenta.IVASoportado)
+            if (_eTipoLinea == eTipoCuenta.IVARepercutido || _eTipoLinea == eTipoCuenta.IVASoportado)
             {
                 #region Consulta
                 if (tlstIVA.Count == 0)
@@ -402,7 +402,7 @@ namespace brinoria.contabilidad
             if (string.IsNullOrWhiteSpace(_Factura) || string.IsNullOrWhiteSpace(_Asi))
                 return;
 
-            if (_eTipoLinea != eTipoCuenta.Defecto && _eTipoLinea != eTipoCuenta.IVASoportado)
+            if (_eTipoLinea != eTipoCuenta.IVARepercutido && _eTipoLinea != eTipoCuenta.IVASoportado)
                 return;
 
 
@@ -425,7 +425,7 @@ namespace brinoria.contabilidad
             if ((_oAsiento != null && _oAsiento._lLoadAsiento) || (string.IsNullOrWhiteSpace(_Factura) || string.IsNullOrWhiteSpace(_Asi)))
                 return;
 
-            if (_eTipoLinea != eTipoCuenta.Defecto && _eTipoLinea != eTipoCuenta.IVASoportado)
+            if (_eTipoLinea != eTipoCuenta.IVARepercutido && _eTipoLinea != eTipoCuenta.IVASoportado)
                 return;
 
             List<StringBuilder> lListqry = new List<StringBuilder>();
