@@ -213,6 +213,45 @@ namespace Tests.Brinoria
             Assert.False(llSegunda);
         }
 
+        // A line with two analytic plans, loaded with distribution by percentage: each plan's
+        // percentages (33.33 three times) are squared to 100, not only the last plan's.
+        [Fact]
+        public void SecundariasDeDosPlanes_ConRepartoPorPorcentaje_CadaPlanSumaCien()
+        {
+            Global("wl_secundar", true);
+            Global("wl_distsec", true);
+            Global("wl_solonivdef", false);
+            var ldtSecundarias = new DataTable();
+            foreach (string lcColumna in "plancont secundaria nombre secnivel2 nombreNA2 asi".Split(' '))
+                ldtSecundarias.Columns.Add(lcColumna, typeof(string));
+            foreach (string lcColumna in "porcentaje debe haber debeagrup haberagrup debediv haberdiv debeagrupdiv haberagrupdiv".Split(' '))
+                ldtSecundarias.Columns.Add(lcColumna, typeof(decimal));
+            ldtSecundarias.Columns.Add("exis", typeof(int));
+            foreach (string lcPlan in new[] { "P1", "P2" })
+                foreach (string lcCodigo in new[] { "A", "B", "C" })
+                    ldtSecundarias.Rows.Add(lcPlan, lcCodigo, lcCodigo, "", "", "ASI1", 0m, 33.33m, 0m, 33.33m, 0m, 33.33m, 0m, 33.33m, 0m, 1);
+            var ldtLinea = new DataTable();
+            foreach (string lcColumna in "CUENTA DEFINICION DEBE HABER PUNTEO ASI LINEA DEBEDIV HABERDIV CAMBIO OBSERVACION PROVEEDOR CONTRAPAR FACTURA CONCICONCEP SUPLIDO MANUAL ENTRADAMAN DIVISA REFERENCIA SECUNDARIA FACTURA_EXEN".Split(' '))
+                ldtLinea.Columns.Add(lcColumna);
+            ldtLinea.Rows.Add("62900000", "Gasto", "100", "0", "False", "ASI1", "1", "100", "0", "1", "", "", "", "", "", "False", "False", "False", "000", "", "True", DBNull.Value);
+            List<decimal> laSumas = null;
+            var loResultado = Abrir(() =>
+            {
+                EW_GLOBAL._Empresa = new brinoria.empresa.Empresa("01");
+                var loAsiento = new Asientos(eTipoOrigenAsiento.EntradaAsientos) { _oForm = new brinoria.formul.FormBase() };
+                loAsiento._Empresa = "01";
+                var loLinea = new AsientosLinea(loAsiento, ldtLinea.Rows[0]);
+                loAsiento._Lineas.Add(loLinea);
+                // As the entry's load hands each line its rows (Asientos.LoadLineasSecundarias).
+                typeof(AsientosLinea).GetMethod("_LoadSecundariasLinea", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(loLinea, new object[] { ldtSecundarias });
+                laSumas = loLinea._DatosNivelesAnaliticos.Values.Select(l => l.Sum(d => d._Porcentaje)).ToList();
+                return null;
+            });
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Equal(new[] { 100m, 100m }, laSumas);
+        }
+
         // Model 190's keys of a withholding with a zero base whose group matches no listed kind
         // (from 2014 on) are the defaults, without a division by the base.
         [Fact]

@@ -117,16 +117,15 @@ namespace brinoria.contabilidad
                         {
                             _DatosNivelesAnaliticos[lcPlanCont].AsEnumerable().ToList().ForEach((lin)=> { ((AsientosDatosSecundarias)lin)._CalcularPorcentaje(0m); });
                         }
+
+                        // Cuadrar Porcentajes-Secundarias, si así se ha establecido en la Empresa
+                        LoadSecundariasCuadrarPorcentaje(lcPlanCont);
                     }
 
                     // The flag is reset for each plan so that one plan's account-only rows do not
                     // trigger recalculation in the next plan.
                     llMostrarAviso = false; lstNivelAnalitico = null; iteraPlanCont++;
                 }
-
-
-                // Cuadrar Porcentajes-Secundarias, si así se ha establecido en la Empresa
-                LoadSecundariasCuadrarPorcentaje(lcPlanCont);
             }                
         }
 
