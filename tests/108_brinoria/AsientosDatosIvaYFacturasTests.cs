@@ -213,6 +213,29 @@ namespace Tests.Brinoria
             Assert.False(llSegunda);
         }
 
+        // The VAT record of an output-VAT line (as the account change deletes it) is deleted from
+        // IVAREPER, the table it is saved in, not from IVASOPOR.
+        [Fact]
+        public void DatosIvaRepercutido_AlBorrarlos_SeBorranDeIvareper()
+        {
+            var loResultado = Abrir(() =>
+            {
+                EW_GLOBAL._Empresa = new brinoria.empresa.Empresa("01");
+                var loAsiento = new Asientos { _Empresa = "01" };
+                PonerTipoAsiento(loAsiento, eTipoAsiento.AsientoFacturaVenta);
+                var loLinea = new LineaDeTipo(loAsiento, eTipoCuenta.IVARepercutido, 2);
+                loAsiento._Lineas.Add(loLinea);
+                var loIva = new AsientosDatosIva(loLinea, null, true);
+                loLinea._DatosIva = loIva;
+                lock (_lstSql) _lstSql.Clear();
+                loIva._Delete();
+                return null;
+            });
+
+            Assert.Empty(loResultado.Errores);
+            Assert.Contains(_lstSql, s => s.StartsWith("Delete from [2024AB].dbo.Ivareper"));
+        }
+
         // A line with two analytic plans, loaded with distribution by percentage: each plan's
         // percentages (33.33 three times) are squared to 100, not only the last plan's.
         [Fact]

@@ -597,7 +597,7 @@ namespace brinoria.contabilidad
             }
 
             string cTabla = string.Empty;
-            if (this._eTipoIVA == eTipoCuenta.Defecto)
+            if (this._eTipoIVA != eTipoCuenta.IVASoportado)
             {
                 cTabla = "Ivareper";
             }
@@ -616,7 +616,7 @@ namespace brinoria.contabilidad
 
             if (lDel)
             {
-                if (this._eTipoIVA == eTipoCuenta.Defecto)
+                if (this._eTipoIVA != eTipoCuenta.IVASoportado)
                 {
                     if (FUNCTIONS._Es_Proveedor(_Cuenta))
                     {
