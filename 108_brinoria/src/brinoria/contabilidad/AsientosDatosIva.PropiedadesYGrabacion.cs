@@ -606,8 +606,8 @@ namespace brinoria.contabilidad
                 cTabla = "Ivasopor";
             }
 
-            // The delete filters only by company and entry number. Every VAT row of that entry in
-            // the chosen table is removed, not only the row for this line.
+            // The delete filters by company and asi, the line's own key (AsientosLinea._Asi), so
+            // only this line's VAT row is removed.
             string cSent = "Delete from " + DB.SQLDatabase("GESTION", cTabla) 
                 + " Where empresa   = " + DB.SQLString(_Empresa)
                 + "  and asi    = " + DB.SQLString(_Asi);

@@ -119,8 +119,8 @@ namespace brinoria.contabilidad
 
             // Both branches end without a trailing comma, so this WHERE follows directly after the
             // last assigned column; adding a column at the end of either branch needs its own
-            // leading comma. Only empresa and asi pick the row, so every entry in that table
-            // sharing the company and entry number gets the same values.
+            // leading comma. Only empresa and asi pick the row; asi is the line's own key
+            // (AsientosLinea._Asi), so only this line's VAT row gets these values.
             oSB.Append(@"
                          WHERE empresa = " + DB.SQLString(_Empresa) + " and asi = " + DB.SQLString(_Asi) + @"
                         ");
