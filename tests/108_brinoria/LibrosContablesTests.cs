@@ -219,6 +219,31 @@ namespace Tests.Brinoria
             Assert.Single(((DataTable)laMayor[0]).Rows.Cast<DataRow>());
         }
 
+        // Journal ordered and grouped by plan: the TOTAL row of a plan followed by another carries
+        // that plan's debit and credit, as the last plan's does.
+        [Fact]
+        public void LibroDiario_AgrupadoPorPlanCadaTotalLlevaSuDebeYHaber()
+        {
+            DataTable ldtDiario = Tabla(new[] { "codplan", "nomplan", "plananalitico", "cuenta", "asi", "ejercicio", "empresa", "definicion" }, new[] { "debe", "haber", "divisa_debe", "divisa_haber" }.Concat(_aNiveles).ToArray());
+            ldtDiario.Columns.Add("asiento", typeof(int));
+            foreach (object[] laFila in new[] { new object[] { "P1", "60000000", 1, "debe", "debena1", 100m }, new object[] { "P2", "70000000", 2, "haber", "haberna1", 50m } })
+            {
+                DataRow ldr = ldtDiario.NewRow();
+                foreach (DataColumn loColumna in ldtDiario.Columns)
+                    ldr[loColumna] = loColumna.DataType == typeof(string) ? "" : (object)0m;
+                ldr["codplan"] = laFila[0]; ldr["cuenta"] = laFila[1]; ldr["asiento"] = laFila[2]; ldr["asi"] = "A" + laFila[2]; ldr["ejercicio"] = "2024";
+                ldr[(string)laFila[3]] = laFila[5]; ldr[(string)laFila[4]] = laFila[5];
+                ldtDiario.Rows.Add(ldr);
+            }
+            object[] laArgs = { ldtDiario, new DataTable(), false };
+
+            Llamar(new LibroDiario(), "TratarOrdenadoPlanAgrupadoPlan", laArgs);
+
+            DataRow[] laTotales = ((DataTable)laArgs[0]).Select("plananalitico LIKE 'TOTAL%'");
+            Assert.Equal(100m, laTotales.Single(r => r.Field<string>("plananalitico") == "TOTAL P1").Field<decimal>("debe"));
+            Assert.Equal(50m, laTotales.Single(r => r.Field<string>("plananalitico") == "TOTAL P2").Field<decimal>("haber"));
+        }
+
         // Journal with an analytic plan filter: only the lines of that plan stay.
         [Fact]
         public void LibroDiario_FiltroDePlanAnaliticoDejaSoloSusLineas()

@@ -101,12 +101,6 @@ namespace brinoria.contabilidad
                     acumeJERC["divisa_debe"] += Convert.ToDecimal(tot.valores["divisa_debe"]); ;
                     acumeJERC["divisa_haber"] += Convert.ToDecimal(tot.valores["divisa_haber"]); ;
 
-                    //Limpiamos el total para el grupo
-                    tot.valores["debe"] = decimal.Zero;
-                    tot.valores["haber"] = decimal.Zero;
-                    tot.valores["divisa_debe"] = decimal.Zero;
-                    tot.valores["divisa_haber"] = decimal.Zero;
-
                     if (lbAcum)
                     {
                         // The filter value is quoted through DB.SQLString before being embedded in
@@ -125,6 +119,12 @@ namespace brinoria.contabilidad
                     // The insertion helpers take i by ref, so inserted rows shift the loop
                     // position and the current row is not visited twice.
                     InsertRowEx(ref ldtResultados, ref posicionInicial, ref i, codpanteplan, cuenta, ejercicio, tot, "plananalitico", "TOTAL");
+
+                    //Limpiamos el total para el grupo
+                    tot.valores["debe"] = decimal.Zero;
+                    tot.valores["haber"] = decimal.Zero;
+                    tot.valores["divisa_debe"] = decimal.Zero;
+                    tot.valores["divisa_haber"] = decimal.Zero;
                     tot.Reset(Totalizar.TipoReset.valores);
                     totacum.Reset(Totalizar.TipoReset.valores);
                     lbprimeravuelta = true;
