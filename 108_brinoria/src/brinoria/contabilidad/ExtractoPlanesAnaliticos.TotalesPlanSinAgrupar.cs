@@ -494,7 +494,7 @@ namespace brinoria.contabilidad
                                  codplan = row.Field<string>("codplan"),
                                  codigona1 = row.Field<string>("codigona1"),
                                  cuenta = row.Field<string>("cuenta"),
-                                 asiento = row.Field<string>("asiento")
+                                 asiento = Convert.ToInt32(row["asiento"])
                              })
                              .Select(grp => new
                              {
