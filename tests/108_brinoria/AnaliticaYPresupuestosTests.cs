@@ -221,6 +221,33 @@ namespace Tests.Brinoria
             Assert.Equal(35m, Convert.ToDecimal(ldicFinal["saldoCA"]));
         }
 
+        // Ordered by plan, ungrouped, with the previous balance (the same lines again): a level-1
+        // total counts an entry line's level-1 amount once however many level-2 codes it is split
+        // over (A), and once per line when two lines of the same account and level-2 code carry
+        // equal amounts (B); the plan's previous balance reads the entry number as the query
+        // gives it (a number).
+        [Fact]
+        public void Extracto_TotalNivel1CuentaCadaLineaDeAsientoUnaVez()
+        {
+            var loExtracto = Extracto(0, 1);
+            const string lcColumnas = "ejercicio,ejerciciohide,cuenta,linea,codplan,nomplan,plananalitico,codigona1,nombrena1,codigona2,nombrena2,GroupSageReports,debena1$,haberna1$,saldona1$,debena2$,haberna2$,saldona2$";
+            DataTable ldt = Tabla(lcColumnas,
+                new object[] { "2024", "", "60000000", "L1", "P1", "Plan 1", "", "A", "", "X", "", "", 100m, 0m, 100m, 60m, 0m, 60m },
+                new object[] { "2024", "", "60000000", "L1", "P1", "Plan 1", "", "A", "", "Y", "", "", 100m, 0m, 100m, 40m, 0m, 40m },
+                new object[] { "2024", "", "60000000", "L2", "P1", "Plan 1", "", "B", "", "X", "", "", 100m, 0m, 100m, 100m, 0m, 100m },
+                new object[] { "2024", "", "60000000", "L3", "P1", "Plan 1", "", "B", "", "X", "", "", 100m, 0m, 100m, 100m, 0m, 100m });
+            ldt.Columns.Add("codigoanalitico");
+            ldt.Columns.Add("asiento", typeof(int));
+            foreach (DataRow ldr in ldt.Rows)
+                ldr["asiento"] = int.Parse(ldr.Field<string>("linea").Substring(1));
+            object[] laArgs = { ldt, ldt.Copy() };
+
+            Llamar(loExtracto, "tratamientoPlanSinAgrupar", laArgs);
+
+            Assert.Equal(new[] { 200m, 400m }, ((DataTable)laArgs[0]).AsEnumerable()
+                .Where(r => Convert.ToString(r["codigona1"]).StartsWith("Total")).Select(r => r.Field<decimal>("debena1")).ToArray());
+        }
+
         // Moving analytics by code: a current and a new code typed without a dot are taken as
         // level 1 only, instead of aborting the move.
         [Fact]

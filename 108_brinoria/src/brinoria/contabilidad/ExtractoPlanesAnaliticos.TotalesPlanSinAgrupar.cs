@@ -525,8 +525,8 @@ namespace brinoria.contabilidad
 
         /// <summary>
         /// Sums first-level amounts for one plan, first-level code and fiscal year. Only rows with
-        /// a second-level code are counted. Within each group equal amounts count once, because the
-        /// first-level amount repeats on every second-level row.
+        /// a second-level code are counted. Within each entry line (linea) equal amounts count
+        /// once, because the line's first-level amount repeats on every second-level row.
         /// </summary>
         private void TotalizarNA1(ref DataTable ldtResultados, ref decimal debeNA1, ref decimal haberNA1, ref decimal saldoNA1, string lastCodigoPlan, string lastCuenta, string lastCodigoNA1, string ejercicio)
         {
@@ -536,12 +536,13 @@ namespace brinoria.contabilidad
             saldoNA1 = 0M;
 
             var linqNA1 = from row in ldtResultados.AsEnumerable()
-                          group row by new { codplan = row.Field<string>("codplan"), codigona1 = row.Field<string>("codigona1"), codigona2 = row.Field<string>("codigona2"), cuenta = row.Field<string>("cuenta"), ejercicio = row.Field<string>("ejercicio") } into grp
+                          where row.Field<string>("codigona2") != ""
+                          group row by new { codplan = row.Field<string>("codplan"), codigona1 = row.Field<string>("codigona1"), linea = row.Field<string>("linea"), cuenta = row.Field<string>("cuenta"), ejercicio = row.Field<string>("ejercicio") } into grp
                           select new
                           {                             
                               codplan = grp.Key.codplan,
                               codigona1 = grp.Key.codigona1,
-                              codigona2 = grp.Key.codigona2,
+                              linea = grp.Key.linea,
                               cuenta = grp.Key.cuenta,
                               ejerciciohide = grp.Key.ejercicio,
                               debena1 = (from d in grp select d.Field<decimal>("debena1")).Distinct().Sum(),
@@ -550,7 +551,7 @@ namespace brinoria.contabilidad
                           ro = grp.ToList()
                           };
             // Fiscal year is compared as text against the column value.
-            var linqNA11 = linqNA1.Where(r=>r.codplan == lastCodigoPlan && r.codigona1 == lastCodigoNA1 && r.codigona2 != "" && r.ejerciciohide == ejercicio);
+            var linqNA11 = linqNA1.Where(r=>r.codplan == lastCodigoPlan && r.codigona1 == lastCodigoNA1 && r.ejerciciohide == ejercicio);
 
             foreach (var item in linqNA11)
             {
