@@ -167,6 +167,28 @@ namespace Tests.Brinoria
             }
         }
 
+        // 10. The Intrastat file generated without the optional exercise takes the session's one
+        // (from 2022: the NIF follows the statistical value).
+        [Fact]
+        public void Intrastat_SinEjercicioElFicheroUsaElDeLaSesion()
+        {
+            string lcEjercicio = DB.Ejercicio_EW;
+            string lcCarpeta = Path.Combine(Path.GetTempPath(), "intrastat_" + Guid.NewGuid().ToString("N"));
+            var ldtLineas = new DataTable { Columns = { "cn8", { "val_es", typeof(decimal) }, "nif" } };
+            ldtLineas.Rows.Add("84713000", 100m, "FR123");
+            try
+            {
+                DB.Ejercicio_EW = "2024";
+                EnPantalla(() => new brinoria.contabilidad.FicheroIntrastat()._GenerarFichero(ldtLineas, Path.Combine(lcCarpeta, "intra.txt"), "", 1));
+                Assert.Contains(";FR123;", File.ReadAllText(Path.Combine(lcCarpeta, "intra.txt")));
+            }
+            finally
+            {
+                DB.Ejercicio_EW = lcEjercicio;
+                if (Directory.Exists(lcCarpeta)) Directory.Delete(lcCarpeta, true);
+            }
+        }
+
         // 2. The routes comparison of a document filters by the document's route.
         [Fact]
         public void ComparativoDeRutas_FiltraPorLaRutaDelDocumento()

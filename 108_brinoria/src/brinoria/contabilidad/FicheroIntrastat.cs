@@ -60,15 +60,16 @@ namespace brinoria.contabilidad
 
         /// <summary>
         /// Each row becomes one line whose fields follow the table's column order; columns not
-        /// named in the switch are left out. Ejerc replaces the exercise for the whole run and must
-        /// be a numeric year, because it is compared with 2022.
+        /// named in the switch are left out. Ejerc, when given, replaces the session's exercise for
+        /// the whole run and must be a numeric year, because it is compared with 2022.
         /// </summary>
         public void _GenerarFichero(DataTable dtGenerar, String fichero, String cCodEntregaDefecto, int tipoFormulario, ewprogressbar ewprogressbar = null, String Ejerc = "")
         {
 
             if (ewprogressbar != null)
                 ewprogressbar.Maximum = dtGenerar.Rows.Count;
-            lcEjerDB = Ejerc;
+            if (!string.IsNullOrEmpty(Ejerc))
+                lcEjerDB = Ejerc;
             loMascaraUnidades._Mascara_VFP = Convert.ToString(EW_GLOBAL._GetMascara(KeyDiccionarioMascara.wc_unidades));
             loMascaraPeso._Mascara_VFP = Convert.ToString(EW_GLOBAL._GetMascara(KeyDiccionarioMascara.wc_mascarapeso));
 
