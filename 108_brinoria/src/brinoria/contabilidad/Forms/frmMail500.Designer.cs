@@ -178,9 +178,9 @@ namespace brinoria.contabilidad.Forms
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(591, 327);
             this.Name = "frmMail500";
-            this._Pantalla = "COLORES";
-            this._TituloMenu = "Color";
-            this._TituloCabecera = "Colores";
+            this._Pantalla = "MAIL500";
+            this._TituloMenu = "Formato";
+            this._TituloCabecera = "Formatos";
             this.Text = "Cartas";
             this.Shown += new System.EventHandler(this.frmMail500_Shown);
             this.Controls.SetChildIndex(this._oToolStripContainer, 0);
