@@ -224,8 +224,8 @@ namespace Tests.Brinoria
         // Ordered by plan, ungrouped, with the previous balance (the same lines again): a level-1
         // total counts an entry line's level-1 amount once however many level-2 codes it is split
         // over (A), and once per line when two lines of the same account and level-2 code carry
-        // equal amounts (B); the plan's previous balance reads the entry number as the query
-        // gives it (a number).
+        // equal amounts (B); a level-2 code's previous balance covers all its accounts, as its
+        // total does; the plan's previous balance reads the entry number as the query gives it.
         [Fact]
         public void Extracto_TotalNivel1CuentaCadaLineaDeAsientoUnaVez()
         {
@@ -235,7 +235,7 @@ namespace Tests.Brinoria
                 new object[] { "2024", "", "60000000", "L1", "P1", "Plan 1", "", "A", "", "X", "", "", 100m, 0m, 100m, 60m, 0m, 60m },
                 new object[] { "2024", "", "60000000", "L1", "P1", "Plan 1", "", "A", "", "Y", "", "", 100m, 0m, 100m, 40m, 0m, 40m },
                 new object[] { "2024", "", "60000000", "L2", "P1", "Plan 1", "", "B", "", "X", "", "", 100m, 0m, 100m, 100m, 0m, 100m },
-                new object[] { "2024", "", "60000000", "L3", "P1", "Plan 1", "", "B", "", "X", "", "", 100m, 0m, 100m, 100m, 0m, 100m });
+                new object[] { "2024", "", "62900000", "L3", "P1", "Plan 1", "", "B", "", "X", "", "", 100m, 0m, 100m, 100m, 0m, 100m });
             ldt.Columns.Add("codigoanalitico");
             ldt.Columns.Add("asiento", typeof(int));
             foreach (DataRow ldr in ldt.Rows)
@@ -244,8 +244,9 @@ namespace Tests.Brinoria
 
             Llamar(loExtracto, "tratamientoPlanSinAgrupar", laArgs);
 
-            Assert.Equal(new[] { 200m, 400m }, ((DataTable)laArgs[0]).AsEnumerable()
-                .Where(r => Convert.ToString(r["codigona1"]).StartsWith("Total")).Select(r => r.Field<decimal>("debena1")).ToArray());
+            List<DataRow> llFilas = ((DataTable)laArgs[0]).AsEnumerable().ToList();
+            Assert.Equal(new[] { 200m, 400m }, llFilas.Where(r => Convert.ToString(r["codigona1"]).StartsWith("Total")).Select(r => r.Field<decimal>("debena1")).ToArray());
+            Assert.Equal(400m, llFilas.Last(r => Convert.ToString(r["codigona2"]).StartsWith("Total")).Field<decimal>("debena2"));
         }
 
         // Moving analytics by code: a current and a new code typed without a dot are taken as

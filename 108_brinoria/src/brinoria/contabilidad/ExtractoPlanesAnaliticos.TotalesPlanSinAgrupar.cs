@@ -161,8 +161,8 @@ namespace brinoria.contabilidad
                                 if (ldtAcumuladoAnterior != null)
                                 {
                                     // Unlike TotalizarNA2, this lookup matches only plan and both
-                                    // codes, without account or fiscal year. All matching
-                                    // previous-balance rows are added.
+                                    // codes, without fiscal year. All matching previous-balance
+                                    // rows are added.
                                     var acumra2naux = ldtAcumuladoAnterior.Select(@"codplan = " + DB.SQLString(sLastCodigoPlan) + " AND codigona1 = " + DB.SQLString(sLastCodigoNA1) + " AND codigona2 = " + DB.SQLString(sLastCodigoNA2));
                                     foreach (DataRow drnaux in acumra2naux)
                                     {
@@ -563,8 +563,9 @@ namespace brinoria.contabilidad
         }
 
         /// <summary>
-        /// Sums second-level amounts for an exact plan, both codes, account and fiscal year. Unlike
-        /// the first level, repeated equal amounts are all added.
+        /// Sums second-level amounts for an exact plan, both codes and fiscal year, over all the
+        /// accounts of the group, as its Total row does. Unlike the first level, repeated equal
+        /// amounts are all added.
         /// </summary>
         private void TotalizarNA2(ref DataTable ldtResultados, ref decimal debeNA2, ref decimal haberNA2, ref decimal saldoNA2, string lastCodigoPlan, string lastCuenta, string lastCodigoNA1, string lastCodigoNA2, string ejercicio)
         {
@@ -586,7 +587,7 @@ namespace brinoria.contabilidad
                               saldona2 = (from d in grp select d.Field<decimal>("saldona2")).Sum(),
                               ro = grp.ToList()
                           };
-            var linqNA22 = linqNA2.Where(r => r.codplan == lastCodigoPlan && r.codigona1 == lastCodigoNA1 && r.codigona2 == lastCodigoNA2 && r.cuenta == lastCuenta && r.ejerciciohide == ejercicio);
+            var linqNA22 = linqNA2.Where(r => r.codplan == lastCodigoPlan && r.codigona1 == lastCodigoNA1 && r.codigona2 == lastCodigoNA2 && r.ejerciciohide == ejercicio);
 
 
             foreach (var item in linqNA22)
