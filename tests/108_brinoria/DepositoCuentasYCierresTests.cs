@@ -379,5 +379,17 @@ namespace Tests.Brinoria
                 Assert.Equal(new object[] { "01", "A1", "Nota 5", 10m, "C1", 120m, "C12" },
                     new object[] { loEstado._Empresa, loEstado._CodigoDiseno, loEstado._Memoria, loEstado._SaldoColumna0, loEstado._CodigoColumna0, loEstado._SaldoColumna11, loEstado._CodigoColumna11 });
         }
+
+        // The customers' accounts subquery with 431 as customer prefix: of the ledger accounts
+        // outside CLIENTES, one under 431 is a customer's and a bank account is not.
+        [Fact]
+        public void CuentasClientes_TomaSoloLasCuentasDeSusPrefijos()
+        {
+            Responder(s => s.Contains("nivel3") && s.Contains("where cliente="), Tabla("codigo", new object[] { "431" }));
+            string lcFiltro = System.Text.RegularExpressions.Regex.Match(CONTABILIDAD._CuentasClientes("codigo"), @"\)\s+AND\s+(\(.*\))\s*\)\s*$").Groups[1].Value;
+            DataTable ldtCuentas = Tabla("codigo", new object[] { "4310001" }, new object[] { "5720001" });
+
+            Assert.Equal(new[] { "4310001" }, ldtCuentas.Select(lcFiltro).Select(r => r.Field<string>("codigo")));
+        }
     }
 }

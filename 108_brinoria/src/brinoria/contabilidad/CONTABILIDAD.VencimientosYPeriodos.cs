@@ -140,9 +140,9 @@ namespace brinoria.contabilidad
 		/// <returns> Subconsulta SQL con las cuentas de clientes. </returns>
 		public static string _CuentasClientes(string tcSelect = "*")
 		{
-			// Starting with "1 = 1" makes the OR list always true, so every account not in
-			// CLIENTES is included whatever the prefixes are.
-			string lcCuentPref = " AND ( 1 = 1 "; // Para evitar el caso excepcional de que la cuenta de clientes empiece por 430.  Ej: wc_clientTJ: 430999
+			// The OR list starts with a false term, so only accounts under a customer prefix are
+			// added to CLIENTES.
+			string lcCuentPref = " AND ( 1 = 0 "; // Para evitar el caso excepcional de que la cuenta de clientes empiece por 430.  Ej: wc_clientTJ: 430999
 			foreach (DataRow r in brinoria.contabilidad.CONTABILIDAD._PrefijosClientes().Rows)
 			{
 				lcCuentPref += " OR CODIGO LIKE '" + Convert.ToString(r["codigo"]).TrimEnd() + "%' ";
