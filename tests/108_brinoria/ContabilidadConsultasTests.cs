@@ -20,7 +20,7 @@ namespace Tests.Brinoria
         private readonly Dictionary<string, string> _oAliasDBEjer = DB._oAliasDBEjer;
         private readonly brinoria.empresa.Empresa _oEmpresa = EW_GLOBAL._Empresa;
         private readonly brinoria.ewbase.Divisa _oMoneda = EW_GLOBAL._Moneda;
-        private readonly Dictionary<string, object> _dicGlobales = new[] { "wc_empresa", "wc_any", "wa_consolid", "wa_empstock", "wc_moneda" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
+        private readonly Dictionary<string, object> _dicGlobales = new[] { "wc_empresa", "wc_any", "wa_consolid", "wa_empstock", "wc_moneda", "wc_clidudco" }.ToDictionary(c => c, c => EW_GLOBAL._GetVariable(c));
 
         public ContabilidadConsultasTests()
         {
@@ -92,6 +92,17 @@ namespace Tests.Brinoria
 
             Assert.Equal(1, loZoom.TipoLibro);
             Assert.Equal(100, loZoom.BaseImponible);
+        }
+
+        // The customers' forecasts-against-ledger comparison run for company 01: a forecast is
+        // left out for a promissory note that company 01 posted as an effect, not another one's.
+        [Fact]
+        public void ComparativoContableCobros_DescartaPagaresDeLaEmpresaDelListado()
+        {
+            EW_GLOBAL.ValorEnClave_VarGlob("wc_clidudco", "");
+            new ComparaPreviCoContable()._DataTable();
+
+            Assert.Matches(@"PAGARE_C\s+WHERE\s+\( empresa in ", _lstSql.Single(s => s.Contains("PAGARE_C")));
         }
     }
 }
