@@ -391,5 +391,23 @@ namespace Tests.Brinoria
 
             Assert.Equal(new[] { "4310001" }, ldtCuentas.Select(lcFiltro).Select(r => r.Field<string>("codigo")));
         }
+
+        // The equity-changes statement (B) of a year with 500 credited to capital (100): the
+        // column whose accounts name 100 takes its period balance, instead of failing.
+        [Fact]
+        public void EstadoCambiosPatrimonioB_SaldoDelPeriodo_VaASuColumna()
+        {
+            var loDeposito = new DepositoCuentas("01");
+            Responder(s => s.Contains(" as pergan") && s.Contains("asientos.fecha >="), Tabla("cuenta nombre acpas tdebe:d thaber:d pergan:d", new object[] { "1000001", "Capital", "P", 0m, 500m, -500m }));
+            Llamar(loDeposito, "CalcularEjercicioActualECPNB");
+            DataTable ldtColumnas = Tabla("DESCRIPCION FC VALORACT:d VALORANT:d", new object[] { "100", "C", 0m, 0m });
+            Poner(loDeposito, "_dtAnuales", Tabla("AP CONDICION:i", new object[] { "1", 4 }));
+            Poner(loDeposito, "_dtColumnas", ldtColumnas);
+            Poner(loDeposito, "_nIndice", 0);
+
+            Llamar(loDeposito, "CalcularFormulaColumnasECPNB", "100");
+
+            Assert.Equal(500m, Convert.ToDecimal(ldtColumnas.Rows[0]["VALORACT"]));
+        }
     }
 }

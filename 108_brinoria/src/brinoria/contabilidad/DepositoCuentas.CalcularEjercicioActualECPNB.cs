@@ -74,21 +74,21 @@ namespace brinoria.contabilidad
                                group a by new { cuenta = a.Field<string>("cuenta") } into g
                                where g.Sum(x => x.Field<decimal>("pergan")) != 0
                                select new { cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")),
-                                            tdebe = g.Sum(x => x.Field<decimal>("tdebe")), thaber = g.Sum(x => x.Field<decimal>("thaber")), pergan = g.Sum(x => (x.Field<string>("acpas") == "A" || (x.Field<string>("cuenta").Substring(0, 1) == "6")) ? x.Field<decimal>("tdebe") - x.Field<decimal>("thaber") : x.Field<decimal>("thaber") - x.Field<decimal>("tdebe"))
+                                            debe = g.Sum(x => x.Field<decimal>("tdebe")), haber = g.Sum(x => x.Field<decimal>("thaber")), saldo = g.Sum(x => (x.Field<string>("acpas") == "A" || (x.Field<string>("cuenta").Substring(0, 1) == "6")) ? x.Field<decimal>("tdebe") - x.Field<decimal>("thaber") : x.Field<decimal>("thaber") - x.Field<decimal>("tdebe"))
                                           }).OrderBy(c => c.cuenta).__CopyToDataTable();
 
             this._dtApertura = (from a in this._dtApertura.AsEnumerable()
                                 group a by new { cuenta = a.Field<string>("cuenta") } into g
                                 where g.Sum(x => x.Field<decimal>("pergan")) != 0
                                 select new { cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")),
-                                             tdebe = g.Sum(x => x.Field<decimal>("tdebe")), thaber = g.Sum(x => x.Field<decimal>("thaber")), pergan = g.Sum(x => (x.Field<string>("acpas") == "A" || (x.Field<string>("cuenta").Substring(0, 1) == "6")) ? x.Field<decimal>("tdebe") - x.Field<decimal>("thaber") : x.Field<decimal>("thaber") - x.Field<decimal>("tdebe"))
+                                             debe = g.Sum(x => x.Field<decimal>("tdebe")), haber = g.Sum(x => x.Field<decimal>("thaber")), saldo = g.Sum(x => (x.Field<string>("acpas") == "A" || (x.Field<string>("cuenta").Substring(0, 1) == "6")) ? x.Field<decimal>("tdebe") - x.Field<decimal>("thaber") : x.Field<decimal>("thaber") - x.Field<decimal>("tdebe"))
                                            }).OrderBy(c => c.cuenta).__CopyToDataTable();
 
             this._dtCierre = (from a in this._dtCierre.AsEnumerable()
                               group a by new { cuenta = a.Field<string>("cuenta") } into g
                               where g.Sum(x => x.Field<decimal>("pergan")) != 0
                               select new { cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")),
-                                           tdebe = g.Sum(x => x.Field<decimal>("tdebe")), thaber = g.Sum(x => x.Field<decimal>("thaber")), pergan = g.Sum(x => (x.Field<string>("acpas") == "A" || (x.Field<string>("cuenta").Substring(0, 1) == "6")) ? x.Field<decimal>("tdebe") - x.Field<decimal>("thaber") : x.Field<decimal>("thaber") - x.Field<decimal>("tdebe"))
+                                           debe = g.Sum(x => x.Field<decimal>("tdebe")), haber = g.Sum(x => x.Field<decimal>("thaber")), saldo = g.Sum(x => (x.Field<string>("acpas") == "A" || (x.Field<string>("cuenta").Substring(0, 1) == "6")) ? x.Field<decimal>("tdebe") - x.Field<decimal>("thaber") : x.Field<decimal>("thaber") - x.Field<decimal>("tdebe"))
                                          }).OrderBy(c => c.cuenta).__CopyToDataTable();
         }
     }

@@ -105,16 +105,16 @@ namespace brinoria.contabilidad
                                           where g.Sum(x => x.Field<decimal>("pergan")) != 0M
                                           select new
                                           {
-                                              // The sign of pergan is recomputed here: debit minus
+                                              // The signed saldo is computed here: debit minus
                                               // credit when the situation code is "A" or the
                                               // account starts with 6, otherwise credit minus
                                               // debit. A row with debe 100 and haber 300 gives
                                               // -200 under "A" and 200 otherwise.
                                               cuenta = g.Key.cuenta,
                                               nombre = g.Max(x => x.Field<string>("nombre")),
-                                              tdebe = g.Sum(x => x.Field<decimal>("tdebe")),
-                                              thaber = g.Sum(x => x.Field<decimal>("thaber")),
-                                              pergan = g.Sum(x => x.Field<string>("acpas") == "A" || x.Field<string>("cuenta").Substring(0, 1) == "6" ?
+                                              debe = g.Sum(x => x.Field<decimal>("tdebe")),
+                                              haber = g.Sum(x => x.Field<decimal>("thaber")),
+                                              saldo = g.Sum(x => x.Field<string>("acpas") == "A" || x.Field<string>("cuenta").Substring(0, 1) == "6" ?
                                                   x.Field<decimal>("tdebe") - x.Field<decimal>("thaber") :
                                                   x.Field<decimal>("thaber") - x.Field<decimal>("tdebe"))
                                           } into c
@@ -130,9 +130,9 @@ namespace brinoria.contabilidad
                                            {
                                                cuenta = g.Key.cuenta,
                                                nombre = g.Max(x => x.Field<string>("nombre")),
-                                               tdebe = g.Sum(x => x.Field<decimal>("tdebe")),
-                                               thaber = g.Sum(x => x.Field<decimal>("thaber")),
-                                               pergan = g.Sum(x => x.Field<string>("acpas") == "A" || x.Field<string>("cuenta").Substring(0, 1) == "6" ?
+                                               debe = g.Sum(x => x.Field<decimal>("tdebe")),
+                                               haber = g.Sum(x => x.Field<decimal>("thaber")),
+                                               saldo = g.Sum(x => x.Field<string>("acpas") == "A" || x.Field<string>("cuenta").Substring(0, 1) == "6" ?
                                                    x.Field<decimal>("tdebe") - x.Field<decimal>("thaber") :
                                                    x.Field<decimal>("thaber") - x.Field<decimal>("tdebe"))
                                            } into c
@@ -148,9 +148,9 @@ namespace brinoria.contabilidad
                                          {
                                              cuenta = g.Key.cuenta,
                                              nombre = g.Max(x => x.Field<string>("nombre")),
-                                             tdebe = g.Sum(x => x.Field<decimal>("tdebe")),
-                                             thaber = g.Sum(x => x.Field<decimal>("thaber")),
-                                             pergan = g.Sum(x => x.Field<string>("acpas") == "A" || x.Field<string>("cuenta").Substring(0, 1) == "6" ?
+                                             debe = g.Sum(x => x.Field<decimal>("tdebe")),
+                                             haber = g.Sum(x => x.Field<decimal>("thaber")),
+                                             saldo = g.Sum(x => x.Field<string>("acpas") == "A" || x.Field<string>("cuenta").Substring(0, 1) == "6" ?
                                                  x.Field<decimal>("tdebe") - x.Field<decimal>("thaber") :
                                                  x.Field<decimal>("thaber") - x.Field<decimal>("tdebe"))
                                          } into c

@@ -142,22 +142,22 @@ namespace brinoria.contabilidad
 
                     //Filtrado de las consultas, solamente se pintaran las cuentas validas.
                     _dtCuentasAnt2 = _dtCuentasAnt2.AsEnumerable().GroupBy(a => new { cuenta = a.Field<string>("cuenta") }).Where(g => g.Sum(x => x.Field<decimal>("pergan")) != decimal.Zero).
-                             Select(g => new { cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), tdebe = g.Sum(x => x.Field<decimal>("tdebe")), thaber = g.Sum(x => x.Field<decimal>("thaber")),
-                                             pergan = g.Sum(x => ((x.Field<string>("acpas") == "A") || (x.Field<string>("cuenta").Substring(0, 1) == "6") ?
+                             Select(g => new { cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), debe = g.Sum(x => x.Field<decimal>("tdebe")), haber = g.Sum(x => x.Field<decimal>("thaber")),
+                                             saldo = g.Sum(x => ((x.Field<string>("acpas") == "A") || (x.Field<string>("cuenta").Substring(0, 1) == "6") ?
                                                                    x.Field<decimal>("tdebe") - x.Field<decimal>("thaber") :
                                                                    x.Field<decimal>("thaber") - x.Field<decimal>("tdebe")))
                                              }).OrderBy(c => c.cuenta).__CopyToDataTable();
 
                     _dtAperturaAnt2 = _dtAperturaAnt2.AsEnumerable().GroupBy(a => new { cuenta = a.Field<string>("cuenta") }).Where(g => g.Sum(x => x.Field<decimal>("pergan")) != decimal.Zero).
-                             Select(g => new { cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), tdebe = g.Sum(x => x.Field<decimal>("tdebe")), thaber = g.Sum(x => x.Field<decimal>("thaber")),
-                                             pergan = g.Sum(x => ((x.Field<string>("acpas") == "A") || (x.Field<string>("cuenta").Substring(0, 1) == "6") ?
+                             Select(g => new { cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), debe = g.Sum(x => x.Field<decimal>("tdebe")), haber = g.Sum(x => x.Field<decimal>("thaber")),
+                                             saldo = g.Sum(x => ((x.Field<string>("acpas") == "A") || (x.Field<string>("cuenta").Substring(0, 1) == "6") ?
                                                                      x.Field<decimal>("tdebe") - x.Field<decimal>("thaber") :
                                                                      x.Field<decimal>("thaber") - x.Field<decimal>("tdebe")))
                                              }).OrderBy(c => c.cuenta).__CopyToDataTable();
 
                     _dtCierreAnt2 = _dtCierreAnt2.AsEnumerable().GroupBy(a => new { cuenta = a.Field<string>("cuenta") }).Where(g => g.Sum(x => x.Field<decimal>("pergan")) != decimal.Zero).
-                             Select(g => new { cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), tdebe = g.Sum(x => x.Field<decimal>("tdebe")), thaber = g.Sum(x => x.Field<decimal>("thaber")),
-                                             pergan = g.Sum(x => ((x.Field<string>("acpas") == "A") || (x.Field<string>("cuenta").Substring(0, 1) == "6") ?
+                             Select(g => new { cuenta = g.Key.cuenta, nombre = g.Max(x => x.Field<string>("nombre")), debe = g.Sum(x => x.Field<decimal>("tdebe")), haber = g.Sum(x => x.Field<decimal>("thaber")),
+                                             saldo = g.Sum(x => ((x.Field<string>("acpas") == "A") || (x.Field<string>("cuenta").Substring(0, 1) == "6") ?
                                                                     x.Field<decimal>("tdebe") - x.Field<decimal>("thaber") :
                                                                     x.Field<decimal>("thaber") - x.Field<decimal>("tdebe"))) }).OrderBy(c => c.cuenta).__CopyToDataTable();
                 }
