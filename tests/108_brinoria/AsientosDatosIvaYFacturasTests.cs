@@ -113,6 +113,13 @@ namespace Tests.Brinoria
             tlOk = ldt != null;
         }
 
+        // The statements captured so far, read under the lock: a finalizer on another thread (an
+        // entry's unlocking of its document) may add one while a test reads them.
+        private string[] Sentencias()
+        {
+            lock (_lstSql) return _lstSql.ToArray();
+        }
+
         private static DataTable Tabla(string tcColumna, object toValor)
         {
             var ldt = new DataTable();
@@ -175,7 +182,7 @@ namespace Tests.Brinoria
             Assert.Empty(loResultado.Errores);
             Assert.False(llPrimera);
             // The second save sends the insert again (and fails like the first one here).
-            Assert.Equal(2, _lstSql.Count(s => s.IndexOf("Retsopor", StringComparison.OrdinalIgnoreCase) >= 0 && s.IndexOf("INSERT", StringComparison.OrdinalIgnoreCase) >= 0));
+            Assert.Equal(2, Sentencias().Count(s => s.IndexOf("Retsopor", StringComparison.OrdinalIgnoreCase) >= 0 && s.IndexOf("INSERT", StringComparison.OrdinalIgnoreCase) >= 0));
             Assert.False(llSegunda);
         }
 
@@ -209,7 +216,7 @@ namespace Tests.Brinoria
 
             Assert.Empty(loResultado.Errores);
             Assert.False(llPrimera);
-            Assert.Equal(2, _lstSql.Count(s => s.IndexOf("Ivasopor", StringComparison.OrdinalIgnoreCase) >= 0 && s.IndexOf("INSERT", StringComparison.OrdinalIgnoreCase) >= 0));
+            Assert.Equal(2, Sentencias().Count(s => s.IndexOf("Ivasopor", StringComparison.OrdinalIgnoreCase) >= 0 && s.IndexOf("INSERT", StringComparison.OrdinalIgnoreCase) >= 0));
             Assert.False(llSegunda);
         }
 
@@ -233,7 +240,7 @@ namespace Tests.Brinoria
             });
 
             Assert.Empty(loResultado.Errores);
-            Assert.Contains(_lstSql, s => s.StartsWith("Delete from [2024AB].dbo.Ivareper"));
+            Assert.Contains(Sentencias(), s => s.StartsWith("Delete from [2024AB].dbo.Ivareper"));
         }
 
         // A line with two analytic plans, loaded with distribution by percentage: each plan's
@@ -287,7 +294,7 @@ namespace Tests.Brinoria
             var loError = Record.Exception(() => loRetencion._ObtenerClaves190(out lcClave, out lcSubclave));
 
             Assert.Null(loError);
-            Assert.Contains(_lstSql, s => s.StartsWith("SELECT TOP 1 TIPO FROM [2024AB].dbo.MODVARIO"));
+            Assert.Contains(Sentencias(), s => s.StartsWith("SELECT TOP 1 TIPO FROM [2024AB].dbo.MODVARIO"));
             Assert.Equal("G", lcClave);
             Assert.Equal("01", lcSubclave);
         }
